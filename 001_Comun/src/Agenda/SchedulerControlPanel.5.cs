@@ -1,0 +1,638 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Windows.Forms;
+using DevExpress.XtraScheduler;
+using Modelo.Factorias.Servicios;
+using Modelo.Servicios.ServicioSegCalendar;
+using Modelo.Conversores;
+using Modelo.Entidades.Calendar;
+using Modelo.Factorias.Servicios.Calendar;
+using Modelo.Gestor;
+using System.Linq;
+using Modelo.Entidades.Archivo;
+using DevExpress.XtraScheduler.Services;
+using Controles.ModuloBusqueda;
+using Modelo.ClasesTransporteDatos;
+using Modelo.Configuracion;
+using Comun.Correo;
+using Comun.AppContext;
+using Modelo.Entidades;
+using Modelo.Entidades.Facturacion;
+using Comun.Agenda.VentanasModales;
+using Comun.Contabilidad;
+using System.ComponentModel.Design;
+using System.Text.RegularExpressions;
+using Modelo.ClasesTransporteDatos.Presupuesto;
+using Controles.IxraLix;
+using Comun.Formulario;
+using Modelo.ClasesTransporteDatos.Calendar;
+using Comun.Palantir;
+using DevExpress.XtraGrid;
+using DevExpress.XtraPrinting;
+using static Modelo.Configuracion.Constantes;
+using Comun.Mediacion;
+using Comun.Agenda.PaneInformativo;
+using Comun.Informes;
+using Modelo.ClasesTransporteDatos.Correo;
+using Comun.Correo.Notificaciones;
+using Modelo.ClasesTransporteDatos.Plantillas;
+using Modelo.Servicios.Plantillas;
+using static Modelo.Servicios.ServicioClientes.ServicioClientes;
+
+namespace Comun.Agenda
+{
+    public partial class SchedulerControlPanel : UserControl
+    {
+        /**
+            MÉTODOS DE APOYO INTERNOS       
+        **/
+
+        #region MÉTODOS AUXILIARES ACTUALIZAR EL PANEL ADICIONAL DE DATOS
+
+        //Método que define la composición del rótulo que aparece en la cita de la agenda (CustomRotulo)
+        //en la que se muestra la información adicional configurada para dicha cita.
+        private string MostrarDescripcionConfigurada(Appointment cita)
+        {
+            String descripcion = String.Empty;
+            int numEmpresa = Convert.ToInt32(cita.CustomFields["empresaBD"]);
+
+            List<String> datos;
+
+            if (VistaControlClases)
+            {
+                // In this view the caption order is fixed: attendance, worker, activity,
+                // classroom, then time. The field configuration is not used.
+                datos = new List<String>();
+
+                // Aforo
+                if (cita.CustomFields["inumexp"] != null)
+                {
+                    Modelo.Entidades.IActuacion actuacion = ObtenerActuacion(cita);
+
+                    if (actuacion is segexp actuacionClase)
+                    {
+                        var asistenciasActuacion = ServicioHistorial.ObtenerAsistenciaActuacion(Instancia, numEmpresa, actuacion.id, Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Sesiones, null);
+                        // Attendance as attendees over places, for example "7/10". It is only
+                        // added when the actuation is a segexp.
+                        datos.Add($"{asistenciasActuacion.Count}/{actuacionClase.numPlazas}");
+                    }
+                }
+
+                // Trabajador 
+                if ((_tipoRecursoAgrupado == SchedulerControlPanel.EnumTipoRecurso.Aula && Configuracion.bPermitirAgruparPorAula) || _tipoAgrupacion == SchedulerGroupType.None) datos.Add(ObtenerNombreUsuario(numEmpresa, Convert.ToInt32(cita.CustomFields["subusu"])));
+
+                /* Tipo actividad */
+                string valor = string.Concat(cita.CustomFields["sactuacion"]);
+                if (!string.IsNullOrWhiteSpace(valor)) datos.Add(cita.CustomFields["sactuacion"]?.ToString());
+
+                // Aula
+                valor = string.Concat(cita.CustomFields["aula"]);
+                if (!string.IsNullOrWhiteSpace(valor)) datos.Add(cita.CustomFields["aula"]?.ToString());
+
+                // Hora de la cita
+                if (cita.CustomFields["horainiact"] != null || cita.CustomFields["horafinact"] != null) datos.Add($"{Convert.ToDateTime(cita.Start).ToString("HH:mm")} - {Convert.ToDateTime(cita.End).ToString("HH:mm")}");
+
+            }
+            else
+            {
+                datos = new List<string>();
+                //Solo se añaden campos si existe la configuración de visualización de campos.
+                if (DiccionarioActuCampos != null)
+                {
+                    // The field configuration is read under a lock on the dictionary itself, so
+                    // code that rebuilds or edits it has to take the same lock.
+                    lock (DiccionarioActuCampos)
+                    {
+                        // Keys are the configured field ids, each added at most once, so Add
+                        // cannot meet a duplicate. The key order here is string order; the final
+                        // order comes from each field's configured orden when the list is built at
+                        // the end.
+                        SortedDictionary<String, String> dicAcumuladorOrder = new SortedDictionary<String, String>();
+
+                        //Para identificar si es una tarea o una cita, comprobamos si el código de cliente es un trabajador de la agenda y además el nº de expediente es 0
+                        int icodcli = (cita.CustomFields["icodcli"] == null ? 0 : Convert.ToInt32(cita.CustomFields["icodcli"]));
+                        // A task is recognised when the client code belongs to an agenda worker of
+                        // the same company and the case number is 0. Convert.ToInt32 turns a null
+                        // inumexp into 0. For tasks the patient name is left out.
+                        bool esTarea = TrabajadoresAgenda.Contains(new TuplaTrabajadorEmpresa(icodcli, numEmpresa)) && (Convert.ToInt32(cita.CustomFields["inumexp"]) == 0);
+
+                        String idValorConfiguracion = "";
+                        bool mostarCampoConfiguracion = false;
+
+                        //Añadimos el nombre del paciente si está así configurado.
+                        idValorConfiguracion = ((Int32)Modelo.Configuracion.Visualizacion.IdCamposAgendaActuCampos.Paciente).ToString();
+                        if (DiccionarioActuCampos.ContainsKey(idValorConfiguracion))
+                        {
+                            mostarCampoConfiguracion = DiccionarioActuCampos[((int)Modelo.Configuracion.Visualizacion.IdCamposAgendaActuCampos.Paciente).ToString()].visible;
+                            if (mostarCampoConfiguracion)
+                            {
+                                if (!esTarea && cita.CustomFields["snombrecli"] != null)
+                                {
+                                    dicAcumuladorOrder.Add(((int)Modelo.Configuracion.Visualizacion.IdCamposAgendaActuCampos.Paciente).ToString(), cita.CustomFields["snombrecli"]?.ToString());
+                                }
+                                
+                            }
+                        }
+
+                        idValorConfiguracion = ((Int32)Modelo.Configuracion.Visualizacion.IdCamposAgendaActuCampos.Actuacion).ToString();
+                        if (DiccionarioActuCampos.ContainsKey(idValorConfiguracion))
+                        {
+                            mostarCampoConfiguracion = DiccionarioActuCampos[((int)Modelo.Configuracion.Visualizacion.IdCamposAgendaActuCampos.Actuacion).ToString()].visible;
+                            if (mostarCampoConfiguracion && cita.CustomFields["sactuacion"] != null)
+                            {
+                                dicAcumuladorOrder.Add(((int)Modelo.Configuracion.Visualizacion.IdCamposAgendaActuCampos.Actuacion).ToString(), cita.CustomFields["sactuacion"]?.ToString());
+                            }
+                                
+                        }
+
+                        idValorConfiguracion = ((Int32)Modelo.Configuracion.Visualizacion.IdCamposAgendaActuCampos.CodigoFicha).ToString();
+                        if (DiccionarioActuCampos.ContainsKey(idValorConfiguracion))
+                        {
+                            mostarCampoConfiguracion = DiccionarioActuCampos[((int)Modelo.Configuracion.Visualizacion.IdCamposAgendaActuCampos.CodigoFicha).ToString()].visible;
+                            if (mostarCampoConfiguracion && cita.CustomFields["codigoficha"] != null)
+                            {
+                                dicAcumuladorOrder.Add(((int)Modelo.Configuracion.Visualizacion.IdCamposAgendaActuCampos.CodigoFicha).ToString(), cita.CustomFields["codigoficha"]?.ToString());
+                            }
+                        }
+
+                        idValorConfiguracion = ((Int32)Modelo.Configuracion.Visualizacion.IdCamposAgendaActuCampos.Telefono).ToString();
+                        if (DiccionarioActuCampos.ContainsKey(idValorConfiguracion))
+                        {
+                            mostarCampoConfiguracion = DiccionarioActuCampos[((int)Modelo.Configuracion.Visualizacion.IdCamposAgendaActuCampos.Telefono).ToString()].visible;
+                            // Phone numbers are skipped when empty and carry a prefix; the mobile
+                            // entry below follows the same rule.
+                            if (mostarCampoConfiguracion && cita.CustomFields["stelefonocli"] != null)
+                            {
+                                if (!String.IsNullOrEmpty(cita.CustomFields["stelefonocli"].ToString()))
+                                {
+                                    dicAcumuladorOrder.Add(((int)Modelo.Configuracion.Visualizacion.IdCamposAgendaActuCampos.Telefono).ToString(), "Tlf: " + cita.CustomFields["stelefonocli"]?.ToString());
+                                }
+                            }
+                                
+                        }
+
+                        idValorConfiguracion = ((Int32)Modelo.Configuracion.Visualizacion.IdCamposAgendaActuCampos.Movil).ToString();
+                        if (DiccionarioActuCampos.ContainsKey(idValorConfiguracion))
+                        {
+                            mostarCampoConfiguracion = DiccionarioActuCampos[((int)Modelo.Configuracion.Visualizacion.IdCamposAgendaActuCampos.Movil).ToString()].visible;
+                            if (mostarCampoConfiguracion && cita.CustomFields["smovilcli"] != null)
+                            {
+                                if (!String.IsNullOrEmpty(cita.CustomFields["smovilcli"].ToString()))
+                                {
+                                    dicAcumuladorOrder.Add(((int)Modelo.Configuracion.Visualizacion.IdCamposAgendaActuCampos.Movil).ToString(), "Mvl: " + cita.CustomFields["smovilcli"]?.ToString());
+                                }
+                            }
+                        }
+
+                        idValorConfiguracion = ((Int32)Modelo.Configuracion.Visualizacion.IdCamposAgendaActuCampos.Horario).ToString();
+                        if (DiccionarioActuCampos.ContainsKey(idValorConfiguracion))
+                        {
+                            mostarCampoConfiguracion = DiccionarioActuCampos[((int)Modelo.Configuracion.Visualizacion.IdCamposAgendaActuCampos.Horario).ToString()].visible;
+                            // Shown when either stored time field is set, but the text always uses
+                            // the appointment's own start and end.
+                            if (mostarCampoConfiguracion && (cita.CustomFields["horainiact"] != null || cita.CustomFields["horafinact"] != null))
+                            {
+                                dicAcumuladorOrder.Add(((int)Modelo.Configuracion.Visualizacion.IdCamposAgendaActuCampos.Horario).ToString(), $"{Convert.ToDateTime(cita.Start).ToString("HH:mm")} - {Convert.ToDateTime(cita.End).ToString("HH:mm")}");
+                            }
+                        }
+
+                        // COMPROBAR QUE LA MUTUA ESTÁ PERMITIDA EN LA CONFIGURACIÓN GENERAL
+                        if (AppContext.AppContext.configuracion.bvermutua == 1)
+                        {
+                            // The mutual insurer is only considered when bvermutua is 1 in the
+                            // general configuration, whatever the field configuration says.
+                            idValorConfiguracion = ((Int32)Modelo.Configuracion.Visualizacion.IdCamposAgendaActuCampos.Mutua).ToString();
+                            if (DiccionarioActuCampos.ContainsKey(idValorConfiguracion))
+                            {
+                                mostarCampoConfiguracion = DiccionarioActuCampos[((int)Modelo.Configuracion.Visualizacion.IdCamposAgendaActuCampos.Mutua).ToString()].visible;
+                                if (mostarCampoConfiguracion && cita.CustomFields["snombremutua"] != null)
+                                {
+                                    if (cita.CustomFields["snombremutua"] != null && !String.IsNullOrEmpty(cita.CustomFields["snombremutua"].ToString()))
+                                    {
+                                        dicAcumuladorOrder.Add(((int)Modelo.Configuracion.Visualizacion.IdCamposAgendaActuCampos.Mutua).ToString(), cita.CustomFields["snombremutua"]?.ToString());
+                                    }
+                                }
+                            }
+                        }
+
+                        //Recoremos todos los campos y los ordenamos
+                        datos = dicAcumuladorOrder.OrderBy(p => DiccionarioActuCampos[p.Key].orden).Select(p => p.Value).ToList();
+                    }
+                }
+            }
+
+            // Works out how many time-scale rows the appointment fills, counting an all-day
+            // appointment as 1. Convert.ToInt32 rounds a double to the nearest whole number, so a
+            // 50-minute appointment on a 15-minute scale gives 3.33, which becomes 3.
+            int altura = cita.AllDay ? 1 : Convert.ToInt32(cita.Duration.TotalMinutes / schAgenda.DayView.TimeScale.TotalMinutes);
+            // Fields go one per line only when each can have its own row. With a 60-minute
+            // appointment on a 15-minute scale (4 rows), 3 fields are joined with newlines and 5
+            // fields with ". ". The class-control view always uses ". ".
+            if (datos.Count <= altura && !VistaControlClases)
+                descripcion = string.Join("\n", datos);
+            else
+                descripcion = string.Join(". ", datos);
+
+            return descripcion;
+        }
+
+        //Método que muestra en pantalla (pnlInformativo) la información general de la cita de la agenda seleccionada.
+        private void MostrarPanelFijo()
+        {
+            // The fixed panel is rebuilt only when it is shown and not in pop-up mode. Without
+            // permission on the appointment it is set to null; adding null to a control collection
+            // does nothing, so the host stays empty.
+            if (MostrarPanelInformativo && _posicionPanelInformativo != EnumPosicionPanel.Emergente)
+            {
+                if (TienePermisosCita) _pnlInformativo = new pnlDatosGeneralesAgenda(CitaSeleccionada, Convert.ToInt32(CitaSeleccionada.CustomFields["subusu"]), schAgenda.Width, MenuConfigPanel, 4, true, VistaControlClases);
+                else _pnlInformativo = null;
+            }
+
+            MostrarOcultarPanelInformativo();
+        }
+
+        private void MostrarOcultarPanelInformativo()
+        {
+            // Both hosts are emptied first so the panel sits in at most one place. Pop-up mode
+            // collapses both.
+            splitSuperior.Panel1.Controls.Clear();
+            splitInferior.Panel2.Controls.Clear();
+            switch (_posicionPanelInformativo)
+            {
+                case EnumPosicionPanel.Emergente:
+                    splitSuperior.Panel1Collapsed = true;
+                    splitInferior.Panel2Collapsed = true;
+                    break;
+                case EnumPosicionPanel.Arriba:
+                    splitSuperior.Panel1Collapsed = !MostrarPanelInformativo;
+                    splitInferior.Panel2Collapsed = true;
+                    splitSuperior.Panel1.Controls.Add(_pnlInformativo);
+                    break;
+                case EnumPosicionPanel.Abajo:
+                    splitSuperior.Panel1Collapsed = true;
+                    splitInferior.Panel2Collapsed = !MostrarPanelInformativo;
+                    splitInferior.Panel2.Controls.Add(_pnlInformativo);
+                    break;
+            }
+        }
+        #endregion
+
+        #region MÉTODOS AUXILIARES DARARIOS
+
+        //Método que obtiene los niveles de privacidad de la cita (cliente y ficha) a los que el usuario no tiene permisos
+        //y por tanto debemos ocultar la cita o tarea.
+        private List<int> ObtenerNivelesPrivacidadSinPermiso(Appointment cita)
+        {
+            List<int> lstNiveles = new List<int>();
+            // With privacy validation turned off the list is always empty.
+            if (Configuracion.bValidarPrivacidadAgenda)
+            {
+                int numEmpresa = Convert.ToInt32(cita.CustomFields["empresaBD"]);
+                // A company number of 0 or less, including a null field read as 0, falls back to
+                // the current company.
+                numEmpresa = (numEmpresa > 0 ? numEmpresa : (AppContext.AppContext.numEmpresa));
+                int? nivelPrivacidad = null;
+                int? nivelPrivacidadFicha = null;
+
+                // Only DBNull is treated as "no level"; a missing level is then checked as level
+                // 0. Client and record levels are checked separately, so both may be added, even
+                // when they are equal.
+                if (cita.CustomFields["inivelprivacidad"] != DBNull.Value)
+                    nivelPrivacidad = Convert.ToInt32(cita.CustomFields["inivelprivacidad"]);
+
+                if (cita.CustomFields["inivelprivacidadficha"] != DBNull.Value)
+                    nivelPrivacidadFicha = Convert.ToInt32(cita.CustomFields["inivelprivacidadficha"]);
+
+                // Permissions are checked against the class-control module or the agenda module,
+                // depending on the current view.
+                var tipo = VistaControlClases ? ModulosControl.PalantirControlClases : ModulosControl.Agenda;
+
+                if (!Comun.Seguridad.AuxNivelesPrivacidad.TengoPermisoNivel(AppContext.AppContext.instancia, numEmpresa, AppContext.AppContext.operador, (short)(nivelPrivacidad ?? 0), tipo, false))
+                    lstNiveles.Add(nivelPrivacidad.Value);
+
+                if (!Comun.Seguridad.AuxNivelesPrivacidad.TengoPermisoNivel(AppContext.AppContext.instancia, numEmpresa, AppContext.AppContext.operador, (short)(nivelPrivacidadFicha ?? 0), tipo, false))
+                    lstNiveles.Add(nivelPrivacidadFicha.Value);
+            }
+
+            return lstNiveles;
+        }
+        #endregion
+
+        #region MÉTODOS AUXILIARES OBTENER INFORMACION, CARGAR Y MODIFICAR FICHAS
+
+        //Método para cargar el cliente y la actuación a partir de la cita en la que el usuario hizo clic con el botón derecho del ratón.
+        //Además determina si el cliente es a facturar.
+        private bool CargarDatosCobros(out segcli actu, out clientes cli, out int iempresa, out bool clifactu, out controlmutua mutua, out DataTable segclidere, bool noFacturarCliente = false, bool esAseguradora = false)
+        {
+            actu = null;
+            cli = null;
+            clifactu = false;
+            segclidere = null;
+            mutua = null;
+            int icodcli = 0;
+
+            Dictionary<string, object> datosCita = ObtenerDatosActuacion();
+            iempresa = Convert.ToInt32(datosCita["numEmpresa"]);
+            DateTime dfechaact = Convert.ToDateTime(datosCita["dfechaact"]);
+            int linea = Convert.ToInt32(datosCita["linea"]);
+
+            // A missing "iyear" key marks a client actuation; its presence marks a case-file
+            // actuation. On the case-file path nothing is loaded, so the method returns false
+            // whether or not the insurer option was asked for.
+            if (datosCita.ContainsKey("iyear") == false)
+            {
+                icodcli = Convert.ToInt32(datosCita["icodcli"]);
+                if (esAseguradora)
+                {
+                    DataTable dMutuas = ServicioClientes.obtenerMutuasPaciente(Instancia, iempresa, icodcli);
+                    // Exactly one insurer is used directly. With none or several, the user picks
+                    // one; 0 is passed when there are none. The loaded client is then the insurer,
+                    // while the actuation still belongs to the patient icodcli.
+                    if (dMutuas.Rows.Count == 1)
+                    {
+                        int icodaseg = (int)dMutuas.Rows[0]["icodcli"];
+                        cli = ServicioClientes.buscarCliente(Instancia, iempresa, icodaseg);
+                        actu = ServicioHistorial.buscarActuacionCliente(Instancia, iempresa, icodcli, dfechaact, linea);
+                    }
+                    else
+                    {
+                        frmSeleccionarFicha frm = null;
+                        if (dMutuas.Rows.Count == 0)
+                            frm = new frmSeleccionarFicha(AppContext.AppContext.GetContextoEmpresa(iempresa), Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Mutuas, 0); //si no hay mutuas, pongo 0 para asignar un paciente cualquiera a la mutua seleccionada
+                        else
+                            frm = new frmSeleccionarFicha(AppContext.AppContext.GetContextoEmpresa(iempresa), Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Mutuas, icodcli);
+
+                        if (frm.ShowDialog() == DialogResult.OK)
+                        {
+                            cli = ServicioClientes.buscarCliente(Instancia, iempresa, frm.clientesSeleccionados[0]);
+                            actu = ServicioHistorial.buscarActuacionCliente(Instancia, iempresa, icodcli, dfechaact, linea);
+                        }
+                        else return false;
+                    }
+                }
+                else
+                {
+
+                    if (!noFacturarCliente)
+                    {
+                        // clifactu marks that the patient has a separate billing client. Without
+                        // one, cli falls back to the patient. segclidere is only loaded on this
+                        // path and stays null on every other.
+                        clientes cliente = ServicioClientes.BuscarClienteAFacturar(Instancia, iempresa, icodcli);
+                        if (cliente != null)
+                            clifactu = true;
+
+                        cli = cliente ?? ServicioClientes.buscarCliente(Instancia, iempresa, icodcli);
+
+                        actu = ServicioHistorial.buscarActuacionCliente(Instancia, iempresa, icodcli, dfechaact, linea);
+                        segclidere = ServicioSegCliDer.getServiciosActuacionMarcaCobro(Instancia, iempresa, icodcli, dfechaact, linea, true);
+                    }
+                    else
+                    {
+                        cli = ServicioClientes.buscarCliente(Instancia, iempresa, icodcli);
+                        actu = ServicioHistorial.buscarActuacionCliente(Instancia, iempresa, icodcli, dfechaact, linea);
+                    }
+                }
+            }
+            else
+            {
+                if (esAseguradora)
+                {
+                    MessageBox.Show("No es posible cobrar a aseguradora una actuación de Expedientes.", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    return false;
+                }
+            }
+
+            // True only when both the actuation and the client were found; a cancelled selection
+            // dialog has already returned false.
+            return actu != null && cli != null;
+        }
+                        
+        #endregion
+
+        #region MÉTODO AGENDA Y CONTROL
+
+        //Método que configura los botones y el ScrollBar situados debajo de los recursos.
+        private void ConfigurarResourcesScrollBar()
+        {
+            // Scrolling is only possible when paging is on (a non-zero per-page value) and there
+            // are more selected resources than fit on a page.
+            hScrollBar1.Enabled = ResourceNavigator.ResourcePerPage != 0 && ListaRecursosSeleccionados.Count > ResourceNavigator.ResourcePerPage;
+
+            if (ResourceNavigator.ResourcePerPage > 0)
+            {
+                // Scroll range example: 5 resources at 2 per page gives diffToMax 3 and change 100
+                // / 4 = 25, so Maximum is 100 and each step is 25. When diffToMax is 0 it is
+                // treated as 1, giving a change of 50.
+                int diffToMax = ListaRecursosSeleccionados.Count - ResourceNavigator.ResourcePerPage;
+                int devider = diffToMax == 0 ? 1 : diffToMax;
+
+                // Integer division, so Maximum is rebuilt as a multiple of change rather than left
+                // at 100. With 7 resources at 1 per page, change is 14 and Maximum is 98.
+                int change = 100 / (devider + 1);
+
+                hScrollBar1.Minimum = 0;
+                hScrollBar1.Maximum = change * (devider + 1);
+                hScrollBar1.LargeChange = hScrollBar1.SmallChange = change;
+            }
+            else
+            {
+                // Without paging, one step covers the whole range.
+                hScrollBar1.LargeChange = hScrollBar1.SmallChange = hScrollBar1.Maximum;
+            }
+        }
+                
+        //Método que configura los botones que permiten navegar por los recursos seleccionados en la agenda.
+        //Navegar por recursos significa mirar los recursos mediante el ScrollBar, y los botones de navegador.
+        private void ConfigurarBotonesNavegador()
+        {
+            dataNavigator1.Buttons.First.Enabled = ResourceNavigator.CanNavigateFirst();
+            dataNavigator1.Buttons.PrevPage.Enabled = ResourceNavigator.CanNavigatePageBackward();
+            dataNavigator1.Buttons.Prev.Enabled = ResourceNavigator.CanNavigateBackward();
+            dataNavigator1.Buttons.Last.Enabled = ResourceNavigator.CanNavigateLast();
+            dataNavigator1.Buttons.NextPage.Enabled = ResourceNavigator.CanNavigatePageForward();
+            dataNavigator1.Buttons.Next.Enabled = ResourceNavigator.CanNavigateForward();
+
+            // Append raises the per-page count and is offered only while resources are still
+            // hidden. Remove is blocked at 2 per page.
+            dataNavigator1.Buttons.Append.Enabled = ResourceNavigator.ResourcePerPage != 0 && ResourceNavigator.ResourcePerPage < ListaRecursosSeleccionados.Count;
+            dataNavigator1.Buttons.Remove.Enabled = ResourceNavigator.ResourcePerPage == 0 || ResourceNavigator.ResourcePerPage > 2;
+        }
+
+        //Métdodo que resetea los el ScrollBar y los botos (navegador) de los recursos.
+        private void ResetResourcesNavigator()
+        {
+            // Position is reset and the navigator moved to the first resource before paging is
+            // switched off. The scroll bar and buttons are rebuilt last because both read
+            // ResourcePerPage.
+            hScrollBar1.Value = 0;
+            dataNavigator1.Position = 0;
+            ResourceNavigator.NavigateFirst();
+            ResourceNavigator.ResourcePerPage = 0;
+            ConfigurarResourcesScrollBar();
+            ConfigurarBotonesNavegador();
+        }
+        #endregion
+
+        #region MÉTODOS CORREO ENVIO E INVITACIONES
+
+        #region CorreoPlantillasEnvioCita
+
+        private int ObtenerIdPlantilla(int numEmpresa)
+        {
+            Modelo.configplantillas config;
+            if (EsCitaCliente)
+                config = ServicioPlantillas.buscarConfigplantillas(Instancia, numEmpresa, Modelo.Servicios.ServicioPlantillas.ServicioPlantillas.plantillaDef.CITA_CLIENTE.ToString(), null);
+            else
+                config = ServicioPlantillas.buscarConfigplantillas(Instancia, numEmpresa, Modelo.Servicios.ServicioPlantillas.ServicioPlantillas.plantillaDef.CITA_EXPEDIENTE.ToString(), null);
+            // Template setting for client or case-file appointments; 0 when none is configured.
+            return config?.valor ?? 0;
+        }
+
+        #endregion
+
+        //Método que obtiene y concatena en un string la dirección de correo de un cliente que depende de una actuación que ha disparado la notificación de email
+        private string ObtenerDireccionesCorreo(Dictionary<string, object> datosCita)
+        {
+            var direccionesNotificaciones = string.Empty;
+            DataTable dCorreos = null;
+            int iClaveCli = -1;
+            // A direct cast, so the company value must be a boxed int; Convert is used elsewhere.
+            var numEmpresa = (int)datosCita["numEmpresa"];
+            if (datosCita.ContainsKey("icodcli"))
+            {
+                iClaveCli = (int)datosCita["icodcli"];
+                dCorreos = ServicioClientes.obtenerDireccionesCorreo(Instancia, numEmpresa, iClaveCli);
+            }
+            if (dCorreos != null)
+            {
+                // Only principal addresses are used. Each one is followed by "; ", leaving a
+                // trailing separator. The result is empty when there is no client code or no
+                // principal address.
+                var correoPrincipal = dCorreos.Select("principal = 1");
+                foreach (var correo in correoPrincipal)
+                    direccionesNotificaciones = direccionesNotificaciones + correo["email"] + "; ";
+            }
+            return direccionesNotificaciones;
+        }
+        #endregion
+
+        #region Recordatorio
+
+        private TimeSpan ObtenerTiempoRecordatorio(Modelo.Servicios.ServicioHistorial.TipoAvisoActuacion tiempoAvisoActuacion)
+        {
+            TimeSpan tiempoRecordatorio = new TimeSpan(0);
+            // The reminder description must read "<number> <unit>". \w+ takes the whole word, so
+            // only the exact units below are recognised. "15 min" gives 15 minutes, "2 días" gives
+            // 2 days and "2 sem" gives 14 days. Any other text, or no match, leaves the reminder
+            // at zero.
+            var opcion = Regex.Match(tiempoAvisoActuacion.ToDescription(), @"(\d+)\s(\w+)");
+            if (opcion.Success)
+            {
+                var numero = int.Parse(opcion.Groups[1].ToString());
+                switch (opcion.Groups[2].ToString())
+                {
+                    case "min":
+                        tiempoRecordatorio = TimeSpan.FromMinutes(numero);
+                        break;
+                    case "hor":
+                        tiempoRecordatorio = TimeSpan.FromHours(numero);
+                        break;
+                    case "día":
+                    case "días":
+                        tiempoRecordatorio = TimeSpan.FromDays(numero);
+                        break;
+                    case "sem":
+                        tiempoRecordatorio = TimeSpan.FromDays(numero * 7); // 1 semana = 7 días
+                        break;
+                }
+            }
+            return tiempoRecordatorio;
+        }
+
+
+        #endregion
+
+        #region MÉTODOS SYSTEM
+        private IActuacion ObtenerActuacionSeleccionada()
+        {
+            IActuacion actuacion = null;
+
+            if (TieneCitaSeleccionada)
+                actuacion = ObtenerActuacion(CitaSeleccionada);
+
+            return actuacion;
+        }
+
+        private IActuacion ObtenerActuacion(Appointment appointment)
+        {
+            IActuacion actuacion = null;
+            Dictionary<string, object> datosCita = ObtenerDatosActuacion(appointment);
+            int iempresa = Convert.ToInt32(datosCita["numEmpresa"]);                        
+            DateTime dfechaact = Convert.ToDateTime(datosCita["dfechaact"]);
+            int linea = Convert.ToInt32(datosCita["linea"]);
+
+            // The same client versus case-file split as in CargarDatosCobros, keyed on "iyear".
+            if (datosCita.ContainsKey("iyear") == false)
+            {
+                int icodcli = Convert.ToInt32(datosCita["icodcli"]);
+                actuacion = ServicioHistorial.buscarActuacionCliente(Instancia, iempresa, icodcli, dfechaact, linea);                
+            }
+            else
+            {
+                int inumexp = Convert.ToInt32(datosCita["inumexp"]);
+                int iyear = Convert.ToInt32(datosCita["iyear"]);
+                actuacion = ServicioHistorial.buscarActuacionExpediente(AppContext.AppContext.instancia, iempresa, inumexp, iyear, dfechaact, linea, true);                
+            }
+
+            return actuacion;
+        }
+
+        private string ObtenerNombreUsuario(int? iempresa, int icodsubusu)
+        {
+            List<subusu> lstUsuarios = new List<subusu>();
+
+            // Code 0 is the office itself. A null company searches every company. An unknown
+            // company or user gives null.
+            if (icodsubusu == 0)
+                return NOMBRE_DESPACHO;
+
+            if (iempresa.HasValue)
+            {
+                if (DicUsuarios.ContainsKey(iempresa.Value))
+                    lstUsuarios = DicUsuarios[iempresa.Value];
+            }
+            else
+                lstUsuarios = DicUsuarios.SelectMany(k => k.Value).ToList();
+
+            return lstUsuarios.FirstOrDefault(u => u.icodsubusu == icodsubusu)?.nombre;
+        }
+
+        private int? ObtenerCodigoUsuario(int iempresa, string nombre)
+        {
+            if (nombre == NOMBRE_DESPACHO)
+                return 0;
+
+            // The company must be a key of DicUsuarios. When names repeat, the first user with
+            // that name wins.
+            return DicUsuarios[iempresa].FirstOrDefault(u => u.nombre == nombre)?.icodsubusu;
+        }
+
+        #endregion
+
+        #region AULA
+
+        /// <summary>
+        /// Función de apoyo para obtener el nombre del Aula en caso de no tenerlo asignado le pone el nombre predeterminado de sin aula
+        /// </summary>
+        /// <param name="aula">Nombre del aula</param>
+        /// <returns>Nombre del aula o Sin aula</returns>
+        public static string ObtenerNombreAula(string aula)
+        {
+            // Null and empty both map to the no-classroom name.
+            return String.IsNullOrEmpty(aula) ? Modelo.Servicios.ServicioHistorial.ServicioHistorial.SIN_AULA : aula;
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,160 @@
+namespace Comun.Clientes.Pestañas.DatosSociales.Administradores {
+    partial class frmModificarAdmin {
+        /// <summary>
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing) {
+            if (disposing && (components != null)) {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows Form Designer generated code
+
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent() {
+            this.pnlDatosGenerales = new System.Windows.Forms.Panel();
+            this.pnlDatosGeneralesSocComun = new Comun.Clientes.Pestañas.DatosSociales.Consejeros.pnlDatosSocialesComun();
+            this.panelBotonera = new System.Windows.Forms.Panel();
+            this.btnCancelar = new Controles.IxraLix.DaltaVia_WinForms();
+            this.btnGuardar = new Controles.IxraLix.DaltaVia_WinForms();
+            this.pnlInferior = new System.Windows.Forms.Panel();
+            this.pnlDatosSocialesComunInferior1 = new Comun.Clientes.Pestañas.DatosSociales.Consejeros.pnlDatosSocialesComunInferior();
+            this.pnlDatosGenerales.SuspendLayout();
+            this.panelBotonera.SuspendLayout();
+            this.pnlInferior.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // pnlDatosGenerales
+            // 
+            this.pnlDatosGenerales.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
+            | System.Windows.Forms.AnchorStyles.Right));
+            this.pnlDatosGenerales.BackColor = System.Drawing.Color.White;
+            this.pnlDatosGenerales.Controls.Add(this.pnlDatosGeneralesSocComun);
+            this.pnlDatosGenerales.Location = new System.Drawing.Point(12, 12);
+            this.pnlDatosGenerales.Name = "pnlDatosGenerales";
+            this.pnlDatosGenerales.Size = new System.Drawing.Size(760, 243);
+            this.pnlDatosGenerales.TabIndex = 0;
+            // 
+            // pnlDatosGeneralesSocComun
+            // 
+            this.pnlDatosGeneralesSocComun.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.pnlDatosGeneralesSocComun.Location = new System.Drawing.Point(0, 0);
+            this.pnlDatosGeneralesSocComun.Name = "pnlDatosGeneralesSocComun";
+            this.pnlDatosGeneralesSocComun.Size = new System.Drawing.Size(760, 243);
+            this.pnlDatosGeneralesSocComun.TabIndex = 0;
+            // 
+            // panelBotonera
+            // 
+            this.panelBotonera.Controls.Add(this.btnCancelar);
+            this.panelBotonera.Controls.Add(this.btnGuardar);
+            this.panelBotonera.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.panelBotonera.Location = new System.Drawing.Point(0, 551);
+            this.panelBotonera.Name = "panelBotonera";
+            this.panelBotonera.Size = new System.Drawing.Size(784, 60);
+            this.panelBotonera.TabIndex = 1;
+            // 
+            // btnCancelar
+            // 
+            this.btnCancelar.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+            this.btnCancelar.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(102)))), ((int)(((byte)(102)))), ((int)(((byte)(102)))));
+            this.btnCancelar.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.btnCancelar.FlatAppearance.BorderSize = 0;
+            this.btnCancelar.FlatAppearance.MouseDownBackColor = System.Drawing.Color.FromArgb(((int)(((byte)(145)))), ((int)(((byte)(210)))), ((int)(((byte)(60)))));
+            this.btnCancelar.FlatAppearance.MouseOverBackColor = System.Drawing.Color.FromArgb(((int)(((byte)(160)))), ((int)(((byte)(160)))), ((int)(((byte)(160)))));
+            this.btnCancelar.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btnCancelar.Font = new System.Drawing.Font("Arial", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.btnCancelar.ForeColor = System.Drawing.Color.White;
+            this.btnCancelar.Location = new System.Drawing.Point(395, 10);
+            this.btnCancelar.Name = "btnCancelar";
+            this.btnCancelar.Size = new System.Drawing.Size(90, 40);
+            this.btnCancelar.TabIndex = 3;
+            this.btnCancelar.Text = "&Cancelar";
+            this.btnCancelar.UseVisualStyleBackColor = true;
+            this.btnCancelar.Click += new System.EventHandler(this.btnCancelar_Click);
+            // 
+            // btnGuardar
+            // 
+            this.btnGuardar.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+            this.btnGuardar.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(102)))), ((int)(((byte)(102)))), ((int)(((byte)(102)))));
+            this.btnGuardar.DialogResult = System.Windows.Forms.DialogResult.OK;
+            this.btnGuardar.FlatAppearance.BorderSize = 0;
+            this.btnGuardar.FlatAppearance.MouseDownBackColor = System.Drawing.Color.FromArgb(((int)(((byte)(145)))), ((int)(((byte)(210)))), ((int)(((byte)(60)))));
+            this.btnGuardar.FlatAppearance.MouseOverBackColor = System.Drawing.Color.FromArgb(((int)(((byte)(160)))), ((int)(((byte)(160)))), ((int)(((byte)(160)))));
+            this.btnGuardar.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btnGuardar.Font = new System.Drawing.Font("Arial", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.btnGuardar.ForeColor = System.Drawing.Color.White;
+            this.btnGuardar.Location = new System.Drawing.Point(299, 10);
+            this.btnGuardar.Name = "btnGuardar";
+            this.btnGuardar.Size = new System.Drawing.Size(90, 40);
+            this.btnGuardar.TabIndex = 2;
+            this.btnGuardar.Text = "&Guardar";
+            this.btnGuardar.UseVisualStyleBackColor = true;
+            this.btnGuardar.Click += new System.EventHandler(this.btnGuardar_Click);
+            // 
+            // pnlInferior
+            // 
+            this.pnlInferior.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+            | System.Windows.Forms.AnchorStyles.Left) 
+            | System.Windows.Forms.AnchorStyles.Right));
+            this.pnlInferior.BackColor = System.Drawing.Color.White;
+            this.pnlInferior.Controls.Add(this.pnlDatosSocialesComunInferior1);
+            this.pnlInferior.Location = new System.Drawing.Point(12, 261);
+            this.pnlInferior.Name = "pnlInferior";
+            this.pnlInferior.Size = new System.Drawing.Size(760, 284);
+            this.pnlInferior.TabIndex = 1;
+            // 
+            // pnlDatosSocialesComunInferior1
+            // 
+            this.pnlDatosSocialesComunInferior1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.pnlDatosSocialesComunInferior1.Location = new System.Drawing.Point(0, 0);
+            this.pnlDatosSocialesComunInferior1.Name = "pnlDatosSocialesComunInferior1";
+            this.pnlDatosSocialesComunInferior1.Size = new System.Drawing.Size(760, 284);
+            this.pnlDatosSocialesComunInferior1.TabIndex = 0;
+            this.pnlDatosSocialesComunInferior1.Vista = Comun.Clientes.Pestañas.DatosSociales.Consejeros.pnlDatosSocialesComunInferior.ModoVista.administrador;
+            // 
+            // frmModificarAdmin
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.CancelButton = this.btnCancelar;
+            this.cerrarConEscape = true;
+            this.ClientSize = new System.Drawing.Size(784, 611);
+            this.Controls.Add(this.pnlInferior);
+            this.Controls.Add(this.pnlDatosGenerales);
+            this.Controls.Add(this.panelBotonera);
+            this.KeyPreview = true;
+            this.MinimumSize = new System.Drawing.Size(800, 650);
+            this.Name = "frmModificarAdmin";
+            this.ShowIcon = false;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.Text = "Alta administrador";
+            this.OnAceptar += new System.EventHandler(this.btnGuardar_Click);
+            this.pnlDatosGenerales.ResumeLayout(false);
+            this.panelBotonera.ResumeLayout(false);
+            this.pnlInferior.ResumeLayout(false);
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+
+        private System.Windows.Forms.Panel pnlDatosGenerales;
+        private Consejeros.pnlDatosSocialesComun pnlDatosGeneralesSocComun;
+        private System.Windows.Forms.Panel panelBotonera;
+        private Controles.IxraLix.DaltaVia_WinForms btnCancelar;
+        private Controles.IxraLix.DaltaVia_WinForms btnGuardar;
+        private System.Windows.Forms.Panel pnlInferior;
+        private Consejeros.pnlDatosSocialesComunInferior pnlDatosSocialesComunInferior1;
+    }
+}

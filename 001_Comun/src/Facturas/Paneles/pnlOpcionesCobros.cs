@@ -1,0 +1,23 @@
+using System.Windows.Forms;
+using Comun.Auxiliar;
+using Controles.IxraLix;
+using Modelo.Entidades;
+using Modelo.Factorias.Servicios;
+
+namespace Comun.Facturas.Paneles
+{
+    public partial class pnlOpcionesCobros : MNUserControl
+    {
+        /// <summary>
+        /// Both options map straight to the checkboxes, so no other state is involved in reading or
+        /// setting them.
+        /// </summary>
+        public bool eliminarCobros { get => chkEliminarCobro.Checked; set => chkEliminarCobro.Checked = value; }
+        public bool generarCobros { get => chkGenerarCobro.Checked; set => chkGenerarCobro.Checked = value; }
+
+        public pnlOpcionesCobros()
+        {
+            InitializeComponent();
+        }
+    }
+}

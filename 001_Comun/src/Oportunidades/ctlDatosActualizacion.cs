@@ -1,0 +1,39 @@
+using System.Collections.Generic;
+using System.Windows.Forms;
+using Modelo;
+using Modelo.Clases;
+using Modelo.Factorias.Servicios;
+using Modelo.Sets;
+using static Comun.Constantes;
+using static Modelo.Clases.UtilidadesCombos;
+using static Modelo.Comun.Ficheros;
+using static Modelo.Comun.Utilidades;
+
+namespace Comun.Oportunidades
+{
+    public partial class ctlDatosActualizacion : UserControl
+    {
+        public bool DatosCargados {get; set; }
+
+
+        HashSet<string> CAMPOS_NO_ACUMULABLES = new HashSet<string>() { "Perso2", "PersoNum3", "Perso20" };
+
+        public ctlDatosActualizacion()
+        {
+            InitializeComponent();
+        }
+
+        public void cargarDatosActualizacion(string instancia, int numEmpresa, int icodcli)
+        {
+            // Result fields must match the grid columns' FieldName values.
+            gridDatos.DataSource = ServicioClientes.obtenerCliPers1MN(instancia, numEmpresa, icodcli);
+        }
+
+        public bool tieneDatos()
+        {
+            // Counts rows in the view, not the data source, so it is meaningful only after
+            // cargarDatosActualizacion has bound data.
+            return gridView1.RowCount > 0;
+        }
+    }
+}

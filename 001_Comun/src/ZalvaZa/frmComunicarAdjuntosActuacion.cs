@@ -1,0 +1,60 @@
+using Comun.Auxiliar;
+using Comun.ZalvaZa.Helpers;
+using Modelo.Configuracion;
+using Modelo.Conversores;
+using Modelo.Entidades;
+using Modelo.Servicios.ServicioAdjuntos;
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+
+namespace Comun.ZalvaZa
+{
+    /// <summary>
+    /// Sends the documents of one history entry, identified by its date and line.
+    /// </summary>
+    public class frmComunicarAdjuntosActuacion : frmZalvaZa
+    {
+        public frmComunicarAdjuntosActuacion(Modelo.Contexto.ContextoUsu contexto, int inumExp, int iyear, DateTime dfechaact, int linea, bool soloContrarios) : base(contexto, inumExp, iyear, dfechaact, linea, soloContrarios)
+        {
+        }
+
+        public override void EnviarDatosCorreo(int idPlantilla, string email)
+        {
+            // An empty address sends nothing and writes no attachment path file.
+            if (String.IsNullOrEmpty(email))
+                return;
+
+            // The attachment file is created before the send call, which receives RUTA_ADJUNTOS.
+            ComunicarHelper.CrearFicheroRutaAdjuntos(AdjuntosCorreo);
+            Auxiliar.EnviarDatos.EnviarCorreoConPlantilla(_numEmpresa, _operador.CodOpe, email, idPlantilla, ObtenerListadoParametros(), Auxiliar.EnviarDatos.TipoEnvioPlantillaCorreo.ZalvaZa, RUTA_ADJUNTOS, 6,
+                                                          getAsuntoCorreo, 0, 0, 0, false, true);
+        }
+
+        internal override List<string> ObtenerListaAdjuntos()
+        {
+            // If the date or line is missing, no attachments are returned.
+            if (_dfechaact != null && _linea != null)
+            {
+                var documentacion = Modelo.Factorias.Servicios.ServicioAdjuntos.obtenerDocumentacionHistorialExpedientes(contexto, _inumexp, _iyear, _dfechaact.Value, _linea.Value, false, true, false, _operador);
+                // "tipo" must parse as an integer, or Convert.ToInt32 throws. Only
+                // DOCUMENTACION_EXPEDIENTE documents resolve to the case-documents folder; every
+                // other type resolves to the history-attachments folder.
+                var adjuntos = documentacion.Rows.Cast<System.Data.DataRow>().Select(item => ObtenerRutaAdjuntos(item["nombre"].ToString(), Convert.ToInt32(item["tipo"].ToString()), propiedadesAdjun.tipoRutaFromDataRow(item))).ToList();
+                // When the setting is on, the paths go through UnificarDocumentos before they are
+                // returned.
+                return Config.bUnificarDocumentosComMN ? UnificarDocumentos(adjuntos) : adjuntos;
+            }
+
+            return new List<string>();
+        }
+
+        private string ObtenerRutaAdjuntos(string nombre, int tipo, propiedadesAdjun.ETipoRuta tipoRuta)
+        {
+            var directorio = tipo == (int)TiposDocs.TiposDocsApb.DOCUMENTACION_EXPEDIENTE ? ObtenerConfiguracion.tipoDirectorio.DocumentosExpediente : ObtenerConfiguracion.tipoDirectorio.AdjuntosHistorial;
+            var rutaDocumento = Path.Combine(ObtenerConfiguracion.directorio(_instancia, _numEmpresa, directorio, tipoRuta), nombre);
+            return rutaDocumento;
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using DalsaZa.Auxiliares;
+
+namespace Modelo.CloudClienteServidor
+{
+    /// <summary>
+    /// The first member is the default value, so an uninitialised EResultado reads as Éxito.
+    /// </summary>
+    public enum EResultado { Éxito, Error }
+}

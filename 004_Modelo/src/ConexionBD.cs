@@ -1,0 +1,47 @@
+using System.Data.SqlClient;
+
+namespace Modelo
+{
+   /// <summary>
+   /// Wraps a single SqlConnection and fills in the connection string on each open.
+   /// </summary>
+   public class ConexionBD
+    {
+        string cadena = "Server=localhost,1433;Database=ClinicaSaludReproductiva;User Id=sa;Password=<password>;";
+        public SqlConnection conectar = new SqlConnection();
+
+        /// <summary>
+        /// Errors are written to the console and swallowed, so callers cannot tell that the open
+        /// failed.
+        /// </summary>
+        public void AbrirConexion()
+        {
+            try
+            {
+                conectar.ConnectionString = cadena;
+                conectar.Open();
+            }
+            catch (System.Exception ex)
+            {
+                System.Console.WriteLine(ex.Message);
+            }
+        }
+
+        public void CerrarConexion()
+        {
+            try
+            {
+                // Closes only an Open connection, so calling this twice, or after a failed open,
+                // does nothing.
+                if (conectar.State == System.Data.ConnectionState.Open)
+                {
+                    conectar.Close();
+                }
+            }
+            catch (System.Exception ex)
+            {
+                System.Console.WriteLine(ex.Message);
+            }
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using Modelo.Entidades.Utils;
+using Modelo.Entidades.Views;
+using Modelo.Exceptions;
+using System.Data.SqlClient;
+using static Modelo.Caches;
+using static Modelo.DAOs.ExtensionesDao;
+
+namespace Modelo.DAOs.AdjuntosClientesDao {
+    public partial class AdjuntosClientesDaoSqlServer {
+
+    }
+}

@@ -1,0 +1,9 @@
+namespace Modelo.Entidades
+{
+    public enum NivelFiltro
+    {
+        Todos = -1,
+        Normal,
+        Secundario
+    }
+}

@@ -1,0 +1,10 @@
+namespace Modelo.Entidades
+{
+    /// <summary>
+    /// Record holding only a client code.
+    /// </summary>
+    public class OneToOne
+    {
+        public int icodcli { get; set; }
+    }
+}

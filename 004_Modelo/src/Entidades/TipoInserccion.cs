@@ -1,0 +1,13 @@
+namespace Modelo.Entidades
+{
+    /// <summary>
+    /// Implicit values from 0 in declaration order.
+    /// </summary>
+    public enum TipoInserccion
+    {
+        Alta,
+        Baja,
+        Modificacion,
+        BajaDefinitiva
+    }
+}

@@ -1,0 +1,170 @@
+using System.ComponentModel;
+
+namespace Modelo.Gestor
+{
+    /// <summary>
+    /// Every value is explicit, and 22 and 23 are unused.
+    /// </summary>
+    public enum ModulosControl
+    {
+        Historial = 0,
+
+        [Description("Control de Oportunidades")]
+        Oportunidades = 1,
+
+        Cuentas = 2,
+
+        Obligaciones = 3,
+
+        Vencimientos = 4,
+
+        [Description("Control de Cobros")]
+        PrevisionCobros = 5,
+
+        [Description("Planes de Trabajo")]
+        PIAS = 6,
+
+        /// <summary>
+        /// A const is used as the Description, so it shows N/D.
+        /// </summary>
+        [Description(AuxModulosControl.NO_DISPONIBLE_DESCRIPTION)]
+        CobroMutuas = 7,
+
+        [Description("Rentabilidad Clientes")]
+        RentabilidadClientes = 8,
+        [Description("Rentabilidad Expedientes")]
+        RentabilidadExpedientes = 9,
+        [Description("Rentabilidad Trabajadores")]
+        RentabilidadTrabajadores = 10,
+
+        [Description("Control de Medicación")]
+        Medicacion = 11,
+
+        [Description("Movimiento de Stock")]
+        Stock = 12,
+
+        [Description("Control Cobros Pólizas")]
+        CobrosPólizas = 13,
+
+        [Description("Control de Camas")]
+        Camas = 14,
+
+        /// <summary>
+        /// Description says Atención al Cliente, unlike the member name.
+        /// </summary>
+        [Description("Atención al Cliente")]
+        Proyectos = 15,
+
+        [Description("Tratamientos")]
+        Tratamientos = 16,
+
+        [Description("Control Peticiones")]
+        ControlPeticiones = 17,
+
+        [Description("Controles Médicos")]
+        ControlesMedicos = 18,
+
+        [Description("Control Stock")]
+        ControlStock = 19,
+
+        Ventas = 20,
+
+        Facturas = 21,
+
+        /// <summary>
+        /// Numbering resumes at 24 after Facturas at 21.
+        /// </summary>
+        Proformas = 24,
+
+        Albaranes = 25,
+
+        Pedidos = 26,
+
+        Presupuestos = 27,
+
+        [Description("Órdenes de Trabajo")]
+        OrdenesTrabajo = 28,
+
+        [Description("Control de Potenciales")]
+        ControlPotenciales = 29,
+
+        [Description("Control de Clientes")]
+        ControlClientes = 30,
+
+        [Description("Control de Expedientes")]
+        ControlExpedientes = 31,
+
+        [Description("Control de Servicios y Artículos")]
+        ControlServiciosArticulos = 32,
+
+        /// <summary>
+        /// The member name has a _2 suffix, but the value is 33.
+        /// </summary>
+        [Description("Control de Bonos")]
+        ControlBonos_2 = 33,
+
+        [Description("Proveedores")]
+        ControlProveedores = 34,
+
+        [Description("Control de Compras")]
+        ControlCompras = 35,
+
+        [Description("Control de Correos")]
+        ControlCorreos = 36,
+
+        [Description("Pacientes")]
+        ControlPacientes = 37,
+
+        [Description("Alumnos")]
+        ControlAlumnos = 38,
+
+        [Description("Time Report")]
+        TimeReport = 39,
+
+        [Description("Trabajadores")]
+        ControlTrabajadores = 40,
+
+        [Description("Terceros")]
+        Terceros = 41,
+
+        /// <summary>
+        /// The member is Mutuas, but its text shows Aseguradoras.
+        /// </summary>
+        [Description("Aseguradoras")]
+        Mutuas = 42,
+
+        [Description("Compañías")]
+        Compañias = 43,
+
+        [Description("Voluntarios")]
+        Voluntarios = 44,
+
+        [Description("Control de Financiadores")]
+        ControlFinanciadores = 45,
+
+        [Description("Tutores")]
+        Tutores = 46,
+
+        [Description("Valoraciones")]
+        Valoraciones = 47,
+
+        [Description("Facturas Recibidas")]
+        FacturasRecibidas = 48,
+
+        /// <summary>
+        /// AtencionCliente shows Control de Tareas.
+        /// </summary>
+        [Description("Control de Tareas")]
+        AtencionCliente = 49,
+
+        [Description("Control de Comisiones")]
+        Comisiones = 50,
+
+        /// <summary>
+        /// Compras at 51 shares its Description with ControlCompras at 35.
+        /// </summary>
+        [Description("Control de Compras")]
+        Compras = 51
+
+    }
+}

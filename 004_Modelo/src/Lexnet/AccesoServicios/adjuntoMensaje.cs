@@ -1,0 +1,11 @@
+namespace Modelo.Lexnet.AccesoServicios
+{
+    /// <summary>
+    /// Holds a file name and whether it is the main attachment.
+    /// </summary>
+    public struct adjuntoMensaje
+    {
+        public string nombre;
+        public bool principal;
+    }
+}
