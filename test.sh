@@ -1,0 +1,24 @@
+#!/usr/bin/env bash
+# Builds the whole solution, runs every test project under Mono (screens under Xvfb) and
+# prints as its last line "N passed, N failed, N skipped"; exits non-zero on any failure.
+set -u
+cd "$(dirname "$0")"
+export MONO_IOMAP=all
+dotnet build Suite.sln -nologo -v q -clp:"ErrorsOnly;NoSummary" || { echo "0 passed, 1 failed"; exit 1; }
+runner=$(ls "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
+out=$(mktemp -d)
+for dll in tests/*/bin/Debug/net48/*.Tests.dll; do
+  name=$(basename "$dll" .dll)
+  LANG=es_ES.ISO-8859-1 xvfb-run -a mono "$runner" "$dll" -noappdomain -parallel none -xml "$out/$name.xml" || true
+done
+python3 - "$out" <<'PY'
+import glob, sys, xml.etree.ElementTree as ET
+p = f = s = 0
+for x in glob.glob(sys.argv[1] + "/*.xml"):
+    for a in ET.parse(x).getroot().iter("assembly"):
+        p += int(a.get("passed", 0)); f += int(a.get("failed", 0)) + int(a.get("errors", 0)); s += int(a.get("skipped", 0))
+expected = len(glob.glob("tests/*/bin/Debug/net48/*.Tests.dll"))
+f += expected - len(glob.glob(sys.argv[1] + "/*.xml"))
+print(f"{p} passed, {f} failed, {s} skipped")
+sys.exit(1 if f else 0)
+PY
