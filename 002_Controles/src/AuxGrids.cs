@@ -14,16 +14,13 @@ using System.Data;
 using DevExpress.Utils;
 using Modelo.Auxiliar;
 using Controles.Grid;
-using Modelo.DAOs.MN.Factorias;
 using Modelo.Conversores;
 using System.Drawing;
 using System.ComponentModel;
 using System.Reflection;
-using Controles.IxraLix.Charting;
 using System.Web;
 using System.Runtime.Remoting.Contexts;
 using Modelo.DAOs.Factorias;
-using Modelo.Auxiliar.Historicos;
 using DevExpress.XtraRichEdit.Fields;
 
 namespace Controles

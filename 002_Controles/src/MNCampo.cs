@@ -5,6 +5,7 @@ using Modelo.Conversores;
 using System.Globalization;
 using Controles.IxraLix;
 using Controles.PopUp;
+using MNStyle = Controles.IxraLix;
 
 namespace Controles
 {

@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using System.Globalization;
 using Modelo;
+using Conversores = Modelo.Conversores;
 namespace Controles
 {
     /// <summary>

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
 using Modelo;
+using Conversores = Modelo.Conversores;
 
 namespace Controles
 {

@@ -1,9 +1,7 @@
 using System;
 using System.Data;
 using Modelo.DAOs.Factorias;
-using Modelo.DAOs.Connections;
 using System.Xml.Serialization;
-using Modelo.Excepciones;
 namespace Modelo
 {
 	/// <summary>

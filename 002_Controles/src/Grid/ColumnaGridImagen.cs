@@ -2,7 +2,6 @@ using Controles.IxraLix;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using Modelo.DAOs.Factorias;
-using Modelo.Usuario;
 using System;
 using System.Collections.Generic;
 using System.Data;

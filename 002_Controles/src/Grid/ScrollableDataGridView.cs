@@ -1,6 +1,5 @@
 using Controles.Auxiliar;
 using Controles.IxraLix;
-using WelleToSkin;
 using System;
 using System.ComponentModel;
 using System.Drawing;

@@ -5,9 +5,7 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using Controles.Usuarios.Grid;
 using System.Linq.Expressions;
-using FuncionesPropias;
 using Controles.Properties;
 
 namespace Controles.IxraLix

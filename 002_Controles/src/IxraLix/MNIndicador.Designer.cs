@@ -1,5 +1,4 @@
 using Modelo.Conversores;
-using Modelo.Localization;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

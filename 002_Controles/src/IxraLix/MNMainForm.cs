@@ -1,7 +1,4 @@
-using FuncionesPropias;
 using System.Drawing;
-using Controles.Usuarios.Sistema;
-using Controles.Theme;
 using System.Windows.Forms;
 
 namespace Controles.IxraLix

@@ -4,7 +4,6 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraTab;
 using DevExpress.XtraTab.Buttons;
 using DevExpress.XtraTab.ViewInfo;
-using FuncionesPropias;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

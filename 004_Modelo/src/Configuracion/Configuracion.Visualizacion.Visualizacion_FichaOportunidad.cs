@@ -1,7 +1,7 @@
 using System.Data;
 using System.Linq;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 namespace Modelo.Configuracion
 
 {

@@ -1,7 +1,7 @@
 using Lucene.Net.Util;
 using Modelo;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Servicios;
 using System;
 using System.Collections.Generic;

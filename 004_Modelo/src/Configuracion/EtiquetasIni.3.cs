@@ -5,7 +5,7 @@ namespace Modelo.Configuracion
     /// <summary>
     /// Etiquetas del fichero etiquetas.ini del directorio de configuración
     /// </summary>
-    public static class EtiquetasIni
+    public static partial class EtiquetasIni
     {
         /// <summary>
         /// Reads etiquetas.ini on every call; the file is opened anew each time, so edits made on

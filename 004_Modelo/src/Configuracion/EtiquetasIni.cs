@@ -26,7 +26,6 @@ namespace Modelo.Configuracion
         private static string etiqGrupoVencimiento, etiqGrupoVencimientoPlural;
         private static string etiqAula, etiqAulaPlural;
         private static string etiqFechaAlta, etiqFechaCorta, etiqFechaAltaPlural;
-        private static EtiquetasCloud _etiquetasCloud;
         /// <summary>
         /// Static label caches are filled lazily on first call and never reset here, so a label
         /// depends on the edition and the CliTitulo/CliTitulo2 arrays as they stood at that first

@@ -20,8 +20,7 @@ using System.Data.Common;
 using System.Windows.Forms;
 using Modelo.OneDrive;
 using static Modelo.Entidades.propiedadesAdjun;
-using static Modelo.Tuplas.TuplaAdjunto;
-using static Modelo.Factorias.Servicios.ServicioAdjuntos;
+using static Modelo.Servicios.ServicioAdjuntos.ServicioAdjuntos;
 using Modelo.CloudClienteServidor;
 
 namespace Modelo.Configuracion

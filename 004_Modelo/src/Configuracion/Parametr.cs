@@ -6,7 +6,7 @@ using System.Linq;
 using System.Text;
 using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Tuplas;
 using MySql.Data.MySqlClient;
 

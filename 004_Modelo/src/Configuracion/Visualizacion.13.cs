@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Servicios.ServicioClientes;
 using Modelo.Servicios.ServicioOportunidades;
 

@@ -5,7 +5,7 @@ namespace Modelo.Configuracion
     /// Each tab enum keeps its ids in its own numeric block, so a raw id from one screen does not
     /// coincide with another screen's id.
     /// </summary>
-    public static class Visualizacion
+    public static partial class Visualizacion
     {
         /// <summary>
         /// Values follow declaration order from 0 (Actuaciones = 0 … Economico = 7). Inserting a

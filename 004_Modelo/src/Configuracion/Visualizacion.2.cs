@@ -1,7 +1,7 @@
 using Modelo.Entidades;
 using ServicioClientes = Modelo.Servicios.ServicioClientes.ServicioClientes;
 using Modelo.Visibilidad;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using System.Collections.Generic;
 using System.Linq;
 using System;

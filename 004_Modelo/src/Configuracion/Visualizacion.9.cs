@@ -1,6 +1,6 @@
 #region Imports
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Servicios.ServicioBBDD;
 using Modelo.Servicios.ServicioClientes;
 using Modelo.Visibilidad;
@@ -147,42 +147,9 @@ namespace Modelo.Configuracion {
         }
 
         public partial class VisualizacionAgenda {
-            private static Dictionary<IdCampos, CampoFicha> _persoCampos = null;
 
             #region Setup Visibilidad
-            //DatosGenerales
-            public enum CamposHistorial
-            {
-                nHistorial = 200001,
-                visHistorico = 200002,
-                dHistorial = 200003,
-                codUsu = 200004,
-                dalta = 200005,
-                cdetalle = 200006,
-                gastos = 200007,
-                horaDetalle = 200008,
-                codprobono = 200009,
-                horaCalculadaDet = 200010,
-                esfacturable = 200011,
-                codActuacion = 200012,
-                sfechaFact = 200013,
-                calculadoCriterio = 200014,
-                recordarcli = 200015,
-                fExacta = 200016,
-                numfaja = 200017,
-                ffaja = 200018,
-                impmin = 200019,
-                impMax = 200020,
-                numFact = 200021,
-                sTipoFact = 200022,
-                urlGedox = 200023,
-                horaFactCliente = 200024,
-            }
 
-            /// <summary>
-            /// Null until OpcionesVisualizacionCamposHistorial fills it.
-            /// </summary>
-            internal static Dictionary<CamposHistorial, CampoFicha> DatosGeneralesHistorial = null; 
 
             public static Dictionary<IdCampos, string> ObtenerListaNombreCamposHistorial(Operador operador, config configuracion, TipoEntidadAgenda tipoEntidad) {
                 Dictionary<IdCampos, string> listaCampos = new Dictionary<IdCampos, string>();
@@ -245,56 +212,7 @@ namespace Modelo.Configuracion {
             #endregion
 
             #region Setup Visibilidad Cliente
-            //DatosGenerales
-            public enum CamposAgendaCliente {
-                tipo = 600,
-                tipocliente = 601,
-                referencia = 602,
-                nombre = 603,
-                abogadoresponsable = 604,
-                cp = 605,
-                persocontacto = 606,
-                visible = 607,
-                Despacho=609,
-                Direccion = 610,
-                Localidad = 611,
-                provincia = 612,
-                pais = 613,
-                cargo = 614,
-                email = 615,
-                Empresa = 616,
-                movil = 617,
-                telefono = 618,
-                direccioncontacto = 619,
-                localidadcontacto = 620,
-                provinciacontacto = 621,
-                paiscontacto = 622,
-                cpcontacto = 623,
-                donde = 624,
-                alta = 625,
-                estado = 626,
-                refcliente = 627,
-                cif = 628,
-                porBeneficio = 629,
-                fapertura = 630,
-                fcierre = 631,
-                vip = 632,
-                contingencia = 633,
-                categoria = 634,
-                olvidado = 635,
-                peligrosidad = 636,
-                silenciar = 637,
-                cpDonde = 638,
-                direccion2 = 639,
-                Fuerteimpago = 640,
-                contadorimpagos = 641,
-                motivofuerteimpago = 642,
-            }
 
-            /// <summary>
-            /// Null until OpcionesVisualizacionCamposAgendaCliente fills it.
-            /// </summary>
-            internal static Dictionary<CamposAgendaCliente, CampoFicha> DatosGeneralesAgendaCliente = null;
             private static Dictionary<IdCampos, string> ObtenerListaNombreCamposAgendaCliente() {
                 Dictionary<IdCampos, string> listaCampos = new Dictionary<IdCampos, string>();
                 // DatosGeneralesAgendaCliente has to be filled by
@@ -332,44 +250,7 @@ namespace Modelo.Configuracion {
             #endregion
 
             #region Setup Visibilidad Expes
-            //DatosGenerales
-            public enum CamposAgendaExpediente
-            {
-                referencia = 700,
-                tipo = 701,
-                procedimiento = 702,
-                abogadoresponsable = 703,
-                cliente = 704,
-                visible = 705,
-                numActuaciones = 706,
-                numActRetrasadas = 707,
-                totalBaseImponible = 708,
-                cuantia = 709,
-                estado = 710,
-                apertura = 711,
-                procurador = 712,
-                cierre = 714,
-                frefcliente = 715,
-                cuantiatotal = 716,
-                codigointerno = 717,
-                codigointernoF = 718,
-                refcliente = 719,
-                totalupdateable = 720,
-                etiquetaint = 721,
-                costa = 722,
-                interescosta = 723,
-                cuantiainterescosta = 724,
-                actuacion = 725,
-                cuantiatotalrec = 726,
-                metadescEstim = 727,
-                volumenEstim = 728,
 
-            }
-
-            /// <summary>
-            /// Null until it is filled by the case-file field setup.
-            /// </summary>
-            internal static Dictionary<CamposAgendaExpediente, CampoFicha> DatosGeneralesAgendaExpediente = null;
             private static Dictionary<IdCampos, string> ObtenerListaNombreCamposAgendaExpediente()
             {
                 Dictionary<IdCampos, string> listaCampos = new Dictionary<IdCampos, string>();

@@ -1,7 +1,7 @@
 using Modelo.Conversores;
 using Modelo.Entidades;
 using Modelo.Facturacion.EntidadesAuxiliares;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Servicios;
 using Modelo.Servicios.ServicioClientes;
 using System;

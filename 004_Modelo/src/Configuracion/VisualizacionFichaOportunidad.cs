@@ -4,7 +4,7 @@ using Modelo.Configuracion;
 using Modelo.DAW;
 using Modelo.DAW.UTILIDADES;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Properties;
 using Modelo.Servicios;
 using Modelo.Servicios.ServicioClientes;

@@ -10,7 +10,7 @@ using Modelo.Entidades.Filtros;
 using Modelo.Factorias.Filtros;
 using Modelo.AccesoDatos.Manager;
 using Modelo.Servicios;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 
 namespace Modelo.Facturacion
 {

@@ -8,7 +8,7 @@ using System.Text.RegularExpressions;
 using Modelo.Entidades;
 using Modelo.Conversores;
 using Modelo.Logs;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 
 namespace Modelo.Gestor
 {

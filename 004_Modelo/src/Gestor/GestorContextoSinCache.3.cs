@@ -4,7 +4,7 @@ using System.Data;
 using System.Web.UI;
 using DevExpress.Web;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using DevExpress.Web.Internal;
 using System.Linq;
 using DevExpress.Utils;

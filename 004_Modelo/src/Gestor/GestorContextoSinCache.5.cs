@@ -5,7 +5,7 @@ using System.Data;
 using Modelo.Entidades;
 using Modelo.Conversores;
 using Modelo.BBDD;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Auxiliar.DorneTec;
 using Modelo.Odontogramas.Auxiliar;
 using Modelo.Auxiliar;

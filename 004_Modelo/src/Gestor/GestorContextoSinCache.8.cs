@@ -10,8 +10,7 @@ using Modelo.Conversores;
 using Modelo.Logs;
 using Modelo.Entidades;
 
-using Modelo.Factorias.Servicios;
-using Modelo.Gestor.ControlWebs;
+using static Modelo.Factorias.Servicios;
 using Modelo.Archivos;
 using Modelo.Servicios.ServicioPerfil;
 
@@ -19,7 +18,7 @@ using System.Text;
 using Modelo.Entidades.Gestor;
 using Modelo.Comun.Util;
 using Modelo.Servicios.ServicioLOPD;
-using Modelo.Entidades.Firmas;
+using static Modelo.Entidades.Firmas;
 using Modelo.Activacion;
 
 namespace Modelo.Gestor

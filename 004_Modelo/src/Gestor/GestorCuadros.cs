@@ -5,7 +5,7 @@ using System.Linq;
 using Modelo.Conversores;
 using Modelo.Entidades;
 using Modelo.Entidades.Generic;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Documentos.Office;
 using Modelo.Logs;
 

@@ -5,7 +5,7 @@ using DevExpress.XtraPrinting;
 using DevExpress.XtraPrintingLinks;
 using Modelo.Auxiliar;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Logs;
 using System;
 using System.Collections.Generic;

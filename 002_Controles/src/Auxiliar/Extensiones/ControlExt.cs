@@ -2,13 +2,13 @@ using System.Linq;
 
 namespace Controles.Auxiliar.Extensiones
 {
-    public class ControlExt
+    public static class ControlExt
     {
         /// <summary>
         /// Depth-first search in TabIndex order that returns true once a field takes focus. Only
         /// TextBox and text-type MNCampo qualify, and their children are not searched.
         /// </summary>
-        public static bool PosicionarCursorEnPrimerControlEditable(System.Windows.Forms.Control control)
+        public static bool PosicionarCursorEnPrimerControlEditable(this System.Windows.Forms.Control control)
         {
             //Busca desde la posición por TabIndex. Si el elemento tiene hijos, busca en ellos también.
             //Solo considera elementos que sean editables (TextBox, MNCampo donde no sea solo lectura) y visibles
@@ -84,7 +84,7 @@ namespace Controles.Auxiliar.Extensiones
         /// Follows ActiveControl down through nested containers to the innermost control; returns
         /// null if a container has no active control.
         /// </summary>
-        public static System.Windows.Forms.Control FindFocusedControl(System.Windows.Forms.Control control)
+        public static System.Windows.Forms.Control FindFocusedControl(this System.Windows.Forms.Control control)
         {
             System.Windows.Forms.IContainerControl container = control as System.Windows.Forms.IContainerControl;
 
@@ -97,7 +97,7 @@ namespace Controles.Auxiliar.Extensiones
             return control;
         }
 
-        public static void BloquearEdicion(System.Windows.Forms.Control control, bool forzar = false)
+        public static void BloquearEdicion(this System.Windows.Forms.Control control, bool forzar = false)
         {
             // Visible is false for controls on a form not yet shown; forzar locks them anyway.
             if (control.Visible || forzar)

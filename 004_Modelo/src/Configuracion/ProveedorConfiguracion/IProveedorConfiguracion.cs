@@ -51,6 +51,8 @@ namespace Modelo.Configuracion.ProveedorConfiguracion
         string DORNETEC { get; }
         string MELVOLIO { get; }
         string WELLANIA { get; }
+        string TORVEVEL { get; }
+        string BELRATOR { get; }
         string mostrarPopInfoAgenda { get; }
         string CssSkin { get; }
         string RutaPlan { get; }

@@ -6,7 +6,7 @@ namespace Modelo.DAOs.AbogadosDao
 	using Modelo.DAOs.Factorias;
 	using Modelo.Entidades;
 	using Modelo.Factorias;
-	using Modelo.Factorias.Servicios;
+	using static Modelo.Factorias.Servicios;
 	using Modelo.Methods;
 	using System.Data.Common;
 	using System.Text.RegularExpressions;

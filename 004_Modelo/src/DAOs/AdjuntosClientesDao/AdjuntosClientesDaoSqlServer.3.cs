@@ -9,7 +9,6 @@ using Modelo.Gestion;
 using System.Net.Http;
 using Modelo.Servicios.ServicioPropiedadesAdjun;
 using System.Data;
-using Modelo.DAOs.AdjuntosDao;
 using Modelo.DAOs.Factorias;
 
 namespace Modelo.DAOs.AdjuntosClientesDao

@@ -1,6 +1,5 @@
 using Modelo.Entidades.Utils;
 using Modelo.Entidades.Views;
-using Modelo.Exceptions;
 using System.Data.SqlClient;
 using static Modelo.Caches;
 using static Modelo.DAOs.ExtensionesDao;

@@ -6,7 +6,7 @@ using Modelo.Configuracion;
 using Modelo.DAOs.AdjuntosClientesDao;
 using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Servicios;
 
 namespace Modelo.DAOs.AdjuntosContrariosDao

@@ -5,7 +5,6 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Management.Instrumentation;
 using Modelo.DAOs.AdjuntosClientesDao;
-using Modelo.DAOs.DalmeliaGestorDocExpimageDao;
 using Modelo.DAOs.DocumentosHistorialClientesDao;
 using Modelo.DAOs.Factorias;
 using Modelo.Entidades;

@@ -2,7 +2,7 @@ namespace Modelo.DAOs.BusquedaDao
 {
     using System.Collections.Generic; using System.Data; using System.Linq;
     using System;
-    using Modelo.Entidades; using Modelo.Configuracion; using Modelo.Factorias.Servicios;
+    using Modelo.Entidades; using Modelo.Configuracion; using static Modelo.Factorias.Servicios;
     using Modelo.DAOs.Factorias;
 
     public partial class BusquedaDaoSqlServer

@@ -6,7 +6,7 @@ using System.Data.SqlClient;
 
 namespace Modelo.DAOs.BusquedaDao
 {
-    public class BusquedaDaoSqlServer
+    public partial class BusquedaDaoSqlServer
     {
         private string GetSQLBusqGlobal(string tablaBD, string searchField, string persoX = "")
         {

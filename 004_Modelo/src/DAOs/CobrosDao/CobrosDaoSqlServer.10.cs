@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using Modelo.Logica;
 using Modelo.Configuracion;
 using Modelo.Resources.Mensajes;
-using Modelo.DAOs.Dao;
 using Modelo.Classes;
 
 #pragma warning disable CS0107
@@ -66,15 +65,6 @@ namespace Modelo.DAOs.CobrosDao {
 			facturar, facturado, inumfactura, yearfact, codsubusu, serie, dfechafact, cobrado, dfechacobro,
 			dfechaact, lineaact, sactuacion, linefact, cobrar, subusu, bSaldoOdontograma, tipoOdontograma, idarticulo, ctaingreso, ctaiva, ctairpf
 			FROM controlmutua ";
-
-        /// <summary>
-        /// Selector for the kind of forecast listing.
-        /// </summary>
-        public enum ConsultaPrevCobro {
-            CobrosCursoYAlumno = 0,
-            CobrosAlumno = 1,
-            CobrosCabeceraAlumno = 2
-        }
 
 		/// <summary>
 		/// Overwrites the concept of a single forecast line. An unknown id updates nothing and

@@ -1,5 +1,4 @@
 using Modelo.DAOs.Factorias;
-using Modelo.DAOs.Interfaces;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -7,32 +6,8 @@ using System.Data.SqlClient;
 
 namespace Modelo.DAOs.CobrosDao
 {
-    public class CobrosDaoSqlServer
+    public partial class CobrosDaoSqlServer
     {
-        /// <summary>
-        /// SQL Server error number raised for a primary key constraint violation. crearCobro relies
-        /// on it to detect a clash on the line number and retry.
-        /// </summary>
-        public const int PRIMARY_KEY_VIOLATION = 2627;
-
-        private const string CONSULTA_COBROS_PENDIENTES = 
-            // Cobros del alumno. Ni cobrados, ni impagados, ni facturados ni remesados
-            @"select distinct(L.idprevcobros) as idprevcobro 
-								from lineprevcobros L 
-									inner join prevcobros P on P.id=L.idprevcobros 
-								where L.inumexpalum = @inumexp 
-									and L.iyearexpalum = @iyear and L.ilineaexpalum = @lineaexpAlum 
-									and isnull(P.cobrado,0)=0 and isnull(P.impagado,0)=0 and isnull(P.factura,0)=0 
-									and ((select count(*) from linereme where linereme.idprevcobros=P.id)=0) 
-							union
-								select distinct(PE.idprevcobros) as idprevcobro 
-								from PrevcobrosExpalumnos PE
-									inner join prevcobros P on P.id=PE.idprevcobros 
-								where PE.inumexpalum = @inumexp  and PE.iyearexpalum = @iyear
-									and PE.ilineaexpalum = @lineaexpAlum
-									and isnull(P.cobrado,0)=0 and isnull(P.impagado,0)=0 and isnull(P.factura,0)=0 
-									and ((select count(*) from linereme where linereme.idprevcobros=P.id)=0)";
-
         public void actualizarLineaPrevisionCobro(string instancia, int numEmpresa, Entidades.lineprevcobros lineaprevision)
         {
             string consulta =

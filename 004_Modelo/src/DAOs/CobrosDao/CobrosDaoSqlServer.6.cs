@@ -6,7 +6,7 @@ using Modelo.Configuracion;
 using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
 using Modelo.Conversores;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 
 namespace Modelo.DAOs.CobrosDao
 {

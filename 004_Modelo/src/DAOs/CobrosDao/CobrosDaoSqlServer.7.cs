@@ -1,4 +1,3 @@
-using Modelo.DAOs.Empresa;
 using System;
 using System.Collections.Generic;
 using System.Data;

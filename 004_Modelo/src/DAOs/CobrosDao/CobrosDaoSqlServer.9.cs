@@ -9,7 +9,6 @@ using Ctos.Utils;
 using Modelo.Configuracion;
 using Modelo.DAOs.AdjuntosClientesDao;
 using Modelo.DAOs.Factorias;
-using Modelo.DAOs.Utils;
 using Modelo.Entidades;
 using Modelo.Factorias;
 using Modelo.Servicios;

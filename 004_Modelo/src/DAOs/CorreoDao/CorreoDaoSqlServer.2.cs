@@ -3,7 +3,6 @@ using System.Security;
 using System.Data;
 using System.Collections.Generic;
 using System.Data.SqlClient;
-using Modelo.DAOs.Interfaces;
 using Utilidades;
 using Modelo.DAOs.Factorias;
 using Modelo.Configuracion;

@@ -8,7 +8,6 @@ using DevExpress.Data.PivotGrid;
 using Modelo.DAOs.DatosCampañaDao;
 using Modelo.DAOs.TiposCampañaDao;
 using Modelo.Servicios;
-using Modelo.DAOs.SubUsuariosDao;
 using System.Data.Common;
 using Modelo.Servicios.ServicioPropiedadesAdjun;
 using Modelo.DAOs.AdjuntosClientesDao;

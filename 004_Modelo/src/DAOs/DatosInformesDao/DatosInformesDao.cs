@@ -1,7 +1,7 @@
 using Modelo.Configuracion;
 using Modelo.DAOs.Factorias;
 using Modelo.Serivicios.ServicioDatosInformes;
-using Modelo.Servicios.ServicioClientes.ServicioClientes;
+using static Modelo.Servicios.ServicioClientes.ServicioClientes;
 using System;
 using System.Collections.Generic;
 using System.Data;

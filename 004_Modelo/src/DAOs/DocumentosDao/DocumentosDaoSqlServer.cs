@@ -1,7 +1,6 @@
 using Modelo.Configuracion;
 using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
-using Modelo.Exceptions;
 using Modelo.Factorias;
 using System;
 using System.Collections.Generic;

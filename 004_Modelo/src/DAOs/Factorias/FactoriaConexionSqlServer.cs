@@ -7,7 +7,6 @@ using System.Data.SqlTypes;
 using System.Data.Common;
 using Modelo.Configuracion;
 using System.Diagnostics;
-using Modelo.Tablas.auxiliares;
 using Modelo.Logs;
 
 namespace Modelo.DAOs.Factorias

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Modelo.DAOs.DAOForo;
 using MySql.Data.MySqlClient;
 using Modelo.Entidades;
 using System.Data;

@@ -3,7 +3,7 @@ using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
 using Modelo.Entidades.Generic;
 using Modelo.Factorias;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using MySql.Data.MySqlClient;
 using PersoX = Modelo.Entidades.PersoX;
 using System;

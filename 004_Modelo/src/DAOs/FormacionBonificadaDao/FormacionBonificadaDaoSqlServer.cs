@@ -5,7 +5,6 @@ using System.Data.SqlClient;
 using System.Linq;
 using Modelo.Configuracion;
 using Modelo.DAOs.Factorias;
-using Modelo.DAOs.TiposTrabajadorDao;
 
 namespace Modelo.DAOs.FormacionBonificadaDao
 {

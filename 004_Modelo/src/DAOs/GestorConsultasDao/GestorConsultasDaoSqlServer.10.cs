@@ -1,5 +1,4 @@
 using Modelo.DAOs.Factorias;
-using Modelo.DAOs.GenericDaos;
 using System.Collections.Generic;
 using System.Data;
 using System;
@@ -9,7 +8,6 @@ using System.Linq;
 using Modelo.Entidades.Generic;
 using System.Data.SqlClient;
 using Modelo.Gestor.InformesCuadroMandos;
-using Modelo.DAOs.GenericDaos.Generico;
 
 namespace Modelo.DAOs.GestorConsultasDao
 {

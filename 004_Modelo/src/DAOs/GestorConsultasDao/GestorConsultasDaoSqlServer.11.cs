@@ -6,7 +6,7 @@ namespace Modelo.DAOs.GestorConsultasDao{
 	using System.Linq;
 	using Modelo.Entidades.Generic;
 
-	public class GestorConsultasDaoSqlServer{
+	public partial class GestorConsultasDaoSqlServer{
 
 		public void CrearGestorcuadroinformesconsultas(string instancia,gestorcuadroinformesConsultas gestorcuadroinformesConsultas)
 		{

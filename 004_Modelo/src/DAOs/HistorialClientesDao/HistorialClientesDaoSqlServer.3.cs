@@ -5,7 +5,7 @@ using Modelo.Configuracion;
 using Modelo.Entidades;
 using Modelo.DAOs.Factorias;
 using Modelo;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Servicios.ServicioHistorial;
 using Modelo.Conversores;
 

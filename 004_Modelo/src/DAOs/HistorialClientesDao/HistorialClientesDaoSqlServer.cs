@@ -10,7 +10,7 @@ namespace Modelo.DAOs.HistorialClientesDao
     /// Data access class for client activity records (segcli) on SQL Server. Only the
     /// parameter-building step is shown here; it sets no connection or command state.
     /// </summary>
-    public class HistorialClientesDaoSqlServer
+    public partial class HistorialClientesDaoSqlServer
     {
         /// <summary>
         /// Builds one typed Parametro for each column of a segcli record, in a fixed order. Each

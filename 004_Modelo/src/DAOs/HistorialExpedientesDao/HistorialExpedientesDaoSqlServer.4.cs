@@ -8,7 +8,6 @@ using Modelo.Clases.Colas;
 using Modelo.Configuracion;
 using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
-using Modelo.TablasWeb;
 
 namespace Modelo.DAOs.HistorialExpedientesDao
 {

@@ -6,7 +6,7 @@ using System.Data;
 using Modelo.Conversores;
 using Modelo.Entidades;
 using Modelo.Configuracion;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 
 
 

@@ -6,7 +6,6 @@ using System.Data;
 using Modelo.Entidades;
 using Modelo.Entidades.HistorialExpedientes;
 using Modelo.DAOs.Factorias;
-using Modelo.Excepciones;
 using Modelo.Servicios.ServicioHistorial;
 using Modelo.Entidades.Relaciones;
 using Modelo.Configuracion;

@@ -7,8 +7,7 @@ using Modelo.Conversores;
 using Modelo.DAOs.Factorias;
 using Modelo.DAOs.HistorialExpedientesDao;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios.Externos;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Services;
 using System.Resources;
 

@@ -7,7 +7,7 @@ using Modelo.Entidades;
 using Modelo.Entidades.KeyManager;
 using Modelo.DAOs.Factorias;
 using Modelo.Configuracion;
-using Modelo.Servicios.ServicioJuzgados.ServicioJuzgados;
+using static Modelo.Servicios.ServicioJuzgados.ServicioJuzgados;
 using Modelo.Factorias;
 
 namespace Modelo.DAOs.JuzgadosDao

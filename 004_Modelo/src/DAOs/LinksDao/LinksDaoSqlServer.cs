@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using Modelo.DAOs.Factorias;
-using Modelo.DAOs.Mapeadores;
 using Modelo.Entidades;
 using Modelo.Configuracion;
 

@@ -6,7 +6,6 @@ using MySql.Data.MySqlClient;
 using Modelo.Utilidades;
 using Microsoft.SqlServer.Server;
 using Modelo.Configuracion;
-using Modelo.Excepciones;
 
 namespace Modelo.DAOs.NoticiasDao
 {

@@ -6,9 +6,7 @@ using System.Linq;
 using Modelo.Configuracion;
 using System.Data;
 using System.Data.SqlClient;
-using Modelo.DAOs.ServicioCuentasDao;
-using Modelo.Factorias.Servicios;
-using Modelo.DAOs.OportunidadesDao.Queries;
+using static Modelo.Factorias.Servicios;
 using Modelo.DAOs.CobrosDao;
 using Modelo.Logs;
 

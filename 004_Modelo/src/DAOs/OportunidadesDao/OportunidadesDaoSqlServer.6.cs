@@ -1,7 +1,6 @@
 using Modelo.DAOs.AdjuntosClientesDao;
 using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
-using Modelo.Exceptions;
 using Modelo.Servicios;
 using System;
 using System.Collections.Generic;

@@ -3,7 +3,7 @@ using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
 using Modelo.Entidades.Generic;
 using Modelo.Entidades.Generic.ValdeDex;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Logs;
 using Modelo.Servicios.ServicioClientes;
 using Modelo.Servicios.ServicioOportunidades;

@@ -6,7 +6,6 @@ using Modelo.Entidades;
 using System.Data;
 using System.Management.Instrumentation;
 using Modelo.DAOs.Factorias;
-using Modelo.DAOs.ExpedienteDao;
 using Modelo.Configuracion;
 
 namespace Modelo.DAOs.PreviExpXDao

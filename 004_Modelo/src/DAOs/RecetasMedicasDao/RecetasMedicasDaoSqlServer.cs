@@ -6,7 +6,6 @@ using System.Data.SqlClient;
 using Modelo.Entidades.Generic;
 using Modelo.Factorias;
 using Modelo.DAOs.Factorias;
-using Modelo.DAOs.Interfaces;
 using Modelo.DAOs.Auxiliar;
 using Modelo.Configuracion;
 using Modelo.Forms_ej.Recetas_Medicas;

@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.SqlClient;
 using Modelo.Entidades.Generic;
 using Modelo.DAOs.Factorias;
-using Modelo.DAOs.Interfaces;
 using Modelo.DAOs.Auxiliar;
 using Modelo.Configuracion;
 

@@ -7,9 +7,7 @@ using Modelo.DAOs.Factorias;
 using Modelo.Configuracion;
 using System.Data.SqlClient;
 using Modelo.Utils.Bases;
-using Modelo.Factorias.Utiles.sConsulta;
-using Modelo.Factorias.Utiles;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using System.Data.Common;
 
 /// <summary>

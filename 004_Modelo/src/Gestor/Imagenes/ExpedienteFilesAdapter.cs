@@ -2,7 +2,6 @@ using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
 using Modelo.Factorias;
 using Modelo.Gestor.Imagenes;
-using Modelo.Gestor.Usuarios;
 using Modelo.Servicios.ServicioAdjuntos;
 using System;
 using System.Collections.Generic;

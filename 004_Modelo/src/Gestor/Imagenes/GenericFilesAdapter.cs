@@ -1,7 +1,6 @@
 using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
 using Modelo.Factorias;
-using Modelo.Gestor.datoseconomicos;
 using Modelo.Servicios.ServicioAdjuntos;
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,4 @@
 using Modelo.Entidades.Image;
-using Modelo.Gestor.Adjuntos;
 using Microsoft.VisualBasic.FileIO;
 using System;
 using System.Drawing;

@@ -20,7 +20,7 @@ using Modelo.DAOs.VencimientosDao;
 using Modelo.Entidades;
 using Modelo.Entidades.KeyManager;
 using Modelo.Exceptions;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Logs;
 using Modelo.Metadatos;
 using Modelo.Servicios.ServicioExpedientes;

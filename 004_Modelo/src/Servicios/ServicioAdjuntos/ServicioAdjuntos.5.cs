@@ -1,6 +1,6 @@
 using System;
 using Modelo.Factorias;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Entidades;
 using Modelo.Entidades.Adjuntos;
 using System.Data;

@@ -5,7 +5,7 @@ using Modelo.DAOs.DocumentosHistorialClientesDao;
 using Modelo.DAOs.AdjuntosHistorialClientesDao;
 using Modelo.DAOs.DocumentosHistorialExpedientesDao;
 using System.Collections.Generic;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Servicios.ServicioExpedientes;
 using Modelo.Configuracion;
 using Modelo.Error;

@@ -8,7 +8,7 @@ using Modelo.DAOs.BaseDatosDao;
 using Modelo.Entidades;
 using Modelo.Entidades.Auditoria;
 using Modelo.Factorias;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Logs;
 using Modelo.DAOs.Auditoria;
 

@@ -5,7 +5,7 @@ using Modelo.DAOs.ContactosDao;
 using Modelo.DAOs.ObligacionesDao;
 using Modelo.DAOs.VencimientosDao;
 using Modelo.Entidades;
-using Modelo.Factorias; using Modelo.Factorias.Servicios;
+using Modelo.Factorias; using static Modelo.Factorias.Servicios;
 using Modelo.Logs;
 using System;
 using System.Collections.Generic;

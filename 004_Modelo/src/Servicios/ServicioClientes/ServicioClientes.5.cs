@@ -9,7 +9,7 @@ using Modelo.Servicios.ServicioFacturacion;
 using System.Data;
 using System.Management.Instrumentation;
 using Modelo.Configuracion;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Gestores;
 using MySql.Data.MySqlClient;
 using Newtonsoft.Json.Linq;

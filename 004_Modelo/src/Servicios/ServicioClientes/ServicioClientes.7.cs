@@ -13,7 +13,7 @@ using Modelo.DAOs.VencimientosDao;
 using Modelo.DAOs.BusquedaDao;
 using Modelo.Values;
 using Modelo.Factorias.DAOs;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 
 namespace Modelo.Servicios.ServicioClientes {
 	public partial class ServicioClientes {

@@ -14,7 +14,7 @@ using Modelo.Servicios.ServicioContactos;
 using Modelo.Utiles;
 using Modelo.Conversores;
 using Modelo.Entidades.KeyManager;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Gestor;
 using Modelo.Configuracion;
 using Modelo.Logs;

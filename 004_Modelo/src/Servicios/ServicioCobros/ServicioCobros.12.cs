@@ -5,7 +5,7 @@ using Modelo.Entidades;
 using Modelo.DAOs.CobrosDao;
 using Modelo.DAOs.Factorias;
 using Modelo.Factorias;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Tuplas;
 using Modelo.DAOs.CuentasDao;
 using Modelo.Servicios.ServicioContabilidad;

@@ -6,7 +6,7 @@ using Modelo.DAOs;
 using Modelo.DAOs.CobrosDao;
 using Modelo.Entidades;
 using Modelo.Factorias;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Logs;
 using Modelo.Servicios.ServicioContabilidad;
 using Modelo.Servicios.ServicioOdontogramas;

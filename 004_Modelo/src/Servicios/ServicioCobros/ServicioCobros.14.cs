@@ -31,7 +31,7 @@ using Modelo.Entidades.Mensajeria360.Filtros;
 using Modelo.Entidades.Mensajeria360.Tablas;
 using Modelo.Entidades.Mensajeria360.Vistas;
 using Modelo.Entidades.Vistas;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Helpers;
 using Modelo.Helpers.Garden;
 using Modelo.Logs;

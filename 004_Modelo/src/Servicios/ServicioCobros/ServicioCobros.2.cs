@@ -6,7 +6,7 @@ using System.Transactions;
 using Modelo.Utils;
 using System.Data;
 using Modelo.Logs;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Servicios.ServicioMovimientosStock;
 using Modelo.Servicios.ServicioContabilidad;
 using Modelo.DAOs.CobrosDao;

@@ -1,6 +1,6 @@
 using Modelo.Entidades;
 using Modelo.Factorias;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Factorias.FactoriaDAOs;
 using Modelo.Logs;
 using System;

@@ -2,7 +2,7 @@
 using Modelo.DAOs.ContactosDao;
 using Modelo.Entidades;
 using Modelo.Factorias.FactoriaDAOs;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Logs;
 using System;
 using System.Data;

@@ -5,7 +5,7 @@ using System.Data;
 using System.Linq;
 using Modelo.Entidades;
 using Modelo.Factorias;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using System.Data.SqlClient;
 using static Modelo.Factorias.Servicios.ServicioDiremail;
 using Modelo.Espacio_registro;

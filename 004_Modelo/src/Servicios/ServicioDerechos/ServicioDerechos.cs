@@ -5,7 +5,7 @@ using Modelo.DAOs;
 using Modelo.DAOs.DerechosDao;
 using Modelo.Entidades;
 using Modelo.Factorias;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Logs;
 using Modelo.Configuracion;
 

@@ -3,7 +3,7 @@ using System;
 using System.Data;
 using Entidades = Modelo.Entidades;
 using Modelo.Factorias.FactoriaDAOs;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.DAOs.Factorias;
 
 namespace Modelo.Servicios.ServicioDiagnosticos

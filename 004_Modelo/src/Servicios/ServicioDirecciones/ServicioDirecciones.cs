@@ -3,7 +3,7 @@ using System;
 using System.Collections.Generic;
 using Entidades = Modelo.Entidades;
 using Modelo.Factorias.FactoriaDAOs;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 
 namespace Modelo.Servicios.ServicioDirecciones
 {

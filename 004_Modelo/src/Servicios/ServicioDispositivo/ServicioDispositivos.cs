@@ -4,7 +4,7 @@ using Modelo.DAOs;
 using Modelo.Entidades;
 using Modelo.Factorias;
 using Modelo.Factorias.FactoriaDAOs;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 
 namespace Modelo.Servicios.ServicioDispositivo
 {

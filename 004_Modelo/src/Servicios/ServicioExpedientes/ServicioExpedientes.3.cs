@@ -10,7 +10,7 @@ using Modelo.DAOs.ExpedientesDao;
 using Modelo.DAOs.ClientesDao;
 using Modelo.Logs;
 using Modelo.Exceptions;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Servicios.ServicioComun;
 using Modelo.Servicios.ServicioClientes;
 using Modelo.Servicios.ServicioGestiones;

@@ -8,7 +8,7 @@ using Modelo.Factorias.Utiles;
 using Modelo.Mensajeria;
 using Modelo.Factorias.Documentos;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Servicios.ServicioClientes;
 using Modelo.Servicios.ServicioUsuario;
 using Modelo.Servicios.ServicioUsuariosCalendario;

@@ -1,7 +1,7 @@
 using Modelo.DAOs.ExpedientesDao;
 using Modelo.Tablas;
 using Modelo.Conversores;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using System;
 using System.Collections.Generic;
 using System.Data;

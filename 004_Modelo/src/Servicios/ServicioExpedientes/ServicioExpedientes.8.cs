@@ -10,7 +10,7 @@ using Modelo.Entidades.Generic;
 using Modelo.Exceptions;
 using Modelo.Factorias;
 using Modelo.Factorias.FactoriaDAOs;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Gestores;
 using Modelo.Logs;
 using Modelo.Servicios.ServicioClientes;

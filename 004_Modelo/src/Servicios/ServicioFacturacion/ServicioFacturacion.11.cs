@@ -14,7 +14,7 @@ namespace Modelo.Servicios.ServicioFacturacion
     using Modelo.DAOs.ProformasDao;
     using Modelo.Entidades;
     using Modelo.Factorias.FactoriaDAOs;
-    using Modelo.Factorias.Servicios;
+    using static Modelo.Factorias.Servicios;
     using Modelo.Logs;
 
     public partial class ServicioFacturacion

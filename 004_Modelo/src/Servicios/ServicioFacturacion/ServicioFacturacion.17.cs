@@ -8,7 +8,7 @@ using Modelo.DAOs.SuplidosDao;
 using Modelo.Entidades;
 using Modelo.Excepciones;
 using Modelo.Factorias.Presentadores;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Properties;
 using Modelo.Repositorios;
 using Modelo.Servicios.Presentacion.Facturas;

@@ -6,7 +6,7 @@ using Modelo.DAOs.ProformasDao;
 using Modelo.Entidades;
 using Modelo.Exceptions;
 using Modelo.Factorias;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Servicios.ServicioClientes;
 using Modelo.Servicios.ServicioContabilidad;
 using Modelo.Servicios.ServicioProveedores;

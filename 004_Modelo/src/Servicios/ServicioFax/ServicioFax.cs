@@ -8,7 +8,7 @@ using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
 using Modelo.Entidades.Fax;
 using Modelo.Factorias;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Logs;
 using Modelo.Conversores;
 

@@ -7,7 +7,7 @@ using Modelo.DAOs.Factorias;
 using Modelo.DAOs.GestorConsultasDao;
 using Modelo.Entidades;
 using Modelo.Factorias;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Gestor;
 using Modelo.Logs;
 using Modelo.Servicios.ServicioPerso;

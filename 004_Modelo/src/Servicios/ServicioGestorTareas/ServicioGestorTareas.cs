@@ -7,7 +7,7 @@ using Modelo.DAOs.GestorTareasDao;
 using Modelo.Entidades;
 using Modelo.DAOs.Factorias;
 using Modelo.Factorias;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Logs;
 using Modelo.Auxiliar;
 

@@ -8,7 +8,7 @@ using Modelo.DAOs.HistorialClientesDao;
 using Modelo.DAOs.HistorialExpedientesDao;
 using Modelo.Servicios.ServicioAgenda;
 using Modelo.Servicios.ServicioPrevisionCobros;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using System.Data;
 using Modelo.Servicios.ServicioComun;
 using Modelo.Conversores;

@@ -10,7 +10,7 @@ using Modelo.Exceptions;
 using Modelo.Factorias;
 using Modelo.Logs;
 using static Modelo.Servicios.ServicioComun.LoginResult;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 
 namespace Modelo.Servicios.ServicioHistorial
 {

@@ -9,7 +9,7 @@ using Modelo.Entidades.MLineaFactura;
 using Modelo.Entidades.ModelosCargados;
 using Modelo.Factorias;
 using Modelo.Factorias.Factories;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Logs;
 using Modelo.MicrosoftGraph.Context;
 using Modelo.Servicios.Correo;

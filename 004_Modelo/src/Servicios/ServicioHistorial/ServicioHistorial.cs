@@ -14,6 +14,8 @@ namespace Modelo.Servicios.ServicioHistorial
 
     public partial class ServicioHistorial
     {
+        public enum NivelActuaciPestana { Clase, Tipo, Grupo }
+
         public const string TIPO_PLAZO_ACT = "Actuación";
         public const string TIPO_PLAZO_VEN = "Vencimiento";
         public const string TIPO_PLAZO_SNL = "Señalamiento";

@@ -5,7 +5,7 @@ using Modelo.Entidades;
 using Modelo.Factorias.FactoriaDAOs;
 using Modelo.Logs;
 using Modelo.Factorias;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 
 namespace Modelo.Servicios.ServicioInformesAuto
 {

@@ -4,7 +4,7 @@ using Modelo.DAOs.ExpedientesDao;
 using Modelo.DAOs.JuzgadosDao;
 using Modelo.Entidades;
 using Modelo.Factorias;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Logs;
 using System;
 using System.Data;

@@ -1,7 +1,7 @@
 using Modelo.Entidades;
 using System.Collections.Generic;
 using System.Data;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using System;
 using System.IO;
 using Modelo.Logs;

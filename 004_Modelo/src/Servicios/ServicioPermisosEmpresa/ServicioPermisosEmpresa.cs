@@ -8,7 +8,7 @@ using System.Data.OleDb;
 using Modelo.Entidades;
 using Modelo.Logs;
 using Modelo.Factorias;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 
 namespace Modelo.Servicios.ServicioPermisosEmpresa
 {

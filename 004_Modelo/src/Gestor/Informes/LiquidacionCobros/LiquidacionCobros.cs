@@ -6,7 +6,7 @@ using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
 using Modelo.Conversores;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 
 namespace Modelo.Gestor.Informes.LiquidacionCobros
 {

@@ -1,6 +1,6 @@
 using DevExpress.XtraReports.UI;
 using Modelo.DAOs.Factorias;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using System.Collections.Generic;
 
 using System;

@@ -1,0 +1,28 @@
+using System.ComponentModel;
+using System.Windows.Forms;
+
+namespace Controles
+{
+    /// <summary>
+    /// Etiqueta que puede llevar la referencia de su texto en la tabla de etiquetas (TablaEtiexcel,
+    /// LlaveEtiexcel), en el fichero de configuración (SeccionIni, LlaveIni) o en el tipo de
+    /// fichero del cliente (campoTipoFicherocli).
+    /// </summary>
+    public class LabelMN : Label
+    {
+        [DefaultValue(null)]
+        public string TablaEtiexcel { get; set; }
+
+        [DefaultValue(null)]
+        public string LlaveEtiexcel { get; set; }
+
+        [DefaultValue(null)]
+        public string SeccionIni { get; set; }
+
+        [DefaultValue(null)]
+        public string LlaveIni { get; set; }
+
+        [DefaultValue(null)]
+        public string campoTipoFicherocli { get; set; }
+    }
+}

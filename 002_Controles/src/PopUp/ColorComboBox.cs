@@ -1,0 +1,99 @@
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using Controles.IxraLix;
+
+namespace Controles.PopUp
+{
+    /// <summary>
+    /// Desplegable de colores: cada elemento es un ColorInfo que se dibuja como una muestra del
+    /// color seguida de su nombre.
+    /// </summary>
+    public class ColorComboBox : ComboBox, ICustomizableBorder
+    {
+        public class ColorInfo
+        {
+            public ColorInfo(int id, string nombre, Color color)
+            {
+                Id = id;
+                Nombre = nombre;
+                Color = color;
+            }
+
+            public int Id { get; set; }
+            public string Nombre { get; set; }
+            public Color Color { get; set; }
+
+            public override string ToString()
+            {
+                return Nombre;
+            }
+        }
+
+        private Color _borderColor = Color.Black;
+
+        [Category("Appearance")]
+        public Color BorderColor
+        {
+            get { return _borderColor; }
+            set
+            {
+                _borderColor = value;
+                Invalidate();
+            }
+        }
+
+        public ColorComboBox()
+        {
+            DropDownStyle = ComboBoxStyle.DropDownList;
+            DrawMode = DrawMode.OwnerDrawFixed;
+        }
+
+        /// <summary>
+        /// Color del elemento seleccionado, o Color.Empty sin selección. Al asignarlo se selecciona
+        /// el primer elemento de ese color (comparado por ARGB), o ninguno si no hay.
+        /// </summary>
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public new Color SelectedValue
+        {
+            get
+            {
+                ColorInfo info = SelectedItem as ColorInfo;
+                return info == null ? Color.Empty : info.Color;
+            }
+            set
+            {
+                ColorInfo info = Items.OfType<ColorInfo>().FirstOrDefault(c => c.Color.ToArgb() == value.ToArgb());
+                SelectedIndex = info == null ? -1 : Items.IndexOf(info);
+            }
+        }
+
+        protected override void OnDrawItem(DrawItemEventArgs e)
+        {
+            e.DrawBackground();
+            if (e.Index >= 0)
+            {
+                ColorInfo info = Items[e.Index] as ColorInfo;
+                Rectangle muestra = new Rectangle(e.Bounds.X + 2, e.Bounds.Y + 2, e.Bounds.Height * 2, e.Bounds.Height - 4);
+                if (info != null)
+                {
+                    using (SolidBrush brush = new SolidBrush(info.Color))
+                        e.Graphics.FillRectangle(brush, muestra);
+                    e.Graphics.DrawRectangle(Pens.Gray, muestra);
+                }
+                using (SolidBrush texto = new SolidBrush(e.ForeColor))
+                    e.Graphics.DrawString(Items[e.Index].ToString(), e.Font, texto, muestra.Right + 4, e.Bounds.Y + 1);
+            }
+            e.DrawFocusRectangle();
+            base.OnDrawItem(e);
+        }
+
+        protected override void WndProc(ref Message m)
+        {
+            base.WndProc(ref m);
+            if (m.Msg == BordeControl.WM_PAINT)
+                BordeControl.Dibujar(this, _borderColor);
+        }
+    }
+}

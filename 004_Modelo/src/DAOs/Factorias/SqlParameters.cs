@@ -1,0 +1,8 @@
+using System.Collections.Generic;
+
+namespace Modelo.DAOs.Factorias
+{
+    public class SqlParameters : Dictionary<string, object>
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using Modelo.DAOs.Factorias;
+using Modelo.Entidades.Fax;
+
+namespace Modelo.DAOs.FaxDao
+{
+    public class FaxConfigDaoSqlServer : DAO<FaxConfig>
+    {
+    }
+}
