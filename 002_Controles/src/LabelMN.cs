@@ -10,6 +10,15 @@ namespace Controles
     /// </summary>
     public class LabelMN : Label
     {
+        public enum EEstiloLabel
+        {
+            Normal,
+            nuevo
+        }
+
+        [DefaultValue(EEstiloLabel.Normal)]
+        public EEstiloLabel Estilo { get; set; } = EEstiloLabel.Normal;
+
         [DefaultValue(null)]
         public string TablaEtiexcel { get; set; }
 

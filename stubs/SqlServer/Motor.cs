@@ -715,7 +715,7 @@ namespace SqlServerStandIn
             for (int i = 0; i < n; i++)
             {
                 var ce = columnasEsquema[i];
-                ushort banderas = (ushort)((ce != null && ce.NoNulo ? 0 : 0x01) | (ce != null && ce.Identidad ? 0x18 : 0x08));
+                ushort banderas = (ushort)(0x01 | (ce != null && ce.Identidad ? 0x18 : 0x08));
                 salida.UInt(0);
                 salida.UShort(banderas);
                 tipos[i].EscribirTypeInfo(salida);

@@ -78,37 +78,47 @@ namespace SqlServerStandIn
                     if (servidor.Detalle)
                         Console.Error.WriteLine("<- " + m.Tipo.ToString("X2") + " " + BitConverter.ToString(m.Datos, 0, Math.Min(64, m.Datos.Length)));
                     salida = new EscritorBytes();
-                    switch (m.Tipo)
+                    try
                     {
-                        case CanalTds.TipoPrelogin:
-                            Prelogin();
-                            break;
-                        case CanalTds.TipoLogin7:
-                            if (!Login(m.Datos))
-                            {
-                                canal.Escribir(CanalTds.TipoRespuesta, salida.ToArray());
-                                return;
-                            }
-                            break;
-                        case CanalTds.TipoLote:
-                            if (m.ReiniciarConexion) Reiniciar(m.Estado);
-                            Lote(m.Datos);
-                            break;
-                        case CanalTds.TipoRpc:
-                            if (m.ReiniciarConexion) Reiniciar(m.Estado);
-                            Rpc(m.Datos);
-                            break;
-                        case CanalTds.TipoTransaccion:
-                            if (m.ReiniciarConexion) Reiniciar(m.Estado);
-                            Transaccion(m.Datos);
-                            break;
-                        case CanalTds.TipoAtencion:
-                            Done(0xFD, DoneAtencion, 0, 0);
-                            break;
-                        default:
-                            Error(new ErrorSql(4014, 20, "A fatal error occurred while reading the input stream from the network."));
-                            Done(0xFD, DoneError, 0, 0);
-                            break;
+                        switch (m.Tipo)
+                        {
+                            case CanalTds.TipoPrelogin:
+                                Prelogin();
+                                break;
+                            case CanalTds.TipoLogin7:
+                                if (!Login(m.Datos))
+                                {
+                                    canal.Escribir(CanalTds.TipoRespuesta, salida.ToArray());
+                                    return;
+                                }
+                                break;
+                            case CanalTds.TipoLote:
+                                if (m.ReiniciarConexion) Reiniciar(m.Estado);
+                                Lote(m.Datos);
+                                break;
+                            case CanalTds.TipoRpc:
+                                if (m.ReiniciarConexion) Reiniciar(m.Estado);
+                                Rpc(m.Datos);
+                                break;
+                            case CanalTds.TipoTransaccion:
+                                if (m.ReiniciarConexion) Reiniciar(m.Estado);
+                                Transaccion(m.Datos);
+                                break;
+                            case CanalTds.TipoAtencion:
+                                Done(0xFD, DoneAtencion, 0, 0);
+                                break;
+                            default:
+                                Error(new ErrorSql(4014, 20, "A fatal error occurred while reading the input stream from the network."));
+                                Done(0xFD, DoneError, 0, 0);
+                                break;
+                        }
+                    }
+                    catch (Exception e) when (!(e is IOException) && m.Tipo != CanalTds.TipoLogin7 && m.Tipo != CanalTds.TipoPrelogin)
+                    {
+                        Console.Error.WriteLine("[" + BaseDatos + "] stand-in failure: " + e);
+                        salida = new EscritorBytes();
+                        Error(new ErrorSql(8180, 16, "The SQL Server stand-in could not run this request: " + e.Message));
+                        Done(0xFD, DoneError, 0, 0);
                     }
                     if (servidor.Detalle)
                         Console.Error.WriteLine("-> " + BitConverter.ToString(salida.ToArray(), 0, Math.Min(300, salida.Longitud)));
@@ -356,6 +366,8 @@ namespace SqlServerStandIn
             var l = new LectorBytes(datos);
             SaltarCabeceras(l);
             string sql = Encoding.Unicode.GetString(datos, l.Posicion, datos.Length - l.Posicion);
+            if (servidor.Detalle)
+                Console.Error.WriteLine("   lote: " + sql);
             enRpc = false;
             Variables.Clear();
             bool error = EjecutarTexto(sql);

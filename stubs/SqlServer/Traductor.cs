@@ -293,7 +293,7 @@ namespace SqlServerStandIn
                     case ClaseToken.Variable:
                         if (a.Texto.Equals("@@IDENTITY", StringComparison.OrdinalIgnoreCase)) return TipoSql.Identidad;
                         if (a.Texto.StartsWith("@@")) return TipoSql.Int;
-                        return sesion.TipoVariable(a.Texto);
+                        return sesion?.TipoVariable(a.Texto);
                     case ClaseToken.Palabra:
                     case ClaseToken.Identificador:
                         if (a.Es("NULL")) return null;
@@ -506,11 +506,11 @@ namespace SqlServerStandIn
                 {
                     switch (x.Texto.ToUpperInvariant())
                     {
-                        case "@@IDENTITY": t[i] = Literal(sesion.UltimaIdentidadGlobal); break;
-                        case "@@ROWCOUNT": t[i] = Literal(sesion.FilasUltimaSentencia); break;
-                        case "@@TRANCOUNT": t[i] = Literal(sesion.NivelTransaccion); break;
+                        case "@@IDENTITY": t[i] = Literal(sesion?.UltimaIdentidadGlobal); break;
+                        case "@@ROWCOUNT": t[i] = Literal(sesion?.FilasUltimaSentencia ?? 0); break;
+                        case "@@TRANCOUNT": t[i] = Literal(sesion?.NivelTransaccion ?? 0); break;
                         case "@@ERROR": t[i] = Literal(0); break;
-                        case "@@SPID": t[i] = Literal((int)sesion.Spid); break;
+                        case "@@SPID": t[i] = Literal((int)(sesion?.Spid ?? 0)); break;
                         case "@@VERSION": t[i] = Cadena("Microsoft SQL Server (stand-in on SQLite)"); break;
                         case "@@SERVERNAME": t[i] = Cadena("localhost"); break;
                     }
@@ -527,7 +527,7 @@ namespace SqlServerStandIn
                 }
                 if (x.Es("SYSTEM_USER") || x.Es("CURRENT_USER") || x.Es("SESSION_USER"))
                 {
-                    t[i] = Cadena(sesion.Usuario);
+                    t[i] = Cadena(sesion?.Usuario ?? "sa");
                     continue;
                 }
                 if (!(i + 1 < t.Count && t[i + 1].EsSimbolo("(")) || (i > 0 && t[i - 1].EsSimbolo(".")))
@@ -581,30 +581,30 @@ namespace SqlServerStandIn
                         break;
                     case "SCOPE_IDENTITY":
                         t.RemoveRange(i, cierre - i + 1);
-                        t.Insert(i, Literal(sesion.UltimaIdentidad));
+                        t.Insert(i, Literal(sesion?.UltimaIdentidad));
                         break;
                     case "IDENT_CURRENT":
                     {
                         string tabla = t[i + 2].Texto;
                         t.RemoveRange(i, cierre - i + 1);
-                        t.Insert(i, Literal(sesion.IdentidadActual(tabla)));
+                        t.Insert(i, Literal(sesion?.IdentidadActual(tabla)));
                         break;
                     }
                     case "DB_NAME":
                         t.RemoveRange(i, cierre - i + 1);
-                        t.Insert(i, Cadena(sesion.BaseDatos));
+                        t.Insert(i, Cadena(sesion?.BaseDatos ?? esquema?.Nombre));
                         break;
                     case "SUSER_SNAME": case "USER_NAME": case "SUSER_NAME":
                         t.RemoveRange(i, cierre - i + 1);
-                        t.Insert(i, Cadena(sesion.Usuario));
+                        t.Insert(i, Cadena(sesion?.Usuario ?? "sa"));
                         break;
                     case "HOST_NAME":
                         t.RemoveRange(i, cierre - i + 1);
-                        t.Insert(i, Cadena(sesion.Equipo));
+                        t.Insert(i, Cadena(sesion?.Equipo ?? ""));
                         break;
                     case "APP_NAME":
                         t.RemoveRange(i, cierre - i + 1);
-                        t.Insert(i, Cadena(sesion.Aplicacion));
+                        t.Insert(i, Cadena(sesion?.Aplicacion ?? ""));
                         break;
                     case "OBJECT_ID":
                     {
@@ -613,7 +613,7 @@ namespace SqlServerStandIn
                         if (punto >= 0) nombre = nombre.Substring(punto + 1);
                         nombre = nombre.Trim('[', ']');
                         t.RemoveRange(i, cierre - i + 1);
-                        t.Insert(i, Literal(sesion.ExisteObjeto(nombre) ? (object)1 : null));
+                        t.Insert(i, Literal(sesion != null && sesion.ExisteObjeto(nombre) ? (object)1 : null));
                         break;
                     }
                     case "CONVERT":
@@ -968,12 +968,57 @@ namespace SqlServerStandIn
             t.InsertRange(donde + 1, columnas);
         }
 
+        // ------------------------------------------------------------------ (SELECT ... FOR XML PATH('')) string aggregation
+
+        private static void TraducirForXml(List<Token> t)
+        {
+            for (int i = 0; i + 2 < t.Count; i++)
+            {
+                if (!(t[i].Es("FOR") && t[i + 1].Es("XML") && t[i + 2].Es("PATH")))
+                    continue;
+                int abre = -1, nivel = 0;
+                for (int k = i - 1; k >= 0; k--)
+                {
+                    if (t[k].EsSimbolo(")")) nivel++;
+                    else if (t[k].EsSimbolo("(")) { if (nivel == 0) { abre = k; break; } nivel--; }
+                }
+                if (abre < 0 || !t[abre + 1].Es("SELECT"))
+                    continue;
+                int cierre = Cierre(t, abre);
+                int inicioLista = abre + 2;
+                bool distinto = t[inicioLista].Es("DISTINCT");
+                if (distinto) inicioLista++;
+                int from = BuscarNivel0(t, inicioLista, i, x => x.Es("FROM"));
+                if (from < 0)
+                    continue;
+                var expresion = t.GetRange(inicioLista, from - inicioLista);
+                if (expresion.Count >= 2 && expresion[expresion.Count - 2].Es("AS"))
+                    expresion.RemoveRange(expresion.Count - 2, 2);
+                var resto = t.GetRange(from, i - from);
+                int fin = cierre;
+                if (fin + 1 < t.Count && t[fin + 1].EsSimbolo(".") && fin + 3 < t.Count && t[fin + 2].Es("value") && t[fin + 3].EsSimbolo("("))
+                    fin = Cierre(t, fin + 3);
+                var nuevos = new List<Token> { Simbolo("("), Palabra("SELECT"), Palabra("group_concat"), Simbolo("("), Palabra("v"), Simbolo(","), Cadena(""), Simbolo(")"), Palabra("FROM"), Simbolo("("), Palabra("SELECT") };
+                if (distinto) nuevos.Add(Palabra("DISTINCT"));
+                nuevos.AddRange(expresion);
+                nuevos.Add(Palabra("AS"));
+                nuevos.Add(Palabra("v"));
+                nuevos.AddRange(resto);
+                nuevos.Add(Simbolo(")"));
+                nuevos.Add(Simbolo(")"));
+                t.RemoveRange(abre, fin - abre + 1);
+                t.InsertRange(abre, nuevos);
+                i = abre;
+            }
+        }
+
         // ------------------------------------------------------------------ entry points
 
         public List<Token> TraducirExpresion(List<Token> expresion)
         {
             var t = new List<Token>(expresion);
             QuitarPrefijos(t);
+            TraducirForXml(t);
             TraducirFunciones(t);
             TraducirTop(t);
             TraducirSumas(t);
@@ -986,6 +1031,7 @@ namespace SqlServerStandIn
             while (t.Count > 0 && t[t.Count - 1].EsSimbolo(";"))
                 t.RemoveAt(t.Count - 1);
             QuitarPrefijos(t);
+            TraducirForXml(t);
             var traduccion = new Traduccion { Clase = "OTRA" };
             Token primero = t[0];
             int cuerpo = 0;
@@ -1009,6 +1055,17 @@ namespace SqlServerStandIn
                     if (k < t.Count && !t[k].Es("INTO"))
                         t.Insert(k, Palabra("INTO"));
                     traduccion.TablaDestino = t[k + 1].Texto;
+                    if (k + 2 < t.Count && t[k + 2].EsSimbolo("("))
+                    {
+                        // INSERT INTO t (a.x, ...) -> (x, ...)
+                        int cierreColumnas = Cierre(t, k + 2);
+                        for (int m = cierreColumnas - 1; m > k + 2; m--)
+                            if (t[m].EsSimbolo(".") && t[m - 1].EsNombre)
+                            {
+                                t.RemoveRange(m - 1, 2);
+                                m--;
+                            }
+                    }
                     TraducirOutput(t);
                     break;
                 }

@@ -1,5 +1,7 @@
+using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
+using System.Windows.Forms;
 
 namespace Controles.IxraLix
 {
@@ -22,12 +24,40 @@ namespace Controles.IxraLix
             MultipleImagenes
         }
 
+        /// <summary>
+        /// Formateadores de celdas que añade un MNDataView, para quitarlos juntos.
+        /// </summary>
+        private readonly List<DataGridViewCellFormattingEventHandler> formateadoresDataView = new List<DataGridViewCellFormattingEventHandler>();
+
         public static Color colorSeleccionado = Color.FromArgb(179, 215, 243);
 
         /// <summary>
         /// Tamaño de letra de las rejillas según la configuración; null deja el de cada rejilla.
         /// </summary>
         public static int? FontSize { get; set; }
+
+        /// <summary>
+        /// Cabeceras sin bordes ni estilo visual del sistema, como el resto de la rejilla IxraLix.
+        /// </summary>
+        public static void setHeaderBorderStyle(DataGridView grid)
+        {
+            grid.EnableHeadersVisualStyles = false;
+            grid.ColumnHeadersBorderStyle = DataGridViewHeaderBorderStyle.None;
+            grid.RowHeadersBorderStyle = DataGridViewHeaderBorderStyle.None;
+        }
+
+        public void asignarDataViewFormatter(DataGridViewCellFormattingEventHandler formateador)
+        {
+            formateadoresDataView.Add(formateador);
+            CellFormatting += formateador;
+        }
+
+        public void clearDataViewFormatters()
+        {
+            foreach (DataGridViewCellFormattingEventHandler formateador in formateadoresDataView)
+                CellFormatting -= formateador;
+            formateadoresDataView.Clear();
+        }
 
         /// <summary>
         /// Añade a la tabla la columna booleana de selección ("selec" si así se indica, si no

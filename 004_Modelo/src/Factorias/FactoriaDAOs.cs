@@ -1667,5 +1667,47 @@ namespace Modelo.Factorias
                 return _tipoivaDaoSqlServer;
             }
         }
+
+        static Modelo.DAOs.ColitigantesDao.ColitigantesDaoEntityFrameWork _colitigantesDAO;
+        public static Modelo.DAOs.ColitigantesDao.ColitigantesDaoEntityFrameWork ColitigantesDAO => _colitigantesDAO ?? (_colitigantesDAO = new Modelo.DAOs.ColitigantesDao.ColitigantesDaoEntityFrameWork());
+
+        static Modelo.DAOs.FicherosPersonalesDao.FicherosPersonalesDaoSqlServer _ficherosPersonalesDAO;
+        public static Modelo.DAOs.FicherosPersonalesDao.FicherosPersonalesDaoSqlServer FicherosPersonalesDAO => _ficherosPersonalesDAO ?? (_ficherosPersonalesDAO = new Modelo.DAOs.FicherosPersonalesDao.FicherosPersonalesDaoSqlServer());
+
+        static Modelo.DAOs.BancosDao.BancosDaoSqlServer _bancosDAO;
+        public static Modelo.DAOs.BancosDao.BancosDaoSqlServer BancosDAO => _bancosDAO ?? (_bancosDAO = new Modelo.DAOs.BancosDao.BancosDaoSqlServer());
+
+        static Modelo.DAOs.BicBancosDao.BicBancosDaoSqlServer _bicBancosDAO;
+        public static Modelo.DAOs.BicBancosDao.BicBancosDaoSqlServer BicBancosDAO => _bicBancosDAO ?? (_bicBancosDAO = new Modelo.DAOs.BicBancosDao.BicBancosDaoSqlServer());
+
+        static Modelo.DAOs.BusquedaDao.BrimeTiaDao.BrimeTiaDaoSqlServer _brimeTiaDAO;
+        public static Modelo.DAOs.BusquedaDao.BrimeTiaDao.BrimeTiaDaoSqlServer BrimeTiaDAO => _brimeTiaDAO ?? (_brimeTiaDAO = new Modelo.DAOs.BusquedaDao.BrimeTiaDao.BrimeTiaDaoSqlServer());
+
+        static Modelo.DAOs.GruposContactosDao.GruposContactosDaoSqlServer _gruposContactosDAO;
+        public static Modelo.DAOs.GruposContactosDao.GruposContactosDaoSqlServer GruposContactosDAO => _gruposContactosDAO ?? (_gruposContactosDAO = new Modelo.DAOs.GruposContactosDao.GruposContactosDaoSqlServer());
+
+        static Modelo.DAOs.OporResumenDao.OporResumenDaoSqlServer _oporResumenDAO;
+        public static Modelo.DAOs.OporResumenDao.OporResumenDaoSqlServer OporResumenDAO => _oporResumenDAO ?? (_oporResumenDAO = new Modelo.DAOs.OporResumenDao.OporResumenDaoSqlServer());
+
+        static Modelo.DAOs.OrganismosDao.OrganismosDaoEntityFramework _organismosDAO;
+        public static Modelo.DAOs.OrganismosDao.OrganismosDaoEntityFramework OrganismosDAO => _organismosDAO ?? (_organismosDAO = new Modelo.DAOs.OrganismosDao.OrganismosDaoEntityFramework());
+
+        static Modelo.DAOs.RepartoAutomatico.RepartoAutomaticoDaoSqlServer _repartoAutomaticoDAO;
+        public static Modelo.DAOs.RepartoAutomatico.RepartoAutomaticoDaoSqlServer RepartoAutomaticoDAO => _repartoAutomaticoDAO ?? (_repartoAutomaticoDAO = new Modelo.DAOs.RepartoAutomatico.RepartoAutomaticoDaoSqlServer());
+
+        static Modelo.DAOs.TipoFactPetDao.TipoFactPetDaoSqlServer _tipoFactPetDAO;
+        public static Modelo.DAOs.TipoFactPetDao.TipoFactPetDaoSqlServer TipoFactPetDAO => _tipoFactPetDAO ?? (_tipoFactPetDAO = new Modelo.DAOs.TipoFactPetDao.TipoFactPetDaoSqlServer());
+
+        static Modelo.DAOs.RemesasDao.RemesasDaoSqlServer _remesasDAO;
+        public static Modelo.DAOs.RemesasDao.RemesasDaoSqlServer RemesasDAO => _remesasDAO ?? (_remesasDAO = new Modelo.DAOs.RemesasDao.RemesasDaoSqlServer());
+
+        static Modelo.DAOs.BloqueoFichaDao.BloqueoFichaDaoSqlServer _bloqueoFichaDAO;
+        public static Modelo.DAOs.BloqueoFichaDao.BloqueoFichaDaoSqlServer BloqueoFichaDAO => _bloqueoFichaDAO ?? (_bloqueoFichaDAO = new Modelo.DAOs.BloqueoFichaDao.BloqueoFichaDaoSqlServer());
+
+        static Modelo.DAOs.IntranetArbolDao.IntranetArbolDaoSqlServer _intranetArbolDAO;
+        public static Modelo.DAOs.IntranetArbolDao.IntranetArbolDaoSqlServer IntranetArbolDAO => _intranetArbolDAO ?? (_intranetArbolDAO = new Modelo.DAOs.IntranetArbolDao.IntranetArbolDaoSqlServer());
+
+        static Modelo.DAOs.ValoresPerfilDao.ValoresPerfilDao _valoresPerfilDAO;
+        public static Modelo.DAOs.ValoresPerfilDao.ValoresPerfilDao ValoresPerfilDAO => _valoresPerfilDAO ?? (_valoresPerfilDAO = new Modelo.DAOs.ValoresPerfilDao.ValoresPerfilDao());
     }
 }

@@ -78,7 +78,7 @@ namespace Modelo.DAOs.Factorias
                 conexion.Close();
         }
 
-        public static int ejecutarConsultaEscritura(string connectionString, string consulta, List<Parametro> parametros)
+        public static int ejecutarConsultaEscritura(string connectionString, string consulta, List<Parametro> parametros = null)
         {
             return ejecutarConsultaEscritura(connectionString, consulta, parametros, null);
         }
@@ -176,7 +176,7 @@ namespace Modelo.DAOs.Factorias
             }
         }
 
-        public static DataTable ejecutarConsultaLectura(string connectionString, string consulta, List<Parametro> parametros, List<string> columnasClavePrimaria)
+        public static DataTable ejecutarConsultaLectura(string connectionString, string consulta, List<Parametro> parametros = null, List<string> columnasClavePrimaria = null)
         {
             return ejecutarConsultaLectura(connectionString, consulta, parametros, columnasClavePrimaria, -1);
         }

@@ -6,7 +6,8 @@ namespace Modelo.DAOs.Factorias
     {
         public DbType? tipo { get; set; }
         public string nombre { get; set; }
-        public object valor { get; set; }
+        private object _valor = System.DBNull.Value;
+        public object valor { get { return _valor; } set { _valor = value ?? System.DBNull.Value; } }
 
         public Parametro()
         {

@@ -181,6 +181,21 @@ namespace Modelo.DAOs.OportunidadesDao
                 return FactoriaConexionSqlServer.ejecutarConsultaLectura(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), consulta, parametros);
             }
 
+            /// <summary>
+            /// Moves the predefined concepts of the old group index onto the new tab id.
+            /// </summary>
+            public void migrarConceptosAPestaña(string instancia, int numEmpresa, int campo, int indiceAntiguo, int idPestanaNueva)
+            {
+                List<Parametro> parametros = new List<Parametro>();
+                parametros.Add(new Parametro(DbType.Int32, "indice", indiceAntiguo));
+                parametros.Add(new Parametro(DbType.Int32, "campo", campo));
+                parametros.Add(new Parametro(DbType.Int32, "idPestana", idPestanaNueva));
+
+                string consulta = "UPDATE actuopor SET indice = @idPestana WHERE indice = @indice AND campo = @campo ";
+
+                FactoriaConexionSqlServer.ejecutarConsultaEscritura(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), consulta, parametros);
+            }
+
             public void crearConceptosPredefinidos(string instancia, int numEmpresa, int indice, int orden, int campo, string descripcion)
             {
 

@@ -113,5 +113,25 @@ namespace Modelo.DAOs.PerfilDao
             }
             return resultado;
         }
+
+        /// <summary>
+        /// Saves the definition of one profile field, found by its id.
+        /// </summary>
+        public void actualizarCampoPerfil(string instancia, int numeroEmpresa, Modelo.Entidades.campoPerfil campoPerfil)
+        {
+            string sql = @" UPDATE etiquetasPerfil SET columna = @columna, tipoCampo = @tipoCampo, nombre = @nombre, etiqueta = @etiqueta,
+                            visualizar = @visualizar, usarEnCalculo = @usarEnCalculo WHERE id = @id ";
+
+            List<Modelo.DAOs.Factorias.Parametro> parametros = new List<Modelo.DAOs.Factorias.Parametro>();
+            parametros.Add(new Modelo.DAOs.Factorias.Parametro(System.Data.DbType.Int32, "id", campoPerfil.id));
+            parametros.Add(new Modelo.DAOs.Factorias.Parametro(System.Data.DbType.Int32, "columna", campoPerfil.columna));
+            parametros.Add(new Modelo.DAOs.Factorias.Parametro(System.Data.DbType.String, "tipoCampo", campoPerfil.tipoCampo));
+            parametros.Add(new Modelo.DAOs.Factorias.Parametro(System.Data.DbType.String, "nombre", campoPerfil.nombre));
+            parametros.Add(new Modelo.DAOs.Factorias.Parametro(System.Data.DbType.String, "etiqueta", campoPerfil.etiqueta));
+            parametros.Add(new Modelo.DAOs.Factorias.Parametro(System.Data.DbType.Int16, "visualizar", campoPerfil.visualizar));
+            parametros.Add(new Modelo.DAOs.Factorias.Parametro(System.Data.DbType.Int16, "usarEnCalculo", campoPerfil.usarEnCalculo));
+
+            Modelo.DAOs.Factorias.FactoriaConexionSqlServer.ejecutarConsultaEscritura(Modelo.Configuracion.ObtenerConfiguracion.getConexionEmpresa(instancia, numeroEmpresa), sql, parametros);
+        }
     }
 }

@@ -191,5 +191,23 @@ namespace Modelo.DAOs.ValoresPerfilDao
 
         }
 
+        /// <summary>
+        /// All profile values of one customer, keyed by field id.
+        /// </summary>
+        public System.Collections.Generic.Dictionary<int, string> obtenerValoresPerfil(string instancia, int numEmpresa, int icodcli)
+        {
+            string sql = @" SELECT idcampo, valor FROM [cliValoresPerfil] WHERE icodcli = @icodcli ";
+
+            System.Collections.Generic.List<Modelo.DAOs.Factorias.Parametro> Parametro = new System.Collections.Generic.List<Modelo.DAOs.Factorias.Parametro>();
+            Parametro.Add(new Modelo.DAOs.Factorias.Parametro(System.Data.DbType.Int32, "icodcli", icodcli));
+
+            System.Data.DataTable resultado = Modelo.DAOs.Factorias.FactoriaConexionSqlServer.ejecutarConsultaLectura(
+                Modelo.Configuracion.ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), sql, Parametro);
+
+            System.Collections.Generic.Dictionary<int, string> valores = new System.Collections.Generic.Dictionary<int, string>();
+            foreach (System.Data.DataRow fila in resultado.Rows)
+                valores[System.Convert.ToInt32(fila["idcampo"])] = System.Convert.ToString(fila["valor"]);
+            return valores;
+        }
     }
 }

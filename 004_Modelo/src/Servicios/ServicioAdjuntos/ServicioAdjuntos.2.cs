@@ -25,26 +25,6 @@ namespace Modelo.Servicios.ServicioAdjuntos
     /// </summary>
     public partial class ServicioAdjuntos
     {
-        // Define el atributo que contendrá el objeto DAO del servicio de adjuntos de clientes
-        private AdjuntosClientesDaoSqlServer AdjuntosClientesDao;
-
-        // Define el atributo que contendrá el objeto DAO del servicio de adjuntos de historial de clientes
-        private AdjuntosHistorialClientesDaoEntityFramework AdjuntosHistorialClientesDao;
-
-        // Define el atributo que contendrá el objeto DAO del servicio de adjuntos de historial de expedientes
-        private DocumentosHistorialExpedientesDaoEntityFramework DocumentosHistorialExpedientesDao;
-
-        // Define el atributo que contendrá el objeto DAO del servicio de oportunidades
-        private OportunidadesDaoSqlServer OportunidadesDao;
-
-        // Define el atributo que contendrá el objeto DAO del servicio de adjuntos de história de expedientes
-        private AdjuntosHistorialExpedientesDaoEntityFramework AdjuntosHistorialExpedientesDao;
-
-        // Define el atributo que contendrá el objeto DAO del servicio de adjuntos de expedientes
-        private AdjuntosExpedientesDaoSqlServer AdjuntosExpedientesDao;
-
-        private AdjuntosTablaAttachDaoSqlServer AdjuntosTablaAttachDao;
-
         /// <summary>
         /// Método que borra un adjunto del historial de clientes, según su clave primaria.
         /// </summary>

@@ -24,7 +24,6 @@ using static Modelo.Factorias.Servicios;
 using Modelo.Logs;
 using Modelo.Metadatos;
 using Modelo.Servicios.ServicioExpedientes;
-using Modelo.Servicios.Financiero.FinancieroServicio;
 
 #endregion
 

@@ -13,7 +13,7 @@ using Modelo.GoogleApi;
 using Modelo.Servicios.ServicioHistorial;
 using Modelo.Cita_Online;
 using static Modelo.Factorias.Servicios;
-using static Modelo.Servicios.ServicioComun;
+using Modelo.Servicios.ServicioComun;
 
 namespace Modelo.Servicios.ServicioAgenda
 {

@@ -11,11 +11,6 @@ namespace Modelo.Servicios.ServicioClientes
     public partial class ServicioClientes
     {
         #region DAOs
-        /// <summary>
-        /// All DAO calls in this class go through this field, except the cliRelcli methods, which
-        /// use FactoriaDAOs.
-        /// </summary>
-        private ClientesDaoEntityFramework ClientesDao;
         #endregion
         #region MétodosPaciente
         public DataTable obtenerPacientesCliente(string instancia, int numEmpresa, int icodcli, List<int> filtroCentros)

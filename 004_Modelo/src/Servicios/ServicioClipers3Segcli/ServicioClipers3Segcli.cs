@@ -1,4 +1,4 @@
-using Modelo.Factorias.FactoriaDAOs;
+using static Modelo.Factorias.FactoriaDAOs;
 using System;
 
 namespace Modelo.Servicios.ServicioClipers3Segcli

@@ -6,7 +6,6 @@ using Modelo.Conversores;
 using Modelo.Exceptions;
 using Modelo.Servicios.ServicioMovimientosStock;
 using Modelo.Comunes;
-using Modelo.Servicios.ServicioPresupuestos;
 using Modelo.Factorias;
 using Modelo.Properties;
 using Modelo.Servicios.ServicioContabilidad;
@@ -14,7 +13,6 @@ using Modelo.Servicios.ServicioRemesas;
 using DevExpress.XtraReports.UI;
 using DevExpress.Pdf;
 using System.Windows.Forms;
-using Modelo.Servicios.ServicioDevFactura;
 using Modelo.Logs;
 using Modelo.Detectores;
 using Modelo.Servicios.ServicioClientes;
@@ -25,12 +23,10 @@ using Modelo.Metadatos;
 using Modelo.DAOs.CobrosDao;
 using Modelo.Servicios.ServicioCentros;
 using Modelo.Servicios.ServicioRecibos;
-using Modelo.Servicios.ServicioUsuario;
 using Microsoft.Office.Interop.Word;
 using Modelo.Propiedades;
 using Modelo.Extensions;
 using Modelo.Servicios.ServicioFacturacion;
-using Modelo.Servicios.ServicioProformas;
 
 namespace Modelo.Servicios.ServicioCobros
 {

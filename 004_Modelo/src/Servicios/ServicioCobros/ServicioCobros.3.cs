@@ -12,7 +12,6 @@ using Modelo.Logs;
 using Modelo.DAOs.ComunDao;
 using Modelo.DAOs.ClientesDao;
 using Modelo.Spools.CobroDA;
-using Modelo.Servicios.ServicioDatosIniciales;
 using Modelo.Servicios.ServicioClientes;
 using Modelo.Spools.ContabilidadDA;
 
@@ -31,8 +30,6 @@ using Modelo.Servicios.ServicioRemesas;
 using Modelo.Back;
 
 using Modelo.DAOs.Factorias;
-using Modelo.Servicios.Rns;
-using Modelo.Servicios.Cobros;
 using System.Data.Common;
 using Modelo.ServicioCuadernosSEPa;
 

@@ -8,7 +8,6 @@ using Modelo.DAOs.CobrosDao;
 using Modelo.DAOs.Factorias;
 using Modelo.Conversores;
 using Modelo.Tuplas;
-using Modelo.Servicios.ServicioDocBasico;
 
 namespace Modelo.Servicios.ServicioCobros
 {

@@ -13,7 +13,6 @@ using static Modelo.Servicios.ServicioContabilidad.ServicioContabilidad;
 using Modelo.Auxiliar.Facturas;
 using Modelo.Auxiliar.HistorialCampos;
 using Modelo.DAOs.DiarioDao;
-using Modelo.Servicios.DiarioVencimientosService;
 using Modelo.Tuplas;
 using MvcTarificacion.Propiedades.Auxiliar;
 using Modelo.Servicios.ServicioMovimientosStock;
@@ -34,11 +33,6 @@ namespace Modelo.Servicios.ServicioCobros
 		public const string PREFIJO_VUELTO_A_COBRAR = "Volver a pasar al Cobro: ";
 		public const string PREFIJO_VUELTO_A_COBRAR_FACT = "Volver a pasar al Cobro Fra: ";
 		public const string PREFIJO_RECIBO = "Cobro Recibo: ";
-
-		private DAOs.CobrosDao.CobrosDaoSqlServer cobrosDao;
-		private ServicioMovimientosStock.ServicioMovimientosStock ServicioMovimientosStock;
-		private ServicioContabilidad.ServicioContabilidad ServicioContabilidad;
-		private DAOs.ComunDao.ComunDaoSqlServer ComunDao;
 
 		public int crearPrevisionCobro(string instancia, int numEmpresa, prevcobros prevision, bool generarComisiones = false)
 		{

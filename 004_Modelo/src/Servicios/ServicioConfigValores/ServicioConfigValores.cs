@@ -1,7 +1,7 @@
 using Modelo.Entidades;
 using Modelo.Factorias;
 using static Modelo.Factorias.Servicios;
-using Modelo.Factorias.FactoriaDAOs;
+using static Modelo.Factorias.FactoriaDAOs;
 using Modelo.Logs;
 using System;
 using System.Data;

@@ -1,7 +1,7 @@
 #region Includes
 using Modelo.DAOs.ContactosDao;
 using Modelo.Entidades;
-using Modelo.Factorias.FactoriaDAOs;
+using static Modelo.Factorias.FactoriaDAOs;
 using static Modelo.Factorias.Servicios;
 using Modelo.Logs;
 using System;

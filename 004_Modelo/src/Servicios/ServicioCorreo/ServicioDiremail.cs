@@ -7,7 +7,7 @@ using Modelo.Entidades;
 using Modelo.Factorias;
 using static Modelo.Factorias.Servicios;
 using System.Data.SqlClient;
-using static Modelo.Factorias.Servicios.ServicioDiremail;
+using static Modelo.Servicios.ServicioCorreo.ServicioDiremail;
 using Modelo.Espacio_registro;
 using Modelo.Utilidades;
 namespace Modelo.Servicios.ServicioCorreo

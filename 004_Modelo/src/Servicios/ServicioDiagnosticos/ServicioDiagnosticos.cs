@@ -2,7 +2,7 @@ using Modelo.DAOs;
 using System;
 using System.Data;
 using Entidades = Modelo.Entidades;
-using Modelo.Factorias.FactoriaDAOs;
+using static Modelo.Factorias.FactoriaDAOs;
 using static Modelo.Factorias.Servicios;
 using Modelo.DAOs.Factorias;
 

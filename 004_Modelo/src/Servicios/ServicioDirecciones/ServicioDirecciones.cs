@@ -2,7 +2,7 @@ using Modelo.DAOs;
 using System;
 using System.Collections.Generic;
 using Entidades = Modelo.Entidades;
-using Modelo.Factorias.FactoriaDAOs;
+using static Modelo.Factorias.FactoriaDAOs;
 using static Modelo.Factorias.Servicios;
 
 namespace Modelo.Servicios.ServicioDirecciones

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using Modelo.DAOs;
 using Modelo.Entidades;
 using Modelo.Factorias;
-using Modelo.Factorias.FactoriaDAOs;
+using static Modelo.Factorias.FactoriaDAOs;
 using static Modelo.Factorias.Servicios;
 
 namespace Modelo.Servicios.ServicioDispositivo

@@ -13,7 +13,6 @@ using Modelo.Exceptions;
 using static Modelo.Factorias.Servicios;
 using Modelo.Servicios.ServicioComun;
 using Modelo.Servicios.ServicioClientes;
-using Modelo.Servicios.ServicioGestiones;
 
 namespace Modelo.Servicios.ServicioExpedientes
 {

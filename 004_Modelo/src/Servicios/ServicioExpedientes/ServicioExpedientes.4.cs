@@ -10,8 +10,6 @@ using Modelo.Factorias.Documentos;
 using Modelo.Entidades;
 using static Modelo.Factorias.Servicios;
 using Modelo.Servicios.ServicioClientes;
-using Modelo.Servicios.ServicioUsuario;
-using Modelo.Servicios.ServicioUsuariosCalendario;
 using Modelo.Logs;
 
 namespace Modelo.Servicios.ServicioExpedientes

@@ -11,12 +11,6 @@ namespace Modelo.Servicios.ServicioExpedientes
 	public partial class ServicioExpedientes
 	{
 		/// <summary>
-		/// Every call passes instancia and numEmpresa, so the one DAO serves each database and
-		/// company named by the caller.
-		/// </summary>
-		private ExpedientesDaoEntityFramework ExpedientesDao;
-
-		/// <summary>
 		/// Elimina una tercera edad de un expediente
 		/// </summary>
 		/// <returns>-1 si la tercera edad eliminada no era la principal. Si lo era, el código de la nueva tercera edad principal, o -2 si el expediente ya no contiene ninguna tercera edad</returns>

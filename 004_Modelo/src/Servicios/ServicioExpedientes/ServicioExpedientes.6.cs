@@ -4,7 +4,6 @@ using Modelo.Entidades;
 using Modelo.Factorias;
 using Modelo.Logs;
 using Modelo.Servicios.ServicioClientes;
-using Modelo.Servicios.ServicioProcedimientos;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -4,7 +4,6 @@ using System.Data;
 
 using System.Linq;
 using Modelo.DAOs.ComunDao;
-using Modelo.Servicios.ServicioFactorias;
 using Modelo.DAOs.ExpedientesDao;
 using Modelo.Conversores;
 using Modelo.Entidades;
@@ -17,8 +16,6 @@ using System.IO;
 using System.Management.Instrumentation;
 using System.Windows.Forms;
 using static Modelo.Servicios.ServicioExpedientes.ServicioExpedientes;
-using Modelo.Servicios.Mails;
-using Modelo.Servicios.ServicioArchivos;
 using Modelo.ConfigSistema;
 using Modelo.Logs;
 using static Modelo.Seguridad.AuxTiposEntidad;
@@ -56,9 +53,9 @@ namespace Modelo.Servicios.ServicioExpedientes
         public const string ESTADOPENDIENTEDEMATRICULAR = "Pendiente de Matricular";
         #endregion
 
-        private ExpedientesDaoEntityFramework ExpedientesDao;
-        private ComunDaoSqlServer ComunDao;
-        private BusquedaDaoSqlServer BusquedaDao;
+        private ExpedientesDaoEntityFramework ExpedientesDao = Factorias.FactoriaDAOs.ExpedientesDAO;
+        private ComunDaoSqlServer ComunDao = Factorias.FactoriaDAOs.ComunDAO;
+        private BusquedaDaoSqlServer BusquedaDao = Factorias.FactoriaDAOs.BusquedaDAO;
 
         /// <summary>
         /// The tab name is the TAB_DINAM prefix followed by the case type code, so

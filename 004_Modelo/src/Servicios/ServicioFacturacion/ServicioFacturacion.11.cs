@@ -13,7 +13,7 @@ namespace Modelo.Servicios.ServicioFacturacion
     using Modelo.DAOs.PerjudicadosDao;
     using Modelo.DAOs.ProformasDao;
     using Modelo.Entidades;
-    using Modelo.Factorias.FactoriaDAOs;
+    using static Modelo.Factorias.FactoriaDAOs;
     using static Modelo.Factorias.Servicios;
     using Modelo.Logs;
 

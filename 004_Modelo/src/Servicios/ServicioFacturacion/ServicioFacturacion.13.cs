@@ -12,11 +12,8 @@ namespace Modelo.Servicios.ServicioFacturacion
     /// Billing service for case files. It wraps DAO calls with logging, keeps the previa totals on
     /// the file in step with new entries, and recalculates pending balances.
     /// </summary>
-    public class ServicioFacturacion
+    public partial class ServicioFacturacion
     {
-
-        private readonly PreviExpXDaoSqlServer previasDao;
-        private readonly ExpedientesDaoEntityFramework expedientesDao;
         // Metodos que usan Servicio Facturacion
         #region CobroParcialOporcli
         /// <summary>Permite actualizar un CobroParcialOporcli existente</summary>

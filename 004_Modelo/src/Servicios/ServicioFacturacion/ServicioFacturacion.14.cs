@@ -4,7 +4,6 @@ using Modelo.DAOs;
 using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
 using Modelo.Logs;
-using Modelo.Servicios.ServicioActuaciones;
 using Modelo.Tuplas;
 using System;
 using System.Data;

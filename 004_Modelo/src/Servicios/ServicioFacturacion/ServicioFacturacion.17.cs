@@ -11,8 +11,6 @@ using Modelo.Factorias.Presentadores;
 using static Modelo.Factorias.Servicios;
 using Modelo.Properties;
 using Modelo.Repositorios;
-using Modelo.Servicios.Presentacion.Facturas;
-using Modelo.Servicios.Presentacion.Provisiones;
 using Modelo.Utilidades;
 using MySql.Data.MySqlClient;
 using System;

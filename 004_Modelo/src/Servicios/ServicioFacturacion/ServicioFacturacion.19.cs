@@ -6,7 +6,7 @@ using Modelo.Factorias;
 using Modelo.Conversores;
 using System.IO;
 using System.Management.Instrumentation;
-using Modelo.Entidades.propiedadesAdjun;
+using static Modelo.Entidades.propiedadesAdjun;
 using System.Linq;
 using MySql.Data.MySqlClient;
 using Modelo.DAOs;

@@ -6,7 +6,6 @@ using System;
 using System.Data;
 using Modelo.Conversores;
 using Modelo.Utilidades;
-using Modelo.Servicios.Utilidades;
 using System.Linq;
 using Modelo.Entidades.Dominio;
 using Modelo.Exceptions;

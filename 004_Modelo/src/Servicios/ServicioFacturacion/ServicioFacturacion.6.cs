@@ -9,7 +9,6 @@ using Modelo.Factorias;
 using static Modelo.Factorias.Servicios;
 using Modelo.Servicios.ServicioClientes;
 using Modelo.Servicios.ServicioContabilidad;
-using Modelo.Servicios.ServicioProveedores;
 using Modelo.Tuplas;
 using Modelo.Utilidades;
 using System;

@@ -1,6 +1,6 @@
 using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
-using Modelo.Factorias.FactoriaDAOs;
+using static Modelo.Factorias.FactoriaDAOs;
 using System;
 using System.Collections.Generic;
 using System.Data;

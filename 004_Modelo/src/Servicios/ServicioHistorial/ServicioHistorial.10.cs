@@ -3,7 +3,7 @@ using System.ComponentModel;
 
 namespace Modelo.Servicios.ServicioHistorial
 {
-    public class ServicioHistorial
+    public partial class ServicioHistorial
     {
         /// <summary>
         /// Description texts are display labels; values run 0, 1, 2 from Actuacion.

@@ -17,7 +17,6 @@ using Modelo.Factorias;
 using Modelo.GestionArchivos.Documentos;
 using Modelo.GestionArchivos.Word.Plantillas;
 using Modelo.Servicios.ServicioAdjuntos;
-using Modelo.Servicios.ServicioContabilidadPresupuestos;
 using Modelo.Servicios.ServicioCorreo;
 using Microsoft.Office.Interop.Word;
 using System;

@@ -7,15 +7,12 @@ using Modelo.Logs;
 using Modelo.DAOs.HistorialClientesDao;
 using Modelo.DAOs.HistorialExpedientesDao;
 using Modelo.Servicios.ServicioAgenda;
-using Modelo.Servicios.ServicioPrevisionCobros;
 using static Modelo.Factorias.Servicios;
 using System.Data;
 using Modelo.Servicios.ServicioComun;
 using Modelo.Conversores;
 using System.Management.Instrumentation;
 using Modelo.Servicios.ServicioOporResumen;
-using Modelo.Servicios.ServicioProformaEstados;
-using Modelo.Servicios.ServicioCrm;
 
 
 namespace Modelo.Servicios.ServicioHistorial

@@ -16,7 +16,7 @@ namespace Modelo.Servicios.ServicioHistorial
         /// This field is never assigned in the code shown, so every method below needs it set
         /// before it is called.
         /// </summary>
-        private HistorialExpedientesDaoSqlServer HistorialExpedientesDao;
+        private HistorialExpedientesDaoSqlServer HistorialExpedientesDao = Factorias.FactoriaDAOs.HistorialExpedientesDAO;
 
         public DataTable obtenerActuacionesExpedientesCliente(string instancia, int numEmpresa, bool soloWeb, bool soloFuturas, bool soloPrioritarias, DateTime? fecha,
             LoginResult.tipoRol tipoCliente, int idCliente)

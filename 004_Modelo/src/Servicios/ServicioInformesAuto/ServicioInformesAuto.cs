@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using Modelo.Entidades;
-using Modelo.Factorias.FactoriaDAOs;
+using static Modelo.Factorias.FactoriaDAOs;
 using Modelo.Logs;
 using Modelo.Factorias;
 using static Modelo.Factorias.Servicios;

@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using Modelo.Entidades;
 using Modelo.Logs;
-using Modelo.Factorias.FactoriaDAOs;
+using static Modelo.Factorias.FactoriaDAOs;
 using System.Collections.Generic;
 
 namespace Modelo.Servicios.ServicioMandrill

@@ -1,7 +1,7 @@
 using System;
 using Modelo.Entidades;
 using Modelo.Logs;
-using Modelo.Factorias.FactoriaDAOs;
+using static Modelo.Factorias.FactoriaDAOs;
 
 namespace Modelo.Servicios.ServicioMensajesInt
 {

@@ -8,7 +8,7 @@ using Modelo.DAOs;
 using Modelo.Entidades;
 using Modelo.Factorias;
 using Modelo.Logs;
-using Modelo.Cloud.Empresas;
+using static Modelo.Cloud.Empresas;
 
 namespace Modelo.Servicios.ServicioOperador
 {

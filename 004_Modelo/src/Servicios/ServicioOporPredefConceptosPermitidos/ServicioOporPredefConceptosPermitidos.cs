@@ -4,7 +4,7 @@ namespace Modelo.Servicios.ServicioOporPredefConceptosPermitidos
     using System.Data;
     using Logs;
     using Entidades;
-    using Factorias.FactoriaDAOs;
+    using static Factorias.FactoriaDAOs;
     /// <summary>
     /// Service facade for the concepts allowed on predefined vouchers; each method forwards to the
     /// data layer, logs any failure and throws a general exception without the original as inner

@@ -4,7 +4,7 @@ namespace Modelo.Servicios.ServicioOporPredefCuentas
     using System.Data;
     using Logs;
     using Entidades;
-    using Factorias.FactoriaDAOs;
+    using static Factorias.FactoriaDAOs;
     /// <summary>
     /// Service facade for the accounts of predefined vouchers; each method forwards to the data
     /// layer, logs a failure and throws a general exception without keeping the original as inner

@@ -8,7 +8,7 @@ using Modelo.Entidades;
 using Modelo.Gestor;
 using Modelo.Logs;
 using Modelo.Conversores;
-using Modelo.Configuracion.Visualizacion;
+using static Modelo.Configuracion.Visualizacion;
 using Modelo.Servicios.ServicioClientes;
 using Modelo.Factorias;
 using Modelo.Servicios.ServicioGestorConsultas;

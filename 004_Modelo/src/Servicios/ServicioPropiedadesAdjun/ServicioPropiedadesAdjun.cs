@@ -10,7 +10,7 @@ using System.Data;
 using System.Linq;
 using static Modelo.Servicios.ServicioClientes.ServicioClientes;
 using static Modelo.Servicios.ServicioExpedientes.ServicioExpedientes;
-using static Modelo.DAOs.AdjuntosClientesDao;
+using Modelo.DAOs.AdjuntosClientesDao;
 using static Modelo.Servicios.ServicioComun.LoginResult;
 
 namespace Modelo.Servicios.ServicioPropiedadesAdjun

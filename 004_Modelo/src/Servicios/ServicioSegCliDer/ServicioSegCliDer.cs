@@ -5,7 +5,7 @@ namespace Modelo.Servicios.ServicioSegCliDer
     using System.Data;
     using Logs;
     using Entidades;
-    using Factorias.FactoriaDAOs;
+    using static Factorias.FactoriaDAOs;
     using Interfaces.ItemsInterfaces;
     /// <summary>
     /// Service facade over the segclider data access; every member works within one instance and

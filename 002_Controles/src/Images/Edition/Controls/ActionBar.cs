@@ -1,4 +1,3 @@
-using Controles.Images.Edition.Panels;
 using Controles.Properties;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;

@@ -1,0 +1,32 @@
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Controles.IxraLix
+{
+    /// <summary>
+    /// Desplegable de selección múltiple con borde de color.
+    /// </summary>
+    public class MNCheckedComboBoxEdit : DevExpress.XtraEditors.CheckedComboBoxEdit, ICustomizableBorder
+    {
+        private Color _borderColor = Color.Black;
+
+        [Category("Appearance")]
+        public Color BorderColor
+        {
+            get { return _borderColor; }
+            set
+            {
+                _borderColor = value;
+                Invalidate();
+            }
+        }
+
+        protected override void WndProc(ref Message m)
+        {
+            base.WndProc(ref m);
+            if (m.Msg == BordeControl.WM_PAINT)
+                BordeControl.Dibujar(this, _borderColor);
+        }
+    }
+}

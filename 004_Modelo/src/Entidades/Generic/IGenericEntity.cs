@@ -1,0 +1,6 @@
+namespace Modelo.Entidades.Generic
+{
+    public interface IGenericEntity
+    {
+    }
+}

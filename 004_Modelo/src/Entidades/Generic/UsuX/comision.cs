@@ -1,0 +1,27 @@
+using System;
+using Modelo.Entidades.Generic;
+
+namespace Modelo.Entidades.Generic.UsuX
+{
+    public class comision : IGenericEntity
+    {
+        public decimal baseimponible { get; set; }
+        public string concepto { get; set; }
+        public DateTime fecha { get; set; }
+        public int icodcli { get; set; }
+        public string idcomisionista { get; set; }
+        public int idprevcobros { get; set; }
+        public int inumexp { get; set; }
+        public int? inumfacturarelacionado { get; set; }
+        public int? iyear { get; set; }
+        public decimal? porirpf { get; set; }
+        public decimal? poriva { get; set; }
+        public string serierelacionado { get; set; }
+        public int? subusufactrelacionado { get; set; }
+        public string tipocomision { get; set; }
+        public string TipoLiquidacion { get; set; }
+        public decimal totalirpf { get; set; }
+        public decimal totaliva { get; set; }
+        public int? yearfactrelacionado { get; set; }
+    }
+}

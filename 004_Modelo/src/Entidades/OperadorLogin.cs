@@ -1,0 +1,12 @@
+using System;
+
+namespace Modelo.Entidades
+{
+    /// <summary>
+    /// Operador con el que se ha iniciado la sesión.
+    /// </summary>
+    [Serializable]
+    public class OperadorLogin : Operador
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace Modelo.OneDrive.Excepciones
+{
+    public class OneDriveConfigMissingException : Exception
+    {
+        public OneDriveConfigMissingException()
+            : base()
+        { }
+    }
+}

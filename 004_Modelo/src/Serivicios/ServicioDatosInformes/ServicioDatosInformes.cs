@@ -1,0 +1,9 @@
+namespace Modelo.Serivicios.ServicioDatosInformes
+{
+    /// <summary>
+    /// Servicio de datos de informes.
+    /// </summary>
+    public class ServicioDatosInformes
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Modelo.Servicios.ServicioAlmacenes
+{
+    /// <summary>
+    /// Servicio de almacenes.
+    /// </summary>
+    public class ServicioAlmacenes
+    {
+    }
+}

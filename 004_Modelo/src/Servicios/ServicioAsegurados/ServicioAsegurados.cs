@@ -1,0 +1,9 @@
+namespace Modelo.Servicios.ServicioAsegurados
+{
+    /// <summary>
+    /// Servicio de asegurados.
+    /// </summary>
+    public class ServicioAsegurados
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Modelo.Servicios.ServicioBDExternasMN
+{
+    /// <summary>
+    /// Servicio de bases de datos externas.
+    /// </summary>
+    public class ServicioBDExternasMN
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Modelo.Servicios.ServicioBloqueoComunicaciones
+{
+    /// <summary>
+    /// Servicio de bloqueo de comunicaciones.
+    /// </summary>
+    public class ServicioBloqueoComunicaciones
+    {
+    }
+}

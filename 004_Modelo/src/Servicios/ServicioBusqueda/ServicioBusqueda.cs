@@ -1,0 +1,9 @@
+namespace Modelo.Servicios.ServicioBusqueda
+{
+    /// <summary>
+    /// Servicio de búsqueda.
+    /// </summary>
+    public class ServicioBusqueda
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Modelo.Servicios.ServicioCache
+{
+    /// <summary>
+    /// Servicio de caché.
+    /// </summary>
+    public class ServicioCache
+    {
+    }
+}

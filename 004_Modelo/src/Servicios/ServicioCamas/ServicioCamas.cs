@@ -1,0 +1,9 @@
+namespace Modelo.Servicios.ServicioCamas
+{
+    /// <summary>
+    /// Servicio de camas.
+    /// </summary>
+    public class ServicioCamas
+    {
+    }
+}

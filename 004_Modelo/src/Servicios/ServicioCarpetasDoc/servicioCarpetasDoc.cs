@@ -1,0 +1,9 @@
+namespace Modelo.Servicios.ServicioCarpetasDoc
+{
+    /// <summary>
+    /// Servicio de carpetas de documentos.
+    /// </summary>
+    public class servicioCarpetasDoc
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Modelo.Servicios.ServicioCatalogos
+{
+    /// <summary>
+    /// Servicio de catálogos.
+    /// </summary>
+    public class ServicioCatalogos
+    {
+    }
+}

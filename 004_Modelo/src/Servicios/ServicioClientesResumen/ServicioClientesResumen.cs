@@ -1,0 +1,9 @@
+namespace Modelo.Servicios.ServicioClientesResumen
+{
+    /// <summary>
+    /// Servicio de resúmenes de clientes.
+    /// </summary>
+    public class ServicioClientesResumen
+    {
+    }
+}

@@ -1,0 +1,30 @@
+using Modelo.DAOs.GruposContactosDao;
+using Modelo.Entidades;
+using Modelo.Factorias;
+using Modelo.Logs;
+using System;
+using System.Data;
+
+namespace Modelo.Servicios.ServicioContactos
+{
+    /// <summary>
+    /// Servicio de grupos de contactos.
+    /// </summary>
+    public class ServicioGruposContactos
+    {
+        GruposContactosDaoSqlServer GruposContactosDao = FactoriaDAOs.GruposContactosDAO;
+
+        public DataTable ObtenerListaCorreos(string instancia, int numEmpresa, int codOpe, bool esParaFavoritos)
+        {
+            try
+            {
+                return GruposContactosDao.ObtenerListaCorreos(instancia, numEmpresa, codOpe, esParaFavoritos);
+            }
+            catch (Exception ex)
+            {
+                LogManager.RecordMessage(ex.ToString(), LogManager.MessageType.ERROR);
+                throw new Exception("Error al obtener la lista de correos de los grupos de contactos");
+            }
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Modelo.Servicios.ServicioDalmelia
+{
+    /// <summary>
+    /// Servicio Dalmelia.
+    /// </summary>
+    public class ServicioDalmelia
+    {
+    }
+}

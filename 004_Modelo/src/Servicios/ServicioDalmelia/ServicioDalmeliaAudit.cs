@@ -1,0 +1,9 @@
+namespace Modelo.Servicios.ServicioDalmelia
+{
+    /// <summary>
+    /// Servicio de auditoría Dalmelia.
+    /// </summary>
+    public class ServicioDalmeliaAudit
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Modelo.Servicios.ServicioDatosSociales
+{
+    /// <summary>
+    /// Servicio de datos sociales.
+    /// </summary>
+    public class ServicioDatosSociales
+    {
+    }
+}

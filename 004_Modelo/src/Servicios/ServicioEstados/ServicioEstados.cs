@@ -1,0 +1,9 @@
+namespace Modelo.Servicios.ServicioEstados
+{
+    /// <summary>
+    /// Servicio de estados.
+    /// </summary>
+    public class ServicioEstados
+    {
+    }
+}

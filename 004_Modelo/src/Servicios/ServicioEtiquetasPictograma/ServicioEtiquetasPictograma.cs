@@ -1,0 +1,9 @@
+namespace Modelo.Servicios.ServicioEtiquetasPictograma
+{
+    /// <summary>
+    /// Servicio de etiquetas de pictogramas.
+    /// </summary>
+    public class ServicioEtiquetasPictograma
+    {
+    }
+}

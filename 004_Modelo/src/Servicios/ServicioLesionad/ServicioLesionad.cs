@@ -1,0 +1,9 @@
+namespace Modelo.Servicios.ServicioLesionad
+{
+    /// <summary>
+    /// Servicio de lesionados.
+    /// </summary>
+    public class ServicioLesionad
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Modelo.Servicios.ServicioNotificacionesCola
+{
+    /// <summary>
+    /// Servicio de la cola de notificaciones.
+    /// </summary>
+    public class ServicioNotificacionesCola
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Modelo.Servicios.ServicioObligaciones
+{
+    /// <summary>
+    /// Servicio de obligaciones.
+    /// </summary>
+    public class ServicioObligaciones
+    {
+    }
+}

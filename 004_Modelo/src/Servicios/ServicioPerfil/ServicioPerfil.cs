@@ -1,0 +1,87 @@
+using Modelo.DAOs.PerfilDao;
+using Modelo.DAOs.ValoresPerfilDao;
+using Modelo.Entidades;
+using Modelo.Factorias;
+using Modelo.Logs;
+using System;
+using System.Collections.Generic;
+using System.Data;
+
+namespace Modelo.Servicios.ServicioPerfil
+{
+    /// <summary>
+    /// Servicio de los campos de perfil de clientes (etiquetasPerfil) y sus valores (cliValoresPerfil).
+    /// </summary>
+    public class ServicioPerfil
+    {
+        PerfilDaoSqlServer PerfilDao = FactoriaDAOs.PerfilDAO;
+        ValoresPerfilDao ValoresPerfilDao = FactoriaDAOs.ValoresPerfilDAO;
+
+        public List<campoPerfil> obtenerListaCamposPerfil(string instancia, int numEmpresa, bool soloVisibles)
+        {
+            try
+            {
+                return PerfilDao.obtenerListaCamposPerfil(instancia, numEmpresa, soloVisibles);
+            }
+            catch (Exception ex)
+            {
+                LogManager.RecordMessage(ex.ToString(), LogManager.MessageType.ERROR);
+                throw new Exception("Error al obtener la lista de campos de perfil");
+            }
+        }
+
+        public void actualizarCampoPerfil(string instancia, int numEmpresa, campoPerfil campoPerfil)
+        {
+            try
+            {
+                PerfilDao.actualizarCampoPerfil(instancia, numEmpresa, campoPerfil);
+            }
+            catch (Exception ex)
+            {
+                LogManager.RecordMessage(ex.ToString(), LogManager.MessageType.ERROR);
+                throw new Exception("Error al actualizar el campo de perfil");
+            }
+        }
+
+        public cliValoresPerfil buscarCliValor(string instancia, int numEmpresa, int icodcli, int idcampo)
+        {
+            try
+            {
+                return ValoresPerfilDao.burcarValorPerfil(instancia, numEmpresa, icodcli, idcampo);
+            }
+            catch (Exception ex)
+            {
+                LogManager.RecordMessage(ex.ToString(), LogManager.MessageType.ERROR);
+                throw new Exception("Error al buscar el valor de perfil");
+            }
+        }
+
+        public Dictionary<int, string> obtenerValoresPerfil(string instancia, int numEmpresa, int icodcli)
+        {
+            try
+            {
+                return ValoresPerfilDao.obtenerValoresPerfil(instancia, numEmpresa, icodcli);
+            }
+            catch (Exception ex)
+            {
+                LogManager.RecordMessage(ex.ToString(), LogManager.MessageType.ERROR);
+                throw new Exception("Error al obtener los valores de perfil");
+            }
+        }
+
+        public bool esCampoFecha(campoPerfil campo)
+        {
+            return campo != null && campo.Tipo == campoPerfil.TipoCampo.Fecha;
+        }
+
+        public bool esCampoComboMultiple(campoPerfil campo)
+        {
+            return campo != null && campo.Tipo == campoPerfil.TipoCampo.SeleccionMultiple;
+        }
+
+        public string getNombreComboMultiple(campoPerfil campo)
+        {
+            return esCampoComboMultiple(campo) ? campo.CampoComboValores : null;
+        }
+    }
+}

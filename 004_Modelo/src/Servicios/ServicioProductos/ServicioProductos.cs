@@ -1,0 +1,9 @@
+namespace Modelo.Servicios.ServicioProductos
+{
+    /// <summary>
+    /// Servicio de productos.
+    /// </summary>
+    public class ServicioProductos
+    {
+    }
+}

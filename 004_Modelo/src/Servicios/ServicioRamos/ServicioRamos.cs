@@ -1,0 +1,9 @@
+namespace Modelo.Servicios.ServicioRamos
+{
+    /// <summary>
+    /// Servicio de ramos.
+    /// </summary>
+    public class ServicioRamos
+    {
+    }
+}

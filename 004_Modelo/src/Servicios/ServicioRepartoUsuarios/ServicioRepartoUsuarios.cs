@@ -1,0 +1,9 @@
+namespace Modelo.Servicios.ServicioRepartoUsuarios
+{
+    /// <summary>
+    /// Servicio de reparto de usuarios.
+    /// </summary>
+    public class ServicioRepartoUsuarios
+    {
+    }
+}

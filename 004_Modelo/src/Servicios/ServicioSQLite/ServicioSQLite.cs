@@ -1,0 +1,9 @@
+namespace Modelo.Servicios.ServicioSQLite
+{
+    /// <summary>
+    /// Servicio SQLite.
+    /// </summary>
+    public class ServicioSQLite
+    {
+    }
+}

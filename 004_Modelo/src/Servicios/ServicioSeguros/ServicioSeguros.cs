@@ -1,0 +1,9 @@
+namespace Modelo.Servicios.ServicioSeguros
+{
+    /// <summary>
+    /// Servicio de seguros.
+    /// </summary>
+    public class ServicioSeguros
+    {
+    }
+}

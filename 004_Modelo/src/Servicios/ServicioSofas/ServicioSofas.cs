@@ -1,0 +1,9 @@
+namespace Modelo.Servicios.ServicioSofas
+{
+    /// <summary>
+    /// Servicio de sofás.
+    /// </summary>
+    public class ServicioSofas
+    {
+    }
+}

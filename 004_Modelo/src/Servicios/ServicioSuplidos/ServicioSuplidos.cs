@@ -1,0 +1,9 @@
+namespace Modelo.Servicios.ServicioSuplidos
+{
+    /// <summary>
+    /// Servicio de suplidos.
+    /// </summary>
+    public class ServicioSuplidos
+    {
+    }
+}
