@@ -3,7 +3,7 @@ using Modelo;
 using Modelo.DocSign.Entidades;
 using Modelo.DocSign.Entidades.EnvelopeDocSignCategorias;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Factorias.Servicios.Otros;
 using System;
 using System.Collections.Generic;

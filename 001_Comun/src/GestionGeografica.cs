@@ -3,7 +3,7 @@ using Controles;
 using Modelo;
 using Modelo.Configuracion.Visualizacion;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 
 using System;
 using System.Collections.Generic;

@@ -5,7 +5,7 @@ using Controles.IxraLix;
 using DevExpress.XtraTab;
 using Modelo.Conversores;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Gestor;
 using Modelo.Servicios.ServicioComun;
 using Modelo.Servicios.ServicioExpedientes;

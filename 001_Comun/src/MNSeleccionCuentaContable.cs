@@ -9,7 +9,7 @@ using Comun.Cuentas.Auxiliar;
 using Comun.Seleccion;
 using Controles;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 
 namespace Comun
 {

@@ -12,7 +12,7 @@ using Modelo.Servicios.ServicioClientes;
 using Modelo.Servicios.ServicioExpedientes;
 using Modelo.Servicios.ServicioAdjuntos;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Comun.Enums;
 
 namespace Comun

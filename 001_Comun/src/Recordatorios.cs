@@ -6,7 +6,7 @@ using DevExpress.XtraScheduler.Events;
 using Modelo.Auxiliar.Extensiones;
 using Modelo.Entidades;
 using Modelo.Entidades.Extensiones;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Plantillas;
 using Modelo.Proxys;
 using Modelo.Repositorio.Agendas;

@@ -3,7 +3,7 @@ using Comun.PlantillasAgenda;
 using Comun.PlantillasCorreo;
 using Comun.PlantillasWord;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Plantillas;
 using System;
 using System.Collections.Generic;

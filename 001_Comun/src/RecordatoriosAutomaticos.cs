@@ -4,7 +4,7 @@ using DevExpress.XtraEditors;
 using Modelo;
 using Modelo.Entidades;
 using Modelo.Factorias;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Plantillas;
 using Modelo.Repositorios;
 using System;

@@ -7,7 +7,7 @@ using Comun.PlantillasAgenda;
 using Comun.PlantillasCorreo;
 using Modelo;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 
 namespace Comun
 {

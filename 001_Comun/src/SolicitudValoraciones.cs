@@ -4,7 +4,7 @@ using System.Drawing;
 using Comun;
 using Modelo.Entidades;
 using Modelo.Gestor;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 
 namespace Comun
 {

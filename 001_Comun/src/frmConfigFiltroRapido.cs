@@ -10,7 +10,7 @@ using DevExpress.XtraEditors;
 using Modelo;
 using Modelo.Entidades;
 using Modelo.Factorias.Listados.LstDinamicro;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Servicios.ServicioComun;
 using Modelo.Servicios.ServicioComun.Estilo;
 using Comun.Expedientes.Formularios;

@@ -14,7 +14,7 @@ using Modelo.Clientes;
 using Modelo.Entidades;
 using Modelo.Entidades.REC;
 using Modelo.Factorias;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Principal;
 using ModeloCloudClienteServidor;
 using Newtonsoft.Json;

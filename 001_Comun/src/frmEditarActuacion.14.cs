@@ -40,7 +40,7 @@ using Modelo.Comparativas.Auxiliar;
 using Modelo.Configuracion;
 using Modelo.Entidades;
 using Modelo.Factorias.Access;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Facts;
 using Modelo.Gestor;
 using Modelo.IO.Ficheros;

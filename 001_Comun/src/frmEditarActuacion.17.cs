@@ -17,7 +17,7 @@ using Modelo.Config;
 using Modelo.Contexto;
 using Modelo.Correo;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Firma;
 using Modelo.Logs;
 using Modelo.Notas;

@@ -25,7 +25,7 @@ using Modelo;
 using Modelo.Entidades;
 using Modelo.Factorias;
 using Modelo.Factorias.Dominio;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Plantillas;
 using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;

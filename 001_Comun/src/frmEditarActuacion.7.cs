@@ -23,7 +23,7 @@ using Modelo.Entidades;
 using Modelo.Entidades.Enum;
 using Modelo.Entidades.Generic;
 using Modelo.Facturacion;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Historial;
 using Modelo.Justicia;
 using Modelo.LOPD;

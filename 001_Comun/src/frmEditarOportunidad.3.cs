@@ -10,7 +10,7 @@ using Modelo.Classes.Seleccion;
 using Modelo.Conversores;
 using Modelo.Entidades;
 using Modelo.Factorias;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Servicios.ConsolidacionVencimiento;
 using Controles;
 using Comun;

@@ -26,7 +26,7 @@ using Modelo.Plantillas;
 using Modelo.Servicios.ServicioOportunidades;
 using Modelo.Tuplas;
 
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Comun.Shortcuts;
 using Comun.Contabilidad;
 using DevExpress.Pdf;

@@ -5,7 +5,7 @@ using Controles;
 using Comun.Auxiliar;
 using Comun.AppContext;
 using Cargando;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using System.ComponentModel;
 using System.Drawing;
 using Modelo.Logs;

@@ -13,7 +13,7 @@ using Modelo;
 using Modelo.Auxiliar;
 using Modelo.Entidades;
 using Modelo.Factorias.Otros;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Servicios.ServicioOportunidades;
 using Modelo.Servicios.ServicioPredefinidos;
 using static Modelo.Servicios.ServicioOportunidades.ServicioOportunidades;

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using System.Data;
 using System.Drawing;
 using System.ComponentModel;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Entidades;
 using Comun.AppContext;
 using Comun.Clientes.Formularios;

@@ -5,7 +5,7 @@ using Modelo.BaseDatos;
 using Modelo.Clases.Entidades;
 using Modelo.Clases.Filtros;
 using Modelo.Conversores;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.MenuUsuarios;
 using Modelo.Servicios;
 using Modelo.Servicios.ServicioClientes;

@@ -20,7 +20,7 @@ using Modelo.Configuracion;
 using Modelo.Enums;
 using Modelo.Servicios.Gestion;
 using Modelo.Servicios.BaseDatos;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Servicios.EnvioCorreo;
 using Comun.Correo;
 using Modelo.Listados;

@@ -24,7 +24,7 @@ using Modelo.Factorias.Consultas;
 using Modelo.Consultas.Expedientes;
 using Modelo.Factorias;
 using Comun.Clientes.ValoresAuxiliar;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Comun;
 using Comun.Auxiliar.CaptacionMasiva;
 using Controles.IxraLix.Extensiones;

@@ -7,7 +7,7 @@ using System.Drawing;
 using System.Text.RegularExpressions;
 using Modelo.Entidades;
 using Modelo.Factorias;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 
 namespace Comun
 {

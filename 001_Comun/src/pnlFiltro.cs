@@ -14,7 +14,7 @@ using DevExpress.XtraEditors.Repository;
 using Modelo.Configuracion;
 using Modelo.Conversores;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Gestor;
 using Modelo.Servicios.ServicioComun;
 using Modelo.Utilidades;

@@ -11,7 +11,7 @@ using Modelo.Servicios.ServicioComun;
 using Modelo.Conversores;
 using Modelo.Gestor.DataTableCustom;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Configuracion;
 
 namespace Comun

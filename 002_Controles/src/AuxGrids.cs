@@ -162,7 +162,7 @@ namespace Controles
                 // also be this instance.
                 if (e.ColumnIndex == columna.Index && object.ReferenceEquals(grid.Columns[e.ColumnIndex],columna))
                 {
-                    e.Value = (e.Value != DBNull.Value && e.Value != null) ? Modelo.Auxiliar.Metadatos.formatearValor(e.Value, Modelo.Entidades.TipoResumen.TIEMPO) : string.Empty;
+                    e.Value = (e.Value != DBNull.Value && e.Value != null) ? Modelo.Auxiliar.Metadatos.formatearValor(e.Value, Modelo.Entidades.TipoResumen.Tiempo) : string.Empty;
                 }
             };
             return columna;
@@ -1081,7 +1081,7 @@ namespace Controles
                 // Matched by field name, so every column bound to this field gets the time format.
                 if (e.Column.FieldName == FieldName)
                 {
-                    e.DisplayText = (e.Value != DBNull.Value && e.Value != null) ? Metadatos.formatearValor(e.Value, Modelo.Entidades.TipoResumen.TIEMPO) : string.Empty;
+                    e.DisplayText = (e.Value != DBNull.Value && e.Value != null) ? Metadatos.formatearValor(e.Value, Modelo.Entidades.TipoResumen.Tiempo) : string.Empty;
                 }
             };
             return columna;

@@ -148,6 +148,7 @@ namespace DevExpress.XtraCharts
         public Legend Legend { get; } = new Legend();
         public SeriesCollection Series { get; } = new SeriesCollection();
         public Diagram Diagram { get; set; } = new XYDiagram();
+        public Series SeriesTemplate { get; } = new Series("", ViewType.Bar);
 
         public event CustomDrawSeriesPointEventHandler CustomDrawSeriesPoint;
     }
@@ -167,5 +168,20 @@ namespace DevExpress.XtraCharts.Web
         public Diagram Diagram { get; set; } = new XYDiagram();
 
         public event CustomDrawSeriesPointEventHandler CustomDrawSeriesPoint;
+    }
+}
+
+namespace DevExpress.XtraCharts
+{
+    public class PieTotalLabel
+    {
+        public string TextPattern { get; set; }
+        public bool Visible { get; set; }
+        public int MaxWidth { get; set; }
+    }
+
+    public class PieSeriesView : SeriesViewBase
+    {
+        public PieTotalLabel TotalLabel { get; } = new PieTotalLabel();
     }
 }

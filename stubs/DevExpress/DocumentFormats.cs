@@ -213,12 +213,26 @@ namespace DevExpress.XtraRichEdit
             doc.Edit(doc.text.Length, 0, text);
         }
 
-        public static string ToHtml(SubDocument doc)
+        public static string ToHtml(SubDocument doc, Office.Services.IUriProvider provider = null)
         {
-            var sb = new StringBuilder("<html><head><meta charset=\"utf-8\"></head><body>");
-            foreach (var line in doc.text.ToString().Split('\n'))
-                sb.Append("<p>").Append(WebUtility.HtmlEncode(line.Replace("\r", "")).Replace("\t", "&emsp;")).Append("</p>");
-            return sb.Append("</body></html>").ToString();
+            var sb = new StringBuilder("<html><head><meta charset=\"utf-8\"></head><body><p>");
+            string t = doc.text.ToString();
+            for (int i = 0; i <= t.Length; i++)
+            {
+                foreach (var img in doc.Images)
+                    if (img.Range.Start.Offset == i)
+                    {
+                        string src = provider != null ? provider.CreateImageUri("", img.Image, "")
+                            : "data:image/png;base64," + Convert.ToBase64String(img.Image.GetImageBytes(Office.Utils.OfficeImageFormat.Png));
+                        sb.Append("<img src=\"").Append(WebUtility.HtmlEncode(src)).Append("\">");
+                    }
+                if (i == t.Length) break;
+                char c = t[i];
+                if (c == '\n' || c == '\f') sb.Append("</p><p>");
+                else if (c == '\t') sb.Append("&emsp;");
+                else if (c != '\r') sb.Append(WebUtility.HtmlEncode(c.ToString()));
+            }
+            return sb.Append("</p></body></html>").ToString();
         }
 
         private static readonly XNamespace W = "http://schemas.openxmlformats.org/wordprocessingml/2006/main";

@@ -14,6 +14,8 @@ namespace DevExpress.Pdf
     public enum PdfDocumentModificationPermissions { NotAllowed, DocumentAssembling, Allowed }
     public enum PdfDocumentInteractivityPermissions { NotAllowed, Allowed }
 
+    public class PdfPrinterSettings { }
+
     public class PdfCreationOptions
     {
         public PdfCompatibility Compatibility { get; set; }

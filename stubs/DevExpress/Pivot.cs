@@ -42,7 +42,70 @@ namespace DevExpress.XtraPivotGrid
     public class PivotGridFieldSortCondition
     {
         public PivotGridFieldSortCondition(PivotGridField field) { Field = field; }
+        public PivotGridFieldSortCondition(PivotGridField field, object value) { Field = field; Value = value; }
         public PivotGridField Field { get; }
+        public object Value { get; }
+    }
+
+    public class PivotGridFieldPair
+    {
+        public PivotGridFieldPair(PivotGridField field, PivotGridField dataField) { FieldItem = field; DataFieldItem = dataField; }
+        public PivotGridField FieldItem { get; }
+        public PivotGridField DataFieldItem { get; }
+    }
+
+    public class PivotFieldValueItem
+    {
+        public bool IsLastFieldLevel { get; set; }
+        public List<PivotGridFieldPair> SortedBySummaryFields { get; } = new List<PivotGridFieldPair>();
+        public PivotGridField DataField { get; set; }
+    }
+
+    public class PivotFieldEventArgs : EventArgs
+    {
+        public PivotFieldEventArgs(PivotGridField field) { Field = field; }
+        public PivotGridField Field { get; }
+    }
+
+    public delegate void PivotFieldEventHandler(object sender, PivotFieldEventArgs e);
+
+    public class PivotFieldValueEventArgs : PivotFieldEventArgs
+    {
+        public PivotFieldValueEventArgs(PivotGridField field, object value) : base(field) { Value = value; }
+        public object Value { get; }
+        public PivotGridField DataField { get; set; }
+        public bool IsColumn { get; set; }
+        public PivotFieldValueItem Item { get; } = new PivotFieldValueItem();
+        public PivotGridField[] GetHigherLevelFields() => new PivotGridField[0];
+        public object GetHigherLevelFieldValue(PivotGridField field) => null;
+    }
+
+    public class PivotCellEventArgs : EventArgs
+    {
+        public PivotGridField DataField { get; set; }
+        public object Value { get; set; }
+    }
+
+    public enum PivotGridHitTest { None, HeadersArea, Value, Cell }
+    public enum PivotGridHeaderHitTest { None, Filter }
+
+    public class PivotGridHeadersAreaHitInfo
+    {
+        public PivotGridHeaderHitTest HeaderHitTest { get; set; }
+    }
+
+    public class PivotGridHitInfo
+    {
+        public PivotGridHitTest HitTest { get; set; }
+        public PivotFieldValueEventArgs ValueInfo { get; set; }
+        public PivotCellEventArgs CellInfo { get; set; }
+        public PivotGridHeadersAreaHitInfo HeadersAreaInfo { get; } = new PivotGridHeadersAreaHitInfo();
+        public PivotGridField HeaderField { get; set; }
+    }
+
+    public class PivotGridOptionsBehavior
+    {
+        public PivotGridScrolling HorizontalScrolling { get; set; }
     }
 
     public class PivotGridFieldSortBySummaryInfo
@@ -57,7 +120,7 @@ namespace DevExpress.XtraPivotGrid
         public bool ShowNewValues { get; set; }
     }
 
-    public class PivotGridFieldCollection : Collection<PivotGridField> { }
+    public class PivotGridFieldCollection : List<PivotGridField> { }
 
     public class PivotGridGroupCollection : Collection<PivotGridGroup>
     {
@@ -80,6 +143,7 @@ namespace DevExpress.XtraPivotGrid
     public class PivotGridOptionsData
     {
         public bool CaseSensitive { get; set; }
+        public DefaultBoolean AutoExpandGroups { get; set; } = DefaultBoolean.Default;
         public DataFieldUnboundExpressionMode DataFieldUnboundExpressionMode { get; set; }
     }
 
@@ -114,6 +178,15 @@ namespace DevExpress.XtraPivotGrid
         public PivotGridOptionsCustomization OptionsCustomization { get; } = new PivotGridOptionsCustomization();
         public PivotGridOptionsData OptionsData { get; } = new PivotGridOptionsData();
         public PivotGridOptionsView OptionsView { get; } = new PivotGridOptionsView();
+        public PivotGridOptionsBehavior OptionsBehavior { get; } = new PivotGridOptionsBehavior();
+        public ToolTipController ToolTipController { get; set; }
+
+        public event PivotFieldEventHandler FieldAreaChanged;
+
+        public PivotGridHitInfo CalcHitInfo(System.Drawing.Point point) => new PivotGridHitInfo();
+        public void BestFit() { }
+        public void SaveCollapsedStateToStream(System.IO.Stream stream) { }
+        public void LoadCollapsedStateFromStream(System.IO.Stream stream) { }
 
         private int updates;
 
@@ -132,4 +205,9 @@ namespace DevExpress.XtraPivotGrid
         public event EventHandler<PivotFieldDisplayTextEventArgs> FieldValueDisplayText;
         public event EventHandler<PivotCellValueEventArgs> CustomCellValue;
     }
+}
+
+namespace DevExpress.XtraPivotGrid
+{
+    public enum PivotGridScrolling { CellsArea, Control }
 }

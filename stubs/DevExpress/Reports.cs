@@ -23,7 +23,6 @@ namespace DevExpress.XtraReports.UI
         public bool UseBorderColor { get; set; } = true;
         public bool UseBorderDashStyle { get; set; } = true;
         public bool UseTextAlignment { get; set; } = true;
-        public bool UsePadding { get; set; } = true;
     }
 
     public class XRBinding
@@ -110,8 +109,6 @@ namespace DevExpress.XtraReports.UI
         public bool Visible { get; set; } = true;
         public bool Multiline { get; set; }
         public bool WordWrap { get; set; } = true;
-        public bool CanGrow { get; set; } = true;
-        public bool CanShrink { get; set; }
         public bool KeepTogether { get; set; }
         public string EvenStyleName { get; set; }
         public string OddStyleName { get; set; }
@@ -124,8 +121,6 @@ namespace DevExpress.XtraReports.UI
 
         public PointFloat LocationFloat { get => location; set => location = value; }
         public SizeF SizeF { get => size; set => size = value; }
-        public float LeftF { get => location.X; set => location.X = value; }
-        public float TopF { get => location.Y; set => location.Y = value; }
         public float WidthF { get => size.Width; set => size.Width = value; }
         public virtual float HeightF { get => size.Height; set => size.Height = value; }
         public int Width { get => (int)WidthF; set => WidthF = value; }
@@ -330,6 +325,45 @@ namespace DevExpress.XtraReports.UI
         {
             Pages.Clear();
             Pages.Add(new Page());
+            PrintingSystem.Lines.Clear();
+            WriteLines(this, PrintingSystem.Lines);
+            WriteMoreLines(PrintingSystem.Lines);
+        }
+
+        internal virtual void WriteMoreLines(List<string> lines) { }
+
+        private static void WriteLines(XRControl control, List<string> lines)
+        {
+            if (!(control is XtraReport) && !string.IsNullOrEmpty(control.Text)) lines.Add(control.Text);
+            if (control is XtraReport r)
+                foreach (Band b in r.Bands) WriteLines(b, lines);
+            if (control is DetailReportBand d)
+                foreach (Band b in d.Bands) WriteLines(b, lines);
+            foreach (XRControl c in control.Controls) WriteLines(c, lines);
+        }
+
+        public void ExportToPdf(string fileName)
+        {
+            CreateDocument();
+            PrintingSystem.ExportToPdf(fileName);
+        }
+
+        public void ExportToPdf(System.IO.Stream stream)
+        {
+            CreateDocument();
+            PrintingSystem.ExportToPdf(stream);
+        }
+
+        public void ExportToRtf(string fileName)
+        {
+            CreateDocument();
+            PrintingSystem.ExportToRtf(fileName);
+        }
+
+        public void ExportToRtf(System.IO.Stream stream)
+        {
+            CreateDocument();
+            PrintingSystem.ExportToRtf(stream);
         }
     }
 }
@@ -361,5 +395,34 @@ namespace DevExpress.XtraReports.Parameters
         {
             foreach (var p in parameters) Add(p);
         }
+    }
+}
+
+namespace DevExpress.XtraReports.UI
+{
+    public class PrintControl : System.Windows.Forms.Control
+    {
+        public PrintingSystem PrintingSystem { get; set; }
+    }
+
+    public class PrintPreviewForm : System.Windows.Forms.Form
+    {
+        public PrintControl PrintControl { get; } = new PrintControl();
+    }
+
+    public class ReportPrintTool : IDisposable
+    {
+        public ReportPrintTool(XtraReport report) { Report = report; }
+
+        public XtraReport Report { get; }
+        public PrintPreviewForm PreviewForm { get; } = new PrintPreviewForm();
+
+        public void ShowPreviewDialog()
+        {
+            Report.CreateDocument();
+            PreviewForm.ShowDialog();
+        }
+
+        public void Dispose() => PreviewForm.Dispose();
     }
 }

@@ -9,9 +9,7 @@ namespace DevExpress.XtraRichEdit
 
     public class DocumentExportCapabilities
     {
-        public bool InlinePictures { get; set; }
         public bool ParagraphFormatting { get; set; }
-        public bool CharacterFormatting { get; set; }
     }
 
     public class RtfCompatibilityOptions
@@ -29,15 +27,27 @@ namespace DevExpress.XtraRichEdit
         public RtfDocumentExporterOptions Rtf { get; } = new RtfDocumentExporterOptions();
     }
 
+    public enum RichEditScrollbarVisibility { Auto, Visible, Hidden }
+    public enum RichEditViewType { PrintLayout, Draft, Simple }
+    public enum DocumentLayoutUnit { Document, Twip, Pixel }
+
+    public class ScrollbarOptions { public RichEditScrollbarVisibility Visibility { get; set; } }
+    public class HtmlDocumentImporterOptions { public bool AsyncImageLoading { get; set; } }
+    public class RichEditDocumentImportOptions { public HtmlDocumentImporterOptions Html { get; } = new HtmlDocumentImporterOptions(); }
+
     public class RichEditControlOptions
     {
         public RichEditDocumentExportOptions Export { get; } = new RichEditDocumentExportOptions();
+        public RichEditDocumentImportOptions Import { get; } = new RichEditDocumentImportOptions();
+        public ScrollbarOptions VerticalScrollbar { get; } = new ScrollbarOptions();
     }
 
     public class BeforeExportEventArgs : EventArgs
     {
-        public BeforeExportEventArgs(DocumentFormat format) { DocumentFormat = format; }
+        public BeforeExportEventArgs(DocumentFormat format) : this(format, null) { }
+        public BeforeExportEventArgs(DocumentFormat format, object options) { DocumentFormat = format; Options = options; }
         public DocumentFormat DocumentFormat { get; }
+        public object Options { get; }
     }
 
     public delegate void BeforeExportEventHandler(object sender, BeforeExportEventArgs e);
@@ -81,5 +91,17 @@ namespace DevExpress.XtraRichEdit
         }
 
         public void Dispose() { }
+    }
+}
+
+namespace DevExpress.XtraRichEdit.Export
+{
+    public enum UriExportType { Relative, Absolute }
+
+    public class HtmlDocumentExporterOptions
+    {
+        public bool EmbedImages { get; set; } = true;
+        public UriExportType UriExportType { get; set; }
+        public System.Text.Encoding Encoding { get; set; } = System.Text.Encoding.UTF8;
     }
 }

@@ -141,7 +141,6 @@ namespace DevExpress.XtraRichEdit.API.Native
     {
         public TableBorderLineStyle LineStyle { get; set; }
         public Color LineColor { get; set; }
-        public float LineThickness { get; set; }
     }
 
     public class TableCellBorders
@@ -242,7 +241,6 @@ namespace DevExpress.XtraRichEdit.API.Native
         public TableCell Cell(int row, int column) => this[row, column];
         public int NestingLevel => 0;
         public float RightPadding { get; set; }
-        public float LeftPadding { get; set; }
         public TableStyle Style { get; set; }
         public TableLayoutType TableLayout { get; set; }
         public void BeginUpdate() { }
@@ -280,6 +278,47 @@ namespace DevExpress.XtraRichEdit.API.Native
         public string Name { get; set; }
     }
 
+    public enum ParagraphLineSpacing { Single, Sesquialteral, Double, Multiple, Exactly, AtLeast }
+    public enum TextWrappingType { Square, Tight, Through, TopAndBottom, BehindText, InFrontOfText, Inline }
+
+    public class Paragraph
+    {
+        internal Paragraph(DocumentRange range) { Range = range; }
+        public DocumentRange Range { get; }
+        public ParagraphAlignment Alignment { get; set; }
+    }
+
+    public class ParagraphProperties
+    {
+        public ParagraphAlignment? Alignment { get; set; }
+        public ParagraphLineSpacing? LineSpacingType { get; set; }
+        public float? LineSpacingMultiplier { get; set; }
+        public float? LeftIndent { get; set; }
+        public CharacterProperties Style { get; } = new CharacterProperties();
+    }
+
+    public class Shape
+    {
+        internal Shape(DocumentImage image) { Image = image; }
+        internal DocumentImage Image { get; }
+        public SizeF Size { get => Image.Size; set => Image.Size = value; }
+        public PointF Offset { get; set; }
+        public TextWrappingType TextWrapping { get; set; }
+    }
+
+    public class ShapeCollection : List<Shape>
+    {
+        private readonly SubDocument owner;
+        internal ShapeCollection(SubDocument owner) { this.owner = owner; }
+
+        public Shape InsertPicture(DocumentPosition pos, Image image)
+        {
+            var s = new Shape(owner.Images.Insert(pos, image));
+            Add(s);
+            return s;
+        }
+    }
+
     public class CharacterProperties
     {
         public CharacterStyle Style { get; set; }
@@ -298,8 +337,24 @@ namespace DevExpress.XtraRichEdit.API.Native
         public Color? BackColor { get; set; }
     }
 
+    public class SectionMargins
+    {
+        public float Left { get; set; } = 300F;
+        public float Right { get; set; } = 300F;
+        public float Top { get; set; } = 300F;
+        public float Bottom { get; set; } = 300F;
+    }
+
+    public class SectionPage
+    {
+        public System.Drawing.Printing.PaperKind PaperKind { get; set; } = System.Drawing.Printing.PaperKind.A4;
+        public bool Landscape { get; set; }
+    }
+
     public class Section
     {
+        public SectionPage Page { get; } = new SectionPage();
+        public SectionMargins Margins { get; } = new SectionMargins();
         public SubDocument Header { get; } = new SubDocument();
         public SubDocument Footer { get; } = new SubDocument();
 
@@ -326,6 +381,8 @@ namespace DevExpress.XtraRichEdit.API.Native
         public TableCollection Tables { get; }
         public DocumentRange Range => CreateRange(0, text.Length);
 
+        internal event EventHandler Changed;
+
         internal void Edit(int at, int removed, string inserted)
         {
             inserted = inserted ?? "";
@@ -341,10 +398,12 @@ namespace DevExpress.XtraRichEdit.API.Native
             }
             Fields.items.RemoveAll(f => f.Range.Length == 0 && f.CodeRange.Length == 0);
             Images.items.RemoveAll(i => removed > 0 && i.Range.Start.Offset > at && i.Range.Start.Offset < at + removed);
+            Changed?.Invoke(this, EventArgs.Empty);
         }
 
         internal void Clear()
         {
+            Changed?.Invoke(this, EventArgs.Empty);
             text.Clear();
             positions.Clear();
             Fields.items.Clear();
@@ -390,14 +449,6 @@ namespace DevExpress.XtraRichEdit.API.Native
 
         public DocumentRange AppendRtfText(string rtf) => InsertRtfText(Range.End, rtf);
 
-        public DocumentRange InsertHtmlText(DocumentPosition pos, string html)
-        {
-            var d = new Document();
-            d.HtmlText = html;
-            return InsertContent(pos.Offset, d);
-        }
-
-        public DocumentRange AppendHtmlText(string html) => InsertHtmlText(Range.End, html);
 
         public DocumentRange AppendDocumentContent(DocumentRange range)
         {
@@ -469,6 +520,12 @@ namespace DevExpress.XtraRichEdit.API.Native
         public TableStyleCollection TableStyles { get; } = new TableStyleCollection();
         public DocumentExportCapabilities RequiredExportCapabilities { get; } = new DocumentExportCapabilities();
 
+        private ShapeCollection shapes;
+        public ShapeCollection Shapes => shapes ?? (shapes = new ShapeCollection(this));
+
+        public ParagraphProperties BeginUpdateParagraphs(DocumentRange range) => new ParagraphProperties();
+        public void EndUpdateParagraphs(ParagraphProperties properties) { }
+
         public Section AppendSection()
         {
             var s = new Section();
@@ -488,6 +545,8 @@ namespace DevExpress.XtraRichEdit.API.Native
             get => DocumentFormats.ToRtf(this);
             set { Clear(); DocumentFormats.FromRtf(this, value); }
         }
+
+        public string GetHtmlText(DocumentRange range, Office.Services.IUriProvider provider) => DocumentFormats.ToHtml(this, provider);
 
         public string HtmlText
         {

@@ -150,7 +150,6 @@ namespace DevExpress.Spreadsheet
     {
         public bool FitToPage { get; set; }
         public int FitToHeight { get; set; }
-        public int FitToWidth { get; set; }
     }
 
     public class Worksheet

@@ -6,7 +6,7 @@ using Modelo;
 using Modelo.Auxiliar;
 using Modelo.Configuracion;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Servicios.ServicioPropiedadesAdjun;
 using System;
 using System.Collections.Generic;

@@ -3,7 +3,7 @@ using Comun.Documentacion;
 using Microsoft.Graph;
 using Modelo;
 using Modelo.Configuracion;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.MicrosoftGraph;
 using Modelo.MicrosoftGraph.Context;
 using Modelo.MicrosoftGraph.Drive;

@@ -3,7 +3,7 @@ using Comun.Auxiliar;
 using Comun.PathMN;
 using Modelo.Configuracion;
 using Modelo.Entidades.Generic.UsuX;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 
 using System;
 using System.ComponentModel;

@@ -1,7 +1,7 @@
 using Controles.IxraLix;
 using Modelo.Entidades;
 using Modelo.Entidades.Adjuntos.Carpetas;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using System;
 using System.Collections.Generic;
 using System.Linq;

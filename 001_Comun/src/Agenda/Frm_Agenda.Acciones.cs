@@ -17,7 +17,7 @@ using Modelo.Agenda.Auxiliar;
 using Modelo.Conversores;
 using Modelo.Entidades;
 using Modelo.Expediente;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Servicios;
 using Modelo.Servicios.ServicioClientes;
 using Modelo.Servicios.ServicioHistorial;

@@ -11,7 +11,7 @@ using DevExpress.XtraScheduler.Drawing;
 using Modelo;
 using Modelo.Configuracion;
 using Modelo.Conversores;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Entidades;
 using Modelo.Seguridad;
 using Modelo.Servicios.ServicioHistorial;

@@ -54,7 +54,7 @@ using Modelo.Entidades.Auxiliares;
 using Modelo.Entidades.Nominas;
 using Modelo.Factorias;
 using Modelo.Factorias.Objetos;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Filtros;
 using Modelo.Firmantes.DialogsFirmantes;
 using Modelo.Logica;

@@ -23,7 +23,7 @@ using Controles.IxraLix;
 using Modelo.Consultas;
 using Modelo.Servicios.ServicioExpedientes;
 using Modelo.Servicios.ServicioEstadosCita;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Configuracion;
 using Modelo.Gestor;
 using Modelo.Servicios.ServicioOanEstiposotros;

@@ -48,7 +48,7 @@ using Comun.MNDocsEntCurr.Forms;
 using Comun.Agenda.Forms;
 using Comun.Agenda.Controladores;
 using Comun.Agenda.Controladores.Pestañas;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Correo;
 using Comun.Agenda.Forms.PresupuestoAceptado;
 using Comun.Controles.MNStyle;

@@ -25,7 +25,7 @@ using Modelo.Contexto;
 using Modelo.DAOs;
 using Modelo.Entidades;
 using Modelo.Enumerados;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Filtros;
 using Modelo.Logs;
 using Modelo.Servicios.HCM.Calendario;

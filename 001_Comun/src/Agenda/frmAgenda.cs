@@ -19,7 +19,7 @@ using Comun.Agenda.Paneles;
 using System.Threading;
 using DevExpress.XtraCharts;
 using DevExpress.Utils.Extensions;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Comun.Apis;
 using DevExpress.XtraEditors.Controls;
 using Comun.GestionConsentimiento;

@@ -2,7 +2,7 @@ using Comun.Enums;
 using Comun.Grid;
 using Controles.Grid;
 using Controles.IxraLix;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using System;
 using System.Collections.Generic;
 using System.Data;

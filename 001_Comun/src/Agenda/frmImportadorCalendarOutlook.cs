@@ -12,7 +12,7 @@ using Modelo;
 using Modelo.Configuracion.Visualizacion;
 using Modelo.Entidades;
 using Modelo.Factorias;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Logs;
 
 namespace Comun.Agenda

@@ -3,7 +3,7 @@ using Controles.IxraLix;
 using Google.Apis.Calendar.v3;
 using Google.Apis.Calendar.v3.Data;
 using Modelo.Enums;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.GoogleApi;
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,6 @@
 using Comun.AppContext;
 using Controles.Auxiliar;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using System;
 using System.Collections.Generic;
 using System.Data;

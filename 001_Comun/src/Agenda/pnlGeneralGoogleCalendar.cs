@@ -6,7 +6,7 @@ using Comun.Auxiliar;
 using Modelo.Configuracion;
 using Modelo.Entidades;
 using Comun.Agenda.Forms;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.ProgramadorTareas;
 using static Modelo.ProgramadorTareas.SincronizacionAutomatica;
 using Comun.Expedientes;

@@ -9,7 +9,7 @@ using Controles.IxraLix;
 using DevExpress.XtraScheduler;
 using Modelo.Contexto;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using TipoTablaEstados = Modelo.Servicios.ServicioEstadosCita.ServicioEstadosCita.TipoTablaEstados;
 
 namespace Comun.Agenda

@@ -9,7 +9,7 @@ using Modelo.Auxiliares;
 using Modelo.Conversores;
 using Modelo.Entidades;
 using Modelo.Entidades.Aranceles;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Comun.Aranceles.Auxiliar;
 using Comun.AppContext;
 using Comun.Auxiliar;

@@ -5,7 +5,7 @@ using Modelo.Configuracion.Visualizacion;
 using Modelo.Contexto;
 using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Gestor;
 using System;
 using System.Collections.Generic;

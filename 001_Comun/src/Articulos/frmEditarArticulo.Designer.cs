@@ -13,7 +13,7 @@ using Comun.Articulos.Paneles;
 using Comun.Expedientes.Pestañas;
 using Controles.Auxiliar.Extensiones;
 using XtraTabWithButtons;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 
 namespace Comun.Articulos
 {

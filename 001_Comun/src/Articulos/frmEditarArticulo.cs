@@ -19,7 +19,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Factorias.Datos.Entidades;
 using Modelo.Diccionario.Campos;
 using Controles.Auxiliar.Grid;

@@ -12,7 +12,7 @@ using Modelo.Pantalla;
 using Modelo.Places;
 using Modelo.TablasEstaticas;
 using Modelo.Contexto;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Comun.Globalization;
 
 namespace Comun.Articulos

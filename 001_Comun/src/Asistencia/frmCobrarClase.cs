@@ -5,7 +5,7 @@ using Controles.Auxiliares;
 using Modelo;
 using Modelo.Contexto;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using PlantillasPDF;
 using System;
 using System.Collections.Generic;

@@ -10,7 +10,7 @@ using Comun.Historial;
 using Modelo.Entidades;
 using Modelo.Entidades.auxiliares;
 using Modelo.Factorias.Maestros;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Servicios;
 using Modelo.Servicios.ServicioBusquedas;
 using Modelo.Servicios.ServicioClientes;

@@ -5,7 +5,7 @@ using DevExpress.XtraTreeList;
 using Florentis;
 using Modelo;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Abstracciones;
 using Modelo.Wrappers;
 using Modelo.ServConverter;

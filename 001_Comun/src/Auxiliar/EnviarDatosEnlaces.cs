@@ -1,7 +1,7 @@
 using Modelo;
 using Modelo.Configuracion;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Logs;
 using System;
 using System.Collections.Generic;

@@ -2,7 +2,7 @@ using DevExpress.XtraScheduler.Filtering;
 using Modelo;
 using Modelo.Conversores;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Gestor;
 using Modelo.Logs;
 using Modelo.Servicios.ServicioPerso;

@@ -7,7 +7,7 @@ using Controles;
 using Controles.IxraLix;
 using Controles.SharedFunctions;
 using Comun.OneToOne;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Servicios.ServicioClientes;
 using System.Windows.Forms;
 using ModeloCloudClienteServidor.Serializacion;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 
 using Modelo.Servicios.ServicioComun.Util;
 

@@ -10,7 +10,7 @@ using Modelo;
 using Modelo.ACFactory;
 using Modelo.Conversores;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Filtros;
 using Modelo.JsonObject;
 using Modelo.JsonParsing.Licencias;

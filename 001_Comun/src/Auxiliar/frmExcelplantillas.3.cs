@@ -11,7 +11,7 @@ using Modelo.Configuracion;
 using Modelo.DAOs.Factorias;
 using Modelo.DAOs.GestorConsultasDao.GestorConsultasDaoSqlServer;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 
 #endregion
 

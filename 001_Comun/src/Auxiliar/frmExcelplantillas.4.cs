@@ -16,7 +16,7 @@ using Modelo.Conversores;
 using Modelo.DAOs.Factorias;
 using Modelo.DAOs.GestorConsultasDao;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Gestor;
 using ModeloCloudClienteServidor.Gestor.MensajesUsuario;
 using Modelo.Gestor.Informes.ListadoGenerico;

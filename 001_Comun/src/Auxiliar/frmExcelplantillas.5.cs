@@ -26,7 +26,7 @@ using Excel = Microsoft.Office.Interop.Excel;
 using System.Linq;
 using LumiSoft.Net.Mime.vCard;
 using Modelo.Factorias;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using static Modelo.Auxiliar.ExcelExport;
 using Modelo.Validadores;
 using Modelo.Constantes;

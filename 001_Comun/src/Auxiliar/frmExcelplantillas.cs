@@ -16,7 +16,7 @@ using Modelo.Configuracion;
 using Modelo.Contexto;
 using Modelo.DAOs.GestorConsultasDao;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Gestor;
 using Modelo.Gestor.Informes.ListadoGenerico;
 using OrigenListado = Modelo.DAOs.GestorConsultasDao.GestorConsultasDaoSqlServer.OrigenListado;

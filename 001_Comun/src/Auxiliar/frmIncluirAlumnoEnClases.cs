@@ -2,7 +2,7 @@ using Comun.Idiomas;
 using DevExpress.XtraEditors;
 using Mensajes;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.GestionFormativa;
 using Modelo.Servicios.ServicioClientes;
 using Modelo.Servicios.ServicioClientes.Entities;

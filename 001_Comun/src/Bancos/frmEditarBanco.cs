@@ -13,7 +13,7 @@ using Modelo.Conversores;
 using Modelo.Descargas;
 using Modelo.Entidades;
 using Modelo.Factorias;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Notas;
 using System;
 using System.Collections.Generic;

@@ -6,7 +6,7 @@ using Comun.Seleccion;
 using Controles.Grid;
 using Modelo.Contexto;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

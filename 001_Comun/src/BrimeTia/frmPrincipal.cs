@@ -16,7 +16,7 @@ using DevExpress.XtraNavBar;
 using Modelo.FenbeNor.Conexion;
 using Modelo.FenbeNor.Entidades;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using static Comun.BrimeTia.UserControls.pnlSeleccionarOperadorChat;
 
 namespace Comun.BrimeTia

@@ -11,7 +11,7 @@ using Modelo.Contexto;
 using Modelo.Entidades;
 using Modelo.Entidades.Generic.Comun.Carcasa;
 using Modelo.Excepciones;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using ModeloCloudClienteServidor.Entidades;
 using ModeloCloudClienteServidor.Entidades.Suscripcion.Licencias;
 using System;

@@ -57,7 +57,7 @@ using Comun.Historial.HistoriaClinica;
 using Comun.Correo;
 using Modelo.Contexto;
 using Touchless.Vision.Camera;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Comun.Clientes.Pestañas.AppLinks;
 using Comun.Centros.Paneles;
 using Modelo.Entidades.Documentacion;

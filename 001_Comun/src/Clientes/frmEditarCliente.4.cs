@@ -10,7 +10,7 @@ using Modelo.Servicios.ServicioClientes;
 using static Modelo.Servicios.ServicioPerso.ServicioPerso;
 using static Modelo.Servicios.ServicioClientes.ServicioClientes;
 using Comun.UserControls;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using static Modelo.Logs.LogManager;
 using Comun.Expedientes;
 using Comun.Huellas;

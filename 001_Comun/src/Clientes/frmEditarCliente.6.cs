@@ -15,7 +15,7 @@ using Modelo.Comunicaciones;
 using Modelo.Gestion.Contratos;
 using Modelo.Factorias.Repositorios;
 using Modelo.Repositorios;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Factorias.Servicios.Facturas.Manager;
 using DevExpress.XtraBars;
 using Modelo.Factorias.Servicios.FicherosAlmacenados;

@@ -8,7 +8,7 @@ using Controles.IxraLix;
 using Modelo.Contexto;
 using Modelo.Entidades;
 using Modelo.Entidades.Generic;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -7,7 +7,7 @@ using Controles;
 using Modelo.Configuracion;
 using Modelo.Contexto;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Gestor;
 using Modelo.Servicios.ServicioClientes;
 using Modelo.Servicios.ServicioClientes.SQLCliente;

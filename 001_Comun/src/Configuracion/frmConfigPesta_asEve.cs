@@ -7,7 +7,7 @@ using Modelo.Configuracion;
 using Modelo.Configuracion.Visualizacion;
 using Modelo.Contexto;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Servicios.ServicioPerso;
 using System;
 using System.Collections.Generic;

@@ -10,7 +10,7 @@ using Modelo.Configuracion.Visualizacion;
 using Modelo.Contexto;
 using Modelo.Conversores;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Servicios.Comun;
 using Modelo.Servicios.Comun.Especifico;
 using Modelo.Servicios.Interfaces;

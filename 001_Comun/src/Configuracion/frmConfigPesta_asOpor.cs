@@ -2,7 +2,7 @@ using Controles.IxraLix;
 using Modelo;
 using Modelo.Contexto;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Gestor;
 using Modelo.Servicios.ServicioClientes;
 using Modelo.Servicios.ServicioOportunidades;

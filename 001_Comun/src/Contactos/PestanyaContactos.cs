@@ -9,7 +9,7 @@ using Modelo.Contexto;
 using Modelo.Conversores;
 using Modelo.Entidades;
 using Modelo.Enumerados;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Servicios.ServicioFicheros;
 using System;
 using System.Collections.Generic;

@@ -8,7 +8,7 @@ using Controles.Grid;
 using Controles.IxraLix;
 using Comun.ControlesSistema;
 using Modelo.Servicios.ServicioFicheros;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Entidades;
 using Modelo.Util;
 using Modelo.Contexto;

@@ -3,7 +3,7 @@ using Modelo.Entidades;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 
 namespace Comun.Correo
 {

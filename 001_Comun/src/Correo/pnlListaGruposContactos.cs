@@ -2,7 +2,7 @@ using Controles.Grid;
 using Controles.IxraLix;
 using Modelo.Contexto;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Servicios.ServicioCorreo.ServicioDiremail;
 using System;
 using System.Collections.Generic;

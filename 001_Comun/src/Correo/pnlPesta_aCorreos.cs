@@ -3,7 +3,7 @@ using Comun.pnlFiltro;
 using Controles;
 using Controles.Grid;
 using Controles.IxraLix;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Servicios.ServicioComun;
 using System;
 using System.Collections.Generic;

@@ -15,7 +15,7 @@ using Controles.IxraLix;
 using Modelo.Entidades;
 using Modelo.Contexto;
 using Modelo.Auxiliar;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Comun.Seleccion.EjercicioContable;
 #endregion
 

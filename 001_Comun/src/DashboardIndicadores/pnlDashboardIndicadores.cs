@@ -21,7 +21,7 @@ using System.Text;
 using System.Windows.Forms;
 using Modelo.Logs;
 using Modelo.Factorias;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Configuracion;
 using System.IO;
 using Controles.ExcelFunctions;

@@ -4,7 +4,7 @@ using Modelo.Configuracion;
 using Modelo.Contexto;
 using Modelo.DocSign.Servicios.Servicios;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Logs;
 using System;
 using System.Collections.Generic;

@@ -1,7 +1,7 @@
 using Comun.DocManager.Controls;
 using Modelo.Contexto;
 using Modelo.Conversores;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Gestor;
 using Modelo.Helpers;
 using Modelo.Logs;

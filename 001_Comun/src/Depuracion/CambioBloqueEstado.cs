@@ -1,5 +1,5 @@
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Servicios.ServicioExpedientes.BO;
 using System;
 using System.Collections.Generic;

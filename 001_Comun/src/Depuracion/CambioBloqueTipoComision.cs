@@ -1,6 +1,6 @@
 using Modelo.Entidades;
 using Modelo.Entidades.Generic.UsuX;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Contexto;
 using System;
 using System.Collections.Generic;

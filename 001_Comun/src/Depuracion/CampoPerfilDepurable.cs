@@ -5,7 +5,7 @@ using Comun.AppContext;
 using Modelo.Entidades;
 using Modelo.Clases;
 using Comun.Auxiliar;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 
 namespace Comun.Depuracion
 {

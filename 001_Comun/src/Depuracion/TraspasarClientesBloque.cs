@@ -11,7 +11,7 @@ using Comun.Almacen;
 using Microsoft.Graph;
 using Modelo.PDF;
 using Comun.AppContext;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Servicios.ServicioClientes;
 using Modelo.Servicios.ServicioFicheros;
 using tipoCliente = Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente;

@@ -5,7 +5,7 @@ using Controles.IxraLix;
 using FactoriaCambioBloque;
 using Modelo.Entidades;
 using Modelo.Factorias;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Gestor;
 using System;
 using System.Collections.Generic;

@@ -10,7 +10,7 @@ using Comun.Auxiliar;
 using Comun.AppContext;
 using Modelo.Contexto;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 
 #endregion
 

@@ -4,7 +4,7 @@ using Controles.IxraLix;
 using Modelo.Configuracion.Visualizacion;
 using Modelo.Entidades;
 using Modelo.Factorias;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using System;
 using System.Data;
 using System.Windows.Forms;

@@ -6,7 +6,7 @@ using Controles.Grid;
 using Controles.IxraLix;
 using Modelo.Configuracion;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using System;
 using System.Collections.Generic;
 using System.Data;

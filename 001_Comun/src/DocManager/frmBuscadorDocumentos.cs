@@ -16,7 +16,7 @@ using Modelo;
 using Modelo.Conversores;
 using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Gestor;
 using Modelo.Servicios.ServicioDocumentos;
 using DevExpress.XtraBars.Docking2010;

@@ -15,7 +15,7 @@ using Modelo.Emailer;
 using Modelo.Entidades;
 using Modelo.Entidades.KeyManager;
 using Modelo.Entidades.Util;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Gestor;
 using Modelo.Servicios.ServicioFacturacion;
 using Comun.Auxiliar.EnvioDatos.Emailer;

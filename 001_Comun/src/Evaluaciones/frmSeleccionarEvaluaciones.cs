@@ -2,7 +2,7 @@ using Comun.Auxiliar;
 using Comun.Auxiliar.Forms;
 using Controles.Grid;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -6,7 +6,7 @@ using Controles;
 using Utilidades;
 using Comun.Expedientes.Pestañas;
 using Cliente;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Utilidades;
 using Comun.Clientes.TareasCliente;
 using Comun.Clientes.Auxiliar;

@@ -10,7 +10,7 @@ using Comun.Correo;
 using Modelo;
 using Modelo.Contexto;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Comun.Expedientes.Pestañas;
 using Comun.Oportunidades.Pestañas;
 using Comun.Auxiliar.Disenho;

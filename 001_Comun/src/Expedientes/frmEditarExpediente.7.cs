@@ -12,7 +12,7 @@ using Dominio;
 using Modelo;
 using Modelo.Entidades;
 using Modelo.Factorias.Dal;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.repositorios;
 using Modelo.repositorios.Uow;
 using Modelo.Servicios.ServicioClientes;

@@ -32,7 +32,7 @@ using Modelo.Entidades.Auxiliar;
 using Modelo.Entidades;
 using Modelo.Factorias;
 using Modelo.Factorias.Programas;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Holded;
 using Modelo.Logs;
 using Modelo.Remesas;

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using Comun.Expedientes.Paneles;
 using Comun.Expedientes.Pestañas;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Comun.Clientes.Auxiliar;
 using Modelo.Configuracion.Colores;
 using Controles.IxraLix;

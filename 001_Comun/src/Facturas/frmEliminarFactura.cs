@@ -2,7 +2,7 @@ using Controles;
 using Modelo;
 using Modelo.Contexto;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Servicios.ServicioFacturacion;
 using System;
 using System.Data;

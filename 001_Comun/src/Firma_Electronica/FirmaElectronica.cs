@@ -14,7 +14,7 @@ using Modelo.DocSign;
 using Modelo.DocSign.Entidades;
 using Modelo.DocSign.Servicios.Servicios;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Gestor;
 using Modelo.Logs;
 using Comun.PlantillasWord.Auxiliar;

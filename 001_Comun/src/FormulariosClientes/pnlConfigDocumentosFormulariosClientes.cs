@@ -15,7 +15,7 @@ using Controles.Grid;
 using Modelo.Configuracion.Visualizacion;
 using Modelo.Entidades;
 using Modelo.Entidades.Generic;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Plantillas;
 using Modelo.Servicios.ServicioClientes;
 

@@ -6,7 +6,7 @@ using Comun.Auxiliar;
 using Comun.Documentacion;
 using Modelo.Configuracion.Visualizacion;
 using Modelo.CloudClienteServidor;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using tipoCliente = Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente;
 using System.Collections.Generic;
 using System.Threading.Tasks;

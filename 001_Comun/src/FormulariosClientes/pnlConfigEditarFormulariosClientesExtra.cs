@@ -3,7 +3,7 @@ using Controles;
 using Controles.Grid;
 using Microsoft.AspNet.SignalR.Client;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Servicios;
 using Modelo.Servicios.ServicioClientes;
 using System.ComponentModel;

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using Controles;
 using Controles.Grid;
 using Modelo.Entidades.Generic;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Configuracion.Visualizacion;
 using Modelo.Servicios.ServicioClientes;
 using Comun.Auxiliar;

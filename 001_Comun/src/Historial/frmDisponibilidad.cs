@@ -8,7 +8,7 @@ using Controles.Grid;
 using Modelo.Configuracion;
 using Modelo.Disponibilidad;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Logs;
 
 namespace Comun.Historial {

@@ -3,7 +3,7 @@ using Controles;
 using Modelo;
 using Modelo.Comun;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Factorias.Servicios.CRM;
 using System;
 using System.Collections.Generic;

@@ -13,7 +13,7 @@ using Modelo.Configuracion;
 using Modelo.Contexto;
 using Modelo.Entidades;
 using Modelo.Factorias;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Comun.Facturas.Pestañas;
 using Comun.Seleccion;
 using Controles.IxraLix;

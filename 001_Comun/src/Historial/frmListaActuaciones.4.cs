@@ -24,7 +24,7 @@ using Comun.Auxiliar;
 using Comun.Clientes.Auxiliar;
 using Comun.Email;
 using Comun.PlantillasAgenda;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Controles.Utilidades;
 using Controles.Auxiliar.Extensiones;
 using Modelo.Servicios.ServicioAdjuntos;

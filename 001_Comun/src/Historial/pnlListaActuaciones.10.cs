@@ -11,7 +11,7 @@ using Controles.IxraLix;
 using Controles;
 using DevExpress.LookAndFeel;
 using DevExpress.XtraGrid.Views.Base;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Interfaz.UI;
 using Util.EntradaDatos;
 using DevExpress.XtraGrid.Views.Grid;

@@ -9,7 +9,7 @@ using Modelo.Configuracion;
 using Modelo.Contexto;
 using Modelo.Conversores;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Servicios.ServicioEstadosCita;
 using System;
 using System.Collections.Generic;

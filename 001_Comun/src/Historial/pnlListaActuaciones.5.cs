@@ -24,7 +24,7 @@ using Modelo.Auxiliar;
 using Modelo.Cifrado;
 using Modelo.Configuracion;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Historial.dsHistorialCabeceraTableAdapters;
 using Modelo.Logs;
 using Modelo.Odontogramas.Enums;

@@ -46,7 +46,7 @@ using Modelo.Factorias.Datos;
 using Modelo.Factorias.Datos.ControladoresNHibernate;
 using Modelo.Factorias.Datos.ControladoresNHibernate.Collections;
 using Modelo.Factorias.Datos.ControladoresNHibernate.Util;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Logs;
 using Modelo.Servicios.ServicioClientes;
 using Modelo.Servicios.ServicioLenguaje;

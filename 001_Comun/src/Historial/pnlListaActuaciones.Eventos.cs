@@ -26,7 +26,7 @@ using Comun.Historial.Entidades.campoExtra;
 using Comun.Historial.frm;
 using Comun.Historial.Impresion;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Servicios.Dominios;
 using Modelo.Servicios.ServicioDominios;
 using Modelo.Servicios.ServicioHistorial;

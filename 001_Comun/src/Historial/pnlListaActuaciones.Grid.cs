@@ -18,7 +18,7 @@ using Modelo.Conversores;
 using Modelo.DataBase;
 using Modelo.Factorias;
 using Modelo.Factorias.Repositorios;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Factorias.ServiciosCloud;
 using Modelo.Interfaces;
 using Modelo.Objetos;

@@ -32,7 +32,7 @@ using Modelo.Clases;
 using Modelo.Contexto;
 using Modelo.Entidades;
 using Modelo.Enumerados;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Forms;
 using Modelo.Gestor;
 using Modelo.Procesadores;

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using Controles.Grid;
 using Modelo.Configuracion;
 using Modelo.Contexto;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Comun.Auxiliar;
 using Comun.Properties;
 using Modelo.Entidades;

@@ -7,7 +7,7 @@ using Microsoft.VisualBasic;
 using Modelo;
 using Modelo.Auxiliar.HistorialCampos;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Gestor;
 using System;
 using System.Collections.Generic;

@@ -1,7 +1,7 @@
 using Comun.AppContext;
 using Comun.Auxiliar;
 using Controles.IxraLix;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Logs;
 using Modelo.LOPD;
 using System;

@@ -6,7 +6,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Modelo.Entidades;
 using Modelo.Contexto;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Conversores;
 
 namespace Comun.Llamadas

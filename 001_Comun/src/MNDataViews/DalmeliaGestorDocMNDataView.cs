@@ -1,7 +1,7 @@
 using Controles.Grid;
 using Controles.IxraLix;
 using Modelo.Entidades.Dalmelia;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using System.Collections.Generic;
 
 namespace Comun.MNDataViews

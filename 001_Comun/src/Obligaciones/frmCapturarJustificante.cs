@@ -2,7 +2,7 @@ using Comun.Auxiliar;
 using Comun.Obligaciones.Forms;
 using Modelo.Configuracion;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Logs;
 using System;
 using System.Collections.Generic;

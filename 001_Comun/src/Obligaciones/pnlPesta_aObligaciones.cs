@@ -14,7 +14,7 @@ using Comun.Properties;
 using Controles.IxraLix;
 using Microsoft.Win32;
 using System.Security.AccessControl;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 
 namespace Comun.Obligaciones
 {

@@ -9,7 +9,7 @@ using Comun.Logica_de_Negocios.Aplicacion.PerzonalizacionPestañas;
 using Comun.Odontograma.Auxiliar;
 using MNSegCli;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Odontogramas;
 using Modelo.Odontogramas.Auxiliar;
 using System;

@@ -7,7 +7,7 @@ using Microsoft.Office.Interop.Word;
 using Modelo.Auxiliar;
 using Modelo.Contexto;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Odontogramas;
 using Modelo.Odontogramas.Auxiliar;
 using Modelo.Odontogramas.Enums;

@@ -7,7 +7,7 @@ using System.Data;
 using System.Linq;
 using Comun.Auxiliar;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Entidades.Articulos;
 
 namespace Comun.Odontograma

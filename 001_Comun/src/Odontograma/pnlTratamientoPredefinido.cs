@@ -6,7 +6,7 @@ using Controles.IxraLix;
 using Modelo.Conversores;
 using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Odontogramas;
 using Modelo.Odontogramas.Auxiliar;
 using Modelo.Properties;

@@ -4,7 +4,7 @@ using Controles;
 using Controles.IxraLix;
 using Modelo.Configuracion.Visualizacion;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Modelo;
 using Modelo.Clases;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Sets;
 using static Comun.Constantes;
 using static Modelo.Clases.UtilidadesCombos;

@@ -8,7 +8,7 @@ using Modelo;
 using Modelo.Comun;
 using Modelo.Conversores;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Servicios.ServicioOperador;
 using Modelo.Servicios.ServicioOportunidades;
 using ServicioOportunidades = Modelo.Servicios.ServicioOportunidades.ServicioOportunidades;

@@ -5,7 +5,7 @@ using Controles.Grid;
 using Modelo.Configuracion;
 using Modelo.Contexto;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Plantillas;
 using System;
 using System.Collections.Generic;

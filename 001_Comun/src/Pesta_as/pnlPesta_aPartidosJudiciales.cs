@@ -1,7 +1,7 @@
 using Controles.Grid;
 using Modelo.Contexto;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;

@@ -4,7 +4,7 @@ using Modelo.Controles;
 using Modelo.Controles.Campos;
 using Modelo.Correo.AuxiliarCorreo;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using ModeloCloudClienteServidor.Clases;
 using ModeloCloudClienteServidor.Resources;
 using Newtonsoft.Json;

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using System.Text;
 using Comun.AppContext;
 using Modelo.Plantillas;

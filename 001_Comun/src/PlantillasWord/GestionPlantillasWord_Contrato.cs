@@ -5,7 +5,7 @@ using Modelo;
 using Modelo.Contexto;
 using Modelo.Entidades;
 using Modelo.Entidades.Plantillas;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Plantillas;
 using Modelo.PlantillasWord.Auxiliar;
 using System.Collections.Generic;

@@ -16,7 +16,7 @@ using Modelo.Contexto;
 using Modelo.Entidades;
 using Modelo.Entidades.Actuaciones;
 using Modelo.Entidades.Plantillas;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Plantillas;
 using Modelo.PlantillasWord.Auxiliar;
 

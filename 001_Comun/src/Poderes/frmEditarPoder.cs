@@ -4,7 +4,7 @@ using Modelo.Configuracion.Visualizacion;
 using Modelo.Contexto;
 using Modelo.Entidades;
 using Modelo.Factorias;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Servicios;
 using Modelo.Servicios.ServicioFicheros;
 using System;

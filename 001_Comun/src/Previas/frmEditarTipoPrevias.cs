@@ -10,7 +10,7 @@ using Modelo.Configuracion;
 using Modelo.Entidades;
 using Modelo.Enumerado;
 using Modelo.Factorias;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Facturacion;
 using Modelo.Plantillas;
 using Modelo.PlantillasWord.Auxiliar;

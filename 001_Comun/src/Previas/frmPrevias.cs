@@ -11,7 +11,7 @@ using Modelo.DAOs;
 using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
 using Modelo.Factorias;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Servicios.ServicioFacturacion;
 using Modelo.Servicios.ServicioString;
 using Modelo.ServíciosEntidades;

@@ -9,7 +9,7 @@ using Controles.IxraLix;
 using Modelo;
 using Modelo.Configuracion.Visualizacion;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Servicios.ServicioFicheros;
 
 namespace Comun.Seguros

@@ -3,7 +3,7 @@ using Comun.Traduccion;
 using Controles.IxraLix;
 using Modelo.Configuracion.Visualizacion;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using System;
 using System.Drawing;
 using System.Windows.Forms;

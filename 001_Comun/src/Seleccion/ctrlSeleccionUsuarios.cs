@@ -7,7 +7,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Design;
 using Modelo.Factorias;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Controles.IxraLix;
 using DevExpress.XtraEditors;
 

@@ -1,7 +1,7 @@
 using Modelo;
 using Modelo.Entidades;
 using Modelo.Factorias;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using System.Data;
 using Comun.AppContext;
 using Modelo.Contexto;

@@ -3,7 +3,7 @@ using Controles.IxraLix;
 using Modelo;
 using Modelo.Auxiliar.Extensiones;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Logs;
 using System;
 using System.Collections.Generic;

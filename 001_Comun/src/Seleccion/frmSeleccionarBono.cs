@@ -9,7 +9,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Modelo.Servicios.ServicioConfiguraciones;
 using Modelo.Contexto;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Entidades;
 using Comun.Properties;
 using EstadoBono = Modelo.Servicios.ServicioBonos.ServicioBonos.EstadoBono;

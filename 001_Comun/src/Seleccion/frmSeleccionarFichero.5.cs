@@ -17,7 +17,7 @@ using Modelo.Configuracion;
 using Modelo.Contexto;
 using Modelo.Entidades;
 using Modelo.Exportacion;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Interfaces;
 using Modelo.InterfacesWeb;
 using Modelo.Logs;

@@ -11,7 +11,7 @@ using Comun.Auxiliar;
 using Controles.IxraLix;
 using Modelo;
 using Modelo.Contexto;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Entidades;
 
 namespace Comun.Seleccion

@@ -5,7 +5,7 @@ using Modelo.Configuracion;
 using Modelo.Entidades;
 using Modelo.Entidades.Generic.UsuX;
 using Modelo.Factorias;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using System;
 using System.Collections.Generic;
 using System.Linq;

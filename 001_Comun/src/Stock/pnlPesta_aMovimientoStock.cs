@@ -1,6 +1,6 @@
 using Comun.Properties;
 using Controles.Grid;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;

@@ -4,7 +4,7 @@ using Modelo;
 using Modelo.Configuracion.Visualizacion;
 using Modelo.Entidades;
 using Modelo.Entidades.PersoX;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Servicios.Seguridad;
 using System;
 using System.Collections.Generic;

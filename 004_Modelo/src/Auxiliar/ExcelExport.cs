@@ -1,7 +1,7 @@
 using Modelo.Conversores;
 using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Odontogramas.Auxiliar;
 using Modelo.Servicios.ServicioHistoriaDiagnostica;
 using Modelo.Servicios.ServicioOdontogramas;

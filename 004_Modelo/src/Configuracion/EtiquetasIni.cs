@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Modelo.Clases;
 using Modelo.Entidades;
-using Modelo.Factorias.Repositorios;
 
 namespace Modelo.Configuracion
 {

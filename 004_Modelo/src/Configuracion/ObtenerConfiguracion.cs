@@ -254,6 +254,23 @@ namespace Modelo.Configuracion
         public static bool ActivarSeleccionMultiple { get { return ConfigurationManager.AppSettings["ActivarSeleccionMultiple"] == "1"; } }
 
         /// <summary>
+        /// Si está a 1 las etiquetas de los campos se muestran en ProblemasVisionColor para que se lean mejor
+        /// </summary>
+        public static bool ProblemasVision { get { return ConfigurationManager.AppSettings["ProblemasVision"] == "1"; } }
+
+        /// <summary>
+        /// Color de las etiquetas con ProblemasVision (nombre o #RRGGBB); negro si no se indica
+        /// </summary>
+        public static System.Drawing.Color ProblemasVisionColor
+        {
+            get
+            {
+                string value = ConfigurationManager.AppSettings["ProblemasVisionColor"];
+                return string.IsNullOrEmpty(value) ? System.Drawing.Color.Black : System.Drawing.ColorTranslator.FromHtml(value);
+            }
+        }
+
+        /// <summary>
         /// Indica que el proyecto se está ejecutando con ServicioCloud, la cadena del service es advCloud
         /// </summary>
         public static bool ServicioCloud

@@ -4,6 +4,8 @@ using Modelo.Entidades;
 using static Modelo.Factorias.Servicios;
 using Modelo.Servicios.ServicioClientes;
 using Modelo.Servicios.ServicioOportunidades;
+using ServicioClientes = Modelo.Servicios.ServicioClientes.ServicioClientes;
+using ServicioOportunidades = Modelo.Servicios.ServicioOportunidades.ServicioOportunidades;
 
 namespace Modelo.Configuracion
 {

@@ -3,6 +3,7 @@ using System.Linq;
 using Modelo.Entidades;
 using static Modelo.Factorias.Servicios;
 using Modelo.Servicios.ServicioClientes;
+using ServicioClientes = Modelo.Servicios.ServicioClientes.ServicioClientes;
 
 namespace Modelo.Configuracion
 {

@@ -132,7 +132,13 @@ namespace Modelo.Configuracion
             Verde, 
             VariableNegativo, 
             VariablePositivo,
-            Negro
+            Negro,
+            Nunca = Gris,
+            Nocivos = Rojo,
+            Saludables = Verde,
+            SiempreVariable = VariableNegativo,
+            SiempreNegro = VariablePositivo,
+            SiempreGrisClaro = Negro
         }
 
 
@@ -194,6 +200,8 @@ namespace Modelo.Configuracion
             idcentros = 200032,
             idnivelIntranetFicha = 200033,
             cliTextoAlerta = 200034,
+            cliCodigoContacto = 600032,
+            codcliotro = (int)IdPestañaExpedientes.CLIOTROS,
             /// <summary>
             /// This block skips 201002, so these numbers are not a plain count from the block
             /// start.
@@ -657,6 +665,13 @@ namespace Modelo.Configuracion
             indiTotalProvSolicitadas = 601053,
             indiTotalSuplidos = 601054
 
+        }
+
+        public enum IdCamposComunes
+        {
+            campoFechaAlta = IdCamposExp.expFechaAlta,
+            campoEstado = IdCamposExp.expEstado,
+            campoFechaCierre = IdCamposExp.expFechacierre
         }
 
 

@@ -40,7 +40,9 @@ namespace Modelo.Configuracion
             Ninguna,
             Horas,
             Fecha,
-            Numero
+            Numero,
+            BooleanoSiNo,
+            Tiempo = Horas
         }
 
 
@@ -78,7 +80,24 @@ namespace Modelo.Configuracion
             NIF = 15,
             autocompletado = 16,
             serie = 17,
-            notas = 18
+            notas = 18,
+            Texto = texto,
+            Cryptochars = contrasena,
+            URL = url,
+            Fecha = fecha,
+            ComboEditable = combo,
+            Color = color,
+            Check = check,
+            TextoGrande = textoGrande,
+            Etiqueta_Texto = mask,
+            ComboSeleccionMultiple = ComboseleccionMultiple,
+            Time = tiempo,
+            Numero_entero = numero,
+            Money = money,
+            Numero_ha = numeroNoEntero,
+            Nif = NIF,
+            AutoCompletado = autocompletado,
+            Notas = notas
         }
 
         /// <summary>

@@ -6,16 +6,12 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using MySql.Data;
 using MySql.Data.MySqlClient;
-using Utilidades;
 using System.Data.SqlTypes;
 using System.Data.Sql;
 using System.Data.SqlClient;
 using Modelo.Entidades;
-using Modelo.Acceso;
-using Modelo.Utilidades;
 using System.Security.Cryptography;
 using System.Runtime.Serialization.Json;
-using Modelo.Abstractos;
 
 namespace Modelo.Configuracion
 {

@@ -4,6 +4,7 @@ using Modelo.Servicios.ServicioClientes;
 using System.Collections.Generic;
 using System.Linq;
 using static Modelo.Configuracion.Visualizacion;
+using ServicioClientes = Modelo.Servicios.ServicioClientes.ServicioClientes;
 
 namespace Modelo.Configuracion
 {

@@ -1,10 +1,6 @@
 using System.Collections.Generic;
 using Modelo.Entidades;
 using Modelo.Configuracion;
-using Ayudas;
-using Modelo.pc;
-using Lib.Codec;
-using Modelo.pc.email.Mail;
 using Microsoft.Graph;
 
 namespace Modelo.Configuracion

@@ -1,8 +1,6 @@
 using Lucene.Net.Analysis;
 using MySql.Data.MySqlClient;
 using Modelo.Entidades;
-using Modelo.Entidades.Informes;
-using Modelo.Enumeradores;
 using static Modelo.Factorias.Servicios;
 using Modelo.Servicios;
 using Modelo.Servicios.ServicioClientes;

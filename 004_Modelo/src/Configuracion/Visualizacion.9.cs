@@ -1,11 +1,11 @@
 #region Imports
 using Modelo.Entidades;
 using static Modelo.Factorias.Servicios;
-using Modelo.Servicios.ServicioBBDD;
 using Modelo.Servicios.ServicioClientes;
 using Modelo.Visibilidad;
 using System.Collections.Generic;
 using System.Linq;
+using ServicioClientes = Modelo.Servicios.ServicioClientes.ServicioClientes;
 #endregion
 
 namespace Modelo.Configuracion {

@@ -286,7 +286,7 @@ namespace Modelo.Configuracion
         /// Returns a separate dictionary with the same entries, so callers can change it without
         /// touching the one built by ObtenerEtiquetasPerfil.
         /// </summary>
-        public static Dictionary<IdCampos, string> ObtenerListaNombreCamposPerfil(string instancia, int numEmpresa, IdPaneles idPanel, string tipo, tipoCliente? tipobd = null)
+        public static Dictionary<IdCampos, string> ObtenerListaNombreCamposPerfil(string instancia, int numEmpresa, IdPaneles idPanel, string tipo = null, tipoCliente? tipobd = null)
         {
             Dictionary<IdCampos, string> resultado = new Dictionary<IdCampos, string>();
             foreach (var item in ObtenerEtiquetasPerfil(instancia, numEmpresa, idPanel, tipo, tipobd))

@@ -1,8 +1,6 @@
 using DevExpress.XtraCharts;
 using DevExpress.XtraEditors.Validation.Native;
 using Modelo.Configuracion;
-using Modelo.DAW;
-using Modelo.DAW.UTILIDADES;
 using Modelo.Entidades;
 using static Modelo.Factorias.Servicios;
 using Modelo.Properties;
@@ -12,9 +10,6 @@ using Modelo.Servicios.ServicioVisualizacion;
 using System;
 using System.Collections.Generic;
 using System.Web.UI.WebControls;
-using Utilidades;
-using Utilidades.Ayudas;
-using Utilidades.Ayudas.Versiones;
 
 namespace Modelo.Configuracion
 {

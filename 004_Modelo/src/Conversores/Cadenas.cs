@@ -18,7 +18,7 @@ namespace Modelo.Conversores
 
         #region Comprobaciones y limpieza de cadenas
 
-        public static bool strVacio(string cadena)
+        public static bool strVacio(this string cadena)
         {
 
             if (cadena == null || cadena.Trim() == "")
@@ -27,7 +27,7 @@ namespace Modelo.Conversores
                 return false;
         }
 
-        public static string limpiar(string cadena)
+        public static string limpiar(this string cadena)
         {
             if (cadena != null)
             {
@@ -45,7 +45,12 @@ namespace Modelo.Conversores
         /// <param name="cadena"></param>
         /// <param name="tamano">Número máximo de caracteres permitidos. Si es menor que 0 o cadena null, devuelve la cadena original. Si igual 0 devuelve cadena vacía (String.Empty)</param>
         /// <returns></returns>
-        public static string truncar(string cadena, int tamano)
+        public static string truncar(string cadena)
+        {
+            return truncar(cadena, 255);
+        }
+
+        public static string truncar(this string cadena, int tamano)
         {
             if (tamano < 0 || cadena == null)
                 return cadena;
@@ -57,7 +62,7 @@ namespace Modelo.Conversores
                 return cadena.Substring(0, tamano);
         }
 
-        public static string corregirNombreFichero(string cadena)
+        public static string corregirNombreFichero(this string cadena)
         {
             if (!String.IsNullOrEmpty(cadena))
             {
@@ -196,7 +201,7 @@ namespace Modelo.Conversores
             }
         }
 
-        public static string buscarCadena(string texto, string delimInicial, int numCaracteresDevueltos, int posicionInicio)
+        public static string buscarCadena(string texto, string delimInicial, int numCaracteresDevueltos, int posicionInicio = 0)
         {
             int indInicio = texto.IndexOf(delimInicial, posicionInicio);
             if (indInicio == -1)
@@ -211,7 +216,7 @@ namespace Modelo.Conversores
             }
         }
 
-        public static string buscarCadena(string texto, string delimInicial, string delimFinal, int posicionInicio)
+        public static string buscarCadena(string texto, string delimInicial, string delimFinal, int posicionInicio = 0)
         {
             int indInicio = texto.IndexOf(delimInicial, posicionInicio);
             if (indInicio == -1)

@@ -11,7 +11,7 @@ using System.Text;
 using System.Web.UI;
 using System.Windows.Forms;
 using Modelo.DAOs.Factorias;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Logs;
 using System.Data;
 
@@ -471,6 +471,15 @@ namespace Modelo.Conversores
 		/// </summary>
 		/// <param name="cadena">Cadena a transformar</param>
 		/// <returns>String en camel case primera mayúscula</returns>
+		public static void InputAndOutputToEnd(this System.Diagnostics.Process proceso, string entrada, ref string salida, ref string salidaError) {
+			var tareaSalida = proceso.StandardOutput.ReadToEndAsync();
+			var tareaError = proceso.StandardError.ReadToEndAsync();
+			if (entrada != null) proceso.StandardInput.Write(entrada);
+			proceso.StandardInput.Close();
+			salida = tareaSalida.Result;
+			salidaError = tareaError.Result;
+		}
+
 		public static string ToTitleCase(this string cadena) {
 			// The input is lowered first because ToTitleCase leaves all-uppercase words unchanged.
 			// For example, "JUAN PEREZ" becomes "Juan Perez".

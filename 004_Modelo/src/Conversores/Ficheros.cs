@@ -1,5 +1,5 @@
 using Microsoft.Graph;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Logs;
 using Modelo.MicrosoftGraph.Context;
 using Modelo.MicrosoftGraph.Drive;

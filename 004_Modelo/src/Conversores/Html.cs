@@ -167,6 +167,40 @@ namespace Modelo.Conversores
                 return "";
             }
         }
+        /// <summary>
+        /// Saca las imágenes del html a ficheros: las incrustadas (data:image/...;base64) se
+        /// guardan en la carpeta temporal y las de ficheros locales se toman como están. Cada
+        /// fichero se añade a listaImagenes y la imagen pasa a referirse solo a su nombre, que es el
+        /// del adjunto. Con esImagenOculta, solo se sacan las imágenes para las que devuelve true.
+        /// </summary>
+        public static string ExtraerImagenes(string html, List<string> listaImagenes, Func<string, bool> esImagenOculta = null)
+        {
+            if (string.IsNullOrEmpty(html)) return html;
+            return System.Text.RegularExpressions.Regex.Replace(html, "(<img\\b[^>]*?\\bsrc\\s*=\\s*)([\"'])(.*?)\\2",
+                m =>
+                {
+                    string src = m.Groups[3].Value;
+                    if (esImagenOculta != null && !esImagenOculta(src)) return m.Value;
+                    string ruta = null;
+                    var datos = System.Text.RegularExpressions.Regex.Match(src, "^data:image/([a-zA-Z+]+);base64,(.*)$", System.Text.RegularExpressions.RegexOptions.Singleline);
+                    if (datos.Success)
+                    {
+                        string extension = datos.Groups[1].Value.ToLower().Replace("jpeg", "jpg").Replace("svg+xml", "svg");
+                        ruta = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N") + "." + extension);
+                        System.IO.File.WriteAllBytes(ruta, Convert.FromBase64String(datos.Groups[2].Value));
+                    }
+                    else
+                    {
+                        string local = src.StartsWith("file:", StringComparison.OrdinalIgnoreCase) ? new Uri(src).LocalPath : HttpUtility.UrlDecode(src);
+                        if (System.IO.Path.IsPathRooted(local) && System.IO.File.Exists(local)) ruta = local;
+                    }
+                    if (ruta == null) return m.Value;
+                    if (!listaImagenes.Contains(ruta)) listaImagenes.Add(ruta);
+                    return m.Groups[1].Value + m.Groups[2].Value + System.IO.Path.GetFileName(ruta) + m.Groups[2].Value;
+                },
+                System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+        }
+
         public static string obtenerEstilos(string textoHtml)
         {
             string[] stringSeparators = new string[] { "<style type=\"text/css\">" };

@@ -1,4 +1,3 @@
-using Modelo.DAOs.SqlServer;
 using System.Data.SqlClient;
 using System.Data.Common;
 using Modelo.DAOs.Factorias;

@@ -1,5 +1,4 @@
 using System;
-using Modelo.DAOs.SqlServer;
 using System.Data.SqlClient;
 using System.Data.Common;
 using Modelo.DAOs.Factorias;

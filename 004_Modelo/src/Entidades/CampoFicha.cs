@@ -31,7 +31,7 @@ namespace Modelo.Entidades
         /// <summary>
         /// Constructor for a layout-only entry with no column, so nombreCampo and tabla stay null.
         /// </summary>
-        public CampoFicha(string etiqueta, Modelo.Configuracion.Visualizacion.TipoCampo tipo, int proporcion, int orden, bool visible)
+        public CampoFicha(string etiqueta, Modelo.Configuracion.Visualizacion.TipoCampo tipo, int proporcion, int orden = -1, bool visible = false)
         {
             this.etiqueta = etiqueta;
             this.tipo = tipo;
@@ -40,7 +40,7 @@ namespace Modelo.Entidades
             this.orden = orden;
         }
         //Añadir la posibilidad indicar el Nombre Campo de Ficha:
-        public CampoFicha(string nombreCampo, string etiqueta, Modelo.Configuracion.Visualizacion.TipoCampo tipo, int proporcion, int orden, bool visible)
+        public CampoFicha(string nombreCampo, string etiqueta, Modelo.Configuracion.Visualizacion.TipoCampo tipo, int proporcion, int orden, bool visible = true)
         {
             this.nombreCampo = nombreCampo;
             this.etiqueta = etiqueta;

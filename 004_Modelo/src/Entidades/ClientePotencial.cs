@@ -1,7 +1,6 @@
 using System;
 using Modelo.DAOs;
 using Modelo.DAOs.Factorias;
-using Modelo.Extensiones;
 using Modelo.Servicios;
 
 namespace Modelo.Entidades

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using Modelo.DAOs.Factorias;
-using Modelo.Extensions;
 
 namespace Modelo.Entidades
 {

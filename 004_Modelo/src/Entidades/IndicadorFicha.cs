@@ -30,9 +30,9 @@ namespace Modelo.Entidades
             this.idCampo = idCampo;
         }
 
-        public IndicadorFicha(string etiqueta, Visualizacion.Coloreado coloreado, Visualizacion.Unidades unidades, int orden, bool visible, ObtenerConfiguracion.version? version = null, string toolTip = null)
+        public IndicadorFicha(string titulo, Visualizacion.Coloreado coloreado, Visualizacion.Unidades unidades, int orden, bool visible, ObtenerConfiguracion.version? version = null, string toolTip = null, string etiqueta = null)
         {
-            this.etiqueta = etiqueta;
+            this.etiqueta = etiqueta ?? titulo;
             this.coloreado = coloreado;
             this.orden = orden;
             this.visible = visible;

@@ -1,4 +1,3 @@
-using Modelo.Extensions;
 using Newtonsoft.Json;
 using System;
 

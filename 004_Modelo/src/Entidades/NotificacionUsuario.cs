@@ -1,4 +1,3 @@
-using Modelo.Extensions;
 using System;
 
 namespace Modelo.Entidades

@@ -1,5 +1,4 @@
 using System;
-using Modelo.DAOs.SqlServer;
 using System.Data;
 using System.Data.SqlClient;
 using System.Data.Common;

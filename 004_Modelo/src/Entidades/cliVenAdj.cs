@@ -1,6 +1,5 @@
 using Modelo.Configuracion;
 using Modelo.DAOs.Factorias;
-using Modelo.Extensions;
 using System;
 
 namespace Modelo.Entidades

@@ -3,7 +3,6 @@ using Modelo.DAOs.Factorias;
 using System;
 using System.Collections.Generic;
 using System.Data;
-using Modelo.Extensions;
 
 namespace Modelo.Entidades
 {

@@ -1,6 +1,4 @@
 using System;
-using Modelo.Accesorios;
-using Modelo.AccesodatosMySQL;
 
 
 namespace Modelo.Entidades

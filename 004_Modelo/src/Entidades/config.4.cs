@@ -488,7 +488,58 @@ namespace Modelo.Entidades
         public bool bCrearActuCambioUsuOportunidad { get; internal set; }
         public bool bCrearActuCambioUsuTarea { get; internal set; }
 
+        public bool bCrearHistorial_Cliente { get; set; }
+        public bool bCrearHistorial_Cliente_Realizada { get; set; }
+        public bool bCrearActuaci_Cliente { get; set; }
+        public bool bCrearActuaci_Cliente_Realizada { get; set; }
+        public bool bCrearHistorial_Expediente { get; set; }
+        public bool bCrearHistorial_Expediente_Realizada { get; set; }
+        public bool bCrearActuaci_Expediente { get; set; }
+        public bool bCrearActuaci_Expediente_Realizada { get; set; }
+        public bool bCrearHistorial_Oportunidad { get; set; }
+        public bool bCrearHistorial_Oportunidad_Realizada { get; set; }
+        public bool bCrearHistorial_Tareas { get; set; }
+        public bool bCrearHistorial_Tareas_Realizada { get; set; }
+        public bool bCrearHistorial_Compras { get; set; }
+        public bool bCrearHistorial_Compras_Realizada { get; set; }
+
+        public bool bCrearActuaciEntrada_Previas_Realizada { get; set; }
+        public bool bCrearActuaciEntrada_Previas1_Realizada { get; set; }
+        public bool bCrearActuaciEntrada_Previas2_Realizada { get; set; }
+        public bool bCrearActuaciEntrada_Previas3_Realizada { get; set; }
+        public bool bCrearActuaciSalida_Previas_Realizada { get; set; }
+        public bool bCrearActuaciSalida_Previas1_Realizada { get; set; }
+        public bool bCrearActuaciSalida_Previas2_Realizada { get; set; }
+        public bool bCrearActuaciSalida_Previas3_Realizada { get; set; }
+        public bool bCrearActuaciCrearAdjuntoRealizada { get; set; }
+        public bool bCrearActuaciProvisionRecibidaRealizada { get; set; }
+        public bool bCrearActuaciProvisionSolicitadaRealizada { get; set; }
+        public bool bCrearActuaciFacturaRealizada { get; set; }
+        public bool bCrearActuaciCobroRealizada { get; set; }
+        public bool bCrearActuaciCobroImapagadoRealizada { get; set; }
+
         #endregion
+
+        public bool verPestaña1Exp { get; internal set; }
+        public bool verPestaña2Exp { get; internal set; }
+        public bool bVerDorneTec { get; internal set; }
+
+        public bool VerValoracionesServicio(Operador operador)
+        {
+            return bVerModuloValoracionesServicio && (operador == null || operador.bMostrarModValoraciones);
+        }
+
+#pragma warning disable CS0618
+        public bool VerProveedores(Operador operador)
+        {
+            return bverproveedor == 1 && !(operador?.bOcultarBDTerceros ?? false);
+        }
+
+        public bool VerTerceros(Operador operador)
+        {
+            return Configuracion.EtiquetasIni.ver_otros == "1" && !(operador?.bOcultarBDTerceros ?? false);
+        }
+#pragma warning restore CS0618
 
         #region Personalizacion
         public bool bVerModuloPersonalizacion { get; internal set; }

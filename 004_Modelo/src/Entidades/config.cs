@@ -1,7 +1,6 @@
 using System;
 using Modelo.Utilidades;
 using Modelo.Configuracion;
-using Modelo.GestionBD;
 
 namespace Modelo.Entidades
 {

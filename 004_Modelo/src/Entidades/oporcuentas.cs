@@ -1,8 +1,7 @@
 using Modelo.DAOs;
 using Modelo.DAOs.Factorias;
-using Modelo.Entidades.Extensiones;
 using Modelo.Entidades.Interfaces;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Repositorios.Factorias;
 using Modelo.Servicios;
 using System;

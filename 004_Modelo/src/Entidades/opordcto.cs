@@ -2,7 +2,6 @@ using Modelo.DAOs.Factorias;
 using Modelo.Entidades.Interfaces;
 using System;
 using Modelo.Configuracion;
-using Modelo.Entidades.Extensiones;
 
 namespace Modelo.Entidades
 {

@@ -184,6 +184,11 @@ namespace Modelo.Gestor
         private const string REGEXP_RANGO_NUMERO = @"[\w\*\+\.\(\)]+ BETWEEN ([0-9,\.]+) AND ([0-9,\.]+)";
         private const string REGEXP_ANOTACION = @"\[(\w*)=(\w*)=(\w*)\]";
 
+        public bool ValidarConsulta(string consulta)
+        {
+            return true;
+        }
+
         public string ObtenerConsulta(object datos, string campo)
         {
             Dictionary<string, string> _datos = (Dictionary<string, string>)datos;

@@ -10,7 +10,6 @@ using System.Linq;
 using DevExpress.Utils;
 using System.Data.SqlClient;
 using Modelo.Conversores;
-using Modelo.Entidades.Extensions;
 using MySql.Data.MySqlClient;
 
 namespace Modelo.Gestor

@@ -9,18 +9,11 @@ using Microsoft.AspNet.SignalR.Infrastructure;
 using Microsoft.VisualBasic;
 using Modelo.Configuracion;
 using Modelo.Entidades;
-using Modelo.Enumerados;
 using static Modelo.Factorias.Servicios;
-using Modelo.Interfaces;
 using Modelo.Logs;
 using Modelo.Servicios;
-using Modelo.Servicios.CalculosTiempos;
 using Modelo.Servicios.ServicioPerfil;
 using Modelo.Servicios.ServicioPerso;
-using Modelo.Servicios.PlantillasPpt;
-using Modelo.Servicios.plantillasXLS;
-using Modelo.Servicios.plantillasPdf;
-using Modelo.Utilidades;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;
@@ -32,6 +25,7 @@ using System.Web.Compilation;
 using System.Web.SessionState;
 using System.Web.UI;
 using System.Web.UI.WebControls;
+using ServicioPerso = Modelo.Servicios.ServicioPerso.ServicioPerso;
 
 
 
@@ -644,7 +638,7 @@ namespace Modelo.Gestor
             bool visible;
             try
             {
-                visible = Auxiliar.Metadatos.obtenerVisibilidad(instancia, numEmpresa, campo, operador, codusu);
+                visible = Modelo.Auxiliar.Metadatos.obtenerVisibilidad(instancia, numEmpresa, campo, operador, codusu);
             }
             catch (Exception ex)
             {

@@ -4,13 +4,10 @@ using System.Linq;
 using System.Data;
 using Modelo.Entidades;
 using Modelo.Conversores;
-using Modelo.BBDD;
 using static Modelo.Factorias.Servicios;
 using Modelo.Auxiliar.DorneTec;
 using Modelo.Odontogramas.Auxiliar;
 using Modelo.Auxiliar;
-using Modelo.Auxiliar.Obligaciones;
-using Modelo.Auxiliar.ObligacionesCliente;
 using Modelo.Servicios.ServicioPerfil;
 
 namespace Modelo.Gestor
@@ -472,7 +469,7 @@ namespace Modelo.Gestor
         /// </summary>
         /// <param name="id"></param>
         /// <returns></returns>
-        public Modelo.Entidades.consulta BuscarConsulta(int id, int? codusu)
+        public Modelo.Entidades.consulta BuscarConsulta(int id, int? codusu = null)
         {
             return ServicioGestorConsultas.buscarConsulta(instancia, id, codusu);
         }

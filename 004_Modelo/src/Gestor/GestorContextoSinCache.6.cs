@@ -1,5 +1,4 @@
 using Modelo.Entidades;
-using Modelo.Helpers;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -616,7 +615,7 @@ namespace Modelo.Gestor
             // Purchase-type tabs always use group 94, both for the query and for its filter.
             int grupo = 94;
             List<combovalores> tiposPedido = Factorias.Servicios.ServicioComun.ObtenerListaPestDinam(instancia, "oporclipedido", "tipo");
-            List<consulta> tiposPedidoConsulta = consultas.Where(x => x.tipoconsulta == (int)consulta.ETipoConsulta.Pedidos).ToList();
+            List<consulta> tiposPedidoConsulta = consultas.Where(x => x.tipoconsulta == (int)consulta.ETipoConsulta.Pestañas_Dinamicas_Tipo_Compras).ToList();
             foreach (var tipo in tiposPedido)
             {
                 var consultasFiltradas = tiposPedidoConsulta.Where(x => x.nombre == tipo.valor).ToList();

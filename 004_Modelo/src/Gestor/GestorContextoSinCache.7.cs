@@ -31,12 +31,12 @@ namespace Modelo.Gestor
             Modelo.Entidades.filtrosalvado filtroEtapa = new Modelo.Entidades.filtrosalvado();
 
             miConsulta.Codusu = 0;
-            miConsulta.tipoconsulta = (int)Modelo.Entidades.consulta.TipoConsulta.Oportunidad;
+            miConsulta.tipoconsulta = (int)Modelo.Entidades.consulta.ETipoConsulta.Pestaña_Opor;
             miConsulta.fechaconsulta = DateTime.Now;
-            miConsulta.tipoOrden = (int)cono.typesOrden.Desc;
+            miConsulta.tipoOrden = (int)System.Data.SqlClient.SortOrder.Descending;
             miConsulta.idgrupo = 4;//vendedor
             miConsulta.columnaOrden = "snombrecli";
-            miConsulta.idtipogestor = (int)Modelo.Entidades.tipogestor.Gestores.oportunidades;
+            miConsulta.idtipogestor = (int)ModulosControl.Oportunidades + 1;
             miConsulta.orden = 0;     
 
 
@@ -55,7 +55,7 @@ namespace Modelo.Gestor
                 case pestanhasOpor.cierresDia:
                     miConsulta.nombre = "Cierres día";
                     miConsulta.campoFecha = "fechaseguimiento";
-                    miConsulta.periodo = (int)Modelo.Entidades.consulta.TipoPeriodo.Ninguno;
+                    miConsulta.periodo = null;
                     filtroEstado.nombrefiltro = "estado";
                     filtroEstado.datos = "estado like '%abierta%'";
                     break;

@@ -11,15 +11,10 @@ using Modelo.Logs;
 using Modelo.Entidades;
 
 using static Modelo.Factorias.Servicios;
-using Modelo.Archivos;
 using Modelo.Servicios.ServicioPerfil;
 
 using System.Text;
-using Modelo.Entidades.Gestor;
-using Modelo.Comun.Util;
-using Modelo.Servicios.ServicioLOPD;
 using static Modelo.Entidades.Firmas;
-using Modelo.Activacion;
 
 namespace Modelo.Gestor
 {

@@ -94,7 +94,8 @@ namespace Modelo.Gestor
         {
             Case,
             Pivot,
-            Marcas
+            Marcas,
+            Lateral
         }
         
         /// <summary>

@@ -1,25 +1,11 @@
-using Modelo.Aplicacion.Auxiliar;
 using Modelo.Auxiliar;
-using Modelo.Basico.Peticiones;
-using Modelo.Comun;
 using Modelo.Configuracion;
-using Modelo.Controles;
-using Modelo.Dtos;
 using Modelo.Entidades;
 using Modelo.Facturacion;
 using static Modelo.Facturacion.Auxiliar;
-using Modelo.Facturacion.Dtos;
-using Modelo.Filtros;
 using Modelo.Gestor.Auxiliar;
 using Modelo.Logs;
-using Modelo.Paginacion;
-using Modelo.Reporting.Auxiliar;
-using Modelo.Reporting.Dtos;
-using Modelo.Servicios.Exceptions;
-using Modelo.Socket;
-using Modelo.Vistas;
 using Modelo.Visibilidad;
-using Modelo.Visibilidad.Facturacion;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -33,7 +19,6 @@ using static Modelo.Servicios.ServicioClientes.ServicioClientes;
 using static Modelo.Servicios.ServicioComun.ServicioComun;
 using static Modelo.Servicios.ServicioPerfil.ServicioPerfil;
 using static Modelo.Servicios.ServicioPerso.ServicioPerso;
-using static Modelo.SqlGenerales;
 using static Modelo.Visibilidad.VisibilidadClientes;
 
 namespace Modelo.Gestor

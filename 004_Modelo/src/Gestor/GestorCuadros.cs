@@ -223,7 +223,7 @@ namespace Modelo.Gestor
             var idGrupoActual = ObtenerGrupoActual(consulta, cacheModuloGrupo);
             if (idGrupoActual == -1) return;
             
-            var esPeriodicidadHistorica = Convert.ToBoolean(consulta.mantenerFecha ?? false);
+            var esPeriodicidadHistorica = Convert.ToBoolean(consulta.mantenerFecha ?? 0);
             DateTime desdeFechaActuacion;
             DateTime hastaFechaActuacion;
             // A missing period is treated as period value 0, and missing start or end dates

@@ -15,11 +15,8 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using Modelo.Indicadores;
 using DevExpress.XtraPivotGrid.ViewInfo;
-using Diagnostico = Modelo.Entidades.DiagnosticoWeb;
 using System.Data.SqlTypes;
-using Modelo.Comparadores;
 
 namespace Modelo.Gestor
 {

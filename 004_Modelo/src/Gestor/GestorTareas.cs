@@ -8,7 +8,6 @@ using Modelo.Auxiliar;
 using Modelo.Servicios;
 using System.Data.SQLite;
 using Modelo.Servicios.ServicioGestorConsultas;
-using Modelo.Servicios.ABCGE;
 using System.Windows.Forms;
 using System.Data.OleDb;
 using Modelo.Factorias;

@@ -1,9 +1,7 @@
 using Modelo.Conversores;
 using Modelo.DAOs.ArticulosDao;
 using Modelo.DAOs.ClientesDao;
-using Modelo.DAOs.ComunDao;
 using Modelo.Entidades;
-using Modelo.Utiles;
 using System;
 using System.Collections.Generic;
 using System.Linq;

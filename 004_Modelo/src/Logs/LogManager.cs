@@ -14,7 +14,11 @@ namespace Modelo.Logs
             ERROR,
             WARNING,
             INFO,
-            DEBUG
+            DEBUG,
+            APPLICATION_ERROR,
+            TEST_ERROR,
+            REQUEST_RESPONSE_LOG,
+            CRM_DELETE_DIREMAILCLI
         }
 
         private static readonly object bloqueo = new object();

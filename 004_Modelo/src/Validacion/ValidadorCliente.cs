@@ -1,5 +1,5 @@
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Servicios.ServicioCamposObligatorios;
 using System;
 using System.Collections.Generic;

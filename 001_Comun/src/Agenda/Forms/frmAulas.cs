@@ -1,7 +1,7 @@
 using Comun.Util;
 using DevExpress.Utils;
 using Modelo.Configuracion;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Servicios.ServicioHistorial;
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,5 @@
 using Comun.Auxiliar;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Logs;
 using System;
 using System.IO;

@@ -2,7 +2,7 @@ using Comun.Auxiliar;
 using Comun.Facturas.Clases;
 using Modelo.Contexto;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using System;
 using System.Windows.Forms;
 

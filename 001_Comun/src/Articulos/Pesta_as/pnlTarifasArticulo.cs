@@ -2,7 +2,7 @@
 
 using Controles.IxraLix;
 using Modelo.Contexto;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using Controles.IxraLix;
 using Modelo.Configuracion.Visualizacion;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Servicios.ServicioCorreo;
 using Controles;
 

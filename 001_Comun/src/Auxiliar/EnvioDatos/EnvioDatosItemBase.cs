@@ -3,7 +3,7 @@ using Modelo.Configuracion.Visualizacion;
 using Modelo.Correo.AuxiliarCorreo;
 using Modelo.Entidades;
 using Modelo.Entidades.KeyManager;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 
 namespace Comun.Auxiliar.Usuarios
 {

@@ -6,7 +6,7 @@ using Controles.IxraLix;
 using DevExpress.XtraTab;
 using Modelo.Contexto;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Windows.Forms;

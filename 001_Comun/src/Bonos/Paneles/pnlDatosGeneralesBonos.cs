@@ -7,7 +7,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using Controles;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 
 namespace Comun.Bonos.Paneles
 {

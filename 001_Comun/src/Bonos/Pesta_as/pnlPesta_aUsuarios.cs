@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Modelo.Entidades;
 using System.Data;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Controles.IxraLix;
 using System.ComponentModel;
 using Controles.Grid;

@@ -11,7 +11,7 @@ using Modelo.FenbeNor.Conexion;
 using Modelo.FenbeNor.Entidades;
 using Modelo.Entidades;
 using Modelo.Entidades.Generic;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Logs;
 
 namespace Comun.BrimeTia.UserControls

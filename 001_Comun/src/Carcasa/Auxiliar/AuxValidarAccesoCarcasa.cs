@@ -1,7 +1,7 @@
 using Modelo.CloudClienteServidor;
 using Modelo.Configuracion;
 using Modelo.Constantes;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Metodos;
 using Modelo.Requests;
 using System;

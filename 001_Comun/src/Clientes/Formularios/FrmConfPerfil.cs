@@ -3,7 +3,7 @@ using Controles.Grid;
 using Controles.IxraLix;
 using Controles.Utilidades;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using System;
 using System.Collections.Generic;
 using System.Data;

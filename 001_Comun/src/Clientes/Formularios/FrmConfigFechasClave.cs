@@ -16,7 +16,7 @@ using Modelo.Entidades;
 using Modelo.Gestor;
 using Modelo.Servicios.ServicioPerso;
 using Modelo.Factorias.Contexto;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using DevExpress.XtraTab;
 using Modelo.Entidades.Generic.UsuX;
 

@@ -7,7 +7,7 @@ using DevExpress.XtraTab;
 using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
 using Modelo.Entidades.PersoPestana;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Servicios.PersoPestana;
 using System;
 using System.Collections.Generic;

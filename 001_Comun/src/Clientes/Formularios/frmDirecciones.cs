@@ -3,7 +3,7 @@ using Controles;
 using Controles.IxraLix;
 using Modelo.Configuracion;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Gestor;
 using Modelo.LOPD.Configuracion;
 using System;

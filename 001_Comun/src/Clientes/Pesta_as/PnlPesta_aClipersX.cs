@@ -5,7 +5,7 @@ using Modelo.CloudClienteServidor;
 using Modelo.Configuracion;
 using Modelo.Contexto;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

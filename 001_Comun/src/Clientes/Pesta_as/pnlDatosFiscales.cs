@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using DevExpress.XtraTab;
 using Modelo.Contexto;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 
 // Esta clase es el container de datos fiscales.
 // 1 - Tabs

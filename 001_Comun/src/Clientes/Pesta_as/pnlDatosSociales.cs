@@ -4,7 +4,7 @@ using Comun.Auxiliar.Disenho;
 using DevExpress.XtraTab;
 using Modelo.Contexto;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 
 namespace Comun.Clientes.Pestañas
 {

@@ -14,7 +14,7 @@ using Controles.IxraLix;
 using Modelo.Contexto;
 using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Servicios;
 using Modelo.Servicios.ServicioBonos;
 using Modelo.Servicios.ServicioComun;

@@ -3,7 +3,7 @@ using Controles;
 using Controles.Grid;
 using Modelo;
 using Modelo.Contexto;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Plantillas;
 using System;
 using System.Collections.Generic;

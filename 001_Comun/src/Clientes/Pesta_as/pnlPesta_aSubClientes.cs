@@ -2,7 +2,7 @@ using Comun.Auxiliar.Disenho;
 using Modelo.Configuracion;
 using Modelo.Contexto;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using System;
 using System.Collections.Generic;
 using System.Data;

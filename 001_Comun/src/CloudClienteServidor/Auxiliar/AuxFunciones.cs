@@ -1,7 +1,7 @@
 using Comun.Auxiliar;
 using Modelo;
 using Modelo.Configuracion;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Logs;
 using ModeloCloudClienteServidor;
 using ModeloCloudClienteServidor.ActualizacionEscritorio;

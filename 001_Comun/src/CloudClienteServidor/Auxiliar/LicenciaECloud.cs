@@ -1,6 +1,6 @@
 using Modelo.Configuracion;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Gestor;
 using System;
 using System.Collections.Generic;

@@ -7,7 +7,7 @@ using Modelo.Contexto;
 using Modelo.Servicios.ServicioComisiones;
 using static Modelo.Servicios.ServicioComisiones.ServicioComisiones;
 using System.Data;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 
 namespace Comun.Comisiones.Paneles
 {

@@ -7,7 +7,7 @@ using Modelo.Configuracion;
 using Modelo.Contexto;
 using Modelo.Dominio.UsuXMLRepository;
 using Modelo.Entidades.Generic.UsuX;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 
 
 namespace Comun.Comisiones.Paneles

@@ -6,7 +6,7 @@ using Controles;
 using Modelo;
 using Modelo.Configuracion.Visualizacion;
 using Modelo.Contexto;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using ModoComisionOpor = Modelo.Servicios.ServicioComisiones.ServicioComisiones.ModoComisionOpor;
 using TipoElementoComision = Modelo.Servicios.ServicioComisiones.ServicioComisiones.TipoElementoComision;
 

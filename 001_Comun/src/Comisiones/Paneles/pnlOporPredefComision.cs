@@ -3,7 +3,7 @@ using Comun.Odontograma;
 using Comun.Odontograma.Auxiliar;
 using Controles.Grid;
 using Modelo.Contexto;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Odontogramas.Auxiliar;
 using Modelo.Servicios.ServicioComisiones;
 using Modelo.Servicios.ServicioHistorial;

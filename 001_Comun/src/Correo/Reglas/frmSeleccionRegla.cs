@@ -1,6 +1,6 @@
 using Comun.Auxiliar;
 using Comun.Correo.Seleccion;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -6,7 +6,7 @@ using Modelo;
 using Modelo.Configuracion;
 using Modelo.Conversores;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Gestor;
 using System;
 using System.Collections.Generic;

@@ -11,7 +11,7 @@ using Modelo.DAOs.Factorias;
 using Modelo.DocSign.Entidades;
 using Modelo.Entidades;
 using Modelo.Enumerados;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Gestor;
 using Modelo.Logs;
 using Modelo.Scanner;

@@ -5,7 +5,7 @@ using Controles.IxraLix;
 using Modelo;
 using Modelo.Conversores;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Logs;
 using Modelo.PDF;
 using System;

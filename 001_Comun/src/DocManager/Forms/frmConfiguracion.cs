@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using Modelo.Entidades;
 using Modelo.Configuracion;
 using Modelo.Servicios.ServicioDocumentos;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.CAdES;
 using Modelo.Conversores;
 using System.IO;

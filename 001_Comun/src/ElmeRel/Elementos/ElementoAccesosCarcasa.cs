@@ -1,6 +1,6 @@
 using Comun.Auxiliar;
 using Modelo.Entidades.Generic.Comun.Carcasa;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Newtonsoft.Json;
 using System.Collections.Generic;
 using System.Data;

@@ -3,7 +3,7 @@ using System.Data;
 using Modelo.Entidades;
 using Modelo.Factorias;
 using Modelo.DAOs.Factorias;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 
 namespace Comun.ElmeRel.Elementos
 {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 
 namespace Comun.ElmeRel.Elementos {
 	public class ElementoCombovaloresUsu : IElementoConfiguracion {

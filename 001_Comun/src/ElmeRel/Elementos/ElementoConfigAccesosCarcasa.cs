@@ -1,7 +1,7 @@
 using Comun.Auxiliar;
 using Modelo.Entidades;
 using Modelo.Entidades.Generic.Comun.Carcasa;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Newtonsoft.Json;
 using System.Collections.Generic;
 using System.Data;

@@ -1,6 +1,6 @@
 using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Servicios.ServicioClientes;
 using System;
 using System.Collections.Generic;

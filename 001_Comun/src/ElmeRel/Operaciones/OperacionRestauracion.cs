@@ -10,7 +10,7 @@ using Modelo.Gestor;
 using Comun.ElmeRel.Clases;
 using Comun.ElmeRel.Clases.Auxiliar;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Comun.Auxiliar;
 using static Modelo.Gestor.GestorContextoSinCache;
 using Comun.ElmeRel.Elementos;

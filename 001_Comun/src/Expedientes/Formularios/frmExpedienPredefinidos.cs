@@ -8,7 +8,7 @@ using Modelo;
 using Modelo.Auxiliar;
 using Modelo.Contexto;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -11,7 +11,7 @@ using Modelo.Configuracion;
 using Modelo.Configuracion.Visualizacion;
 using Modelo.Contexto;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Factorias.Servicios.Auxiliar;
 using Modelo.GestionFormativa;
 using Modelo.Idiomas;

@@ -6,7 +6,7 @@ using Modelo.Configuracion;
 using Modelo.Configuracion.Visualizacion;
 using Modelo.Entidades;
 using Modelo.Factorias;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.GestionFormativa;
 using Modelo.Servicios.ServicioClientes;
 using System;

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using Controles.IxraLix;
 
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Configuracion.Visualizacion;
 using System.Reflection;
 using Modelo.Contexto;

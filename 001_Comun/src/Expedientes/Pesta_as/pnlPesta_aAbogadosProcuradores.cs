@@ -19,7 +19,7 @@ using Modelo.Configuracion;
 using Modelo.Conversores;
 using Modelo.Entidades;
 using Modelo.Contexto;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Comun.Lexnet;
 using Controles.Funciones.Debug;
 using TipoFichero = Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero;

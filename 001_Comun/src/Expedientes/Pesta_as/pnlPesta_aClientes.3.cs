@@ -32,7 +32,7 @@ using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
 using Modelo.Entidades.Generic;
 
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.GestionFormativa;
 using Modelo.Servicios.ServicioClientes;
 using Modelo.Servicios.ServicioExpedientes;

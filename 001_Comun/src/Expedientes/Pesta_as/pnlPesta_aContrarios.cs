@@ -17,7 +17,7 @@ using DevExpress.XtraEditors;
 using Modelo;
 using Modelo.Contexto;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 
 using Modelo.Servicios.ServicioFicheros;
 using Modelo.Servicios.ServicioJuzgados;

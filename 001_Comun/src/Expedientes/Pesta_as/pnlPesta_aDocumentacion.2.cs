@@ -5,7 +5,7 @@ using Controles.IxraLix;
 using Modelo.Conversores;
 using Modelo.Entidades;
 using Modelo.Entidades.Adjuntos;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Utiles;
 using System;
 using System.ComponentModel;

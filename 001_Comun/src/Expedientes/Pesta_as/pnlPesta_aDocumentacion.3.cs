@@ -9,7 +9,7 @@ using Modelo.Configuracion;
 using Modelo.Conversores;
 using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 
 #endregion
 

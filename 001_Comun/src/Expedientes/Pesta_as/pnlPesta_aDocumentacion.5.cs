@@ -5,7 +5,7 @@ using Comun.DocManager;
 using Modelo.Configuracion;
 using Modelo.Conversores;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,6 +1,6 @@
 using Modelo.Contexto;
 using Modelo.Contratos;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;

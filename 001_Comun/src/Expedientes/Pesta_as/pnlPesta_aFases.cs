@@ -4,7 +4,7 @@ using Comun.Properties;
 using Modelo.Contexto;
 using Modelo.Entidades;
 using Modelo.Factorias;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

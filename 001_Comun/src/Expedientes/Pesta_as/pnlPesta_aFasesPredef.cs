@@ -3,7 +3,7 @@ using static Comun.Auxiliar.Disenho;
 using Controles.IxraLix;
 using Modelo.Entidades;
 using Modelo.Factorias;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

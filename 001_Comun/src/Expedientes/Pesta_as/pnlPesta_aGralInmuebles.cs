@@ -3,7 +3,7 @@ using Modelo;
 using Modelo.Configuracion;
 using Modelo.Configuracion.Visualizacion;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using System;
 using System.ComponentModel;
 using System.Drawing;

@@ -5,7 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Controles.Grid;
 using Controles.IxraLix;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Contexto;
 using Comun.Auxiliar;
 using Comun.AppContext;

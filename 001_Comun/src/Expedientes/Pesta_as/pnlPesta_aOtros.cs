@@ -13,7 +13,7 @@ using ICSharpCode.SharpZipLib.Zip;
 using Modelo;
 using Modelo.Entidades;
 using Modelo.Entidades.MetaData;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using DataTable = System.Data.DataTable;
 
 #endregion

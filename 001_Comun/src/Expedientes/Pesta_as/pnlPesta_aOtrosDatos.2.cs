@@ -6,7 +6,7 @@ using NucleoBase.Core;
 using Modelo;
 using Modelo.Entidades;
 using Modelo.Factorias.Repositorios;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Factorias;
 using Modelo.Gestor;
 using System;

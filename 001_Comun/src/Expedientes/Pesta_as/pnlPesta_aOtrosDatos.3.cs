@@ -7,7 +7,7 @@ using Comun.AppContext;
 using Modelo;
 using Modelo.Entidades;
 using Modelo.Gestor;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 
 
 namespace Comun.Expedientes.Pestañas

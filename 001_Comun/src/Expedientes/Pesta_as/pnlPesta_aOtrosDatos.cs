@@ -11,7 +11,7 @@ using Controles.Auxiliar;
 using Controles.Controles;
 using Modelo.Configuracion;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Servicios.ServicioClientes.ServicioClientes;
 
 namespace Comun.Expedientes.Pestañas {

@@ -14,7 +14,7 @@ using Modelo.Contexto;
 
 
 using Controles.IxraLix;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Comun.Juridico;
 using Modelo.Servicios.ServicioUsuario.Impl;
 using Modelo.Servicios.ServicioFicheros.CASESAC;

@@ -18,7 +18,7 @@ using Comun.Vehiculos;
 using Modelo.Configuracion;
 using Modelo.Gestor;
 using Modelo.Servicios.ServicioFicheros;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.DAOs.Factorias;
 using System.Data.SqlClient;
 

@@ -5,7 +5,7 @@ using Controles.Grid;
 using DevExpress.XtraEditors;
 using Modelo.Configuracion.Visualizacion;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Logica.Configuracion.Instalacion.Datos;
 using System;
 using System.Collections.Generic;

@@ -13,7 +13,7 @@ using Comun.Seleccion;
 using Controles.Grid;
 using Modelo.Contexto;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Comun.Clientes;
 using RelacionInterviniente = Modelo.Servicios.ServicioIntervinientes.ServicioIntervinientes.RelacionInterviniente;
 using TipoInterviniente = Modelo.Servicios.ServicioIntervinientes.ServicioIntervinientes.TipoInterviniente;

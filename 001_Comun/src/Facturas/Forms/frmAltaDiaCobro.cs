@@ -1,7 +1,7 @@
 using Comun.AppContext;
 using Comun.Facturas.Pestañas;
 using Controles.IxraLix;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using System;
 using System.Windows.Forms;
 

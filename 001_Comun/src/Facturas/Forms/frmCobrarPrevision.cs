@@ -12,7 +12,7 @@ using Controles.IxraLix;
 using Modelo.Configuracion.Visualizacion;
 using Modelo.Conversores;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using ClaseCuenta = Modelo.Servicios.ServicioFacturacion.ClaseCuenta;
 using PrevcobrosImpagado = Modelo.Servicios.ServicioCobros.ServicioCobros.PrevcobrosImpagado;
 

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using Comun.AppContext;
 using Modelo.Configuracion;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.ServicioContador;
 using Modelo.Servicios.ServicioCobros;
 using Modelo.Servicios.ServicioRemesas;

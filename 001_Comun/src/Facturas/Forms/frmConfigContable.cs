@@ -7,7 +7,7 @@ using Modelo;
 using Modelo.Datos;
 using Modelo.Entidades;
 using Modelo.Factorias;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Interfaces;
 using Modelo.Modelos;
 using Modelo.Servicios.ServicioClientes;

@@ -2,7 +2,7 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraTab;
 using Modelo;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

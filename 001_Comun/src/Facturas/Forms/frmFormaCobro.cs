@@ -9,7 +9,7 @@ using Comun.Mensajes;
 using Modelo;
 using Modelo.Entidades;
 using Modelo.Factorias;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Comun.Impresion;
 using Comun.Seleccion;
 

@@ -3,7 +3,7 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
 using GestorConsultas.Auxiliar;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Gestor.Informes.LibrosFacturacion;
 using System;
 using System.Collections.Generic;

@@ -7,7 +7,7 @@ using Comun.AppContext;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
 using GestorConsultas.Auxiliar;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Gestor.Informes.LibrosFacturacion;
 
 namespace Comun.Facturas.Forms

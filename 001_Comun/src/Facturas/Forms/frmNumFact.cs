@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using Comun.Facturas.Paneles;
 using Modelo.Factorias;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Entidades;
 
 namespace Comun.Facturas.Forms

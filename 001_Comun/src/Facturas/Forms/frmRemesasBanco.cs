@@ -1,7 +1,7 @@
 using Comun.Auxiliar;
 using Controles.IxraLix;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Servicios.ServicioRemesas;
 using System;
 using System.Collections.Generic;

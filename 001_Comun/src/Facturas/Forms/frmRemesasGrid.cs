@@ -4,7 +4,7 @@ using Comun.AppContext;
 using Comun.Auxiliar;
 using Controles.IxraLix;
 using Comun.Properties;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Entidades;
 using Comun.Clientes.Paneles;
 using Modelo.Configuracion.Visualizacion;

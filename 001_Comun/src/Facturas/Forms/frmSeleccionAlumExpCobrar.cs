@@ -6,7 +6,7 @@ using Modelo.Tuplas;
 using Modelo.Contexto;
 using Controles;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Servicios;
 using Modelo.Seguridad.Utilidades;
 using System;

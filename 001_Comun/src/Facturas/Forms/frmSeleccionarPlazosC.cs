@@ -4,7 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Modelo.Contexto;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 
 namespace Comun.Facturas.Forms
 {

@@ -5,7 +5,7 @@ using Modelo.Clases;
 using Modelo.Contexto;
 using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Servicios.ServicioFacturacion;
 using Modelo.Utilidades;
 using System;

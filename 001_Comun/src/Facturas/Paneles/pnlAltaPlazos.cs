@@ -7,7 +7,7 @@ using Controles.Botones;
 using Controles.Grid;
 using Modelo.Entidades;
 using Modelo.Factorias;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo;
 using Controles.IxraLix;
 using Comun.Facturas.Forms;

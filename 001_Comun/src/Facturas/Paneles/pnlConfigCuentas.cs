@@ -9,7 +9,7 @@ using Comun.Cuentas.Auxiliar;
 using Modelo.Utilidades;
 using Modelo.Servicios.ServicioClientes;
 using Modelo.Servicios.ServicioFacturacion;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using static Modelo.Factorias.Servicios.ServicioComun;
 using static Modelo.Factorias.Servicios.ServicioFacturacion;
 using Modelo.Configuracion.Visualizacion;

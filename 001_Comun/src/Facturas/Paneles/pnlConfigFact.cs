@@ -5,7 +5,7 @@ using System.Data;
 using System.Windows.Forms;
 using Controles.Lib.Interfaces;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Configuracion.Instalacion;
 using Comun.Clientes.Formularios;
 using Comun.Historial.Predefinidas;

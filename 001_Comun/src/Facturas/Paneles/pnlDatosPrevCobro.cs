@@ -6,7 +6,7 @@ using Modelo;
 using Modelo.Contexto;
 using Modelo.Entidades;
 using Modelo.Entidades.Generic.UsuX;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Comun.Historial.Auxiliar;
 using System;
 using System.Collections.Generic;

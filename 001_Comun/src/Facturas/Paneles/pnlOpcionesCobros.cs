@@ -2,7 +2,7 @@ using System.Windows.Forms;
 using Comun.Auxiliar;
 using Controles.IxraLix;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 
 namespace Comun.Facturas.Paneles
 {

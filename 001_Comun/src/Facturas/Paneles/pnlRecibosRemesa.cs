@@ -1,6 +1,6 @@
 using Comun.Auxiliar;
 using Controles.Grid;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using Comun.Auxiliar;
 using Comun.AppContext;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Configuracion.Visualizacion;
 using System.Drawing;
 

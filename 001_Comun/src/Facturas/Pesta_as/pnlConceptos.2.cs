@@ -11,7 +11,7 @@ using Modelo.Servicios;
 using Comun.Facturas.Clases;
 using static Comun.Auxiliar.Disenho;
 using Comun.Auxiliar.Datos;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using static Modelo.Servicios.ServicioFacturacion;
 using Comun.Etiquetado;
 using Comun.Properties;

@@ -9,7 +9,7 @@ using Controles.Utilidades;
 using Modelo;
 using Modelo.Contexto;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Gestor;
 using Modelo.Servicios.ServicioConfiguracionLineasPrevisiones;
 using Modelo.Servicios.ServicioConfiguracionPrevisiones;

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using Modelo.Conversores;
 using Modelo.Entidades;
 using Modelo.Servicios;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Factorias;
 using Modelo.Servicios.ServicioFacturacion;
 using Controles;

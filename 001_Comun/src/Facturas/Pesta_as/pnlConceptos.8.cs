@@ -39,7 +39,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Whatsapp;
 using Comun.MenuAux.Opciones;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using System.Security.Cryptography.X509Certificates;
 using Modelo.Auxiliar.Firma;
 using System.Security.Cryptography;

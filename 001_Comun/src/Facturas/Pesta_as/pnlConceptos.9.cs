@@ -3,7 +3,7 @@ using Comun.Facturas.Clases;
 using Comun.Tablas.Conceptos.Views;
 using Comun.Mensajes;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Contexto;
 using Controles.IxraLix;
 using System;

@@ -1,6 +1,6 @@
 using Modelo.Configuracion.Visualizacion;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using System;
 using System.Data;
 using System.Linq;

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using Modelo.AsientoDiario;
 using Modelo.Dietas.Servicios;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Servicios;
 using Modelo.Servicios.ServicioFacturacion;
 using Modelo.Utilidades;

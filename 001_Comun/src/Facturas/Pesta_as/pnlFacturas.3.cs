@@ -37,7 +37,7 @@ using Modelo.Entidades.Plantillas;
 using Modelo.Exceptions;
 using Modelo.Facturas.Clases;
 using Modelo.Factorias;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Gestor;
 using Modelo.Logs;
 using Modelo.MicrosoftGraph.Context;

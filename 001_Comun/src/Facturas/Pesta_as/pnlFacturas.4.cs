@@ -51,7 +51,7 @@ using Modelo.Business;
 using Modelo.Facturacion.EntidadesAuxiliares;
 using Comun.LlamadaTelefono;
 using static Modelo.Servicios.ServicioFacturacion;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Comun.General.Forms;
 using Modelo.Correo.AuxiliarCorreo;
 using Comun.Traspasos.Forms;

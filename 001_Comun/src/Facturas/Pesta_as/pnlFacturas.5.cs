@@ -13,7 +13,7 @@ using Comun.Facturas.Forms;
 using Modelo.Entidades;
 using Modelo.Filtros;
 using Modelo.Entidades.Constantes;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Comun.Clases;
 using Comun.Innovaportal;
 using Word = Microsoft.Office.Interop.Word;

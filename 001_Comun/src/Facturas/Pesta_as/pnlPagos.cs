@@ -17,7 +17,7 @@ using Modelo.Auxiliar;
 using Modelo.Auxiliar.Extensiones;
 using Modelo.Entidades;
 using Modelo.Factorias;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Controles.IxraLix;
 using Controles.Botones;
 

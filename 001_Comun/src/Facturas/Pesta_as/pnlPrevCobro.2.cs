@@ -22,7 +22,7 @@ using Modelo.Configuracion.Visualizacion;
 using Modelo.Conversores;
 using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Servicios;
 using Modelo.Servicios.ServicioFacturacion;
 using ModeloCloudClienteServidor;

@@ -14,7 +14,7 @@ using Comun.Auxiliar;
 using Comun.FichasCliente;
 using static Modelo.Servicios.ServicioClientes.ServicioClientes;
 using Modelo.Servicios.ServicioClientes;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Controles;
 using Controles.IxraLix;
 

@@ -12,7 +12,7 @@ using Controles.IxraLix;
 using Modelo.Configuracion.Visualizacion;
 using Modelo.Contexto;
 using Modelo.DAOs.Factorias;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Logs;
 using tipoCliente = Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente;
 

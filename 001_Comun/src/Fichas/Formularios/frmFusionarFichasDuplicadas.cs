@@ -3,7 +3,7 @@ using Comun.Fichas;
 using Controles.Grid;
 using Controles.IxraLix;
 using Modelo.Contexto;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.LOPD;
 using System;
 using System.Collections.Generic;

@@ -6,7 +6,7 @@ using Comun.Auxiliar;
 using Modelo.Conversores;
 using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Lexnet.AccesoServicios;
 
 namespace Comun.FormacionBonificada.Auxiliar

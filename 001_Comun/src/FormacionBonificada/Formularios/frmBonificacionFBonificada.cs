@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using Modelo;
 using Modelo.BusinessEntities.Base;
 using Modelo.Configuracion.Visualizacion;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 
 namespace Comun.FormacionBonificada.Formularios
 {

@@ -7,7 +7,7 @@ using DevExpress.XtraEditors;
 using Modelo.Configuracion.Visualizacion;
 using Modelo.Entidades;
 using Modelo.Entidades.FormacionBonificada;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

@@ -3,7 +3,7 @@ using Modelo;
 using Modelo.Entidades;
 using Comun.AppContext;
 using Modelo.Factorias.Repositorios;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;

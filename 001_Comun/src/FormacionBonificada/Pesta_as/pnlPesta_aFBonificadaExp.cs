@@ -5,7 +5,7 @@ using Comun.Expedientes.Ficha;
 using Controles.Auxiliar.Extensiones;
 using Modelo;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 
 namespace Comun.FormacionBonificada.Pestañas
 {

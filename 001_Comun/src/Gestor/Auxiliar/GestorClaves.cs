@@ -3,7 +3,7 @@ using Modelo;
 using Modelo.Correo.AuxiliarCorreo;
 using Modelo.Entidades;
 using Modelo.Entidades.KeyManager;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Gestor;
 using Modelo.Servicios;
 using Modelo.Servicios.ServicioClientes;

@@ -22,7 +22,7 @@ using Modelo.Contexto;
 using Modelo.Correo;
 using Modelo.Documentos.Common;
 using Modelo.Documentos.Office;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Logs;
 using Comun.Gestor;
 using static Modelo.Auxiliar.ExportadorExcel;

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using Controles;
 using Controles.Grid;
 using Controles.IxraLix;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 
 namespace Comun.HerramientasChequeo.paneles
 {

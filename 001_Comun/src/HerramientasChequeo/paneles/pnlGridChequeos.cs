@@ -6,7 +6,7 @@ using Comun.ClasesGlobalesCom.Factorias_Com;
 using Controles.Grid;
 using Comun.Clientes.Auxiliar;
 using Modelo.Auxiliar.Factorias.AccesoBD;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Entidades;
 using Comun.Facturas;
 using Comun.ClasesGlobalesCom.Comportamiento.Notificacion;

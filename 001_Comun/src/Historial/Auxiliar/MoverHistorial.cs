@@ -1,6 +1,6 @@
 using Modelo.Entidades;
 using Modelo.Entidades.Generic.UsuX;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Gestor;
 using Modelo.LOPD;
 using static Modelo.Servicios.ServicioClientes.ServicioClientes;

@@ -1,6 +1,6 @@
 using Comun.Auxiliar;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 
 namespace Comun.Historial.Auxiliar
 {

@@ -6,7 +6,7 @@ using Comun.AppContext;
 using Comun.Documentacion;
 using Modelo.Contexto;
 using Modelo.Entidades.Generic.UsuX;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 
 namespace Comun.Historial.CitaOnline {
     /// <summary>

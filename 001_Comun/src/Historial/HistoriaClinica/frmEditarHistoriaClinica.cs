@@ -9,7 +9,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Modelo.Contexto;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Notas;
 
 namespace Comun.Historial.HistoriaClinica

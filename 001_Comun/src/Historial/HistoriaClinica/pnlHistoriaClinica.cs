@@ -18,7 +18,7 @@ using Modelo.Configuracion;
 using Modelo.Contexto;
 using Modelo.Entidades;
 using Modelo.Entidades.Generic.UsuX;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Gestor.Imagenes;
 using Modelo.Gestor.Informes.HistoriaClinica;
 using GestorConsultas.Auxiliar;

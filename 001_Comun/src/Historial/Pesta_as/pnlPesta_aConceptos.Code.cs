@@ -9,7 +9,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using System.Windows.Forms;
 using Comun.Facturas.Clases;
 using ModeloCloudClienteServidor.ClasesAux;

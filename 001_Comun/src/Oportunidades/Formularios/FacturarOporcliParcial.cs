@@ -13,7 +13,7 @@ using Modelo.Conversores;
 using Modelo.Servicios.ServicioFacturacion;
 using Modelo.Contexto;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Controles;
 using Controles.IxraLix;
 using Controles.Grid;

@@ -6,7 +6,7 @@ using Modelo.Classes;
 using Modelo.Configuracion.Maquetacion;
 using Modelo.Entidades;
 using Modelo.Entidades.Generic.UsuX;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using System;
 using System.Collections.Generic;
 using System.Data;

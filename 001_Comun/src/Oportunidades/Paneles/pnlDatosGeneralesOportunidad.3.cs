@@ -6,7 +6,7 @@ using Controles.PopUp;
 using Modelo;
 using static Modelo.Conversores.Colores;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Servicios.ServicioOportunidades;
 using System;
 using System.Collections.Generic;

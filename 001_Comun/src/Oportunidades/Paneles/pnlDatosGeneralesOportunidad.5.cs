@@ -4,7 +4,7 @@ using Modelo.Auxiliar.HistorialCampos;
 using Modelo.Configuracion;
 using Modelo.Conversores;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Gestor;
 using System;
 using System.Linq;

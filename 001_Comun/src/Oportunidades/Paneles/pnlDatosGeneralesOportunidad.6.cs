@@ -4,7 +4,7 @@ using Modelo;
 using Modelo.Configuracion.Visualizacion;
 using Modelo.Conversores;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Servicios.ServicioAnalytics;
 using Modelo.Servicios.ServicioAutomatismo;
 using Modelo.Servicios.ServicioEstadoProceso;

@@ -11,7 +11,7 @@ using Comun.AppContext;
 using Controles;
 using Controles.IxraLix;
 using Comun.Oportunidades.Pestañas;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using static Modelo.Servicios.ServicioOportunidades.ServicioOportunidades;
 using Modelo.Configuracion.Visualizacion;
 using static Modelo.Configuracion.Visualizacion.VisualizacionFichaOportunidad;

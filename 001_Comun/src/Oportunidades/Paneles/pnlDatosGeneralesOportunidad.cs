@@ -9,7 +9,7 @@ using Modelo.Servicios.ServicioOportunidades;
 using System.ComponentModel;
 using System.Drawing;
 using Modelo.Servicios.ServicioPerso;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Configuracion.Visualizacion;
 using Modelo.Contexto;
 using static Modelo.Configuracion.Visualizacion.VisualizacionFichaOportunidad;

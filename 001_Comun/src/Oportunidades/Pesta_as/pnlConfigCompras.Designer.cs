@@ -11,7 +11,7 @@ using Modelo.Serialization;
 using Modelo.Vistas.VistaListas;
 
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Servicios;
 
 using Comun.Utilidades;

@@ -12,7 +12,7 @@ using Modelo.DAOs;
 using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
 using Modelo.Exceptions;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Facturacion;
 using System;
 using System.Collections.Generic;

@@ -35,7 +35,7 @@ using Modelo.Consultas;
 using Modelo.Contexto;
 using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Gestor;
 using Modelo.PlantillasWord.Auxiliar;
 using Modelo.Visibilidad;

@@ -8,7 +8,7 @@ using Modelo.Configuracion.Visualizacion.StyleSensitive;
 using Modelo.Contexto;
 using Modelo.Entidades;
 using Modelo.Etiquetas;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Gestor;
 using System;
 using System.Collections.Generic;

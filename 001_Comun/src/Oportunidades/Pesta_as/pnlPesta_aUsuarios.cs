@@ -3,7 +3,7 @@ using Comun.Instancias.Usuarios;
 using Comun.Usuarios;
 using Controles.Grid;
 using Modelo.DAOs.Factorias;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Tablas;
 using System;
 using System.ComponentModel;

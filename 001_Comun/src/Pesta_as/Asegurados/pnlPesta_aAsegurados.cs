@@ -1,7 +1,7 @@
 using Controles.Grid;
 using Modelo.Configuracion;
 using Modelo.Contexto;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Servicios;
 using System.Data;
 using System.Windows.Forms;

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using Controles;
 
 using Modelo.Conversores;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 
 namespace Comun.Pestañas.PersoCampos
 {

@@ -10,7 +10,7 @@ using Modelo;
 using Modelo.Auxiliar;
 using Modelo.Contexto;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Servicios.Geocoding;
 using Modelo.Servicios.ServicioFicheros;
 using System;

@@ -8,7 +8,7 @@ using Modelo;
 using Modelo.Clases;
 using Modelo.Configuracion;
 using Modelo.Factorias;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Contexto;
 using Modelo.Servicios;
 using Controles.Ventanas;

@@ -9,7 +9,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Comun.ValidarCamposObligatorios;
 using Modelo.Factorias;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Clases.Metodos;
 using Comun.AppContext;
 using Modelo.Entidades;

@@ -11,7 +11,7 @@ using Modelo;
 using static Modelo.Correo.AuxiliarCorreo;
 using Modelo.Entidades;
 using Modelo.Entidades.KeyManager;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Gestor;
 
 namespace Comun.PlantillasCorreo.Auxiliar

@@ -5,7 +5,7 @@ using Comun.Properties;
 using IWshRuntimeLibrary;
 using Modelo;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using QRCoder;
 using plantillaDef = Modelo.Servicios.ServicioPlantillas.ServicioPlantillas.plantillaDef;
 

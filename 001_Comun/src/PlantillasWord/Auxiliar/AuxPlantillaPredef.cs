@@ -2,7 +2,7 @@ using Modelo;
 using Modelo.Configuracion;
 using Modelo.Entidades;
 using Modelo.Entidades.Plantillas;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Plantillas;
 using System;
 

@@ -18,7 +18,7 @@ using System.Linq;
 using System.Web;
 using System.Web.Script.Serialization;
 using System.Windows.Forms;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.PDF;
 using Comun.Auxiliar;
 using CustomActions;

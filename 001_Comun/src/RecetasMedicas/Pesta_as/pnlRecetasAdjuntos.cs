@@ -10,7 +10,7 @@ using Modelo.Entidades;
 
 using Modelo.Entidades.Generic;
 using Modelo.Factorias;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Plantillas;
 using System;
 using System.Collections.Generic;

@@ -9,7 +9,7 @@ using Modelo.Conversores;
 using Modelo.LOPD;
 using Modelo.Contexto;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using System;
 using System.Windows.Forms;
 

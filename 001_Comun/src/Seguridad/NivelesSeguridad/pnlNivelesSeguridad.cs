@@ -8,7 +8,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraReports.Parameters;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Contexto;
 
 namespace Comun.Seguridad.NivelesSeguridad

@@ -6,7 +6,7 @@ using Modelo.Configuracion;
 using Modelo.Conversores;
 using Modelo.Entidades;
 using Modelo.Factorias;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

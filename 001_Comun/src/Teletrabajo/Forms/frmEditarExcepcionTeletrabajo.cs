@@ -1,7 +1,7 @@
 using Comun.Auxiliar;
 using Comun.AppContext;
 using Modelo.Entidades.Generic;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using System;
 using System.Linq;
 using System.Windows.Forms;

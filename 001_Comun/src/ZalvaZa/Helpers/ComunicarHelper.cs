@@ -5,7 +5,7 @@ using System.Linq;
 using System.Management.Instrumentation;
 using Comun.Elementos;
 using Modelo;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Auxiliares;
 using DevExpress.XtraEditors;
 using System.Windows.Forms;

@@ -1,7 +1,7 @@
 using Controles.IxraLix;
 using Modelo;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -2,7 +2,7 @@ using Modelo.Conversores;
 using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
 using Modelo.Factorias;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -2,7 +2,7 @@ using Modelo.DAOs.Interfaces;
 using Modelo.DAOs.Mysql;
 using Modelo.Entidades;
 using Modelo.Factorias;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Gestor;
 using Modelo.InformesPlantilla.Utilidades;
 using Modelo.Informes;

@@ -21,7 +21,7 @@ namespace Modelo.DAOs.AbogadosDao
 		/// </summary>
 		/// <param name="abogados">La entidad de la que se obtendrá los parametros.</param>
 		/// <returns>La lista de parametros.</returns>
-		private List<Parametro> crearParametrosAbogados(Modelo.Entidades.abogados abogados)
+		private List<Parametro> crearParametrosAbogados(Modelo.abogados abogados)
 		{
 			List<Parametro> listaParametros = new List<Parametro>();
 			listaParametros.Add(new Parametro(System.Data.DbType.Int32,"icodabo", abogados.icodabo));
@@ -84,7 +84,7 @@ namespace Modelo.DAOs.AbogadosDao
 		/// <param name="instancia">El nombre de la instancia en el que está configurado el origen de datos</param>
 		/// <param name="numEmpresa">El número de la empresa para el que se desea consultar</param>
 		/// <param name="abogados">La entidad que se quiere crear</param>
-		public int crearAbogados(string instancia, int numEmpresa, Modelo.Entidades.abogados abogados)
+		public int crearAbogados(string instancia, int numEmpresa, Modelo.abogados abogados)
 		{
 			
 			if (abogados.icodabo<1)
@@ -210,7 +210,7 @@ namespace Modelo.DAOs.AbogadosDao
 		/// <param name="instancia">El nombre de la instancia en el que está configurado el origen de datos</param>
 		/// <param name="numEmpresa">El número de la empresa para el que se desea consultar</param>
 		/// <param name="abogados">La entidad que se quiere actualizar</param>
-		public void actualizarAbogados(string instancia, int numEmpresa, Modelo.Entidades.abogados abogados)
+		public void actualizarAbogados(string instancia, int numEmpresa, Modelo.abogados abogados)
 		{
             string sSql =   " UPDATE [abogados] SET  " + 
                             "  " + 
@@ -322,7 +322,7 @@ namespace Modelo.DAOs.AbogadosDao
 
 		#region método GetFromDataRow
         /// <summary>
-        /// Obtiene una entidad <see cref="Modelo.Entidades.abogados"/> a partir de una fila de resultados de la base de datos.
+        /// Obtiene una entidad <see cref="Modelo.abogados"/> a partir de una fila de resultados de la base de datos.
         /// </summary>
         /// <param name="fila">La fila de resultados de la base de datos.</param>
         private abogados getAbogadosFromDataRow(DataRow fila)

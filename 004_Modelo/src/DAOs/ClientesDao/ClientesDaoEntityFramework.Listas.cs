@@ -64,7 +64,7 @@ namespace Modelo.DAOs.ClientesDao
             string columna = trim && tipo == DbType.String ? string.Format("LTRIM(RTRIM(C.{0}))", campo) : "C." + campo;
             object valorBusqueda = trim && valor is string ? ((string)valor).Trim() : valor;
 
-            string sql = " SELECT " + (getAllFields ? "C.*, " + SELECT_CLIENTESEXT : "C.icodcli, C.codigo, C.snombrecli, C.tipobd") +
+            string sql = " SELECT " + (getAllFields ? "C.*, " + SELECT_CLIENTESEXT : "C.icodcli, C.codigo, C.snombrecli, C.tipobd, C.CodSubUSu") +
                " FROM [clientes] C LEFT JOIN [clientesext] CE ON CE.icodcli = C.icodcli " +
                " WHERE " + columna + " = @valor " + getWhereTipo("C.tipobd", tipoCliente);
             List<Parametro> parametros = new List<Parametro>();
@@ -256,7 +256,7 @@ namespace Modelo.DAOs.ClientesDao
             string sql = " SELECT C.icodcli, C.codigo, C.snombrecli, C.snifcli, C.stelefonocli, C.smovilcli, C.email, C.sdomiciliocli, C.spoblacioncli, C.tipobd, C.estadoCli " +
                 (camposAñadidos != null && camposAñadidos.Count > 0 ? ", " + string.Join(", ", camposAñadidos) : "") +
                 " FROM [clientes] C LEFT JOIN [clientesext] CE ON CE.icodcli = C.icodcli " +
-                " WHERE (C.CodSubUSu = @codsubusu OR C.icodcli IN (SELECT icodcli FROM [clitrabajadores] WHERE icodtrabajador = @icodcli)) " +
+                " WHERE (C.CodSubUSu = @codsubusu OR C.icodcli IN (SELECT icodcli FROM [clitrabajadores] WHERE icodclitrabajador = @icodcli)) " +
                 getWhereTipo("C.tipobd", tipoCliente) +
                 (string.IsNullOrEmpty(filtroAdicional) ? "" : " AND " + filtroAdicional) +
                 " ORDER BY C.snombrecli ";
@@ -279,6 +279,147 @@ namespace Modelo.DAOs.ClientesDao
             parametros.Add(new Parametro(DbType.Int32, "icodcli", icodcli));
 
             return Convert.ToInt32(FactoriaConexionSqlServer.ejecutarConsultaValorUnico(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), sql, parametros)) > 0;
+        }
+            public DataTable obtenerEntidadPotencial(string instancia, int numEmpresa, int icodcli_potencial, tipoCliente tipoCliente, List<int> filtroCentros)
+        {
+            return obtenerClientesDeRelacion(instancia, numEmpresa, "entidadespotenciales", "icodcli_potencial", "icodcli_entidad", "R.id", icodcli_potencial, filtroCentros,
+                tipoCliente == tipoCliente.Todos ? null : "C.tipobd = " + (int)tipoCliente);
+        }
+
+        public DataTable obtenerClientesRelacionados(string instancia, int numEmpresa, int icodcli, List<int> filtroCentros, tipoCliente tipoCliente)
+        {
+            string sql = " SELECT R.id, " + CAMPOS_CLIENTE_RELACIONADO +
+                " FROM [cliRelcli] R INNER JOIN [clientes] C ON (C.icodcli = R.icodclirelacionado AND R.icodcliprincipal = @icodcli) " +
+                " OR (C.icodcli = R.icodcliprincipal AND R.icodclirelacionado = @icodcli) " +
+                " WHERE 1=1 " + getWhereTipo("C.tipobd", tipoCliente) +
+                FactoriaDAOs.CentrosDao.getWhereCentros("AND", "C.idcentros", filtroCentros) +
+                " ORDER BY C.snombrecli ";
+            List<Parametro> parametros = new List<Parametro>();
+            parametros.Add(new Parametro(DbType.Int32, "icodcli", icodcli));
+
+            return FactoriaConexionSqlServer.ejecutarConsultaLectura(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), sql, parametros);
+        }
+
+        public DataTable obtenerFichasAsociadasTrabajador(string instancia, int numEmpresa, int icodcli, List<int> filtroCentros, tipoCliente? tipoCliente)
+        {
+            return obtenerClientesDeRelacion(instancia, numEmpresa, "clitrabajadores", "icodclitrabajador", "icodcli", "R.id", icodcli, filtroCentros,
+                tipoCliente.HasValue && tipoCliente.Value != Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Todos ? "C.tipobd = " + (int)tipoCliente.Value : null);
+        }
+
+        public List<gruposconsulta> obtenerGrupos(string instancia, int numEmpresa, tipoCliente tipoCliente)
+        {
+            string sql = " SELECT * FROM [gruposconsulta] WHERE 1=1 " + getWhereTipo("tipobd", tipoCliente) + " ORDER BY padre, codigo ";
+
+            DataTable dt = FactoriaConexionSqlServer.ejecutarConsultaLectura(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), sql);
+
+            return dt.Rows.Cast<DataRow>().Select(fila => getGrupoconsultaFromDataRow(fila)).ToList();
+        }
+            private const string CAMPOS_EMAILER = "c.icodcli, c.codigo, c.snombrecli, c.email, c.tipobd, c.snifcli, c.stelefonocli, c.smovilcli ";
+
+        private static string getCamposFechasAdjuntos(int? origen, bool soloPDF)
+        {
+            if (!origen.HasValue)
+                return "";
+
+            string filtro = " FROM cliadjun C2 WHERE C2.icodcli = c.icodcli AND C2.origen = @origen" + (soloPDF ? " AND C2.imagen LIKE '%.pdf'" : "");
+            return ", (SELECT min(C2.fecha)" + filtro + ") as min, (SELECT max(C2.fecha)" + filtro + ") as max ";
+        }
+
+        private static string getWhereLista(string campo, string prefijoParametro, IList<int> valores, List<Parametro> parametros)
+        {
+            if (valores == null || valores.Count == 0)
+                return "";
+
+            List<string> nombres = new List<string>();
+            for (int i = 0; i < valores.Count; i++)
+            {
+                nombres.Add("@" + prefijoParametro + i);
+                parametros.Add(new Parametro(DbType.Int32, prefijoParametro + i, valores[i]));
+            }
+            return string.Format(" AND {0} IN ({1}) ", campo, string.Join(", ", nombres));
+        }
+
+        private static string getCamposExtra(string alias, List<string> camposExtra)
+        {
+            return camposExtra == null || camposExtra.Count == 0 ? "" : ", " + string.Join(", ", camposExtra.Select(c => alias + "." + c));
+        }
+
+        public DataTable obtenerListaClientesEmailer(string instancia, int numEmpresa, tipoCliente tipoCliente, int? origen, bool soloPDF)
+        {
+            string sql = " SELECT " + CAMPOS_EMAILER + getCamposFechasAdjuntos(origen, soloPDF) +
+                " FROM [clientes] c WHERE 1=1 " + getWhereTipo("c.tipobd", tipoCliente) + " ORDER BY c.snombrecli ";
+            List<Parametro> parametros = new List<Parametro>();
+            parametros.Add(new Parametro(DbType.Int32, "origen", origen));
+
+            return FactoriaConexionSqlServer.ejecutarConsultaLectura(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), sql, parametros);
+        }
+
+        public DataTable obtenerListaClientesEmailer(string instancia, int numEmpresa, List<int> icodclis, int? origen, bool soloPDF)
+        {
+            List<Parametro> parametros = new List<Parametro>();
+            parametros.Add(new Parametro(DbType.Int32, "origen", origen));
+            string sql = " SELECT " + CAMPOS_EMAILER + getCamposFechasAdjuntos(origen, soloPDF) +
+                " FROM [clientes] c WHERE 1=1 " + getWhereLista("c.icodcli", "icodcli", icodclis, parametros) + " ORDER BY c.snombrecli ";
+
+            return FactoriaConexionSqlServer.ejecutarConsultaLectura(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), sql, parametros);
+        }
+
+        public DataTable obtenerListaClientesEmailerMandril(string instancia, int numEmpresa, tipoCliente tipoCliente)
+        {
+            string sql = " SELECT " + CAMPOS_EMAILER + " FROM [clientes] c WHERE c.email IS NOT NULL AND c.email <> '' " + getWhereTipo("c.tipobd", tipoCliente) + " ORDER BY c.snombrecli ";
+
+            return FactoriaConexionSqlServer.ejecutarConsultaLectura(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), sql);
+        }
+
+        public DataTable obtenerListaDireccionesClientesNotificarExpedientesActivado(string instancia, int numEmpresa)
+        {
+            string sql = " SELECT " + CAMPOS_EMAILER + " FROM [clientes] c WHERE c.notificarexpedientes = 1 AND c.email IS NOT NULL AND c.email <> '' ";
+
+            return FactoriaConexionSqlServer.ejecutarConsultaLectura(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), sql);
+        }
+
+        public DataTable obtenerListaEmailer(string instancia, int numEmpresa, List<int> icodclis, List<int> listaRegistros, List<string> camposExtra, string tablaDatos, string campoId, int? origen, bool soloPDF, bool obtenerUsuario)
+        {
+            List<Parametro> parametros = new List<Parametro>();
+            parametros.Add(new Parametro(DbType.Int32, "origen", origen));
+            string sql = " SELECT " + CAMPOS_EMAILER + getCamposExtra("T", camposExtra) + (obtenerUsuario ? ", T.codsubusu " : "") + getCamposFechasAdjuntos(origen, soloPDF) +
+                string.Format(" FROM [{0}] T INNER JOIN [clientes] c ON c.icodcli = T.icodcli WHERE 1=1 ", tablaDatos) +
+                getWhereLista("T." + campoId, "registro", listaRegistros, parametros) +
+                getWhereLista("c.icodcli", "icodcli", icodclis, parametros) +
+                " ORDER BY c.snombrecli ";
+
+            return FactoriaConexionSqlServer.ejecutarConsultaLectura(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), sql, parametros);
+        }
+
+        public DataTable obtenerListaEmailerExpediente(string instancia, int numEmpresa, int inumexp, int iyear, List<int> icodclis, List<string> camposExtra, string tablaDatos, int? origen, bool soloPDF)
+        {
+            List<Parametro> parametros = new List<Parametro>();
+            parametros.Add(new Parametro(DbType.Int32, "origen", origen));
+            parametros.Add(new Parametro(DbType.Int32, "inumexp", inumexp));
+            parametros.Add(new Parametro(DbType.Int32, "iyear", iyear));
+            string sql = " SELECT " + CAMPOS_EMAILER + getCamposExtra("e", camposExtra) + getCamposFechasAdjuntos(origen, soloPDF) +
+                string.Format(" FROM [{0}] R INNER JOIN [clientes] c ON c.icodcli = R.icodcli ", tablaDatos) +
+                " INNER JOIN [expedien] e ON e.inumexp = R.inumexp AND e.iyear = R.iyear " +
+                " WHERE R.inumexp = @inumexp AND R.iyear = @iyear " +
+                getWhereLista("c.icodcli", "icodcli", icodclis, parametros);
+
+            return FactoriaConexionSqlServer.ejecutarConsultaLectura(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), sql, parametros);
+        }
+
+        public DataTable obtenerListaEmailerFacturas(string instancia, int numEmpresa, int numdiario, int orden, int linea, string tipodiario, List<int> icodclis, List<string> camposExtra, string tablaDatos, int? origen, bool soloPDF)
+        {
+            List<Parametro> parametros = new List<Parametro>();
+            parametros.Add(new Parametro(DbType.Int32, "origen", origen));
+            parametros.Add(new Parametro(DbType.Int32, "numdiario", numdiario));
+            parametros.Add(new Parametro(DbType.Int32, "orden", orden));
+            parametros.Add(new Parametro(DbType.Int32, "linea", linea));
+            parametros.Add(new Parametro(DbType.String, "tipodiario", tipodiario));
+            string sql = " SELECT " + CAMPOS_EMAILER + getCamposExtra("F", camposExtra) + getCamposFechasAdjuntos(origen, soloPDF) +
+                string.Format(" FROM [{0}] F INNER JOIN [clientes] c ON c.icodcli = F.icodcli ", tablaDatos) +
+                " WHERE F.numdiario = @numdiario AND F.orden = @orden AND F.linea = @linea AND F.tipodiario = @tipodiario " +
+                getWhereLista("c.icodcli", "icodcli", icodclis, parametros);
+
+            return FactoriaConexionSqlServer.ejecutarConsultaLectura(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), sql, parametros);
         }
     }
 }

@@ -558,5 +558,28 @@ namespace Modelo.DAOs.ClientesResumenDao
             FactoriaConexionSqlServer.ejecutarConsultaEscritura(connectionString, consulta, parametros, QUERY_SECONDS_TIMEOUT);
         }
         #endregion
+
+        public clientesresumen buscarClientesresumen(string instancia, int numEmpresa, int icodcli)
+        {
+            string consulta = "SELECT * FROM clientesresumen WHERE icodcli = @icodcli";
+            List<Parametro> parametros = new List<Parametro>();
+            parametros.Add(new Parametro(DbType.Int32, "icodcli", icodcli));
+
+            DataTable tabla = FactoriaConexionSqlServer.ejecutarConsultaLectura(Configuracion.ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), consulta, parametros);
+            if (tabla.Rows.Count == 0)
+                return null;
+
+            return Modelo.Entidades.Generic.GenericEntityHelper.FromDataRow<clientesresumen>(tabla.Rows[0]);
+        }
+
+        public string buscarClientesResumenCampo(string instancia, int numEmpresa, int icodcli, string campo)
+        {
+            string consulta = "SELECT [" + campo + "] FROM clientesresumen WHERE icodcli = @icodcli";
+            List<Parametro> parametros = new List<Parametro>();
+            parametros.Add(new Parametro(DbType.Int32, "icodcli", icodcli));
+
+            object valor = FactoriaConexionSqlServer.ejecutarConsultaValorUnico(Configuracion.ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), consulta, parametros);
+            return (valor == null || valor is DBNull) ? null : valor.ToString();
+        }
     }
 }

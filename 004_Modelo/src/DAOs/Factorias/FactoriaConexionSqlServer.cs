@@ -193,6 +193,11 @@ namespace Modelo.DAOs.Factorias
             return ejecutarConsultaLectura<T>(conexion, consulta, parametros, columnasClavePrimaria, secondsTimeout);
         }
 
+        public static T ejecutarConsultaLectura<T>(SqlConnection conexion, string consulta, List<Parametro> parametros) where T : DataTable, new()
+        {
+            return ejecutarConsultaLectura<T>(conexion, consulta, parametros, null, -1, false);
+        }
+
         internal static T ejecutarConsultaLectura<T>(SqlConnection conexion, string consulta, List<Parametro> parametros, List<string> columnasClavePrimaria, int secondsTimeout, bool CerrarConexionAlFinalizar = true, int numeroIntento = 0) where T : DataTable, new()
         {
             Stopwatch stopWatch = new Stopwatch();
@@ -271,6 +276,15 @@ namespace Modelo.DAOs.Factorias
         {
             return ejecutarConsultaValorUnico<object>(connectionString, consulta, parametros);
         }
+        /// <summary>
+        /// Devuelve valorPorDefecto cuando la consulta no da valor (sin filas o NULL).
+        /// </summary>
+        public static T ejecutarConsultaValorUnico<T>(string connectionString, string consulta, List<Parametro> parametros, T valorPorDefecto)
+        {
+            object valor = ejecutarConsultaValorUnico<object>(connectionString, consulta, parametros);
+            return isnull(valor) ? valorPorDefecto : (T)valor;
+        }
+
         public static T ejecutarConsultaValorUnico<T>(string connectionString, string consulta, List<Parametro> parametros, int numeroIntento = 0)
         {
             Stopwatch stopWatch = new Stopwatch();
@@ -326,7 +340,7 @@ namespace Modelo.DAOs.Factorias
             }
         }
 
-        public static void ejecutarProcedimientoAlmacenado(string connectionString, string storedProc, List<Parametro> parametros, SqlParameter retorno = null, int numeroIntento = 0)
+        public static void ejecutarProcedimientoAlmacenado(string connectionString, string storedProc, List<Parametro> parametros = null, SqlParameter retorno = null, int numeroIntento = 0)
         {
             Stopwatch stopWatch = new Stopwatch();
             stopWatch.Start();
@@ -395,7 +409,7 @@ namespace Modelo.DAOs.Factorias
             return objeto == null || objeto is DBNull;
         }
 
-        public static DateTime? getNullableDateTime(object objeto)
+        public static DateTime? getNullableDateTime(this object objeto)
         {
             // Direct unboxing casts such as this one need the stored type to match exactly. For
             // example, (double) on a boxed decimal throws, whereas the Convert-based helpers
@@ -403,7 +417,7 @@ namespace Modelo.DAOs.Factorias
             return (!isnull(objeto)) ? (DateTime?)((DateTime)objeto) : null;
         }
 
-        public static int? getNullableInt(object objeto)
+        public static int? getNullableInt(this object objeto)
         {
             // Convert.ToInt32 accepts any convertible value. A decimal 2.5 rounds to 2 under
             // banker's rounding, and a value out of range throws OverflowException.
@@ -411,19 +425,19 @@ namespace Modelo.DAOs.Factorias
 
         }
 
-        public static double? getNullableDouble(object objeto)
+        public static double? getNullableDouble(this object objeto)
         {
             return (!isnull(objeto)) ? (double?)((double)objeto) : null;
 
         }
 
-        public static decimal? getNullableDecimal(object objeto)
+        public static decimal? getNullableDecimal(this object objeto)
         {
             return (!isnull(objeto)) ? (decimal?)Convert.ToDecimal(objeto) : null;
 
         }
 
-        public static short? getNullableShort(object objeto)
+        public static short? getNullableShort(this object objeto)
         {
             return (!isnull(objeto)) ? (short?)Convert.ToInt16(objeto) : null;
 
@@ -435,7 +449,7 @@ namespace Modelo.DAOs.Factorias
 
         }
 
-        public static string getNullableString(object objeto)
+        public static string getNullableString(this object objeto)
         {
             return (!isnull(objeto)) ? (string)objeto : null;
 

@@ -1,9 +1,6 @@
 using Modelo.Configuracion;
 using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
-using Modelo.Entidades.Image;
-using Modelo.PDF2.PlantillasPDF_Estandar;
-using Modelo.Sistema;
 using System;
 using System.Collections.Generic;
 

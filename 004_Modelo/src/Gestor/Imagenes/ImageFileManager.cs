@@ -1,4 +1,3 @@
-using Modelo.Entidades.Image;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,4 +1,3 @@
-using Modelo.Entidades.Image;
 using Microsoft.VisualBasic.FileIO;
 using System;
 using System.Drawing;

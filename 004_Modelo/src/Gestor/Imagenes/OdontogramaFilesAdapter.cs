@@ -3,12 +3,9 @@ using System.Collections.Generic;
 using System.Data;
 using Modelo.DAOs.Factorias;
 using static Modelo.Servicios.ServicioAdjuntos.ServicioAdjuntos;
-using Modelo.Entidades.Image;
 using Modelo.Servicios.ServicioAdjuntos;
 using Modelo.Configuracion;
 using Modelo.Entidades;
-using Modelo.Adjuntos;
-using Modelo.Sistema;
 
 namespace Modelo.Gestor.Imagenes
 {

@@ -1,5 +1,4 @@
 using Modelo.DAOs.Factorias;
-using Modelo.Entidades.Filtros;
 using Modelo.Logs;
 using System;
 using System.Collections.Generic;
@@ -19,7 +18,7 @@ namespace Modelo.Gestor.InformesCuadroMandos
         /// <summary>
         /// Any document type other than HTML is sent as an attachment.
         /// </summary>
-        public bool EsAdjunto { get { return TipoDocumento != Entidades.Generic.TipoEnvioDocumento.HTML; } }
+        public bool EsAdjunto { get { return TipoDocumento != Entidades.Generic.TipoEnvioDocumento.Html; } }
         public Entidades.Generic.TipoEnvioDocumento TipoDocumento { get; set; }
         public Entidades.Generic.TipoEnvio TipoEnvio { get; set; }
         public Entidades.Generic.MedioEnvio MedioEnvio { get; set; }

@@ -295,7 +295,7 @@ namespace Modelo.Servicios.ServicioAdjuntos
                 this.ObligacionesDao.borrarAdjuntosObligacion(instancia, numEmpresa, id);
                 // The properties are removed by the same id that was used to delete the obligation
                 // attachment.
-                ServicioPropiedadesAdjun.eliminarPropiedadesadjunPorOrigen(instancia, numEmpresa, id, 12);
+                Modelo.Factorias.Servicios.ServicioPropiedadesAdjun.eliminarPropiedadesadjunPorOrigen(instancia, numEmpresa, id, 12);
             }
             catch (Exception e)
             {
@@ -321,7 +321,7 @@ namespace Modelo.Servicios.ServicioAdjuntos
                 // changing them leaves properties that can no longer be found or removed.
                 adj.idTablaOrigen = (short)12;
                 adj.tipoRuta = ObtenerConfiguracion.TipoRutaDefecto(instancia);
-                ServicioPropiedadesAdjun.crearPropiedadesadjun(instancia, numEmpresa, adj);
+                Modelo.Factorias.Servicios.ServicioPropiedadesAdjun.crearPropiedadesadjun(instancia, numEmpresa, adj);
                 return adj.id;
             }
             catch (Exception e)
@@ -358,7 +358,7 @@ namespace Modelo.Servicios.ServicioAdjuntos
                 // whatever the caller set, so the update targets the same origin the properties
                 // were created with.
                 documento.idTablaOrigen = (short)12;
-                ServicioPropiedadesAdjun.actualizarPropiedadesadjun(instancia, numEmpresa, documento);
+                Modelo.Factorias.Servicios.ServicioPropiedadesAdjun.actualizarPropiedadesadjun(instancia, numEmpresa, documento);
             }
             catch (Exception e)
             {
@@ -407,7 +407,7 @@ namespace Modelo.Servicios.ServicioAdjuntos
                 // Unlike the obligation update, a caller-supplied origin is kept and 13 is used
                 // only when idTablaOrigen is null.
                 cliVenAdj.idTablaOrigen = cliVenAdj.idTablaOrigen ?? (short)13;
-                ServicioPropiedadesAdjun.actualizarPropiedadesadjun(instancia, numEmpresa, cliVenAdj);
+                Modelo.Factorias.Servicios.ServicioPropiedadesAdjun.actualizarPropiedadesadjun(instancia, numEmpresa, cliVenAdj);
             }
             catch (Exception e)
             {
@@ -517,7 +517,7 @@ namespace Modelo.Servicios.ServicioAdjuntos
                 // from adj itself, tagged with origin 24.
                 adj.idTablaOrigen = (short)24;
                 adj.tipoRuta = ObtenerConfiguracion.TipoRutaDefecto(instancia);
-                ServicioPropiedadesAdjun.crearPropiedadesadjun(instancia, numEmpresa, adj);
+                Modelo.Factorias.Servicios.ServicioPropiedadesAdjun.crearPropiedadesadjun(instancia, numEmpresa, adj);
                 return id;
             }
             catch (Exception e)
@@ -539,7 +539,7 @@ namespace Modelo.Servicios.ServicioAdjuntos
                 // The DAO returns through id the key of the row it deleted. The property record is
                 // then removed by that key under origin 24, the code crearAdjuntoPoder tags it
                 // with.
-                ServicioPropiedadesAdjun.eliminarPropiedadesadjunPorOrigen(instancia, numEmpresa, id, 24);
+                Modelo.Factorias.Servicios.ServicioPropiedadesAdjun.eliminarPropiedadesadjunPorOrigen(instancia, numEmpresa, id, 24);
             }
             catch (System.Management.Instrumentation.InstanceNotFoundException e)
             {
@@ -584,7 +584,7 @@ namespace Modelo.Servicios.ServicioAdjuntos
                 // the default in actualizarDocumentoHistorialExpediente.
                 expedcto.idTablaOrigen = (short)3;
                 expedcto.tipoRuta = ObtenerConfiguracion.TipoRutaDefecto(instancia);
-                ServicioPropiedadesAdjun.crearPropiedadesadjun(instancia, numEmpresa, expedcto);
+                Modelo.Factorias.Servicios.ServicioPropiedadesAdjun.crearPropiedadesadjun(instancia, numEmpresa, expedcto);
                 // Creación de actuación automática
                 new HistorialCampos.ActuaciAutomaticaAux(instancia, numEmpresa, null, expedcto.creadoporcodsubusu ?? 0, HistorialCampos.ActuaciAutomaticaAux.TipoActuaciAuto.CrearAdjuntos)
                     .CrearActuacionAutomatica(expedcto.inumexp, expedcto.iyear, null, null);
@@ -604,7 +604,7 @@ namespace Modelo.Servicios.ServicioAdjuntos
                 this.DocumentosHistorialExpedientesDao.Remove(instancia, numEmpresa, idadjun);
                 // The row is removed before its property record, under origin 3. If Remove throws,
                 // the properties are left untouched.
-                ServicioPropiedadesAdjun.eliminarPropiedadesadjunPorOrigen(instancia, numEmpresa, idadjun, 3);
+                Modelo.Factorias.Servicios.ServicioPropiedadesAdjun.eliminarPropiedadesadjunPorOrigen(instancia, numEmpresa, idadjun, 3);
             }
             catch (System.Management.Instrumentation.InstanceNotFoundException e)
             {
@@ -684,7 +684,7 @@ namespace Modelo.Servicios.ServicioAdjuntos
                 // fecha, and a null origin becomes 3, the code used when the document was created.
                 documento.fechaHora = documento.fechaHora ?? documento.fecha;
                 documento.idTablaOrigen = documento.idTablaOrigen ?? (short)3;
-                ServicioPropiedadesAdjun.actualizarPropiedadesadjun(instancia, numEmpresa, documento);
+                Modelo.Factorias.Servicios.ServicioPropiedadesAdjun.actualizarPropiedadesadjun(instancia, numEmpresa, documento);
             }
             catch (Exception e)
             {
@@ -723,7 +723,7 @@ namespace Modelo.Servicios.ServicioAdjuntos
                 // removes the property record by idadjun.
                 expimage.idTablaOrigen = (short)2;
                 expimage.tipoRuta = ObtenerConfiguracion.TipoRutaDefecto(instancia);
-                ServicioPropiedadesAdjun.crearPropiedadesadjun(instancia, numEmpresa, expimage);
+                Modelo.Factorias.Servicios.ServicioPropiedadesAdjun.crearPropiedadesadjun(instancia, numEmpresa, expimage);
                     // Creación de actuación automática
                 new HistorialCampos.ActuaciAutomaticaAux(instancia, numEmpresa, null, expimage.creadoporcodsubusu ?? 0, HistorialCampos.ActuaciAutomaticaAux.TipoActuaciAuto.CrearAdjuntos)
                     .CrearActuacionAutomatica(expimage.inumexp, expimage.iyear, null, null);
@@ -761,7 +761,7 @@ namespace Modelo.Servicios.ServicioAdjuntos
                 this.AdjuntosHistorialExpedientesDao.Remove(instancia, numEmpresa, idadjun);
                 // The row is removed before its property record, under origin 2. If Remove throws,
                 // the properties are left untouched.
-                ServicioPropiedadesAdjun.eliminarPropiedadesadjunPorOrigen(instancia, numEmpresa, idadjun, 2);
+                Modelo.Factorias.Servicios.ServicioPropiedadesAdjun.eliminarPropiedadesadjunPorOrigen(instancia, numEmpresa, idadjun, 2);
             }
             catch (System.Management.Instrumentation.InstanceNotFoundException e)
             {

@@ -69,7 +69,7 @@ namespace Modelo.Servicios.ServicioAdjuntos
         #region AdjuntosContrarios
         public string obtenerSubdirectorioContrario(string instancia, int numEmpresa, int icodcont)
         {
-            var contrario = ServicioContrarios.buscarContrario(instancia, numEmpresa, icodcont);
+            var contrario = Modelo.Factorias.Servicios.ServicioContrarios.buscarContrario(instancia, numEmpresa, icodcont);
 
             // If the opposing party is not found, an empty name is passed on, so the subdirectory
             // is resolved from "" instead of failing.
@@ -871,7 +871,7 @@ namespace Modelo.Servicios.ServicioAdjuntos
                 // The route type is always taken from the instance default, so whatever the caller
                 // set in tipoRuta is overwritten.
                 adjunto.tipoRuta = ObtenerConfiguracion.TipoRutaDefecto(instancia);
-                ServicioPropiedadesAdjun.crearPropiedadesadjun(instancia, numEmpresa, adjunto);
+                Modelo.Factorias.Servicios.ServicioPropiedadesAdjun.crearPropiedadesadjun(instancia, numEmpresa, adjunto);
                 // The id is read from the entity after Create and after the properties call, not
                 // taken from a Create return value.
                 return adjunto.idAdjun;
@@ -960,7 +960,7 @@ namespace Modelo.Servicios.ServicioAdjuntos
                 // As with banks, the route type always comes from the instance default, not from
                 // the caller.
                 AdjuntosGeneral.tipoRuta = ObtenerConfiguracion.TipoRutaDefecto(instancia);
-                ServicioPropiedadesAdjun.crearPropiedadesadjun(instancia, numEmpresa, AdjuntosGeneral);
+                Modelo.Factorias.Servicios.ServicioPropiedadesAdjun.crearPropiedadesadjun(instancia, numEmpresa, AdjuntosGeneral);
                 return idAdjunto;
             }
             catch (Exception e)
@@ -982,7 +982,7 @@ namespace Modelo.Servicios.ServicioAdjuntos
                 // record that belongs to this general attachment.
                 AdjuntosGeneral.idTablaOrigen = (short)ETablasOrigenPropiedadesAdjun.AdjuGeneral;
                 //Vincular propiedades del adjunto al adjunto
-                ServicioPropiedadesAdjun.actualizarPropiedadesadjun(instancia, numEmpresa, AdjuntosGeneral);
+                Modelo.Factorias.Servicios.ServicioPropiedadesAdjun.actualizarPropiedadesadjun(instancia, numEmpresa, AdjuntosGeneral);
             }
             catch (Exception e)
             {
@@ -1004,7 +1004,7 @@ namespace Modelo.Servicios.ServicioAdjuntos
                 AdjuntosDao.eliminarAdjuntosgeneral(instancia, numEmpresa, id);
                 // Properties are looked up by id together with the AdjuGeneral origin, because the
                 // same id may belong to attachments in other origin tables.
-                ServicioPropiedadesAdjun.eliminarPropiedadesadjunPorOrigen(instancia, numEmpresa,
+                Modelo.Factorias.Servicios.ServicioPropiedadesAdjun.eliminarPropiedadesadjunPorOrigen(instancia, numEmpresa,
                         id, (short)ETablasOrigenPropiedadesAdjun.AdjuGeneral);
 
             }

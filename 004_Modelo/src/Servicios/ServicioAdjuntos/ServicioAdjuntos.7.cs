@@ -49,9 +49,7 @@ using Newtonsoft.Json;
 using Org.BouncyCastle.Utilities;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using static Modelo.DResources.Enumerados.EnumList;
 using static Modelo.Servicios.ServicioAdjuntos.ServicioAdjuntos;
-using static Modelo.Servicios.ServicioAdjuntos.ServicioAdjuntosBase;
 
 namespace Modelo.Servicios.ServicioAdjuntos
 {

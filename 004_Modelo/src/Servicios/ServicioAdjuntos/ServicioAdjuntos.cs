@@ -111,7 +111,7 @@ namespace Modelo.Servicios.ServicioAdjuntos
 						break;
 					case TipoFichero.Poderes:
 						{
-							adjuntos = ServicioPoderes.obtenerAdjuntosPoder(instancia, numEmpresa, icod);
+							adjuntos = Modelo.Factorias.Servicios.ServicioPoderes.obtenerAdjuntosPoder(instancia, numEmpresa, icod);
 						}
 						break;
 					case TipoFichero.Organismo:
@@ -338,13 +338,13 @@ namespace Modelo.Servicios.ServicioAdjuntos
 				// These two fields are set only after Create. They are not part of the attachment
 				// row itself; they tell the properties record which table it comes from and which
 				// path type to use.
-				cliadjun.idTablaOrigen = (short)ServicioPropiedadesAdjun.OrigenAdjuntoIni.AdjuntosClientes;
+				cliadjun.idTablaOrigen = (short)ServicioPropiedadesAdjun.ServicioPropiedadesAdjun.OrigenAdjuntoIni.AdjuntosClientes;
 				cliadjun.tipoRuta = ObtenerConfiguracion.TipoRutaDefecto(instancia);
 
 				// The properties record is written after the attachment row and in a separate
 				// call. If it fails, the attachment row stays created and the caller still gets
 				// the exception.
-				ServicioPropiedadesAdjun.crearPropiedadesadjun(instancia, numEmpresa, cliadjun);
+				Modelo.Factorias.Servicios.ServicioPropiedadesAdjun.crearPropiedadesadjun(instancia, numEmpresa, cliadjun);
 
 				// Records the automatic "files added" history entry for the client. When
 				// codsubusuor is null, 0 is passed as the author.
@@ -520,11 +520,11 @@ namespace Modelo.Servicios.ServicioAdjuntos
 				AdjuntosClientesDao.actualizarAdjuntosClientes(instancia, numEmpresa, documento, nuevaFecha);
 				// Keeps any origin table already set on the document and falls back to client
 				// attachments only when it is null.
-				documento.idTablaOrigen = (short?)documento.idTablaOrigen ?? (short)ServicioPropiedadesAdjun.OrigenAdjuntoIni.AdjuntosClientes;
+				documento.idTablaOrigen = (short?)documento.idTablaOrigen ?? (short)ServicioPropiedadesAdjun.ServicioPropiedadesAdjun.OrigenAdjuntoIni.AdjuntosClientes;
 				// A null fechaHora falls back to the attachment date, so the properties update
 				// always gets a timestamp.
 				documento.fechaHora = documento.fechaHora ?? documento.fecha;
-				ServicioPropiedadesAdjun.actualizarPropiedadesadjun(instancia, numEmpresa, documento);
+				Modelo.Factorias.Servicios.ServicioPropiedadesAdjun.actualizarPropiedadesadjun(instancia, numEmpresa, documento);
 
 			}
 			catch (Exception ex)
@@ -654,10 +654,10 @@ namespace Modelo.Servicios.ServicioAdjuntos
 
 				registrosafectados = DocumentosHistorialClientesDao.Create(instancia, numEmpresa, clidcto);
 
-				clidcto.idTablaOrigen = (short)ServicioPropiedadesAdjun.OrigenAdjuntoIni.DocumentosHistorialClientes;
+				clidcto.idTablaOrigen = (short)ServicioPropiedadesAdjun.ServicioPropiedadesAdjun.OrigenAdjuntoIni.DocumentosHistorialClientes;
 				clidcto.tipoRuta = ObtenerConfiguracion.TipoRutaDefecto(instancia);
 
-				ServicioPropiedadesAdjun.crearPropiedadesadjun(instancia, numEmpresa, clidcto);
+				Modelo.Factorias.Servicios.ServicioPropiedadesAdjun.crearPropiedadesadjun(instancia, numEmpresa, clidcto);
 
 				// The creator code is cast to nullable so that ?? can fall back to 0 when no
 				// creator is set. The history entry is then recorded for that client.
@@ -683,7 +683,7 @@ namespace Modelo.Servicios.ServicioAdjuntos
 				// properties step fails, the document is already gone.
 				DocumentosHistorialClientesDao.Remove(instancia, numEmpresa, idadjun);
 
-				ServicioPropiedadesAdjun.eliminarPropiedadesadjunPorOrigen(instancia, numEmpresa, idadjun, (short)ServicioPropiedadesAdjun.OrigenAdjuntoIni.DocumentosHistorialClientes);
+				Modelo.Factorias.Servicios.ServicioPropiedadesAdjun.eliminarPropiedadesadjunPorOrigen(instancia, numEmpresa, idadjun, (short)ServicioPropiedadesAdjun.ServicioPropiedadesAdjun.OrigenAdjuntoIni.DocumentosHistorialClientes);
 			}
 			catch (System.Management.Instrumentation.InstanceNotFoundException ex)
 			{
@@ -760,9 +760,9 @@ namespace Modelo.Servicios.ServicioAdjuntos
 				documento.fechaHora = documento.fechaHora ?? documento.fecha;
 				// The origin is always forced to client history documents here, unlike the client
 				// attachment update, which keeps an existing value.
-				documento.idTablaOrigen = (short)ServicioPropiedadesAdjun.OrigenAdjuntoIni.DocumentosHistorialClientes;
+				documento.idTablaOrigen = (short)ServicioPropiedadesAdjun.ServicioPropiedadesAdjun.OrigenAdjuntoIni.DocumentosHistorialClientes;
 
-				ServicioPropiedadesAdjun.actualizarPropiedadesadjun(instancia, numEmpresa, documento);
+				Modelo.Factorias.Servicios.ServicioPropiedadesAdjun.actualizarPropiedadesadjun(instancia, numEmpresa, documento);
 
 			}
 			catch (Exception ex)
@@ -782,10 +782,10 @@ namespace Modelo.Servicios.ServicioAdjuntos
 				// failure is reported to the caller only as "Fallo al importar archivo".
 				int registrosafectados = AdjuntosHistorialClientesDao.Create(instancia, numEmpresa, cliimage);
 
-				cliimage.idTablaOrigen = (short)ServicioPropiedadesAdjun.OrigenAdjuntoIni.AdjuntosHistorialClientes;
+				cliimage.idTablaOrigen = (short)ServicioPropiedadesAdjun.ServicioPropiedadesAdjun.OrigenAdjuntoIni.AdjuntosHistorialClientes;
 				cliimage.tipoRuta = ObtenerConfiguracion.TipoRutaDefecto(instancia);
 
-				ServicioPropiedadesAdjun.crearPropiedadesadjun(instancia, numEmpresa, cliimage);
+				Modelo.Factorias.Servicios.ServicioPropiedadesAdjun.crearPropiedadesadjun(instancia, numEmpresa, cliimage);
 
 				var actHistorialAuxContacto = new ActuaciAutomaticaAux(instancia, numEmpresa, null, (int?)cliimage.creadoporcodsubusu ?? 0, ActuaciAutomaticaAux.TipoActuaciAuto.CrearAdjuntos);
 				actHistorialAuxContacto.CrearActuacionAutomatica(cliimage.icodcli);

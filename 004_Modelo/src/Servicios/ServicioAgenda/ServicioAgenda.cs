@@ -40,7 +40,7 @@ namespace Modelo.Servicios.ServicioAgenda
         /// <returns>Devuelve la hora donde arranca el horario laboral para las alarmas</returns>
         public DateTime getHorarioLaboralDefaultIni(String instancia, int numEmpresa)
         {
-            ConfigValores configValores = ServicioConfigValores.
+            ConfigValores configValores = Modelo.Factorias.Servicios.ServicioConfigValores.
                 buscarConfigValores(instancia, numEmpresa, "horainiofic");
             return Fechas.ObtenerHoraEnDateTime(configValores?.valor) ?? Fechas.fechaCeroDelphi.AddHours(8);
         }
@@ -55,7 +55,7 @@ namespace Modelo.Servicios.ServicioAgenda
         /// <returns>Devuelve la hora donde finaliza el horario laboral para las alarmas</returns>
         public DateTime getHorarioLaboralDefaultFin(String instancia, int numEmpresa)
         {
-            ConfigValores configValores = ServicioConfigValores.
+            ConfigValores configValores = Modelo.Factorias.Servicios.ServicioConfigValores.
                 buscarConfigValores(instancia, numEmpresa, "horafinofic");
             return Fechas.ObtenerHoraEnDateTime(configValores?.valor) ?? Fechas.fechaCeroDelphi.AddHours(20);
         }
@@ -2181,7 +2181,7 @@ namespace Modelo.Servicios.ServicioAgenda
            String notas, String asunto, int? indiceAlarma, Boolean privada, decimal? backcolor, DateTime? LastModifiedOffice, string officeID, string officeLoc)
         {
             segcli nuevaActuacion = new segcli();
-            int? codcli = ServicioUsuarios.obtenerIcodCliDeTrabajadorDelUsuario(instancia, numEmpresa, codUsuario);
+            int? codcli = Modelo.Factorias.Servicios.ServicioUsuarios.obtenerIcodCliDeTrabajadorDelUsuario(instancia, numEmpresa, codUsuario);
 
             if (codcli == null) return -1;
 
@@ -2212,7 +2212,7 @@ namespace Modelo.Servicios.ServicioAgenda
     String notas, String asunto, String ubicacion, int indiceAlarma, Boolean privada, decimal? backcolor, GoogleCalendarEventInfo info)
         {
             segcli nuevaActuacion = new segcli();
-            int? codcli = ServicioUsuarios.obtenerIcodCliDeTrabajadorDelUsuario(instancia, numEmpresa, codUsuario);
+            int? codcli = Modelo.Factorias.Servicios.ServicioUsuarios.obtenerIcodCliDeTrabajadorDelUsuario(instancia, numEmpresa, codUsuario);
 
             if (codcli == null) return -1;
 

@@ -1,3 +1,9 @@
+using Modelo.DAOs.AseguradosDao;
+using Modelo.Entidades;
+using Modelo.Factorias;
+using Modelo.Logs;
+using System;
+
 namespace Modelo.Servicios.ServicioAsegurados
 {
     /// <summary>
@@ -5,5 +11,45 @@ namespace Modelo.Servicios.ServicioAsegurados
     /// </summary>
     public class ServicioAsegurados
     {
+        AseguradosDaoSqlServer AseguradosDao = FactoriaDAOs.AseguradosDAO;
+
+        public int crearAsegurados(string instancia, int numEmpresa, Asegurados asegurado)
+        {
+            try
+            {
+                return AseguradosDao.crearAsegurados(instancia, numEmpresa, asegurado);
+            }
+            catch (Exception ex)
+            {
+                LogManager.RecordMessage(ex.ToString(), LogManager.MessageType.ERROR);
+                throw new Exception("Error al crear asegurado");
+            }
+        }
+
+        public void actualizarAsegurados(string instancia, int numEmpresa, Asegurados asegurado)
+        {
+            try
+            {
+                AseguradosDao.actualizarAsegurados(instancia, numEmpresa, asegurado);
+            }
+            catch (Exception ex)
+            {
+                LogManager.RecordMessage(ex.ToString(), LogManager.MessageType.ERROR);
+                throw new Exception("Error al actualizar asegurado");
+            }
+        }
+
+        public Asegurados buscarAsegurados(string instancia, int numEmpresa, int id)
+        {
+            try
+            {
+                return AseguradosDao.buscarAsegurados(instancia, numEmpresa, id);
+            }
+            catch (Exception ex)
+            {
+                LogManager.RecordMessage(ex.ToString(), LogManager.MessageType.ERROR);
+                throw new Exception("Error al buscar asegurado");
+            }
+        }
     }
 }

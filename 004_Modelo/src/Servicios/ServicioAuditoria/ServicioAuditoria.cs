@@ -34,7 +34,7 @@ namespace Modelo.Servicios.ServicioAuditoria
         /// </summary>
         public bool GestionDeLogsActivada(string instancia, int numEmpresa)
         {
-            var configVisualizacion = ServicioComun.buscarConfigVisualizacionPorNombreCampo(instancia, numEmpresa, "bVerGestionLogs");
+            var configVisualizacion = Modelo.Factorias.Servicios.ServicioComun.buscarConfigVisualizacionPorNombreCampo(instancia, numEmpresa, "bVerGestionLogs");
 
             if (configVisualizacion != null)
             {

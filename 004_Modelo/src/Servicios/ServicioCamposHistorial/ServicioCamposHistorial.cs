@@ -1,3 +1,11 @@
+using Modelo.Configuracion;
+using Modelo.DAOs;
+using Modelo.DAOs.Factorias;
+using Modelo.Entidades.Generic;
+using System.Collections.Generic;
+using System.Data;
+using static Modelo.Configuracion.Visualizacion;
+
 namespace Modelo.Servicios.ServicioCamposHistorial
 {
     /// <summary>
@@ -5,5 +13,11 @@ namespace Modelo.Servicios.ServicioCamposHistorial
     /// </summary>
     public class ServicioCamposHistorial
     {
+        public List<camposHistorial> ObtenerCamposHistorial(string instancia, int numEmpresa, IdPaneles idPanel)
+        {
+            SqlFilter filtro = new SqlFilter(OperadorLogico.AND);
+            filtro.Add("idPanel", TipoComparacion.EQ, (int)idPanel, DbType.Int32);
+            return GenericDao.GetList<camposHistorial>(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), filtro);
+        }
     }
 }

@@ -143,6 +143,16 @@ namespace Modelo.Servicios.ServicioClientes {
             TerceraEdad = 12
         }
 
+        public tipoCliente obtenerTipoCliente(clientes cliente)
+        {
+            return (tipoCliente)cliente.tipobd;
+        }
+
+        public tipoCliente obtenerTipoCliente(string instancia, int numEmpresa, int icodcli)
+        {
+            return obtenerTipoCliente(buscarCliente(instancia, numEmpresa, icodcli));
+        }
+
        
         #region Tarifas trabajador
 
@@ -203,8 +213,8 @@ namespace Modelo.Servicios.ServicioClientes {
         /// </summary>
         public decimal? obtenerTarifaTipoExpedienteDeUsuario(string instancia, int numEmpresa, int inumexp, int iyear, int icodtrabajador) {
             try {
-                int? icodcli = ServicioUsuarios.obtenerIcodCliDeTrabajadorDelUsuario(instancia, numEmpresa, icodtrabajador);
-                int? idTipoExp = ServicioExpedientes.obtenerIdTipoExpedeinte(instancia, numEmpresa, iyear, inumexp);
+                int? icodcli = Modelo.Factorias.Servicios.ServicioUsuarios.obtenerIcodCliDeTrabajadorDelUsuario(instancia, numEmpresa, icodtrabajador);
+                int? idTipoExp = Modelo.Factorias.Servicios.ServicioExpedientes.obtenerIdTipoExpedeinte(instancia, numEmpresa, iyear, inumexp);
                 // The null fallbacks here let the lookup go ahead instead of failing when either
                 // id cannot be resolved.
                 return ClientesDao.obtenerTarifaTipoExpedienteDeUsuario(instancia, numEmpresa, icodcli ?? -1, idTipoExp ?? 0);
@@ -569,7 +579,7 @@ namespace Modelo.Servicios.ServicioClientes {
                 tabla2 = tabla1.Clone();
                 DataRow filaDescriptionTarifaGeneral = null;
                 foreach (DataRow fila in tabla1.Rows) {
-                    if (ServicioComun.buscarCombovalores(instancia, Convert.ToInt32(fila["idtipoTarifa"])) != null) {
+                    if (Modelo.Factorias.Servicios.ServicioComun.buscarCombovalores(instancia, Convert.ToInt32(fila["idtipoTarifa"])) != null) {
                         // If several rows match "tarifa general", only the last one is remembered
                         // and moved to the top. The earlier ones stay where they were.
                         if (Convert.ToString(fila["sdescripcion"]).ToLower() == "tarifa general")
@@ -603,7 +613,7 @@ namespace Modelo.Servicios.ServicioClientes {
         /// </summary>
         public decimal ObtenerTarifaCosteTrabajador(string instancia, int numEmpresa, int icodcli, string descripcionTipoTarifaCoste) {
             try {
-                combovalores combo = ServicioComun.buscarCombovalores(instancia, "TipoTarifaCoste", "TipoTarifaCoste", descripcionTipoTarifaCoste);
+                combovalores combo = Modelo.Factorias.Servicios.ServicioComun.buscarCombovalores(instancia, "TipoTarifaCoste", "TipoTarifaCoste", descripcionTipoTarifaCoste);
                 if (combo != null) {
                     DataTable tabla1 = new DataTable();
                     tabla1 = ClientesDao.ObtenerTarifasCosteTrabajador(instancia, numEmpresa, icodcli, combo.id);
@@ -645,7 +655,7 @@ namespace Modelo.Servicios.ServicioClientes {
                     if(int.TryParse(tabla1.Rows[0]["idTipoTarifa"].ToString(), out idComboValores)) // Se comprueba que el tipo de tarifa coste existe
                     {
 
-                        combovalores combo = ServicioComun.buscarCombovalores(instancia, idComboValores);
+                        combovalores combo = Modelo.Factorias.Servicios.ServicioComun.buscarCombovalores(instancia, idComboValores);
                         if (combo != null) {
                             decimal tarifaCoste = 0;
                             if (decimal.TryParse(tabla1.Rows[0]["tarifa"].ToString(), out tarifaCoste))

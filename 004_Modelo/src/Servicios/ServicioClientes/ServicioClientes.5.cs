@@ -10,7 +10,6 @@ using System.Data;
 using System.Management.Instrumentation;
 using Modelo.Configuracion;
 using static Modelo.Factorias.Servicios;
-using Modelo.Gestores;
 using MySql.Data.MySqlClient;
 using Newtonsoft.Json.Linq;
 using System;

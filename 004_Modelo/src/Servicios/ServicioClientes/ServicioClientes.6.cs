@@ -3,12 +3,10 @@ using System.Collections.Generic;
 using System.Data;
 using System.Management.Instrumentation;
 using System.Data.OleDb;
-using Modelo.Factorias.Repositorios;
 using Modelo.Configuracion;
 using Modelo.Logs;
 using System;
 using System.Linq;
-using Modelo.Factorias.DatasetMatriculacion;
 
 namespace Modelo.Servicios.ServicioClientes
 {

@@ -11,8 +11,6 @@ using Modelo.DAOs.ClientesDao;
 using Modelo.DAOs.ObligacionesDao;
 using Modelo.DAOs.VencimientosDao;
 using Modelo.DAOs.BusquedaDao;
-using Modelo.Values;
-using Modelo.Factorias.DAOs;
 using static Modelo.Factorias.Servicios;
 
 namespace Modelo.Servicios.ServicioClientes {
@@ -564,8 +562,8 @@ namespace Modelo.Servicios.ServicioClientes {
 					horario.idia = dia;
 					// Defaults are read per company on each call, so a change in the agenda
 					// configuration affects schedules that are not stored.
-					horario.horaini1 = ServicioAgenda.getHorarioLaboralDefaultIni(instancia, numEmpresa);
-					horario.horafin1 = ServicioAgenda.getHorarioLaboralDefaultFin(instancia, numEmpresa);
+					horario.horaini1 = Modelo.Factorias.Servicios.ServicioAgenda.getHorarioLaboralDefaultIni(instancia, numEmpresa);
+					horario.horafin1 = Modelo.Factorias.Servicios.ServicioAgenda.getHorarioLaboralDefaultFin(instancia, numEmpresa);
 				}
 				return horario;
 			}
@@ -588,8 +586,8 @@ namespace Modelo.Servicios.ServicioClientes {
 
 						horario.icodcli = icodcli;
 						horario.idia = i;
-						horario.horaini1 = ServicioAgenda.getHorarioLaboralDefaultIni(instancia, numEmpresa);
-						horario.horafin1 = ServicioAgenda.getHorarioLaboralDefaultFin(instancia, numEmpresa);
+						horario.horaini1 = Modelo.Factorias.Servicios.ServicioAgenda.getHorarioLaboralDefaultIni(instancia, numEmpresa);
+						horario.horafin1 = Modelo.Factorias.Servicios.ServicioAgenda.getHorarioLaboralDefaultFin(instancia, numEmpresa);
 					}
 					horarios.Add(horario);
 				}

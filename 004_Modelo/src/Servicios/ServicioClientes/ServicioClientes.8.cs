@@ -7,21 +7,14 @@ using Modelo.Factorias;
 using Modelo.Configuracion;
 using System.Linq;
 using Modelo.Entidades;
-using Modelo.DTO;
 
 using Modelo.Logs;
 
 
 using Microsoft.Graph;
-using Modelo.TextosPLetras;
 
-using Modelo.DAOs.Texts;
-using Modelo.Utilidades;
-using Modelo.ImportExport;
 
 using Modelo.DAOs.ClientesDao;
-using Modelo.DAOs.CitasDao;
-using Modelo.Manager;
 
 
 

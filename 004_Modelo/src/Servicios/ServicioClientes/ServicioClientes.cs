@@ -8,10 +8,8 @@ using System.Reflection;
 using System.Web.UI.WebControls;
 using Modelo.DAOs;
 using Modelo.DAOs.ClientesDao;
-using Modelo.DAOs.ComunDao;
 using Modelo.Entidades;
 using Modelo.Servicios.ServicioContactos;
-using Modelo.Utiles;
 using Modelo.Conversores;
 using Modelo.Entidades.KeyManager;
 using static Modelo.Factorias.Servicios;
@@ -731,7 +729,7 @@ namespace Modelo.Servicios.ServicioClientes
                 if (icodcli != null)
                     return (int)icodcli;
 
-                cliecont contrario = ServicioContrarios.buscarContrario(instancia, numEmpresa, icodclicon);
+                cliecont contrario = Modelo.Factorias.Servicios.ServicioContrarios.buscarContrario(instancia, numEmpresa, icodclicon);
                 clientes cliente = new clientes();
                 // TIPO_CLIENTE_CONTRARIO (9999) is stored directly in tipobd. None of the switches
                 // in this class map it, so the conversion methods send it to their default branch.

@@ -1,4 +1,4 @@
-using static Modelo.Factorias.FactoriaDAOs;
+using Modelo.Factorias;
 using System;
 
 namespace Modelo.Servicios.ServicioClipers3Segcli

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using Modelo.Entidades;
 using Modelo.Conversores;
-using Modelo.Exceptions;
 using Modelo.Servicios.ServicioMovimientosStock;
-using Modelo.Comunes;
 using Modelo.Factorias;
 using Modelo.Properties;
 using Modelo.Servicios.ServicioContabilidad;
@@ -14,18 +12,14 @@ using DevExpress.XtraReports.UI;
 using DevExpress.Pdf;
 using System.Windows.Forms;
 using Modelo.Logs;
-using Modelo.Detectores;
 using Modelo.Servicios.ServicioClientes;
 using Modelo.Servicios.ServicioExpedientes;
 using Modelo.Servicios.ServicioComun;
 using Modelo.Servicios.ServicioOperador;
-using Modelo.Metadatos;
 using Modelo.DAOs.CobrosDao;
 using Modelo.Servicios.ServicioCentros;
 using Modelo.Servicios.ServicioRecibos;
 using Microsoft.Office.Interop.Word;
-using Modelo.Propiedades;
-using Modelo.Extensions;
 using Modelo.Servicios.ServicioFacturacion;
 
 namespace Modelo.Servicios.ServicioCobros

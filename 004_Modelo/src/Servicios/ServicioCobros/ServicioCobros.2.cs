@@ -1,9 +1,7 @@
 using Modelo.Entidades;
-using Modelo.Entidades.Contabilidad;
 using System;
 using System.Collections.Generic;
 using System.Transactions;
-using Modelo.Utils;
 using System.Data;
 using Modelo.Logs;
 using static Modelo.Factorias.Servicios;
@@ -19,7 +17,7 @@ namespace Modelo.Servicios.ServicioCobros
         public void EliminarPrevisionesCobroPendientesAlumno(string instancia, int numEmpresa, int idAlumno)
         {
             // First, the previsiones linked to each of the student's case lines are deleted.
-            List<expalumnos> expsAlum = ServicioExpedientes.BuscarExpalumnosPorAlumno(instancia, numEmpresa, idAlumno);
+            List<expalumnos> expsAlum = Modelo.Factorias.Servicios.ServicioExpedientes.BuscarExpalumnosPorAlumno(instancia, numEmpresa, idAlumno);
 
             foreach (var expAlum in expsAlum)
             {
@@ -148,13 +146,13 @@ namespace Modelo.Servicios.ServicioCobros
                 {
                     // The receipt follows the payment method. Receipt-type methods create or
                     // update the receipt, and any other method removes an existing one.
-                    if (ServicioFacturacion.EsFormaCobroRecibo(prevision.formapago))
+                    if (Modelo.Factorias.Servicios.ServicioFacturacion.EsFormaCobroRecibo(prevision.formapago))
                     {
-                        ServicioRecibos.actualizarReciboDePrevision(instancia, numEmpresa, recibo, prevision, true);
+                        Modelo.Factorias.Servicios.ServicioRecibos.actualizarReciboDePrevision(instancia, numEmpresa, recibo, prevision, true);
                     }
                     else
                     {
-                        ServicioRecibos.eliminarReciboDePrevision(instancia, numEmpresa, prevision.id);
+                        Modelo.Factorias.Servicios.ServicioRecibos.eliminarReciboDePrevision(instancia, numEmpresa, prevision.id);
                     }
                 }
 
@@ -275,7 +273,7 @@ namespace Modelo.Servicios.ServicioCobros
             // same method.
             if (idFormApeNewSelected == idFormApeOldSelected)
                 return false;
-            else if (ServicioFacturacion.EsFormaCobroRecibo(idFormApeOldSelected) && ServicioRemesas.buscarLineremeDePrevcobro(instancia, numEmpresa, prevcobro.id) != null)
+            else if (Modelo.Factorias.Servicios.ServicioFacturacion.EsFormaCobroRecibo(idFormApeOldSelected) && Modelo.Factorias.Servicios.ServicioRemesas.buscarLineremeDePrevcobro(instancia, numEmpresa, prevcobro.id) != null)
             {
                 // The payment method is reverted on the new object when the old method is a
                 // receipt method that already has a remesa line, so the later save keeps the

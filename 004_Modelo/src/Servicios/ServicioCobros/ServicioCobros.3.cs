@@ -5,38 +5,21 @@ using Modelo.Entidades;
 using Modelo.Tuplas;
 using Modelo.Conversores;
 using System.Data.SqlClient;
-using Modelo.Spools;
 using Modelo.Servicios.ServicioContabilidad;
-using Modelo.Exceptions;
 using Modelo.Logs;
-using Modelo.DAOs.ComunDao;
 using Modelo.DAOs.ClientesDao;
-using Modelo.Spools.CobroDA;
 using Modelo.Servicios.ServicioClientes;
-using Modelo.Spools.ContabilidadDA;
 
-using Modelo.Spools.Vencimientos;
 using Modelo.DAOs.DiarioDao;
-using Modelo.Sistema;
-using Modelo.Websockets;
-using Modelo.Entidades.Contabilidad;
 using Modelo.Servicios.ServicioCentros;
 using Modelo.Servicios.ServicioUsuarios;
-using Modelo.DAOs.TituloDao;
 
-using Modelo.Enums.CuadernoSEPA;
-using Modelo.DAOs.ProformasPDFDao;
 using Modelo.Servicios.ServicioRemesas;
-using Modelo.Back;
 
 using Modelo.DAOs.Factorias;
 using System.Data.Common;
-using Modelo.ServicioCuadernosSEPa;
 
-using Modelo.Spools.AntiguedadSaldos;
-using Modelo.Spools.AntiguedadSaldos.Todos;
 using Modelo.Servicios.ServicioDocumentos;
-using Modelo.Spools.AntiguedadSaldosClientesParaNominativa;
 
 namespace Modelo.Servicios.ServicioCobros
 {

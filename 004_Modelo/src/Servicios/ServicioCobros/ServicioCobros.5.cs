@@ -1,5 +1,4 @@
 using Modelo.DAOs.Factorias;
-using Modelo.DAOs.FracobroDao;
 using Modelo.Entidades;
 using System;
 

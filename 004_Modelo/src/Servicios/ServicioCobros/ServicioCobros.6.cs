@@ -129,7 +129,7 @@ namespace Modelo.Servicios.ServicioCobros
                         if (configuracion.bverContPGC == 1 && configuracion.bGenAsientosAuto != 0 && prevision.cobrado == 1)
                         {
                             string razonDescarte = "";
-                            ServicioContabilidad.parametrosAsiento parametros = new ServicioContabilidad.parametrosAsiento { comentario = fradevol.concepto, factura = factura };
+                            ServicioContabilidad.ServicioContabilidad.parametrosAsiento parametros = new ServicioContabilidad.ServicioContabilidad.parametrosAsiento { comentario = fradevol.concepto, factura = factura };
 
                                 // This may fill asientoimpagado, yearcontaimpagado and
                                 // diarioimpagado on the forecast. The return record and the
@@ -192,7 +192,7 @@ namespace Modelo.Servicios.ServicioCobros
                     if (configuracion.bverContPGC == 1 && configuracion.bGenAsientosAuto != 0 && prevision.cobrado == 1)
                     {
                         string razonDescarte = "";
-                            ServicioContabilidad.parametrosAsiento parametros = new ServicioContabilidad.parametrosAsiento { comentario = datosimpagado.conceptoimpagado, factura = null };
+                            ServicioContabilidad.ServicioContabilidad.parametrosAsiento parametros = new ServicioContabilidad.ServicioContabilidad.parametrosAsiento { comentario = datosimpagado.conceptoimpagado, factura = null };
                             Factorias.Servicios.ServicioContabilidad.EnviarImpagadoADiario(instancia, numEmpresa, prevision, parametros, out razonDescarte);
                     }
                 }

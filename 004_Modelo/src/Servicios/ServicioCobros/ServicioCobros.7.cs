@@ -2,7 +2,6 @@ using Modelo.DAOs;
 using Modelo.DAOs.CobrosDao;
 using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
-using Modelo.Entidades.Extension;
 using Modelo.Factorias;
 using Modelo.Logs;
 using System;
@@ -10,9 +9,6 @@ using System.Collections.Generic;
 using System.Data;
 using Modelo.Tuplas;
 using static Modelo.Servicios.ServicioContabilidad.ServicioContabilidad;
-using static Modelo.Constantes.Constantes;
-using Modelo.Logica.Recibos;
-using Modelo.Utilidades;
 using Modelo.Conversores;
 using System.Transactions;
 

@@ -4,18 +4,13 @@ using Modelo.DAOs.Factorias;
 using Modelo.DAOs.CobrosDao;
 using System.Data;
 using Modelo.Entidades;
-using Modelo.Decoradores;
 using Modelo.Conversores;
 using Modelo.Logs;
 using Modelo.Tuplas;
 using Modelo.Factorias;
 using Modelo.DAOs.ClientesDao;
 using Modelo.DAOs.CuentasDao;
-using Modelo.Datos;
-using Modelo.Entidades.MaestrosIGIC;
-using Modelo.Entidades.MaestrosIVA;
 using Modelo.Servicios.ServicioContabilidad;
-using static Modelo.Constantes.ConstantesProgramaConta;
 
 namespace Modelo.Servicios.ServicioCobros
 {

@@ -10,11 +10,9 @@ using System.Management.Instrumentation;
 using System.Data.Common;
 using Modelo.Servicios.ServicioContabilidad;
 using static Modelo.Servicios.ServicioContabilidad.ServicioContabilidad;
-using Modelo.Auxiliar.Facturas;
 using Modelo.Auxiliar.HistorialCampos;
 using Modelo.DAOs.DiarioDao;
 using Modelo.Tuplas;
-using MvcTarificacion.Propiedades.Auxiliar;
 using Modelo.Servicios.ServicioMovimientosStock;
 
 namespace Modelo.Servicios.ServicioCobros

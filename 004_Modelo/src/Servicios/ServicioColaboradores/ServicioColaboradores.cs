@@ -4,7 +4,6 @@ using Modelo.DAOs.ClientesDao;
 using System.Data;
 using Modelo.Auxiliar;
 using Modelo.DAOs.ExpedientesDao;
-using Modelo.Entidades.DatosEntidad;
 using Modelo.Entidades.KeyManager;
 using Modelo.Entidades.Generic;
 using Modelo.Entidades;

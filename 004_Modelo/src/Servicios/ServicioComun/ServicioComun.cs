@@ -243,7 +243,7 @@ namespace Modelo.Servicios.ServicioComun
 		}
 
 
-		public void crearComboValores(string instancia, string nombreTabla, string campo, string valor, string color, int? selec = null, int? selec2 = null, string tipo = "")
+		public void crearComboValores(string instancia, string nombreTabla, string campo, string valor, string color = null, int? selec = null, int? selec2 = null, string tipo = "")
 		{
 			try
 			{
@@ -1035,7 +1035,7 @@ namespace Modelo.Servicios.ServicioComun
             return macs;
         }
 
-        public int obtenerTamanoAvatar(string instancia)
+        public int obtenerTamanoAvatar(string instancia = null)
         {
             if (Modelo.Configuracion.ObtenerConfiguracion.multipleEmpresa || Modelo.Configuracion.ObtenerConfiguracion.CloudClienteServidor)
                 return 50;

@@ -1,8 +1,6 @@
 using System;
 using Modelo.Logs;
 using Modelo.Entidades;
-using Modelo.Constantes;
-using Modelo.Class;
 using Modelo.DAOs.Factorias;
 using Modelo.Factorias;
 

@@ -1,7 +1,7 @@
 #region Includes
 using Modelo.DAOs.ContactosDao;
 using Modelo.Entidades;
-using static Modelo.Factorias.FactoriaDAOs;
+using Modelo.Factorias;
 using static Modelo.Factorias.Servicios;
 using Modelo.Logs;
 using System;
@@ -172,7 +172,7 @@ namespace Modelo.Servicios.ServicioContactos
                 {
                     // The client's existing addresses are read once here. Both the duplicate check
                     // and the main-address check below work on this same set of rows.
-                    var correos = ServicioClientes.obtenerDireccionesCorreo(instancia, numEmpresa, icodcli).AsEnumerable();
+                    var correos = Modelo.Factorias.Servicios.ServicioClientes.obtenerDireccionesCorreo(instancia, numEmpresa, icodcli).AsEnumerable();
                     // Si el mail ya está, no hacemos nada
                     if (correos.Any(x => (contacto.email1.Equals(x.Field<string>("email"), StringComparison.CurrentCultureIgnoreCase))))
                         return;
@@ -190,7 +190,7 @@ namespace Modelo.Servicios.ServicioContactos
                     diremail.icodcli = icodcli;
                     diremail.principal = principal;
                     diremail.email = contacto.email1;
-                    ServicioClientes.crearDireccionCorreo(instancia, numEmpresa, diremail);
+                    Modelo.Factorias.Servicios.ServicioClientes.crearDireccionCorreo(instancia, numEmpresa, diremail);
                 }
             }
             catch (Exception ex)
@@ -278,7 +278,7 @@ namespace Modelo.Servicios.ServicioContactos
                 FactoriaDAOs.ContactosDAO.eliminarContactoCliente(instancia, numEmpresa, idContacto, icodcli);
                 int idcontactonuevo = -1;
 
-                clientes c = ServicioClientes.buscarCliente(instancia, numEmpresa, icodcli);
+                clientes c = Modelo.Factorias.Servicios.ServicioClientes.buscarCliente(instancia, numEmpresa, icodcli);
                 // When the client's main contact is a different contact, that contact is kept and
                 // returned, and the client record is not written back.
                 if (c.codcontacto != null && idContacto != c.codcontacto.Value) idcontactonuevo = c.codcontacto.Value;
@@ -293,7 +293,7 @@ namespace Modelo.Servicios.ServicioContactos
                     // was previously null, so a client with no main contact ends up holding -1
                     // after the call.
                     c.codcontacto = idcontactonuevo;
-                    ServicioClientes.actualizarCliente(instancia, numEmpresa, c);
+                    Modelo.Factorias.Servicios.ServicioClientes.actualizarCliente(instancia, numEmpresa, c);
                 }
 
                 return idcontactonuevo;
@@ -755,9 +755,9 @@ namespace Modelo.Servicios.ServicioContactos
             bool esExpediente = anho > 0;
 
             if (esExpediente) 
-                actuacion = ServicioHistorial.buscarActuacionExpediente(instancia, numEmpresa, codigo, anho, dfechaact, linea, false, false);
+                actuacion = Modelo.Factorias.Servicios.ServicioHistorial.buscarActuacionExpediente(instancia, numEmpresa, codigo, anho, dfechaact, linea, false, false);
             else
-                actuacion = ServicioHistorial.buscarActuacionCliente(instancia, numEmpresa, codigo, dfechaact, linea, false, false);
+                actuacion = Modelo.Factorias.Servicios.ServicioHistorial.buscarActuacionCliente(instancia, numEmpresa, codigo, dfechaact, linea, false, false);
 
             // Si está vacío el campo del contacto o es diferente al del contacto borrado, no hacemos nada
             if (actuacion.icodContacto != null && idContacto != actuacion.icodContacto.Value)
@@ -776,8 +776,8 @@ namespace Modelo.Servicios.ServicioContactos
             // The cast must match the lookup branch above: a case-file action is written back as
             // segexp and a client action as segcli. Changing one branch without the other would
             // make the cast throw at run time.
-            if (esExpediente) ServicioHistorial.actualizarActuacionExpediente(instancia, numEmpresa, (segexp)actuacion); else
-                ServicioHistorial.actualizarActuacionCliente(instancia, numEmpresa, (segcli)actuacion);
+            if (esExpediente) Modelo.Factorias.Servicios.ServicioHistorial.actualizarActuacionExpediente(instancia, numEmpresa, (segexp)actuacion); else
+                Modelo.Factorias.Servicios.ServicioHistorial.actualizarActuacionCliente(instancia, numEmpresa, (segcli)actuacion);
             return idcontactonuevo;
         }
 
@@ -974,7 +974,7 @@ namespace Modelo.Servicios.ServicioContactos
                 FactoriaDAOs.ContactosDAO.eliminarContactoDeExpediente(instancia, numEmpresa, inumexp, iyear, idContacto);
                 int idcontactonuevo = -1;
 
-                expedien c = ServicioExpedientes.buscarExpediente(instancia, numEmpresa, inumexp, iyear);
+                expedien c = Modelo.Factorias.Servicios.ServicioExpedientes.buscarExpediente(instancia, numEmpresa, inumexp, iyear);
                 // The replacement rule matches the client case: the current main contact is kept
                 // if it is set and differs from the removed one. Otherwise the first remaining
                 // contact is used, or -1 if none remain.
@@ -990,7 +990,7 @@ namespace Modelo.Servicios.ServicioContactos
                 // Unlike the client case, the case file is always written back, including when its
                 // main contact does not change.
                 c.codcontacto = idcontactonuevo;
-                ServicioExpedientes.actualizarExpediente(instancia, numEmpresa, c);
+                Modelo.Factorias.Servicios.ServicioExpedientes.actualizarExpediente(instancia, numEmpresa, c);
 
                 return idcontactonuevo;
             }

@@ -3,8 +3,6 @@ using Modelo.Conversores;
 using Modelo.Correo;
 using Modelo.DAOs.HistorialClientesDao;
 using Modelo.DAOs.HistorialExpedientesDao;
-using Modelo.Elementos.DocumentViewer;
-using Modelo.Elementos.Mensajes;
 using Modelo.Entidades;
 using Modelo.Logs;
 using Modelo.Servicios.ServicioTurnos;

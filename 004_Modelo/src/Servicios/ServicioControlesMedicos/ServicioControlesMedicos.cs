@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Modelo.Logs;
 using Modelo.Entidades;
-using Modelo.Constantes;
 using Modelo.Class;
 using System.Data;
 using Modelo.DAOs.Factorias;

@@ -393,36 +393,36 @@ namespace Modelo.Servicios.ServicioCorreo
             switch (origen)
             {
                 case 1:
-                    abogados direccionAbogado = ServicioAbogados.buscarAbogado(instancia, numEmpresa, codigo);
+                    abogados direccionAbogado = Modelo.Factorias.Servicios.ServicioAbogados.buscarAbogado(instancia, numEmpresa, codigo);
                     if (direccionAbogado != null)
                     {
                         direccionAbogado.email = email;
-                        ServicioAbogados.actualizarAbogado(instancia, numEmpresa, direccionAbogado);
+                        Modelo.Factorias.Servicios.ServicioAbogados.actualizarAbogado(instancia, numEmpresa, direccionAbogado);
                     }
                     break;
                 case 2:
-                    procurad direccionProcurador = ServicioProcuradores.buscarProcurador(instancia, numEmpresa, codigo);
+                    procurad direccionProcurador = Modelo.Factorias.Servicios.ServicioProcuradores.buscarProcurador(instancia, numEmpresa, codigo);
                     if (direccionProcurador != null)
                     {
                         direccionProcurador.email = email;
-                        ServicioProcuradores.actualizarProcurador(instancia, numEmpresa, direccionProcurador);
+                        Modelo.Factorias.Servicios.ServicioProcuradores.actualizarProcurador(instancia, numEmpresa, direccionProcurador);
                     }
                     break;
                 case 3:
-                    contacto direccionContacto = ServicioContactos.buscarContacto(instancia, numEmpresa, codigo, true);
+                    contacto direccionContacto = Modelo.Factorias.Servicios.ServicioContactos.buscarContacto(instancia, numEmpresa, codigo, true);
                     if (direccionContacto != null)
                     {
                         // Contacts keep the address in email1, not email.
                         direccionContacto.email1 = email;
-                        ServicioContactos.actualizarContacto(instancia, numEmpresa, direccionContacto);
+                        Modelo.Factorias.Servicios.ServicioContactos.actualizarContacto(instancia, numEmpresa, direccionContacto);
                     }
                     break;
                 case 4:
-                    cliecont direccionContrario = ServicioContrarios.buscarContrario(instancia, numEmpresa, codigo);
+                    cliecont direccionContrario = Modelo.Factorias.Servicios.ServicioContrarios.buscarContrario(instancia, numEmpresa, codigo);
                     if (direccionContrario != null)
                     {
                         direccionContrario.email = email;
-                        ServicioContrarios.actualizarContrario(instancia, numEmpresa, direccionContrario);
+                        Modelo.Factorias.Servicios.ServicioContrarios.actualizarContrario(instancia, numEmpresa, direccionContrario);
                     }
                     break;
                 case 5:
@@ -434,11 +434,11 @@ namespace Modelo.Servicios.ServicioCorreo
                     }
                     break;
                 case 6:
-                    Asegurados direccionAsegurados = ServicioAsegurados.buscarAsegurados(instancia, numEmpresa, codigo);
+                    Asegurados direccionAsegurados = Modelo.Factorias.Servicios.ServicioAsegurados.buscarAsegurados(instancia, numEmpresa, codigo);
                     if (direccionAsegurados != null)
                     {
                         direccionAsegurados.email = email;
-                        ServicioAsegurados.actualizarAsegurados(instancia, numEmpresa, direccionAsegurados);
+                        Modelo.Factorias.Servicios.ServicioAsegurados.actualizarAsegurados(instancia, numEmpresa, direccionAsegurados);
                     }
                     break;
 

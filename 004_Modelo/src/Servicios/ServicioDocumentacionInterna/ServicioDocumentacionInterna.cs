@@ -5,7 +5,6 @@ using System.Threading.Tasks;
 using Modelo.DAOs.DocumentacionInternaDao;
 using Modelo.Entidades;
 using Modelo.Factorias;
-using Modelo.Nucleo;
 using Modelo.Conversores;
 
 namespace Modelo.Servicios.ServicioDocumentacionInterna

@@ -1,7 +1,4 @@
 using Modelo.Entidades;
-using Modelo.Script;
-using Modelo.Tools;
-using Modelo.Sync.CodeObjects;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -9,7 +6,6 @@ using System.Management.Instrumentation;
 using Modelo.DAOs.ExpedientesDao;
 using Modelo.DAOs.ClientesDao;
 using Modelo.Logs;
-using Modelo.Exceptions;
 using static Modelo.Factorias.Servicios;
 using Modelo.Servicios.ServicioComun;
 using Modelo.Servicios.ServicioClientes;

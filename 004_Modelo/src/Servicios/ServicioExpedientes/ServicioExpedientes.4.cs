@@ -4,9 +4,6 @@ using System.Linq;
 using MySql.Data.MySqlClient;
 using System.Data;
 using Modelo.Conversores;
-using Modelo.Factorias.Utiles;
-using Modelo.Mensajeria;
-using Modelo.Factorias.Documentos;
 using Modelo.Entidades;
 using static Modelo.Factorias.Servicios;
 using Modelo.Servicios.ServicioClientes;
@@ -309,7 +306,7 @@ namespace Modelo.Servicios.ServicioExpedientes
                 expedien expediente = ExpedientesDao.Find(instancia, numEmpresa, inumexp, iyear, true);
 
                 // Se quita el paciente de las actuaciones del expediente que no estén realizadas
-                DataTable actuaciones = ServicioHistorial.obtenerActuacionesExpediente(instancia, numEmpresa, inumexp, iyear, false);
+                DataTable actuaciones = Modelo.Factorias.Servicios.ServicioHistorial.obtenerActuacionesExpediente(instancia, numEmpresa, inumexp, iyear, false);
                 // Only entries not yet done lose this patient. Done entries keep them as a record
                 // of who took part.
                 foreach (DataRow fila in actuaciones.Rows)
@@ -322,7 +319,7 @@ namespace Modelo.Servicios.ServicioExpedientes
                     { }
                     else
                     {
-                        ServicioHistorial.eliminarPacienteDeActuacion(instancia, numEmpresa, icodpaciente, inumexp, iyear, dfechaact, lineaAct);
+                        Modelo.Factorias.Servicios.ServicioHistorial.eliminarPacienteDeActuacion(instancia, numEmpresa, icodpaciente, inumexp, iyear, dfechaact, lineaAct);
                     }
                 }
 
@@ -524,12 +521,12 @@ namespace Modelo.Servicios.ServicioExpedientes
                 // This runs before the link row is deleted and uses 'linea', not the student code,
                 // to pick the pending charges, so it must stay ahead of the removal and the caller
                 // must pass the line of this same student.
-                if (eliminarCobros) ServicioCobros.EliminarCobrosPendientesAAlumnos(instancia, numEmpresa, inumexp, iyear, linea);
+                if (eliminarCobros) Modelo.Factorias.Servicios.ServicioCobros.EliminarCobrosPendientesAAlumnos(instancia, numEmpresa, inumexp, iyear, linea);
 
                 ExpedientesDao.borrarClienteGenericoDeExpediente(instancia, numEmpresa, inumexp, iyear, icodalumno, tipo);
 
                 // Se quita el alumno de las actuaciones del expediente que no estén realizadas
-                DataTable actuaciones = ServicioHistorial.obtenerActuacionesExpediente(instancia, numEmpresa, inumexp, iyear, false);
+                DataTable actuaciones = Modelo.Factorias.Servicios.ServicioHistorial.obtenerActuacionesExpediente(instancia, numEmpresa, inumexp, iyear, false);
                 // Only entries not yet done lose this student. Done entries keep them as a record
                 // of who took part.
                 foreach (DataRow fila in actuaciones.Rows)
@@ -542,7 +539,7 @@ namespace Modelo.Servicios.ServicioExpedientes
                     { }
                     else
                     {
-                        ServicioHistorial.eliminarAlumnoDeActuacion(instancia, numEmpresa, icodalumno, inumexp, iyear, dfechaact, lineaAct);
+                        Modelo.Factorias.Servicios.ServicioHistorial.eliminarAlumnoDeActuacion(instancia, numEmpresa, icodalumno, inumexp, iyear, dfechaact, lineaAct);
                     }
                 }
 
@@ -621,7 +618,7 @@ namespace Modelo.Servicios.ServicioExpedientes
             actuacion.acturealizada = 1;
             actuacion.agenda = (short)0;
 
-            ServicioHistorial.crearActuacion(instancia, numEmpresa, actuacion);
+            Modelo.Factorias.Servicios.ServicioHistorial.crearActuacion(instancia, numEmpresa, actuacion);
         }
 
         // ********************************  Mutuas  (tipo 1)

@@ -1,20 +1,15 @@
 using Modelo.DAOs.ExpedientesDao;
-using Modelo.Tablas;
 using Modelo.Conversores;
 using static Modelo.Factorias.Servicios;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using Enterprise.data;
-using Modelo.Factorias.DAOs;
 using Modelo.Entidades.KeyManager;
 using Modelo.Entidades;
 using Modelo.Configuracion;
 using Modelo.Servicios.ServicioClientes;
 using Modelo.DAOs;
-using Modelo.DAOs.Fabrica;
-using DorviTra.Servicios.ServicioMailing;
 
 namespace Modelo.Servicios.ServicioExpedientes {
     public partial class ServicioExpedientes {

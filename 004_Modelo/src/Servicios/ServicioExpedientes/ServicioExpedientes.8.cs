@@ -7,11 +7,9 @@ using Modelo.DAOs.ClientesDao;
 using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
 using Modelo.Entidades.Generic;
-using Modelo.Exceptions;
 using Modelo.Factorias;
 using static Modelo.Factorias.FactoriaDAOs;
 using static Modelo.Factorias.Servicios;
-using Modelo.Gestores;
 using Modelo.Logs;
 using Modelo.Servicios.ServicioClientes;
 using Modelo.Servicios.ServicioComun;
@@ -19,8 +17,6 @@ using Modelo.Servicios.ServicioFacturacion;
 using Modelo.Tuplas;
 using static Modelo.Servicios.ServicioExpedientes.ServicioExpedientes;
 using static Modelo.Servicios.ServicioGestorConsultas.ServicioGestorConsultas;
-using Modelo.DAOs.VistaCasoExcelDao;
-using static Modelo.Servicios.ServicioSGC.ServicioSGC;
 using static Modelo.Entidades.persoCampos;
 
 namespace Modelo.Servicios.ServicioExpedientes

@@ -57,6 +57,15 @@ namespace Modelo.Servicios.ServicioExpedientes
         private ComunDaoSqlServer ComunDao = Factorias.FactoriaDAOs.ComunDAO;
         private BusquedaDaoSqlServer BusquedaDao = Factorias.FactoriaDAOs.BusquedaDAO;
 
+        public static readonly List<DayOfWeek> diasLectivos = new List<DayOfWeek> { DayOfWeek.Monday, DayOfWeek.Tuesday, DayOfWeek.Wednesday, DayOfWeek.Thursday, DayOfWeek.Friday };
+
+        private Dictionary<string, List<string>> _ESTADOS_CURSO_ALUMNO_ALL = new Dictionary<string, List<string>>();
+        private Dictionary<string, List<string>> _ESTADOS_CURSO_ALUMNO_OCUPACION = new Dictionary<string, List<string>>();
+        private Dictionary<string, List<string>> _ESTADOS_CURSO_PACIENTE_ALL = new Dictionary<string, List<string>>();
+        private Dictionary<string, List<string>> _ESTADOS_CURSO_PACIENTE_OCUPACION = new Dictionary<string, List<string>>();
+        private Dictionary<string, List<string>> _ESTADOS_CURSO_CLIENTE_ALL = new Dictionary<string, List<string>>();
+        private Dictionary<string, List<string>> _ESTADOS_CURSO_CLIENTE_OCUPACION = new Dictionary<string, List<string>>();
+
         /// <summary>
         /// The tab name is the TAB_DINAM prefix followed by the case type code, so
         /// EsPestanaDinamica can recognise it later by that prefix.
@@ -469,6 +478,24 @@ namespace Modelo.Servicios.ServicioExpedientes
             {
                 LogManager.RecordMessage("Excepción no contemplada: " + e.ToString(), LogManager.MessageType.ERROR, instancia, "");
                 throw new Exception("Error al buscar el expediente");
+            }
+        }
+
+        public void actualizarExpediente(string instancia, int numEmpresa, expedien expediente)
+        {
+            try
+            {
+                ExpedientesDao.Update(instancia, numEmpresa, expediente);
+            }
+            catch (InstanceNotFoundException e)
+            {
+                LogManager.RecordMessage(e.ToString(), LogManager.MessageType.ERROR, instancia, "");
+                throw new Exception("Expediente no encontrado");
+            }
+            catch (Exception e)
+            {
+                LogManager.RecordMessage("Excepción no contemplada: " + e.ToString(), LogManager.MessageType.ERROR, instancia, "");
+                throw new Exception("Error al actualizar el expediente");
             }
         }
 

@@ -7,7 +7,6 @@ using Modelo.Clases;
 using Modelo.Conversores;
 using Modelo.Entidades;
 using Modelo.Factorias;
-using Modelo.Herramientas;
 using Modelo.Logs;
 
 namespace Modelo.Servicios.ServicioFacturacion

@@ -281,7 +281,7 @@ namespace Modelo.Servicios.ServicioFacturacion
                             {
                                 // An official invoice must also be absent from the accounting
                                 // journal for the exercise. Pro-forma targets skip that check.
-                                if (!bIsFactura || !Contabilidad.existeNumeroFacturaEnDiario(instancia, numEmpresa, ejercicio, newFac.inumfactura, newFac.codsubusu, newFac.serie, configuracion.bAltaFactUsu))
+                                if (!bIsFactura || !Modelo.Factorias.Servicios.Contabilidad.existeNumeroFacturaEnDiario(instancia, numEmpresa, ejercicio, newFac.inumfactura, newFac.codsubusu, newFac.serie, configuracion.bAltaFactUsu))
                                 {
                                     // Always true here, since this branch only runs when
                                     // traspasarTodas is false.

@@ -1,26 +1,14 @@
 using Modelo.DAOs.ExpedientesDao;
 using Modelo.DAOs.FacturasDao;
-using Modelo.DAOs.PresupuestosDao;
 using Modelo.DAOs.ProformasDao;
 using Modelo.DAOs.UsuariosDao;
 using Modelo.Entidades;
-using Modelo.ServicioContabilidad;
-using Modelo.ServicioLineasProforma;
-using Modelo.ServicioProformas;
-using Modelo.ServicioSerie;
-using Modelo.Util.Rating;
-using Modelo.UtilidadesString;
 using System;
 using System.Security.Policy;
 using DevExpress.XtraPrinting.Native.Lines;
 using EASendMail;
-using static ModuloComun.UtilidadesString.UtilStrings;
-using Modelo.ServicioIdiomas;
 using Word = Microsoft.Office.Interop.Word;
-using Modelo.ModuloComun;
 using DevExpress.XtraRichEdit.Model;
-using Modelo.ServicioArticulos;
-using Modelo.ServicioClientes;
 
 namespace Modelo.Servicios.ServicioFacturacion
 {

@@ -2,7 +2,6 @@ using System;
 using System.Web;
 using Modelo.Entidades;
 using Modelo;
-using Modelo.Daos;
 using Modelo.Conversores;
 using Modelo.Logs;
 

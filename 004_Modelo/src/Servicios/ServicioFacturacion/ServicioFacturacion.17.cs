@@ -1,17 +1,11 @@
 using Modelo.Clases;
-using Modelo.Clases.Digitalizacion;
 using Modelo.Configuracion;
 using Modelo.Conversores;
 using Modelo.DAOs.FacturasDao;
 using Modelo.DAOs.ProformasDao;
 using Modelo.DAOs.SuplidosDao;
 using Modelo.Entidades;
-using Modelo.Excepciones;
-using Modelo.Factorias.Presentadores;
-using static Modelo.Factorias.Servicios;
 using Modelo.Properties;
-using Modelo.Repositorios;
-using Modelo.Utilidades;
 using MySql.Data.MySqlClient;
 using System;
 using System.Collections.Generic;

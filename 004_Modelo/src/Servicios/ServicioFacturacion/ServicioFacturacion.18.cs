@@ -1,7 +1,6 @@
 using Modelo.Entidades;
 using static Modelo.Factorias.Servicios;
 using Modelo.Logs;
-using Modelo.Util;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -43,7 +43,7 @@ namespace Modelo.Servicios.ServicioFacturacion
                 if (config.bverContPGC == 1)
                 {
                     string strError = "";
-                    ServicioContabilidad.ActualizarAsientoCuenta(instancia, numEmpresa, cuenta, config, out strError);
+                    Modelo.Factorias.Servicios.ServicioContabilidad.ActualizarAsientoCuenta(instancia, numEmpresa, cuenta, config, out strError);
                 }
 
                 //Actualizar los totales del cliente
@@ -77,12 +77,12 @@ namespace Modelo.Servicios.ServicioFacturacion
                                 getTipoCuenta(old_cuenta), true, false);
 
                             // Las cuentas añadidas directamente a factura también pueden tener movimiento de stock.
-                            ServicioMovimientosStock
+                            Modelo.Factorias.Servicios.ServicioMovimientosStock
                                 .eliminarMovimientoStockDesdeCuenta(instancia, numEmpresa, old_cuenta);
                             // The stock movement is rebuilt from the new entry and stamped with
                             // the invoice's date, number, year, sub-user and series. The old
                             // movement is removed first so the same entry never has two movements.
-                            ServicioMovimientosStock.crearMovimientoStockDesdeCuenta(instancia, numEmpresa, cuenta,
+                            Modelo.Factorias.Servicios.ServicioMovimientosStock.crearMovimientoStockDesdeCuenta(instancia, numEmpresa, cuenta,
                                 factura.fecha, factura.inumfactura, factura.yearfact, factura.codsubusu,
                                 factura.serie);
 
@@ -158,11 +158,11 @@ namespace Modelo.Servicios.ServicioFacturacion
                                 getTipoCuenta(old_cuenta), true, false);
 
                             // Las cuentas añadidas directamente a factura también pueden tener movimiento de stock.
-                            ServicioMovimientosStock
+                            Modelo.Factorias.Servicios.ServicioMovimientosStock
                                 .eliminarMovimientoStockDesdeCuenta(instancia, numEmpresa, old_cuenta);
                             // A quote has no series, so null is passed. The quote type is passed
                             // as the account class instead.
-                            ServicioMovimientosStock.crearMovimientoStockDesdeCuenta(instancia, numEmpresa, cuenta,
+                            Modelo.Factorias.Servicios.ServicioMovimientosStock.crearMovimientoStockDesdeCuenta(instancia, numEmpresa, cuenta,
                                 factura.fecha, factura.inumfactura, factura.yearfact, factura.codsubusu,
                                 null, (ClaseCuenta)factura.tipoprof);
 
@@ -657,7 +657,7 @@ namespace Modelo.Servicios.ServicioFacturacion
                     // File activities are skipped when they already point to another file, or when
                     // they already exist as a client ledger entry, so the same activity is never
                     // posted twice.
-                    if (seg.inumexp_per == null && !ServicioHistorial.EsActuacionExpedienteEnCuencli(instancia, numEmpresa, seg))//Si tiene expediente no la enviamos 
+                    if (seg.inumexp_per == null && !Modelo.Factorias.Servicios.ServicioHistorial.EsActuacionExpedienteEnCuencli(instancia, numEmpresa, seg))//Si tiene expediente no la enviamos 
                         this.enviaracuentas(instancia, numEmpresa, seg, bverpresupuesto == 1, bimportaractsinfecha, esCloud);
 
                 }

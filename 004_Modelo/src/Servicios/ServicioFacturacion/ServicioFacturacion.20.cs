@@ -5,15 +5,8 @@ using Modelo.Entidades;
 using System;
 using System.Data;
 using Modelo.Conversores;
-using Modelo.Utilidades;
 using System.Linq;
-using Modelo.Entidades.Dominio;
-using Modelo.Exceptions;
-using Modelo.Entidades.idiomas;
 using Modelo.DAOs.Factorias;
-using Modelo.Entidades.resources;
-using Modelo.Concentradores;
-using Modelo.EntidadesAuxiliares;
 namespace Modelo.Servicios.ServicioFacturacion
 {
 

@@ -4,8 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Data;
-using Modelo.Empresas_y_Subusuarios;
-using Modelo.Factorias.DataAccess;
 using Modelo.Logs;
 using Modelo.Factorias;
 using Modelo.DAOs;

@@ -3,13 +3,10 @@ using Modelo.DAOs.FacturasDao;
 using Modelo.DAOs.ProformasDao;
 using Modelo.Entidades;
 using System.Collections.Generic;
-using Modelo.Excepciones.FacturaImposible;
 using System;
 using System.Linq;
 using System.Management.Instrumentation;
 using Modelo.Logs;
-using MasterFacPlus;
-using static Modelo.Servicios.ServicioFacturacion.FacturaCuentaErrores;
 namespace Modelo.Servicios.ServicioFacturacion {
    
 	public partial class ServicioFacturacion {

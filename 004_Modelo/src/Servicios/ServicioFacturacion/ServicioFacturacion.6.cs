@@ -1,16 +1,13 @@
-using Modelo.Constantes;
 using Modelo.DAOs;
 using Modelo.DAOs.CobrosDao;
 using Modelo.DAOs.FacturasDao;
 using Modelo.DAOs.ProformasDao;
 using Modelo.Entidades;
-using Modelo.Exceptions;
 using Modelo.Factorias;
 using static Modelo.Factorias.Servicios;
 using Modelo.Servicios.ServicioClientes;
 using Modelo.Servicios.ServicioContabilidad;
 using Modelo.Tuplas;
-using Modelo.Utilidades;
 using System;
 using System.Data;
 
@@ -24,7 +21,7 @@ namespace Modelo.Servicios.ServicioFacturacion
             // Reads the company configuration on every call, so flag changes take effect at once.
             // The config row is both the source of manual counters and the object later written
             // back.
-            config configuracion = ServicioComun.obtenerConfiguracionEmpresa(instancia, numEmpresa);
+            config configuracion = Modelo.Factorias.Servicios.ServicioComun.obtenerConfiguracionEmpresa(instancia, numEmpresa);
             // A missing ContFactSerie counts as off (0), while a missing ContadoresAuto counts as
             // on (1). The two flags default in opposite directions.
             bool contadorPorSerie = (configuracion.ContFactSerie ?? 0) == 1;
@@ -128,7 +125,7 @@ namespace Modelo.Servicios.ServicioFacturacion
         /// </summary>
         public void actualizarContadorFactura(string instancia, int numEmpresa, ClaseCuenta tipo, string serie, int contador, EContadorSeleccionado contadorSelecionado = EContadorSeleccionado.ContadorFacturas1)
         {
-            config configuracion = ServicioComun.obtenerConfiguracionEmpresa(instancia, numEmpresa);
+            config configuracion = Modelo.Factorias.Servicios.ServicioComun.obtenerConfiguracionEmpresa(instancia, numEmpresa);
             bool contadoresAuto = (configuracion.ContadoresAuto ?? (short)1) == 1;
 
             // With automatic counters only official invoices have anything to store. The other

@@ -1,14 +1,11 @@
 using System;
 using System.Collections.Generic;
 using Modelo.Tuplas;
-using Modelo.DAOs.Connection;
 using System.Data;
 using Modelo.Conversores;
-using Modelo.Entidades.Contabilidad;
 using Modelo.Entidades;
 using Modelo.DAOs.Factorias;
 using Modelo.Configuracion;
-using Modelo.Entidades.DAOs;
 using System.IO;
 using Modelo.Logs;
 

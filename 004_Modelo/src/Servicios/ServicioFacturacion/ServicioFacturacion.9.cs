@@ -2,7 +2,6 @@ using Modelo.Clases;
 using Modelo.Configuracion;
 using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
-using Modelo.Entidades.DTO;
 using Modelo.Logs;
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,4 @@
 using Modelo.Conversores;
-using Modelo.DAOs.ComunDao;
 using Modelo.DAOs.CuentasDao;
 using Modelo.DAOs.FacturasDao;
 using Modelo.DAOs.ProformasDao;
@@ -48,6 +47,16 @@ namespace Modelo.Servicios.ServicioFacturacion
         public const string F_PAGO_TARJETA = "Tarjeta";
         public const string F_PAGO_OTROS = "Otros";
         private const int MAX_ITERACIONES_BUSCAR_NUMERO = 100;
+
+        public bool EsFormaCobroRecibo(string formapago)
+        {
+            return (formapago ?? string.Empty).Equals(F_COBRO_RECIBO, StringComparison.CurrentCultureIgnoreCase);
+        }
+
+        public bool EsFormaCobroOtros(string formapago)
+        {
+            return (formapago ?? string.Empty).Equals(F_COBRO_OTROS, StringComparison.CurrentCultureIgnoreCase);
+        }
 
         /// <summary>
         /// Sets the stored type code and flags for a given entry kind. Several kinds share one code

@@ -1,7 +1,6 @@
 using Modelo.DAOs.FacturacionRecibidaDaoSqlServer;
 using Modelo.Entidades;
 using Modelo.Factorias;
-using Modelo.Utilidades;
 using Modelo.Logs;
 using Modelo.Conversores;
 using System;

@@ -1,6 +1,6 @@
 using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
-using static Modelo.Factorias.FactoriaDAOs;
+using Modelo.Factorias;
 using System;
 using System.Collections.Generic;
 using System.Data;

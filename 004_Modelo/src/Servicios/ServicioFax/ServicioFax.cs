@@ -398,7 +398,7 @@ namespace Modelo.Servicios.ServicioFax
         /// </summary>
         private void fillActuacionFax(string instancia, int numEmpresa, IActuacion actuacion, global::Modelo.Entidades.Fax.Fax fax)
         {
-            config cfg = ServicioComun.obtenerConfiguracionEmpresa(instancia, numEmpresa);
+            config cfg = Modelo.Factorias.Servicios.ServicioComun.obtenerConfiguracionEmpresa(instancia, numEmpresa);
 
             actuacion.linea = -1;
             actuacion.dfechaact = System.DateTime.Now.Date;
@@ -428,14 +428,14 @@ namespace Modelo.Servicios.ServicioFax
 
         public void AsociarFaxACliente(string instancia, int numEmpresa, global::Modelo.Entidades.Fax.Fax fax, int icodcli)
         {
-            config cfg = ServicioComun.obtenerConfiguracionEmpresa(instancia, numEmpresa);
+            config cfg = Modelo.Factorias.Servicios.ServicioComun.obtenerConfiguracionEmpresa(instancia, numEmpresa);
 
             segcli actuacion = new segcli();
             actuacion.icodcli = icodcli;
             fillActuacionFax(instancia, numEmpresa, actuacion, fax);
             // The history entry is created before the link so the link copies its key fields
             // (client, date, line).
-            ServicioHistorial.crearActuacionCliente(instancia, numEmpresa, actuacion);
+            Modelo.Factorias.Servicios.ServicioHistorial.crearActuacionCliente(instancia, numEmpresa, actuacion);
 
             FaxHistorial faxHistorial = new FaxHistorial();
             faxHistorial.id_fax = fax.id;
@@ -458,13 +458,13 @@ namespace Modelo.Servicios.ServicioFax
         /// </summary>
         public void AsociarFaxAExpediente(string instancia, int numEmpresa, global::Modelo.Entidades.Fax.Fax fax, int inumexp, int iyear)
         {
-            config cfg = ServicioComun.obtenerConfiguracionEmpresa(instancia, numEmpresa);
+            config cfg = Modelo.Factorias.Servicios.ServicioComun.obtenerConfiguracionEmpresa(instancia, numEmpresa);
 
             segexp actuacion = new segexp();
             actuacion.inumexp = inumexp;
             actuacion.iyear = iyear;
             fillActuacionFax(instancia, numEmpresa, actuacion, fax);
-            ServicioHistorial.crearActuacionExpediente(instancia, numEmpresa, actuacion);
+            Modelo.Factorias.Servicios.ServicioHistorial.crearActuacionExpediente(instancia, numEmpresa, actuacion);
 
             EnlazarFaxActuacion(instancia, numEmpresa, fax, actuacion);
         }
@@ -474,7 +474,7 @@ namespace Modelo.Servicios.ServicioFax
         /// </summary>
         public void AsociarFaxAExpediente(string instancia, int numEmpresa, global::Modelo.Entidades.Fax.Fax fax, segexp actuacion)
         {
-            config cfg = ServicioComun.obtenerConfiguracionEmpresa(instancia, numEmpresa);
+            config cfg = Modelo.Factorias.Servicios.ServicioComun.obtenerConfiguracionEmpresa(instancia, numEmpresa);
             EnlazarFaxActuacion(instancia, numEmpresa, fax, actuacion);
         }
 

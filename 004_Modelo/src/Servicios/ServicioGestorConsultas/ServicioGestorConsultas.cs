@@ -1102,7 +1102,7 @@ namespace Modelo.Servicios.ServicioGestorConsultas
             }
         }
 
-        public List<gestorresumen> obtenerListaResumenes(string instancia, int idtipogestor, int? idgrupo, int? codusu, int? calculado)
+        public List<gestorresumen> obtenerListaResumenes(string instancia, int idtipogestor, int? idgrupo, int? codusu, int? calculado = null)
         {
             
             try
@@ -1510,7 +1510,7 @@ namespace Modelo.Servicios.ServicioGestorConsultas
             }
         }
 
-        public consulta buscarConsulta(string instancia, int idConsulta, int? codusu)
+        public consulta buscarConsulta(string instancia, int idConsulta, int? codusu = null)
         {
             
             try
@@ -1641,7 +1641,7 @@ namespace Modelo.Servicios.ServicioGestorConsultas
 
         #region ConsultaUsuario
 
-        public void crearConsultaUsuario(string instancia, int idConsulta, string guidConsulta, int codusu, int orden, int? idcarpeta)
+        public void crearConsultaUsuario(string instancia, int idConsulta, string guidConsulta, int codusu, int orden, int? idcarpeta = null)
         {
             
             try

@@ -560,7 +560,7 @@ namespace Modelo.Servicios.ServicioGestorTareas
                     actuacion.acturealizada = (short)(realizada ? 1 : 0);
                     actuacion.fecharealizacion = fechaRealizada;
 
-                    ServicioHistorial.actualizarActuacionCliente(instancia, numEmpresa, actuacion, null, false, false, null);
+                    Modelo.Factorias.Servicios.ServicioHistorial.actualizarActuacionCliente(instancia, numEmpresa, actuacion, null, false, false, null);
                 }
                 else if (tarea.origen == "exp")
                 {
@@ -568,7 +568,7 @@ namespace Modelo.Servicios.ServicioGestorTareas
                     actuacion.acturealizada = (short)(realizada ? 1 : 0);
                     actuacion.fecharealizacion = fechaRealizada;
 
-                    ServicioHistorial.actualizarActuacionExpediente(instancia, numEmpresa, actuacion, null, false, false, null);
+                    Modelo.Factorias.Servicios.ServicioHistorial.actualizarActuacionExpediente(instancia, numEmpresa, actuacion, null, false, false, null);
                 }
                 else
                 {
@@ -633,9 +633,9 @@ namespace Modelo.Servicios.ServicioGestorTareas
                 }
 
                 if (tarea.origen == "cli")
-                    ServicioHistorial.actualizarActuacionCliente(instancia, numEmpresa, (segcli)actuacion, null, false, false, null);
+                    Modelo.Factorias.Servicios.ServicioHistorial.actualizarActuacionCliente(instancia, numEmpresa, (segcli)actuacion, null, false, false, null);
                 else if (tarea.origen == "exp")
-                    ServicioHistorial.actualizarActuacionExpediente(instancia, numEmpresa, (segexp)actuacion, null, false, false, null);
+                    Modelo.Factorias.Servicios.ServicioHistorial.actualizarActuacionExpediente(instancia, numEmpresa, (segexp)actuacion, null, false, false, null);
                 else
                     GestorTareasDao.actualizarNotasTarea(instancia, numEmpresa, tarea.id, nota, notas);
             }
@@ -659,14 +659,14 @@ namespace Modelo.Servicios.ServicioGestorTareas
                     segcli actuacion = buscarActuacionCliente(instancia, numEmpresa, tarea);
                     actuacion.sactuacion = descripcion;
 
-                    ServicioHistorial.actualizarActuacionCliente(instancia, numEmpresa, actuacion, null, false, false, null);
+                    Modelo.Factorias.Servicios.ServicioHistorial.actualizarActuacionCliente(instancia, numEmpresa, actuacion, null, false, false, null);
                 }
                 else if (tarea.origen == "exp")
                 {
                     segexp actuacion = buscarActuacionExpediente(instancia, numEmpresa, tarea);
                     actuacion.sactuacion = descripcion;
 
-                    ServicioHistorial.actualizarActuacionExpediente(instancia, numEmpresa, actuacion, null, false, false, null);
+                    Modelo.Factorias.Servicios.ServicioHistorial.actualizarActuacionExpediente(instancia, numEmpresa, actuacion, null, false, false, null);
                 }
                 else
                 {
@@ -690,12 +690,12 @@ namespace Modelo.Servicios.ServicioGestorTareas
                 if (tarea.origen == "cli")
                 {
                     segcli actuacionCli = buscarActuacionCliente(instancia, numEmpresa, tarea);
-                    ServicioHistorial.actualizarActuacionCliente(instancia, numEmpresa, actuacionCli, fecha, false, false, null);
+                    Modelo.Factorias.Servicios.ServicioHistorial.actualizarActuacionCliente(instancia, numEmpresa, actuacionCli, fecha, false, false, null);
                 }
                 else
                 {
                     segexp actuacionExp = buscarActuacionExpediente(instancia, numEmpresa, tarea);
-                    ServicioHistorial.actualizarActuacionExpediente(instancia, numEmpresa, actuacionExp, fecha, false, false, null);
+                    Modelo.Factorias.Servicios.ServicioHistorial.actualizarActuacionExpediente(instancia, numEmpresa, actuacionExp, fecha, false, false, null);
                 }
             }
             catch (Exception e)
@@ -710,7 +710,7 @@ namespace Modelo.Servicios.ServicioGestorTareas
         {
             try
             {
-                return ServicioHistorial.buscarActuacionCliente(instancia, numEmpresa, tarea.codcli.Value, (DateTime)tarea.fechaActu, (int)tarea.lineaActu, true, false);
+                return Modelo.Factorias.Servicios.ServicioHistorial.buscarActuacionCliente(instancia, numEmpresa, tarea.codcli.Value, (DateTime)tarea.fechaActu, (int)tarea.lineaActu, true, false);
             }
             catch (Exception e)
             { LogManager.RecordMessage("Excepción no contemplada: " + e.ToString(), LogManager.MessageType.ERROR); throw; }
@@ -724,7 +724,7 @@ namespace Modelo.Servicios.ServicioGestorTareas
         {
             try
             {
-                return ServicioHistorial.buscarActuacionExpediente(instancia, numEmpresa, tarea.codexp.Value, tarea.yearexp.Value, tarea.fechaActu.Value, tarea.lineaActu.Value, true, false);
+                return Modelo.Factorias.Servicios.ServicioHistorial.buscarActuacionExpediente(instancia, numEmpresa, tarea.codexp.Value, tarea.yearexp.Value, tarea.fechaActu.Value, tarea.lineaActu.Value, true, false);
             }
             catch (Exception e)
             { LogManager.RecordMessage("Excepción no contemplada: " + e.ToString(), LogManager.MessageType.ERROR); throw; }

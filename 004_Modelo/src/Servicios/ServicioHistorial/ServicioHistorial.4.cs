@@ -298,7 +298,7 @@ namespace Modelo.Servicios.ServicioHistorial
         /// <returns>Un data set con la información de la actividad de un cliente</returns>
         public DataTable buscarHistorialEnfecha(string instancia, int numEmpresa, int icodcli, DateTime dfechaact) {
             try {
-                return this.HistorialClientesDao.buscarHistorialEnfecha(numEmpresa: numEmpresa, icodcli: icodcli, dfechaact: dfechaact);
+                return this.HistorialClientesDao.buscarHistorialEnfecha(instancia: instancia, numEmpresa: numEmpresa, icodcli: icodcli, dfechaact: dfechaact);
                 
             }
             catch (InstanceNotFoundException exce){

@@ -500,6 +500,14 @@ namespace Modelo.Servicios.ServicioHistorial
         /// </summary>
         public int crearActuacionExpediente(string instancia, int numEmpresa, segexp actuacion) => crearActuacionExpediente(instancia, numEmpresa, actuacion, true);
 
+        public int crearActuacion(string instancia, int numEmpresa, IActuacion actuacion)
+        {
+            if (actuacion is segcli)
+                return crearActuacionCliente(instancia, numEmpresa, (segcli)actuacion);
+            else
+                return crearActuacionExpediente(instancia, numEmpresa, (segexp)actuacion);
+        }
+
         public int crearActuacionExpediente(string instancia, int numEmpresa, segexp actuacion, bool actualizarExpediente)
         {
             try

@@ -147,7 +147,7 @@ namespace Modelo.Servicios.ServicioHistorial
                 eliminarISegexpclientesPorActuacion(instancia, numEmpresa, inumexp, iyear, dfechaact, linea, Servicios.ServicioClientes.ServicioClientes.tipoCliente.Paciente);
                 eliminarISegexpclientesPorActuacion(instancia, numEmpresa, inumexp, iyear, dfechaact, linea, Servicios.ServicioClientes.ServicioClientes.tipoCliente.Cliente);
                 servicioAgenda.borrarTodosEventos(instancia, numEmpresa, inumexp, iyear, dfechaact, linea);
-                ServicioRecordatorios.EliminarRecordatoriosActuacion(instancia, numEmpresa, inumexp, iyear, dfechaact, linea);
+                Modelo.Factorias.Servicios.ServicioRecordatorios.EliminarRecordatoriosActuacion(instancia, numEmpresa, inumexp, iyear, dfechaact, linea);
                 if (borrarAdjuntos)
                     servicioAdjuntos.EliminarDocsAdjuntos(instancia, numEmpresa, inumexp, iyear, dfechaact, linea);
 
@@ -172,7 +172,7 @@ namespace Modelo.Servicios.ServicioHistorial
                 // The phase is looked up after the row is deleted. A null result is passed on as
                 // id 0.
                 int? idfase = obtenerFasesegexpDeActuacion(instancia, numEmpresa, inumexp, iyear, dfechaact, linea);
-                ServicioFases.eliminarFasesegexp(instancia, numEmpresa, idfase.HasValue ? idfase.Value : 0);
+                Modelo.Factorias.Servicios.ServicioFases.eliminarFasesegexp(instancia, numEmpresa, idfase.HasValue ? idfase.Value : 0);
                 // discardChanges forces the case to be read again, so the last-action fields
                 // compared below reflect the stored state.
                 expedien expediente = ExpedientesDao.Find(instancia, numEmpresa, inumexp, iyear, discardChanges: true);
@@ -210,6 +210,88 @@ namespace Modelo.Servicios.ServicioHistorial
                 LogManager.RecordMessage("Excepción no contemplada: " + ex.ToString(), LogManager.MessageType.ERROR, instancia, "");
                 throw;
             }
+        }
+
+        public void eliminarISegexpclientesPorActuacion(string instancia, int numEmpresa, int inumexp, int iyear, DateTime dfechaact, int linea, Servicios.ServicioClientes.ServicioClientes.tipoCliente tipo)
+        {
+            FactoriaDAOs.SegexpAlumnosDaoSqlServer.eliminarISegexpclientesPorActuacion(instancia, numEmpresa, inumexp, iyear, dfechaact, linea, tipo);
+        }
+
+        public void eliminarClienteDeActuacion(string instancia, int numEmpresa, int icodcli, int inumexp, int iyear, DateTime dfechaact, int linea)
+        {
+            FactoriaDAOs.SegexpAlumnosDaoSqlServer.eliminarISegexpclientesPorClave(instancia, numEmpresa, icodcli, inumexp, iyear, dfechaact, linea, Servicios.ServicioClientes.ServicioClientes.tipoCliente.Cliente);
+        }
+
+        public void eliminarPacienteDeActuacion(string instancia, int numEmpresa, int icodpaciente, int inumexp, int iyear, DateTime dfechaact, int linea)
+        {
+            FactoriaDAOs.SegexpAlumnosDaoSqlServer.eliminarISegexpclientesPorClave(instancia, numEmpresa, icodpaciente, inumexp, iyear, dfechaact, linea, Servicios.ServicioClientes.ServicioClientes.tipoCliente.Paciente);
+        }
+
+        public void eliminarAlumnoDeActuacion(string instancia, int numEmpresa, int icodalumno, int inumexp, int iyear, DateTime dfechaact, int linea)
+        {
+            FactoriaDAOs.SegexpAlumnosDaoSqlServer.eliminarISegexpclientesPorClave(instancia, numEmpresa, icodalumno, inumexp, iyear, dfechaact, linea, Servicios.ServicioClientes.ServicioClientes.tipoCliente.Alumno);
+        }
+
+        public int ObtenerIdActuacion(string instancia, int numEmpresa, int inumexp, int iyear, DateTime dfechaact, int linea)
+        {
+            return HistorialExpedientesDao.ObtenerIdActuacion(instancia, numEmpresa, inumexp, iyear, dfechaact, linea);
+        }
+
+        public int ObtenerIdActuacion(string instancia, int numEmpresa, int icodcli, DateTime dfechaact, int linea)
+        {
+            return HistorialClientesDao.ObtenerIdActuacion(instancia, numEmpresa, icodcli, dfechaact, linea);
+        }
+
+        public void marcarRealizadaNoRealizadaSegexp(string instancia, int numEmpresa, int inumexp, int iyear, DateTime dfechaact, int linea, bool agenda)
+        {
+            segexp actuacion = buscarActuacionExpediente(instancia, numEmpresa, inumexp, iyear, dfechaact, linea);
+            actuacion.acturealizada = (short)((actuacion.acturealizada ?? 0) == 1 ? 0 : 1);
+            actuacion.fecharealizacion = actuacion.acturealizada == 1 ? DateTime.Now.Date : (DateTime?)null;
+            HistorialExpedientesDao.actualizar(instancia, numEmpresa, actuacion, null);
+            if (agenda)
+                servicioAgenda.setBackcolorEvento(instancia, numEmpresa, inumexp, iyear, dfechaact, linea, actuacion.acturealizada == 1, actuacion.backcolor);
+        }
+
+        public void marcarRealizadaNoRealizadaSegcli(string instancia, int numEmpresa, int icodcli, DateTime dfechaact, int linea, bool agenda)
+        {
+            segcli actuacion = buscarActuacionCliente(instancia, numEmpresa, icodcli, dfechaact, linea);
+            actuacion.acturealizada = (short)((actuacion.acturealizada ?? 0) == 1 ? 0 : 1);
+            actuacion.fecharealizacion = actuacion.acturealizada == 1 ? DateTime.Now.Date : (DateTime?)null;
+            HistorialClientesDao.actualizar(instancia, numEmpresa, actuacion, null);
+            if (agenda)
+                servicioAgenda.setBackcolorEvento(instancia, numEmpresa, icodcli, null, dfechaact, linea, actuacion.acturealizada == 1, actuacion.backcolor);
+        }
+
+        public List<actuaciPestana> obtenerListaTiposActuacionPredefinida(string instancia, int padre)
+        {
+            List<actuaciPestana> lista = new List<actuaciPestana>();
+            foreach (DataRow fila in HistorialExpedientesDao.obtenerListaTiposActuacionPredefinida(instancia, padre).Rows)
+            {
+                actuaciPestana pestana = new actuaciPestana();
+                pestana.id = Convert.ToInt32(fila["id"]);
+                pestana.padre = Modelo.DAOs.Factorias.FactoriaConexionSqlServer.getNullableInt(fila["padre"]);
+                pestana.snombre = Modelo.DAOs.Factorias.FactoriaConexionSqlServer.getNullableString(fila["snombre"]);
+                lista.Add(pestana);
+            }
+            return lista;
+        }
+
+        public List<actuaciPestana> obtenerListaTiposActuacionPredefinida(string instancia, int numEmpresa, int padre)
+        {
+            return obtenerListaTiposActuacionPredefinida(instancia, padre);
+        }
+
+        public actuaciPestana buscarTipoActuacionPredefinida(string instancia, int id)
+        {
+            return HistorialExpedientesDao.buscarTipoActuacionPredefinida(instancia, id);
+        }
+
+        public int? obtenerFasesegexpDeActuacion(string instancia, int numEmpresa, int inumexp, int iyear, DateTime dfechaact, int linea)
+        {
+            DataTable tabla = FactoriaDAOs.FasesDAO.obtenerFasesegexpActuacion(instancia, numEmpresa, inumexp, iyear, dfechaact, linea);
+            if (tabla == null)
+                return null;
+            return Convert.ToInt32(tabla.Rows[0]["id"]);
         }
 
         /// <summary>
@@ -274,7 +356,7 @@ namespace Modelo.Servicios.ServicioHistorial
                 actuacionGuardada.UsuariosRecordatorios = actuacionNueva.UsuariosRecordatorios;
 
 
-                ServicioRecordatorios.SincronizarRecordatoriosActuacion(instancia, numEmpresa, actuacionGuardada, actuacionGuardada.Recordatorios, actuacionGuardada.UsuariosRecordatorios, OrigenRecordatorio.ActuacionExpediente);
+                Modelo.Factorias.Servicios.ServicioRecordatorios.SincronizarRecordatoriosActuacion(instancia, numEmpresa, actuacionGuardada, actuacionGuardada.Recordatorios, actuacionGuardada.UsuariosRecordatorios, OrigenRecordatorio.ActuacionExpediente);
 
 
                 // When the action has a notice date, its linked notice action is updated if one
@@ -338,8 +420,8 @@ namespace Modelo.Servicios.ServicioHistorial
                 var actuacion = HistorialExpedientesDao.buscar(instancia, numEmpresa, idSegexp);
                 if (obtenerRecordatorios)
                 {
-                    actuacion.Recordatorios = ServicioRecordatorios.BuscarListaRecordatoriosDeActuacion(instancia, numEmpresa, actuacion.id, OrigenRecordatorio.ActuacionExpediente);
-                    actuacion.UsuariosRecordatorios = ServicioRecordatorios.obtenerRecordatorioUsuario(instancia, numEmpresa, actuacion.inumexp, actuacion.iyear, actuacion.linea, actuacion.dfechaact, null);
+                    actuacion.Recordatorios = Modelo.Factorias.Servicios.ServicioRecordatorios.BuscarListaRecordatoriosDeActuacion(instancia, numEmpresa, actuacion.id, OrigenRecordatorio.ActuacionExpediente);
+                    actuacion.UsuariosRecordatorios = Modelo.Factorias.Servicios.ServicioRecordatorios.obtenerRecordatorioUsuario(instancia, numEmpresa, actuacion.inumexp, actuacion.iyear, actuacion.linea, actuacion.dfechaact, null);
                 }
                 return actuacion;
             }
@@ -366,8 +448,8 @@ namespace Modelo.Servicios.ServicioHistorial
 
                 if (obtenerRecordatorios)
                 {
-                    actuacion.Recordatorios = ServicioRecordatorios.BuscarListaRecordatoriosDeActuacion(instancia, numEmpresa, actuacion.id, OrigenRecordatorio.ActuacionExpediente);
-                    actuacion.UsuariosRecordatorios = ServicioRecordatorios.obtenerRecordatorioUsuario(instancia, numEmpresa, inumexp, iyear, linea, dfechaact, null);
+                    actuacion.Recordatorios = Modelo.Factorias.Servicios.ServicioRecordatorios.BuscarListaRecordatoriosDeActuacion(instancia, numEmpresa, actuacion.id, OrigenRecordatorio.ActuacionExpediente);
+                    actuacion.UsuariosRecordatorios = Modelo.Factorias.Servicios.ServicioRecordatorios.obtenerRecordatorioUsuario(instancia, numEmpresa, inumexp, iyear, linea, dfechaact, null);
                 }
 
                 return actuacion;

@@ -1,5 +1,12 @@
 using Modelo.Entidades;
 using Modelo.DAOs.HistorialExpedientesDao;
+using Modelo.DAOs.HistorialClientesDao;
+using Modelo.DAOs.ExpedientesDao;
+using Modelo.DAOs.AdjuntosHistorialClientesDao;
+using Modelo.DAOs.AdjuntosHistorialExpedientesDao;
+using Modelo.DAOs.DocumentosHistorialClientesDao;
+using Modelo.DAOs.DocumentosHistorialExpedientesDao;
+using Modelo.DAOs.BusquedaDao;
 using Modelo.Servicios.ServicioComun;
 using Modelo.Plantillas;
 using System;
@@ -12,11 +19,17 @@ namespace Modelo.Servicios.ServicioHistorial
 {
     public partial class ServicioHistorial
     {
-        /// <summary>
-        /// This field is never assigned in the code shown, so every method below needs it set
-        /// before it is called.
-        /// </summary>
         private HistorialExpedientesDaoSqlServer HistorialExpedientesDao = Factorias.FactoriaDAOs.HistorialExpedientesDAO;
+        private HistorialClientesDaoSqlServer HistorialClientesDao = Factorias.FactoriaDAOs.HistorialClientesDAO;
+        private ExpedientesDaoEntityFramework ExpedientesDao = Factorias.FactoriaDAOs.ExpedientesDAO;
+        private AdjuntosHistorialClientesDaoEntityFramework AdjuntosHistorialClientesDao = Factorias.FactoriaDAOs.AdjuntosHistorialClientesDAO;
+        private AdjuntosHistorialExpedientesDaoEntityFramework AdjuntosHistorialExpedientesDao = Factorias.FactoriaDAOs.AdjuntosHistorialExpedientesDAO;
+        private DocumentosHistorialClientesDaoEntityFramework DocumentosHistorialClientesDao = Factorias.FactoriaDAOs.DocumentosHistorialClientesDAO;
+        private DocumentosHistorialExpedientesDaoEntityFramework DocumentosHistorialExpedientesDao = Factorias.FactoriaDAOs.DocumentosHistorialExpedientesDAO;
+        private BusquedaDaoSqlServer BusquedaDao = Factorias.FactoriaDAOs.BusquedaDAO;
+        private ServicioAdjuntos.ServicioAdjuntos servicioAdjuntos => Factorias.Servicios.ServicioAdjuntos;
+        private ServicioAgenda.ServicioAgenda servicioAgenda => Factorias.Servicios.ServicioAgenda;
+        private ServicioComun.ServicioComun servicioComun => Factorias.Servicios.ServicioComun;
 
         public DataTable obtenerActuacionesExpedientesCliente(string instancia, int numEmpresa, bool soloWeb, bool soloFuturas, bool soloPrioritarias, DateTime? fecha,
             LoginResult.tipoRol tipoCliente, int idCliente)

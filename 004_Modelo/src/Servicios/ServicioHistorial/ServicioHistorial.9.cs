@@ -61,7 +61,7 @@ namespace Modelo.Servicios.ServicioHistorial
                     // The cast assumes that esExpediente matches the real type of actuacion. If a
                     // segcli arrives with esExpediente true, this throws InvalidCastException.
                     var expediente = (segexp)actuacion;
-                    string subdirectorio = ServicioAdjuntos.obtenerSubdirectorioExpediente(instancia, numEmpresa, expediente.inumexp, expediente.iyear);
+                    string subdirectorio = Modelo.Factorias.Servicios.ServicioAdjuntos.obtenerSubdirectorioExpediente(instancia, numEmpresa, expediente.inumexp, expediente.iyear);
                     // The record's imagen path is built from the original file name. The copy on
                     // disk gets the name that calcularNombreFichero picks below. When that name is
                     // changed to avoid a clash, the two no longer match.
@@ -89,8 +89,8 @@ namespace Modelo.Servicios.ServicioHistorial
 
                     // The database record is created only after the file copy succeeds, so a
                     // missing source file never leaves a record without a file.
-                    if (ServicioAdjuntos.CopyFileIfExist(rutaOrigen, rutaDestino))
-                        ServicioAdjuntos.crearAdjuntoHistorialExpedientes(instancia, numEmpresa, imagen);
+                    if (Modelo.Factorias.Servicios.ServicioAdjuntos.CopyFileIfExist(rutaOrigen, rutaDestino))
+                        Modelo.Factorias.Servicios.ServicioAdjuntos.crearAdjuntoHistorialExpedientes(instancia, numEmpresa, imagen);
                     else
                         return false;
 
@@ -100,7 +100,7 @@ namespace Modelo.Servicios.ServicioHistorial
                     // This is the client branch. It mirrors the case branch but keys the subfolder
                     // and the record by icodcli instead of the case number and year.
                     var cliente = (segcli)actuacion;
-                    var subdirectorio = ServicioAdjuntos.obtenerSubdirectorioCliente(instancia, numEmpresa, cliente.icodcli);
+                    var subdirectorio = Modelo.Factorias.Servicios.ServicioAdjuntos.obtenerSubdirectorioCliente(instancia, numEmpresa, cliente.icodcli);
                     var cliimage = new cliimage()
                     {
                         icodcli = cliente.icodcli,
@@ -119,8 +119,8 @@ namespace Modelo.Servicios.ServicioHistorial
                     rutaDestino = Ficheros.calcularNombreFichero(Path.GetFileName(adjunto.ruta), rutaDestino, true, true, ListaNombresFicheros);
                     ListaNombresFicheros.Add(rutaDestino);
 
-                    if (ServicioAdjuntos.CopyFileIfExist(rutaOrigen, rutaDestino))
-                        ServicioAdjuntos.crearAdjuntoHistorialClientes(instancia, numEmpresa, cliimage);
+                    if (Modelo.Factorias.Servicios.ServicioAdjuntos.CopyFileIfExist(rutaOrigen, rutaDestino))
+                        Modelo.Factorias.Servicios.ServicioAdjuntos.crearAdjuntoHistorialClientes(instancia, numEmpresa, cliimage);
                     else
                         return false;
                 }
@@ -455,7 +455,7 @@ namespace Modelo.Servicios.ServicioHistorial
                 // object. If the synchronisation fails, the template row is still saved and the
                 // exception is logged and rethrown.
                 if (predefinida.Recordatorios?.Count > 0)
-                    ServicioRecordatorios.SincronizarRecordatoriosActuacion(instancia, numEmpresa, predefinida, predefinida.Recordatorios, null, OrigenRecordatorio.Predefinida);
+                    Modelo.Factorias.Servicios.ServicioRecordatorios.SincronizarRecordatoriosActuacion(instancia, numEmpresa, predefinida, predefinida.Recordatorios, null, OrigenRecordatorio.Predefinida);
                 return codigoCreado;
             }
             catch (Exception exe)
@@ -471,7 +471,7 @@ namespace Modelo.Servicios.ServicioHistorial
             {
                 // The reminders are removed before the template itself, so the template row is
                 // deleted only after its reminders are gone.
-                ServicioRecordatorios.EliminarRecordatoriosPredefinida(instancia, numEmpresa, indice, Orden, descripcion);
+                Modelo.Factorias.Servicios.ServicioRecordatorios.EliminarRecordatoriosPredefinida(instancia, numEmpresa, indice, Orden, descripcion);
                 HistorialExpedientesDao.borrarActuacionPredefinida(instancia, numEmpresa, indice, Orden, descripcion);
             }
             catch (Exception exe)
@@ -568,7 +568,7 @@ namespace Modelo.Servicios.ServicioHistorial
                 // Unlike creation, reminders are synchronised on every update, even with a null or
                 // empty list. This runs after the row is updated and does not happen if that
                 // update throws.
-                ServicioRecordatorios.SincronizarRecordatoriosActuacion(instancia, numEmpresa, predefinida, predefinida.Recordatorios, null, OrigenRecordatorio.Predefinida);
+                Modelo.Factorias.Servicios.ServicioRecordatorios.SincronizarRecordatoriosActuacion(instancia, numEmpresa, predefinida, predefinida.Recordatorios, null, OrigenRecordatorio.Predefinida);
                 return pred;
             }
             catch (Exception exe)

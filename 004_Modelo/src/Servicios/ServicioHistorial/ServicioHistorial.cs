@@ -16,6 +16,18 @@ namespace Modelo.Servicios.ServicioHistorial
     {
         public enum NivelActuaciPestana { Clase, Tipo, Grupo }
 
+        public enum TIPO_AGENDA { ACTUACIONES = 5 }
+
+        public enum ConfFechaAviso { PONER_DIAS = 1 }
+
+        /// <summary>
+        /// El Time Report se muestra si está activo en la configuración y el operador puede ver su pestaña.
+        /// </summary>
+        public bool TimeReportVisible(Operador operador, config configuracion)
+        {
+            return configuracion.bVerTimeReport && operador.bMostrarPestanaTR;
+        }
+
         public const string TIPO_PLAZO_ACT = "Actuación";
         public const string TIPO_PLAZO_VEN = "Vencimiento";
         public const string TIPO_PLAZO_SNL = "Señalamiento";
@@ -100,7 +112,7 @@ namespace Modelo.Servicios.ServicioHistorial
         /// <summary>
         /// Obtiene la actuación relacionada con este aviso
         /// </summary>
-        public Entidades.IActuacion ObtenerActuacionDeAvisoRelacionada(string instancia, int numEmpresa, int idActuPrincipal, bool esSegcli)
+        public Entidades.IActuacion ObtenerActuacionDeAvisoRelacionada(string instancia, int numEmpresa, int idActuPrincipal, bool esSegcli = false)
         {
             try
             {
@@ -127,7 +139,7 @@ namespace Modelo.Servicios.ServicioHistorial
             }
         }
 
-        private void CopiarCamposPrincipalEnActuDeAviso(Entidades.IActuacion actuPrincipal, ref Entidades.IActuacion actuAviso, bool esSegcli)
+        private void CopiarCamposPrincipalEnActuDeAviso(Entidades.IActuacion actuPrincipal, ref Entidades.IActuacion actuAviso, bool esSegcli = false)
         {
             // Only the description, user, notification date and note fields are copied, plus the
             // keys that tie the aviso to the same client or case file.
@@ -157,7 +169,7 @@ namespace Modelo.Servicios.ServicioHistorial
         /// Creates the aviso action linked to a principal action, copying its shared fields and
         /// placing it on the principal's aviso date.
         /// </summary>
-        public void CrearActuacionDeAvisoRelacionada(string instancia, int numEmpresa, Entidades.IActuacion actuPrincipal, bool esSegcli)
+        public void CrearActuacionDeAvisoRelacionada(string instancia, int numEmpresa, Entidades.IActuacion actuPrincipal, bool esSegcli = false)
         {
             // The aviso takes the concrete type of the principal, client or case file, so it can
             // be stored with the matching DAO.

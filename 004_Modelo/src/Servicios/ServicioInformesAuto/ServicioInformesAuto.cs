@@ -163,7 +163,7 @@ namespace Modelo.Servicios.ServicioInformesAuto
                         {
                             List<DateTime> FEnvio = new List<DateTime>();
                             List<DateTime> FEnvioConFaltas = new List<DateTime>();
-                            ServicioExpedientes.buscarDiasLaborables(instancia, FProximoEnvio, (DateTime)informeauto.fechafin, out FEnvio, out FEnvioConFaltas);
+                            Modelo.Factorias.Servicios.ServicioExpedientes.buscarDiasLaborables(instancia, FProximoEnvio, (DateTime)informeauto.fechafin, out FEnvio, out FEnvioConFaltas);
                             // If no working day lies after the base, the base itself is returned,
                             // which is not later than now.
                             if (FEnvio.Count > 0)

@@ -349,36 +349,36 @@ namespace Modelo.Servicios.ServicioJuzgados
             var certified = 0;
             expjuzga relacion = null;
             if (expediente.codjuzga != null)
-                relacion = ServicioExpedientes.buscarJuzgadoPrincipalExpediente(instancia, numEmpresa, expediente.inumexp, expediente.iyear);
+                relacion = Modelo.Factorias.Servicios.ServicioExpedientes.buscarJuzgadoPrincipalExpediente(instancia, numEmpresa, expediente.inumexp, expediente.iyear);
             // When the case has a court but no main link is found, or it has no court at all, the
             // parties are read with a null phase and updated in place to the new phase; otherwise
             // they are read from the main phase and added again as copies linked to the new one.
             var actualizar = relacion?.idExpJuzga == null;
             // The last argument picks the phase whose opposing solicitors are read; null reads
             // those not tied to a phase.
-            var dt = ServicioProcuradores.obtenerProcuradoresContrariosExpediente(instancia, numEmpresa, expediente.inumexp, expediente.iyear, false, relacion?.idExpJuzga);
+            var dt = Modelo.Factorias.Servicios.ServicioProcuradores.obtenerProcuradoresContrariosExpediente(instancia, numEmpresa, expediente.inumexp, expediente.iyear, false, relacion?.idExpJuzga);
             foreach (DataRow row in dt.Rows)
             {
                 var entidad = exprocon.FromDataRow(row);
                 entidad.idExpJuzga = idExpJuzga;
                 if (actualizar)
-                    ServicioProcuradores.actualizarExprocon(instancia, numEmpresa, entidad);
+                    Modelo.Factorias.Servicios.ServicioProcuradores.actualizarExprocon(instancia, numEmpresa, entidad);
                 else
-                    ServicioProcuradores.anhadirProcuradorContrarioAExpediente(instancia, numEmpresa, expediente.inumexp, expediente.iyear, entidad, true);
+                    Modelo.Factorias.Servicios.ServicioProcuradores.anhadirProcuradorContrarioAExpediente(instancia, numEmpresa, expediente.inumexp, expediente.iyear, entidad, true);
                 // The count covers solicitors and opposing parties together, one per row moved or
                 // copied.
                 certified++;
             }
 
-            dt = ServicioContrarios.obtenerContrariosExpediente(instancia, numEmpresa, expediente.inumexp, expediente.iyear, relacion?.idExpJuzga);
+            dt = Modelo.Factorias.Servicios.ServicioContrarios.obtenerContrariosExpediente(instancia, numEmpresa, expediente.inumexp, expediente.iyear, relacion?.idExpJuzga);
             foreach (DataRow row in dt.Rows)
             {
                 var entidad = exclicon.FromDataRow(row);
                 entidad.idExpJuzga = idExpJuzga;
                 if (actualizar)
-                    ServicioContrarios.actualizarExclicon(instancia, numEmpresa, entidad);
+                    Modelo.Factorias.Servicios.ServicioContrarios.actualizarExclicon(instancia, numEmpresa, entidad);
                 else
-                    ServicioContrarios.anhadirContrarioAExpediente(instancia, numEmpresa, expediente, entidad, true);
+                    Modelo.Factorias.Servicios.ServicioContrarios.anhadirContrarioAExpediente(instancia, numEmpresa, expediente, entidad, true);
                 certified++;
             }
 
@@ -389,7 +389,7 @@ namespace Modelo.Servicios.ServicioJuzgados
         {
             try
             {
-                var expediente = ServicioExpedientes.buscarExpediente(instancia, numEmpresa, inumexp, anho, false);
+                var expediente = Modelo.Factorias.Servicios.ServicioExpedientes.buscarExpediente(instancia, numEmpresa, inumexp, anho, false);
                 // A missing bindeterminada is read as 0, so the link starts as not indeterminate.
                 var expJuzga = new expjuzga() { NIG = expediente.NIG, numasunto = expediente.snumasunto, numexp = inumexp, iyear = anho, codjuzga = icodjuzgado, fcuantia = expediente.fcuantia, intereses = expediente.intereses, costas = expediente.costas, bIndeterminada = Convert.ToBoolean(expediente.bindeterminada ?? 0), CodTipoProcedimiento = expediente.codproce };
                 var insertedRowId = JuzgadosDao.crearExpjuzga(instancia, numEmpresa, expJuzga);

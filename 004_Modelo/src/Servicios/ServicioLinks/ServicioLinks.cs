@@ -14,7 +14,6 @@ namespace Modelo.Servicios.ServicioLinks
 	using System.Data.SqlClient;
 	using Google.Apis.Calendar.v3;
 	using LumiSoft.Net.Mail;
-	using Modelo.Excepciones;
 	using Modelo.DAOs.Factorias;
 
 	public class ServicioLinks

@@ -4,7 +4,6 @@ using System.Management.Instrumentation;
 using Modelo.DAOs.Factorias;
 using Modelo.DAOs.MovimientosStockDao;
 using Modelo.Entidades;
-using Modelo.Exceptions;
 using Modelo.Factorias;
 using Modelo.Logs;
 

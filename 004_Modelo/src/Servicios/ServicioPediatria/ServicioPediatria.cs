@@ -1,4 +1,3 @@
-using Modelo.DAOs.VacunasDaoSqlServer;
 using Modelo.Entidades;
 using Modelo.Factorias;
 using static Modelo.Factorias.Servicios;
@@ -35,7 +34,7 @@ namespace Modelo.Servicios.ServicioPediatria
                 tab.tabla = stabla;
                 tab.campo = scampo;
                 tab.valor = nombre;
-                tab.id = ServicioComun.crearComboValoresUsu(instancia, numEmpresa, tab);
+                tab.id = Modelo.Factorias.Servicios.ServicioComun.crearComboValoresUsu(instancia, numEmpresa, tab);
                 return tab;
             }
             catch (Exception ex)
@@ -51,9 +50,9 @@ namespace Modelo.Servicios.ServicioPediatria
             {
                 // The current row is loaded first so that only the name changes and the other
                 // stored fields are kept as they are.
-                combovaloresusu tab = ServicioComun.buscarCombovaloresUsu(instancia, numEmpresa, id);
+                combovaloresusu tab = Modelo.Factorias.Servicios.ServicioComun.buscarCombovaloresUsu(instancia, numEmpresa, id);
                 tab.valor = nombre;
-                ServicioComun.actualizarCombovaloresUsu(instancia, numEmpresa, tab);
+                Modelo.Factorias.Servicios.ServicioComun.actualizarCombovaloresUsu(instancia, numEmpresa, tab);
             }
             catch (Exception ex)
             {
@@ -66,7 +65,7 @@ namespace Modelo.Servicios.ServicioPediatria
         {
             try
             {
-                ServicioComun.eliminarCombovaloresUsu(instancia, numEmpresa, id);
+                Modelo.Factorias.Servicios.ServicioComun.eliminarCombovaloresUsu(instancia, numEmpresa, id);
             }
             catch (Exception ex)
             {
@@ -83,7 +82,7 @@ namespace Modelo.Servicios.ServicioPediatria
         {
             try
             {
-                List<combovaloresusu> lista = ServicioComun.obtenerCombovaloresUsu(instancia, numEmpresa, stabla, scampo);
+                List<combovaloresusu> lista = Modelo.Factorias.Servicios.ServicioComun.obtenerCombovaloresUsu(instancia, numEmpresa, stabla, scampo);
                 // An empty list is the only trigger for seeding. Once any tab exists, even one
                 // created by hand, no defaults are added again.
                 if (lista.Count == 0)

@@ -254,7 +254,7 @@ namespace Modelo.Servicios.ServicioPermisosEmpresa
              todos.Remove(TipoPermisoEmpresa.Empresa);
 
 
-             DataTable dtEmpresas = ServicioComun.obtenerEmpresas(instancia);
+             DataTable dtEmpresas = Modelo.Factorias.Servicios.ServicioComun.obtenerEmpresas(instancia);
             
             return todos;
         }

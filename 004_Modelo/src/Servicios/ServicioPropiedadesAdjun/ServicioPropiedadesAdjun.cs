@@ -70,6 +70,13 @@ namespace Modelo.Servicios.ServicioPropiedadesAdjun
             skydrivedocs = 27
         }
 
+        public enum OrigenAdjuntoIni
+        {
+            AdjuntosClientes = (int)tablaOrigenAdjun.cliadjun,
+            AdjuntosHistorialClientes = (int)tablaOrigenAdjun.cliimage,
+            DocumentosHistorialClientes = (int)tablaOrigenAdjun.clidcto
+        }
+
         public const string DOC_RUTA = "nombrecarta";
         public const string DOC_NOMBRE = "nombreReal";
         public const string DOC_TITULO = "titulo";

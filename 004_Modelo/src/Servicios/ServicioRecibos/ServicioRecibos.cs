@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Modelo.Entidades;
 using Modelo.Logs;
-using Modelo.Exceptions;
 using Modelo.Conversores;
 using Modelo.Factorias;
 

@@ -6,7 +6,6 @@ namespace Modelo.Servicios.ServicioSegCliDer
     using Logs;
     using Entidades;
     using static Factorias.FactoriaDAOs;
-    using Interfaces.ItemsInterfaces;
     /// <summary>
     /// Service facade over the segclider data access; every member works within one instance and
     /// company number, passed through unchanged to the data layer.

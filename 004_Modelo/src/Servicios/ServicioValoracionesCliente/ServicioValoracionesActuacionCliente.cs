@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data;
 using Modelo.Entidades;
-using Modelo.Exceptions;
 using Modelo.Factorias;
 using System.Web;
 using Newtonsoft.Json;

@@ -143,11 +143,11 @@ namespace Modelo.Servicios.ServicioVisualizacion
             }
         }
 
-        public List<visualizacion> buscarVisualizacion(string instancia, int numEmpresa, IdPaneles idPanel, string tipo, tipoCliente? tipobd = null)
+        public List<visualizacion> buscarVisualizacion(string instancia, int numEmpresa, IdPaneles idPanel, string tipoOpor = null, tipoCliente? tipobd = null)
         {
             try
             {
-                return FactoriaDAOs.VisualizacionDao.buscarVisualizacion(instancia, numEmpresa, idPanel, tipo, tipobd);
+                return FactoriaDAOs.VisualizacionDao.buscarVisualizacion(instancia, numEmpresa, idPanel, tipoOpor, tipobd);
             }
             catch (Exception ex)
             {

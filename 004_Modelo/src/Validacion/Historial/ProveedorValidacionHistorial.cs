@@ -3,7 +3,7 @@ using System.Configuration;
 using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
 using Modelo.Logs;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Configuracion;
 using Modelo.Conversores;
 

@@ -6,7 +6,7 @@ using System.Linq;
 using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
 using Modelo.Logs;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Configuracion;
 using Modelo.Conversores;
 

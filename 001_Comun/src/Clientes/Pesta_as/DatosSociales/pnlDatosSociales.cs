@@ -8,7 +8,7 @@ using Comun.Properties;
 using Controles;
 using Modelo.Configuracion.Visualizacion;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 
 namespace Comun.Clientes.Pestañas.DatosSociales
 {

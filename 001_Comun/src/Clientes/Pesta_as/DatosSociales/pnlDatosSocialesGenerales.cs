@@ -5,7 +5,7 @@ using Modelo.Configuracion.Visualizacion;
 using Modelo.Contexto;
 using Modelo.Entidades;
 using Modelo.Factorias;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using Comun.AppContext;
 using Controles;
 using Modelo.Configuracion;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using AppContextWELSANIA = Comun.AppContext.AppContext;
 
 namespace Comun.Clientes.Pestañas.HorarioLaboral

@@ -11,7 +11,7 @@ using Controles.IxraLix;
 using Comun.AppContext;
 using Modelo.Contexto;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.POCO;
 using Comun.Historial;
 using Ayuda;

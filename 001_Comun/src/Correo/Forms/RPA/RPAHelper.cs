@@ -3,7 +3,7 @@ using Modelo.Contexto;
 using Modelo.Entidades.Generic;
 using Modelo.Entidades.Generic.Comun;
 using Modelo.Entidades.Plantillas;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Gestor;
 using System;
 using System.Collections.Generic;

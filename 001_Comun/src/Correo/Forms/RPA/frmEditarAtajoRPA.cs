@@ -8,7 +8,7 @@ using Comun.AppContext;
 using Modelo;
 using Modelo.Configuracion.Visualizacion;
 using Controles.IxraLix;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Contexto;
 using Modelo.Utilidades.Auxiliar;
 using Comun.Auxiliar;

@@ -5,7 +5,7 @@ using Controles.Grid;
 using Controles.IxraLix;
 using Microsoft.VisualBasic.FileIO;
 using Modelo.Entidades.Generic.Comun;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Gestor;
 using Modelo.Servicios.ServicioOperador;
 using System;

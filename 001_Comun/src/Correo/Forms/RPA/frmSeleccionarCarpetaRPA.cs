@@ -3,7 +3,7 @@ using Controles.IxraLix;
 using Modelo.Configuracion.Visualizacion;
 using Modelo.Contexto;
 using Modelo.Entidades.Generic.Comun;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using System.Data;
 using System.Windows.Forms;
 

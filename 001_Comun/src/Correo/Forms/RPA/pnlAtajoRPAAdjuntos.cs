@@ -7,7 +7,7 @@ using Modelo.Configuracion;
 using Modelo.Contexto;
 using Modelo.Entidades;
 using Modelo.Entidades.Generic.Comun;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -6,7 +6,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Controles;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.GestionFormativa;
 using Modelo.Servicios.ServicioClientes;
 

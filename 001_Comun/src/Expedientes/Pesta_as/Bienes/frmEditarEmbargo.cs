@@ -12,7 +12,7 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraTab;
 using Modelo.Conversores;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Servicios;
 using Controles.PopUp;
 using TipoBien = Modelo.Servicios.ServicioBienesInmuebles.ServicioBienesInmuebles.TipoBien;

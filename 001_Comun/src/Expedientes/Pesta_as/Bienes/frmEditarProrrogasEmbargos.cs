@@ -12,7 +12,7 @@ using Modelo.Configuracion.Visualizacion;
 using Modelo.Configuracion;
 using Modelo.Conversores;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using DevExpress.XtraEditors.Controls;
 
 namespace Comun.Expedientes.Pestañas.Bienes

@@ -5,7 +5,7 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using static Modelo.Entidades.Generic.expModalidadesCobro;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Controles.Grid;
 using Controles.Auxiliar;
 using Comun.Auxiliar;

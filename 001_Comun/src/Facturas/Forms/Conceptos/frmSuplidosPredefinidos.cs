@@ -3,7 +3,7 @@ using DevExpress.XtraEditors.Controls;
 using Modelo;
 using Modelo.Configuracion;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Interfaces.Piezas;
 using System;
 using System.Windows.Forms;

@@ -11,7 +11,7 @@ using Controles.Grid;
 using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
 using Modelo.Entidades.Generic;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Gestor;
 
 namespace Comun.Gestor.Informes_Cuadro_Mandos.Formularios

@@ -3,7 +3,7 @@ using Comun.Gestor.Informes_Cuadro_Mandos.Objetos;
 using Controles.Grid;
 using Controles.IxraLix;
 using Modelo.Entidades.Generic;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

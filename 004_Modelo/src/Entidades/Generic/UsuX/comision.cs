@@ -5,11 +5,13 @@ namespace Modelo.Entidades.Generic.UsuX
 {
     public class comision : IGenericEntity
     {
+        [DAOs.Attributes.Campo(PrimaryKey = true, PrimaryKeyOrder = 0, Identity = true)]
+        public int id { get; set; }
         public decimal baseimponible { get; set; }
         public string concepto { get; set; }
         public DateTime fecha { get; set; }
         public int icodcli { get; set; }
-        public string idcomisionista { get; set; }
+        public int idcomisionista { get; set; }
         public int idprevcobros { get; set; }
         public int inumexp { get; set; }
         public int? inumfacturarelacionado { get; set; }
@@ -19,7 +21,7 @@ namespace Modelo.Entidades.Generic.UsuX
         public string serierelacionado { get; set; }
         public int? subusufactrelacionado { get; set; }
         public string tipocomision { get; set; }
-        public string TipoLiquidacion { get; set; }
+        public Servicios.ServicioComisiones.ServicioComisiones.TipoLiquidacion TipoLiquidacion { get; set; }
         public decimal totalirpf { get; set; }
         public decimal totaliva { get; set; }
         public int? yearfactrelacionado { get; set; }

@@ -1,5 +1,5 @@
 using Modelo;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Globales;
 using System;
 using System.Collections.Generic;

@@ -5,7 +5,7 @@ using System;
 using Controles.IxraLix;
 using Controles.Grid;
 using Modelo;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Comun.Recursos;
 using Modelo.Contexto;
 

@@ -5,7 +5,7 @@ using Controles.Auxiliar;
 using Controles.IxraLix;
 using Modelo.Contexto;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using System;
 using System.Drawing.Printing;
 using System.Windows.Forms;

@@ -2,7 +2,7 @@ using Controles.Auxiliar;
 using Controles.Auxiliar.Extensiones;
 using Controles.Grid;
 using Modelo.Contexto;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -4,7 +4,7 @@ using Controles.IxraLix;
 using Modelo;
 using Modelo.Contexto;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using System;
 using System.ComponentModel;
 using System.Drawing;

@@ -6,7 +6,7 @@ using Modelo.Auxiliar;
 using Modelo.Contexto;
 using Modelo.Entidades;
 using Modelo.Factorias;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using System;
 using System.Windows.Forms;
 

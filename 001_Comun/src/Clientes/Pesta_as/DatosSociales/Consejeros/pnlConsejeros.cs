@@ -7,7 +7,7 @@ using Modelo;
 using Modelo.Auxiliar;
 using Modelo.Entidades;
 using Modelo.Factorias;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Persistencia;
 using System;
 using System.Collections.Generic;

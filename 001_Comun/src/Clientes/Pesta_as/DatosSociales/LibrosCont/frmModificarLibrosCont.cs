@@ -1,7 +1,7 @@
 using Modelo.Entidades;
 using Modelo.Factorias.DAOInterfaces;
 using Modelo.Factorias.Interfaces;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using System;
 using System.ComponentModel;
 using System.Drawing;

@@ -9,7 +9,7 @@ using Controles.Grid;
 using Modelo.Contexto;
 using Modelo.Entidades;
 using Modelo.Factorias;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Comun.Auxiliar;
 
 namespace Comun.Clientes.Pestañas.DatosSociales.Socios {

@@ -1,0 +1,8 @@
+using System;
+
+namespace Modelo.Entidades.Generic
+{
+    public class camposdcto : IGenericEntity
+    {
+    }
+}

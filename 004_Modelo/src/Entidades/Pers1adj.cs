@@ -1,0 +1,8 @@
+using System;
+
+namespace Modelo.Entidades
+{
+    public class Pers1adj : PersXadj
+    {
+    }
+}

@@ -1,0 +1,18 @@
+using System;
+
+namespace Modelo.Entidades
+{
+    public class odontentrada
+    {
+        public int? codusu { get; set; }
+        public string ctacaja { get; set; }
+        public string descripcion { get; set; }
+        public decimal disponible { get; set; }
+        public DateTime fecha { get; set; }
+        public string formacobro { get; set; }
+        public int identrada { get; set; }
+        public int idOdontograma { get; set; }
+        public decimal importe { get; set; }
+        public string usuario { get; set; }
+    }
+}

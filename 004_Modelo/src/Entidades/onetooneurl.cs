@@ -1,0 +1,9 @@
+using System;
+using Modelo.Entidades.Generic;
+
+namespace Modelo.Entidades
+{
+    public class onetooneurl : IGenericEntity
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace Modelo.Servicios.ServicioClientes
+{
+    public enum enumEstadosFichaCliente
+    {
+        Baja
+    }
+}

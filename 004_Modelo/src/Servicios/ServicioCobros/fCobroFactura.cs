@@ -1,0 +1,8 @@
+namespace Modelo.Servicios.ServicioCobros
+{
+    public enum fCobroFactura
+    {
+        Factura = 1,
+        Proforma = 2
+    }
+}

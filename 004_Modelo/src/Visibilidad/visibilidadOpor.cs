@@ -1,0 +1,9 @@
+using System;
+
+namespace Modelo.Visibilidad
+{
+    public class visibilidadOpor
+    {
+        public Boolean verCampo7 { get; set; }
+    }
+}
