@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.IO.Compression;
+using System.Linq;
 using System.Net;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -255,6 +256,7 @@ namespace DevExpress.XtraRichEdit
                     first = false;
                     foreach (var e in p.Descendants())
                     {
+                        if (e.Ancestors(W + "fldSimple").Any()) continue;
                         if (e.Name == W + "t") sb.Append(e.Value);
                         else if (e.Name == W + "instrText") sb.Append(e.Value);
                         else if (e.Name == W + "tab") sb.Append('\t');

@@ -174,7 +174,7 @@ namespace DevExpress.XtraEditors.Controls
         public CheckedListBoxItem Add(object value)
         {
             var item = value as CheckedListBoxItem ?? new CheckedListBoxItem(value);
-            Add(item);
+            base.Add(item);
             return item;
         }
 
@@ -201,27 +201,27 @@ namespace DevExpress.XtraEditors.Controls
         public CheckedListBoxItem Add(object value, string description)
         {
             var item = new CheckedListBoxItem(value, description);
-            Add(item);
+            base.Add(item);
             return item;
         }
 
         public CheckedListBoxItem Add(object value, bool isChecked)
         {
             var item = new CheckedListBoxItem(value, isChecked);
-            Add(item);
+            base.Add(item);
             return item;
         }
 
         public CheckedListBoxItem Add(object value, string description, CheckState checkState, bool enabled)
         {
             var item = new CheckedListBoxItem(value, description, checkState) { Enabled = enabled };
-            Add(item);
+            base.Add(item);
             return item;
         }
 
         public void AddRange(CheckedListBoxItem[] items)
         {
-            foreach (var i in items) Add(i);
+            foreach (var i in items) base.Add(i);
         }
 
         public CheckedListBoxItem this[object value]

@@ -342,7 +342,9 @@ namespace DevExpress.XtraGrid.Views.Base
 
         private DataGridView Table => GridControl?.Table;
 
-        public int RowCount => Table?.Rows.Count ?? 0;
+        private IList Rows => GridControl == null ? null : ListBindingHelper.GetList(GridControl.List()) as IList;
+
+        public int RowCount => Rows?.Count ?? 0;
         public int SelectedRowsCount => Table?.SelectedRows.Count ?? 0;
 
         public int FocusedRowHandle
@@ -357,9 +359,9 @@ namespace DevExpress.XtraGrid.Views.Base
         }
 
 
-        public bool IsValidRowHandle(int rowHandle) => Table != null && rowHandle >= 0 && rowHandle < Table.Rows.Count;
+        public bool IsValidRowHandle(int rowHandle) => rowHandle >= 0 && rowHandle < RowCount;
 
-        public object GetRow(int rowHandle) => IsValidRowHandle(rowHandle) ? Table.Rows[rowHandle].DataBoundItem : null;
+        public object GetRow(int rowHandle) => IsValidRowHandle(rowHandle) ? Rows[rowHandle] : null;
         public DataRow GetDataRow(int rowHandle) => (GetRow(rowHandle) as DataRowView)?.Row;
 
         public int[] GetSelectedRows() => Table == null ? new int[0] : Table.SelectedRows.Cast<DataGridViewRow>().Select(r => r.Index).OrderBy(i => i).ToArray();
@@ -386,7 +388,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public void SetRowCellValue(int rowHandle, GridColumn column, object value) => SetRowCellValue(rowHandle, column.FieldName, value);
 
-        public void SelectRow(int rowHandle) { if (IsValidRowHandle(rowHandle)) Table.Rows[rowHandle].Selected = true; }
+        public void SelectRow(int rowHandle) { if (Table != null && rowHandle >= 0 && rowHandle < Table.Rows.Count) Table.Rows[rowHandle].Selected = true; }
         public void ClearSelection() => Table?.ClearSelection();
         public void SelectAll() => Table?.SelectAll();
         public void MakeRowVisible(int rowHandle)

@@ -166,8 +166,11 @@ namespace DevExpress.XtraPivotGrid
         public object Value { get; set; }
     }
 
-    public class PivotGridControl : Control
+    public class PivotGridControl : Control, System.ComponentModel.ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
+
         public object DataSource { get; set; }
         public PivotGridFieldCollection Fields { get; } = new PivotGridFieldCollection();
         public PivotGridGroupCollection Groups { get; } = new PivotGridGroupCollection();

@@ -158,6 +158,12 @@ namespace DevExpress.XtraTab
         public TabOrientation HeaderOrientation { get; set; }
         public int TabPageWidth { get; set; }
 
+        public new DefaultBoolean ShowToolTips
+        {
+            get => base.ShowToolTips ? DefaultBoolean.True : DefaultBoolean.False;
+            set => base.ShowToolTips = value == DefaultBoolean.True;
+        }
+
         private DefaultBoolean showTabHeader = DefaultBoolean.Default;
 
         public DefaultBoolean ShowTabHeader
@@ -255,6 +261,7 @@ namespace DevExpress.XtraTab
 
         public void BeginUpdate() => SuspendLayout();
         public void EndUpdate() => ResumeLayout();
+        public void LayoutChanged() => PerformLayout();
 
         public void BeginInit() { }
         public void EndInit() { }

@@ -55,6 +55,8 @@ namespace Microsoft.Office.Interop.Word
     {
         public Tables Tables { get; } = new Tables();
 
+        public Range Content { get; } = new Range();
+
         public Fields Fields { get; } = new Fields();
 
         public MailMerge MailMerge { get; } = new MailMerge();
@@ -96,6 +98,8 @@ namespace Microsoft.Office.Interop.Word
 
         public void Collapse(ref object Direction) { }
 
+        public void InsertParagraphAfter() { }
+
         public void InsertBreak(ref object Type) { }
 
         public void InsertFile(string FileName, ref object Range, ref object ConfirmConversions, ref object Link, ref object Attachment) { }
@@ -131,6 +135,8 @@ namespace Microsoft.Office.Interop.Word
 
     public class Borders
     {
+        public int Enable { get; set; }
+
         public WdLineStyle InsideLineStyle { get; set; }
 
         public WdLineStyle OutsideLineStyle { get; set; }
@@ -169,6 +175,8 @@ namespace Microsoft.Office.Interop.Word
         public Rows Rows { get; }
 
         public Range Range { get; } = new Range();
+
+        public Borders Borders { get; } = new Borders();
 
         public Cell Cell(int Row, int Column) => Rows[Row].Cells[Column];
     }

@@ -4,7 +4,7 @@ using System.Linq;
 using Modelo.Properties;
 using System.IO;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Configuracion;
 
 namespace Modelo.AccesoCliente {

@@ -1,7 +1,5 @@
-using Modelo.BDComun;
 using Modelo.Logs;
 using Modelo.Properties;
-using Modelo.Reclamaciones;
 using System;
 using System.Data;
 using System.Collections.Generic;
@@ -13,8 +11,6 @@ using System.Windows.Forms;
 using System.Web;
 using Modelo.Entidades;
 using System.Drawing;
-using Modelo.Exceptions;
-using Modelo.Repo;
 
 namespace Modelo.Auxiliar
 {

@@ -625,7 +625,7 @@ namespace Modelo.Conversores
         /// </summary>
         /// <param name="texto"></param>
         /// <returns></returns>
-        public static string extraerNumero(string texto)
+        public static string extraerNumero(this string texto)
         {
             string res = null;
             try

@@ -1,4 +1,5 @@
 using static Modelo.Factorias.Servicios;
+using Modelo.Entidades;
 using System;
 
 namespace Modelo.Conversores

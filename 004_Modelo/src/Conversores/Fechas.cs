@@ -171,12 +171,12 @@ namespace Modelo.Conversores
             return ts.HasValue;
         }
 
-        public static DateTime obtenerHoraEnDateTime(string hora)
+        public static DateTime obtenerHoraEnDateTime(this string hora)
         {
             return obtenerHoraEnDateTime(hora, "08:00:00").Value;
         }
 
-        public static DateTime obtenerHoraEnDateTime(DateTime dt)
+        public static DateTime obtenerHoraEnDateTime(this DateTime dt)
         {
             return new DateTime(1899, 12, 30, dt.Hour, dt.Minute, dt.Second);
         }
@@ -375,9 +375,14 @@ namespace Modelo.Conversores
         /// </summary>
         /// <param name="fecha"></param>
         /// <returns></returns>
-        public static string FormatearTextoFecha(DateTime fecha)
+        public static string FormatearTextoFecha(this DateTime fecha)
         {
             return FormatearSegundosEnHoras((long)fecha.TimeOfDay.TotalSeconds, false, true);
+        }
+
+        public static string FormatearSegundosEnHoras(this int segundos, bool descartarDias = false)
+        {
+            return FormatearSegundosEnHoras((long)segundos, descartarDias);
         }
 
         public static string FormatearSegundosEnHoras(long segundos, bool noMostrarDias = false, bool formatoTexto = false)

@@ -1,4 +1,8 @@
+using System;
 using System.Text;
+using System.Text.RegularExpressions;
+using System.Web;
+using DevExpress.XtraRichEdit;
 
 namespace Modelo.Conversores
 {
@@ -18,6 +22,47 @@ namespace Modelo.Conversores
                 else resultado.Append("\\u").Append((short)c).Append('?');
             }
             return resultado.ToString();
+        }
+
+        public static string convertirRtfToText(string rtf)
+        {
+            if (String.IsNullOrEmpty(rtf) || !rtf.StartsWith("{\\rtf", StringComparison.CurrentCultureIgnoreCase))
+                return rtf;
+            using (RichEditDocumentServer server = new RichEditDocumentServer())
+            {
+                server.RtfText = rtf;
+                return server.Text;
+            }
+        }
+
+        public static string ConvertirRtfToHtml(string rtf)
+        {
+            if (String.IsNullOrEmpty(rtf)) return rtf;
+            using (RichEditDocumentServer server = new RichEditDocumentServer())
+            {
+                if (rtf.StartsWith("{\\rtf", StringComparison.CurrentCultureIgnoreCase)) server.RtfText = rtf;
+                else server.Text = rtf;
+                return server.HtmlText;
+            }
+        }
+
+        public static string convertirHtmlToRtf(string html)
+        {
+            if (String.IsNullOrEmpty(html)) return html;
+            using (RichEditDocumentServer server = new RichEditDocumentServer())
+            {
+                server.HtmlText = html;
+                return server.RtfText;
+            }
+        }
+
+        public static string StripHTML(string html)
+        {
+            if (String.IsNullOrEmpty(html)) return html;
+            string texto = Regex.Replace(html, @"<(style|script)[^>]*>.*?</\1>", "", RegexOptions.Singleline | RegexOptions.IgnoreCase);
+            texto = Regex.Replace(texto, @"<br\s*/?>|</p>|</div>", Environment.NewLine, RegexOptions.IgnoreCase);
+            texto = Regex.Replace(texto, "<[^>]*>", "");
+            return HttpUtility.HtmlDecode(texto).Trim();
         }
     }
 }

@@ -4,7 +4,7 @@ using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
 using Modelo.Entidades.Constantes;
 using Modelo.Factorias;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.MicrosoftGraph.Context;
 using Modelo.MicrosoftGraph.Drive;
 using Modelo.OneDrive;

@@ -1,7 +1,7 @@
 using System;
 using System.Data;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Newtonsoft.Json;
 
 namespace Modelo.Correo {

@@ -1,5 +1,3 @@
-using Modelo.Attributes;
-
 namespace Modelo.Entidades
 {
     [EntidadClase("Estados")]

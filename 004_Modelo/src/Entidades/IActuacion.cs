@@ -282,5 +282,12 @@ namespace Modelo.Entidades
         {
             return this.MemberwiseClone();
         }
+
+        public static Tuple<int, int?> getParCodigoIyear(IActuacion actuacion, int? iyearDefecto = null)
+        {
+            if (actuacion is segexp)
+                return new Tuple<int, int?>(((segexp)actuacion).inumexp, ((segexp)actuacion).iyear);
+            return new Tuple<int, int?>(((segcli)actuacion).icodcli, iyearDefecto);
+        }
     }
 }

@@ -63,6 +63,29 @@ namespace Modelo.Entidades
         public double? unidades { get; set; }
         public int? yearconta { get; set; }
         public int? yearfact { get; set; }
+        public string calculo { get; set; }
+        public string campo1 { get; set; }
+        public string campo2 { get; set; }
+        public string campo3 { get; set; }
+        public string campo4 { get; set; }
+        public string campo5 { get; set; }
+        public DateTime? campofecha1 { get; set; }
+        public DateTime? campofecha2 { get; set; }
+        public DateTime? campofecha3 { get; set; }
+        public string contpar1 { get; set; }
+        public string contpar2 { get; set; }
+        public short? cuenrealizada { get; set; }
+        public decimal? dctolinea2 { get; set; }
+        public DateTime? dfechaKit { get; set; }
+        public string documento { get; set; }
+        public DateTime? fecharealizada { get; set; }
+        public int? idcierrecaja { get; set; }
+        public int? idkit { get; set; }
+        public int? idlineKit { get; set; }
+        public int? lineaKit { get; set; }
+        public string me { get; set; }
+        public string observaciones { get; set; }
+        public short? publicar { get; set; }
 
         public abstract OrigenCuenta vOrigen { get; }
 

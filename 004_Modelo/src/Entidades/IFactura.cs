@@ -1,4 +1,5 @@
 using Modelo.Servicios;
+using ServicioFacturacion = Modelo.Servicios.ServicioFacturacion;
 using System;
 
 namespace Modelo.Entidades {

@@ -6,6 +6,8 @@ namespace Modelo.Entidades
     public enum TipoErrorValoracionActuacionCliente
     {
         NoError = 0,
-        IDClienteMNNoEstablecido = 1
+        IDClienteMNNoEstablecido = 1,
+        SinError = NoError,
+        ERROR_IDENTIFICADOR_CLIENTEMN_NEGATIVO = IDClienteMNNoEstablecido
     }
 }

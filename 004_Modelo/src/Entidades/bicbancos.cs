@@ -1,8 +1,7 @@
+using System;
+
 namespace Modelo.Entidades
 {
-    /// <summary>
-    /// Bank lookup record keyed by id, pairing a BIC/SWIFT code with the bank name and nrbe.
-    /// </summary>
     public class bicbancos
     {
         public int id { get; set; }

@@ -1,5 +1,4 @@
 using Modelo.Auxiliar;
-using Modelo.Filtrar;
 
 namespace Modelo.Entidades
 {

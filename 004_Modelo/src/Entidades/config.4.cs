@@ -520,6 +520,25 @@ namespace Modelo.Entidades
 
         #endregion
 
+        public bool VerExpedientes { get; internal set; }
+        public bool moduloValoracionesServicio { get; internal set; }
+        public bool bVerComisiones { get; internal set; }
+        public bool bVerModuloCompra { get; internal set; }
+        public bool bSeparadorGuiones { get; internal set; }
+        public bool bMostrarControlHorarioPropio { get; internal set; }
+        public bool bReajustarFichajeMinutos { get; internal set; }
+
+        /// <summary>
+        /// Sets in memory the flag just stored in ConfigVisualizacion under the same name.
+        /// </summary>
+        public void setValorConfigVisualizacion(string nombre, bool valor)
+        {
+            System.Reflection.PropertyInfo propiedad = GetType().GetProperty(nombre);
+            if (propiedad == null || !propiedad.CanWrite) return;
+            System.Type tipo = System.Nullable.GetUnderlyingType(propiedad.PropertyType) ?? propiedad.PropertyType;
+            propiedad.SetValue(this, System.Convert.ChangeType(valor, tipo), null);
+        }
+
         public bool verPestaña1Exp { get; internal set; }
         public bool verPestaña2Exp { get; internal set; }
         public bool bVerDorneTec { get; internal set; }
@@ -528,18 +547,6 @@ namespace Modelo.Entidades
         {
             return bVerModuloValoracionesServicio && (operador == null || operador.bMostrarModValoraciones);
         }
-
-#pragma warning disable CS0618
-        public bool VerProveedores(Operador operador)
-        {
-            return bverproveedor == 1 && !(operador?.bOcultarBDTerceros ?? false);
-        }
-
-        public bool VerTerceros(Operador operador)
-        {
-            return Configuracion.EtiquetasIni.ver_otros == "1" && !(operador?.bOcultarBDTerceros ?? false);
-        }
-#pragma warning restore CS0618
 
         #region Personalizacion
         public bool bVerModuloPersonalizacion { get; internal set; }

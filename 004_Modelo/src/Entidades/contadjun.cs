@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using Modelo.Auxiliar;
 using Modelo.Configuracion;
-using Modelo.Filtrar;
 
 namespace Modelo.Entidades
 {

@@ -16,7 +16,7 @@ namespace Modelo.Entidades
         public string poblacion { get; set; }
         public bool principal { get; set; }
         public string provincia { get; set; }
-        public DireccionesDao.tipoDireccion tipo { get; set; }
+        public DAOs.DireccionesDao.tipoDireccion tipo { get; set; }
         public string tipoVia { get; set; }
     }
 }

@@ -4,5 +4,16 @@ namespace Modelo.Entidades
 {
     public class expModalidadesCobro
     {
+        public enum PeriodicidadesCobros
+        {
+            [System.ComponentModel.Description("Mensual")] Mensual = 1,
+            [System.ComponentModel.Description("Bimestral")] Bimestral = 2,
+            [System.ComponentModel.Description("Trimestral")] Trimestral = 3,
+            [System.ComponentModel.Description("Cuatrimestral")] Cuatrimestral = 4,
+            [System.ComponentModel.Description("Semestral")] Semestral = 6,
+            [System.ComponentModel.Description("Anual")] Anual = 12,
+            [System.ComponentModel.Description("Repetitivo")] Repetitivo = 100,
+            [System.ComponentModel.Description("Otros")] Otros = 101
+        }
     }
 }

@@ -18,6 +18,7 @@ namespace Modelo.Entidades
         public string campotipo2 { get; set; }
         public string clave { get; set; }
         public int? codabocon { get; set; }
+        public int? codcolab { get; set; }
         public int? codabopro { get; set; }
         public int? codalumno { get; set; }
         public int? codcliente { get; set; }

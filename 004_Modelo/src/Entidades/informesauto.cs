@@ -8,6 +8,8 @@ namespace Modelo.Entidades {
     /// </summary>
     public class informesauto
     {
+        public enum Enfrecuencia { diario = 0, semanal = 1, mensual = 2, cadaX = 3 }
+
         public int id { get; set; }
         public string descripcion { get; set; }
         public bool activado { get; set; }

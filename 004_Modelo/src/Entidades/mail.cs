@@ -3,6 +3,13 @@ namespace Modelo.Entidades
 {
     public class mail
     {
+        [Flags]
+        public enum TiposMail { Recibido = 1, Enviado = 2, Propio = 15, Respondido = 16 }
+        public enum TIPO : short { RECIBIDO = 1, ENVIADO = 2 }
+        public enum LEIDO : short { NO_LEIDO = 0, LEIDO = 1 }
+        public enum FORMATO : short { TEXTO = 0, HTML = 1 }
+        public enum ORIGEN : short { SALIDA_PRINCIPAL = 0 }
+
         public int id { get; set; }
         public string remitente { get; set; }
         public string cc { get; set; }

@@ -1,4 +1,3 @@
-using Modelo.Repositorios;
 
 namespace Modelo.Entidades
 {

@@ -1,6 +1,5 @@
 using Modelo.DAOs.Factorias;
 using Modelo.Factorias;
-using Modelo.Repositorios.Factorias;
 using System;
 
 namespace Modelo.Entidades

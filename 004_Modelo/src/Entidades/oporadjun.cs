@@ -2,7 +2,6 @@ using Modelo.Configuracion;
 using Modelo.DAOs.Factorias;
 using Modelo.Entidades.Interfaces;
 using Modelo.Factorias;
-using Modelo.Repositorios.Factorias;
 using System;
 
 namespace Modelo.Entidades

@@ -2,8 +2,8 @@ using Modelo.DAOs;
 using Modelo.DAOs.Factorias;
 using Modelo.Entidades.Interfaces;
 using static Modelo.Factorias.Servicios;
-using Modelo.Repositorios.Factorias;
 using Modelo.Servicios;
+using ServicioFacturacion = Modelo.Servicios.ServicioFacturacion;
 using System;
 
 namespace Modelo.Entidades

@@ -1,4 +1,3 @@
-using Modelo.Comunes.Utilidades;
 using Modelo.DAOs.Factorias;
 using System.Data;
 

@@ -1,5 +1,3 @@
-using static Modelo.Configuracion;
-
 namespace Modelo.Entidades
 {
     /// <summary>

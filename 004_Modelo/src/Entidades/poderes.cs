@@ -1,6 +1,4 @@
 using System;
-using Modelo.Repositorios;
-using Modelo.Repositorios.Factorias;
 
 namespace Modelo.Entidades
 {

@@ -123,6 +123,10 @@ namespace Modelo.Entidades
 		/// <summary>
 		/// Which mail direction a rule applies to. The short values match what is stored.
 		/// </summary>
+		public enum enumCondicionesReglas { DireccionDestinatario = 1 }
+
+		public enum enumAccionesReglas { AsociarExpediente = 2 }
+
 		public enum enumAplicarA : short
 		{
 			Recibidos = 0,

@@ -1,11 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Modelo.Exceptions;
-using Modelo.Entidades.Datos;
-using Modelo.Utils.Decoradoras;
-using Modelo.Entidades.Valoraciones;
-using Modelo.Utils.Reflexiones;
 
 namespace Modelo.Entidades
 {

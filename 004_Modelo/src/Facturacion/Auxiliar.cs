@@ -1,14 +1,10 @@
 using System;
 using System.Data;
 using System.Linq;
-using Modelo.Consultas;
 using Modelo.Entidades;
 using Modelo.Logs;
 using Modelo.Servicios.ServicioFacturacion;
 using Modelo.Factorias;
-using Modelo.Entidades.Filtros;
-using Modelo.Factorias.Filtros;
-using Modelo.AccesoDatos.Manager;
 using Modelo.Servicios;
 using static Modelo.Factorias.Servicios;
 

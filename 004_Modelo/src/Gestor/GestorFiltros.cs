@@ -316,6 +316,10 @@ namespace Modelo.Gestor
 
     public class Etiquetas
     {
+        public enum IdIdioma { Español }
+
+        public enum IdEtiquetas { }
+
         private static Dictionary<string, Dictionary<int, config>> _configuraciones = new Dictionary<string, Dictionary<int, config>>();
         private static DataTable datos;
         private static DataTable datosEtiquetasArticulos;

@@ -2,7 +2,7 @@ using Modelo.Auxiliar;
 using Modelo.Configuracion;
 using Modelo.Conversores;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Logs;
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,6 @@
 using System;
 using System.ComponentModel;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Conversores;
 using Modelo.Configuracion;
 using Modelo.Gestor;

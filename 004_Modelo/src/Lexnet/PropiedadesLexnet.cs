@@ -5,7 +5,7 @@ using System.Linq;
 using System.Security.Cryptography.X509Certificates;
 using Modelo.Conversores;
 using Modelo.CAdES;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Lexnet.AccesoServicios;
 
 namespace Modelo.Lexnet
@@ -577,7 +577,7 @@ namespace Modelo.Lexnet
         /// idSesion starts as "NOT_CONNECTED", so IS_SESSION_ACTIVE is false until a session id is
         /// assigned.
         /// </summary>
-        public PropiedadesLexnet(String instancia, int numEmpresa, int codOpe, int subusu, TipoApli tipoApli, Entidades.config configuracion=null)
+        public PropiedadesLexnet(String instancia, int numEmpresa, int codOpe, int subusu, TipoApli tipoApli, Modelo.Entidades.config configuracion=null)
         {
             this.instancia = instancia;
             this.numEmpresa = numEmpresa;

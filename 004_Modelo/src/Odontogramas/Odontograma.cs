@@ -588,7 +588,7 @@ namespace Modelo.Odontogramas
                 else
                     intColor = Int32.Parse(actuacion.color);
 
-            return Colores.GetColorDibujadoPieza(intColor);
+            return Auxiliar.Colores.GetColorDibujadoPieza(intColor);
         }
 
         /// <summary>

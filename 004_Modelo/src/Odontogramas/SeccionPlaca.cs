@@ -3,7 +3,6 @@ using System.Drawing;
 using Modelo.Entidades;
 using Modelo.Odontogramas.Auxiliar;
 using Modelo.Odontogramas.Piezas;
-using Modelo.Periodonto;
 using Modelo.Properties;
 
 namespace Modelo.Odontogramas

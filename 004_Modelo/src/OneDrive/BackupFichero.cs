@@ -177,10 +177,10 @@ namespace Modelo.OneDrive
 
         /// <summary>
         /// Backs up one file. It returns true when no backup is needed or the backup succeeded, and
-        /// false only on an unexpected error. InvalidTokenException is always passed on to the
-        /// caller.
+        /// false only on an unexpected error. InvalidTokenException is passed on to the caller
+        /// unless ignorarErrores is set.
         /// </summary>
-        public static bool Crear(MNGraphContext context, string ruta, bool esLocal = true, DriveItem item = null, bool forzarBackup = false, bool moverLocal = true)
+        public static bool Crear(MNGraphContext context, string ruta, bool esLocal = true, DriveItem item = null, bool forzarBackup = false, bool moverLocal = true, bool ignorarErrores = false)
         {
             try
             {
@@ -225,7 +225,7 @@ namespace Modelo.OneDrive
             {
                 // Token errors must reach the caller so it can authenticate again. Everything else
                 // is logged and reported as false.
-                if (e is InvalidTokenException) throw e;
+                if (e is InvalidTokenException && !ignorarErrores) throw e;
                 LogManager.RecordError($"Ha habido un error al realizar el backup de archivo. Excepción no contemplada: {e}");
                 return false;
             }

@@ -4,7 +4,7 @@ using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
 using Modelo.Entidades.Generic;
 using Modelo.Entidades.Plantillas;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Logs;
 using Modelo.Plantillas;
 using Modelo.PlantillasWord.Auxiliar;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Threading;
 using Modelo.Entidades;
 using Modelo.GoogleApi;
-using SincronizacionAutomatica;
+using static Modelo.ProgramadorTareas.SincronizacionAutomatica;
 using Modelo.Logs;
 
 namespace Modelo.ProgramadorTareas
@@ -285,7 +285,7 @@ namespace Modelo.ProgramadorTareas
                 // Obtenemos la configuración de la agenda en función del operado
                 Modelo.Entidades.confagenda conf = Modelo.Factorias.Servicios.ServicioComun.obtenerConfiguracionAgenda(instancia, codigoOperador, Modelo.Configuracion.ObtenerConfiguracion.version.abogados);
                 // Ejecutamos el proceso de la tarea programada
-                procesoSinc.iniciarProceso(instancia, numEmpresa, codigoOperador, usuario, desde, nombre, servicio, tipoSinc, tipoConf, automatica, conf, configuracion, null);
+                SincronizacionAutomatica.iniciarProceso(instancia, numEmpresa, codigoOperador, usuario, desde, nombre, servicio, tipoSinc, tipoConf, automatica, conf, configuracion, null);
             }
             catch (Exception ex)
             {                

@@ -138,5 +138,6 @@ namespace LumiSoft.Net.IMAP
         public IMAP_t_Fetch_r_i_Rfc822Size Rfc822Size { get; set; }
         public IMAP_t_Fetch_r_i_Uid UID { get; set; }
         public IMAP_t_Fetch_r_i_Rfc822Header Rfc822Header { get; set; }
+        public IMAP_t_Fetch_r_i_Rfc822 Rfc822 { get; set; }
     }
 }

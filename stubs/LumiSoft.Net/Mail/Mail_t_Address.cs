@@ -22,7 +22,7 @@ namespace LumiSoft.Net.Mail
 
         public override string ToString()
         {
-            return string.IsNullOrEmpty(DisplayName) ? "<" + Address + ">" : "\"" + DisplayName + "\" <" + Address + ">";
+            return string.IsNullOrEmpty(DisplayName) ? Address : "\"" + DisplayName + "\" <" + Address + ">";
         }
     }
 

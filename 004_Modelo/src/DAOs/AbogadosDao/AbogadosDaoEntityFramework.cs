@@ -7,7 +7,6 @@ namespace Modelo.DAOs.AbogadosDao
 	using Modelo.Entidades;
 	using Modelo.Factorias;
 	using static Modelo.Factorias.Servicios;
-	using Modelo.Methods;
 	using System.Data.Common;
 	using System.Text.RegularExpressions;
 

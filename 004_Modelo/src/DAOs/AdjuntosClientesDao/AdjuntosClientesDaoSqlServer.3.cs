@@ -5,7 +5,6 @@ using Modelo.Servicios;
 using Modelo.Entidades;
 using Modelo.Configuracion;
 using Microsoft.VisualBasic;
-using Modelo.Gestion;
 using System.Net.Http;
 using Modelo.Servicios.ServicioPropiedadesAdjun;
 using System.Data;

@@ -6,11 +6,10 @@ using System.Data.SqlClient;
 using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
 using Modelo.Configuracion;
-using Modelo.Parametros;
 using System.Management.Instrumentation;
 using Modelo.Servicios;
 using Modelo.Factorias;
-using static Modelo.Servicios.ServicioPropiedadesAdjun;
+using Modelo.Servicios.ServicioPropiedadesAdjun;
 
 namespace Modelo.DAOs.ArticulosDao
 {

@@ -1,7 +1,7 @@
 namespace Modelo.DAOs.BaseDatosDao
 {
     using Modelo.DAOs.Factorias;
-    using Modelo.Servicios.ServicioBaseDatos.ServicioBaseDatos;
+    using static Modelo.Servicios.ServicioBaseDatos.ServicioBaseDatos;
     using System;
     using System.Collections.Generic;
     using System.Data;

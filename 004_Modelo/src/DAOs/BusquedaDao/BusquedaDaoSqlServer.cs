@@ -7,14 +7,12 @@ using Modelo.Entidades;
 using Modelo.Configuracion;
 using System.Xml.Serialization;
 using System.Data;
-using Modelo.ClasesTemporales;
 using System.Web.UI;
 using System.Security.Cryptography;
 using System.Windows;
 using System.Data.Common;
 using Microsoft.SqlServer.Server;
 using Google.Apis.Calendar.v3.Data;
-using Modelo.Opciones;
 
 namespace Modelo.DAOs.BusquedaDao
 {

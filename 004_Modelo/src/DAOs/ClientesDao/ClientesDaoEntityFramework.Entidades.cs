@@ -502,7 +502,7 @@ namespace Modelo.DAOs.ClientesDao
         public DataTable obtenerHorarioLaboralUsuariosAComprobar(string instancia, int numEmpresa)
         {
             string sql = " SELECT T.*, C.CodSubUSu as codsubusu FROM [TimeEmployed] T INNER JOIN [clientes] C ON C.icodcli = T.icodcli " +
-                " WHERE C.tipobd = 1 AND C.CodSubUSu IS NOT NULL AND C.comprobarhorariolaboral = 1 ORDER BY T.icodcli, T.idia ";
+                " WHERE C.tipobd = 1 AND C.CodSubUSu IS NOT NULL ORDER BY T.icodcli, T.idia ";
 
             return FactoriaConexionSqlServer.ejecutarConsultaLectura(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), sql);
         }
@@ -510,7 +510,7 @@ namespace Modelo.DAOs.ClientesDao
         public List<Tuple<int, int>> obtenerUsuariosComprobarHorarioLaboral(string instancia, int numEmpresa)
         {
             string sql = " SELECT C.icodcli, C.CodSubUSu FROM [clientes] C " +
-                " WHERE C.tipobd = 1 AND C.CodSubUSu IS NOT NULL AND C.comprobarhorariolaboral = 1 ";
+                " WHERE C.tipobd = 1 AND C.CodSubUSu IS NOT NULL AND EXISTS (SELECT * FROM [TimeEmployed] T WHERE T.icodcli = C.icodcli) ";
 
             DataTable dt = FactoriaConexionSqlServer.ejecutarConsultaLectura(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), sql);
 

@@ -200,7 +200,7 @@ namespace Modelo.DAOs.ClientesDao
         {
             string sql = " SELECT C.*, " + SELECT_CLIENTESEXT +
                 " FROM [clientes] C LEFT JOIN [clientesext] CE ON CE.icodcli = C.icodcli " +
-                " WHERE (C.fechaalta >= @fecha OR C.fechamodificacion >= @fecha) " + getWhereTipo("C.tipobd", tipoCliente) +
+                " WHERE C.fechaalta >= @fecha " + getWhereTipo("C.tipobd", tipoCliente) +
                 (soloContSincronizacion ? " AND C.sincronizar = 1 " : "");
             List<Parametro> parametros = new List<Parametro>();
             parametros.Add(new Parametro(DbType.DateTime, "fecha", fecha));
@@ -211,7 +211,7 @@ namespace Modelo.DAOs.ClientesDao
         public int obtenerNumeroClientesServicio(string instancia, int numEmpresa, DateTime fecha, tipoCliente tipoCliente, bool soloContSincronizacion)
         {
             string sql = " SELECT COUNT(*) FROM [clientes] C " +
-                " WHERE (C.fechaalta >= @fecha OR C.fechamodificacion >= @fecha) " + getWhereTipo("C.tipobd", tipoCliente) +
+                " WHERE C.fechaalta >= @fecha " + getWhereTipo("C.tipobd", tipoCliente) +
                 (soloContSincronizacion ? " AND C.sincronizar = 1 " : "");
             List<Parametro> parametros = new List<Parametro>();
             parametros.Add(new Parametro(DbType.DateTime, "fecha", fecha));

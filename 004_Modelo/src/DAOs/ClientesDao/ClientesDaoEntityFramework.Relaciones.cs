@@ -11,7 +11,8 @@ namespace Modelo.DAOs.ClientesDao
 {
     public partial class ClientesDaoEntityFramework
     {
-        private const string CAMPOS_CLIENTE_RELACIONADO = "C.icodcli, C.codigo, C.snombrecli, C.snifcli, C.stelefonocli, C.smovilcli, C.email, C.sdomiciliocli, C.spoblacioncli, C.tipobd, C.estadoCli ";
+        private const string CAMPOS_CLIENTE_RELACIONADO = "C.icodcli, C.codigo, C.snombrecli, C.snifcli, C.stelefonocli, C.smovilcli, C.telefono2, C.telefono3, C.sfaxcli, C.email, " +
+            "C.sdomiciliocli, C.spoblacioncli, C.sprovinciacli, C.scodpostalcli, C.sNombrePais, C.fechanacimiento, C.tipofichero, C.tipobd, C.estadoCli ";
 
         private DataTable obtenerClientesDeRelacion(string instancia, int numEmpresa, string tabla, string campoFiltro, string campoCliente, string camposRelacion, int codigo, List<int> filtroCentros, string filtroAdicional = null)
         {

@@ -1035,7 +1035,7 @@ namespace Modelo.DAOs.ClientesDao
         {
             string sql = " SELECT (SELECT COUNT(*) FROM [expedien] WHERE codcliente = @icodcli) + " +
                " (SELECT COUNT(*) FROM [exclipro] WHERE icodcli = @icodcli) + " +
-               " (SELECT COUNT(*) FROM [factura] WHERE icodcli = @icodcli) ";
+               " (SELECT COUNT(*) FROM [cuencli] WHERE icodcli = @icodcli) ";
             List<Parametro> parametros = new List<Parametro>();
             parametros.Add(new Parametro(DbType.Int32, "icodcli", cliente.icodcli));
 

@@ -5,11 +5,8 @@ using Modelo.DAOs.Factorias;
 using System.Data;
 using Modelo.DTOs;
 using Modelo.DTOs.Enumeraciones;
-using Modelo.Vistas.PresupuestosPrevios;
 using System.Data.SqlClient;
 using MySql.Data.MySqlClient;
-using Modelo.Vistas.PresupuestosMes;
-using Modelo.Presupuestos.PresupuestosTotales;
 using static Modelo.DAOs.Factorias.FactoriaConexionSqlServer;
 
 namespace Modelo.DAOs.ClientesResumenDao {

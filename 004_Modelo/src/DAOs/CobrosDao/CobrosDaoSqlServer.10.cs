@@ -5,10 +5,7 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Windows.Forms;
-using Modelo.Logica;
 using Modelo.Configuracion;
-using Modelo.Resources.Mensajes;
-using Modelo.Classes;
 
 #pragma warning disable CS0107
 

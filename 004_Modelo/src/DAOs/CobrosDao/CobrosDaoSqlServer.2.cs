@@ -6,7 +6,6 @@ using System.Linq;
 using Modelo.Entidades;
 using Modelo.Factorias;
 using Modelo.Clases;
-using Modelo.Migracion;
 using Modelo.DAOs.Factorias;
 using Modelo.Configuracion;
 

@@ -2,7 +2,6 @@
 
 using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
-using Modelo.Utiles;
 using System;
 using System.Collections.Generic;
 using System.Data;

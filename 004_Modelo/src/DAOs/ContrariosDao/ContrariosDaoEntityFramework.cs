@@ -7,7 +7,6 @@ using Modelo.DAOs.Factorias;
 using System.Data.Common;
 using System.Data.SqlClient;
 using Modelo.Configuracion;
-using Modelo.Seguridad.Dto;
 
 namespace Modelo.DAOs.ContrariosDao
 {

@@ -3,7 +3,7 @@ using System.Security;
 using System.Data;
 using System.Collections.Generic;
 using System.Data.SqlClient;
-using Utilidades;
+using Modelo.Utilidades;
 using Modelo.DAOs.Factorias;
 using Modelo.Configuracion;
 using System.Management.Instrumentation;

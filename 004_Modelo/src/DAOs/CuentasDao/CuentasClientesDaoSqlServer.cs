@@ -5,16 +5,14 @@ using System.Data;
 using Modelo.Entidades;
 using Modelo.DAOs.Factorias;
 using DevExpress.Data.PivotGrid;
-using Modelo.DAOs.DatosCampañaDao;
-using Modelo.DAOs.TiposCampañaDao;
 using Modelo.Servicios;
 using System.Data.Common;
 using Modelo.Servicios.ServicioPropiedadesAdjun;
 using Modelo.DAOs.AdjuntosClientesDao;
 using Modelo.Configuracion;
 using Modelo.DAOs.ExpedientesDao;
-using static Modelo.Servicios.ServicioContabilidad;
-using static Modelo.Servicios.ServicioFacturacion;
+using Modelo.Servicios.ServicioContabilidad;
+using Modelo.Servicios.ServicioFacturacion;
 
 namespace Modelo.DAOs.CuentasDao
 {

@@ -3,7 +3,7 @@ using System.Xml.Serialization;
 namespace Modelo.DAOs.DireccionesDao
 {
     /// <summary>
-    /// Only one member, so its value is 0, the default.
+    /// BASE_DATOS is 0, the default.
     /// </summary>
-    public enum tipoDireccion { BASE_DATOS }
+    public enum tipoDireccion { BASE_DATOS, Cliente }
 }

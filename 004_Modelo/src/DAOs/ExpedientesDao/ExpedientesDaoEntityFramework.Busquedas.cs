@@ -93,6 +93,17 @@ namespace Modelo.DAOs.ExpedientesDao
             return obtenerExpedientesPorCampo(instancia, numEmpresa, join, "alu.snombrecli", nombre, soloWeb, filtroCentros, false, null, filtroAdicional);
         }
 
+        public DataTable obtenerExpedientesCliente(string instancia, int numEmpresa, int icodcli)
+        {
+            List<Parametro> parametros = new List<Parametro>();
+            parametros.Add(new Parametro(DbType.Int32, "icodcli", icodcli));
+
+            string filtro = " left join exclipro on exclipro.inumexp = e.inumexp and exclipro.iyear = e.iyear " +
+                " where e.codcliente = @icodcli or exclipro.icodcli = @icodcli ";
+
+            return obtenerListaExpedientes(instancia, numEmpresa, filtro, parametros, "", null, true, false);
+        }
+
         public DataTable obtenerExpDescripPorNombreCliLigera(string instancia, int numEmpresa, string nombreCli)
         {
             string sql = " select e.inumexp, e.iyear, e.expediente, e.descripcion, C.snombrecli from expedien e " +

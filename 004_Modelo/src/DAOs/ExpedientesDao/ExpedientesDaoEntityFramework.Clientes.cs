@@ -21,7 +21,8 @@ namespace Modelo.DAOs.ExpedientesDao
             SoloClientes
         }
 
-        private const string CAMPOS_CLIENTE_EXPEDIENTE = "C.icodcli, C.codigo, C.snombrecli, C.snifcli, C.stelefonocli, C.smovilcli, C.email, C.sdomiciliocli, C.spoblacioncli, C.tipobd, C.estadoCli ";
+        private const string CAMPOS_CLIENTE_EXPEDIENTE = "C.icodcli, C.codigo, C.snombrecli, C.snifcli, C.stelefonocli, C.smovilcli, C.telefono2, C.telefono3, C.sfaxcli, C.email, " +
+            "C.sdomiciliocli, C.spoblacioncli, C.sprovinciacli, C.scodpostalcli, C.sNombrePais, C.fechanacimiento, C.edad, C.meses, C.tipofichero, C.tipobd, C.estadoCli ";
 
         public string obtenerNombreTabla(tipoCliente tipoCliente)
         {

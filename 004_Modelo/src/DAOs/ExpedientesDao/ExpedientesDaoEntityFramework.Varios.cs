@@ -328,5 +328,28 @@ namespace Modelo.DAOs.ExpedientesDao
 
             return FactoriaConexionSqlServer.ejecutarConsultaLectura(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), sql, parametros);
         }
+            public List<Tuple<int, int>> obtenerContratosADuplicar(string instancia, int numEmpresa, int idCampo, DateTime? ultima)
+        {
+            string sql = " SELECT e.inumexp, e.iyear, PV.valor FROM [expedien] e " +
+                " INNER JOIN [PersoValores] PV ON PV.codigo = (e.inumexp * cast(10000 as bigint) + e.iyear) AND PV.idCampo = @idCampo " +
+                " WHERE PV.valor IS NOT NULL ";
+            List<Parametro> parametros = new List<Parametro>();
+            parametros.Add(new Parametro(DbType.Int32, "idCampo", idCampo));
+
+            DataTable dt = FactoriaConexionSqlServer.ejecutarConsultaLectura(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), sql, parametros);
+
+            List<Tuple<int, int>> contratos = new List<Tuple<int, int>>();
+            foreach (DataRow fila in dt.Rows)
+            {
+                DateTime vencimiento;
+                if (!DateTime.TryParse(fila["valor"] + "", new System.Globalization.CultureInfo("es-ES"), System.Globalization.DateTimeStyles.None, out vencimiento))
+                    continue;
+
+                if (vencimiento.Date <= DateTime.Today && (!ultima.HasValue || vencimiento.Date > ultima.Value.Date))
+                    contratos.Add(new Tuple<int, int>(Convert.ToInt32(fila["inumexp"]), Convert.ToInt32(fila["iyear"])));
+            }
+
+            return contratos;
+        }
     }
 }

@@ -600,7 +600,8 @@ namespace Modelo.DAOs.ExpedientesDao
                 (string.IsNullOrEmpty(filtroAdicional) ? "" : " and " + filtroAdicional) +
                 " order by e.iyear desc, e.inumexp desc";
 
-            return FactoriaConexionSqlServer.ejecutarConsultaLectura(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), sql, parametros, new List<string>() { "inumexp", "iyear" });
+            return FactoriaConexionSqlServer.ejecutarConsultaLectura(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), sql, parametros,
+                distinct && string.IsNullOrEmpty(camposAdicionales) ? new List<string>() { "inumexp", "iyear" } : null);
         }
 
     }

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
-using static Modelo.Servicios.ServicioFacturacion;
+using Modelo.Servicios.ServicioFacturacion;
 
 namespace Modelo.DAOs.FacturacionRecibidaDaoSqlServer
 {

@@ -1,7 +1,6 @@
 using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
 using Modelo.Entidades.Interfaces;
-using Modelo.Helpers;
 using Modelo.Servicios;
 using System;
 using System.Collections.Generic;

@@ -85,7 +85,7 @@ namespace Modelo.DAOs.FacturasDao
         /// existing number plus one. If no year is given the current year is used. For example, if
         /// the highest official number in the year is 41, it returns 42.
         /// </summary>
-        public int maxCodigo(string instancia, int numEmpresa, ServicioFacturacion.ClaseCuenta clase, int? yearfact = null)
+        public int maxCodigo(string instancia, int numEmpresa, Servicios.ServicioFacturacion.ClaseCuenta clase, int? yearfact = null)
         {
             yearfact = yearfact ?? DateTime.Today.Year;
 

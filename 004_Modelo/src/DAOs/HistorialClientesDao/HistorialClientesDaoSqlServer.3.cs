@@ -17,7 +17,7 @@ namespace Modelo.DAOs.HistorialClientesDao
 		/// <summary>
 		/// Obtiene las actuaciones de un cliente
 		/// </summary>
-		public DataTable obtenerActuacionesCliente(string instancia, int numEmpresa, int codCliente, string filtro, int rowLimit, bool filtroCentros, ServicioHistorial.Orden orden = ServicioHistorial.Orden.Descendente)
+		public DataTable obtenerActuacionesCliente(string instancia, int numEmpresa, int codCliente, string filtro, int rowLimit, bool filtroCentros, Modelo.Servicios.ServicioHistorial.ServicioHistorial.Orden orden = Modelo.Servicios.ServicioHistorial.ServicioHistorial.Orden.Descendente)
 		{
 			config generales = ServicioComun.obtenerConfiguracionEmpresa(instancia, numEmpresa);
 			string strOdonto = ",SO.cara, case when SO.info is null or SO.info like '' then convert(varchar, SO.diente) else case when SO.diente is not null and SO.diente > 0 then convert(varchar, SO.diente) + ',' else '' end + replace(SO.info, '|', ',') end as dientes ";

@@ -1,7 +1,6 @@
 using Modelo.Configuracion;
 using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
-using Modelo.ListEntidades;
 using System;
 using System.Collections.Generic;
 using System.Data;

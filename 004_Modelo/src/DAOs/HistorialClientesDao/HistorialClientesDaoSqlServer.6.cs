@@ -6,7 +6,6 @@ using System.Data;
 using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
 using Modelo.Entidades.Generic.UsuX;
-using Modelo.Classes.crm.opReservado;
 using System.Web.UI;
 using ICSharpCode.SharpZipLib.Zip;
 using System.Web.UI.HtmlControls;

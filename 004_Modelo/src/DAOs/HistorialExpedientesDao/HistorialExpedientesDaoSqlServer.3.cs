@@ -1,7 +1,6 @@
 using Modelo.Conversores;
 using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
-using Modelo.GestorErroresAplicacion;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -4,7 +4,6 @@ using System.Data;
 using System.Linq;
 using Google.Apis.Calendar.v3.Data;
 using Modelo.Clases;
-using Modelo.Clases.Colas;
 using Modelo.Configuracion;
 using Modelo.DAOs.Factorias;
 using Modelo.Entidades;

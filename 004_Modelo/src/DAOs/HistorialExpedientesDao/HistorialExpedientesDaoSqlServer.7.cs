@@ -4,10 +4,8 @@ using System.Linq;
 using Modelo.Logs;
 using System.Data;
 using Modelo.Entidades;
-using Modelo.Entidades.HistorialExpedientes;
 using Modelo.DAOs.Factorias;
 using Modelo.Servicios.ServicioHistorial;
-using Modelo.Entidades.Relaciones;
 using Modelo.Configuracion;
 
 namespace Modelo.DAOs.HistorialExpedientesDao

@@ -206,7 +206,7 @@ namespace Modelo.DAOs.HistorialExpedientesDao
         /// to AND after the first condition. Each side keeps its own WHERE and AND chain.
         /// </summary>
         public System.Data.DataTable obtenerMaterias(string instancia, int numEmpresa, DateTime fechaInicio, DateTime fechaFin, List<string> tiposActuacion, List<int> subusu,
-           List<string> aulas, List<string> descripciones, int? inumexp, int? iyear, int? icodcliAlumno, int? icodcliCliente, ServicioClientes.ServicioClientes.tipoCliente tipoCliente,
+           List<string> aulas, List<string> descripciones, int? inumexp, int? iyear, int? icodcliAlumno, int? icodcliCliente, Servicios.ServicioClientes.ServicioClientes.tipoCliente tipoCliente,
            string numAlumnos, string numHoras, string ocupacion, string categoria, string modalidad, string aula,
            string fechaInicioDesde, string fechaInicioHasta, string fechaFinDesde, string fechaFinHasta, string campoFecha3Desde, string campoFecha3Hasta, string plazasOcupadas, bool marcaWeb = false)
         {

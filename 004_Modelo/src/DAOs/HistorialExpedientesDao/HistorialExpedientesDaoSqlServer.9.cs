@@ -8,7 +8,6 @@ using Modelo.DAOs.Factorias;
 using Modelo.DAOs.HistorialExpedientesDao;
 using Modelo.Entidades;
 using static Modelo.Factorias.Servicios;
-using Modelo.Services;
 using System.Resources;
 
 namespace Modelo.DAOs.HistorialExpedientesDao

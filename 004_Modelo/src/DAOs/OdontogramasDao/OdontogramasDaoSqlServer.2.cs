@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using Modelo.Constantes;
 using Modelo.Configuracion;
 
 namespace Modelo.DAOs.OdontogramasDao

@@ -1,6 +1,5 @@
 using Modelo.Configuracion;
 using Modelo.DAOs.Factorias;
-using Modelo.DTO;
 using Modelo.DTOs;
 using Modelo.Entidades;
 using Modelo.Odontogramas;
@@ -211,13 +210,13 @@ namespace Modelo.DAOs.OdontogramasDao
         /// Lists the history lines of one chart of the given type; the module decides whether id
         /// refers to idOdontograma or idPeriodontograma.
         /// </summary>
-        public DataTable obtenerHistorialOdontograma(string instancia, int numEmpresa, int id, ServicioOdontogramas.TipoHistorialOdont tipo, ModuloOdontologico modulo)
+        public DataTable obtenerHistorialOdontograma(string instancia, int numEmpresa, int id, Servicios.ServicioOdontogramas.TipoHistorialOdont tipo, ModuloOdontologico modulo)
         {
             // Defaults to newest first by date and start time, without the orden column.
             return this.obtenerHistorialOdontograma(instancia, numEmpresa, id, tipo, modulo, false, false);
         }
 
-        public DataTable obtenerHistorialOdontograma(string instancia, int numEmpresa, int id, ServicioOdontogramas.TipoHistorialOdont tipo, ModuloOdontologico modulo, bool ascendente, bool ordenarPorOrden = false)
+        public DataTable obtenerHistorialOdontograma(string instancia, int numEmpresa, int id, Servicios.ServicioOdontogramas.TipoHistorialOdont tipo, ModuloOdontologico modulo, bool ascendente, bool ordenarPorOrden = false)
         {
             string orden = ascendente ? "asc" : "desc";
             // Rows with no orden are pushed to the end by substituting 999999, so this only holds

@@ -1,8 +1,6 @@
-using GestionCRM;
 using Modelo.Configuracion;
 using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
-using Modelo.Gestion;
 using Modelo.Servicios;
 using MySql.Data.MySqlClient;
 using System;

@@ -2,7 +2,6 @@ using Modelo.Configuracion;
 using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
 using Modelo.Entidades.Generic;
-using Modelo.Entidades.Generic.ValdeDex;
 using static Modelo.Factorias.Servicios;
 using Modelo.Logs;
 using Modelo.Servicios.ServicioClientes;
@@ -84,13 +83,6 @@ namespace Modelo.DAOs.OportunidadesDao
 		#endregion
 
 		#region Relacion entre oportunidades
-		/// <summary>
-		/// Shared base query for opportunity lists. It has no WHERE, so every caller must append
-		/// its own join and WHERE. The LEFT JOINs keep opportunities that have no customer,
-		/// customer type or user, and the constant tipo = 'OPOR' tags each row's origin.
-		/// </summary>
-		string ConsultaOportunidades = "SELECT tipo = 'OPOR', tipoIcono = oporcli.tipo, oporcli.*, cli.snombrecli, cli.screcargocli, commonusersweb.Nombre, TC.stipocli FROM [oporcli] left join clientes cli on oporcli.icodcli = cli.icodcli " +
-						"left join tiposclientes TC on cli.ictipocli = TC.ictipocli\r\n left join commonusersweb ON oporcli.usuario = commonusersweb.Login";
 		public DataTable ObtenerOportunidadesRelacionados(string instancia, int numEmpresa, int idOportunidad, System.Data.SqlClient.SortOrder tipoOrden, TipoOportunidad tipoOportunidad)
 		{
 			// A relation row can hold this opportunity in either column, so both columns are
@@ -252,7 +244,7 @@ namespace Modelo.DAOs.OportunidadesDao
 			return GenericDao.GetFirst<oporRelcli>(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), filtro);
 		}
 
-		public List<oporRelcli> obtenerOporRelCliPorTipo(string instancia, int numEmpresa, int icodopor, ServicioClientes.tipoCliente tipo = ServicioClientes.tipoCliente.Cliente)
+		public List<oporRelcli> obtenerOporRelCliPorTipo(string instancia, int numEmpresa, int icodopor, Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente tipo = Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Cliente)
 		{
 			List<oporRelcli> listaRelCli = new List<oporRelcli>();
 
@@ -285,17 +277,17 @@ namespace Modelo.DAOs.OportunidadesDao
 		}
 		#endregion
 
-		public DataTable obtenerClientesRelacionados(string instancia, int numEmpresa, int icodopor, ServicioClientes.tipoCliente tipo = ServicioClientes.tipoCliente.Cliente)
+		public DataTable obtenerClientesRelacionados(string instancia, int numEmpresa, int icodopor, Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente tipo = Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Cliente)
 		{
 			// Third parties are stored in a different table, keyed by icodtercero instead of
 			// icodcli. The same tipo also drives the join column and the @tipobd filter below.
-			string tablaDestino = tipo == ServicioClientes.tipoCliente.Tercero ? "OporTerceros" : "oporRelCli";
+			string tablaDestino = tipo == Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Tercero ? "OporTerceros" : "oporRelCli";
 
 			#region SELECT
 			// The --[camposperso] and --[leftjoinperso] markers are kept in the text for
 			// IncluirConsultaPerso, which is called with 100 below.
 			string sql = $@"SELECT oc.id, C.icodcli, C.snombrecli, C.stelefonocli, C.sfaxcli, C.sdomiciliocli, C.scodpostalcli, C.spoblacioncli, C.sprovinciacli, C.snombrepais --[camposperso] " +
-				$"FROM {tablaDestino} oc left join clientes C on oc.{(tipo == ServicioClientes.tipoCliente.Tercero ? "icodtercero" : "icodcli")} = C.icodcli " +
+				$"FROM {tablaDestino} oc left join clientes C on oc.{(tipo == Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Tercero ? "icodtercero" : "icodcli")} = C.icodcli " +
 				"--[leftjoinperso] WHERE oc.icodopor = @icodopor AND C.tipobd = @tipobd";
 			#endregion
 

@@ -6,7 +6,6 @@ using Modelo.Entidades.Generic;
 using Modelo.Configuracion;
 using Modelo.DAOs.Factorias;
 using Modelo.Factorias;
-using Modelo.Geolocalizacion;
 using Modelo.Utilidades;
 
 

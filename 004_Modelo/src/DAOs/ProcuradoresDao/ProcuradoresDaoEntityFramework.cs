@@ -2,15 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using Modelo.Constants;
 using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
-using Modelo.Utils;
-using Modelo.Customizations;
 using Microsoft.Graph;
 using Modelo.Configuracion;
 using System.Management.Instrumentation;
-using Modelo.BussinessProcces;
 using NCalc;
 using System.Text.RegularExpressions;
 

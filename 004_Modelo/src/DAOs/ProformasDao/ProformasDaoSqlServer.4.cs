@@ -6,9 +6,10 @@ using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
 using Modelo.Factorias;
 using Modelo.Servicios;
+using static Modelo.DAOs.Factorias.FactoriaConexionSqlServer;
 
 namespace Modelo.DAOs.ProformasDao {
-    public partial class ProformasDaoSqlServer : FactoriaConexionSqlServer {
+    public partial class ProformasDaoSqlServer {
 
         #region MÉTODOS
 

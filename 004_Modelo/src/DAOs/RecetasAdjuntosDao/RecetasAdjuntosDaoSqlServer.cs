@@ -7,7 +7,6 @@ using Modelo.Entidades.Generic;
 using Modelo.DAOs.Factorias;
 using Modelo.DAOs.Auxiliar;
 using Modelo.Configuracion;
-using Modelo.Entidades.Generic.Adjuntos;
 
 namespace Modelo.DAOs.RecetasAdjuntosDao
 {

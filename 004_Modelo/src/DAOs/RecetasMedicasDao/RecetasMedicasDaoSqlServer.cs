@@ -8,9 +8,7 @@ using Modelo.Factorias;
 using Modelo.DAOs.Factorias;
 using Modelo.DAOs.Auxiliar;
 using Modelo.Configuracion;
-using Modelo.Forms_ej.Recetas_Medicas;
 using Modelo.Utilidades;
-using Modelo.Entidades.Generic.Adjuntos;
 
 namespace Modelo.DAOs.RecetasMedicasDao
 {

@@ -6,7 +6,6 @@ using Modelo.Entidades;
 using Modelo.DAOs.Factorias;
 using Modelo.Configuracion;
 using System.Data.SqlClient;
-using Modelo.Utils.Bases;
 using static Modelo.Factorias.Servicios;
 using System.Data.Common;
 

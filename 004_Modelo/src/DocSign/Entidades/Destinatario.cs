@@ -30,29 +30,29 @@ namespace Modelo.DocSign.Entidades
             // Field<int> throws if the column is DBNull. The nullable helpers are used for every
             // other column.
             destinatario.idClienteMN = fila.Field<int>("idClienteMN");
-            destinatario.guid = DAOs.Factorias.FactoriaConexionSqlServer.getNullableString(fila["guid"]);
-            destinatario.icodcli = DAOs.Factorias.FactoriaConexionSqlServer.getNullableInt(fila["icodcli"]);
-            destinatario.inumexp = DAOs.Factorias.FactoriaConexionSqlServer.getNullableInt(fila["inumexp"]);
-            destinatario.iyear = DAOs.Factorias.FactoriaConexionSqlServer.getNullableInt(fila["iyear"]);
-            destinatario.nombre = DAOs.Factorias.FactoriaConexionSqlServer.getNullableString(fila["nombre"]);
-            destinatario.nombreRemitente = DAOs.Factorias.FactoriaConexionSqlServer.getNullableString(fila["nombreRemitente"]);
-            destinatario.ruta = DAOs.Factorias.FactoriaConexionSqlServer.getNullableString(fila["ruta"]);
-            destinatario.fechaAlta = DAOs.Factorias.FactoriaConexionSqlServer.getNullableDateTime(fila["fechaAlta"]);
-            destinatario.fechaCaducidad = DAOs.Factorias.FactoriaConexionSqlServer.getNullableDateTime(fila["fechaCaducidad"]);
-            destinatario.config = DAOs.Factorias.FactoriaConexionSqlServer.getNullableInt(fila["config"]);
-            destinatario.remitente = DAOs.Factorias.FactoriaConexionSqlServer.getNullableString(fila["remitente"]);
+            destinatario.guid = Modelo.DAOs.Factorias.FactoriaConexionSqlServer.getNullableString(fila["guid"]);
+            destinatario.icodcli = Modelo.DAOs.Factorias.FactoriaConexionSqlServer.getNullableInt(fila["icodcli"]);
+            destinatario.inumexp = Modelo.DAOs.Factorias.FactoriaConexionSqlServer.getNullableInt(fila["inumexp"]);
+            destinatario.iyear = Modelo.DAOs.Factorias.FactoriaConexionSqlServer.getNullableInt(fila["iyear"]);
+            destinatario.nombre = Modelo.DAOs.Factorias.FactoriaConexionSqlServer.getNullableString(fila["nombre"]);
+            destinatario.nombreRemitente = Modelo.DAOs.Factorias.FactoriaConexionSqlServer.getNullableString(fila["nombreRemitente"]);
+            destinatario.ruta = Modelo.DAOs.Factorias.FactoriaConexionSqlServer.getNullableString(fila["ruta"]);
+            destinatario.fechaAlta = Modelo.DAOs.Factorias.FactoriaConexionSqlServer.getNullableDateTime(fila["fechaAlta"]);
+            destinatario.fechaCaducidad = Modelo.DAOs.Factorias.FactoriaConexionSqlServer.getNullableDateTime(fila["fechaCaducidad"]);
+            destinatario.config = Modelo.DAOs.Factorias.FactoriaConexionSqlServer.getNullableInt(fila["config"]);
+            destinatario.remitente = Modelo.DAOs.Factorias.FactoriaConexionSqlServer.getNullableString(fila["remitente"]);
 
             destinatario.idDestinatario = fila.Field<int>("idDestinatario");
             destinatario.idDocumento = fila.Field<int>("idDocumento");
-            destinatario.hash = DAOs.Factorias.FactoriaConexionSqlServer.getNullableString(fila["hash"]);
-            destinatario.destinatario = DAOs.Factorias.FactoriaConexionSqlServer.getNullableString(fila["destinatario"]);
-            destinatario.nombreDestinatario = DAOs.Factorias.FactoriaConexionSqlServer.getNullableString(fila["nombreDestinatario"]);
+            destinatario.hash = Modelo.DAOs.Factorias.FactoriaConexionSqlServer.getNullableString(fila["hash"]);
+            destinatario.destinatario = Modelo.DAOs.Factorias.FactoriaConexionSqlServer.getNullableString(fila["destinatario"]);
+            destinatario.nombreDestinatario = Modelo.DAOs.Factorias.FactoriaConexionSqlServer.getNullableString(fila["nombreDestinatario"]);
             // The database stores the flag as an int, and only 1 counts as signed.
             destinatario.firma = fila.Field<int>("firma") == 1;
-            destinatario.fechaFirma = DAOs.Factorias.FactoriaConexionSqlServer.getNullableDateTime(fila["fechaFirma"]);
-            destinatario.resultado = DAOs.Factorias.FactoriaConexionSqlServer.getNullableString(fila["resultado"]);
-            destinatario.ipFirma = DAOs.Factorias.FactoriaConexionSqlServer.getNullableString(fila["ipFirma"]);
-            destinatario.navegadorFirma = DAOs.Factorias.FactoriaConexionSqlServer.getNullableString(fila["navegadorFirma"]);
+            destinatario.fechaFirma = Modelo.DAOs.Factorias.FactoriaConexionSqlServer.getNullableDateTime(fila["fechaFirma"]);
+            destinatario.resultado = Modelo.DAOs.Factorias.FactoriaConexionSqlServer.getNullableString(fila["resultado"]);
+            destinatario.ipFirma = Modelo.DAOs.Factorias.FactoriaConexionSqlServer.getNullableString(fila["ipFirma"]);
+            destinatario.navegadorFirma = Modelo.DAOs.Factorias.FactoriaConexionSqlServer.getNullableString(fila["navegadorFirma"]);
 
             return destinatario;
         }

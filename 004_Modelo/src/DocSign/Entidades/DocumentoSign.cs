@@ -1,4 +1,4 @@
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using ModeloServicios.DocumentosSign;
 using System;
 using System.Data;
@@ -39,19 +39,19 @@ namespace Modelo.DocSign.Entidades
             DocumentoSign documento = new DocumentoSign();
             documento.Id = fila.Field<int>("Id");
             documento.idClienteMN = fila.Field<int>("idClienteMN");
-            documento.guid = DAOs.Factorias.FactoriaConexionSqlServer.getNullableString(fila["guid"]);
-            documento.icodcli = DAOs.Factorias.FactoriaConexionSqlServer.getNullableInt(fila["icodcli"]);
-            documento.inumexp = DAOs.Factorias.FactoriaConexionSqlServer.getNullableInt(fila["inumexp"]);
-            documento.iyear = DAOs.Factorias.FactoriaConexionSqlServer.getNullableInt(fila["iyear"]);
-            documento.remitente = DAOs.Factorias.FactoriaConexionSqlServer.getNullableString(fila["remitente"]);
-            documento.nombreRemitente = DAOs.Factorias.FactoriaConexionSqlServer.getNullableString(fila["nombreRemitente"]);
-            documento.nombre = DAOs.Factorias.FactoriaConexionSqlServer.getNullableString(fila["nombre"]);
-            documento.ruta = DAOs.Factorias.FactoriaConexionSqlServer.getNullableString(fila["ruta"]);
-            documento.fechaAlta = DAOs.Factorias.FactoriaConexionSqlServer.getNullableDateTime(fila["fechaAlta"]);
-            documento.fechaCaducidad = DAOs.Factorias.FactoriaConexionSqlServer.getNullableDateTime(fila["fechaCaducidad"]);
+            documento.guid = Modelo.DAOs.Factorias.FactoriaConexionSqlServer.getNullableString(fila["guid"]);
+            documento.icodcli = Modelo.DAOs.Factorias.FactoriaConexionSqlServer.getNullableInt(fila["icodcli"]);
+            documento.inumexp = Modelo.DAOs.Factorias.FactoriaConexionSqlServer.getNullableInt(fila["inumexp"]);
+            documento.iyear = Modelo.DAOs.Factorias.FactoriaConexionSqlServer.getNullableInt(fila["iyear"]);
+            documento.remitente = Modelo.DAOs.Factorias.FactoriaConexionSqlServer.getNullableString(fila["remitente"]);
+            documento.nombreRemitente = Modelo.DAOs.Factorias.FactoriaConexionSqlServer.getNullableString(fila["nombreRemitente"]);
+            documento.nombre = Modelo.DAOs.Factorias.FactoriaConexionSqlServer.getNullableString(fila["nombre"]);
+            documento.ruta = Modelo.DAOs.Factorias.FactoriaConexionSqlServer.getNullableString(fila["ruta"]);
+            documento.fechaAlta = Modelo.DAOs.Factorias.FactoriaConexionSqlServer.getNullableDateTime(fila["fechaAlta"]);
+            documento.fechaCaducidad = Modelo.DAOs.Factorias.FactoriaConexionSqlServer.getNullableDateTime(fila["fechaCaducidad"]);
             // The int column maps to true only for 1.
             documento.firmado = fila.Field<int>("firmado") == 1;
-            documento.config = DAOs.Factorias.FactoriaConexionSqlServer.getNullableInt(fila["config"]);
+            documento.config = Modelo.DAOs.Factorias.FactoriaConexionSqlServer.getNullableInt(fila["config"]);
 
             return documento;
         }

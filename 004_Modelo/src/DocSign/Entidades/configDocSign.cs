@@ -1,5 +1,5 @@
 using Modelo.DocSign.Servicios;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using ModeloServicios.DocumentosSign;
 
 namespace Modelo.DocSign.Entidades

@@ -26,13 +26,13 @@ namespace Modelo.DocSign.Entidades
             email.id = fila.Field<int>("id");
             // fecha must not be null; Field<DateTime> throws on DBNull.
             email.fecha = fila.Field<DateTime>("fecha");
-            email.destinatarios = DAOs.Factorias.FactoriaConexionSqlServer.getNullableString(fila["destinatarios"]);
-            email.adjunto = DAOs.Factorias.FactoriaConexionSqlServer.getNullableString(fila["adjunto"]);
-            email.fechaEnvio = DAOs.Factorias.FactoriaConexionSqlServer.getNullableDateTime(fila["fechaEnvio"]);
+            email.destinatarios = Modelo.DAOs.Factorias.FactoriaConexionSqlServer.getNullableString(fila["destinatarios"]);
+            email.adjunto = Modelo.DAOs.Factorias.FactoriaConexionSqlServer.getNullableString(fila["adjunto"]);
+            email.fechaEnvio = Modelo.DAOs.Factorias.FactoriaConexionSqlServer.getNullableDateTime(fila["fechaEnvio"]);
 
             // The state comes from the "enviado" column. A null value is read as pendiente (0).
-            email.estado = (ServicioDocSignWeb.EstadoCorreo)(DAOs.Factorias.FactoriaConexionSqlServer.getNullableShort(fila["enviado"]) ?? 0);
-            email.guid = DAOs.Factorias.FactoriaConexionSqlServer.getNullableString(fila["guid"]);
+            email.estado = (ServicioDocSignWeb.EstadoCorreo)(Modelo.DAOs.Factorias.FactoriaConexionSqlServer.getNullableShort(fila["enviado"]) ?? 0);
+            email.guid = Modelo.DAOs.Factorias.FactoriaConexionSqlServer.getNullableString(fila["guid"]);
 
             return email;
         }

@@ -1,7 +1,7 @@
 using Modelo.DocSign.Entidades;
 using Modelo.Factorias;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Logs;
 using System;
 using System.Collections.Generic;

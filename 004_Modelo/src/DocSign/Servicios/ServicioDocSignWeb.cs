@@ -161,7 +161,7 @@ namespace Modelo.DocSign.Servicios
             }
         }
 
-        public void actualizarEmail(int id, EstadoCorreo estado, DateTime? fechaEnvio)
+        public void actualizarEmail(int id, EstadoCorreo estado, DateTime? fechaEnvio = null)
         {
             try
             {

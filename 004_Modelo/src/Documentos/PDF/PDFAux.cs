@@ -4,7 +4,7 @@ using Modelo.Entidades;
 using Modelo.Entidades.Parametros;
 using Modelo.ExpedienteJuzgado;
 using Modelo.Factorias.DAOs;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Lexnet;
 using Modelo.Logs;
 using Modelo.Plantillas;

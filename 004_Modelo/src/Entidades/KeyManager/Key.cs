@@ -40,6 +40,11 @@ namespace Modelo.Entidades.KeyManager
             return Convert.ToString(this[campo]);
         }
 
+        public DateTime getDate(string campo)
+        {
+            return Convert.ToDateTime(this[campo]);
+        }
+
         public string CreateWhere()
         {
             return string.Join(" AND ", campos.Select(x => string.Format("{0} = @{0}", x)).ToArray());

@@ -3,7 +3,7 @@ using Modelo.FenbeNor.Entidades;
 using Modelo.FenbeNor.EntidadesJSON;
 using Modelo.Configuracion;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Logs;
 using Newtonsoft.Json;
 using System;

@@ -1,7 +1,7 @@
 using Modelo.DAOs.Factorias;
 using Modelo.Entidades.Generic;
-using Modelo.Entidades.propiedadesAdjun;
-using Modelo.Factorias.Servicios;
+using static Modelo.Entidades.propiedadesAdjun;
+using static Modelo.Factorias.Servicios;
 using Modelo.Logs;
 using Newtonsoft.Json;
 using System;

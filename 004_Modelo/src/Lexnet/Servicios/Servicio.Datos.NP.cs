@@ -10,8 +10,6 @@ namespace Modelo.Lexnet.Servicios
 {
     public partial class ServicioDatos
     {
-        private static Random random;
-
         /// <summary>
         /// Counts every message in the folder regardless of subusu or estado, so any row at all
         /// makes this true.

@@ -14,32 +14,8 @@ using Modelo.Entidades;
 
 namespace Modelo.Lexnet.Servicios
 {
-    public class ServicioDatos
+    public partial class ServicioDatos
     {
-        /// <summary>
-        /// Shared base for the case searches; callers append a WHERE. The LexnetSujetos join is
-        /// there so searches can filter on the court's subject data, and DISTINCT drops rows
-        /// repeated by the joins.
-        /// </summary>
-        private const string CONSULTA_EXPEDIENTES_AUTOASOCIAR = @"SELECT DISTINCT e.inumexp, e.iyear, j.codjuzga, e.expediente, e.descripcion, e.nig, e.snumasunto AS numAutos, 
-					c.snombrecli AS cliente, a.snombreabo AS abogado, p.snombrepro AS procurador, pr.procedimiento, ta.tipoasunto,
-					j.juzgado, j.idLexnet, j.comunidadLexnet, j.provinciaLexnet
-				FROM expedien e LEFT JOIN clientes c 
-					ON e.codcliente = c.icodcli 
-					LEFT JOIN abogados a 
-					ON e.codpropro = a.icodabo
-					LEFT JOIN procurad p 
-					ON e.codprocon = p.icodpro 
-					LEFT JOIN procedi pr
-					ON e.codproce = pr.codproce
-					LEFT JOIN tipoasun ta
-					ON e.itipoasunto = ta.codigo
-					LEFT JOIN expjuzga xj 
-					ON e.inumexp = xj.numexp and e.iyear = xj.iyear
-					LEFT JOIN juzgado j
-					ON xj.codjuzga = j.codjuzga
-					LEFT JOIN LexnetSujetos ls
-					ON j.idLexnet = ls.dn";
         /// <summary>
         /// Crea un adjunto en la tabla del proyecto.
         /// </summary>

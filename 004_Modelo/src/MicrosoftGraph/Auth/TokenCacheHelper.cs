@@ -1,7 +1,7 @@
 using Modelo.Configuracion;
 using Modelo.Conversores;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios;
+using static Modelo.Factorias.Servicios;
 using Modelo.Logs;
 using Modelo.MicrosoftGraph.Context;
 using Microsoft.Identity.Client;

@@ -7,7 +7,6 @@ using System.Reflection;
 using Modelo.Conversores;
 using System.ComponentModel;
 using System.IO;
-using Modelo.Plantilla.ImportExport.Odontograma;
 
 namespace Modelo.Odontogramas.Auxiliar
 {

@@ -6,7 +6,6 @@ using System.Data;
 using System.IO;
 using Modelo.Auxiliar;
 using Modelo.Configuracion;
-using Modelo.Constantes;
 using Modelo.Conversores;
 using Modelo.DAOs.AdjuntosClientesDao;
 using Modelo.DAOs.AdjuntosExpedientesDao;
@@ -19,10 +18,8 @@ using Modelo.DAOs.PoderesDao;
 using Modelo.DAOs.VencimientosDao;
 using Modelo.Entidades;
 using Modelo.Entidades.KeyManager;
-using Modelo.Exceptions;
 using static Modelo.Factorias.Servicios;
 using Modelo.Logs;
-using Modelo.Metadatos;
 using Modelo.Servicios.ServicioExpedientes;
 
 #endregion
@@ -81,7 +78,7 @@ namespace Modelo.Servicios.ServicioAdjuntos
                 // while logging it is rethrown even though the attachment row is already stored.
                 int id = this.OportunidadesDao.CreateAdjunto(instancia, numEmpresa, oporadjun);
                 // Creación de actuación automática
-                new HistorialCampos.ActuaciAutomaticaAux(instancia, numEmpresa, null, oporadjun.creadoporcodsubusu ?? 0, HistorialCampos.ActuaciAutomaticaAux.TipoActuaciAuto.CrearAdjuntos)
+                new Auxiliar.HistorialCampos.ActuaciAutomaticaAux(instancia, numEmpresa, null, oporadjun.creadoporcodsubusu ?? 0, Auxiliar.HistorialCampos.ActuaciAutomaticaAux.TipoActuaciAuto.CrearAdjuntos)
                     .CrearActuacionAutomatica(oporadjun.icodcli, null, null, oporadjun.icodopor);
                 return id;
             }
@@ -586,7 +583,7 @@ namespace Modelo.Servicios.ServicioAdjuntos
                 expedcto.tipoRuta = ObtenerConfiguracion.TipoRutaDefecto(instancia);
                 Modelo.Factorias.Servicios.ServicioPropiedadesAdjun.crearPropiedadesadjun(instancia, numEmpresa, expedcto);
                 // Creación de actuación automática
-                new HistorialCampos.ActuaciAutomaticaAux(instancia, numEmpresa, null, expedcto.creadoporcodsubusu ?? 0, HistorialCampos.ActuaciAutomaticaAux.TipoActuaciAuto.CrearAdjuntos)
+                new Auxiliar.HistorialCampos.ActuaciAutomaticaAux(instancia, numEmpresa, null, expedcto.creadoporcodsubusu ?? 0, Auxiliar.HistorialCampos.ActuaciAutomaticaAux.TipoActuaciAuto.CrearAdjuntos)
                     .CrearActuacionAutomatica(expedcto.inumexp, expedcto.iyear, null, null);
                 return id;
             }
@@ -725,7 +722,7 @@ namespace Modelo.Servicios.ServicioAdjuntos
                 expimage.tipoRuta = ObtenerConfiguracion.TipoRutaDefecto(instancia);
                 Modelo.Factorias.Servicios.ServicioPropiedadesAdjun.crearPropiedadesadjun(instancia, numEmpresa, expimage);
                     // Creación de actuación automática
-                new HistorialCampos.ActuaciAutomaticaAux(instancia, numEmpresa, null, expimage.creadoporcodsubusu ?? 0, HistorialCampos.ActuaciAutomaticaAux.TipoActuaciAuto.CrearAdjuntos)
+                new Auxiliar.HistorialCampos.ActuaciAutomaticaAux(instancia, numEmpresa, null, expimage.creadoporcodsubusu ?? 0, Auxiliar.HistorialCampos.ActuaciAutomaticaAux.TipoActuaciAuto.CrearAdjuntos)
                     .CrearActuacionAutomatica(expimage.inumexp, expimage.iyear, null, null);
                 return id;
             }

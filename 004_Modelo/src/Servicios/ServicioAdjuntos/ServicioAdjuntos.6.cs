@@ -1,4 +1,3 @@
-using Modelo.Comun.ModelosPDF;
 using Modelo.Configuracion;
 using Modelo.DAOs.AdjuntosHistorialClientesDao;
 using Modelo.DAOs.AdjuntosHistorialExpedientesDao;
@@ -8,10 +7,7 @@ using Modelo.DAOs.DocumentosHistorialExpedientesDao;
 using Modelo.Entidades;
 using Modelo.Entidades.Adjuntos;
 using Modelo.Entidades.Generic;
-using Modelo.Entidades.Generic.Adjuntos;
-using Modelo.Entidades.Generic.StoreProcedures.Return;
 using Modelo.Entidades.Generic.UsuX;
-using Modelo.Entidades.Generic.Vencimiento;
 using Modelo.Factorias;
 using Modelo.Logs;
 using System;

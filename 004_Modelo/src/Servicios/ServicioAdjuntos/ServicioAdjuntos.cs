@@ -8,7 +8,6 @@ using System.Collections.Generic;
 using static Modelo.Factorias.Servicios;
 using Modelo.Servicios.ServicioExpedientes;
 using Modelo.Configuracion;
-using Modelo.Error;
 using Modelo.Servicios.ServicioFicheros;
 using Modelo.Auxiliar.HistorialCampos;
 using static Modelo.Servicios.ServicioFicheros.ServicioFicheros;

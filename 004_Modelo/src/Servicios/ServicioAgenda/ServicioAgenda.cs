@@ -1,5 +1,6 @@
 using Modelo.DAOs.AgendaDao;
 using Modelo.DAOs.HistorialClientesDao;
+using Modelo.DAOs.HistorialExpedientesDao;
 using Modelo.Factorias;
 using Modelo.Logs;
 using Modelo.Entidades;
@@ -224,6 +225,13 @@ namespace Modelo.Servicios.ServicioAgenda
                 default:
                     return -1;
             }
+        }
+
+        public void crearEventos(String instancia, int numEmpresa, int codigo, int? anho, DateTime dfechaact, int linea, int origen,
+            String descripcion, DateTime fechaInicio, DateTime fechaFin, DateTime fechaCreacion, DateTime? fechaAviso, String tipo, int codUsuario)
+        {
+            crearEventos(instancia, numEmpresa, codigo, anho, dfechaact, linea, origen, descripcion, fechaInicio, fechaFin, fechaCreacion, fechaAviso, tipo,
+                codUsuario, 0, 0, null, null, null, null, null, null);
         }
 
         /// <summary>

@@ -5,19 +5,13 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Management.Instrumentation;
-using Modelo.Ampliaciones;
-using Modelo.Ampliaciones.Extensions;
 using Modelo.Configuracion;
 using Modelo.DAOs.ClientesDao;
 using Modelo.DAOs.ComunDao;
 using Modelo.Entidades;
 using Modelo.Entidades.Generic;
 using Modelo.Entidades.Generic.UsuX;
-using Modelo.Enums;
 using Modelo.Factorias;
-using Modelo.Factorias.DAOs;
-using Modelo.Gestores;
-using Modelo.Gestores.GestorClientes;
 using Modelo.Logs;
 using Modelo.Servicios.ServicioObligaciones;
 using MySql.Data.MySqlClient;
@@ -36,7 +30,7 @@ namespace Modelo.Servicios.ServicioClientes {
                 // ini strings compared to "1". Any other value, such as 2 or "true", hides the
                 // type.
                 if ((tipo == tipoCliente.Todos && incluirTodos) || 
-				    (tipo == tipoCliente.ClientesCentro && configuracion.bVerBaseDatosClientes) || 
+				    (tipo == tipoCliente.Cliente && configuracion.bVerBaseDatosClientes) || 
 				    (tipo == tipoCliente.Trabajador && configuracion.bvertrabajador == 1) || 
 				    (tipo == tipoCliente.Potencial && EtiquetasIni.clipot == "1") || 
 				    (tipo == tipoCliente.Tercero && EtiquetasIni.ver_otros == "1") || 

@@ -373,6 +373,11 @@ namespace Modelo.Servicios.ServicioClientes {
         }
 
 
+        public DataTable obtenerClientesRelacionadosPorTipo(string instancia, int numEmpresa, int icodcliOrigen, tipoCliente tipoClienteOrigen, tipoCliente tipoCliente)
+        {
+            return obtenerClientesRelacionadosPorTipo(instancia, numEmpresa, icodcliOrigen, tipoClienteOrigen, tipoCliente, null);
+        }
+
         /// <summary>
         /// Lists the records of kind tipoCliente linked to the origin, limited by filtroCentros. An
         /// unmapped pair throws, or returns null when excepcionNoImplementada is false, so callers

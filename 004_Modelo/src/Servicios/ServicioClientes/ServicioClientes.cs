@@ -591,6 +591,61 @@ namespace Modelo.Servicios.ServicioClientes
             
         }
 
+        private void actualizarContadorCliente(string instancia, config configuracion, int numEmpresa, clientes cliente)
+        {
+            if ((configuracion.ContadoresAuto ?? 1) == 1)
+                return;
+
+            int codigo;
+            if (!int.TryParse((cliente.codigo ?? "").Split('/')[0], out codigo))
+                return;
+            int siguiente = codigo + 1;
+
+            switch ((tipoCliente)cliente.tipobd)
+            {
+                case tipoCliente.Trabajador:
+                    configuracion.conttrabajador = siguiente;
+                    break;
+                case tipoCliente.Potencial:
+                    configuracion.contpotencial = siguiente;
+                    break;
+                case tipoCliente.Tercero:
+                    configuracion.contotros = siguiente;
+                    break;
+                case tipoCliente.Paciente:
+                    configuracion.contpacientes = siguiente;
+                    break;
+                case tipoCliente.Alumno:
+                    configuracion.contalumnos = siguiente;
+                    break;
+                case tipoCliente.Mutua:
+                    configuracion.contmutuas = siguiente;
+                    break;
+                case tipoCliente.Compañía:
+                    configuracion.contcompanias = siguiente;
+                    break;
+                case tipoCliente.Proveedor:
+                    configuracion.contproveedor = siguiente;
+                    break;
+                case tipoCliente.MascotaTutor:
+                    configuracion.contmascotas = siguiente;
+                    break;
+                case tipoCliente.Voluntario:
+                    configuracion.contvoluntarios = siguiente;
+                    break;
+                case tipoCliente.TerceraEdad:
+                    configuracion.contterceraedad = siguiente;
+                    break;
+                case tipoCliente.Financiador:
+                    configuracion.contfinancieras = siguiente;
+                    break;
+                default:
+                    configuracion.ContCli = siguiente;
+                    break;
+            }
+            Factorias.Servicios.ServicioComun.actualizarContadores(instancia, configuracion, numEmpresa);
+        }
+
         public int maxCodigo(string instancia, int numEmpresa, tipoCliente tipoCliente)
         {
             return maxCodigo(instancia, numEmpresa, tipoCliente, false);
@@ -720,6 +775,14 @@ namespace Modelo.Servicios.ServicioClientes
 	            throw new Exception("Error al buscar trabajador");
 	        }
 	    }
+
+        private void AsignarFormaCobro(string instancia, int numEmpresa, clientes cliente)
+        {
+            if (!string.IsNullOrEmpty(cliente.formapago))
+                return;
+            config configuracion = ComunDao.obtenerConfiguracionEmpresa(instancia, numEmpresa, true);
+            cliente.formapago = Factorias.Servicios.ServicioComun.ObtenerFormaCobroPorDefecto(instancia, numEmpresa, configuracion);
+        }
 
         public int BuscarClienteFalsoDeContrario(string instancia, int numEmpresa, int icodclicon)
         {

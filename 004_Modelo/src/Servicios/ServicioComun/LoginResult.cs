@@ -2,7 +2,7 @@ using System;
 using Modelo.Entidades;
 using Modelo.Servicios.ServicioComun.Util;
 using Modelo.Configuracion;
-using Modelo.Entidades.Extensions;
+using Modelo.Gestor;
 
 namespace Modelo.Servicios.ServicioComun
 {

@@ -14,9 +14,9 @@ namespace Modelo.Servicios.ServicioComun
     using System.IO;
 	using DAOs.Factorias;
 	using Modelo.Logs;
+	using Modelo.Gestor;
 	using Modelo.Servicios.ServicioComun.Exceptions;
 	using System.Management.Instrumentation;
-	using Interfaz_Web.Servicios.ServicioComun.Util;
 
 	public class ServicioComun
 	{
@@ -538,7 +538,7 @@ namespace Modelo.Servicios.ServicioComun
 			}
 			else
 			{
-				if (!PasswordEncrypter.IsClearPasswordCorrect(password, storedPassword)) {
+				if (!Modelo.Auxiliar.PasswordEncrypter.IsClearPasswordCorrect(password, storedPassword)) {
 					return false;
 				}
 			}

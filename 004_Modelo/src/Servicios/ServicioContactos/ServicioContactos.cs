@@ -118,7 +118,7 @@ namespace Modelo.Servicios.ServicioContactos
                 // The contact's e-mail address rows are deleted before the contact itself. If
                 // deleting the addresses fails, the contact is left in place. If deleting the
                 // contact fails after that, the addresses are already gone.
-                ServicioDiremail.EliminarDiremailCodigo(instancia, numEmpresa, ServicioDiremail.EnuTipoAgenda.CONTACTO, codcontacto);
+                ServicioDiremail.EliminarDiremailCodigo(instancia, numEmpresa, Modelo.Servicios.ServicioCorreo.ServicioDiremail.EnuTipoAgenda.CONTACTO, codcontacto);
                 ContactosDao.Remove(instancia, numEmpresa, codcontacto);
             }
             catch (InstanceNotFoundException instEx)

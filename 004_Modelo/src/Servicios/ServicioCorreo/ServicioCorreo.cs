@@ -10,7 +10,6 @@ using Modelo.DAOs.Factorias;
 using Modelo.Servicios.ServicioComun;
 using Modelo.Entidades;
 using Modelo.Entidades.Generic.Comun;
-using Modelo.BBDDProvider;
 using Modelo.Servicios.ServicioEmailer;
 using System.Data;
 using MySql.Data.MySqlClient;
@@ -3337,6 +3336,11 @@ namespace Modelo.Servicios.ServicioCorreo
 
             }
         }
+        public mailplantillas obtenerPlantilla(string instancia, int idPlantilla)
+        {
+            return obtenerPlantilla(instancia, idPlantilla, false, false);
+        }
+
         public mailplantillas obtenerPlantilla(string instancia, int idPlantilla, bool emailer, bool throwIfNotExists = true)
         {
             mailplantillas plantilla;

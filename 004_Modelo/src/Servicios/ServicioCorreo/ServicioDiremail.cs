@@ -8,7 +8,6 @@ using Modelo.Factorias;
 using static Modelo.Factorias.Servicios;
 using System.Data.SqlClient;
 using static Modelo.Servicios.ServicioCorreo.ServicioDiremail;
-using Modelo.Espacio_registro;
 using Modelo.Utilidades;
 namespace Modelo.Servicios.ServicioCorreo
 {
@@ -23,6 +22,11 @@ namespace Modelo.Servicios.ServicioCorreo
             Contrario,
             Colitigante,
             Asegurado
+        }
+
+        public static class EnuTipoAgenda
+        {
+            public const int CONTACTO = (int)TipoCorreo.Contacto;
         }
         public string ESTADO_BAJA_COMUNICACIONES = "Baja Comunicaciones Comerciales";
 

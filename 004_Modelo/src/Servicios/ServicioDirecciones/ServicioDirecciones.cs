@@ -2,6 +2,7 @@ using Modelo.DAOs;
 using System;
 using System.Collections.Generic;
 using Entidades = Modelo.Entidades;
+using DireccionesDao = Modelo.DAOs.DireccionesDao;
 using static Modelo.Factorias.FactoriaDAOs;
 using static Modelo.Factorias.Servicios;
 

@@ -7,9 +7,7 @@ using System.Web;
 
 using Modelo.Logs;
 using Modelo.Configuracion;
-using Modelo.Errores;
 using Modelo.Utilidades;
-using Modelo.AccesoDatos;
 using Modelo.Entidades;
 using Modelo.Entidades.Adjuntos.Carpetas;
 using Modelo;

@@ -9,16 +9,12 @@ using Modelo.Conversores;
 using Modelo.Entidades;
 using Modelo.DAOs.BusquedaDao;
 using System.Collections.Generic;
-using Modelo.DAOs.VisibilidadRegDao;
 using Modelo.Auxiliar;
-using Modelo.Exceptions;
 using System.IO;
 using System.Management.Instrumentation;
 using System.Windows.Forms;
 using static Modelo.Servicios.ServicioExpedientes.ServicioExpedientes;
-using Modelo.ConfigSistema;
 using Modelo.Logs;
-using static Modelo.Seguridad.AuxTiposEntidad;
 
 namespace Modelo.Servicios.ServicioExpedientes
 {
@@ -496,6 +492,19 @@ namespace Modelo.Servicios.ServicioExpedientes
             {
                 LogManager.RecordMessage("Excepción no contemplada: " + e.ToString(), LogManager.MessageType.ERROR, instancia, "");
                 throw new Exception("Error al actualizar el expediente");
+            }
+        }
+
+        public DataTable obtenerExpedientesCliente(string instancia, int numEmpresa, int icodcli)
+        {
+            try
+            {
+                return ExpedientesDao.obtenerExpedientesCliente(instancia, numEmpresa, icodcli);
+            }
+            catch (Exception e)
+            {
+                LogManager.RecordMessage("Excepción no contemplada: " + e.ToString(), LogManager.MessageType.ERROR, instancia, "");
+                throw new Exception("Error al obtener los expedientes del cliente");
             }
         }
 

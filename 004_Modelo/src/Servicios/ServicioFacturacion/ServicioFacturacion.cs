@@ -53,6 +53,19 @@ namespace Modelo.Servicios.ServicioFacturacion
             return (formapago ?? string.Empty).Equals(F_COBRO_RECIBO, StringComparison.CurrentCultureIgnoreCase);
         }
 
+        public void BorrarCuentasClientes(string instancia, int numEmpresa, int icodcli, DateTime dfecha, int linea)
+        {
+            try
+            {
+                cuentasClientesDao.Delete(instancia, numEmpresa, icodcli, dfecha, linea);
+            }
+            catch (Exception ex)
+            {
+                LogManager.RecordMessage("Excepción no contemplada: " + ex.ToString(), LogManager.MessageType.ERROR, instancia, "");
+                throw new Exception("Error al borrar la cuenta del cliente");
+            }
+        }
+
         public bool EsFormaCobroOtros(string formapago)
         {
             return (formapago ?? string.Empty).Equals(F_COBRO_OTROS, StringComparison.CurrentCultureIgnoreCase);

@@ -1,21 +1,11 @@
-using Modelo.Acceso.Dao;
 using Modelo.Configuracion;
 using Modelo.DAOs.AdjuntosHistorialClientesDao;
 using Modelo.DAOs.AdjuntosHistorialExpedientesDao;
-using Modelo.DAOs.ColaImpresionManualesDao;
 using Modelo.DAOs.DireccionesDao;
 using Modelo.DAOs.DocumentosHistorialClientesDao;
 using Modelo.DAOs.DocumentosHistorialExpedientesDao;
-using Modelo.Dominio;
-using Modelo.Dominio.Actuaciones;
-using Modelo.Dominio.Correos;
-using Modelo.Dominio.Empresas;
-using Modelo.Dominio.Expedientes;
-using Modelo.Dominio.Generales;
 using Modelo.Entidades;
 using Modelo.Factorias;
-using Modelo.GestionArchivos.Documentos;
-using Modelo.GestionArchivos.Word.Plantillas;
 using Modelo.Servicios.ServicioAdjuntos;
 using Modelo.Servicios.ServicioCorreo;
 using Microsoft.Office.Interop.Word;
@@ -25,7 +15,6 @@ using System.IO;
 using System.Windows.Forms;
 
 using static Modelo.Entidades.propiedadesAdjun;
-using static Modelo.GestionArchivos.Documentos.ConstructorDocumentos;
 using static Modelo.Servicios.ServicioAdjuntos.ServicioAdjuntos;
 using static Modelo.Servicios.ServicioCorreo.ServicioCorreo;
 
@@ -60,7 +49,7 @@ namespace Modelo.Servicios.ServicioHistorial
             clilink cliLink;
             cliimage cliImage = null;
             clidcto cliDcto = null;
-            explink expLink;
+            expLink expLink;
             expimage expImage = null;
             expedcto expDcto = null;
 

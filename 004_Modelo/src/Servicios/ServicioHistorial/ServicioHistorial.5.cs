@@ -95,9 +95,9 @@ namespace Modelo.Servicios.ServicioHistorial
             {
                 switch (valoracion.tipoActuacion)
                 {
-                    case (int)TipoActuacion.Historial:
+                    case ValoracionActuacionCliente.TIPO_VALORACION_ACTUACION_CLIENTE:
                         return HistorialClientesDao.buscarActuacionPorIDActuacion(instancia, numEmpresa, valoracion.actuacion);
-                    case (int)TipoActuacion.Expediente:
+                    case ValoracionActuacionCliente.TIPO_VALORACION_ACTUACION_EXPEDIENTE:
                         return HistorialExpedientesDao.buscar(instancia, numEmpresa, valoracion.actuacion);
                     default:
                         return null;

@@ -2,11 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using Modelo.BDs.BDLocal;
 using Modelo.Conversores;
-using Modelo.DAOs.HistorialExpedientesDao.GenericTypes;
 using Modelo.Entidades;
-using Modelo.Exceptions;
 using Modelo.Factorias;
 using Modelo.Logs;
 using static Modelo.Servicios.ServicioComun.LoginResult;
@@ -301,7 +298,7 @@ namespace Modelo.Servicios.ServicioHistorial
         /// <param name="fechaNueva">Nueva fecha de la actuación</param>
         /// <returns> linea (int) </returns>
         /// <exception cref="System.Exception">En caso de error al actualizar la fila de segexp</exception>
-        public int actualizarActuacionExpediente(string instancia, int numEmpresa, segexp actuacionNueva, DateTime? fechaNueva, bool office = false, bool cambiarEstadoCita = false, string nombreUsuario = null)
+        public int actualizarActuacionExpediente(string instancia, int numEmpresa, segexp actuacionNueva, DateTime? fechaNueva = null, bool office = false, bool cambiarEstadoCita = false, string nombreUsuario = null)
         {
             try
             {
@@ -402,7 +399,7 @@ namespace Modelo.Servicios.ServicioHistorial
         /// <param name="key">key del expediente</param>
         /// <returns> segexp </returns>
         /// <exception cref="System.Exception">En caso de error al obtener la actuación</exception>
-        public segexp buscarActuacionExpediente(string instancia, int numEmpresa, KeyManager.Key<Modelo.Entidades.segexp> key, bool obtenerRecordatorios = false)
+        public segexp buscarActuacionExpediente(string instancia, int numEmpresa, Modelo.Entidades.KeyManager.Key<Modelo.Entidades.segexp> key, bool obtenerRecordatorios = false)
         {
             // A key must hold inumexp, iyear, dfechaact and linea. A lookup through the key always
             // throws when the action does not exist.

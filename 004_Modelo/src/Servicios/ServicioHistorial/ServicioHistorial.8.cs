@@ -206,6 +206,18 @@ namespace Modelo.Servicios.ServicioHistorial
             return informesAutomaticos;
         }
 
+        private void ObtenerRecordatorios(string instancia, int numEmpresa, Entidades.IActuacion actuacion, Entidades.actuaci predefinida, bool esExpediente)
+        {
+            actuacion.Recordatorios = Factorias.Servicios.ServicioRecordatorios.BuscarListaRecordatoriosDeActuacion(instancia, numEmpresa, predefinida.codigo, Entidades.OrigenRecordatorio.Predefinida);
+
+            actuacion.UsuariosRecordatorios = new List<Entidades.segtrab>();
+            foreach (Entidades.actuoperadores aop in Factorias.Servicios.ServicioRecordatorios.obtenerRecordatorioUsuarioActuaci(instancia, numEmpresa, predefinida.codigo))
+            {
+                if (!aop.CodSubUsu.HasValue) continue;
+                actuacion.UsuariosRecordatorios.Add(Factorias.Servicios.ServicioRecordatorios.crearRecordatorio((int)aop.codoperador, (int)aop.itipo, 0, esExpediente ? 0 : (int?)null, 0, actuacion.dfechaact));
+            }
+        }
+
         /// <summary>
         /// Cargar la actuación predefinida y la actuaciones enlazadas pasada como parámetro
         /// </summary>

@@ -1,14 +1,9 @@
 using Modelo.Conversores;
-using Modelo.DAOs.ConfigStrDao;
 using Modelo.DAOs.HistorialExpedientesDao;
-using Modelo.DAOs.MenuDao;
 using Modelo.Entidades;
 using Modelo.Entidades.Adjuntos;
 using Modelo.Entidades.KeyManager;
-using Modelo.Entidades.MLineaFactura;
-using Modelo.Entidades.ModelosCargados;
 using Modelo.Factorias;
-using Modelo.Factorias.Factories;
 using static Modelo.Factorias.Servicios;
 using Modelo.Logs;
 using Modelo.MicrosoftGraph.Context;

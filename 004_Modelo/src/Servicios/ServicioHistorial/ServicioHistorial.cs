@@ -68,11 +68,11 @@ namespace Modelo.Servicios.ServicioHistorial
         private const string CONTROL_ASISTENCIA = "controlasistencia";
         private const string TIPOACTU_CONTROL = "tipoact";
 
-        public static Entidades.EstadoActuacion obtenerEstadoAparente(config config, Entidades.EstadoActuacion estadoReal)
+        public static EstadoActuacion obtenerEstadoAparente(config config, EstadoActuacion estadoReal)
         {
             // The real state is shown when action-window states are in use, or when it is
             // CANCELADA and cancelation history is visible.
-            if (config.bUsarEstadosVentanaActuacion || (estadoReal == Entidades.EstadoActuacion.CANCELADA && config.bVerHistorialCancelacion))
+            if (config.bUsarEstadosVentanaActuacion || (estadoReal == EstadoActuacion.CANCELADA && config.bVerHistorialCancelacion))
             {
                 return estadoReal;
             }
@@ -80,10 +80,10 @@ namespace Modelo.Servicios.ServicioHistorial
             {
                 // Otherwise only REALIZADA is kept and every other state, CANCELADA included,
                 // appears as PENDIENTE.
-                if (estadoReal == Entidades.EstadoActuacion.REALIZADA)
+                if (estadoReal == EstadoActuacion.REALIZADA)
                     return estadoReal;
                 else
-                    return Entidades.EstadoActuacion.PENDIENTE;
+                    return EstadoActuacion.PENDIENTE;
             }
         }
 

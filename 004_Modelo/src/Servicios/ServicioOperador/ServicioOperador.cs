@@ -805,7 +805,7 @@ namespace Modelo.Servicios.ServicioOperador
         public void asignarCamposDefectoNuevoOperador(Operador operador, ObtenerConfiguracion.version colectivo)
         {
             // A missing password becomes the encrypted empty string.
-            operador.Clave = operador.Clave ?? Interfaz_Web.Servicios.ServicioComun.Util.PasswordEncrypter.Crypt(string.Empty);
+            operador.Clave = operador.Clave ?? Modelo.Auxiliar.PasswordEncrypter.Crypt(string.Empty);
             
             // -1 is the "none" marker that the obtener* lookups above also return when a value is
             // missing.

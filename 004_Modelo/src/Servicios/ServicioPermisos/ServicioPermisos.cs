@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using Modelo.Entidades;
-using Modelo.Entidades.Enumerados;
 using Modelo.Servicios.ServicioClientes;
 using Modelo.Logs;
 

@@ -11,8 +11,8 @@ namespace Modelo.Servicios.ServicioPoderes {
     public class ServicioPoderes {
 
         #region Variables Propiedades
-        PoderesDao.PoderesDaoSqlServer PoderesDao = Modelo.Factorias.FactoriaDAOs.PoderesDAO;
-        ComunDao.ComunDaoSqlServer ComunDao = Modelo.Factorias.FactoriaDAOs.ComunDAO;
+        Modelo.DAOs.PoderesDao.PoderesDaoSqlServer PoderesDao = Modelo.Factorias.FactoriaDAOs.PoderesDAO;
+        Modelo.DAOs.ComunDao.ComunDaoSqlServer ComunDao = Modelo.Factorias.FactoriaDAOs.ComunDAO;
         #endregion
 
         #region Metodos
@@ -637,7 +637,7 @@ namespace Modelo.Servicios.ServicioPoderes {
                 PoderesDao.ActualizarAdjuntoPoder(instancia, numEmpresa, adjuntoPoder, fechaNueva);
                 
                 // ESTABLECEMOS EL TIPO DE TABLA ORIGEN
-                adjuntoPoder.idTablaOrigen = (short)(DocumentoAPI.EPropsAdjun.TipoTablaOrigenAdjuntos.TABLA_PODERES);
+                adjuntoPoder.idTablaOrigen = (short)ServicioPropiedadesAdjun.ServicioPropiedadesAdjun.tablaOrigenAdjun.podeadj;
                 Modelo.Factorias.Servicios.ServicioPropiedadesAdjun.actualizarPropiedadesadjun(instancia, numEmpresa, adjuntoPoder);
             } catch (Exception e) {
                 LogManager.RecordMessage("Excepción no contemplada: " + e.ToString(), LogManager.MessageType.ERROR, instancia, "");
@@ -743,7 +743,7 @@ namespace Modelo.Servicios.ServicioPoderes {
                 PoderesDao.borrarAdjuntoDePoder(instancia, numEmpresa, numPoder, fecha, linea, out adjunto);
                 // Properties are removed by origin so that only those belonging to the powers
                 // table are affected. Errors in either step are swallowed.
-                Modelo.Factorias.Servicios.ServicioPropiedadesAdjun.eliminarPropiedadesadjunPorOrigen(instancia, numEmpresa, adjunto, DocumentoAPI.EPropsAdjun.TipoTablaOrigenAdjuntos.TABLA_PODERES);
+                Modelo.Factorias.Servicios.ServicioPropiedadesAdjun.eliminarPropiedadesadjunPorOrigen(instancia, numEmpresa, adjunto, (short)ServicioPropiedadesAdjun.ServicioPropiedadesAdjun.tablaOrigenAdjun.podeadj);
             } catch (Exception e) {
                 LogManager.RecordMessage("Excepcion no contemplada: " + e.ToString(), LogManager.MessageType.ERROR, instancia, "");
             }

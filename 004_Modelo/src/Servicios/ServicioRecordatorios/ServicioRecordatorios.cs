@@ -125,9 +125,9 @@ namespace Modelo.Servicios.ServicioRecordatorios
             // A direct cast is used for id, so a null id throws InvalidCastException. The text
             // fields go through getNullableString.
             plantilla.id    = (int)row["id"];
-            plantilla.nombre = getNullableString(row["nombre"]);
-            plantilla.asunto = getNullableString(row["asunto"]);
-            plantilla.texto = getNullableString(row["texto"]);
+            plantilla.nombre = Modelo.DAOs.Factorias.FactoriaConexionSqlServer.getNullableString(row["nombre"]);
+            plantilla.asunto = Modelo.DAOs.Factorias.FactoriaConexionSqlServer.getNullableString(row["asunto"]);
+            plantilla.texto = Modelo.DAOs.Factorias.FactoriaConexionSqlServer.getNullableString(row["texto"]);
 
             return plantilla;
         }

@@ -186,7 +186,7 @@ namespace Modelo.Servicios.ServicioRemesas
         /// <summary>
         /// Copia a la línea de remesa el estado de cobro e impago de la previsión de cobro y la guarda.
         /// </summary>
-        public void actualizarEstadoCobradoImpagadoLineremeDesdePrevision(string instancia, int numEmpresa, prevcobros prevision, linereme lineaRemesa, string observaciones)
+        public void actualizarEstadoCobradoImpagadoLineremeDesdePrevision(string instancia, int numEmpresa, prevcobros prevision, linereme lineaRemesa, string observaciones = null)
         {
             lineaRemesa.cobrado = prevision.cobrado;
             lineaRemesa.fechacobro = prevision.fechacobro;

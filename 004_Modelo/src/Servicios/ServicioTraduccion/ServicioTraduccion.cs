@@ -1,7 +1,6 @@
-using Modelo.DAOs.FactoriaDAOsTextos;
-using Modelo.DAOs.InterfacesDAOs;
 using Modelo.DAOs.Factorias;
 using Modelo.Logs;
+using Modelo.Gestor;
 using System.Data;
 using System.Collections.Generic;
 

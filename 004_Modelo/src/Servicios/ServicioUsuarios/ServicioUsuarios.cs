@@ -624,7 +624,7 @@ namespace Modelo.Servicios.ServicioUsuarios
             // The plain password is kept in a local only so it can go into the welcome e-mail.
             // Only the encrypted form is stored on the user.
             string password = Modelo.Conversores.Cadenas.GetRandomPassword(3, 3, 1, 1);
-            usuario.Clave = Interfaz_Web.Servicios.ServicioComun.Util.PasswordEncrypter.Crypt(password);
+            usuario.Clave = Modelo.Auxiliar.PasswordEncrypter.Crypt(password);
 
             // Codusu has to be set before the permissions are built, because they are keyed by it.
             usuario.Codusu = Factorias.Servicios.ServicioComun.crearUsuarioModoCliente(instancia, usuario);

@@ -355,7 +355,7 @@ namespace Modelo.Servicios.ServicioValoracionesCliente
             ValoracionActuacionCliente valoracion = new ValoracionActuacionCliente();
             valoracion.actuacion = actuacion.id;
             // Any activity that is not a segcli is recorded as an expediente activity.
-            valoracion.tipoActuacion = (actuacion is segcli)? (short)TipoActuacion.ActuacionCliente : (short)TipoActuacion.ActuacionExpediente;
+            valoracion.tipoActuacion = (actuacion is segcli)? ValoracionActuacionCliente.TIPO_VALORACION_ACTUACION_CLIENTE : ValoracionActuacionCliente.TIPO_VALORACION_ACTUACION_EXPEDIENTE;
             valoracion.mail = idEmail;
 
             // The returned count is ignored. A failure still surfaces because the called method

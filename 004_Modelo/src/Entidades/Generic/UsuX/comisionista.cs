@@ -13,6 +13,8 @@ namespace Modelo.Entidades.Generic.UsuX
         public int inumexp { get; set; }
         public int? iyear { get; set; }
         public string tipocomision { get; set; }
+        public int? orden { get; set; }
+        public bool restoprevias { get; set; }
         public Modelo.Servicios.ServicioComisiones.ServicioComisiones.TipoImporte TipoImporte { get; set; }
         public Servicios.ServicioComisiones.ServicioComisiones.TipoLiquidacion TipoLiquidacion { get; set; }
 

@@ -1,6 +1,4 @@
-using Etiquetas;
 using Modelo.Entidades;
-using Modelo.Entidades.Extensions;
 using System;
 using System.Data;
 
@@ -262,7 +260,7 @@ namespace Modelo.Servicios.ServicioComun.Util
                     {
                         try
                         {
-                            contrarios con = Modelo.Factorias.Servicios.ServicioContrarios.buscarContrario(instancia, numEmpresa, expediente.codcontrario.Value);
+                            cliecont con = Modelo.Factorias.Servicios.ServicioContrarios.buscarContrario(instancia, numEmpresa, expediente.codcontrario.Value);
                             // A missing opposing party gives an empty string instead of throwing.
                             snombrecon = con?.snombreclicon ?? "";
                         }

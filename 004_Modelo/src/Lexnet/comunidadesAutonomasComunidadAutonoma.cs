@@ -1,0 +1,8 @@
+namespace Modelo.Lexnet
+{
+	public class comunidadesAutonomasComunidadAutonoma
+	{
+		public string codigo { get; set; }
+		public string denominacion { get; set; }
+	}
+}
