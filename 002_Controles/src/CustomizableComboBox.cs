@@ -11,5 +11,6 @@ namespace Controles
         /// Permite editar los valores de los desplegables desde su menú contextual.
         /// </summary>
         public static bool permitirEditarDesplegable = false;
+        public static bool ordenAlfabetico = false;
     }
 }

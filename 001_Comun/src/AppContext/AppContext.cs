@@ -1310,7 +1310,7 @@ namespace Comun.AppContext
             }
         }
 
-        public static ContextoCom LoginCloudClienteServidor(string correo, string contraseña, bool IntentoLoginPorParametros)
+        public static ContextoCom LoginCloudClienteServidor(string correo, string contraseña, bool IntentoLoginPorParametros = false)
         {
             if (IntentoLoginPorParametros) DesactivarAltaIPsFirewallEscritorioCloud = true;
             return AuxLoginCloudClienteServidor(correo, contraseña, !DesactivarAltaIPsFirewallEscritorioCloud);
@@ -1603,7 +1603,7 @@ namespace Comun.AppContext
                 return true;
             }
             bool PermitirSigueinaccion = true;
-            OneToOne AuxOnetoOne = null;
+            Modelo.Entidades.OneToOne AuxOnetoOne = null;
             try
             {
                 AuxOnetoOne = Factorias.ServicioOneToOne.buscarOneToOneInstalacion(instancia);

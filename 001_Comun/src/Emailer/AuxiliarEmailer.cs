@@ -10,7 +10,7 @@ using Modelo;
 using Modelo.Clientes;
 using Modelo.Conversores;
 using Modelo.Correo;
-using Modelo.Correo.AuxiliarCorreo;
+using static Modelo.Correo.AuxiliarCorreo;
 using Modelo.Emailer;
 using Modelo.Entidades;
 using Modelo.Entidades.KeyManager;

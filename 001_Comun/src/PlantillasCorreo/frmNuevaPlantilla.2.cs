@@ -9,7 +9,7 @@ using Modelo.ClientesAlumnos;
 using Modelo.ClientesAlumnos.Consultas;
 using Modelo.Conversores;
 using Modelo.Correo;
-using Modelo.Correo.AuxiliarCorreo;
+using static Modelo.Correo.AuxiliarCorreo;
 using Modelo.DocSign;
 using Modelo.DocSign.Entidades.configDocSign;
 using Modelo.DocSign.Entidades.Payment;

@@ -2,7 +2,7 @@ using Comun.AppContext;
 using Modelo.Configuracion;
 using Modelo.Controles;
 using Modelo.Controles.Campos;
-using Modelo.Correo.AuxiliarCorreo;
+using static Modelo.Correo.AuxiliarCorreo;
 using Modelo.Entidades;
 using static Modelo.Factorias.Servicios;
 using ModeloCloudClienteServidor.Clases;

@@ -8,7 +8,7 @@ using Modelo.Conversores;
 using System.IO;
 using System.Reflection;
 using System.Text.RegularExpressions;
-using Modelo.Correo.AuxiliarCorreo;
+using static Modelo.Correo.AuxiliarCorreo;
 using Modelo.Entidades;
 using Modelo.Preferencias;
 using Comun.AppContext;

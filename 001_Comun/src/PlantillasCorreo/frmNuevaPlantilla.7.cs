@@ -2,7 +2,7 @@ using Comun.Auxiliar;
 using Comun.Controles.Editor;
 using Modelo;
 using Modelo.Conversores;
-using Modelo.Correo.AuxiliarCorreo;
+using static Modelo.Correo.AuxiliarCorreo;
 using Modelo.Entidades;
 using Modelo.Servicios.ServicioCorreo;
 using System;

@@ -7,7 +7,7 @@ using Modelo;
 using Modelo.Auxiliar.ExcelExport;
 using Modelo.Configuracion;
 using Modelo.Contexto;
-using Modelo.Correo.AuxiliarCorreo;
+using static Modelo.Correo.AuxiliarCorreo;
 using Modelo.DescriptorTablaOrdenacion.DescriptoresTablas;
 using Modelo.Entidades;
 using Modelo.Library.Linq.Linq;

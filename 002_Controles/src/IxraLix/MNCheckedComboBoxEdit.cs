@@ -9,6 +9,7 @@ namespace Controles.IxraLix
     /// </summary>
     public class MNCheckedComboBoxEdit : DevExpress.XtraEditors.CheckedComboBoxEdit, ICustomizableBorder
     {
+        public static bool ordenAlfabetico = false;
         private Color _borderColor = Color.Black;
 
         [Category("Appearance")]

@@ -15,6 +15,8 @@ using System.Windows.Forms;
 
 namespace Modelo.Conversores
 {
+    using OneDrive = Modelo.MicrosoftGraph.Drive.OneDrive;
+
 
     public static class Ficheros
     {

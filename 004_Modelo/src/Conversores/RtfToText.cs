@@ -24,7 +24,7 @@ namespace Modelo.Conversores
             return resultado.ToString();
         }
 
-        public static string convertirRtfToText(string rtf)
+        public static string convertirRtfToText(this string rtf)
         {
             if (String.IsNullOrEmpty(rtf) || !rtf.StartsWith("{\\rtf", StringComparison.CurrentCultureIgnoreCase))
                 return rtf;

@@ -436,7 +436,7 @@ namespace Modelo.DAOs
 
             return filas > 0;
         }
-        public static DataTable GetDataTable(string ConnectionString, string consulta, List<Parametro> parametros)
+        public static DataTable GetDataTable(string ConnectionString, string consulta, List<Parametro> parametros = null)
         {
             return FactoriaConexionSqlServer.ejecutarConsultaLectura(ConnectionString, consulta, parametros, null);
         }
@@ -444,7 +444,7 @@ namespace Modelo.DAOs
         {
             return GetDataTable(ConnectionString, query.Consulta, query.Parametros);
         }
-        public static DataTable GetDataTable<T>(string ConnectionString, SqlFilter where) where T : IGenericEntity, new()
+        public static DataTable GetDataTable<T>(string ConnectionString, SqlFilter where = null) where T : IGenericEntity, new()
         {
             return GetDataTable(ConnectionString, GetSqlQuery<T> (where));
         }
@@ -471,7 +471,7 @@ namespace Modelo.DAOs
         /// Only the first row is mapped; no ordering is applied, so with several matches which row
         /// comes first is not fixed.
         /// </summary>
-        public static T GetFirst<T>(string ConnectionString, SqlFilter where) where T : class, IGenericEntity, new()  {
+        public static T GetFirst<T>(string ConnectionString, SqlFilter where = null) where T : class, IGenericEntity, new()  {
             var datos = GetDataTable<T>(ConnectionString, where);
             if (datos.Rows.Count == 0)
             {

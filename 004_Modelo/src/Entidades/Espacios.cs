@@ -10,5 +10,6 @@ namespace Modelo.DTOs.Oportunidades { }
 namespace Modelo.DTOs.Outlook { }
 namespace Modelo.DTOs.TablasAttach { }
 namespace Modelo.DTOs.Tareas { }
+namespace Modelo.Entidades.Extensions { }
 namespace Modelo.Entidades.Interfaces { }
 namespace Modelo.Utilidades { }

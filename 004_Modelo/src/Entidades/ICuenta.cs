@@ -9,9 +9,9 @@ namespace Modelo.Entidades
     {
         public int? asiento { get; set; }
         public short? bhonoarticulo { get; set; }
-        public int bhonodcto { get; set; }
-        public int bhonoKit { get; set; }
-        public int bhonoproducto { get; set; }
+        public short? bhonodcto { get; set; }
+        public short? bhonoKit { get; set; }
+        public short? bhonoproducto { get; set; }
         public short? bselloteauto { get; set; }
         public int? codsubusu { get; set; }
         public string ctairpf { get; set; }
@@ -59,7 +59,7 @@ namespace Modelo.Entidades
         public string tipounidad { get; set; }
         public decimal? TotalDctoEuro { get; set; }
         public decimal TotalEuro { get; set; }
-        public int? totalportotales { get; set; }
+        public decimal? totalportotales { get; set; }
         public double? unidades { get; set; }
         public int? yearconta { get; set; }
         public int? yearfact { get; set; }

@@ -8,5 +8,6 @@ namespace Modelo.Entidades
     [Serializable]
     public class OperadorLogin : Operador
     {
+        public Modelo.Gestor.Etiquetas.IdIdioma idioma { get; set; }
     }
 }

@@ -16,5 +16,17 @@ namespace Modelo.Entidades
         public int id { get; set; }
         public int? idRecordatorio { get; set; }
         public TipoUsu? itipo { get; set; }
+
+        public actuoperadores() { }
+
+        /// <summary>
+        /// A reminder of kind itipo for worker codoperador on the activity codactu.
+        /// </summary>
+        public actuoperadores(int codoperador, TipoUsu itipo, int codactu)
+        {
+            this.codoperador = codoperador;
+            this.itipo = itipo;
+            this.codactu = codactu;
+        }
     }
 }

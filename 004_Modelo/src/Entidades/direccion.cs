@@ -4,11 +4,12 @@ namespace Modelo.Entidades
 {
     public class direccion
     {
+        public int id { get; set; }
         public string bloque { get; set; }
         public string codigoPostal { get; set; }
         public string escalera { get; set; }
         public int icod { get; set; }
-        public object[] letra { get; set; }
+        public string letra { get; set; }
         public string nombreVia { get; set; }
         public string numero { get; set; }
         public string pais { get; set; }

@@ -4,7 +4,7 @@ namespace Modelo.Factorias
     /// <summary>
     /// Una instancia de cada DAO, creada la primera vez que se pide.
     /// </summary>
-    public static class FactoriaDAOs
+    public static partial class FactoriaDAOs
     {
     }
 }

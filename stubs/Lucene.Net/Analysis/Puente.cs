@@ -10,7 +10,7 @@ namespace Lucene.Net.Analysis
     {
         private readonly Analyzer analizador;
 
-        public AnalizadorL48(Analyzer analizador)
+        public AnalizadorL48(Analyzer analizador) : base(PER_FIELD_REUSE_STRATEGY)
         {
             this.analizador = analizador;
         }

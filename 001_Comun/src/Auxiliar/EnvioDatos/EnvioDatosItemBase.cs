@@ -1,6 +1,6 @@
 using Modelo;
 using Modelo.Configuracion.Visualizacion;
-using Modelo.Correo.AuxiliarCorreo;
+using static Modelo.Correo.AuxiliarCorreo;
 using Modelo.Entidades;
 using Modelo.Entidades.KeyManager;
 using static Modelo.Factorias.Servicios;

@@ -3,7 +3,7 @@ using Comun.Auxiliar.EnvioDatos.Emailer;
 using Comun.Seleccion;
 using Modelo.Configuracion;
 using Modelo.Conversores;
-using Modelo.Correo.AuxiliarCorreo;
+using static Modelo.Correo.AuxiliarCorreo;
 using Modelo.Entidades;
 using Modelo.Entidades.KeyManager;
 using Modelo.Servicios.ServicioPropiedadesAdjun;

@@ -1,6 +1,6 @@
 using Comun.PlantillasCorreo.Auxiliar;
 using Modelo;
-using Modelo.Correo.AuxiliarCorreo;
+using static Modelo.Correo.AuxiliarCorreo;
 using Modelo.Entidades;
 using Modelo.Entidades.KeyManager;
 using static Modelo.Factorias.Servicios;

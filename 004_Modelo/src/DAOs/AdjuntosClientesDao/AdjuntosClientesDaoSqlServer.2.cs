@@ -8,6 +8,7 @@ using Modelo.DAOs.DocumentosHistorialClientesDao;
 using Modelo.Entidades;
 using Modelo.Factorias;
 using Modelo.Servicios;
+using ServicioPropiedadesAdjun = Modelo.Servicios.ServicioPropiedadesAdjun;
 using Modelo.Configuracion;
 
 namespace Modelo.DAOs.AdjuntosClientesDao

@@ -6,6 +6,7 @@ using Modelo.Configuracion;
 using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
 using Modelo.Servicios;
+using ServicioPropiedadesAdjun = Modelo.Servicios.ServicioPropiedadesAdjun;
 using Modelo.DAOs.AdjuntosClientesDao;
 using Modelo.DAOs.DocumentosHistorialClientesDao;
 using Modelo.Factorias;

@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.Collections.Generic;
+using System.Linq;
 
 
 using Modelo.DAOs.Factorias;
@@ -580,6 +581,35 @@ namespace Modelo.DAOs.ClientesResumenDao
 
             object valor = FactoriaConexionSqlServer.ejecutarConsultaValorUnico(Configuracion.ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), consulta, parametros);
             return (valor == null || valor is DBNull) ? null : valor.ToString();
+        }
+
+        private static class TiposBaseDatos
+        {
+            public const int Cliente = 0;
+            public const int Paciente = 4;
+            public const int Alumno = 5;
+            public const int Financiador = 11;
+        }
+
+        private string PrepararConsulta(string consulta, List<Parametro> parametros, string campoIcodcli)
+        {
+            return PrepararConsulta(consulta, parametros, null, campoIcodcli);
+        }
+
+        private string PrepararConsulta(string consulta, List<Parametro> parametros, string campoFecha, string campoIcodcli)
+        {
+            List<string> tipos = parametros.Where(p => p.nombre.StartsWith("tipobd")).Select(p => "@" + p.nombre).ToList();
+            consulta = consulta.Replace("{tipobd}", tipos.Count > 0 ? string.Join(", ", tipos) : "NULL");
+
+            bool hayDesde = campoFecha != null && parametros.Any(p => p.nombre == "fechadesde");
+            bool hayHasta = campoFecha != null && parametros.Any(p => p.nombre == "fechahasta");
+            consulta = consulta.Replace("{fechadesde}", hayDesde ? " AND " + campoFecha + " >= @fechadesde" : string.Empty);
+            consulta = consulta.Replace("{fechahasta}", hayHasta ? " AND " + campoFecha + " <= @fechahasta" : string.Empty);
+
+            if (campoIcodcli != null && parametros.Any(p => p.nombre == "icodcli"))
+                consulta += " AND " + campoIcodcli + " = @icodcli";
+
+            return consulta;
         }
     }
 }

@@ -598,7 +598,7 @@ namespace Modelo.DAOs.CobrosDao
 			string sql = FactoriaDAOs.AdjuntosClientesDAO.obtenerConsultaSQLAdjuntos(includes, filtros, estandarizarCampos: estandarizarCampos);
 
 			if (tienePropAdj)
-				sql = propiedadesAdjun.SQLBuildPropAdj(sql, estandarizarCampos, "fecha", "idAdjunto", filterValue: "@icodcli");
+				sql = propiedadesAdjun.SQLBuildPropAdj(sql, estandarizarCampos, "fecha", "idAdjunto", creadoPorCli: "@icodcli");
 
 			// The collection record is loaded first because its inumexp supplies @icodcli. If no
 			// record is found, reading inumexp throws.
@@ -637,7 +637,7 @@ namespace Modelo.DAOs.CobrosDao
 			string sql = FactoriaDAOs.AdjuntosClientesDAO.obtenerConsultaSQLAdjuntos(includes, filtros, estandarizarCampos : estandarizarCampos);
 
 			if (tienePropAdj)
-				sql = propiedadesAdjun.SQLBuildPropAdj(sql, estandarizarCampos, "fechadcto", aliasCampos.expadjun_idadjun, filterValue: "@icodcli");
+				sql = propiedadesAdjun.SQLBuildPropAdj(sql, estandarizarCampos, "fechadcto", aliasCampos.expadjun_idadjun, creadoPorCli: "@icodcli");
 
 			List<Parametro> parametros = new List<Parametro>();
 			parametros.Add(new Parametro(DbType.Int32, "id", idPrevCobros));

@@ -12,6 +12,8 @@ namespace Modelo.DAOs.CorreoDao
 {
     public partial class CorreoDaoSqlServer
     {
+        private const string CAMPO_BUSQUEDA_FECHA = "fechabusqueda";
+
         /// <summary>
         /// Función para obtener los mensajes que se encuentran guardados en nuestra base de datos
         /// </summary>

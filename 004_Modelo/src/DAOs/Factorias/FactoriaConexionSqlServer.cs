@@ -272,7 +272,7 @@ namespace Modelo.DAOs.Factorias
             }
         }
 
-        public static object ejecutarConsultaValorUnico(string connectionString, string consulta, List<Parametro> parametros)
+        public static object ejecutarConsultaValorUnico(string connectionString, string consulta, List<Parametro> parametros = null)
         {
             return ejecutarConsultaValorUnico<object>(connectionString, consulta, parametros);
         }
@@ -431,7 +431,7 @@ namespace Modelo.DAOs.Factorias
 
         }
 
-        public static decimal? getNullableDecimal(this object objeto)
+        public static decimal? getNullableDecimal(object objeto)
         {
             return (!isnull(objeto)) ? (decimal?)Convert.ToDecimal(objeto) : null;
 
@@ -449,7 +449,7 @@ namespace Modelo.DAOs.Factorias
 
         }
 
-        public static string getNullableString(this object objeto)
+        public static string getNullableString(object objeto)
         {
             return (!isnull(objeto)) ? (string)objeto : null;
 

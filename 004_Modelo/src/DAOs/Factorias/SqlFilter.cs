@@ -9,6 +9,7 @@ namespace Modelo.DAOs.Factorias
     {
         private readonly OperadorLogico operador;
         private readonly List<string> condiciones = new List<string>();
+        private readonly List<string> campos = new List<string>();
         private readonly List<Parametro> parametros = new List<Parametro>();
 
         public SqlFilter(OperadorLogico operador)
@@ -25,13 +26,19 @@ namespace Modelo.DAOs.Factorias
         {
             int repetidos = parametros.Count(p => p.nombre == campo || p.nombre.StartsWith(campo + "_"));
             string nombre = repetidos == 0 ? campo : campo + "_" + repetidos;
-            condiciones.Add(string.Format("{0} {1} @{2}", campo, operadorSql(comparacion), nombre));
+            campos.Add(campo);
+            condiciones.Add(string.Format("{0} @{1}", operadorSql(comparacion), nombre));
             parametros.Add(new Parametro(tipo, nombre, valor ?? DBNull.Value));
         }
 
         public string CreateWhere()
         {
-            return string.Join(operador == OperadorLogico.OR ? " OR " : " AND ", condiciones);
+            return CreateWhere(string.Empty);
+        }
+
+        public string CreateWhere(string prefijo)
+        {
+            return string.Join(operador == OperadorLogico.OR ? " OR " : " AND ", condiciones.Select((c, i) => prefijo + campos[i] + " " + c));
         }
 
         public List<Parametro> CreateParams()

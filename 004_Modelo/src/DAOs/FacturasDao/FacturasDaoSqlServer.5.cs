@@ -2,6 +2,7 @@ using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
 using Modelo.Entidades.Interfaces;
 using Modelo.Servicios;
+using ServicioPropiedadesAdjun = Modelo.Servicios.ServicioPropiedadesAdjun;
 using System;
 using System.Collections.Generic;
 using System.Data;

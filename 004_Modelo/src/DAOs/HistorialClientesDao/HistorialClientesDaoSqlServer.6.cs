@@ -123,6 +123,11 @@ namespace Modelo.DAOs.HistorialClientesDao
 
         private string consultaSegcli = "SELECT * from segcli ";
 
+        public segcli parsearSegcli(DataRow fila)
+        {
+            return Modelo.Entidades.Generic.GenericEntityHelper.FromDataRow<segcli>(fila);
+        }
+
 
         public void ActualizarIdCobroMutuaActuacionCliente(string instancia, int numEmpresa,int icodcli,DateTime dfechaact, int linea, int idcontrolmutua)
         {

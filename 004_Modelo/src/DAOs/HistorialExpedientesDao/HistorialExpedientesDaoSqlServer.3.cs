@@ -86,6 +86,11 @@ namespace Modelo.DAOs.HistorialExpedientesDao
         }
 
 
+        public segexp parsearSegexp(DataRow fila)
+        {
+            return Modelo.Entidades.Generic.GenericEntityHelper.FromDataRow<segexp>(fila);
+        }
+
         public segexp buscar(string instancia, int numEmpresa, int id)
         {
             string consulta = "SELECT * FROM segexp WHERE id = @id";

@@ -5,6 +5,7 @@ using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
 using Modelo.Factorias;
 using Modelo.Servicios;
+using ServicioPropiedadesAdjun = Modelo.Servicios.ServicioPropiedadesAdjun;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -10,6 +10,7 @@ using Modelo.DAOs.Factorias;
 using Modelo.Configuracion;
 using Modelo.Logs;
 using Modelo.Servicios;
+using ServicioPropiedadesAdjun = Modelo.Servicios.ServicioPropiedadesAdjun;
 using Modelo.Clases;
 
 namespace Modelo.DAOs.OportunidadesDao

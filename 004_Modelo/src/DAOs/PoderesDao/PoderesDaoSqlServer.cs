@@ -7,6 +7,7 @@ using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
 using Modelo.Configuracion;
 using Modelo.Servicios;
+using ServicioPropiedadesAdjun = Modelo.Servicios.ServicioPropiedadesAdjun;
 using Modelo.DAOs.AdjuntosClientesDao;
 using Modelo.Factorias;
 

@@ -279,5 +279,15 @@ namespace Modelo.DAOs.ProformasDao
                 " AND lineprof.tipoprof=proforma.tipoprof " +
                 " AND ISNULL(lineprof.facturada,0)=1)=0";
 
+
+        private DataTable ejecutarConsultaProforma(string instancia, int numEmpresa, int inumfactura, int yearfact, int codsubusu, int tipoprof, string consulta)
+        {
+            List<Parametro> parametros = new List<Parametro>();
+            parametros.Add(new Parametro(DbType.Int32, "yearfact", yearfact));
+            parametros.Add(new Parametro(DbType.Int32, "inumfactura", inumfactura));
+            parametros.Add(new Parametro(DbType.Int32, "codsubusu", codsubusu));
+            parametros.Add(new Parametro(DbType.Int32, "tipoprof", tipoprof));
+            return FactoriaConexionSqlServer.ejecutarConsultaLectura(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), consulta, parametros);
+        }
     }
 }

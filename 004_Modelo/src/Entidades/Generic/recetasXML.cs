@@ -12,7 +12,7 @@ namespace Modelo.Entidades.Generic
         public string numerolote { get; set; }
         public string numero { get; set; }
         public string cve { get; set; }
-        public bool? dispensada { get; set; }
+        public short? dispensada { get; set; }
 
         public static recetasXML fromDataRow(DataRow fila)
         {

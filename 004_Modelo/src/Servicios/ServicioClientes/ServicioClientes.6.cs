@@ -588,6 +588,39 @@ namespace Modelo.Servicios.ServicioClientes
             return icodcliCreado;
         }
 
+        public int crearCliente(string instancia, int numEmpresa, Modelo.Entidades.clientes cliente)
+        {
+            try
+            {
+                AsignarFormaCobro(instancia, numEmpresa, cliente);
+                int icodcli = ClientesDao.Create(instancia, numEmpresa, cliente);
+                ClientesDao.crearClientesext(instancia, numEmpresa, cliente);
+                return icodcli;
+            }
+            catch (Exception e)
+            {
+                LogManager.RecordMessage("Excepción no contemplada: " + e, LogManager.MessageType.ERROR, instancia, "");
+                throw new Exception("Error al crear un cliente");
+            }
+        }
+
+        public int crearCliente(string instancia, int numEmpresa, Modelo.Entidades.clientes cliente, tipoCliente tipo)
+        {
+            Entidades.config configEmpresa = ComunDao.obtenerConfiguracionEmpresa(instancia, numEmpresa, true);
+            cliente.tipobd = (int)tipo;
+            int maxInt = calcularMaxCodigo(instancia, configEmpresa, numEmpresa, tipo);
+            if (Modelo.Configuracion.EtiquetasIni.clie_subcli == "1" && tipo == tipoCliente.Cliente && !configEmpresa.bvercamponumerico)
+                cliente.codigo = $"{maxInt}/0";
+            else
+                cliente.codigo = $"{maxInt}";
+            if (configEmpresa.bvercamponumerico)
+                cliente.numero = maxInt;
+
+            int icodcli = crearCliente(instancia, numEmpresa, cliente);
+            actualizarContadorCliente(instancia, configEmpresa, numEmpresa, cliente);
+            return icodcli;
+        }
+
 
         // obligaciones de cliente
 

@@ -711,7 +711,7 @@ namespace Modelo.Servicios.ServicioClientes
                         continue;
                     }
 
-                    List<clientes> resultados = ClientesDao.buscarPorCampo(instancia, numEmpresa, prop.GetType().toDbType(), key, campoValor[key], true, tipoCliente.Todos);
+                    List<clientes> resultados = ClientesDao.buscarPorCampo(instancia, numEmpresa, Conversores.Generales.toDbType(prop.PropertyType), key, campoValor[key], true, tipoCliente.Todos);
                     // An unmatched "mail" value falls back to the secondary e-mail address table.
                     // A hit there returns immediately if its type is allowed; otherwise the loop
                     // moves on to the next field.
@@ -775,6 +775,23 @@ namespace Modelo.Servicios.ServicioClientes
 	            throw new Exception("Error al buscar trabajador");
 	        }
 	    }
+
+        public int CrearTrabajadorSupervisor(string instancia, int numEmpresa)
+        {
+            try
+            {
+                clientes trabajador = new clientes();
+                trabajador.snombrecli = "Supervisor";
+                trabajador.CodSubUSu = 0;
+                trabajador.perso99 = "Supervisor";
+                return crearCliente(instancia, numEmpresa, trabajador, tipoCliente.Trabajador);
+            }
+            catch (Exception ex)
+            {
+                LogManager.RecordError("CrearTrabajadorSupervisor: " + ex.ToString());
+                throw new Exception("Error al crear trabajador");
+            }
+        }
 
         private void AsignarFormaCobro(string instancia, int numEmpresa, clientes cliente)
         {

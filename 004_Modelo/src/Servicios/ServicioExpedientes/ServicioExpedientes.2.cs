@@ -507,7 +507,7 @@ namespace Modelo.Servicios.ServicioExpedientes
                 Modelo.Factorias.Servicios.servicioCarpetasDoc.EliminarArbolCarpetasDocPredef(
                     instancia,
                     numEmpresa,
-                    ArbolCarpetasDocPredef.Origen.Expedientes,
+                    ArbolCarpetasDocPredef.Origen.Expediente,
                     codigo
                     );
 

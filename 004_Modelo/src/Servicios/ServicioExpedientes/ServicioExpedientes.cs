@@ -5,6 +5,7 @@ using System.Data;
 using System.Linq;
 using Modelo.DAOs.ComunDao;
 using Modelo.DAOs.ExpedientesDao;
+using Modelo.DAOs.ClientesDao;
 using Modelo.Conversores;
 using Modelo.Entidades;
 using Modelo.DAOs.BusquedaDao;
@@ -52,6 +53,7 @@ namespace Modelo.Servicios.ServicioExpedientes
         private ExpedientesDaoEntityFramework ExpedientesDao = Factorias.FactoriaDAOs.ExpedientesDAO;
         private ComunDaoSqlServer ComunDao = Factorias.FactoriaDAOs.ComunDAO;
         private BusquedaDaoSqlServer BusquedaDao = Factorias.FactoriaDAOs.BusquedaDAO;
+        private ClientesDaoEntityFramework ClientesDao = Factorias.FactoriaDAOs.ClientesDAO;
 
         public static readonly List<DayOfWeek> diasLectivos = new List<DayOfWeek> { DayOfWeek.Monday, DayOfWeek.Tuesday, DayOfWeek.Wednesday, DayOfWeek.Thursday, DayOfWeek.Friday };
 

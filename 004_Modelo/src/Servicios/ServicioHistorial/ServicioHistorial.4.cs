@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Modelo.DAOs.BusquedaDao;
-using Modelo.DAOs.SeguimientoDao;
 using Modelo.Entidades;
 using Modelo.Logs;
 using Modelo.DAOs.HistorialClientesDao;
@@ -18,6 +17,36 @@ using Modelo.Servicios.ServicioOporResumen;
 namespace Modelo.Servicios.ServicioHistorial
 {
     public partial class ServicioHistorial {
+
+        public class filtroActuaciones
+        {
+            public bool soloWeb { get; set; }
+            public bool soloFuturas { get; set; }
+            public bool planTrabajo { get; set; }
+            public bool soloCliente { get; set; }
+            public bool soloRecobros { get; set; }
+            public List<int> filtroCentros { get; set; }
+            public List<int> filtroUsuarios { get; set; }
+            public int rowLimit { get; set; }
+
+            public string ToWhere(string tabla)
+            {
+                string where = " ";
+                if (soloWeb)
+                    where += string.Format(" AND {0}.publicar = 1 ", tabla);
+                if (soloFuturas)
+                    where += string.Format(" AND {0}.dfechaact > @dateNow ", tabla);
+                where += string.Format(" AND ISNULL({0}.tipoactu, ' ') {1} 'Plan Individual' ", tabla, planTrabajo ? "like" : "not like");
+                if (soloRecobros)
+                    where += string.Format(" AND {0}.tipo like 'Recobro' ", tabla);
+                if (soloCliente)
+                    where += string.Format(" AND {0}.icodopor IS NULL ", tabla);
+                if (filtroUsuarios != null && filtroUsuarios.Count > 0)
+                    where += string.Format(" AND {0}.subusu IN ({1}) ", tabla, string.Join(",", filtroUsuarios));
+                where += Factorias.FactoriaDAOs.CentrosDao.getWhereCentros("AND", "trabajador.idcentros", filtroCentros);
+                return where;
+            }
+        }
 
         /// <summary>
         /// Actualiza una actuación de cliente 

@@ -283,6 +283,60 @@ namespace Modelo.Servicios.ServicioHistorial
             return HistorialExpedientesDao.buscarTipoActuacionPredefinida(instancia, id);
         }
 
+        /// <summary>
+        /// Creates a predefined-activity tab at the given level of the tree (class, type or group)
+        /// and returns its id, which is also set on the tab. Only a class may have no parent.
+        /// </summary>
+        public int crearTipoActuacionPredefinida(string instancia, actuaciPestana pestana, NivelActuaciPestana nivel)
+        {
+            if (nivel != NivelActuaciPestana.Clase && pestana.padre == null)
+                throw new ArgumentException("Una pestaña de tipo o grupo necesita una pestaña padre", nameof(pestana));
+            try
+            {
+                pestana.id = HistorialExpedientesDao.crearTipoActuacionPredefinida(instancia, pestana);
+                return pestana.id;
+            }
+            catch (Exception e)
+            {
+                LogManager.RecordMessage("Excepción no contemplada: " + e.ToString(), LogManager.MessageType.ERROR, instancia, "");
+                throw new Exception("Error al crear la pestaña de actuaciones predefinidas");
+            }
+        }
+
+        /// <summary>
+        /// The client activities done on that date and time towards that phone number (used to
+        /// match a call of the virtual switchboard with its activity).
+        /// </summary>
+        public List<segcli> ObtenerActuacionesPorFecha(string instancia, int numEmpresa, string fechaActuacion, string horaActuacion, string telefonoDestino)
+        {
+            return HistorialClientesDao.ObtenerActuacionesPorFecha(instancia, numEmpresa, fechaActuacion, horaActuacion, telefonoDestino);
+        }
+
+        /// <summary>
+        /// The activities of opportunity icodopor (reminders left out), only the collection ones
+        /// when soloRecobros is set, sorted by date in the given order.
+        /// </summary>
+        public DataTable obtenerActuacionesPorOportunidad(string instancia, int numEmpresa, int icodopor, bool soloRecobros, Orden orden = Orden.Descendente)
+        {
+            try
+            {
+                return HistorialClientesDao.obtenerActuacionesPorOportunidad(instancia, numEmpresa, icodopor, soloRecobros, orden);
+            }
+            catch (Exception e)
+            {
+                LogManager.RecordMessage(e.ToString(), LogManager.MessageType.ERROR, instancia, "");
+                throw new Exception("Error al obtener las actuaciones de la oportunidad");
+            }
+        }
+
+        /// <summary>
+        /// The related cases recorded on a case activity (rows of segexprelexp).
+        /// </summary>
+        public DataTable obtenerExpRelSegExpRelExp(string instancia, int numEmpresa, int inumexp, int iyear, DateTime dfechaact, int linea)
+        {
+            return HistorialExpedientesDao.obtenerExpRelSegExpRelExp(instancia, numEmpresa, inumexp, iyear, dfechaact, linea);
+        }
+
         public int? obtenerFasesegexpDeActuacion(string instancia, int numEmpresa, int inumexp, int iyear, DateTime dfechaact, int linea)
         {
             DataTable tabla = FactoriaDAOs.FasesDAO.obtenerFasesegexpActuacion(instancia, numEmpresa, inumexp, iyear, dfechaact, linea);

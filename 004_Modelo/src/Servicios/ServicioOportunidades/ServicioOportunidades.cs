@@ -132,7 +132,25 @@ namespace Modelo.Servicios.ServicioOportunidades
 
         public Modelo.Servicios.ServicioFacturacion.TipoCuenta getTipoCuenta(oporcuentas concepto)
         {
-            return Factorias.Servicios.ServicioFacturacion.getTipoCuenta(concepto);
+            return getTipoCuenta(concepto.tipocuenta);
+        }
+
+        /// <summary>
+        /// Kind of an opportunity line from its tipocuenta code. Opportunity lines store articles
+        /// as "SERVICIO" (their movstockarticulo counts them as articles) and fees as "HONORARIO";
+        /// any other code reads as in billing.
+        /// </summary>
+        public Modelo.Servicios.ServicioFacturacion.TipoCuenta getTipoCuenta(string tipocuenta)
+        {
+            switch (tipocuenta)
+            {
+                case Modelo.Servicios.ServicioFacturacion.ServicioFacturacion.SERVICIO:
+                    return Modelo.Servicios.ServicioFacturacion.TipoCuenta.ARTICULOS;
+                case Modelo.Servicios.ServicioFacturacion.ServicioFacturacion.HONORARIO:
+                    return Modelo.Servicios.ServicioFacturacion.TipoCuenta.HONORARIO;
+                default:
+                    return Factorias.Servicios.ServicioFacturacion.getTipoCuenta(tipocuenta, null, null);
+            }
         }
 
         /// <summary>

@@ -22,8 +22,8 @@ namespace Modelo.Entidades.Generic.UsuX
         public int? subusufactrelacionado { get; set; }
         public string tipocomision { get; set; }
         public Servicios.ServicioComisiones.ServicioComisiones.TipoLiquidacion TipoLiquidacion { get; set; }
-        public decimal totalirpf { get; set; }
-        public decimal totaliva { get; set; }
+        public decimal? totalirpf { get; set; }
+        public decimal? totaliva { get; set; }
         public int? yearfactrelacionado { get; set; }
     }
 }

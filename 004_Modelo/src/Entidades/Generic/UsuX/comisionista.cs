@@ -8,7 +8,7 @@ namespace Modelo.Entidades.Generic.UsuX
         public string concepto { get; set; }
         public int icodcli { get; set; }
         [DAOs.Attributes.Campo(PrimaryKey = true, PrimaryKeyOrder = 0, Identity = true)]
-        public string id { get; set; }
+        public int id { get; set; }
         public decimal importe { get; set; }
         public int inumexp { get; set; }
         public int? iyear { get; set; }

@@ -1,0 +1,13 @@
+namespace Modelo.DAOs.FacturasDao
+{
+    public static class Propiedades
+    {
+        /// <summary>
+        /// Valores de PropiedadesAdjun.idTablaOrigen (los de ServicioPropiedadesAdjun.tablaOrigenAdjun).
+        /// </summary>
+        public enum tablaPropiedadesAdjuntos
+        {
+            cliadjun = 5
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Modelo.DAOs.ObligacionesDao
+{
+    /// <summary>
+    /// Valores de PropiedadesAdjun.idTablaOrigen (los de ServicioPropiedadesAdjun.tablaOrigenAdjun).
+    /// </summary>
+    public enum TablaPropiedadesAdjun
+    {
+        ObligacionesClientes = 12
+    }
+}
