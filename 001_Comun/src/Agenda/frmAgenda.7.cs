@@ -36,30 +36,12 @@ namespace Comun.Agenda
     {
         #region Atributos
 
-        private TipoVistaAgenda TipoVista { get; set; }
        
         #endregion
 
         #region Pestañas
 
-        private Historial.pnlListaActuaciones pnlListaActuaciones;
-        private DevExpress.XtraTab.XtraTabPage tabAdjuntos;
-        private XtraTabWithButtons.XtraTabPageDescendant tabHistorialCliente;
-        private XtraTabWithButtons.XtraTabPageDescendant tabHistorialExpediente;
-        private XtraTabWithButtons.XtraTabPageDescendant tabPerfil;
-        private XtraTabWithButtons.XtraTabPageDescendant tabNotas1;
-        private XtraTabWithButtons.XtraTabPageDescendant tabNotas2;
-        private XtraTabWithButtons.XtraTabPageDescendant tabNotas3;
-        private XtraTabWithButtons.XtraTabPageDescendant tabNotas4;
-        private XtraTabWithButtons.XtraTabPageDescendant tabNotas5;
-        private XtraTabWithButtons.XtraTabPageDescendant tabNotas6;
-        private XtraTabWithButtons.XtraTabPageDescendant tabActuacionesAtrasadas;
 
-        /// <summary>
-        /// Backing field for the client history panel. It stays null until the property below is
-        /// first read.
-        /// </summary>
-        private Historial.pnlListaActuaciones _pnlListaActuacionesCliente;
         /// <summary>
         /// Builds the client history panel on first read and returns the same instance afterwards.
         /// tabHistorialCliente must already exist by then, because the panel is added to it before
@@ -99,11 +81,6 @@ namespace Comun.Agenda
         
 
         /// <summary>
-        /// Backing field for the case history panel. Like the client one, it stays null until first
-        /// read.
-        /// </summary>
-        private Historial.pnlListaActuaciones _pnlListaActuacionesExpediente;
-        /// <summary>
         /// Case history panel, set up like the client history panel apart from its name and tab
         /// index. tabHistorialExpediente must exist before the first read.
         /// </summary>
@@ -138,10 +115,6 @@ namespace Comun.Agenda
         }
 
         /// <summary>
-        /// Backing field for the attached-documents panel.
-        /// </summary>
-        private Comun.Expedientes.Pestañas.pnlPestañaDocumentacion _pnlPestañaDocumentacion;
-        /// <summary>
         /// Builds the documents panel on first read. Unlike the history panels, it keeps a filter
         /// button and sets MsgBoxBajaConCheck and elementoEliminar for removals. tabAdjuntos must
         /// exist before the first read.
@@ -175,7 +148,6 @@ namespace Comun.Agenda
         }
 
 
-        private Comun.Clientes.Pestañas.pnlPestañaPerfil _pnlPestañaPerfil;
         /// <summary>
         /// Client profile panel, created on first read and shown read-only. tabPerfil must exist
         /// before the first read.
@@ -205,7 +177,6 @@ namespace Comun.Agenda
         }
 
 
-        private Comun.Pestañas.pnlPestañaNotas _pnlPestañaNotas1;
         /// <summary>
         /// The six notes panels share one setup: read-only, no toolbar, and the archive and print
         /// buttons hidden. Only the field, the host tab, the name and the TabIndex change from one
@@ -240,7 +211,6 @@ namespace Comun.Agenda
             }
         }
 
-        private Comun.Pestañas.pnlPestañaNotas _pnlPestañaNotas2;
         private Comun.Pestañas.pnlPestañaNotas pnlPestañaNotas2
         {
             get
@@ -267,7 +237,6 @@ namespace Comun.Agenda
             }
         }
 
-        private Comun.Pestañas.pnlPestañaNotas _pnlPestañaNotas3;
         private Comun.Pestañas.pnlPestañaNotas pnlPestañaNotas3
         {
             get
@@ -294,7 +263,6 @@ namespace Comun.Agenda
             }
         }
 
-        private Comun.Pestañas.pnlPestañaNotas _pnlPestañaNotas4;
         private Comun.Pestañas.pnlPestañaNotas pnlPestañaNotas4
         {
             get
@@ -321,7 +289,6 @@ namespace Comun.Agenda
             }
         }
 
-        private Comun.Pestañas.pnlPestañaNotas _pnlPestañaNotas5;
         private Comun.Pestañas.pnlPestañaNotas pnlPestañaNotas5
         {
             get
@@ -348,7 +315,6 @@ namespace Comun.Agenda
             }
         }
 
-        private Comun.Pestañas.pnlPestañaNotas _pnlPestañaNotas6;
         private Comun.Pestañas.pnlPestañaNotas pnlPestañaNotas6
         {
             get
@@ -376,7 +342,6 @@ namespace Comun.Agenda
         }
 
 
-        private Comun.Historial.pnlListaActuaciones _pnlListaActuacionesAtrasadas;
         /// <summary>
         /// Overdue actions panel, created on first read into tabActuacionesAtrasadas, which must
         /// exist by then.

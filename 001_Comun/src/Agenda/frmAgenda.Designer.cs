@@ -2231,20 +2231,5 @@ namespace Comun.Agenda
 
         #endregion
 
-        private Controles.IxraLix.MNFlowLayoutPanel flpBotones;
-        private XtraTabWithButtons.XtraTabPageDescendant tabPerfil;
-        private XtraTabWithButtons.XtraTabPageDescendant tabNotas3;
-        private XtraTabWithButtons.XtraTabPageDescendant tabNotas4;
-        private XtraTabWithButtons.XtraTabPageDescendant tabNotas5;
-        private XtraTabWithButtons.XtraTabPageDescendant tabNotas6;
-        private XtraTabWithButtons.XtraTabPageDescendant tabNotas2;
-        private XtraTabWithButtons.XtraTabPageDescendant tabNotas1;
-        private XtraTabWithButtons.XtraTabPageDescendant tabActuacionesAtrasadas;
-        private System.Windows.Forms.ToolTip toolTip1;
-        private Controles.IxraLix.MNPanel pnlBotoneraSuperior;
-        private Controles.IxraLix.MNFlowLayoutPanel pnlBotones;
-        private System.Windows.Forms.Timer tiempoActualizacion;
-        private System.Windows.Forms.ToolStripSeparator mnuSeparadorAtajosRpa;
-        private System.Windows.Forms.ToolStripMenuItem mnuAtajosRpa;
     }
 }

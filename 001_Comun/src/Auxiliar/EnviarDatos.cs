@@ -284,6 +284,48 @@ namespace Comun.Auxiliar
             return ruta;
         }
 
+        /// <summary> Dirección de correo de la ficha del cliente (vacía si no tiene) </summary>
+        public static string ObtenerDireccionCorreoCliente(string instancia, int numEmpresa, int icodcli)
+        {
+            clientes cliente = ServicioClientes.buscarCliente(instancia, numEmpresa, icodcli, false);
+            return cliente?.email ?? string.Empty;
+        }
+
+        #endregion
+
+        #region Parámetros de plantillas
+
+        /// <summary> Claves de la actuación de un expediente para rellenar una plantilla </summary>
+        public static Dictionary<string, object> GenerateParameters(int inumexp, int iyear, int linea, DateTime fecha)
+        {
+            return new Dictionary<string, object>
+            {
+                { "inumexp", inumexp },
+                { "iyear", iyear },
+                { "fecha", fecha },
+                { "linea", linea }
+            };
+        }
+
+        /// <summary> Claves de la actuación de un cliente para rellenar una plantilla </summary>
+        public static Dictionary<string, object> GenerateParameters(int icodcli, int linea, DateTime fecha)
+        {
+            return new Dictionary<string, object>
+            {
+                { "icodcli", icodcli },
+                { "fecha", fecha },
+                { "linea", linea }
+            };
+        }
+
+        /// <summary> Claves de la actuación de un cliente con oportunidad para rellenar una plantilla </summary>
+        public static Dictionary<string, object> GenerateParameters(int icodcli, int linea, DateTime fecha, int icodopor)
+        {
+            Dictionary<string, object> parametros = GenerateParameters(icodcli, linea, fecha);
+            parametros.Add("icodopor", icodopor);
+            return parametros;
+        }
+
         #endregion
     }
 }

@@ -72,10 +72,6 @@ namespace Comun.Clientes
     public partial class frmEditarCliente : MNMultipleForm, IActuNotificable, Comun.Auxiliar.IRefrescable
     {
         #region Variables
-        /// <summary>
-        /// Parameters: the code of the saved record and its file text.
-        /// </summary>
-        public delegate void ClienteGuardadoHandler(int icodcli, string ficha);
 
         public event ClienteGuardadoHandler ClienteGuardado;
 
@@ -127,372 +123,33 @@ namespace Comun.Clientes
         #region Pestañas
 
         pnlPestañaNotas _pnlPestañaNotas1 = null;
-        private pnlPestañaNotas pnlPestañaNotas1
-        {
-            get
-            {
-                if (_pnlPestañaNotas1 == null)
-                {
-
-                    // The backing field is assigned before anything reads the property again. So
-                    // the tooltip line below can use pnlPestañaNotas1 without re-entering this
-                    // branch or building a second panel. The index 1 passed here and the
-                    // nombreNotasA label pair this panel with the first of the six notes tabs. The
-                    // other notes getters use 2 to 6 with labels B to F.
-                    _pnlPestañaNotas1 = new pnlPestañaNotas(contexto, configuracion.nombreNotasA, 1, this);
-
-                    tabNotas1.Controls.Add(_pnlPestañaNotas1);
-
-
-
-                    // 
-                    // pnlPestañaNotas1
-                    // 
-                    this._pnlPestañaNotas1.Location = new System.Drawing.Point(0, 0);
-                    this._pnlPestañaNotas1.Margin = new System.Windows.Forms.Padding(3, 0, 0, 3);
-                    this._pnlPestañaNotas1.Name = "pnlPestañaNotas1";
-                    this._pnlPestañaNotas1.Padding = new System.Windows.Forms.Padding(3, 0, 5, 3);
-                    this._pnlPestañaNotas1.Size = new System.Drawing.Size(967, 257);
-                    this._pnlPestañaNotas1.TabIndex = 0;
-                    //
-                    //pnlPestañaNotas1.txtNotas
-                    //
-                    pnlPestañaNotas1.txtNotas.ToolTip = "Incluir aquí información que se utiliza en el Front (para realizar llamadas y otras gestiones internas)";
-                    // Dock Fill is applied last. It overrides the Location and Size set above,
-                    // which only matter until the tab lays the panel out.
-                    this._pnlPestañaNotas1.Dock = System.Windows.Forms.DockStyle.Fill;
-
-
-
-
-
-                }
-                return _pnlPestañaNotas1;
-            }
-        }
 
         pnlPestañaPerfil _pnlPestañaPerfil = null;
-        private pnlPestañaPerfil pnlPestañaPerfil
-        {
-            get
-            {
-                if (_pnlPestañaPerfil == null)
-                {
-                    _pnlPestañaPerfil = new pnlPestañaPerfil(contexto);
-                    tabPerfil.Controls.Add(_pnlPestañaPerfil);
-
-                    // 
-                    // pnlPestañaPerfil
-                    // 
-                    this._pnlPestañaPerfil.Location = new System.Drawing.Point(0, 0);
-                    this._pnlPestañaPerfil.Name = "pnlPestañaPerfil";
-                    this._pnlPestañaPerfil.Padding = new System.Windows.Forms.Padding(3);
-                    this._pnlPestañaPerfil.Size = new System.Drawing.Size(967, 257);
-                    this._pnlPestañaPerfil.TabIndex = 50;
-
-                    _pnlPestañaPerfil.Dock = System.Windows.Forms.DockStyle.Fill;
-
-                }
-                return _pnlPestañaPerfil;
-            }
-        }
 
 
 
 
         pnlPestañaDocumentacion _pnlPestañaDocumentacion = null;
-        private pnlPestañaDocumentacion pnlPestañaDocumentacion
-        {
-            get
-            {
-                if (_pnlPestañaDocumentacion == null)
-                {
-                    _pnlPestañaDocumentacion = new pnlPestañaDocumentacion();
-                    tabDocumentacion.Controls.Add(_pnlPestañaDocumentacion);
-
-                    this._pnlPestañaDocumentacion.Dock = System.Windows.Forms.DockStyle.Fill;
-                    // These lines use the property inside its own getter. That does not recurse,
-                    // because the backing field was assigned just above.
-                    this.pnlPestañaDocumentacion.Location = new System.Drawing.Point(0, 0);
-                    this.pnlPestañaDocumentacion.Name = "pnlPestañaDocumentacion";
-                    this.pnlPestañaDocumentacion.Size = new System.Drawing.Size(967, 257);
-                    this.pnlPestañaDocumentacion.TabIndex = 0;
-
-                    // Subscribed inside the null check, so the handler is attached exactly once
-                    // per form.
-                    _pnlPestañaDocumentacion.MostrarAlertaFichero += PnlPestañaDocumentacion_MostrarAlertaFichero;
-                }
-
-                return _pnlPestañaDocumentacion;
-
-            }
-        }
 
         pnlPestañaContactos _pnlPestañaContactos = null;
-        private pnlPestañaContactos pnlPestañaContactos
-        {
-            get
-            {
-                if (_pnlPestañaContactos == null)
-                {
-                    _pnlPestañaContactos = new pnlPestañaContactos(contexto);
-
-                    tabContactos.Controls.Add(_pnlPestañaContactos);
-
-                    this._pnlPestañaContactos.Dock = System.Windows.Forms.DockStyle.Fill;
-                    _pnlPestañaContactos.Location = new System.Drawing.Point(0, 0);
-                    _pnlPestañaContactos.Name = "pnlPestañaContactos";
-                    _pnlPestañaContactos.Size = new System.Drawing.Size(967, 257);
-                    _pnlPestañaContactos.TabIndex = 0;
-                }
-
-                return _pnlPestañaContactos;
-
-            }
-        }
 
 
 
         pnlPestañaExpedientes _pnlPestañaExpedientes = null;
-        private pnlPestañaExpedientes pnlPestañaExpedientes
-        {
-            get
-            {
-                if (_pnlPestañaExpedientes == null)
-                {
-                    _pnlPestañaExpedientes = new pnlPestañaExpedientes();
-
-                    tabExpedientes.Controls.Add(_pnlPestañaExpedientes);
-
-                    // 
-                    // pnlPestañaExpedientes
-                    // 
-                    this._pnlPestañaExpedientes.Dock = System.Windows.Forms.DockStyle.Fill;
-                    this._pnlPestañaExpedientes.Location = new System.Drawing.Point(0, 0);
-                    this._pnlPestañaExpedientes.Name = "pnlPestañaExpedientes";
-                    this._pnlPestañaExpedientes.Size = new System.Drawing.Size(740, 249);
-                    this._pnlPestañaExpedientes.TabIndex = 0;
-                }
-
-                return _pnlPestañaExpedientes;
-
-            }
-        }
 
 
 
         pnlPestañaDatosBancarios _pnlDatosBancarios = null;
-        private pnlPestañaDatosBancarios pnlDatosBancarios
-        {
-            get
-            {
-                if (_pnlDatosBancarios == null)
-                {
-                    // Unlike most tabs, no Dock, Location or Size is set. The panel keeps its own
-                    // default layout inside the tab.
-                    _pnlDatosBancarios = new pnlPestañaDatosBancarios();
-
-                    tabDatosBancarios.Controls.Add(_pnlDatosBancarios);
-                }
-
-                return _pnlDatosBancarios;
-
-            }
-        }
 
 
 
 
         pnlPestañaNotas _pnlPestañaNotas2 = null;
-
-        private pnlPestañaNotas pnlPestañaNotas2
-        {
-            get
-            {
-                if (_pnlPestañaNotas2 == null)
-                {
-
-                    // Second notes panel, index 2 with label B. The index must stay distinct from
-                    // the other notes panels, because it is what tells the instances apart.
-                    _pnlPestañaNotas2 = new pnlPestañaNotas(contexto, configuracion.nombreNotasB, 2, this);
-
-                    tabNotas2.Controls.Add(_pnlPestañaNotas2);
-
-                    // 
-                    // pnlPestañaNotas2
-                    // 
-                    this._pnlPestañaNotas2.Location = new System.Drawing.Point(0, 0);
-                    this._pnlPestañaNotas2.Margin = new System.Windows.Forms.Padding(3, 0, 0, 3);
-                    this._pnlPestañaNotas2.Name = "pnlPestañaNotas2";
-                    this._pnlPestañaNotas2.Padding = new System.Windows.Forms.Padding(3, 0, 5, 3);
-                    this._pnlPestañaNotas2.Size = new System.Drawing.Size(967, 257);
-                    this._pnlPestañaNotas2.TabIndex = 0;
-
-
-                    this._pnlPestañaNotas2.Dock = System.Windows.Forms.DockStyle.Fill;
-
-
-
-
-                }
-                return _pnlPestañaNotas2;
-            }
-        }
         pnlPestañaNotas _pnlPestañaNotas3 = null;
-
-        private pnlPestañaNotas pnlPestañaNotas3
-        {
-            get
-            {
-                if (_pnlPestañaNotas3 == null)
-                {
-                    // Third notes panel, index 3 with label C.
-                    _pnlPestañaNotas3 = new pnlPestañaNotas(contexto, configuracion.nombreNotasC, 3, this);
-                    tabNotas3.Controls.Add(_pnlPestañaNotas3);
-                    // 
-                    // pnlPestañaNotas3
-                    // 
-                    this._pnlPestañaNotas3.Location = new System.Drawing.Point(0, 0);
-                    this._pnlPestañaNotas3.Margin = new System.Windows.Forms.Padding(3, 0, 0, 3);
-                    this._pnlPestañaNotas3.Name = "pnlPestañaNotas3";
-                    this._pnlPestañaNotas3.Padding = new System.Windows.Forms.Padding(3, 0, 5, 3);
-                    this._pnlPestañaNotas3.Size = new System.Drawing.Size(967, 257);
-                    this._pnlPestañaNotas3.TabIndex = 0;
-                    _pnlPestañaNotas3.Dock = System.Windows.Forms.DockStyle.Fill;
-
-                }
-                return _pnlPestañaNotas3;
-            }
-        }
         pnlPestañaNotas _pnlPestañaNotas4 = null;
-
-        private pnlPestañaNotas pnlPestañaNotas4
-        {
-            get
-            {
-                if (_pnlPestañaNotas4 == null)
-                {
-                    // Fourth notes panel, index 4 with label D.
-                    _pnlPestañaNotas4 = new pnlPestañaNotas(contexto, configuracion.nombreNotasD, 4, this);
-
-                    tabNotas4.Controls.Add(_pnlPestañaNotas4);
-                    // 
-                    // pnlPestañaNotas4
-                    // 
-                    this._pnlPestañaNotas4.Location = new System.Drawing.Point(0, 0);
-                    this._pnlPestañaNotas4.Margin = new System.Windows.Forms.Padding(3, 0, 0, 3);
-                    this._pnlPestañaNotas4.Name = "pnlPestañaNotas4";
-                    this._pnlPestañaNotas4.Padding = new System.Windows.Forms.Padding(3, 0, 5, 3);
-                    this._pnlPestañaNotas4.Size = new System.Drawing.Size(967, 257);
-                    this._pnlPestañaNotas4.TabIndex = 0;
-
-                    this._pnlPestañaNotas4.Dock = System.Windows.Forms.DockStyle.Fill;
-
-
-
-
-                }
-                return _pnlPestañaNotas4;
-            }
-        }
         pnlPestañaNotas _pnlPestañaNotas5 = null;
-
-        private pnlPestañaNotas pnlPestañaNotas5
-        {
-            get
-            {
-                if (_pnlPestañaNotas5 == null)
-                {
-
-                    // Fifth notes panel, index 5 with label E.
-                    _pnlPestañaNotas5 = new pnlPestañaNotas(contexto, configuracion.nombreNotasE, 5, this);
-
-                    tabNotas5.Controls.Add(_pnlPestañaNotas5);
-
-
-                    // 
-                    // pnlPestañaNotas5
-                    // 
-                    this._pnlPestañaNotas5.Location = new System.Drawing.Point(0, 0);
-                    this._pnlPestañaNotas5.Margin = new System.Windows.Forms.Padding(3, 0, 0, 3);
-                    this._pnlPestañaNotas5.Name = "pnlPestañaNotas5";
-                    this._pnlPestañaNotas5.Padding = new System.Windows.Forms.Padding(3, 0, 5, 3);
-                    this._pnlPestañaNotas5.Size = new System.Drawing.Size(967, 257);
-                    this._pnlPestañaNotas5.TabIndex = 0;
-
-                    this._pnlPestañaNotas5.Dock = System.Windows.Forms.DockStyle.Fill;
-
-
-
-
-                }
-                return _pnlPestañaNotas5;
-            }
-        }
         pnlPestañaNotas _pnlPestañaNotas6 = null;
-
-        private pnlPestañaNotas pnlPestañaNotas6
-        {
-            get
-            {
-                if (_pnlPestañaNotas6 == null)
-                {
-
-                    // Sixth notes panel, index 6 with label F.
-                    _pnlPestañaNotas6 = new pnlPestañaNotas(contexto, configuracion.nombreNotasF, 6, this);
-                    tabNotas6.Controls.Add(_pnlPestañaNotas6);
-                    // 
-                    // pnlPestañaNotas6
-                    // 
-                    this._pnlPestañaNotas6.Location = new System.Drawing.Point(0, 0);
-                    this._pnlPestañaNotas6.Margin = new System.Windows.Forms.Padding(3, 0, 0, 3);
-                    this._pnlPestañaNotas6.Name = "pnlPestañaNotas6";
-                    this._pnlPestañaNotas6.Padding = new System.Windows.Forms.Padding(3, 0, 5, 3);
-                    this._pnlPestañaNotas6.Size = new System.Drawing.Size(967, 257);
-                    this._pnlPestañaNotas6.TabIndex = 0;
-
-                    this._pnlPestañaNotas6.Dock = System.Windows.Forms.DockStyle.Fill;
-
-
-
-
-                }
-                return _pnlPestañaNotas6;
-            }
-        }
         pnlPestañaOtrosDatos _pnlPestañaOtrosDatos = null;
-
-        private pnlPestañaOtrosDatos pnlPestañaOtrosDatos
-        {
-            get
-            {
-                if (_pnlPestañaOtrosDatos == null)
-                {
-                    _pnlPestañaOtrosDatos = new pnlPestañaOtrosDatos();
-
-                    // Only this first "other data" panel gets the sub-client fiscal exclusion.
-                    // Nothing here ever sets it back to false, and OtrosDatos2 and OtrosDatos3
-                    // never receive it.
-                    if (configuracion.bInformacionFiscalSubClientes)
-                        _pnlPestañaOtrosDatos.marcarExcluyeInfFiscSubCli = true;
-
-                    tabOtrosDatos.Controls.Add(_pnlPestañaOtrosDatos);
-
-                    // 
-                    // pnlPestañaOtrosDatos
-                    // 
-                    this._pnlPestañaOtrosDatos.Dock = DockStyle.Fill;
-                    this._pnlPestañaOtrosDatos.Location = new System.Drawing.Point(0, 0);
-                    this._pnlPestañaOtrosDatos.Name = "pnlPestañaOtrosDatos";
-                    this._pnlPestañaOtrosDatos.Size = new System.Drawing.Size(967, 257);
-                    this._pnlPestañaOtrosDatos.TabIndex = 0;
-
-
-
-                }
-                return _pnlPestañaOtrosDatos;
-            }
-        }
 
 
 
@@ -500,766 +157,77 @@ namespace Comun.Clientes
 
         pnlPestañaLinks _pnlPestañaLinks = null;
 
-        private pnlPestañaLinks pnlPestañaLinks
-        {
-            get
-            {
-                if (_pnlPestañaLinks == null)
-                {
-                    _pnlPestañaLinks = new pnlPestañaLinks(contexto);
-
-                    tabLinks.Controls.Add(_pnlPestañaLinks);
-                    // 
-                    // pnlPestañaLinks
-                    // 
-                    this._pnlPestañaLinks.Dock = DockStyle.Fill;
-                    this._pnlPestañaLinks.Location = new System.Drawing.Point(0, 0);
-                    this._pnlPestañaLinks.Name = "pnlPestañaLinks";
-                    this._pnlPestañaLinks.Size = new System.Drawing.Size(967, 257);
-                    this._pnlPestañaLinks.TabIndex = 0;
-                }
-                return _pnlPestañaLinks;
-            }
-        }
-
 
 
         pnlPestañaClientes _pnlPestañaTrabajadores = null;
 
-        private pnlPestañaClientes pnlPestañaTrabajadores
-        {
-            get
-            {
-                if (_pnlPestañaTrabajadores == null)
-                {
-                    // Several client-list panels share the Name "pnlPestañaClientes". Each lives
-                    // on its own tab page, so the name is unique only within that page.
-                    _pnlPestañaTrabajadores = new pnlPestañaClientes("Pestaña trabajadores");
-
-                    tabTrabajadores.Controls.Add(_pnlPestañaTrabajadores);
-                    // 
-                    // pnlPestañaTrabajadores
-                    // 
-                    this._pnlPestañaTrabajadores.Dock = System.Windows.Forms.DockStyle.Fill;
-                    this._pnlPestañaTrabajadores.Location = new System.Drawing.Point(0, 0);
-                    this._pnlPestañaTrabajadores.Name = "pnlPestañaClientes";
-                    this._pnlPestañaTrabajadores.Size = new System.Drawing.Size(967, 257);
-                    this._pnlPestañaTrabajadores.TabIndex = 0;
-
-                    // Both events are hooked inside the null check, so a saved child record
-                    // triggers this form's handlers once, however often the property is read.
-                    _pnlPestañaTrabajadores.GuardarDatosFichaEventHandler += OnClienteSave;
-                    _pnlPestañaTrabajadores.ClienteGuardado += _pnlPestañaTrabajadores_ClienteGuardado;
-                }
-
-                return _pnlPestañaTrabajadores;
-
-            }
-        }
-
 
         pnlPestañaColaboradores _pnlPestañaColaboradores = null;
-        private pnlPestañaColaboradores pnlPestañaColaboradores
-        {
-            get
-            {
-                if (_pnlPestañaColaboradores == null)
-                {
-                    _pnlPestañaColaboradores = new pnlPestañaColaboradores();
-
-                    tabColaboradores.Controls.Add(_pnlPestañaColaboradores);
-                    // 
-                    // pnlPestañaColaboradores
-                    // 
-                    this._pnlPestañaColaboradores.Dock = System.Windows.Forms.DockStyle.Fill;
-                    this._pnlPestañaColaboradores.Location = new System.Drawing.Point(0, 0);
-                    this._pnlPestañaColaboradores.Name = "pnlPestañaColaboradores";
-                    this._pnlPestañaColaboradores.Size = new System.Drawing.Size(967, 257);
-                    this._pnlPestañaColaboradores.TabIndex = 0;
-                }
-
-                return _pnlPestañaColaboradores;
-
-            }
-        }
 
 
         pnlPestañaOtrosDatos _pnlPestañaOtrosDatos2 = null;
 
-        private pnlPestañaOtrosDatos pnlPestañaOtrosDatos2
-        {
-            get
-            {
-                if (_pnlPestañaOtrosDatos2 == null)
-                {
-                    _pnlPestañaOtrosDatos2 = new pnlPestañaOtrosDatos();
-
-                    tabOtrosDatos2.Controls.Add(_pnlPestañaOtrosDatos2);
-
-                    // 
-                    // pnlPestañaOtrosDatos2
-                    // 
-                    this._pnlPestañaOtrosDatos2.Dock = DockStyle.Fill;
-                    this._pnlPestañaOtrosDatos2.Location = new System.Drawing.Point(0, 0);
-                    this._pnlPestañaOtrosDatos2.Name = "pnlPestañaOtrosDatos2";
-                    this._pnlPestañaOtrosDatos2.Size = new System.Drawing.Size(967, 257);
-                    this._pnlPestañaOtrosDatos2.TabIndex = 0;
-
-                }
-                return _pnlPestañaOtrosDatos2;
-            }
-        }
-
 
         pnlPestañaOtrosDatos _pnlPestañaOtrosDatos3 = null;
-
-        private pnlPestañaOtrosDatos pnlPestañaOtrosDatos3
-        {
-            get
-            {
-                if (_pnlPestañaOtrosDatos3 == null)
-                {
-                    _pnlPestañaOtrosDatos3 = new pnlPestañaOtrosDatos();
-
-                    tabOtrosDatos3.Controls.Add(_pnlPestañaOtrosDatos3);
-
-                    // 
-                    // pnlPestañaOtrosDatos3
-                    // 
-                    this._pnlPestañaOtrosDatos3.Dock = DockStyle.Fill;
-                    this._pnlPestañaOtrosDatos3.Location = new System.Drawing.Point(0, 0);
-                    this._pnlPestañaOtrosDatos3.Name = "pnlPestañaOtrosDatos3";
-                    this._pnlPestañaOtrosDatos3.Size = new System.Drawing.Size(967, 257);
-                    this._pnlPestañaOtrosDatos3.TabIndex = 0;
-
-                }
-                return _pnlPestañaOtrosDatos3;
-            }
-        }
 
 
         pnlPestañaClientes _pnlPestañaAlumnos = null;
 
-        private pnlPestañaClientes pnlPestañaAlumnos
-        {
-            get
-            {
-                if (_pnlPestañaAlumnos == null)
-                {
-                    // The tab caption comes from the configured name for pupils, while some
-                    // sibling panels use fixed text.
-                    _pnlPestañaAlumnos = new pnlPestañaClientes(configuracion.nombreAlumnos);
-
-                    tabAlumnos.Controls.Add(_pnlPestañaAlumnos);
-
-                    // 
-                    // pnlPestañaAlumnos
-                    // 
-                    this._pnlPestañaAlumnos.Dock = System.Windows.Forms.DockStyle.Fill;
-                    this._pnlPestañaAlumnos.Location = new System.Drawing.Point(0, 0);
-                    this._pnlPestañaAlumnos.Name = "pnlPestañaClientes";
-                    this._pnlPestañaAlumnos.Size = new System.Drawing.Size(967, 257);
-                    this._pnlPestañaAlumnos.TabIndex = 0;
-
-                    // Same wiring as the workers panel: save requests go to OnClienteSave and
-                    // saved records to a per-tab handler.
-                    _pnlPestañaAlumnos.GuardarDatosFichaEventHandler += OnClienteSave;
-                    _pnlPestañaAlumnos.ClienteGuardado += _pnlPestañaAlumnos_ClienteGuardado;
-
-                }
-
-                return _pnlPestañaAlumnos;
-
-            }
-        }
-
 
         pnlPestañaClientes _pnlPestañaTerceros = null;
 
-        private pnlPestañaClientes pnlPestañaTerceros
-        {
-            get
-            {
-                if (_pnlPestañaTerceros == null)
-                {
-                    _pnlPestañaTerceros = new pnlPestañaClientes("Pestaña Terceros");
-
-                    tabTerceros.Controls.Add(_pnlPestañaTerceros);
-                    // 
-                    // pnlPestañaTerceros
-                    // 
-                    this._pnlPestañaTerceros.Dock = System.Windows.Forms.DockStyle.Fill;
-                    this._pnlPestañaTerceros.Location = new System.Drawing.Point(0, 0);
-                    this._pnlPestañaTerceros.Name = "pnlPestañaClientes";
-                    this._pnlPestañaTerceros.Size = new System.Drawing.Size(967, 257);
-                    this._pnlPestañaTerceros.TabIndex = 0;
-
-                    // Same save and saved-record wiring as the other client-list panels.
-                    _pnlPestañaTerceros.GuardarDatosFichaEventHandler += OnClienteSave;
-                    _pnlPestañaTerceros.ClienteGuardado += _pnlPestañaTerceros_ClienteGuardado;
-
-                }
-
-                return _pnlPestañaTerceros;
-
-            }
-        }
-
 
         pnlPestañaClientes _pnlPestañaPacientes = null;
-
-        private pnlPestañaClientes pnlPestañaPacientes
-        {
-            get
-            {
-                if (_pnlPestañaPacientes == null)
-                {
-                    _pnlPestañaPacientes = new pnlPestañaClientes(configuracion.nombrePacientes);
-
-                    tabPacientes.Controls.Add(_pnlPestañaPacientes);
-                    // 
-                    // pnlPestañaPacientes
-                    // 
-                    this._pnlPestañaPacientes.Dock = System.Windows.Forms.DockStyle.Fill;
-                    this._pnlPestañaPacientes.Location = new System.Drawing.Point(0, 0);
-                    this._pnlPestañaPacientes.Name = "pnlPestañaClientes";
-                    this._pnlPestañaPacientes.Size = new System.Drawing.Size(967, 257);
-                    this._pnlPestañaPacientes.TabIndex = 0;
-
-                    // Same save and saved-record wiring as the other client-list panels.
-                    _pnlPestañaPacientes.GuardarDatosFichaEventHandler += OnClienteSave;
-                    _pnlPestañaPacientes.ClienteGuardado += _pnlPestañaPacientes_ClienteGuardado;
-                }
-
-                return _pnlPestañaPacientes;
-
-            }
-        }
         pnlPestañaClientes _pnlPestañaClientes = null;
-
-        private pnlPestañaClientes pnlPestañaClientes
-        {
-            get
-            {
-                if (_pnlPestañaClientes == null)
-                {
-                    _pnlPestañaClientes = new pnlPestañaClientes("Pestaña clientes");
-
-                    tabClientes.Controls.Add(_pnlPestañaClientes);
-                    // 
-                    // pnlPestañaClientes
-                    // 
-                    this._pnlPestañaClientes.Dock = System.Windows.Forms.DockStyle.Fill;
-                    this._pnlPestañaClientes.Location = new System.Drawing.Point(0, 0);
-                    this._pnlPestañaClientes.Name = "pnlPestañaClientes";
-                    this._pnlPestañaClientes.Size = new System.Drawing.Size(967, 257);
-                    this._pnlPestañaClientes.TabIndex = 0;
-
-                    // Same save and saved-record wiring as the other client-list panels.
-                    _pnlPestañaClientes.GuardarDatosFichaEventHandler += OnClienteSave;
-                    _pnlPestañaClientes.ClienteGuardado += _pnlPestañaClientes_ClienteGuardado;
-                }
-
-                return _pnlPestañaClientes;
-
-            }
-        }
         pnlListaActuaciones _pnlListaActuaciones = null;
-        private pnlListaActuaciones pnlListaActuaciones
-        {
-            get
-            {
-                if (_pnlListaActuaciones == null)
-                {
-                    // The history tab and the case-file history tab get separate instances built
-                    // with the same arguments. They do not share state.
-                    _pnlListaActuaciones = new pnlListaActuaciones(contexto, Comun.Auxiliar.MNElementList.EMostrarFiltros.BotonFiltrar);
-                    _pnlListaActuaciones.Dock = DockStyle.Fill;
-                    tabHistoria.Controls.Add(_pnlListaActuaciones);
-                }
-                return _pnlListaActuaciones;
-            }
-        }
 
         pnlListaActuaciones _pnlListaActuacionesExpediente = null;
-        private pnlListaActuaciones pnlListaActuacionesExpediente
-        {
-            get
-            {
-                if (_pnlListaActuacionesExpediente == null)
-                {
-                    // Separate from pnlListaActuaciones above, even though it is built the same
-                    // way.
-                    _pnlListaActuacionesExpediente = new pnlListaActuaciones(contexto, Comun.Auxiliar.MNElementList.EMostrarFiltros.BotonFiltrar);
-                    _pnlListaActuacionesExpediente.Dock = DockStyle.Fill;
-                    tabHistExpediente.Controls.Add(_pnlListaActuacionesExpediente);
-                }
-                return _pnlListaActuacionesExpediente;
-            }
-        }
         pnlPestañaClientes _pnlPestañaMutuas = null;
-
-        private pnlPestañaClientes pnlPestañaMutuas
-        {
-            get
-            {
-                if (_pnlPestañaMutuas == null)
-                {
-                    _pnlPestañaMutuas = new pnlPestañaClientes(configuracion.nombreMutuas);
-
-                    tabMutuas.Controls.Add(_pnlPestañaMutuas);
-                    // 
-                    // pnlPestañaMutuas
-                    // 
-                    this._pnlPestañaMutuas.Dock = System.Windows.Forms.DockStyle.Fill;
-                    this._pnlPestañaMutuas.Location = new System.Drawing.Point(0, 0);
-                    this._pnlPestañaMutuas.Name = "pnlPestañaClientes";
-                    this._pnlPestañaMutuas.Size = new System.Drawing.Size(967, 257);
-                    this._pnlPestañaMutuas.TabIndex = 0;
-
-                    // Only the save request is wired. This panel has no ClienteGuardado handler,
-                    // unlike the workers, clients and patients panels.
-                    _pnlPestañaMutuas.GuardarDatosFichaEventHandler += OnClienteSave;
-                }
-
-                return _pnlPestañaMutuas;
-
-            }
-        }
 
 
 
         pnlPestañaClientes _pnlPestañaPotenciales = null;
 
-        private pnlPestañaClientes pnlPestañaPotenciales
-        {
-            get
-            {
-                if (_pnlPestañaPotenciales == null)
-                {
-                    _pnlPestañaPotenciales = new pnlPestañaClientes("Pestaña clientes potenciales");
-
-                    tabPotenciales.Controls.Add(_pnlPestañaPotenciales);
-                    // 
-                    // pnlPestañaPotenciales
-                    // 
-                    this._pnlPestañaPotenciales.Dock = System.Windows.Forms.DockStyle.Fill;
-                    this._pnlPestañaPotenciales.Location = new System.Drawing.Point(0, 0);
-                    this._pnlPestañaPotenciales.Name = "pnlPestañaClientes";
-                    this._pnlPestañaPotenciales.Size = new System.Drawing.Size(967, 257);
-                    this._pnlPestañaPotenciales.TabIndex = 0;
-
-                    // Both save and saved-record events are wired, as for the main client-list
-                    // panels.
-                    _pnlPestañaPotenciales.GuardarDatosFichaEventHandler += OnClienteSave;
-
-                    _pnlPestañaPotenciales.ClienteGuardado += _pnlPestañaPotenciales_ClienteGuardado;
-                }
-
-                return _pnlPestañaPotenciales;
-
-            }
-        }
-
 
 
         PnlPestañaClipersX _pnlPestañaClipers5 = null;
-
-        private PnlPestañaClipersX pnlPestañaClipers5
-        {
-            get
-            {
-                if (_pnlPestañaClipers5 == null)
-                {
-                    // The second argument 5 identifies which clipers data set the panel shows.
-                    _pnlPestañaClipers5 = new PnlPestañaClipersX("Pestaña datos clipers 5", 5);
-
-                    tabClipers5.Controls.Add(_pnlPestañaClipers5);
-                    // 
-                    // pnlPestañaClipers5
-                    // 
-                    _pnlPestañaClipers5.Dock = System.Windows.Forms.DockStyle.Fill;
-                    _pnlPestañaClipers5.Location = new System.Drawing.Point(0, 0);
-                    _pnlPestañaClipers5.Name = "pnlPestañaClipers";
-                    _pnlPestañaClipers5.Size = new System.Drawing.Size(967, 257);
-                    _pnlPestañaClipers5.TabIndex = 0;
-
-                    // Save requests from this panel go through the same OnClienteSave path as the
-                    // client lists.
-                    _pnlPestañaClipers5.GuardarDatosFichaEventHandler += OnClienteSave;
-                }
-
-                return _pnlPestañaClipers5;
-
-            }
-        }
 
 
 
         PnlPestañaClipersX _pnlPestañaDirecciones = null;
 
-        private PnlPestañaClipersX pnlPestañaDirecciones
-        {
-            get
-            {
-                if (_pnlPestañaDirecciones == null)
-                {
-                    // The same panel class as the clipers tab, with 0 and two extra true flags,
-                    // reused for additional addresses.
-                    _pnlPestañaDirecciones = new PnlPestañaClipersX("Direcciones adicionales", 0, true, true);
-
-                    tabDirecciones.Controls.Add(_pnlPestañaDirecciones);
-                    // 
-                    // pnlPestañaDirecciones
-                    // 
-                    _pnlPestañaDirecciones.Dock = System.Windows.Forms.DockStyle.Fill;
-                    _pnlPestañaDirecciones.Location = new System.Drawing.Point(0, 0);
-                    _pnlPestañaDirecciones.Name = "pnlPestañaClipers";
-                    _pnlPestañaDirecciones.Size = new System.Drawing.Size(967, 257);
-                    _pnlPestañaDirecciones.TabIndex = 0;
-
-                    // Save requests from the address panel also go through OnClienteSave.
-                    _pnlPestañaDirecciones.GuardarDatosFichaEventHandler += OnClienteSave;
-                }
-
-                return _pnlPestañaDirecciones;
-
-            }
-        }
-
 
         panelActuaciones _panelActuacionesRelacionadas = null;
-        private panelActuaciones panelActuacionesRelacionadas
-        {
-            get
-            {
-                if (_panelActuacionesRelacionadas == null)
-                {
-                    // No Dock or size is set, so the panel keeps its own layout inside the tab.
-                    _panelActuacionesRelacionadas = new panelActuaciones("Act relacionadas pestañaClientes");
-                    tabActuacRel.Controls.Add(_panelActuacionesRelacionadas);
-
-                }
-
-                return _panelActuacionesRelacionadas;
-            }
-        }
 
         pnlPestañaBonos _pnlPestañaBonos = null;
-        private pnlPestañaBonos pnlPestañaBonos
-        {
-            get
-            {
-                if (_pnlPestañaBonos == null)
-                {
-                    // No Dock or size is set, so the panel keeps its own layout inside the tab.
-                    _pnlPestañaBonos = new pnlPestañaBonos();
-                    tabBonos.Controls.Add(_pnlPestañaBonos);
-                }
-
-                return _pnlPestañaBonos;
-
-            }
-        }
         Comun.Obligaciones.pnlPestañaObligaciones _pnlPestañaObligaciones = null;
-
-        private Comun.Obligaciones.pnlPestañaObligaciones pnlPestañaObligaciones
-        {
-            get
-            {
-                if (_pnlPestañaObligaciones == null)
-                {
-                    _pnlPestañaObligaciones = new Comun.Obligaciones.pnlPestañaObligaciones(contexto);
-
-                    tabObligaciones.Controls.Add(_pnlPestañaObligaciones);
-                    // 
-                    // pnlPestañaObligaciones
-                    // 
-                    this._pnlPestañaObligaciones.Dock = System.Windows.Forms.DockStyle.Fill;
-                    this._pnlPestañaObligaciones.Location = new System.Drawing.Point(0, 0);
-                    this._pnlPestañaObligaciones.Name = "pnlPestañaObligaciones";
-                    this._pnlPestañaObligaciones.Size = new System.Drawing.Size(967, 257);
-                    this._pnlPestañaObligaciones.TabIndex = 0;
-                }
-
-                return _pnlPestañaObligaciones;
-
-            }
-        }
         pnlDatosSociales _pnlDatosSociales = null;
-        private pnlDatosSociales pnlDatosSociales
-        {
-            get
-            {
-                if (_pnlDatosSociales == null)
-                {
-                    _pnlDatosSociales = new pnlDatosSociales(contexto);
-                    tabRedesSociales.Controls.Add(_pnlDatosSociales);
-                    this._pnlDatosSociales.Dock = System.Windows.Forms.DockStyle.Fill;
-                    this._pnlDatosSociales.Location = new System.Drawing.Point(0, 0);
-                    this._pnlDatosSociales.Name = "pnlRedesSociales";
-                    this._pnlDatosSociales.Size = new System.Drawing.Size(967, 257);
-                    this._pnlDatosSociales.TabIndex = 0;
-                }
-
-                return _pnlDatosSociales;
-            }
-        }
 
         pnlDatosFiscales _pnlDatosFiscales = null;
-        private pnlDatosFiscales pnlDatosFiscales
-        {
-            get
-            {
-                if (_pnlDatosFiscales == null)
-                {
-                    _pnlDatosFiscales = new pnlDatosFiscales();
-                    tabDatosFiscales.Controls.Add(_pnlDatosFiscales);
-                    this._pnlDatosFiscales.Dock = System.Windows.Forms.DockStyle.Fill;
-                    this._pnlDatosFiscales.Location = new System.Drawing.Point(0, 0);
-                    this._pnlDatosFiscales.Name = "pnlDatosFiscales";
-                    this._pnlDatosFiscales.Size = new System.Drawing.Size(967, 257);
-                    this._pnlDatosFiscales.TabIndex = 0;
-                }
-
-                return _pnlDatosFiscales;
-            }
-        }
 
         pnlVenPolizas _pnlPestañaVenPolizas = null;
-        private pnlVenPolizas pnlPestañaVenPolizas
-        {
-            get
-            {
-                if (_pnlPestañaVenPolizas == null)
-                {
-                    // The false argument and the company and instance come from this form's
-                    // contexto, read at the moment the tab is first built.
-                    _pnlPestañaVenPolizas = new pnlVenPolizas(false, numEmpresa, instancia);
-                    tabVencimientoPolizas.Controls.Add(_pnlPestañaVenPolizas);
-                    this._pnlPestañaVenPolizas.Dock = System.Windows.Forms.DockStyle.Fill;
-                    this._pnlPestañaVenPolizas.Location = new System.Drawing.Point(0, 0);
-                    this._pnlPestañaVenPolizas.Name = "pnlPestañaVenPolizas";
-                    this._pnlPestañaVenPolizas.Size = new System.Drawing.Size(967, 257);
-                    this._pnlPestañaVenPolizas.TabIndex = 0;
-                }
-
-                return _pnlPestañaVenPolizas;
-            }
-        }
 
         pnlPestañaFBonificadaAlum _pnlPestañaFBonificadaAlum = null;
-        private pnlPestañaFBonificadaAlum pnlPestañaFBonificadaAlum
-        {
-            get
-            {
-                if (_pnlPestañaFBonificadaAlum == null)
-                {
-                    _pnlPestañaFBonificadaAlum = new pnlPestañaFBonificadaAlum();
-                    tabFormacionBonificadaAlum.Controls.Add(_pnlPestañaFBonificadaAlum);
-
-                }
-
-                return _pnlPestañaFBonificadaAlum;
-
-            }
-        }
 
         pnlPestañaSubClientes _pnlPestañaSubClientes = null;
-        private pnlPestañaSubClientes pnlPestañaSubClientes
-        {
-            get
-            {
-                if (_pnlPestañaSubClientes == null)
-                {
-                    _pnlPestañaSubClientes = new pnlPestañaSubClientes(contexto);
-                    tabSubClientes.Controls.Add(_pnlPestañaSubClientes);
-                    this._pnlPestañaSubClientes.Dock = System.Windows.Forms.DockStyle.Fill;
-                    this._pnlPestañaSubClientes.Location = new System.Drawing.Point(0, 0);
-                    this._pnlPestañaSubClientes.Name = "pnlPestañaSubClientes";
-                    this._pnlPestañaSubClientes.Size = new System.Drawing.Size(967, 257);
-                    this._pnlPestañaSubClientes.TabIndex = 0;
-                    // Only the saved-record event is wired here. Sub-client saves do not go
-                    // through OnClienteSave.
-                    _pnlPestañaSubClientes.ClienteGuardado += _pnlPestañaSubClientes_ClienteGuardado;
-                }
-
-                return _pnlPestañaSubClientes;
-
-            }
-        }
 
         pnlPestañaClientes _pnlPestañaFinanciadores = null;
-
-        private pnlPestañaClientes pnlPestañaFinanciadores
-        {
-            get
-            {
-                if (_pnlPestañaFinanciadores == null)
-                {
-                    _pnlPestañaFinanciadores = new pnlPestañaClientes(configuracion.nombreFinanciadores);
-
-                    tabFinanciadores.Controls.Add(_pnlPestañaFinanciadores);
-
-                    // 
-                    // pnlPestañaFinanciadores
-                    // 
-                    this._pnlPestañaFinanciadores.Dock = System.Windows.Forms.DockStyle.Fill;
-                    // No Location or Size is set. Dock Fill alone decides the panel's bounds.
-                    this._pnlPestañaFinanciadores.Name = "pnlPestañaClientes";
-                    this._pnlPestañaFinanciadores.TabIndex = 0;
-
-                    // Only the save request is wired, as for the mutual insurers panel.
-                    _pnlPestañaFinanciadores.GuardarDatosFichaEventHandler += OnClienteSave;
-                }
-
-                return _pnlPestañaFinanciadores;
-
-            }
-        }
 
 
 
         pnlPestañaMedicacion _pnlPestañaMedicacion = null;
 
-        private pnlPestañaMedicacion pnlPestañaMedicacion
-        {
-            get
-            {
-                if (_pnlPestañaMedicacion == null)
-                {
-                    _pnlPestañaMedicacion = new pnlPestañaMedicacion();
-
-
-                    tabMedicacion.Controls.Add(_pnlPestañaMedicacion);
-                    // 
-                    // pnlPestañaMedicacion
-                    // 
-                    _pnlPestañaMedicacion.Dock = System.Windows.Forms.DockStyle.Fill;
-                    _pnlPestañaMedicacion.Location = new System.Drawing.Point(0, 0);
-                    _pnlPestañaMedicacion.Name = "pnlPestañaMedicacion";
-                    _pnlPestañaMedicacion.Size = new System.Drawing.Size(740, 249);
-                    _pnlPestañaMedicacion.TabIndex = 0;
-                }
-                return _pnlPestañaMedicacion;
-            }
-
-        }
-
         pnlPestañaDiagnosticos _pnlPestañaDiagnosticos = null;
-        private pnlPestañaDiagnosticos pnlPestañaDiagnosticos
-        {
-            get
-            {
-                if (_pnlPestañaDiagnosticos == null)
-                {
-                    _pnlPestañaDiagnosticos = new pnlPestañaDiagnosticos();
-
-                    tabDiagnosticos.Controls.Add(_pnlPestañaDiagnosticos);
-                    // 
-                    // pnlPestañaDiagnosticos
-                    // 
-                    this._pnlPestañaDiagnosticos.Dock = System.Windows.Forms.DockStyle.Fill;
-                    this._pnlPestañaDiagnosticos.Location = new System.Drawing.Point(0, 0);
-                    this._pnlPestañaDiagnosticos.Name = "pnlPestañaDiagnosticos";
-                    this._pnlPestañaDiagnosticos.Size = new System.Drawing.Size(967, 257);
-                    this._pnlPestañaDiagnosticos.TabIndex = 0;
-                }
-                return _pnlPestañaDiagnosticos;
-            }
-
-        }
 
 
 
 
         pnlPestañaClientes _pnlPestañaTutores = null;
 
-        private pnlPestañaClientes pnlPestañaTutores
-        {
-            get
-            {
-                if (_pnlPestañaTutores == null)
-                {
-                    _pnlPestañaTutores = new pnlPestañaClientes(configuracion.nombreTutores);
-                    tabTutores.Controls.Add(_pnlPestañaTutores);
-                    // 
-                    // pnlPestañaTutores
-                    // 
-                    _pnlPestañaTutores.Dock = System.Windows.Forms.DockStyle.Fill;
-                    _pnlPestañaTutores.Location = new System.Drawing.Point(0, 0);
-                    _pnlPestañaTutores.Name = "pnlPestañaClientes";
-                    _pnlPestañaTutores.Size = new System.Drawing.Size(967, 257);
-                    _pnlPestañaTutores.TabIndex = 0;
-
-                    _pnlPestañaTutores.GuardarDatosFichaEventHandler += OnClienteSave;
-                    // Save and saved-record events are both wired, as for the other client-list
-                    // panels.
-                    _pnlPestañaTutores.ClienteGuardado += _pnlPestañaTutores_ClienteGuardado;
-                }
-
-                return _pnlPestañaTutores;
-
-            }
-        }
-
 
         pnlCentros _pnlCentros = null;
 
-        private pnlCentros pnlCentros
-        {
-            get
-            {
-                if (_pnlCentros == null)
-                {
-                    // Here the panel is configured before it is added to its tab page, the reverse
-                    // of the other getters. The end state is the same.
-                    _pnlCentros = new pnlCentros(false);
-                    // 
-                    // pnlCentros
-                    // 
-                    _pnlCentros.Dock = System.Windows.Forms.DockStyle.Fill;
-                    _pnlCentros.Location = new System.Drawing.Point(0, 0);
-                    _pnlCentros.Name = "pnlCentros";
-                    _pnlCentros.Size = new System.Drawing.Size(967, 257);
-                    _pnlCentros.TabIndex = 0;
-
-                    tabCentros.Controls.Add(_pnlCentros);
-                }
-                return _pnlCentros;
-            }
-        }
-
         pnlPestañaClientes _pnlPestañaVoluntarios = null;
-
-        private pnlPestañaClientes pnlPestañaVoluntarios
-        {
-            get
-            {
-                if (_pnlPestañaVoluntarios == null)
-                {
-                    _pnlPestañaVoluntarios = new pnlPestañaClientes(configuracion.nombreVoluntarios);
-                    tabVoluntarios.Controls.Add(_pnlPestañaVoluntarios);
-                    // 
-                    // pnlPestañaVoluntarios
-                    // 
-                    _pnlPestañaVoluntarios.Dock = System.Windows.Forms.DockStyle.Fill;
-                    _pnlPestañaVoluntarios.Location = new System.Drawing.Point(0, 0);
-                    _pnlPestañaVoluntarios.Name = "pnlPestañaClientes";
-                    _pnlPestañaVoluntarios.Size = new System.Drawing.Size(967, 257);
-                    _pnlPestañaVoluntarios.TabIndex = 0;
-
-                    _pnlPestañaVoluntarios.GuardarDatosFichaEventHandler += OnClienteSave;
-
-                    // Save and saved-record events are both wired, as for the other client-list
-                    // panels.
-                    _pnlPestañaVoluntarios.ClienteGuardado += _pnlPestañaVoluntarios_ClienteGuardado;
-                }
-                return _pnlPestañaVoluntarios;
-            }
-
-
-        }
 
         pnlHorarioLaboral _pnlHorarioLaboral = null;
 
@@ -1704,19 +672,6 @@ namespace Comun.Clientes
             }
         }
         private Int32 Codusu { get { return contexto.Codusu; } }
-
-        /// <summary>
-        /// Members take their values from their position, starting with Ninguna at 0.
-        /// PestañaSeleccionada casts each tab page's numeric Tag to this enum. Inserting, removing
-        /// or reordering a member shifts every later value, so each tab would then map to a
-        /// different member. Add new members only at the end.
-        /// </summary>
-        private enum pestañas { Ninguna, DatosGenerales, Perfil, Bonos, Documentacion, Contactos, Expedientes, DatosBancarios, Notas1, Notas2, Notas3, Notas4, Notas5,
-        Notas6, OtrosDatos, Links, Trabajadores, Colaboradores, OtrosDatos2, OtrosDatos3, Alumnos, Terceros, Pacientes, Clientes, Mutuas,
-        Potenciales, Clipers5, Direcciones, ActivRelac, ActivTarea, DatosSociales, DatosFiscales, VencimientoPolizas, Subclientes,
-        FormacionBonificada, HorarioLaboral, Financiador, Medicacion, Diagnosticos, Tutores, Centros, Voluntarios, Recobros, Pedidos,
-            AtencionCliente, Oportunidades, Recetas, ResumenTR, ResumenEconomico, Correos, Clases, Padres, HistoriaClinica,
-          Servicios,ProductosContratados, MiembrosFamilia }
 
         /// <summary>
         /// Returns Ninguna when no page is selected or the selected page has no Tag. Otherwise the

@@ -27,6 +27,21 @@ namespace Modelo.Conversores
                 return false;
         }
 
+        /// <summary>
+        /// Appends valor to a comma-separated SQL IN list, wrapped in charApertura/charCierre
+        /// (e.g. '[' and ']'); an empty valor leaves the list unchanged. Same rule as
+        /// GestorContextoSinCache.actualizarParteIn.
+        /// </summary>
+        public static string actualizarParteIn(this string parteInSql, string valor, char? charApertura = null, char? charCierre = null)
+        {
+            if (!valor.strVacio())
+            {
+                if (!parteInSql.strVacio()) parteInSql += ",";
+                parteInSql = parteInSql + " " + charApertura + valor + charCierre;
+            }
+            return parteInSql;
+        }
+
         public static string limpiar(this string cadena)
         {
             if (cadena != null)

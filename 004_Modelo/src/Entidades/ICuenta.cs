@@ -5,7 +5,7 @@ using Modelo.Entidades.Generic;
 namespace Modelo.Entidades
 {
     [Serializable]
-    public abstract class ICuenta
+    public abstract partial class ICuenta
     {
         public int? asiento { get; set; }
         public short? bhonoarticulo { get; set; }

@@ -13,6 +13,15 @@ namespace Modelo.Entidades
 		/// Marker placed in Imagen.bytes for the one input that maps to an unlimited size.
 		/// </summary>
 		public const string BYTES_NOVERIFICAR = "NOVERIFICAR";
+
+		/// <summary>
+		/// Names the plan types by licence kind: a final plan carries no dates and is the
+		/// permanent licence.
+		/// </summary>
+		public static class TIPO_AVATAR
+		{
+			public const Imagen.tipoImagen LICENCIA_PERMANENTE = Imagen.tipoImagen.final;
+		}
 		public struct Imagen
 		{
 			public string bytes { get; set; }

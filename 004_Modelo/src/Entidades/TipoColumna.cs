@@ -50,7 +50,15 @@ namespace Modelo.Entidades
 
         ImagePrincipal,
 
-        TiempoTranscurrido
+        TiempoTranscurrido,
+
+        /// <summary>
+        /// Other names for Date and Text (6 and 0); new column types go before these two, since a member
+        /// placed after them would be numbered on from Text.
+        /// </summary>
+        Fecha = Date,
+
+        Texto = Text
 
     }
 }

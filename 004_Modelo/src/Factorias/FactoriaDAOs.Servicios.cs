@@ -1,5 +1,4 @@
-// DAO instances the services need that FactoriaDAOs.Pendientes.cs does not list yet
-// (written by helper serv2; the owner of FactoriaDAOs may merge them into the main list).
+// DAO instances the services use that FactoriaDAOs.Pendientes.cs does not list.
 using Modelo.DAOs.AseguradosDao;
 using Modelo.DAOs.BancosDao;
 using Modelo.DAOs.BicBancosDao;
@@ -7,6 +6,7 @@ using Modelo.DAOs.BloqueoFichaDao;
 using Modelo.DAOs.BusquedaDao.BrimeTiaDao;
 using Modelo.DAOs.CamposObligatoriosDao;
 using Modelo.DAOs.CarpetasDocDao;
+using Modelo.DAOs.CloudClienteServidorDao;
 using Modelo.DAOs.ClientesResumenDao;
 using Modelo.DAOs.ColitigantesDao;
 using Modelo.DAOs.ConfigValoresDao;
@@ -64,6 +64,7 @@ namespace Modelo.Factorias
         static InformesAutoDaoSqlServer informesAutoDao;
         static MensajesIntDaoSqlServer mensajesIntDaoSqlServer;
         static CamposObligatoriosDaoSqlServer camposObligatoriosDAO;
+        static CloudClienteServidorDaoSqlServer cloudClienteServidorDAO;
 
         public static BancosDaoSqlServer BancosDAO { get { if (bancosDAO == null) bancosDAO = new BancosDaoSqlServer(); return bancosDAO; } }
         public static BicBancosDaoSqlServer BicBancosDAO { get { if (bicBancosDAO == null) bicBancosDAO = new BicBancosDaoSqlServer(); return bicBancosDAO; } }
@@ -95,5 +96,6 @@ namespace Modelo.Factorias
         public static InformesAutoDaoSqlServer InformesAutoDao { get { if (informesAutoDao == null) informesAutoDao = new InformesAutoDaoSqlServer(); return informesAutoDao; } }
         public static MensajesIntDaoSqlServer MensajesIntDaoSqlServer { get { if (mensajesIntDaoSqlServer == null) mensajesIntDaoSqlServer = new MensajesIntDaoSqlServer(); return mensajesIntDaoSqlServer; } }
         public static CamposObligatoriosDaoSqlServer CamposObligatoriosDAO { get { if (camposObligatoriosDAO == null) camposObligatoriosDAO = new CamposObligatoriosDaoSqlServer(); return camposObligatoriosDAO; } }
+        public static CloudClienteServidorDaoSqlServer CloudClienteServidorDAO { get { if (cloudClienteServidorDAO == null) cloudClienteServidorDAO = new CloudClienteServidorDaoSqlServer(); return cloudClienteServidorDAO; } }
     }
 }

@@ -23,7 +23,6 @@ namespace Comun.DocManager.Controls
     {
         #region enum
 
-        private enum tipoGridDocumentos { Todos, DocTrabajo, Invalid }
 
         #endregion
 

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Modelo.Servicios;
+using ServicioAdjuntos = Modelo.Servicios.ServicioAdjuntos;
 using Modelo.Entidades;
 using Modelo.Configuracion;
 using Microsoft.VisualBasic;

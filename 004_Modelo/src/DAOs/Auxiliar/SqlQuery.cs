@@ -17,5 +17,12 @@ namespace Modelo.DAOs.Auxiliar
             this.Consulta = consulta;
             this.Parametros = parametros;
         }
+
+        /// <summary>
+        /// Lets parameters be passed inline; they are copied into a new list.
+        /// </summary>
+        public SqlQuery(string consulta, params Parametro[] parametros) : this(consulta, new List<Parametro>(parametros))
+        {
+        }
     }
 }

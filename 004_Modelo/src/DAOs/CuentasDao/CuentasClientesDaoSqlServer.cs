@@ -1112,7 +1112,7 @@ namespace Modelo.DAOs.CuentasDao
                 // Besides its own class, FACTURA also takes DESCUENTO entries with no class and no
                 // proforma, and COBRO entries with no class. Any other class also takes DESCUENTO
                 // entries whose tipoprof equals the class number.
-                str += separador + " (C.clasecuenta = @clasecuenta OR " + (((ClaseCuenta)claseCuenta) == ClaseCuenta.FACTURA
+                str += separador + " (C.clasecuenta = @clasecuenta OR " + (((ClaseCuenta)claseCuenta) == ClaseCuenta.OFICIAL
                     ? "(C.clasecuenta IS NULL AND C.tipoprof IS NULL AND C.stipo LIKE 'DESCUENTO') OR (C.clasecuenta IS NULL AND C.stipo LIKE 'COBRO')" : "(C.tipoprof = @clasecuenta AND C.stipo LIKE 'DESCUENTO')") + ") ";
 
                 separador = " AND ";

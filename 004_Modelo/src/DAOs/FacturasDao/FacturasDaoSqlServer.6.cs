@@ -7,6 +7,7 @@ using System.Data;
 using Modelo.DAOs.Factorias;
 using Modelo.Utilidades;
 using Modelo.Servicios;
+using ServicioFacturacion = Modelo.Servicios.ServicioFacturacion;
 
 
 namespace Modelo.DAOs.FacturasDao

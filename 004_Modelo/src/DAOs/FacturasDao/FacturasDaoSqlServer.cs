@@ -16,6 +16,10 @@ namespace Modelo.DAOs.FacturasDao
         /// apart from any other database error.
         /// </summary>
         const int PRIMARY_KEY_VIOLATION = 2627;
+        /// <summary>
+        /// Origin code (origenfact) of an activity billed on an official invoice.
+        /// </summary>
+        public const string ORIGEN_O = "O";
 
         private List<Parametro> crearParametrosFactura(facturas factura)
         {

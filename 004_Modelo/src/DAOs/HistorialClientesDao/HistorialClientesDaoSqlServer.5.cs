@@ -300,7 +300,7 @@ $@"order by segcli.dfechaact {ordenSql}, segcli.horainiact {ordenSql}";
 
             // The SQL text passes through IncluirConsultaPerso before it runs, so the statement
             // executed may differ from the one built here.
-            sql = Modelo.Factorias.Servicios.ServicioPerso.IncluirConsultaPerso(instancia, numEmpresa, sql);
+            sql = Modelo.Factorias.Servicios.ServicioPerso.IncluirConsultaPerso(instancia, numEmpresa, sql, 1);
 
             List<Parametro> parametros = new List<Parametro>();
             parametros.Add(new Parametro(DbType.Int32, "icodcli", codCliente));
@@ -373,7 +373,7 @@ $@"order by segcli.dfechaact {ordenSql}, segcli.horainiact {ordenSql}";
 				ORDER BY dfechaact DESC";
 
             // Entrada maps to the work-day entry and every other register type maps to a break.
-            string descripcion = tipoRegistro == Servicios.ServicioControlHorario.ServicioControlHorario.tRegistroHorario.Entrada ? "Jornada Laboral" : "Descanso";
+            string descripcion = tipoRegistro == Servicios.ServicioControlHorario.ServicioControlHorario.tRegistroHorario.InicioJornada ? "Jornada Laboral" : "Descanso";
 
             List<Parametro> parametros = new List<Parametro>()
             {

@@ -3,6 +3,7 @@ using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
 using Modelo.Logs;
 using Modelo.Servicios;
+using ServicioClientes = Modelo.Servicios.ServicioClientes;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using Modelo.Configuracion;
 using Modelo.DAOs.Factorias;
+using Modelo.Entidades;
 
 namespace Modelo.DAOs.HistorialExpedientesDao
 {
@@ -21,6 +22,21 @@ namespace Modelo.DAOs.HistorialExpedientesDao
             parametros.Add(new Parametro(DbType.Int32, "linea", linea));
             return FactoriaConexionSqlServer.ejecutarConsultaLectura(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa),
                 " SELECT * FROM segexprelexp WHERE inumexp = @inumexp AND iyear = @iyear AND dfechaact = @dfechaact AND linea = @linea ", parametros);
+        }
+
+        /// <summary>
+        /// The case activity billed through client account icodcli, dfecha, linea (its fechacuentas
+        /// and facturado point to that account), or null.
+        /// </summary>
+        public segexp obtenerActuacionExpedienteDeCuentaCliente(string instancia, int numEmpresa, int icodcli, DateTime dfecha, int linea)
+        {
+            List<Parametro> parametros = new List<Parametro>();
+            parametros.Add(new Parametro(DbType.Int32, "icodcli", icodcli));
+            parametros.Add(new Parametro(DbType.DateTime, "fechacuentas", dfecha));
+            parametros.Add(new Parametro(DbType.Int32, "facturado", linea));
+            DataTable tabla = FactoriaConexionSqlServer.ejecutarConsultaLectura(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa),
+                " SELECT TOP 1 * FROM segexp WHERE icodcli = @icodcli AND fechacuentas = @fechacuentas AND facturado = @facturado ", parametros);
+            return tabla.Rows.Count == 0 ? null : parsearSegexp(tabla.Rows[0]);
         }
     }
 }

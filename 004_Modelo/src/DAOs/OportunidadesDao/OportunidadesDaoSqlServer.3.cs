@@ -352,7 +352,7 @@ namespace Modelo.DAOs.OportunidadesDao
 			consulta += GetOrderByOportunidades("dfecha", tipoOrden);
 			// IncluirConsultaPerso gets the full SQL text and may change it, so any condition or
 			// parameter added after this call is not part of what it sees.
-			consulta = Modelo.Factorias.Servicios.ServicioPerso.IncluirConsultaPerso(instancia, numEmpresa, consulta);
+			consulta = Modelo.Factorias.Servicios.ServicioPerso.IncluirConsultaPerso(instancia, numEmpresa, consulta, 4);
 			return FactoriaConexionSqlServer.ejecutarConsultaLectura(Configuracion.ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), consulta, parametros);
 		}
 	}

@@ -129,7 +129,7 @@ namespace Modelo.DAOs.OportunidadesDao
             // With properties requested, the query is wrapped to add the properties columns, using
             // fechaoportunidad as the date field.
             if (tienePropAdj)
-                sql = propiedadesAdjun.SQLBuildPropAdj(sql, estandarizarCampos, campoFecha: "fechaoportunidad", tableValueFunctionName: "propiedadesAdjun", esTableValuedFunction: true, variableCaptura: "@icodcli");
+                sql = propiedadesAdjun.SQLBuildPropAdj(sql, estandarizarCampos, "fechaoportunidad", "idAdjunto", "propiedadesAdjun", true, "@icodcli");
                         
             var parametros = new List<Parametro>();
             parametros.Add(new Parametro(DbType.Int32, "icodopor", icodopor));

@@ -6,6 +6,7 @@ using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
 using Modelo.Factorias;
 using Modelo.Servicios;
+using ServicioFacturacion = Modelo.Servicios.ServicioFacturacion;
 using ServicioPropiedadesAdjun = Modelo.Servicios.ServicioPropiedadesAdjun;
 using static Modelo.DAOs.Factorias.FactoriaConexionSqlServer;
 

@@ -12,7 +12,14 @@ namespace Modelo.Entidades.Generic
     {
         public static T FromDataRow<T>(DataRow fila) where T : new()
         {
-            T entidad = new T();
+            return FromDataRow(fila, new T());
+        }
+
+        /// <summary>
+        /// Rellena entidad con las columnas de fila que tienen propiedad del mismo nombre.
+        /// </summary>
+        public static T FromDataRow<T>(DataRow fila, T entidad)
+        {
             foreach (PropertyInfo propiedad in typeof(T).GetProperties())
             {
                 if (!propiedad.CanWrite || !propiedad.CanRead || propiedad.GetIndexParameters().Length > 0)

@@ -326,7 +326,7 @@ namespace Modelo.Odontogramas.Auxiliar
                 // The default comes from the desktop palette and is used only while nothing is
                 // stored.
                 if (valor == null)
-                    return Colores.GetColor(Colores.ColorPaletaEscritorio.Azul).ToArgb();
+                    return Conversores.Colores.GetColor(Conversores.Colores.ColorPaletaEscritorio.Azul).ToArgb();
                 else
                     return Int32.Parse(valor);
             }
@@ -344,7 +344,7 @@ namespace Modelo.Odontogramas.Auxiliar
                 String valor = obtenerValor(this.TABLA_CONFIG_GENERAL, LLAVE_COLOR_PENDIENTE);
 
                 if (valor == null)
-                    return Colores.GetColor(Colores.ColorPaletaEscritorio.Rojo).ToArgb();
+                    return Conversores.Colores.GetColor(Conversores.Colores.ColorPaletaEscritorio.Rojo).ToArgb();
                 else
                     return Int32.Parse(valor);
             }
@@ -362,7 +362,7 @@ namespace Modelo.Odontogramas.Auxiliar
                 String valor = obtenerValor(this.TABLA_CONFIG_GENERAL, LLAVE_COLOR_REALIZADO);
 
                 if (valor == null)
-                    return Colores.GetColor(Colores.ColorPaletaEscritorio.Verde).ToArgb();
+                    return Conversores.Colores.GetColor(Conversores.Colores.ColorPaletaEscritorio.Verde).ToArgb();
                 else
                     return Int32.Parse(valor);
             }

@@ -958,7 +958,7 @@ namespace Modelo.Odontogramas.Auxiliar
 
             List<int> lDientes = new List<int>();
             Dictionary<int, string> dicDientes = new Dictionary<int, string>();
-            int[] cInfantil = Modelo.Globales.obtenerPiezasAdulto();
+            int[] cInfantil = Globales.obtenerPiezasAdulto();
 
             lDientes.AddRange(Globales.obtenerPiezas(true));
             lDientes.AddRange(Globales.obtenerPiezas(false));

@@ -10,12 +10,10 @@ using Modelo.Entidades;
 using Modelo.Logs;
 using System.Management.Instrumentation;
 using Modelo.Configuracion;
-using Modelo.Entidades.SqlDataReader;
 using System.Collections.Generic;
 using Modelo.Entidades.Generic.UsuX;
 using Modelo.DAOs.AdjuntosTablaAttachDao;
 using Modelo.DAOs;
-using Modelo.StaticObjects;
 
 namespace Modelo.Servicios.ServicioAdjuntos
 {
@@ -200,7 +198,7 @@ namespace Modelo.Servicios.ServicioAdjuntos
                 // Both defaults are filled in after the DAO update has run. They only change the
                 // object in memory, and only so that the property sync below gets an origin table
                 // and a timestamp. A value the caller already set is kept.
-                documento.idTablaOrigen = documento.idTablaOrigen ?? (int)Tablas.usuXClientesAttach;
+                documento.idTablaOrigen = documento.idTablaOrigen ?? (short)Modelo.Servicios.ServicioPropiedadesAdjun.ServicioPropiedadesAdjun.tablaOrigenAdjun.cliimage;
                 documento.fechaHora = documento.fechaHora ?? documento.fecha; // Si no hay fechahora informada hay que informar el campo de forma predeterminada
                 // Runs only if the update above did not throw. If this call fails, the attachment
                 // row stays updated while its properties do not, and the caller receives the
@@ -360,7 +358,7 @@ namespace Modelo.Servicios.ServicioAdjuntos
                 documento.fechaHora = documento.fechaHora ?? documento.fecha; // Si no hay fechahora informada hay que informar el campo de forma predeterminada
                 // Expediente attachments default to the docaccxp origin, whereas creation sets
                 // origin 1.
-                documento.idTablaOrigen = documento.idTablaOrigen ?? (int)Tablas.docaccxp;
+                documento.idTablaOrigen = documento.idTablaOrigen ?? (short)Modelo.Servicios.ServicioPropiedadesAdjun.ServicioPropiedadesAdjun.tablaOrigenAdjun.expadjun;
                 Modelo.Factorias.Servicios.ServicioPropiedadesAdjun.actualizarPropiedadesadjun(instancia, numEmpresa, documento);
             }
             catch (Exception e)
@@ -1047,7 +1045,7 @@ namespace Modelo.Servicios.ServicioAdjuntos
                 this.OportunidadesDao.UpdateDocumento(instancia, numEmpresa, documento, nuevaFecha);
                 // Opportunity documents only get a default origin table. No fechaHora default is
                 // applied here, unlike the other update methods.
-                documento.idTablaOrigen = documento.idTablaOrigen ?? (int)Tablas.cabopor;
+                documento.idTablaOrigen = documento.idTablaOrigen ?? (short)Modelo.Servicios.ServicioPropiedadesAdjun.ServicioPropiedadesAdjun.tablaOrigenAdjun.opordcto;
                 Factorias.Servicios.ServicioPropiedadesAdjun.actualizarPropiedadesadjun(instancia, numEmpresa, documento);
             }
             catch (Exception e)
@@ -1149,7 +1147,7 @@ namespace Modelo.Servicios.ServicioAdjuntos
                 this.OportunidadesDao.UpdateAdjunto(instancia, numEmpresa, documento, nuevaFecha);
                 // Defaults are applied only when the values are missing, and only after the DAO
                 // update has succeeded.
-                documento.idTablaOrigen = documento.idTablaOrigen ?? (int)Tablas.usuxcaboporattach; 
+                documento.idTablaOrigen = documento.idTablaOrigen ?? (short)Modelo.Servicios.ServicioPropiedadesAdjun.ServicioPropiedadesAdjun.tablaOrigenAdjun.oporadjun; 
                 // The timestamp falls back to the document date when no time was provided.
                 documento.fechaHora = documento.fechaHora ?? documento.fecha; // Si no hay fechahora informada hay que informar el campo de forma predeterminada
                 Factorias.Servicios.ServicioPropiedadesAdjun.actualizarPropiedadesadjun(instancia, numEmpresa, documento);

@@ -3,23 +3,18 @@ using Modelo.Entidades;
 using Modelo.Entidades.Generic.UsuX;
 using Modelo.Factorias;
 using Modelo.Logs;
-using Modelo.Converters;
 using System.Collections.Generic;
 using MySql.Data.MySqlClient;
-using Modelo.MensajeException;
 using System.Data;
 using System.Management.Instrumentation;
-using Modelo.Excepciones;
 using System.IO;
 using Modelo.Conversores;
 using Modelo.Entidades.Generic;
 using Modelo.DAOs.AdjuntosHistorialExpedientesDao;
 using Modelo.Servicios.ServicioClientes;
 using Modelo.Entidades.KeyManager;
-using Modelo.Conversores.Parametrizaciones;
 using Modelo.Configuracion;
 using Modelo.DAOs.DatosSocialesDao;
-using Modelo.Entidades.Enum;
 using Modelo.DAOs.AdjuntosTablaAttachDao;
 using Modelo.DAOs.AdjuntosTablaPersXadjDao;
 
@@ -84,7 +79,7 @@ namespace Modelo.Servicios.ServicioAdjuntos
 
                 //segundo en la tabla de propiedadesadjun
                 documento.fechaHora = documento.fechaHora ?? documento.fecha;
-                documento.idTablaOrigen = documento.idTablaOrigen ?? Constantes.ID_EXPIMAGE;
+                documento.idTablaOrigen = documento.idTablaOrigen ?? (short)Modelo.Servicios.ServicioPropiedadesAdjun.ServicioPropiedadesAdjun.tablaOrigenAdjun.expimage;
                 Factorias.Servicios.ServicioPropiedadesAdjun.actualizarPropiedadesadjun(instancia, numEmpresa, documento);
 
             }

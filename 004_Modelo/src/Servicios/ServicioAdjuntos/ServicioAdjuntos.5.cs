@@ -7,7 +7,6 @@ using System.Data;
 using System.Collections.Generic;
 using Modelo.Logs;
 using Modelo.Configuracion;
-using Modelo.Entidades.Filtros;
 using Modelo.DAOs.AdjuntosClientesDao;
 using Modelo.DAOs.AdjuntosHistorialClientesDao;
 using Modelo.DAOs.AdjuntosHistorialExpedientesDao;
@@ -16,7 +15,6 @@ using Modelo.DAOs.AdjuntosContrariosDao;
 using Modelo.DAOs.CobrosDao;
 using Modelo.DAOs.Adjuntos;
 using Modelo.DAOs.CuentasDao;
-using Modelo.DAOs.ProcedimientosDao;
 
 namespace Modelo.Servicios.ServicioAdjuntos
 {
@@ -867,7 +865,7 @@ namespace Modelo.Servicios.ServicioAdjuntos
                 AdjuntosTablaAttachDao.Create(instancia, numEmpresa, adjunto);
 
                 //Vincular adjunto de Banco con propiedades del adjunto
-                adjunto.idTablaOrigen = (short)ETablasOrigenPropiedadesAdjun.Banco;
+                adjunto.idTablaOrigen = (short)Modelo.Servicios.ServicioPropiedadesAdjun.ServicioPropiedadesAdjun.tablaOrigenAdjun.attach;
                 // The route type is always taken from the instance default, so whatever the caller
                 // set in tipoRuta is overwritten.
                 adjunto.tipoRuta = ObtenerConfiguracion.TipoRutaDefecto(instancia);
@@ -956,7 +954,7 @@ namespace Modelo.Servicios.ServicioAdjuntos
                 //Establecer idAdjun e id
                 AdjuntosGeneral.idAdjun = AdjuntosGeneral.id = idAdjunto;
                 //Vincular adjunto general con propiedades del adjunto
-                AdjuntosGeneral.idTablaOrigen = (short)ETablasOrigenPropiedadesAdjun.AdjuGeneral;
+                AdjuntosGeneral.idTablaOrigen = (short)Modelo.Servicios.ServicioPropiedadesAdjun.ServicioPropiedadesAdjun.tablaOrigenAdjun.AdjuntosGeneral;
                 // As with banks, the route type always comes from the instance default, not from
                 // the caller.
                 AdjuntosGeneral.tipoRuta = ObtenerConfiguracion.TipoRutaDefecto(instancia);
@@ -980,7 +978,7 @@ namespace Modelo.Servicios.ServicioAdjuntos
                 AdjuntosDao.actualizarAdjuntosgeneral(instancia, numEmpresa, AdjuntosGeneral);
                 // The origin table is set before updating the properties so the update finds the
                 // record that belongs to this general attachment.
-                AdjuntosGeneral.idTablaOrigen = (short)ETablasOrigenPropiedadesAdjun.AdjuGeneral;
+                AdjuntosGeneral.idTablaOrigen = (short)Modelo.Servicios.ServicioPropiedadesAdjun.ServicioPropiedadesAdjun.tablaOrigenAdjun.AdjuntosGeneral;
                 //Vincular propiedades del adjunto al adjunto
                 Modelo.Factorias.Servicios.ServicioPropiedadesAdjun.actualizarPropiedadesadjun(instancia, numEmpresa, AdjuntosGeneral);
             }
@@ -1005,7 +1003,7 @@ namespace Modelo.Servicios.ServicioAdjuntos
                 // Properties are looked up by id together with the AdjuGeneral origin, because the
                 // same id may belong to attachments in other origin tables.
                 Modelo.Factorias.Servicios.ServicioPropiedadesAdjun.eliminarPropiedadesadjunPorOrigen(instancia, numEmpresa,
-                        id, (short)ETablasOrigenPropiedadesAdjun.AdjuGeneral);
+                        id, (short)Modelo.Servicios.ServicioPropiedadesAdjun.ServicioPropiedadesAdjun.tablaOrigenAdjun.AdjuntosGeneral);
 
             }
             catch (Exception e)

@@ -600,7 +600,7 @@ namespace Modelo.Servicios.ServicioAdjuntos
 				// The related table is chosen from the client's role, which limits the documents
 				// to the case files linked to that client through that relation.
 				string tablarelacionada = ServicioExpedientes.ServicioExpedientes.obtenerNombreTablaRelacionExpPorTipoRol(tipoCli);
-				return DocumentosHistorialExpedientesDao.obtenerDocumentacionHistorialExpediente(instancia, numEmpresa, inumexp, iyear, fecha, linea, docsMNact, modoAccesoCliente: true, tablaRelacionada: tablarelacionada, codcli: icodcli, exclusivoModoCliente: true, estandarizarNombreCampos: estandarizarNombreCampos);
+				return DocumentosHistorialExpedientesDao.obtenerDocumentacionHistorialExpediente(instancia, numEmpresa, inumexp, iyear, fecha, linea, docsMNact, false, tablaRelExpCli: tablarelacionada, icodcli: icodcli, modoAccesoCliente: true, estandarizarNombreCampos: estandarizarNombreCampos);
 
 
 			}

@@ -1,3 +1,9 @@
+using System.Data;
+using Modelo.DAOs.CloudClienteServidorDao;
+using Modelo.Entidades.Generic;
+using Modelo.Entidades.Generic.CloudClienteServidor;
+using Modelo.Factorias;
+
 namespace Modelo.Servicios.ServicioCloudClienteServidor
 {
     /// <summary>
@@ -5,5 +11,15 @@ namespace Modelo.Servicios.ServicioCloudClienteServidor
     /// </summary>
     public class ServicioCloudClienteServidor
     {
+        CloudClienteServidorDaoSqlServer CloudClienteServidorDao => FactoriaDAOs.CloudClienteServidorDAO;
+
+        /// <summary>
+        /// The company whose virtual switchboard has that phone number, or null.
+        /// </summary>
+        public centralitavirtualempresas RecuperarCentralitaVirtual(string telefonoCentralita)
+        {
+            DataTable tabla = CloudClienteServidorDao.RecuperarCentralitaVirtual(telefonoCentralita);
+            return tabla.Rows.Count == 0 ? null : GenericEntityHelper.FromDataRow<centralitavirtualempresas>(tabla.Rows[0]);
+        }
     }
 }

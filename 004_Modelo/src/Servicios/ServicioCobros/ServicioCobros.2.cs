@@ -183,7 +183,7 @@ namespace Modelo.Servicios.ServicioCobros
                             // ActualizarTotacuentaProforma on the new previsión is skipped to
                             // avoid running it a second time.
                             actualizarTotacuenta = false;
-                            cobrarPrevision(instancia, numEmpresa, prevision, prevision.fechacobro ?? DateTime.Today, prevision.concepto, prevision.total ?? 0, prevision.ctacobrado, updateDiarioCalc: true, generarComisiones: generarComisiones);
+                            cobrarPrevision(instancia, numEmpresa, prevision, prevision.fechacobro ?? DateTime.Today, prevision.concepto, prevision.total ?? 0, prevision.ctacobrado, "", "", generarComisiones: generarComisiones);
                         }
                         else
                         {

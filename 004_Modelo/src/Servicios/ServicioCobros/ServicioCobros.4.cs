@@ -66,7 +66,7 @@ namespace Modelo.Servicios.ServicioCobros
                             // Customer totals are reduced first, using the movement's values, and
                             // only then is the movement itself deleted; reversing the order would
                             // leave nothing to subtract.
-                            Factorias.Servicios.ServicioFacturacion.actualizarTotalesCliente(instancia, numEmpresa, cuencli, restarDeEntregasCuenta: true, restarDeEfectosPendientes: true);
+                            Factorias.Servicios.ServicioFacturacion.actualizarTotalesCliente(instancia, numEmpresa, cuencli, esEliminacion: true, impagado: true);
                             Factorias.Servicios.ServicioFacturacion.BorrarCuentasClientes(instancia, numEmpresa, cuencli.icodcli, cuencli.dfecha, cuencli.linea);
                         }
                         eliminarFradevol(instancia, numEmpresa

@@ -346,7 +346,7 @@ namespace Modelo.Servicios.ServicioControlHorario
                 });
 
                 // Crear Mensaje a partir de los datos obtenidos
-                Factorias.Servicios.ServicioCorreo.crearMensaje(instancia, mail, mailinner: null, adjuntosInner: null);
+                Factorias.Servicios.ServicioCorreo.crearMensaje(instancia, mail, null);
             }
             catch (Exception e)
             {
@@ -425,7 +425,7 @@ namespace Modelo.Servicios.ServicioControlHorario
         {
             var actuacion = svcHistorial.buscarActuacionCliente(instancia, numEmpresa, icodcli, dfechaact, linea);
             if (actuacion != null)
-                return (actuacion.tipo == CONTROLHORARIO_TIPOACTU && Factorias.Servicios.ServicioClientes.buscarCliente(instancia, numEmpresa, icodcli, defecto: false)?.tipobd == 1);
+                return (actuacion.tipo == CONTROLHORARIO_TIPOACTU && Factorias.Servicios.ServicioClientes.buscarCliente(instancia, numEmpresa, icodcli, throwIfNotExists: false)?.tipobd == 1);
             else
                 return false;
         }
@@ -526,7 +526,7 @@ namespace Modelo.Servicios.ServicioControlHorario
             if (plantilla == null)
             {
                 // Comprobar si existe el grupo de plantillas para el Control Horario
-                var grupo = Factorias.Servicios.ServicioCorreo.obtenerGruposPlantillasCorreo(instancia, soloRoot: false).FirstOrDefault(x => x.nombre == CONTROLHORARIO_TIPOACTU);
+                var grupo = Factorias.Servicios.ServicioCorreo.obtenerGruposPlantillasCorreo(instancia, false).FirstOrDefault(x => x.nombre == CONTROLHORARIO_TIPOACTU);
 
                 if (grupo == null)
                 {
@@ -545,7 +545,7 @@ namespace Modelo.Servicios.ServicioControlHorario
                         operador = -1,
                         grupo = grupo.ruta
                     };
-                    plantilla = await Factorias.Servicios.ServicioCorreo.crearPlantilla(instancia, plantilla, false);
+                    plantilla = await Factorias.Servicios.ServicioCorreo.crearPlantilla(instancia, plantilla, false, null);
                 }
             }
 

@@ -1159,7 +1159,7 @@ namespace Modelo.Servicios.ServicioCorreo
             foreach (DataRow fila in tabla.Rows)
             {
                 servicioEmailer.borrarAdjuntoDeCarpetaMail(instancia, fila["Archivo"].ToString());
-                Modelo.Factorias.Servicios.ServicioPropiedadesAdjun.eliminarPropiedadesadjunPorOrigen(instancia, (int)propiedadesAdjun.ETipoOrigen.Email, fila.Field<int>("Id"));
+                Modelo.Factorias.Servicios.ServicioPropiedadesAdjun.eliminarPropiedadesadjunPorOrigen(instancia, 0, fila.Field<int>("Id"), (short)propiedadesAdjun.ETipoOrigen.Email);
             }
 
             CorreoDao.borrarAdjuntosMensaje( instancia, id);

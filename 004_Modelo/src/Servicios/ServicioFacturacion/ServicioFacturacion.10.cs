@@ -19,7 +19,7 @@ namespace Modelo.Servicios.ServicioFacturacion
         {
             // Invoices and discount collections are never created here; only proforma-type classes
             // such as quotes, delivery notes, orders or work parts are accepted.
-            if (tipoprof == ClaseCuenta.FACTURA || tipoprof == ClaseCuenta.COBRO_DESCUENTO)
+            if (tipoprof == ClaseCuenta.OFICIAL || tipoprof == ClaseCuenta.COBRO_DESCUENTO)
                 throw new Exception("Tipo de proforma incorrecto");
 
             if (proforma.inumexp <= 0)

@@ -88,7 +88,7 @@ namespace Modelo.Servicios.ServicioFacturacion
         /// </summary>
         public bool esProformaConRecibosRemesados(string instancia, int numEmpresa, proforma proforma, out string mensaje)
         {
-            if (this.facturasDao.tieneRecibosRemesados(instancia, numEmpresa, proforma.yearfact, proforma.inumfactura, proforma.codsubusu))
+            if (this.facturasDao.tieneRecibosRemesados(instancia, numEmpresa, proforma.yearfact, proforma.inumfactura, proforma.codsubusu, null))
             {
                 mensaje = "No se puede modificar porque tiene recibos remesados.";
                 return true;
@@ -110,7 +110,7 @@ namespace Modelo.Servicios.ServicioFacturacion
             if (factura is proforma)
             {
                 proforma prof = (proforma)factura;
-                remesada = this.facturasDao.tieneRecibosRemesados(instancia, numEmpresa, prof.yearfact, prof.inumfactura, prof.codsubusu);
+                remesada = this.facturasDao.tieneRecibosRemesados(instancia, numEmpresa, prof.yearfact, prof.inumfactura, prof.codsubusu, null);
             }
             else
             {
@@ -387,7 +387,7 @@ namespace Modelo.Servicios.ServicioFacturacion
 
                 // no pertenece a expediente
                 if (cliente && string.IsNullOrEmpty(proforma.nombrecli))
-                  prof = this.proformasDao.ObtenerProformasNoFacturadas(instancia, numEmpresa);
+                  prof = this.proformasDao.ObtenerProformasNoFacturadas(instancia, numEmpresa, null);
                 else
                 {
                     if (!cliente)

@@ -15,7 +15,7 @@ namespace Modelo.Servicios.ServicioFacturacion
         /// -1, so removing a line undoes exactly what adding it did, as long as the line's amounts
         /// are unchanged since it was added.
         /// </summary>
-        private ModelResult recalcularFacturaConLinefact(string instancia, int numEmpresa, IFactura factura, ILinefact lineaFactura, TipoCuenta tipo, bool esEliminacion, bool recalcularTotalmenteIva, bool esNueva = false)
+        private ModelResult recalcularFacturaConLinefact(string instancia, int numEmpresa, IFactura factura, ILinefact lineaFactura, TipoCuenta tipo, bool esEliminacion = false, bool recalcularTotalmenteIva = true, bool esNueva = false)
         {
             /*Si en la tabla factexp el parámetro calculoportotal = valor 0, sólo se tiene en cuenta los parámetros finales
              * Si el valor es 1, sí se tienen en cuenta cada uno de los parámetros para calcularnos el propio final

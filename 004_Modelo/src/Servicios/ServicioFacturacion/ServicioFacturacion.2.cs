@@ -84,7 +84,7 @@ namespace Modelo.Servicios.ServicioFacturacion
                             // movement is removed first so the same entry never has two movements.
                             Modelo.Factorias.Servicios.ServicioMovimientosStock.crearMovimientoStockDesdeCuenta(instancia, numEmpresa, cuenta,
                                 factura.fecha, factura.inumfactura, factura.yearfact, factura.codsubusu,
-                                factura.serie);
+                                factura.serie, ClaseCuenta.OFICIAL);
 
                             // The entry is saved again under its new key. This makes the stored
                             // row match the invoice data before the linked tables are updated.
@@ -272,7 +272,7 @@ namespace Modelo.Servicios.ServicioFacturacion
 
                             // Eliminamos el asiento
                             if(cuencliEliminada.asiento != null && cuencliEliminada.yearconta != null)
-                            FactoriaDAOs.DiarioDaoSqlServer.eliminarasiento(instancia, numEmpresa, cuencliEliminada.asiento.Value, cuencliEliminada.yearconta.Value);
+                            FactoriaDAOs.DiarioDaoSqlServer.eliminarasiento(instancia, numEmpresa, cuencliEliminada.asiento.Value, cuencliEliminada.yearconta.Value, true);
                         }
                     }
                     catch (Exception ex)

@@ -372,7 +372,7 @@ namespace Modelo.Servicios.ServicioFacturacion {
         }
 
         public static string ObtenerFiltroNoProvisionesNiVarios() => CuentasClientesDaoSqlServer.ObtenerFiltroNoProvisionesNiVarios(
-            ServicioFacturacion.PROVISION, ServicioFacturacion.VARIOS);
+            ServicioFacturacion.PROVISION, ServicioFacturacion.VARIOS, ServicioFacturacion.IDX_PROV_SOLICITADA);
 
         /// <summary>
         /// The match is exact and case-sensitive: only "cli" and "exp" are recognised. Any other

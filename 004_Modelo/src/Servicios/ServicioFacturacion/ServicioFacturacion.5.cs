@@ -3,7 +3,6 @@ using Modelo.Auxiliar.HistorialCampos;
 using Modelo.DAOs.FacturasDao;
 using Modelo.Entidades;
 using Modelo.Entidades.Constantes;
-using Modelo.Enumeraciones;
 using Modelo.Factorias;
 using Modelo.Logs;
 using Modelo.Servicios.ServicioContabilidad;
@@ -22,6 +21,49 @@ namespace Modelo.Servicios.ServicioFacturacion
 {
     public partial class ServicioFacturacion
     {
+        /// <summary>
+        /// Creates an invoice to client icodcli, as crearProformaCliente does for pro-formas: for
+        /// client invoices inumexp holds the client code and the year is 0, and the client's name,
+        /// address, tax id and ledger account are copied onto the invoice. The stock of its article
+        /// lines is moved.
+        /// </summary>
+        public ModelResult crearFacturaCliente(string instancia, int numEmpresa, int icodcli, facturas factura,
+           List<cuencli> cuentas, bool recalcularFactura)
+        {
+            Dictionary<cuencli, linefact> lineas;
+            return crearFacturaCliente(instancia, numEmpresa, icodcli, factura, cuentas, recalcularFactura, out lineas, true);
+        }
+
+        public ModelResult crearFacturaCliente(string instancia, int numEmpresa, int icodcli, facturas factura,
+           List<cuencli> cuentas, bool recalcularFactura, out Dictionary<cuencli, linefact> lineas, bool moverStock)
+        {
+            factura.inumexp = icodcli;
+            factura.iyear = 0;
+            clientes cliente = Factorias.FactoriaDAOs.ClientesDAO.Find(instancia, numEmpresa, icodcli);
+            factura.nombrecli = cliente.snombrecli;
+            factura.domiciliocli = cliente.sdomiciliocli;
+            factura.poblacioncli = cliente.spoblacioncli;
+            factura.provinciacli = cliente.sprovinciacli;
+            factura.codpostalcli = cliente.scodpostalcli;
+            factura.nifcli = cliente.snifcli;
+            factura.cueconcli = cliente.cuencont;
+
+            return crearFacturaCliente(instancia, numEmpresa, factura, cuentas, recalcularFactura, out lineas, moverStock);
+        }
+
+        /// <summary>
+        /// Creates the invoice moving the stock of its article lines, for callers that do not need
+        /// the lines created for each account.
+        /// </summary>
+        public ModelResult crearFacturaCliente(string instancia, int numEmpresa, facturas factura,
+           List<cuencli> cuentas, bool recalcularFactura, bool esDuplicada = false, int inumexp = -1, int iyear = -1,
+           int? icodcliActuacion = null, bool generarComisiones = false)
+        {
+            Dictionary<cuencli, linefact> lineas;
+            return crearFacturaCliente(instancia, numEmpresa, factura, cuentas, recalcularFactura, out lineas, true,
+                esDuplicada, inumexp, iyear, icodcliActuacion, generarComisiones);
+        }
+
         public ModelResult crearFacturaCliente(string instancia, int numEmpresa, facturas factura,
            List<cuencli> cuentas, bool recalcularFactura, out Dictionary<cuencli, linefact> lineas, bool moverStock,
           bool esDuplicada = false, int inumexp = -1, int iyear = -1, int? icodcliActuacion = null, bool generarComisiones = false)

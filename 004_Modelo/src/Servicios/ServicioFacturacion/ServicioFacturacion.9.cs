@@ -24,10 +24,10 @@ namespace Modelo.Servicios.ServicioFacturacion
         {
             // Receipt checks run before anything is touched, so a rejected deletion leaves every
             // account mark, stock movement and link as it was.
-            if (this.facturasDao.tieneRecibosRemesados(instancia, numEmpresa, yearfact, inumfactura, codsubusu))
+            if (this.facturasDao.tieneRecibosRemesados(instancia, numEmpresa, yearfact, inumfactura, codsubusu, null))
                 throw new Exception("No se puede eliminar porque tiene recibos remesados.");
 
-            if (this.facturasDao.tieneRecibos(instancia, numEmpresa, yearfact, inumfactura, codsubusu))
+            if (this.facturasDao.tieneRecibos(instancia, numEmpresa, yearfact, inumfactura, codsubusu, null))
                 throw new Exception("No se puede eliminar porque tiene recibos.");
             
             // Collection forecasts already marked as collected or unpaid block deletion. Forecasts
@@ -207,7 +207,7 @@ namespace Modelo.Servicios.ServicioFacturacion
                     {
                         lineprof lproforma = Factorias.Servicios.ServicioFacturacion.buscarLineaProforma(
                             instancia, numEmpresa, proforma.yearfact, proforma.inumfactura, proforma.codsubusu, dfecha, linea, proforma.tipoprof);
-                        Factorias.Servicios.ServicioMovimientosStock.RecuperarUnMovimientoLineaFactura(instancia, numEmpresa, lproforma, true);
+                        Factorias.Servicios.ServicioMovimientosStock.RecuperarUnMovimientoLineaFactura(instancia, numEmpresa, lproforma, true, "");
 
                         config configuracionEmpresa = Factorias.FactoriaDAOs.ComunDAO.obtenerConfiguracionEmpresa(instancia, numEmpresa);
 
@@ -278,7 +278,7 @@ namespace Modelo.Servicios.ServicioFacturacion
                     
                 // Links from other documents to this one are removed whether or not it was
                 // invoiced.
-                proformasDao.EliminarRelacionConProforma(instancia, numEmpresa, inumfactura, yearfact, codsubusu, tipoprof);
+                proformasDao.EliminarRelacionConProforma(instancia, numEmpresa, inumfactura, yearfact, codsubusu, tipoprof, null, true);
                 
                 // Lines are deleted before the accounts and the header, once every step that reads
                 // them is done.

@@ -136,7 +136,7 @@ namespace Modelo.Servicios.ServicioFormulariosClientes
         /// </summary>
         public async Task<mailplantillas> PlantillaFormulariosClientes(string instancia, int numEmpresa)
         {
-            configplantillas plantillaPredeterminada = Factorias.Servicios.ServicioPlantillas.buscarConfigplantillas(instancia, numEmpresa, Modelo.Servicios.ServicioPlantillas.ServicioPlantillas.plantillaDef.plantillaCorreoFormulariosClientes.ToString());
+            Modelo.Entidades.Plantillas.configplantillas plantillaPredeterminada = Factorias.Servicios.ServicioPlantillas.buscarConfigplantillas(instancia, numEmpresa, Modelo.Servicios.ServicioPlantillas.ServicioPlantillas.plantillaDef.plantillaCorreoFormulariosClientes.ToString());
             // -1 is passed when no default template is configured; the result is then checked for
             // null by the caller.
             mailplantillas plantilla = Factorias.Servicios.ServicioCorreo.obtenerPlantilla(instancia, plantillaPredeterminada?.valor ?? -1, false, false);

@@ -1065,12 +1065,16 @@ namespace Modelo.Servicios.ServicioGestorConsultas
             }
         }
 
-        public DataTable obtenerResumenes(string instancia, int idtipogestor, int? idgrupo, int? codusu, int? calculado)
+        /// <summary>
+        /// Summaries of a manager type; each filter left null is not applied (kpi: only KPIs when
+        /// true, only non-KPIs when false).
+        /// </summary>
+        public DataTable obtenerResumenes(string instancia, int idtipogestor, int? idgrupo = null, int? codusu = null, int? calculado = null, bool? kpi = null)
         {
             
             try
             {
-                return GestorConsultasDao.obtenerResumenes(instancia, idtipogestor, idgrupo, codusu, calculado);
+                return GestorConsultasDao.obtenerResumenes(instancia, idtipogestor, idgrupo, codusu, calculado, kpi);
             }
             catch (Exception ex)
             {
@@ -1108,7 +1112,7 @@ namespace Modelo.Servicios.ServicioGestorConsultas
             try
             {
                 var lista = new List<gestorresumen>();
-                var listaDatos = GestorConsultasDao.obtenerResumenes(instancia, idtipogestor, idgrupo, codusu, calculado);
+                var listaDatos = GestorConsultasDao.obtenerResumenes(instancia, idtipogestor, idgrupo, codusu, calculado, null);
                 foreach (DataRow row in listaDatos.Rows)
                 {
                     lista.Add(crearInstanciaResumen(row));
@@ -3851,7 +3855,7 @@ namespace Modelo.Servicios.ServicioGestorConsultas
             }
         }
 
-        public List<InformesCuadroMandos.IntervalosEnvio> ObtenerDatosEnvioSemana(string instancia, int numEmpresa, DateTime hora)
+        public List<Modelo.Gestor.InformesCuadroMandos.IntervalosEnvio> ObtenerDatosEnvioSemana(string instancia, int numEmpresa, DateTime hora)
         {
             try
             {

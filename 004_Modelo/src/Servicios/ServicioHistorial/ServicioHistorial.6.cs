@@ -330,6 +330,16 @@ namespace Modelo.Servicios.ServicioHistorial
         }
 
         /// <summary>
+        /// The case activity billed through the client account cuenta, or null when there is none
+        /// (or no account).
+        /// </summary>
+        public segexp ObtenerActuacionExpedienteAsociado(string instancia, int numEmpresa, cuencli cuenta)
+        {
+            if (cuenta == null) return null;
+            return HistorialExpedientesDao.obtenerActuacionExpedienteDeCuentaCliente(instancia, numEmpresa, cuenta.icodcli, cuenta.dfecha, cuenta.linea);
+        }
+
+        /// <summary>
         /// The related cases recorded on a case activity (rows of segexprelexp).
         /// </summary>
         public DataTable obtenerExpRelSegExpRelExp(string instancia, int numEmpresa, int inumexp, int iyear, DateTime dfechaact, int linea)

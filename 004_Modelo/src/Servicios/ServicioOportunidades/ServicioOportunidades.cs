@@ -78,11 +78,15 @@ namespace Modelo.Servicios.ServicioOportunidades
             }
         }
 
-        public oporcuentas buscarConceptoOportunidad(string instancia, int numEmpresa, int icodcli, DateTime dfecha, int linea)
+        /// <summary>
+        /// The line of opportunity concepts with that key; icodopor, when given, narrows the search
+        /// to that opportunity.
+        /// </summary>
+        public oporcuentas buscarConceptoOportunidad(string instancia, int numEmpresa, int icodcli, DateTime dfecha, int linea, int? icodopor = null)
         {
             try
             {
-                return OportunidadesDao.buscarConcepto(instancia, numEmpresa, icodcli, dfecha, linea, null);
+                return OportunidadesDao.buscarConcepto(instancia, numEmpresa, icodcli, dfecha, linea, icodopor);
             }
             catch (Exception ex)
             {
@@ -128,6 +132,39 @@ namespace Modelo.Servicios.ServicioOportunidades
                 LogManager.RecordMessage(ex.ToString(), LogManager.MessageType.ERROR);
                 throw new Exception("Error al migrar los conceptos predefinidos al nuevo sistema de pestañas");
             }
+        }
+
+        /// <summary>
+        /// Names of the old groups of predefined opportunity concepts of the given kind, read from
+        /// its list file (Oportunidades, OportunidadesServicio or Pedidos); without a file the
+        /// groups are Grupo1 to Grupo15, as for articles and fees.
+        /// </summary>
+        public List<string> obtenerListaGruposConceptosOportunidades(string instancia, Modelo.Servicios.ServicioPredefinidos.ServicioPredefinidos.eTipoPredefinido tipo)
+        {
+            Configuracion.Parametr.TipoFicheroEnum fichero;
+            switch (tipo)
+            {
+                case Modelo.Servicios.ServicioPredefinidos.ServicioPredefinidos.eTipoPredefinido.ConceptosOpor1:
+                    fichero = Configuracion.Parametr.TipoFicheroEnum.GruposOportunidades;
+                    break;
+                case Modelo.Servicios.ServicioPredefinidos.ServicioPredefinidos.eTipoPredefinido.ConceptosOpor2:
+                    fichero = Configuracion.Parametr.TipoFicheroEnum.GruposOportunidadesServicio;
+                    break;
+                case Modelo.Servicios.ServicioPredefinidos.ServicioPredefinidos.eTipoPredefinido.ConceptosOpor3:
+                    fichero = Configuracion.Parametr.TipoFicheroEnum.GruposPedidos;
+                    break;
+                default:
+                    throw new ArgumentException("Tipo de conceptos de oportunidad incorrecto: " + tipo, nameof(tipo));
+            }
+
+            List<string> grupos = Configuracion.Parametr.obtenerContenidoFichero(instancia, Configuracion.Parametr.ObtenerNombreDeFichero(fichero), false, false);
+            if (grupos.Count == 0)
+            {
+                grupos = new List<string>();
+                for (int i = 1; i < 16; i++)
+                    grupos.Add("Grupo" + i);
+            }
+            return grupos;
         }
 
         public Modelo.Servicios.ServicioFacturacion.TipoCuenta getTipoCuenta(oporcuentas concepto)

@@ -1,0 +1,18 @@
+namespace Modelo.LOPD
+{
+    /// <summary>
+    /// Entry point of the data-protection (LOPD) logging: whether actions are being logged for a
+    /// company.
+    /// </summary>
+    public static class GestorLopd
+    {
+        /// <summary>
+        /// True when the company has the data-protection activity log switched on, so actions on
+        /// clients, users and activities must be recorded (RegistroAccionesLopd).
+        /// </summary>
+        public static bool GestionLogsActivada(string instancia, int numEmpresa)
+        {
+            return Factorias.Servicios.ServicioAuditoria.GestionDeLogsActivada(instancia, numEmpresa);
+        }
+    }
+}
