@@ -12,7 +12,7 @@ using System.Windows.Forms;
 using Modelo.Entidades;
 using static Modelo.Auxiliar.ExcelExport;
 
-namespace Comun
+namespace Comun.Auxiliar
 {
     public class Disenho
     {

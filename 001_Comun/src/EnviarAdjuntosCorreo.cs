@@ -3,7 +3,6 @@ using Modelo;
 using Modelo.DocSign.Entidades;
 using Modelo.DocSign.Entidades.EnvelopeDocSignCategorias;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.Factorias.Servicios.Otros;
 using System;
 using System.Collections.Generic;
@@ -12,6 +11,7 @@ using System.Windows.Forms;
 
 namespace Comun
 {
+	using static Modelo.Factorias.Servicios;
 	/// <summary>
 	/// Sends mail with attachments to the client of a case or to a client directly. The recipient
 	/// address comes from DevuelveCorreo.

@@ -3,7 +3,6 @@ using Controles;
 using Modelo;
 using Modelo.Configuracion.Visualizacion;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 
 using System;
 using System.Collections.Generic;
@@ -13,6 +12,7 @@ using System.Windows.Forms;
 
 namespace Comun
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Wires the country, province, town and postal-code fields so that each one filters the
     /// others. Any of the fields may be null, and its part is then skipped. The instance lives only

@@ -8,7 +8,6 @@ using Modelo.Configuracion;
 using Modelo.Conversores;
 using Modelo.Documentos.Office;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -23,6 +22,7 @@ using MNStyle = Controles.IxraLix;
 
 namespace Comun
 {
+    using static Modelo.Factorias.Servicios;
     public static class GestorImpresion
     {
         private static string rutaImagen;

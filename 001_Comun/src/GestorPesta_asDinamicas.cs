@@ -5,7 +5,6 @@ using Controles.IxraLix;
 using DevExpress.XtraTab;
 using Modelo.Conversores;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.Gestor;
 using Modelo.Servicios.ServicioComun;
 using Modelo.Servicios.ServicioExpedientes;
@@ -18,6 +17,7 @@ using System.Windows.Forms;
 
 namespace Comun
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Clase auxiliar para facilitar el mantenimiento de las pestañas dinámicas que aparecen en la parte derecha de los Paneles de Gestión de Clientes, Pedidos y Expedientes
     /// </summary>

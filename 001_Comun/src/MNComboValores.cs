@@ -4,11 +4,11 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Comun.Auxiliar;
 
 namespace Comun
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Drop-down list filled from values stored for a table and field. Its context menu opens an
     /// editor for that list.

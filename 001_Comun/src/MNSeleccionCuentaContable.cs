@@ -9,10 +9,10 @@ using Comun.Cuentas.Auxiliar;
 using Comun.Seleccion;
 using Controles;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 
 namespace Comun
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Control de selección de cuentas contables.
     /// </summary>

@@ -12,11 +12,11 @@ using Modelo.Servicios.ServicioClientes;
 using Modelo.Servicios.ServicioExpedientes;
 using Modelo.Servicios.ServicioAdjuntos;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Comun.Enums;
 
 namespace Comun
 {
+    using static Modelo.Factorias.Servicios;
     public static class OfficeAddIn
     {
         public const string clavePlugin = "Plugin";

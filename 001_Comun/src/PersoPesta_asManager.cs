@@ -3,7 +3,6 @@ using Comun.Clientes.Pestañas;
 using DevExpress.XtraTab;
 using Modelo.Contexto;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.Gestor;
 using System;
 using System.Collections.Generic;
@@ -12,6 +11,7 @@ using System.Windows.Forms;
 
 namespace Comun
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Manages custom tabs on a record's screen. Each page's Tag and dictionary key is the tab id
     /// plus 100000, so id 25 becomes 100025.

@@ -6,7 +6,6 @@ using DevExpress.XtraScheduler.Events;
 using Modelo.Auxiliar.Extensiones;
 using Modelo.Entidades;
 using Modelo.Entidades.Extensiones;
-using static Modelo.Factorias.Servicios;
 using Modelo.Plantillas;
 using Modelo.Proxys;
 using Modelo.Repositorio.Agendas;
@@ -26,6 +25,7 @@ using Tweet;
 
 namespace Comun
 {
+    using static Modelo.Factorias.Servicios;
     public partial class Recordatorios : UserControl
     {
         public const string TEXTO_MAS_OPCIONES = "Más opciones";

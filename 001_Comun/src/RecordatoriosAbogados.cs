@@ -3,7 +3,6 @@ using Comun.PlantillasAgenda;
 using Comun.PlantillasCorreo;
 using Comun.PlantillasWord;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.Plantillas;
 using System;
 using System.Collections.Generic;
@@ -12,6 +11,7 @@ using System.Windows.Forms;
 
 namespace Comun
 {
+    using static Modelo.Factorias.Servicios;
     public partial class RecordatoriosAbogados : UserControl
     {
 

@@ -4,7 +4,6 @@ using DevExpress.XtraEditors;
 using Modelo;
 using Modelo.Entidades;
 using Modelo.Factorias;
-using static Modelo.Factorias.Servicios;
 using Modelo.Plantillas;
 using Modelo.Repositorios;
 using System;
@@ -21,6 +20,7 @@ using Comun.PlantillasAgenda;
 
 namespace Comun
 {
+    using static Modelo.Factorias.Servicios;
     public partial class RecordatoriosAutomaticos : UserControl
     {
         #region Constantes

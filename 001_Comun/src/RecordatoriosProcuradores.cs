@@ -7,10 +7,10 @@ using Comun.PlantillasAgenda;
 using Comun.PlantillasCorreo;
 using Modelo;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 
 namespace Comun
 {
+    using static Modelo.Factorias.Servicios;
     public class RecordatoriosProcuradores : UserControl
     {
         /// <summary>

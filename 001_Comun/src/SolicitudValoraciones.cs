@@ -4,10 +4,10 @@ using System.Drawing;
 using Comun;
 using Modelo.Entidades;
 using Modelo.Gestor;
-using static Modelo.Factorias.Servicios;
 
 namespace Comun
 {
+    using static Modelo.Factorias.Servicios;
     public partial class SolicitudValoraciones : UserControl
     {
         #region Propiedades y campos

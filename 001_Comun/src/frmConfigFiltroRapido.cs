@@ -10,13 +10,13 @@ using DevExpress.XtraEditors;
 using Modelo;
 using Modelo.Entidades;
 using Modelo.Factorias.Listados.LstDinamicro;
-using static Modelo.Factorias.Servicios;
 using Modelo.Servicios.ServicioComun;
 using Modelo.Servicios.ServicioComun.Estilo;
 using Comun.Expedientes.Formularios;
 
 namespace Comun
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Dialog that splits the quick filters into hidden and visible lists and saves their
     /// visibility and order.

@@ -1,5 +1,4 @@
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.Gestor;
 using System;
 using System.Collections.Generic;
@@ -7,6 +6,7 @@ using System.Linq;
 
 namespace Comun
 {
+	using static Modelo.Factorias.Servicios;
 	/// <summary>
 	/// Lets the user pick and order the summary indicators of a dashboard. The selection is stored
 	/// as ids separated by '|'.

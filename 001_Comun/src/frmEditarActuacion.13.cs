@@ -14,7 +14,6 @@ using Modelo.Clientes;
 using Modelo.Entidades;
 using Modelo.Entidades.REC;
 using Modelo.Factorias;
-using static Modelo.Factorias.Servicios;
 using Modelo.Principal;
 using ModeloCloudClienteServidor;
 using Newtonsoft.Json;
@@ -24,6 +23,7 @@ using System.Windows.Forms;
 
 namespace Comun
 {
+    using static Modelo.Factorias.Servicios;
     public partial class frmEditarActuacion : MNMultipleForm, IRefrescable
     {
         /// <summary>

@@ -40,7 +40,6 @@ using Modelo.Comparativas.Auxiliar;
 using Modelo.Configuracion;
 using Modelo.Entidades;
 using Modelo.Factorias.Access;
-using static Modelo.Factorias.Servicios;
 using Modelo.Facts;
 using Modelo.Gestor;
 using Modelo.IO.Ficheros;
@@ -88,6 +87,7 @@ using static Modelo.Auxiliar.CorreccionTransaciones;
 
 namespace Comun
 {
+    using static Modelo.Factorias.Servicios;
     public partial class frmEditarActuacion : MNMultipleForm, IRefrescable
     {
 		#region Eventos y Metodos

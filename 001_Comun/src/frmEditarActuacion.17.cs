@@ -17,7 +17,6 @@ using Modelo.Config;
 using Modelo.Contexto;
 using Modelo.Correo;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.Firma;
 using Modelo.Logs;
 using Modelo.Notas;
@@ -83,6 +82,7 @@ using Comun.Casos_de_uso.Facturae;
 
 namespace Comun
 {
+    using static Modelo.Factorias.Servicios;
     public partial class frmEditarActuacion : MNMultipleForm, IRefrescable
     {
         #region Accesorios

@@ -14,7 +14,6 @@ using DevExpress.XtraScheduler;
 using Modelo;
 using Modelo.Entidades;
 using Modelo.Factorias;
-using static Modelo.Factorias.Servicios;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -98,6 +97,7 @@ using static Comun.Comun.RegularExpressionValidations;
 
 namespace Comun
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Formulario aplicación 
     /// </summary>

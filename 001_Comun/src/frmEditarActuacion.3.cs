@@ -25,7 +25,6 @@ using Modelo;
 using Modelo.Entidades;
 using Modelo.Factorias;
 using Modelo.Factorias.Dominio;
-using static Modelo.Factorias.Servicios;
 using Modelo.Plantillas;
 using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
@@ -45,6 +44,7 @@ using Comun.Plantillas;
 
 namespace Comun
 {
+    using static Modelo.Factorias.Servicios;
     public partial class frmEditarActuacion : MNMultipleForm, IRefrescable
     {
 

@@ -23,7 +23,6 @@ using Modelo.Entidades;
 using Modelo.Entidades.Enum;
 using Modelo.Entidades.Generic;
 using Modelo.Facturacion;
-using static Modelo.Factorias.Servicios;
 using Modelo.Historial;
 using Modelo.Justicia;
 using Modelo.LOPD;
@@ -59,6 +58,7 @@ using static Modelo.Servicios.ServicioClientes.ServicioClientes;
 
 namespace Comun
 {
+	using static Modelo.Factorias.Servicios;
 	public partial class frmEditarActuacion : MNMultipleForm, IRefrescable
 	{
 		private void AsignarTipoActuacionDefecto()

@@ -28,10 +28,10 @@ using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using static Modelo.Factorias.Servicios;
 
 
 namespace Comun {
+   using static Modelo.Factorias.Servicios;
    public partial class frmEditarActuacion : MNMultipleForm, IRefrescable {
 
         private void btnGraficoAudiometria_Click(object sender, EventArgs e)

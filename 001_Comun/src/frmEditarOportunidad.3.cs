@@ -5,13 +5,9 @@ using System.Linq;
 using System.Collections.Generic;
 using Modelo;
 using Modelo.Auxiliar;
-using Modelo.Classes.Colors;
-using Modelo.Classes.Seleccion;
 using Modelo.Conversores;
 using Modelo.Entidades;
 using Modelo.Factorias;
-using static Modelo.Factorias.Servicios;
-using Modelo.Servicios.ConsolidacionVencimiento;
 using Controles;
 using Comun;
 using Comun.Auxiliar;
@@ -19,47 +15,21 @@ using Comun.Clientes.Auxiliar;
 using Comun.Historial;
 using Comun.Seleccion;
 using Comun.Adjuntos;
-using Comun.Clientes.auxiliar;
-using Comun.DatosEntrePrograms;
 using Modelo.Configuracion;
-using Modelo.Configuracion.Visualizacion;
-using Modelo.Entidades.Alerts;
+using static Modelo.Configuracion.Visualizacion;
 using Modelo.Facturacion;
-using Comun.Relaciones.Crear;
-using Comun.Utils;
-using Comun.eMail;
 using Comun.Oportunidades.Pestañas;
 using AppContext = Comun.AppContext.AppContext;
-using Modelo.Conversores.Formateadores.Vistas;
-using Modelo.SQLs;
-using Modelo.Servicios.ServicioFacturacion.ModoConsolidacion;
-using Comun.Oportunidades.eMail;
-using Comun.Tema;
 using Modelo.Servicios.ServicioFacturacion;
-using Modelo.Providers;
-using Comun.Historial.Eventos;
 using Comun.Oportunidades;
-using Comun.Historial.Util;
-using Comun.Factura.Auxiliar;
-using Modelo.Entidades.Modulos;
-using Modelo.Entidades.PDF.Conversores;
-using Modelo.PdfCreador.PlantillaPdf;
 using Comun.Proyectos;
-using Comun.Eventos;
-using Comun.Relaciones.Vistas;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTab;
-using Modelo.ConfiguracionGC;
-using Comun.Factura;
 using DevExpress.XtraPrintingLinks;
-using Modelo.Entidades.ModulosVista;
-using Modelo.Contador;
-using Comun.Operaciones;
-using Comun.Utils.ExportarEventsScheduler;
-using Comun.Tarificador.LlamadasEntrada;
 
 namespace Comun
 {
+    using static Modelo.Factorias.Servicios;
     public partial class frmEditarOportunidad : MNMultipleForm
     {
         private void GuardarValoresEconomico(decimal previsionTotal, decimal dcto, decimal unidadTotal, decimal importeTotal)
@@ -319,12 +289,12 @@ namespace Comun
 
             // An empty RTF note is replaced by the configured default, so the editor starts with
             // the custom font instead of blank RTF.
-            ManualBindings.asignarNota(notas, RtfToText.esRtfVacio(opor.notas1) ? AppContext.NotasFuentePersonalizada : opor.notas1);
-            ManualBindings.asignarNota(notas1, RtfToText.esRtfVacio(opor.notas2) ? AppContext.NotasFuentePersonalizada : opor.notas2);
-            ManualBindings.asignarNota(notas2, RtfToText.esRtfVacio(opor.notas3) ? AppContext.NotasFuentePersonalizada : opor.notas3);
-            ManualBindings.asignarNota(notas3, RtfToText.esRtfVacio(opor.notas4) ? AppContext.NotasFuentePersonalizada : opor.notas4);
-            ManualBindings.asignarNota(notas4, RtfToText.esRtfVacio(opor.notas5) ? AppContext.NotasFuentePersonalizada : opor.notas5);
-            ManualBindings.asignarNota(notas5, RtfToText.esRtfVacio(opor.notas6) ? AppContext.NotasFuentePersonalizada : opor.notas6);
+            ManualBindings.asignarNota(notas, RtfToText.esRtfVacio(opor.notas1) ? AppContext.AppContext.NotasFuentePersonalizada : opor.notas1);
+            ManualBindings.asignarNota(notas1, RtfToText.esRtfVacio(opor.notas2) ? AppContext.AppContext.NotasFuentePersonalizada : opor.notas2);
+            ManualBindings.asignarNota(notas2, RtfToText.esRtfVacio(opor.notas3) ? AppContext.AppContext.NotasFuentePersonalizada : opor.notas3);
+            ManualBindings.asignarNota(notas3, RtfToText.esRtfVacio(opor.notas4) ? AppContext.AppContext.NotasFuentePersonalizada : opor.notas4);
+            ManualBindings.asignarNota(notas4, RtfToText.esRtfVacio(opor.notas5) ? AppContext.AppContext.NotasFuentePersonalizada : opor.notas5);
+            ManualBindings.asignarNota(notas5, RtfToText.esRtfVacio(opor.notas6) ? AppContext.AppContext.NotasFuentePersonalizada : opor.notas6);
 
             // Null quantities and amounts from the record are shown as 0.
             txtUnidadesResumen.Text = formatearUnidades(opor.unidades ?? 0);
@@ -525,48 +495,48 @@ namespace Comun
             {
                 case ServicioOportunidades.TipoOportunidad.Oportunidad:
 
-                    tabNotas.Text = AppContext.EtiquetasIni.oporNotas;
-                    tabNotas2.Text = AppContext.EtiquetasIni.oporNotas1;
-                    tabNotas3.Text = AppContext.EtiquetasIni.oporNotas2;
-                    tabNotas4.Text = AppContext.EtiquetasIni.oporNotas3;
-                    tabNotas5.Text = AppContext.EtiquetasIni.oporNotas4;
-                    tabNotas6.Text = AppContext.EtiquetasIni.oporNotas5;
+                    tabNotas.Text = AppContext.AppContext.EtiquetasIni.oporNotas;
+                    tabNotas2.Text = AppContext.AppContext.EtiquetasIni.oporNotas1;
+                    tabNotas3.Text = AppContext.AppContext.EtiquetasIni.oporNotas2;
+                    tabNotas4.Text = AppContext.AppContext.EtiquetasIni.oporNotas3;
+                    tabNotas5.Text = AppContext.AppContext.EtiquetasIni.oporNotas4;
+                    tabNotas6.Text = AppContext.AppContext.EtiquetasIni.oporNotas5;
                     break;
 
                 case ServicioOportunidades.TipoOportunidad.Tarea:
 
-                    tabNotas.Text = AppContext.EtiquetasIni.tareasNotas;
-                    tabNotas2.Text = AppContext.EtiquetasIni.tareasNotas1;
-                    tabNotas3.Text = AppContext.EtiquetasIni.tareasNotas2;
-                    tabNotas4.Text = AppContext.EtiquetasIni.tareasNotas3;
-                    tabNotas5.Text = AppContext.EtiquetasIni.tareasNotas4;
-                    tabNotas6.Text = AppContext.EtiquetasIni.tareasNotas5;
+                    tabNotas.Text = AppContext.AppContext.EtiquetasIni.tareasNotas;
+                    tabNotas2.Text = AppContext.AppContext.EtiquetasIni.tareasNotas1;
+                    tabNotas3.Text = AppContext.AppContext.EtiquetasIni.tareasNotas2;
+                    tabNotas4.Text = AppContext.AppContext.EtiquetasIni.tareasNotas3;
+                    tabNotas5.Text = AppContext.AppContext.EtiquetasIni.tareasNotas4;
+                    tabNotas6.Text = AppContext.AppContext.EtiquetasIni.tareasNotas5;
 
                     // The label of the other-participants tab changes only when a task label is
                     // configured.
-                    if (!string.IsNullOrEmpty(AppContext.EtiquetasIni.tareasIntervinientes))
-                        tabOtrosIntervinientes.Text = AppContext.EtiquetasIni.tareasIntervinientes;
+                    if (!string.IsNullOrEmpty(AppContext.AppContext.EtiquetasIni.tareasIntervinientes))
+                        tabOtrosIntervinientes.Text = AppContext.AppContext.EtiquetasIni.tareasIntervinientes;
 
                     break;
 
                 case ServicioOportunidades.TipoOportunidad.Pedido:
 
-                    tabNotas.Text = AppContext.EtiquetasIni.pedidosNotas;
-                    tabNotas2.Text = AppContext.EtiquetasIni.pedidosNotas1;
-                    tabNotas3.Text = AppContext.EtiquetasIni.pedidosNotas2;
-                    tabNotas4.Text = AppContext.EtiquetasIni.pedidosNotas3;
-                    tabNotas5.Text = AppContext.EtiquetasIni.pedidosNotas4;
-                    tabNotas6.Text = AppContext.EtiquetasIni.pedidosNotas5;
+                    tabNotas.Text = AppContext.AppContext.EtiquetasIni.pedidosNotas;
+                    tabNotas2.Text = AppContext.AppContext.EtiquetasIni.pedidosNotas1;
+                    tabNotas3.Text = AppContext.AppContext.EtiquetasIni.pedidosNotas2;
+                    tabNotas4.Text = AppContext.AppContext.EtiquetasIni.pedidosNotas3;
+                    tabNotas5.Text = AppContext.AppContext.EtiquetasIni.pedidosNotas4;
+                    tabNotas6.Text = AppContext.AppContext.EtiquetasIni.pedidosNotas5;
                     break;
 
                 case ServicioOportunidades.TipoOportunidad.Recobro:
 
-                    tabNotas.Text = AppContext.EtiquetasIni.recobrosNotas;
-                    tabNotas2.Text = AppContext.EtiquetasIni.recobrosNotas1;
-                    tabNotas3.Text = AppContext.EtiquetasIni.recobrosNotas2;
-                    tabNotas4.Text = AppContext.EtiquetasIni.recobrosNotas3;
-                    tabNotas5.Text = AppContext.EtiquetasIni.recobrosNotas4;
-                    tabNotas6.Text = AppContext.EtiquetasIni.recobrosNotas5;
+                    tabNotas.Text = AppContext.AppContext.EtiquetasIni.recobrosNotas;
+                    tabNotas2.Text = AppContext.AppContext.EtiquetasIni.recobrosNotas1;
+                    tabNotas3.Text = AppContext.AppContext.EtiquetasIni.recobrosNotas2;
+                    tabNotas4.Text = AppContext.AppContext.EtiquetasIni.recobrosNotas3;
+                    tabNotas5.Text = AppContext.AppContext.EtiquetasIni.recobrosNotas4;
+                    tabNotas6.Text = AppContext.AppContext.EtiquetasIni.recobrosNotas5;
                     break;
                 default:
                     // Any record type without labels stops the form here.

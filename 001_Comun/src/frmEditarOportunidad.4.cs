@@ -7,10 +7,7 @@ using System.Windows.Forms;
 
 using Comun.Auxiliar;
 using Comun.Clientes.Auxiliar;
-using Comun.Ficheros_y_Documentos;
-using Comun.Generales;
 using Comun.Oportunidades;
-using Comun.Oportunidades.Auxilares;
 using Comun.Oportunidades.Paneles;
 using Comun.Seleccion;
 
@@ -26,12 +23,8 @@ using Modelo.Plantillas;
 using Modelo.Servicios.ServicioOportunidades;
 using Modelo.Tuplas;
 
-using static Modelo.Factorias.Servicios;
-using Comun.Shortcuts;
-using Comun.Contabilidad;
 using DevExpress.Pdf;
 
-using Application.EventosAppCliente.CachingEventos.EventosMemoria;
 
 using System.Threading.Tasks;
 using DevExpress.XtraRichEdit;
@@ -40,6 +33,7 @@ using TipoOportunidad = Modelo.Servicios.ServicioOportunidades.ServicioOportunid
 
 namespace Comun
 {
+    using static Modelo.Factorias.Servicios;
     public partial class frmEditarOportunidad : MNMultipleForm
     {
         #region Métodos

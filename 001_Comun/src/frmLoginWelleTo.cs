@@ -5,7 +5,6 @@ using Controles;
 using Comun.Auxiliar;
 using Comun.AppContext;
 using Cargando;
-using static Modelo.Factorias.Servicios;
 using System.ComponentModel;
 using System.Drawing;
 using Modelo.Logs;
@@ -19,6 +18,7 @@ using Modelo.Contabilidad.Utilidades;
 
 namespace Comun
 {
+    using static Modelo.Factorias.Servicios;
 
     /// <summary>
     /// Muestra el formulario de login de WelleTo

@@ -13,7 +13,6 @@ using Modelo;
 using Modelo.Auxiliar;
 using Modelo.Entidades;
 using Modelo.Factorias.Otros;
-using static Modelo.Factorias.Servicios;
 using Modelo.Servicios.ServicioOportunidades;
 using Modelo.Servicios.ServicioPredefinidos;
 using static Modelo.Servicios.ServicioOportunidades.ServicioOportunidades;
@@ -26,6 +25,7 @@ using System.Windows.Forms;
 
 namespace Comun
 {
+    using static Modelo.Factorias.Servicios;
     public partial class frmSeleccionItemPredefinido : LorreVik
     {
 

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Data;
 using System.Drawing;
 using System.ComponentModel;
-using static Modelo.Factorias.Servicios;
 using Modelo.Entidades;
 using Comun.AppContext;
 using Comun.Clientes.Formularios;
@@ -28,6 +27,7 @@ using Modelo.DAOs.ComunDao;
 using System.Web;
 
 namespace Comun {
+    using static Modelo.Factorias.Servicios;
     public partial class frmSeleccionarComboValores : LorreVik {
         public const string EXP_PACIENTES = "exppacientes" ;
         public const string EXP_ALUMNOS = "expalumnos" ;

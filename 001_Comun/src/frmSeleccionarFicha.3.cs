@@ -5,7 +5,6 @@ using Modelo.BaseDatos;
 using Modelo.Clases.Entidades;
 using Modelo.Clases.Filtros;
 using Modelo.Conversores;
-using static Modelo.Factorias.Servicios;
 using Modelo.MenuUsuarios;
 using Modelo.Servicios;
 using Modelo.Servicios.ServicioClientes;
@@ -26,6 +25,7 @@ using UIAutomation = System.Windows.Automation;
 
 namespace Comun
 {
+    using static Modelo.Factorias.Servicios;
     public partial class frmSeleccionarFicha : Controles.IxraLix.MNMainForm, Comun.Auxiliar.IRefrescable
     {
 

@@ -20,7 +20,6 @@ using Modelo.Configuracion;
 using Modelo.Enums;
 using Modelo.Servicios.Gestion;
 using Modelo.Servicios.BaseDatos;
-using static Modelo.Factorias.Servicios;
 using Modelo.Servicios.EnvioCorreo;
 using Comun.Correo;
 using Modelo.Listados;
@@ -76,6 +75,7 @@ using Modelo.Servicios.Auxiliares;
 
 namespace Comun
 {
+    using static Modelo.Factorias.Servicios;
     public partial class frmSeleccionarFicha : Controles.IxraLix.MNMainForm, Comun.Auxiliar.IRefrescable
     {
         public void CargarFiltroRapidoExp()

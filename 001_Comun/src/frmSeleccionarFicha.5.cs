@@ -24,7 +24,6 @@ using Modelo.Factorias.Consultas;
 using Modelo.Consultas.Expedientes;
 using Modelo.Factorias;
 using Comun.Clientes.ValoresAuxiliar;
-using static Modelo.Factorias.Servicios;
 using Modelo.Comun;
 using Comun.Auxiliar.CaptacionMasiva;
 using Controles.IxraLix.Extensiones;
@@ -35,6 +34,7 @@ using Comun.Expedientes.Presupuesto.Formularios;
 using static Modelo.Servicios.ServicioClientes.ServicioClientes;
 namespace Comun
 {
+    using static Modelo.Factorias.Servicios;
     public partial class frmSeleccionarFicha : MNMainForm, IRefrescable
     {
         #region Eventos específicos de la ventana

@@ -7,10 +7,10 @@ using System.Drawing;
 using System.Text.RegularExpressions;
 using Modelo.Entidades;
 using Modelo.Factorias;
-using static Modelo.Factorias.Servicios;
 
 namespace Comun
 {
+    using static Modelo.Factorias.Servicios;
     public partial class pnlColores : Controles.IxraLix.MNUserControl
     {
         public string Tabla;

@@ -14,7 +14,6 @@ using DevExpress.XtraEditors.Repository;
 using Modelo.Configuracion;
 using Modelo.Conversores;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.Gestor;
 using Modelo.Servicios.ServicioComun;
 using Modelo.Utilidades;
@@ -23,6 +22,7 @@ using static Modelo.Servicios.ServicioComun.ServicioComun;
 
 namespace Comun
 {
+    using static Modelo.Factorias.Servicios;
     public partial class pnlFiltro : MNUserControl
     {
         #region Constantes

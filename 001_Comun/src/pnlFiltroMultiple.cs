@@ -11,11 +11,11 @@ using Modelo.Servicios.ServicioComun;
 using Modelo.Conversores;
 using Modelo.Gestor.DataTableCustom;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.Configuracion;
 
 namespace Comun
 {
+    using static Modelo.Factorias.Servicios;
     public partial class pnlFiltroMultiple : MNUserControl
     {
         private const string REGISTRO_NUMFILTROS = "NumeroFiltros";

@@ -139,7 +139,7 @@ namespace DevExpress.XtraReports.UI
 
     public class XRLine : XRControl
     {
-        public int LineWidth { get; set; } = 1;
+        public float LineWidth { get; set; } = 1;
         public System.Drawing.Drawing2D.DashStyle LineStyle { get; set; }
     }
 

@@ -6,7 +6,6 @@ using Modelo;
 using Modelo.Auxiliar;
 using Modelo.Configuracion;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.Servicios.ServicioPropiedadesAdjun;
 using System;
 using System.Collections.Generic;
@@ -16,6 +15,7 @@ using tablaOrigenAdjun = Modelo.Servicios.ServicioPropiedadesAdjun.ServicioPropi
 
 namespace Comun.Adjuntos
 {
+    using static Modelo.Factorias.Servicios;
     public class AdjuntosAuxiliar
     {
         #region Iconos

@@ -3,7 +3,6 @@ using Comun.Documentacion;
 using Microsoft.Graph;
 using Modelo;
 using Modelo.Configuracion;
-using static Modelo.Factorias.Servicios;
 using Modelo.MicrosoftGraph;
 using Modelo.MicrosoftGraph.Context;
 using Modelo.MicrosoftGraph.Drive;
@@ -18,6 +17,7 @@ using System.Linq;
 
 namespace Comun.Adjuntos
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Finds files under a folder, local or in the cloud drive when ApiOneDrive is set, whose path
     /// relative to _rutaBase is not yet in the table's nombrecarta column, and hands them to

@@ -3,7 +3,6 @@ using Comun.Auxiliar;
 using Comun.PathMN;
 using Modelo.Configuracion;
 using Modelo.Entidades.Generic.UsuX;
-using static Modelo.Factorias.Servicios;
 
 using System;
 using System.ComponentModel;
@@ -14,6 +13,7 @@ using System.Linq;
 using System.Windows.Forms;
 
 namespace Comun.Adjuntos {
+    using static Modelo.Factorias.Servicios;
     public class frmEditarDirectorioFicha : Controles.IxraLix.LorreVik {
         private string instancia => AppContext.AppContext.instancia;
         private int numEmpresa => AppContext.AppContext.numEmpresa;

@@ -1,7 +1,6 @@
 using Controles.IxraLix;
 using Modelo.Entidades;
 using Modelo.Entidades.Adjuntos.Carpetas;
-using static Modelo.Factorias.Servicios;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -10,6 +9,7 @@ using TipoCarpeta = Modelo.Servicios.ServicioCarpetasDoc.servicioCarpetasDoc.Tip
 
 namespace Comun.Adjuntos
 {
+	using static Modelo.Factorias.Servicios;
 	public class frmSeleccionarCarpeta : LorreVik
 	{
 		#region Propiedades

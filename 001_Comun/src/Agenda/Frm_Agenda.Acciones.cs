@@ -5,9 +5,6 @@ using Comun;
 using Comun.Auxiliar;
 using Comun.AppContext;
 using Comun.Agenda;
-using Comun.Agenda.Exchange;
-using Comun.Agenda.Google;
-using Comun.Controles;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraScheduler;
@@ -16,12 +13,9 @@ using Modelo;
 using Modelo.Agenda.Auxiliar;
 using Modelo.Conversores;
 using Modelo.Entidades;
-using Modelo.Expediente;
-using static Modelo.Factorias.Servicios;
 using Modelo.Servicios;
 using Modelo.Servicios.ServicioClientes;
 using Modelo.Servicios.ServicioHistorial;
-using Modelo.Servicios.ServiciosDatosExtra;
 using Modelo.Seguridad;
 using Modelo.Configuracion;
 using Modelo.Contexto;
@@ -30,6 +24,7 @@ using LumiSoft.Net.IMAP.Client;
 
 namespace Comun.Agenda
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Se encarga de las acciones relacionadas con los contextuales en la agenda y la creación
     /// de nuevas actuaciones.

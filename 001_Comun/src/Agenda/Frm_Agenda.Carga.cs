@@ -4,14 +4,12 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using Comun.AppContext;
-using Comun.Agenda.Google;
 using DevExpress.Utils;
 using DevExpress.XtraScheduler;
 using DevExpress.XtraScheduler.Drawing;
 using Modelo;
 using Modelo.Configuracion;
 using Modelo.Conversores;
-using static Modelo.Factorias.Servicios;
 using Modelo.Entidades;
 using Modelo.Seguridad;
 using Modelo.Servicios.ServicioHistorial;
@@ -23,6 +21,7 @@ using Comun.Auxiliar;
 
 namespace Comun.Agenda
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Se encarga de la carga y el refresco de la agenda.
     /// </summary>

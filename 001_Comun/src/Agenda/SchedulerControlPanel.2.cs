@@ -1,31 +1,6 @@
 using Comun.AppContext;
 using Comun.Auxiliar;
-using Comun.DialogosFacultades;
-using Comun.AsistenteBuscadores;
-using Comun.CorreoWrapper;
-using Comun.CtrlTablaSimple;
-using Comun.Documentos;
-using Comun.Estadisticas;
-using Comun.EventosColector;
-using Comun.Eventos;
-using Comun.Eventos.Financiero;
-using Comun.Eventos.tablas;
-using Comun.EventosConsulta;
-using Comun.Eventos.Juridico;
-using Comun.Global;
-using Comun.InformesDLL;
-using Comun.ModulosAuxiliares;
-using Comun.ModulosAuxiliares.TransferenciaDatosEntreExpedientes;
-using Comun.ModulosAuxiliares.Firmas;
-using Comun.ModulosAuxiliares.Formularios;
-using Comun.MotorLink;
-using Comun.Productos;
-using Comun.Remesas;
 using Comun.Seguridad;
-using Comun.Threading;
-using Comun.Argumentarios;
-using Comun.Florentis;
-using Comun.SistemaArchivos;
 
 using DevExpress.XtraLayout;
 using DevExpress.XtraEditors;
@@ -45,40 +20,12 @@ using LumiSoft.Net.MIME;
 using Newtonsoft.Json;
 
 using Modelo;
-using Modelo.Auxiliares;
 using Modelo.Clases;
-using Modelo.Comparadores;
 using Modelo.Conversores;
 using Modelo.Entidades;
-using Modelo.Entidades.Auxiliares;
-using Modelo.Entidades.Nominas;
 using Modelo.Factorias;
-using Modelo.Factorias.Objetos;
-using static Modelo.Factorias.Servicios;
-using Modelo.Filtros;
-using Modelo.Firmantes.DialogsFirmantes;
-using Modelo.Logica;
-using Modelo.MessengerHelper;
-using Modelo.MessengerHelper.Clase;
-using Modelo.Metodos;
-using Modelo.Repository;
 using Modelo.Servicios;
-using Modelo.Tablas;
-using Modelo.Tablas.Contabilidad;
-using Modelo.Tablas.Detalle;
-using Modelo.Tablas.Idiomas;
-using Modelo.Tablas.Logistica;
-using Modelo.Tablas.Nominas;
-using Modelo.Tablas.Picklist;
-using Modelo.Tablas.Reminders;
-using Modelo.Tablas.Remesas;
-using Modelo.Tablas.Siralab;
-using Modelo.Tablas.Maestros;
-using Modelo.VisualTextUsuarioModel;
-using Modelo.Clases.Financiero;
-using Modelo.SchedulerExtensions;
 using Modelo.Factorias.Servicios.Tablas;
-using Modelo.Entidades.Nominas.AuxiliarTooltipNominas;
 using Modelo.Configuracion;
 
 using Newtonsoft.Json.Linq;
@@ -88,24 +35,21 @@ using System.Data.OleDb;
 using System.Data.SqlClient;
 using System.Drawing;
 using System.Windows.Forms;
-using Comun.Florentis.Helper;
-using Comun.ModulosAuxiliares.AutocompleteTextBox;
 using Microsoft.Office.Interop.Excel;
 using QRCoder;
 using DevExpress.Utils;
 using System.Web.UI.WebControls;
-using Comun.Extensiones;
 using Button = System.Windows.Forms.Button;
 using CheckBox = System.Windows.Forms.CheckBox;
 using TextBox = System.Windows.Forms.TextBox;
 
 using Comun.Acciones_Rápidas;
 
-using Comun.Plantillas;
 
 
 namespace Comun.Agenda
 {
+    using static Modelo.Factorias.Servicios;
     public partial class SchedulerControlPanel : UserControl
     {
         #region Métodos Privados

@@ -3,47 +3,27 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using MireVio;
 using Modelo.Contexto;
 using Modelo.Conversores;
 using Comun.AppContext;
 using Comun.Auxiliar;
 using System.Drawing;
-using Comun.Agenda.Auxiliar;
 using Comun.Agenda.Forms;
-using Comun.Anamnesis;
-using Comun.Auxiliar.Fichero;
 using Comun.Clientes;
-using Comun.Contabilidad;
 using Comun.Depuracion;
-using Comun.Depuracion.Auxiliar;
-using Comun.Depuracion.FactoriaCambioBloque;
+using static Comun.Depuracion.FactoriaCambioBloque;
 using Comun.DocManager;
 using Comun.Expedientes;
 using Comun.Facturas;
 using Comun.Historial;
-using Comun.Historial.ControlProceso;
-using Comun.IWshRuntimeLibrary;
-using Comun.Marketing;
-using Comun.ModelosWord;
 using Comun.Odontograma;
 using Comun.Odontograma.Auxiliar;
-using Comun.Odontograma.Odonto;
-using Comun.Odontograma.Odonto.Forms;
-using Comun.Odontograma.Odonto.LineaTiempo;
 using Comun.Oportunidades;
-using Comun.Pedidos;
-using Comun.PlanTratamiento;
-using Comun.Radiografias;
-using Comun.Radiografias.Auxiliar;
-using Comun.Radiografias.Widgets;
 using Microsoft.AspNet.SignalR.Client;
 using Modelo;
 using Modelo.Clases;
 using Modelo.Entidades;
-using Modelo.EntregaDocumentacion;
 using Modelo.Factorias;
-using Modelo.Factorias.Variables;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraRichEdit.Commands;
@@ -55,10 +35,10 @@ using Rectangle = System.Drawing.Rectangle;
 using Comun.Clientes.Auxiliar;
 using DevExpress.XtraBars;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using static Modelo.Factorias.Servicios;
 
 namespace Comun.Agenda
 {
+    using static Modelo.Factorias.Servicios;
     public partial class SchedulerControlPanel : UserControl
     {
         #region Eventos

@@ -3,45 +3,27 @@ using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using DevExpress.XtraScheduler;
-using static Modelo.Factorias.Servicios;
-using Modelo.Servicios.ServicioSegCalendar;
 using Modelo.Conversores;
-using Modelo.Entidades.Calendar;
 using Modelo.Factorias.Servicios.Calendar;
 using Modelo.Gestor;
 using System.Linq;
-using Modelo.Entidades.Archivo;
 using DevExpress.XtraScheduler.Services;
-using Controles.ModuloBusqueda;
-using Modelo.ClasesTransporteDatos;
 using Modelo.Configuracion;
 using Comun.Correo;
 using Comun.AppContext;
 using Modelo.Entidades;
-using Modelo.Entidades.Facturacion;
-using Comun.Agenda.VentanasModales;
-using Comun.Contabilidad;
 using System.ComponentModel.Design;
 using System.Text.RegularExpressions;
-using Modelo.ClasesTransporteDatos.Presupuesto;
 using Controles.IxraLix;
-using Comun.Formulario;
-using Modelo.ClasesTransporteDatos.Calendar;
-using Comun.Palantir;
 using DevExpress.XtraGrid;
 using DevExpress.XtraPrinting;
 using static Modelo.Configuracion.Constantes;
-using Comun.Mediacion;
-using Comun.Agenda.PaneInformativo;
 using Comun.Informes;
-using Modelo.ClasesTransporteDatos.Correo;
-using Comun.Correo.Notificaciones;
-using Modelo.ClasesTransporteDatos.Plantillas;
-using Modelo.Servicios.Plantillas;
 using static Modelo.Servicios.ServicioClientes.ServicioClientes;
 
 namespace Comun.Agenda
 {
+    using static Modelo.Factorias.Servicios;
     public partial class SchedulerControlPanel : UserControl
     {
         /**

@@ -4,45 +4,25 @@ using System.Windows.Forms;
 using DevExpress.XtraScheduler;
 using DevExpress.XtraScheduler.Drawing;
 using System.Collections.Generic;
-using Modelo.CitaCliente;
 using Comun.AppContext;
-using Modelo.Servicios.ServicioClienteHistoriaClinica;
-using Comun.Clientes.FichaCliente;
-using Comun.CommonControls;
 using Controles.IxraLix;
 using Comun.Expedientes;
 
 using static Modelo.Servicios.ServicioClientesPocket.ServicioClientesPocket;
-using Comun.Utilidades;
 using DevExpress.XtraPrinting;
 using System.Linq;
-using Comun.Desarrollo;
 using Modelo.Configuracion;
 using Modelo.Entidades;
-using Modelo.CitaClienteCloud;
-using Modelo.Servicios.ServicioCliClaseOnline;
-using Modelo.Servicios.ServicioKV;
-using Modelo.Copias;
 using Modelo.Conversores;
-using Modelo.Servicios.ServicioProductoIndividualCloud;
-using Modelo.Servicios.ServicioCloud;
 using System.Data;
-using Comun.Comunicaciones;
-using Modelo.CitaClienteCloud.Convertidores;
 using Microsoft.AspNet.SignalR.Client.Http;
 using Microsoft.Graph;
 using Modelo.Utilidades;
 using Modelo.Servicios.ServicioEstadosCita;
 using static Modelo.Servicios.ServicioEstadosCita.ServicioEstadosCita;
 using System.Security.Cryptography.X509Certificates;
-using Modelo.Servicios.ServicioCitas;
-using Modelo.Servicios.ServicioWebPublicacion;
 using ModeloCloudClienteServidor.Controllers.Clase;
-using Modelo.Servicios.ServicioTareas;
-using Modelo.Cloud.ServicioCliClaseOnline.ConverterCliClaseOnline;
-using Modelo.Servicios.ServicioCloud.FormaPagoCloud;
 using Comun.Acciones_Rápidas;
-using Comun.Managers;
 
 namespace Comun.Agenda
 {

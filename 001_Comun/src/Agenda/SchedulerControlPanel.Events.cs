@@ -14,16 +14,13 @@ namespace Comun.Agenda
     using Modelo.Conversores;
     using Modelo.Entidades;
     using Modelo.Servicios.ServicioEstadosCita;
-    using Modelo.Servicios.ServicioTrabajadoresAgenda;
     using Comun.AppContext;
     using Forms;
     using Auxiliar;
     using Comun;
-    using Modelo.Servicios.ServicioTratamiento;
     using Modelo;
     using Modelo.Factorias;
-    using Modelo.Factorias.Repositorios;
-    using Modelo.Factorias.Servicios;
+    using static Modelo.Factorias.Servicios;
     #endregion
 
     public partial class SchedulerControlPanel

@@ -11,52 +11,30 @@ using DevExpress.XtraEditors.Controls;
 using Comun.AppContext;
 using Modelo.Contexto;
 using Modelo.Entidades;
-using Modelo.Configuracion.Visualizacion;
-using Modelo.Factorias.RestApi;
+using static Modelo.Configuracion.Visualizacion;
 using Modelo.Servicios.ServicioPerso;
-using Modelo.Servicios.ServicioUsuconf;
-using Modelo.ServicioAplicacion;
 using Modelo.Servicios.ServicioClientes;
-using Modelo.ServicioAcceso;
 using Controles;
 using Controles.IxraLix;
-using Modelo.Consultas;
 using Modelo.Servicios.ServicioExpedientes;
 using Modelo.Servicios.ServicioEstadosCita;
-using static Modelo.Factorias.Servicios;
 using Modelo.Configuracion;
 using Modelo.Gestor;
-using Modelo.Servicios.ServicioOanEstiposotros;
-using Modelo.Servicios.ServicioFiltrosManuales;
-using Modelo.Utilidades.TratarFicheros;
 using Modelo.Notas;
 using Modelo.Conversores;
-using Modelo.ServicioJuridico;
-using Comun.LibroFActuras;
 using PlantillasPDF.Servicios;
 using Comun.Historial;
-using Modelo.Contexto.Entornos;
 using RestSharp;
 using ModeloCloudClienteServidor.Entidad_Intercambio.Oportunidades;
-using Modelo.UClases.Servicios.Caching;
 using Comun.Expedientes;
 using Comun.Expedientes.Pestañas;
 using Comun.Clientes.Pestañas;
 using Comun.Clientes;
 using Comun.LOPD;
-using Modelo.Fuentes.ExclusividadInferior;
-using Modelo.Utilidades.Recursos;
 using Modelo.LOPD;
-using Comun.Documentos;
-using Modelo.Aplicaciones.DisplayConfig;
 using Modelo.Facturacion;
-using Modelo.UControles.Helpers;
 using System.ComponentModel;
 using static Modelo.Servicios.ServicioDocumentos.ServicioDocumentos;
-using Modelo.UControles.Helpers.FechaEntrada;
-using Comun.Vistas;
-using Modelo.Globales;
-using Modelo.Utilidades.Ventanas;
 using Modelo.Agenda.Auxiliar;
 using Modelo.Factorias.Servicios.WPF;
 using Modelo.Factorias.Servicios.ServicioGmail.MensajesGoogle;
@@ -64,6 +42,7 @@ using static Comun.Vistas.Unificar.frmUnificarEntidades;
 
 namespace Comun.Agenda
 {
+    using static Modelo.Factorias.Servicios;
     public partial class frmAgenda : MNMainForm
     {
         private void CrearActualizarGestorPestaña(ModulosControl modulo, Modelo.Configuracion.Visualizacion.TipoGestorPestaña tipoGestorPes, int entidad, string tipoEntidadName)

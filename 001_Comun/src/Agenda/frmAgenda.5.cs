@@ -1,12 +1,8 @@
 using Color = System.Drawing.Color;
 using Comun;
 using Comun.AppContext;
-using Comun.APIs.CitasOnline.ProcesoCrearCita;
 using Comun.Historial;
 using Comun.LOPD;
-using Controles.Auxiliares;
-using Controles.Formularios;
-using Controles.Formularios.Auxiliares;
 using Controles.IxraLix;
 using DevExpress.XtraScheduler;
 using DevExpress.XtraEditors.Controls;
@@ -14,15 +10,8 @@ using DevExpress.XtraEditors.ViewInfo;
 using LumiSoft.Net.MIME;
 using Modelo;
 using Modelo.DAOs;
-using Modelo.DAOs.Interfaces;
 using Modelo.Entidades;
-using Modelo.Entidades.alertas;
-using Modelo.Entidades.consulta;
-using Modelo.Entidades.empleado;
-using Modelo.Entidades.institucion;
-using Modelo.Entidades.pyp.tintoli;
-using Modelo.Entidades.trabajo;
-using Modelo.Entidades.trabajo.DTOs;
+using static Modelo.Entidades.consulta;
 using Modelo.Entidades.Plantillas;
 using Modelo.Factorias.DAOs;
 using Modelo.Gestor;
@@ -37,24 +26,16 @@ using System.Linq;
 using Comun.Correo.Forms;
 using Comun.Correo.Forms.RPA;
 using Comun.PlantillasWord.Auxiliar;
-using Modelo.Correo.AuxiliarCorreo;
+using static Modelo.Correo.AuxiliarCorreo;
 using Excel = Microsoft.Office.Interop.Excel;
 using System.Windows.Forms;
 using Modelo.DAOs.GestorConsultasDao;
-using Modelo.DAOs.GestorConsultasDao.Interfaces;
-using Modelo.Servicios.Presupuestoaceptado;
-using Controles.Formularios.Auxiliares.Menu;
-using Comun.MNDocsEntCurr.Forms;
 using Comun.Agenda.Forms;
-using Comun.Agenda.Controladores;
-using Comun.Agenda.Controladores.Pestañas;
-using static Modelo.Factorias.Servicios;
 using Modelo.Correo;
-using Comun.Agenda.Forms.PresupuestoAceptado;
-using Comun.Controles.MNStyle;
 
 namespace Comun.Agenda
 {
+    using static Modelo.Factorias.Servicios;
     public partial class frmAgenda : MNMainForm
     {
 

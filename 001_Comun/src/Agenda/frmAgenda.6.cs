@@ -1,17 +1,9 @@
 using Comun.AppContext;
 using Comun.Auxiliar;
-using Comun.CalendariosCiudadanos;
-using Comun.DispensacionMedicacion;
-using Comun.HistoriaClinica.Forms;
 using Comun.Historial;
-using Comun.Integraciones.Zoom;
-using Comun.Odonto.Modulos;
 using Comun.Odontograma.Auxiliar;
-using Comun.Odontograma.Forms;
 using Comun.OpcionesRaton;
 using Comun.PlantillasWord.Auxiliar;
-using Comun.PrevioCobroTarjeta.Auxiliar;
-using Comun.RegistroActuaciones;
 using Comun.Seguridad;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors.Controls;
@@ -24,14 +16,8 @@ using Modelo.Configuracion;
 using Modelo.Contexto;
 using Modelo.DAOs;
 using Modelo.Entidades;
-using Modelo.Enumerados;
-using static Modelo.Factorias.Servicios;
-using Modelo.Filtros;
 using Modelo.Logs;
-using Modelo.Servicios.HCM.Calendario;
-using Modelo.Servicios.HCM.Tratamiento;
 using Modelo.Servicios.ServicioClientes;
-using Modelo.Servicios.ServicioClientes.Presupuestos;
 using Modelo.Utilidades;
 using Newtonsoft.Json;
 using System;
@@ -44,6 +30,7 @@ using static Modelo.Factorias.Servicios.ServicioComun;
 
 namespace Comun.Agenda
 {
+    using static Modelo.Factorias.Servicios;
     public partial class frmAgenda : Controles.IxraLix.MNMainForm
     {
         #region Eventos

@@ -9,40 +9,27 @@ using Comun.OpcionesRaton;
 using Controles.IxraLix;
 using Comun.AppContext;
 using DevExpress.XtraScheduler;
-using Modelo.Configuracion.Visualizacion;
+using static Modelo.Configuracion.Visualizacion;
 using Modelo.Entidades;
 using Modelo;
 using Modelo.Servicios;
-using MetodosExtension;
-using Comun.CuadernoEntrada;
-using Comun.Agenda.Paneles;
 using System.Threading;
 using DevExpress.XtraCharts;
 using DevExpress.Utils.Extensions;
-using static Modelo.Factorias.Servicios;
-using Comun.Apis;
 using DevExpress.XtraEditors.Controls;
-using Comun.GestionConsentimiento;
 using Modelo.Factorias;
-using Comun.Administracion.Agenda.Estados;
 using Modelo.Servicios.ServicioEstadosCita;
 using DevExpress.Data.Filtering;
 using DevExpress.XtraTab;
 using Comun.Clientes.Pestañas;
 using Comun.Expedientes.Pestañas;
-using Modelo.Ficheros;
-using Modelo.Graficos.GraficaRapida;
 using Modelo.Agenda.Auxiliar;
 using QRCoder.Extensions;
-using Modelo.Email;
-using Comun.Gestiones;
-using Comun.Administracion.Empresa;
-using Comun.Administracion.Configuracion.ParametrosGenerales;
 using DevExpress.XtraPrinting.HtmlExport;
-using Modelo.Control_ACL;
 
 namespace Comun.Agenda
 {
+    using static Modelo.Factorias.Servicios;
     public partial class frmAgenda : MNMainForm
     {
         #region Propiedades        

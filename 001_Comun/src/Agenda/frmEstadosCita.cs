@@ -1,8 +1,5 @@
-using Comun.Enums;
-using Comun.Grid;
 using Controles.Grid;
 using Controles.IxraLix;
-using static Modelo.Factorias.Servicios;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -11,6 +8,7 @@ using System.Windows.Forms;
 
 namespace Comun.Agenda
 {
+    using static Modelo.Factorias.Servicios;
     public class frmEstadosCita : LorreVik
     {
         /// <summary>

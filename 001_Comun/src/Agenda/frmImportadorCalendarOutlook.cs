@@ -9,14 +9,14 @@ using Comun.AppContext;
 using Controles;
 using Microsoft.VisualBasic.FileIO;
 using Modelo;
-using Modelo.Configuracion.Visualizacion;
+using static Modelo.Configuracion.Visualizacion;
 using Modelo.Entidades;
 using Modelo.Factorias;
-using static Modelo.Factorias.Servicios;
 using Modelo.Logs;
 
 namespace Comun.Agenda
 {
+    using static Modelo.Factorias.Servicios;
     public class frmImportadorCalendarOutlook : Form
     {
         private MNCampo cmbUsuarios;

@@ -2,8 +2,6 @@ using Comun.Agenda.Forms;
 using Controles.IxraLix;
 using Google.Apis.Calendar.v3;
 using Google.Apis.Calendar.v3.Data;
-using Modelo.Enums;
-using static Modelo.Factorias.Servicios;
 using Modelo.GoogleApi;
 using System;
 using System.Collections.Generic;
@@ -18,6 +16,7 @@ using Modelo.ProgramadorTareas;
 
 namespace Comun.Agenda
 {
+    using static Modelo.Factorias.Servicios;
     public class pnlConfigGoogleCalendar : UserControl, ICambioValorNotificable, IActuNotificable
     {
         #region Variables Globales

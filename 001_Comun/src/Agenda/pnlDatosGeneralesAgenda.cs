@@ -20,7 +20,6 @@ using System.Linq;
 using System.Management.Instrumentation;
 using System.Reflection;
 using System.Windows.Forms;
-using static Modelo.Factorias.Servicios;
 using static Modelo.Servicios.ServicioClientes.ServicioClientes;
 using static Modelo.Servicios.ServicioEstadosCita.ServicioEstadosCita;
 using static Modelo.Configuracion.Visualizacion;
@@ -29,6 +28,7 @@ using static Modelo.Configuracion.Visualizacion.VisualizacionFichaExp;
 
 namespace Comun.Agenda
 {
+    using static Modelo.Factorias.Servicios;
     public partial class pnlDatosGeneralesAgenda : UserControl
     {
         const int NUM_COLUMNAS_DEFECTO = 3;

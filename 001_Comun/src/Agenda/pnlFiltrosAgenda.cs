@@ -1,6 +1,5 @@
 using Comun.AppContext;
 using Controles.Auxiliar;
-using static Modelo.Factorias.Servicios;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -9,6 +8,7 @@ using System.Windows.Forms;
 
 namespace Comun.Agenda
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Panel de los filtros de la agenda.
     /// </summary>

@@ -6,7 +6,6 @@ using Comun.Auxiliar;
 using Modelo.Configuracion;
 using Modelo.Entidades;
 using Comun.Agenda.Forms;
-using static Modelo.Factorias.Servicios;
 using Modelo.ProgramadorTareas;
 using static Modelo.ProgramadorTareas.SincronizacionAutomatica;
 using Comun.Expedientes;
@@ -14,6 +13,7 @@ using Comun.AppContext;
 
 namespace Comun.Agenda
 {
+    using static Modelo.Factorias.Servicios;
     public partial class pnlGeneralGoogleCalendar : UserControl, ICambioValorNotificable, IActuNotificable
     {
         #region Notificaciones

@@ -9,11 +9,11 @@ using Controles.IxraLix;
 using DevExpress.XtraScheduler;
 using Modelo.Contexto;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using TipoTablaEstados = Modelo.Servicios.ServicioEstadosCita.ServicioEstadosCita.TipoTablaEstados;
 
 namespace Comun.Agenda
 {
+    using static Modelo.Factorias.Servicios;
     public partial class SchedulerControlPanel : UserControl
     {
         /// <summary>

@@ -9,7 +9,6 @@ using Modelo.Auxiliares;
 using Modelo.Conversores;
 using Modelo.Entidades;
 using Modelo.Entidades.Aranceles;
-using static Modelo.Factorias.Servicios;
 using Comun.Aranceles.Auxiliar;
 using Comun.AppContext;
 using Comun.Auxiliar;
@@ -18,6 +17,7 @@ using Modelo.Entidades.Auxiliares.Aranceles;
 
 namespace Comun.Aranceles
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Muestra un formulario para introducir datos y calcula un importe según arancel.
     /// </summary>

@@ -5,7 +5,6 @@ using Modelo.Configuracion.Visualizacion;
 using Modelo.Contexto;
 using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.Gestor;
 using System;
 using System.Collections.Generic;
@@ -18,6 +17,7 @@ using static Comun.AppContext.AppContext;
 
 namespace Comun.Articulos
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Dialog for one unit detail of a stock movement. It edits the passed lote in place or builds
     /// a new one. It then either persists it or, when crearEnBD is false, queues new ones in

@@ -13,10 +13,10 @@ using Comun.Articulos.Paneles;
 using Comun.Expedientes.Pestañas;
 using Controles.Auxiliar.Extensiones;
 using XtraTabWithButtons;
-using static Modelo.Factorias.Servicios;
 
 namespace Comun.Articulos
 {
+    using static Modelo.Factorias.Servicios;
     partial class frmEditarArticulo
     {
         /// <summary>

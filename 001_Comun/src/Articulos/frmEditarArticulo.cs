@@ -19,7 +19,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.Factorias.Datos.Entidades;
 using Modelo.Diccionario.Campos;
 using Controles.Auxiliar.Grid;
@@ -30,6 +29,7 @@ using MNMultipleForm = Comun.Clientes.Auxiliar.MNMultipleForm;
 
 namespace Comun.Articulos
 {
+    using static Modelo.Factorias.Servicios;
     public partial class frmEditarArticulo : MNMultipleForm, Auxiliar.IRefrescable
     {
         /// <summary>

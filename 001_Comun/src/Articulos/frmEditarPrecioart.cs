@@ -3,7 +3,6 @@ using Modelo.Configuracion.SerializacionDeserializacion;
 using Modelo.Conversores;
 using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -12,6 +11,7 @@ using Comun.Auxiliar;
 
 namespace Comun.Articulos
 {
+    using static Modelo.Factorias.Servicios;
     public partial class frmEditarPrecioart : LorreVik
     {
         Modelo.Contexto.ContextoUsu contexto;

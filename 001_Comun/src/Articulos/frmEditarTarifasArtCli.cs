@@ -12,11 +12,11 @@ using Modelo.Pantalla;
 using Modelo.Places;
 using Modelo.TablasEstaticas;
 using Modelo.Contexto;
-using static Modelo.Factorias.Servicios;
 using Comun.Globalization;
 
 namespace Comun.Articulos
 {
+    using static Modelo.Factorias.Servicios;
     public partial class frmEditarTarifasartcli : Controles.IxraLix.LorreVik
     {
         private ContextoUsu contexto;

@@ -1,11 +1,9 @@
 using Comun.Auxiliar;
 using Comun;
 using Comun.Asistencia;
-using Controles.Auxiliares;
 using Modelo;
 using Modelo.Contexto;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using PlantillasPDF;
 using System;
 using System.Collections.Generic;
@@ -17,6 +15,7 @@ using System.Windows.Forms;
 
 namespace Comun.Asistencia
 {
+    using static Modelo.Factorias.Servicios;
     public class frmCobrarClase : Controles.IxraLix.LorreVik
     {
         private string instancia { get { return contexto.instancia; } }

@@ -1,5 +1,4 @@
 using DevExpress.XtraReports.UI;
-using GestorConsultas.Auxiliar;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -10,11 +9,8 @@ using Modelo.Entidades;
 using System.Linq;
 using System.Drawing.Imaging;
 using Comun.AppContext;
-using Comun.Documentos;
 using DevExpress.XtraReports.Parameters;
-using Comun.Cloud;
 using Modelo.Configuracion;
-using Comun.Documentos.Auxiliar.Target;
 using DevExpress.Utils;
 using DevExpress.XtraPrinting;
 using Modelo.Auxiliar;

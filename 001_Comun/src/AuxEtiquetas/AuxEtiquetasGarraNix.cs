@@ -1,7 +1,6 @@
 using Controles.Grid;
 using Controles.IxraLix;
 using Modelo.Conversores;
-using static Modelo.Factorias.Servicios;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -9,6 +8,7 @@ using System.Windows.Forms;
 
 namespace Comun.AuxEtiquetas
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Replaces grid column headers with labels saved per company and lets the user rename a header
     /// by double-clicking it.

@@ -10,7 +10,6 @@ using Comun.Historial;
 using Modelo.Entidades;
 using Modelo.Entidades.auxiliares;
 using Modelo.Factorias.Maestros;
-using static Modelo.Factorias.Servicios;
 using Modelo.Servicios;
 using Modelo.Servicios.ServicioBusquedas;
 using Modelo.Servicios.ServicioClientes;
@@ -26,6 +25,7 @@ using Comun.DocManager;
 
 namespace Comun.Auxiliar
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Entry points that open client, case, article and document screens through GestionVentanas.
     /// </summary>

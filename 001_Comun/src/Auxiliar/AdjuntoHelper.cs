@@ -21,11 +21,11 @@ using Modelo.Entidades.Adjuntos;
 using Modelo.Entidades.Generic;
 using Modelo.Entidades.Generic.Adjuntos;
 using Modelo.Entidades.Generic.UsuX;
-using static Modelo.Factorias.Servicios;
 using Modelo.Logs;
 using Microsoft.Win32;
 namespace Comun.Auxiliar
 {
+    using static Modelo.Factorias.Servicios;
     public class AdjuntoHelper
     {
         public delegate void FileImportedHandler(FileImportedEventArgs e);

@@ -5,7 +5,6 @@ using DevExpress.XtraTreeList;
 using Florentis;
 using Modelo;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.Abstracciones;
 using Modelo.Wrappers;
 using Modelo.ServConverter;
@@ -43,6 +42,7 @@ using Modelo.DocSign.Entidades;
 
 namespace Comun.Auxiliar
 {
+    using static Modelo.Factorias.Servicios;
     public class AuxCorreos
     {
         public static void EnviarCorreo(int numEmpresa, int linea, DateTime? dfechaact, int inumexp, int iyear, int icodcli, 

@@ -1,10 +1,10 @@
 using System.Collections.Generic;
 using System.IO;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 
 namespace Comun.Auxiliar
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary> Ruta de documentación personalizada por Empresa: si está activada y la ruta configurada </summary>
     public class ConfiguracionRutaAdjuntosPersonalizada
     {

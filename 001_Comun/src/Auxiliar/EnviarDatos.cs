@@ -9,10 +9,10 @@ using System.Threading;
 using Modelo.Entidades;
 using Modelo.Logs;
 using Comun.Auxiliar.EnvioDatos;
-using static Modelo.Factorias.Servicios;
 
 namespace Comun.Auxiliar
 {
+    using static Modelo.Factorias.Servicios;
     public enum ETipoApertura
     {
         def = 0
@@ -58,7 +58,9 @@ namespace Comun.Auxiliar
             Actuacion,
             Expediente,
             msgActu,
-            ZalvaZa
+            ZalvaZa,
+            Otros,
+            Automatizaciones
         }
 
         public enum origenTipoImpresion

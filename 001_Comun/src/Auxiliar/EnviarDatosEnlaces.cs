@@ -1,7 +1,6 @@
 using Modelo;
 using Modelo.Configuracion;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.Logs;
 using System;
 using System.Collections.Generic;
@@ -12,6 +11,7 @@ using System.Web;
 
 namespace Comun.Auxiliar
 {
+    using static Modelo.Factorias.Servicios;
     public static class EnviarDatosEnlaces
     {
 

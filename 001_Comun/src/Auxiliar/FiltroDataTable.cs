@@ -2,7 +2,6 @@ using DevExpress.XtraScheduler.Filtering;
 using Modelo;
 using Modelo.Conversores;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.Gestor;
 using Modelo.Logs;
 using Modelo.Servicios.ServicioPerso;
@@ -16,6 +15,7 @@ using static Modelo.Servicios.ServicioComun.ServicioComun;
 
 namespace Comun.Auxiliar
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Describes one quick filter: caption, target columns, kind and match mode. It turns a typed
     /// value into an expression for either DataTable.Select or a SQL LIKE query. Each call chains

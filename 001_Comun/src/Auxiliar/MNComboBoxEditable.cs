@@ -7,7 +7,6 @@ using Controles;
 using Controles.IxraLix;
 using Controles.SharedFunctions;
 using Comun.OneToOne;
-using static Modelo.Factorias.Servicios;
 using Modelo.Servicios.ServicioClientes;
 using System.Windows.Forms;
 using ModeloCloudClienteServidor.Serializacion;
@@ -33,6 +32,7 @@ using Modelo.Configuracion.Visualizacion;
 
 namespace Comun.Auxiliar
 {
+    using static Modelo.Factorias.Servicios;
     public class MNComboBoxEditable
     {
         /// <summary>

@@ -398,6 +398,7 @@ namespace Comun.Auxiliar
 		#region Instance Data 
 
         protected Modelo.Contexto.ContextoUsu _contextoUsu = Comun.AppContext.AppContext.ContextoUsu;
+        protected Modelo.Contexto.ContextoUsu bco = Comun.AppContext.AppContext.ContextoUsu;
 		protected String _instancia = Comun.AppContext.AppContext.instancia;
         protected int _numEmpresa = Comun.AppContext.AppContext.numEmpresa;
         protected Modelo.Entidades.config _configuracion = Comun.AppContext.AppContext.configuracion;

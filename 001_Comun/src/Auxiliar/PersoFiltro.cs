@@ -1,10 +1,10 @@
-using static Modelo.Factorias.Servicios;
 using System;
 using System.Collections.Generic;
 using System.Data;
 
 namespace Comun.Auxiliar
 {
+    using static Modelo.Factorias.Servicios;
     public static class PersoFiltro
     {
         public static string ObtenerValoresCombo(string instancia, int numEmpresa, string campo, string consultacombo = null)

@@ -2,13 +2,13 @@ using System;
 using System.Collections.Generic;
 
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 
 using Modelo.Servicios.ServicioComun.Util;
 
 
 namespace Comun.Auxiliar
 {
+    using static Modelo.Factorias.Servicios;
     public static class ReglasCorreoHelper
     {
         /// <summary>

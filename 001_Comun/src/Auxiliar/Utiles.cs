@@ -10,7 +10,6 @@ using Modelo;
 using Modelo.ACFactory;
 using Modelo.Conversores;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.Filtros;
 using Modelo.JsonObject;
 using Modelo.JsonParsing.Licencias;
@@ -22,6 +21,7 @@ using System.Windows.Forms;
 
 namespace Comun.Auxiliar
 {
+    using static Modelo.Factorias.Servicios;
     public class Utiles
     {
         /// <summary>

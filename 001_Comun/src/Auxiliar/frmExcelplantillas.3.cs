@@ -11,12 +11,12 @@ using Modelo.Configuracion;
 using Modelo.DAOs.Factorias;
 using Modelo.DAOs.GestorConsultasDao.GestorConsultasDaoSqlServer;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 
 #endregion
 
 namespace Comun.Auxiliar
 {
+    using static Modelo.Factorias.Servicios;
     public partial class frmExcelplantillas : LorreVik
     {
         private void añadirColumnasPersoClientes()

@@ -16,7 +16,6 @@ using Modelo.Conversores;
 using Modelo.DAOs.Factorias;
 using Modelo.DAOs.GestorConsultasDao;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.Gestor;
 using ModeloCloudClienteServidor.Gestor.MensajesUsuario;
 using Modelo.Gestor.Informes.ListadoGenerico;
@@ -29,6 +28,7 @@ using Modelo.Gestor.Informes;
 
 namespace Comun.Auxiliar
 {
+  using static Modelo.Factorias.Servicios;
   public partial class frmExcelplantillas : LorreVik
   {
     #region Metodos Auxiliares

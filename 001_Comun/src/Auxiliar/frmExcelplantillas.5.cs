@@ -26,7 +26,6 @@ using Excel = Microsoft.Office.Interop.Excel;
 using System.Linq;
 using LumiSoft.Net.Mime.vCard;
 using Modelo.Factorias;
-using static Modelo.Factorias.Servicios;
 using static Modelo.Auxiliar.ExcelExport;
 using Modelo.Validadores;
 using Modelo.Constantes;
@@ -61,6 +60,7 @@ using Microsoft.Graph;
 
 namespace Comun.Auxiliar
 {
+    using static Modelo.Factorias.Servicios;
     public partial class frmExcelplantillas : LorreVik
     {
         #region Exportacion

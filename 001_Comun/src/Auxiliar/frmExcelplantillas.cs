@@ -16,13 +16,13 @@ using Modelo.Configuracion;
 using Modelo.Contexto;
 using Modelo.DAOs.GestorConsultasDao;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.Gestor;
 using Modelo.Gestor.Informes.ListadoGenerico;
 using OrigenListado = Modelo.DAOs.GestorConsultasDao.GestorConsultasDaoSqlServer.OrigenListado;
 
 namespace Comun.Auxiliar
 {
+    using static Modelo.Factorias.Servicios;
     public partial class frmExcelplantillas : LorreVik
     {
         #region Constantes

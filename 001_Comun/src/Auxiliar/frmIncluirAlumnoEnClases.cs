@@ -2,7 +2,6 @@ using Comun.Idiomas;
 using DevExpress.XtraEditors;
 using Mensajes;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.GestionFormativa;
 using Modelo.Servicios.ServicioClientes;
 using Modelo.Servicios.ServicioClientes.Entities;
@@ -16,6 +15,7 @@ using System.Windows.Forms;
 
 namespace Comun.Auxiliar
 {
+    using static Modelo.Factorias.Servicios;
     public partial class frmIncluirAlumnoEnClases : Form
     {
         #region Variables

@@ -13,7 +13,6 @@ using Modelo.Conversores;
 using Modelo.Descargas;
 using Modelo.Entidades;
 using Modelo.Factorias;
-using static Modelo.Factorias.Servicios;
 using Modelo.Notas;
 using System;
 using System.Collections.Generic;
@@ -24,6 +23,7 @@ using static Modelo.Servicios.ServicioClientes.ServicioClientes;
 
 namespace Comun.Bancos
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Edit window for one bank record. A new record is written to the database as soon as the
     /// window opens, and Cancel deletes it again.

@@ -6,7 +6,6 @@ using Comun.Seleccion;
 using Controles.Grid;
 using Modelo.Contexto;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -16,6 +15,7 @@ using System.Windows.Forms;
 
 namespace Comun.Bancos
 {
+    using static Modelo.Factorias.Servicios;
     public partial class pnlPestañaBancos : UserControl, IActuNotificable
     {
         public EventHandler CambiosRealizados;

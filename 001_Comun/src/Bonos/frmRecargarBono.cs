@@ -7,11 +7,11 @@ using Modelo.Conversores;
 using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
 using Modelo.Factorias;
-using static Modelo.Factorias.Servicios;
 using Modelo.Logs;
 
 namespace Comun.Bonos
 {
+	using static Modelo.Factorias.Servicios;
 	public partial class frmRecargarBono : Form
 	{				
 		string instancia;

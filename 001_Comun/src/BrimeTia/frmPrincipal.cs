@@ -16,11 +16,11 @@ using DevExpress.XtraNavBar;
 using Modelo.FenbeNor.Conexion;
 using Modelo.FenbeNor.Entidades;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using static Comun.BrimeTia.UserControls.pnlSeleccionarOperadorChat;
 
 namespace Comun.BrimeTia
 {
+    using static Modelo.Factorias.Servicios;
     public partial class frmPrincipal : LorreVik, IActuNotificable
     {
         private ChatConnection Conexion;

@@ -10,10 +10,10 @@ using Modelo.Configuracion;
 using Modelo.Contexto;
 using Modelo.Entidades;
 using Modelo.Entidades.Generic.Comun.Carcasa;
-using static Modelo.Factorias.Servicios;
 
 namespace Comun.Carcasa
 {
+    using static Modelo.Factorias.Servicios;
     public partial class frmConfigGruposCarcasa : LorreVik
     {
         /// <summary>

@@ -11,7 +11,6 @@ using Modelo.Contexto;
 using Modelo.Entidades;
 using Modelo.Entidades.Generic.Comun.Carcasa;
 using Modelo.Excepciones;
-using static Modelo.Factorias.Servicios;
 using ModeloCloudClienteServidor.Entidades;
 using ModeloCloudClienteServidor.Entidades.Suscripcion.Licencias;
 using System;
@@ -23,6 +22,7 @@ using System.Windows.Forms;
 
 namespace Comun.Carcasa
 {
+    using static Modelo.Factorias.Servicios;
     public class frmConfigInicioModulos : Controles.IxraLix.LorreVik
     {
         private ContextoUsu _contexto;

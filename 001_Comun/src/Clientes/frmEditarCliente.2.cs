@@ -2,18 +2,12 @@ using System.Windows.Forms;
 using Comun.Expedientes;
 using Comun.Auxiliar;
 using DevExpress.XtraNavBar;
-using Comun.Tools;
-using Comun.AuxiliarEntidad;
 using Comun.Clientes.Pestañas;
-using Comun.Facturacion;
-using Comun.Auxiliar.Grids;
 using System.Drawing.Printing;
-using Comun.Comunicaciones;
 using Comun.Expedientes.Pestañas;
 using DevExpress.XtraBars;
 using PdfiumViewer;
 using ModeloCloudClienteServidor;
-using Modelo.Tablas;
 
 namespace Comun.Clientes
 {

@@ -2,9 +2,7 @@ using Comun.Auxiliar;
 using Comun.AppContext;
 using Comun.Clientes.Auxiliar;
 using Comun.Clientes.Formularios;
-using Comun.Clientes.Frases;
 using Modelo.Entidades;
-using Modelo.Servicios.ServicioProyecto;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -14,20 +12,13 @@ using System.Threading;
 using System.Windows.Forms;
 using Modelo;
 using DevExpress.XtraGrid.Views.Grid;
-using Modelo.Gestion;
 using Comun.Oportunidades;
 using DevExpress.XtraRichEdit.Model;
-using Modelo.Servicios.ServicioMIE;
-using Modelo.Apis.ServicioOneDrive;
 using Newtonsoft.Json;
 using Comun.Expedientes.Pestañas;
 using Comun.Expedientes;
-using Modelo.Servicios.ShortCuts;
 using DevExpress.Utils;
-using Comun.Elementos;
-using Modelo.Servicios.ServicioEmail;
 using ICSharpCode.SharpZipLib.Zip;
-using Comun.Auxiliar.WebGuardado;
 using DevExpress.XtraReports.Localization;
 using Comun.Historial;
 using Comun.Configuracion;
@@ -36,8 +27,6 @@ using Comun.FormacionBonificada;
 using Comun.FormacionBonificada.Pestañas;
 using Comun.Pestañas;
 using Comun.Pestañas.VencimientoPolizas;
-using Modelo.Entidades.Extended;
-using Modelo.Servicios.ServicioExcepcionesAgenda;
 using Comun.Oportunidades.Pestañas;
 using DevExpress.Export.StoredSettings;
 using DevExpress.XtraReports.UI;
@@ -46,7 +35,6 @@ using Comun.Clientes.Pestañas.HorarioLaboral;
 using Comun.CuentaBanco;
 using DevExpress.XtraRichEdit.Import.Doc;
 using DevExpress.XtraScheduler.Services.Implementation;
-using Comun.Clientes.Flujo;
 using Comun.Clientes.Paneles;
 using Comun.Diagnosticos;
 using Comun.Contactos;
@@ -57,11 +45,7 @@ using Comun.Historial.HistoriaClinica;
 using Comun.Correo;
 using Modelo.Contexto;
 using Touchless.Vision.Camera;
-using static Modelo.Factorias.Servicios;
-using Comun.Clientes.Pestañas.AppLinks;
 using Comun.Centros.Paneles;
-using Modelo.Entidades.Documentacion;
-using Modelo.Documentacion;
 using System.Drawing.Drawing2D;
 using ModeloCloudClienteServidor.Respuestas;
 using CloudBasedClient.Enumeradores;
@@ -69,6 +53,7 @@ using DevExpress.XtraPrinting.Export.Web;
 
 namespace Comun.Clientes
 {
+    using static Modelo.Factorias.Servicios;
     public partial class frmEditarCliente : MNMultipleForm, IActuNotificable, Comun.Auxiliar.IRefrescable
     {
         #region Variables

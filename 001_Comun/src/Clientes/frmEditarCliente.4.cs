@@ -9,40 +9,27 @@ using Comun.Clientes.Auxiliar;
 using Modelo.Servicios.ServicioClientes;
 using static Modelo.Servicios.ServicioPerso.ServicioPerso;
 using static Modelo.Servicios.ServicioClientes.ServicioClientes;
-using Comun.UserControls;
-using static Modelo.Factorias.Servicios;
 using static Modelo.Logs.LogManager;
 using Comun.Expedientes;
-using Comun.Huellas;
 using System.Runtime.CompilerServices;
 using Modelo.Servicios.ServicioOportunidades;
-using Modelo.Comunicaciones.Lang;
-using Comun.UCs.UCBusquedaOportunidadAutomatica;
 using Comun.Oportunidades;
 using Modelo.PlantillasWord;
-using Web;
-using Comun.UCs;
 using Microsoft.Graph;
-using Modelo.Comunicaciones;
 using Comun.Auxiliar;
-using Modelo.Correo.Logs;
-using Modelo.Auxiliar.Extensors;
 using Modelo;
 using Comun.Correo;
 using Comun.Correo.Forms;
 using Comun.Correo.Forms.RPA;
 using Modelo.Entidades.Plantillas;
 using Comun.PlantillasCorreo.Auxiliar;
-using Comun.PantillasWord;
 using Comun.PlantillasWord.Auxiliar;
-using Comun.PlantillasWord.Enums;
 using Modelo.Plantillas;
 using Modelo.Entidades.KeyManager;
-using Modelo.Correo.AuxiliarCorreo;
-using Comun.Clientes.Timeline;
-using Comun.Clientes.Auxiliar.AuxCliTabPages;
+using static Modelo.Correo.AuxiliarCorreo;
 namespace Comun.Clientes
 {
+    using static Modelo.Factorias.Servicios;
     public partial class frmEditarCliente : MNMultipleForm, IActuNotificable, Comun.Auxiliar.IRefrescable
     {
         #region Metodos privados y eventos
@@ -754,7 +741,7 @@ namespace Comun.Clientes
             pgPerfil.Text = $"Perfil ({NuevoPorcentaje}%)";
 
             //Al cambiar el % se controla si el perfil esta vacio
-            Auxiliar.GestorPestañas.MarcarComoPestanaPersoSinDatos(pgPerfil, !_pnlPestañaPerfil.TieneDatos);
+            Comun.Auxiliar.GestorPestañas.MarcarComoPestanaPersoSinDatos(pgPerfil, !_pnlPestañaPerfil.TieneDatos);
         }
         #endregion
 

@@ -9,14 +9,9 @@ using Modelo.Entidades.Plantillas;
 
 using Comun.PlantillasWord.Auxiliar;
 using Comun.PlantillasWord;
-using Comun.Clientes.Media;
 using Comun.Clientes.Auxiliar;
-using Comun.Clientes.Auxiliar.notificador;
 using Comun.Auxiliar;
-using Comun.Empresa;
-using Modelo.Clientes;
 using Modelo.Servicios;
-using Comun.Auxiliar.EnviarAOutlook;
 using Comun.Auxiliar.DragDrop;
 using Touchless.Vision.Camera;
 

@@ -2,38 +2,26 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using Modelo;
 using Modelo.Entidades;
-using Modelo.FicherosAlmacenados;
-using Modelo.Gestion;
 using System;
 using System.Data.SqlClient;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using Utilidades;
-using Utilidades.Auxiliares;
-using Utilidades.ControlesUsuarioUtiles;
-using Modelo.Comunicaciones;
-using Modelo.Gestion.Contratos;
-using Modelo.Factorias.Repositorios;
 using Modelo.Repositorios;
-using static Modelo.Factorias.Servicios;
 using Modelo.Factorias.Servicios.Facturas.Manager;
 using DevExpress.XtraBars;
 using Modelo.Factorias.Servicios.FicherosAlmacenados;
-using Utilidades.Cuestionarios;
-using Modelo.Factorias.CCoste;
 using static Modelo.Servicios.ServicioParametroGenericoGvc;
 using Modelo.Servicios;
-using Modelo.Resultados.Facturas.ManagerMigracionCliente;
 using static Modelo.Servicios.ServicioCliente;
 using System.Runtime.Remoting.Contexts;
 using Microsoft.VisualBasic;
 using Modelo.Factorias.Servicios.CajasClientes;
-using Modelo.Resultados.CajasClientes;
 using DevExpress.XtraBars.Docking2010;
 using Modelo.CentralitaVirtual;
 
 namespace Comun.Clientes
 {
+    using static Modelo.Factorias.Servicios;
     partial class frmEditarCliente
     {
 

@@ -3,11 +3,9 @@ using Modelo;
 using Modelo.Auxiliar;
 using Modelo.Contexto;
 using Modelo.Entidades;
-using Modelo.Servicios.Comun;
 using Modelo.Servicios.ServicioClientes;
 using System.Drawing;
 using System.Windows.Forms;
-using Comun.Utiles;
 using Comun.Clientes.Auxiliar;
 
 namespace Comun.Clientes

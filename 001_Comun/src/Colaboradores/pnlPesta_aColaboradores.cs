@@ -8,7 +8,6 @@ using Controles.IxraLix;
 using Modelo.Contexto;
 using Modelo.Entidades;
 using Modelo.Entidades.Generic;
-using static Modelo.Factorias.Servicios;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -19,6 +18,7 @@ using static Modelo.Servicios.ServicioFicheros.ServicioFicheros;
 
 namespace Comun.Colaboradores
 {
+    using static Modelo.Factorias.Servicios;
     public partial class pnlPestañaColaboradores : UserControl
     {
         private string instancia

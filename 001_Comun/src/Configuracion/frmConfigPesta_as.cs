@@ -5,7 +5,6 @@ using Controles;
 using Controles.IxraLix;
 using Modelo;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -17,6 +16,7 @@ using Modelo.Contexto;
 
 namespace Comun.Configuracion
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Base dialog for choosing visible tabs. Subclasses supply the storage through the virtual
     /// hooks: Inicializar, CargarVisualizacion, GuardarVisualizacion, ModificarConfiguracion and

@@ -7,7 +7,6 @@ using Controles;
 using Modelo.Configuracion;
 using Modelo.Contexto;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.Gestor;
 using Modelo.Servicios.ServicioClientes;
 using Modelo.Servicios.ServicioClientes.SQLCliente;
@@ -19,6 +18,7 @@ using Modelo.Services.ServicioTrabajador.Entidades;
 
 namespace Comun.Configuracion
 {
+    using static Modelo.Factorias.Servicios;
     public partial class frmConfigPestañasActu : frmConfigPestañas
     {
         /// <summary>

@@ -8,10 +8,10 @@ using Modelo.Configuracion;
 using Modelo.Configuracion.Visualizacion;
 using Modelo.Contexto;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 
 namespace Comun.Configuracion
 {
+    using static Modelo.Factorias.Servicios;
     public class frmConfigPestañasCli : frmConfigPestañas
     {
         private const string TIPOFICHERO = "tipofichero";

@@ -7,7 +7,6 @@ using Modelo.Configuracion;
 using Modelo.Configuracion.Visualizacion;
 using Modelo.Contexto;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.Servicios.ServicioPerso;
 using System;
 using System.Collections.Generic;
@@ -15,6 +14,7 @@ using System.Windows.Forms;
 
 namespace Comun.Configuracion
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Case-file variant: the configuration is stored per case type, and case types can be edited
     /// from the combo's context menu.

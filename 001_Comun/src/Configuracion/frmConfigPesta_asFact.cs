@@ -10,7 +10,6 @@ using Modelo.Configuracion.Visualizacion;
 using Modelo.Contexto;
 using Modelo.Conversores;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.Servicios.Comun;
 using Modelo.Servicios.Comun.Especifico;
 using Modelo.Servicios.Interfaces;
@@ -30,6 +29,7 @@ using Modelo.Services.ServicioTrabajador.Entidades;
 
 namespace Comun.Configuracion
 {
+    using static Modelo.Factorias.Servicios;
     public partial class frmConfigPestañasFact : frmConfigPestañas
     {
         /// <summary>

@@ -2,7 +2,6 @@ using Controles.IxraLix;
 using Modelo;
 using Modelo.Contexto;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.Gestor;
 using Modelo.Servicios.ServicioClientes;
 using Modelo.Servicios.ServicioOportunidades;
@@ -16,6 +15,7 @@ using Modelo.Configuracion;
 
 namespace Comun.Configuracion
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Tab-visibility settings for opportunity-style records. The record kind comes from the tab
     /// manager, and it picks the config flag, the combo table and the checkbox texts.

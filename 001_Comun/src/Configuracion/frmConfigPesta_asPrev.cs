@@ -4,7 +4,6 @@ using Modelo.Configuracion;
 using Modelo.Configuracion.Visualizacion;
 using Modelo.Contexto;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -12,6 +11,7 @@ using Modelo.Servicios.ServicioClientes;
 
 namespace Comun.Configuracion
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Tab-visibility settings for payment-forecast screens. There is no per-type choice, so
     /// everything is saved under one fixed tipoEntidad.

@@ -2,14 +2,11 @@ using Comun.Auxiliar;
 using Comun.Expedientes;
 using Comun.Properties;
 using Comun.Seleccion;
-using Comun.Util;
 using Controles.Grid;
 using Controles.IxraLix;
 using Modelo.Contexto;
 using Modelo.Conversores;
 using Modelo.Entidades;
-using Modelo.Enumerados;
-using static Modelo.Factorias.Servicios;
 using Modelo.Servicios.ServicioFicheros;
 using System;
 using System.Collections.Generic;
@@ -20,6 +17,7 @@ using System.Windows.Forms;
 
 namespace Comun.Contactos
 {
+    using static Modelo.Factorias.Servicios;
     public partial class pnlPestañaContactos : MNElementList, IActuNotificable
     {
         /// <summary>

@@ -4,21 +4,16 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using Comun.Auxiliar;
-using Modelo.Listados;
 using Comun.Auxiliar.Correo;
 using Modelo.Servicios.ServicioCorreo;
-using Comun.Auxiliar.Editores;
-using Comun.Auxiliar.Formularios.Informes;
 using DevExpress.XtraRichEdit.Model;
 using Comun.Expedientes;
-using Comun.Figuras;
 using Modelo.Contexto;
 using Comun.Expedientes.Pestañas;
 using Comun.Adjuntos;
 using Modelo.Servicios.ServicioFicheros;
 using Comun.Documentacion;
 using Modelo.Entidades;
-using Modelo.Factorias.Informes;
 using Modelo.Auxiliar;
 
 namespace Comun.Contactos

@@ -6,15 +6,13 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using Controles.Grid;
 using Controles.IxraLix;
-using Comun.ControlesSistema;
 using Modelo.Servicios.ServicioFicheros;
-using static Modelo.Factorias.Servicios;
 using Modelo.Entidades;
-using Modelo.Util;
 using Modelo.Contexto;
 
 namespace Comun.Contactos
 {
+    using static Modelo.Factorias.Servicios;
     public partial class pnlPestañaRelacionCon : UserControl
     {
         private ContextoUsu contexto;

@@ -3,10 +3,10 @@ using Modelo.Entidades;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using static Modelo.Factorias.Servicios;
 
 namespace Comun.Correo
 {
+    using static Modelo.Factorias.Servicios;
     public partial class frmCuentas : Form
     {
         private string instancia;

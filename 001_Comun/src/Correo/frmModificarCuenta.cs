@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using static Modelo.Factorias.Servicios;
 using Modelo.Entidades;
 using Comun.Auxiliar;
 using Redemption;
@@ -14,6 +13,7 @@ using Modelo.Correo;
 
 namespace Comun.Correo
 {
+    using static Modelo.Factorias.Servicios;
     public class frmModificarCuenta : Form
     {
         private int iCodOpe;

@@ -2,7 +2,6 @@ using Controles.Grid;
 using Controles.IxraLix;
 using Modelo.Contexto;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.Servicios.ServicioCorreo.ServicioDiremail;
 using System;
 using System.Collections.Generic;
@@ -16,6 +15,7 @@ using Comun.Correo.Seleccion;
 
 namespace Comun.Correo
 {
+    using static Modelo.Factorias.Servicios;
     public partial class pnlListaGruposContactos : UserControl
     {
         bool _rejillaInicializada = false;

@@ -3,7 +3,6 @@ using Comun.pnlFiltro;
 using Controles;
 using Controles.Grid;
 using Controles.IxraLix;
-using static Modelo.Factorias.Servicios;
 using Modelo.Servicios.ServicioComun;
 using System;
 using System.Collections.Generic;
@@ -12,6 +11,7 @@ using System.Windows.Forms;
 
 namespace Comun.Correo
 {
+    using static Modelo.Factorias.Servicios;
     public class pnlPestañaCorreos : UserControl
     {
         private const string CLAVE_REGISTRO = "Comun\\Clientes\\gridCorreos";

@@ -15,12 +15,12 @@ using Controles.IxraLix;
 using Modelo.Entidades;
 using Modelo.Contexto;
 using Modelo.Auxiliar;
-using static Modelo.Factorias.Servicios;
 using Comun.Seleccion.EjercicioContable;
 #endregion
 
 namespace Comun.Cuentas
 {
+	using static Modelo.Factorias.Servicios;
 	public partial class frmCuentasContables : MNMainForm
 	{
         #region Atributos

@@ -21,7 +21,6 @@ using System.Text;
 using System.Windows.Forms;
 using Modelo.Logs;
 using Modelo.Factorias;
-using static Modelo.Factorias.Servicios;
 using Modelo.Configuracion;
 using System.IO;
 using Controles.ExcelFunctions;
@@ -29,6 +28,7 @@ using Controles.util;
 
 namespace Comun.DashboardIndicadores
 {
+    using static Modelo.Factorias.Servicios;
     public partial class pnlDashboardIndicadores : UserControl
     {
         private const string claveRegistro = "GestorConsultas\\EstadoDashboard";

@@ -4,7 +4,6 @@ using Modelo.Configuracion;
 using Modelo.Contexto;
 using Modelo.DocSign.Servicios.Servicios;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.Logs;
 using System;
 using System.Collections.Generic;
@@ -15,6 +14,7 @@ using System.Threading.Tasks;
 
 namespace Comun.DatosDeUso
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Builds one usage report per run: one DatosEmpresa block for each company that qualifies,
     /// wrapped in a single DatosUso document and posted in one request.

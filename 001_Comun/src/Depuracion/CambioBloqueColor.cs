@@ -1,7 +1,6 @@
 using Comun.DocManager.Controls;
 using Modelo.Contexto;
 using Modelo.Conversores;
-using static Modelo.Factorias.Servicios;
 using Modelo.Gestor;
 using Modelo.Helpers;
 using Modelo.Logs;
@@ -13,6 +12,7 @@ using System.Drawing;
 
 namespace Comun.Depuracion
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Sets the background colour of the selected records. The colour arrives in args[1] as an
     /// int?, not as a key-value pair, and no list of values is offered.

@@ -1,5 +1,4 @@
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.Servicios.ServicioExpedientes.BO;
 using System;
 using System.Collections.Generic;
@@ -10,6 +9,7 @@ using static Modelo.Servicios.ServicioComisiones.ServicioComisiones;
 
 namespace Comun.Depuracion
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Sets the status of clients, case files or commissions.
     /// </summary>

@@ -1,6 +1,5 @@
 using Modelo.Entidades;
 using Modelo.Entidades.Generic.UsuX;
-using static Modelo.Factorias.Servicios;
 using Modelo.Contexto;
 using System;
 using System.Collections.Generic;
@@ -11,6 +10,7 @@ using static Modelo.Servicios.ServicioComisiones.ServicioComisiones;
 
 namespace Comun.Depuracion
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Bulk change of commission type for opportunities, treatments and activities. All selected
     /// rows must belong to one user, because the selectable types are looked up through that user's

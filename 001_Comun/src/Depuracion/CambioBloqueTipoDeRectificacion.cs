@@ -1,5 +1,4 @@
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -7,6 +6,7 @@ using System.Data;
 
 namespace Comun.Depuracion
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Sets idtiporect on the selected invoices.
     /// </summary>

@@ -7,10 +7,10 @@ using Comun.AppContext;
 using Modelo.Entidades;
 using Modelo.Clases;
 using Comun.Auxiliar;
-using static Modelo.Factorias.Servicios;
 
 namespace Comun.Depuracion
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// A cleanable field bound by reflection to the property of TipoObjeto named Nombre. Build it
     /// with Create, which rejects fields that cannot be bound.

@@ -5,10 +5,10 @@ using Comun.AppContext;
 using Modelo.Entidades;
 using Modelo.Clases;
 using Comun.Auxiliar;
-using static Modelo.Factorias.Servicios;
 
 namespace Comun.Depuracion
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// A profile field for cleanup. Its type comes only from whether the profile marks it as a
     /// date.

@@ -11,7 +11,6 @@ using Comun.Almacen;
 using Microsoft.Graph;
 using Modelo.PDF;
 using Comun.AppContext;
-using static Modelo.Factorias.Servicios;
 using Modelo.Servicios.ServicioClientes;
 using Modelo.Servicios.ServicioFicheros;
 using tipoCliente = Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente;
@@ -19,6 +18,7 @@ using TipoFichero = Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFiche
 
 namespace Comun.Depuracion
 {
+    using static Modelo.Factorias.Servicios;
     public class TraspasarClientesBloque
     {
         /// <summary>

@@ -21,7 +21,6 @@ using Modelo.Servicios.ServicioContabilidad;
 using Modelo.Servicios.ServicioClientes;
 using Modelo.Entidades;
 using Modelo.Servicios.ServicioExpedientes;
-using static Modelo.Factorias.Servicios;
 using Modelo.Servicios.ServicioHistorial;
 using Modelo.Servicios.ServicioClientesObligDetalles;
 using Modelo.Servicios.ServicioPerso;
@@ -44,6 +43,7 @@ using Controles;
 
 namespace Comun.Depuracion
 {
+    using static Modelo.Factorias.Servicios;
     public class frmDepurarCampo : LorreVik
     {
         private const string CAMPO_PERFORMANCE = "idGestorcuadroRendimiento";

@@ -5,7 +5,6 @@ using Controles.IxraLix;
 using FactoriaCambioBloque;
 using Modelo.Entidades;
 using Modelo.Factorias;
-using static Modelo.Factorias.Servicios;
 using Modelo.Gestor;
 using System;
 using System.Collections.Generic;
@@ -16,6 +15,7 @@ using System.Windows.Forms;
 
 namespace Comun.Depuracion
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Dialog that shifts the start, expected end and closing dates of every opportunity in
     /// listaIDs by the same number of days, after the user confirms.

@@ -10,12 +10,12 @@ using Comun.Auxiliar;
 using Comun.AppContext;
 using Modelo.Contexto;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 
 #endregion
 
 namespace Comun.Depuracion
 {
+    using static Modelo.Factorias.Servicios;
     public class frmRepetirObligacion : Form
     {
         private DataView obligaciones;

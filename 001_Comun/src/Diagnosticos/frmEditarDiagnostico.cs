@@ -1,16 +1,16 @@
 using Comun.Seleccion;
 using Controles;
 using Controles.IxraLix;
-using Modelo.Configuracion.Visualizacion;
+using static Modelo.Configuracion.Visualizacion;
 using Modelo.Entidades;
 using Modelo.Factorias;
-using static Modelo.Factorias.Servicios;
 using System;
 using System.Data;
 using System.Windows.Forms;
 
 namespace Comun.Diagnosticos
 {
+    using static Modelo.Factorias.Servicios;
     public partial class frmEditarDiagnostico : LorreVik
     {
         private Modelo.Entidades.diagnosticoPac _objDiagnostico;

@@ -2,11 +2,11 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-using static Modelo.Factorias.Servicios;
 using Modelo.Entidades;
 
 namespace Comun.Diagnosticos
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Formulario para el alta o edición de diagnósticos predefinidos.
     /// Si modoEdicion es false se quiere ALTA. Si modoEdicion es true se quiere modificar.

@@ -1,12 +1,10 @@
 using Comun.Auxiliar;
 using static Comun.Auxiliar.Disenho;
 using Comun.Properties;
-using Controles.Formularios.Filtros.FiltroObvotec;
 using Controles.Grid;
 using Controles.IxraLix;
 using Modelo.Configuracion;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -15,6 +13,7 @@ using System.Windows.Forms;
 
 namespace Comun.Diagnosticos
 {
+    using static Modelo.Factorias.Servicios;
     public enum ModoVisualizacionDiagnosticos
     {
         Cliente

@@ -16,7 +16,6 @@ using Modelo;
 using Modelo.Conversores;
 using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.Gestor;
 using Modelo.Servicios.ServicioDocumentos;
 using DevExpress.XtraBars.Docking2010;
@@ -37,6 +36,7 @@ using OrigenBuscadorDocManager = Comun.Auxiliar.AbrirFichasNet.OrigenBuscadorDoc
 
 namespace Comun.DocManager
 {
+    using static Modelo.Factorias.Servicios;
     public partial class frmBuscadorDocumentos : MNMultipleForm
     {
         public const int MODULO_DOCUMENTOS = 1001;

@@ -2,7 +2,6 @@ using Comun.ElmeRel.Elementos;
 using Modelo;
 using Modelo.Configuracion;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -10,6 +9,7 @@ using System.Linq;
 
 namespace Comun.ElmeRel
 {
+    using static Modelo.Factorias.Servicios;
     public class FactoriaElementosConfiguracion
     {
         public const string ROOT_PATH_REGISTRO = "Software\\PlanJuridicoSQL";

@@ -6,7 +6,7 @@ namespace Comun.ElmeRel
     using Modelo.Conversores;
     using Modelo.Entidades;
     using Modelo.Entidades.Generic;
-    using Modelo.Factorias.Servicios;
+    using static Modelo.Factorias.Servicios;
     using Modelo.Logs;
     using System;
     using System.Collections.Generic;

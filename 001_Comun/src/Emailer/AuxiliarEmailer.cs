@@ -15,7 +15,6 @@ using Modelo.Emailer;
 using Modelo.Entidades;
 using Modelo.Entidades.KeyManager;
 using Modelo.Entidades.Util;
-using static Modelo.Factorias.Servicios;
 using Modelo.Gestor;
 using Modelo.Servicios.ServicioFacturacion;
 using Comun.Auxiliar.EnvioDatos.Emailer;
@@ -25,6 +24,7 @@ using Comun.Firma_Electronica;
 
 namespace Comun.Emailer
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Turns grid or query selections into EnvioDatosEmailer campaigns and loads the recipient
     /// tables and file paths the mailing form needs.

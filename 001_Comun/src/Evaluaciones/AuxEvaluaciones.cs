@@ -5,13 +5,13 @@ using Modelo;
 using Modelo.Configuracion;
 using Modelo.Contexto;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 
 namespace Comun.Evaluaciones
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Clase que contiene la logica de l aplicacion de las evaluaciones de cursos de formacion
     /// </summary>

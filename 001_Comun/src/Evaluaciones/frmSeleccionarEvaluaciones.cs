@@ -2,7 +2,6 @@ using Comun.Auxiliar;
 using Comun.Auxiliar.Forms;
 using Controles.Grid;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -11,6 +10,7 @@ using System.Windows.Forms;
 
 namespace Comun.Evaluaciones
 {
+    using static Modelo.Factorias.Servicios;
     public class frmSeleccionarEvaluaciones : Controles.IxraLix.MNAdjustableForm
     {
         private bool rejillaInicializada;

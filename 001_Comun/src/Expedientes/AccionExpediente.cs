@@ -1,8 +1,8 @@
 using Modelo.Contexto;
-using static Modelo.Factorias.Servicios;
 
 namespace Comun.Expedientes
 {
+    using static Modelo.Factorias.Servicios;
     public class AccionExpediente
     {
         private ContextoUsu contexto;

@@ -3,7 +3,6 @@ using Modelo;
 using Modelo.Contexto;
 using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.Gestor;
 using Modelo.Notas;
 using System;
@@ -20,6 +19,7 @@ using static Comun.AppContext.AppContext;
 
 namespace Comun.Expedientes
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Modal dialog that chooses what to copy and runs the copy. The constructor itself shows the
     /// option and data-entry dialogs, and sets Cancelado when any of them is dismissed.

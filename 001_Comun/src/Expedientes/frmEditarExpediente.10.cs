@@ -6,7 +6,6 @@ using Controles;
 using Utilidades;
 using Comun.Expedientes.Pestañas;
 using Cliente;
-using static Modelo.Factorias.Servicios;
 using Modelo.Utilidades;
 using Comun.Clientes.TareasCliente;
 using Comun.Clientes.Auxiliar;
@@ -16,6 +15,7 @@ using System.Threading.Tasks;
 
 namespace Comun.Expedientes
 {
+    using static Modelo.Factorias.Servicios;
     public partial class frmEditarExpediente : MNMultipleForm, ICambioValorNotificable, IActuNotificable {
 
         public delegate void ExpedienteGuardadoHandler(Object sender, expedien guardado);

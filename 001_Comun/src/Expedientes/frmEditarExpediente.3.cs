@@ -10,7 +10,6 @@ using Comun.Correo;
 using Modelo;
 using Modelo.Contexto;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Comun.Expedientes.Pestañas;
 using Comun.Oportunidades.Pestañas;
 using Comun.Auxiliar.Disenho;
@@ -62,6 +61,7 @@ using Comun.Telefonia;
 
 namespace Comun.Expedientes
 {
+  using static Modelo.Factorias.Servicios;
   public partial class frmEditarExpediente : MNMultipleForm, ICambioValorNotificable, IActuNotificable
   {
     #region Pestañas + privates + properties ... 

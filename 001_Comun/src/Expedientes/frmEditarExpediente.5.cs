@@ -24,9 +24,9 @@ using Modelo.Entidades.Plantillas;
 using Modelo.Factorias;
 using Modelo.PersoGD.Servicios;
 using Modelo.Servicios.FormulariosPersonalizados;
-using static Modelo.Factorias.Servicios;
 
 namespace Comun.Expedientes {
+    using static Modelo.Factorias.Servicios;
     public partial class frmEditarExpediente : Comun.Clientes.Auxiliar.MNMultipleForm, ICambioValorNotificable, IActuNotificable {
 
         private void PosicionarCursor() {

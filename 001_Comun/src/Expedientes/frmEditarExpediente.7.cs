@@ -12,7 +12,6 @@ using Dominio;
 using Modelo;
 using Modelo.Entidades;
 using Modelo.Factorias.Dal;
-using static Modelo.Factorias.Servicios;
 using Modelo.repositorios;
 using Modelo.repositorios.Uow;
 using Modelo.Servicios.ServicioClientes;
@@ -37,6 +36,7 @@ using ServicioClientes = Modelo.Servicios.ServicioClientes.ServicioClientes;
 
 namespace Comun.Expedientes
 {
+    using static Modelo.Factorias.Servicios;
     public partial class frmEditarExpediente : Comun.Clientes.Auxiliar.MNMultipleForm, 
         ICambioValorNotificable, IActuNotificable
     {

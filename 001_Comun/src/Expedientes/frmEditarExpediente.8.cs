@@ -32,7 +32,6 @@ using Modelo.Entidades.Auxiliar;
 using Modelo.Entidades;
 using Modelo.Factorias;
 using Modelo.Factorias.Programas;
-using static Modelo.Factorias.Servicios;
 using Modelo.Holded;
 using Modelo.Logs;
 using Modelo.Remesas;
@@ -83,6 +82,7 @@ using ModeloCloudClienteServidor.Adjuntos;
 
 namespace Comun.Expedientes
 {
+    using static Modelo.Factorias.Servicios;
     public partial class frmEditarExpediente : MNMultipleForm, ICambioValorNotificable, IActuNotificable
     {
         private void frmEditarExpediente_FormClosed(object sender, FormClosedEventArgs e)

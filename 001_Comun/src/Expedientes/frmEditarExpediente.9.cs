@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Comun.Expedientes.Paneles;
 using Comun.Expedientes.Pestañas;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Comun.Clientes.Auxiliar;
 using Modelo.Configuracion.Colores;
 using Controles.IxraLix;
@@ -19,6 +18,7 @@ using GestorConsultas.Auxiliar;
 
 namespace Comun.Expedientes
 {
+	using static Modelo.Factorias.Servicios;
 	public partial class frmEditarExpediente : MNMultipleForm, ICambioValorNotificable, IActuNotificable
 	{
 		private void mnuWhatsAppAceptacionAdjunto_Click(object sender, EventArgs e)

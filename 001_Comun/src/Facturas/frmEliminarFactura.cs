@@ -2,7 +2,6 @@ using Controles;
 using Modelo;
 using Modelo.Contexto;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.Servicios.ServicioFacturacion;
 using System;
 using System.Data;
@@ -11,6 +10,7 @@ using static Comun.Facturas.Forms.frmTraspasarFactura;
 
 namespace Comun.Facturas
 {
+    using static Modelo.Factorias.Servicios;
     public partial class frmEliminarFactura : Controles.IxraLix.LorreVik
     {
         /// <summary>

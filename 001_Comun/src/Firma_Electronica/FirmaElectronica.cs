@@ -14,7 +14,6 @@ using Modelo.DocSign;
 using Modelo.DocSign.Entidades;
 using Modelo.DocSign.Servicios.Servicios;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.Gestor;
 using Modelo.Logs;
 using Comun.PlantillasWord.Auxiliar;
@@ -25,6 +24,7 @@ using Modelo.PDF;
 
 namespace Comun.Firma_Electronica
 {
+    using static Modelo.Factorias.Servicios;
     public class FirmaElectronica
     {
         /// <summary>

@@ -7,20 +7,19 @@ using System.Linq;
 using System.Windows.Forms;
 using Comun.Auxiliar;
 using Comun.Configuracion;
-using Comun.PantillasWord;
 using Comun.PlantillasWord;
 using Comun.Visualizacion;
 using Controles;
 using Controles.Grid;
-using Modelo.Configuracion.Visualizacion;
+using static Modelo.Configuracion.Visualizacion;
 using Modelo.Entidades;
 using Modelo.Entidades.Generic;
-using static Modelo.Factorias.Servicios;
 using Modelo.Plantillas;
 using Modelo.Servicios.ServicioClientes;
 
 namespace Comun.FormulariosClientes
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Grid of the templates generated for signing once a form is filled in. Each link is a
     /// config-values row under CONFIGVALORES_NOMBRE, with valor holding the form id and valorstring

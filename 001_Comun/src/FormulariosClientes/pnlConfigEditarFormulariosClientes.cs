@@ -4,16 +4,15 @@ using Comun.AppContext;
 using Modelo;
 using Comun.Auxiliar;
 using Comun.Documentacion;
-using Modelo.Configuracion.Visualizacion;
+using static Modelo.Configuracion.Visualizacion;
 using Modelo.CloudClienteServidor;
-using static Modelo.Factorias.Servicios;
 using tipoCliente = Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using Modelo.Abstracciones.Repositorios;
 
 namespace Comun.FormulariosClientes
 {
+    using static Modelo.Factorias.Servicios;
     public partial class pnlConfigEditarFormulariosClientes : UserControl
     {
         #region Campos

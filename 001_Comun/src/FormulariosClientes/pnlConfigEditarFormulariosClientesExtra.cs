@@ -3,7 +3,6 @@ using Controles;
 using Controles.Grid;
 using Microsoft.AspNet.SignalR.Client;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.Servicios;
 using Modelo.Servicios.ServicioClientes;
 using System.ComponentModel;
@@ -16,6 +15,7 @@ using static Modelo.Servicios.ServicioClientes.ServicioClientes;
 
 namespace Comun.FormulariosClientes
 {
+	using static Modelo.Factorias.Servicios;
 	/// <summary>
 	/// Legal-notice settings for one customer form. When attachments are visible for the instance,
 	/// it also hosts the documents panel and the upload-request panel.

@@ -8,14 +8,12 @@ using System.Windows.Forms;
 using Controles;
 using Controles.Grid;
 using Modelo.Entidades.Generic;
-using static Modelo.Factorias.Servicios;
-using Modelo.Configuracion.Visualizacion;
+using static Modelo.Configuracion.Visualizacion;
 using Modelo.Servicios.ServicioClientes;
 using Comun.Auxiliar;
 using Comun.Configuracion;
 using Comun.Visualizacion;
 using Comun.PlantillasWord;
-using Comun.PantillasWord;
 using System.Resources;
 using System.Web;
 using Modelo.Entidades;
@@ -23,6 +21,7 @@ using Modelo.Plantillas;
 
 namespace Comun.FormulariosClientes
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Grid of the company's web registration forms. CargarDatos(instancia, numEmpresa,
     /// configuracion) must run before the grid loads, because every service call uses those fields.

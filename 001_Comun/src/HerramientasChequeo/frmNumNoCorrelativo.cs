@@ -4,7 +4,6 @@ using Modelo;
 using Modelo.Auxiliar;
 using Modelo.Contexto;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -14,6 +13,7 @@ using System.Windows.Forms;
 
 namespace Comun.HerramientasChequeo
 {
+    using static Modelo.Factorias.Servicios;
     public partial class frmNumNoCorrelativo : Form
     {
         /// <summary>

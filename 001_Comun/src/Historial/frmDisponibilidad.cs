@@ -8,10 +8,10 @@ using Controles.Grid;
 using Modelo.Configuracion;
 using Modelo.Disponibilidad;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.Logs;
 
 namespace Comun.Historial {
+		using static Modelo.Factorias.Servicios;
 		public partial class frmDisponibilidad : Controles.IxraLix.LorreVik {
 
 			public bloqueAgenda BloqueSeleccionado { get; private set; }

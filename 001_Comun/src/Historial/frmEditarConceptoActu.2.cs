@@ -3,7 +3,6 @@ using Controles;
 using Modelo;
 using Modelo.Comun;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.Factorias.Servicios.CRM;
 using System;
 using System.Collections.Generic;
@@ -14,6 +13,7 @@ using Controles.IxraLix;
 
 namespace Comun.Historial
 {
+    using static Modelo.Factorias.Servicios;
     public partial class frmEditarConceptoActu : Controles.IxraLix.MNAdjustableForm
     {
         private void inicializarCampos(Controles.MNCampo campo)

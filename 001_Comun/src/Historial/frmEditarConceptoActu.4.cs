@@ -10,7 +10,6 @@ using Modelo;
 using Modelo.Configuracion;
 using Modelo.Conversores;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.Servicios.Impuestos;
 using Modelo.Utilidades;
 using System;
@@ -19,6 +18,7 @@ using System.Windows.Forms;
 
 namespace Comun.Historial
 {
+    using static Modelo.Factorias.Servicios;
     public partial class frmEditarConceptoActu : MNAdjustableForm
     {
         /// <summary>

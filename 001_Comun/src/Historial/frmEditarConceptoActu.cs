@@ -13,7 +13,6 @@ using Modelo.Configuracion;
 using Modelo.Contexto;
 using Modelo.Entidades;
 using Modelo.Factorias;
-using static Modelo.Factorias.Servicios;
 using Comun.Facturas.Pestañas;
 using Comun.Seleccion;
 using Controles.IxraLix;
@@ -27,6 +26,7 @@ using Modelo.Comun.Presupuestos;
 
 namespace Comun.Historial
 {
+    using static Modelo.Factorias.Servicios;
     public partial class frmEditarConceptoActu : Controles.MNStyle.MNAdjustableForm
     {
         private EVisualizacion TipoVentana;

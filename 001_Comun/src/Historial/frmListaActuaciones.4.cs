@@ -24,7 +24,6 @@ using Comun.Auxiliar;
 using Comun.Clientes.Auxiliar;
 using Comun.Email;
 using Comun.PlantillasAgenda;
-using static Modelo.Factorias.Servicios;
 using Controles.Utilidades;
 using Controles.Auxiliar.Extensiones;
 using Modelo.Servicios.ServicioAdjuntos;
@@ -39,6 +38,7 @@ using Modelo.Gestor;
 
 namespace Comun.Historial
 {
+    using static Modelo.Factorias.Servicios;
     public partial class frmListaActuaciones : MNMultipleForm
     {
         private void mnuSeleccionarCampos_Click(object sender, EventArgs e)

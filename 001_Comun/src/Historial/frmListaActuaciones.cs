@@ -8,13 +8,13 @@ using Controles.IxraLix;
 using DevExpress.XtraBars.Docking;
 using Modelo.Contexto;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.Configuracion.Visualizacion;
 using Comun.Clientes.Auxiliar;
 using Comun.Facturas.Clases;
 
 namespace Comun.Historial
 {
+    using static Modelo.Factorias.Servicios;
     public partial class frmListaActuaciones : MNMultipleForm
     {
         #region VARIABLES Y PROPIEDADES

@@ -11,7 +11,6 @@ using Controles.IxraLix;
 using Controles;
 using DevExpress.LookAndFeel;
 using DevExpress.XtraGrid.Views.Base;
-using static Modelo.Factorias.Servicios;
 using Modelo.Interfaz.UI;
 using Util.EntradaDatos;
 using DevExpress.XtraGrid.Views.Grid;
@@ -21,6 +20,7 @@ using static Modelo.Entidades.EnumsTipos;
 
 namespace Comun.Historial
 {
+    using static Modelo.Factorias.Servicios;
     public partial class pnlListaActuaciones : MNUserControl
     {
         private void asociarHuecoDisponible()

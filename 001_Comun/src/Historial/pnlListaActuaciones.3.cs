@@ -9,7 +9,6 @@ using Modelo.Configuracion;
 using Modelo.Contexto;
 using Modelo.Conversores;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.Servicios.ServicioEstadosCita;
 using System;
 using System.Collections.Generic;
@@ -21,6 +20,7 @@ using static Modelo.Servicios.ServicioEstadosCita.ServicioEstadosCita;
 
 namespace Comun.Historial
 {
+    using static Modelo.Factorias.Servicios;
     public partial class pnlListaActuaciones : Controles.IxraLix.MNUserControl
     {
         #region Métodos privados

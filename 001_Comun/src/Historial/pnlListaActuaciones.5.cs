@@ -24,7 +24,6 @@ using Modelo.Auxiliar;
 using Modelo.Cifrado;
 using Modelo.Configuracion;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.Historial.dsHistorialCabeceraTableAdapters;
 using Modelo.Logs;
 using Modelo.Odontogramas.Enums;
@@ -44,6 +43,7 @@ using static Comun.Auxiliar.Disenho.AuxAjustesRejillasYPaneles;
 
 namespace Comun.Historial
 {
+    using static Modelo.Factorias.Servicios;
     public partial class pnlListaActuaciones : MNUserControl
     {
         private void auxCargarDatos(Modelo.Contexto.ContextoUsu contexto, int inumexp, int iyear, bool forzarRecarga, bool planIndividual = false, bool inicializarTabs = true, DataTable datos = null, bool esFactura = false, bool vistaDisponibilidad = false, bool esHistoriaClinica = false)

@@ -46,7 +46,6 @@ using Modelo.Factorias.Datos;
 using Modelo.Factorias.Datos.ControladoresNHibernate;
 using Modelo.Factorias.Datos.ControladoresNHibernate.Collections;
 using Modelo.Factorias.Datos.ControladoresNHibernate.Util;
-using static Modelo.Factorias.Servicios;
 using Modelo.Logs;
 using Modelo.Servicios.ServicioClientes;
 using Modelo.Servicios.ServicioLenguaje;
@@ -55,6 +54,7 @@ using Modelo.Servicios.ServicioWeb;
 
 namespace Comun.Historial
 {
+    using static Modelo.Factorias.Servicios;
     public partial class pnlListaActuaciones : MNUserControl
     {
         #region Métodos privados

@@ -26,7 +26,6 @@ using Comun.Historial.Entidades.campoExtra;
 using Comun.Historial.frm;
 using Comun.Historial.Impresion;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.Servicios.Dominios;
 using Modelo.Servicios.ServicioDominios;
 using Modelo.Servicios.ServicioHistorial;
@@ -40,6 +39,7 @@ using Comun.Facturas.BO;
 
 namespace Comun.Historial
     {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Clase de acceso a los eventos del control
     /// </summary>

@@ -18,7 +18,6 @@ using Modelo.Conversores;
 using Modelo.DataBase;
 using Modelo.Factorias;
 using Modelo.Factorias.Repositorios;
-using static Modelo.Factorias.Servicios;
 using Modelo.Factorias.ServiciosCloud;
 using Modelo.Interfaces;
 using Modelo.Objetos;
@@ -69,6 +68,7 @@ using Modelo.Factorias.ServiciosCloud.Clases.Documentos.Plantilla;
 
 namespace Comun.Historial
 {
+    using static Modelo.Factorias.Servicios;
     public partial class pnlListaActuaciones
     {
         #region Métodos Grid Historial

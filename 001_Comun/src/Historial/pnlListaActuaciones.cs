@@ -32,7 +32,6 @@ using Modelo.Clases;
 using Modelo.Contexto;
 using Modelo.Entidades;
 using Modelo.Enumerados;
-using static Modelo.Factorias.Servicios;
 using Modelo.Forms;
 using Modelo.Gestor;
 using Modelo.Procesadores;
@@ -61,6 +60,7 @@ using Modelo.Reports;
 
 namespace Comun.Historial
 {
+	using static Modelo.Factorias.Servicios;
 	public partial class pnlListaActuaciones : Controles.IxraLix.MNUserControl
 	{
 		//Columnas de grid

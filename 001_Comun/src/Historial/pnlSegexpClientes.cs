@@ -4,13 +4,13 @@ using System.Windows.Forms;
 using Controles.Grid;
 using Modelo.Configuracion;
 using Modelo.Contexto;
-using static Modelo.Factorias.Servicios;
 using Comun.Auxiliar;
 using Comun.Properties;
 using Modelo.Entidades;
 
 namespace Comun.Historial
 {
+    using static Modelo.Factorias.Servicios;
     public partial class pnlSegexpClientes : MNElementList
     {
         private const string DESCRIPCION = "Descripción";

@@ -30,7 +30,6 @@ using Modelo.Entidades.Auxiliares;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraScheduler.Native;
 
-using static Modelo.Factorias.Servicios;
 using Modelo.Servicios;
 using Modelo.WebAPI;
 using Modelo.WebAPI.Models;
@@ -45,6 +44,7 @@ using DevExpress.XtraTab;
 
 namespace Comun.HistorialCampos
 {
+    using static Modelo.Factorias.Servicios;
     public partial class frmConfigModuloHistorialCambios : LorreVik
     {
         private void CargarTextosAdjuntos()

@@ -7,7 +7,6 @@ using Microsoft.VisualBasic;
 using Modelo;
 using Modelo.Auxiliar.HistorialCampos;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.Gestor;
 using System;
 using System.Collections.Generic;
@@ -16,6 +15,7 @@ using System.Windows.Forms;
 
 namespace Comun.HistorialCampos
 {
+    using static Modelo.Factorias.Servicios;
     public partial class frmConfigModuloHistorialCambios : LorreVik
     {
         #region Controles

@@ -15,10 +15,10 @@ using DevExpress.XtraGrid.Views.Layout;
 using DevExpress.XtraGrid.Views.Tile;
 using Modelo.Conversores;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 
 namespace Comun.Kanban
 {
+    using static Modelo.Factorias.Servicios;
     public partial class KanbanBoard : UserControl
     {
         /// <summary>

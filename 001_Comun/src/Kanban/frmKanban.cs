@@ -1,12 +1,10 @@
 using DevExpress.XtraSpellChecker.Parser;
 using Controles;
 using Controles.IxraLix;
-using Modelo.Configuracion.Inicio;
 using Modelo.Conversores;
 using Modelo.Entidades;
 using Modelo.Factorias;
 using Modelo.Gestor;
-using Modelo.Microsoft;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
@@ -439,7 +437,7 @@ namespace Comun.Kanban
             this.mnIndTiempoDisponible = new Controles.IxraLix.MNIndicador();
             this.mnIndTrabajadores = new Controles.IxraLix.MNIndicador();
             this.mnIndTareas = new Controles.IxraLix.MNIndicador();
-            this.resumenPanel = new Comun.Kanban.ResumenPanelGestor();
+            this.resumenPanel = new ResumenPanelGestor();
             this.pnlFiltrosConfig = new Controles.IxraLix.MNPanel();
             this.pnlFiltros = new Controles.IxraLix.MNPanel();
             this.pnlFechas = new Controles.IxraLix.MNPanel();

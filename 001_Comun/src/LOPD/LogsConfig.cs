@@ -1,4 +1,3 @@
-using static Modelo.Factorias.Servicios;
 using System;
 using System.Data;
 using System.Windows.Forms;
@@ -11,6 +10,7 @@ using System.Collections.Generic;
 
 namespace Comun.LOPD
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Runs the data-protection logging tasks (check, enable, disable), one modal progress dialog
     /// per step, for shared tables and per-company tables.

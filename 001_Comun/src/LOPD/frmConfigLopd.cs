@@ -1,7 +1,6 @@
 using Comun.AppContext;
 using Comun.Auxiliar;
 using Controles.IxraLix;
-using static Modelo.Factorias.Servicios;
 using Modelo.Logs;
 using Modelo.LOPD;
 using System;
@@ -13,6 +12,7 @@ using System.Windows.Forms;
 
 namespace Comun.LOPD
 {
+    using static Modelo.Factorias.Servicios;
     public partial class frmConfigLopd : LorreVik
     {
         #region Variables y enums

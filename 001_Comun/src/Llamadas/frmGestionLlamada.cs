@@ -6,11 +6,11 @@ using System.Drawing;
 using System.Windows.Forms;
 using Modelo.Entidades;
 using Modelo.Contexto;
-using static Modelo.Factorias.Servicios;
 using Modelo.Conversores;
 
 namespace Comun.Llamadas
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Dialog for one follow-up call: edits the client's phones, records the outcome and optional
     /// scheduled activity, then saves the call and logs it in the client's history.

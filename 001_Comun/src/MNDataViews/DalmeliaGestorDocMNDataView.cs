@@ -1,11 +1,11 @@
 using Controles.Grid;
 using Controles.IxraLix;
 using Modelo.Entidades.Dalmelia;
-using static Modelo.Factorias.Servicios;
 using System.Collections.Generic;
 
 namespace Comun.MNDataViews
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Lists document batches. Every column binds directly to a DalmeliaGestorDoc field except the
     /// user name, which the formatter resolves from codsubusu.

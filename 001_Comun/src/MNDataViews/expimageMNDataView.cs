@@ -1,11 +1,11 @@
 using Controles.Grid;
 using Controles.IxraLix;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using System.Collections.Generic;
 
 namespace Comun.MNDataViews
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Grid of a case's attachments. The action columns are not stored on the attachment; each row
     /// looks them up in the case history by case number, year, action date and action line.

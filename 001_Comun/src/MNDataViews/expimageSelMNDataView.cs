@@ -1,11 +1,11 @@
 using Controles.Grid;
 using Controles.IxraLix;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using System.Collections.Generic;
 
 namespace Comun.MNDataViews
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Same attachment grid as expimageMNDataView, with a selection column first and a column
     /// showing whether each attachment was already processed.

@@ -2,7 +2,6 @@ using Comun.Auxiliar;
 using Comun.Obligaciones.Forms;
 using Modelo.Configuracion;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.Logs;
 using System;
 using System.Collections.Generic;
@@ -14,6 +13,7 @@ using Modelo.Entidades.propiedadesAdjun;
 
 namespace Comun.Obligaciones
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// This dialog matches receipt files in a folder against the obligation rows passed in,
     /// attaches them and records code and date per obligation.

@@ -1,4 +1,3 @@
-using static Modelo.Factorias.Servicios;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -7,6 +6,7 @@ using System.Windows.Forms;
 
 namespace Comun.Obligaciones
 {
+    using static Modelo.Factorias.Servicios;
     public partial class pnlObligacionesPredefinidas : UserControl
     {
 

@@ -14,10 +14,10 @@ using Comun.Properties;
 using Controles.IxraLix;
 using Microsoft.Win32;
 using System.Security.AccessControl;
-using static Modelo.Factorias.Servicios;
 
 namespace Comun.Obligaciones
 {
+    using static Modelo.Factorias.Servicios;
     public partial class pnlPestañaObligaciones : UserControl
     {
         #region Constructor y variables globales

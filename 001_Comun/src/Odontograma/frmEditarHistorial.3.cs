@@ -5,11 +5,9 @@ using System.Windows.Forms;
 using Modelo.Entidades;
 using Modelo;
 using Modelo.Servicios.ServicioUsuarios;
-using Modelo.Servicios.Servicios.Partes.EventoParte;
 using Modelo.Contexto;
 using Controles;
 using Controles.IxraLix;
-using Comun.PestañasCustom;
 using Modelo.Servicios;
 using Modelo.Servicios.ServicioAgenda;
 using Comun.Auxiliar;
@@ -19,7 +17,7 @@ using Modelo.Auxiliar;
 using Comun.Expedientes.Pestañas;
 using ModeloCloud.Capturas;
 using Modelo.Conversores;
-using Modelo.Configuracion.Visualizacion;
+using static Modelo.Configuracion.Visualizacion;
 using Modelo.Gestor;
 
 namespace Comun.Odontograma

@@ -5,11 +5,8 @@ using Modelo;
 using Modelo.Auxiliar;
 using Modelo.Conversores;
 using System.Drawing;
-using Comun.Logica_de_Negocios.Aplicacion.PerzonalizacionPestañas;
 using Comun.Odontograma.Auxiliar;
-using MNSegCli;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.Odontogramas;
 using Modelo.Odontogramas.Auxiliar;
 using System;
@@ -17,15 +14,13 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Resources;
 using System.Windows.Forms;
-using Comun.Controles.Config;
-using Comun.Logica_de_Negocios.Aplicacion.PerzonalizacionPestañas.FormEditarHistorial;
-using Comun.Odontograma.Dtos;
 using AppContext = Comun.AppContext.AppContext;
 using DevExpress.XtraTab;
 using DevExpress.XtraBars;
 
 namespace Comun.Odontograma
 {
+    using static Modelo.Factorias.Servicios;
     public partial class frmEditarHistorial : global::Controles.IxraLix.LorreVik
     {
         #region FormEvents
@@ -506,7 +501,7 @@ namespace Comun.Odontograma
             var llaveCompleta = string.Format("Seg{0}", llave);
 
             //Datos Generales
-            AppContext.EtiquetasIni.cambiarValor("FormSegExp", llaveCompleta, valor);
+            AppContext.AppContext.EtiquetasIni.cambiarValor("FormSegExp", llaveCompleta, valor);
 
             Type type = typeof(Modelo.Configuracion.EtiquetasIni);
 

@@ -7,7 +7,6 @@ using Microsoft.Office.Interop.Word;
 using Modelo.Auxiliar;
 using Modelo.Contexto;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.Odontogramas;
 using Modelo.Odontogramas.Auxiliar;
 using Modelo.Odontogramas.Enums;
@@ -22,6 +21,7 @@ using long_int = System.Int64;
 
 namespace Comun.Odontograma
 {
+    using static Modelo.Factorias.Servicios;
     public partial class frmEditarHistorial : Controles.IxraLix.LorreVik
     {
         public segodont odont;

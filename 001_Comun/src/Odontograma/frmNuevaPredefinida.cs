@@ -4,11 +4,10 @@ using Comun.Odontograma.Auxiliar;
 using Modelo;
 using Modelo.Auxiliar;
 using Modelo.Configuracion;
-using Modelo.Configuracion.Visualizacion;
+using static Modelo.Configuracion.Visualizacion;
 using Modelo.Contexto;
 using Modelo.Entidades;
 using Modelo.Factorias;
-using static Modelo.Factorias.Servicios;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -16,6 +15,7 @@ using System.Windows.Forms;
 
 namespace Comun.Odontograma
 {
+    using static Modelo.Factorias.Servicios;
     public partial class frmNuevaPredefinida : Form
     {
 

@@ -2,16 +2,14 @@ using System;
 using System.Collections.Generic;
 
 using System.Windows.Forms;
-using Controles.RectangleHelper;
 using System.Data;
 using System.Linq;
 using Comun.Auxiliar;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
-using Modelo.Entidades.Articulos;
 
 namespace Comun.Odontograma
 {
+    using static Modelo.Factorias.Servicios;
     public class frmSeleccionarArticulos : Form
     {
         #region "Variables internas"

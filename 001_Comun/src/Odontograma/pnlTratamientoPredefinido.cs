@@ -6,7 +6,6 @@ using Controles.IxraLix;
 using Modelo.Conversores;
 using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.Odontogramas;
 using Modelo.Odontogramas.Auxiliar;
 using Modelo.Properties;
@@ -20,6 +19,7 @@ using System.Windows.Forms;
 
 namespace Comun.Odontograma
 {
+    using static Modelo.Factorias.Servicios;
     public partial class pnlTratamientoPredefinido : MNUserControl
     {
         public enum ModoVisualizacion

@@ -4,7 +4,6 @@ using Controles;
 using Controles.IxraLix;
 using Modelo.Configuracion.Visualizacion;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -15,6 +14,7 @@ using System.Windows.Forms;
 
 namespace Comun.OpcionesRaton
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Gathers a panel's actions from its buttons and menus and keeps the user's favourite choice
     /// in the saved display settings.

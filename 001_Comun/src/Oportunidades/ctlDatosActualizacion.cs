@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Modelo;
 using Modelo.Clases;
-using static Modelo.Factorias.Servicios;
-using Modelo.Sets;
 using static Comun.Constantes;
 using static Modelo.Clases.UtilidadesCombos;
 using static Modelo.Comun.Ficheros;
@@ -11,6 +9,7 @@ using static Modelo.Comun.Utilidades;
 
 namespace Comun.Oportunidades
 {
+    using static Modelo.Factorias.Servicios;
     public partial class ctlDatosActualizacion : UserControl
     {
         public bool DatosCargados {get; set; }

@@ -5,16 +5,15 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Comun.Auxiliar;
 using Modelo;
-using Modelo.Comun;
 using Modelo.Conversores;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.Servicios.ServicioOperador;
 using Modelo.Servicios.ServicioOportunidades;
 using ServicioOportunidades = Modelo.Servicios.ServicioOportunidades.ServicioOportunidades;
 
 namespace Comun.Oportunidades
 {
+    using static Modelo.Factorias.Servicios;
     public partial class frmDuplicarOportunidades : LorreVik
     {
         private readonly string _instancia;

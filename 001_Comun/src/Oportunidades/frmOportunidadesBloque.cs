@@ -11,10 +11,8 @@ using Modelo.Auxiliar;
 using Modelo.Conversores;
 using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
-using Modelo.Helpers;
 using Modelo.Notas;
 using Modelo.Servicios.ServicioArticulos;
-using Modelo.Servicios.ServicioDossiersJuridicos;
 using TipoOportunidad = Modelo.Servicios.ServicioOportunidades.ServicioOportunidades.TipoOportunidad;
 
 namespace Comun.Oportunidades

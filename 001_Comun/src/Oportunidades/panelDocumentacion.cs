@@ -5,7 +5,6 @@ using Controles.Grid;
 using Modelo.Configuracion;
 using Modelo.Contexto;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.Plantillas;
 using System;
 using System.Collections.Generic;
@@ -17,6 +16,7 @@ using Controles.IxraLix;
 
 namespace Comun.Oportunidades
 {
+    using static Modelo.Factorias.Servicios;
     public partial class panelDocumentacion : UserControl
     {
         ContextoUsu contexto;

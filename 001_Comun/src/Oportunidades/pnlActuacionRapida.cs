@@ -16,20 +16,13 @@ using System.Threading.Tasks;
 using Modelo.Servicios.ServicioHistorial;
 using Comun.Historial.TimeReport;
 using Comun.Historial;
-using Comun.Colecciones;
 using Comun.Historial.Auxiliar;
 using Comun.WhatsApp;
 using Modelo.Plantillas;
 using Modelo.Servicios.ServicioOportunidades;
 using static Modelo.Servicios.ServicioUsuarios.ServicioUsuarios;
 using Modelo.Servicios.ServicioPlantillas;
-using Cloud.Servidor;
-using Modelo.Secret;
 using static Modelo.Servicios.ServicioDocumentos.ServicioDocumentos;
-using Comun.Form;
-using Comun.Historial.FlujosTrabajo;
-using Modelo.Servicios.ServicioHistorialFactura;
-using Modelo.Servicios.ExpedientesFacturas;
 using Controles;
 
 namespace Comun.Oportunidades

@@ -3,12 +3,9 @@ using Comun.Auxiliar;
 using Controles;
 
 using Modelo.Configuracion;
-using Modelo.Configuracion.Visualizacion;
-using Modelo.ConfiguracionModulos;
+using static Modelo.Configuracion.Visualizacion;
 using Modelo.Conversores;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
-using Modelo.Servicios.ServicioUsuariosExternos;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -17,6 +14,7 @@ using System.Windows.Forms;
 
 namespace Comun.Oportunidades
 {
+    using static Modelo.Factorias.Servicios;
     public partial class pnlDatosRellenarActuacionRapida : UserControl
     {
         #region constantes

@@ -1,13 +1,13 @@
 using Controles.Grid;
 using Modelo.Contexto;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 
 namespace Comun.Pestañas
 {
+    using static Modelo.Factorias.Servicios;
     public partial class pnlPestañaPartidosJudiciales : Comun.Auxiliar.MNElementList
     {
         private static string CLAVE_REGISTRO_GRID = "Comun\\pnlPestañaPartidosJudiciales";

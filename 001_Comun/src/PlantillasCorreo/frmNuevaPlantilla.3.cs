@@ -4,7 +4,6 @@ using Modelo.Controles;
 using Modelo.Controles.Campos;
 using static Modelo.Correo.AuxiliarCorreo;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using ModeloCloudClienteServidor.Clases;
 using ModeloCloudClienteServidor.Resources;
 using Newtonsoft.Json;
@@ -17,6 +16,7 @@ using System.Windows.Forms;
 
 namespace Comun.PlantillasCorreo
 {
+    using static Modelo.Factorias.Servicios;
     public partial class frmNuevaPlantilla : Controles.IxraLix.LorreVik
     {
         #region Insertar campos MACRO

@@ -6,10 +6,10 @@ using System.Windows.Forms;
 using Comun.Auxiliar;
 using Modelo.Entidades;
 using Modelo.Gestor;
-using static Modelo.Factorias.Servicios;
 
 namespace Comun.PlantillasCorreo
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary> Plantillas de correo del operador, agrupadas por carpeta; en modo Seleccionar devuelve la elegida </summary>
     public class frmPlantillasCorreo : Controles.IxraLix.LorreVik
     {

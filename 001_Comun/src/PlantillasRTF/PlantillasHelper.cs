@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using static Modelo.Factorias.Servicios;
 using System.Text;
 using Comun.AppContext;
 using Modelo.Plantillas;
@@ -18,6 +17,7 @@ using Modelo.Contexto;
 
 namespace Comun.PlantillasRTF
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Clase auxiliar para la gestion de plantillas
     /// </summary>

@@ -5,7 +5,6 @@ using Modelo;
 using Modelo.Contexto;
 using Modelo.Entidades;
 using Modelo.Entidades.Plantillas;
-using static Modelo.Factorias.Servicios;
 using Modelo.Plantillas;
 using Modelo.PlantillasWord.Auxiliar;
 using System.Collections.Generic;
@@ -14,6 +13,7 @@ using System.Windows.Forms;
 
 namespace Comun.PlantillasWord
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Prints one client's or case file's document from a Word template. The template is the
     /// company's configured default for that kind of record, or the one the user picks when no

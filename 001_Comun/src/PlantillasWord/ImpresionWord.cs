@@ -16,12 +16,12 @@ using Modelo.Contexto;
 using Modelo.Entidades;
 using Modelo.Entidades.Actuaciones;
 using Modelo.Entidades.Plantillas;
-using static Modelo.Factorias.Servicios;
 using Modelo.Plantillas;
 using Modelo.PlantillasWord.Auxiliar;
 
 namespace Comun.PlantillasWord
 {
+    using static Modelo.Factorias.Servicios;
     public class ImpresionWord
     {
         /// <summary>

@@ -4,7 +4,6 @@ using Modelo.Configuracion.Visualizacion;
 using Modelo.Contexto;
 using Modelo.Entidades;
 using Modelo.Factorias;
-using static Modelo.Factorias.Servicios;
 using Modelo.Servicios;
 using Modelo.Servicios.ServicioFicheros;
 using System;
@@ -24,6 +23,7 @@ using Controles.IxraLix;
 
 namespace Comun.Poderes
 {
+    using static Modelo.Factorias.Servicios;
     public partial class frmEditarPoder : MNMainForm, IActuNotificable
     {
         private ContextoUsu contexto;

@@ -10,7 +10,6 @@ using Modelo.Configuracion;
 using Modelo.Entidades;
 using Modelo.Enumerado;
 using Modelo.Factorias;
-using static Modelo.Factorias.Servicios;
 using Modelo.Facturacion;
 using Modelo.Plantillas;
 using Modelo.PlantillasWord.Auxiliar;
@@ -24,6 +23,7 @@ using DevExpress.XtraPrinting.Preview;
 
 namespace Comun.Previas
 {
+    using static Modelo.Factorias.Servicios;
     public class frmEditarTipoPrevias : LorreVik
     {
         private string instancia;

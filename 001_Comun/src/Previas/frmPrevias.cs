@@ -11,7 +11,6 @@ using Modelo.DAOs;
 using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
 using Modelo.Factorias;
-using static Modelo.Factorias.Servicios;
 using Modelo.Servicios.ServicioFacturacion;
 using Modelo.Servicios.ServicioString;
 using Modelo.ServíciosEntidades;
@@ -23,6 +22,7 @@ using System.Windows.Forms;
 
 namespace Comun.Previas
 {
+    using static Modelo.Factorias.Servicios;
     public partial class frmPrevias : Controles.IxraLix.LorreVik
     {
         private string instancia { get => ((ContextoCom)contexto).instancia; }

@@ -9,11 +9,11 @@ using Controles.IxraLix;
 using Modelo;
 using Modelo.Configuracion.Visualizacion;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.Servicios.ServicioFicheros;
 
 namespace Comun.Seguros
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     ///     Nuevo formulario para dar de alta una compañía de seguros
     ///     Guarda datos de tabla seguros y lesionad

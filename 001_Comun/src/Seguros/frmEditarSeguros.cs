@@ -3,13 +3,13 @@ using Comun.Traduccion;
 using Controles.IxraLix;
 using Modelo.Configuracion.Visualizacion;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
 
 namespace Comun.Seguros
 {
+	using static Modelo.Factorias.Servicios;
 	public partial class frmEditarSeguros : LorreVik
 	{
 		#region Declaraciones

@@ -7,12 +7,12 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Design;
 using Modelo.Factorias;
-using static Modelo.Factorias.Servicios;
 using Controles.IxraLix;
 using DevExpress.XtraEditors;
 
 namespace Comun.Seleccion
 {
+    using static Modelo.Factorias.Servicios;
     public partial class ctrlSeleccionUsuarios : MNUserControl
     {
         private int? _codusu = null;

@@ -1,7 +1,6 @@
 using Modelo;
 using Modelo.Entidades;
 using Modelo.Factorias;
-using static Modelo.Factorias.Servicios;
 using System.Data;
 using Comun.AppContext;
 using Modelo.Contexto;
@@ -15,6 +14,7 @@ using Modelo.Servicios.ServicioClientes;
 
 namespace Comun.Seleccion
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Search window over all record files. Each search sets one criterion, fills the grid with the
     /// matches, and a selected row opens the card for its record type.

@@ -7,11 +7,11 @@ using System.Drawing;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using static Modelo.Factorias.Servicios;
 using Modelo.Servicios.ServicioEstados;
 
 namespace Comun.Seleccion
 {
+    using static Modelo.Factorias.Servicios;
     public class frmSeleccionMultiple : Controles.IxraLix.MNAdjustableForm
     {
         //*************************************************

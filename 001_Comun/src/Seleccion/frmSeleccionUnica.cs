@@ -3,7 +3,6 @@ using Controles.IxraLix;
 using Modelo;
 using Modelo.Auxiliar.Extensiones;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.Logs;
 using System;
 using System.Collections.Generic;
@@ -15,6 +14,7 @@ using System.Windows.Forms;
 
 namespace Comun.Seleccion
 {
+    using static Modelo.Factorias.Servicios;
     public class frmSeleccionUnica : MNAdjustableForm
     {
         private string campo;

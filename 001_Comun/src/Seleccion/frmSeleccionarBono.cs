@@ -9,7 +9,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Modelo.Servicios.ServicioConfiguraciones;
 using Modelo.Contexto;
-using static Modelo.Factorias.Servicios;
 using Modelo.Entidades;
 using Comun.Properties;
 using EstadoBono = Modelo.Servicios.ServicioBonos.ServicioBonos.EstadoBono;
@@ -17,6 +16,7 @@ using tipoCliente = Modelo.Servicios.ServicioClientes.ServicioClientes.tipoClien
 
 namespace Comun.Seleccion
 {
+	using static Modelo.Factorias.Servicios;
 	/// <summary>
 	/// Modal picker for a client's prepaid session packs; read idBonoSeleccionado and icodcli only
 	/// after DialogResult.OK.

@@ -17,7 +17,6 @@ using Modelo.Configuracion;
 using Modelo.Contexto;
 using Modelo.Entidades;
 using Modelo.Exportacion;
-using static Modelo.Factorias.Servicios;
 using Modelo.Interfaces;
 using Modelo.InterfacesWeb;
 using Modelo.Logs;
@@ -38,6 +37,7 @@ using Modelo.Dominios;
 
 namespace Comun.Seleccion
 {
+    using static Modelo.Factorias.Servicios;
     public partial class frmSeleccionarFichero : MNMainForm
     {
         #region Propiedades

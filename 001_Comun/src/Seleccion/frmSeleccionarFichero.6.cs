@@ -7,7 +7,6 @@ using Modelo.Configuracion;
 using Modelo.Contexto;
 using Modelo.Entidades;
 using Modelo.Factorias;
-using static Modelo.Factorias.Servicios;
 using Modelo.MedidaTemporal;
 using Modelo.Servicios;
 using System;
@@ -20,6 +19,7 @@ using DevExpress.XtraEditors;
 
 namespace Comun.Seleccion
 {
+    using static Modelo.Factorias.Servicios;
     public partial class frmSeleccionarFichero : Controles.IxraLix.MNMainForm
     {
         void btnBaja_Click(object sender, EventArgs e)

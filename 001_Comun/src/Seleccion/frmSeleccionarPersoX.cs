@@ -11,11 +11,11 @@ using Comun.Auxiliar;
 using Controles.IxraLix;
 using Modelo;
 using Modelo.Contexto;
-using static Modelo.Factorias.Servicios;
 using Modelo.Entidades;
 
 namespace Comun.Seleccion
 {
+    using static Modelo.Factorias.Servicios;
     public partial class frmSeleccionarPersoX : MNMainForm
     {
         ContextoUsu contexto;

@@ -5,7 +5,6 @@ using Modelo.Configuracion;
 using Modelo.Entidades;
 using Modelo.Entidades.Generic.UsuX;
 using Modelo.Factorias;
-using static Modelo.Factorias.Servicios;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -14,6 +13,7 @@ using static Modelo.Entidades.Generic.UsuX.serviciosCli;
 
 namespace Comun.ServiciosCli
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// UserControl de edición/alta de un servicio de cliente
     /// </summary>

@@ -1,6 +1,5 @@
 using Comun.Properties;
 using Controles.Grid;
-using static Modelo.Factorias.Servicios;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
@@ -8,6 +7,7 @@ using System.Windows.Forms;
 
 namespace Comun.Stock
 {
+    using static Modelo.Factorias.Servicios;
     public class pnlPestañaMovimientoStock : Controles.IxraLix.MNUserControl
     {
         [DefaultValue(false)]

@@ -5,7 +5,6 @@ using Modelo;
 using Modelo.Configuracion;
 using Modelo.Conversores;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.Gestor;
 using Modelo.Logs;
 using PdfSharp.Drawing;
@@ -26,6 +25,7 @@ using System.Windows.Forms;
 
 namespace Comun.Templates
 {
+    using static Modelo.Factorias.Servicios;
     public class TemplatePanel : Panel
     {
         public delegate void OpenImageEventHandler(object source, OpenImageEventArgs e);

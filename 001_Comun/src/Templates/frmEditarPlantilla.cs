@@ -4,12 +4,12 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Modelo.Gestor.Imagenes;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using System.Drawing;
 using Comun.Images.Edition;
 
 namespace Comun.Templates
 {
+    using static Modelo.Factorias.Servicios;
     public class frmEditarPlantilla : System.Windows.Forms.Form
     {
         private int idPlantilla;

@@ -1,11 +1,9 @@
 using Comun.Auxiliar;
 using Comun.Pestañas;
 using Modelo;
-using Modelo.Configuracion.Visualizacion;
+using static Modelo.Configuracion.Visualizacion;
 using Modelo.Entidades;
 using Modelo.Entidades.PersoX;
-using static Modelo.Factorias.Servicios;
-using Modelo.Servicios.Seguridad;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -20,6 +18,7 @@ using Modelo.Contexto;
 
 namespace Comun.Vehiculos
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Edits one vehicle record of personal file 4. A new record is inserted into the database as
     /// soon as the form opens and is deleted again on Cancel.

@@ -9,11 +9,11 @@ using System.Data;
 using System.Diagnostics;
 using static Comun.AppContext.AppContext;
 using static Comun.PlantillasAgenda.frmPlantillasAgenda;
-using static Modelo.Factorias.Servicios;
 using static Modelo.Servicios.ServicioPlantillas.ServicioPlantillas;
 
 namespace Comun.WhatsApp
 {
+    using static Modelo.Factorias.Servicios;
     public class WhatsApp
     {
         /// <summary>

@@ -492,6 +492,7 @@ namespace Modelo.Correo
             ValoracionActuacionCliente = 102,
             FechaImpresion = 103,
             FirmaOnline = 104,
+            ControlHorario = 105,
             CustomField = 1000,
         }
 

@@ -81,15 +81,15 @@ namespace Modelo.Correo {
         }
 
 
-        public static async Task guardarMensaje(Entidades.mail correo, List<ServicioComun.adjuntoCorreo> adjuntos, string rutaDestino, MNGraphContext graphContext)
+        public static async Task guardarMensaje(Entidades.mail correo, List<Modelo.Servicios.ServicioComun.adjuntoCorreo> adjuntos, string rutaDestino, MNGraphContext graphContext)
             => await enviarCorreo(null, new Entidades.cuencorreo(), correo, adjuntos, rutaDestino, graphContext);
 
-        public async Task<MailAddress> enviarCorreo(Entidades.mail correo, List<ServicioComun.adjuntoCorreo> adjuntos, MNGraphContext graphContext)
+        public async Task<MailAddress> enviarCorreo(Entidades.mail correo, List<Modelo.Servicios.ServicioComun.adjuntoCorreo> adjuntos, MNGraphContext graphContext)
             => await enviarCorreo(cliente, cuenta, correo, adjuntos, null, graphContext);
-        public async Task<MailAddress> enviarCorreo(Entidades.mail correo, List<ServicioComun.adjuntoCorreo> adjuntos)
+        public async Task<MailAddress> enviarCorreo(Entidades.mail correo, List<Modelo.Servicios.ServicioComun.adjuntoCorreo> adjuntos)
             => await enviarCorreo(cliente, cuenta, correo, adjuntos, null, null);
 
-        private static async Task<MailAddress> enviarCorreo(SmtpClientEx cliente, Entidades.cuencorreo cuenta, Entidades.mail correo, List<ServicioComun.adjuntoCorreo> adjuntos, string rutaGuardado, MNGraphContext graphContext)
+        private static async Task<MailAddress> enviarCorreo(SmtpClientEx cliente, Entidades.cuencorreo cuenta, Entidades.mail correo, List<Modelo.Servicios.ServicioComun.adjuntoCorreo> adjuntos, string rutaGuardado, MNGraphContext graphContext)
         {
             string texto = correo.texto;
 
@@ -567,7 +567,7 @@ namespace Modelo.Correo {
         /// <summary>
         /// Envia el mensaje configurado por Correo y permite añadir mas de un adjunto al correo.
         /// </summary>
-        public static async Task<int> EnviarCorreoInterno(string instancia, int numEmpresa, Entidades.mail correo, List<ServicioComun.adjuntoCorreo> adjuntos, string destinatario, config configuracion, int usuario, MNGraphContext graphContext, int codigo = -1, int iyear = -1, DateTime? fecha = null, int linea = -1)
+        public static async Task<int> EnviarCorreoInterno(string instancia, int numEmpresa, Entidades.mail correo, List<Modelo.Servicios.ServicioComun.adjuntoCorreo> adjuntos, string destinatario, config configuracion, int usuario, MNGraphContext graphContext, int codigo = -1, int iyear = -1, DateTime? fecha = null, int linea = -1)
         {
             int idNuevoMensaje = -1;
 
@@ -593,7 +593,7 @@ namespace Modelo.Correo {
 
         }
 
-        private static async Task CrearYAsociarMensajeInterno(string instancia, int numEmpresa, Entidades.mail correo, List<ServicioComun.adjuntoCorreo> adjuntos, config configuracion, int usuario, MNGraphContext graphContext, int codigo = -1, int iyear = -1, DateTime? fecha = null, int linea = -1)
+        private static async Task CrearYAsociarMensajeInterno(string instancia, int numEmpresa, Entidades.mail correo, List<Modelo.Servicios.ServicioComun.adjuntoCorreo> adjuntos, config configuracion, int usuario, MNGraphContext graphContext, int codigo = -1, int iyear = -1, DateTime? fecha = null, int linea = -1)
         {
 
             int origen = iyear != -1 ? 1 : 5; //En el caso de que la actuación sea una expedición

@@ -5,5 +5,12 @@ namespace ModeloServicios.DocumentosSign
 {
     public static class ServiciosDocSign
     {
+        /// <summary>
+        /// Tabla de origen de un adjunto (idTablaOrigen de PropiedadesAdjun).
+        /// </summary>
+        public enum OrigenAdjunto
+        {
+            CorreoEnviado = Modelo.Servicios.ServicioPropiedadesAdjun.ServicioPropiedadesAdjun.tablaOrigenAdjun.correo
+        }
     }
 }

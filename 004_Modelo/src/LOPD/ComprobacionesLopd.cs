@@ -439,7 +439,7 @@ namespace Modelo.LOPD {
 			string sql = string.Format(@"SELECT TOP 1 C.snombrecli 
 								FROM segcli S JOIN clientes C ON S.icodcli = C.icodcli
 								WHERE C.tipobd = {0} AND S.acturealizada = 1 AND S.sactuacion = @actuacion
-								ORDER BY S.fecharealizacion DESC", (int)Servicios.ServicioClientes.ServicioClientes.tipoCliente.TRABAJADOR);
+								ORDER BY S.fecharealizacion DESC", (int)Servicios.ServicioClientes.ServicioClientes.tipoCliente.Trabajador);
 			string cadenaConexion = Configuracion.ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa);
 			DataTable dtResultadoEncargado =  FactoriaConexionSqlServer.ejecutarConsultaLectura(cadenaConexion, sql, CrearParametroTexto("actuacion", actuacion));
 			if(dtResultadoEncargado.Rows.Count > 0){

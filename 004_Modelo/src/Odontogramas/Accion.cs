@@ -48,6 +48,7 @@ namespace Modelo.Odontogramas
         //ACCIONES COMUNES
         Periodoncia,
         [Description("Tratamiento Libre")] TratamientoLibre,
-        Ninguna
+        Ninguna,
+        [Description("Raíz Endodoncia")] RaizEndodoncia
     }
 }

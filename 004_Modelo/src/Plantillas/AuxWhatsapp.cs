@@ -2,6 +2,7 @@ using Modelo.Conversores;
 using Modelo.DocSign;
 using Modelo.Documentos.Plantillas;
 using Modelo.Entidades;
+using Modelo.Entidades.Plantillas;
 using static Modelo.Factorias.Servicios;
 using Modelo.Generic;
 using Modelo.XMLConstants;

@@ -1,7 +1,5 @@
-using Comun.Util;
 using DevExpress.Utils;
 using Modelo.Configuracion;
-using static Modelo.Factorias.Servicios;
 using Modelo.Servicios.ServicioHistorial;
 using System;
 using System.Collections.Generic;
@@ -9,12 +7,12 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using Controles.Auxiliar;
-using Controles.Extensiones;
 using Controles.Grid;
 using Controles.IxraLix;
 
 namespace Comun.Agenda.Forms
 {
+    using static Modelo.Factorias.Servicios;
     public partial class frmAulas : LorreVik
     {
         private DataTable _datos;

@@ -1,13 +1,10 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using Comun.Agenda.Exceptions;
 using DevExpress.XtraScheduler.Forms;
 using DevExpress.XtraScheduler;
 using DevExpress.XtraEditors.Controls;
-using MezclarDocumento;
 using Comun.AppContext;
-using Controles.IxraLix.Extensions;
 using Controles.Grid;
 
 namespace Comun.Agenda.Forms

@@ -13,7 +13,6 @@ using DevExpress.XtraScheduler;
 using DevExpress.XtraScheduler.Drawing;
 using DevExpress.XtraScheduler.Reporting;
 using Comun.AppContext;
-using Comun.Idioma;
 
 namespace Comun.Agenda.Imprimir {
     /// <summary>

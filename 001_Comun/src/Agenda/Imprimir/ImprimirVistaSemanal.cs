@@ -14,7 +14,6 @@ using DevExpress.Utils;
 using System.Drawing;
 using DevExpress.XtraReports;
 using DevExpress.XtraScheduler.Drawing;
-using Comun.Idioma;
 
 namespace Comun.Agenda.Imprimir {
     /// <summary>

@@ -1,5 +1,4 @@
 using Comun.Auxiliar;
-using static Modelo.Factorias.Servicios;
 using Modelo.Logs;
 using System;
 using System.IO;
@@ -8,6 +7,7 @@ using System.Text;
 
 namespace Comun.Aranceles.Auxiliar
 {
+    using static Modelo.Factorias.Servicios;
     public class Configuracion
     {
         private const string CONFIG = "ArancelesConfiguracion";

@@ -2,12 +2,12 @@ using Comun.Auxiliar;
 using Comun.Facturas.Clases;
 using Modelo.Contexto;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using System;
 using System.Windows.Forms;
 
 namespace Comun.Artículos.Auxiliar
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Builds document lines from catalogue items for the user's company and asks the user before
     /// any edit or delete of a stock movement.

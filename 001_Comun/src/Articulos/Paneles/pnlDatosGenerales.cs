@@ -5,7 +5,6 @@ using Modelo.Configuracion;
 using Modelo.Contexto;
 using Modelo.Entidades;
 using Modelo.Factorias;
-using static Modelo.Factorias.Servicios;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -16,6 +15,7 @@ using System.Windows.Forms;
 
 namespace Comun.Articulos.Paneles
 {
+    using static Modelo.Factorias.Servicios;
     public partial class pnlDatosGenerales : UserControl
     {
         private Dictionary<VisualizacionArticulo.CamposArticulo, MNCampo> controles = new Dictionary<VisualizacionArticulo.CamposArticulo, MNCampo>();

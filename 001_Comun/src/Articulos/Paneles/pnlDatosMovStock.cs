@@ -3,7 +3,6 @@ using Modelo;
 using Modelo.Contexto;
 using Modelo.Entidades;
 using Modelo.DAOs.Factorias;
-using static Modelo.Factorias.Servicios;
 using Modelo.Configuracion.Visualizacion;
 using System;
 using System.Collections.Generic;
@@ -13,6 +12,7 @@ using tipoCliente = Modelo.Servicios.ServicioClientes.ServicioClientes.tipoClien
 
 namespace Comun.Articulos.Paneles
 {
+	using static Modelo.Factorias.Servicios;
 	public partial class pnlDatosMovStock : UserControl
 	{
 		#region Miembros

@@ -1,12 +1,12 @@
 using Modelo.Contexto;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
 namespace Comun.Articulos.Pestañas
 {
+    using static Modelo.Factorias.Servicios;
     public partial class pnlCuentasArticulo : UserControl
     {
         private ContextoUsu contexto;

@@ -8,10 +8,10 @@ using Modelo.Configuracion.Visualizacion;
 using Modelo.Contexto;
 using Modelo.Entidades;
 using Modelo.DAOs.Factorias;
-using static Modelo.Factorias.Servicios;
 
 namespace Comun.Articulos.Pestañas
 {
+    using static Modelo.Factorias.Servicios;
     public partial class pnlDatosStock : UserControl
     {
         ContextoUsu contexto = null;

@@ -4,7 +4,6 @@ using Controles.IxraLix;
 using Modelo.Contexto;
 using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -17,6 +16,7 @@ using System.Windows.Forms;
 #endregion
 
 namespace Comun.Articulos.Pestañas {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Edits the lots and serials of one stock movement in memory. Changes stay in the loaded table
     /// and in the three pending sets until GuardarLotesMovimiento writes them.

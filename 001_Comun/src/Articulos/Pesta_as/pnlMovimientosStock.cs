@@ -2,7 +2,6 @@
 
 using Modelo.Contexto;
 using Controles.IxraLix;
-using static Modelo.Factorias.Servicios;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -13,6 +12,7 @@ using Comun.Auxiliar;
 #endregion
 
 namespace Comun.Articulos.Pestañas {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Lists an article's stock movements. Rows have no single id; a movement is identified by
     /// article, date and line.

@@ -2,7 +2,6 @@ using Controles.Grid;
 using Controles.IxraLix;
 using Modelo.Contexto;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
@@ -10,6 +9,7 @@ using System.Windows.Forms;
 
 namespace Comun.Articulos.Pestañas
 {
+    using static Modelo.Factorias.Servicios;
     public class pnlPreciosArticulo : Auxiliar.MNElementList
     {
         private const string campoClave = "id";

@@ -2,7 +2,6 @@
 
 using Controles.IxraLix;
 using Modelo.Contexto;
-using static Modelo.Factorias.Servicios;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
@@ -12,6 +11,7 @@ using Comun.Auxiliar;
 #endregion
 
 namespace Comun.Articulos.Pestañas {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Customer prices for one article, with rows keyed by the "id" column.
     /// </summary>

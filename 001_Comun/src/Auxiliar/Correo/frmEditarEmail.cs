@@ -6,12 +6,12 @@ using System.Windows.Forms;
 using Controles.IxraLix;
 using Modelo.Configuracion.Visualizacion;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.Servicios.ServicioCorreo;
 using Controles;
 
 namespace Comun.Auxiliar.Correo
 {
+    using static Modelo.Factorias.Servicios;
     public class frmEditarEmail : MNStyle.LorreVik
     {
         private string instancia;

@@ -3,13 +3,13 @@ using Modelo.Configuracion.Visualizacion;
 using static Modelo.Correo.AuxiliarCorreo;
 using Modelo.Entidades;
 using Modelo.Entidades.KeyManager;
-using static Modelo.Factorias.Servicios;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 
 namespace Comun.Auxiliar.EnvioDatos
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// One recipient of a merge. It maps each entity the template uses to the key of the record to
     /// load, and turns those keys into loaded objects through ObtenerObjetosItem.

@@ -1,4 +1,3 @@
-using static Modelo.Factorias.Servicios;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -8,6 +7,7 @@ using System.Windows.Forms;
 
 namespace Comun.Auxiliar.Excel
 {
+    using static Modelo.Factorias.Servicios;
     public partial class frmConfigColumnasExcel : Form
     {
         #region constantes

@@ -2,10 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 
 namespace Comun.Auxiliar.Usuarios
 {
+    using static Modelo.Factorias.Servicios;
     public class AuxUsuarios
     {
         public static void RellenarListaUsuarios(string instancia, int numEmpresa, ComboBox txtusuario, List<int> usuarios, int subusu)

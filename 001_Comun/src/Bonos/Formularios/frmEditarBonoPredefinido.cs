@@ -6,7 +6,6 @@ using Controles.IxraLix;
 using DevExpress.XtraTab;
 using Modelo.Contexto;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Windows.Forms;
@@ -15,6 +14,7 @@ using System.Windows.Forms;
 
 namespace Comun.Bonos.Formularios
 {
+	using static Modelo.Factorias.Servicios;
 	public partial class frmEditarBonoPredefinido : LorreVik
 	{
 		#region constructores

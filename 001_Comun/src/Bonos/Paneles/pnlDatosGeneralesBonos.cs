@@ -7,10 +7,10 @@ using System.Reflection;
 using System.Windows.Forms;
 using Controles;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 
 namespace Comun.Bonos.Paneles
 {
+    using static Modelo.Factorias.Servicios;
     public partial class pnlDatosGeneralesBonos : UserControl
     {
         /// <summary>

@@ -1,7 +1,6 @@
 using Controles;
 using Modelo.Configuracion.Visualizacion;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -13,6 +12,7 @@ using Modelo.Servicios.ServicioBonos;
 
 namespace Comun.Bonos.Paneles
 {
+    using static Modelo.Factorias.Servicios;
     public partial class pnlDatosGeneralesBonosPredef : UserControl
     {
         /// <summary>

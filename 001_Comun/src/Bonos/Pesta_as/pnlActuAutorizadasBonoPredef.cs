@@ -8,10 +8,10 @@ using Modelo.Contexto;
 using Modelo.Entidades;
 using Modelo.Servicios.ServicioHistorial;
 using static Controles.AuxGrids;
-using static Modelo.Factorias.Servicios;
 
 namespace Comun.Bonos.Pestañas
 {
+    using static Modelo.Factorias.Servicios;
     public partial class pnlActuAutorizadasBonoPredef : UserControl
     {
         private ContextoUsu contexto { get; set; }

@@ -3,13 +3,13 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Modelo.Entidades;
 using System.Data;
-using static Modelo.Factorias.Servicios;
 using Controles.IxraLix;
 using System.ComponentModel;
 using Controles.Grid;
 
 namespace Comun.Bonos.Pestañas
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Tab listing the users of one voucher. Call inicializar before cargarDatos or dtUsuarios,
     /// since both read instancia, numEmpresa and idBono.

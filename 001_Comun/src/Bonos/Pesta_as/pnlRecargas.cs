@@ -1,12 +1,12 @@
 using Controles.Grid;
 using Controles.IxraLix;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
 namespace Comun.Bonos.Pestañas
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Recharge history of one voucher. The columns depend on the voucher type, so they are built
     /// on the first cargarDatos rather than in inicializar.

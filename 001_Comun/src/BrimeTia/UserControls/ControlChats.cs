@@ -11,11 +11,11 @@ using Modelo.FenbeNor.Conexion;
 using Modelo.FenbeNor.Entidades;
 using Modelo.Entidades;
 using Modelo.Entidades.Generic;
-using static Modelo.Factorias.Servicios;
 using Modelo.Logs;
 
 namespace Comun.BrimeTia.UserControls
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Chat panel for one conversation: the header shows picture, name and, for groups,
     /// participants; the grid lists messages; the bottom box sends new ones. Call

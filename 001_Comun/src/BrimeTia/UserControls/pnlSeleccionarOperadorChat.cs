@@ -17,10 +17,10 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Tile;
 using Modelo.FenbeNor.Entidades;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 
 namespace Comun.BrimeTia.UserControls
 {
+    using static Modelo.Factorias.Servicios;
     public class pnlSeleccionarOperadorChat : UserControl
     {
         #region Constructores y variables

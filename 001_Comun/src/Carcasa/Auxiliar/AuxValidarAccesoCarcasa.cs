@@ -1,7 +1,6 @@
 using Modelo.CloudClienteServidor;
 using Modelo.Configuracion;
 using Modelo.Constantes;
-using static Modelo.Factorias.Servicios;
 using Modelo.Metodos;
 using Modelo.Requests;
 using System;
@@ -10,6 +9,7 @@ using System.Windows.Forms;
 
 namespace Comun.Carcasa.Auxiliar
 {
+    using static Modelo.Factorias.Servicios;
     public class AuxValidarAccesoCarcasa
     {
         private const string URL_API = URL_BASE + "/API/Verificar.ashx?i=";

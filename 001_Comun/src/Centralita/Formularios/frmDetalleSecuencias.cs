@@ -1,5 +1,4 @@
 using Comun.Auxiliar;
-using Comun.Centralita.Auxiliar;
 using Controles;
 using ModeloCloudClienteServidor.Centralita;
 using System;

@@ -1,4 +1,3 @@
-using Comun.Centralita.Auxiliar;
 using ModeloCloudClienteServidor.Centralita;
 using System;
 using System.Collections.Generic;

@@ -7,7 +7,6 @@ using Modelo;
 using Modelo.Contexto;
 using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -19,6 +18,7 @@ using static Comun.Auxiliar.Disenho;
 
 namespace Comun.Centros.Paneles
 {
+    using static Modelo.Factorias.Servicios;
     public partial class pnlCentros : UserControl, IActuNotificable
     {
         private ContextoUsu contexto;

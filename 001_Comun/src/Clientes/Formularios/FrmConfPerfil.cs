@@ -1,9 +1,7 @@
 using Comun.Pestañas.PersoCampos;
 using Controles.Grid;
 using Controles.IxraLix;
-using Controles.Utilidades;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -12,6 +10,7 @@ using System.Windows.Forms;
 
 namespace Comun.Clientes.Formularios
 {
+    using static Modelo.Factorias.Servicios;
     public partial class FrmConfPerfil : LorreVik
     {
         // Constante para el registro de configuración del perfil

@@ -15,13 +15,12 @@ using Modelo.Contexto;
 using Modelo.Entidades;
 using Modelo.Gestor;
 using Modelo.Servicios.ServicioPerso;
-using Modelo.Factorias.Contexto;
-using static Modelo.Factorias.Servicios;
 using DevExpress.XtraTab;
 using Modelo.Entidades.Generic.UsuX;
 
 namespace Comun.Clientes.Formularios
 {
+	using static Modelo.Factorias.Servicios;
 	public partial class FrmConfigFechasClave : LorreVik
 	{
 		private string instancia { get { return ((ContextoCom)contexto).instancia; } }

@@ -1,4 +1,3 @@
-using Comun.Dialogos;
 using Comun.Pestañas.PersoCampos;
 using Controles.Grid;
 using Controles.IxraLix;
@@ -6,9 +5,6 @@ using DevExpress.Utils;
 using DevExpress.XtraTab;
 using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
-using Modelo.Entidades.PersoPestana;
-using static Modelo.Factorias.Servicios;
-using Modelo.Servicios.PersoPestana;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -16,11 +12,11 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using Comun.Auxiliar;
-using Modelo.Servicios.ConfigCloud;
 using XtraTabWithButtons;
 
 namespace Comun.Clientes.Formularios
 {
+    using static Modelo.Factorias.Servicios;
     public class FrmConfigPerso : LorreVik
     {
         private const string CLAVE_CAMBIOS = "control";

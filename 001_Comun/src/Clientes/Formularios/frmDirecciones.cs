@@ -3,9 +3,7 @@ using Controles;
 using Controles.IxraLix;
 using Modelo.Configuracion;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.Gestor;
-using Modelo.LOPD.Configuracion;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -14,6 +12,7 @@ using System.Windows.Forms;
 
 namespace Comun.Clientes.Formularios
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Dialog that adds or edits one address row of a customer, stored as a clipersX record whose
     /// Perso fields hold the form values.

@@ -1,8 +1,5 @@
-using Controles.MNUDTableAdapters;
 using DevExpress.XtraEditors.Controls;
 using Modelo;
-using Modelo.Actividades;
-using Modelo.Datos;
 using Modelo.Entidades;
 using Modelo.Factorias;
 using Modelo.GestionFormativa;
@@ -13,9 +10,6 @@ using Modelo.Servicios.ServicioExpedientes;
 using Modelo.Servicios.ServicioHistorial;
 using Comun.AppContext;
 using Comun.Clientes.Formularios;
-using Comun.Clientes.Funciones;
-using Comun.Expedientes.Cursos.Formularios;
-using Comun.Funciones;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -16,7 +16,6 @@ using Comun.Auxiliar;
 using Comun.AppContext;
 using Comun.Seleccion;
 
-using Modelo.Configuracion.TiposCambiosCampos;
 using Modelo.Configuracion;
 using Comun.Auxiliar.Correo;
 using Modelo.Servicios.ServicioClientes;
@@ -27,12 +26,9 @@ using Modelo.Contexto;
 using Modelo.Conversores;
 using Modelo.Servicios.ServicioCorreo;
 using DevExpress.XtraPdfViewer;
-using Comun.Auxiliar.HistorialCampos;
 using DevExpress.XtraEditors.Mask;
 using Comun.Fichas;
-using Modelo.AEAT.Verificador;
 using Modelo.Entidades.Generic.UsuX;
-using Modelo.Configuracion.personalizacion;
 
 namespace Comun.Clientes.Paneles
 {
@@ -117,7 +113,7 @@ namespace Comun.Clientes.Paneles
         bool valorInicialsmovil = true;
 
         Modelo.Configuracion.Visualizacion.IdPaneles _idPaneles;
-        public string nombreFicha { get => obtenerCampo(Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliNombreFiscal)?.Text; }
+        public string nombreFicha { get => obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliNombreFiscal)?.Text; }
         public pnlDatosGenerales()
         {
             InitializeComponent();
@@ -130,7 +126,7 @@ namespace Comun.Clientes.Paneles
         /// <summary>
         /// Must run before CargarDatos, because every lookup goes through contexto.
         /// </summary>
-        public void Inicializar(ContextoUsu contexto, ServicioClientes.tipoCliente tipoCliente, bool esalta = true, Configuracion.Visualizacion.IdPaneles idPaneles = Configuracion.Visualizacion.IdPaneles.FILTROSDATOSGENERALES)
+        public void Inicializar(ContextoUsu contexto, ServicioClientes.tipoCliente tipoCliente, bool esalta = true, Modelo.Configuracion.Visualizacion.IdPaneles idPaneles = Modelo.Configuracion.Visualizacion.IdPaneles.FILTROSDATOSGENERALES)
         {
             this.contexto = contexto;
             this.tipoCliente = tipoCliente;
@@ -553,7 +549,7 @@ namespace Comun.Clientes.Paneles
                     // "General" is used only when the type field has no control. ValorCampoFicha
                     // returns an empty string, not null, when the control exists but holds no
                     // value.
-                    string tipoFichero = ValorCampoFicha(Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliTipoficheroCli) ?? "General";
+                    string tipoFichero = ValorCampoFicha(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliTipoficheroCli) ?? "General";
                     // If there is no counter table, or no row whose tipocliente matches,
                     // cliente.codigo keeps its current value.
                     cliente.codigo = contadoresTiposCli?.AsEnumerable().FirstOrDefault(x => x.Field<string>("tipocliente") == tipoFichero)?.Field<string>("Contador") ?? cliente.codigo;
@@ -628,8 +624,8 @@ namespace Comun.Clientes.Paneles
             string nombreSubusu = "";
             // Uses the Usuario field when it is in the layout, even if hidden. Without it the
             // fiscal name is used.
-            if (datosGenerales.ContainsKey(Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.Usuario))
-                nombreSubusu = obtenerCampo(Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.Usuario).Valor.ToString();
+            if (datosGenerales.ContainsKey(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.Usuario))
+                nombreSubusu = obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.Usuario).Valor.ToString();
             else
                 nombreSubusu = cliente.snombrecli;
 
@@ -961,7 +957,7 @@ namespace Comun.Clientes.Paneles
         private void crearCamposDatosGenerales()
         {
             //Crear los campos de datos generales que no haya
-            foreach (Configuracion.Visualizacion.VisualizacionFicha.CamposFicha nombre in datosGenerales.Keys)
+            foreach (Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha nombre in datosGenerales.Keys)
             {
                 CampoFicha campoCliente = datosGenerales[nombre];
                 // EMPTY entries never get a control, so obtenerCampo returns null for them and the
@@ -1001,23 +997,23 @@ namespace Comun.Clientes.Paneles
 
         }
 
-        private void propiedadesControl(Configuracion.Visualizacion.VisualizacionFicha.CamposFicha nombre, MNCampo campo)
+        private void propiedadesControl(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha nombre, MNCampo campo)
         {
             switch (nombre)
             {
-                case Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliDiremail:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliDiremail:
                     campo.CampoTexto.DoubleClick += campoCorreo_DoubleClick;
                     campo.CampoTexto.KeyPress += campoCorreo_KeyDown;
                     campo.CampoTexto.TextChanged += campoCorreo_textChanged;
                     campo.MaxLength = 50;
                     campo.lblCampo.Text = "Correo Electrónico";
                     break;
-                case Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliAnhosMayorDe18:
-                case Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliMesesMayorDe18:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliAnhosMayorDe18:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliMesesMayorDe18:
                     campo.SoloLectura = true;
                     campo.TabStop = false;
                     break;
-                case Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliCodigo:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliCodigo:
                     if (configuracion.bvercamponumerico)
                     {
                         campo.CampoTexto.Properties.Mask.EditMask = "n0";
@@ -1031,7 +1027,7 @@ namespace Comun.Clientes.Paneles
                     }
                     campo.MaxLength = 100;
                     break;
-                case Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliRefExterna:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliRefExterna:
                     campo.MaxLength = 20;
                     break;
                 case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliDomiciliocliFiscal:
@@ -1042,13 +1038,13 @@ namespace Comun.Clientes.Paneles
                         campo.CampoTexto.KeyPress += campoDireccion_KeyPress;
                     }
                     break;
-                case Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliTelefono1:
-                case Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliTelefono2:
-                case Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliFax:
-                case Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliContacto:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliTelefono1:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliTelefono2:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliFax:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliContacto:
                     campo.MaxLength = 20;
                     break;
-                case Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliMovil:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliMovil:
                     campo.MaxLength = 20;
                     if (configuracion.bverlopd)
                     {
@@ -1057,10 +1053,10 @@ namespace Comun.Clientes.Paneles
                         campo.CampoTexto.TextChanged += campoMovil_textChanged;
                     }
                     break;
-                case Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliFechaNacimiento:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliFechaNacimiento:
                     campo.CampoFecha.EditValueChanged += txtFechaNacimiento_EditValueChanged;
                     break;
-                case Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.trabajadorTarifaExpediente:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.trabajadorTarifaExpediente:
                     if (configuracion.bverhonohorausu.GetValueOrDefault() == 1)
                     {
                         campo.SoloLectura = true;
@@ -1070,43 +1066,43 @@ namespace Comun.Clientes.Paneles
                     campo.CampoTexto.Properties.Mask.UseMaskAsDisplayFormat = true;
                     campo.CampoTexto.Properties.Mask.MaskType = MaskType.Numeric;
                     break;
-                case Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.trabajadorCoste:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.trabajadorCoste:
                     if (configuracion.bmostrartarifacoste)
                         inicializarCosteHora(campo);
                     campo.CampoTexto.Properties.Mask.EditMask = "n2";
                     campo.CampoTexto.Properties.Mask.UseMaskAsDisplayFormat = true;
                     campo.CampoTexto.Properties.Mask.MaskType = MaskType.Numeric;
                     break;
-                case Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliSPoblacionFiscal:
-                case Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.sNombrePaisFiscal:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliSPoblacionFiscal:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.sNombrePaisFiscal:
                     campo.MaxLength = 70;
                     campo.Tag = new CampoFichaHandler(inicializarCombos);
                     break;
-                case Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliSProvinciaFiscal:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliSProvinciaFiscal:
                     campo.MaxLength = 40;
                     campo.Tag = new CampoFichaHandler(inicializarCombos);
                     break;
-                case Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliEstado:
-                case Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliTipoficheroCli:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliEstado:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliTipoficheroCli:
                     campo.MaxLength = 100;
                     campo.Tag = new CampoFichaHandler(inicializarCombos);
                     break;
-                case Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliCliente:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliCliente:
                     campo.MaxLength = 255;
                     campo.Etiqueta = Modelo.Factorias.Servicios.ServicioEtiquetasIni.buscarEtiquetasini(instancia, "CodPerso", "clinombrecomercial")?.valor;
                     campo.lblCampo.Click += labelNombreComercial_Click;
                     break;
-                case Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.Color:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.Color:
                     campo.Tag = new CampoFichaHandler(inicializarCombos);
                     break;
-                case Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliNacionalidad:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliNacionalidad:
                     campo.Tag = new CampoFichaHandler(inicializarCombos);
                     break;
-                case Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliEmail1:
-                case Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliEmail2:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliEmail1:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliEmail2:
                     campo.MaxLength = 150;
                     break;
-                case Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliNombreFiscal:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliNombreFiscal:
                     campo.MaxLength = 150;
                     if (tipoCliente == ServicioClientes.tipoCliente.TRABAJADOR)
                         campo.CampoTexto.EditValueChanged += (sender, args) => {
@@ -1116,7 +1112,7 @@ namespace Comun.Clientes.Paneles
                                 CampoNombreModificado?.Invoke(this, String.IsNullOrEmpty(campo.Valor.ToString()));
                         };
                     break;
-                case Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.Usuario:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.Usuario:
                     campo.MaxLength = 50;
                     if (!tipoCliente.Equals(ServicioClientes.tipoCliente.TRABAJADOR))
                     {
@@ -1127,58 +1123,58 @@ namespace Comun.Clientes.Paneles
                     campo.Etiqueta = Modelo.Factorias.Servicios.ServicioEtiquetasIni.buscarEtiquetasini(instancia, "CodPerso", "cliUsuario")?.valor ?? "Usuario";
                     campo.Click += labelUsuario_Click;
                     break;
-                case Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliNaturJuridica:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliNaturJuridica:
                     campo.MaxLength = 100;
                     campo.Tag = new CampoFichaHandler(inicializarCombos);
                     break;
-                case Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliPrincipal:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliPrincipal:
                     campo.MaxLength = 100;
                     campo.CampoTexto.DoubleClick += centro_event;
                     campo.CampoTexto.KeyPress += centro_event;
                     campo.CampoTexto.TextChanged += centro_changed;
                     campo.SoloLectura = true;
                     break;
-                case Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.IntranetNivelAccesoFicha:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.IntranetNivelAccesoFicha:
                     campo.Tag = new CampoFichaHandler(inicializarCombos);
                     campo.CampoCombo.KeyPress += Intranet_event;
                     break;
-                case Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.gestorcuadRendimiento:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.gestorcuadRendimiento:
                     campo.Tag = new CampoFichaHandler(inicializarCombos);
                     break;
             
-                case Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliWeb:
-                case Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliLinkedin:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliWeb:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliLinkedin:
                     campo.MaxLength = 100;
                     break;
-                case Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.CliDptoClienteFicha:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.CliDptoClienteFicha:
                     campo.MaxLength = 255;
                     campo.Tag = new CampoFichaHandler(inicializarCombos);
                     break;
-                case Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliDepartamento:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliDepartamento:
                     campo.Tag = new CampoFichaHandler(inicializarCombos);
                     break;
-                case Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.indicaalsaTraDeuso:
-                case Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliDocPdteFirma:
-                case Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliTieneCobrosPdte:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.indicaalsaTraDeuso:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliDocPdteFirma:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliTieneCobrosPdte:
                     campo.Tag = new CampoFichaHandler(inicializarCombos);
                     break;
-                case Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliLoginDA:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliLoginDA:
                     campo.MaxLength = 150;
                     campo.CampoTexto.DoubleClick += loginDA_event;
                     campo.CampoTexto.KeyPress += loginDA_event;
                     break;
 
                 // no se inicializan aqui, se hace en CargarDatos directamente, o no se inicializan nunca
-                case Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.trabajadorTarifaFactura:
-                case Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliFechaalta:
-                case Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliFechabaja:
-                case Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliComent:
-                case Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliNumCliPasaporte:
-                case Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliDocumentoIdentidadAlternativo:
-                case Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.gestorcuadPuntuacion:
-                case Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.gestorcuadContacContratado:
-                case Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.gestorcuadContacOfrecimCompr:
-                case Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliSCodPostalFiscal:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.trabajadorTarifaFactura:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliFechaalta:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliFechabaja:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliComent:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliNumCliPasaporte:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliDocumentoIdentidadAlternativo:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.gestorcuadPuntuacion:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.gestorcuadContacContratado:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.gestorcuadContacOfrecimCompr:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliSCodPostalFiscal:
                     break;
                 default:
                     break;
@@ -1282,7 +1278,7 @@ namespace Comun.Clientes.Paneles
 
        
 
-        private MNCampo obtenerCampo(Configuracion.Visualizacion.VisualizacionFicha.CamposFicha campo)
+        private MNCampo obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha campo)
         {
             return controles.ContainsKey(campo) ? controles[campo] : null;
             
@@ -1358,7 +1354,7 @@ namespace Comun.Clientes.Paneles
                 frm = new frmMantenimientoCostesUsuario(instancia, numEmpresa, configuracion, cliente.CodSubUSu);
             if (frm.ShowDialog(this) == DialogResult.OK)
             {
-                MNCampo campo = obtenerCampo(Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.trabajadorCoste);
+                MNCampo campo = obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.trabajadorCoste);
                 // Written with two decimals in the current culture, matching the n2 mask of the
                 // field.
                 campo.CampoTexto.Text = frm.ImporteTarifa.ToString("0.00");
@@ -1372,7 +1368,7 @@ namespace Comun.Clientes.Paneles
                 // Every control in pnlFilasDatos must be named after a CamposFicha present in
                 // datosGenerales. Enum.Parse or the dictionary lookup throws otherwise, including
                 // when a resize happens before the first load.
-                c.Width = this.calcularTamañoCampo(datosGenerales[(Configuracion.Visualizacion.VisualizacionFicha.CamposFicha)Enum.Parse(typeof(Configuracion.Visualizacion.VisualizacionFicha.CamposFicha), c.Name)].proporcion);
+                c.Width = this.calcularTamañoCampo(datosGenerales[(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha)Enum.Parse(typeof(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha), c.Name)].proporcion);
                 c.Invalidate();
             }
             this.Refresh();
@@ -1398,12 +1394,12 @@ namespace Comun.Clientes.Paneles
                     dadoDeBaja = true;
                 }
 
-                asignarFechaEstado(Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliFechabaja, fechaBaja);
+                asignarFechaEstado(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliFechabaja, fechaBaja);
                 if (estado == "Alta")
                 {
                     fechaBaja = null;
                     fechaAlta = DateTime.Today;
-                    asignarFechaEstado(Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliFechaalta, fechaAlta);
+                    asignarFechaEstado(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliFechaalta, fechaAlta);
                 }
 
                 estadoAntiguo = estado;
@@ -1414,7 +1410,7 @@ namespace Comun.Clientes.Paneles
 
         private void txtFechaNacimiento_EditValueChanged(object sender, EventArgs e)
         {
-            MNCampo campo = obtenerCampo(Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliFechaNacimiento);
+            MNCampo campo = obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliFechaNacimiento);
 
             if (campo == null || campo.Valor == null) return;
 
@@ -1430,17 +1426,17 @@ namespace Comun.Clientes.Paneles
             else
             {
                 // Ages are recalculated only when at least one of the two age fields is visible.
-                if ((datosGenerales.ContainsKey(Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliAnhosMayorDe18) && datosGenerales[Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliAnhosMayorDe18].visible)
-                    || (datosGenerales.ContainsKey(Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliMesesMayorDe18) && datosGenerales[Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliMesesMayorDe18].visible))
+                if ((datosGenerales.ContainsKey(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliAnhosMayorDe18) && datosGenerales[Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliAnhosMayorDe18].visible)
+                    || (datosGenerales.ContainsKey(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliMesesMayorDe18) && datosGenerales[Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliMesesMayorDe18].visible))
                     actualizarEdad();
             }
         }
 
         private void actualizarEdad()
         {
-            MNCampo campoAnhos = obtenerCampo(Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliAnhosMayorDe18),
-                campoMeses = obtenerCampo(Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliMesesMayorDe18),
-                campoFecha = obtenerCampo(Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliFechaNacimiento);
+            MNCampo campoAnhos = obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliAnhosMayorDe18),
+                campoMeses = obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliMesesMayorDe18),
+                campoFecha = obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliFechaNacimiento);
 
             if (campoAnhos == null && campoMeses == null) return;
 
@@ -1741,7 +1737,7 @@ namespace Comun.Clientes.Paneles
             if (resultado == DialogResult.OK)
             {
 
-                MNComboBox combo = obtenerCampo(Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliEstado).CampoCombo;
+                MNComboBox combo = obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliEstado).CampoCombo;
                 // States are reloaded before forcing the rebind, and the current text is kept.
                 cargarEstados();
                 CambiarEstadoSinEvento(combo, combo.Text, true);
@@ -1940,7 +1936,7 @@ namespace Comun.Clientes.Paneles
             switch (tipoActualizacion)
             {
                 case "trabajadores":
-                    MNCampo campoNombreCodsubusu = obtenerCampo(Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.Usuario);
+                    MNCampo campoNombreCodsubusu = obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.Usuario);
                     if (campoNombreCodsubusu != null && campoNombreCodsubusu.Visible)
                     {
                         // The record is read again from storage, so the change made by another
@@ -1958,7 +1954,7 @@ namespace Comun.Clientes.Paneles
                     }
                     break;
                 case "centros":
-                    MNCampo campoCentros = obtenerCampo(Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliPrincipal);
+                    MNCampo campoCentros = obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliPrincipal);
                     if (campoCentros != null && campoCentros.Visible)
                     {
                         int? idCentro = Modelo.Factorias.Servicios.ServicioClientes.buscarCliente(instancia, numEmpresa, cliente.icodcli, true).idcentros;

@@ -1,10 +1,8 @@
 using Controles.IxraLix;
 using Modelo;
 using Modelo.Configuracion;
-using Modelo.Configuracion.Visualizacion;
-using Modelo.EnumConverters;
+using static Modelo.Configuracion.Visualizacion;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.Gestor;
 using Modelo.Servicios.ServicioClientes;
 using Modelo.Servicios.ServicioFacturacion;
@@ -18,6 +16,7 @@ using System.Windows.Forms;
 
 namespace Comun.Clientes.Paneles
 {
+    using static Modelo.Factorias.Servicios;
     public partial class pnlIndicadores : UserControl
     {
         /// <summary>

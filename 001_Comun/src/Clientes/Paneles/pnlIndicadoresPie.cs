@@ -7,7 +7,6 @@ using System.Windows.Forms;
 namespace Comun.Clientes.Paneles
 {
     using Controles.IxraLix;
-    using Comun.Recursos;
 
     public partial class pnlIndicadoresPie : UserControl
     {

@@ -5,7 +5,6 @@ using Modelo.CloudClienteServidor;
 using Modelo.Configuracion;
 using Modelo.Contexto;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -29,6 +28,7 @@ using Modelo.Entidades;
 
 namespace Comun.Clientes.Pestañas
 {
+    using static Modelo.Factorias.Servicios;
     public partial class PnlPestañaClipersX : UserControl
     {
         #region Atributos

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using DevExpress.XtraTab;
 using Modelo.Contexto;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 
 // Esta clase es el container de datos fiscales.
 // 1 - Tabs
@@ -16,6 +15,7 @@ using static Modelo.Factorias.Servicios;
 
 namespace Comun.Clientes.Pestañas
 {
+    using static Modelo.Factorias.Servicios;
     public partial class pnlDatosFiscales : UserControl
     {
         // Parámetros antiguos
@@ -32,10 +32,10 @@ namespace Comun.Clientes.Pestañas
         private Modelo.Entidades.clientes _cliente;
 
         // Muestra el estilo de los botones del grid
-        private Auxiliar.Disenho.EstiloBotones _estiloBotones = Auxiliar.Disenho.EstiloBotones.SoloImagen;
+        private Comun.Auxiliar.Disenho.EstiloBotones _estiloBotones = Comun.Auxiliar.Disenho.EstiloBotones.SoloImagen;
 
-        [DefaultValue(Auxiliar.Disenho.EstiloBotones.SoloImagen)]
-        public Auxiliar.Disenho.EstiloBotones EstiloBotonesGrid
+        [DefaultValue(Comun.Auxiliar.Disenho.EstiloBotones.SoloImagen)]
+        public Comun.Auxiliar.Disenho.EstiloBotones EstiloBotonesGrid
         {
             get { return _estiloBotones; }
             set

@@ -1,13 +1,13 @@
 using System;
 using System.Windows.Forms;
-using Comun.Auxiliar.Disenho;
 using DevExpress.XtraTab;
 using Modelo.Contexto;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
+using static Comun.Auxiliar.Disenho;
 
 namespace Comun.Clientes.Pestañas
 {
+  using static Modelo.Factorias.Servicios;
   public class pnlDatosSociales : UserControl
   {
     /// <summary>

@@ -22,7 +22,7 @@ using Modelo.Servicios.ServicioComun;
 using Controles;
 using Controles.IxraLix;
 using Comun.Auxiliar;
-using Modelo.Configuracion.Visualizacion;
+using static Modelo.Configuracion.Visualizacion;
 using Comun.Pestañas.FechasClave;
 using Comun.Pestañas;
 using Comun.Clientes.Formularios;

@@ -6,26 +6,23 @@ using System.Drawing;
 using System.Windows.Forms;
 using Comun;
 using Comun.Auxiliar;
-using Comun.Auxiliar.Filtros;
-using Comun.Clases;
 using Comun.Facturas.Clases;
 using Controles.Grid;
 using Controles.IxraLix;
 using Modelo.Contexto;
 using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.Servicios;
 using Modelo.Servicios.ServicioBonos;
 using Modelo.Servicios.ServicioComun;
 using Modelo.Servicios.ServicioContabilidad;
-using Modelo.Servicios.ServicioLicencias;
 using static Modelo.Servicios.ServicioOperador.OperadorPermisoAccion;
 using static Comun.Cobros.Formularios.frmCobros;
 using static Comun.Auxiliar.Disenho;
 
 namespace Comun.Clientes.Pestañas
 {
+    using static Modelo.Factorias.Servicios;
     public partial class pnlPestañaBonos : UserControl
     {
         #region Variables privadas

@@ -3,7 +3,6 @@ using Controles;
 using Controles.Grid;
 using Modelo;
 using Modelo.Contexto;
-using static Modelo.Factorias.Servicios;
 using Modelo.Plantillas;
 using System;
 using System.Collections.Generic;
@@ -14,6 +13,7 @@ using static Comun.PlantillasWord.Auxiliar.WordHelper;
 
 namespace Comun.Clientes.Pestañas
 {
+    using static Modelo.Factorias.Servicios;
     public partial class pnlPestañaMedicacion : MNElementList
     {
         private DataTable datos;

@@ -160,7 +160,7 @@ namespace Comun.Clientes.Pestañas
             // The combo values are loaded once on first use. They are then shared by every field
             // and by later rebuilds of this control.
             if (_combovalores == null) _combovalores = Modelo.Factorias.Servicios.ServicioComun.obtenerDatosComboValoresUsu(instancia, numEmpresa, COMBOVALORES_PERFIL);
-            return Auxiliar.MNComboBoxEditable.GetValoresFromCombovalores(_combovalores, campo);
+            return Comun.Auxiliar.MNComboBoxEditable.GetValoresFromCombovalores(_combovalores, campo);
         }
 
         private MNCampo crearControlCampo(campoPerfil campo)

@@ -13,7 +13,7 @@ namespace Comun.Clientes.Pestañas
    /// Customer tab listing contracted modules and whether each is enabled, read from the cloud or
    /// desktop source.
    /// </summary>
-   public class pnlPestañaProductosContratados : Auxiliar.MNElementList
+   public class pnlPestañaProductosContratados : Comun.Auxiliar.MNElementList
    {
       private bool esCloud;
       private ModeloCloudClienteServidor.Entidades.empresas empresaCloud;
@@ -55,7 +55,7 @@ namespace Comun.Clientes.Pestañas
             // every Inicializar call for this customer.
             if (empresaCloud == null)
             {
-               Auxiliar.MessageBoxHelper.ShowWarning($"El cliente tiene en Perfil Software Contratado = {SoftwareContratadoCloud} pero no tiene ninguna empresa registrada en Cloud");
+               Comun.Auxiliar.MessageBoxHelper.ShowWarning($"El cliente tiene en Perfil Software Contratado = {SoftwareContratadoCloud} pero no tiene ninguna empresa registrada en Cloud");
                return false;
             }
          }
@@ -101,11 +101,11 @@ namespace Comun.Clientes.Pestañas
          return productosContratables.ToDataTable();
       }
 
-      protected override List<Auxiliar.FiltroDataTable> Filtros()
+      protected override List<Comun.Auxiliar.FiltroDataTable> Filtros()
       {
-         var result = new List<Auxiliar.FiltroDataTable>();
+         var result = new List<Comun.Auxiliar.FiltroDataTable>();
 
-         result.Add(new Auxiliar.FiltroDataTable("Módulo", "Descripcion"));
+         result.Add(new Comun.Auxiliar.FiltroDataTable("Módulo", "Descripcion"));
 
          return result;
       }

@@ -6,11 +6,9 @@ using System.Drawing;
 using System.Windows.Forms;
 using XtraTabWithButtons;
 using Controles.IxraLix;
-using Modelo.Contexto.Calendario;
 using Comun.Auxiliar;
 using Modelo.Servicios.ServicioUsuarios;
 using Controles.Grid;
-using Modelo.Entidades.Generic.UsuX.serviciosCli;
 
 namespace Comun.Clientes.Pestañas
 {

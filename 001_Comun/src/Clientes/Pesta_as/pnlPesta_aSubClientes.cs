@@ -1,15 +1,15 @@
-using Comun.Auxiliar.Disenho;
 using Modelo.Configuracion;
 using Modelo.Contexto;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
+using static Comun.Auxiliar.Disenho;
 
 namespace Comun.Clientes.Pestañas
 {
+    using static Modelo.Factorias.Servicios;
     public partial class pnlPestañaSubClientes : UserControl
     {
         private ContextoUsu contexto;

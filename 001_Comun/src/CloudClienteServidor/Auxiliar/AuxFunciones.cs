@@ -1,7 +1,6 @@
 using Comun.Auxiliar;
 using Modelo;
 using Modelo.Configuracion;
-using static Modelo.Factorias.Servicios;
 using Modelo.Logs;
 using ModeloCloudClienteServidor;
 using ModeloCloudClienteServidor.ActualizacionEscritorio;
@@ -16,6 +15,7 @@ using System.Windows.Forms;
 
 namespace Comun.CloudClienteServidor.Auxiliar
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Works on the client codes fixed at construction. The counters add up across calls and are
     /// never reset here.

@@ -1,6 +1,5 @@
 using Modelo.Configuracion;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.Gestor;
 using System;
 using System.Collections.Generic;
@@ -11,6 +10,7 @@ using tipoCliente = Modelo.Servicios.ServicioClientes.ServicioClientes.tipoClien
 
 namespace Comun.CloudClienteServidor.Auxiliar
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Holds the screen and module restrictions for one licence mode. When the app is not in cloud
     /// client-server mode, or the mode has no entry in _datosLicencia, no restriction applies.

@@ -7,10 +7,10 @@ using Modelo.Contexto;
 using Modelo.Servicios.ServicioComisiones;
 using static Modelo.Servicios.ServicioComisiones.ServicioComisiones;
 using System.Data;
-using static Modelo.Factorias.Servicios;
 
 namespace Comun.Comisiones.Paneles
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// List panel of one staff member's commission types, keyed by idComisionTipo, with add, edit
     /// and delete from the base list and from a right-click menu.

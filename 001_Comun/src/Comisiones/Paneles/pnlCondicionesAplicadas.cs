@@ -7,11 +7,11 @@ using Modelo.Configuracion;
 using Modelo.Contexto;
 using Modelo.Dominio.UsuXMLRepository;
 using Modelo.Entidades.Generic.UsuX;
-using static Modelo.Factorias.Servicios;
 
 
 namespace Comun.Comisiones.Paneles
 {
+    using static Modelo.Factorias.Servicios;
     public partial class pnlCondicionesAplicadas : MNElementList
     {
         const string campoClave = "id";

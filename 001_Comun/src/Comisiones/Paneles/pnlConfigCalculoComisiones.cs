@@ -6,12 +6,12 @@ using Controles;
 using Modelo;
 using Modelo.Configuracion.Visualizacion;
 using Modelo.Contexto;
-using static Modelo.Factorias.Servicios;
 using ModoComisionOpor = Modelo.Servicios.ServicioComisiones.ServicioComisiones.ModoComisionOpor;
 using TipoElementoComision = Modelo.Servicios.ServicioComisiones.ServicioComisiones.TipoElementoComision;
 
 namespace Comun.Comisiones.Paneles
 {
+    using static Modelo.Factorias.Servicios;
     public partial class pnlConfigCalculoComisiones : UserControl
     {
         private ContextoUsu contexto;

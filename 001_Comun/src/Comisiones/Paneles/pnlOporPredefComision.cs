@@ -3,7 +3,6 @@ using Comun.Odontograma;
 using Comun.Odontograma.Auxiliar;
 using Controles.Grid;
 using Modelo.Contexto;
-using static Modelo.Factorias.Servicios;
 using Modelo.Odontogramas.Auxiliar;
 using Modelo.Servicios.ServicioComisiones;
 using Modelo.Servicios.ServicioHistorial;
@@ -17,6 +16,7 @@ using static Modelo.Servicios.ServicioOportunidades.ServicioOportunidades;
 
 namespace Comun.Comisiones.Paneles
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Links one commission type to predefined products, treatments or procedures, depending on
     /// TipoElemento. The candidates come from dialogs filtered by what the client may perform.

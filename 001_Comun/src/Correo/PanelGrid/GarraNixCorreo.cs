@@ -4,7 +4,6 @@ using Controles.Grid;
 using Controles.IxraLix;
 using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -15,6 +14,7 @@ using System.Windows.Forms;
 
 namespace Comun.Correo.PanelGrid
 {
+    using static Modelo.Factorias.Servicios;
     public class GarraNixCorreo : GarraNix
     {
         private Bitmap _imgLeido;

@@ -1,6 +1,5 @@
 using Comun.Auxiliar;
 using Comun.Correo.Seleccion;
-using static Modelo.Factorias.Servicios;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -10,6 +9,7 @@ using Modelo.Entidades;
 
 namespace Comun.Correo.Reglas
 {
+    using static Modelo.Factorias.Servicios;
 
     /// <summary>
     /// Lists another operator's mail rules with a checkmark per row and imports the checked ones

@@ -6,7 +6,6 @@ using Modelo;
 using Modelo.Configuracion;
 using Modelo.Conversores;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.Gestor;
 using System;
 using System.Collections.Generic;
@@ -28,6 +27,7 @@ using Modelo.DocSign;
 
 namespace Comun.DocManager.Controls
 {
+    using static Modelo.Factorias.Servicios;
 
     public partial class pnlDocumentos : UserControl
     {

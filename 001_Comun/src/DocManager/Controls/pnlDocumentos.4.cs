@@ -11,7 +11,6 @@ using Modelo.DAOs.Factorias;
 using Modelo.DocSign.Entidades;
 using Modelo.Entidades;
 using Modelo.Enumerados;
-using static Modelo.Factorias.Servicios;
 using Modelo.Gestor;
 using Modelo.Logs;
 using Modelo.Scanner;
@@ -33,6 +32,7 @@ using Modelo.Interfaces;
 
 namespace Comun.DocManager.Controls
 {
+    using static Modelo.Factorias.Servicios;
     public partial class pnlDocumentos : UserControl
     {
         public void FirmarWacom()

@@ -5,7 +5,6 @@ using Controles.IxraLix;
 using Modelo;
 using Modelo.Conversores;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.Logs;
 using Modelo.PDF;
 using System;
@@ -40,6 +39,7 @@ using Modelo.DocSign.Servicios.Servicios;
 
 namespace Comun.DocManager.Controls
 {
+    using static Modelo.Factorias.Servicios;
     public partial class pnlDocumentos : UserControl
     {
         private void CrearRejilla(GarraNix gridDocumentos, string claveRegistro)

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using Modelo.Entidades;
 using Modelo.Configuracion;
 using Modelo.Servicios.ServicioDocumentos;
-using static Modelo.Factorias.Servicios;
 using Modelo.CAdES;
 using Modelo.Conversores;
 using System.IO;
@@ -16,6 +15,7 @@ using Modelo.Conversores.Ficheros;
 
 namespace Comun.DocManager.Forms
 {
+    using static Modelo.Factorias.Servicios;
     public partial class frmConfiguracion : LorreVik
     {
         private List<CheckBox> chksMostrar = new List<CheckBox>();

@@ -1,12 +1,11 @@
 using Comun.Auxiliar;
-using Modelo.Entidades.Generic.Comun.Carcasa;
-using static Modelo.Factorias.Servicios;
 using Newtonsoft.Json;
 using System.Collections.Generic;
 using System.Data;
 
 namespace Comun.ElmeRel.Elementos
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Wraps one accesosCarcasa row. The prior step clears the accesosCarcasa table before these
     /// are created.

@@ -1,6 +1,5 @@
 using Comun.Auxiliar;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
@@ -8,6 +7,7 @@ using System.Data;
 
 namespace Comun.ElmeRel.Elementos
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Wraps one predefined actuaci. It is only restored when RestaurarPredefinidas is set, after
     /// the table has been cleared.

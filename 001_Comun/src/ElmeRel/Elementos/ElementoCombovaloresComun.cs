@@ -3,10 +3,10 @@ using System.Data;
 using Modelo.Entidades;
 using Modelo.Factorias;
 using Modelo.DAOs.Factorias;
-using static Modelo.Factorias.Servicios;
 
 namespace Comun.ElmeRel.Elementos
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Holds one combovalores row, keyed by tabla and campo. The same class serves the common and
     /// the company value lists.

@@ -3,9 +3,9 @@ using System.Collections.Generic;
 using System.Data;
 using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 
 namespace Comun.ElmeRel.Elementos {
+	using static Modelo.Factorias.Servicios;
 	public class ElementoCombovaloresUsu : IElementoConfiguracion {
 
 		#region Propiedades

@@ -1,10 +1,10 @@
-using static Modelo.Factorias.Servicios;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 
 namespace Comun.ElmeRel.Elementos {
+	using static Modelo.Factorias.Servicios;
 	public class ElementoConfig : IElementoConfiguracion {
 
 		#region Propiedades

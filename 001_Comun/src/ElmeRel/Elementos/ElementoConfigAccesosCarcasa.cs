@@ -1,13 +1,12 @@
 using Comun.Auxiliar;
 using Modelo.Entidades;
-using Modelo.Entidades.Generic.Comun.Carcasa;
-using static Modelo.Factorias.Servicios;
 using Newtonsoft.Json;
 using System.Collections.Generic;
 using System.Data;
 
 namespace Comun.ElmeRel.Elementos
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Wraps one configAccesosCarcasa row. It belongs to an operator, and the restore reassigns it
     /// to the current one.

@@ -1,13 +1,12 @@
 using Comun.Auxiliar;
 using Modelo.DAOs.Factorias;
-using Modelo.Entidades.Generic.Comun.Carcasa;
-using static Modelo.Factorias.Servicios;
 using Newtonsoft.Json;
 using System.Collections.Generic;
 using System.Data;
 
 namespace Comun.ElmeRel.Elementos
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Wraps one configGruposCarcasa row. It has no operator, so no reassignment is needed.
     /// </summary>

@@ -1,14 +1,13 @@
 using Comun.Auxiliar;
 using Modelo.Entidades;
 using Modelo.Entidades.Generic;
-using Modelo.Entidades.Generic.Comun.Carcasa;
-using static Modelo.Factorias.Servicios;
 using Newtonsoft.Json;
 using System.Collections.Generic;
 using System.Data;
 
 namespace Comun.ElmeRel.Elementos
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Wraps one configInicioModulos row for saving and restoring.
     /// </summary>

@@ -1,9 +1,9 @@
-using static Modelo.Factorias.Servicios;
 using System;
 using System.Collections.Generic;
 using System.Data;
 
 namespace Comun.ElmeRel.Elementos {
+	using static Modelo.Factorias.Servicios;
 	public class ElementoConfigVisualizacion : IElementoConfiguracion {
 
 		#region Propiedades

@@ -1,6 +1,5 @@
 using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.Servicios.ServicioClientes;
 using System;
 using System.Collections.Generic;
@@ -8,6 +7,7 @@ using System.Data;
 using System.Linq;
 
 namespace Comun.ElmeRel.Elementos {
+	using static Modelo.Factorias.Servicios;
 	public class ElementoConfiguracion : IElementoConfiguracion {
 		#region Campos
 		/// <summary>

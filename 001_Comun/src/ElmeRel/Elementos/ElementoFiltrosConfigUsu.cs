@@ -4,10 +4,10 @@ using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
 using System.Data;
-using static Modelo.Factorias.Servicios;
 
 namespace Comun.ElmeRel.Elementos
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Holds one user's list of filter buttons. P carries the user code and V[0] the JSON list.
     /// </summary>

@@ -1,6 +1,5 @@
 using Comun.Auxiliar;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.Logs;
 using System;
 using System.Collections.Generic;
@@ -8,6 +7,7 @@ using System.Data;
 using System.Linq;
 
 namespace Comun.ElmeRel.Elementos {
+	using static Modelo.Factorias.Servicios;
 	/// <summary>
 	/// Holds one gestor's saved queries with their column configs, saved filters and dashboards,
 	/// each packed as a JSON string.

@@ -1,6 +1,5 @@
 using Comun.Auxiliar;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
@@ -8,6 +7,7 @@ using System.Data;
 
 namespace Comun.ElmeRel.Elementos
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Wraps one client file type. On restore it updates an existing type with the same tipobd or
     /// creates a new one.

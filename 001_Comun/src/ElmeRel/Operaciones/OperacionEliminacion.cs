@@ -4,7 +4,7 @@ namespace Comun.ElmeRel.Operaciones
     using Comun.ElmeRel.Elementos;
     using Modelo.Configuracion;
     using Modelo.Entidades.Generic;
-    using Modelo.Factorias.Servicios;
+    using static Modelo.Factorias.Servicios;
 
     /// <summary>
     /// Deletes a stored configuration by IdConfiguracion. The caller must clear any cache holding

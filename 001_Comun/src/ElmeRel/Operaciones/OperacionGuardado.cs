@@ -7,7 +7,7 @@ namespace Comun.ElmeRel.Operaciones
     using Comun.AppContext;
     using Modelo.Configuracion;
     using Modelo.Entidades.Generic;
-    using Modelo.Factorias.Servicios;
+    using static Modelo.Factorias.Servicios;
     using Modelo.Conversores;
 
     /// <summary>

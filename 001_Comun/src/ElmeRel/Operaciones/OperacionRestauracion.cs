@@ -10,7 +10,6 @@ using Modelo.Gestor;
 using Comun.ElmeRel.Clases;
 using Comun.ElmeRel.Clases.Auxiliar;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Comun.Auxiliar;
 using static Modelo.Gestor.GestorContextoSinCache;
 using Comun.ElmeRel.Elementos;
@@ -18,6 +17,7 @@ using Modelo.Logs;
 
 namespace Comun.ElmeRel.Operaciones
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Restores one saved configuration into the context's instance and company. User-level
     /// restores run schema and version checks first, then a progress dialog runs the restore

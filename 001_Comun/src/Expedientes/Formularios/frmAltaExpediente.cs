@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using Modelo;
 using Modelo.Contexto;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Comun.Auxiliar;
 using System.Drawing;
 using System.Data;
@@ -14,6 +13,7 @@ using Controles;
 
 namespace Comun.Expedientes.Formularios
 {
+    using static Modelo.Factorias.Servicios;
     public partial class frmAltaExpediente : LorreVik
     {
         #region Atributos

@@ -8,7 +8,6 @@ using Modelo;
 using Modelo.Auxiliar;
 using Modelo.Contexto;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -19,6 +18,7 @@ using System.Windows.Forms;
 
 namespace Comun.Expedientes.Formularios
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Lists case types for the company in the user context. Supports search, add, edit, delete,
     /// pick and XML export.

@@ -12,7 +12,6 @@ using Modelo.Configuracion;
 using Modelo.Contexto;
 using Modelo.Conversores;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.Gestor;
 using static Modelo.Servicios.ServicioComun.ServicioComun;
 using static Modelo.Servicios.ServicioEvaluaciones;
@@ -34,6 +33,7 @@ using Label = System.Windows.Forms.Label;
 
 namespace Comun.Expedientes.Paneles
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Control donde se despliegan las evaluaciones de un expediente o los objetivos de un cliente
     /// </summary>

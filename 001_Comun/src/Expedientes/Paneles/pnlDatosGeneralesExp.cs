@@ -11,7 +11,6 @@ using Modelo.Configuracion;
 using Modelo.Configuracion.Visualizacion;
 using Modelo.Contexto;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.Factorias.Servicios.Auxiliar;
 using Modelo.GestionFormativa;
 using Modelo.Idiomas;
@@ -34,6 +33,7 @@ using MNStyle = Controles.IxraLix;
 
 namespace Comun.Expedientes.Paneles
 {
+    using static Modelo.Factorias.Servicios;
     public partial class pnlDatosGeneralesExp : UserControl, ICambioValorNotificable, IActuNotificable
     {
         public delegate void ParentResizingHandler(Object sender);

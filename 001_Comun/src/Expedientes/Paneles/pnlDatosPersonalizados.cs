@@ -6,7 +6,6 @@ using Modelo.Configuracion;
 using Modelo.Configuracion.Visualizacion;
 using Modelo.Entidades;
 using Modelo.Factorias;
-using static Modelo.Factorias.Servicios;
 using Modelo.GestionFormativa;
 using Modelo.Servicios.ServicioClientes;
 using System;
@@ -17,6 +16,7 @@ using System.Windows.Forms;
 
 namespace Comun.Expedientes.Paneles
 {
+    using static Modelo.Factorias.Servicios;
     public partial class pnlDatosPersonalizados : UserControl
     {
 

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Controles.IxraLix;
 
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.Configuracion.Visualizacion;
 using System.Reflection;
 using Modelo.Contexto;
@@ -14,6 +13,7 @@ using Modelo.Gestor;
 
 
 namespace Comun.Expedientes.Paneles {
+    using static Modelo.Factorias.Servicios;
     public partial class pnlIndicadoresExp : UserControl, IActuNotificable {
         private ContextoUsu contexto;
         private expedien expedien;

@@ -13,11 +13,11 @@ using Modelo.Contexto;
 using Modelo.Entidades;
 using Comun.Comisiones.Auxiliar;
 using Comun.Juridico.Juzgados;
-using static Modelo.Factorias.Servicios;
 using static Modelo.Servicios.ServicioFicheros.ServicioFicheros;
 
 namespace Comun.Expedientes.Paneles
 {
+    using static Modelo.Factorias.Servicios;
     public partial class pnlResumen : UserControl, IActuNotificable
     {
         #region Atributos

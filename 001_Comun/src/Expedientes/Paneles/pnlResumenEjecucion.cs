@@ -13,11 +13,11 @@ using Modelo.Configuracion.Visualizacion;
 using Modelo.Contexto;
 using Modelo.Conversores;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.Servicios.ServicioFicheros;
 
 namespace Comun.Expedientes.Paneles
 {
+    using static Modelo.Factorias.Servicios;
     public partial class pnlResumenEjecucion : UserControl
     {
         private string _instancia

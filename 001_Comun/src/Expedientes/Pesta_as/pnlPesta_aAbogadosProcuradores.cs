@@ -19,7 +19,6 @@ using Modelo.Configuracion;
 using Modelo.Conversores;
 using Modelo.Entidades;
 using Modelo.Contexto;
-using static Modelo.Factorias.Servicios;
 using Comun.Lexnet;
 using Controles.Funciones.Debug;
 using TipoFichero = Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero;
@@ -27,6 +26,7 @@ using TipoInterviniente = Modelo.Servicios.ServicioJuzgados.ServicioJuzgados.Tip
 
 namespace Comun.Expedientes.Pestañas
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Lists the lawyers or procurators of one case file (year &gt; 0) or of one power of attorney
     /// (year -1), for the kind chosen by ETipo. Forced reloads notify other tabs, and notices from

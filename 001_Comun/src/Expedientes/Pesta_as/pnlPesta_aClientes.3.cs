@@ -32,7 +32,6 @@ using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
 using Modelo.Entidades.Generic;
 
-using static Modelo.Factorias.Servicios;
 using Modelo.GestionFormativa;
 using Modelo.Servicios.ServicioClientes;
 using Modelo.Servicios.ServicioExpedientes;
@@ -50,6 +49,7 @@ using Modelo.Factorias.Servicios.YesOnline;
 
 namespace Comun.Expedientes.Pestañas
 {
+	using static Modelo.Factorias.Servicios;
 	public partial class pnlPestañaClientes : UserControl, IActuNotificable
 	{
         /// <summary>

@@ -11,11 +11,11 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using static Modelo.Factorias.Servicios;
 using static Modelo.Servicios.ServicioFicheros.ServicioFicheros;
 
 namespace Comun.Expedientes.Pestañas
 {
+    using static Modelo.Factorias.Servicios;
     public class pnlPestañaColitigantes : MNElementList
     {
         // ===================================================================

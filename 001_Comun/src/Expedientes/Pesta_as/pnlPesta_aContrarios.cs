@@ -17,7 +17,6 @@ using DevExpress.XtraEditors;
 using Modelo;
 using Modelo.Contexto;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 
 using Modelo.Servicios.ServicioFicheros;
 using Modelo.Servicios.ServicioJuzgados;
@@ -34,6 +33,7 @@ using static Modelo.Servicios.ServicioFicheros.ServicioFicheros;
 
 namespace Comun.Expedientes.Pestañas
 {
+    using static Modelo.Factorias.Servicios;
     public partial class pnlPestañaContrarios : MNElementList, IActuNotificable
     {
         private const int ALTO_BOTONERA = 276;

@@ -5,7 +5,6 @@ using Controles.IxraLix;
 using Modelo.Conversores;
 using Modelo.Entidades;
 using Modelo.Entidades.Adjuntos;
-using static Modelo.Factorias.Servicios;
 using Modelo.Utiles;
 using System;
 using System.ComponentModel;
@@ -16,6 +15,7 @@ using System.Windows.Forms;
 
 namespace Comun.Expedientes.Pestañas
 {
+	using static Modelo.Factorias.Servicios;
 	public partial class pnlPestañaDocumentacion : System.Windows.Forms.UserControl
 	{
 		private void CargarTabla(bool forzarRecarga, bool cargarArbol = true, bool mantenerFilaSeleccionada = false, Modelo.Entidades.contagastos contagasto = null)

@@ -9,12 +9,12 @@ using Modelo.Configuracion;
 using Modelo.Conversores;
 using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 
 #endregion
 
 namespace Comun.Expedientes.Pestañas
 {
+    using static Modelo.Factorias.Servicios;
     public partial class pnlPestañaDocumentacion : System.Windows.Forms.UserControl
     {
         /// <summary>

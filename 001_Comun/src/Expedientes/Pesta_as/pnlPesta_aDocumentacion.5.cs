@@ -5,7 +5,6 @@ using Comun.DocManager;
 using Modelo.Configuracion;
 using Modelo.Conversores;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -14,6 +13,7 @@ using System.Windows.Forms;
 
 namespace Comun.Expedientes.Pestañas
 {
+    using static Modelo.Factorias.Servicios;
     using AppContext = Comun.AppContext.AppContext;
 
     public partial class pnlPestañaDocumentacion : UserControl

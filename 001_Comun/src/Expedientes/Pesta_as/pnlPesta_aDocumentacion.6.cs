@@ -5,7 +5,6 @@ using Controles.IxraLix;
 using Modelo.Configuracion;
 using Modelo.Contexto;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.Logs;
 using System;
 using System.Collections.Generic;
@@ -17,6 +16,7 @@ using System.Windows.Forms;
 
 namespace Comun.Expedientes.Pestañas
 {
+    using static Modelo.Factorias.Servicios;
     public partial class pnlPestañaDocumentacion : UserControl
     {
 

@@ -12,11 +12,11 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
 using System.Windows.Forms;
-using static Modelo.Factorias.Servicios;
 using tablaOrigenAdjun = Modelo.Servicios.ServicioPropiedadesAdjun.ServicioPropiedadesAdjun.tablaOrigenAdjun;
 
 namespace Comun.Expedientes.Pestañas
 {
+	using static Modelo.Factorias.Servicios;
 	public partial class pnlPestañaDocumentacion : UserControl
 	{
 		public void EnviarImpresora()

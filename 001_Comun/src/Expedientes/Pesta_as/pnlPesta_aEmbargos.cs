@@ -1,6 +1,5 @@
 using Modelo.Contexto;
 using Modelo.Contratos;
-using static Modelo.Factorias.Servicios;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
@@ -14,6 +13,7 @@ using Comun.Expedientes.Pestañas.Bienes;
 
 namespace Comun.Expedientes.Pestañas
 {
+    using static Modelo.Factorias.Servicios;
     public partial class pnlPestañaEmbargos : MNElementList
     {
         private int _inumexp;

@@ -13,10 +13,10 @@ using Controles.IxraLix;
 using Modelo.Configuracion.Visualizacion;
 using Modelo.Entidades;
 using Modelo.Factorias;
-using static Modelo.Factorias.Servicios;
 
 namespace Comun.Expedientes.Pestañas
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Tab with the site address, the six key dates and the final cost of a case file. Each caption
     /// can be renamed from its context menu, and the new name is kept in the captions settings.

@@ -4,7 +4,6 @@ using Comun.Properties;
 using Modelo.Contexto;
 using Modelo.Entidades;
 using Modelo.Factorias;
-using static Modelo.Factorias.Servicios;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -15,6 +14,7 @@ using System.Windows.Forms;
 
 namespace Comun.Expedientes.Pestañas
 {
+    using static Modelo.Factorias.Servicios;
     public partial class pnlPestañaFases : UserControl
     {
         public delegate void SeleccionFaseCambiadaHandler(object sender, EventoSeleccionFaseCambiadaArgs e);

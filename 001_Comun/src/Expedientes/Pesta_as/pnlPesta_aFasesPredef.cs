@@ -3,7 +3,6 @@ using static Comun.Auxiliar.Disenho;
 using Controles.IxraLix;
 using Modelo.Entidades;
 using Modelo.Factorias;
-using static Modelo.Factorias.Servicios;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -13,6 +12,7 @@ using System.Windows.Forms;
 
 namespace Comun.Expedientes.Pestañas
 {
+    using static Modelo.Factorias.Servicios;
     public partial class pnlPestañaFasesPredef : UserControl
     {
         [DefaultValue(false)] private bool _fasesPredefinidas = false;

@@ -3,7 +3,6 @@ using Modelo;
 using Modelo.Configuracion;
 using Modelo.Configuracion.Visualizacion;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -13,6 +12,7 @@ using System.Windows.Forms;
 
 namespace Comun.Expedientes.Pestañas
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Tab panel for a property file. Call CargarDatos to fill it from an expedien and GuardarDatos
     /// to write the fields back.

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using Controles.Grid;
 using Controles.IxraLix;
-using static Modelo.Factorias.Servicios;
 using Modelo.Contexto;
 using Comun.Auxiliar;
 using Comun.AppContext;
@@ -18,6 +17,7 @@ using Comun.Juridico;
 
 namespace Comun.Expedientes.Pestañas
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Tab listing the official bodies linked to one case, identified by inumexp and iyear.
     /// </summary>

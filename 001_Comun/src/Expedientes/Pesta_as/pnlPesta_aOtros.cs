@@ -13,13 +13,13 @@ using ICSharpCode.SharpZipLib.Zip;
 using Modelo;
 using Modelo.Entidades;
 using Modelo.Entidades.MetaData;
-using static Modelo.Factorias.Servicios;
 using DataTable = System.Data.DataTable;
 
 #endregion
 
 namespace Comun.Expedientes.Pestañas
 {
+    using static Modelo.Factorias.Servicios;
     public partial class pnlPestañaOtrosDatos : UserControl
     {
         private string instancia;

@@ -6,7 +6,6 @@ using NucleoBase.Core;
 using Modelo;
 using Modelo.Entidades;
 using Modelo.Factorias.Repositorios;
-using static Modelo.Factorias.Servicios;
 using Modelo.Factorias;
 using Modelo.Gestor;
 using System;
@@ -17,6 +16,7 @@ using Controles.IxraLix;
 
 namespace Comun.Expedientes.Pestañas
 {
+    using static Modelo.Factorias.Servicios;
     public partial class pnlPestañaOtrosDatos : UserControl
     {
         /// <summary>

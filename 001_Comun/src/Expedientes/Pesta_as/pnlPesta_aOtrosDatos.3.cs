@@ -7,11 +7,11 @@ using Comun.AppContext;
 using Modelo;
 using Modelo.Entidades;
 using Modelo.Gestor;
-using static Modelo.Factorias.Servicios;
 
 
 namespace Comun.Expedientes.Pestañas
 {
+	using static Modelo.Factorias.Servicios;
 	public partial class pnlPestañaOtrosDatos : UserControl
 	{
 		/// <summary>

@@ -11,10 +11,10 @@ using Controles.Auxiliar;
 using Controles.Controles;
 using Modelo.Configuracion;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.Servicios.ServicioClientes.ServicioClientes;
 
 namespace Comun.Expedientes.Pestañas {
+    using static Modelo.Factorias.Servicios;
     public partial class pnlPestañaOtrosDatos : UserControl {
 
         #region Gestion Visibilidad

@@ -14,13 +14,13 @@ using Modelo.Contexto;
 
 
 using Controles.IxraLix;
-using static Modelo.Factorias.Servicios;
 using Comun.Juridico;
 using Modelo.Servicios.ServicioUsuario.Impl;
 using Modelo.Servicios.ServicioFicheros.CASESAC;
 
 namespace Comun.Expedientes.Pestañas
 {
+    using static Modelo.Factorias.Servicios;
     public partial class pnlPestañaPeritos : Auxiliar.MNElementList
     {
         private int inumexp;

@@ -18,12 +18,12 @@ using Comun.Vehiculos;
 using Modelo.Configuracion;
 using Modelo.Gestor;
 using Modelo.Servicios.ServicioFicheros;
-using static Modelo.Factorias.Servicios;
 using Modelo.DAOs.Factorias;
 using System.Data.SqlClient;
 
 namespace Comun.Expedientes.Pestañas
 {
+    using static Modelo.Factorias.Servicios;
     public partial class pnlPestañaPersoX : MNElementList
     {
         #region Variables

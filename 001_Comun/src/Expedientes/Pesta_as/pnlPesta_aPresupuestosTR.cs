@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.DAOs.Factorias;
 using System.Drawing;
 using Comun.Expedientes.Formularios;
@@ -16,6 +15,7 @@ using static Modelo.Servicios.ServicioOportunidades.ServicioOportunidades;
 
 namespace Comun.Expedientes.Pestañas
 {
+    using static Modelo.Factorias.Servicios;
     public partial class pnlPestañaPresupuestosTR : UserControl
     {
         /// <summary>

@@ -5,7 +5,6 @@ using Controles.Grid;
 using DevExpress.XtraEditors;
 using Modelo.Configuracion.Visualizacion;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.Logica.Configuracion.Instalacion.Datos;
 using System;
 using System.Collections.Generic;
@@ -14,6 +13,7 @@ using System.Windows.Forms;
 
 namespace Comun.Expedientes.Pestañas
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Lists the policies of one case, identified by inumexp and iyear. It also edits the case's
     /// insurer and claim date directly on the case record.

@@ -13,7 +13,6 @@ using Comun.Seleccion;
 using Controles.Grid;
 using Modelo.Contexto;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Comun.Clientes;
 using RelacionInterviniente = Modelo.Servicios.ServicioIntervinientes.ServicioIntervinientes.RelacionInterviniente;
 using TipoInterviniente = Modelo.Servicios.ServicioIntervinientes.ServicioIntervinientes.TipoInterviniente;
@@ -21,6 +20,7 @@ using TipoFichero = Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFiche
 
 namespace Comun.Expedientes.Pestañas
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Grid of the parties linked to either a case file (number and year) or an opportunity.
     /// TipoRelacion decides which of the two sets of keys is used.

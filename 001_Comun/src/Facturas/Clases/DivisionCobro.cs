@@ -4,7 +4,6 @@ using Modelo;
 using Modelo.Conversores;
 using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.Logs;
 using Modelo.Varios;
 using System;
@@ -15,6 +14,7 @@ using ObtenerConfiguracion = Modelo.Configuracion.ObtenerConfiguracion;
 
 namespace Comun.Facturas.Clases
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Splits a prevision of collection: the chosen amount stays on the original, which is marked
     /// as collected, and the rest goes to a new pending prevision.

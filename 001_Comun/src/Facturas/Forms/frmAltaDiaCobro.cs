@@ -1,12 +1,12 @@
 using Comun.AppContext;
 using Comun.Facturas.Pestañas;
 using Controles.IxraLix;
-using static Modelo.Factorias.Servicios;
 using System;
 using System.Windows.Forms;
 
 namespace Comun.Facturas.Forms
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Clase para dar de alta dias de cobro predefinidos
     /// </summary>

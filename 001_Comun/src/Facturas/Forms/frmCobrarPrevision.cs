@@ -12,7 +12,6 @@ using Controles.IxraLix;
 using Modelo.Configuracion.Visualizacion;
 using Modelo.Conversores;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using ClaseCuenta = Modelo.Servicios.ServicioFacturacion.ClaseCuenta;
 using PrevcobrosImpagado = Modelo.Servicios.ServicioCobros.ServicioCobros.PrevcobrosImpagado;
 
@@ -20,6 +19,7 @@ using PrevcobrosImpagado = Modelo.Servicios.ServicioCobros.ServicioCobros.Prevco
 
 namespace Comun.Facturas.Forms
 {
+    using static Modelo.Factorias.Servicios;
     public class frmCobrarPrevision : MNAdjustableForm
     {
         private readonly bool enbloque;

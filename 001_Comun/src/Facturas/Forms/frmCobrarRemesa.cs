@@ -7,13 +7,13 @@ using System.Windows.Forms;
 using Comun.AppContext;
 using Modelo.Configuracion;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.ServicioContador;
 using Modelo.Servicios.ServicioCobros;
 using Modelo.Servicios.ServicioRemesas;
 
 namespace Comun.Facturas.Forms
 {
+   using static Modelo.Factorias.Servicios;
    /// <summary>
    /// Settles every receipt of one remittance with a single collection date and counter account,
    /// then optionally posts one journal entry for the whole remittance.

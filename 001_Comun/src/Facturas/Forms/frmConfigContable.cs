@@ -7,7 +7,6 @@ using Modelo;
 using Modelo.Datos;
 using Modelo.Entidades;
 using Modelo.Factorias;
-using static Modelo.Factorias.Servicios;
 using Modelo.Interfaces;
 using Modelo.Modelos;
 using Modelo.Servicios.ServicioClientes;
@@ -20,6 +19,7 @@ using Comun.Facturas.Pestañas;
 
 namespace Comun.Facturas.Forms
 {
+    using static Modelo.Factorias.Servicios;
     public partial class frmConfigContable : Controles.IxraLix.LorreVik
     {
         /// <summary>

@@ -2,7 +2,6 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraTab;
 using Modelo;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -12,6 +11,7 @@ using Comun.AppContext;
 
 namespace Comun.Facturas.Forms
 {
+    using static Modelo.Factorias.Servicios;
     public class frmEditarPago : Controles.IxraLix.LorreVik
     {
         #region Componentes UI

@@ -39,7 +39,6 @@ using Modelo.Tuplas;
 using Comun.AppContext;
 using Comun.Tarificacion.PlantillasWord;
 using static Modelo.Configuracion.ObtenerConfiguracion;
-using static Modelo.Factorias.Servicios;
 using Comun.Pestañas;
 using Controles.Auxiliar.Extensiones;
 using Modelo.Conversores.Monedas;
@@ -50,6 +49,7 @@ using datosfiscales = Modelo.Servicios.ServicioFacturacion.datosfiscales;
 
 namespace Comun.Facturas.Forms
 {
+    using static Modelo.Factorias.Servicios;
     public class frmEditarPrevCobro : LorreVik
     {
         #region Propiedades

@@ -9,12 +9,12 @@ using Comun.Mensajes;
 using Modelo;
 using Modelo.Entidades;
 using Modelo.Factorias;
-using static Modelo.Factorias.Servicios;
 using Comun.Impresion;
 using Comun.Seleccion;
 
 namespace Comun.Facturas.Forms
 {
+    using static Modelo.Factorias.Servicios;
     public partial class frmFormaCobro : Form
     {
         public const string PLANTILLA_TICKET = "ticketCobro";

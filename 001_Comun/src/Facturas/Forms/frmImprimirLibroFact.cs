@@ -3,7 +3,6 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
 using GestorConsultas.Auxiliar;
-using static Modelo.Factorias.Servicios;
 using Modelo.Gestor.Informes.LibrosFacturacion;
 using System;
 using System.Collections.Generic;
@@ -13,6 +12,7 @@ using System.Windows.Forms;
 
 namespace Comun.Facturas.Forms
 {
+    using static Modelo.Factorias.Servicios;
     public partial class frmImprimirLibroFact : Form
     {
         #region Constantes del formulario

@@ -7,11 +7,11 @@ using Comun.AppContext;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
 using GestorConsultas.Auxiliar;
-using static Modelo.Factorias.Servicios;
 using Modelo.Gestor.Informes.LibrosFacturacion;
 
 namespace Comun.Facturas.Forms
 {
+    using static Modelo.Factorias.Servicios;
     public partial class frmImprimirLibroModelo : Form
     {
         private const string EXCEL = "Excel";

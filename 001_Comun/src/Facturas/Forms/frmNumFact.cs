@@ -2,11 +2,11 @@ using System;
 using System.Windows.Forms;
 using Comun.Facturas.Paneles;
 using Modelo.Factorias;
-using static Modelo.Factorias.Servicios;
 using Modelo.Entidades;
 
 namespace Comun.Facturas.Forms
 {
+    using static Modelo.Factorias.Servicios;
     public partial class frmNumFact : Controles.IxraLix.MNAdjustableForm 
     {
         private string instancia;

@@ -1,7 +1,6 @@
 using Comun.Auxiliar;
 using Controles.IxraLix;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.Servicios.ServicioRemesas;
 using System;
 using System.Collections.Generic;
@@ -12,6 +11,7 @@ using System.Windows.Forms;
 
 namespace Comun.Facturas.Forms
 {
+    using static Modelo.Factorias.Servicios;
     using AppContext = Comun.AppContext.AppContext;
 
     public class frmRemesasBanco : LorreVik

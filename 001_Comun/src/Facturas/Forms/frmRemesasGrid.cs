@@ -4,13 +4,13 @@ using Comun.AppContext;
 using Comun.Auxiliar;
 using Controles.IxraLix;
 using Comun.Properties;
-using static Modelo.Factorias.Servicios;
 using Modelo.Entidades;
 using Comun.Clientes.Paneles;
 using Modelo.Configuracion.Visualizacion;
 
 namespace Comun.Facturas.Forms
 {
+    using static Modelo.Factorias.Servicios;
     public partial class frmRemesasGrid : LorreVik
     {
         /// <summary>

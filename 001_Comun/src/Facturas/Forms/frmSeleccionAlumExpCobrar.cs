@@ -6,7 +6,6 @@ using Modelo.Tuplas;
 using Modelo.Contexto;
 using Controles;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.Servicios;
 using Modelo.Seguridad.Utilidades;
 using System;
@@ -17,6 +16,7 @@ using Modelo.Servicios.ServicioClientes;
 
 namespace Comun.Facturas.Forms
 {
+    using static Modelo.Factorias.Servicios;
     public partial class frmSeleccionAlumExpCobrar : LorreVik
     {
         private Modelo.Contexto.ContextoUsu contexto;

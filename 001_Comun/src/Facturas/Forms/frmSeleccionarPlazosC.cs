@@ -4,10 +4,10 @@ using System.Linq;
 using System.Windows.Forms;
 using Modelo.Contexto;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 
 namespace Comun.Facturas.Forms
 {
+    using static Modelo.Factorias.Servicios;
     public partial class frmSeleccionarPlazosC : Controles.IxraLix.MNAdjustableForm {
         private enum TipoBusqueda {
             Descripcion,

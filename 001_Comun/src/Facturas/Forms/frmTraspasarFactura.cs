@@ -5,7 +5,6 @@ using Modelo.Clases;
 using Modelo.Contexto;
 using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.Servicios.ServicioFacturacion;
 using Modelo.Utilidades;
 using System;
@@ -17,6 +16,7 @@ using System.Windows.Forms;
 
 namespace Comun.Facturas.Forms
 {
+    using static Modelo.Factorias.Servicios;
     public class frmTraspasarFactura : Controles.IxraLix.MNAdjustableForm
     {
         private Modelo.Contexto.ContextoUsu contexto;

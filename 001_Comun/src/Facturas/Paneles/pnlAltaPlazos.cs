@@ -7,13 +7,13 @@ using Controles.Botones;
 using Controles.Grid;
 using Modelo.Entidades;
 using Modelo.Factorias;
-using static Modelo.Factorias.Servicios;
 using Modelo;
 using Controles.IxraLix;
 using Comun.Facturas.Forms;
 
 namespace Comun.Facturas.Paneles
 {
+    using static Modelo.Factorias.Servicios;
     public partial class pnlAltaPlazos : MNUserControl
     {
 

@@ -9,13 +9,13 @@ using Comun.Cuentas.Auxiliar;
 using Modelo.Utilidades;
 using Modelo.Servicios.ServicioClientes;
 using Modelo.Servicios.ServicioFacturacion;
-using static Modelo.Factorias.Servicios;
 using static Modelo.Factorias.Servicios.ServicioComun;
 using static Modelo.Factorias.Servicios.ServicioFacturacion;
 using Modelo.Configuracion.Visualizacion;
 using static Comun.Cuentas.Auxiliar.AuxContabilidad;
 
 namespace Comun.Facturas.Paneles {
+    using static Modelo.Factorias.Servicios;
     public partial class pnlConfigCuentas : UserControl {
         string _instancia;
         int _numEmpresa;

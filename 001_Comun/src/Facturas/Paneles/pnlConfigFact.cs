@@ -5,7 +5,6 @@ using System.Data;
 using System.Windows.Forms;
 using Controles.Lib.Interfaces;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.Configuracion.Instalacion;
 using Comun.Clientes.Formularios;
 using Comun.Historial.Predefinidas;
@@ -14,6 +13,7 @@ using Modelo.Entidades.Generic.UsuX;
 
 namespace Comun.Facturas.Paneles
 {
+    using static Modelo.Factorias.Servicios;
     public partial class pnlConfigFact : UserControl
     {
         #region variables

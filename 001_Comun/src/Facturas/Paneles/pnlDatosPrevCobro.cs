@@ -6,7 +6,6 @@ using Modelo;
 using Modelo.Contexto;
 using Modelo.Entidades;
 using Modelo.Entidades.Generic.UsuX;
-using static Modelo.Factorias.Servicios;
 using Comun.Historial.Auxiliar;
 using System;
 using System.Collections.Generic;
@@ -17,6 +16,7 @@ using System.Windows.Forms;
 
 namespace Comun.Facturas.Paneles
 {
+    using static Modelo.Factorias.Servicios;
     public partial class pnlDatosPrevCobro : Controles.MNStyle.MNUserControl
     {
         #region Atributos concretos

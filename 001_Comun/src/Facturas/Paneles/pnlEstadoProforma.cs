@@ -2,12 +2,12 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.Servicios;
 using Modelo.Helper;
 
 namespace Comun.Facturas.Paneles
 {
+    using static Modelo.Factorias.Servicios;
     public class pnlEstadoProforma : Controles.IxraLix.MNUserControl
     {
         string instancia;

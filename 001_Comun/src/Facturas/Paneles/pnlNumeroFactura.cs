@@ -1,7 +1,6 @@
 using Comun.Facturas.Forms;
 using Modelo.Conversores;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -11,6 +10,7 @@ using static Modelo.Servicios.ServicioFacturacion;
 
 namespace Comun.Facturas.Paneles
 {
+    using static Modelo.Factorias.Servicios;
     public partial class pnlNumeroFactura : Controles.IxraLix.MNUserControl
     {
         #region Propiedades

@@ -2,10 +2,10 @@ using System.Windows.Forms;
 using Comun.Auxiliar;
 using Controles.IxraLix;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 
 namespace Comun.Facturas.Paneles
 {
+    using static Modelo.Factorias.Servicios;
     public partial class pnlOpcionesCobros : MNUserControl
     {
         /// <summary>

@@ -1,6 +1,5 @@
 using Comun.Auxiliar;
 using Controles.Grid;
-using static Modelo.Factorias.Servicios;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -8,6 +7,7 @@ using System.Data;
 
 namespace Comun.Facturas.Paneles
 {
+    using static Modelo.Factorias.Servicios;
     public partial class pnlRecibosRemesa : MNElementList
     {
         /// <summary>

@@ -5,12 +5,12 @@ using System.Collections.Generic;
 using Comun.Auxiliar;
 using Comun.AppContext;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.Configuracion.Visualizacion;
 using System.Drawing;
 
 namespace Comun.Facturas.Paneles
 {
+    using static Modelo.Factorias.Servicios;
 
     /// <summary>
     /// Panel que contiene los campos de tipologia de la factura que se va a emitir.

@@ -11,7 +11,6 @@ using Modelo.Servicios;
 using Comun.Facturas.Clases;
 using static Comun.Auxiliar.Disenho;
 using Comun.Auxiliar.Datos;
-using static Modelo.Factorias.Servicios;
 using static Modelo.Servicios.ServicioFacturacion;
 using Comun.Etiquetado;
 using Comun.Properties;
@@ -21,6 +20,7 @@ using Comun.EditarFactura;
 
 namespace Comun.Facturas.Pestañas
 {
+    using static Modelo.Factorias.Servicios;
     public partial class pnlConceptos : Controles.IxraLix.MNUserControl
     {
         private ColumnaGridCheckBox CrearColumnaSelMultiple()

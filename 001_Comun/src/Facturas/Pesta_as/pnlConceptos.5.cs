@@ -9,7 +9,6 @@ using Controles.Utilidades;
 using Modelo;
 using Modelo.Contexto;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.Gestor;
 using Modelo.Servicios.ServicioConfiguracionLineasPrevisiones;
 using Modelo.Servicios.ServicioConfiguracionPrevisiones;
@@ -29,6 +28,7 @@ using System.Windows.Forms;
 
 namespace Comun.Facturas.Pestañas
 {
+	using static Modelo.Factorias.Servicios;
 	/// <summary>
 	/// Panel con la información de los conceptos de facturación
 	/// </summary>

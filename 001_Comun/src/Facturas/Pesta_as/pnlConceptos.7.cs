@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using Modelo.Conversores;
 using Modelo.Entidades;
 using Modelo.Servicios;
-using static Modelo.Factorias.Servicios;
 using Modelo.Factorias;
 using Modelo.Servicios.ServicioFacturacion;
 using Controles;
@@ -30,6 +29,7 @@ using Modelo.Validacion;
 using Modelo.Servicios.ServicioValidacion;
 
 namespace Comun.Facturas.Pestañas {
+    using static Modelo.Factorias.Servicios;
     public partial class pnlConceptos : Controles.IxraLix.MNUserControl {
 
         /// <summary>

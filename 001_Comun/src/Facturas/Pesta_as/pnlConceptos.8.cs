@@ -39,7 +39,6 @@ using System.Linq;
 using System.Windows.Forms;
 using Whatsapp;
 using Comun.MenuAux.Opciones;
-using static Modelo.Factorias.Servicios;
 using System.Security.Cryptography.X509Certificates;
 using Modelo.Auxiliar.Firma;
 using System.Security.Cryptography;
@@ -52,6 +51,7 @@ using Comun.VideoConferencia;
 
 namespace Comun.Facturas.Pestañas
 {
+    using static Modelo.Factorias.Servicios;
     public partial class pnlConceptos : MNUserControl
     {
         #region Metodos Publicos

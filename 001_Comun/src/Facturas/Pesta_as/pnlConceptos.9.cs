@@ -3,7 +3,6 @@ using Comun.Facturas.Clases;
 using Comun.Tablas.Conceptos.Views;
 using Comun.Mensajes;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.Contexto;
 using Controles.IxraLix;
 using System;
@@ -12,6 +11,7 @@ using Comun.Auxiliar;
 
 namespace Comun.Facturas.Pestañas
 {
+    using static Modelo.Factorias.Servicios;
     public partial class pnlConceptos : MNUserControl
     {
         #region grid

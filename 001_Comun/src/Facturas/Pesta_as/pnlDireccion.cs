@@ -1,6 +1,5 @@
 using Modelo.Configuracion.Visualizacion;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using System;
 using System.Data;
 using System.Linq;
@@ -18,6 +17,7 @@ using ESTANDAR_PERIODICAS = Constantes.Constantes.ESTANDAR_PERIODICAS;
 
 namespace Comun.Facturas.Pestañas
 {
+    using static Modelo.Factorias.Servicios;
     public partial class pnlDireccion : UserControl
     {
         private ContextoUsu contexto;

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using Modelo.AsientoDiario;
 using Modelo.Dietas.Servicios;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.Servicios;
 using Modelo.Servicios.ServicioFacturacion;
 using Modelo.Utilidades;
@@ -31,6 +30,7 @@ using Modelo.Almacen.Gestor;
 
 namespace Comun.Facturas.Pestañas
 {
+    using static Modelo.Factorias.Servicios;
     public partial class pnlFacturas : UserControl
     {
         void CrearRejilla()

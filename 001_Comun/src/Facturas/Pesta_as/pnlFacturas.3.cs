@@ -37,7 +37,6 @@ using Modelo.Entidades.Plantillas;
 using Modelo.Exceptions;
 using Modelo.Facturas.Clases;
 using Modelo.Factorias;
-using static Modelo.Factorias.Servicios;
 using Modelo.Gestor;
 using Modelo.Logs;
 using Modelo.MicrosoftGraph.Context;
@@ -56,6 +55,7 @@ using ClaseCuenta = Modelo.Servicios.ServicioFacturacion.ClaseCuenta;
 
 namespace Comun.Facturas.Pestañas
 {
+    using static Modelo.Factorias.Servicios;
     public partial class pnlFacturas : UserControl
     {
 

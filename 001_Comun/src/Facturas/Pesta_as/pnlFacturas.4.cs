@@ -51,7 +51,6 @@ using Modelo.Business;
 using Modelo.Facturacion.EntidadesAuxiliares;
 using Comun.LlamadaTelefono;
 using static Modelo.Servicios.ServicioFacturacion;
-using static Modelo.Factorias.Servicios;
 using Comun.General.Forms;
 using Modelo.Correo.AuxiliarCorreo;
 using Comun.Traspasos.Forms;
@@ -68,6 +67,7 @@ using Comun.MailTemplate.DatosEspecificos;
 
 namespace Comun.Facturas.Pestañas
 {
+    using static Modelo.Factorias.Servicios;
     public partial class pnlFacturas : UserControl
     {
         #region Métodos

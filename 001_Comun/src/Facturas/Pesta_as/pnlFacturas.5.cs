@@ -13,13 +13,13 @@ using Comun.Facturas.Forms;
 using Modelo.Entidades;
 using Modelo.Filtros;
 using Modelo.Entidades.Constantes;
-using static Modelo.Factorias.Servicios;
 using Comun.Clases;
 using Comun.Innovaportal;
 using Word = Microsoft.Office.Interop.Word;
 
 namespace Comun.Facturas.Pestañas
 {
+    using static Modelo.Factorias.Servicios;
     public partial class pnlFacturas : UserControl
     {
         private void tareaToolStripMenuItem_Click(object sender, EventArgs e)

@@ -17,12 +17,12 @@ using Modelo.Auxiliar;
 using Modelo.Auxiliar.Extensiones;
 using Modelo.Entidades;
 using Modelo.Factorias;
-using static Modelo.Factorias.Servicios;
 using Controles.IxraLix;
 using Controles.Botones;
 
 namespace Comun.Facturas.Pestañas
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Lists the planned payments of the one invoice held in _gasto, with planned, paid and pending
     /// totals in the footer.

@@ -22,7 +22,6 @@ using Modelo.Configuracion.Visualizacion;
 using Modelo.Conversores;
 using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.Servicios;
 using Modelo.Servicios.ServicioFacturacion;
 using ModeloCloudClienteServidor;
@@ -36,6 +35,7 @@ using Modelo.Contexto;
 
 namespace Comun.Facturas.Pestañas
 {
+    using static Modelo.Factorias.Servicios;
     public partial class pnlPrevCobro : MNUserControl
     {        
 

@@ -6,20 +6,16 @@ using System.Drawing;
 using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
-using Modelo.Tablas.FichasCliente;
 using Modelo.Contexto;
-using Modelo.Componentes;
-using Modelo.Tablas.FichasCli;
 using Comun.Auxiliar;
-using Comun.FichasCliente;
 using static Modelo.Servicios.ServicioClientes.ServicioClientes;
 using Modelo.Servicios.ServicioClientes;
-using static Modelo.Factorias.Servicios;
 using Controles;
 using Controles.IxraLix;
 
 namespace Comun.Fichas.Formularios
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Finds groups of duplicate client records in one database and passes them to the merge
     /// window.

@@ -9,10 +9,9 @@ using Comun.Auxiliar;
 using Comun.Properties;
 using Controles;
 using Controles.IxraLix;
-using Modelo.Configuracion.Visualizacion;
+using static Modelo.Configuracion.Visualizacion;
 using Modelo.Contexto;
 using Modelo.DAOs.Factorias;
-using static Modelo.Factorias.Servicios;
 using Modelo.Logs;
 using tipoCliente = Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente;
 
@@ -20,6 +19,7 @@ using tipoCliente = Modelo.Servicios.ServicioClientes.ServicioClientes.tipoClien
 
 namespace Comun.Fichas.Formularios
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Bulk creation of ledger accounts for customer or supplier records in one fiscal year.
     /// </summary>

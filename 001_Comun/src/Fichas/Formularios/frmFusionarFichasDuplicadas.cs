@@ -3,7 +3,6 @@ using Comun.Fichas;
 using Controles.Grid;
 using Controles.IxraLix;
 using Modelo.Contexto;
-using static Modelo.Factorias.Servicios;
 using Modelo.LOPD;
 using System;
 using System.Collections.Generic;
@@ -13,6 +12,7 @@ using System.Windows.Forms;
 
 namespace Comun.Fichas.Formularios
 {
+    using static Modelo.Factorias.Servicios;
     public partial class frmFusionarFichasDuplicadas : LorreVik
     {
         /// <summary>

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Modelo;
 using Modelo.Entidades;
-using Modelo.FormacionBonificada.Comun;
 using Modelo.Conversores;
 
 namespace Comun.FormacionBonificada.Auxiliar

@@ -6,11 +6,11 @@ using Comun.Auxiliar;
 using Modelo.Conversores;
 using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.Lexnet.AccesoServicios;
 
 namespace Comun.FormacionBonificada.Auxiliar
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Builds the four submission files: training action, course start, course end and participant
     /// list. A field that fails validation never stops the build. Each failure is collected with a

@@ -2,12 +2,11 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using Modelo;
-using Modelo.BusinessEntities.Base;
-using Modelo.Configuracion.Visualizacion;
-using static Modelo.Factorias.Servicios;
+using static Modelo.Configuracion.Visualizacion;
 
 namespace Comun.FormacionBonificada.Formularios
 {
+    using static Modelo.Factorias.Servicios;
     public partial class frmBonificacionFBonificada : Controles.IxraLix.LorreVik
     {
         private string instancia = "";

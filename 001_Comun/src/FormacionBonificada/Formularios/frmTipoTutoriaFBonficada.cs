@@ -1,12 +1,12 @@
 using Controles;
 using Controles.IxraLix;
-using static Modelo.Factorias.Servicios;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
 namespace Comun.FormacionBonificada.Formularios
 {
+    using static Modelo.Factorias.Servicios;
     public class frmTipoTutoriaFBonficada : LorreVik
     {
         string instancia;

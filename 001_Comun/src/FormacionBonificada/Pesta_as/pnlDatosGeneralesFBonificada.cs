@@ -1,19 +1,17 @@
 using Comun.Auxiliar;
-using Comun.FormacionBonificada.Seleccion;
 using Comun.Pestañas;
 using Controles;
 using Controles.Auxiliar.Extensiones;
 using DevExpress.XtraEditors;
-using Modelo.Configuracion.Visualizacion;
+using static Modelo.Configuracion.Visualizacion;
 using Modelo.Entidades;
-using Modelo.Entidades.FormacionBonificada;
-using static Modelo.Factorias.Servicios;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
 namespace Comun.FormacionBonificada.Pestañas
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Edits the general data of either a course type (tipoexp) or an expedient (expedien). Each
     /// Inicializar overload sets up one of these, and the matching CargarDatos/GuardarDatos pair

@@ -2,14 +2,13 @@ using Controles.Auxiliar.Extensiones;
 using Modelo;
 using Modelo.Entidades;
 using Comun.AppContext;
-using Modelo.Factorias.Repositorios;
-using static Modelo.Factorias.Servicios;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 
 namespace Comun.FormacionBonificada.Pestañas
 {
+    using static Modelo.Factorias.Servicios;
     public partial class pnlPestañaFBonificadaAlum : UserControl
     {
         /// <summary>

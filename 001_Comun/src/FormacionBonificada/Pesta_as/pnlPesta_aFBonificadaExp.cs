@@ -1,14 +1,13 @@
 using System.Windows.Forms;
 using Comun.AppContext;
 using Comun.Expedientes;
-using Comun.Expedientes.Ficha;
 using Controles.Auxiliar.Extensiones;
 using Modelo;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 
 namespace Comun.FormacionBonificada.Pestañas
 {
+	using static Modelo.Factorias.Servicios;
 	public partial class pnlPestañaFBonificadaExp : UserControl, IActuNotificable
 	{
 		private string instancia;

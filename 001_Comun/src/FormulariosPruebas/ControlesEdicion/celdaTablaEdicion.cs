@@ -3,7 +3,6 @@ using Controles;
 using Controles.IxraLix;
 using Modelo.Conversores;
 using Modelo.Entidades;
-using Modelo.Servicios.ServicioPruebasForms;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

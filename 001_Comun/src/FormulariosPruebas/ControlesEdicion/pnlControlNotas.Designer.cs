@@ -1,4 +1,3 @@
-using Comun.FormulariosPruebas.ControlesAnexoMedico;
 using Controles.IxraLix;
 
 namespace Comun.FormulariosPruebas.ControlesEdicion

@@ -1,10 +1,7 @@
-using Comun.FormulariosPruebas.ControlesAnexoMedico;
 using Controles;
 using Modelo;
 using Modelo.Conversores;
 using Modelo.Entidades;
-using Modelo.Persistencia;
-using Modelo.Servicios.ServicioPruebasForms;
 using System;
 using System.Windows.Forms;
 

@@ -1,7 +1,6 @@
 using Controles;
 using Controles.IxraLix;
 using Modelo.Conversores;
-using Modelo.Servicios.ServicioPruebasForms;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;

@@ -3,7 +3,6 @@ using Modelo;
 using static Modelo.Correo.AuxiliarCorreo;
 using Modelo.Entidades;
 using Modelo.Entidades.KeyManager;
-using static Modelo.Factorias.Servicios;
 using Modelo.Gestor;
 using Modelo.Servicios;
 using Modelo.Servicios.ServicioClientes;
@@ -13,6 +12,7 @@ using System.Data;
 
 namespace Comun.Gestor.Auxiliar
 {
+    using static Modelo.Factorias.Servicios;
     public static class GestorClaves
     {
         /// <summary>

@@ -22,13 +22,13 @@ using Modelo.Contexto;
 using Modelo.Correo;
 using Modelo.Documentos.Common;
 using Modelo.Documentos.Office;
-using static Modelo.Factorias.Servicios;
 using Modelo.Logs;
 using Comun.Gestor;
 using static Modelo.Auxiliar.ExportadorExcel;
 
 namespace Comun.Gestor.InformesCuadroMandos
 {
+    using static Modelo.Factorias.Servicios;
     public class EnviosInformes
     {
         private ContextoUsu contexto;

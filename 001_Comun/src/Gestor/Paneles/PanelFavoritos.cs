@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Modelo.Entidades;
 using Comun.Properties;
-using static Modelo.Factorias.Servicios;
 using Comun.Gestor.GestorConsultas;
 using Controles.IxraLix;
 using Comun.Gestor.Auxiliar;
@@ -14,6 +13,7 @@ using Comun.AppContext;
 
 namespace Comun.Gestor.Paneles
 {
+    using static Modelo.Factorias.Servicios;
     public partial class PanelFavoritos : MNUserControl
     {
         /// <summary>

@@ -1,11 +1,11 @@
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 
 namespace Comun.GestorImagenes.DataLayer
 {
+    using static Modelo.Factorias.Servicios;
     public class ImageEventArgs
     {
         private List<Controles.Images.Auxiliar.ImageFile> images;

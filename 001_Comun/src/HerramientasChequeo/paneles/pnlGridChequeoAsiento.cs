@@ -7,10 +7,10 @@ using System.Windows.Forms;
 using Controles;
 using Controles.Grid;
 using Controles.IxraLix;
-using static Modelo.Factorias.Servicios;
 
 namespace Comun.HerramientasChequeo.paneles
 {
+    using static Modelo.Factorias.Servicios;
     public class pnlGridChequeoAsiento : UserControl
     {
         string instancia;

@@ -6,7 +6,6 @@ using Comun.ClasesGlobalesCom.Factorias_Com;
 using Controles.Grid;
 using Comun.Clientes.Auxiliar;
 using Modelo.Auxiliar.Factorias.AccesoBD;
-using static Modelo.Factorias.Servicios;
 using Modelo.Entidades;
 using Comun.Facturas;
 using Comun.ClasesGlobalesCom.Comportamiento.Notificacion;
@@ -17,6 +16,7 @@ using Modelo.Auxiliar;
 
 namespace Comun.HerramientasChequeo.paneles
 {
+    using static Modelo.Factorias.Servicios;
     public partial class pnlGridChequeos : UserControl
     {
         /// <summary>

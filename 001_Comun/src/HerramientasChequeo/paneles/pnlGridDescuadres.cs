@@ -7,13 +7,13 @@ using System.Windows.Forms;
 using Controles;
 using Controles.Grid;
 using Controles.IxraLix;
-using static Modelo.Factorias.Servicios;
 using Comun.Clientes.Auxiliar;
 using Modelo.Contexto;
 using Modelo.Entidades;
 
 namespace Comun.HerramientasChequeo.paneles
 {
+    using static Modelo.Factorias.Servicios;
     public class pnlGridDescuadres : UserControl
     {
         public enum TipoChequeo { DescuadreEmitida, DescuadreRecibida }

@@ -10,7 +10,6 @@ using Modelo.Logs;
 using Modelo.Conversores;
 
 using static Modelo.Plantillas.InformeAutomatico;
-using static Modelo.Factorias.Servicios;
 using Modelo.Configuracion;
 using System.Threading;
 using System.Windows.Forms;
@@ -23,6 +22,7 @@ using ServicioOportunidades = Modelo.Servicios.ServicioOportunidades.ServicioOpo
 
 namespace Comun.Historial.Auxiliar
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Runs the follow-up work after an activity is saved, and checks schedule, working hours and
     /// rooms before saving.

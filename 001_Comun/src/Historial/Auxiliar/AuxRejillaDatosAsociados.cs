@@ -4,7 +4,6 @@ using Controles.Grid;
 using Controles.IxraLix;
 using Modelo.Contexto;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -13,6 +12,7 @@ using System.Windows.Forms;
 
 namespace Comun.Historial.Auxiliar
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Marks grid rows that have attachments, documents, links, mails or internal messages, and
     /// opens them on double-click. Lookups are cached per table and, in agenda mode, per ficha.

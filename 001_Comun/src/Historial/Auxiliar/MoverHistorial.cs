@@ -1,6 +1,5 @@
 using Modelo.Entidades;
 using Modelo.Entidades.Generic.UsuX;
-using static Modelo.Factorias.Servicios;
 using Modelo.Gestor;
 using Modelo.LOPD;
 using static Modelo.Servicios.ServicioClientes.ServicioClientes;
@@ -18,6 +17,7 @@ using Modelo.Contexto;
 
 namespace Comun.Historial.Auxiliar
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Copies or moves (Traspasar) history entries between client and case files. It asks the user
     /// for the scope, destination and confirmation unless the arguments already settle them.

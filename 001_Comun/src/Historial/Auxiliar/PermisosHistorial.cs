@@ -1,9 +1,9 @@
 using Comun.Auxiliar;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 
 namespace Comun.Historial.Auxiliar
 {
+    using static Modelo.Factorias.Servicios;
     public class PermisosHistorial
     {
         /// <summary>

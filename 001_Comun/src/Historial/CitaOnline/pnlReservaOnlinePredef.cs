@@ -6,9 +6,9 @@ using Comun.AppContext;
 using Comun.Documentacion;
 using Modelo.Contexto;
 using Modelo.Entidades.Generic.UsuX;
-using static Modelo.Factorias.Servicios;
 
 namespace Comun.Historial.CitaOnline {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Control de usuario que muestra la imagen y la descripción predefinidas de la reserva online
     /// </summary>

@@ -9,11 +9,11 @@ using System.Linq;
 using System.Windows.Forms;
 using Modelo.Contexto;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.Notas;
 
 namespace Comun.Historial.HistoriaClinica
 {
+    using static Modelo.Factorias.Servicios;
     public partial class frmEditarHistoriaClinica : MNMultipleForm
     {
         #region COMPROBACIÓN POR CAPA

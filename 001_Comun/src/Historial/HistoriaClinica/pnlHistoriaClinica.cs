@@ -18,13 +18,13 @@ using Modelo.Configuracion;
 using Modelo.Contexto;
 using Modelo.Entidades;
 using Modelo.Entidades.Generic.UsuX;
-using static Modelo.Factorias.Servicios;
 using Modelo.Gestor.Imagenes;
 using Modelo.Gestor.Informes.HistoriaClinica;
 using GestorConsultas.Auxiliar;
  
 namespace Comun.Historial.HistoriaClinica
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Panel que controla la búsqueda y visualización de la historia clínica del cliente seleccionado
     /// </summary>

@@ -6,7 +6,6 @@ using Modelo;
 using Modelo.Configuracion;
 using Modelo.Conversores;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.Plantillas;
 using System;
 using System.Collections.Generic;
@@ -17,6 +16,7 @@ using System.Windows.Forms;
 
 namespace Comun.Historial.Pestañas
 {
+    using static Modelo.Factorias.Servicios;
     public class pnlInformesAutomaticos : MNUserControl
     {
         private string _instancia;

@@ -9,7 +9,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using static Modelo.Factorias.Servicios;
 using System.Windows.Forms;
 using Comun.Facturas.Clases;
 using ModeloCloudClienteServidor.ClasesAux;
@@ -24,6 +23,7 @@ using Comun.Artículos.Auxiliar;
 
 namespace Comun.Historial.Pestañas
 {
+    using static Modelo.Factorias.Servicios;
     #region Editar Actuación
 
     /// <summary>

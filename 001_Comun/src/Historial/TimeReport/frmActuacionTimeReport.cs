@@ -16,10 +16,10 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Controles.IxraLix;
-using static Modelo.Factorias.Servicios;
 
 namespace Comun.Historial.TimeReport
 {
+    using static Modelo.Factorias.Servicios;
     public class frmActuacionTimeReport : LorreVik
     {
         /// <summary>

@@ -3,7 +3,6 @@ using Modelo.Configuracion;
 using Modelo.Conversores;
 using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.Logs;
 using System;
 using System.Collections.Generic;
@@ -14,6 +13,7 @@ using System.Windows.Forms;
 
 namespace Comun.Historial.TimeReport
 {
+    using static Modelo.Factorias.Servicios;
     public partial class pnlPopupsCliExp : UserControl
     {
         /// <summary>

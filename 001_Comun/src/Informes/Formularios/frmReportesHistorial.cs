@@ -4,7 +4,6 @@ using DevExpress.XtraReports.UI;
 using Modelo.Contexto;
 using Modelo.Entidades;
 using Modelo.Factorias;
-using static Modelo.Factorias.Servicios;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -14,6 +13,7 @@ using System.Windows.Forms;
 
 namespace Comun.Informes.Formularios
 {
+	using static Modelo.Factorias.Servicios;
 	public class frmReportesHistorial : Form
 	{
 		private DataTable tabla;

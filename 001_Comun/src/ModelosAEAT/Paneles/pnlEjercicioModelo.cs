@@ -5,13 +5,13 @@ using Modelo.Configuracion.Visualizacion;
 using Modelo.Contexto;
 using Modelo.Conversores;
 using Modelo.Entidades.Generic.UsuX;
-using static Modelo.Factorias.Servicios;
 using Modelo.Servicios.ServicioModelosEAT.ServicioModeloEAT;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
 namespace Comun.ModelosAEAT.Paneles {
+    using static Modelo.Factorias.Servicios;
     public partial class pnlEjercicioModelo : UserControl, IpanelModelo {
         public delegate void BloqueoControles(bool bloquear);
         public delegate void FechasCambiadas(DateTime fechaInicial, DateTime fechaFinal);

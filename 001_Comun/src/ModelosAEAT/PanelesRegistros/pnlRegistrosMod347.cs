@@ -3,7 +3,6 @@ using Controles;
 using Modelo.Configuracion.Visualizacion;
 using Modelo.Contexto;
 using Modelo.Entidades.Generic.UsuX;
-using static Modelo.Factorias.Servicios;
 using Modelo.Servicios.ServicioModelosEAT;
 using System;
 using System.Collections.Generic;
@@ -12,6 +11,7 @@ using System.Windows.Forms;
 
 namespace Comun.ModelosAEAT.PanelesRegistros
 {
+	using static Modelo.Factorias.Servicios;
 	public partial class pnlRegistrosMod347 : UserControl, IpanelRegistros
 	{
 		/// <summary>

@@ -8,18 +8,18 @@ using System.Windows.Forms;
 using Comun.Auxiliar;
 using Comun.Facturas.Clases;
 using Comun.AppContext;
-using Modelo.Configuracion.Visualizacion;
+using static Modelo.Configuracion.Visualizacion;
 using Modelo.Conversores;
 using Modelo.Servicios.ServicioFacturacion;
 using Modelo.Contexto;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Controles;
 using Controles.IxraLix;
 using Controles.Grid;
 
 namespace Comun.Oportunidades.Formularios
 {
+	using static Modelo.Factorias.Servicios;
 	/// <summary>
 	/// Dialog that invoices a share of what is pending, either on the tasks found by dcto/iyear or
 	/// on the concepts of opportunity icodopor. It sets DialogResult.OK only when invoicing

@@ -2,11 +2,8 @@ using Comun.AppContext;
 using Comun.Auxiliar;
 using Comun.Properties;
 using Modelo;
-using Modelo.Classes;
-using Modelo.Configuracion.Maquetacion;
 using Modelo.Entidades;
 using Modelo.Entidades.Generic.UsuX;
-using static Modelo.Factorias.Servicios;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -15,6 +12,7 @@ using System.Windows.Forms;
 
 namespace Comun.Oportunidades.Formularios
 {
+    using static Modelo.Factorias.Servicios;
 
     public partial class frmEditarRepartoAutomaticoTareas : Controles.IxraLix.MNAdjustableForm
     {

@@ -1,13 +1,13 @@
 using System;
 using System.Data;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using System.Collections.Generic;
 using Comun.Auxiliar;
 using Modelo.Logs;
 
 namespace Comun.Oportunidades.Paneles
 {
+	using static Modelo.Factorias.Servicios;
 	public class OporIndicadoresAutomaticos
 	{
 		private const int IDBASE = 1000000;

@@ -6,13 +6,9 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using Cache = Modelo.Cache;
-using Modelo.Cache;
 using Card = Comun.Oportunidades.Paneles.CustomControls.Card;
-using Modelo.Cache.iConfiguracionCache;
-using Modelo.Configuracion.Visualizacion;
+using static Modelo.Configuracion.Visualizacion;
 using static Modelo.Properties.Resources;
-using Modelo.Seguridad.Licencias;
-using Modelo.Seguridad.ActiveDirectory.SqlServer;
 using Controles;
 using static Controles.ControlEntidades;
 

@@ -6,19 +6,18 @@ using Controles.PopUp;
 using Modelo;
 using static Modelo.Conversores.Colores;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.Servicios.ServicioOportunidades;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Comun.PestañaEmergente;
 using Modelo.Configuracion;
 using static Modelo.Configuracion.Visualizacion;
 
 namespace Comun.Oportunidades.Paneles
 {
+    using static Modelo.Factorias.Servicios;
     public partial class pnlDatosGeneralesOportunidad : UserControl
     {
         #region Helpers

@@ -8,33 +8,23 @@ using System.Windows.Forms;
 using Controles;
 using Controles.IxraLix;
 using Modelo;
-using Modelo.Auxiliar.Util;
 using Modelo.Conversores;
 using Modelo.Clases;
-using Modelo.Configuracion.Capturas;
-using Modelo.Configuracion.Visualizacion;
-using Modelo.DAOs.PreviCliXDao.PreviCliXDaoSqlServer;
+using static Modelo.Configuracion.Visualizacion;
+using static Modelo.DAOs.PreviCliXDao.PreviCliXDaoSqlServer;
 using Modelo.Entidades;
 using Modelo.Entidades.Generic.UsuX;
-using Modelo.Excepciones.UsuarioException;
-using Modelo.Excepciones.UsuarioException.Documentos;
-using Modelo.Helper.Calculadora;
-using Modelo.Servicios.ServicioAcciones;
 using Modelo.Servicios.ServicioCentros;
 using Modelo.Servicios.ServicioClientes;
 using Modelo.Servicios.ServicioComisiones;
 using Modelo.Servicios.ServicioComun;
 using Modelo.Servicios.ServicioFacturacion;
-using Modelo.Servicios.ServicioIII;
-using Modelo.Servicios.ServicioKMLib;
-using Modelo.Servicios.ServicioObras;
 using Modelo.Servicios.ServicioOportunidades;
 using Modelo.Servicios.ServicioUsuarios;
 using Comun.Auxiliar.Colores;
 
 using Modelo.Contexto;
 using Modelo.DAOs.CentrosDao;
-using Modelo.Servicios.ServicioSistemaCentralizadoII;
 
 namespace Comun.Oportunidades.Paneles {
     public partial class pnlDatosGeneralesOportunidad : UserControl {

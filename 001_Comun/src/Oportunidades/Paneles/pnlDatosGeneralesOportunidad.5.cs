@@ -4,21 +4,18 @@ using Modelo.Auxiliar.HistorialCampos;
 using Modelo.Configuracion;
 using Modelo.Conversores;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.Gestor;
 using System;
 using System.Linq;
 using System.Windows.Forms;
 using System.Reflection;
-using Modelo.Servicios.ServicioOportunidades.ServicioOportunidades;
+using static Modelo.Servicios.ServicioOportunidades.ServicioOportunidades;
 using Comun.AppContext;
-using Modelo.Conversores.Documentos.CrearDocumentos;
-using Modelo.Configuracion.Visualizacion;
-using Comun.Documentos.Acciones;
-using Modelo.Servicios.Integracion;
+using static Modelo.Configuracion.Visualizacion;
 
 namespace Comun.Oportunidades.Paneles
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Control de usuario donde se muestran los datos generales de una oportunidad.
     /// </summary>

@@ -1,15 +1,8 @@
 using Comun.AppContext;
-using Comun.Productos;
 using Modelo;
-using Modelo.Configuracion.Visualizacion;
+using static Modelo.Configuracion.Visualizacion;
 using Modelo.Conversores;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
-using Modelo.Servicios.ServicioAnalytics;
-using Modelo.Servicios.ServicioAutomatismo;
-using Modelo.Servicios.ServicioEstadoProceso;
-using Modelo.Servicios.ServicioMovimientosAlmacen;
-using Modelo.Servicios.ServicioPreciosProducto;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -19,6 +12,7 @@ using ServicioOportunidades = Modelo.Servicios.ServicioOportunidades.ServicioOpo
 
 namespace Comun.Oportunidades.Paneles
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Panel con los datos generales de la oportunidad
     /// </summary>

@@ -1,6 +1,6 @@
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
-using Modelo.DAOs.PreviCliXDao.PreviCliXDaoSqlServer;
+using static Modelo.DAOs.PreviCliXDao.PreviCliXDaoSqlServer;
 using Microsoft.VisualBasic.CompilerServices;
 using System;
 using System.Collections.Generic;
@@ -11,13 +11,13 @@ using Comun.AppContext;
 using Controles;
 using Controles.IxraLix;
 using Comun.Oportunidades.Pestañas;
-using static Modelo.Factorias.Servicios;
 using static Modelo.Servicios.ServicioOportunidades.ServicioOportunidades;
-using Modelo.Configuracion.Visualizacion;
+using static Modelo.Configuracion.Visualizacion;
 using static Modelo.Configuracion.Visualizacion.VisualizacionFichaOportunidad;
 
 namespace Comun.Oportunidades.Paneles
 {
+    using static Modelo.Factorias.Servicios;
     public partial class pnlDatosGeneralesOportunidad: UserControl
     {
         private List<string> ObtenerValoresPorEstado(string campo, bool forzarRecarga = false)

@@ -7,35 +7,15 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 
 using Comun.AppContext;
-using Comun.Utilidades;
 
 using Controles;
 
 using Modelo;
-using Modelo.Colecciones;
-using Modelo.Configuracion.Cuenta;
-using Modelo.Configuracion.Home;
-using Modelo.Configuracion.Home.Calendario;
-using Modelo.Configuracion.Home.Cursomaster;
-using Modelo.Configuracion.Home.Empleados;
-using Modelo.Configuracion.Home.General;
-using Modelo.Configuracion.Home.Informes;
-using Modelo.Configuracion.Home.Operaciones;
-using Modelo.Configuracion.SMS;
-using Modelo.Configuracion.Visualizacion;
+using static Modelo.Configuracion.Visualizacion;
 using Modelo.Entidades;
-using Modelo.Enum;
 using Modelo.Logs;
-using Modelo.Filtros;
-using Modelo.Licencias;
 using Modelo.Informes;
-using Modelo.Permisos;
-using Modelo.Repositorio;
-using Modelo.Repositorio.Service;
 using Modelo.Utilidades;
-using Modelo.Serialization;
-using Modelo.Vistas;
-using Modelo.Vistas.VistaListas;
 
 namespace Comun.Oportunidades.Paneles
 {

@@ -9,8 +9,7 @@ using Modelo.Servicios.ServicioOportunidades;
 using System.ComponentModel;
 using System.Drawing;
 using Modelo.Servicios.ServicioPerso;
-using static Modelo.Factorias.Servicios;
-using Modelo.Configuracion.Visualizacion;
+using static Modelo.Configuracion.Visualizacion;
 using Modelo.Contexto;
 using static Modelo.Configuracion.Visualizacion.VisualizacionFichaOportunidad;
 using Controles.IxraLix;
@@ -20,6 +19,7 @@ using static Modelo.Servicios.ServicioOportunidades.ServicioOportunidades;
 
 namespace Comun.Oportunidades.Paneles
 {
+    using static Modelo.Factorias.Servicios;
     public partial class pnlDatosGeneralesOportunidad : UserControl
     {
         #region Constantes

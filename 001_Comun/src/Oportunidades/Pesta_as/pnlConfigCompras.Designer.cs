@@ -5,18 +5,13 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 
 using Modelo;
-using Modelo.DAOs.Parametros;
-using Modelo.DataAccess;
-using Modelo.Serialization;
-using Modelo.Vistas.VistaListas;
 
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.Servicios;
 
-using Comun.Utilidades;
 namespace Comun.Oportunidades.Pestañas
 {
+    using static Modelo.Factorias.Servicios;
     partial class pnlConfigCompras : UserControl
     {
         #region Propiedades

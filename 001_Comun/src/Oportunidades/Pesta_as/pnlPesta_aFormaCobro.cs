@@ -1,4 +1,3 @@
-using Comun.Auxiliar.Disenho;
 using Comun.Facturas.Pestañas;
 using Comun.Properties;
 using Controles.Auxiliar.Extensiones;
@@ -11,8 +10,6 @@ using Modelo.Contexto;
 using Modelo.DAOs;
 using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
-using Modelo.Exceptions;
-using static Modelo.Factorias.Servicios;
 using Modelo.Facturacion;
 using System;
 using System.Collections.Generic;
@@ -23,6 +20,7 @@ using System.Windows.Forms;
 
 namespace Comun.Oportunidades.Pestañas
 {
+    using static Modelo.Factorias.Servicios;
     public partial class pnlPestañaFormaCobro : UserControl
     {
         #region Atributos
@@ -49,7 +47,7 @@ namespace Comun.Oportunidades.Pestañas
 
         #region Propiedades
 
-        public Auxiliar.Disenho.EstiloBotones EstiloBotonesGrid
+        public Comun.Auxiliar.Disenho.EstiloBotones EstiloBotonesGrid
         {
             get => _estiloBotonesGrid;
             set
@@ -78,11 +76,11 @@ namespace Comun.Oportunidades.Pestañas
                 switch (_estiloBotonesGrid)
                 {
                     default:
-                    case Auxiliar.Disenho.EstiloBotones.SoloTexto:
+                    case Comun.Auxiliar.Disenho.EstiloBotones.SoloTexto:
                         pnlBotonesGrid.Visible = value;
                         pnlBotonesGridImagen.Visible = false;
                         break;
-                    case Auxiliar.Disenho.EstiloBotones.SoloImagen:
+                    case Comun.Auxiliar.Disenho.EstiloBotones.SoloImagen:
                         pnlBotonesGridImagen.Visible = value;
                         pnlBotonesGrid.Visible = false;
                         break;
@@ -128,7 +126,7 @@ namespace Comun.Oportunidades.Pestañas
         private GetValue importecierredelegate = null;
         private GetValue ivadelegate = null;
         private GetValue irpfdelegate = null;
-        private Auxiliar.Disenho.EstiloBotones _estiloBotonesGrid = Auxiliar.Disenho.EstiloBotones.SoloTexto;
+        private Comun.Auxiliar.Disenho.EstiloBotones _estiloBotonesGrid = Comun.Auxiliar.Disenho.EstiloBotones.SoloTexto;
         private bool _mostrarBotonesGrid = true;
         public bool NuevaOportunidad = false;
         public bool mostrarConcepto = true;

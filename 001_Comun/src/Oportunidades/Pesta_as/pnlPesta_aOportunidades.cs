@@ -14,50 +14,43 @@ using Microsoft.Office.Interop.Word;
 using Comun.Auxiliar;
 using Comun.Clientes;
 using Comun.Clientes.Auxiliar;
-using Comun.Controles;
 using Comun.DocManager;
-using Comun.Estadisticas;
 using Comun.Expedientes;
 using Comun.Facturas;
 using Comun.Historial;
-using Comun.PantillasWord;
-using Comun.Productos;
 using Comun.PlantillasWord.Auxiliar;
 using Comun.Properties;
 using Controles.Auxiliar;
 using Controles.Grid;
-using Controles.Helpers.Auxiliar;
 using Controles.IxraLix;
 using Modelo;
 using Modelo.Configuracion;
-using Modelo.Configuracion.Visualizacion;
-using Modelo.Consultas;
+using static Modelo.Configuracion.Visualizacion;
 using Modelo.Contexto;
 using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.Gestor;
 using Modelo.PlantillasWord.Auxiliar;
 using Modelo.Visibilidad;
 using static Modelo.Conversores.ExtensionMethods;
 using Comun.Auxiliar.EnvioDatos.Correo;
 using Comun.PlantillasCorreo;
-using Modelo.Correo.AuxiliarCorreo;
+using static Modelo.Correo.AuxiliarCorreo;
 using Comun.Oportunidades.Formularios;
 using Modelo.Servicios.ServicioOportunidades;
 using Comun.Depuracion;
-using Modelo.Conversores.Cadenas;
+using static Modelo.Conversores.Cadenas;
 using Comun.WhatsApp;
 using Modelo.Entidades.Generic;
-using Comun.Oportunidades.Auxiliar;
+using static Comun.Oportunidades.Auxiliar;
 using Comun.AppContext;
 using Modelo.Servicios.ServicioOperador;
-using Comun.Reportes;
 using SortOrder = System.Data.SqlClient.SortOrder;
 
 
 namespace Comun.Oportunidades.Pestañas
 {
+    using static Modelo.Factorias.Servicios;
     public partial class pnlPestañaOportunidades : UserControl
     {
         private ContextoUsu contexto;

@@ -3,12 +3,10 @@ using Comun.Expedientes.Pestañas;
 using Comun.Properties;
 using Controles;
 using Modelo;
-using Modelo.Configuracion.Visualizacion;
+using static Modelo.Configuracion.Visualizacion;
 using Modelo.Configuracion.Visualizacion.StyleSensitive;
 using Modelo.Contexto;
 using Modelo.Entidades;
-using Modelo.Etiquetas;
-using static Modelo.Factorias.Servicios;
 using Modelo.Gestor;
 using System;
 using System.Collections.Generic;
@@ -19,6 +17,7 @@ using System.Windows.Forms;
 
 namespace Comun.Oportunidades.Pestañas
 {
+	using static Modelo.Factorias.Servicios;
 	/// <summary>
 	/// Tab panel for the extra fields of either an opportunity or an expected payment. Set origen
 	/// and tipo, then call Inicializar; the contexto it receives is read by almost every member.

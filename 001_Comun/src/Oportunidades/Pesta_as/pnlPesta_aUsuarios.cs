@@ -1,10 +1,6 @@
 using Comun.Auxiliar;
-using Comun.Instancias.Usuarios;
-using Comun.Usuarios;
 using Controles.Grid;
 using Modelo.DAOs.Factorias;
-using static Modelo.Factorias.Servicios;
-using Modelo.Tablas;
 using System;
 using System.ComponentModel;
 using System.Data;
@@ -12,6 +8,7 @@ using System.Windows.Forms;
 
 namespace Comun.Oportunidades.Pestañas
 {
+    using static Modelo.Factorias.Servicios;
     public class pnlPestañaUsuarios : MNElementList
     {
 

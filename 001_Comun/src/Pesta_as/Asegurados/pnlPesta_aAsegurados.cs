@@ -1,7 +1,6 @@
 using Controles.Grid;
 using Modelo.Configuracion;
 using Modelo.Contexto;
-using static Modelo.Factorias.Servicios;
 using Modelo.Servicios;
 using System.Data;
 using System.Windows.Forms;
@@ -14,6 +13,7 @@ using Comun.Juridico;
 
 namespace Comun.Pestañas.Asegurados
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Grid tab listing the insured parties linked to one renewal. Here _codigo holds the renewal
     /// id, not a client code.

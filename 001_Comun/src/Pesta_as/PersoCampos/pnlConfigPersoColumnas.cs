@@ -6,10 +6,10 @@ using System.Windows.Forms;
 using Controles;
 
 using Modelo.Conversores;
-using static Modelo.Factorias.Servicios;
 
 namespace Comun.Pestañas.PersoCampos
 {
+    using static Modelo.Factorias.Servicios;
     public partial class pnlConfigPersoColumnas : UserControl
     {
         private const string CAMPO_CONFIG_PERFIL = "bvernomcolumnasperfil";

@@ -10,7 +10,6 @@ using Modelo;
 using Modelo.Auxiliar;
 using Modelo.Contexto;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.Servicios.Geocoding;
 using Modelo.Servicios.ServicioFicheros;
 using System;
@@ -21,6 +20,7 @@ using System.Windows.Forms;
 
 namespace Comun.Pestañas.Talleres
 {
+    using static Modelo.Factorias.Servicios;
     public class pnlPestañaTalleres : UserControl
     {
         private ContextoUsu contexto;

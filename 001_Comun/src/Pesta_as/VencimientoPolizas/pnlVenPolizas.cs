@@ -8,7 +8,6 @@ using Modelo;
 using Modelo.Clases;
 using Modelo.Configuracion;
 using Modelo.Factorias;
-using static Modelo.Factorias.Servicios;
 using Modelo.Contexto;
 using Modelo.Servicios;
 using Controles.Ventanas;
@@ -25,6 +24,7 @@ using Controles.Controles;
 
 namespace Comun.Pestañas.VencimientoPolizas
 {
+	using static Modelo.Factorias.Servicios;
 	/// <summary>
 	/// Grid tab listing one client's policy renewals. _codigo holds the client code, and every
 	/// load, add and attachment call is scoped to it.

@@ -9,13 +9,13 @@ using System.Linq;
 using System.Windows.Forms;
 using Comun.ValidarCamposObligatorios;
 using Modelo.Factorias;
-using static Modelo.Factorias.Servicios;
 using Modelo.Clases.Metodos;
 using Comun.AppContext;
 using Modelo.Entidades;
 
 namespace Comun.Pestañas.VencimientosPolizas
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Tab listing a policy's receipts, with count and totals below the grid. It can also keep the
     /// latest receipt's values as reference strings for the caller.

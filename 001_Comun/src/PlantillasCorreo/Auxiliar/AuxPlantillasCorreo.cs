@@ -11,11 +11,11 @@ using Modelo;
 using static Modelo.Correo.AuxiliarCorreo;
 using Modelo.Entidades;
 using Modelo.Entidades.KeyManager;
-using static Modelo.Factorias.Servicios;
 using Modelo.Gestor;
 
 namespace Comun.PlantillasCorreo.Auxiliar
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Auxiliar para las plantillas de correo
     /// </summary>

@@ -5,12 +5,12 @@ using Comun.Properties;
 using IWshRuntimeLibrary;
 using Modelo;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using QRCoder;
 using plantillaDef = Modelo.Servicios.ServicioPlantillas.ServicioPlantillas.plantillaDef;
 
 namespace Comun.PlantillasPredef.Auxiliar
 {
+    using static Modelo.Factorias.Servicios;
     public static class AuxPlantillasPredef
     {
         #region Métodos públicos

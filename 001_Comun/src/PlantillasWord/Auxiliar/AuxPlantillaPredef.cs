@@ -2,12 +2,12 @@ using Modelo;
 using Modelo.Configuracion;
 using Modelo.Entidades;
 using Modelo.Entidades.Plantillas;
-using static Modelo.Factorias.Servicios;
 using Modelo.Plantillas;
 using System;
 
 namespace Comun.PlantillasWord.Auxiliar
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Maps each predefined template kind to where its default template id is stored, and to the
     /// registry key that remembers not to show the selection window again.

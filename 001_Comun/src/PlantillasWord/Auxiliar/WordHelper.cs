@@ -18,7 +18,6 @@ using System.Linq;
 using System.Web;
 using System.Web.Script.Serialization;
 using System.Windows.Forms;
-using static Modelo.Factorias.Servicios;
 using Modelo.PDF;
 using Comun.Auxiliar;
 using CustomActions;
@@ -36,6 +35,7 @@ using TipoAdjunto = Comun.Adjuntos.AdjuntosAuxiliar.TipoAdjunto;
 
 namespace Comun.PlantillasWord.Auxiliar
 {
+    using static Modelo.Factorias.Servicios;
     public static class WordHelper
     {
         private const short ANCHO_TABLA_PT = 427;

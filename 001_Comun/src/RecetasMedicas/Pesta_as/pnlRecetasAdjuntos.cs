@@ -1,7 +1,5 @@
 using Comun.AppContext;
 using Comun.Auxiliar;
-using Comun.Controles;
-using Comun.PantillasWord;
 using Comun.PlantillasWord.Auxiliar;
 using Controles;
 using Controles.Grid;
@@ -10,7 +8,6 @@ using Modelo.Entidades;
 
 using Modelo.Entidades.Generic;
 using Modelo.Factorias;
-using static Modelo.Factorias.Servicios;
 using Modelo.Plantillas;
 using System;
 using System.Collections.Generic;
@@ -20,6 +17,7 @@ using System.Windows.Forms;
 
 namespace Comun.RecetasMedicas.Pestañas
 {
+    using static Modelo.Factorias.Servicios;
     public class pnlRecetasAdjuntos : MNElementList
     {
         /// <summary>

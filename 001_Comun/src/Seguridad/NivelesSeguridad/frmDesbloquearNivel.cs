@@ -9,12 +9,12 @@ using Modelo.Conversores;
 using Modelo.LOPD;
 using Modelo.Contexto;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using System;
 using System.Windows.Forms;
 
 namespace Comun.Seguridad.NivelesSeguridad
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     ///     Esta ventana permite desbloquear un nivel de seguridad en la aplicación con una contraseña.
     /// </summary>

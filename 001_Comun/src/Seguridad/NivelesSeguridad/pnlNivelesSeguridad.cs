@@ -8,11 +8,11 @@ using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraReports.Parameters;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.Contexto;
 
 namespace Comun.Seguridad.NivelesSeguridad
 {
+    using static Modelo.Factorias.Servicios;
     public class pnlNivelesSeguridad : MNElementList
     {
         private const string ID = "id";

@@ -6,7 +6,6 @@ using Modelo.Configuracion;
 using Modelo.Conversores;
 using Modelo.Entidades;
 using Modelo.Factorias;
-using static Modelo.Factorias.Servicios;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -16,6 +15,7 @@ using System.Windows.Forms;
 
 namespace Comun.Seleccion.Empresa
 {
+    using static Modelo.Factorias.Servicios;
     public partial class frmModificarEmpresa :Controles.IxraLix.LorreVik
     {
         #region atributos

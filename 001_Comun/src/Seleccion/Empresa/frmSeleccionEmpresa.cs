@@ -4,10 +4,10 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Comun.Auxiliar;
-using static Modelo.Factorias.Servicios;
 
 namespace Comun.Seleccion.Empresa
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary> Selección de la Empresa con la que trabajar </summary>
     public class frmSeleccionEmpresa : Controles.IxraLix.LorreVik
     {

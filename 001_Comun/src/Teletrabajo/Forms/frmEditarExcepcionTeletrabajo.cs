@@ -1,7 +1,6 @@
 using Comun.Auxiliar;
 using Comun.AppContext;
 using Modelo.Entidades.Generic;
-using static Modelo.Factorias.Servicios;
 using System;
 using System.Linq;
 using System.Windows.Forms;
@@ -11,6 +10,7 @@ using System.Drawing;
 
 namespace Comun.Teletrabajo.Forms
 {
+    using static Modelo.Factorias.Servicios;
     public partial class frmEditarExcepcionTeletrabajo : Controles.IxraLix.LorreVik
     {
         string _instancia = null;

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Management.Instrumentation;
 using Comun.Elementos;
 using Modelo;
-using static Modelo.Factorias.Servicios;
 using Modelo.Auxiliares;
 using DevExpress.XtraEditors;
 using System.Windows.Forms;
@@ -39,6 +38,7 @@ using Google.Apis.Services;
  
 namespace Comun.ZalvaZa.Helpers
 {
+    using static Modelo.Factorias.Servicios;
     public static class ComunicarHelper
     {
          

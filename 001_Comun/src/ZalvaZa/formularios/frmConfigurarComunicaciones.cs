@@ -1,7 +1,6 @@
 using Controles.IxraLix;
 using Modelo;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -11,6 +10,7 @@ using static Modelo.Entidades.Comunicaciones;
 
 namespace Comun.ZalvaZa.formularios
 {
+    using static Modelo.Factorias.Servicios;
     public partial class frmConfigurarComunicaciones : LorreVik
     {
         string instancia;

@@ -15,6 +15,15 @@ namespace Modelo.DAOs.Adjuntos
     /// </summary>
     public class AdjuntosDaoSqlServer
     {
+        /// <summary>
+        /// Tipo de adjunto de la tabla attach.
+        /// </summary>
+        public enum eTipoAttach
+        {
+            PreOpor = 6,
+            Banco = 12
+        }
+
         private static string escaparIdentificador(string valor)
         {
             return valor == null ? null : valor.Replace("]", "]]");

@@ -177,10 +177,11 @@ namespace Modelo.DAOs.CorreoDao
         /// <summary>
         /// Mensajes del operador en la carpeta (con verTodos, en todas), sin los eliminados salvo con
         /// ignorarEliminados. codigo (e iyear), icodopor e idMax, cuando se dan, limitan a los
-        /// asociados a esa ficha de la empresa, a esa oportunidad y a los de id mayor que idMax.
+        /// asociados a esa ficha de la empresa, a esa oportunidad y a los de id mayor que idMax;
+        /// soloNoLeidos, a los no leídos.
         /// </summary>
         public DataTable obtenerMensajes(string instancia, int childIndex, bool recibidos, string subChild, int codOperador, string rutaCarpeta, bool verTodos,
-            bool ignorarEliminados, int codigo, int iyear, bool esInterno, int? idMax, int icodopor, int numEmpresa)
+            bool ignorarEliminados, int codigo, int iyear, bool esInterno, int? idMax, int icodopor, int numEmpresa, bool soloNoLeidos = false)
         {
             List<Parametro> parametros = new List<Parametro>();
             parametros.Add(new Parametro(DbType.Int32, "operador", codOperador));
@@ -196,6 +197,8 @@ namespace Modelo.DAOs.CorreoDao
             }
             if (!ignorarEliminados)
                 sql += " AND ISNULL(mail.origen, 0) <> -2";
+            if (soloNoLeidos)
+                sql += " AND ISNULL(mail.leido, 0) = 0";
             if (codigo != -1)
             {
                 sql += " AND mail.dcto = @dcto AND mail.usuario = @usuario";

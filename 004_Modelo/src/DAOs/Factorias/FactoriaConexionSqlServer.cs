@@ -78,14 +78,14 @@ namespace Modelo.DAOs.Factorias
                 conexion.Close();
         }
 
-        public static int ejecutarConsultaEscritura(string connectionString, string consulta, List<Parametro> parametros = null)
+        public static int ejecutarConsultaEscritura(string cadenaConexion, string consulta, List<Parametro> Parametros = null)
         {
-            return ejecutarConsultaEscritura(connectionString, consulta, parametros, null);
+            return ejecutarConsultaEscritura(cadenaConexion, consulta, Parametros, null);
         }
 
-        public static int ejecutarConsultaEscritura(string connectionString, string consulta, List<Parametro> parametros, SqlParameter retorno)
+        public static int ejecutarConsultaEscritura(string cadenaConexion, string consulta, List<Parametro> Parametros, SqlParameter parOutput)
         {
-            return ejecutarConsultaEscritura(connectionString, consulta, parametros, retorno, -1);
+            return ejecutarConsultaEscritura(cadenaConexion, consulta, Parametros, parOutput, -1);
         }
 
         public static int ejecutarConsultaEscritura(string connectionString, string consulta, List<Parametro> parametros, int secondsTimeout)
@@ -176,9 +176,9 @@ namespace Modelo.DAOs.Factorias
             }
         }
 
-        public static DataTable ejecutarConsultaLectura(string connectionString, string consulta, List<Parametro> parametros = null, List<string> columnasClavePrimaria = null)
+        public static DataTable ejecutarConsultaLectura(string cadenaConexion, string consulta, List<Parametro> Parametros = null, List<string> columnasClavePrimaria = null)
         {
-            return ejecutarConsultaLectura(connectionString, consulta, parametros, columnasClavePrimaria, -1);
+            return ejecutarConsultaLectura(cadenaConexion, consulta, Parametros, columnasClavePrimaria, -1);
         }
 
         public static DataTable ejecutarConsultaLectura(string connectionString, string consulta, List<Parametro> parametros, List<string> columnasClavePrimaria, int secondsTimeout)
@@ -272,9 +272,9 @@ namespace Modelo.DAOs.Factorias
             }
         }
 
-        public static object ejecutarConsultaValorUnico(string connectionString, string consulta, List<Parametro> parametros = null)
+        public static object ejecutarConsultaValorUnico(string cadenaConexion, string consulta, List<Parametro> Parametros = null)
         {
-            return ejecutarConsultaValorUnico<object>(connectionString, consulta, parametros);
+            return ejecutarConsultaValorUnico<object>(cadenaConexion, consulta, Parametros);
         }
         /// <summary>
         /// Devuelve valorPorDefecto cuando la consulta no da valor (sin filas o NULL).

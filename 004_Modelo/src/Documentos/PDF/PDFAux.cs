@@ -1,6 +1,7 @@
 using Modelo.Configuracion;
 using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
+using Modelo.Entidades.Plantillas;
 using Modelo.Entidades.Parametros;
 using Modelo.ExpedienteJuzgado;
 using Modelo.Factorias.DAOs;

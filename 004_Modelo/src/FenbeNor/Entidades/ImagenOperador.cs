@@ -37,7 +37,7 @@ namespace Modelo.FenbeNor.Entidades
         /// NombreBase must be non-empty, because its first character is taken. The image is built
         /// once per instance.
         /// </summary>
-        public Image ImagenBase => _imagenBase ?? (_imagenBase = Imagenes.CrearImagenCirculo(ColorImagenBase, colorFondoBlanco: false, texto: NombreBase.Substring(0, 1).ToUpper()));
+        public Image ImagenBase => _imagenBase ?? (_imagenBase = Imagenes.CrearImagenCirculo(ColorImagenBase, nombre: NombreBase.Substring(0, 1).ToUpper()));
 
         /// <summary>
         /// The colour is chosen by name hash: a hash of 13 gives 13 % 8 = 5, the sixth colour.

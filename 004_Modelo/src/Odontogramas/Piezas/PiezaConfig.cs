@@ -97,10 +97,10 @@ namespace Modelo.Odontogramas.Piezas
             re.ImagenMedio = GetBitmap(numero, 2, adulto);
             re.ImagenAbajo = GetBitmap(numero, 3, adulto);
             re.ImagenVolteada = GetBitmap(numero, 4, adulto);
-            // Teeth 11 to 29 and 51 to 69 face Derecha, and every other number faces Izquierda.
-            // The bounds are exclusive, so 30 and 70 also face Izquierda, and the whole 31–48
-            // range faces Izquierda.
-            re.Orientacion =  ((numero > 10 && numero < 30) || (numero > 50 && numero < 70)) ? PiezaOrientacion.Derecha : PiezaOrientacion.Izquierda;
+            // Teeth 11 to 29 and 51 to 69 are drawn Normal, and every other number Invertida.
+            // The bounds are exclusive, so 30 and 70 are also Invertida, and the whole 31–48
+            // range is Invertida.
+            re.Orientacion =  ((numero > 10 && numero < 30) || (numero > 50 && numero < 70)) ? PiezaOrientacion.Normal : PiezaOrientacion.Invertida;
             re.AltoCaries = 20; // por defecto
             // This runs after AltoCaries gets its default of 20, so a case may override that
             // value. None of the cases do so now.

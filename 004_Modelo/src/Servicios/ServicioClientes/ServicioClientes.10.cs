@@ -143,6 +143,17 @@ namespace Modelo.Servicios.ServicioClientes {
             TerceraEdad = 12
         }
 
+        public enum tipoRelacion {
+            Colaboradores = 2,
+            Contrarios = 5,
+            AbogadosPropios = 600,
+            AbogadosContrarios = 601,
+            AbogadosColitigantes = 801,
+            ProcuradoresPropios = 700,
+            ProcuradoresContrarios = 701,
+            ProcuradoresColitigantes = 901
+        }
+
         public tipoCliente obtenerTipoCliente(clientes cliente)
         {
             return (tipoCliente)cliente.tipobd;

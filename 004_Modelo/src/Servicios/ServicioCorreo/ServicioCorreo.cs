@@ -747,13 +747,13 @@ namespace Modelo.Servicios.ServicioCorreo
         /// <param name="codigo"></param>
         /// <param name="iyear"></param>
         /// <param name="esInterno"></param>
-        /// <param name="idMax"></param>
+        /// <param name="idMaximo"></param>
         /// <param name="icodopor"></param>
         /// <param name="numEmpresa"></param>
         /// <returns></returns>
         #region Mensajes
         public DataTable obtenerMensajes(string instancia, string rutaCarpeta, int codOperador, bool verTodos = false, bool ignorarEliminados = false,
-                                int codigo = -1, int iyear = -1, bool esInterno = false, int? idMax = null, int icodopor = -1, int numEmpresa = -1)
+                                int codigo = -1, int iyear = -1, bool esInterno = false, int? idMaximo = null, int icodopor = -1, int numEmpresa = -1, bool soloNoLeidos = false)
         {
             try
             {
@@ -778,7 +778,7 @@ namespace Modelo.Servicios.ServicioCorreo
                 if (childs != null ? childs.Length > 2 : false)
                     subChild = rutaCarpeta.Substring(childs[0].Length + childs[1].Length + 2);
 
-                return CorreoDao.obtenerMensajes(instancia, childIndex, recibidos, subChild, codOperador, rutaCarpeta, verTodos, ignorarEliminados, codigo, iyear, esInterno, idMax, icodopor, numEmpresa);
+                return CorreoDao.obtenerMensajes(instancia, childIndex, recibidos, subChild, codOperador, rutaCarpeta, verTodos, ignorarEliminados, codigo, iyear, esInterno, idMaximo, icodopor, numEmpresa, soloNoLeidos);
             }
             catch (Exception e)
             {

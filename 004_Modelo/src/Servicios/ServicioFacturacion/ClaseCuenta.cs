@@ -15,6 +15,7 @@ namespace Modelo.Servicios.ServicioFacturacion
         [Description("Presupuesto")] PRESUPUESTO = 2,
         [Description("Albarán")] ALBARAN = 3,
         [Description("Pedido")] PEDIDO = 4,
-        [Description("Orden de Trabajo")] PARTE_TRABAJO = 5
+        [Description("Orden de Trabajo")] PARTE_TRABAJO = 5,
+        cuenexpe = 6
     }
 }

@@ -648,7 +648,7 @@ namespace Modelo.Servicios.ServicioPerso
                     tTipo = (tipoCliente)(entidad - 100);
 
                 FactoriaServicios.ServicioVisualizacion.insertarVisualizacion(instancia, numEmpresa, (IdCampos)GetIDCampoFromPestaña(pestana.id, (int)modulo), 
-                    DicModuloEntidadGrupo[modulo].Item3, true, idPestana: pestana.id, descripcion: GetNombrePestaña(pestana), tipoCliente: tTipo, tipoEntidad: tipoEntidad);
+                    DicModuloEntidadGrupo[modulo].Item3, true, orden: pestana.id, descripcion: GetNombrePestaña(pestana), tipobd: tTipo, tipoEntidad: tipoEntidad);
 
                 return pestana.id;
             }
@@ -783,7 +783,7 @@ namespace Modelo.Servicios.ServicioPerso
                     }
                 }
                 // Función para borrar campos visibles a false
-                query += Modelo.Servicios.ServicioGestorConsultas.ServicioGestorConsultas.CrearQueryEliminarCampoDinamico(Modelo.Servicios.ServicioGestorConsultas.ServicioGestorConsultas.TipoCampoDinamico.PersoCampo, ID_GESTOR, delete, borrarColumna: true, borrarFiltro: true, borrarFiltroRapido: false);
+                query += Modelo.Servicios.ServicioGestorConsultas.ServicioGestorConsultas.CrearQueryEliminarCampoDinamico(Modelo.Servicios.ServicioGestorConsultas.ServicioGestorConsultas.TipoCampoDinamico.PersoCampo, ID_GESTOR, delete, eliminarFiltros: true, eliminarFiltrosRapidos: false, eliminarIndicador: false);
 
                 Modelo.Servicios.ServicioGestorConsultas.ServicioGestorConsultas.CrearFicheroScript(
                     Modelo.Servicios.ServicioGestorConsultas.ServicioGestorConsultas.TipoCampoDinamico.PersoCampo, ID_GESTOR, query);

@@ -2,16 +2,14 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using Comun.Auxiliar;
-using Comun.ClasesEspecificas;
-using Comun.CustomEventArgs;
 using Comun.Properties;
 using Controles;
-using Modelo.Configuracion.Visualizacion;
+using static Modelo.Configuracion.Visualizacion;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 
 namespace Comun.Clientes.Pestañas.DatosSociales
 {
+    using static Modelo.Factorias.Servicios;
     public partial class pnlDatosSocialesComun : UserControl
     {
         private string instancia;

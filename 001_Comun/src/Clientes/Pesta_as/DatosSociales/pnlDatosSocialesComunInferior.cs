@@ -1,5 +1,4 @@
 using Comun.Seleccion;
-using Modelo.Persistencia.Persistencia.Imp;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;

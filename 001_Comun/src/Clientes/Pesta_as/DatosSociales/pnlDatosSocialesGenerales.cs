@@ -1,17 +1,17 @@
 using Comun.Auxiliar;
 using Comun.Seleccion;
 using Controles;
-using Modelo.Configuracion.Visualizacion;
+using static Modelo.Configuracion.Visualizacion;
 using Modelo.Contexto;
 using Modelo.Entidades;
 using Modelo.Factorias;
-using static Modelo.Factorias.Servicios;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 
 namespace Comun.Clientes.Pestañas.DatosSociales
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Panel con los datos sociales generales del cliente
     /// </summary>

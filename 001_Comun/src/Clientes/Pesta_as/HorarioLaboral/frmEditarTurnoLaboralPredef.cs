@@ -3,11 +3,11 @@ using System.Windows.Forms;
 using Comun.AppContext;
 using Controles;
 using Modelo.Configuracion;
-using static Modelo.Factorias.Servicios;
 using AppContextWELSANIA = Comun.AppContext.AppContext;
 
 namespace Comun.Clientes.Pestañas.HorarioLaboral
 {
+    using static Modelo.Factorias.Servicios;
     public partial class frmEditarTurnoLaboralPredef : Controles.IxraLix.LorreVik
     {
         bool esAlta = false;

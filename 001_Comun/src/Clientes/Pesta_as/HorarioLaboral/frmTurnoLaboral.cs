@@ -9,7 +9,6 @@ using System.ComponentModel;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
-using static Modelo.Factorias.Servicios;
 using Comun.Auxiliar;
 using Controles;
 using AppContext = Comun.AppContext.AppContext;
@@ -20,12 +19,12 @@ using Modelo.Utilidades;
 using DevExpress.XtraEditors;
 using Comun.Properties;
 using Controles.IxraLix;
-using Comun._Clientes;
 
 #endregion
 
 namespace Comun.Clientes.Pestañas.HorarioLaboral
 {
+    using static Modelo.Factorias.Servicios;
     public partial class frmTurnoLaboral : LorreVik
     {
         #region Variables
@@ -34,10 +33,10 @@ namespace Comun.Clientes.Pestañas.HorarioLaboral
         private int _idia;
         private int _icodcli;
         private string _dia;
-        private readonly string _instancia = AppContext.instancia;
-        private readonly int _numEmpresa = AppContext.numEmpresa;
-        private readonly Operador _operador = AppContext.operador;
-        private readonly config _configuracion = AppContext.configuracion;
+        private readonly string _instancia = AppContext.AppContext.instancia;
+        private readonly int _numEmpresa = AppContext.AppContext.numEmpresa;
+        private readonly Operador _operador = AppContext.AppContext.operador;
+        private readonly config _configuracion = AppContext.AppContext.configuracion;
         private Turno _turno;
         private bool esAlta;
         private bool _actualizarEnSerie;

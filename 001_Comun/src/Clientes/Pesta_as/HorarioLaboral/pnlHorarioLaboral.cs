@@ -11,21 +11,15 @@ using Controles.IxraLix;
 using Comun.AppContext;
 using Modelo.Contexto;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
-using Modelo.POCO;
 using Comun.Historial;
-using Ayuda;
 using Comun.Seleccion;
-using Modelo.Factorias.Entorno;
-using Comun.Listado;
-using HelpProvider;
 
 using DevExpress.XtraReports.UI;
-using Modelo.CampoInforme;
 using Controles.Grid;
 
 namespace Comun.Clientes.Pestañas.HorarioLaboral
 {
+    using static Modelo.Factorias.Servicios;
     public partial class pnlHorarioLaboral : MNElementList
     {
         clientes _cliente;

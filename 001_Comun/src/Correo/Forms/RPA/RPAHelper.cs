@@ -3,7 +3,6 @@ using Modelo.Contexto;
 using Modelo.Entidades.Generic;
 using Modelo.Entidades.Generic.Comun;
 using Modelo.Entidades.Plantillas;
-using static Modelo.Factorias.Servicios;
 using Modelo.Gestor;
 using System;
 using System.Collections.Generic;
@@ -13,6 +12,7 @@ using System.Windows.Forms;
 
 namespace Comun.Correo.Forms.RPA
 {
+    using static Modelo.Factorias.Servicios;
     public static class RPAHelper
     {
         /// <summary>

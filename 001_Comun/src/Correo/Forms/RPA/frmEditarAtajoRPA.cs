@@ -8,7 +8,6 @@ using Comun.AppContext;
 using Modelo;
 using Modelo.Configuracion.Visualizacion;
 using Controles.IxraLix;
-using static Modelo.Factorias.Servicios;
 using Modelo.Contexto;
 using Modelo.Utilidades.Auxiliar;
 using Comun.Auxiliar;
@@ -23,6 +22,7 @@ using Comun.PlantillasCorreo.Auxiliar;
 
 namespace Comun.Correo.Forms.RPA
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Se muestra con los datos de un <see cref="RpaCorreo"/>
     /// Si el id es -1 es un nuevo rpacorreo

@@ -5,7 +5,6 @@ using Controles.Grid;
 using Controles.IxraLix;
 using Microsoft.VisualBasic.FileIO;
 using Modelo.Entidades.Generic.Comun;
-using static Modelo.Factorias.Servicios;
 using Modelo.Gestor;
 using Modelo.Servicios.ServicioOperador;
 using System;
@@ -16,6 +15,7 @@ using System.Windows.Forms;
 
 namespace Comun.Correo.Forms.RPA
 {
+    using static Modelo.Factorias.Servicios;
     public class frmListaAtajosRPA : LorreVik
     {
         Modelo.Contexto.ContextoCom contexto

@@ -3,12 +3,12 @@ using Controles.IxraLix;
 using Modelo.Configuracion.Visualizacion;
 using Modelo.Contexto;
 using Modelo.Entidades.Generic.Comun;
-using static Modelo.Factorias.Servicios;
 using System.Data;
 using System.Windows.Forms;
 
 namespace Comun.Correo.Forms.RPA
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Window over the "carpeta" values of "RpaCorreo". It keeps each shortcut's Carpeta in step
     /// with the folder names listed here.

@@ -7,7 +7,6 @@ using Modelo.Configuracion;
 using Modelo.Contexto;
 using Modelo.Entidades;
 using Modelo.Entidades.Generic.Comun;
-using static Modelo.Factorias.Servicios;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -17,6 +16,7 @@ using System.Windows.Forms;
 
 namespace Comun.Correo.Forms.RPA
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Attachment list of one shortcut. With id -1 the shortcut is not saved yet, and its entries
     /// stay in memory with their full source paths until GuardarAdjuntosNuevo. Otherwise each file

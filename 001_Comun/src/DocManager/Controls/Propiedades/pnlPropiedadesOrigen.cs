@@ -2,7 +2,6 @@ using Modelo;
 using Modelo.Conversores;
 using Modelo.Entidades;
 using Modelo.Factorias;
-using static Modelo.Factorias.Servicios;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -10,6 +9,7 @@ using System.Windows.Forms;
 
 namespace Comun.DocManager.Controls.Propiedades
 {
+    using static Modelo.Factorias.Servicios;
     public partial class pnlPropiedadesOrigen : UserControl
     {
         #region VARIABLES PRIVADAS

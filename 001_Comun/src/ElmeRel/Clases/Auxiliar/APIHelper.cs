@@ -1,10 +1,7 @@
 using Comun.Auxiliar;
-using Comun.ElmeRel.Auxiliar;
-using Comun.Helper;
 using Modelo.Entidades;
 using Modelo.Entidades.Generic;
 using Modelo.Requests;
-using Modelo.SharedModule;
 using Newtonsoft.Json;
 using System.Collections.Generic;
 

@@ -6,12 +6,12 @@ using System.Linq;
 using System.Windows.Forms;
 using Controles;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.GestionFormativa;
 using Modelo.Servicios.ServicioClientes;
 
 namespace Comun.Expedientes.Pestañas.Alumnos
 {
+	using static Modelo.Factorias.Servicios;
 	public class frmGestionMatriculas : Form
 	{
 		private string instancia;

@@ -12,7 +12,6 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraTab;
 using Modelo.Conversores;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.Servicios;
 using Controles.PopUp;
 using TipoBien = Modelo.Servicios.ServicioBienesInmuebles.ServicioBienesInmuebles.TipoBien;
@@ -20,6 +19,7 @@ using TipoBien = Modelo.Servicios.ServicioBienesInmuebles.ServicioBienesInmueble
 
 namespace Comun.Expedientes.Pestañas.Bienes
 {
+    using static Modelo.Factorias.Servicios;
     public class frmEditarEmbargo : LorreVik
     {
         #region ATRIBUTOS

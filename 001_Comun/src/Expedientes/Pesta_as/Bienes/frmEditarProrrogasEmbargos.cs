@@ -12,11 +12,11 @@ using Modelo.Configuracion.Visualizacion;
 using Modelo.Configuracion;
 using Modelo.Conversores;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using DevExpress.XtraEditors.Controls;
 
 namespace Comun.Expedientes.Pestañas.Bienes
 {
+    using static Modelo.Factorias.Servicios;
     public class frmEditarProrrogasEmbargos : Controles.IxraLix.LorreVik
     {
         private const int NUM_COLUMNAS = 2;

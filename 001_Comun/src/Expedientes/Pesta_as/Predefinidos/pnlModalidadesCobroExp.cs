@@ -5,7 +5,6 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using static Modelo.Entidades.Generic.expModalidadesCobro;
-using static Modelo.Factorias.Servicios;
 using Controles.Grid;
 using Controles.Auxiliar;
 using Comun.Auxiliar;
@@ -14,6 +13,7 @@ using Comun.Clases;
 
 namespace Comun.Expedientes.Pestañas.Predefinidos
 {
+    using static Modelo.Factorias.Servicios;
     public class pnlModalidadesCobroExp : MNElementList
     {
         private int _codigoTipoExp;

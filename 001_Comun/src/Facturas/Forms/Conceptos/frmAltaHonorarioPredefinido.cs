@@ -4,7 +4,6 @@ using LumiSoft.Net.Mime;
 using Modelo;
 using Modelo.Conversores;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -15,6 +14,7 @@ using System.Windows.Forms;
 
 namespace Comun.Facturas.Forms.Conceptos
 {
+    using static Modelo.Factorias.Servicios;
     public class frmAltaHonorarioPredefinido : Controles.IxraLix.LorreVik
     {
         private int indiceviejo = 0;

@@ -3,7 +3,6 @@ using DevExpress.XtraEditors.Controls;
 using Modelo;
 using Modelo.Configuracion;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.Interfaces.Piezas;
 using System;
 using System.Windows.Forms;
@@ -12,6 +11,7 @@ using Comun.Auxiliar;
 
 namespace Comun.Facturas.Forms.Conceptos
 {
+    using static Modelo.Factorias.Servicios;
     public partial class frmSuplidosPredefinidos : Form
     {
         private int _numEmpresa;

@@ -10,7 +10,6 @@ using Modelo.Configuracion.Visualizacion;
 using Modelo.Contexto;
 using Modelo.Entidades;
 using Modelo.Factorias;
-using static Modelo.Factorias.Servicios;
 using Modelo.Gestor.Informes.LibrosFacturacion;
 using System;
 using System.Collections.Generic;
@@ -22,6 +21,7 @@ using System.Windows.Forms;
 
 namespace Comun.Facturas.Forms.Libros
 {
+    using static Modelo.Factorias.Servicios;
     public partial class frmLibroIvaOperacion : LorreVik
     {
 

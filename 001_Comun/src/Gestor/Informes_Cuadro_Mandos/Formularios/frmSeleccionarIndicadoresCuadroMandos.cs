@@ -11,11 +11,11 @@ using Controles.Grid;
 using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
 using Modelo.Entidades.Generic;
-using static Modelo.Factorias.Servicios;
 using Modelo.Gestor;
 
 namespace Comun.Gestor.Informes_Cuadro_Mandos.Formularios
 {
+  using static Modelo.Factorias.Servicios;
   /// <summary>
   ///   Formulario para seleccionar indicadores de empresa (OKR) de los cuadros de mando
   /// </summary>

@@ -3,7 +3,6 @@ using Comun.Gestor.Informes_Cuadro_Mandos.Objetos;
 using Controles.Grid;
 using Controles.IxraLix;
 using Modelo.Entidades.Generic;
-using static Modelo.Factorias.Servicios;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -12,6 +11,7 @@ using System.Windows.Forms;
 
 namespace Comun.Gestor.Informes_Cuadro_Mandos.Paneles
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Lists the indicators of one report. Additions and removals stay in memory until
     /// GuardarDatos, but each move up or down writes every row at once.

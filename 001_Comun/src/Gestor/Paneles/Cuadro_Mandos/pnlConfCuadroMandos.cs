@@ -1,11 +1,11 @@
 using Modelo.Contexto;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using Modelo.Gestor;
 using System;
 
 namespace Comun.Gestor.Paneles.Cuadro_Mandos
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Lets the user choose the case file tied to the dashboard. CargarDatos must run first, since
     /// it sets the context and current case file the other members read.

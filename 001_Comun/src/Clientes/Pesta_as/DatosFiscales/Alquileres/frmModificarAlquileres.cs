@@ -1,6 +1,4 @@
 using Modelo;
-using static Modelo.Factorias.Servicios;
-using Modelo.Globales;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -9,6 +7,7 @@ using System.Windows.Forms;
 
 namespace Comun.Clientes.Pestañas.DatosFiscales.Alquileres
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Dialog that creates or edits one rental record for a client. It works in create mode when no
     /// line number is given and in edit mode otherwise.

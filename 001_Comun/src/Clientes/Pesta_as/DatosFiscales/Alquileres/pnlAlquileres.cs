@@ -5,13 +5,12 @@ using System;
 using Controles.IxraLix;
 using Controles.Grid;
 using Modelo;
-using static Modelo.Factorias.Servicios;
-using Comun.Recursos;
 using Modelo.Contexto;
 
 namespace Comun.Clientes.Pestañas.DatosFiscales.Alquileres
 {
-    public partial class pnlAlquileres : Auxiliar.MNElementList
+    using static Modelo.Factorias.Servicios;
+    public partial class pnlAlquileres : Comun.Auxiliar.MNElementList
     {
         /// <summary>
         /// Inicializar must run before the grid loads, because loading, adding, editing and

@@ -24,12 +24,12 @@ namespace Comun.Clientes.Pestañas.DatosSociales.Administradores {
         /// </summary>
         private void InitializeComponent() {
             this.pnlDatosGenerales = new System.Windows.Forms.Panel();
-            this.pnlDatosGeneralesSocComun = new Comun.Clientes.Pestañas.DatosSociales.Consejeros.pnlDatosSocialesComun();
+            this.pnlDatosGeneralesSocComun = new Comun.Clientes.Pestañas.DatosSociales.pnlDatosSocialesComun();
             this.panelBotonera = new System.Windows.Forms.Panel();
             this.btnCancelar = new Controles.IxraLix.DaltaVia_WinForms();
             this.btnGuardar = new Controles.IxraLix.DaltaVia_WinForms();
             this.pnlInferior = new System.Windows.Forms.Panel();
-            this.pnlDatosSocialesComunInferior1 = new Comun.Clientes.Pestañas.DatosSociales.Consejeros.pnlDatosSocialesComunInferior();
+            this.pnlDatosSocialesComunInferior1 = new Comun.Clientes.Pestañas.DatosSociales.pnlDatosSocialesComunInferior();
             this.pnlDatosGenerales.SuspendLayout();
             this.panelBotonera.SuspendLayout();
             this.pnlInferior.SuspendLayout();
@@ -121,7 +121,7 @@ namespace Comun.Clientes.Pestañas.DatosSociales.Administradores {
             this.pnlDatosSocialesComunInferior1.Name = "pnlDatosSocialesComunInferior1";
             this.pnlDatosSocialesComunInferior1.Size = new System.Drawing.Size(760, 284);
             this.pnlDatosSocialesComunInferior1.TabIndex = 0;
-            this.pnlDatosSocialesComunInferior1.Vista = Comun.Clientes.Pestañas.DatosSociales.Consejeros.pnlDatosSocialesComunInferior.ModoVista.administrador;
+            this.pnlDatosSocialesComunInferior1.Vista = Comun.Clientes.Pestañas.DatosSociales.pnlDatosSocialesComunInferior.ModoVista.administrador;
             // 
             // frmModificarAdmin
             // 
@@ -150,11 +150,11 @@ namespace Comun.Clientes.Pestañas.DatosSociales.Administradores {
         #endregion
 
         private System.Windows.Forms.Panel pnlDatosGenerales;
-        private Consejeros.pnlDatosSocialesComun pnlDatosGeneralesSocComun;
+        private Comun.Clientes.Pestañas.DatosSociales.pnlDatosSocialesComun pnlDatosGeneralesSocComun;
         private System.Windows.Forms.Panel panelBotonera;
         private Controles.IxraLix.DaltaVia_WinForms btnCancelar;
         private Controles.IxraLix.DaltaVia_WinForms btnGuardar;
         private System.Windows.Forms.Panel pnlInferior;
-        private Consejeros.pnlDatosSocialesComunInferior pnlDatosSocialesComunInferior1;
+        private Comun.Clientes.Pestañas.DatosSociales.pnlDatosSocialesComunInferior pnlDatosSocialesComunInferior1;
     }
 }

@@ -5,12 +5,12 @@ using Controles.Auxiliar;
 using Controles.IxraLix;
 using Modelo.Contexto;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using System;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 
 namespace Comun.Clientes.Pestañas.DatosSociales.Administradores {
+    using static Modelo.Factorias.Servicios;
     public partial class frmModificarAdmin : LorreVik {
         private ContextoUsu contexto;
         private string _instancia { get => ((ContextoCom)contexto).instancia; }

@@ -2,7 +2,6 @@ using Controles.Auxiliar;
 using Controles.Auxiliar.Extensiones;
 using Controles.Grid;
 using Modelo.Contexto;
-using static Modelo.Factorias.Servicios;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -12,11 +11,12 @@ using Modelo.Entidades;
 
 namespace Comun.Clientes.Pestañas.DatosSociales.Administradores
 {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Grid of one client's directors, with attachments. The context menu copies the selected
     /// director into the partners, board members, advisers or attorneys lists.
     /// </summary>
-    public class pnlAdministradores : Auxiliar.MNElementList
+    public class pnlAdministradores : Comun.Auxiliar.MNElementList
     {
         private System.Windows.Forms.ContextMenuStrip menuOpcionesRejilla;
         private System.Windows.Forms.ToolStripMenuItem menuCopiarFichas;

@@ -1,16 +1,15 @@
-using Comun.DatosSociales;
 using Controles;
 using Controles.IxraLix;
 using Modelo;
 using Modelo.Contexto;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
 namespace Comun.Clientes.Pestañas.DatosSociales.Apoderados {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Edits one legal representative. In new mode a record is written to storage as soon as the
     /// dialog opens, so it has a line from the start, and Cancel removes it again.

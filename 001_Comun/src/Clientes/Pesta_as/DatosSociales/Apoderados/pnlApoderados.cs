@@ -2,10 +2,9 @@ using Comun.Auxiliar;
 using Comun.Clientes.Pestañas.DatosSociales.Socios;
 using Controles.Auxiliar.Extensiones;
 using Controles.Grid;
-using Modelo.Configuracion.Visualizacion;
+using static Modelo.Configuracion.Visualizacion;
 using Modelo.Contexto;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -13,6 +12,7 @@ using System.Windows.Forms;
 
 namespace Comun.Clientes.Pestañas.DatosSociales.Apoderados
 {
+    using static Modelo.Factorias.Servicios;
     public partial class pnlApoderados : MNElementList
     {
         public pnlApoderados() : base()

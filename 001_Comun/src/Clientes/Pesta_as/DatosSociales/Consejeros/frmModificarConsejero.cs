@@ -6,12 +6,12 @@ using Modelo.Auxiliar;
 using Modelo.Contexto;
 using Modelo.Entidades;
 using Modelo.Factorias;
-using static Modelo.Factorias.Servicios;
 using System;
 using System.Windows.Forms;
 
 namespace Comun.Clientes.Pestañas.DatosSociales.Consejeros
 {
+    using static Modelo.Factorias.Servicios;
     public partial class frmModificarConsejero : LorreVik
     {
         private ContextoUsu contexto;

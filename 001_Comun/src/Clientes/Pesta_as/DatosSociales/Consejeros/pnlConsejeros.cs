@@ -1,14 +1,9 @@
 using Comun.Auxiliar;
-using Comun.Documentos;
-using Comun.Informes.ClienteWS;
 using Controles;
-using Controles.Formularios;
 using Modelo;
 using Modelo.Auxiliar;
 using Modelo.Entidades;
 using Modelo.Factorias;
-using static Modelo.Factorias.Servicios;
-using Modelo.Persistencia;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -17,6 +12,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 namespace Comun.Clientes.Pestañas.DatosSociales.Consejeros {
+    using static Modelo.Factorias.Servicios;
     /// <summary>
     /// Grid of one client's board members. Edit, delete, attachments and copy all identify a row by
     /// its line within the client.

@@ -1,7 +1,4 @@
 using Modelo.Entidades;
-using Modelo.Factorias.DAOInterfaces;
-using Modelo.Factorias.Interfaces;
-using static Modelo.Factorias.Servicios;
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -10,6 +7,7 @@ using Controles.IxraLix;
 
 namespace Comun.Clientes.Pestañas.DatosSociales.LibrosCont
 {
+    using static Modelo.Factorias.Servicios;
     public partial class frmModificarLibrosCont : LorreVik
     {
         string _instancia;
@@ -85,7 +83,7 @@ namespace Comun.Clientes.Pestañas.DatosSociales.LibrosCont
         private void RellenarCombos()
         {
             
-            Comun.Auxiliar.MNComboBoxEditable.crearComboBoxEditable(_instancia, 0, mnTipo, "datosSociales", "tipoLibroCont", null, Auxiliar.TipoComboEditable.ComboValores, null);
+            Comun.Auxiliar.MNComboBoxEditable.crearComboBoxEditable(_instancia, 0, mnTipo, "datosSociales", "tipoLibroCont", null, Comun.Auxiliar.TipoComboEditable.ComboValores, null);
 
             if (mnTipo.CampoCombo.Items.Count > 0)
                 mnTipo.CampoCombo.SelectedIndex = 0;

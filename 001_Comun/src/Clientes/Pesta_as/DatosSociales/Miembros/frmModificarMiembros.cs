@@ -2,12 +2,12 @@ using Comun.Auxiliar;
 using Controles.IxraLix;
 using Modelo.Contexto;
 using Modelo.Entidades;
-using static Modelo.Factorias.Servicios;
 using System;
 using System.Windows.Forms;
 
 namespace Comun.Clientes.Pestañas.DatosSociales.Miembros
 {
+    using static Modelo.Factorias.Servicios;
     public partial class frmModificarMiembros : LorreVik
     {
         private ContextoUsu contexto;

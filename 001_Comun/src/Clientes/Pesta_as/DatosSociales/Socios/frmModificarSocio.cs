@@ -1,14 +1,9 @@
-using Comun.Clientes.DatosSociales;
-using Comun.DatosSociales;
 using System;
 using System.Collections.Generic;
 using Comun.Auxiliar;
-using Modelo.Gestores;
 using Modelo;
 using Comun;
-using Comun.Pestañas.Notas;
 using DevExpress.LookAndFeel;
-using Comun.Auxiliar.Disenho;
 using System.Drawing;
 using Modelo.Entidades;
 

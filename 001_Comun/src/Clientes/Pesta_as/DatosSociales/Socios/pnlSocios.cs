@@ -9,10 +9,10 @@ using Controles.Grid;
 using Modelo.Contexto;
 using Modelo.Entidades;
 using Modelo.Factorias;
-using static Modelo.Factorias.Servicios;
 using Comun.Auxiliar;
 
 namespace Comun.Clientes.Pestañas.DatosSociales.Socios {
+    using static Modelo.Factorias.Servicios;
     public partial class pnlSocios : MNElementList {
         public pnlSocios() {
             InitializeComponent();
