@@ -9,12 +9,10 @@ using System.ComponentModel;
 using System.Drawing;
 using Modelo.Logs;
 using Modelo.Conversores;
-using Comun.Dotnetify.Authentication;
 using System.Collections.Generic;
 using Modelo.Entidades;
 using Modelo.LOPD;
 using Comun.Auxiliar.DirectorioActivo;
-using Modelo.Contabilidad.Utilidades;
 
 namespace Comun
 {

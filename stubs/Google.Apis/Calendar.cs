@@ -181,6 +181,8 @@ namespace Google.Apis.Calendar.v3.Data
         public RemindersData Reminders { get; set; }
 
         public string Updated { get; set; }
+
+        public string Created { get; set; }
     }
 
     public class Events

@@ -202,6 +202,35 @@ namespace Microsoft.Graph
         public DriveItemContentRequestBuilder Content => new DriveItemContentRequestBuilder(AppendSegmentToRequestUrl("content"), Client);
 
         public DriveItemRequest Request() => new DriveItemRequest(RequestUrl, Client);
+
+        public DriveItemChildrenCollectionRequestBuilder Children => new DriveItemChildrenCollectionRequestBuilder(AppendSegmentToRequestUrl("children"), Client);
+    }
+
+    public interface IDriveItemChildrenCollectionPage : IList<DriveItem>
+    {
+        DriveItemChildrenCollectionRequest NextPageRequest { get; }
+    }
+
+    public class DriveItemChildrenCollectionPage : CollectionPage<DriveItem>, IDriveItemChildrenCollectionPage
+    {
+        public DriveItemChildrenCollectionRequest NextPageRequest { get; set; }
+    }
+
+    public class DriveItemChildrenCollectionRequestBuilder : BaseRequestBuilder
+    {
+        public DriveItemChildrenCollectionRequestBuilder(string requestUrl, GraphServiceClient client) : base(requestUrl, client) { }
+
+        public DriveItemChildrenCollectionRequest Request() => new DriveItemChildrenCollectionRequest(RequestUrl, Client);
+    }
+
+    public class DriveItemChildrenCollectionRequest : BaseRequest
+    {
+        public DriveItemChildrenCollectionRequest(string requestUrl, GraphServiceClient client) : base(requestUrl, client) { }
+
+        public async Task<IDriveItemChildrenCollectionPage> GetAsync()
+        {
+            return await SendAsync<DriveItemChildrenCollectionPage>(null).ConfigureAwait(false);
+        }
     }
 
     public class DriveItemRequest : BaseRequest

@@ -26,6 +26,12 @@ using System.Windows.Forms;
 using Modelo.Servicios.ServicioComun;
 using Modelo.Servicios.ServicioEstadosCita;
 using TipoPeriodo = Modelo.Entidades.consulta.TipoPeriodo;
+using Modelo.ConversionEntidadAControles;
+using Modelo.Servicios.ServicioActPeriodica;
+using Modelo.Servicios.ServicioCalendario;
+using Modelo.Entidades.Consultas;
+using Modelo.Entidades.Tablas;
+using Modelo.Servicios.ServicioMensajes;
 
 namespace Comun.Agenda
 {

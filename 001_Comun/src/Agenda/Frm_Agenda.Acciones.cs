@@ -21,6 +21,8 @@ using Modelo.Configuracion;
 using Modelo.Contexto;
 using Comun.Odontograma;
 using LumiSoft.Net.IMAP.Client;
+using Modelo.Expediente;
+using Modelo.Servicios.ServiciosDatosExtra;
 
 namespace Comun.Agenda
 {

@@ -20,6 +20,17 @@ using DevExpress.XtraPrinting;
 using static Modelo.Configuracion.Constantes;
 using Comun.Informes;
 using static Modelo.Servicios.ServicioClientes.ServicioClientes;
+using Modelo.Servicios.ServicioSegCalendar;
+using Modelo.Entidades.Calendar;
+using Modelo.Entidades.Archivo;
+using Controles.ModuloBusqueda;
+using Modelo.ClasesTransporteDatos;
+using Modelo.Entidades.Facturacion;
+using Modelo.ClasesTransporteDatos.Presupuesto;
+using Modelo.ClasesTransporteDatos.Calendar;
+using Modelo.ClasesTransporteDatos.Correo;
+using Modelo.ClasesTransporteDatos.Plantillas;
+using Modelo.Servicios.Plantillas;
 
 namespace Comun.Agenda
 {

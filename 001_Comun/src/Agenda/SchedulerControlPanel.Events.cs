@@ -1,3 +1,7 @@
+using Modelo.Servicios.ServicioEstadosCita;
+using Modelo.Servicios.ServicioTrabajadoresAgenda;
+using Modelo.Servicios.ServicioTratamiento;
+using Modelo.Factorias.Repositorios;
 namespace Comun.Agenda
 {
     #region Directivas using
@@ -13,7 +17,6 @@ namespace Comun.Agenda
     using DevExpress.XtraScheduler.Native;
     using Modelo.Conversores;
     using Modelo.Entidades;
-    using Modelo.Servicios.ServicioEstadosCita;
     using Comun.AppContext;
     using Forms;
     using Auxiliar;

@@ -39,6 +39,24 @@ using Modelo.Agenda.Auxiliar;
 using Modelo.Factorias.Servicios.WPF;
 using Modelo.Factorias.Servicios.ServicioGmail.MensajesGoogle;
 using static Comun.Vistas.Unificar.frmUnificarEntidades;
+using Modelo.Factorias.RestApi;
+using Modelo.Servicios.ServicioUsuconf;
+using Modelo.ServicioAplicacion;
+using Modelo.ServicioAcceso;
+using Modelo.Consultas;
+using Modelo.Servicios.ServicioOanEstiposotros;
+using Modelo.Servicios.ServicioFiltrosManuales;
+using Modelo.Utilidades.TratarFicheros;
+using Modelo.ServicioJuridico;
+using Modelo.Contexto.Entornos;
+using Modelo.UClases.Servicios.Caching;
+using Modelo.Fuentes.ExclusividadInferior;
+using Modelo.Utilidades.Recursos;
+using Modelo.Aplicaciones.DisplayConfig;
+using Modelo.UControles.Helpers;
+using Modelo.UControles.Helpers.FechaEntrada;
+using Modelo.Globales;
+using Modelo.Utilidades.Ventanas;
 
 namespace Comun.Agenda
 {

@@ -32,6 +32,19 @@ using System.Windows.Forms;
 using Modelo.DAOs.GestorConsultasDao;
 using Comun.Agenda.Forms;
 using Modelo.Correo;
+using Controles.Auxiliares;
+using Controles.Formularios;
+using Controles.Formularios.Auxiliares;
+using Modelo.DAOs.Interfaces;
+using Modelo.Entidades.alertas;
+using Modelo.Entidades.empleado;
+using Modelo.Entidades.institucion;
+using Modelo.Entidades.pyp.tintoli;
+using Modelo.Entidades.trabajo;
+using Modelo.Entidades.trabajo.DTOs;
+using Modelo.DAOs.GestorConsultasDao.Interfaces;
+using Modelo.Servicios.Presupuestoaceptado;
+using Controles.Formularios.Auxiliares.Menu;
 
 namespace Comun.Agenda
 {

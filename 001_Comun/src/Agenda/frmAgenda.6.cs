@@ -27,6 +27,11 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using static Modelo.Factorias.Servicios.ServicioComun;
+using Modelo.Servicios.HCM.Tratamiento;
+using Modelo.Servicios.ServicioClientes.Presupuestos;
+using Modelo.Enumerados;
+using Modelo.Filtros;
+using Modelo.Servicios.HCM.Calendario;
 
 namespace Comun.Agenda
 {

@@ -13,6 +13,7 @@ using Modelo.Configuracion;
 using Modelo.Entidades;
 using Controles;
 using Modelo.ProgramadorTareas;
+using Modelo.Enums;
 
 namespace Comun.Agenda
 {

@@ -8,6 +8,7 @@ using Comun.Expedientes.Pestañas;
 using DevExpress.XtraBars;
 using PdfiumViewer;
 using ModeloCloudClienteServidor;
+using Modelo.Tablas;
 
 namespace Comun.Clientes
 {

@@ -27,6 +27,10 @@ using Comun.PlantillasWord.Auxiliar;
 using Modelo.Plantillas;
 using Modelo.Entidades.KeyManager;
 using static Modelo.Correo.AuxiliarCorreo;
+using Modelo.Comunicaciones.Lang;
+using Modelo.Comunicaciones;
+using Modelo.Correo.Logs;
+using Modelo.Auxiliar.Extensors;
 namespace Comun.Clientes
 {
     using static Modelo.Factorias.Servicios;

@@ -14,6 +14,7 @@ using Comun.Auxiliar;
 using Modelo.Servicios;
 using Comun.Auxiliar.DragDrop;
 using Touchless.Vision.Camera;
+using Modelo.Clientes;
 
 
 namespace Comun.Clientes

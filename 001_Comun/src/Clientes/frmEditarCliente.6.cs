@@ -18,6 +18,14 @@ using Microsoft.VisualBasic;
 using Modelo.Factorias.Servicios.CajasClientes;
 using DevExpress.XtraBars.Docking2010;
 using Modelo.CentralitaVirtual;
+using Modelo.FicherosAlmacenados;
+using Modelo.Gestion;
+using Modelo.Comunicaciones;
+using Modelo.Gestion.Contratos;
+using Modelo.Factorias.Repositorios;
+using Modelo.Factorias.CCoste;
+using Modelo.Resultados.Facturas.ManagerMigracionCliente;
+using Modelo.Resultados.CajasClientes;
 
 namespace Comun.Clientes
 {

@@ -14,6 +14,7 @@ using System.Data.SqlTypes;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using Modelo.Enumerados;
 
 namespace Comun.Contactos
 {

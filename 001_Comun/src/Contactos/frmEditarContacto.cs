@@ -15,6 +15,8 @@ using Modelo.Servicios.ServicioFicheros;
 using Comun.Documentacion;
 using Modelo.Entidades;
 using Modelo.Auxiliar;
+using Modelo.Listados;
+using Modelo.Factorias.Informes;
 
 namespace Comun.Contactos
 {

@@ -9,6 +9,7 @@ using Controles.IxraLix;
 using Modelo.Servicios.ServicioFicheros;
 using Modelo.Entidades;
 using Modelo.Contexto;
+using Modelo.Util;
 
 namespace Comun.Contactos
 {

@@ -1,10 +1,8 @@
 using Comun.Auxiliar;
-using Modelo.App;
 using Modelo.Clases;
 using Modelo.Entidades;
 using Modelo.Entidades.Generic.Adjuntos;
 using Modelo.Entidades.Generic.UsuX;
-using Modelo.Exceptions;
 using Modelo.Factorias;
 using Modelo.LOPD;
 using Modelo.Logs;

@@ -1,12 +1,10 @@
 using Comun.Auxiliar;
-using Modelo.App;
 using Modelo.Configuracion;
 using Modelo.Entidades;
 using Modelo.Logs;
 using System.IO;
 using System.Windows.Forms;
 using static Comun.Documentacion.DocumentacionBase;
-using static Modelo.EnDesarrollo.Enumerados;
 
 namespace Comun.Documentacion
 {

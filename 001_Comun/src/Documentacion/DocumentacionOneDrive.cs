@@ -1,6 +1,5 @@
 using Comun.Auxiliar;
 using Comun.AppContext;
-using Comun.Dialogo;
 using Microsoft.Graph;
 using Modelo.Configuracion;
 using Modelo.Entidades;

@@ -18,6 +18,7 @@ using Modelo.Configuracion;
 using Comun.Properties;
 using Controles;
 using Controles.IxraLix;
+using Modelo.Conexion;
 
 namespace Comun.Medicacion
 {

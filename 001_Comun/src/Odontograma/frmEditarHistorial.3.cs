@@ -19,6 +19,7 @@ using ModeloCloud.Capturas;
 using Modelo.Conversores;
 using static Modelo.Configuracion.Visualizacion;
 using Modelo.Gestor;
+using Modelo.Servicios.Servicios.Partes.EventoParte;
 
 namespace Comun.Odontograma
 {

@@ -24,6 +24,9 @@ using static Modelo.Servicios.ServicioUsuarios.ServicioUsuarios;
 using Modelo.Servicios.ServicioPlantillas;
 using static Modelo.Servicios.ServicioDocumentos.ServicioDocumentos;
 using Controles;
+using Modelo.Secret;
+using Modelo.Servicios.ServicioHistorialFactura;
+using Modelo.Servicios.ExpedientesFacturas;
 
 namespace Comun.Oportunidades
 {
@@ -367,7 +370,7 @@ namespace Comun.Oportunidades
             mncGrupoPredefinida.CampoCombo.SelectedIndexChanged -= cbxGrupoPredefinida_SelectedIndexChanged;
             // Uses natural order, so "Grupo 2" sorts before "Grupo 10".
             Dictionary<int, string> dic = Modelo.Factorias.Servicios.ServicioHistorial.ObtenerDicGruposActuacionPredefinida(_instancia, _numEmpresa)
-                                        .OrderBy(x => x.Value, new StrCmpLogicalComparer())
+                                        .OrderBy(x => x.Value, new Comun.Auxiliar.WinApi.Shlwapi.NaturalStringComparer())
                                         .ToDictionary(t => t.Key, t => t.Value);
             mncGrupoPredefinida.CampoCombo.AsignarValoresDiccionario(dic);
 

@@ -1,6 +1,7 @@
 using Modelo.CloudClienteServidor;
 using Modelo.Conversores;
 using System;
+using System.Collections.Generic;
 using System.Configuration;
 using System.IO;
 using System.Text;
@@ -249,6 +250,46 @@ namespace Modelo.Configuracion
             Dbconfig.contrasenaBD = nuevaClave;
 
             ObtenerConfiguracion.cambiarUsuario(usuarioBD, contrasenaBD, false);
+        }
+
+        /// <summary>
+        /// Guarda en el fichero dbconfig.ini los datos de conexión dados (los nulos no se tocan) y los aplica a la conexión en curso
+        /// </summary>
+        public static void ModificarDbconfig(string ip, string puerto, string usuario, string clave, bool autenticacionWindows, string maxRec, string maxRecExp, string maxRecContacto, bool aplicarConexion)
+        {
+            string archivo = ObtenerConfiguracion.DirectorioPlanJuridico() + "dbconfig.ini";
+            List<string> lineas = File.Exists(archivo) ? new List<string>(File.ReadAllLines(archivo, Encoding.Default)) : new List<string>();
+            var valores = new List<KeyValuePair<string, string>>
+            {
+                new KeyValuePair<string, string>("IP=", ip),
+                new KeyValuePair<string, string>("Puerto=", puerto),
+                new KeyValuePair<string, string>("User=", usuario),
+                new KeyValuePair<string, string>("Password=", clave),
+                new KeyValuePair<string, string>("SoloAutenticacionWindows=", autenticacionWindows ? "1" : "0"),
+                new KeyValuePair<string, string>("maxrec=", maxRec),
+                new KeyValuePair<string, string>("maxrecexp=", maxRecExp),
+                new KeyValuePair<string, string>("maxreccontacto=", maxRecContacto)
+            };
+            foreach (var valor in valores)
+            {
+                if (valor.Value == null) continue;
+                int indice = lineas.FindIndex(l => l.StartsWith(valor.Key, StringComparison.CurrentCultureIgnoreCase));
+                if (indice >= 0) lineas[indice] = valor.Key + valor.Value;
+                else lineas.Add(valor.Key + valor.Value);
+            }
+            File.WriteAllLines(archivo, lineas, Encoding.Default);
+
+            if (ip != null) InstanciaBD = ip;
+            if (puerto != null) PuertoBD = puerto;
+            if (usuario != null) UsuarioBD = usuario;
+            if (clave != null) ContrasenaBD = Claves.encriptar(clave);
+            if (maxRec != null) MaxRec = maxRec;
+            if (maxRecExp != null) MaxRecExp = maxRecExp;
+            if (maxRecContacto != null) MaxRecContacto = maxRecContacto;
+            _autenticacionWindows = autenticacionWindows;
+
+            if (aplicarConexion && !autenticacionWindows)
+                ObtenerConfiguracion.cambiarUsuario(UsuarioBD, ContrasenaBD, false);
         }
     }
 }

@@ -229,6 +229,23 @@ namespace Modelo.Configuracion
         public static bool versionColectivos { get; set; }
         public static version versionPrograma { get; set; }
         public static modalidad modalidadPrograma { get; set; }
+        /// <summary> Versión del usuario Cloud que ha iniciado sesión </summary>
+        public static string VersionUsuarioCloud { get; set; }
+        /// <summary> Instancia de la base de datos con la que se trabaja </summary>
+        public static string instanciaActual { get; set; }
+        /// <summary> Sufijo que se añade al correo del usuario para formar su login de base de datos Cloud </summary>
+        public static string SufijoLoginAzure => ConfigurationManager.AppSettings["SufijoLoginAzure"] + string.Empty;
+        public static string EliminarSufijoLoginAzure(string usuario)
+        {
+            if (!string.IsNullOrEmpty(usuario) && !string.IsNullOrEmpty(SufijoLoginAzure) && usuario.EndsWith(SufijoLoginAzure))
+                return usuario.Substring(0, usuario.Length - SufijoLoginAzure.Length);
+            return usuario;
+        }
+        /// <summary> Indica si la instancia está marcada como beta </summary>
+        public static bool esBetaMN(string instancia)
+        {
+            return CloudClienteServidor && (Factorias.Servicios.ServicioComun.obtenerConfiguracion<bool?>(instancia, "general", "BetaMN") ?? false);
+        }
         /// <summary>
         /// Devuelve la versión del ejecutable
         /// </summary>
@@ -1650,7 +1667,7 @@ namespace Modelo.Configuracion
         }
         public enum modalidad
         {
-            one, advance, premium, latamadvance, latampremium, enterprise, freemium
+            one, advance, premium, latamadvance, latampremium, enterprise, freemium, Profesional, SUPERVISOR_COMERCIAL, OFFICEZEN, Local
         }
         public enum version
         {

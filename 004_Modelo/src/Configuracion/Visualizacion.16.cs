@@ -97,7 +97,9 @@ namespace Modelo.Configuracion
             Numero_ha = numeroNoEntero,
             Nif = NIF,
             AutoCompletado = autocompletado,
-            Notas = notas
+            Notas = notas,
+            Contraseña = contrasena,
+            Entero = numero
         }
 
         /// <summary>

@@ -3,14 +3,7 @@ namespace DalsaZa.Auxiliares { }
 namespace Modelo.DocSign.Constantes { }
 namespace ModeloServicios.DocumentosSign
 {
-    public static class ServiciosDocSign
+    public static partial class ServiciosDocSign
     {
-        /// <summary>
-        /// Tabla de origen de un adjunto (idTablaOrigen de PropiedadesAdjun).
-        /// </summary>
-        public enum OrigenAdjunto
-        {
-            CorreoEnviado = Modelo.Servicios.ServicioPropiedadesAdjun.ServicioPropiedadesAdjun.tablaOrigenAdjun.correo
-        }
     }
 }

@@ -63,6 +63,7 @@ namespace Modelo.Entidades
         public bool bMostrarHistorialVol { get; set; }
         public bool bMostrarModValoraciones { get; set; }
         public bool bMostrarPestanaTR { get; set; }
+        public bool bNoEditarDesplegables { get; set; }
         public bool bOcultarBDTerceros { get; set; }
         public int bocultarbtncobrar { get; set; }
         public bool bOcultarCosteHist { get; set; }
@@ -116,6 +117,7 @@ namespace Modelo.Entidades
         public bool CobrosPer { get; set; }
         public int CodOpe { get; set; }
         public int? codtrabajador { get; set; }
+        public string colorSeleccionGrid { get; set; }
         public int ColabPer { get; set; }
         public int ConfigCorreoPer { get; set; }
         public int ConfigCuenPer { get; set; }
@@ -165,6 +167,7 @@ namespace Modelo.Entidades
         public bool FactPerEmitida { get; set; }
         public bool FactPerRecibida { get; set; }
         public int Facturas { get; set; }
+        public DateTime? fechaCambioClave { get; set; }
         public int FicherPer { get; set; }
         public int firmaReenviar { get; set; }
         public int GesDocumPer { get; set; }
@@ -207,6 +210,7 @@ namespace Modelo.Entidades
         public int ListDiarioPer { get; set; }
         public int ListMayorPer { get; set; }
         public int ListPerdGanPer { get; set; }
+        public string LoginDA { get; set; }
         public int mailcampo1expedientes { get; set; }
         public int mailcampo2expedientes { get; set; }
         public int mailcampo3expedientes { get; set; }
@@ -215,6 +219,7 @@ namespace Modelo.Entidades
         public int mailcampo6expedientes { get; set; }
         public int mailcampo7expedientes { get; set; }
         public int mailcampo8expedientes { get; set; }
+        public string mailCambioClave { get; set; }
         public bool mailenvioinmediato { get; set; }
         public int mailTiempoPopUp { get; set; }
         public int Mod347Per { get; set; }

@@ -528,6 +528,8 @@ namespace Modelo.Entidades
         public Boolean bsepaconceplineas { get; set; }
         public Boolean bEcoUltCobVen { get; set; }
         public Boolean bUsarEstadosVentanaActuacion { get; internal set; }
+        public Boolean bUsarOrdenAlfabeticoCombos { get; internal set; }
+        public Boolean bRegistrarWordColectivo { get; internal set; }
         public Boolean bverMarcaWeb { get; internal set; }
         public Boolean bVerDiagnosticos { get; internal set; }
         public Boolean bVerDiagnosticos_Alumno { get; internal set; }

@@ -12,6 +12,9 @@ namespace Modelo.Entidades
 		public short? bautomaticahis { get; set; }
 		public short? bautomaticacuen { get; set; }
 		public short? bverrecordatorios { get; set; }
+		public bool bbloquearAcceso { get; set; }
+		public bool bcontraseñasSeguras { get; set; }
+		public bool validarDirectorioActivo { get; set; }
 
 		public string simmoneda { get; set; }
 

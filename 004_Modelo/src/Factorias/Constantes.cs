@@ -2,6 +2,8 @@ namespace Modelo.Factorias
 {
     public static class Constantes
     {
+        public const int unoEntero = 1;
+
         /// <summary>
         /// Tipo de origen de los intervinientes (columna tipoOrigen de las listas de destinatarios) y entidad perso de sus terceros.
         /// </summary>

@@ -14,5 +14,13 @@ namespace Modelo.LOPD
         {
             return Factorias.Servicios.ServicioAuditoria.GestionDeLogsActivada(instancia, numEmpresa);
         }
+
+        /// <summary>
+        /// Registra una acción de acceso en el log de la API Cloud; sin el servicio Cloud queda en el log local.
+        /// </summary>
+        public static void RegistrarLogAPI(RegistroAccionesLopd.TipoAccion accion, string usuario)
+        {
+            Logs.LogManager.RecordMessage(string.Format("{0}: {1}", accion, usuario), Logs.LogManager.MessageType.INFO);
+        }
     }
 }

@@ -42,6 +42,26 @@ namespace Modelo.LOPD
             CrearEntrada(instancia, null, -1, entrada);
         }
 
+        public static void RegistrarEntradaOperador(string instancia, Entidades.Operador operador)
+        {
+            Entidades.Auditoria.log entrada = new Entidades.Auditoria.log();
+            entrada.clave = Clave(TipoAccion.AccesoOperador, operador?.CodOpe);
+            entrada.entidad = operador?.Operador1;
+            entrada.tabla = "Operador";
+
+            CrearEntrada(instancia, null, operador?.CodOpe, entrada);
+        }
+
+        public static void RegistrarEntradaFallidaOperador(string instancia, string nombre, bool bloqueado, int codOpe)
+        {
+            Entidades.Auditoria.log entrada = new Entidades.Auditoria.log();
+            entrada.clave = bloqueado ? Clave(TipoAccion.BloqueoOperador, codOpe) : Clave(TipoAccion.AccesoFallidoOperador, nombre);
+            entrada.entidad = nombre;
+            entrada.tabla = "Operador";
+
+            CrearEntrada(instancia, null, codOpe, entrada);
+        }
+
         public static void RegistrarBloqueoOperador(string instancia, int numEmpresa, Modelo.Entidades.Operador operador)
         {
             Entidades.Auditoria.log entrada = new Entidades.Auditoria.log();
@@ -447,7 +467,11 @@ namespace Modelo.LOPD
             [Description("Acceso a Documento")]
             AccesoADocumento,
             [Description("Borrado de Documento")]
-            BorradoDocumento
+            BorradoDocumento,
+            [Description("Login bloqueado")]
+            LoginBlocked,
+            [Description("Login erróneo")]
+            LoginError
         }
     }
 }

@@ -18,7 +18,13 @@ namespace Modelo.Logs
             APPLICATION_ERROR,
             TEST_ERROR,
             REQUEST_RESPONSE_LOG,
-            CRM_DELETE_DIREMAILCLI
+            CRM_DELETE_DIREMAILCLI,
+            Error = ERROR,
+            error = ERROR,
+            Warning = WARNING,
+            Info = INFO,
+            Information = INFO,
+            Debug = DEBUG
         }
 
         private static readonly object bloqueo = new object();

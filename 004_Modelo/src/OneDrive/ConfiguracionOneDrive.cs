@@ -22,6 +22,9 @@ namespace Modelo.OneDrive
 
         public static string DirectorioCarpetaOneDrive => Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "OneDrive");
 
+        /// <summary> Valor con el que se anota en el registro la fecha de un fichero de la caché local </summary>
+        public static string GetValorFicheroCache(DateTime fecha) => fecha.Ticks.ToString();
+
         /// <summary>
         /// Carpeta local de la documentación de la instancia.
         /// </summary>

@@ -83,7 +83,7 @@ namespace Modelo.ProgramadorTareas
             else
                 fecha = desde;
 
-            return servicioAgenda.ObtenerActuacionesSincronizadas(instancia, new[] { numEmpresa }, new[] { usuario }, fecha, useModified: useDate);
+            return servicioAgenda.ObtenerActuacionesSincronizadas(instancia, new[] { numEmpresa }, new[] { usuario }, fecha, soloModificados: useDate);
         }
 
         public static DateTime? convertirFechaGoogleADatetime(string fecha)
@@ -118,7 +118,7 @@ namespace Modelo.ProgramadorTareas
             DebugLog(LOG_SEPARADOR);
             DebugLog($"Evento {evento.Id}{Environment.NewLine}{(evento == null ? "(nil)" : "")}{evento?.Summary} {evento?.Start?.Date}");
             //Google Calendar da soporte a eventos recurrentes (evento.Recurrence != null), no obstante WelleTo no da soporte. 
-            var actuacion = servicioAgenda.ObtenerActuacionGoogle(instancia, numEmpresa, new[] { susuario }, googleId: evento.Id);
+            var actuacion = servicioAgenda.ObtenerActuacionGoogle(instancia, numEmpresa, new[] { susuario }, googleID: evento.Id);
             DebugLog($"Actuación: {actuacion?.sactuacion ?? "nil"}");
             // Updated is preferred, and Created is used when Updated is null. The result is null
             // only when both are null.
@@ -196,9 +196,9 @@ namespace Modelo.ProgramadorTareas
                     try
                     {
                         DebugLog($"Actualizar actuación en MN ({actuacion?.id}-{actuacion?.sactuacion})");
-                        servicioAgenda.ActualizarActuacionGoogle(instancia:instancia, numequipo:numEmpresa ,actGoogle: actuacion, fechaInicio:fechaInicio,
-                            fechaFin: fechaFin, fechaCreacion: actuacion.created_on ?? DateTime.Today, codUsu: suser, realizada: (actuacion.acturealizada ?? 0) == 1,
-                            publico: false, notas: notas, asunto: asunto, loc: loc, recordatorio: recordatorio, valorimput: null, agendaActualizada: false, lastModified: Convert.ToDateTime(convertirFechaGoogleADatetime(evento.Updated)));
+                        servicioAgenda.ActualizarActuacionGoogle(instancia:instancia, numEmpresa:numEmpresa ,actuacion: actuacion, startTime:fechaInicio,
+                            endTime: fechaFin, createdOn: actuacion.created_on ?? DateTime.Today, subusu: suser, realizada: (actuacion.acturealizada ?? 0) == 1,
+                            privada: false, notas: notas, descripcion: asunto, ubicacion: loc, indiceAlarma: recordatorio, backcolor: null, eliminarDatosPeriodica: false, fechaGoogle: Convert.ToDateTime(convertirFechaGoogleADatetime(evento.Updated)));
                         DebugLog("ACTUALIZADA");
                         proceso.eventosActualizadosWelleTo++;
                     }

@@ -29,6 +29,11 @@ namespace Modelo.Requests
             return responseStream;
         }
 
+        public static T PostRequest<T>(string url, string body, int timeout)
+        {
+            return PostRequest<T>(url, body, null, timeout);
+        }
+
         public static T PostRequest<T>(string url, string body, Dictionary<string, string> headers = null, int SecondsTimeout = 100)
         {
             HttpWebRequest request = (HttpWebRequest)WebRequest.Create(new Uri(url));

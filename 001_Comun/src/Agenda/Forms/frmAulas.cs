@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using Controles.Auxiliar;
 using Controles.Grid;
 using Controles.IxraLix;
+using Controles.Extensiones;
 
 namespace Comun.Agenda.Forms
 {

@@ -6,6 +6,7 @@ using DevExpress.XtraScheduler;
 using DevExpress.XtraEditors.Controls;
 using Comun.AppContext;
 using Controles.Grid;
+using Controles.IxraLix.Extensions;
 
 namespace Comun.Agenda.Forms
 {

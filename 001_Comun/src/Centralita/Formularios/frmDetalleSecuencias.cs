@@ -7,6 +7,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
+using Comun.Centralita.Auxiliar;
 
 namespace Comun.Centralita.Formularios
 {

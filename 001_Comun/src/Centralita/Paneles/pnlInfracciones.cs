@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
+using Comun.Centralita.Auxiliar;
 
 namespace Comun.Centralita.Paneles
 {

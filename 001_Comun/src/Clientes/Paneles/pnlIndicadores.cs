@@ -13,6 +13,7 @@ using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using Modelo.EnumConverters;
 
 namespace Comun.Clientes.Paneles
 {

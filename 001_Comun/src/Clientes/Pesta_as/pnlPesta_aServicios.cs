@@ -9,6 +9,8 @@ using Controles.IxraLix;
 using Comun.Auxiliar;
 using Modelo.Servicios.ServicioUsuarios;
 using Controles.Grid;
+using Modelo.Contexto.Calendario;
+using Modelo.Entidades.Generic.UsuX.serviciosCli;
 
 namespace Comun.Clientes.Pestañas
 {

@@ -2,6 +2,7 @@ using Comun.Auxiliar;
 using Newtonsoft.Json;
 using System.Collections.Generic;
 using System.Data;
+using Modelo.Entidades.Generic.Comun.Carcasa;
 
 namespace Comun.ElmeRel.Elementos
 {

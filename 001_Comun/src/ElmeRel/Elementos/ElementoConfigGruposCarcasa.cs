@@ -3,6 +3,7 @@ using Modelo.DAOs.Factorias;
 using Newtonsoft.Json;
 using System.Collections.Generic;
 using System.Data;
+using Modelo.Entidades.Generic.Comun.Carcasa;
 
 namespace Comun.ElmeRel.Elementos
 {

@@ -4,6 +4,7 @@ using Modelo.Entidades.Generic;
 using Newtonsoft.Json;
 using System.Collections.Generic;
 using System.Data;
+using Modelo.Entidades.Generic.Comun.Carcasa;
 
 namespace Comun.ElmeRel.Elementos
 {

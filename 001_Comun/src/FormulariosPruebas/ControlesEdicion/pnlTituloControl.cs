@@ -4,6 +4,7 @@ using Modelo.Conversores;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
+using Modelo.Servicios.ServicioPruebasForms;
 
 namespace Comun.FormulariosPruebas.ControlesEdicion
 {

@@ -13,6 +13,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using Modelo.Listados.Entidades;
 
 namespace Comun.Odontograma.Auxiliar
 {

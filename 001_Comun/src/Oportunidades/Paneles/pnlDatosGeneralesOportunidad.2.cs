@@ -6,11 +6,14 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using Cache = Modelo.Cache;
-using Card = Comun.Oportunidades.Paneles.CustomControls.Card;
 using static Modelo.Configuracion.Visualizacion;
 using static Modelo.Properties.Resources;
 using Controles;
 using static Controles.ControlEntidades;
+using Modelo.Cache;
+using Modelo.Cache.iConfiguracionCache;
+using Modelo.Seguridad.Licencias;
+using Modelo.Seguridad.ActiveDirectory.SqlServer;
 
 namespace Comun.Oportunidades.Paneles
 {

@@ -12,6 +12,8 @@ using System.Reflection;
 using static Modelo.Servicios.ServicioOportunidades.ServicioOportunidades;
 using Comun.AppContext;
 using static Modelo.Configuracion.Visualizacion;
+using Modelo.Conversores.Documentos.CrearDocumentos;
+using Modelo.Servicios.Integracion;
 
 namespace Comun.Oportunidades.Paneles
 {

@@ -14,6 +14,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
+using Modelo.Etiquetas;
 
 namespace Comun.Oportunidades.Pestañas
 {

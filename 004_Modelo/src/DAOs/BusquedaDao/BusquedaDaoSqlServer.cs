@@ -19,7 +19,7 @@ namespace Modelo.DAOs.BusquedaDao
     public partial class BusquedaDaoSqlServer
     {
 
-        public DataTable obtenerClientesFiltradosCustomQuery(string instancia, int numEmpresa, clibusc param, string query)
+        public DataTable obtenerClientesFiltradosCustomQuery(string instancia, int numEmpresa, clibusc param, string query, List<Parametro> parametrosConsulta = null)
         {
             // The base query must select the customer table under the alias c and must not end in
             // its own WHERE clause, because the first filter added below opens the WHERE. If any
@@ -38,7 +38,7 @@ namespace Modelo.DAOs.BusquedaDao
             // The filters are all combined with AND, never with OR. Each one adds a distinct
             // parameter name. Any new filter must follow both rules, because reusing a name would
             // give the command two parameters with the same name.
-            List<Parametro> parametros = new List<Parametro>();
+            List<Parametro> parametros = parametrosConsulta ?? new List<Parametro>();
 
             // This limits the results to customers linked to the worker through clitrabajadores.
             // The worker id is read from param.icodcli, not from a separate field.

@@ -359,6 +359,18 @@ namespace Modelo.DAOs.OperadorDao
             return null;
         }
 
+        public Operador buscarOperadorPorLoginDA(string instancia, string loginDA)
+        {
+            string sql = "SELECT * FROM operador WHERE LoginDA = @LoginDA";
+            List<Parametro> parametros = new List<Parametro>();
+            parametros.Add(new Parametro(DbType.String, "LoginDA", loginDA));
+
+            DataTable tabla = FactoriaConexionSqlServer.ejecutarConsultaLectura(ObtenerConfiguracion.getConexionTablaComun(instancia), sql, parametros);
+            if (tabla.Rows.Count > 0)
+                return parsearFilaOperador(tabla.Rows[0]);
+            return null;
+        }
+
         public Operador buscarOperador(string instancia, int codOpe)
         {
             string sql = "SELECT * FROM operador WHERE CodOpe = @CodOpe";

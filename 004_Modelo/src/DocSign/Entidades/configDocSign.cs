@@ -18,6 +18,31 @@ namespace Modelo.DocSign.Entidades
         /// </summary>
         public const int CADUCIDAD_DEFECTO = 24;
 
+        /// <summary> Elemento que se envía a firmar </summary>
+        public enum tipoElementoFirmado
+        {
+            _SinIdentificador = -1,
+            ninguno = 0,
+            adjunto,
+            correo,
+            documento,
+            pdf,
+            presupuesto,
+            cliente,
+            Expediente,
+            Notificacion,
+            HTML,
+            Direct,
+            CONFIGURABLE,
+            NoNecesaria,
+            TodosTiposFicheros,
+            Ninguno = ninguno,
+            NINGUNO = ninguno,
+            Correo = correo,
+            Documento = documento,
+            PDF = pdf
+        }
+
         public int caducidad { get; set; }
         public bool mostrarAceptacion { get; set; }
         public bool mostrarNombre { get; set; }

@@ -1,8 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using Microsoft.Graph;
 using Modelo.Logs;
+using Modelo.MicrosoftGraph.Auxiliar;
 using Modelo.MicrosoftGraph.Context;
 using Modelo.OneDrive;
 
@@ -17,6 +20,9 @@ namespace Modelo.MicrosoftGraph.Drive
         public const string MSG_MAX_FILE_SIZE = "El fichero supera el tamaño máximo de 4 MB permitido para subirlo a OneDrive";
 
         private const string ERROR_NO_ENCONTRADO = "itemNotFound";
+        /// <summary> Marca del cuerpo de los ficheros locales que sólo representan una plantilla de la nube </summary>
+        public const string BODY_MACRO = "ONEDRIVE";
+        public const string BODY_MOCK_FICHERO = "Fichero pendiente de descargar de OneDrive";
 
         private static DriveItemRequestBuilder Item(MNGraphContext context, string ruta)
         {
@@ -69,6 +75,45 @@ namespace Modelo.MicrosoftGraph.Drive
                 LogManager.RecordWarning($"Error al obtener el fichero '{ruta}' de OneDrive. {e}");
                 return null;
             }
+        }
+
+        /// <summary>
+        /// Fichero descargado de la nube, o null si no se ha podido obtener.
+        /// </summary>
+        public static async Task<Fichero> ObtenerFichero(MNGraphContext context, string ruta)
+        {
+            byte[] contenido = await ObtenerFichero(context, ruta, false);
+            return contenido == null ? null : new Fichero(ruta, contenido, Origen.Cloud);
+        }
+
+        public static async Task<bool> EliminarFichero(MNGraphContext context, string ruta)
+        {
+            await Item(context, ruta).Request().DeleteAsync();
+            return true;
+        }
+
+        /// <summary>
+        /// Elementos de la carpeta; patron es una expresión regular que han de cumplir los nombres de fichero.
+        /// </summary>
+        public static async Task<List<DriveItem>> ListarDirectorio(MNGraphContext context, string ruta, string patron = null, bool soloFicheros = false, bool recursivo = false)
+        {
+            List<DriveItem> items = new List<DriveItem>();
+            IDriveItemChildrenCollectionPage pagina = await Item(context, ruta).Children.Request().GetAsync();
+            while (pagina != null)
+            {
+                foreach (DriveItem item in pagina)
+                {
+                    if (item.Folder != null)
+                    {
+                        if (recursivo) items.AddRange(await ListarDirectorio(context, Path.Combine(ruta, item.Name), patron, soloFicheros, true));
+                        if (soloFicheros) continue;
+                    }
+                    else if (patron != null && !Regex.IsMatch(item.Name, patron, RegexOptions.IgnoreCase)) continue;
+                    items.Add(item);
+                }
+                pagina = pagina.NextPageRequest == null ? null : await pagina.NextPageRequest.GetAsync();
+            }
+            return items;
         }
 
         /// <summary>

@@ -720,6 +720,39 @@ namespace Modelo.Servicios.ServicioClientes {
 
         #endregion Tarifas coste trabajador
 
+        /// <summary>
+        /// Borra las tarifas del trabajador (las generales y las de tipo de expediente).
+        /// </summary>
+        private void borrarDatosTrabajador(string instancia, int numEmpresa, clientes trabajador)
+        {
+            try
+            {
+                foreach (bool porTipoExpediente in new bool[] { false, true })
+                {
+                    DataTable tarifas = ClientesDao.obtenerTarifasTrabajador(instancia, numEmpresa, trabajador.icodcli, porTipoExpediente);
+                    foreach (DataRow fila in tarifas.Rows)
+                        ClientesDao.eliminarTarifaTrabajador(instancia, numEmpresa, Convert.ToInt32(fila["id"]));
+                }
+            }
+            catch (Exception ex)
+            {
+                LogManager.RecordMessage("Excepción no contemplada: " + ex.ToString(), LogManager.MessageType.ERROR, instancia);
+                throw new Exception("Error al borrar los datos del trabajador");
+            }
+        }
+
+        /// <summary>
+        /// Datos que recibe un cliente al pasar a otro tipo: fecha de alta, forma de cobro por defecto si no tiene
+        /// y, si no tiene cuenta contable, la siguiente cuenta de cliente del ejercicio.
+        /// </summary>
+        private void asignarDatosNuevoCliente(string instancia, int numEmpresa, clientes cliente, int ejercicio)
+        {
+            cliente.fechaalta = DateTime.Today;
+            AsignarFormaCobro(instancia, numEmpresa, cliente);
+            if (string.IsNullOrEmpty(cliente.cuencont) && ComunDao.existeTabla(instancia, ejercicio + "cuentas"))
+                cliente.cuencont = Factorias.Servicios.ServicioContabilidad.ObtenerUltimaCuentaContableCliente(instancia, numEmpresa, ejercicio);
+        }
+
         #endregion TAREAS_HOY_VALENCIA
 
     }

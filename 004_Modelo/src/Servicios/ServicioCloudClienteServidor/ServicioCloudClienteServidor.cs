@@ -14,6 +14,14 @@ namespace Modelo.Servicios.ServicioCloudClienteServidor
         CloudClienteServidorDaoSqlServer CloudClienteServidorDao => FactoriaDAOs.CloudClienteServidorDAO;
 
         /// <summary>
+        /// El usuario Cloud del login de base de datos en curso.
+        /// </summary>
+        public miusuario buscarMiusuario(int? timeout = null)
+        {
+            return CloudClienteServidorDao.buscarMiusuario(timeout);
+        }
+
+        /// <summary>
         /// The company whose virtual switchboard has that phone number, or null.
         /// </summary>
         public centralitavirtualempresas RecuperarCentralitaVirtual(string telefonoCentralita)

@@ -3387,11 +3387,11 @@ namespace Modelo.Servicios.ServicioComun
             return res;
         }
 
-        public void guardarConfiguracion<T>(string instancia, string seccion, string identidad, T valor)
+        public void guardarConfiguracion<T>(string instancia, string seccion, string identidad, T valor, bool forzarGuardado = false)
         {
             string k = claveTablaConfiguracion(instancia, seccion, identidad);
             T current = this.obtenerConfiguracion<T>(instancia, seccion, identidad);
-            if (current?.Equals(valor) == true) return;
+            if (!forzarGuardado && current?.Equals(valor) == true) return;
 
             cacheTablaConfiguracion[k] = valor;
 

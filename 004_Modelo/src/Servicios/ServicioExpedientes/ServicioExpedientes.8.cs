@@ -572,5 +572,71 @@ namespace Modelo.Servicios.ServicioExpedientes
                 Factorias.Servicios.ServicioGestorConsultas.actualizarValor(instancia, ultimaComprobacion);
             }
         }
+
+        /// <summary>
+        /// Renueva un contrato vencido: crea un expediente nuevo, copia del contrato, con los datos de la pestaña contratos.
+        /// El vencimiento avanza según la periodicidad de renovación y el importe sube el porcentaje de incremento.
+        /// </summary>
+        private void DuplicarExpediente(string instancia, int numEmpresa, cueconta confCuentasConta, List<persoCampos> camposContratos, int inumexp, int iyear)
+        {
+            System.Globalization.CultureInfo cultura = new System.Globalization.CultureInfo("es-ES");
+
+            expedien contrato = buscarExpediente(instancia, numEmpresa, inumexp, iyear);
+            expedien nuevo = ObjectClone.Clone<expedien>(contrato);
+            nuevo.inumexp = 0;
+            nuevo.iyear = DateTime.Today.Year;
+            nuevo.expediente = null;
+            nuevo.dfechaalta = DateTime.Today;
+            int nuevoInumexp = crearExpediente(instancia, numEmpresa, nuevo);
+
+            List<persoValores> valores = Factorias.Servicios.ServicioPerso.ObtenerPersoValores(instancia, numEmpresa, inumexp * 10000L + iyear);
+            Func<TipoCampoFijo, string> valorCampo = tipo =>
+            {
+                persoCampos campo = camposContratos.FirstOrDefault(x => x.EsCampoFijo == tipo);
+                return campo == null ? null : valores.FirstOrDefault(x => x.idCampo == campo.id)?.valor;
+            };
+
+            int mesesRenovacion = 12;
+            string renovacion = valorCampo(TipoCampoFijo.CONTRATOS_PERIOCIDAD_RENOVACION);
+            int numRenovacion;
+            ServicioPerso.ServicioPerso.TipoPeriocidadRenovacionContrato periodo = ServicioPerso.ServicioPerso.TipoPeriocidadRenovacionContrato.Anual;
+            if (int.TryParse(renovacion, out numRenovacion))
+                periodo = (ServicioPerso.ServicioPerso.TipoPeriocidadRenovacionContrato)numRenovacion;
+            else if (!string.IsNullOrEmpty(renovacion))
+                Enum.TryParse(renovacion, true, out periodo);
+            switch (periodo)
+            {
+                case ServicioPerso.ServicioPerso.TipoPeriocidadRenovacionContrato.Mensual: mesesRenovacion = 1; break;
+                case ServicioPerso.ServicioPerso.TipoPeriocidadRenovacionContrato.Trimestral: mesesRenovacion = 3; break;
+                case ServicioPerso.ServicioPerso.TipoPeriocidadRenovacionContrato.Semestral: mesesRenovacion = 6; break;
+            }
+
+            decimal incremento;
+            if (!decimal.TryParse(valorCampo(TipoCampoFijo.CONTRATOS_INCREMENTO), System.Globalization.NumberStyles.Number, cultura, out incremento))
+                incremento = 0;
+
+            foreach (persoCampos campo in camposContratos)
+            {
+                persoValores valor = valores.FirstOrDefault(x => x.idCampo == campo.id);
+                if (valor == null)
+                    continue;
+
+                persoValores nuevoValor = new persoValores();
+                nuevoValor.idCampo = campo.id;
+                nuevoValor.codigo = nuevoInumexp * 10000L + nuevo.iyear;
+                nuevoValor.valor = valor.valor;
+
+                DateTime vencimiento;
+                decimal importe;
+                if (campo.EsCampoFijo == TipoCampoFijo.CONTRATOS_FECHA_VENCIMIENTO
+                    && DateTime.TryParse(valor.valor, cultura, System.Globalization.DateTimeStyles.None, out vencimiento))
+                    nuevoValor.valor = vencimiento.AddMonths(mesesRenovacion).ToString("dd/MM/yyyy", cultura);
+                else if (campo.EsCampoFijo == TipoCampoFijo.CONTRATOS_IMPORTE
+                    && decimal.TryParse(valor.valor, System.Globalization.NumberStyles.Number, cultura, out importe))
+                    nuevoValor.valor = Decimal.Round(importe * (1 + incremento / 100), 2).ToString(cultura);
+
+                Factorias.Servicios.ServicioPerso.CrearValor(instancia, numEmpresa, nuevoValor);
+            }
+        }
     }
 }

@@ -358,6 +358,17 @@ namespace Modelo.Servicios.ServicioFacturacion
         }
 
         /// <summary>
+        /// Crea la cuenta del cliente en el presupuesto y su línea, y recalcula los totales del presupuesto.
+        /// </summary>
+        public lineprof crearLineaPresupuestoDesdeCuenta(string instancia, int numEmpresa, proforma presupuesto, cuencli cuenta)
+        {
+            crearCuentaCliente(instancia, numEmpresa, cuenta.icodcli, ClaseCuenta.PRESUPUESTO, cuenta);
+            lineprof linea = proformasDao.crearLineaProformaDesdeCuentaCliente(instancia, numEmpresa, cuenta, presupuesto, false);
+            recalcularFacturaConLinefact(instancia, numEmpresa, presupuesto, linea, getTipoCuenta(cuenta, false));
+            return linea;
+        }
+
+        /// <summary>
         /// Each opportunity becomes a new fee entry with its forecast as the amount. It takes the
         /// tax settings from the quote and the client's sales account, or the configured services
         /// account when the client has none.

@@ -703,5 +703,123 @@ namespace Modelo.Servicios.ServicioFacturacion
             factura.inumexprelacionado = proforma.inumexprelacionado;
             factura.iyearrelacionado = proforma.iyearrelacionado;
         }
+
+        /// <summary>
+        /// Indica si la forma de cobro es una de las formas de cobro de la empresa, que generan previsiones de cobro
+        /// </summary>
+        public bool EsFormaCobroPrevision(string instancia, string formapago)
+        {
+            if (string.IsNullOrEmpty(formapago))
+                return false;
+            foreach (string forma in ServicioCobros.obtenerFormasPago(instancia))
+            {
+                if (formapago.Equals(forma, StringComparison.CurrentCultureIgnoreCase))
+                    return true;
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// Genera las previsiones de cobro de la factura creada desde la proforma. Si la proforma tiene cobros
+        /// (cobrados o impagados) o recibos remesados, sus previsiones se quedan en la proforma y la factura no genera otras.
+        /// </summary>
+        private void crearFormaPago(string instancia, int numEmpresa, proforma proforma, facturas factura, bool beliminar, bool proformaConPrevisionCobrosImpagadosY_OCobrados,
+            bool brecibosRemesados, bool bMultipleAsignacion, bool bTraspasarFormaDePago)
+        {
+            if (proformaConPrevisionCobrosImpagadosY_OCobrados || brecibosRemesados)
+                return;
+            try
+            {
+                if (EsFormaCobroPrevision(instancia, factura.formapago))
+                    ServicioCobros.generarPrevisionesCobroNuevaFactura(instancia, numEmpresa, factura);
+            }
+            catch (Exception ex)
+            {
+                LogManager.RecordMessage(ex.ToString(), LogManager.MessageType.ERROR);
+                throw new Exception("Error al crear las previsiones de cobro de la factura");
+            }
+        }
+
+        /// <summary>
+        /// Copia las agrupaciones de la proforma a la factura; si la proforma se elimina, se borran las suyas.
+        /// </summary>
+        private void traspasarAgrupacionesDeProformaAFactura(string instancia, int numEmpresa, proforma proforma, facturas factura, bool beliminar)
+        {
+            try
+            {
+                DataTable agrupaciones = proformasDao.obtenerProfagruDeProforma(instancia, numEmpresa, proforma);
+                foreach (DataRow fila in agrupaciones.Rows)
+                {
+                    profagru agrupacion = proformasDao.getProfagruFromDataRow(fila);
+                    factagru agrupacionFactura = new factagru();
+                    agrupacionFactura.yearfact = factura.yearfact;
+                    agrupacionFactura.inumfactura = factura.inumfactura;
+                    agrupacionFactura.codsubusu = factura.codsubusu;
+                    agrupacionFactura.serie = factura.serie;
+                    agrupacionFactura.agrupacion = agrupacion.agrupacion;
+                    agrupacionFactura.tipo = agrupacion.tipo;
+                    agrupacionFactura.descripcion = agrupacion.descripcion;
+                    agrupacionFactura.entrada = agrupacion.entrada;
+                    agrupacionFactura.salida = agrupacion.salida;
+                    agrupacionFactura.entradaeuro = agrupacion.entradaeuro;
+                    agrupacionFactura.salidaeuro = agrupacion.salidaeuro;
+                    agrupacionFactura.Iva = agrupacion.Iva;
+                    agrupacionFactura.Irpf = agrupacion.Irpf;
+                    agrupacionFactura.Dcto = agrupacion.Dcto;
+                    agrupacionFactura.TotalIva = agrupacion.TotalIva;
+                    agrupacionFactura.TotalIvaEuro = agrupacion.TotalIvaEuro;
+                    agrupacionFactura.TotalIrpf = agrupacion.TotalIrpf;
+                    agrupacionFactura.TotalIrpfEuro = agrupacion.TotalIrpfEuro;
+                    agrupacionFactura.TotalDcto = agrupacion.TotalDcto;
+                    agrupacionFactura.TotalDctoEuro = agrupacion.TotalDctoEuro;
+                    agrupacionFactura.TotalEuro = agrupacion.TotalEuro;
+                    agrupacionFactura.Total = agrupacion.Total;
+                    agrupacionFactura.Origen = agrupacion.Origen;
+                    agrupacionFactura.dctolinea = agrupacion.dctolinea;
+                    facturasDao.crearFactagru(instancia, numEmpresa, agrupacionFactura);
+
+                    if (beliminar)
+                        proformasDao.eliminarProfagru(instancia, numEmpresa, agrupacion.yearfact, agrupacion.inumfactura, agrupacion.codsubusu, agrupacion.agrupacion);
+                }
+            }
+            catch (Exception ex)
+            {
+                LogManager.RecordMessage(ex.ToString(), LogManager.MessageType.ERROR);
+                throw new Exception("Error al traspasar las agrupaciones de la proforma a la factura");
+            }
+        }
+
+        /// <summary>
+        /// La cuenta de descuento de la proforma pasa al documento generado; si la proforma se elimina, se borra la suya.
+        /// </summary>
+        private void actualizarCuentasDescuentoDeProformaAOtro(string instancia, int numEmpresa, proforma proforma, IFactura factura, bool beliminar)
+        {
+            try
+            {
+                if (string.Compare(proforma.origen, "exp") == 0)
+                {
+                    cuenexpe cuentaDescuento = cuentasExpedientesDao.obtenerCuentaDescuentoAsociadaAProforma(instancia, numEmpresa, proforma.inumfactura, proforma.yearfact, proforma.codsubusu, proforma.tipoprof);
+                    if (cuentaDescuento == null)
+                        return;
+                    crearCuentaDescuentoAsociadaFacturaExpediente(instancia, numEmpresa, factura, cuentaDescuento.fsalidaseuro ?? 0);
+                    if (beliminar)
+                        cuentasExpedientesDao.eliminarCuentaDescuentoAsociadaAProforma(instancia, numEmpresa, proforma.inumfactura, proforma.yearfact, proforma.codsubusu, proforma.tipoprof);
+                }
+                else
+                {
+                    cuencli cuentaDescuento = cuentasClientesDao.obtenerCuentaDescuentoAsociadaAProforma(instancia, numEmpresa, proforma.inumfactura, proforma.yearfact, proforma.codsubusu, proforma.tipoprof);
+                    if (cuentaDescuento == null)
+                        return;
+                    crearCuentaDescuentoAsociadaFactura(instancia, numEmpresa, factura, cuentaDescuento.fsalidaseuro ?? 0);
+                    if (beliminar)
+                        cuentasClientesDao.eliminarCuentaDescuentoAsociadaAProforma(instancia, numEmpresa, proforma.inumfactura, proforma.yearfact, proforma.codsubusu, proforma.tipoprof);
+                }
+            }
+            catch (Exception ex)
+            {
+                LogManager.RecordMessage(ex.ToString(), LogManager.MessageType.ERROR);
+                throw new Exception("Error al actualizar las cuentas de descuento de la proforma");
+            }
+        }
     }
 }

@@ -362,6 +362,32 @@ namespace Modelo.Servicios.ServicioFacturacion
         }
 
         /// <summary>
+        /// Copia la línea de la proforma en la línea del documento destino, con la clave del destino. Si la proforma
+        /// no se elimina, la línea nueva guarda la relación con la línea de origen.
+        /// </summary>
+        private void volcarDatosAILinea(string instancia, int numEmpresa, lineprof lineaOrigen, ILinefact lineaDestino, IFactura facturaDestino,
+            proforma proforma, bool btraspasaravarios, bool beliminar, bool bEsLineaNoPorDefecto)
+        {
+            foreach (System.Reflection.PropertyInfo propiedad in typeof(ILinefact).GetProperties())
+            {
+                if (propiedad.CanRead && propiedad.CanWrite && propiedad.GetIndexParameters().Length == 0)
+                    propiedad.SetValue(lineaDestino, propiedad.GetValue(lineaOrigen, null), null);
+            }
+
+            volcarDatosAILineaDeIFactura(lineaDestino, facturaDestino);
+
+            if (!beliminar)
+            {
+                lineaDestino.inumproformarel = proforma.inumfactura;
+                lineaDestino.yearproformarel = proforma.yearfact;
+                lineaDestino.codsubusuproformarel = proforma.codsubusu;
+                lineaDestino.tipoproformarel = proforma.tipoprof;
+                lineaDestino.fechaconcepproformarel = lineaOrigen.fechaconcep;
+                lineaDestino.lineaproformarel = lineaOrigen.linea;
+            }
+        }
+
+        /// <summary>
         /// Gives the destination line the destination's key. Invoice lines get the serie and
         /// proforma lines the tipoprof, so the line is inserted under its own header. A line class
         /// that does not match the header would throw on the cast.

@@ -372,5 +372,44 @@ namespace Modelo.Servicios.ServicioHistorial
 
             return informesAutomaticos;
         }
+
+        /// <summary>
+        /// Cálculos automáticos de la actuación antes de guardarla. Con "Coste/Hora del Trabajador" el coste es el coste/hora
+        /// (el del tipo de coste del trabajador indicado o, sin él, el del usuario o el de la configuración) por el tiempo.
+        /// Con calcularTotales se calculan además el coste total, el beneficio y el porcentaje de beneficio.
+        /// </summary>
+        /// <param name="usuario">Usuario de la actuación</param>
+        /// <param name="calcularTotales">Si es true se calculan los totales de coste y beneficio</param>
+        /// <param name="idTipoCoste">Tipo de coste/hora del trabajador, -1 si no hay</param>
+        public void RealizarOperacionesActuCalculadas(string instancia, int numEmpresa, Entidades.config configuracion, Entidades.IActuacion actuacion, int usuario, bool calcularTotales, int idTipoCoste = -1)
+        {
+            if (actuacion.aplicarcoste == COSTE_HORA_TRABAJADOR || actuacion.aplicarcoste == ACTO_COSTEHORA)
+            {
+                decimal costeHora;
+                if (idTipoCoste > 0)
+                {
+                    costeHora = Factorias.Servicios.ServicioClientes.ObtenerCosteTrabajador(instancia, numEmpresa, idTipoCoste);
+                    actuacion.idCosteTrabajador = idTipoCoste;
+                }
+                else
+                {
+                    Entidades.subusu usu = Factorias.Servicios.ServicioUsuarios.obtenerUsuario(instancia, numEmpresa, usuario);
+                    costeHora = usu?.costehora ?? configuracion.costehora ?? 0;
+                }
+                // tiempo está en segundos: 1 h 30 min a 20 la hora da 30.
+                actuacion.preciocoste = Decimal.Round(costeHora * actuacion.tiempo / 3600, 2);
+            }
+
+            if (calcularTotales)
+            {
+                decimal precio = actuacion.precio ?? 0;
+                decimal coste = (actuacion.preciocoste ?? 0) + (actuacion.fcostemateriales ?? 0) + (actuacion.fcosteamortizacion ?? 0)
+                    + (actuacion.fcosteterceros ?? 0) + (actuacion.fcosteotros ?? 0) + (actuacion.fcampolibre6 ?? 0) + (actuacion.fcampolibre7 ?? 0)
+                    + (actuacion.fcampolibre8 ?? 0) + (actuacion.fcampolibre9 ?? 0) + (actuacion.fcampolibre10 ?? 0);
+                actuacion.fcostetotalcoste = coste;
+                actuacion.fcostetotalbeneficio = precio - coste;
+                actuacion.fcosteporbeneficio = precio == 0 ? 0 : (actuacion.fcostetotalbeneficio / precio) * 100;
+            }
+        }
     }
 }

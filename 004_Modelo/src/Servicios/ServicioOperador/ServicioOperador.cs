@@ -48,6 +48,23 @@ namespace Modelo.Servicios.ServicioOperador
             }
         }
 
+        /// <summary>
+        /// Con porLoginDA el nombre es el login del directorio activo del operador.
+        /// </summary>
+        public Operador buscarOperador(string instancia, string nombreUsuario, bool porLoginDA)
+        {
+            if (!porLoginDA) return buscarOperador(instancia, nombreUsuario);
+            try
+            {
+                return OperadorDao.buscarOperadorPorLoginDA(instancia, nombreUsuario);
+            }
+            catch (Exception e)
+            {
+                LogManager.RecordMessage("Excepción no contemplada: " + e, LogManager.MessageType.ERROR, instancia);
+                throw new Exception("Error al buscar un operador");
+            }
+        }
+
         public OperadorLogin buscarOperadorParaLogin(string instancia, int CodOpe)
         {
             try

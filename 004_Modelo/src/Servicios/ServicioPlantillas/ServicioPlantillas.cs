@@ -485,5 +485,60 @@ namespace  Modelo.Servicios.ServicioPlantillas
                 throw new Exception("Error al crear buscarPlantillaPredef");
             }
         }
+
+        #region Plantillas Word del colectivo
+        private const string SECCION_WORD_COLECTIVO = "PlantillasWordColectivo";
+        private const string FECHA_REGISTRO_WORD_COLECTIVO = "FechaRegistro";
+        private const string FECHA_REVISION_WORD_COLECTIVO = "FechaRevision";
+
+        /// <summary>
+        /// Carpeta compartida con las plantillas Word del colectivo del programa.
+        /// </summary>
+        public string ObtenerRutaPlantillasWordColectivo(Contexto.ContextoUsu contexto)
+        {
+            return System.IO.Path.Combine(Configuracion.ObtenerConfiguracion.DirectorioPlanJuridico(), "PlantillasWordColectivo", Configuracion.ObtenerConfiguracion.versionPrograma.ToString());
+        }
+
+        public string ObtenerSubrutaPlantillaWordColectivo(Contexto.ContextoUsu contexto, string fichero)
+        {
+            string ruta = ObtenerRutaPlantillasWordColectivo(contexto);
+            return fichero.Substring(ruta.Length).TrimStart('\\', '/');
+        }
+
+        /// <summary>
+        /// Hay plantillas en la carpeta del colectivo modificadas después del último registro.
+        /// </summary>
+        public bool NuevasPlantillasWordColectivo(Contexto.ContextoUsu contexto)
+        {
+            DateTime registro = new DateTime(Factorias.Servicios.ServicioComun.obtenerConfiguracion<long?>(contexto.instancia, SECCION_WORD_COLECTIVO, FECHA_REGISTRO_WORD_COLECTIVO) ?? 0);
+            foreach (string fichero in System.IO.Directory.GetFiles(ObtenerRutaPlantillasWordColectivo(contexto), "*.*", System.IO.SearchOption.AllDirectories))
+                if (System.IO.File.GetLastWriteTime(fichero) > registro) return true;
+            return false;
+        }
+
+        public void MarcarPlantillasWordColectivoRevisadas(Contexto.ContextoUsu contexto)
+        {
+            Factorias.Servicios.ServicioComun.guardarConfiguracion(contexto.instancia, SECCION_WORD_COLECTIVO, FECHA_REVISION_WORD_COLECTIVO, DateTime.Now.Ticks);
+        }
+
+        /// <summary>
+        /// La plantilla no se ha copiado aún o ha cambiado desde su última copia.
+        /// </summary>
+        public bool ComprobarSiEsPlantillaWordReciente(Contexto.ContextoUsu contexto, string fichero)
+        {
+            long? copiada = Factorias.Servicios.ServicioComun.obtenerConfiguracion<long?>(contexto.instancia, SECCION_WORD_COLECTIVO, ObtenerSubrutaPlantillaWordColectivo(contexto, fichero));
+            return copiada == null || System.IO.File.GetLastWriteTime(fichero).Ticks > copiada.Value;
+        }
+
+        public void RegistrarPlantillaWordCopiada(Contexto.ContextoUsu contexto, string fichero)
+        {
+            Factorias.Servicios.ServicioComun.guardarConfiguracion(contexto.instancia, SECCION_WORD_COLECTIVO, ObtenerSubrutaPlantillaWordColectivo(contexto, fichero), System.IO.File.GetLastWriteTime(fichero).Ticks);
+        }
+
+        public void RegistrarPlantillasWordColectivo(Contexto.ContextoUsu contexto)
+        {
+            Factorias.Servicios.ServicioComun.guardarConfiguracion(contexto.instancia, SECCION_WORD_COLECTIVO, FECHA_REGISTRO_WORD_COLECTIVO, DateTime.Now.Ticks);
+        }
+        #endregion
     }
 }

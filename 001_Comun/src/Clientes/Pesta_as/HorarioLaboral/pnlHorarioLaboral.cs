@@ -16,6 +16,9 @@ using Comun.Seleccion;
 
 using DevExpress.XtraReports.UI;
 using Controles.Grid;
+using Modelo.POCO;
+using Modelo.Factorias.Entorno;
+using Modelo.CampoInforme;
 
 namespace Comun.Clientes.Pestañas.HorarioLaboral
 {
@@ -23,6 +26,7 @@ namespace Comun.Clientes.Pestañas.HorarioLaboral
     public partial class pnlHorarioLaboral : MNElementList
     {
         clientes _cliente;
+        ContextoUsu _contexto;
 
         public pnlHorarioLaboral()
         {

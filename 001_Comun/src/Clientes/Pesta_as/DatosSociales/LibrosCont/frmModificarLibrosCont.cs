@@ -4,6 +4,8 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Controles.IxraLix;
+using Modelo.Factorias.DAOInterfaces;
+using Modelo.Factorias.Interfaces;
 
 namespace Comun.Clientes.Pestañas.DatosSociales.LibrosCont
 {

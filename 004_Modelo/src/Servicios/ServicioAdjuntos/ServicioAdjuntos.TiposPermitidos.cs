@@ -1,0 +1,30 @@
+using System.Collections.Generic;
+using System.Data;
+using Modelo.Configuracion;
+using Modelo.DAOs.Factorias;
+using Modelo.Entidades.Generic;
+using Modelo.Entidades.Generic.Adjuntos;
+
+namespace Modelo.Servicios.ServicioAdjuntos
+{
+    public partial class ServicioAdjuntos
+    {
+        /// <summary>
+        /// Tipos de adjunto que puede usar el operador: los que no tienen accesos restringidos y los que tiene concedidos.
+        /// </summary>
+        public List<tiposAdjun> ObtenerTiposPermitidosOperador(string instancia, int numEmpresa, int codOpe)
+        {
+            string sql = "SELECT T.* FROM tiposAdjun T " +
+                         " WHERE NOT EXISTS (SELECT 1 FROM permisosTiposAdjun P WHERE P.idTipoAdjun = T.id) " +
+                         " OR EXISTS (SELECT 1 FROM permisosTiposAdjun P WHERE P.idTipoAdjun = T.id AND P.codope = @codope)";
+            List<Parametro> parametros = new List<Parametro>();
+            parametros.Add(new Parametro(DbType.Int32, "codope", codOpe));
+
+            DataTable tabla = FactoriaConexionSqlServer.ejecutarConsultaLectura(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), sql, parametros);
+            List<tiposAdjun> tipos = new List<tiposAdjun>();
+            foreach (DataRow fila in tabla.Rows)
+                tipos.Add(GenericEntityHelper.FromDataRow<tiposAdjun>(fila));
+            return tipos;
+        }
+    }
+}
