@@ -69,7 +69,9 @@ namespace Comun.Auxiliar
             ImpBoletin,
             ImpBonos,
             ImpCalificacionesExp,
-            ImpObjetivosAlum
+            ImpObjetivosAlum,
+            ImpControlAsistencia,
+            ImpAlumnosCurso
         }
 
         public enum tipoCobro
