@@ -5,7 +5,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using Comun.Auxiliar;
-using Comun.Cuentas.Auxiliar;
 using Comun.Seleccion;
 using Controles;
 using Modelo.Entidades;

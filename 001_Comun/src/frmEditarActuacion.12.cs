@@ -4,8 +4,6 @@ using System.Data.SqlClient;
 using System.Windows.Forms;
 using Comun.AppContext;
 using Comun.Auxiliar;
-using Comun.Dlg;
-using Comun.Utils;
 using Controles;
 using Modelo;
 using Modelo.Entidades;

@@ -9,10 +9,7 @@ using DevExpress.XtraTreeList;
 using Comun.Agenda;
 using Comun.Auxiliar;
 using Comun.Historial;
-using Comun.LogFirma;
 using Controles.IxraLix;
-using Controles.IxraLix.Auxiliar;
-using Comun.Opciones;
 
 namespace Comun
 {

@@ -2,16 +2,8 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 
-using AccesoFicherosNube.Ficheros;
-using AccesoFicherosNube.Ficheros.CarpetasYArchivos.Archivos;
 using Comun.Auxiliar;
 using Comun.Clientes.Auxiliar;
-using Comun.Controles;
-using Comun.Controles.Utils;
-using Comun.Formularios.Dialogos.Correos;
-using Comun.Formularios.Documentos;
-using Comun.Formularios.Tablas;
-using Comun.ImportacionExportacion;
 using Comun.Properties;
 using DevExpress.Office.Drawing;
 using DevExpress.XtraEditors;
@@ -22,30 +14,12 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraRichEdit.API.Native;
 using DevExpress.XtraRichEdit.Model;
 using LumiSoft.Net;
-using Microsoft.VisualBasic.PowerPacks;
 using Modelo;
-using Modelo.Intercambio;
-using Modulos.ModuloArchivos;
-using Modulos.ModuloCorreo;
 
 using Microsoft.Graph;
-using Modulos.ModuloOneDrive.LlamadasServicios;
-using Comun.Formularios.ListadosTotales;
-using Comun.Clases;
-using Comun.Interrogacion.Ficheros.Datos;
-using Comun.Controles.Botonera;
-using Modulos.ModuloGeneracionDocumentos.Enumerados;
-using Modulos.ModuloGeneracionDocumentos;
 
 using DevExpress.XtraSpellChecker;
 using System.Drawing.Imaging;
-using Modulos.ModuloFichero;
-using Comun.Clases.Compactar;
-using Modulos.ModuloNbs.Nacional.Servicio.Interno;
-using Modulos.ModuloNbs.Nacional.Servicio.Modelo;
-using Comun.Formularios.Nacional.Dialogos;
-using Comun.Enumerados;
-using Comun.Formularios.ListadosTotales.Filtros;
 
 namespace Comun
 {

@@ -1,5 +1,3 @@
-using Comun.Expediente;
-using Comun.TiemposFacturables;
 using DevExpress.XtraScheduler;
 using Modelo;
 using System;

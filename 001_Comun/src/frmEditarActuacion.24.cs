@@ -1,15 +1,11 @@
 #region USING
 
-using ClasesAuxiliaresDeDocumentación;
 using Controles;
 using DevExpress.XtraEditors;
 using LumiSoft.Net.MIME;
 using Microsoft.VisualBasic;
-using Comun.Entidades;
-using Comun.Utilidades;
 using Comun.Auxiliar;
 using Comun.Clientes.Auxiliar;
-using Comun.Comunicaciones.Office.Outlook;
 
 #endregion
 

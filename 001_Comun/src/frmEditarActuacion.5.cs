@@ -7,35 +7,17 @@ using Comun.Historial;
 using Comun.Historial.Auxiliar;
 using Comun.Clientes;
 using Comun.Clientes.Auxiliar;
-using Comun.Notas;
 using Comun.Expedientes;
-using Comun.Resoluciones;
 using Modelo.Entidades.Generic.UsuX;
-using Modelo.DespachoCompleto;
-using Comun.Tiempos;
 using SolicitudIRPF = Modelo.Entidades.solicitudIRPF;
 
 using dicVarSol = System.Collections.Generic.Dictionary<string, string>;
 using Modelo;
 using Modelo.Entidades;
 using Modelo.Servicios.ServicioHistorial;
-using Comun.Historial.ActuacionPredefinida;
-using Modelo.Entidades.Generic.Actuacion;
-using Comun.Clientes.Ean128;
-using Modelo.Helpers.Actuacion;
-using Modelo.Entidades.Generic.UsuX.Rueda;
 using Comun.Auxiliar;
 using Comun.AppContext;
-using Modelo.Firma.Service;
-using Modelo.Firma.Service.FirmaDiapad;
-using Modelo.Entidades.Generic.UsuX.Tablon;
 using Modelo.Exportacion;
-using Modelo.Exportacion.Servicios;
-using Modelo.Repository;
-using Modelo.Repository.FirmaWacom;
-using Modelo.Servicios.Servidor;
-using Comun.Documentos;
-using Modelo.Servicios.HUB.Frames;
 using Modelo.LOPD;
 
 namespace Comun

@@ -4,9 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Comun.Clientes.Auxiliar;
 using DevExpress.XtraEditors;
-using Comun.EnviarEmailControles;
 using Comun.Auxiliar;
-using EntidadesAuxiliares;
 using Comun.Clientes;
 using Modelo.Entidades;
 

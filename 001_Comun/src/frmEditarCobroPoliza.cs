@@ -7,10 +7,7 @@ using Modelo.Logs;
 using Controles;
 using Modelo.Entidades;
 using Modelo.Factorias;
-using Modelo.Constantes.Parametros;
 using Modelo;
-using Modelo.Tools;
-using Modelo.Constantes;
 
 namespace Comun
 {

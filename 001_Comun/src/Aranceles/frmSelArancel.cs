@@ -4,8 +4,6 @@ using System.Data;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using Modelo.AppContext;
-using Modelo.Auxiliares;
 using Modelo.Conversores;
 using Modelo.Entidades;
 using Modelo.Entidades.Aranceles;
@@ -13,7 +11,6 @@ using Comun.Aranceles.Auxiliar;
 using Comun.AppContext;
 using Comun.Auxiliar;
 using Comun.Facturas.Clases;
-using Modelo.Entidades.Auxiliares.Aranceles;
 
 namespace Comun.Aranceles
 {

@@ -1,5 +1,4 @@
 using Controles.IxraLix;
-using Modelo.Configuracion.SerializacionDeserializacion;
 using Modelo.Conversores;
 using Modelo.DAOs.Factorias;
 using Modelo.Entidades;

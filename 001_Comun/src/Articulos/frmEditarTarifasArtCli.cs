@@ -8,11 +8,7 @@ using Modelo;
 using Modelo.Conversores;
 using Modelo.Entidades;
 using Modelo.Gestor;
-using Modelo.Pantalla;
-using Modelo.Places;
-using Modelo.TablasEstaticas;
 using Modelo.Contexto;
-using Comun.Globalization;
 
 namespace Comun.Articulos
 {

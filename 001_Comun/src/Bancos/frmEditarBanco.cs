@@ -10,7 +10,6 @@ using Controles.IxraLix;
 using Modelo;
 using Modelo.Configuracion.Visualizacion;
 using Modelo.Conversores;
-using Modelo.Descargas;
 using Modelo.Entidades;
 using Modelo.Factorias;
 using Modelo.Notas;

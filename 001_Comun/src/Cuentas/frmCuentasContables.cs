@@ -8,14 +8,11 @@ using System.Windows.Forms;
 
 using Comun.Auxiliar;
 using Comun.AppContext;
-using Comun.Importacion.Auxiliar;
-using Comun.Cuentas.Auxiliar;
 using Controles.IxraLix;
 
 using Modelo.Entidades;
 using Modelo.Contexto;
 using Modelo.Auxiliar;
-using Comun.Seleccion.EjercicioContable;
 #endregion
 
 namespace Comun.Cuentas

@@ -525,7 +525,7 @@ namespace Comun.DocManager
             this.pnlVistaPrevia.Name = "pnlVistaPrevia";
             this.pnlVistaPrevia.Size = new System.Drawing.Size(288, 393);
             this.pnlVistaPrevia.TabIndex = 0;
-            this.pnlVistaPrevia.tipoVisorPdf = Modelo.Servicios.ServicioDocumentos.ServicioDocumentos.TipoVisor.VisorAdobe;
+            this.pnlVistaPrevia.tipoVisorPdf = Modelo.Servicios.ServicioDocumentos.ServicioDocumentos.TipoVisor.Adobe;
             // 
             // tabDocumentoTxt
             // 

@@ -877,7 +877,7 @@ namespace Comun.DocManager
 
 			if (aux != DocManager.Forms.frmConfiguracion.tipoVisor)
 			{
-				if (DocManager.Forms.frmConfiguracion.tipoVisor == Modelo.Servicios.ServicioDocumentos.ServicioDocumentos.TipoVisor.VisorAdobe)
+				if (DocManager.Forms.frmConfiguracion.tipoVisor == Modelo.Servicios.ServicioDocumentos.ServicioDocumentos.TipoVisor.Adobe)
 					adobeComprobado = false;
 			}
 		}

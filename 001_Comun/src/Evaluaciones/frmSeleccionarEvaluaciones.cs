@@ -1,5 +1,4 @@
 using Comun.Auxiliar;
-using Comun.Auxiliar.Forms;
 using Controles.Grid;
 using Modelo.Entidades;
 using System;

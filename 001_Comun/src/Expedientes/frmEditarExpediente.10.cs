@@ -3,14 +3,10 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Modelo.Entidades;
 using Controles;
-using Utilidades;
 using Comun.Expedientes.Pestañas;
-using Cliente;
 using Modelo.Utilidades;
-using Comun.Clientes.TareasCliente;
 using Comun.Clientes.Auxiliar;
 using Modelo.Auxiliar;
-using Comun.Utilidades;
 using System.Threading.Tasks;
 
 namespace Comun.Expedientes

@@ -2,20 +2,12 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using Modelo;
 using Modelo.Gestor;
-using Modelo.MotorProcesos;
-using Modelo.CentroMensajes;
 using Modelo.Clases;
 
 using Google;
 using XmlNamespaceManager = System.Xml.XmlNamespaceManager;
-using Comun.Documentos;
-using Comun.Controles;
 using System.Drawing;
-using Comun.Clases;
 using Comun.Clientes.Auxiliar;
-using Comun.Clientes.Presupuestación;
-using Modelo.General;
-using Modelo.Comercial;
 using Comun.Expedientes.Pestañas;
 
 namespace Comun.Expedientes

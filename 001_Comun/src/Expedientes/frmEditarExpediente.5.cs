@@ -7,12 +7,9 @@ using System.Windows.Forms;
 using Comun.Auxiliar;
 using Comun.Clientes.Auxiliar;
 using Comun.Oportunidades;
-using Comun.PantillasWord;
 using Comun.PlantillasWord.Auxiliar;
 using Controles;
 using Controles.Auxiliar.Extensiones;
-using Controles.UserControls.Pestaña;
-using Controles.Visualizacion;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTab.ButtonsPanel;
 using Modelo;
@@ -22,8 +19,6 @@ using Modelo.Configuracion.Visualizacion;
 using Modelo.Entidades;
 using Modelo.Entidades.Plantillas;
 using Modelo.Factorias;
-using Modelo.PersoGD.Servicios;
-using Modelo.Servicios.FormulariosPersonalizados;
 
 namespace Comun.Expedientes {
     using static Modelo.Factorias.Servicios;

@@ -6,15 +6,9 @@ using Comun.Expedientes.Paneles;
 using Comun.Expedientes.Pestañas;
 using Modelo.Entidades;
 using Comun.Clientes.Auxiliar;
-using Modelo.Configuracion.Colores;
 using Controles.IxraLix;
-using Modelo.Gestor.Pagos;
 using Modelo.Configuracion.Visualizacion;
 using Modelo.Contexto;
-using Modelo.FormacionBonificada.Ficheros.Auxiliar;
-using Modelo.Configuracion.Colores.Auxiliar;
-using Comun.Conectores.Outlook.Auxiliar;
-using GestorConsultas.Auxiliar;
 
 namespace Comun.Expedientes
 {

@@ -5,29 +5,15 @@ using System.Windows.Forms;
 using Comun.Clientes.Auxiliar;
 using Modelo.Entidades;
 using Modelo.Contexto;
-using static Modelo.Enumerados.EnumMensajeRapido;
 using Controles;
-using Controles.Comprobadores;
-using Controles.Componentes;
-using Controles.Comun;
-using Controles.Interfaces;
 using Controles.IxraLix;
 using Modelo;
-using Modelo.Auxiliares.Expedientes;
 using Modelo.Entidades.Extensions;
-using Modelo.Enumerados;
 using Modelo.Clases;
-using Comun.Atajos;
 using Comun.Clientes;
 using Comun.Correo;
-using Comun.Expedientes.Crear_Envios;
 using Comun.Expedientes.Paneles;
 using Comun.Expedientes.Pestañas;
-using Comun.FormacionBonificada.Funciones;
-using Comun.MensajesRapidos.Paneles.CampanialinkExpediente;
-using Comun.Protocolos;
-using Comun.Walkme;
-using Modelo.Auxiliares.Interfaces;
 
 namespace Comun.Expedientes
 {

@@ -1,12 +1,10 @@
 using Comun.AppContext;
 using Comun.Auxiliar.Disenho;
-using Comun.Clases;
 using Comun.Clientes.Pestañas;
 using Comun.Comisiones.Pestañas;
 using Comun.Facturas.Clases;
 using Comun.Facturas.Forms;
 using Comun.Facturas.Pestañas;
-using Comun.General.Forms;
 using Comun.Properties;
 using Controles;
 using DevExpress.Charts.Native;
@@ -15,8 +13,6 @@ using Modelo.Configuracion;
 using Modelo.Configuracion.Visualizacion;
 using Modelo.Contexto;
 using Modelo.Entidades;
-using Modelo.Entidades.Auxiliar;
-using Modelo.Identificadores;
 using Modelo.Servicios.ServicioClientes;
 using Modelo.Servicios.ServicioFacturacion;
 using Modelo.Servicios.ServicioPerso;
@@ -26,20 +22,11 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Comun.Clientes.Auxiliar;
-using Comun.Contactos.Pestañas;
 using Comun.Facturas.Forms;
-using Modelo.Configuracion.Excel;
-using Modelo.Entidades.Consultas;
-using Modelo.Entidades.Consultas.Respuesta;
 using Modelo.Gestor;
 using Modelo.Servicios;
-using Modelo.Servicios.ServicioEntidad;
-using Modelo.Servicios.ServicioEventos;
 using Modelo.Servicios.ServicioExpedientesResumen;
 using Modelo.Servicios.ServicioOportunidades;
-using Modelo.Servicios.ServicioPreferencias;
-using Modelo.Servicios.ServicioReporting;
-using Modelo.Servicios.ServicioTiposDocumento;
 
 namespace Comun.Facturas {
     public partial class frmEconomico : MNMultipleForm {

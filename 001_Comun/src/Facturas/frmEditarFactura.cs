@@ -2,7 +2,6 @@ using Comun.Clientes.Auxiliar;
 using Comun.Facturas.Clases;
 using Comun.Facturas.Paneles;
 using Comun.FormacionBonificada.Formularios;
-using Comun.Forms;
 using Comun.Visualizacion;
 using Modelo;
 using Modelo.Conversores;

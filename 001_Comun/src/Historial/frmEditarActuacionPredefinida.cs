@@ -6,7 +6,6 @@ using Modelo.Contexto;
 using Modelo.Entidades;
 using Modelo.Entidades.Generic.UsuX;
 using Modelo;
-using Modelo.FechasHoras;
 using Modelo.Plantillas;
 using System;
 using System.Collections.Generic;
@@ -17,13 +16,11 @@ using static Controles.MNCampo;
 using Modelo.Conversores;
 using Modelo.Servicios.ServicioOportunidades;
 using Modelo.Configuracion;
-using Comun.Historial.Predefinidas;
 using Comun.Auxiliar;
 using Comun.Seleccion;
 using Comun.Historial.CitaOnline;
 using Comun.Pestañas;
 using Modelo.Facturacion;
-using Comun.Auxiliar.CalendarGoogleCaldav;
 
 namespace Comun.Historial
 {

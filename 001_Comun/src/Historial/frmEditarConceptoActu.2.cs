@@ -1,7 +1,5 @@
-using Comun.funcionesGenerales;
 using Controles;
 using Modelo;
-using Modelo.Comun;
 using Modelo.Entidades;
 using Modelo.Factorias.Servicios.CRM;
 using System;

@@ -4,9 +4,7 @@ using System.Data;
 using System.Windows.Forms;
 using Comun.Auxiliar;
 using Modelo.Conversores;
-using Comun.Entidades;
 using Comun.Facturas.Clases;
-using DravoBex.Controles.MNStyle;
 
 namespace Comun.Historial
 {

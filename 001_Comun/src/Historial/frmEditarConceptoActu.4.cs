@@ -10,7 +10,6 @@ using Modelo;
 using Modelo.Configuracion;
 using Modelo.Conversores;
 using Modelo.Entidades;
-using Modelo.Servicios.Impuestos;
 using Modelo.Utilidades;
 using System;
 using System.Linq;

@@ -4,10 +4,8 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
-using Comun.Controles;
 using Controles.IxraLix;
 
-using Comun.LibreriaHelper;
 using System.Linq;
 using Modelo.Contexto;
 using Modelo.Entidades;

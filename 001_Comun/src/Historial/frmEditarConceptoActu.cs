@@ -2,13 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
-using AutocompletarMulti;
 using Comun.AppContext;
-using Comun.Compras;
 using Comun.Facturas;
 using Comun.Facturas.Clases;
 using Modelo;
-using Modelo.Comun;
 using Modelo.Configuracion;
 using Modelo.Contexto;
 using Modelo.Entidades;
@@ -17,12 +14,8 @@ using Comun.Facturas.Pestañas;
 using Comun.Seleccion;
 using Controles.IxraLix;
 using Comun.Artículos;
-using Modelo.Factorias.Proxy;
-using Modelo.Models;
-using Comun.Compras.Objetos;
 using static Modelo.Servicios.ServicioOportunidades.ServicioOportunidades;
 using DevExpress.XtraBars;
-using Modelo.Comun.Presupuestos;
 
 namespace Comun.Historial
 {

@@ -5,7 +5,6 @@ using Modelo.DAOs.GestorConsultasDao.GestorConsultasDaoSqlServer;
 using Modelo.Entidades;
 using Modelo.Entidades.Plantillas;
 using Modelo.Servicios.ServicioClientes;
-using Modelo.ServiciosGenerales;
 using Modelo.Utilidades;
 using System;
 using System.Drawing;

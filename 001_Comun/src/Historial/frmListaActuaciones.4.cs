@@ -1,19 +1,10 @@
-using Controles.Airbag;
-using Globals.Constantes.NombresTablas;
 using Modelo.Auxiliar;
-using Comun.MoviLine;
 using Modelo.Configuracion;
-using Modelo.Controles;
 using Modelo.Entidades;
-using Modelo.Logica.MoviLine;
-using Modelo.Virtual;
-using Modelo.ModelosExtendidos;
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using Modelo.Factorias.Programacion;
 
-using Modelo.Enums;
 
 using Modelo.Servicios;
 using System.ComponentModel;
@@ -22,18 +13,11 @@ using Modelo.Logs;
 using Comun.Clientes;
 using Comun.Auxiliar;
 using Comun.Clientes.Auxiliar;
-using Comun.Email;
-using Comun.PlantillasAgenda;
-using Controles.Utilidades;
 using Controles.Auxiliar.Extensiones;
 using Modelo.Servicios.ServicioAdjuntos;
-using Modelo.Serializacion.SerializarPlantillas;
 using Comun.PlantillasWord.Auxiliar;
 using Modelo.Servicios.ServicioPlantillas;
 using Comun.PlantillasCorreo;
-using Modelo.HistoriaClinica;
-using Comun.VideoConferencia;
-using Modelo.ModelosExtendidos.AccesoDatos;
 using Modelo.Gestor;
 
 namespace Comun.Historial

@@ -1,6 +1,4 @@
 using DevExpress.XtraRichEdit;
-using ModeloCloudClienteServidor;
-using Servidor;
 using DevExpress.Utils;
 using DevExpress.XtraBars;
 using DevExpress.Printing;
@@ -8,15 +6,9 @@ using DevExpress.XtraPrinting;
 using Comun.Clientes.Auxiliar;
 using System.Drawing.Printing;
 using DevExpress.XtraEditors;
-using Comun.Clientes.ComboBox;
-using Comun.Clientes.Historial;
-using Comun.Clientes.Expediente;
 using System.Runtime.Serialization.Json;
 using Newtonsoft.Json;
-using Comun.Clientes.Generales;
-using Comun.Clientes.Escritos;
 using Microsoft.CSharp;
-using static Comun.Clientes.Auxiliar.WordEditor;
 
 namespace Comun.Historial
 {

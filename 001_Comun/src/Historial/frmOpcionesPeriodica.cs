@@ -1,5 +1,4 @@
 using Controles;
-using Modelo.Gestores;
 using System;
 using System.Drawing;
 using System.Windows.Forms;

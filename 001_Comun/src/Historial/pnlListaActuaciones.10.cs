@@ -3,20 +3,14 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Resources;
 using Comun.AppContext;
-using Modelo.UI;
 using Comun.Auxiliar;
 using Modelo.Entidades;
-using Comun.Entidades;
 using Controles.IxraLix;
 using Controles;
 using DevExpress.LookAndFeel;
 using DevExpress.XtraGrid.Views.Base;
-using Modelo.Interfaz.UI;
-using Util.EntradaDatos;
 using DevExpress.XtraGrid.Views.Grid;
 using Comun.Adjuntos;
-using Modelo.UI.Adjuntos;
-using static Modelo.Entidades.EnumsTipos;
 
 namespace Comun.Historial
 {

@@ -1,9 +1,6 @@
 using Comun.AppContext;
-using Comun.Extensions;
-using Comun.Funciones;
 using Comun.Historial.Auxiliar;
 using Controles.Grid;
-using Controles.Historial;
 using Modelo;
 using Modelo.Configuracion;
 using Modelo.Contexto;

@@ -1,6 +1,4 @@
 using DevExpress.XtraEditors.Repository;
-using MNUtilidadesForms.Componentes.ComponentesBasicos;
-using Modelo.Servicios.ServicioPendientes;
 using System.Data;
 using Modelo;
 using Modelo.Entidades;
@@ -13,11 +11,7 @@ using System.Windows.Forms;
 using DevExpress.XtraTab;
 using Controles.IxraLix;
 using DevExpress.Utils;
-using Modelo.Servicios.ServicioConfiguracion;
-using Modelo.Enum;
 using Modelo.Servicios.ServicioHistorial;
-using Odontogramas.Auxiliar;
-using Odontogramas.Enums;
 using Comun.Auxiliar;
 
 using DevExpress.XtraEditors;

@@ -7,12 +7,8 @@ using DevExpress.XtraForms2003Compatibility;
 using DevExpress.XtraNavBar;
 using DevExpress.XtraGrid;
 using DevExpress.XtraTab;
-using Modelo.Fichero;
 using DevExpress.Skins;
-using Comun.Preventivo;
-using Controles.IxraLix.Clases;
 using DevExpress.XtraScheduler;
-using Comun.Auxiliar.WordNet;
 using DevExpress.Utils;
 
 namespace Comun.Historial
@@ -20,21 +16,14 @@ namespace Comun.Historial
 	using System;
 	using System.Windows.Forms;
 	using Comun.Auxiliar;
-	using Modelo.Historial;
 	using Modelo.Logs;
-	using Modelo.Dominio.Historial;
 	using Modelo.Factorias.Servicios;
 	using Comun.AppContext;
     using Modelo.Configuracion;
     using System.Linq;
     using Modelo.Entidades;
-    using Servicio.TiposGenericos;
-    using Comun.Actuaciones;
     using Modelo.Servicios.ServicioUsuarios;
-    using Comun.General;
-    using Comun.XtraForms;
     using Comun.Auxiliar.Notas;
-    using Comun.Clientes.ControlFechaRecordatorio;
     using Modelo.Contexto;
 
     /// <summary>

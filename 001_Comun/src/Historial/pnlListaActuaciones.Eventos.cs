@@ -6,14 +6,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 
-using Comun.Actuaciones.Exportacion;
-using Comun.Actuaciones.frm;
-using Comun.Actuaciones.WebServiceWacom;
 using Comun.Clientes.Auxiliar;
-using Comun.Comunicaciones;
-using Comun.Documentos;
-using Modelo.Enumerados;
-using Comun.Documentos.WebService;
 using Comun.Historial.Auxiliar;
 using Comun.Auxiliar;
 using Controles.Auxiliar.Extensiones;
@@ -22,20 +15,11 @@ using Modelo;
 using Modelo.Configuracion;
 using Modelo.Plantillas;
 using Comun.Facturas;
-using Comun.Historial.Entidades.campoExtra;
-using Comun.Historial.frm;
-using Comun.Historial.Impresion;
 using Modelo.Entidades;
-using Modelo.Servicios.Dominios;
-using Modelo.Servicios.ServicioDominios;
 using Modelo.Servicios.ServicioHistorial;
-using Modelo.Servicios.ServicioHistorial.Xml;
 using Modelo.Servicios.ServicioOportunidades;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Columns;
-using Modelo.Factoria;
-using Comun.Expedientes.Eventos.Documentos.Firma_Wacom;
-using Comun.Facturas.BO;
 
 namespace Comun.Historial
     {

@@ -15,11 +15,8 @@ using System.Web;
 using System.Windows.Forms;
 using Comun.Auxiliar;
 using Comun.Historial.Auxiliar;
-using Comun.Historial.Opciones;
-using Comun.Notificaciones;
 using Controles.Auxiliar;
 using Controles.IxraLix;
-using Controles.ventanas;
 using DevExpress.Utils.Behaviors;
 using DevExpress.XtraBars.Docking;
 using DevExpress.XtraBars.Docking2010;
@@ -31,31 +28,17 @@ using Modelo;
 using Modelo.Clases;
 using Modelo.Contexto;
 using Modelo.Entidades;
-using Modelo.Enumerados;
-using Modelo.Forms;
 using Modelo.Gestor;
-using Modelo.Procesadores;
 using Modelo.Servicios.ServicioClientes;
 using Modelo.Servicios.ServicioHistorial;
-using Servicio;
-using Utilidades;
-using Utilidades.Entorno;
-using Utilidades.Herramientas;
-using WhatsApp.net;
 using Word = Microsoft.Office.Interop.Word;
 using System.Diagnostics.CodeAnalysis;
 using DevExpress.XtraBars.Ribbon.ViewInfo;
-using Modelo.Pasos;
 using Controles;
-using PlantillasPDF.Auxiliar;
 using PlantillasPDF;
-using PlantillasPDF.Entidades;
-using Utilidades.FuncionesIdiomas;
-using Universales;
 using Comun.Agenda;
 
 #if VIA_REPORT
-using Modelo.Reports;
 #endif
 
 namespace Comun.Historial

@@ -1,10 +1,6 @@
 using Comun.Properties;
 using Controles;
-using Controles.Controles_DevExpress;
-using Controles.Controles_WinForm;
 using Controles.IxraLix;
-using ModeloCloudClienteServidorExe;
-using MultiEmpresa;
 using System.Collections.Generic;
 using System.Windows.Forms;
 

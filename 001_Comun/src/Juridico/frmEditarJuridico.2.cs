@@ -4,11 +4,8 @@ using Modelo.Servicios.ServicioFicheros;
 using Modelo.Entidades;
 using Controles;
 using Modelo;
-using Modelo.Servicios.ServicioEmail;
-using Modelo.MAPI.Entidades;
 using Comun.Lexnet;
 using Comun.AppContext;
-using static Comun.Funciones;
 
 namespace Comun.Juridico
 {

@@ -1,16 +1,12 @@
 using System;
 using System.Data;
 using Controles;
-using Comun.Extensiones;
 using Comun.Juridico;
 using System.Windows.Forms;
-using Microsoft.VisualBasic.PowerPacks.Printing;
 using Modelo.Entidades.PersoX;
-using Comun.Interfaces;
 using Modelo.Lexnet.Entidades;
 using Modelo;
 using Modelo.Servicios.ServicioFicheros;
-using Modelo.Entidades.Listados;
 
 namespace Comun.Juridico
 {

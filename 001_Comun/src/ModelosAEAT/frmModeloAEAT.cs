@@ -1,13 +1,11 @@
 using Comun.AppContext;
 using Comun.Auxiliar;
 using Comun.ModelosAEAT.Paneles;
-using Comun.ModelosAEAT.Paneles.Modelo696;
 using Comun.ModelosAEAT.PanelesRegistros;
 using Controles.IxraLix;
 using Modelo.Contexto;
 using Modelo.Entidades;
 using Modelo.Entidades.Generic.UsuX;
-using Modelo.Servicios.ServicioModelosEAT;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

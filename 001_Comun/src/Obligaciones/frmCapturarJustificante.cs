@@ -1,5 +1,4 @@
 using Comun.Auxiliar;
-using Comun.Obligaciones.Forms;
 using Modelo.Configuracion;
 using Modelo.Entidades;
 using Modelo.Logs;

@@ -1,14 +1,11 @@
 using Comun.Auxiliar;
-using Comun.PantillasWord;
 using Comun.PlantillasWord.Auxiliar;
-using Comun.Presupuestos;
 using Comun.Visualizacion;
 using Controles;
 using Controles.Grid;
 using Controles.IxraLix;
 using Modelo.Configuracion;
 using Modelo.Entidades;
-using Modelo.Enumerado;
 using Modelo.Factorias;
 using Modelo.Facturacion;
 using Modelo.Plantillas;
@@ -18,7 +15,6 @@ using System.Drawing.Printing;
 using System.Drawing;
 using System.Windows.Forms;
 using Modelo.Entidades.Generic;
-using Comun.Principal;
 using DevExpress.XtraPrinting.Preview;
 
 namespace Comun.Previas

@@ -1,7 +1,6 @@
 using Comun.AppContext;
 using Comun.Auxiliar;
 using Comun.Configuracion;
-using Comun.Email;
 using Comun.Properties;
 using Comun.Seleccion;
 using Modelo;
@@ -12,8 +11,6 @@ using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
 using Modelo.Factorias;
 using Modelo.Servicios.ServicioFacturacion;
-using Modelo.Servicios.ServicioString;
-using Modelo.ServíciosEntidades;
 using System;
 using System.Collections.Generic;
 using System.Data;

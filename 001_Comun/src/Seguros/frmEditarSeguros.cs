@@ -1,5 +1,4 @@
 using Comun.Auxiliar;
-using Comun.Traduccion;
 using Controles.IxraLix;
 using Modelo.Configuracion.Visualizacion;
 using Modelo.Entidades;

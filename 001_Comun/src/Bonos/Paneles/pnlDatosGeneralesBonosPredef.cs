@@ -5,7 +5,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using Modelo.Extensiones;
 using System.Reflection;
 using Comun.Bonos.Paneles;
 using Modelo.Servicios.ServicioBonos;

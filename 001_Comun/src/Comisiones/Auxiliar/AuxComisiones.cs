@@ -3,7 +3,6 @@ using Comun.Auxiliar;
 using Comun.Comisiones.Auxiliar;
 using Controles;
 using Controles.IxraLix;
-using LumiSoft.Net.SIP.Message;
 using Modelo.Conversores;
 using Modelo.Correo.AuxiliarCorreo;
 using Modelo.Entidades;
@@ -12,7 +11,6 @@ using Modelo.Entidades.KeyManager;
 using Modelo.Factorias;
 using Modelo.Gestor;
 using Modelo.Logs;
-using Modelo.Servicios.ServicioActuaciones;
 using Modelo.Servicios.ServicioClientes;
 using Modelo.Servicios.ServicioComisiones;
 using Modelo.Servicios.ServicioComun;
@@ -21,7 +19,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using static Comun.Auxiliar.Utilidades;
 using static Modelo.Servicios.ServicioClientes.ServicioClientes;
 
 namespace Comun.Comisiones.Auxiliar {

@@ -2,7 +2,6 @@ using Comun.Auxiliar;
 using Modelo.Contexto;
 using Modelo.Entidades;
 using Modelo.Factorias;
-using Modelo.Servicios.ServicioActuaciones;
 using Modelo.Servicios.ServicioComisiones;
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,4 @@
 using Comun.Auxiliar;
-using Comun.Controlers;
-using Comun.ListasEntidad;
 using Controles.Grid;
 using Modelo;
 using Modelo.Contexto;

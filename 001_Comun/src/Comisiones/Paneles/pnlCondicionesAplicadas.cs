@@ -5,7 +5,6 @@ using Comun.Auxiliar;
 using Controles.Grid;
 using Modelo.Configuracion;
 using Modelo.Contexto;
-using Modelo.Dominio.UsuXMLRepository;
 using Modelo.Entidades.Generic.UsuX;
 
 

@@ -1,4 +1,3 @@
-using Comun.ListasEntidad;
 using Modelo;
 using Modelo.Contexto;
 using System;

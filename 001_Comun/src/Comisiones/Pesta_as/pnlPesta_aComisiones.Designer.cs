@@ -3,7 +3,6 @@ using Controles.IxraLix;
 using Modelo.Configuracion.Visualizacion;
 using System.Collections.Generic;
 using Comun.Clientes.Paneles;
-using Comun.VideoConferencia;
 
 
 namespace Comun.Comisiones.Pestañas

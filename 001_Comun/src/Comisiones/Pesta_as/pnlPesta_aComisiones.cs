@@ -18,7 +18,6 @@ using static Comun.Auxiliar.Disenho;
 using Comun.Clientes;
 using Comun.Depuracion;
 using Comun.Seguridad;
-using Comun.VideoConferencia;
 
 namespace Comun.Comisiones.Pestañas
 {

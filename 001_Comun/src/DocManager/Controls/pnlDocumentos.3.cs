@@ -683,7 +683,7 @@ namespace Comun.DocManager.Controls
         {
             // Signing is refused only when the viewer is explicitly the built-in one. A null
             // viewer goes ahead.
-            if (visor != null && visor == TipoVisor.VisorWelleTo)
+            if (visor != null && visor == TipoVisor.Web)
             {
                 MessageBoxHelper.ShowInfo("Para firmar documentos es necesario seleccionar Adobe como visor predeterminado en el menú de configuración");
             }

@@ -530,7 +530,7 @@ namespace Comun.DocManager.Forms
         {
             // Runs at most once per process, because adobeComprobado is static and is set even
             // when Reader is missing. The else binds to the MessageBox if. Answering Yes opens the
-            // download page and keeps Adobe. Answering No switches and saves Predeterminado. When
+            // download page and keeps Adobe. Answering No switches and saves Web. When
             // Reader is found, nothing changes.
             if (!adobeComprobado && tipoVisor == ServicioDocumentos.TipoVisor.Adobe)
             {
@@ -538,7 +538,7 @@ namespace Comun.DocManager.Forms
                     if (MessageBox.Show("Adobe Acrobat Reader no está instalado. ¿Desea ir a la página de Adobe para descargarlo?", "Adobe Acrobat Reader", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                         System.Diagnostics.Process.Start("https://get.adobe.com/es/reader/");
                     else
-                        CambiarVisor(ServicioDocumentos.TipoVisor.Predeterminado);
+                        CambiarVisor(ServicioDocumentos.TipoVisor.Web);
                 adobeComprobado = true;
             }
         }

@@ -7,7 +7,6 @@ using Comun.Auxiliar;
 using System.Drawing;
 using System.Data;
 using System.Linq;
-using ModeloCloudClienteServidor;
 using Controles.IxraLix;
 using Controles;
 

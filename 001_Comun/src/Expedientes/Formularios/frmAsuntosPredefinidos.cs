@@ -1,5 +1,4 @@
 using Comun.Auxiliar;
-using Comun.Grids;
 using Controles;
 using Controles.Grid;
 using Controles.IxraLix;

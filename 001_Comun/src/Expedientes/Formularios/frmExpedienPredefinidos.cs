@@ -1,7 +1,5 @@
 using Comun.Auxiliar;
 using Comun.FormacionBonificada.Auxiliar;
-using Comun.FormacionBonificada.Modelo.Factorias.Servicios;
-using Comun.pluginIntegracionDatos;
 using Controles.Grid;
 using Controles.IxraLix;
 using Modelo;

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Modelo.Entidades;
 using Comun.Lexnet;
 using System.Linq;
-using Modelo.Entidades.Expedientes;
 using Comun.Auxiliar;
 using Controles;
 

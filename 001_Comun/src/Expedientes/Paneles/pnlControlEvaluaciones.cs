@@ -1,9 +1,7 @@
 using DevExpress.XtraReports.UI;
-using GestorConsultas.Auxiliar;
 using Comun.Auxiliar;
 using Comun.Clientes;
 using Comun.Evaluaciones;
-using Comun.PantillasWord;
 using Comun.PlantillasWord;
 using Controles;
 using Controles.Grid;
@@ -25,8 +23,6 @@ using System.Linq;
 using System.Windows.Forms;
 using Modelo.GestionFormativa;
 using Modelo.Plantillas;
-using Modelo.Servicios.ServicioDocumentacion;
-using Comun.Auxiliar.Iconos;
 using System.Globalization;
 using Control = System.Windows.Forms.Control;
 using Label = System.Windows.Forms.Label;

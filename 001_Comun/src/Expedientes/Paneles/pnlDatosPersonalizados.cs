@@ -1,5 +1,4 @@
 using Comun.Auxiliar;
-using Comun.EntradaDatos;
 using Controles;
 using Modelo;
 using Modelo.Configuracion;

@@ -12,7 +12,6 @@ using Modelo.Configuracion.Visualizacion;
 using Modelo.Contexto;
 using Modelo.Entidades;
 using Comun.Comisiones.Auxiliar;
-using Comun.Juridico.Juzgados;
 using static Modelo.Servicios.ServicioFicheros.ServicioFicheros;
 
 namespace Comun.Expedientes.Paneles

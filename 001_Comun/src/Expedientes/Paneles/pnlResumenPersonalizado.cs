@@ -3,7 +3,6 @@ using Modelo;
 using Modelo.Configuracion.Visualizacion;
 using Modelo.Entidades;
 using Modelo.Factorias;
-using ModeloCloudClienteServidor;
 using System;
 using System.Collections.Generic;
 using System.Linq;

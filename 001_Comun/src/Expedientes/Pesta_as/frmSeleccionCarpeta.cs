@@ -1,5 +1,4 @@
 using Comun.Adjuntos;
-using Comun.Expedientes.Pestañas.Fases;
 using Comun.Properties;
 using ICSharpCode.SharpZipLib.Zip;
 using Microsoft.VisualBasic.Logging;

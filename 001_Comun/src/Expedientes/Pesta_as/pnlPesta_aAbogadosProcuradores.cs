@@ -7,9 +7,6 @@ using System.Linq;
 using System.Windows.Forms;
 using Comun.Auxiliar;
 using Comun.Juridico;
-using Comun.Juridico.etiquetas;
-using Comun.Juridico.poderes;
-using Comun.Propios;
 using Comun.Seleccion;
 using Comun.Properties;
 using Controles.Grid;
@@ -20,7 +17,6 @@ using Modelo.Conversores;
 using Modelo.Entidades;
 using Modelo.Contexto;
 using Comun.Lexnet;
-using Controles.Funciones.Debug;
 using TipoFichero = Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero;
 using TipoInterviniente = Modelo.Servicios.ServicioJuzgados.ServicioJuzgados.TipoInterviniente;
 

@@ -1,6 +1,5 @@
 using DevExpress.Export;
 using Modelo.Conversores;
-using PlantillasPDF.Administracion.XtraForms.Parametrizacion.GruposGestion.Campos.Clientes;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

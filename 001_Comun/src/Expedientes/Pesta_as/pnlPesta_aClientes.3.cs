@@ -7,23 +7,8 @@ using Comun.AppContext;
 using Comun.Clientes;
 using Comun.Clientes.Paneles;
 
-using Comun.Consola;
-using Comun.Contrarios;
-using Comun.Contrarios.Frm;
-using Comun.Contrarios.Frm.Terceros;
-using Comun.Controles.MNStyle;
-using Comun.DataSetIntegraTableAdapters;
 using Comun.Expedientes.Pestañas.Alumnos;
-using Comun.Información;
-using Comun.ManejaError;
-using Comun.MenuContextual;
-using Comun.CorreoEnviar;
 
-using Comun.Paginacion;
-using Comun.RecordSet;
-using Comun.Reporters;
-using Comun.Solapas;
-using Comun.Utilidades;
 using Controles;
 using DevExpress.XtraGrid.Views.Base;
 using Modelo;
@@ -37,13 +22,6 @@ using Modelo.Servicios.ServicioClientes;
 using Modelo.Servicios.ServicioExpedientes;
 using Modelo.Servicios.ServicioFicheros;
 using Modelo.Utilidades;
-using Ser_Plus;
-using Comun.ControlDuplicados;
-using Comun.ControlDuplicados.Frm;
-using Comun.Gestiones.Expedientes;
-using Comun.InformesPlantilla.PlantillaDocx.Frm;
-using Comun.SincrEntreBBDD;
-using Comun.Validacion.Expedientes;
 using Modelo.Servicios.ServicioContrarios;
 using Modelo.Factorias.Servicios.YesOnline;
 

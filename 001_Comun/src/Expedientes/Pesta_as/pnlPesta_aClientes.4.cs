@@ -1,6 +1,5 @@
 using Comun.Adjuntos;
 using Comun.Auxiliar;
-using Comun.DashboardCliente;
 using Comun.Expedientes.Pestañas.Alumnos;
 using Modelo.Entidades;
 using Modelo.Entidades.Generic;

@@ -14,10 +14,7 @@ namespace Comun.Expedientes.Pestañas {
   using System.Linq;
   using Comun.Expedientes.Pestañas.Alumnos;
   using Comun.Seleccion;
-  using Modelo.Servicios.CampoModalidad;
   using Modelo.Servicios.ServicioClientes;
-  using Modelo.Constantes;
-  using Esquemas;
   using static Comun.Auxiliar.EnviarDatos;
 
   public partial class pnlPestañaClientes : UserControl, IActuNotificable {

@@ -1,17 +1,8 @@
-using ActualizadorSoft;
-using BibliotecaWindowsMN;
-using BibliotecaWindowsMN.Configuracion;
 using Comun.Auxiliar;
 using Comun.Expedientes.Auxiliar;
-using Comun.Expedientes.Edicion;
-using Comun.Gestion;
 using Comun.Juridico;
-using Comun.Preferencias;
-using Comun.Profesional.Edicion;
 using Comun.Seleccion;
-using Comun.Clientes.Edicion;
 using Controles;
-using Controles.Componentes;
 using Controles.Grid;
 using DevExpress.XtraEditors;
 using Modelo;
@@ -20,10 +11,6 @@ using Modelo.Entidades;
 
 using Modelo.Servicios.ServicioFicheros;
 using Modelo.Servicios.ServicioJuzgados;
-using Modelo.Servicios.Soporte;
-using Modelo.Servicios.Telemetria;
-using Modelo.Servicios.Utilidades;
-using Modelo.Soporte;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,21 +1,16 @@
-using Comun.Expedientes.entidadesTemporales;
-using Comun.EXPEDIENTES.menus;
 using DevExpress.XtraEditors;
 using DevExpress.XtraRichEdit.Commands;
 using DevExpress.XtraScheduler;
 using DevExpress.XtraSpellChecker;
 using DevExpress.XtraSpellChecker.Parser;
 using DevExpress.XtraTreeList.Nodes;
-using Florentis;
 using Microsoft.AspNet.SignalR.Client;
 using Microsoft.Graph;
-using ModeloCloudClienteServidor;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using PdfiumViewer;
 using PdfSharp.Pdf;
 using PdfSharp.Pdf.IO;
-using RestSharp;
 using System;
 using System.Collections.Concurrent;
 using System.Data;
@@ -27,7 +22,6 @@ using System.Windows.Forms.DataVisualization.Charting;
 using Font = System.Drawing.Font;
 using ICSharpCode.SharpZipLib.Zip;
 using LumiSoft.Net;
-using PdfiumViewer.Enums;
 using DevExpress.XtraReports.Parameters;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraWaitForm;
@@ -42,7 +36,6 @@ using DevExpress.XtraBars;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraPivotGrid;
 using PlantillasPDF;
-using RestSharp.Serialization.Json;
 
 namespace Comun.Expedientes.Pestañas
 {

@@ -1,5 +1,4 @@
 using Modelo.Contexto;
-using Modelo.Contratos;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;

@@ -1,5 +1,4 @@
 using static Comun.Auxiliar.Disenho;
-using Comun.Auxiliar.Modelo;
 using Comun.Properties;
 using Modelo.Contexto;
 using Modelo.Entidades;

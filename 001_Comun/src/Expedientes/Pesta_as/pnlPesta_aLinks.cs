@@ -1,12 +1,8 @@
-using Comun.Auxiliar.EnviarDocumento;
-using Comun.Auxiliar.TablasGrid;
-using Comun.Expedientes.Pestañas.Links;
 using Comun.Properties;
 using Controles.IxraLix;
 using Modelo;
 using Modelo.DocSign.Entidades;
 using Modelo.Factorias;
-using Modelo.MongoDB.Entidades;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -11,7 +11,6 @@ using Comun.AppContext;
 using static Modelo.Servicios.ServicioFicheros.ServicioFicheros;
 using DevExpress.XtraGrid.Views.Grid;
 using static Modelo.Contexto.ContextoCom;
-using Modelo.Esquemas;
 using Comun.Seleccion;
 using Comun.Juridico;
 

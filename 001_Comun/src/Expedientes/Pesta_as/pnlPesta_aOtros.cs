@@ -4,15 +4,11 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
-using Comun.Clases;
-using Comun.DPA;
-using Comun.Util;
 using Controles;
 using DevExpress.Data.Linq;
 using ICSharpCode.SharpZipLib.Zip;
 using Modelo;
 using Modelo.Entidades;
-using Modelo.Entidades.MetaData;
 using DataTable = System.Data.DataTable;
 
 #endregion

@@ -1,11 +1,7 @@
 using Comun.AppContext;
 using Controles;
-using Comun.Expediente;
-using Comun.ShellBrowser;
-using NucleoBase.Core;
 using Modelo;
 using Modelo.Entidades;
-using Modelo.Factorias.Repositorios;
 using Modelo.Factorias;
 using Modelo.Gestor;
 using System;

@@ -1,9 +1,3 @@
-using ComunIU;
-using ControlesUsuario;
-using Jalrilin.Ayuda;
-using Jalrilin.Data;
-using Jalrilin.Utils;
-using Jalrilin.Utils.Common;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using EnumTipoDato = Jalrilin.Data.Enumeraciones.TipoDato;

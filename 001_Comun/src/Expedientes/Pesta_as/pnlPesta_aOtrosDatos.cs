@@ -8,7 +8,6 @@ using System.Windows.Forms;
 
 using Comun.Auxiliar;
 using Controles.Auxiliar;
-using Controles.Controles;
 using Modelo.Configuracion;
 using Modelo.Entidades;
 using Modelo.Servicios.ServicioClientes.ServicioClientes;

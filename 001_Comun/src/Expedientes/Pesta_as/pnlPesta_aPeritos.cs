@@ -4,19 +4,14 @@ using System.Data;
 using System.Windows.Forms;
 using Controles.Grid;
 using Comun.AppContext;
-using Comun.Datos;
-using Modelo.Datos;
 using Modelo.Factorias;
 using Comun.Seleccion;
 using Modelo.Servicios.ServicioFicheros;
-using Modelo.Servicios.ServicioEntidadInstancia.Impl;
 using Modelo.Contexto;
 
 
 using Controles.IxraLix;
 using Comun.Juridico;
-using Modelo.Servicios.ServicioUsuario.Impl;
-using Modelo.Servicios.ServicioFicheros.CASESAC;
 
 namespace Comun.Expedientes.Pestañas
 {

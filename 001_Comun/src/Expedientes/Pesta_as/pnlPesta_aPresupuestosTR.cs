@@ -8,7 +8,6 @@ using System.Drawing;
 using Comun.Expedientes.Formularios;
 using Controles;
 using DevExpress.Utils;
-using static Comun.Expedientes.Formularios.frmDesviacionUsuariosTR;
 using System.Data;
 using Comun.Auxiliar;
 using static Modelo.Servicios.ServicioOportunidades.ServicioOportunidades;

@@ -1,4 +1,3 @@
-using Comun.Util;
 using Controles.Grid;
 using Controles.IxraLix;
 using Modelo;

@@ -5,7 +5,6 @@ using Controles.Grid;
 using DevExpress.XtraEditors;
 using Modelo.Configuracion.Visualizacion;
 using Modelo.Entidades;
-using Modelo.Logica.Configuracion.Instalacion.Datos;
 using System;
 using System.Collections.Generic;
 using System.Data;

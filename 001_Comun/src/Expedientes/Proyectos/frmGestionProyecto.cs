@@ -2,7 +2,6 @@ namespace Comun.Expedientes.Proyectos
 {
     using Comun.Auxiliar;
     using Comun.Seleccion;
-    using Comun.Utilidades;
     using Controles.Auxiliar;
     using Modelo.Entidades;
     using Modelo.Factorias.Servicios;

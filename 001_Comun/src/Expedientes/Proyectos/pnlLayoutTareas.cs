@@ -1,7 +1,5 @@
-using Comun.Controles.MNStyle;
 using Controles;
 using DevExpress.XtraEditors;
-using Modelo.Clases.Configuracion.Cliente;
 using Modelo.Configuracion.Visualizacion;
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,5 @@
 using Comun.AppContext;
 using Comun.Auxiliar;
-using Comun.eventsHandlers;
 using Comun.Facturas.Forms;
 using Comun.Odontograma.Auxiliar;
 using Comun.PlantillasWord.Auxiliar;
@@ -11,7 +10,6 @@ using Modelo.Conversores;
 using Modelo.Entidades;
 using Modelo.Entidades.Generic;
 using Modelo.Logs;
-using Modelo.Scheduler.Auxiliar;
 using Modelo.Servicios.ServicioClientes;
 using Modelo.Servicios.ServicioContabilidad;
 using Modelo.Servicios.ServicioFacturacion;

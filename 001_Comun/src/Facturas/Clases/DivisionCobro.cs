@@ -5,7 +5,6 @@ using Modelo.Conversores;
 using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
 using Modelo.Logs;
-using Modelo.Varios;
 using System;
 using System.Collections.Generic;
 using System.Data;

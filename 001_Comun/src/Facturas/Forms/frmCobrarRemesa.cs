@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using Comun.AppContext;
 using Modelo.Configuracion;
 using Modelo.Entidades;
-using Modelo.ServicioContador;
 using Modelo.Servicios.ServicioCobros;
 using Modelo.Servicios.ServicioRemesas;
 

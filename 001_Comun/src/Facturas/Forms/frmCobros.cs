@@ -6,8 +6,6 @@ using System.Windows.Forms;
 using Comun.AppContext;
 using Comun.Auxiliar.Disenho;
 using Comun.Facturas.Pestañas;
-using Controles.Extensiones;
-using Controles.Mensajes;
 using Modelo;
 using Modelo.Contexto;
 using Modelo.Entidades;

@@ -2,19 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using Comun.Facturas.Fichas;
 using Modelo;
-using Modelo.Datos;
 using Modelo.Entidades;
 using Modelo.Factorias;
 using Modelo.Interfaces;
-using Modelo.Modelos;
 using Modelo.Servicios.ServicioClientes;
-using Modelo.Entidades.Configs;
 using DevExpress.UserSkins;
 using DevExpress.Skins;
 using Comun.Facturas.Paneles;
-using Modelo.Factorias.compras;
 using Comun.Facturas.Pestañas;
 
 namespace Comun.Facturas.Forms

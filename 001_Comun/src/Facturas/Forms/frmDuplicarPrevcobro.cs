@@ -1,9 +1,7 @@
 using Comun.AppContext;
 using Comun.Auxiliar;
-using Comun.Facturas.Auxiliares;
 using Comun.Facturas.Clases;
 using Controles;
-using Controles.Auxiliares;
 using Controles.IxraLix;
 using DevExpress.XtraEditors;
 using Modelo;
@@ -13,7 +11,6 @@ using Modelo.Entidades.Generic;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Controles.Misc;
 
 namespace Comun.Facturas.Forms
 {

@@ -3,13 +3,10 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Controles.IxraLix;
-using Comun.Validaciones;
 using DevExpress.XtraEditors;
-using Comun.Mensajes;
 using Modelo;
 using Modelo.Entidades;
 using Modelo.Factorias;
-using Comun.Impresion;
 using Comun.Seleccion;
 
 namespace Comun.Facturas.Forms

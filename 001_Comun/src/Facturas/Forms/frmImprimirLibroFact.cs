@@ -2,8 +2,6 @@ using Comun.Facturas.Clases;
 using DevExpress.XtraEditors;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
-using GestorConsultas.Auxiliar;
-using Modelo.Gestor.Informes.LibrosFacturacion;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -6,8 +6,6 @@ using System.Windows.Forms;
 using Comun.AppContext;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
-using GestorConsultas.Auxiliar;
-using Modelo.Gestor.Informes.LibrosFacturacion;
 
 namespace Comun.Facturas.Forms
 {

@@ -7,7 +7,6 @@ using Modelo.Contexto;
 using Controles;
 using Modelo.Entidades;
 using Modelo.Servicios;
-using Modelo.Seguridad.Utilidades;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Controles;
-using Controles.Botones;
 using Controles.Grid;
 using Modelo.Entidades;
 using Modelo.Factorias;

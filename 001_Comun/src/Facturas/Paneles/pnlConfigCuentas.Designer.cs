@@ -1,4 +1,3 @@
-using ControlesUsuario;
 
 namespace Comun.Facturas.Paneles {
     partial class pnlConfigCuentas {

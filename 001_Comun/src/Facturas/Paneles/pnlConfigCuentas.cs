@@ -1,18 +1,14 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using ControlesUsuario;
 using Modelo.Conversores;
 using Modelo.Entidades;
-using Comun.Formularios;
-using Comun.Cuentas.Auxiliar;
 using Modelo.Utilidades;
 using Modelo.Servicios.ServicioClientes;
 using Modelo.Servicios.ServicioFacturacion;
 using static Modelo.Factorias.Servicios.ServicioComun;
 using static Modelo.Factorias.Servicios.ServicioFacturacion;
 using Modelo.Configuracion.Visualizacion;
-using static Comun.Cuentas.Auxiliar.AuxContabilidad;
 
 namespace Comun.Facturas.Paneles {
     using static Modelo.Factorias.Servicios;

@@ -3,11 +3,8 @@ using Modelo.Servicios.ServicioClientes;
 using System;
 using System.Data;
 using System.Windows.Forms;
-using Controles.Lib.Interfaces;
 using Modelo.Entidades;
-using Modelo.Configuracion.Instalacion;
 using Comun.Clientes.Formularios;
-using Comun.Historial.Predefinidas;
 using Comun.AppContext;
 using Modelo.Entidades.Generic.UsuX;
 

@@ -3,19 +3,15 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using ModeloCloudClienteServidor;
 using Modelo.Entidades;
-using Comun.Clases;
 using Modelo.Configuracion;
 using DevExpress.XtraEditors;
 using Modelo.Auxiliar.Extensiones;
-using Modelo.Helpers;
 using Modelo.Auxiliar;
 using Modelo;
 
 using Modelo.Configuracion.Visualizacion;
 using Controles;
-using static Comun.Clases.ModulesConfNames;
 using static Modelo.Configuracion.Registro;
 
 namespace Comun.Facturas.Paneles

@@ -1,6 +1,5 @@
 using Comun.AppContext;
 using Controles.IxraLix;
-using Generales.Extensiones;
 using Modelo.Conversores;
 using Modelo.Entidades;
 using Modelo.Factorias;

@@ -11,25 +11,13 @@ using Modelo;
 using Modelo.Conversores;
 using Modelo.Entidades;
 using Modelo.Entidades.Generic;
-using Modelo.Entidades.Generic.OperacionesBasicas;
-using Modelo.Entidades_config;
-using Modelo.Entidades_DataSets;
-using Modelo.Entidades_DataSets.Vent;
 using Modelo.Servicios;
-using Modelo.Servicios.Factura;
-using Modelo.Servicios.TareasAD.Presup;
-using Modelo.Servicios.Tipos;
 
 // Controles
 using Controles;
-using Controles.MNControles;
 using Controles.IxraLix;
-using Controles.Teclado;
-using Controles.BarraEstado;
-using Controles.DataGridViewEditable;
 
 // Comun
-using Comun.Tablas;
 using Comun.Auxiliar;
 using Comun.Facturas.Paneles;
 

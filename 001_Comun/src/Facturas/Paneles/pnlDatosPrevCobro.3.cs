@@ -5,7 +5,6 @@ using Controles.IxraLix;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using Modelo;
-using Modelo.CacheLocal;
 using Modelo.Conversores;
 using Modelo.Entidades;
 using Modelo.Facturacion;

@@ -1,6 +1,5 @@
 using Controles;
 using Modelo.Entidades;
-using Modelo.Enumerados;
 using System;
 using System.Windows.Forms;
 

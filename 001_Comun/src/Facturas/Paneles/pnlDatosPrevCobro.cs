@@ -1,7 +1,6 @@
 using Comun.Auxiliar;
 using Comun.Seleccion;
 using DevExpress.XtraScheduler.Native;
-using Florentis;
 using Modelo;
 using Modelo.Contexto;
 using Modelo.Entidades;

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Modelo.Entidades;
 using Modelo.Servicios;
-using Modelo.Helper;
 
 namespace Comun.Facturas.Paneles
 {

@@ -1,29 +1,19 @@
-using Comun.Contabilidad;
 using Comun.Correo;
 using Comun.Facturas;
-using Comun.Facturas.Cambios;
 using Comun.Facturas.Clases;
-using Comun.Facturas.Clases.Acciones;
 using Comun.Facturas.Pestañas;
-using Controles.ControlTexto;
 using Controles.Grid;
-using Controles.Grid.Clases;
 using Controles.IxraLix;
-using Controles.Menu;
-using Controles.UserControls.Estilos;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList;
 using Modelo;
 using Modelo.Entidades;
 using Modelo.Servicios;
-using Modelo.Tareas;
-using Modelo.impresion;
 using Modelo.Servicios.ServicioFacturacion;
 using System;
 using System.ComponentModel;
 
 using System.Windows.Forms;
-using Utilidades;
 namespace Comun.Facturas.Pestañas
 {
     public partial class pnlConceptos : Controles.IxraLix.MNUserControl

@@ -10,13 +10,10 @@ using System;
 using Modelo.Servicios;
 using Comun.Facturas.Clases;
 using static Comun.Auxiliar.Disenho;
-using Comun.Auxiliar.Datos;
 using static Modelo.Servicios.ServicioFacturacion;
-using Comun.Etiquetado;
 using Comun.Properties;
 using Comun.Auxiliar;
 using Comun.Configuracion;
-using Comun.EditarFactura;
 
 namespace Comun.Facturas.Pestañas
 {

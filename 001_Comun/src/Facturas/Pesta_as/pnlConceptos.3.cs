@@ -1,5 +1,4 @@
 using Controles.IxraLix;
-using Controles.Vistas.enumeradores;
 using DevExpress.UserSkins;
 using Microsoft.Office.Interop.Word;
 using Modelo.DAOs.Factorias;

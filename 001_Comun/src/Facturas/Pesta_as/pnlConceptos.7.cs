@@ -10,23 +10,14 @@ using Modelo.Servicios;
 using Modelo.Factorias;
 using Modelo.Servicios.ServicioFacturacion;
 using Controles;
-using Modelo.Excepciones;
 using Controles.IxraLix;
 using Comun.Facturas.Clases;
-using Modelo.Sesion;
-using Modelo.Temporales;
 using Modelo.Notas;
 using System.Collections.Concurrent;
-using Tiempo;
 using Modelo.Contexto;
-using Comun.Pla;
-using Modelo.Entidades.WinHostFun.Plugins.icuenta;
-using Comun.Webservices;
 using Modelo;
-using Comun.App.Per;
 using Comun.Facturas.Paneles;
 using Modelo.Validacion;
-using Modelo.Servicios.ServicioValidacion;
 
 namespace Comun.Facturas.Pestañas {
     using static Modelo.Factorias.Servicios;

@@ -1,7 +1,5 @@
 using Comun.Facturas.Paneles;
 using Comun.Facturas.Clases;
-using Comun.Tablas.Conceptos.Views;
-using Comun.Mensajes;
 using Modelo.Entidades;
 using Modelo.Contexto;
 using Controles.IxraLix;

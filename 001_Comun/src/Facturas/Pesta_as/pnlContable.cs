@@ -11,8 +11,6 @@ using Comun.Seleccion;
 using Controles.IxraLix;
 
 using DevExpress.XtraEditors;
-using Modelo.Enumerados;
-using Comun.Utilidades.Excel;
 
 namespace Comun.Facturas.Pestañas
 {

@@ -1,12 +1,10 @@
 using Comun.AppContext;
 using Comun.Facturas.Clases;
-using KeyFacturas.Servicio;
 using Modelo;
 using Modelo.Conversores;
 using Modelo.Configuracion.Visualizacion;
 using Modelo.Entidades;
 using static Modelo.Facturacion.Contable;
-using Modelo.Facturacion.EntidadesAuxiliares;
 using Modelo.Servicios.ServicioFacturacion;
 using Modelo.Servicios.ServicioTiposIva;
 using Modelo.Servicios.ServiciosTiposIrpf;
@@ -19,9 +17,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Controles.IxraLix;
 using Controles;
-using Tarifas;
 using System.Drawing;
-using Comun.Facturas.Ventanas;
 
 namespace Comun.Facturas.Pestañas
 {

@@ -5,28 +5,16 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using Modelo.AsientoDiario;
-using Modelo.Dietas.Servicios;
 using Modelo.Entidades;
 using Modelo.Servicios;
 using Modelo.Servicios.ServicioFacturacion;
 using Modelo.Utilidades;
 using Modelo.Servicios.ServicioComun.ServicioComun;
 using Modelo.Servicios.ServicioComun;
-using Modelo.Activo.Servicios;
 using Comun.AppContext;
 using Modelo.DAOs.Factorias;
-using Modelo.DAOs.Servicios;
-using Modelo.Servicios.ServicioHechosActuacion;
-using Modelo.Informes.Gestor;
-using Modelo.Informes.Gestor.Argumentos;
 using Modelo.Configuracion.Visualizacion;
 using Modelo.Servicios.ServicioBancos;
-using MNDesktop.Comunicacion;
-using Comun.Log;
-using Modelo.Contabilidad.Gestor;
-using Modelo.Contabilidad.Intercambio.Mapeo;
-using Modelo.Almacen.Gestor;
 
 namespace Comun.Facturas.Pestañas
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using Controles.Configuracion_Usuario;
 using Controles.IxraLix;
 using Comun.Clientes.Paneles;
 using Modelo;
@@ -11,10 +10,7 @@ using Modelo.Servicios.ServicioFacturacion;
 using Comun.Auxiliar;
 using Comun.Facturas.Forms;
 using Modelo.Entidades;
-using Modelo.Filtros;
 using Modelo.Entidades.Constantes;
-using Comun.Clases;
-using Comun.Innovaportal;
 using Word = Microsoft.Office.Interop.Word;
 
 namespace Comun.Facturas.Pestañas

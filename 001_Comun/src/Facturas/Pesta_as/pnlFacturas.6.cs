@@ -1,68 +1,18 @@
 #region Using
 
-using AccesoAutomatico;
-using Comun.Administrativo___Diseño__base_de_datos_;
-using Comun.CORReOS;
-using Comun.NOTas;
 using Controles;
-using Entidades;
-using Generales;
-using MasterDatos.Administrativo.Compras_y_Ventas;
-using MasterDatos.Administrativo.DataSets;
-using MasterDatos.Administrativo.DataSets.DataSetAdmTableAdapters;
-using MasterDatos.Administrativo.DH;
 using Modelo;
-using ModeloCloudClienteServidor;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Net.NetworkInformation;
 using System.Windows.Forms;
-using ClienteW;
-using Final.Cobros;
-using Programa.ABM;
-using Programa.Facturas;
 using System.Web.Hosting;
-using Full.DocManager.Utilidades;
-using Comun.Programa.Utiles;
-using Comun.Programa.CORReOS;
-using ModeloCloud;
-using Comun.Clientas;
-using Cloud.EnviarAPrograma;
-using Comun.Desktop;
-using Cajas.Cobros;
 using Comun.Facturas;
-using ContablesBI.DatosBI;
-using ModeloViewer.ViewerCRM;
-using Comun.Administrativo.Modelo;
-using Comun.Administrativo.Modelo.AdmDataSetTableAdapters;
 using DevExpress.XtraEditors;
-using MasterDatos;
-using static Comun.Utiles.CorreoUtils;
-using Comun.Utiles;
-using ComunPresupuestos;
-using Florentis;
-using static Comun.Utiles.SyncGoogle;
-using ModeloCRM;
-using TicketBai;
-using TicketBai.Comun.Utiles;
-using MasterDatos.Administrativo.Presupuestos;
-using TicketBai.Entidades;
-using PlantillasPDF.PlantillasPdf;
 using System.Xml.Schema;
-using static Generales.FrmMailMme;
-using Comun.Generales;
 using Controles.IxraLix;
-using ComunPedidos;
-using Programa.Automatizaciones;
-using Integraciones;
-using Comun.Administrativo.Presupuestos.PestañasDetalle;
-using MasterDatos.Administrativo;
-using ComunAdminNet.Recursos;
-using ComunAdminNet.Recursos.Utiles;
 using System.Drawing.Drawing2D;
-using Comun.CORReOS.Recursos;
-using Comun.ProgramaContable;
 
 #endregion
 namespace Comun.Facturas.Pestañas

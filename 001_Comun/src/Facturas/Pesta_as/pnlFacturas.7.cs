@@ -2,22 +2,17 @@ using System;
 using System.Windows.Forms;
 
 using Controles.IxraLix;
-using Controles.Botones;
 
 using Comun.Auxiliar;
 
 using Modelo;
 using Modelo.Auxiliar;
-using Modelo.Auxiliar.Expediente;
 using Modelo.Entidades;
 using Modelo.Factorias;
 
 using Controles.Grid;
 
-using Comun.Controles.Botones;
-using Comun.Global;
 
-using Controles.IxraLix.MNBotonesTexto.Buscadores;
 
 
 namespace Comun.Facturas.Pestañas

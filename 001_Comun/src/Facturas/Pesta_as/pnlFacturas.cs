@@ -1,15 +1,8 @@
 using Comun.Clientes.Paneles;
-using Comun.DocumentosManagement;
-using Comun.IconoValidacion;
-using Comun.InicioAplicacion;
 using Controles.IxraLix;
 using DevExpress.XtraTab;
-using Modelo.CloudServidores.WebApiModelo;
 using Modelo.Configuracion.Visualizacion;
 using Modelo.Conversores;
-using Modelo.Ensamblados;
-using Modelo.Enumeraciones.entidades;
-using Modelo.Enumeraciones.entidades.fichaEmpleado;
 using Modelo.Factorias;
 using System;
 using System.ComponentModel;

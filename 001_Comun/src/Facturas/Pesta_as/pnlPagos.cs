@@ -6,10 +6,8 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using Controles.Grid;
-using Controles.IxraLix.MNBotonesTexto.Buscadores;
 
 using Comun.Auxiliar;
-using Comun.Global;
 using Comun.Facturas.Forms;
 
 using Modelo;
@@ -18,7 +16,6 @@ using Modelo.Auxiliar.Extensiones;
 using Modelo.Entidades;
 using Modelo.Factorias;
 using Controles.IxraLix;
-using Controles.Botones;
 
 namespace Comun.Facturas.Pestañas
 {

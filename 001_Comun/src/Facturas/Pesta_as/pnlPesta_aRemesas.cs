@@ -13,13 +13,9 @@ using Controles.Grid;
 using Comun.AppContext;
 using Modelo;
 using Comun.Facturas.Forms;
-using Comun.Libro;
-using GestorConsultas.Auxiliar;
 using Modelo.PlantillasWord.Auxiliar;
-using Comun.Clientes.Reportes;
 using Modelo.Gestor;
 using Modelo.Auxiliar;
-using Modelo.Tipos.Int;
 using Comun.Facturas.Pestañas;
 using Modelo.Entidades;
 

@@ -1,14 +1,10 @@
 using Comun.Auxiliar;
-using Comun.Auxiliar.ServicioNotificacionEstado;
 using Comun.Facturas.Clases;
 using Comun.Facturas.Forms;
 using Comun.Facturas.Pestañas;
-using Comun.Oportunidades.Forms;
 using Comun.Properties;
 using Controles.Grid;
 using Controles.IxraLix;
-using ESTGlobal.Clases;
-using ModeloCloudClienteServidor.Sistema;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -16,7 +12,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Controles;
-using Controles.Config;
 using Modelo.Configuracion;
 using Modelo.Configuracion.Visualizacion;
 using Modelo.Conversores;
@@ -24,13 +19,7 @@ using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
 using Modelo.Servicios;
 using Modelo.Servicios.ServicioFacturacion;
-using ModeloCloudClienteServidor;
 using Modelo.Servicios.ServicioComun;
-using Moon;
-using Comun.Auxiliar.Impresion;
-using ModeloCloudClienteServidor.Servicios;
-using Modelo.Contextos;
-using Modelo.Consultas;
 using Modelo.Contexto;
 
 namespace Comun.Facturas.Pestañas

@@ -1,5 +1,4 @@
 using Comun.Auxiliar;
-using Comun.Correo.Mensajes_Internos;
 using Comun.DocManager;
 using Comun.Facturas.Clases;
 using Comun.Facturas.Forms;

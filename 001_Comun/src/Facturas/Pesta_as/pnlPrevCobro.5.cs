@@ -1,7 +1,3 @@
-using Controles.MNBotonoes.DaltaVias;
-using Controles.MNCombobox.MNCombo;
-using Controles.MNLabel.MNLabel;
-using Controles.MNLineTextbox.MNTextBoxes;
 using Modelo;
 using Modelo.Entidades;
 using Modelo.Utilidades;

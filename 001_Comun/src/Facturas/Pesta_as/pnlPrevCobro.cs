@@ -1,7 +1,4 @@
-using Comun.Auxiliar.Printing;
 using Comun.Facturas.Clases;
-using Comun.Formularios.Vales;
-using Comun.Gestiones;
 using Comun.Properties;
 using Controles;
 using Controles.IxraLix;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Comun.Auxiliar;
 using Comun.AppContext;
-using Comun.Procesos;
 using DevExpress.XtraScheduler;
 using Modelo.Contexto;
 using Modelo.Entidades;

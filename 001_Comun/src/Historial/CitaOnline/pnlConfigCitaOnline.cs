@@ -9,7 +9,6 @@ using Controles;
 using Modelo.Entidades;
 using Modelo.DAOs.Factorias;
 using Modelo.Conversores;
-using Modelo.Servicios.ServicioCitaOnline;
 using Modelo.Cita_Online;
 using Modelo.Tuplas;
 using Modelo.Configuracion;
@@ -17,7 +16,6 @@ using Modelo.Configuracion.Visualizacion;
 using Comun.AppContext;
 using Comun.Auxiliar;
 using Comun.Historial.Auxiliar;
-using Modelo.Servicios.ServicioActuaciones.Actuaciones;
 using Modelo.Servicios.ServicioComun;
 
 namespace Comun.Historial.CitaOnline

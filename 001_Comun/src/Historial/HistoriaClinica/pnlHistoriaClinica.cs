@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using Comun.Auxiliar;
 using Comun.Clientes.Auxiliar;
 using Comun.Historial.Auxiliar;
-using Comun.Historial.HistoriaClinica.Auxiliar;
 using Controles.Grid;
 using Controles.IxraLix;
 using DevExpress.XtraPrinting;
@@ -19,8 +18,6 @@ using Modelo.Contexto;
 using Modelo.Entidades;
 using Modelo.Entidades.Generic.UsuX;
 using Modelo.Gestor.Imagenes;
-using Modelo.Gestor.Informes.HistoriaClinica;
-using GestorConsultas.Auxiliar;
  
 namespace Comun.Historial.HistoriaClinica
 {

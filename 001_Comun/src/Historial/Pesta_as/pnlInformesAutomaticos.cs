@@ -1,4 +1,3 @@
-using Comun.PantillasWord;
 using Comun.PlantillasCorreo;
 using Comun.Properties;
 using Controles.IxraLix;

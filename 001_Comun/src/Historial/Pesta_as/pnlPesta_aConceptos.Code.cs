@@ -1,9 +1,6 @@
-using PlantillasPDF.Auxiliar;
 using Modelo;
 using Modelo.Contexto;
-using Modelo.ElementosDevModelo;
 using Modelo.Entidades;
-using Modelo.Facturación.Decorators;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
@@ -11,14 +8,12 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using Comun.Facturas.Clases;
-using ModeloCloudClienteServidor.ClasesAux;
 using Comun.Artículos;
 using Comun.Facturas;
 using System.ComponentModel;
 using System.Drawing;
 using Comun.Facturas.Paneles;
 using Comun.Auxiliar;
-using Comun.Documentos;
 using Comun.Artículos.Auxiliar;
 
 namespace Comun.Historial.Pestañas

@@ -1,7 +1,5 @@
-using Comun.ModelosAEAT.Tools;
 using Modelo.Contexto;
 using Modelo.Entidades.Generic.UsuX;
-using Modelo.Servicios.ServicioModelosEAT;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,6 +1,5 @@
 using Controles.IxraLix;
 using Modelo.Entidades.Generic.UsuX;
-using Modelo.Servicios.ServicioModelosEAT;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

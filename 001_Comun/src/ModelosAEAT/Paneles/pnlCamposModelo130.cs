@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Controles.IxraLix;
 using Modelo.Conversores;
-using Modelo.Servicios.ServicioModelosEAT;
 using Modelo.Entidades.Generic.UsuX;
 using Modelo.Contexto;
 

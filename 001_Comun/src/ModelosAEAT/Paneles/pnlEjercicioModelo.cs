@@ -5,7 +5,6 @@ using Modelo.Configuracion.Visualizacion;
 using Modelo.Contexto;
 using Modelo.Conversores;
 using Modelo.Entidades.Generic.UsuX;
-using Modelo.Servicios.ServicioModelosEAT.ServicioModeloEAT;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

@@ -2,7 +2,6 @@ using DevExpress.XtraPdfViewer;
 using Modelo;
 using Modelo.Contexto;
 using Modelo.Entidades.Generic.UsuX;
-using Modelo.Servicios.ServicioModelosEAT;
 using System;
 using System.Drawing;
 using System.Drawing.Text;

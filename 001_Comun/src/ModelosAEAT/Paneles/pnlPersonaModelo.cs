@@ -2,7 +2,6 @@
 
 using Modelo.Contexto;
 using Modelo.Entidades.Generic.UsuX;
-using Modelo.Servicios.ServicioModelosEAT;
 using System;
 using System.Windows.Forms;
 

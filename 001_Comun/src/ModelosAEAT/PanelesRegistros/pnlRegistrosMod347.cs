@@ -3,7 +3,6 @@ using Controles;
 using Modelo.Configuracion.Visualizacion;
 using Modelo.Contexto;
 using Modelo.Entidades.Generic.UsuX;
-using Modelo.Servicios.ServicioModelosEAT;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -4,7 +4,6 @@ using System.IO;
 using Modelo.Conversores;
 using Comun.AppContext;
 using Modelo.Servicios.ServicioDocumentos;
-using Modelo.Servicios.ServicioDocumentos.Fichero;
 using Modelo.Documentos.Office;
 using Modelo.Documentos.PDF;
 using Comun.DocManager.Controls.Visores;
@@ -88,11 +87,11 @@ namespace Comun.DocManager.Controls.Visores
             // other engine value falls through to the generic viewer.
             switch (tipoVisor)
             {
-                case ServicioDocumentos.TipoVisor.AcrobatReader:
+                case ServicioDocumentos.TipoVisor.Adobe:
                     if (pnlVisorPdfAcro.SoportaExtension(extension))
                         return new pnlVisorPdfAcro();
                     break;
-                case ServicioDocumentos.TipoVisor.DevExpress:
+                case ServicioDocumentos.TipoVisor.Web:
                     if (pnlVisorPdfWeb.SoportaExtension(extension))
                         return new pnlVisorPdfWeb();
                     break;

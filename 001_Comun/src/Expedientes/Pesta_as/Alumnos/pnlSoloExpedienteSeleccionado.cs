@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Modelo.Conversores;
 using Modelo.Configuracion;
 using System.Resources;
-using Modelo.Auxiliares;
 
 namespace Comun.Expedientes.Pestañas.Alumnos
 {

@@ -1,7 +1,5 @@
 using Comun.AppContext;
 using Comun.Auxiliar;
-using Comun.Cotizaciones;
-using Comun.Expedientes.Pestañas.Embargos;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

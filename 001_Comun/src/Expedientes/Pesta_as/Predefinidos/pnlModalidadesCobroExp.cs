@@ -4,12 +4,10 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using static Modelo.Entidades.Generic.expModalidadesCobro;
 using Controles.Grid;
 using Controles.Auxiliar;
 using Comun.Auxiliar;
 using Controles.IxraLix;
-using Comun.Clases;
 
 namespace Comun.Expedientes.Pestañas.Predefinidos
 {

@@ -1,6 +1,5 @@
 using Comun.AppContext;
 using Comun.Auxiliar;
-using LumiSoft.Net.Mime;
 using Modelo;
 using Modelo.Conversores;
 using Modelo.Entidades;

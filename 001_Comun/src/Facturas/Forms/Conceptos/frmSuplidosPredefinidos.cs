@@ -3,7 +3,6 @@ using DevExpress.XtraEditors.Controls;
 using Modelo;
 using Modelo.Configuracion;
 using Modelo.Entidades;
-using Modelo.Interfaces.Piezas;
 using System;
 using System.Windows.Forms;
 using Comun.AppContext;

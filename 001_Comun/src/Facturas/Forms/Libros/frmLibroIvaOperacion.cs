@@ -1,16 +1,13 @@
 using Comun.Auxiliar;
-using Comun.Facturas.Auxiliar;
 using Controles.IxraLix;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
-using GestorConsultas.Auxiliar;
 using Modelo.Configuracion.Visualizacion;
 using Modelo.Contexto;
 using Modelo.Entidades;
 using Modelo.Factorias;
-using Modelo.Gestor.Informes.LibrosFacturacion;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
