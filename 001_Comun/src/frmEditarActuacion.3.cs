@@ -28,12 +28,6 @@ namespace Comun
     public partial class frmEditarActuacion : MNMultipleForm, IRefrescable
     {
 
-        private Comun.Expedientes.Pestañas.pnlPestañaDocumentacion _pnlPestañaDocumentacion = null;
-        private pnlPestañaNotas _pnlPestañaNotas1 = null;
-        private pnlPestañaNotas _pnlPestañaNotas2 = null;
-        private pnlPestañaNotas _pnlPestañaNotas3 = null;
-        private pnlPestañaNotas _pnlPestañaNotas4 = null;
-        private pnlPestañaNotas _pnlPestañaNotas5 = null;
         private pnlPestañaNotas _pnlPestañaNotas6 = null;
         private Comun.Contactos.pnlPestañaContactos _pnlPestañaContactos = null;
         private Comun.Historial.Pestañas.pnlPestañaConceptos _pnlPestañaConceptos = null;

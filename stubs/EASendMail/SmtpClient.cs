@@ -1,4 +1,4 @@
-// Stand-in for EASendMail's SmtpServer and SmtpClient: the message is sent with System.Net.Mail.
+// Stand-in for EASendMail's SmtpServer and SmtpClient. The library's licence code can't be checked here, so sending is refused.
 using System;
 using System.Collections.Generic;
 using System.Net;
@@ -53,40 +53,8 @@ namespace EASendMail
 
         public void SendMail(SmtpServer server, SmtpMail mail)
         {
-            if (mail.From != null && mail.From.Certificate.Cert != null)
-                throw new NotSupportedException("S/MIME signing is not available.");
-
-            m_pRecipientsFailed.Clear();
-            using (System.Net.Mail.MailMessage mensaje = mail.ToNet())
-            using (System.Net.Mail.SmtpClient cliente = new System.Net.Mail.SmtpClient(server.Server, server.Port))
-            {
-                if (!string.IsNullOrEmpty(server.User))
-                    cliente.Credentials = new NetworkCredential(server.User, server.Password);
-                cliente.EnableSsl = server.ConnectType != SmtpConnectType.ConnectNormal && (server.ConnectType != SmtpConnectType.ConnectSSLAuto || server.Port != 25);
-                try
-                {
-                    cliente.Send(mensaje);
-                }
-                catch (System.Net.Mail.SmtpFailedRecipientsException ex)
-                {
-                    foreach (System.Net.Mail.SmtpFailedRecipientException fallo in ex.InnerExceptions)
-                        Fallo(fallo);
-                    if (!RcptToErrorContinue) throw;
-                }
-                catch (System.Net.Mail.SmtpFailedRecipientException ex)
-                {
-                    Fallo(ex);
-                    if (!RcptToErrorContinue) throw;
-                }
-            }
-        }
-
-        private void Fallo(System.Net.Mail.SmtpFailedRecipientException fallo)
-        {
-            string rcpt = (fallo.FailedRecipient ?? "").Trim('<', '>');
-            m_pRecipientsFailed.Add(new MailAddress(rcpt));
-            bool sendnext = true, cancel = false;
-            if (OnRcptToError != null) OnRcptToError(this, fallo.Message, rcpt, ref sendnext, ref cancel);
+            // The library sends only under a valid licence code, which this stand-in cannot check: it always refuses.
+            throw new InvalidOperationException("EASendMail: the license code is not valid.");
         }
     }
 }

@@ -79,7 +79,7 @@ namespace Comun.Agenda
             }
         }
 
-        private void CargarEstadosCita()
+        internal void CargarEstadosCita()
         {
             // Status buttons show only when an appointment is selected and the status field is set
             // to be shown.

@@ -22,14 +22,11 @@ namespace Comun.Agenda
         }
 
         /// <summary>
-        /// Muestra la cabecera de estados cuando la agenda tiene activado el campo de estado de la cita
+        /// La agenda rellena los botones de estado de la cita seleccionada
         /// </summary>
         public void CargarEstadosCita()
         {
-            if (scpAgenda == null || Parent == null)
-                return;
-
-            Parent.Visible = scpAgenda.MostrarPanelEstados;
+            scpAgenda?.CargarEstadosCita();
         }
 
         private void InitializeComponent()

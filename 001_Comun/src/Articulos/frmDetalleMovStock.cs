@@ -1,7 +1,7 @@
 using Comun.Auxiliar;
 using Comun.AppContext;
 using Modelo;
-using Modelo.Configuracion.Visualizacion;
+using static Modelo.Configuracion.Visualizacion;
 using Modelo.Contexto;
 using Modelo.DAOs.Factorias;
 using Modelo.Entidades;

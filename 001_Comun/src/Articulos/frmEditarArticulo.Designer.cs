@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 using Controles.IxraLix;
-using Modelo.Configuracion.Visualizacion;
+using static Modelo.Configuracion.Visualizacion;
 using System.Drawing;
 using Modelo.Gestor;
 using Modelo.Servicios.ServicioClientes;

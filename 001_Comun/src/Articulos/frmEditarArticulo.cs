@@ -4,7 +4,7 @@ using Comun.Configuracion;
 using Comun.Pestañas;
 using Comun.Visualizacion;
 using Modelo;
-using Modelo.Configuracion.Visualizacion;
+using static Modelo.Configuracion.Visualizacion;
 using Modelo.Conversores;
 using Modelo.Gestor;
 using Modelo.Logs;

@@ -8,7 +8,7 @@ using Comun.Pestañas;
 using Controles;
 using Controles.IxraLix;
 using Modelo;
-using Modelo.Configuracion.Visualizacion;
+using static Modelo.Configuracion.Visualizacion;
 using Modelo.Conversores;
 using Modelo.Entidades;
 using Modelo.Factorias;

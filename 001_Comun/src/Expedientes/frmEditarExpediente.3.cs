@@ -701,20 +701,16 @@ namespace Comun.Expedientes
     /// Each event is null while it has no subscribers, so it must be null-checked before it is
     /// raised.
     /// </summary>
-    public delegate void ExpedienteGuardadoHandler(object sender, EventArgsExpedienteGuardado e);
     public event ExpedienteGuardadoHandler ExpedienteGuardado;
     /// <summary>
     /// The form itself does not read this flag. It is stored as set by the caller.
     /// </summary>
     public bool CreacionEnBloque { get; set; }
 
-    public delegate void TipoExpCambiadoHandler(object sender, EventArgsTipoExp e);
     public event TipoExpCambiadoHandler TipoExpCambiado;
 
-    public delegate void CliPrincipalCambiadoHandler(object sender, EventArgsCliPrincipal e);
     public event CliPrincipalCambiadoHandler CliPrincipalCambiado;
 
-    public delegate void TareaEliminadaHandler(object sender, EventArgsTarea e);
     public event TareaEliminadaHandler TareaEliminada;
   }
 }

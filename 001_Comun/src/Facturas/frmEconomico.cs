@@ -1,5 +1,5 @@
 using Comun.AppContext;
-using Comun.Auxiliar.Disenho;
+using static Comun.Auxiliar.Disenho;
 using Comun.Clientes.Pestañas;
 using Comun.Comisiones.Pestañas;
 using Comun.Facturas.Clases;
@@ -10,7 +10,7 @@ using Controles;
 using DevExpress.Charts.Native;
 using Modelo;
 using Modelo.Configuracion;
-using Modelo.Configuracion.Visualizacion;
+using static Modelo.Configuracion.Visualizacion;
 using Modelo.Contexto;
 using Modelo.Entidades;
 using Modelo.Servicios.ServicioClientes;

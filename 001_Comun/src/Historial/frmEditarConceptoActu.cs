@@ -334,7 +334,6 @@ namespace Comun.Historial
 
         #region Controles
 
-        private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.Panel pnlDatos;
         private DevExpress.XtraEditors.SimpleButton btnCancelar;
         private DevExpress.XtraEditors.SimpleButton btnAceptar;

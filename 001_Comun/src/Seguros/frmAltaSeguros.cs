@@ -7,7 +7,7 @@ using Comun.Auxiliar;
 using Controles;
 using Controles.IxraLix;
 using Modelo;
-using Modelo.Configuracion.Visualizacion;
+using static Modelo.Configuracion.Visualizacion;
 using Modelo.Entidades;
 using Modelo.Servicios.ServicioFicheros;
 

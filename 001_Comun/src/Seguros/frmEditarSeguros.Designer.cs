@@ -1,4 +1,4 @@
-using Modelo.Configuracion.Visualizacion;
+using static Modelo.Configuracion.Visualizacion;
 
 namespace Comun.Seguros
 {

@@ -1,6 +1,6 @@
 using Comun.Auxiliar;
 using Controles.IxraLix;
-using Modelo.Configuracion.Visualizacion;
+using static Modelo.Configuracion.Visualizacion;
 using Modelo.Entidades;
 using System;
 using System.Drawing;

@@ -3,7 +3,7 @@ using Modelo;
 using Modelo.Contexto;
 using Modelo.Entidades;
 using Modelo.DAOs.Factorias;
-using Modelo.Configuracion.Visualizacion;
+using static Modelo.Configuracion.Visualizacion;
 using System;
 using System.Collections.Generic;
 using System.Management.Instrumentation;

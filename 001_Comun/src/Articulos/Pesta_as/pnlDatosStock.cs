@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 using Controles;
 using Modelo.Configuracion;
-using Modelo.Configuracion.Visualizacion;
+using static Modelo.Configuracion.Visualizacion;
 using Modelo.Contexto;
 using Modelo.Entidades;
 using Modelo.DAOs.Factorias;

@@ -1,5 +1,5 @@
 using Controles;
-using Modelo.Configuracion.Visualizacion;
+using static Modelo.Configuracion.Visualizacion;
 using Modelo.Entidades;
 using System;
 using System.Collections.Generic;

@@ -4,7 +4,7 @@ using Comun.Comisiones.Auxiliar;
 using Controles;
 using Controles.IxraLix;
 using Modelo.Conversores;
-using Modelo.Correo.AuxiliarCorreo;
+using static Modelo.Correo.AuxiliarCorreo;
 using Modelo.Entidades;
 using Modelo.Entidades.Generic;
 using Modelo.Entidades.KeyManager;

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using Comun.Auxiliar;
 using Controles;
 using Modelo;
-using Modelo.Configuracion.Visualizacion;
+using static Modelo.Configuracion.Visualizacion;
 using Modelo.Contexto;
 using ModoComisionOpor = Modelo.Servicios.ServicioComisiones.ServicioComisiones.ModoComisionOpor;
 using TipoElementoComision = Modelo.Servicios.ServicioComisiones.ServicioComisiones.TipoElementoComision;

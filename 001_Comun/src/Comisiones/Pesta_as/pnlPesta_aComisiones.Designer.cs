@@ -1,6 +1,6 @@
 using Controles.Grid;
 using Controles.IxraLix;
-using Modelo.Configuracion.Visualizacion;
+using static Modelo.Configuracion.Visualizacion;
 using System.Collections.Generic;
 using Comun.Clientes.Paneles;
 

@@ -71,7 +71,6 @@ namespace Comun.Expedientes.Pestañas
         private MNCampo mnCampoMulti2;
         private MNCampo mnCampoMulti3;
 
-        private IContainer components = null;
 
         private List<TextBox> readOnlyBoxes = new List<TextBox>();
 

@@ -5,7 +5,7 @@ using Comun.Auxiliar;
 using Comun.AppContext;
 using Modelo.Servicios.ServicioCobros;
 using Controles;
-using Modelo.Configuracion.Visualizacion;
+using static Modelo.Configuracion.Visualizacion;
 
 namespace Comun.Facturas.Forms
 {

@@ -9,7 +9,7 @@ using Comun.PlantillasWord.Auxiliar;
 using Comun.Seleccion;
 using Controles;
 using Controles.IxraLix;
-using Modelo.Configuracion.Visualizacion;
+using static Modelo.Configuracion.Visualizacion;
 using Modelo.Conversores;
 using Modelo.Entidades;
 using ClaseCuenta = Modelo.Servicios.ServicioFacturacion.ClaseCuenta;

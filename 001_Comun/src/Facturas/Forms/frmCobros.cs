@@ -4,7 +4,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Comun.AppContext;
-using Comun.Auxiliar.Disenho;
+using static Comun.Auxiliar.Disenho;
 using Comun.Facturas.Pestañas;
 using Modelo;
 using Modelo.Contexto;

@@ -1,7 +1,7 @@
 using Controles;
 using Controles.IxraLix;
 using Modelo.Entidades;
-using Modelo.Configuracion.Visualizacion;
+using static Modelo.Configuracion.Visualizacion;
 using System;
 using System.Drawing;
 using System.Windows.Forms;

@@ -18,7 +18,7 @@ using Controles;
 using Controles.IxraLix;
 using DevExpress.XtraTab;
 using Modelo.Auxiliar;
-using Modelo.Configuracion.Visualizacion;
+using static Modelo.Configuracion.Visualizacion;
 using Modelo.Contexto;
 using Modelo.Conversores;
 using Modelo.DAOs.Factorias;

@@ -6,7 +6,7 @@ using Controles.IxraLix;
 using Comun.Properties;
 using Modelo.Entidades;
 using Comun.Clientes.Paneles;
-using Modelo.Configuracion.Visualizacion;
+using static Modelo.Configuracion.Visualizacion;
 
 namespace Comun.Facturas.Forms
 {

@@ -8,7 +8,7 @@ using Modelo.Servicios.ServicioClientes;
 using Modelo.Servicios.ServicioFacturacion;
 using static Modelo.Factorias.Servicios.ServicioComun;
 using static Modelo.Factorias.Servicios.ServicioFacturacion;
-using Modelo.Configuracion.Visualizacion;
+using static Modelo.Configuracion.Visualizacion;
 
 namespace Comun.Facturas.Paneles {
     using static Modelo.Factorias.Servicios;

@@ -10,7 +10,7 @@ using Modelo.Auxiliar.Extensiones;
 using Modelo.Auxiliar;
 using Modelo;
 
-using Modelo.Configuracion.Visualizacion;
+using static Modelo.Configuracion.Visualizacion;
 using Controles;
 using static Modelo.Configuracion.Registro;
 

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using Comun.Auxiliar;
 using Comun.AppContext;
 using Modelo.Entidades;
-using Modelo.Configuracion.Visualizacion;
+using static Modelo.Configuracion.Visualizacion;
 using System.Drawing;
 
 namespace Comun.Facturas.Paneles

@@ -21,7 +21,7 @@ using Modelo.Entidades.KeyManager;
 using Comun.AppContext;
 using Comun.Correo;
 using Modelo.Factorias;
-using Comun.Auxiliar.Disenho;
+using static Comun.Auxiliar.Disenho;
 using Comun.PlantillasCorreo;
 using Comun.PlantillasCorreo.Auxiliar;
 using Modelo.Correo;

@@ -2,7 +2,7 @@ using Comun.AppContext;
 using Comun.Facturas.Clases;
 using Modelo;
 using Modelo.Conversores;
-using Modelo.Configuracion.Visualizacion;
+using static Modelo.Configuracion.Visualizacion;
 using Modelo.Entidades;
 using static Modelo.Facturacion.Contable;
 using Modelo.Servicios.ServicioFacturacion;

@@ -1,4 +1,4 @@
-using Modelo.Configuracion.Visualizacion;
+using static Modelo.Configuracion.Visualizacion;
 using Modelo.Entidades;
 using System;
 using System.Data;

@@ -9,11 +9,11 @@ using Modelo.Entidades;
 using Modelo.Servicios;
 using Modelo.Servicios.ServicioFacturacion;
 using Modelo.Utilidades;
-using Modelo.Servicios.ServicioComun.ServicioComun;
+using static Modelo.Servicios.ServicioComun.ServicioComun;
 using Modelo.Servicios.ServicioComun;
 using Comun.AppContext;
 using Modelo.DAOs.Factorias;
-using Modelo.Configuracion.Visualizacion;
+using static Modelo.Configuracion.Visualizacion;
 using Modelo.Servicios.ServicioBancos;
 
 namespace Comun.Facturas.Pestañas

@@ -28,7 +28,7 @@ using Comun.Clientes.Auxiliar;
 using Comun.Expedientes.Auxiliar;
 using IconosMenu = Modelo.Gestor.Configuracion.ConfiguracionEstructura.MenuPrincipal.IconosMenu;
 using static Modelo.Servicios.ServicioFacturacion;
-using Modelo.Correo.AuxiliarCorreo;
+using static Modelo.Correo.AuxiliarCorreo;
 using DevExpress.BarCodes;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraEditors;

@@ -1,7 +1,7 @@
 using Comun.Clientes.Paneles;
 using Controles.IxraLix;
 using DevExpress.XtraTab;
-using Modelo.Configuracion.Visualizacion;
+using static Modelo.Configuracion.Visualizacion;
 using Modelo.Conversores;
 using Modelo.Factorias;
 using System;

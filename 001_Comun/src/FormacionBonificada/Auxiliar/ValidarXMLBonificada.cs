@@ -4,7 +4,6 @@ using System.Linq;
 using Modelo;
 using Modelo.Entidades;
 using Modelo.Conversores;
-using Modelo.FormacionBonificada.Comun;
 
 namespace Comun.FormacionBonificada.Auxiliar
 {

@@ -1,7 +1,7 @@
 using Controles;
 using Controles.IxraLix;
 using Modelo;
-using Modelo.Configuracion.Visualizacion;
+using static Modelo.Configuracion.Visualizacion;
 using Modelo.Contexto;
 using Modelo.Conversores;
 using Modelo.Entidades.Generic.UsuX;

@@ -1,6 +1,6 @@
 using Comun.ModelosAEAT.Paneles;
 using Controles;
-using Modelo.Configuracion.Visualizacion;
+using static Modelo.Configuracion.Visualizacion;
 using Modelo.Contexto;
 using Modelo.Entidades.Generic.UsuX;
 using System;

@@ -2,7 +2,6 @@ using Comun.Seleccion;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Modelo.Persistencia.Persistencia.Imp;
 
 namespace Comun.Clientes.Pestañas.DatosSociales
 {
