@@ -5,6 +5,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using Comun.Auxiliar;
+using Comun.Cuentas.Auxiliar;
 using Comun.Seleccion;
 using Controles;
 using Modelo.Entidades;
@@ -114,7 +115,7 @@ namespace Comun
         /// </summary>
         /// <param name="cli">Cliente seleccionado</param>
         /// <param name="mantenerPrefijo">Indica si se mantendrá el prefijo de la cuenta contable.</param>
-        public void Inicializar(string instancia, int numEmpresa, int ejercicio, clientes cli, bool mantenerPrefijo = true, bool comprobarEjercicioCerrado = false)
+        public void Inicializar(string instancia, int numEmpresa, int ejercicio, clientes cli = null, bool mantenerPrefijo = true, bool comprobarEjercicioCerrado = false)
         {
             // Asigna los parámetros.
             _instancia = instancia;
@@ -210,7 +211,7 @@ namespace Comun
             if (cli == null) return;
 
             // Determina si el cliente seleccionado es un proveedor.
-            if (ServicioClientes.obtenerTipoCliente(cli) != Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.proveedor)
+            if (ServicioClientes.obtenerTipoCliente(cli) != Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Proveedor)
                 return;
 
             // Determina el tipo de cuenta.

@@ -6,7 +6,7 @@ using Controles;
 using Controles.IxraLix;
 using Modelo;
 using Modelo.Entidades;
-using Modelo.Expedientes;
+using static Modelo.Expedientes;
 using Modelo.Factorias;
 using Modelo.Logs;
 using Modelo.Plantillas;

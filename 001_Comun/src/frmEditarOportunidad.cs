@@ -378,6 +378,10 @@ namespace Comun
             }
         }
 
+        public enum tipoVista { vistaSimple }
+
+        public enum tipoOporMultiple { enBloque, Periodica }
+
         public tipoVista modoVisualizacion
         {
             get

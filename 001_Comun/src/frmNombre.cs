@@ -363,7 +363,7 @@ namespace Comun
 
             // Stored back in the integer format the setter expects, which also refreshes the
             // preview.
-            Color = Conversores.Colores.ColorToDelphiIntColor(cd.Color);
+            Color = Modelo.Conversores.Colores.ColorToDelphiIntColor(cd.Color);
         }
 
         protected override void Dispose(bool disposing)

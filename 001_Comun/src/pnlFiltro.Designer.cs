@@ -71,7 +71,7 @@ namespace Comun
             this.pnlFiltroFechas = new System.Windows.Forms.Panel();
             this.cmbFiltroFecha = new Controles.MNCampo();
             this.pnlBotonera = new System.Windows.Forms.Panel();
-            this.btnLanzarFiltro = new Controles.MNStyle.DaltaVia();
+            this.btnLanzarFiltro = new Controles.IxraLix.DaltaVia();
             this.pnlTipoSeleccion = new System.Windows.Forms.Panel();
             this.btnSelMultiple = new System.Windows.Forms.PictureBox();
             this.btnSelSimple = new System.Windows.Forms.PictureBox();
@@ -787,7 +787,7 @@ namespace Comun
         private System.Windows.Forms.ContextMenuStrip menuConfigBusquedaRapida;
         private System.Windows.Forms.ToolStripMenuItem menuItemPersonalizarFiltroRapido;
         private System.Windows.Forms.Panel pnlBotonera;
-        private Controles.MNStyle.DaltaVia btnLanzarFiltro;
+        private Controles.IxraLix.DaltaVia btnLanzarFiltro;
         private System.Windows.Forms.Panel pnlLblBuscar;
         private System.Windows.Forms.Panel pnlCmbFiltro;
         private System.Windows.Forms.Panel pnlBuscarEn;

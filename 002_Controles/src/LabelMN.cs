@@ -13,7 +13,9 @@ namespace Controles
         public enum EEstiloLabel
         {
             Normal,
-            nuevo
+            nuevo,
+            Grande = Normal,
+            Personalizado = Normal
         }
 
         [DefaultValue(EEstiloLabel.Normal)]

@@ -1207,7 +1207,7 @@ namespace Controles
 				case Modelo.Configuracion.Visualizacion.TipoCampo.Texto:
 				case Modelo.Configuracion.Visualizacion.TipoCampo.URL:
 				case Modelo.Configuracion.Visualizacion.TipoCampo.Nif:
-					CampoTexto.BackColor = sombreado;
+					((Control)Campo).BackColor = sombreado;
 					break;
 				case Modelo.Configuracion.Visualizacion.TipoCampo.Fecha:
 					CampoFecha.BackColor = sombreado;

@@ -15,6 +15,26 @@ namespace Controles
             Mask = "00:00";
         }
 
+        private DateTime _fecha = new DateTime(1899, 12, 30);
+
+        /// <summary>
+        /// La hora escrita sobre la fecha del último valor asignado.
+        /// </summary>
+        public DateTime? Value
+        {
+            get
+            {
+                int? segundos = TotalSeconds;
+                if (segundos == null) return null;
+                return _fecha.AddSeconds(segundos.Value);
+            }
+            set
+            {
+                if (value != null) _fecha = value.Value.Date;
+                TotalSeconds = value == null ? (int?)null : (int)value.Value.TimeOfDay.TotalSeconds;
+            }
+        }
+
         public int? TotalSeconds
         {
             get

@@ -61,6 +61,12 @@ namespace SqlServerStandIn
                 var cuerpo = new byte[longitud - 8];
                 if (!LeerExacto(cuerpo, 0, cuerpo.Length))
                     return null;
+                if (mensaje != null && cabecera[0] == TipoAtencion && mensaje.Tipo != TipoAtencion)
+                {
+                    // the client gave up the message it was sending (e.g. a value it could not write): only the attention counts
+                    mensaje = null;
+                    datos.SetLength(0);
+                }
                 if (mensaje == null)
                     mensaje = new Mensaje { Tipo = cabecera[0], Estado = cabecera[1] };
                 datos.Write(cuerpo, 0, cuerpo.Length);

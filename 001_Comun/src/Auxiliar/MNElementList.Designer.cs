@@ -913,6 +913,11 @@ namespace Comun.Auxiliar
             return grid.getCellValue<T>( key, rowIndex, false );
         }
 
+		protected int getElementoGrid( string key, int rowIndex )
+		{
+            return getElementoGrid<int>( key, rowIndex );
+        }
+
 		protected string GetNombreColumna( int col ) => this.grid.Columns[col].Name;
 
 		protected int getColumnWidth( String column )

@@ -1,9 +1,6 @@
 using System.Windows.Forms;
 
 using Controles.IxraLix;
-using Controles.MNDataGridView;
-using Controles.MNTextBox;
-using Controles.MNComboBox;
 
 using Comun;
 using DevExpress.XtraRichEdit.API.Native;
@@ -13,7 +10,6 @@ using Word = Microsoft.Office.Interop.Word;
 using Modelo;
 using Comun.Properties;
 using Newtonsoft.Json;
-using ModeloCNH.Identidad.Args;
 
 namespace Comun.Auxiliar
 {

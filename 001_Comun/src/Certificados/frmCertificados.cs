@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 
-using Comun.Comun;
 
 using System.Security.Cryptography.X509Certificates;
 using System.Collections.Generic;

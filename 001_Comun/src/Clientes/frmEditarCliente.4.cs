@@ -31,6 +31,7 @@ using Modelo.Comunicaciones.Lang;
 using Modelo.Comunicaciones;
 using Modelo.Correo.Logs;
 using Modelo.Auxiliar.Extensors;
+using Comun.PantillasWord;
 namespace Comun.Clientes
 {
     using static Modelo.Factorias.Servicios;

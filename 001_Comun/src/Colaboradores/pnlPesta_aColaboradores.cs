@@ -1,8 +1,8 @@
-using Comun.Auxiliar.Disenho;
+using Comun.Auxiliar;
+using static Comun.Auxiliar.Disenho;
 using Comun.Expedientes.Auxiliar;
 using Comun.Juridico;
 using Comun.Seleccion;
-using Comun.Utilidades;
 using Controles.Grid;
 using Controles.IxraLix;
 using Modelo.Contexto;
@@ -246,7 +246,7 @@ namespace Comun.Colaboradores
 
         public void Altas()
         {
-            var f = new frmSeleccionarFichero(contexto, TipoFichero.generico, false, -1);
+            var f = new frmSeleccionarFichero(contexto, TipoFichero.Colaboradores, false, -1);
             // Turns on multiple selection so several collaborators can be added in one dialog.
             // Each selected code is then linked one by one before a single reload.
             f.GestionarSeleccionMultiple(@"Comun\frmSeleccionarFichero\gridColaboradores", true);
@@ -308,7 +308,7 @@ namespace Comun.Colaboradores
                 return;
 
             var f = new frmEditarJuridico(
-                contexto, TipoFichero.generico, icodCol, null);
+                contexto, TipoFichero.Colaboradores, icodCol, null);
             if (f.ShowDialog(this) == DialogResult.OK)
             {
                 //Recargamos la tabla

@@ -1,5 +1,4 @@
 using Controles.Grid;
-using Controles.QueryModificacion;
 using LumiSoft.Net.Mail;
 using LumiSoft.Net.POP3.Client;
 using Modelo;
@@ -7,7 +6,6 @@ using Modelo.Conversores;
 using Modelo.DAOs;
 using Modelo.DAOs.Factorias;
 using Modelo.Logs;
-using Modelo.Utils;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,5 +1,4 @@
 using Controles;
-using Modelo.Entidades.Generic.Comun.Mail;
 using System;
 using System.Drawing;
 using System.Windows.Forms;

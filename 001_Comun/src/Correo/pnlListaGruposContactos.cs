@@ -2,7 +2,7 @@ using Controles.Grid;
 using Controles.IxraLix;
 using Modelo.Contexto;
 using Modelo.Entidades;
-using Modelo.Servicios.ServicioCorreo.ServicioDiremail;
+using static Modelo.Servicios.ServicioCorreo.ServicioDiremail;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

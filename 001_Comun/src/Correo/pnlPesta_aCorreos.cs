@@ -1,5 +1,5 @@
 using Comun.Auxiliar;
-using Comun.pnlFiltro;
+using static Comun.pnlFiltro;
 using Controles;
 using Controles.Grid;
 using Controles.IxraLix;

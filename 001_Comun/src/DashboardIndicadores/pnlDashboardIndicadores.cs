@@ -23,8 +23,6 @@ using Modelo.Logs;
 using Modelo.Factorias;
 using Modelo.Configuracion;
 using System.IO;
-using Controles.ExcelFunctions;
-using Controles.util;
 
 namespace Comun.DashboardIndicadores
 {

@@ -2,7 +2,6 @@ using Comun.DocManager.Controls;
 using Modelo.Contexto;
 using Modelo.Conversores;
 using Modelo.Gestor;
-using Modelo.Helpers;
 using Modelo.Logs;
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,4 @@
 using Modelo.Entidades;
-using Modelo.Servicios.ServicioExpedientes.BO;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,8 +1,6 @@
 using System;
 using System.Reflection;
 using Excel = Microsoft.Office.Interop.Excel;
-using Comun.Controles;
-using Comun.Almacen;
 using Comun.AppContext;
 using Modelo.Entidades;
 using Modelo.Clases;

@@ -1,6 +1,4 @@
 using System;
-using Comun.Controles;
-using Comun.Almacen;
 using Comun.AppContext;
 using Modelo.Entidades;
 using Modelo.Clases;

@@ -7,7 +7,6 @@ using System.Data.SqlClient;
 using System.Data;
 using Comun.Auxiliar;
 using Comun.Seleccion;
-using Comun.Almacen;
 using Microsoft.Graph;
 using Modelo.PDF;
 using Comun.AppContext;

@@ -2,7 +2,7 @@ using Comun.AppContext;
 using Comun.Auxiliar;
 using Controles;
 using Controles.IxraLix;
-using FactoriaCambioBloque;
+using static Comun.Depuracion.FactoriaCambioBloque;
 using Modelo.Entidades;
 using Modelo.Factorias;
 using Modelo.Gestor;

@@ -1,4 +1,3 @@
-using FactoriaCambioBloque;
 using Modelo.Gestor;
 using Modelo.Servicios.ServicioClientes;
 using Modelo.Servicios.ServicioFicheros;

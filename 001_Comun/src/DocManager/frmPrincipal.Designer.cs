@@ -32,7 +32,7 @@ namespace Comun.DocManager
             this.cmbFiltroAvanz = new System.Windows.Forms.ComboBox();
             this.pnlBotones = new System.Windows.Forms.Panel();
             this.flowLayoutPanel1 = new System.Windows.Forms.FlowLayoutPanel();
-            this.btnAltas = new Controles.MNStyle.MNSplitButton();
+            this.btnAltas = new Controles.IxraLix.MNSplitButton();
             this.menuAlta = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.mnuNuevo = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuNuevoPlantilla = new System.Windows.Forms.ToolStripMenuItem();
@@ -40,13 +40,13 @@ namespace Comun.DocManager
             this.mnuImportar = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuImportarCarpeta = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuEscanear = new System.Windows.Forms.ToolStripMenuItem();
-            this.btnBajas = new Controles.MNStyle.DaltaVia_WinForms();
-            this.btnModificar = new Controles.MNStyle.DaltaVia_WinForms();
-            this.btnCorreo = new Controles.MNStyle.MNSplitButton();
+            this.btnBajas = new Controles.IxraLix.DaltaVia_WinForms();
+            this.btnModificar = new Controles.IxraLix.DaltaVia_WinForms();
+            this.btnCorreo = new Controles.IxraLix.MNSplitButton();
             this.menuCorreo = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.mnuEnviarCorreo = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuEnviarCorreoPlantilla = new System.Windows.Forms.ToolStripMenuItem();
-            this.btnHerramientasPdf = new Controles.MNStyle.MNSplitButton();
+            this.btnHerramientasPdf = new Controles.IxraLix.MNSplitButton();
             this.menuPdf = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.mnuConvertir = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuUnificar = new System.Windows.Forms.ToolStripMenuItem();
@@ -55,10 +55,10 @@ namespace Comun.DocManager
             this.mnuCifradoPass = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuCifradoLevl = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuCIF = new System.Windows.Forms.ToolStripMenuItem();
-            this.btnExcel = new Controles.MNStyle.DaltaVia_WinForms();
-            this.splitPrincipal = new Controles.MNStyle.MNSplitContainer();
+            this.btnExcel = new Controles.IxraLix.DaltaVia_WinForms();
+            this.splitPrincipal = new Controles.IxraLix.MNSplitContainer();
             this.pnlDocumentos = new Comun.DocManager.Controls.pnlDocumentos();
-            this.splitDocumentos = new Controles.MNStyle.MNSplitContainer();
+            this.splitDocumentos = new Controles.IxraLix.MNSplitContainer();
             this.tabCtrlVistaPrevia = new System.Windows.Forms.TabControl();
             this.tabDocOriginal = new System.Windows.Forms.TabPage();
             this.pnlVistaPrevia = new Comun.DocManager.Controls.pnlVistaPrevia();
@@ -104,8 +104,8 @@ namespace Comun.DocManager
             this.mnuAceptacionWeb = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuMailAcceptCorreo = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuMailAcceptWhatsapp = new System.Windows.Forms.ToolStripMenuItem();
-            this.pnlBotoneraSuperior = new Controles.MNStyle.MNPanel();
-            this.mnFlowLayoutPanel1 = new Controles.MNStyle.MNFlowLayoutPanel();
+            this.pnlBotoneraSuperior = new Controles.IxraLix.MNPanel();
+            this.mnFlowLayoutPanel1 = new Controles.IxraLix.MNFlowLayoutPanel();
             this.pnlBotones.SuspendLayout();
             this.flowLayoutPanel1.SuspendLayout();
             this.menuAlta.SuspendLayout();
@@ -487,7 +487,7 @@ namespace Comun.DocManager
             this.splitDocumentos.Panel1.Controls.Add(this.tabCtrlVistaPrevia);
             this.splitDocumentos.Panel2.BackColor = System.Drawing.Color.Transparent;
             this.splitDocumentos.Panel2Collapsed = true;
-            this.splitDocumentos.PosicionPanel2 = Controles.MNStyle.MNSplitContainer.EPosicionPanel2.oculto;
+            this.splitDocumentos.PosicionPanel2 = Controles.IxraLix.MNSplitContainer.EPosicionPanel2.oculto;
             this.splitDocumentos.Size = new System.Drawing.Size(302, 425);
             this.splitDocumentos.SplitterDistance = 73;
             this.splitDocumentos.TabIndex = 1;
@@ -964,8 +964,8 @@ namespace Comun.DocManager
             this.Controls.Add(this.pnlSuperior);
             this.Controls.Add(this.pnlBotoneraSuperior);
             this.Controls.Add(this.pnlBotones);
-            this.Estilo = Controles.MNStyle.LorreVik.EEstilo.LibreSizeBorder;
-            this.GuardarEstadoVentana = Controles.MNStyle.LorreVik.eGuardarEstado.SoloPosiciónTamaño;
+            this.Estilo = Controles.IxraLix.LorreVik.EEstilo.LibreSizeBorder;
+            this.GuardarEstadoVentana = Controles.IxraLix.LorreVik.eGuardarEstado.SoloPosiciónTamaño;
             this.MinimumSize = new System.Drawing.Size(1172, 601);
             this.Name = "frmPrincipal";
             this.Padding = new System.Windows.Forms.Padding(10, 0, 10, 0);
@@ -1011,16 +1011,16 @@ namespace Comun.DocManager
         }
 		#endregion
 
-		private Controles.MNStyle.MNSplitContainer splitPrincipal;
+		private Controles.IxraLix.MNSplitContainer splitPrincipal;
 		private Comun.DocManager.Controls.pnlDocumentos pnlDocumentos;
 		private System.Windows.Forms.Panel pnlBotones;
-		private Controles.MNStyle.MNSplitContainer splitDocumentos;
-		private Controles.MNStyle.DaltaVia_WinForms btnBajas;
+		private Controles.IxraLix.MNSplitContainer splitDocumentos;
+		private Controles.IxraLix.DaltaVia_WinForms btnBajas;
 		private System.Windows.Forms.ToolTip toolTip1;
 		private System.Windows.Forms.FlowLayoutPanel flowLayoutPanel1;
 		private System.Windows.Forms.Panel Contenido;
 		private System.Drawing.Printing.PrintDocument printDocument1;
-		private Controles.MNStyle.DaltaVia_WinForms btnModificar;
+		private Controles.IxraLix.DaltaVia_WinForms btnModificar;
 		private DevExpress.XtraBars.Docking.DockManager dockManager;
 		private System.Windows.Forms.TabControl tabCtrlVistaPrevia;
 		private System.Windows.Forms.TabPage tabDocOriginal;
@@ -1041,14 +1041,14 @@ namespace Comun.DocManager
 		private System.Windows.Forms.ToolStripMenuItem mnuAceptacionWeb;
 		private System.Windows.Forms.PictureBox btnVistaFavoritos;
 		private pnlFiltroMultiple pnlFiltro;
-		private Controles.MNStyle.MNSplitButton btnHerramientasPdf;
+		private Controles.IxraLix.MNSplitButton btnHerramientasPdf;
 		private System.Windows.Forms.ContextMenuStrip menuPdf;
 		private System.Windows.Forms.ToolStripMenuItem mnuConvertir;
 		private System.Windows.Forms.ToolStripMenuItem mnuUnificar;
 		private System.Windows.Forms.ToolStripMenuItem mnuComprimirZip;
 		private System.Windows.Forms.ToolStripMenuItem mnuCifrar;
-		private Controles.MNStyle.DaltaVia_WinForms btnExcel;
-		private Controles.MNStyle.MNSplitButton btnAltas;
+		private Controles.IxraLix.DaltaVia_WinForms btnExcel;
+		private Controles.IxraLix.MNSplitButton btnAltas;
 		private System.Windows.Forms.ContextMenuStrip menuAlta;
 		private System.Windows.Forms.ToolStripMenuItem mnuNuevo;
 		private System.Windows.Forms.ToolStripMenuItem mnuNuevoPlantilla;
@@ -1059,7 +1059,7 @@ namespace Comun.DocManager
 		private System.Windows.Forms.ContextMenuStrip menuCorreo;
 		private System.Windows.Forms.ToolStripMenuItem mnuEnviarCorreo;
 		private System.Windows.Forms.ToolStripMenuItem mnuEnviarCorreoPlantilla;
-		private Controles.MNStyle.MNSplitButton btnCorreo;
+		private Controles.IxraLix.MNSplitButton btnCorreo;
 		private System.Windows.Forms.ToolStripMenuItem mnuCifradoPass;
 		private System.Windows.Forms.ToolStripMenuItem mnuCifradoLevl;
 		private System.Windows.Forms.ToolStripMenuItem mnuCIF;
@@ -1082,8 +1082,8 @@ namespace Comun.DocManager
 		private System.Windows.Forms.ToolStripMenuItem mnuSeleccionFicha;
 		private System.Windows.Forms.ComboBox cmbFiltroAvanz;
 		private System.Windows.Forms.PictureBox btnSeleccionMultipleDeImagenes;
-		private Controles.MNStyle.MNPanel pnlBotoneraSuperior;
-		private Controles.MNStyle.MNFlowLayoutPanel mnFlowLayoutPanel1;
+		private Controles.IxraLix.MNPanel pnlBotoneraSuperior;
+		private Controles.IxraLix.MNFlowLayoutPanel mnFlowLayoutPanel1;
 		private System.Windows.Forms.PictureBox btnInformacion;
 		private System.Windows.Forms.ToolStripMenuItem mnuFirmarWeb;
 		private System.Windows.Forms.ToolStripMenuItem mnuMailAcceptCorreo;

@@ -1102,19 +1102,19 @@ namespace Comun.DocManager
 		#region Eventos Controles
 		private void btnSelSimple_Click(object sender, EventArgs e)
 		{
-			pnlDocumentos.TipoVista = Controles.MNStyle.GarraNix.ETipoSeleccion.Simple;
+			pnlDocumentos.TipoVista = Controles.IxraLix.GarraNix.ETipoSeleccion.Simple;
 			EstablecerTipoSeleccion();
 		}
 
 		private void btnSelMultiple_Click(object sender, EventArgs e)
 		{
-			pnlDocumentos.TipoVista = Controles.MNStyle.GarraNix.ETipoSeleccion.Multiple;
+			pnlDocumentos.TipoVista = Controles.IxraLix.GarraNix.ETipoSeleccion.Multiple;
 			EstablecerTipoSeleccion();
 		}
 
 		private void btnSeleccionMultipleDeImagenes_Click(object sender, EventArgs e)
 		{
-			pnlDocumentos.TipoVista = Controles.MNStyle.GarraNix.ETipoSeleccion.SeleccionMultiple_Imagenes;
+			pnlDocumentos.TipoVista = Controles.IxraLix.GarraNix.ETipoSeleccion.SeleccionMultiple_Imagenes;
 			EstablecerTipoSeleccion();
 		}
 

@@ -1,4 +1,4 @@
-using Comun.Adjuntos.AdjuntosAuxiliar;
+using static Comun.Adjuntos.AdjuntosAuxiliar;
 using Comun.Auxiliar;
 using Comun.Seleccion;
 using Modelo;

@@ -9,10 +9,10 @@ namespace Comun.Evaluaciones
     using static Modelo.Servicios.ServicioFicheros.ServicioFicheros;
     using Modelo.Servicios.ServicioComun;
     using static Modelo.Servicios.ServicioClientes.ServicioClientes;
-    using Modelo.Servicios.ServicioEvaluaciones;
+    using static Modelo.Servicios.ServicioEvaluaciones;
     using Modelo.Servicios.ServicioFicheros;
     using Modelo.Contexto;
-    using Modelo.Factorias.Servicios;
+    using static Modelo.Factorias.Servicios;
     using System;
     using System.Collections.Generic;
     using System.Data;

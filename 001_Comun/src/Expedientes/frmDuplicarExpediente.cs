@@ -1523,7 +1523,7 @@ namespace Comun.Expedientes
                     // record under the same folder id.
                     path = Modelo.Conversores.Ficheros.PathCombine(path, expadjun.Imagen, true);
                     // The empty callback discards the progress of each import.
-                    Auxiliar.AdjuntoHelper.RealizarImportacionFicha(
+                    Comun.Auxiliar.AdjuntoHelper.RealizarImportacionFicha(
                         contexto, claveNuevoExp.Item1, claveNuevoExp.Item2, new[] {path}, 
                         (sender, args) => { }, Adjuntos.AdjuntosAuxiliar.TipoAdjunto.Expediente,
                         false, ((IAdjunto)expadjun).idcarpeta, configuracion.bimpdocmuestracarpeta, null, false, null, false, false, null, false, false);

@@ -11,7 +11,7 @@ using Modelo.Contexto;
 using Modelo.Entidades;
 using Comun.Expedientes.Pestañas;
 using Comun.Oportunidades.Pestañas;
-using Comun.Auxiliar.Disenho;
+using static Comun.Auxiliar.Disenho;
 using Comun.Adjuntos;
 using DevExpress.XtraEditors.Controls;
 using Comun.Pestañas.Talleres;

@@ -15,10 +15,11 @@ using DevExpress.XtraTab.ButtonsPanel;
 using Modelo;
 using Modelo.Clases;
 using Modelo.Configuracion;
-using Modelo.Configuracion.Visualizacion;
+using static Modelo.Configuracion.Visualizacion;
 using Modelo.Entidades;
 using Modelo.Entidades.Plantillas;
 using Modelo.Factorias;
+using Comun.PantillasWord;
 
 namespace Comun.Expedientes {
     using static Modelo.Factorias.Servicios;
@@ -314,22 +315,22 @@ namespace Comun.Expedientes {
             // -1 means no template. When a template is wanted but none was given, the user picks
             // one, and cancelling (-1) sends nothing.
             if (conPlantilla && idPlantilla == -1) {
-                idPlantilla = Auxiliar.AuxCorreos.SeleccionarPlantillaCorreo(tipoPlantilla, subNodoPlantilla);
+                idPlantilla = Comun.Auxiliar.AuxCorreos.SeleccionarPlantillaCorreo(tipoPlantilla, subNodoPlantilla);
                 if (idPlantilla == -1) return;
             }
             if (!conPlantilla && !mostrarVentanaAdjuntos) {
-                Auxiliar.AuxCorreos.EnviarCorreo(numEmpresa, -1, inumexp: inumexp, iyear: iyear, codcliente: expediente.codcliente ?? 0, nombreAdjunto: nombreAdjunto, tipoenvioadjuntos: tipoenvioadjuntos);
+                Comun.Auxiliar.AuxCorreos.EnviarCorreo(numEmpresa, -1, inumexp: inumexp, iyear: iyear, codcliente: expediente.codcliente ?? 0, nombreAdjunto: nombreAdjunto, tipoenvioadjuntos: tipoenvioadjuntos);
             } else {
                 Dictionary<string, object> argsExtra = new Dictionary<string, object>();
                 // This path does not pass nombreAdjunto or tipoenvioadjuntos.
                 if (mostrarVentanaAdjuntos && !conPlantilla) {
-                    Auxiliar.AuxCorreos.EnviarCorreoConAdjuntos(numEmpresa, inumexp: inumexp, iyear: iyear, codcliente: expediente.codcliente ?? 0);
+                    Comun.Auxiliar.AuxCorreos.EnviarCorreoConAdjuntos(numEmpresa, inumexp: inumexp, iyear: iyear, codcliente: expediente.codcliente ?? 0);
                 } else {
                     // nameof yields the literal keys "inumexp" and "iyear", so renaming these
                     // fields changes the keys passed with the template.
                     argsExtra.Add(nameof(inumexp), inumexp);
                     argsExtra.Add(nameof(iyear), iyear);
-                    Auxiliar.AuxCorreos.EnviarCorreoConPlantilla(numEmpresa, argsExtra, tipoEnvio: Auxiliar.EnviarDatos.TipoEnvioPlantillaCorreo.Expediente, idPlantilla: idPlantilla, enVentana: mostrarVentanaAdjuntos ? 1 : 0, nombreAdjunto: nombreAdjunto, tipoenvioadjuntos: tipoenvioadjuntos);
+                    Comun.Auxiliar.AuxCorreos.EnviarCorreoConPlantilla(numEmpresa, argsExtra, tipoEnvio: Comun.Auxiliar.EnviarDatos.TipoEnvioPlantillaCorreo.Expediente, idPlantilla: idPlantilla, enVentana: mostrarVentanaAdjuntos ? 1 : 0, nombreAdjunto: nombreAdjunto, tipoenvioadjuntos: tipoenvioadjuntos);
                 }
             }
         }
@@ -367,7 +368,7 @@ namespace Comun.Expedientes {
             //Si la plantilla no se manda recogermos los datos
             if(plantilla == null) {
                 //Si no hay plantilla seleccionada desde el rpa mostramos la ventana de selección.
-                frmSelecPlantilla frmPlantSel = new frmSelecPlantilla( instancia, numEmpresa, new[] { tipoplantilla.ToString() }, false, tipoplantillapredef: tipoplantillapredef );
+                frmSelecPlantilla frmPlantSel = new frmSelecPlantilla( instancia, numEmpresa, new[] { tipoplantilla.ToString() }, false, predef: tipoplantillapredef );
                 if(frmPlantSel.ShowDialog() == DialogResult.OK) {
                     idPlantilla = frmPlantSel.SelectedId();
                     url = frmPlantSel.SelectedFile();

@@ -457,7 +457,7 @@ namespace Comun.Expedientes
             this.btnCuentasSplit.Size = new System.Drawing.Size(90, 40);
             // Both menu entries run the same handlers as the plain buttons, so behaviour matches
             // btnCuentas.
-            this.btnCuentasSplit.SplitMenuStrip = Auxiliar.Disenho.CrearMenuDesplegable("mnuBtnCuentasSplit",
+            this.btnCuentasSplit.SplitMenuStrip = Comun.Auxiliar.Disenho.CrearMenuDesplegable("mnuBtnCuentasSplit",
                 new Dictionary<string, KeyValuePair<string, EventHandler>>()
                 {
                     { "mnuIrAEconomico", new KeyValuePair<string, EventHandler>("Económico", (sender, args) => btnCuentas_Click(sender, args)) },
@@ -519,7 +519,7 @@ namespace Comun.Expedientes
                 // message again, so the user cannot leave without choosing a client.
                 while (expediente.codcliente == null)
                 {
-                    Auxiliar.MessageBoxHelper.ShowInfo("Este tipo de {0} tiene tareas relacionadas. Es necesario seleccionar un cliente.",
+                    Comun.Auxiliar.MessageBoxHelper.ShowInfo("Este tipo de {0} tiene tareas relacionadas. Es necesario seleccionar un cliente.",
                         AppContext.AppContext.EtiquetasIni.ExpTitulo2);
                     frmSeleccionarFicha frmbudCli = new frmSeleccionarFicha(AppContext.AppContext.ContextoUsu, frmSeleccionarFicha.tipoSeleccion.SoloClientes,
                         false, false, -1, false, false);

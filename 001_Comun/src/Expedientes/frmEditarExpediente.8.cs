@@ -17,7 +17,7 @@ using Comun.Seguridad;
 using Comun.Visualizacion;
 using Modelo;
 using Modelo.Configuracion;
-using Modelo.Configuracion.Visualizacion;
+using static Modelo.Configuracion.Visualizacion;
 using Modelo.Entidades;
 using Modelo.Factorias;
 using Modelo.Logs;
@@ -339,12 +339,12 @@ namespace Comun.Expedientes
         /// </summary>
         private void btnDocManager_Click(object sender, EventArgs e)
         {
-            Auxiliar.EnviarDatos.ParametrosDocManager param = new Auxiliar.EnviarDatos.ParametrosDocManager();
+            Comun.Auxiliar.EnviarDatos.ParametrosDocManager param = new Comun.Auxiliar.EnviarDatos.ParametrosDocManager();
             param.NumEmpresa = numEmpresa;
             param.Inumexp = inumexp;
             param.Iyear = iyear;
 
-            Auxiliar.EnviarDatos.AbrirDocManager(operador, param);
+            Comun.Auxiliar.EnviarDatos.AbrirDocManager(operador, param);
         }
 
         /// <summary>
@@ -436,7 +436,7 @@ namespace Comun.Expedientes
 
         private void btnCorreo_Click(object sender, EventArgs e)
         {
-            Auxiliar.EnviarDatos.EnviarCorreo(numEmpresa, operador, inumexp, iyear);
+            Comun.Auxiliar.EnviarDatos.EnviarCorreo(numEmpresa, operador, inumexp, iyear);
         }
 
         private void mnSplit_SplitterMoved(object sender, SplitterEventArgs e)
@@ -647,7 +647,7 @@ namespace Comun.Expedientes
                 // character into '?'.
                 File.WriteAllBytes(jsonPath, Encoding.ASCII.GetBytes(json));
 
-                Auxiliar.EnviarDatos.AbrirNetApp(
+                Comun.Auxiliar.EnviarDatos.AbrirNetApp(
                     operador: operador,
                     cNombreEnsamblado: "IntegracionPeopleSoft.exe",
                     cModulo: "Integracion PeopleSoft",
@@ -686,7 +686,7 @@ namespace Comun.Expedientes
         {
             try
             {
-                if (await Auxiliar.DragDrop.AuxDragDrop.RealizarAccionDragDropFicha(e, inumexp, iyear))
+                if (await Comun.Auxiliar.DragDrop.AuxDragDrop.RealizarAccionDragDropFicha(e, inumexp, iyear))
                 {
                     // Reload the grids only when the open tab shows what the drop changed: the
                     // history tab always, and the documentation tab for drops other than files.

@@ -7,7 +7,7 @@ using Comun.Expedientes.Pestañas;
 using Modelo.Entidades;
 using Comun.Clientes.Auxiliar;
 using Controles.IxraLix;
-using Modelo.Configuracion.Visualizacion;
+using static Modelo.Configuracion.Visualizacion;
 using Modelo.Contexto;
 
 namespace Comun.Expedientes

@@ -16,6 +16,7 @@ using Modelo.Entidades;
 using Modelo.Entidades.Generic;
 using Modelo.Plantillas;
 using Modelo.Servicios.ServicioClientes;
+using Comun.PantillasWord;
 
 namespace Comun.FormulariosClientes
 {

@@ -1,5 +1,6 @@
 using Comun.Auxiliar;
 using Comun.FormulariosPruebas.ControlesEdicion;
+using Comun.FormulariosPruebas.ControlesPrueba;
 using DevExpress.XtraEditors.DXErrorProvider;
 using Modelo.Contexto;
 using Modelo.Entidades;

@@ -1,8 +1,6 @@
-using Comun.DescargasFicheros;
 using Comun.HerramientasChequeo.paneles;
 using Controles;
 using Controles.IxraLix;
-using ModeloCloudClienteServidorExe;
 using System;
 using System.Windows.Forms;
 

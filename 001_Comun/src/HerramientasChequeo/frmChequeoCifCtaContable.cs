@@ -1,8 +1,6 @@
-using Comun.DescargasFicheros;
 using Comun.HerramientasChequeo.paneles;
 using Controles;
 using Controles.IxraLix;
-using MultiEmpresa;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

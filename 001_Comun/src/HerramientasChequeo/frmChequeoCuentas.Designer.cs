@@ -25,10 +25,10 @@ namespace Comun.HerramientasChequeo
         #region Windows Form Designer generated code
 
         private System.Windows.Forms.FlowLayoutPanel pnlBotones;
-        private Controles.MNStyle.DaltaVia_WinForms btnExcel;
-        private Controles.MNStyle.DaltaVia_WinForms btnIraFactura;
+        private Controles.IxraLix.DaltaVia_WinForms btnExcel;
+        private Controles.IxraLix.DaltaVia_WinForms btnIraFactura;
         private System.Windows.Forms.Panel pnlContenido;
-        private Controles.MNStyle.MNTabControl tabPrincipal;
+        private Controles.IxraLix.MNTabControl tabPrincipal;
         private XtraTabWithButtons.XtraTabPageDescendant tabEmiSinCtaHono;
         private XtraTabWithButtons.XtraTabPageDescendant tabRecSinCtaGasto;
         private XtraTabWithButtons.XtraTabPageDescendant tabEmiSinCtaIva;
@@ -45,10 +45,10 @@ namespace Comun.HerramientasChequeo
         private void InitializeComponent()
         {
             this.pnlBotones = new System.Windows.Forms.FlowLayoutPanel();
-            this.btnExcel = new Controles.MNStyle.DaltaVia_WinForms();
-            this.btnIraFactura = new Controles.MNStyle.DaltaVia_WinForms();
+            this.btnExcel = new Controles.IxraLix.DaltaVia_WinForms();
+            this.btnIraFactura = new Controles.IxraLix.DaltaVia_WinForms();
             this.pnlContenido = new System.Windows.Forms.Panel();
-            this.tabPrincipal = new Controles.MNStyle.MNTabControl();
+            this.tabPrincipal = new Controles.IxraLix.MNTabControl();
             this.tabEmiSinCtaHono = new XtraTabWithButtons.XtraTabPageDescendant();
             this.pnlGridCheqCtaHonoFE = new paneles.pnlGridChequeos();
             this.tabRecSinCtaGasto = new XtraTabWithButtons.XtraTabPageDescendant();

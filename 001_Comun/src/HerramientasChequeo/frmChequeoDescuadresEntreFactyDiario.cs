@@ -1,7 +1,6 @@
 using Modelo;
 using Modelo.Contexto;
 using Modelo.Entidades;
-using Modelo.GestionDocumentacion;
 using System;
 using System.Windows.Forms;
 

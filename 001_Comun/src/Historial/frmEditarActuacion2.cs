@@ -1,10 +1,10 @@
 using System;
 using System.Windows.Forms;
 using Comun.Auxiliar;
-using Comun.Auxiliar.Disenho;
+using static Comun.Auxiliar.Disenho;
 using Microsoft.Win32;
 using Comun.Expedientes;
-using Modelo.Expedientes;
+using static Modelo.Expedientes;
 using Modelo.Expedientes.Includes;
 using DevExpress.XtraTab;
 using Comun.Expedientes.Pestañas;

@@ -15,7 +15,7 @@ using DevExpress.XtraTreeList.Nodes;
 using Modelo;
 using Modelo.Configuracion;
 using Modelo.Correo;
-using Modelo.Correo.AuxiliarCorreo;
+using static Modelo.Correo.AuxiliarCorreo;
 using Modelo.Entidades;
 using Modelo.Entidades.Plantillas;
 using Modelo.Factorias;

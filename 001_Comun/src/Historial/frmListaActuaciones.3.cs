@@ -1,7 +1,7 @@
 using DevExpress.XtraScheduler;
 using Modelo;
 using Modelo.DAOs;
-using Modelo.DAOs.GestorConsultasDao.GestorConsultasDaoSqlServer;
+using static Modelo.DAOs.GestorConsultasDao.GestorConsultasDaoSqlServer;
 using Modelo.Entidades;
 using Modelo.Entidades.Plantillas;
 using Modelo.Servicios.ServicioClientes;

@@ -180,7 +180,7 @@ namespace Comun.Historial
 
         private void mnuConfigGenerales_Click(object sender, EventArgs e)
         {
-            Auxiliar.EnviarDatos.AbrirConfigGenerales(operador, numEmpresa, "Historial");
+            Comun.Auxiliar.EnviarDatos.AbrirConfigGenerales(operador, numEmpresa, "Historial");
             // The configuration cache is cleared after the dialog closes, so changed settings are
             // read again.
             Modelo.Servicios.ServicioComun.ServicioComun.limpiarCacheConfiguracion();
@@ -255,7 +255,7 @@ namespace Comun.Historial
 
         private void mnuPlantillasWord_Click(object sender, EventArgs e)
         {
-            Auxiliar.EnviarDatos.IrAGestionPlantillas(operador, numEmpresa);
+            Comun.Auxiliar.EnviarDatos.IrAGestionPlantillas(operador, numEmpresa);
         }
 
         private void mnuPlantillasCorreo_Click(object sender, EventArgs e)
@@ -360,7 +360,7 @@ namespace Comun.Historial
             // cache clear and the config reload run only after it closes.
             frmLoginWelleTo.MostrarLogin(instancia, numEmpresa, delegate (object send, LoggedInEventArgs args)
             {
-                Auxiliar.EnviarDatos.AbrirConfigGenerales(operador, contexto.numEmpresa, "NivelesPrivacidad");
+                Comun.Auxiliar.EnviarDatos.AbrirConfigGenerales(operador, contexto.numEmpresa, "NivelesPrivacidad");
                 Modelo.Servicios.ServicioComun.ServicioComun.limpiarCacheConfiguracion();
                 // The context holds its own copy of the configuration, so clearing the service
                 // cache alone does not refresh it.

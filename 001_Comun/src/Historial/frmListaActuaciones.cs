@@ -8,7 +8,7 @@ using Controles.IxraLix;
 using DevExpress.XtraBars.Docking;
 using Modelo.Contexto;
 using Modelo.Entidades;
-using Modelo.Configuracion.Visualizacion;
+using static Modelo.Configuracion.Visualizacion;
 using Comun.Clientes.Auxiliar;
 using Comun.Facturas.Clases;
 

@@ -546,7 +546,7 @@ namespace Comun.Historial
 
         List<string> _columnasEstados = new List<string>();
 
-        private Auxiliar.Disenho.EstiloBotones _estiloBotonesGrid = Auxiliar.Disenho.EstiloBotones.SoloImagen;
+        private Comun.Auxiliar.Disenho.EstiloBotones _estiloBotonesGrid = Comun.Auxiliar.Disenho.EstiloBotones.SoloImagen;
         private bool _MostrarBordes = false;
         private bool _mostrarBotonesGrid = true;
         private bool _mostrarBotonAdjuntos = true;

@@ -1,5 +1,5 @@
 using Comun.Auxiliar;
-using Comun.Auxiliar.Disenho;
+using static Comun.Auxiliar.Disenho;
 using Comun.Bonos;
 using Comun.Historial.Auxiliar;
 using Comun.Historial.HistoriaClinica;

@@ -17,7 +17,7 @@ namespace Comun.Historial
 	using System.Windows.Forms;
 	using Comun.Auxiliar;
 	using Modelo.Logs;
-	using Modelo.Factorias.Servicios;
+	using static Modelo.Factorias.Servicios;
 	using Comun.AppContext;
     using Modelo.Configuracion;
     using System.Linq;

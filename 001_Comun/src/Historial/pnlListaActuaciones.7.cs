@@ -19,7 +19,7 @@ using System.Drawing;
 using Modelo.Auxiliar;
 using System.Linq;
 using Modelo;
-using Modelo.Entidades.propiedadesAdjun;
+using static Modelo.Entidades.propiedadesAdjun;
 using DevExpress.XtraEditors;
 using Comun.Properties;
 using Modelo.Servicios.ServicioExpedientes;
@@ -29,7 +29,7 @@ using Modelo.Utilidades;
 using System.Diagnostics;
 using Comun.Historial.Auxiliar;
 using Comun.AppContext;
-using Modelo.DAOs.GestorConsultasDao.GestorConsultasDaoSqlServer;
+using static Modelo.DAOs.GestorConsultasDao.GestorConsultasDaoSqlServer;
 using QRCoder;
 using Modelo.Servicios.ServicioHistorial;
 

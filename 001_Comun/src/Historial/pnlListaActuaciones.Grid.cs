@@ -27,7 +27,7 @@ using DevExpress.XtraReports.UI;
 using Modelo.Entidades;
 using Comun.AppContext;
 using DevExpress.XtraBars;
-using Comun.AppContext.AppContext;
+using static Comun.AppContext.AppContext;
 using DevExpress.XtraPivotGrid;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid.Menu;

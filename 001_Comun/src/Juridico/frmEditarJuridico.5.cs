@@ -5,7 +5,7 @@ using Modelo;
 using Modelo.Conversores;
 using Modelo.DAOs;
 using Modelo.Entidades;
-using Modelo.Entidades.Comunicaciones;
+using static Modelo.Entidades.Comunicaciones;
 using Modelo.Factorias;
 using Modelo.Lexnet.Entidades;
 using Modelo.Servicios.ServicioClientes;

@@ -1,4 +1,3 @@
-using Comun.Auxiliar.Disenho;
 using Controles.IxraLix;
 using System;
 using System.Windows.Forms;

@@ -8,7 +8,7 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using Modelo.Entidades.propiedadesAdjun;
+using static Modelo.Entidades.propiedadesAdjun;
 
 namespace Comun.Obligaciones
 {

@@ -1,7 +1,5 @@
 using Comun.AppContext;
 using Modelo.Configuracion;
-using Modelo.Controles;
-using Modelo.Controles.Campos;
 using static Modelo.Correo.AuxiliarCorreo;
 using Modelo.Entidades;
 using ModeloCloudClienteServidor.Clases;

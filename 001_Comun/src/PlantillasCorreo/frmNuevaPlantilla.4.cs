@@ -10,7 +10,6 @@ using System.Reflection;
 using System.Text.RegularExpressions;
 using static Modelo.Correo.AuxiliarCorreo;
 using Modelo.Entidades;
-using Modelo.Preferencias;
 using Comun.AppContext;
 using Modelo.Logs;
 using Modelo.Configuracion;

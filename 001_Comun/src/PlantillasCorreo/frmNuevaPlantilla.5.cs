@@ -2,16 +2,12 @@ using System;
 using System.Windows.Forms;
 using System.Data;
 using Modelo;
-using Modelo.Abstracto;
 using Controles.IxraLix;
-using MNControles;
 using Comun.Configuracion;
 using DevExpress.XtraEditors.Repository;
 using Modelo.Configuracion;
 using DevExpress.XtraEditors.Controls;
-using Comun.PlanDeTareas;
 using Comun.Expedientes;
-using Comun.Personas;
 
 namespace Comun.PlantillasCorreo
 {

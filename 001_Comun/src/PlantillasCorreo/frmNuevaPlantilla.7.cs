@@ -1,5 +1,4 @@
 using Comun.Auxiliar;
-using Comun.Controles.Editor;
 using Modelo;
 using Modelo.Conversores;
 using static Modelo.Correo.AuxiliarCorreo;

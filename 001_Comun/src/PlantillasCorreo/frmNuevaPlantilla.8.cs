@@ -1,13 +1,10 @@
 using System;
 using System.Windows.Forms;
 using Comun;
-using Comun.imapSMTPCorreo;
 using Modelo;
 using Modelo.Entidades;
-using Controles.Mensaje;
 using Comun.AppContext;
 using Comun.Auxiliar;
-using Modelo.Extensions;
 using Controles.IxraLix;
 
 namespace Comun.PlantillasCorreo

@@ -7,7 +7,6 @@ using Modelo.Plantillas;
 using System.IO;
 using Modelo;
 using Modelo.Entidades;
-using Modelo.Util;
 using Modelo.Logs;
 using Modelo.Configuracion;
 using Microsoft.Office.Interop.Word;

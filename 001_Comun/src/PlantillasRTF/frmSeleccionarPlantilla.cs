@@ -1,13 +1,10 @@
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
-using Controles.Constantes;
 using Modelo;
 using Modelo.Auxiliar;
 using Modelo.Configuracion;
-using Modelo.Configuracion.Visualizacion;
-using Modelo.Constantes;
+using static Modelo.Configuracion.Visualizacion;
 using Modelo.Entidades;
-using Modelo.Faturas.Plugin;
 using Modelo.MicrosoftGraph.Context;
 using Modelo.Plantillas;
 using Modelo.Servicios.ServicioPlantillasHtml;
@@ -20,7 +17,6 @@ using DevExpress.XtraPrinting;
 using DevExpress.XtraBars;
 using System.IO;
 using DevExpress.XtraEditors.Repository;
-using Controles.Botonera;
 using Modelo.Conversores;
 
 namespace Comun.PlantillasRTF

@@ -1,6 +1,6 @@
 using DevExpress.XtraEditors;
 using Modelo;
-using Modelo.Configuracion.Visualizacion;
+using static Modelo.Configuracion.Visualizacion;
 using Modelo.Contexto;
 using Modelo.Entidades;
 using Modelo.Factorias;

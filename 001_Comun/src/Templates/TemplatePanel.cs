@@ -389,7 +389,9 @@ namespace Comun.Templates
             Image image = getImage();
             PdfDocument document = new PdfDocument();
             PdfPage page = new PdfPage();
-            XImage ximage = XImage.FromGdiPlusImage(image);
+            image.Save(stream, ImageFormat.Png);
+            stream.Position = 0;
+            XImage ximage = XImage.FromStream(stream);
             document.AddPage(page);
             XGraphics graphics = XGraphics.FromPdfPage(page);
             

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Modelo.Gestor.Imagenes;
 using Modelo.Entidades;
 using System.Drawing;
-using Comun.Images.Edition;
 
 namespace Comun.Templates
 {

@@ -40,6 +40,9 @@ namespace Controles.Grid
         public ColumnaGridImagen(string cabecera, string campo, int ancho, bool visible = true, Func<DataRowView, object, bool, bool, object> resultadoCellFormatting = null) : this(cabecera, campo, ancho, (Dictionary<object, ObjetoCon2Imagenes>)null, null, visible, resultadoCellFormatting)
         {
         }
+        public ColumnaGridImagen(object cabecera, string campo, int ancho, Dictionary<object, Image> equivalencias) : this(cabecera, campo, ancho, equivalencias, null)
+        {
+        }
         public ColumnaGridImagen(object cabecera, string campo, int ancho, Dictionary<object, Image> equivalencias, Image imagenDefecto, bool visible = true, Func<DataRowView, object, bool, bool, object> resultadoCellFormatting = null) :
             this(cabecera, campo, ancho, ObtenerDiccionario2Img(equivalencias), imagenDefecto, visible, resultadoCellFormatting)
         {

@@ -47,7 +47,21 @@ namespace Controles.IxraLix
             Blanco,
             Blanco_Checked,
             MNTresPuntos,
-            BotoneraSuperior
+            BotoneraSuperior,
+            Icono = Blanco,
+            Seleccionar = Blanco,
+            Personalizado = Oscuro,
+            Secundario = Claro,
+            Gris = Claro,
+            Luminoso = Claro,
+            BotonPrincipal = Oscuro,
+            BotonPrincipalActivado = Oscuro,
+            SinContorno = Blanco,
+            SinFondo = Blanco,
+            Transparente = Blanco,
+            Imagen = Blanco,
+            MuyPequeno = Blanco,
+            blanco = Blanco
         }
 
         EEstilo _Estilo = EEstilo.Oscuro;

@@ -1,3 +1,4 @@
+using Controles.Grid;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
@@ -21,7 +22,60 @@ namespace Controles.IxraLix
         {
             Simple,
             Multiple,
-            MultipleImagenes
+            MultipleImagenes,
+            Checks = Multiple,
+            Columna = Multiple,
+            Extendida = Multiple,
+            L_Normal = Simple,
+            Completa = Simple,
+            OnlyOne = Simple,
+            Solo1 = Simple,
+            Unica = Simple
+        }
+
+        public enum ePersonalizacionColumnas
+        {
+            Ninguna,
+            Todas,
+            Activa,
+            NoPersonalizables,
+            SoloColumnasActuales,
+            ninguna = Ninguna,
+            No = Ninguna,
+            NoPermitidas = Ninguna,
+            NoPermitir = Ninguna,
+            NoPersonalizable = Ninguna,
+            TODAS = Todas,
+            ALL = Todas,
+            Todo = Todas,
+            TodasLasColumnas = Todas,
+            Completa = Todas,
+            Si = Todas,
+            Permitida = Todas,
+            Permitir = Todas,
+            Personalizable = Todas,
+            Personalizables = Todas,
+            Defecto = Todas,
+            basico = Todas,
+            Guardar = Todas,
+            MenuPersonalizables = Todas,
+            PUEDE_REORDENAR_Y_AGRUPAR_Y_OCULTAR_COLUMNAS = Todas,
+            con_restablecer_icono_ampliar_tamaño_filtrar = Todas,
+            COLUMNAS_ORDEN_AMPLIACION = Todas,
+            SoloColumnas = SoloColumnasActuales,
+            añadidasPorPrograma = SoloColumnasActuales,
+            MantenerOrdenYAnchos = Activa,
+            OrdenYAnchuraPorTipoUsuario = Activa,
+            OrdenYMostrar = Activa,
+            TamaniosYOrden = Activa,
+            Redimensionable = Activa,
+            EnPosicion = Activa,
+            Fecha = Activa,
+            Ocultar = Activa,
+            SoloMostrarOcultar = Activa,
+            SoloUsuarioActivo = Activa,
+            persoSoloEmpresa = Activa,
+            soloPrimero = Activa
         }
 
         /// <summary>
@@ -35,6 +89,63 @@ namespace Controles.IxraLix
         /// Tamaño de letra de las rejillas según la configuración; null deja el de cada rejilla.
         /// </summary>
         public static int? FontSize { get; set; }
+
+        /// <summary>
+        /// Columnas que se añadieron a la rejilla con añadirColumnas.
+        /// </summary>
+        public List<IColumnaGrid> Columnas { get; set; }
+
+        /// <summary>
+        /// Clave con la que se guarda la disposición de las columnas de la rejilla.
+        /// </summary>
+        public string ClaveRegistro { get; set; }
+
+        public ePersonalizacionColumnas ColumnasPersonalizables { get; set; }
+
+        public string NombreColumnaPrincipal { get; set; }
+
+        public string TextoSinResultados { get; set; }
+
+        /// <summary>
+        /// Las columnas ocupan todo el ancho de la rejilla.
+        /// </summary>
+        public bool AutoAdjustColumnsWidthToGridWidth
+        {
+            get { return AutoSizeColumnsMode == DataGridViewAutoSizeColumnsMode.Fill; }
+            set { AutoSizeColumnsMode = value ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None; }
+        }
+
+        /// <summary>
+        /// Sustituye las columnas de la rejilla por las indicadas.
+        /// </summary>
+        public void añadirColumnas(List<IColumnaGrid> columnas)
+        {
+            AutoGenerateColumns = false;
+            Columns.Clear();
+            Columnas = columnas;
+            if (columnas == null) return;
+            foreach (IColumnaGrid columna in columnas)
+                columna.crearColumna(this);
+        }
+
+        /// <summary>
+        /// Índice de la columna del campo indicado, -1 si la rejilla no lo tiene.
+        /// </summary>
+        public int GetColumnIndex(string campo)
+        {
+            foreach (DataGridViewColumn columna in Columns)
+                if (columna.DataPropertyName == campo || columna.Name == campo) return columna.Index;
+            return -1;
+        }
+
+        /// <summary>
+        /// Índice de la fila seleccionada, -1 si no hay ninguna.
+        /// </summary>
+        public int GetFilaSeleccionada()
+        {
+            if (SelectedRows.Count > 0) return SelectedRows[0].Index;
+            return CurrentRow != null ? CurrentRow.Index : -1;
+        }
 
         /// <summary>
         /// Cabeceras sin bordes ni estilo visual del sistema, como el resto de la rejilla IxraLix.

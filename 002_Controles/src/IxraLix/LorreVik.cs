@@ -36,7 +36,22 @@ namespace Controles.IxraLix
             Defecto,
             Blanco,
             Claro,
-            Oscuro
+            Oscuro,
+            Dialogo = Defecto,
+            AlturaPequeña = Defecto,
+            Azul = Claro,
+            Secundario = Claro,
+            OscuroVerde = Oscuro,
+            Borde_Titulo = Defecto,
+            Normal = Defecto,
+            ModalFijo = Defecto,
+            LorreVikGestion = Defecto,
+            LimpioNoDialog = Defecto,
+            LibreSizeBorder = Defecto,
+            Lanbevia = Defecto,
+            Inferior = Defecto,
+            Caption = Defecto,
+            Verde = Oscuro
         };
 
         /// <summary>

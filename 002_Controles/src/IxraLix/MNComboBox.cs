@@ -1,4 +1,7 @@
+using System;
+using System.Collections.Generic;
 using System.ComponentModel;
+using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -32,6 +35,76 @@ namespace Controles.IxraLix
                 _hideBoxBorder = value;
                 Invalidate();
             }
+        }
+
+        /// <summary>
+        /// Clave del registro donde se guarda la última opción elegida.
+        /// </summary>
+        public string ClaveRegistro { get; set; }
+
+        /// <summary>
+        /// El desplegable se ensancha hasta el texto más largo de la lista.
+        /// </summary>
+        public bool AutoDropDownWidth { get; set; }
+
+        /// <summary>
+        /// Se lanza cuando el usuario pide añadir un elemento a la lista.
+        /// </summary>
+        public event EventHandler OnAnhadirElementoCombo;
+
+        public void AsignarDataSource(List<string> valores)
+        {
+            DataSource = valores;
+        }
+
+        public void AsignarDataSource(DataTable tabla, string campoValor, string campoTexto)
+        {
+            DisplayMember = campoTexto;
+            ValueMember = campoValor;
+            DataSource = tabla;
+        }
+
+        public void AsignarEnumDataSource<T>() where T : struct
+        {
+            DataSource = Enum.GetValues(typeof(T));
+        }
+
+        public void SetAsDropDownListWithWhiteBackGround(float tamañoLetra)
+        {
+            DropDownStyle = ComboBoxStyle.DropDownList;
+            FlatStyle = FlatStyle.Flat;
+            BackColor = Color.White;
+            Font = new Font(Font.FontFamily, tamañoLetra);
+        }
+
+        /// <summary>
+        /// Selecciona la opción guardada en el registro con ClaveRegistro, si la hay.
+        /// </summary>
+        public void cargarSeleccionada()
+        {
+            if (string.IsNullOrEmpty(ClaveRegistro)) return;
+            int indice = Modelo.Configuracion.Registro.leerClave(ClaveRegistro, "SelectedIndex", -1);
+            if (indice >= 0 && indice < Items.Count) SelectedIndex = indice;
+        }
+
+        protected override void OnSelectionChangeCommitted(EventArgs e)
+        {
+            base.OnSelectionChangeCommitted(e);
+            if (!string.IsNullOrEmpty(ClaveRegistro))
+                Modelo.Configuracion.Registro.modificarClave(ClaveRegistro, "SelectedIndex", SelectedIndex);
+        }
+
+        protected override void OnDropDown(EventArgs e)
+        {
+            if (AutoDropDownWidth)
+            {
+                int ancho = Width;
+                using (Graphics g = CreateGraphics())
+                    foreach (object item in Items)
+                        ancho = Math.Max(ancho, (int)g.MeasureString(GetItemText(item), Font).Width + SystemInformation.VerticalScrollBarWidth);
+                DropDownWidth = ancho;
+            }
+            base.OnDropDown(e);
         }
 
         protected override void WndProc(ref Message m)

@@ -16,7 +16,8 @@ namespace Controles.IxraLix
             Ninguno = 0,
             Menos = 1,
             Mas = 2,
-            Igual = 3
+            Igual = 3,
+            Positivo = Mas
         }
 
         public System.Windows.Forms.Label lblIndicador;

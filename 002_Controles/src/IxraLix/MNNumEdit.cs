@@ -23,6 +23,18 @@ namespace Controles.IxraLix
             }
         }
 
+        [DefaultValue(false)]
+        public bool HideBoxBorder
+        {
+            get { return _hideBoxBorder; }
+            set
+            {
+                _hideBoxBorder = value;
+                Invalidate();
+            }
+        }
+        private bool _hideBoxBorder;
+
         [DefaultValue("")]
         public string simbolo { get; set; } = "";
 
@@ -30,7 +42,7 @@ namespace Controles.IxraLix
         {
             base.WndProc(ref m);
             if (m.Msg == BordeControl.WM_PAINT && BorderStyle != BorderStyle.None)
-                BordeControl.Dibujar(this, _borderColor);
+                BordeControl.Dibujar(this, HideBoxBorder ? BackColor : _borderColor);
         }
     }
 }

@@ -22,6 +22,21 @@ namespace Controles.IxraLix
             }
         }
 
+        /// <summary>
+        /// Oculta el borde sin perder el color elegido.
+        /// </summary>
+        [DefaultValue(false)]
+        public bool OcultarBorde
+        {
+            get { return _ocultarBorde; }
+            set
+            {
+                _ocultarBorde = value;
+                Invalidate();
+            }
+        }
+        private bool _ocultarBorde;
+
         public MNPanel()
         {
             SetStyle(ControlStyles.ResizeRedraw, true);
@@ -30,7 +45,7 @@ namespace Controles.IxraLix
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-            if (_borderColor.IsEmpty || _borderColor.A == 0) return;
+            if (_ocultarBorde || _borderColor.IsEmpty || _borderColor.A == 0) return;
             ControlPaint.DrawBorder(e.Graphics, ClientRectangle, _borderColor, ButtonBorderStyle.Solid);
         }
     }

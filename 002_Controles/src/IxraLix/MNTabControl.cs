@@ -38,7 +38,8 @@ namespace Controles.IxraLix
         {
             EsperandoCargaRegistro = 2,
             Preparado = 3,
-            ObteniendoVisibilidad = 4
+            ObteniendoVisibilidad = 4,
+            BordeVerde = EsperandoCargaRegistro
         }
 
         public static bool MejorarVisibilidadCabeceras { get; set; }

@@ -26,11 +26,23 @@ namespace Controles.IxraLix
         [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public object ValorInterno { get; set; }
 
+        [DefaultValue(false)]
+        public bool HideBoxBorder
+        {
+            get { return _hideBoxBorder; }
+            set
+            {
+                _hideBoxBorder = value;
+                Invalidate();
+            }
+        }
+        private bool _hideBoxBorder;
+
         protected override void WndProc(ref Message m)
         {
             base.WndProc(ref m);
             if (m.Msg == BordeControl.WM_PAINT && BorderStyle != DevExpress.XtraEditors.Controls.BorderStyles.NoBorder)
-                BordeControl.Dibujar(this, _borderColor);
+                BordeControl.Dibujar(this, HideBoxBorder ? BackColor : _borderColor);
         }
     }
 }

@@ -138,7 +138,8 @@ namespace Modelo.Configuracion
             Saludables = Verde,
             SiempreVariable = VariableNegativo,
             SiempreNegro = VariablePositivo,
-            SiempreGrisClaro = Negro
+            SiempreGrisClaro = Negro,
+            Ninguno = Gris
         }
 
 

@@ -42,7 +42,10 @@ namespace Modelo.Configuracion
             Fecha,
             Numero,
             BooleanoSiNo,
-            Tiempo = Horas
+            Tiempo = Horas,
+            Dinero = Euros,
+            Moneda = Euros,
+            Entero = Numero
         }
 
 
@@ -99,7 +102,38 @@ namespace Modelo.Configuracion
             AutoCompletado = autocompletado,
             Notas = notas,
             Contraseña = contrasena,
-            Entero = numero
+            Entero = numero,
+            Combo = combo,
+            CampoCombo = combo,
+            Boolean = check,
+            Booleano = check,
+            Logico = check,
+            Cadena = texto,
+            TextoCorto = texto,
+            TextoLibre = texto,
+            textBox = texto,
+            CampoEntero = numero,
+            CampoNumero = numero,
+            Numero = numero,
+            NumeroEntero = numero,
+            NumeroNatural = numero,
+            Numerico = numero,
+            soloNumeros = numero,
+            TEXTONUMERODIEZ = numeroNoEntero,
+            CampoFecha = fecha,
+            Decimal = numeroNoEntero,
+            MDecimal = numeroNoEntero,
+            NumeroNoEntero = numeroNoEntero,
+            Porcentaje = numeroNoEntero,
+            Dinero = money,
+            Moneda = money,
+            importe = money,
+            Mascara = mask,
+            MULTIPLES_OPCIONES = ComboseleccionMultiple,
+            NifCif = NIF,
+            Tiempo = tiempo,
+            Textbox = texto,
+            Ninguno = undefined
         }
 
         /// <summary>

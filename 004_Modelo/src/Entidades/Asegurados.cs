@@ -1,3 +1,5 @@
+using System;
+
 namespace Modelo.Entidades
 {
     public class Asegurados
@@ -18,5 +20,16 @@ namespace Modelo.Entidades
         public string email { get; set; }
         public string pagweb { get; set; }
         public string notas { get; set; }
+        public string pais { get; set; }
+        public string tipo { get; set; }
+        public string campo1 { get; set; }
+        public string campo2 { get; set; }
+        public string campo3 { get; set; }
+        public string campo4 { get; set; }
+        public string campo5 { get; set; }
+        public string campo6 { get; set; }
+        public DateTime? campofecha1 { get; set; }
+        public DateTime? campofecha2 { get; set; }
+        public DateTime? campofecha3 { get; set; }
     }
 }

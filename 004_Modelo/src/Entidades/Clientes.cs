@@ -1286,5 +1286,16 @@ namespace Modelo.Entidades
 
             return this.codigo;
         }
+        public int? idTarifa { get; set; }
+        public string snombretutor1 { get; set; }
+        public string sniftutor1 { get; set; }
+        public string stelefonotutor1 { get; set; }
+        public string emailtutor1 { get; set; }
+        public short? facturartutor1 { get; set; }
+        public string snombretutor2 { get; set; }
+        public string sniftutor2 { get; set; }
+        public string stelefonotutor2 { get; set; }
+        public string emailtutor2 { get; set; }
+        public short? facturartutor2 { get; set; }
     }
 }

@@ -238,6 +238,7 @@ namespace Modelo.Entidades
         public string tipocuenta { get; set; }
         public string tipohisto { get; set; }
         public short? tipohistotr { get; set; }
+        public decimal? porretencion { get; set; }
         public string tipoplantrabajo { get; set; }
         public short? tipotarifa { get; set; }
         public double? unidad { get; set; }
@@ -255,6 +256,11 @@ namespace Modelo.Entidades
         public bool EsActuacionTR
         {
             get { return tipohistotr == (short)TipoHistoTR.TiempoTR || tipohistotr == (short)TipoHistoTR.GastoTR; }
+        }
+
+        public bool EsActuacionGastoTR
+        {
+            get { return tipohistotr == (short)TipoHistoTR.GastoTR; }
         }
 
         public static bool EsDescripcionGastoTR(string descripcion)

@@ -12,5 +12,21 @@ namespace Modelo.Entidades
         public int? subusu { get; set; }
         public int? inumexprelacionado { get; set; }
         public int? iyearrelacionado { get; set; }
+        public string sdescripcion { get; set; }
+        public string Observaciones { get; set; }
+        public int idTipoPrevia { get; set; }
+        public decimal? desglosePrincipal { get; set; }
+        public decimal? desgloseIntereses { get; set; }
+        public decimal? desgloseCostasAbogado { get; set; }
+        public decimal? desgloseCostasProcurador { get; set; }
+        public string ctaCajaBanco { get; set; }
+        public short? previrealizada { get; set; }
+        public DateTime? fecharealizada { get; set; }
+        public int? icodOpor { get; set; }
+
+        public Iprevicli Clone()
+        {
+            return (Iprevicli)MemberwiseClone();
+        }
     }
 }

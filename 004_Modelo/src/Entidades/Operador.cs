@@ -282,6 +282,7 @@ namespace Modelo.Entidades
         public int tipoivaper { get; set; }
         public int TsAbogados { get; set; }
         public int TsCliEco { get; set; }
+        public bool OperadorTsCliEco => TsCliEco == 1;
         public int TsClientes { get; set; }
         public int TsColabora { get; set; }
         public int TsContrarios { get; set; }
@@ -323,5 +324,9 @@ namespace Modelo.Entidades
                 operador.Operador1 = FactoriaConexionSqlServer.getNullableString(fila["operador"]);
             return operador;
         }
+        public bool bActivarLimiteHorasActuacionTR { get; set; }
+        public bool bActivarFinesFestivosTR { get; set; }
+        public bool bMostrarSoloNombreTrabajadores { get; set; }
+        public bool VerIndicadoresEconomicos { get; set; }
     }
 }

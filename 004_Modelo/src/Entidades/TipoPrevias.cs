@@ -49,5 +49,6 @@ namespace Modelo.Entidades
             [Description("Salida")]
             SALIDA = 1
         }
+        public bool impprincipal { get; set; }
     }
 }

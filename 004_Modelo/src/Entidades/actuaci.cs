@@ -355,5 +355,7 @@ namespace Modelo.Entidades
             DataTable table = FactoriaDAOs.HistorialExpedientesDAO.obtenerActuacionesPredefinidasFiltro(instancia, numEmpresa, filtro);
             return table.Rows.Count > 0 ? table.Rows[0] : null;
         }
+        public int? idTarifa { get; set; }
+        public decimal? porretencion { get; set; }
     }
 }

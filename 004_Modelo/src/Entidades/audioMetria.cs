@@ -11,5 +11,6 @@ namespace Modelo.Entidades
         public DateTime dfechaact { get; set; }
         [DAOs.Attributes.Campo(PrimaryKey = true, PrimaryKeyOrder = 2, CampoLinea = true)]
         public int linea { get; set; }
+        public int idCodcli { get; set; }
     }
 }

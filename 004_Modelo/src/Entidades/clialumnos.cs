@@ -14,5 +14,6 @@ namespace Modelo.Entidades
         public string estado5 { get; set; }
         public string estado6 { get; set; }
         public short? facturar { get; set; }
+        public string progenitor { get; set; }
     }
 }

@@ -706,5 +706,53 @@ namespace Modelo.Entidades
         public Boolean bvercolorbd_Proveedor { get; internal set; }
         public Boolean bvercolorbd_Alumno { get; internal set; }
         public Boolean bvercolorbd_Aseguradora { get; internal set; }
+        public bool bVerTipoObligacion { get; internal set; }
+        public bool VerPestañaDatosObligacion { get; internal set; }
+        public bool bVerDniObligacion { get; internal set; }
+        public bool bVerFechaEnvioObligacion { get; internal set; }
+        public bool bverpestportipo { get; internal set; }
+        public bool bVerMensajesInternos { get; internal set; }
+        public bool VerMailAccept { get; internal set; }
+        public bool bVerLeidoSeg { get; internal set; }
+        public bool bverAudiometria { get; internal set; }
+        public bool bVerMailAccept { get; internal set; }
+        public bool bverareaconcepto { get; internal set; }
+        public bool bmostrarareafactu { get; internal set; }
+        public bool VerDorneTec { get; internal set; }
+        public bool MostrarGestionTarifas { get; internal set; }
+        public bool VerAdjuntosActuPredef { get; internal set; }
+        public bool bVerHistorialExpedienteCliente { get; internal set; }
+        public bool bVerRegistrosConNivelPrivacidad { get; internal set; }
+        public bool bValidarPrivacidadAgenda { get; internal set; }
+        public bool bMostrarUltimaVistaHistorial { get; internal set; }
+        public bool bNoContarSaldoTratamientos { get; internal set; }
+        public bool bDesglosarCostes { get; internal set; }
+        public bool bPreviaActuCobroContrario { get; internal set; }
+        public bool bPreviaLiquidacionCobros { get; internal set; }
+        public bool bMostrarVentanaTareasActu { get; internal set; }
+        public bool bVersionadoDocumentos { get; internal set; }
+        public bool CapturaArticulosActivada { get; internal set; }
+        public bool bMostrarVistaClasicaHistorial { get; internal set; }
+        public bool bSupervisorControlHoras { get; internal set; }
+        public bool bAutoGuardarActu { get; internal set; }
+        public bool bPermitirAgruparPorAula { get; internal set; }
+        public bool bDarDeBajaActuConservaFichero { get; internal set; }
+        public bool bActuDisponibilidad { get; internal set; }
+        public bool bsaldopreviarealizada { get; internal set; }
+        public bool bTareasRelacionadasExp { get; internal set; }
+        public bool bMostrarConceptosEnTareas { get; internal set; }
+        public bool bEstadoCursoPorTipo { get; internal set; }
+        public bool bTotalCobradoExpIndividual { get; internal set; }
+        public bool bIntervinientesPorFase { get; internal set; }
+        public bool bconfcontableexp { get; internal set; }
+        public bool bCamposObligatoriosExpPorTipo { get; internal set; }
+        public bool bPermitirGuardarExpSinDatosObl { get; internal set; }
+        public bool bCalculaTiempoPrevisto { get; internal set; }
+        public bool bCalculaIngresosReales { get; internal set; }
+        public bool bCalculaIngresosRealesCob { get; internal set; }
+        public bool bCrearActuAlCobrar { get; set; }
+        public bool bCrearActuaAlCobrarRzda { get; set; }
+        public bool bVerCampoEstadoCita { get; set; }
+        public bool bVerCampoEstadoCita_Expediente { get; set; }
     }
 }

@@ -35,5 +35,10 @@ namespace Modelo.Entidades
             return Configuracion.EtiquetasIni.ver_otros == "1" && !(operador?.bOcultarBDTerceros ?? false);
         }
 #pragma warning restore CS0618
+
+        public bool VerEconomicoExpediente(Operador operador)
+        {
+            return bVerEconomico_Exp && operador.OperadorTsCliEco;
+        }
     }
 }

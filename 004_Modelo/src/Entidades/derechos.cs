@@ -20,5 +20,8 @@ namespace Modelo.Entidades
         public string referencia { get; set; }
         public string tipo { get; set; }
         public string tipounidad { get; set; }
+        public string area { get; set; }
+        public string capituloconcepto { get; set; }
+        public string subcapitulo { get; set; }
     }
 }

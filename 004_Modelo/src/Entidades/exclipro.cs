@@ -76,5 +76,6 @@ namespace Modelo.Entidades
 
             return entity;
         }
+        public decimal? precioalum { get; set; }
     }
 }

@@ -36,5 +36,7 @@ namespace Modelo.Entidades
         {
             return esTratamiento == true;
         }
+        public int? idTarifa { get; set; }
+        public int? codpruebapredef { get; set; }
     }
 }

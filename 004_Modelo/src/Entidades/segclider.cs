@@ -104,5 +104,6 @@ namespace Modelo.Entidades {
 
             return entidad;
         }
+        public int? idTarifa { get; set; }
 	}
 }

@@ -44,5 +44,7 @@ namespace Modelo.Entidades
         public string RecPlantillaWordPro { get; set; }
         public double? tarifa { get; set; }
         public double? tarifame { get; set; }
+        public string tipoClase { get; set; }
+        public int numPlazas { get; set; }
     }
 }

@@ -46,5 +46,40 @@ namespace Modelo.Entidades
         public string tipoexp1 { get; set; }
         public string url { get; set; }
         public string usuario { get; set; }
+        public short? bvertipologiaexpe { get; set; }
+        public string etipaneltitulo { get; set; }
+        public short? vernotas2exp { get; set; }
+        public short? vernotas3exp { get; set; }
+        public short? vernotas4exp { get; set; }
+        public short? vernotas5exp { get; set; }
+        public short? vernotas6exp { get; set; }
+        public int? backcolor { get; set; }
+        public int? orden { get; set; }
+        public short? pestañaDinamica { get; set; }
+        public string refexp { get; set; }
+        public int bbtncuenexp { get; set; }
+        public int bbtnhistoexp { get; set; }
+        public string codigoespecialidad { get; set; }
+        public string etiotrodatoscampo21 { get; set; }
+        public string etiotrodatoscampo22 { get; set; }
+        public string etiotrodatoscampo23 { get; set; }
+        public string etiotrodatoscampo24 { get; set; }
+        public string etiotrodatoscampo25 { get; set; }
+        public string etiotrodatoscampo26 { get; set; }
+        public string etiotrodatoscampo27 { get; set; }
+        public string etiotrodatoscampo28 { get; set; }
+        public string etiotrodatoscampo29 { get; set; }
+        public string etiotrodatoscampo30 { get; set; }
+        public string etiotrodatoscampo31 { get; set; }
+        public string etiotrodatoscampo32 { get; set; }
+        public string etiotrodatoscampo33 { get; set; }
+        public string etiotrodatoscampo34 { get; set; }
+        public string etiotrodatosfecha13 { get; set; }
+        public string etiotrodatosfecha14 { get; set; }
+        public string etiotrodatosfecha15 { get; set; }
+        public string etiotrodatosfecha16 { get; set; }
+        public string etiotrodatosfecha17 { get; set; }
+        public string etiotrodatosfecha18 { get; set; }
+        public string etiotrodatosfecha19 { get; set; }
     }
 }

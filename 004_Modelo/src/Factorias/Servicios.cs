@@ -153,6 +153,7 @@ using Modelo.Servicios.ServicioElmeRel;
 using Modelo.Servicios.ServicioComunicaciones;
 using Modelo.Servicios.ServicioFormulariosClientes;
 
+using Modelo.Servicios.ServicioConfigTeletrabajo;
 #endregion Using
 
 namespace Modelo.Factorias
@@ -334,6 +335,8 @@ namespace Modelo.Factorias
         private static ServicioElmeRel _servicioElmeRel;
         private static ServicioComunicaciones _servicioComunicaciones;
         private static ServicioFormulariosClientes _servicioFormulariosClientes;
+
+        private static ServicioConfigTeletrabajo _servicioConfigTeletrabajo;
 
         #endregion Atributos Servicios
 
@@ -3408,6 +3411,8 @@ namespace Modelo.Factorias
                 _servicioFormulariosClientes = value;
             }
         }
+
+        public static ServicioConfigTeletrabajo ServicioConfigTeletrabajo => _servicioConfigTeletrabajo ?? (_servicioConfigTeletrabajo = new ServicioConfigTeletrabajo());
 
         #endregion Propiedades de Servicios
     }

@@ -249,7 +249,7 @@ namespace Comun.Bonos.Paneles
             {
                 _DescripcionesAutocompletado = new Dictionary<string, bonopredef>();
                 _TextosBusquedaDescripcion = new AutoCompleteStringCollection();
-                List<bonopredef> bonospredef = Modelo.Factorias.Servicios.ServicioBonos.obtenerListaBonosPredefinidos(instancia, numEmpresa, incluirInhibidos: true);
+                List<bonopredef> bonospredef = Modelo.Factorias.Servicios.ServicioBonos.obtenerListaBonosPredefinidos(instancia, numEmpresa, mostrarDescatalogados: true);
                 foreach(var bp in bonospredef)
                 {
                     // Key is "Descripcion (Referencia)", e.g. "Bono 10 (B10)"; on a repeated key

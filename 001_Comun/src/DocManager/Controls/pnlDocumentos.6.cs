@@ -20,7 +20,7 @@ namespace Comun.DocManager.Controls
         /// The last three parameters are optional, so handlers must accept imagenesConEstado being
         /// null.
         /// </summary>
-        public delegate void DocumentoSeleccionadoHandler(object sender, string ruta, Configuracion.ObtenerConfiguracion.tipoDirectorio tipo, int idMail, bool MostrarPnlConversionTxt = false, bool shiftPulsado = false, System.Collections.Generic.Dictionary<string, bool> imagenesConEstado = null);
+        public delegate void DocumentoSeleccionadoHandler(object sender, string ruta, Modelo.Configuracion.ObtenerConfiguracion.tipoDirectorio tipo, int idMail, bool MostrarPnlConversionTxt = false, bool shiftPulsado = false, System.Collections.Generic.Dictionary<string, bool> imagenesConEstado = null);
         public delegate void DocumentoEliminadoHandler(object sender, string ruta);
         private delegate bool ValidacionFila(DataRow fila);
 

@@ -45,7 +45,5 @@ namespace Comun.DocManager.Controls
         private ToolStripMenuItem mnuCorreo;
         private ToolStripMenuItem mnuCorreoNuevo;
         private ToolStripMenuItem mnuCorreoNuevoConPlantilla;
-        private SizeF AutoScaleDimensions;
-        private Size Size;
     }
 }

@@ -1,7 +1,6 @@
 using Controles.IxraLix;
 using Modelo;
-using Modelo.Configuracion.Visualizacion;
-using Modelo.Emailer.EnviosProgramados;
+using static Modelo.Configuracion.Visualizacion;
 using Modelo.Entidades.Generic.Comun;
 using Modelo.Factorias;
 using Modelo.Logs;

@@ -2,7 +2,7 @@ namespace Comun.Expedientes.Formularios
 {
     using Comun.AppContext;
     using Modelo;
-    using Modelo.Configuracion.Visualizacion;
+    using static Modelo.Configuracion.Visualizacion;
     using Modelo.Contexto;
     using Modelo.Entidades;
     using Modelo.Factorias;

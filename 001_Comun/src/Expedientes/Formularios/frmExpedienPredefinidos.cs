@@ -101,9 +101,9 @@ namespace Comun.Expedientes.Formularios
 
         private void inicializarPanelFiltros()
         {
-            List<Auxiliar.FiltroDataTable> filtros = new List<Auxiliar.FiltroDataTable>();
-            filtros.Add(new Auxiliar.FiltroDataTable(AppContext.AppContext.EtiquetasIni.TipExpTitulo2, "tipoexp"));
-            filtros.Add(new Auxiliar.FiltroDataTable(AppContext.AppContext.EtiquetasIni.ExpDescripcionExp, "descripcionexp"));
+            List<Comun.Auxiliar.FiltroDataTable> filtros = new List<Comun.Auxiliar.FiltroDataTable>();
+            filtros.Add(new Comun.Auxiliar.FiltroDataTable(AppContext.AppContext.EtiquetasIni.TipExpTitulo2, "tipoexp"));
+            filtros.Add(new Comun.Auxiliar.FiltroDataTable(AppContext.AppContext.EtiquetasIni.ExpDescripcionExp, "descripcionexp"));
             pnlFiltro.FiltrosBuscar = filtros;
             pnlFiltro.FiltrosConsultaEtiqueta = "En";
 

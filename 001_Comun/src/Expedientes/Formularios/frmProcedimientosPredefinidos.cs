@@ -147,9 +147,9 @@ namespace Comun.Expedientes.Formularios
         }
         private void inicializarPanelFiltros()
         {
-            List<Comun.Auxiliar.FiltroDataTable> filtros = new List<Auxiliar.FiltroDataTable>();
-            filtros.Add(new Auxiliar.FiltroDataTable("Descripción", "procedimiento"));
-            filtros.Add(new Auxiliar.FiltroDataTable("Cód. Procedimiento", "codigoProcedi"));
+            List<Comun.Auxiliar.FiltroDataTable> filtros = new List<Comun.Auxiliar.FiltroDataTable>();
+            filtros.Add(new Comun.Auxiliar.FiltroDataTable("Descripción", "procedimiento"));
+            filtros.Add(new Comun.Auxiliar.FiltroDataTable("Cód. Procedimiento", "codigoProcedi"));
             pnlFiltro.FiltrosBuscar = filtros;
             pnlFiltro.FiltroCambiado += new pnlFiltro.FiltroCambiadoHandler(pnlFiltro_EventoFiltroCambiado);
         }
@@ -298,7 +298,7 @@ namespace Comun.Expedientes.Formularios
                 if (Modelo.Factorias.Servicios.ServicioExpedientes.AñadirGrupoTipoProcedimiento(instancia, form.Texto))
                     crearGrupos();
                 else
-                    Auxiliar.MessageBoxHelper.ShowWarning("No se ha podido crear el nuevo grupo");
+                    Comun.Auxiliar.MessageBoxHelper.ShowWarning("No se ha podido crear el nuevo grupo");
             }
 
             // This runs whether or not a group was added, so the last tab ends up selected either
@@ -316,7 +316,7 @@ namespace Comun.Expedientes.Formularios
                 if (Modelo.Factorias.Servicios.ServicioExpedientes.ModificarGrupoTipoProcedimiento(instancia, tabGrupos.SelectedTabPageIndex, form.Texto))
                     crearGrupos();
                 else
-                    Auxiliar.MessageBoxHelper.ShowWarning("No se ha podido modificar el grupo seleccionado");
+                    Comun.Auxiliar.MessageBoxHelper.ShowWarning("No se ha podido modificar el grupo seleccionado");
             }
             tabGrupos.SelectedTabPageIndex = seleccionado;
         }
@@ -329,18 +329,18 @@ namespace Comun.Expedientes.Formularios
             // RowCount only counts the rows that pass the current tab filter and the quick search.
             if (gridTipoProcedi.RowCount > 0)
             {
-                Auxiliar.MessageBoxHelper.ShowInfo("Es necesario eliminar los tipos de procedimiento para borrar el grupo");
+                Comun.Auxiliar.MessageBoxHelper.ShowInfo("Es necesario eliminar los tipos de procedimiento para borrar el grupo");
             }
             else if (tabGrupos.TabPages.Count == 1)
             {
-                Auxiliar.MessageBoxHelper.ShowInfo("Es necesario que exista al menos un grupo.");
+                Comun.Auxiliar.MessageBoxHelper.ShowInfo("Es necesario que exista al menos un grupo.");
             }
             else
             {
                 if (Modelo.Factorias.Servicios.ServicioExpedientes.EliminarGrupoTipoProcedimiento(instancia, tabGrupos.SelectedTabPageIndex))
                     crearGrupos();
                 else
-                    Auxiliar.MessageBoxHelper.ShowWarning("No se ha podido eliminar el grupo seleccionado");
+                    Comun.Auxiliar.MessageBoxHelper.ShowWarning("No se ha podido eliminar el grupo seleccionado");
 
                 tabGrupos.SelectedTabPageIndex = atras;
             }

@@ -26,6 +26,7 @@ using Modelo.Plantillas;
 using System.Globalization;
 using Control = System.Windows.Forms.Control;
 using Label = System.Windows.Forms.Label;
+using Comun.PantillasWord;
 
 namespace Comun.Expedientes.Paneles
 {
@@ -714,15 +715,15 @@ namespace Comun.Expedientes.Paneles
             {
                 // Expediente mode can filter by name or NIF.
                 cmbTipoFiltro.Items.Add(
-               new Auxiliar.FiltroDataTable("Nombre", columnaDescripcionFila));
+               new Comun.Auxiliar.FiltroDataTable("Nombre", columnaDescripcionFila));
                 cmbTipoFiltro.Items.Add(
-                    new Auxiliar.FiltroDataTable("NIF", "snifcli"));
+                    new Comun.Auxiliar.FiltroDataTable("NIF", "snifcli"));
             }
             else
             {
                 // Objetivo mode can filter by objective only.
                 cmbTipoFiltro.Items.Add(
-               new Auxiliar.FiltroDataTable(
+               new Comun.Auxiliar.FiltroDataTable(
                     this.etiquetaObjetivo == null ?
                     "Objetivo" : this.etiquetaObjetivo.valor,
                     columnaDescripcionFila));

@@ -7,7 +7,7 @@ using Controles;
 using Modelo;
 using Modelo.Auxiliar.HistorialCampos;
 using Modelo.Configuracion;
-using Modelo.Configuracion.Visualizacion;
+using static Modelo.Configuracion.Visualizacion;
 using Modelo.Contexto;
 using Modelo.Entidades;
 using Modelo.Factorias.Servicios.Auxiliar;

@@ -1,5 +1,5 @@
 using Controles;
-using Modelo.Configuracion.Visualizacion;
+using static Modelo.Configuracion.Visualizacion;
 
 namespace Comun.Expedientes.Paneles
 {

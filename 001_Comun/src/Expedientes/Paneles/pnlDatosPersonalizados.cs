@@ -2,7 +2,7 @@ using Comun.Auxiliar;
 using Controles;
 using Modelo;
 using Modelo.Configuracion;
-using Modelo.Configuracion.Visualizacion;
+using static Modelo.Configuracion.Visualizacion;
 using Modelo.Entidades;
 using Modelo.Factorias;
 using Modelo.GestionFormativa;

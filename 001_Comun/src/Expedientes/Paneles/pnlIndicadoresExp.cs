@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using Controles.IxraLix;
 
 using Modelo.Entidades;
-using Modelo.Configuracion.Visualizacion;
+using static Modelo.Configuracion.Visualizacion;
 using System.Reflection;
 using Modelo.Contexto;
 using static Modelo.Gestor.GestorContextoSinCache;

@@ -8,7 +8,7 @@ using Comun.Seleccion;
 using Controles;
 using Modelo;
 using Modelo.Configuracion;
-using Modelo.Configuracion.Visualizacion;
+using static Modelo.Configuracion.Visualizacion;
 using Modelo.Contexto;
 using Modelo.Entidades;
 using Comun.Comisiones.Auxiliar;

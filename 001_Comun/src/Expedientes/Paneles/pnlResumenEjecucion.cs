@@ -9,7 +9,7 @@ using Comun.Properties;
 using Comun.Seleccion;
 using Controles;
 using Modelo;
-using Modelo.Configuracion.Visualizacion;
+using static Modelo.Configuracion.Visualizacion;
 using Modelo.Contexto;
 using Modelo.Conversores;
 using Modelo.Entidades;
@@ -65,7 +65,7 @@ namespace Comun.Expedientes.Paneles
         {
             get
             {
-                return (_mnCampos != null) ? _mnCampos : (_mnCampos = Auxiliar.Disenho.ObtenerListadoMnCampos(panelDatos));
+                return (_mnCampos != null) ? _mnCampos : (_mnCampos = Comun.Auxiliar.Disenho.ObtenerListadoMnCampos(panelDatos));
             }
         }
 

@@ -452,7 +452,7 @@ namespace Comun.Expedientes.Pestañas
 			// with two already present and one new give no message and return true.
 			if(numerr == -2 && nuevosclientes.Count==0)
 			{
-				Auxiliar.MessageBoxHelper.ShowInfo($"{dict["El"]} {dict["cliente"]} ya esta añadid{dict["o"]} en el {AppContext.AppContext.EtiquetasIni.EtiqExpedientes(false)}");
+				Comun.Auxiliar.MessageBoxHelper.ShowInfo($"{dict["El"]} {dict["cliente"]} ya esta añadid{dict["o"]} en el {AppContext.AppContext.EtiquetasIni.EtiqExpedientes(false)}");
 				return false;
 			}else if (numerr == -3 && nuevosclientes.Count == 0) return false;
 			//*Abrimos el cuadrante de clases

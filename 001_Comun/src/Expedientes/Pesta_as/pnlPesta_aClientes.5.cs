@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using Modelo.Servicios.ServicioClientes.ServicioClientes;
+using static Modelo.Servicios.ServicioClientes.ServicioClientes;
 using Modelo.Factorias;
 using Modelo;
 using Controles.Properties;

@@ -1,5 +1,5 @@
 using Comun.Auxiliar;
-using Comun.Auxiliar.Disenho;
+using static Comun.Auxiliar.Disenho;
 using Comun.Expedientes.Auxiliar;
 using Controles;
 using Controles.IxraLix;

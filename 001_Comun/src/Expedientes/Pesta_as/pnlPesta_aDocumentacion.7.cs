@@ -681,7 +681,7 @@ namespace Comun.Expedientes.Pestañas
         {
             if (FilasSeleccionadas == 0)
             {
-                Auxiliar.MessageBoxHelper.ShowInfo("Selecciona un documento.");
+                Comun.Auxiliar.MessageBoxHelper.ShowInfo("Selecciona un documento.");
                 return;
             }
 
@@ -706,7 +706,7 @@ namespace Comun.Expedientes.Pestañas
             }
             Modelo.Factorias.Servicios.ServicioPropiedadesAdjun.actualizarListaPropiedadesadjun (instancia, numEmpresa, listaPropsDoc, true);
             // The wording switches to plural when more than one row was selected.
-            Auxiliar.MessageBoxHelper.ShowInfo((FilasSeleccionadas > 1 ? "Los documentos se han" : "El documento se ha") + " marcado como pendiente de Firmar en Tablet/Móvil correctamente");
+            Comun.Auxiliar.MessageBoxHelper.ShowInfo((FilasSeleccionadas > 1 ? "Los documentos se han" : "El documento se ha") + " marcado como pendiente de Firmar en Tablet/Móvil correctamente");
 
         }
 
@@ -717,7 +717,7 @@ namespace Comun.Expedientes.Pestañas
             // Only one document can be sent at a time.
             if (grid.SelectedRows.Count > 1)
             {
-                Auxiliar.MessageBoxHelper.ShowWarning("Selecciona un único documento");
+                Comun.Auxiliar.MessageBoxHelper.ShowWarning("Selecciona un único documento");
                 return;
             }
 
@@ -775,7 +775,7 @@ namespace Comun.Expedientes.Pestañas
                     int? ncliente = exp.codcliente;
                     if (!ncliente.HasValue)
                     {
-                        Auxiliar.MessageBoxHelper.ShowError("El expediente no tiene cliente principal");
+                        Comun.Auxiliar.MessageBoxHelper.ShowError("El expediente no tiene cliente principal");
                         return;
                     }
                     icodcli = ncliente.Value;

@@ -94,7 +94,7 @@ namespace Comun.Expedientes.Pestañas
 				// Comprobamos que no es un directorio.
 				if ((File.GetAttributes(sFichero) & FileAttributes.Directory) == FileAttributes.Directory)
 				{
-					Auxiliar.MessageBoxHelper.ShowWarning("No se pueden importar directorios");
+					Comun.Auxiliar.MessageBoxHelper.ShowWarning("No se pueden importar directorios");
 					return null;
 				}
 			}
@@ -111,7 +111,7 @@ namespace Comun.Expedientes.Pestañas
 			else
 				sImportar = string.Format("los {0} ficheros seleccionados", filenames.Length);
 
-			if (!Auxiliar.MessageBoxHelper.Confirm(mensaje, sImportar)) return null;
+			if (!Comun.Auxiliar.MessageBoxHelper.Confirm(mensaje, sImportar)) return null;
 
 			return filenames;
 		}
@@ -496,7 +496,7 @@ namespace Comun.Expedientes.Pestañas
 						adj = ServicioAdjuntos.buscarAdjuntoContrario(instancia, numEmpresa, id);
 						break;
 					default:
-						Auxiliar.MessageBoxHelper.ShowInfo("Funcionalidad no implementada.");
+						Comun.Auxiliar.MessageBoxHelper.ShowInfo("Funcionalidad no implementada.");
 						break;
 				}
 			}
@@ -673,7 +673,7 @@ namespace Comun.Expedientes.Pestañas
 
 		private void pnlPestañaDocumentacion_Resize(object sender, EventArgs e)
 		{
-			Auxiliar.Disenho.AjustarPanelBotones(_estiloBotonesGrid, pnlBotonera, pnlBotonesGrid, pnlBotonesGridImagen.Width);
+			Comun.Auxiliar.Disenho.AjustarPanelBotones(_estiloBotonesGrid, pnlBotonera, pnlBotonesGrid, pnlBotonesGridImagen.Width);
 		}
 
 		private void grid_SelectionChanged(object sender, EventArgs e)

@@ -8,7 +8,7 @@ using Comun.Auxiliar;
 using Comun.Properties;
 using Controles;
 using Controles.IxraLix;
-using Modelo.Configuracion.Visualizacion;
+using static Modelo.Configuracion.Visualizacion;
 using Modelo.Entidades;
 using Modelo.Factorias;
 

@@ -287,7 +287,7 @@ namespace Comun.Expedientes.Pestañas
         {
             // Recomputes the button strip layout on each resize, using the same inputs as
             // OpcionesVisualizacion.
-            Auxiliar.Disenho.AjustarPanelBotones(_estiloBotonesGrid, pnlBotonera, pnlBotonesGrid, pnlBotonesGridImagen.Width);
+            Comun.Auxiliar.Disenho.AjustarPanelBotones(_estiloBotonesGrid, pnlBotonera, pnlBotonesGrid, pnlBotonesGridImagen.Width);
         }
 
         private EstiloBotones _estiloBotonesGrid = EstiloBotones.SoloImagen;

@@ -1,7 +1,7 @@
 using Controles;
 using Modelo;
 using Modelo.Configuracion;
-using Modelo.Configuracion.Visualizacion;
+using static Modelo.Configuracion.Visualizacion;
 using Modelo.Entidades;
 using System;
 using System.ComponentModel;

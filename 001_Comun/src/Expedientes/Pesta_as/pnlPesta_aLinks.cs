@@ -841,11 +841,11 @@ namespace Comun.Expedientes.Pestañas
 
 		private void inicializarPanelFiltros()
 		{
-			List<Auxiliar.FiltroDataTable> filtroBusqueda = new List<Auxiliar.FiltroDataTable>();
+			List<Comun.Auxiliar.FiltroDataTable> filtroBusqueda = new List<Comun.Auxiliar.FiltroDataTable>();
 			string filtroFechaCampo = "fechalink";
 
-			filtroBusqueda.Add(new Auxiliar.FiltroDataTable("Nombre", "nombreCarpetaFic"));
-			filtroBusqueda.Add(new Auxiliar.FiltroDataTable("Título", "titulo"));
+			filtroBusqueda.Add(new Comun.Auxiliar.FiltroDataTable("Nombre", "nombreCarpetaFic"));
+			filtroBusqueda.Add(new Comun.Auxiliar.FiltroDataTable("Título", "titulo"));
 			pnlFiltro.FiltrosBuscar = filtroBusqueda;
 			pnlFiltro.FiltroFechaCampo = filtroFechaCampo;
 

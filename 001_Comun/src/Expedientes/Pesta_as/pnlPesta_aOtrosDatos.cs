@@ -10,7 +10,7 @@ using Comun.Auxiliar;
 using Controles.Auxiliar;
 using Modelo.Configuracion;
 using Modelo.Entidades;
-using Modelo.Servicios.ServicioClientes.ServicioClientes;
+using static Modelo.Servicios.ServicioClientes.ServicioClientes;
 
 namespace Comun.Expedientes.Pestañas {
     using static Modelo.Factorias.Servicios;

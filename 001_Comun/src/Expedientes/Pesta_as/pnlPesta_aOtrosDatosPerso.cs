@@ -7,7 +7,7 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using Modelo.Conversores;
-using Modelo.Configuracion.Visualizacion;
+using static Modelo.Configuracion.Visualizacion;
 using Modelo.DAOs.ComunDao;
 
 namespace Comun.Expedientes.Pestañas

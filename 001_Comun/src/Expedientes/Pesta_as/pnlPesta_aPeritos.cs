@@ -16,7 +16,7 @@ using Comun.Juridico;
 namespace Comun.Expedientes.Pestañas
 {
     using static Modelo.Factorias.Servicios;
-    public partial class pnlPestañaPeritos : Auxiliar.MNElementList
+    public partial class pnlPestañaPeritos : Comun.Auxiliar.MNElementList
     {
         private int inumexp;
         private int iyear;

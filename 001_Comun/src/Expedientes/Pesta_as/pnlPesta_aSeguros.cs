@@ -3,7 +3,7 @@ using Comun.Seguros;
 using Controles;
 using Controles.Grid;
 using DevExpress.XtraEditors;
-using Modelo.Configuracion.Visualizacion;
+using static Modelo.Configuracion.Visualizacion;
 using Modelo.Entidades;
 using System;
 using System.Collections.Generic;

@@ -4,7 +4,7 @@ namespace Comun.Expedientes.Proyectos
     using Comun.Seleccion;
     using Controles.Auxiliar;
     using Modelo.Entidades;
-    using Modelo.Factorias.Servicios;
+    using static Modelo.Factorias.Servicios;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;

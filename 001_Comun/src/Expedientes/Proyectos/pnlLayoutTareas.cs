@@ -1,6 +1,6 @@
 using Controles;
 using DevExpress.XtraEditors;
-using Modelo.Configuracion.Visualizacion;
+using static Modelo.Configuracion.Visualizacion;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

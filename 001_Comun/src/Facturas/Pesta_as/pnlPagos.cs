@@ -60,9 +60,9 @@ namespace Comun.Facturas.Pestañas
 
         private void InicializarIndicadores()
         {
-            pnlIndicadores.AñadirIndicador(INDICADOR_TOTAL, INDICADOR_TOTAL, Configuracion.Visualizacion.Unidades.Moneda, MNIndicador.Signo.Ninguno, true, false);
-            pnlIndicadores.AñadirIndicador(INDICADOR_PAGADO, INDICADOR_PAGADO, Configuracion.Visualizacion.Unidades.Moneda, MNIndicador.Signo.Ninguno, true, false);
-            pnlIndicadores.AñadirIndicador(INDICADOR_PENDIENTE, INDICADOR_PENDIENTE, Configuracion.Visualizacion.Unidades.Moneda, MNIndicador.Signo.Ninguno, true, false);
+            pnlIndicadores.AñadirIndicador(INDICADOR_TOTAL, INDICADOR_TOTAL, Modelo.Configuracion.Visualizacion.Unidades.Moneda, MNIndicador.Signo.Ninguno, true, false);
+            pnlIndicadores.AñadirIndicador(INDICADOR_PAGADO, INDICADOR_PAGADO, Modelo.Configuracion.Visualizacion.Unidades.Moneda, MNIndicador.Signo.Ninguno, true, false);
+            pnlIndicadores.AñadirIndicador(INDICADOR_PENDIENTE, INDICADOR_PENDIENTE, Modelo.Configuracion.Visualizacion.Unidades.Moneda, MNIndicador.Signo.Ninguno, true, false);
             pnlIndicadores.Visible = true;
         }
 

@@ -1,5 +1,4 @@
 using Comun.Auxiliar;
-using Comun.GestorImagenes.DataLayer.Forms;
 using Controles.Images.Auxiliar;
 using Modelo.Entidades;
 using Modelo.Gestor.Imagenes;

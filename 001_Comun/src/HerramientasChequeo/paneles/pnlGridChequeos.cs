@@ -2,14 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
-using Comun.ClasesGlobalesCom.Factorias_Com;
 using Controles.Grid;
 using Comun.Clientes.Auxiliar;
-using Modelo.Auxiliar.Factorias.AccesoBD;
 using Modelo.Entidades;
 using Comun.Facturas;
-using Comun.ClasesGlobalesCom.Comportamiento.Notificacion;
-using Modelo.Acceso_Clientes.Factorias.AccesoBD;
 using Modelo.Contexto;
 using Modelo;
 using Modelo.Auxiliar;
@@ -23,7 +19,7 @@ namespace Comun.HerramientasChequeo.paneles
         /// Each value selects the query, the column field names and the label text.
         /// </summary>
         public enum TipoChequeoCta { EmitidaSinCtaHono, RecibidaSinCtaGasto, EmitiaSinCtaIva, RecibidaSinCtaIva }
-        Contexto.ContextoUsu contexto;
+        ContextoUsu contexto;
         /// <summary>
         /// Casts contexto to ContextoCom, so any other ContextoUsu passed to Inicializar throws
         /// InvalidCastException here.
@@ -36,7 +32,7 @@ namespace Comun.HerramientasChequeo.paneles
         #region constructor
         public pnlGridChequeos(){InitializeComponent();}
         #endregion
-        public void Inicializar(Contexto.ContextoUsu contexto, int ejercicio, TipoChequeoCta tipo)
+        public void Inicializar(ContextoUsu contexto, int ejercicio, TipoChequeoCta tipo)
         {
             this.contexto = contexto;
             this.tipo = tipo;

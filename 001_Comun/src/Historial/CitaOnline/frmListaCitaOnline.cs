@@ -3,7 +3,7 @@ using Comun.Depuracion;
 using Controles.Grid;
 using Controles.IxraLix;
 using Modelo;
-using Modelo.Auxiliar.ExcelExport;
+using static Modelo.Auxiliar.ExcelExport;
 using Modelo.Cita_Online;
 using Modelo.Contexto;
 using Modelo.Conversores;
@@ -22,7 +22,7 @@ using System.Windows.Forms;
 using Comun.Auxiliar;
 using Controles.Seleccion;
 using Modelo.Servicios.ServicioOportunidades;
-using Modelo.DAOs.GestorConsultasDao.GestorConsultasDaoSqlServer;
+using static Modelo.DAOs.GestorConsultasDao.GestorConsultasDaoSqlServer;
 
 
 namespace Comun.Historial.CitaOnline
@@ -403,7 +403,7 @@ namespace Comun.Historial.CitaOnline
 
             // Exports the whole table bound to the grid, not only the selected rows. When the
             // factory returns null, no dialog is shown.
-            using (Auxiliar.frmExcelplantillas frm = Auxiliar.frmExcelplantillas.CrearFormularioExcelPlantillas((System.Data.DataTable)gridCitas.DataSource, moduloorigen, contexto, TipoExportacion.ExportadoDesdeDataSource, ColumnasRejilla, frmExcelplantillas.ObtenerColumnasCellFormatting(gridCitas), false, OrigenListado.Ninguno))
+            using (Comun.Auxiliar.frmExcelplantillas frm = Comun.Auxiliar.frmExcelplantillas.CrearFormularioExcelPlantillas((System.Data.DataTable)gridCitas.DataSource, moduloorigen, contexto, TipoExportacion.ExportadoDesdeDataSource, ColumnasRejilla, frmExcelplantillas.ObtenerColumnasCellFormatting(gridCitas), false, OrigenListado.Ninguno))
             {
                 if (frm != null)
                     frm.ShowDialog();

@@ -12,7 +12,7 @@ using Modelo.Conversores;
 using Modelo.Cita_Online;
 using Modelo.Tuplas;
 using Modelo.Configuracion;
-using Modelo.Configuracion.Visualizacion;
+using static Modelo.Configuracion.Visualizacion;
 using Comun.AppContext;
 using Comun.Auxiliar;
 using Comun.Historial.Auxiliar;

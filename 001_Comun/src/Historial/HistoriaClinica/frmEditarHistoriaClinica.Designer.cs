@@ -1,6 +1,6 @@
 using Controles;
 using Controles.IxraLix;
-using Modelo.Configuracion.Visualizacion;
+using static Modelo.Configuracion.Visualizacion;
 
 namespace Comun.Historial.HistoriaClinica
 {

@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Linq;
 using Controles.IxraLix;
 using Modelo.Configuracion;
-using Modelo.Servicios.ServicioExpedientes.RecomendadorHorario;
+using static Modelo.Servicios.ServicioExpedientes.RecomendadorHorario;
 
 namespace Comun.Historial.HorarioClases
 {

@@ -4,7 +4,7 @@ using System.Linq.Expressions;
 using System.Windows.Forms;
 using Modelo.Conversores;
 using Modelo.Entidades;
-using Modelo.Servicios.ServicioExpedientes.RecomendadorHorario;
+using static Modelo.Servicios.ServicioExpedientes.RecomendadorHorario;
 
 namespace Comun.Historial.HorarioClases
 {

@@ -1,5 +1,5 @@
 using Modelo.Entidades;
-using Modelo.Servicios.ServicioExpedientes.RecomendadorHorario;
+using static Modelo.Servicios.ServicioExpedientes.RecomendadorHorario;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -5,7 +5,7 @@ using Controles.IxraLix;
 using Modelo.Configuracion;
 using Modelo.Conversores;
 using Modelo.Entidades;
-using Modelo.Servicios.ServicioExpedientes.RecomendadorHorario;
+using static Modelo.Servicios.ServicioExpedientes.RecomendadorHorario;
 
 namespace Comun.Historial.HorarioClases
 {

@@ -3,7 +3,7 @@ namespace Comun.Historial.Pestañas
     using AppContext;
     using Controles;
     using Controles.IxraLix;
-    using Modelo.Configuracion.Visualizacion;
+    using static Modelo.Configuracion.Visualizacion;
     using Modelo.Entidades;
     using System;
     using System.Collections.Generic;

@@ -218,7 +218,7 @@ namespace Comun.Oportunidades.Formularios
 
         private void btnAltas_Click(object sender, EventArgs e)
         {
-            using (frmUsuarios f = new frmUsuarios(AppContext.AppContext.instancia, AppContext.AppContext.numEmpresa, null, false, true))
+            using (frmUsuarios f = new frmUsuarios(AppContext.AppContext.instancia, AppContext.AppContext.numEmpresa, (int?)null, false, true))
             {
                 if (f.ShowDialog(this) == DialogResult.OK)
                 {

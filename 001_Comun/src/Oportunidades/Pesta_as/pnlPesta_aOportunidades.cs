@@ -1845,7 +1845,7 @@ namespace Comun.Oportunidades.Pestañas
             }
             else
             {
-                var oppPlantillasWord = new PantillasWord.frmSelecPlantilla(instancia, numEmpresa, new[] { tipoPlantilla.ToString() }, tipoPlantilla: tipoPlantillaPredef);
+                var oppPlantillasWord = new PantillasWord.frmSelecPlantilla(instancia, numEmpresa, new[] { tipoPlantilla.ToString() }, predef: tipoPlantillaPredef);
                 if (oppPlantillasWord.ShowDialog() != DialogResult.OK) return;
                 idPlantilla = oppPlantillasWord.SelectedId();
                 fichero = oppPlantillasWord.SelectedFile();

@@ -4,8 +4,6 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using Comun.Auxiliar.EnvioDatos;
-using Comun.PlantillasCorreo.Clases;
-using Controles.Dialogos;
 using Controles.IxraLix;
 using Modelo;
 using static Modelo.Correo.AuxiliarCorreo;

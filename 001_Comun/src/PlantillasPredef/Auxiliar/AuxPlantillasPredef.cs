@@ -1,6 +1,5 @@
 using System;
 using System.Threading.Tasks;
-using Comun.PlantillasAgenda;
 using Comun.Properties;
 using IWshRuntimeLibrary;
 using Modelo;

@@ -21,7 +21,6 @@ using System.Windows.Forms;
 using Modelo.PDF;
 using Comun.Auxiliar;
 using CustomActions;
-using Comun.PlantillasAgenda;
 using Comun.Seleccion;
 using Comun.Adjuntos;
 using Modelo.Auxiliar;

@@ -14,6 +14,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Windows.Forms;
+using Comun.PantillasWord;
 
 namespace Comun.RecetasMedicas.Pestañas
 {

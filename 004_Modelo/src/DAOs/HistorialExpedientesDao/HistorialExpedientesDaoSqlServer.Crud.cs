@@ -47,7 +47,15 @@ namespace Modelo.DAOs.HistorialExpedientesDao
 
         static List<Parametro> parametrosSegexp(segexp actuacion)
         {
-            return ColumnasSegexp().Select(c => new Parametro(c.Value, c.Key.Name, c.Key.GetValue(actuacion, null))).ToList();
+            return ColumnasSegexp().Select(c => new Parametro(c.Value, c.Key.Name, sinFecha(c.Key.GetValue(actuacion, null)))).ToList();
+        }
+
+        /// <summary>
+        /// An unset date (DateTime.MinValue) is stored as NULL; SQL Server's datetime can't hold it.
+        /// </summary>
+        static object sinFecha(object valor)
+        {
+            return valor is DateTime fecha && fecha == DateTime.MinValue ? null : valor;
         }
 
         /// <summary>

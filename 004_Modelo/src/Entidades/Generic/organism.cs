@@ -6,5 +6,19 @@ namespace Modelo.Entidades.Generic
     {
         public int codorgan { get; set; }
         public string nombre { get; set; }
+        public string cif { get; set; }
+        public string nacionalidad { get; set; }
+        public string codpostal { get; set; }
+        public string provincia { get; set; }
+        public string poblacion { get; set; }
+        public string domicilio { get; set; }
+        public string email { get; set; }
+        public string pagweb { get; set; }
+        public string telefono { get; set; }
+        public string telefono2 { get; set; }
+        public string telefono3 { get; set; }
+        public string fax { get; set; }
+        public string estado { get; set; }
+        public string notas { get; set; }
     }
 }

@@ -770,7 +770,11 @@ namespace Modelo.Servicios.ServicioBonos
             Abierto = 0,
             Cerrado = 1,
             Presupuestado = 2,
-            Caducado = 3
+            Caducado = 3,
+            Borrador = 4,
+            Iniciado = 5,
+            Editable = 6,
+            Completado = 7
         };
 
         /// <summary>
@@ -781,7 +785,8 @@ namespace Modelo.Servicios.ServicioBonos
         {
             Sesiones = 0,
             Monetario = 1,
-            Tiempo = 2
+            Tiempo = 2,
+            ConSesiones = Sesiones
         };
 
         public int obtenerSesionesDisponibles(string instancia, int numEmpresa, int idBono)

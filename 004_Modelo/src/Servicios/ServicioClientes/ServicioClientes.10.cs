@@ -164,6 +164,19 @@ namespace Modelo.Servicios.ServicioClientes {
             return obtenerTipoCliente(buscarCliente(instancia, numEmpresa, icodcli));
         }
 
+        public tipoCliente ObtenerTipoCliente(string instancia, int numEmpresa, int icodcli)
+        {
+            return obtenerTipoCliente(instancia, numEmpresa, icodcli);
+        }
+
+        /// <summary>
+        /// Valor de una columna de la ficha icodcli.
+        /// </summary>
+        public object ObtenerCampoCliente(string instancia, int numEmpresa, int icodcli, string campo)
+        {
+            return ServicioEntidades<clientes>().ObtenerCampo(instancia, numEmpresa, new Entidades.KeyManager.Key<clientes>(new[] { "icodcli" }, new object[] { icodcli }), campo);
+        }
+
        
         #region Tarifas trabajador
 

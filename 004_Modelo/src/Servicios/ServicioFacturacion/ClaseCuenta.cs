@@ -16,6 +16,8 @@ namespace Modelo.Servicios.ServicioFacturacion
         [Description("Albarán")] ALBARAN = 3,
         [Description("Pedido")] PEDIDO = 4,
         [Description("Orden de Trabajo")] PARTE_TRABAJO = 5,
-        cuenexpe = 6
+        cuenexpe = 6,
+        Cliente = OFICIAL,
+        cliente = OFICIAL
     }
 }

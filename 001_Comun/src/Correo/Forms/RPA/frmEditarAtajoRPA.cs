@@ -6,10 +6,9 @@ using System.Linq;
 using System.Windows.Forms;
 using Comun.AppContext;
 using Modelo;
-using Modelo.Configuracion.Visualizacion;
+using static Modelo.Configuracion.Visualizacion;
 using Controles.IxraLix;
 using Modelo.Contexto;
-using Modelo.Utilidades.Auxiliar;
 using Comun.Auxiliar;
 using Comun.PantillasWord;
 using Modelo.Plantillas;
@@ -17,7 +16,6 @@ using Modelo.Gestor;
 using Modelo.Entidades.Generic.Comun;
 using Modelo.Servicios;
 using Modelo.Conversores;
-using Comun.PantillasWord.AuxiliarPlantillasWord;
 using Comun.PlantillasCorreo.Auxiliar;
 
 namespace Comun.Correo.Forms.RPA

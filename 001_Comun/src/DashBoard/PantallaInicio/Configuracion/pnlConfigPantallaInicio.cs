@@ -9,12 +9,11 @@ using System.Windows.Forms;
 using Comun.Auxiliar;
 using Controles;
 using Modelo;
-using Modelo.Configuracion.Visualizacion;
+using static Modelo.Configuracion.Visualizacion;
 using Modelo.Entidades;
 using Modelo.Entidades.Generic.UsuX;
 using Modelo.Logs;
 using Modelo.Servicios;
-using Modelo.Servicios.ServicioCarcasa;
 
 #endregion
 

@@ -1,6 +1,5 @@
 using Comun.DashBoard.PantallaInicio.Tarjetas;
 using Modelo;
-using Modelo.Gestor.GestorPantallaInicio;
 using Modelo.Logs;
 using System;
 using System.Collections.Generic;

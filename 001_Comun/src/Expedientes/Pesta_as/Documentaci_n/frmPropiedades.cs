@@ -3,7 +3,7 @@ using DevExpress.XtraEditors;
 using ICSharpCode.SharpZipLib.Zip;
 using Modelo;
 using Modelo.Configuracion;
-using Modelo.Conversores.Colores;
+using static Modelo.Conversores.Colores;
 using Modelo.Entidades;
 using Modelo.Logs;
 using System;
@@ -285,7 +285,7 @@ namespace Comun.Expedientes.Pestañas.Documentación
 
             if (!string.IsNullOrEmpty(msg))
             {
-                Auxiliar.MessageBoxHelper.ShowInfo(msg);
+                Comun.Auxiliar.MessageBoxHelper.ShowInfo(msg);
                 return false;
             }
             else return true;
@@ -323,9 +323,9 @@ namespace Comun.Expedientes.Pestañas.Documentación
                     if (!AppContext.AppContext.GestorDocumentacion.Renombrar(rutaIAdjunto, rutaBaseDefecto, out mensaje))
                     {
                         if (string.IsNullOrWhiteSpace(mensaje))
-                            Auxiliar.MessageBoxHelper.ShowInfo($"Ha ocurrido un error al renombrar el fichero");
+                            Comun.Auxiliar.MessageBoxHelper.ShowInfo($"Ha ocurrido un error al renombrar el fichero");
                         else
-                            Auxiliar.MessageBoxHelper.ShowInfo(mensaje);
+                            Comun.Auxiliar.MessageBoxHelper.ShowInfo(mensaje);
                         return false;
                     }
                     else
@@ -504,7 +504,7 @@ namespace Comun.Expedientes.Pestañas.Documentación
                                 // not exist.
                                 if (!RenombrarFichero(true))
                                 {
-                                    Auxiliar.MessageBoxHelper.ShowError("Ha ocurrido un error al copiar el adjunto en el directorio de destino.");
+                                    Comun.Auxiliar.MessageBoxHelper.ShowError("Ha ocurrido un error al copiar el adjunto en el directorio de destino.");
                                 }
                                 else
                                 {

@@ -100,7 +100,7 @@ namespace LexNET_WelleTo.Auxiliar.PDF
                                     System.GC.Collect(System.GC.MaxGeneration, GCCollectionMode.Forced);
 
                                     // Copies the thumbnail into a plain bitmap before it is handed
-                                    // to XImage.FromGdiPlusImage.
+                                    // to XImage.FromStream.
                                     img = new Bitmap(img);
                                     System.GC.Collect(System.GC.MaxGeneration, GCCollectionMode.Forced);
                                     stats.markStat(3);
@@ -112,8 +112,10 @@ namespace LexNET_WelleTo.Auxiliar.PDF
 
                                     //Creamos un objeto que será el que metera la página
                                     XGraphics graphPage = XGraphics.FromPdfPage(pdfDocPage);
-                                    //El método XImage.FromGdiPlusImage, solo requiere de la imagen, entonces la pasamos
-                                    XImage graphImage = XImage.FromGdiPlusImage(img);
+                                    //El método XImage.FromStream, solo requiere de la imagen, entonces la pasamos en PNG
+                                    MemoryStream imagenPng = new MemoryStream();
+                                    img.Save(imagenPng, System.Drawing.Imaging.ImageFormat.Png);
+                                    XImage graphImage = XImage.FromStream(new MemoryStream(imagenPng.ToArray()));
                                     stats.markStat(4);
 
                                     //Dibujamos la imagen a partir de la posición (0,0) con el tamaño de la página de Word
@@ -263,7 +265,9 @@ namespace LexNET_WelleTo.Auxiliar.PDF
                                     XGraphics graph = XGraphics.FromPdfPage(page);
                                     // Copies the metafile into a bitmap at its own size before
                                     // wrapping it for PdfSharp.
-                                    XImage xImg = XImage.FromGdiPlusImage(new Bitmap(img));
+                                    MemoryStream imagenMetafile = new MemoryStream();
+                                    new Bitmap(img).Save(imagenMetafile, System.Drawing.Imaging.ImageFormat.Png);
+                                    XImage xImg = XImage.FromStream(new MemoryStream(imagenMetafile.ToArray()));
                                     XUnit newImageWidht = XUnit.FromPoint(xImg.PointWidth);
                                     XUnit newImageHeight = XUnit.FromPoint(xImg.PointHeight);
                                     XUnit pageX = XUnit.FromPoint(pageWidht) - XUnit.FromPoint(leftMargin) - XUnit.FromPoint(rightMargin);

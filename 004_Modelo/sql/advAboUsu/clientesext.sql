@@ -1,0 +1,30 @@
+-- advAboUsu: a client's further data, one row per clientes row.
+CREATE TABLE [dbo].[clientesext] (
+    [icodcli] int NOT NULL,
+    [tipoalerta] smallint NULL,
+    [codtercero] int NULL,
+    [codcliente] int NULL,
+    [recargabonos] int NULL,
+    [backcolor] int NULL,
+    [codmutua] int NULL,
+    [codcontacto] int NULL,
+    [numero] int NULL,
+    [idtipofichero] int NULL,
+    [CNAE] nvarchar(255) NULL,
+    [fechaCapSocial] datetime NULL,
+    [fechacaducidadNET] datetime NULL,
+    [dpto] nvarchar(255) NULL,
+    [presidente] nvarchar(255) NULL,
+    [secretario] nvarchar(255) NULL,
+    [clasejunta] nvarchar(255) NULL,
+    [niss] nvarchar(255) NULL,
+    [ctacotizacion] nvarchar(255) NULL,
+    [discapacidad] nvarchar(255) NULL,
+    [victimaterrorismo] nvarchar(255) NULL,
+    [victimaviolencia] nvarchar(255) NULL,
+    [nivelestudios] nvarchar(255) NULL,
+    [categoriaprofesional] nvarchar(255) NULL,
+    [grupocotizacion] nvarchar(255) NULL,
+    CONSTRAINT [PK_clientesext] PRIMARY KEY CLUSTERED ([icodcli] ASC)
+)
+GO

@@ -1,0 +1,7 @@
+-- advAboUsu: the VAT types, each with its rate.
+CREATE TABLE [dbo].[tipoiva] (
+    [idiva] int IDENTITY(1,1) NOT NULL,
+    [iva] float NULL,
+    CONSTRAINT [PK_tipoiva] PRIMARY KEY CLUSTERED ([idiva] ASC)
+)
+GO

@@ -1,0 +1,37 @@
+using System.Data;
+using System.Linq;
+using Modelo.Entidades;
+using Xunit;
+
+namespace Modelo.Tests
+{
+    using static Modelo.Factorias.Servicios;
+
+    [Collection("SqlServer")]
+    public class CorreoTests
+    {
+        public CorreoTests(ServidorSqlFixture servidor)
+        {
+        }
+
+        [Fact]
+        public void CuentaDeCorreoDeUnOperadorSeGuardaEnSuSiguienteLineaConSuReglaDeAsociacion()
+        {
+            var cuenta = new cuencorreo { iCodOpe = 7, NombreMail = "Despacho", CuentaMail = "despacho@ejemplo.es", SmtpMail = "smtp.ejemplo.es", PuertoSmtpMail = 587 };
+            int primera = ServicioCorreo.crearCuentaCorreo(null, cuenta);
+
+            int segunda = ServicioCorreo.crearCuentaCorreo(null, new cuencorreo { iCodOpe = 7, NombreMail = "Personal", CuentaMail = "ana@ejemplo.es" });
+
+            Assert.Equal(primera + 1, segunda);
+            cuencorreo guardada = ServicioCorreo.buscarCuentaCorreo(null, 7, primera);
+            Assert.Equal("despacho@ejemplo.es", guardada.CuentaMail);
+            Assert.Equal("smtp.ejemplo.es", guardada.SmtpMail);
+            Assert.Equal(587, guardada.PuertoSmtpMail);
+            Assert.Null(ServicioCorreo.buscarCuentaCorreo(null, 8, primera));
+
+            DataRow[] reglas = ServicioCorreo.obtenerReglas(null, 7).Rows.Cast<DataRow>().ToArray();
+            Assert.Equal(new[] { primera.ToString(), segunda.ToString() }, reglas.Select(r => (string)r["condicion"]));
+            Assert.Equal(new[] { 1, 2 }, reglas.Select(r => (int)r["orden"]));
+        }
+    }
+}

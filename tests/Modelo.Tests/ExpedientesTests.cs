@@ -1,0 +1,40 @@
+using System;
+using System.Data;
+using System.Linq;
+using Modelo.Entidades;
+using Xunit;
+
+namespace Modelo.Tests
+{
+    using static Modelo.Factorias.Servicios;
+
+    [Collection("SqlServer")]
+    public class ExpedientesTests
+    {
+        private const int Empresa = ClientesTests.Empresa;
+
+        public ExpedientesTests(ServidorSqlFixture servidor)
+        {
+        }
+
+        public static int CrearExpediente(int icodcli, int numero)
+        {
+            var expediente = new expedien { iyear = 2024, expediente = numero, codcliente = icodcli, itipoexp = 1, itipoasunto = 1, codproce = 1, descripcion = "Reclamación de cantidad" };
+            return ServicioExpedientes.crearExpediente(null, Empresa, expediente);
+        }
+
+        [Fact]
+        public void ExpedienteCreadoSeEncuentraConSuCliente()
+        {
+            int icodcli = ClientesTests.CrearCliente("ELENA VIDAL");
+
+            int inumexp = CrearExpediente(icodcli, 57);
+
+            DataRow expediente = Assert.Single(ServicioExpedientes.obtenerExpedientesCliente(null, Empresa, icodcli).Rows.Cast<DataRow>());
+            Assert.Equal(inumexp, Convert.ToInt32(expediente["inumexp"]));
+            Assert.Equal("Reclamación de cantidad", expediente["descripcion"]);
+            Assert.True(ServicioExpedientes.ExisteExpediente(null, Empresa, 57, 2024, null));
+            Assert.False(ServicioExpedientes.ExisteExpediente(null, Empresa, 57, 2023, null));
+        }
+    }
+}
