@@ -15,6 +15,7 @@ namespace Comun
         public event DoWorkEventHandler DoWork;
         /// <summary> Se lanza al terminar el trabajo, antes de cerrar la ventana </summary>
         public event AsyncCompletedEventHandler ProgressCompleted;
+        public event ProgressChangedEventHandler ReportProgress;
 
         /// <summary> Argumento que recibe el trabajo en e.Argument </summary>
         public object Argument { get; set; }
@@ -136,6 +137,7 @@ namespace Comun
 
         private void worker_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
+            ReportProgress?.Invoke(this, e);
             if (e.ProgressPercentage >= 0)
             {
                 if (progressBar.Style == ProgressBarStyle.Marquee)

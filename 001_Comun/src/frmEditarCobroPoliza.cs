@@ -219,41 +219,41 @@ namespace Comun
             objCobro.acobrarpor = cbxACobrarPor.Text;
             objCobro.estadocobro = cbxEstadoCobro.Text;
 
-            objCobro.primatotal = txtPrimaTotal.DecimalValueNullable;
-            objCobro.primanetaanterior = txtPrimaNetaAnterior.DecimalValueNullable;
+            objCobro.primatotal = (decimal?)txtPrimaTotal.DecimalValueNullable;
+            objCobro.primanetaanterior = (decimal?)txtPrimaNetaAnterior.DecimalValueNullable;
 
-            objCobro.primatotalsplmtos = txtPrimaTotalSuplementos.DecimalValueNullable;
-            objCobro.primanetaanteriorsplmtos = txtPrimaNetaAnteriorSuplementos.DecimalValueNullable;
+            objCobro.primatotalsplmtos = (decimal?)txtPrimaTotalSuplementos.DecimalValueNullable;
+            objCobro.primanetaanteriorsplmtos = (decimal?)txtPrimaNetaAnteriorSuplementos.DecimalValueNullable;
 
-            objCobro.primaanterior = txtPrimaAnterior.DecimalValueNullable;
-            objCobro.diferencia = txtDiferencia.DecimalValueNullable;
+            objCobro.primaanterior = (decimal?)txtPrimaAnterior.DecimalValueNullable;
+            objCobro.diferencia = (decimal?)txtDiferencia.DecimalValueNullable;
 
-            objCobro.primaanteriorsplmtos = txtPrimaTotalAnteriorSuplementos.DecimalValueNullable;
-            objCobro.porvariacion = txtPorcientoVariacion.DecimalValueNullable;
+            objCobro.primaanteriorsplmtos = (decimal?)txtPrimaTotalAnteriorSuplementos.DecimalValueNullable;
+            objCobro.porvariacion = (decimal?)txtPorcientoVariacion.DecimalValueNullable;
 
-            objCobro.primaneta = txtPrimaNetaBase.DecimalValueNullable;
-            objCobro.liquido = txtLiquido.DecimalValueNullable;
+            objCobro.primaneta = (decimal?)txtPrimaNetaBase.DecimalValueNullable;
+            objCobro.liquido = (decimal?)txtLiquido.DecimalValueNullable;
 
-            objCobro.primanetasplmtos = txtPrimaNetaSuplementos.DecimalValueNullable;
-            objCobro.consorcio = txtConsorcio.DecimalValueNullable;
+            objCobro.primanetasplmtos = (decimal?)txtPrimaNetaSuplementos.DecimalValueNullable;
+            objCobro.consorcio = (decimal?)txtConsorcio.DecimalValueNullable;
 
-            objCobro.iva = txtIVA.DecimalValueNullable;
-            objCobro.irpf = txtIRPF.DecimalValueNullable;
+            objCobro.iva = (decimal?)txtIVA.DecimalValueNullable;
+            objCobro.irpf = (decimal?)txtIRPF.DecimalValueNullable;
 
-            objCobro.irpfaux = txtIRPFAuxiliar.DecimalValueNullable;
-            objCobro.bonificacion = txtBonificacion.DecimalValueNullable;
+            objCobro.irpfaux = (decimal?)txtIRPFAuxiliar.DecimalValueNullable;
+            objCobro.bonificacion = (decimal?)txtBonificacion.DecimalValueNullable;
 
-            objCobro.porcomision = txtPorcientoComision.DecimalValueNullable;
-            objCobro.totalcomision = txtTotalComision.DecimalValueNullable;
+            objCobro.porcomision = (decimal?)txtPorcientoComision.DecimalValueNullable;
+            objCobro.totalcomision = (decimal?)txtTotalComision.DecimalValueNullable;
 
-            objCobro.comauxiliar = txtComisionAuxiliar.DecimalValueNullable;
-            objCobro.comliqauxiliar = txtComisionLiqAuxiliar.DecimalValueNullable;
-            objCobro.difcomision = txtDiferenciaComision.DecimalValueNullable;
+            objCobro.comauxiliar = (decimal?)txtComisionAuxiliar.DecimalValueNullable;
+            objCobro.comliqauxiliar = (decimal?)txtComisionLiqAuxiliar.DecimalValueNullable;
+            objCobro.difcomision = (decimal?)txtDiferenciaComision.DecimalValueNullable;
 
-            objCobro.comisionpropia = txtComisionPropia.DecimalValueNullable;
-            objCobro.comisioncedida = txtComisionCedida.DecimalValueNullable;
+            objCobro.comisionpropia = (decimal?)txtComisionPropia.DecimalValueNullable;
+            objCobro.comisioncedida = (decimal?)txtComisionCedida.DecimalValueNullable;
 
-            objCobro.totalrecibo = txtTotalRecibido.DecimalValueNullable;
+            objCobro.totalrecibo = (decimal?)txtTotalRecibido.DecimalValueNullable;
         }
 
         /// <summary>

@@ -137,6 +137,7 @@ namespace Comun
         public string TextoFiltro
         {
             get { return this.txtFiltro.Text; }
+            set { this.txtFiltro.Text = value; }
         }
 
         public string TextoComboFiltro

@@ -7,7 +7,8 @@ namespace Controles
     {
         Lowered,
         Raised,
-        Flat
+        Flat,
+        Inset = Lowered
     }
 
     public enum HorizontalAlign

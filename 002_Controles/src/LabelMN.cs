@@ -15,7 +15,8 @@ namespace Controles
             Normal,
             nuevo,
             Grande = Normal,
-            Personalizado = Normal
+            Personalizado = Normal,
+            Subtitulo = Normal
         }
 
         [DefaultValue(EEstiloLabel.Normal)]

@@ -26,7 +26,7 @@ namespace DevExpress.XtraBars.Docking
         public DockManager(IContainer container) { container?.Add(this); }
 
         public ContainerControl Form { get; set; }
-        public Collection<string> TopZIndexControls { get; } = new TopZIndexCollection();
+        public System.Collections.Specialized.StringCollection TopZIndexControls { get; } = new System.Collections.Specialized.StringCollection();
 
         public event EventHandler Load;
         public event SizingEventHandler Sizing;
@@ -34,7 +34,6 @@ namespace DevExpress.XtraBars.Docking
         public void BeginInit() { }
         public void EndInit() => Load?.Invoke(this, EventArgs.Empty);
 
-        private class TopZIndexCollection : Collection<string> { }
     }
 }
 

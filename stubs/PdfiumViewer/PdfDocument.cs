@@ -29,6 +29,8 @@ namespace PdfiumViewer
 
         public int PageCount { get; private set; }
 
+        public System.Collections.Generic.IList<SizeF> PageSizes { get; private set; }
+
         public static PdfDocument Load(string path)
         {
             if (!File.Exists(path)) throw new FileNotFoundException(path);

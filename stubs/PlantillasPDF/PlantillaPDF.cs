@@ -17,7 +17,7 @@ namespace PlantillasPDF
         Todas = 1
     }
 
-    public class PlantillaPDF
+    public partial class PlantillaPDF
     {
         private readonly string rutaDocumento;
         private PaginasEncabezadoPDF? paginasEncabezado;

@@ -679,16 +679,33 @@ namespace SqlServerStandIn
             return TipoSql.Int;
         }
 
-        private void EscribirResultado(ResultadoSqlite r, Traduccion tr)
+        /// <summary>The select list's column for result column i: around a single *, the columns before it
+        /// count from the first result column and those after it from the last.</summary>
+        private static ColumnaPista Pista(Traduccion tr, int i, int n)
+        {
+            if (tr.Columnas == null)
+                return null;
+            int estrella = tr.Columnas.IndexOf(null);
+            if (estrella < 0)
+                return tr.Columnas.Count == n ? tr.Columnas[i] : null;
+            if (tr.Columnas.LastIndexOf(null) != estrella || tr.Columnas.Count - 1 > n)
+                return null;
+            if (i < estrella)
+                return tr.Columnas[i];
+            int desdeFin = n - i;
+            return desdeFin < tr.Columnas.Count - estrella ? tr.Columnas[tr.Columnas.Count - desdeFin] : null;
+        }
+
+                private void EscribirResultado(ResultadoSqlite r, Traduccion tr)
         {
             int n = r.Nombres.Length;
             var tipos = new TipoSql[n];
             var nombres = new string[n];
-            bool pistas = tr.Columnas != null && tr.Columnas.Count == n;
             for (int i = 0; i < n; i++)
             {
                 TipoSql tipo = TipoDeclarado(r, i);
-                if (tipo == null && pistas) tipo = tr.Columnas[i].Tipo;
+                ColumnaPista pista = Pista(tr, i, n);
+                if (tipo == null && pista != null) tipo = pista.Tipo;
                 if (tipo == null) tipo = Inferir(r, i);
                 if (tipo.Familia == Familia.Texto && tipo.Longitud > 0 && tipo.Longitud <= 4000)
                 {
@@ -697,7 +714,7 @@ namespace SqlServerStandIn
                         tipo = maximo > 4000 ? TipoSql.NVarcharMax : TipoSql.NVarchar;
                 }
                 tipos[i] = tipo;
-                nombres[i] = pistas && tr.Columnas[i].Nombre != null ? tr.Columnas[i].Nombre : r.Nombres[i];
+                nombres[i] = pista?.Nombre ?? r.Nombres[i];
             }
             var columnasEsquema = new ColumnaEsquema[n];
             var tablas = new List<string>();

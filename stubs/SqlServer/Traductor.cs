@@ -8,6 +8,7 @@ using System.Linq;
 
 namespace SqlServerStandIn
 {
+    /// <summary>A select-list column as written; a * stands in the list as a null entry.</summary>
     public sealed class ColumnaPista
     {
         public string Nombre;      // alias or column name; "" for an unnamed expression; null when unknown
@@ -19,7 +20,7 @@ namespace SqlServerStandIn
         public string Sql;
         public string Clase;                 // SELECT, INSERT, UPDATE, DELETE, OTRA
         public string TablaDestino;
-        public List<ColumnaPista> Columnas;  // null when the select list holds a *
+        public List<ColumnaPista> Columnas;  // a null entry for each *
         public List<string> Asignaciones;    // SELECT @a = ..., in order
     }
 
@@ -436,7 +437,6 @@ namespace SqlServerStandIn
             var columnas = new List<ColumnaPista>();
             var asignaciones = new List<string>();
             var partes = PartirPorComas(t, inicio, fin);
-            bool estrella = false;
             for (int p = partes.Count - 1; p >= 0; p--)
             {
                 var (a, b) = partes[p];
@@ -464,7 +464,7 @@ namespace SqlServerStandIn
                 }
                 if (t[b - 1].EsSimbolo("*"))
                 {
-                    estrella = true;
+                    columnas.Insert(0, null);
                     continue;
                 }
                 string nombre = null;
@@ -492,7 +492,7 @@ namespace SqlServerStandIn
             }
             if (asignaciones.Count > 0)
                 traduccion.Asignaciones = asignaciones;
-            traduccion.Columnas = estrella ? null : columnas;
+            traduccion.Columnas = columnas;
         }
 
         // ------------------------------------------------------------------ functions

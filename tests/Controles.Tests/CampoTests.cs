@@ -2,9 +2,8 @@ using System;
 using System.Globalization;
 using System.Threading;
 using System.Windows.Forms;
-using Controles;
-using Xunit;
 using Controles.IxraLix;
+using Xunit;
 using TipoCampo = Modelo.Configuracion.Visualizacion.TipoCampo;
 using Unidades = Modelo.Configuracion.Visualizacion.Unidades;
 using Coloreado = Modelo.Configuracion.Visualizacion.Coloreado;
@@ -92,6 +91,20 @@ namespace Controles.Tests
         }
 
         [Fact]
+        public void ElNumeroConSimboloLoQuitaAlLeerYDescartaLoQueNoEsNumero()
+        {
+            using (var campo = new MNCampo("Descuento", TipoCampo.Numero_ha, false))
+            {
+                campo.CampoNumeroNoEntero.simbolo = "%";
+                campo.Valor = "1234,5%";
+                Assert.Equal("1.234,5%", campo.Text);
+                Assert.Equal(1234.5, campo.Valor);
+                campo.Valor = "mucho";
+                Assert.Equal(0.0, campo.CampoNumeroNoEntero.DValue);
+            }
+        }
+
+        [Fact]
         public void ElNifSeCompletaConSuLetraAlSalir()
         {
             using (var form = new Form())
@@ -127,13 +140,33 @@ namespace Controles.Tests
         }
 
         [Fact]
-        public void SoloLecturaSeMantieneAlCambiarDeTipo()
+        public void OcultarElValorEnmascaraLosTextosYEscondeLosQueNoSePuedenEnmascarar()
         {
-            using (var campo = new MNCampo("Nombre", TipoCampo.Texto, false) { SoloLectura = true, MaxLength = 10 })
+            using (var nombre = new MNCampo("Nombre", TipoCampo.Texto, false) { Valor = "García" })
+            using (var notas = new MNCampo("Notas", TipoCampo.Notas, false) { Valor = "Deudor" })
+            using (var check = new MNCampo("Moroso", TipoCampo.Check, false) { Valor = true })
+            {
+                foreach (var campo in new[] { nombre, notas, check }) campo.OcultarValorConMascara();
+
+                Assert.Equal('x', nombre.CampoTexto.Properties.PasswordChar);
+                Assert.True(nombre.SoloLectura);
+                Assert.False(nombre.CampoTexto.Enabled);
+                Assert.False(notas.Visible);
+                Assert.True(check.Visible);
+                Assert.False(check.CampoCheck.Enabled);
+            }
+        }
+
+        [Fact]
+        public void CambiarDeTipoRehaceElEditorConSuBotonYSuSoloLectura()
+        {
+            using (var campo = new MNCampo { BotonSeleccion = true, SoloLectura = true, MaxLength = 10, Tipo = TipoCampo.Texto })
             {
                 campo.Tipo = TipoCampo.Notas;
+                Assert.Equal(3, campo.Controls.Count);
                 Assert.True(campo.CampoNotas.ReadOnly);
                 Assert.Equal(10, campo.CampoNotas.MaxLength);
+                Assert.True(campo.CampoBoton.Left > campo.CampoNotas.Right);
             }
         }
     }
@@ -198,6 +231,18 @@ namespace Controles.Tests
             {
                 caja.Text = escrito;
                 Assert.Equal(queda, caja.Text);
+            }
+        }
+
+        [Fact]
+        public void LosLimitesIncoherentesSeRechazan()
+        {
+            using (var caja = new NumericTextBox { MaxValue = 10 })
+            {
+                Assert.Throws<Exception>(() => caja.MinValue = 11);
+                caja.MinValue = 10;
+                Assert.Throws<Exception>(() => caja.MaxValue = 9);
+                Assert.Throws<Exception>(() => caja.MaxDigitosDecimales = -1);
             }
         }
 

@@ -1,10 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.Web.UI.WebControls;
+using System.Linq;
 using System.Windows.Forms;
 using Controles.Images.Edition;
 using Xunit;
+using HorizontalAlign = System.Web.UI.WebControls.HorizontalAlign;
 
 namespace Controles.Tests
 {
@@ -23,6 +24,53 @@ namespace Controles.Tests
 
                 otro.TextoRtf = "{\\rtf1\\ansi{\\fonttbl{\\f0 Arial;}}\\f0 Señora Núñez\\par Traer el DNI}";
                 Assert.Equal("Señora Núñez\nTraer el DNI", otro.TextoPlano.TrimEnd('\n'));
+            }
+        }
+
+        [Fact]
+        public void LaNegritaDeLaBarraSeGuardaEnLaNota()
+        {
+            using (var form = new Form())
+            using (var editor = new RichHtmlEditor { OcultarIconoMostrarHerramientas = true })
+            using (var otro = new RichHtmlEditor())
+            {
+                form.Controls.Add(editor);
+                form.Show();
+                editor.MostrarOcultarHerramientas();
+                editor.TextoPlano = "Hola mundo";
+                var rico = (RichTextBox)editor.Controls.Find("editor", true).Single();
+                rico.Select(5, 5);
+                ((ToolStrip)editor.Controls.Find("barraHerramientas", true).Single()).Items["btnNegrita"].PerformClick();
+
+                otro.TextoRtf = editor.TextoRtf;
+                var leido = (RichTextBox)otro.Controls.Find("editor", true).Single();
+                leido.Select(5, 5);
+                Assert.True(leido.SelectionFont.Bold);
+                leido.Select(0, 4);
+                Assert.False(leido.SelectionFont.Bold);
+            }
+        }
+
+        [Fact]
+        public void LaBarraDeLaNotaSeAbreConSuBotonYNoEnSoloLectura()
+        {
+            using (var form = new Form())
+            using (var editor = new RichHtmlEditor { OcultarIconoMostrarHerramientas = true })
+            {
+                form.Controls.Add(editor);
+                form.Show();
+                var barra = editor.Controls.Find("panelHerramientas", true).Single();
+                Assert.False(barra.Visible);
+                editor.MostrarOcultarHerramientas();
+                Assert.True(barra.Visible);
+
+                editor.ReadOnly = true;
+                Assert.False(barra.Visible);
+                Assert.True(((RichTextBox)editor.Controls.Find("editor", true).Single()).ReadOnly);
+                editor.HabilitarHtml = false;
+                Assert.True(((TextBox)editor.Controls.Find("txtPlano", true).Single()).ReadOnly);
+                editor.MostrarBarraHerramientas = true;
+                Assert.False(barra.Visible);
             }
         }
 

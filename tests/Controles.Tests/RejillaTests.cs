@@ -1,7 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
@@ -131,6 +134,10 @@ namespace Controles.Tests
             grid.Rows[0].Selected = true;
             Assert.True((bool)tabla.Rows[0]["mnsel"]);
             Assert.Equal(new object[] { 1, 3 }, AuxGrids.FiltrarDatosPorSeleccion(grid).Rows.Cast<DataRow>().Select(r => r["id"]).OrderBy(i => i));
+
+            grid.GestionarSeleccionMultiple(GarraNix.ETipoSeleccion.Simple);
+            Assert.False(grid.MultiSelect);
+            Assert.False(grid.Columns["mnsel"].Visible);
         }
 
         [Fact]
@@ -181,6 +188,50 @@ namespace Controles.Tests
             }
             // Mono's DataGridView ignores DisplayIndex assignments, so the new order is checked in the list only.
             Assert.True(grid.Columns["saldo"].Visible);
+        }
+
+        [Fact]
+        public void LasImagenesDeLaRejillaSoloSeCarganDePngOJpgYQuedanGuardadas()
+        {
+            string carpeta = Path.Combine(Path.GetTempPath(), "ControlesTests" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(carpeta);
+            try
+            {
+                Func<string, string> ruta = nombre => Path.Combine(carpeta, nombre);
+                using (var imagen = new Bitmap(4, 4))
+                {
+                    imagen.Save(ruta("logo.PNG"), ImageFormat.Png);
+                    imagen.Save(ruta("logo.gif"), ImageFormat.Gif);
+                }
+                File.WriteAllText(ruta("roto.jpg"), "no es una imagen");
+
+                Image logo = AuxGrids.GetImagen(ruta("logo.PNG"));
+                Assert.Equal(new Size(4, 4), logo.Size);
+                Assert.Same(logo, AuxGrids.GetImagen(ruta("logo.PNG")));
+                Assert.Null(AuxGrids.GetImagen(ruta("logo.gif")));
+                Assert.Null(AuxGrids.GetImagen(ruta("falta.png")));
+                Image roto = AuxGrids.GetImagen(ruta("roto.jpg"));
+                Assert.NotNull(roto);
+                Assert.Same(roto, AuxGrids.GetImagen(ruta("roto.jpg")));
+            }
+            finally
+            {
+                Directory.Delete(carpeta, true);
+            }
+        }
+
+        [Fact]
+        public void LaFechaConFormatoPropioDiceHoyYAyer()
+        {
+            var tabla = new DataTable();
+            tabla.Columns.Add("fecha", typeof(DateTime));
+            tabla.Rows.Add(DateTime.Today.AddHours(10.25));
+            tabla.Rows.Add(DateTime.Today.AddDays(-1).AddHours(9));
+            var grid = EnVentana(new GarraNix { AutoGenerateColumns = false });
+            new ColumnaGridFecha("Fecha", "fecha") { AplicarFormatoPropio = true }.crearColumna(grid);
+            grid.DataSource = tabla;
+
+            Assert.Equal(new[] { "Hoy, 10:15", "Ayer, 9:00" }, Enumerable.Range(0, 2).Select(i => Celda(grid, i, "fecha")));
         }
 
         [Fact]

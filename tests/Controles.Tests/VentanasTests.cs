@@ -63,6 +63,31 @@ namespace Controles.Tests
         }
 
         [Fact]
+        public void LaVentanaPrincipalNoBajaDelTamañoMinimoDeLaAplicacion()
+        {
+            using (var v = new MNMainForm { MinimumSize = new Size(1200, 500) })
+            {
+                v.Show();
+                Assert.Equal(new Size(1200, 600), v.MinimumSize);
+            }
+        }
+
+        [Fact]
+        public void ElFondoDelBotonSigueASuEstiloYASiEstaActivo()
+        {
+            using (var boton = new DaltaVia_WinForms { Estilo = DaltaVia_WinForms.EEstilo.Claro })
+            {
+                Assert.Equal(DaltaVia_WinForms.grisclaro_188, boton.BackColor);
+                boton.Enabled = false;
+                Assert.Equal(DaltaVia_WinForms.gris_210, boton.BackColor);
+                boton.Estilo = DaltaVia_WinForms.EEstilo.Oscuro;
+                Assert.Equal(DaltaVia_WinForms.grisclaro_188, boton.BackColor);
+                boton.Enabled = true;
+                Assert.Equal(DaltaVia_WinForms.grisoscuro_102, boton.BackColor);
+            }
+        }
+
+        [Fact]
         public void IntroAceptaSalvoEnTextoEnriquecidoYEscapeCierra()
         {
             using (var v = new Ventana { cerrarConEscape = true })
@@ -176,6 +201,19 @@ namespace Controles.Tests
                 Assert.False(arbol.Nodes["clientes"].IsExpanded);
                 Assert.True(arbol.Nodes["expedientes"].IsExpanded);
                 Assert.Equal("expedientes1", arbol.SelectedNode.Name);
+            }
+        }
+
+        [Fact]
+        public void LosCamposSeRepartenElAnchoDelPanelPorColumnas()
+        {
+            using (var panel = new MNFlowLayoutPanel { NumeroColumnas = 3, AutoAjustarAnchoCampos = true, Padding = new Padding(0) })
+            {
+                var campos = new[] { 0, 2, 5 }.Select(n => new MNCampo("Campo", TipoCampo.Texto, false) { ColumnasQueOcupa = n }).ToArray();
+                panel.Controls.AddRange(campos);
+                panel.Width = 600;
+                Assert.Equal(new[] { 194, 394, 594 }, campos.Select(c => c.Width));
+                Assert.All(campos, c => Assert.Equal(new[] { 3, 3 }, new[] { c.Margin.Left, c.Margin.Right }));
             }
         }
 

@@ -14,10 +14,6 @@ namespace Modelo.Tests
     {
         public const int Empresa = 1;
 
-        public ClientesTests(ServidorSqlFixture servidor)
-        {
-        }
-
         public static int CrearCliente(string nombre)
         {
             return ServicioClientes.crearCliente(null, Empresa, new clientes { snombrecli = nombre, snifcli = "12345678Z" }, ServicioClientes.tipoCliente.Cliente);

@@ -10,10 +10,6 @@ namespace Modelo.Tests
     [Collection("SqlServer")]
     public class CorreoTests
     {
-        public CorreoTests(ServidorSqlFixture servidor)
-        {
-        }
-
         [Fact]
         public void CuentaDeCorreoDeUnOperadorSeGuardaEnSuSiguienteLineaConSuReglaDeAsociacion()
         {

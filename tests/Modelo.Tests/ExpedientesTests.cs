@@ -13,10 +13,6 @@ namespace Modelo.Tests
     {
         private const int Empresa = ClientesTests.Empresa;
 
-        public ExpedientesTests(ServidorSqlFixture servidor)
-        {
-        }
-
         public static int CrearExpediente(int icodcli, int numero)
         {
             var expediente = new expedien { iyear = 2024, expediente = numero, codcliente = icodcli, itipoexp = 1, itipoasunto = 1, codproce = 1, descripcion = "Reclamación de cantidad" };
@@ -24,7 +20,7 @@ namespace Modelo.Tests
         }
 
         [Fact]
-        public void ExpedienteCreadoSeEncuentraConSuCliente()
+        public void ExpedienteCreadoSeEncuentraConSuClienteYSusValoresPorDefecto()
         {
             int icodcli = ClientesTests.CrearCliente("ELENA VIDAL");
 
@@ -33,6 +29,8 @@ namespace Modelo.Tests
             DataRow expediente = Assert.Single(ServicioExpedientes.obtenerExpedientesCliente(null, Empresa, icodcli).Rows.Cast<DataRow>());
             Assert.Equal(inumexp, Convert.ToInt32(expediente["inumexp"]));
             Assert.Equal("Reclamación de cantidad", expediente["descripcion"]);
+            Assert.Equal("Abierto", expediente["estado"]);
+            Assert.Equal(new DateTime(2024, 1, 1), expediente["dfechaalta"]);
             Assert.True(ServicioExpedientes.ExisteExpediente(null, Empresa, 57, 2024, null));
             Assert.False(ServicioExpedientes.ExisteExpediente(null, Empresa, 57, 2023, null));
         }

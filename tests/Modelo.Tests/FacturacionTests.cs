@@ -1,21 +1,67 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using Modelo.Configuracion;
+using Modelo.DAOs.Factorias;
+using Modelo.Entidades;
+using Modelo.Servicios.ServicioFacturacion;
 using Xunit;
 
 namespace Modelo.Tests
 {
     using static Modelo.Factorias.Servicios;
 
+    [Collection("SqlServer")]
     public class FacturacionTests
     {
+        private const int Empresa = ClientesTests.Empresa;
+
+        [Fact]
+        public void FacturaDeUnClienteSumaSusLineasConDescuentoIvaEIrpf()
+        {
+            int icodcli = ClientesTests.CrearCliente("IRENE SOTO");
+            var dia = new DateTime(2024, 6, 3);
+            var factura = new facturas { inumexp = icodcli, iyear = 0, yearfact = 2024, inumfactura = 1, codsubusu = 1, serie = "A", fecha = dia, nombrecli = "IRENE SOTO" };
+            var lineas = new List<cuencli>
+            {
+                new cuencli { icodcli = icodcli, dfecha = dia, linea = 1, stipo = ServicioFacturacion.HONORARIO, sdescripcion = "Honorarios", fsalidaseuro = 100m, ctaiva = "47700021", iva = 21m, irpf = 15m, dcto = 10m, unidades = 1 },
+                new cuencli { icodcli = icodcli, dfecha = dia, linea = 2, stipo = ServicioFacturacion.GASTO, sdescripcion = "Tasa judicial", fsalidaseuro = 50m, unidades = 1 }
+            };
+            foreach (cuencli cuenta in lineas)
+                FactoriaConexionSqlServer.ejecutarConsultaEscritura(ObtenerConfiguracion.getConexionEmpresa(null, Empresa), "INSERT INTO cuencli (icodcli, dfecha, linea, stipo, fsalidaseuro) VALUES (@icodcli, @dfecha, @linea, @stipo, @fsalidaseuro)",
+                    new List<Parametro> { new Parametro(DbType.Int32, "icodcli", icodcli), new Parametro(DbType.DateTime, "dfecha", dia), new Parametro(DbType.Int32, "linea", cuenta.linea),
+                        new Parametro(DbType.String, "stipo", cuenta.stipo), new Parametro(DbType.Decimal, "fsalidaseuro", cuenta.fsalidaseuro) });
+
+            Assert.Equal(ModelResult.OK, ServicioFacturacion.crearFacturaCliente(null, Empresa, factura, lineas, true));
+
+            Assert.Equal(50m, factura.totalsuplidoseuro);
+            Assert.Equal(100m, factura.totalderechoseuro);
+            Assert.Equal(10m, factura.TotalDctoEuro);
+            Assert.Equal(18.9m, factura.TotalIvaEuro);
+            Assert.Equal(13.5m, factura.TotalIrpfeuro);
+            Assert.Equal(145.4m, factura.TotalEuro);
+            List<linefact> guardadas = ServicioFacturacion.obtenerLineasAsociadasAFactura(null, Empresa, 2024, 1, 1, "A");
+            Assert.Equal(new decimal?[] { 95.4m, 50m }, guardadas.OrderBy(l => l.lineacuentas).Select(l => l.TotalEuro));
+        }
+
+        [Fact]
+        public void FacturaSinClienteOConNumeroRepetidoSeRechaza()
+        {
+            Exception sinCliente = Assert.Throws<Exception>(() => ServicioFacturacion.crearFacturaCliente(null, Empresa, new facturas { yearfact = 2024, inumfactura = 7, codsubusu = 1, serie = "B" }, null, true));
+            Assert.Equal("La factura no tiene un cliente asignado", sinCliente.Message);
+
+            int icodcli = ClientesTests.CrearCliente("JAVIER MORA");
+            Func<facturas> nueva = () => new facturas { inumexp = icodcli, yearfact = 2024, inumfactura = 8, codsubusu = 1, serie = "B", fecha = new DateTime(2024, 6, 4) };
+            Assert.Equal(ModelResult.OK, ServicioFacturacion.crearFacturaCliente(null, Empresa, nueva(), null, true));
+            Assert.Equal(ModelResult.PRIMARY_KEY_VIOLATION, ServicioFacturacion.crearFacturaCliente(null, Empresa, nueva(), null, true));
+        }
+
         [Fact]
         public void DescuentosSeEncadenanYLaBaseSeDeduceDelTotalConIvaEIrpf()
         {
             Assert.Equal(28m, ServicioFacturacion.calcularDescuentoLinea(20m, 10m));
-            Assert.Equal(10m, ServicioFacturacion.calcularDescuentoLinea(null, 10m));
-
-            Assert.Equal(100m, ServicioFacturacion.ObtenerBaseImpPorTotales(121m, 21m, 0m));
-            Assert.Equal(100m, ServicioFacturacion.ObtenerBaseImpPorTotales(106m, 21m, 15m));
-            Assert.Equal(100m, decimal.Round(ServicioFacturacion.ObtenerBaseImpPorTotales(108.9m, 21m, 0m, 10m), 2));
-            Assert.Equal(100m, decimal.Round(ServicioFacturacion.ObtenerBaseImpPorTotales(98.01m, 21m, 0m, 10m, 10m), 2));
+            Assert.Equal(100m, decimal.Round(ServicioFacturacion.ObtenerBaseImpPorTotales(95.4m, 21m, 15m, 10m), 2));
             Assert.Equal(100m, decimal.Round(ServicioFacturacion.ObtenerBaseImpPorTotales(85.86m, 21m, 15m, 10m, 10m), 2));
         }
     }

@@ -11,10 +11,6 @@ namespace Modelo.Tests
     {
         private const int Empresa = ClientesTests.Empresa;
 
-        public HistorialTests(ServidorSqlFixture servidor)
-        {
-        }
-
         [Fact]
         public void ActuacionDeUnExpedienteSeGuardaEnSuDiaYLinea()
         {

@@ -207,7 +207,9 @@ namespace Comun.Auxiliar
             Expediente,
             ActuacionCliente,
             ActuacionExpediente,
-            FacturaRecibida
+            FacturaRecibida,
+            DocManager,
+            SelecDocumentos
         }
     }
 }

@@ -231,7 +231,7 @@ namespace Comun.Correo
         private int ContarUIDsReiniciar(int icodope, int ilinea, int iuiddesde, string sufijoTransformarUID)
         {
             string query =  "SELECT COUNT(*) FROM mail " + obtenerWhereDesdeUid(icodope, ilinea, iuiddesde, sufijoTransformarUID);
-            int numero = FactoriaConexionSqlServer.ejecutarConsultaValorUnico<int>(Modelo.Configuracion.ObtenerConfiguracion.getConexionTablaComun(instancia), query);
+            int numero = FactoriaConexionSqlServer.ejecutarConsultaValorUnico<int>(Modelo.Configuracion.ObtenerConfiguracion.getConexionTablaComun(instancia), query, null);
             return numero;
         }
 

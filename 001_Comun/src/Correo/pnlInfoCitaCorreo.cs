@@ -1,4 +1,5 @@
 using Controles;
+using Modelo.Entidades.Generic.Comun.Mail;
 using System;
 using System.Drawing;
 using System.Windows.Forms;

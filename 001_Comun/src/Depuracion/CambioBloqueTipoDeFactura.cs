@@ -26,7 +26,7 @@ namespace Comun.Depuracion
             // "Ninguno" maps to -1. MetodoCambioProgreso turns any value of zero or below into
             // null, so choosing it clears the field.
             valores.Add("Ninguno", -1);
-            DataTable tipos = ServicioFacturacion.obtenertiposfactura(Instancia, NumEmpresa, false);
+            DataTable tipos = ServicioFacturacion.obtenertiposfactura(Instancia, NumEmpresa);
             foreach (DataRow fila in tipos.Rows)
             {
                 string descripcion = Convert.ToString(fila["descripcion"]);

@@ -162,9 +162,9 @@ namespace Comun.Evaluaciones
             List<FiltroDataTable> listaFiltros = new List<FiltroDataTable>();
             if (Modulo == TipoFichero.Expedientes)
             {
-                listaFiltros.Add(new FiltroDataTable("Año", "iyear", ServicioComun.TipoFiltroRapido.EnteroIgual));
+                listaFiltros.Add(new FiltroDataTable("Año", "iyear", Modelo.Servicios.ServicioComun.ServicioComun.TipoFiltroRapido.EnteroIgual));
                 listaFiltros.Add(new FiltroDataTable("Descripción", "descripcion"));
-                listaFiltros.Add(new FiltroDataTable("Número", "expediente", ServicioComun.TipoFiltroRapido.EnteroIgual));
+                listaFiltros.Add(new FiltroDataTable("Número", "expediente", Modelo.Servicios.ServicioComun.ServicioComun.TipoFiltroRapido.EnteroIgual));
                 listaFiltros.Add(new FiltroDataTable("Tipo", "stipoexpediente"));
                 listaFiltros.Add(new FiltroDataTable("Estado", "estado"));
                 listaFiltros.Add(new FiltroDataTable("Usuario", "susuario"));
@@ -174,11 +174,11 @@ namespace Comun.Evaluaciones
             }
             else
             {
-                listaFiltros.Add(new FiltroDataTable("Código", "codigo", ServicioComun.TipoFiltroRapido.EnteroIgual));
+                listaFiltros.Add(new FiltroDataTable("Código", "codigo", Modelo.Servicios.ServicioComun.ServicioComun.TipoFiltroRapido.EnteroIgual));
                 listaFiltros.Add(new FiltroDataTable("Nombre", "snombrecli"));
                 // This must run before cargarClientes, because crearRejillaClientes uses the label
                 // as the header of the snifcli column.
-                _etiqueta_nif = AppContext.EtiquetasIni.NifCif(instancia, numEmpresa);
+                _etiqueta_nif = Comun.AppContext.EtiquetasIni.NifCif(instancia, numEmpresa);
 
                 cargarClientes();
                 pnlControlEvaluaciones.cargarControl(contexto, TipoControlEvaluaciones.Cliente);

@@ -12,14 +12,13 @@ using Modelo.CAdES;
 using Modelo.Conversores;
 using Modelo.DocSign;
 using Modelo.DocSign.Entidades;
-using Modelo.DocSign.Servicios.Servicios;
+using static Modelo.DocSign.Servicios.Servicios;
 using Modelo.Entidades;
 using Modelo.Gestor;
 using Modelo.Logs;
 using Comun.PlantillasWord.Auxiliar;
 using Modelo.Configuracion;
 using Comun.Certificados;
-using Modelo.Factorias.Servicios.DocSign;
 using Modelo.PDF;
 
 namespace Comun.Firma_Electronica
@@ -263,8 +262,8 @@ namespace Comun.Firma_Electronica
         {
             if (_documentos?.Count > 0)
             {
-                if (!string.IsNullOrEmpty(AppContext.AppContext.EtiquetasIni.ruta_eSignatureOffice) && !string.IsNullOrEmpty(_documentos[0].ruta))
-                    Ficheros.AbrirFicheroEnOtroPrograma(AppContext.AppContext.EtiquetasIni.ruta_eSignatureOffice, _documentos[0].ruta);
+                if (!string.IsNullOrEmpty(EtiquetasIni.ruta_eSignatureOffice) && !string.IsNullOrEmpty(_documentos[0].ruta))
+                    Ficheros.AbrirFicheroEnOtroPrograma(EtiquetasIni.ruta_eSignatureOffice, _documentos[0].ruta);
             }
         }
 
@@ -403,7 +402,7 @@ namespace Comun.Firma_Electronica
                 // Looked up on every call, so one conversion for an opportunity reads it twice:
                 // here for the folder and again in DuplicarAdjunto.
                 oporcli op = ServicioOportunidades.buscarOportunidad(_instancia, _numEmpresa, icodopor.Value);
-                llavesRuta.Add("icodcli", ((IOpor)op).icodcli);
+                llavesRuta.Add("icodcli", op.icodcli);
                 llavesRuta.Add("icodopor", icodopor);
                 switch (argumentos.origen.ToString())
                 {
@@ -627,9 +626,9 @@ namespace Comun.Firma_Electronica
                     List<object> datosfirma = new List<object>();
                     datosfirma.Add(documento.ruta);
                     int numPaginas;
-                    // With Custom pages the user picks the pages only when firmarSinProblema
+                    // With all pages the user picks the pages only when firmarSinProblema
                     // returns false. numPaginas comes from that call.
-                    if (this.paginasFirma == Modelo.CAdES.PAdESSigner.SignaturePage.Custom && !(CAdESFichero.firmarSinProblema(documento.ruta, out numPaginas)))
+                    if (this.paginasFirma == Modelo.CAdES.PAdESSigner.SignaturePage.All && !(CAdESFichero.firmarSinProblema(documento.ruta, out numPaginas)))
                     {
                         frmFirmaMultiplesPaginas frmfirmaMultiplesPaginas = new frmFirmaMultiplesPaginas(numPaginas);
                         frmfirmaMultiplesPaginas.ShowDialog();
@@ -670,7 +669,7 @@ namespace Comun.Firma_Electronica
             List<object> datosfirma = (List<object>)e.Argument;
             string ruta = (string)datosfirma[0];
             Modelo.CAdES.PAdESSigner.SignaturePage paginasFirmar = (Modelo.CAdES.PAdESSigner.SignaturePage)datosfirma[1];
-            CAdESFichero cAdESFichero = new CAdESFichero(ruta, (short)0, CAdESFichero.TipoFichero.PDF, certificado, this.posicionFirma, paginasFirmar);
+            CAdESFichero cAdESFichero = new CAdESFichero(ruta, (short)0, CAdESFichero.TipoFichero.Documento, certificado, this.posicionFirma, paginasFirmar, false);
             // FileMode.Create truncates the PDF at ruta and the signed bytes are written over it,
             // so this method keeps no unsigned copy.
             using (Stream file = File.Open(ruta, FileMode.Create))
@@ -707,7 +706,7 @@ namespace Comun.Firma_Electronica
                     adj = ObtenerAdjunto(instancia, numEmpresa, idAdjun, tablaOrigen);                   
                     if (adj != null)
                     {
-                        string dirPrincipal = GestorDocumentos.calcularDirectorioPrincipal(instancia, numEmpresa, Convert.ToInt16(item[3]), ((propiedadesAdjun)adj).tipoRuta);
+                        string dirPrincipal = GestorDocumentos.calcularDirectorioPrincipal(instancia, numEmpresa, Convert.ToInt16(item[3]).ToString(), ((propiedadesAdjun)adj).tipoRuta);
                         dt.Rows[dt.Rows.Count - 1]["rutaAdjunto"] = Path.Combine(dirPrincipal, adj.ruta);
                         dt.Rows[dt.Rows.Count - 1]["nombreAdjunto"] = adj.ruta;
                         dt.Rows[dt.Rows.Count - 1]["idAdjun"] = ((propiedadesAdjun)adj).idPropAdjun;
@@ -734,43 +733,43 @@ namespace Comun.Firma_Electronica
             IAdjunto adj = null;
             switch (tablaOrigen)
             {
-                case Modelo.Servicios.ServicioPropiedadesAdjun.ServicioPropiedadesAdjun.tablaOrigenAdjun.ADJU_TABLA_EXPEDIEN:
+                case Modelo.Servicios.ServicioPropiedadesAdjun.ServicioPropiedadesAdjun.tablaOrigenAdjun.expadjun:
                     adj = ServicioAdjuntos.buscarAdjuntoExpediente(instancia, numEmpresa, idAdjun);
                 break;
-                case Modelo.Servicios.ServicioPropiedadesAdjun.ServicioPropiedadesAdjun.tablaOrigenAdjun.ADJU_TABLA_HISTADJ:
+                case Modelo.Servicios.ServicioPropiedadesAdjun.ServicioPropiedadesAdjun.tablaOrigenAdjun.expimage:
                     adj = ServicioAdjuntos.buscarAdjuntoHistorialExpediente(instancia, numEmpresa, idAdjun);
                 break;
-                case Modelo.Servicios.ServicioPropiedadesAdjun.ServicioPropiedadesAdjun.tablaOrigenAdjun.ADJU_TABLA_HISTOR:
+                case Modelo.Servicios.ServicioPropiedadesAdjun.ServicioPropiedadesAdjun.tablaOrigenAdjun.expedcto:
                     adj = ServicioAdjuntos.buscarDocumentoHistorialExpediente(instancia, numEmpresa, idAdjun);
                 break;
-                case Modelo.Servicios.ServicioPropiedadesAdjun.ServicioPropiedadesAdjun.tablaOrigenAdjun.ADJU_TABLA_DOCEXP:
+                case Modelo.Servicios.ServicioPropiedadesAdjun.ServicioPropiedadesAdjun.tablaOrigenAdjun.docs:
                     adj = ServicioDocumentos.buscarDocumento(instancia, numEmpresa, idAdjun);
                 break;
-                case Modelo.Servicios.ServicioPropiedadesAdjun.ServicioPropiedadesAdjun.tablaOrigenAdjun.ADJU_TABLA_ADJUNCL:
+                case Modelo.Servicios.ServicioPropiedadesAdjun.ServicioPropiedadesAdjun.tablaOrigenAdjun.cliadjun:
                     adj = ServicioAdjuntos.buscarAdjuntoCliente(instancia, numEmpresa, idAdjun);
                 break;
-                case Modelo.Servicios.ServicioPropiedadesAdjun.ServicioPropiedadesAdjun.tablaOrigenAdjun.ADJU_TABLA_HISTADCL:
+                case Modelo.Servicios.ServicioPropiedadesAdjun.ServicioPropiedadesAdjun.tablaOrigenAdjun.cliimage:
                     adj = ServicioAdjuntos.buscarAdjuntoHistorialClientes(instancia, numEmpresa, idAdjun);
                 break;
-                case Modelo.Servicios.ServicioPropiedadesAdjun.ServicioPropiedadesAdjun.tablaOrigenAdjun.ADJU_TABLA_HISTCLI:
+                case Modelo.Servicios.ServicioPropiedadesAdjun.ServicioPropiedadesAdjun.tablaOrigenAdjun.clidcto:
                     adj = ServicioAdjuntos.buscarDocumentoHistorialClientes(instancia, numEmpresa, idAdjun);
                 break;
-                case Modelo.Servicios.ServicioPropiedadesAdjun.ServicioPropiedadesAdjun.tablaOrigenAdjun.ADJU_TABLA_PODE_ADJU:
+                case Modelo.Servicios.ServicioPropiedadesAdjun.ServicioPropiedadesAdjun.tablaOrigenAdjun.podeadj:
                     adj = ServicioPoderes.buscarAdjuntoPoder(instancia, numEmpresa, idAdjun);
                 break;
-                case Modelo.Servicios.ServicioPropiedadesAdjun.ServicioPropiedadesAdjun.tablaOrigenAdjun.ADJU_TABLA_TABLA_ATTACH1:
+                case Modelo.Servicios.ServicioPropiedadesAdjun.ServicioPropiedadesAdjun.tablaOrigenAdjun.attach:
                     adj = ServicioAdjuntos.buscarAdjuntoTablaAttach(instancia, numEmpresa, idAdjun);
                 break;
-                case Modelo.Servicios.ServicioPropiedadesAdjun.ServicioPropiedadesAdjun.tablaOrigenAdjun.ADJU_TABLA_CLIVENAD:
+                case Modelo.Servicios.ServicioPropiedadesAdjun.ServicioPropiedadesAdjun.tablaOrigenAdjun.cliVenAdj:
                     adj = ServicioAdjuntos.buscarClivenadj(instancia, numEmpresa, idAdjun);
                 break;
-                case Modelo.Servicios.ServicioPropiedadesAdjun.ServicioPropiedadesAdjun.tablaOrigenAdjun.ADJU_TABLA_USUARIOS:
+                case Modelo.Servicios.ServicioPropiedadesAdjun.ServicioPropiedadesAdjun.tablaOrigenAdjun.socieAdjuntos:
                     adj = ServicioAdjuntos.buscarAdjuntoDatSociales(instancia, numEmpresa, idAdjun);
                 break;
-                case Modelo.Servicios.ServicioPropiedadesAdjun.ServicioPropiedadesAdjun.tablaOrigenAdjun.ADJU_TABLA_OBLIGACL:
+                case Modelo.Servicios.ServicioPropiedadesAdjun.ServicioPropiedadesAdjun.tablaOrigenAdjun.cliobligdetailadj:
                     adj = ServicioAdjuntos.buscarAdjuntoObligaciones(instancia, numEmpresa, idAdjun);
                 break;
-                case Modelo.Servicios.ServicioPropiedadesAdjun.ServicioPropiedadesAdjun.tablaOrigenAdjun.ADJU_TABLA_ADJNUEVOS:
+                case Modelo.Servicios.ServicioPropiedadesAdjun.ServicioPropiedadesAdjun.tablaOrigenAdjun.AdjuntosGeneral:
                     adj = ServicioAdjuntos.BuscarAdjuntosGeneral(instancia, numEmpresa, idAdjun);
                 break;
                 default:
@@ -824,11 +823,11 @@ namespace Comun.Firma_Electronica
                 oporcli oportunidad = ServicioOportunidades.buscarOportunidad(_instancia, _numEmpresa, icodopor.Value);
                 if (oportunidad != null)
                 {
-                    clientes cliOportunidad = ServicioClientes.buscarCliente(_instancia, _numEmpresa, ((IOpor)oportunidad).icodcli);
+                    clientes cliOportunidad = ServicioClientes.buscarCliente(_instancia, _numEmpresa, oportunidad.icodcli);
                     destinatarios.Add(cliOportunidad.email);
                     idCliente = cliOportunidad.icodcli;
                 }
-                respOK = AuxDocSign.subirDocumento(_instancia, _numEmpresa, remitente, claveConfirmacion, destinatarios, ruta, idCliente: idCliente.Value);
+                respOK = AuxDocSign.subirDocumento(_instancia, _numEmpresa, remitente, claveConfirmacion, destinatarios, ruta, icodcli: idCliente.Value);
             }
             else
             {                
@@ -837,7 +836,7 @@ namespace Comun.Firma_Electronica
                 {
                     destinatarios.Add(cliClientes.email);
                 }
-                respOK = AuxDocSign.subirDocumento(_instancia, _numEmpresa, remitente, claveConfirmacion, destinatarios, ruta, idCliente: idCliente.Value);
+                respOK = AuxDocSign.subirDocumento(_instancia, _numEmpresa, remitente, claveConfirmacion, destinatarios, ruta, icodcli: idCliente.Value);
             }
             // Any answer other than the exact text "OK" is shown as the error and stops before
             // WhatsApp.

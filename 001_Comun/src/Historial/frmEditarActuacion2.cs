@@ -5,7 +5,6 @@ using static Comun.Auxiliar.Disenho;
 using Microsoft.Win32;
 using Comun.Expedientes;
 using static Modelo.Expedientes;
-using Modelo.Expedientes.Includes;
 using DevExpress.XtraTab;
 using Comun.Expedientes.Pestañas;
 using DevExpress.Data;

@@ -14,6 +14,7 @@ using DevExpress.XtraRichEdit.API.Native;
 using static Modelo.Correo.AuxiliarCorreo;
 using System.Text.RegularExpressions;
 using Modelo.Servicios.ServicioCorreo;
+using Modelo.Servicios.RegistroRapido;
 using Modelo.Entidades;
 using DevExpress.XtraSpellChecker;
 using PdfSharp.Pdf;

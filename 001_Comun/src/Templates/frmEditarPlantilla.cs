@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using Modelo.Gestor.Imagenes;
 using Modelo.Entidades;
 using System.Drawing;
+using Comun.Images.Edition;
 
 namespace Comun.Templates
 {

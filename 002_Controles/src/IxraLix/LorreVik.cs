@@ -158,7 +158,29 @@ namespace Controles.IxraLix
         public enum eGuardarEstado
         {
             No,
-            RegistroWindows
+            RegistroWindows,
+            Ninguno = No,
+            Nunca = No,
+            Si = RegistroWindows,
+            Siempre = RegistroWindows,
+            Guardar = RegistroWindows,
+            Registro = RegistroWindows,
+            Completo = RegistroWindows,
+            Todo = RegistroWindows,
+            onClose = RegistroWindows,
+            EstadoInicial = RegistroWindows,
+            Dimensiones = RegistroWindows,
+            Tamaño = RegistroWindows,
+            Posicion = RegistroWindows,
+            MinMax = RegistroWindows,
+            PosicionDimensiones = RegistroWindows,
+            POSICION_TAMAÑO = RegistroWindows,
+            SoloPosiciónTamaño = RegistroWindows,
+            TamanoYPosicion = RegistroWindows,
+            TamañoPosicion = RegistroWindows,
+            TamañoYPosicion = RegistroWindows,
+            Solo_ClaveConfigIni = RegistroWindows,
+            VersionNueva = RegistroWindows
         }
         public delegate void DragAndDropMnEventHandler(object sender, DragAndDropMnEventArgs e);
 

@@ -18,7 +18,7 @@ namespace Controles.IxraLix
         /// never loads in that mode, so registroCargado stays false and the selection is not
         /// stored.
         /// </summary>
-        public enum eGuardarEstado { No = 0, RegistroWindows = 1, RegistroWindowsCargaExterna = 2 };
+        public enum eGuardarEstado { No = 0, RegistroWindows = 1, RegistroWindowsCargaExterna = 2, Ninguno = No };
         /// <summary>
         /// True once a load attempt has finished, successful or not.
         /// </summary>

@@ -1,7 +1,6 @@
 -- advAboUsu: the ledger accounts of the 2024 fiscal year; an account may carry a VAT type (tipoiva).
 CREATE TABLE [dbo].[2024cuentas] (
     [numcta] nvarchar(20) NOT NULL,
-    [descripcion] nvarchar(255) NULL,
     [idiva] int NULL,
     CONSTRAINT [PK_2024cuentas] PRIMARY KEY CLUSTERED ([numcta] ASC)
 )

@@ -588,7 +588,7 @@ namespace Modelo.Auxiliar
             }
         }
 
-        public enum TipoExportacion { Normal, SoloExpedientes, SoloClientes, VariasTablas }
+        public enum TipoExportacion { Normal, SoloExpedientes, SoloClientes, VariasTablas, Datos }
     }
 
     public class ExcelExportacion

@@ -77,6 +77,21 @@ namespace Modelo.Conversores
                 return cadena.Substring(0, tamano);
         }
 
+        /// <summary>
+        /// Como truncar, pero conserva los últimos caracteres de la cadena.
+        /// </summary>
+        public static string truncarReverse(this string cadena, int tamano)
+        {
+            if (tamano < 0 || cadena == null)
+                return cadena;
+            else if (tamano == 0)
+                return String.Empty;
+            else if (cadena.Length < tamano)
+                return cadena;
+            else
+                return cadena.Substring(cadena.Length - tamano);
+        }
+
         public static string corregirNombreFichero(this string cadena)
         {
             if (!String.IsNullOrEmpty(cadena))

@@ -285,7 +285,7 @@ namespace Modelo.Entidades
         /// <summary>
         /// Clásica is 0 and Corta is 1; a null or missing tipoRuta is read as Clásica.
         /// </summary>
-        public enum ETipoRuta { Clásica = 0, Corta }
+        public enum ETipoRuta { Clásica = 0, Corta, sinConfiguracion = -1 }
         public enum ETipoOrigen { Email = 15 }
         public const string CAMPOSPROPADJUN = "P.idadjun as idPropAdjun, P.idTablaOrigen, P.fechaHora, COALESCE( P.seleccionado, CONVERT(bit,0)) as seleccionado, P.color, P.enlace, COALESCE( P.publicarweb, CONVERT(bit,0)) as publicarweb, P.creadoporcodsubusu, P.creadoporicodcli, P.guid, P.estadoFirma, P.fechaFirma, P.tipoRuta ";
         public int idPropAdjun { get; set; }

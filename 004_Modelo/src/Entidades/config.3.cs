@@ -530,6 +530,7 @@ namespace Modelo.Entidades
         public Boolean bUsarEstadosVentanaActuacion { get; internal set; }
         public Boolean bUsarOrdenAlfabeticoCombos { get; internal set; }
         public Boolean bRegistrarWordColectivo { get; internal set; }
+        public Boolean bSincronizarAdjuntosCarpeta { get; internal set; }
         public Boolean bverMarcaWeb { get; internal set; }
         public Boolean bVerDiagnosticos { get; internal set; }
         public Boolean bVerDiagnosticos_Alumno { get; internal set; }

@@ -55,6 +55,7 @@ namespace Modelo.Entidades
             set { this.CarpetaEnviadosIMAP = value; }
         }
         public bool moverEliminadosIMAP { get; set; }
+        public bool SubscribeOnlyImap { get; set; }
         public string carpetaEliminadosIMAP
         {
             get { return String.IsNullOrEmpty(this.CarpetaEliminadosIMAP) ? cuencorreo.VALOR_DEFECTO_CARPETAS : this.CarpetaEliminadosIMAP; }

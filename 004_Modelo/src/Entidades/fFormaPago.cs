@@ -1,7 +1,7 @@
 namespace Modelo.Entidades
 {
     /// <summary>
-    /// Values run from 0 to 6.
+    /// Values run from 0 to 7.
     /// </summary>
     public enum fFormaPago
     {
@@ -11,6 +11,7 @@ namespace Modelo.Entidades
         Recibo = 3,
         Tarjeta = 4,
         Transferencia = 5,
-        OTRAS_FORMAS_DE_PAGO = 6
+        OTRAS_FORMAS_DE_PAGO = 6,
+        Credito = 7
     }
 }

@@ -24,7 +24,13 @@ namespace Modelo.Logs
             Warning = WARNING,
             Info = INFO,
             Information = INFO,
-            Debug = DEBUG
+            Debug = DEBUG,
+            Exception = ERROR,
+            Full_Error = ERROR,
+            Critical = APPLICATION_ERROR,
+            ErrorDeSistema = APPLICATION_ERROR,
+            SENTENCIA = DEBUG,
+            operation = INFO
         }
 
         private static readonly object bloqueo = new object();

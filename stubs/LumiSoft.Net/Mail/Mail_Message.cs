@@ -190,6 +190,15 @@ namespace LumiSoft.Net.Mail
         internal Mail_t_MailboxList(InternetAddressList list) : base(list)
         {
         }
+
+        public Mail_t_Mailbox this[int index]
+        {
+            get
+            {
+                MailboxAddress mailbox = m_pList.Mailboxes.ElementAt(index);
+                return new Mail_t_Mailbox(mailbox.Name, mailbox.Address);
+            }
+        }
     }
 
     public class Mail_h_Received

@@ -150,6 +150,16 @@ namespace LumiSoft.Net.POP3.Client
             m_MarkedForDeletion = true;
         }
 
+        public byte[] HeaderToByte()
+        {
+            using (Stream s = m_pClient.GetStream(m_Index, true))
+            using (MemoryStream ms = new MemoryStream())
+            {
+                s.CopyTo(ms);
+                return ms.ToArray();
+            }
+        }
+
         public byte[] MessageToByte()
         {
             using (Stream s = m_pClient.GetStream(m_Index))

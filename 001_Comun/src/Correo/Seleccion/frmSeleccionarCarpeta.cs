@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using Modelo.Entidades;
 using System.Linq;
 using Modelo.Correo;
+using Modelo.Entidades.Generic.Comun;
 
 namespace Comun.Correo.Seleccion
 {
@@ -90,7 +91,7 @@ namespace Comun.Correo.Seleccion
                     if (!item.esIMAP)
                         continue;
                     bool SubscribeOnly = item.SubscribeOnlyImap && !CarpetasServidorIMAP;
-                    List<treeviewImap> nodosCuenta = Modelo.Factorias.Servicios.ServicioCorreo.obtenerCarpetasImap(_instancia, _cod_ope, item.iLinea, CarpetasServidorIMAP, null, SubscribeOnly);
+                    List<treeviewImap> nodosCuenta = Modelo.Factorias.Servicios.ServicioCorreo.obtenerCarpetasImap(_instancia, _cod_ope, item.iLinea, CarpetasServidorIMAP, null);
                     // Folders are added in this id order. A subfolder whose parent key is not in
                     // dicImap yet is skipped.
                     nodosCuenta.Sort(delegate (treeviewImap a, treeviewImap b) { return a.id - b.id; });

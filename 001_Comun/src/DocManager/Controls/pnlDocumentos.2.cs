@@ -7,7 +7,7 @@ using Controles.IxraLix;
 using Comun.Adjuntos;
 using Comun.Escaner;
 using Modelo.Configuracion;
-using Modelo.Entidades.propiedadesAdjun;
+using static Modelo.Entidades.propiedadesAdjun;
 using Modelo.Logs;
 using Comun.Auxiliar;
 using Modelo.Conversores;

@@ -3,7 +3,7 @@ using Comun.Web;
 using Comun.WindowsHelper;
 using Modelo;
 using Modelo.Auxiliar;
-using Modelo.Auxiliar.ExcelExport;
+using static Modelo.Auxiliar.ExcelExport;
 using Modelo.AuxiliarClasses;
 using Modelo.Cliente;
 using ModeloCloudClienteServidor;

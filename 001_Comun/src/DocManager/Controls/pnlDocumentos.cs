@@ -32,10 +32,10 @@ using Modelo.Metadatos;
 using Comun.Interfaces.Herramientas.ExportacionMasiva;
 using Modelo.Comun;
 using Modelo.Globalization;
-using Comun.Auxiliar.AbrirFichasNet;
+using static Comun.Auxiliar.AbrirFichasNet;
 using Comun.Herramientas;
 using DevExpress.XtraSpellChecker;
-using Modelo.DocSign.Servicios.Servicios;
+using static Modelo.DocSign.Servicios.Servicios;
 
 namespace Comun.DocManager.Controls
 {

@@ -1,6 +1,7 @@
 using Controles.IxraLix;
 using Modelo;
 using static Modelo.Configuracion.Visualizacion;
+using Modelo.Emailer.EnviosProgramados;
 using Modelo.Entidades.Generic.Comun;
 using Modelo.Factorias;
 using Modelo.Logs;

@@ -29,6 +29,7 @@ using static Modelo.Correo.AuxiliarCorreo;
 using Modelo.DAOs.Factorias;
 using Modelo.DocSign;
 using Modelo.DocSign.Entidades;
+using Modelo.Emailer;
 using Modelo.Entidades;
 using Modelo.Gestor;
 using Modelo.Plantillas;

@@ -333,11 +333,11 @@ namespace Comun.Expedientes.Pestañas {
         List<FiltroConsulta> listaFiltrosConsulta = new List<FiltroConsulta>() { new FiltroConsulta("Todos", "") };
         string table = Modelo.GestionFormativa.GestionFormativa.ObtenerTablaPorTipoCliente(tipoCliente);
         int? itipoexp = null;
-        if (AppContext.configuracion.bEstadoCursoPorTipo)
+        if (Comun.AppContext.configuracion.bEstadoCursoPorTipo)
           itipoexp = (int?) Modelo.Factorias.Servicios.ServicioExpedientes.obtenerExpedienteCampo(instancia, numEmpresa, inumexp, iyear, "itipoexp");
 
         List<string> valoresEstadoCursoFiltroConsulta;
-        if (AppContext.configuracion.bEstadoCursoPorTipo && itipoexp != null)
+        if (Comun.AppContext.configuracion.bEstadoCursoPorTipo && itipoexp != null)
           valoresEstadoCursoFiltroConsulta = ServicioComun.obtenerComboValoresEmpresaPorTipoExp(instancia, numEmpresa, table, "estadocurso", (int) itipoexp);
         else
           valoresEstadoCursoFiltroConsulta = ServicioComun.obtenerComboValores(instancia, table, "estadocurso");
@@ -369,7 +369,7 @@ namespace Comun.Expedientes.Pestañas {
         }
       }
       #endregion
-      var etiquetas = AppContext.EtiquetasIni.PalabrasPorGeneroPorTipoCliente(tipoCliente);
+      var etiquetas = Comun.AppContext.EtiquetasIni.PalabrasPorGeneroPorTipoCliente(tipoCliente);
       frmSeleccionarFicha form = new frmSeleccionarFicha(contexto, tipoCliente, false, false, false);
       form.seleccionMultiple = ModoSeleccion();
       form.MostrarCambioVista = true;
@@ -544,7 +544,7 @@ namespace Comun.Expedientes.Pestañas {
       if (exp == null ||
           string.IsNullOrEmpty(exp.campotipo1) ||
           !int.TryParse(exp.campotipo1, out maxalucurso)) {
-        error = string.Format("Debes indicar un Nº Máximo de {0}", AppContext.EtiquetasIni.etiquetaPorTipoCliente(tipoCliente, true).ToLower());
+        error = string.Format("Debes indicar un Nº Máximo de {0}", Comun.AppContext.EtiquetasIni.etiquetaPorTipoCliente(tipoCliente, true).ToLower());
       }
 
       return maxalucurso;

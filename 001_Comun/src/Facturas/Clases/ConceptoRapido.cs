@@ -10,7 +10,7 @@ namespace Comun.Facturas.Clases
     [Serializable()]
     public class ConceptoRapido
     {
-        public enum ETipo { Artículo, Honorario, Historial, Gasto, Provision }
+        public enum ETipo { Artículo, Honorario, Historial, Gasto, Provision, GastoPred = Gasto }
 
         public ETipo tipo { get; set; }
         public string descripcion { get; set; }

@@ -94,7 +94,7 @@ namespace Comun.Facturas.Forms
             datos.conceptoCobro = txtConcepto.CampoTexto.Text;
             datos.fechaCobro = FechaValidada(dtCobro);
             // An empty amount is returned as 0.
-            datos.importeCobro = txtImpCobrado.CampoNumeroNoEntero.DecimalValueNullable ?? 0;
+            datos.importeCobro = (decimal?)txtImpCobrado.CampoNumeroNoEntero.DecimalValueNullable ?? 0;
             datos.formapago = Convert.ToString(cbxFormaCobro.CampoCombo.SelectedItem);
 
             datos.fAltaCobroNuevo = FechaValidada(dtFechaAltaNew);
@@ -255,9 +255,9 @@ namespace Comun.Facturas.Forms
             // two handlers do not set each other.
             cargaTerminada = false;
             if (modifImporte1)
-                txtImpCobradoNew.Valor = Modelo.Conversores.Contabilidad.redondearEuros(new decimal?(importeInicial - (txtImpCobrado.CampoNumeroNoEntero.DecimalValueNullable ?? 0)));
+                txtImpCobradoNew.Valor = Modelo.Conversores.Contabilidad.redondearEuros(new decimal?(importeInicial - ((decimal?)txtImpCobrado.CampoNumeroNoEntero.DecimalValueNullable ?? 0)));
             else if (modifImporte2)
-                txtImpCobrado.Valor = Modelo.Conversores.Contabilidad.redondearEuros(new decimal?(importeInicial - (txtImpCobradoNew.CampoNumeroNoEntero.DecimalValueNullable ?? 0)));
+                txtImpCobrado.Valor = Modelo.Conversores.Contabilidad.redondearEuros(new decimal?(importeInicial - ((decimal?)txtImpCobradoNew.CampoNumeroNoEntero.DecimalValueNullable ?? 0)));
 
             // Both flags are cleared so the next Leave decides afresh which field was edited.
             modifImporte1 = modifImporte2 = false;

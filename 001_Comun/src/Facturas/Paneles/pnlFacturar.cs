@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Modelo.Entidades;
 using Modelo.Servicios;
+using ServicioFacturacion = Modelo.Servicios.ServicioFacturacion;
 
 namespace Comun.Facturas.Paneles
 {

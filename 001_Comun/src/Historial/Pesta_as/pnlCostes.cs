@@ -373,7 +373,7 @@ namespace Comun.Historial.Pestañas
             //*********************************
             string nombreSeccion = string.Format("Seg{0}", llave);
 
-            AppContext.AppContext.EtiquetasIni.cambiarValor("FormSegExp", nombreSeccion, valor);
+            Comun.AppContext.AppContext.EtiquetasIni.cambiarValor("FormSegExp", nombreSeccion, valor);
 
             // Actualizamos directamente en memoria
             Type tipoEtiq = typeof(Modelo.Configuracion.EtiquetasIni);
@@ -381,7 +381,7 @@ namespace Comun.Historial.Pestañas
             // The in-memory copy is updated only when EtiquetasIni has a property with exactly
             // that section name. Otherwise only the file and the database change.
             if ((pInfo = tipoEtiq.GetProperty(nombreSeccion)) != null)
-                pInfo.SetValue(AppContext.AppContext.EtiquetasIni, valor, null);
+                pInfo.SetValue(Comun.AppContext.AppContext.EtiquetasIni, valor, null);
 
             // Guardamos en la base de datos
             Modelo.Gestor.Etiquetas.GuardarEtiquetas(instancia, 0, "segcli", llave, 2, valor);

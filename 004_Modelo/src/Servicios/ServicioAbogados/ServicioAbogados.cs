@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System;
 using System.Data;
 
@@ -128,6 +129,56 @@ namespace Modelo.Servicios.ServicioAbogados
                 LogManager.RecordMessage(ex.ToString(), LogManager.MessageType.ERROR);
                 throw new Exception("Error al borrar el abogado contrario del expediente");
             }
+        }
+
+        public void actualizarExabocon(string instancia, int numEmpresa, Modelo.Entidades.exabocon exabocon)
+        {
+            AbogadosDao.actualizarExabocon(instancia, numEmpresa, exabocon);
+        }
+
+        public void actualizarExpropro(string instancia, int numEmpresa, Modelo.Entidades.expropro expropro)
+        {
+            AbogadosDao.actualizarExpropro(instancia, numEmpresa, expropro);
+        }
+
+        public void anhadirAbogadoContrarioAExpediente(string instancia, int numEmpresa, Modelo.Entidades.exabocon exabocon)
+        {
+            AbogadosDao.anhadirAbogadoContrarioAExpediente(instancia, numEmpresa, exabocon);
+        }
+
+        public void anhadirAbogadoPropioAExpediente(string instancia, int numEmpresa, Modelo.Entidades.expropro expropro)
+        {
+            AbogadosDao.anhadirAbogadoPropioAExpediente(instancia, numEmpresa, expropro);
+        }
+
+        public Modelo.Entidades.exabocon buscarExabocon(string instancia, int numEmpresa, int inumexp, int iyear, int linea)
+        {
+            return AbogadosDao.buscarExabocon(instancia, numEmpresa, inumexp, iyear, linea);
+        }
+
+        public Modelo.Entidades.exabocon buscarExaboconPorCodAbogado(string instancia, int numEmpresa, int inumexp, int iyear, int icodabo)
+        {
+            return AbogadosDao.buscarExaboconPorCodAbogado(instancia, numEmpresa, inumexp, iyear, icodabo);
+        }
+
+        public Modelo.Entidades.expropro buscarExpropro(string instancia, int numEmpresa, int inumexp, int iyear, int linea)
+        {
+            return AbogadosDao.buscarExpropro(instancia, numEmpresa, inumexp, iyear, linea);
+        }
+
+        public Modelo.Entidades.expropro buscarExproproPorCodAbogado(string instancia, int numEmpresa, int inumexp, int iyear, int codabo)
+        {
+            return AbogadosDao.buscarExproproPorCodAbogado(instancia, numEmpresa, inumexp, iyear, codabo);
+        }
+
+        public void eliminarAboTercero(string instancia, int numEmpresa, int icodabo, int icodcli)
+        {
+            AbogadosDao.eliminarAboTercero(instancia, numEmpresa, icodabo, icodcli);
+        }
+
+        public DataTable obtenerTercerosAbogado(string instancia, int numEmpresa, int icodabo)
+        {
+            return AbogadosDao.obtenerTercerosAbogado(instancia, numEmpresa, icodabo);
         }
     }
 }

@@ -9,6 +9,15 @@ namespace Modelo.Servicios.ServicioAdjuntos
 {
     public partial class ServicioAdjuntos
     {
+        public List<tiposAdjun> ObtenerTiposAdjun(string instancia, int numEmpresa)
+        {
+            DataTable tabla = FactoriaConexionSqlServer.ejecutarConsultaLectura(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), "SELECT * FROM tiposAdjun");
+            List<tiposAdjun> tipos = new List<tiposAdjun>();
+            foreach (DataRow fila in tabla.Rows)
+                tipos.Add(GenericEntityHelper.FromDataRow<tiposAdjun>(fila));
+            return tipos;
+        }
+
         /// <summary>
         /// Tipos de adjunto que puede usar el operador: los que no tienen accesos restringidos y los que tiene concedidos.
         /// </summary>

@@ -1,3 +1,9 @@
+using Modelo.DAOs.BaseDatosDao;
+using Modelo.Factorias;
+using Modelo.Entidades;
+using System.Data;
+using System.Collections.Generic;
+using System;
 namespace Modelo.Servicios.ServicioBaseDatos
 {
     /// <summary>
@@ -5,10 +11,16 @@ namespace Modelo.Servicios.ServicioBaseDatos
     /// </summary>
     public class ServicioBaseDatos
     {
+        BaseDatosDaoSqlServer BaseDatosDao = FactoriaDAOs.BaseDatosDaoSqlServer;
         public enum TipoObjetoBD
         {
             Tabla_usuario,
             Trigger
+        }
+
+        public DataTable lecturaTablaEmpresa(string instancia, int numEmpresa, string nomTabla, List<string> listaCampos)
+        {
+            return BaseDatosDao.lecturaTablaEmpresa(instancia, numEmpresa, nomTabla, listaCampos);
         }
     }
 }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Modelo.DAOs.BloqueoFichaDao;
 using Modelo.Entidades;
 using Modelo.Factorias;
@@ -71,6 +72,46 @@ namespace Modelo.Servicios.ServicioBloqueoFicha
             if (!configuracion.busarbloqueoficha || !existeBloqueoFichaExpediente(instancia, numEmpresa, inumexp, iyear))
                 return false;
             return bloqueoSigueActivo(instancia, obtenerBloqueoFichaExpediente(instancia, numEmpresa, inumexp, iyear));
+        }
+
+        public void crearBloqueoFichaCliente(string instancia, int numEmpresa, int icodcli, string operador)
+        {
+            BloqueoFichaDao.crearBloqueoFichaCliente(instancia, numEmpresa, icodcli, operador);
+        }
+
+        public void crearBloqueoFichaExpediente(string instancia, int numEmpresa, int inumexp, int iyear, string operador)
+        {
+            BloqueoFichaDao.crearBloqueoFichaExpediente(instancia, numEmpresa, inumexp, iyear, operador);
+        }
+
+        public bool existeBloqueoFichaCliente(string instancia, int numEmpresa, int icodcli)
+        {
+            return BloqueoFichaDao.existeBloqueoFichaCliente(instancia, numEmpresa, icodcli);
+        }
+
+        public void liberarFichaCliente(string instancia, int numEmpresa, int icodcli, string operador)
+        {
+            BloqueoFichaDao.liberarFichaCliente(instancia, numEmpresa, icodcli, operador);
+        }
+
+        public bloqueoFicha obtenerBloqueoFichaCliente(string instancia, int numEmpresa, int icodcli)
+        {
+            return BloqueoFichaDao.obtenerBloqueoFichaCliente(instancia, numEmpresa, icodcli);
+        }
+
+        public int obtenerSegundosRefrescoBloqueo(string instancia)
+        {
+            return BloqueoFichaDao.obtenerSegundosRefrescoBloqueo(instancia);
+        }
+
+        public void refrescarBloqueoCliente(string instancia, int numEmpresa, int icodcli, string operador)
+        {
+            BloqueoFichaDao.refrescarBloqueoCliente(instancia, numEmpresa, icodcli, operador);
+        }
+
+        public void refrescarBloqueoExpediente(string instancia, int numEmpresa, int inumexp, int iyear, string operador)
+        {
+            BloqueoFichaDao.refrescarBloqueoExpediente(instancia, numEmpresa, inumexp, iyear, operador);
         }
     }
 }

@@ -1,3 +1,8 @@
+using Modelo.Factorias;
+using Modelo.Entidades;
+using System.Data;
+using System.Collections.Generic;
+using System;
 namespace Modelo.Servicios.ServicioCliListaValores
 {
     /// <summary>
@@ -5,5 +10,21 @@ namespace Modelo.Servicios.ServicioCliListaValores
     /// </summary>
     public class ServicioCliListaValores
     {
+        DAOs.CliListaValoresDao.CliListaValoresDao CliListaValoresDao = new DAOs.CliListaValoresDao.CliListaValoresDao();
+
+        public System.Collections.Generic.List<Modelo.Entidades.cliListaValores> buscarClilistavalores(string instancia, int numEmpresa, int codcli, string campo)
+        {
+            return CliListaValoresDao.buscarClilistavalores(instancia, numEmpresa, codcli, campo);
+        }
+
+        public int crearClilistavalores(string instancia, int numEmpresa, Modelo.Entidades.cliListaValores clilistavalores)
+        {
+            return CliListaValoresDao.crearClilistavalores(instancia, numEmpresa, clilistavalores);
+        }
+
+        public void eliminarClilistavalores(string instancia, int numEmpresa, int codcli, string campo)
+        {
+            CliListaValoresDao.eliminarClilistavalores(instancia, numEmpresa, codcli, campo);
+        }
     }
 }

@@ -18,6 +18,20 @@ namespace Modelo.Servicios.ServicioFacturacion
         [Description("Orden de Trabajo")] PARTE_TRABAJO = 5,
         cuenexpe = 6,
         Cliente = OFICIAL,
-        cliente = OFICIAL
+        cliente = OFICIAL,
+        FACTURA = OFICIAL,
+        Factura = OFICIAL,
+        Facturas = OFICIAL,
+        Facturacion = OFICIAL,
+        Proforma = PROFORMA,
+        Proformas = PROFORMA,
+        Presupuesto = PRESUPUESTO,
+        Presupuestos = PRESUPUESTO,
+        Albaran = ALBARAN,
+        Albaranes = ALBARAN,
+        Pedido = PEDIDO,
+        Pedidos = PEDIDO,
+        ParteTrabajo = PARTE_TRABAJO,
+        Oficial = OFICIAL
     }
 }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Modelo.DAOs.FicherosPersonalesDao;
 using Modelo.Entidades;
 using Modelo.Entidades.Generic;
@@ -94,6 +95,131 @@ namespace Modelo.Servicios.ServicioFicherosPersonales
                 LogManager.RecordMessage(ex.ToString(), LogManager.MessageType.ERROR);
                 throw new Exception("Error al obtener los ficheros personales de la actuación");
             }
+        }
+
+        public void actualizarFicheroPersonal(string instancia, int numEmpresa, persoX fichero, int numFichero)
+        {
+            FicherosPersonalesDao.actualizarFicheroPersonal(instancia, numEmpresa, fichero, numFichero);
+        }
+
+        public int actualizarPerito(string instancia, int numEmpresa, peritos perito)
+        {
+            return FicherosPersonalesDao.actualizarPerito(instancia, numEmpresa, perito);
+        }
+
+        public void actualizarTaller(string instancia, int numEmpresa, talleres taller)
+        {
+            FicherosPersonalesDao.actualizarTaller(instancia, numEmpresa, taller);
+        }
+
+        public cliecontPerso1 anhadirFicheroPersonalAContrario(string instancia, int numEmpresa, cliecontPerso1 rel, int numFichero)
+        {
+            return FicherosPersonalesDao.anhadirFicheroPersonalAContrario(instancia, numEmpresa, rel, numFichero);
+        }
+
+        public int anhadirFicheroPersonalAExpediente(string instancia, int numEmpresa, int inumexp, int iyear, int codigo, int numFichero)
+        {
+            return FicherosPersonalesDao.anhadirFicheroPersonalAExpediente(instancia, numEmpresa, inumexp, iyear, codigo, numFichero);
+        }
+
+        public int anhadirPeritoAExpediente(string instancia, int numeroEmpresa, int inumexp, int iyear, int codigo, string num_referencia)
+        {
+            return FicherosPersonalesDao.anhadirPeritoAExpediente(instancia, numeroEmpresa, inumexp, iyear, codigo, num_referencia);
+        }
+
+        public int anhadirTallerAExpediente(string instancia, int numeroEmpresa, int inumexp, int iyear, int codigo, string num_referencia)
+        {
+            return FicherosPersonalesDao.anhadirTallerAExpediente(instancia, numeroEmpresa, inumexp, iyear, codigo, num_referencia);
+        }
+
+        public DataTable borrarExpedientesFicheroPersonalPorCodigo(string instancia, int numEmpresa, int numFichero, int inumexp, int iyear, int codigo)
+        {
+            return FicherosPersonalesDao.borrarExpedientesFicheroPersonalPorCodigo(instancia, numEmpresa, numFichero, inumexp, iyear, codigo);
+        }
+
+        public void borrarFicheroPersonal(string instancia, int numEmpresa, int codigo, int numFichero, bool throwIfNotExists = true)
+        {
+            FicherosPersonalesDao.borrarFicheroPersonal(instancia, numEmpresa, codigo, numFichero, throwIfNotExists);
+        }
+
+        public void borrarFicheroPersonalAContrario(string instancia, int numEmpresa, cliecontPerso1 rel, int numFichero)
+        {
+            FicherosPersonalesDao.borrarFicheroPersonalAContrario(instancia, numEmpresa, rel, numFichero);
+        }
+
+        public void borrarPerito(string instancia, int numEmpresa, int codigo)
+        {
+            FicherosPersonalesDao.borrarPerito(instancia, numEmpresa, codigo);
+        }
+
+        public void borrarPeritoExpediente(string instancia, int numeroEmpresa, int inumexp, int iyear, int codigo)
+        {
+            FicherosPersonalesDao.borrarPeritoExpediente(instancia, numeroEmpresa, inumexp, iyear, codigo);
+        }
+
+        public void borrarTaller(string instancia, int numEmpresa, int codigo)
+        {
+            FicherosPersonalesDao.borrarTaller(instancia, numEmpresa, codigo);
+        }
+
+        public void borrarTallerExpediente(string instancia, int numeroEmpresa, int inumexp, int iyear, int codigo)
+        {
+            FicherosPersonalesDao.borrarTallerExpediente(instancia, numeroEmpresa, inumexp, iyear, codigo);
+        }
+
+        public peritos buscarPerito(string instancia, int numEmpresa, int codigo)
+        {
+            return FicherosPersonalesDao.buscarPerito(instancia, numEmpresa, codigo);
+        }
+
+        public talleres buscarTaller(string instancia, int numEmpresa, int codigo)
+        {
+            return FicherosPersonalesDao.buscarTaller(instancia, numEmpresa, codigo);
+        }
+
+        public int crearPerito(string instancia, int numEmpresa, peritos perito)
+        {
+            return FicherosPersonalesDao.crearPerito(instancia, numEmpresa, perito);
+        }
+
+        public int crearTaller(string instancia, int numEmpresa, talleres taller)
+        {
+            return FicherosPersonalesDao.crearTaller(instancia, numEmpresa, taller);
+        }
+
+        public DataTable infoFicheroPersonalAndExpRel(string instancia, int numEmpresa, int inumexp, int iyear, int codigo)
+        {
+            return FicherosPersonalesDao.infoFicheroPersonalAndExpRel(instancia, numEmpresa, inumexp, iyear, codigo);
+        }
+
+        public DataTable obtenerListaFicheroPersonal(string instancia, int numEmpresa, int numFichero)
+        {
+            return FicherosPersonalesDao.obtenerListaFicheroPersonal(instancia, numEmpresa, numFichero);
+        }
+
+        public DataTable obtenerListaPeritos(string instancia, int numEmpresa, string filtroAdicional = null)
+        {
+            return FicherosPersonalesDao.obtenerListaPeritos(instancia, numEmpresa, filtroAdicional);
+        }
+
+        public DataTable obtenerListaTaller(string instancia, int numEmpresa, string filtroAdicional = null)
+        {
+            return FicherosPersonalesDao.obtenerListaTaller(instancia, numEmpresa, filtroAdicional);
+        }
+
+        public DataTable obtenerTalleresDeExpediente(string instancia, int numEmpresa, int inumexp, int iyear)
+        {
+            return FicherosPersonalesDao.obtenerTalleresDeExpediente(instancia, numEmpresa, inumexp, iyear);
+        }
+
+        public int anhadirPeritoAExpediente(string instancia, int numEmpresa, int inumexp, int iyear, int codigo)
+        {
+            return FicherosPersonalesDao.anhadirPeritoAExpediente(instancia, numEmpresa, inumexp, iyear, codigo, null);
+        }
+
+        public int anhadirTallerAExpediente(string instancia, int numEmpresa, int inumexp, int iyear, int codigo)
+        {
+            return FicherosPersonalesDao.anhadirTallerAExpediente(instancia, numEmpresa, inumexp, iyear, codigo, null);
         }
     }
 }

@@ -19,6 +19,7 @@ namespace Modelo.Servicios.ServicioHistorial
 {
     public partial class ServicioHistorial
     {
+        private DAOs.PestanasvisibleshistorialDao.PestanasvisibleshistorialDaoSqlServer PestanasvisibleshistorialDao = new DAOs.PestanasvisibleshistorialDao.PestanasvisibleshistorialDaoSqlServer();
         private HistorialExpedientesDaoSqlServer HistorialExpedientesDao = Factorias.FactoriaDAOs.HistorialExpedientesDAO;
         private HistorialClientesDaoSqlServer HistorialClientesDao = Factorias.FactoriaDAOs.HistorialClientesDAO;
         private ExpedientesDaoEntityFramework ExpedientesDao = Factorias.FactoriaDAOs.ExpedientesDAO;
@@ -533,6 +534,84 @@ namespace Modelo.Servicios.ServicioHistorial
             actuacionesCreadas = tuplaRetorno.Item2;
             errorAdjuntos = tuplaRetorno.Item3;
             return tuplaRetorno.Item1;
+        }
+
+        public void ActualizarIdCobroMutuaActuacionCliente(string instancia, int numEmpresa,int icodcli,DateTime dfechaact, int linea, int idcontrolmutua)
+        {
+            HistorialClientesDao.ActualizarIdCobroMutuaActuacionCliente(instancia, numEmpresa, icodcli, dfechaact, linea, idcontrolmutua);
+        }
+
+        public IActuacion ObtenerProximaActuacionOportunidad(String instancia, Int32 numEmpresa, Int32 icodopor)
+        {
+            return HistorialClientesDao.ObtenerProximaActuacionOportunidad(instancia, numEmpresa, icodopor);
+        }
+
+        public Dictionary<int, string> ObtenerUsuariosMarcaLeidoActuacion(string instancia, int numEmpresa, IActuacion actuacion)
+        {
+            return HistorialClientesDao.ObtenerUsuariosMarcaLeidoActuacion(instancia, numEmpresa, actuacion);
+        }
+
+        public bool asociarBienSegexpRelExpperD1(string instancia, int numEmpresa, int inumexp, int iyear, DateTime fechaact, int linea, int inumexprel, int iyearrel, int linearel, int codigorel)
+        {
+            return HistorialExpedientesDao.asociarBienSegexpRelExpperD1(instancia, numEmpresa, inumexp, iyear, fechaact, linea, inumexprel, iyearrel, linearel, codigorel);
+        }
+
+        public actuaci buscarActuacionPredefinidaPorCodigo(string instancia, int numEmpresa, int codigo)
+        {
+            return HistorialExpedientesDao.buscarActuacionPredefinidaPorCodigo(instancia, numEmpresa, codigo);
+        }
+
+        public int crearPestanasvisibleshistorial(string instancia, Entidades.pestanasvisibleshistorial pestanasvisibleshistorial)
+        {
+            return PestanasvisibleshistorialDao.crearPestanasvisibleshistorial(instancia, pestanasvisibleshistorial);
+        }
+
+        public void desasociarBienSegexpRelExpperD1(string instancia, int numEmpresa, int inumexp, int iyear, DateTime fechaact, int linea, int inumexprel, int iyearrel, int linearel, int codigorel)
+        {
+            HistorialExpedientesDao.desasociarBienSegexpRelExpperD1(instancia, numEmpresa, inumexp, iyear, fechaact, linea, inumexprel, iyearrel, linearel, codigorel);
+        }
+
+        public bool historialExpTieneCosteHoraUsuario(string instancia, int numEmpresa, int inumexp, int iyear)
+        {
+            return HistorialExpedientesDao.historialExpTieneCosteHoraUsuario(instancia, numEmpresa, inumexp, iyear);
+        }
+
+        public List<segcli> obtenerActuacionesBonos(string instancia, int numEmpresa, int idBono)
+        {
+            return HistorialClientesDao.obtenerActuacionesBonos(instancia, numEmpresa, idBono);
+        }
+
+        public decimal obtenerTotalPrecioTR(string instancia, int numEmpresa, int inumexp, int iyear, bool actuacionesRelacionadas = true)
+        {
+            return HistorialExpedientesDao.obtenerTotalPrecioTR(instancia, numEmpresa, inumexp, iyear, actuacionesRelacionadas);
+        }
+
+        public int obtenerTotalTiempoTR(string instancia, int numEmpresa, int inumexp, int iyear, bool actuacionesRelacionadas = true)
+        {
+            return HistorialExpedientesDao.obtenerTotalTiempoTR(instancia, numEmpresa, inumexp, iyear, actuacionesRelacionadas);
+        }
+
+        public List<pestanasvisibleshistorial> buscarPestanasvisibleshistorialOperador(string instancia, int icodope, int? tipobd = null)
+        {
+            return PestanasvisibleshistorialDao.buscarPestanasvisibleshistorialOperador(instancia, icodope, tipobd);
+        }
+
+        public void eliminarPestanasvisibleshistorialDeOperador(string instancia, int icodope, int? tipobd = null)
+        {
+            PestanasvisibleshistorialDao.eliminarPestanasvisibleshistorialDeOperador(instancia, icodope, tipobd);
+        }
+
+        public Dictionary<int, string> obtenerListaGruposActuacionPredefinida(string instancia, int numEmpresa)
+        {
+            Dictionary<int, string> grupos = new Dictionary<int, string>();
+            foreach (DataRow fila in HistorialExpedientesDao.obtenerListaGruposActuacionPredefinida(instancia).Rows)
+                grupos[Convert.ToInt32(fila["id"])] = Convert.ToString(fila["snombre"]);
+            return grupos;
+        }
+
+        public DataTable obtenerClaveDeActuaciEnGruposActuacionPredefinida(string instancia, int numEmpresa, int idgrupo)
+        {
+            return HistorialExpedientesDao.obtenerClaveDeActuaciEnGruposActuacionPredefinida(instancia, idgrupo);
         }
     }
 }

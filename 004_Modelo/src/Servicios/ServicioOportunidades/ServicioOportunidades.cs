@@ -52,6 +52,19 @@ namespace Modelo.Servicios.ServicioOportunidades
             }
         }
 
+        public oporcli buscarOportunidad(string instancia, int numEmpresa, int icodopor)
+        {
+            try
+            {
+                return OportunidadesDao.buscar(instancia, numEmpresa, icodopor);
+            }
+            catch (Exception ex)
+            {
+                LogManager.RecordMessage(ex.ToString(), LogManager.MessageType.ERROR);
+                throw new Exception("Error al buscar la oportunidad");
+            }
+        }
+
         public void actualizarOportunidad(string instancia, int numEmpresa, oporcli oportunidad, DateTime? old_dfecha)
         {
             try
@@ -212,6 +225,121 @@ namespace Modelo.Servicios.ServicioOportunidades
                 texto.Append(salto);
             }
             return enRtf ? "{\\rtf1 " + texto.ToString() + "}" : texto.ToString();
+        }
+
+        public void CrearOporclireloporcli(string instancia, int numEmpresa, oporcliRelOporcli oporcliRelOporcli)
+        {
+            OportunidadesDao.CrearOporclireloporcli(instancia, numEmpresa, oporcliRelOporcli);
+        }
+
+        public void EliminarRelacionEntreOportunidades(string instancia, int numEmpresa, int idOpor1, int idOpor2)
+        {
+            OportunidadesDao.EliminarRelacionEntreOportunidades(instancia, numEmpresa, idOpor1, idOpor2);
+        }
+
+        public int NumeroConceptosOportunidad(String instancia, int numEmpresa, int icodopor)
+        {
+            return OportunidadesDao.NumeroConceptosOportunidad(instancia, numEmpresa, icodopor);
+        }
+
+        public void actualizarOporcuentasadjun(string instancia, int numEmpresa, Modelo.Entidades.oporcuentasadjun oporcuentasadjun)
+        {
+            OportunidadesDao.actualizarOporcuentasadjun(instancia, numEmpresa, oporcuentasadjun);
+        }
+
+        public void actualizarOporcuentasdcto(string instancia, int numEmpresa, Modelo.Entidades.oporcuentasdcto oporcuentasdcto)
+        {
+            OportunidadesDao.actualizarOporcuentasdcto(instancia, numEmpresa, oporcuentasdcto);
+        }
+
+        public List<oporcuentas> buscarConceptosOportunidad(String instancia, int numEmpresa, int icodopor)
+        {
+            return OportunidadesDao.buscarConceptosOportunidad(instancia, numEmpresa, icodopor);
+        }
+
+        public Modelo.Entidades.oporcuentasadjun buscarOporcuentasadjun(string instancia, int numEmpresa, int id)
+        {
+            return OportunidadesDao.buscarOporcuentasadjun(instancia, numEmpresa, id);
+        }
+
+        public oporcuentasdcto buscarOporcuentasdcto(string instancia, int numEmpresa, int id)
+        {
+            return OportunidadesDao.buscarOporcuentasdcto(instancia, numEmpresa, id);
+        }
+
+        public void crearCobro(string instancia, int numEmpresa, oporcobros cobro)
+        {
+            OportunidadesDao.crearCobro(instancia, numEmpresa, cobro);
+        }
+
+        public void eliminarCobro(string instancia, int numEmpresa, int id)
+        {
+            OportunidadesDao.eliminarCobro(instancia, numEmpresa, id);
+        }
+
+        public void eliminarCobrosOportunidad(string instancia, int numEmpresa, int icodopor)
+        {
+            OportunidadesDao.eliminarCobrosOportunidad(instancia, numEmpresa, icodopor);
+        }
+
+        public void eliminarConceptosPredefinidos(string instancia, int numEmpresa, int indice, int orden, int campo, string descripcion)
+        {
+            OportunidadesDao.eliminarConceptosPredefinidos(instancia, numEmpresa, indice, orden, campo, descripcion);
+        }
+
+        public void eliminarOporrelcli(string instancia, int numEmpresa, int id)
+        {
+            OportunidadesDao.eliminarOporrelcli(instancia, numEmpresa, id);
+        }
+
+        public void eliminarTerceroOportunidad(string instancia, int numEmpresa, int id)
+        {
+            OportunidadesDao.eliminarTerceroOportunidad(instancia, numEmpresa, id);
+        }
+
+        public void modificarDescuentosConceptosOportunidad(string instancia, int numEmpresa, int icodopor, decimal dcto)
+        {
+            OportunidadesDao.modificarDescuentosConceptosOportunidad(instancia, numEmpresa, icodopor, dcto);
+        }
+
+        public DataTable obtenerCobros(string instancia, int numEmpresa, int icodopor)
+        {
+            return OportunidadesDao.obtenerCobros(instancia, numEmpresa, icodopor);
+        }
+
+        public DataTable obtenerDatosRelacionProformaOporcli(string instancia, int numEmpresa, List<int> ids)
+        {
+            return OportunidadesDao.obtenerDatosRelacionProformaOporcli(instancia, numEmpresa, ids);
+        }
+
+        public DataTable obtenerDatosTareasSinFacturar(string instancia, int numEmpresa, int dcto, int iyear)
+        {
+            return OportunidadesDao.obtenerDatosTareasSinFacturar(instancia, numEmpresa, dcto, iyear);
+        }
+
+        public DataTable obtenerFacturasRelacionadas(String instancia, int numEmpresa, int icodcli, DateTime dfecha, int linea)
+        {
+            return OportunidadesDao.obtenerFacturasRelacionadas(instancia, numEmpresa, icodcli, dfecha, linea);
+        }
+
+        public oporcli obtenerOporcliPorId(string instancia, int numEmpresa, int icodopor)
+        {
+            return OportunidadesDao.obtenerOporcliPorId(instancia, numEmpresa, icodopor);
+        }
+
+        public DataTable obtenerPrevisionesCobroRelacionadas(String instancia, int numEmpresa, int icodcli, DateTime dfecha, int linea)
+        {
+            return OportunidadesDao.obtenerPrevisionesCobroRelacionadas(instancia, numEmpresa, icodcli, dfecha, linea);
+        }
+
+        public DataTable obtenerTodosLosConceptosPredefinidos(string instancia, int numEmpresa, int campo)
+        {
+            return OportunidadesDao.obtenerTodosLosConceptosPredefinidos(instancia, numEmpresa, campo);
+        }
+
+        public List<Tuple<string, string>> obtenerserietipologiaportipooportunidad(String instancia, int numEmpresa, string tipo)
+        {
+            return OportunidadesDao.obtenerserietipologiaportipooportunidad(instancia, numEmpresa, tipo);
         }
     }
 }

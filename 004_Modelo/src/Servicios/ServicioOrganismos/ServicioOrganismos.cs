@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Modelo.DAOs.OrganismosDao;
 using Modelo.Entidades;
 using Modelo.Entidades.Generic;
@@ -39,6 +40,16 @@ namespace Modelo.Servicios.ServicioOrganismos
                 LogManager.RecordMessage(ex.ToString(), LogManager.MessageType.ERROR);
                 throw new Exception("Error al obtener la lista de organismos");
             }
+        }
+
+        public DataTable obtenerListaOrganismos(string instancia, Int32 numEmpresa, string filtroAdicional = null)
+        {
+            return OrganismosDao.obtenerListaOrganismos(instancia, numEmpresa, filtroAdicional);
+        }
+
+        public DataTable obtenerOrganismosExpediente(string instancia, Int32 numEmpresa, Int32 inumexp, Int32 anho)
+        {
+            return OrganismosDao.obtenerOrganismosExpediente(instancia, numEmpresa, inumexp, anho);
         }
     }
 }

@@ -1,3 +1,8 @@
+using Modelo.Factorias;
+using Modelo.Entidades;
+using System.Data;
+using System.Collections.Generic;
+using System;
 namespace Modelo.Servicios.ServicioSuplidos
 {
     /// <summary>
@@ -5,5 +10,16 @@ namespace Modelo.Servicios.ServicioSuplidos
     /// </summary>
     public class ServicioSuplidos
     {
+        DAOs.SuplidosDao.SuplidosDaoSqlServer SuplidosDao = new DAOs.SuplidosDao.SuplidosDaoSqlServer();
+
+        public suplidos buscarSuplido(string instancia, int numEmpresa, string descripcion, bool throwIfNotExists = true)
+        {
+            return SuplidosDao.buscarSuplido(instancia, numEmpresa, descripcion, throwIfNotExists);
+        }
+
+        public DataTable obtenerSuplidos(string instancia, int numEmpresa)
+        {
+            return SuplidosDao.obtenerSuplidos(instancia, numEmpresa);
+        }
     }
 }

@@ -1,4 +1,5 @@
 #region
+using Modelo.Servicios.ServicioCarcasa;
 
 using System;
 using System.Collections.Generic;

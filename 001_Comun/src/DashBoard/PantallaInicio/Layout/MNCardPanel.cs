@@ -1,5 +1,6 @@
 using Comun.DashBoard.PantallaInicio.Tarjetas;
 using Modelo;
+using Modelo.Gestor.GestorPantallaInicio;
 using Modelo.Logs;
 using System;
 using System.Collections.Generic;

@@ -1,0 +1,33 @@
+using System;
+using System.Data;
+using System.Linq;
+using Xunit;
+
+namespace Modelo.Tests
+{
+    using static Modelo.Factorias.Servicios;
+
+    [Collection("SqlServer")]
+    public class AgendaTests
+    {
+        private const int Empresa = ClientesTests.Empresa;
+
+        [Fact]
+        public void CitaDeUnUsuarioChocaConOtraQueSeSolapaEnSuAgenda()
+        {
+            var inicio = new DateTime(2024, 5, 6, 10, 0, 0);
+
+            string eventid = ServicioAgenda.crearCitaLlamada(null, Empresa, inicio, inicio.AddMinutes(30), new DateTime(2024, 5, 1), 3,
+                false, "Traer la escritura", "Cita con HUGO PRIETO", "Despacho 2", 4, false, (decimal?)null);
+
+            DataRow cita = Assert.Single(ServicioAgenda.obtenerEventosUsuario(null, Empresa, inicio.AddMinutes(15), inicio.AddMinutes(45), "3").Rows.Cast<DataRow>());
+            Assert.Equal(eventid, cita["eventid"]);
+            Assert.Equal("Cita con HUGO PRIETO", cita["subject"]);
+            Assert.Equal(inicio, cita["startdatetime"]);
+            Assert.Equal(inicio.AddMinutes(30), cita["enddatetime"]);
+            Assert.Equal("Cita/Llamada", cita["eventtypename"]);
+            Assert.Empty(ServicioAgenda.obtenerEventosUsuario(null, Empresa, inicio.AddMinutes(15), inicio.AddMinutes(45), "4").Rows);
+            Assert.Empty(ServicioAgenda.obtenerEventosUsuario(null, Empresa, inicio.AddMinutes(31), inicio.AddMinutes(60), "3").Rows);
+        }
+    }
+}
