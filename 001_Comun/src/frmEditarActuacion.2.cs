@@ -35,7 +35,6 @@ using DevExpress.Printing.ServiceModel;
 
 
 using Formatting = Newtonsoft.Json.Formatting;
-using ComandosModeloServidor = EasyApi.Entidades.ComandosModeloServidor;
 
 namespace Comun
 {

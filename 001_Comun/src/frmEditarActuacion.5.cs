@@ -9,7 +9,6 @@ using Comun.Clientes;
 using Comun.Clientes.Auxiliar;
 using Comun.Expedientes;
 using Modelo.Entidades.Generic.UsuX;
-using SolicitudIRPF = Modelo.Entidades.solicitudIRPF;
 
 using dicVarSol = System.Collections.Generic.Dictionary<string, string>;
 using Modelo;

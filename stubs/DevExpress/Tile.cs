@@ -206,7 +206,7 @@ namespace DevExpress.XtraGrid.Views.Tile
             DoubleClick += (s, e) => ItemClick?.Invoke(this, new TileViewItemClickEventArgs(new TileViewItem(FocusedRowHandle)));
         }
 
-        public void AnimateArrival() { }
+        public bool AnimateArrival { get; set; }
     }
 }
 

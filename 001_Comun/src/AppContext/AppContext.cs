@@ -49,7 +49,7 @@ using Factorias = Modelo.Factorias.Servicios;
 namespace Comun.AppContext
 {
     /// <summary> Entidad con datos globales de la aplicación </summary>
-    public static class AppContext
+    public static partial class AppContext
     {
         private const string CarpetaRegistroOneDrive = "OneDrive";
         private const string ClavenoVerMenIniciarOneDrive = "noVerMenIniciarOneDrive";
@@ -1014,15 +1014,7 @@ namespace Comun.AppContext
         }
         #region Configuración inicial
         #region Ini
-        private static Modelo.Configuracion.EtiquetasIni _etiquetasIni = null;
-        public static Modelo.Configuracion.EtiquetasIni EtiquetasIni
-        {
-            get
-            {
-                if (_etiquetasIni == null) _etiquetasIni = Modelo.Configuracion.EtiquetasIni.GetInstance(instancia, false);
-                return _etiquetasIni;
-            }
-        }
+        // EtiquetasIni: Modelo's labels are one static class; AppContext.EtiquetasIni.X reaches them (AppContext.EtiquetasIni.cs).
         #endregion
         #region NavBar
         public static confagenda ConfiguracionAgenda

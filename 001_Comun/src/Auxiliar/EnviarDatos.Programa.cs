@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using Comun.Auxiliar.EnvioDatos;
-using Comun.Auxiliar.EnvioDatos.Correo;
-using Comun.Auxiliar.EnvioDatos.Emailer;
 using Modelo.DocSign.Entidades;
 using Modelo.Entidades;
 using Modelo.Servicios.ServicioAdjuntos;
@@ -250,16 +248,6 @@ namespace Comun.Auxiliar
             string claves = string.Join(";", (parametros ?? new Dictionary<string, object>()).Select(p => p.Key + "=" + (p.Value is DateTime fecha ? fecha.ToString("s") : Convert.ToString(p.Value))));
             EnviarOrdenPrograma("EnviarCorreoPlantilla", codOpe, numEmpresa, direccionTo, idPlantilla, claves, tipoEnvio, rutaAdjuntos, origenAdjuntos, asunto,
                 cargarVentanaDeAdjuntosEnElLoad, numexp, anyoexp, adjuntarDocumentos, autoSend);
-        }
-
-        public static void EnviarCorreoPlantillaCorreo(Operador operador, EnvioDatosCorreo datos)
-        {
-            EnviarDatosPrograma("EnviarCorreoPlantillaCorreo", datos, operador?.CodOpe);
-        }
-
-        public static void EnviarCampañaMailing(Operador operador, int modulo, EnvioDatosEmailer datos, ServicioAdjuntos.AdjuntosEmailer tipoAdjunto = default(ServicioAdjuntos.AdjuntosEmailer))
-        {
-            EnviarDatosPrograma("CampañaMailing", datos, operador?.CodOpe, modulo, tipoAdjunto);
         }
 
         public static void LlamadaPlajuInformeAutomatico(ValoresInfo valor, int icodigo, int iyear, int linea, DateTime fecha, string plantilla)

@@ -104,7 +104,7 @@ namespace Comun.BrimeTia
         {
             gridChats.DataSource = _conversaciones;
 
-            viewChatFormat.UpdateColorTileView(true);
+            Disenho.UpdateColorTileView(viewChatFormat, true);
             CargarDatosUsuario();
 
             CrearRelacionesActualizacion();
@@ -198,7 +198,7 @@ namespace Comun.BrimeTia
         {
             // The list is sorted by FechaUltimoMensaje descending to match the grid's sort on
             // colFechaUltimoMensaje, so the index can be used as the focused row.
-            var indexLastModification = _conversaciones.OrderByDescending(item => item.FechaUltimoMensaje).IndexOf(ConversacionSeleccionada);
+            var indexLastModification = _conversaciones.OrderByDescending(item => item.FechaUltimoMensaje).ToList().IndexOf(ConversacionSeleccionada);
             viewChatFormat.FocusedRowHandle = indexLastModification;
             viewChatFormat.MakeRowVisible(indexLastModification);
         }

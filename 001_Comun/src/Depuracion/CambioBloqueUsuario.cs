@@ -165,9 +165,9 @@ namespace Comun.Depuracion
         {
             int idOportunidad = (int)fila["icodopor"];
             oporcli oportunidad = Modelo.Factorias.Servicios.ServicioOportunidades.buscarOportunidad(Instancia, NumEmpresa, idOportunidad, true);
-            ((IOpor)oportunidad).icodusu = codusu;
+            oportunidad.icodusu = codusu;
 
-            Modelo.Factorias.Servicios.ServicioOportunidades.actualizarOportunidad(Instancia, NumEmpresa, oportunidad);
+            Modelo.Factorias.Servicios.ServicioOportunidades.actualizarOportunidad(Instancia, NumEmpresa, oportunidad, oportunidad.dfecha);
 
             ++NumElementosCambiados;
         }

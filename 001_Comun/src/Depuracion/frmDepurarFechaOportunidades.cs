@@ -137,7 +137,7 @@ namespace Comun.Depuracion
                     // Empty end and closing dates stay empty. AddDays rolls over month ends, so
                     // day 28 of a 30-day month plus 5 lands on day 3 of the next month.
                     if (opor.fechacierre.HasValue) opor.fechacierre = opor.fechacierre.Value.AddDays(Convert.ToDouble(numericUpDownNumDias.Value));
-                    ServicioOportunidades.ActualizarOportunidad(instancia, nempresa, configuracion, opor, fechaInicioAnterior);
+                    ServicioOportunidades.actualizarOportunidad(instancia, nempresa, opor, fechaInicioAnterior);
                 }
 
             }

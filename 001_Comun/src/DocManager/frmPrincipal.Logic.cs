@@ -275,14 +275,14 @@ namespace Comun.DocManager
 				buffer = string.Format("({0}/{1}) {2}", Expediente.expediente, Expediente.iyear, Expediente.descripcion);
 				buffer = ClientePpal == null ? buffer : string.Format(formatoRaw, buffer, ClientePpal.snombrecli);
 
-				// version1 appends the lawyer and version2 the procurador; any other version
+				// abogados appends the lawyer and procuradores the procurador; any other version
 				// appends neither.
 				switch (ObtenerConfiguracion.versionPrograma)
 				{
-					case ObtenerConfiguracion.version.version1:
+					case ObtenerConfiguracion.version.abogados:
 						buffer = AbogadoPpal == null ? buffer : string.Format(formatoRaw, buffer, AbogadoPpal.snombreabo);
 						break;
-					case ObtenerConfiguracion.version.version2:
+					case ObtenerConfiguracion.version.procuradores:
 						buffer = ProcuradorPpal == null ? buffer : string.Format(formatoRaw, buffer, ProcuradorPpal.snombrepro);
 						break;
 				}
@@ -2082,7 +2082,7 @@ namespace Comun.DocManager
 
 		private void mnuColorSelecionGrid_Click(object sender, EventArgs e)
 		{
-			Controles.ColorMenuItem menuItem = (Controles.ColorMenuItem)sender;
+			ColorMenuItem menuItem = (ColorMenuItem)sender;
 			if (_operador != null)
 			{
 				_operador.colorSeleccionGrid = menuItem.color.ColorToDelphiColor();

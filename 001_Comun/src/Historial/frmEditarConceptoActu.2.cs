@@ -1,7 +1,6 @@
 using Controles;
 using Modelo;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios.CRM;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,3 +1,4 @@
+using Modelo.Servicios.ServicioModelosEAT;
 using Comun.AppContext;
 using Comun.Auxiliar;
 using Comun.ModelosAEAT.Paneles;

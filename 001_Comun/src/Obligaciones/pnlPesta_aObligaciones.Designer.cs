@@ -1,3 +1,4 @@
+using System;
 using static Comun.Auxiliar.Disenho;
 namespace Comun.Obligaciones
 {

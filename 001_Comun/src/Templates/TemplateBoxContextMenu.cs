@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using System.IO;
 
 using Controles.Images.ImageView;
+using Controles.Images.Auxiliar;
 
 using Modelo.Entidades;
 using Modelo.Servicios.ServicioGestorImagenes;
@@ -67,7 +68,7 @@ namespace Comun.Templates
             // Image sections get the full menu only when showImages is set, otherwise only panel
             // removal; text sections get edit and removal; any other section type gets an empty
             // menu.
-            if (seccion.TipoSeccion == gesimagTipoSeccion.imagen)
+            if (seccion.TipoSeccion == gesimagTipoSeccion.Imagen)
 			{
 				// MENÚ PARA LAS SECCIONES A LAS QUE SE LES PUEDE ASIGNAR UNA IMAGEN (VERSE, TRATARSE...)
 				if (showImages)
@@ -89,7 +90,7 @@ namespace Comun.Templates
                                         });
                 }
             }
-            else if (seccion.TipoSeccion == gesimagTipoSeccion.texto)
+            else if (seccion.TipoSeccion == gesimagTipoSeccion.Texto)
 			{
                 contextMenu.MenuItems.AddRange(
 					new MenuItem[] {	menuEditarTexto,
@@ -121,7 +122,7 @@ namespace Comun.Templates
 		{
             // The cast below requires the box to be a TemplateImageBox for image sections; text
             // sections return before it.
-            if (seccion.TipoSeccion != gesimagTipoSeccion.imagen) return;
+            if (seccion.TipoSeccion != gesimagTipoSeccion.Imagen) return;
 
             TemplateImageBox imagebox = (TemplateImageBox)box;
 
@@ -138,7 +139,7 @@ namespace Comun.Templates
 		// CARGAR IMAGEN Y MOSTRAR EN UN FORM
 		private void menuVerImagen_Click(object sender, EventArgs e)
 		{
-			if (seccion.TipoSeccion != gesimagTipoSeccion.imagen) return;
+			if (seccion.TipoSeccion != gesimagTipoSeccion.Imagen) return;
 
             TemplateImageBox imagebox = (TemplateImageBox)box;
 
@@ -187,7 +188,7 @@ namespace Comun.Templates
 				// dialog, and ImageAdded fires only after both dialogs are accepted.
 				if (frm.ShowDialog() == DialogResult.OK)
 				{
-					if (seccion.TipoSeccion != gesimagTipoSeccion.imagen) return;
+					if (seccion.TipoSeccion != gesimagTipoSeccion.Imagen) return;
 					
 					TemplateImageBox imagebox = (TemplateImageBox)box;
 
@@ -224,7 +225,7 @@ namespace Comun.Templates
 			// is cleared.
 			TemplateDataManager.actualizarSeccionPlantilla(instancia, numEmpresa, seccion.id, "");
 
-			if (seccion.TipoSeccion != gesimagTipoSeccion.imagen) return;
+			if (seccion.TipoSeccion != gesimagTipoSeccion.Imagen) return;
 			
 			TemplateImageBox imagebox = (TemplateImageBox)box;
 

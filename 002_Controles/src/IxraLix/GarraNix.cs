@@ -30,7 +30,8 @@ namespace Controles.IxraLix
             Completa = Simple,
             OnlyOne = Simple,
             Solo1 = Simple,
-            Unica = Simple
+            Unica = Simple,
+            SeleccionMultiple_Imagenes = MultipleImagenes
         }
 
         public enum ePersonalizacionColumnas

@@ -133,7 +133,31 @@ namespace Modelo.Configuracion
             NifCif = NIF,
             Tiempo = tiempo,
             Textbox = texto,
-            Ninguno = undefined
+            Ninguno = undefined,
+            Hora = tiempo,
+            HORA = tiempo,
+            _Hora = tiempo,
+            TEXTO = texto,
+            _Texto = texto,
+            CADENA = texto,
+            CadenaTexto = texto,
+            FECHA = fecha,
+            _Fecha = fecha,
+            COMBO = combo,
+            _ComboBox = combo,
+            ComboValores = combo,
+            NUMERO = numero,
+            _Entero = numero,
+            Entero32 = numero,
+            TextoNumerico = numero,
+            _CheckBox = check,
+            Checkbox = check,
+            TextoDecimal = numeroNoEntero,
+            Num2 = numeroNoEntero,
+            Multilinea = textoGrande,
+            _TextoMultilinea = textoGrande,
+            ComboValoresSeleccionMultiple = ComboseleccionMultiple,
+            Importe = money
         }
 
         /// <summary>

@@ -100,6 +100,7 @@ namespace Modelo.Conversores
             TABLA_COLORESOPORTUNIDAD =          6,
             TABLA_COLORESTAREA =                7,
             TABLA_COLORESPEDIDO =               8,
+            GRID_SELECCION = TABLA_COLORESSELECGRID,
         }
 
         /// <summary>

@@ -531,6 +531,7 @@ namespace Modelo.Entidades
         public Boolean bUsarOrdenAlfabeticoCombos { get; internal set; }
         public Boolean bRegistrarWordColectivo { get; internal set; }
         public Boolean bSincronizarAdjuntosCarpeta { get; internal set; }
+        public Boolean VerFirmaTablet { get; internal set; }
         public Boolean bverMarcaWeb { get; internal set; }
         public Boolean bVerDiagnosticos { get; internal set; }
         public Boolean bVerDiagnosticos_Alumno { get; internal set; }

@@ -5,6 +5,7 @@ namespace Modelo.Entidades
         //Modulo Gestion clientes
 
         public bool bvercolorbd_Trabajador { get; internal set; }
+        public bool MostrarRpaAtajosEnvioCorreo { get; set; }
         /// <summary>
         /// Each bvercolorbd_ switch is its own auto-property defaulting to false, so every record
         /// type's colour stays off until the loader sets it. One type being on says nothing about

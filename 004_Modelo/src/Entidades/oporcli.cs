@@ -2,7 +2,7 @@ using System;
 
 namespace Modelo.Entidades
 {
-    public class oporcli
+    public class oporcli : IOpor
     {
         public int? backcolor { get; set; }
         public string Campo1 { get; set; }
@@ -53,7 +53,6 @@ namespace Modelo.Entidades
         public string ctaiva { get; set; }
         public decimal? dctMaxBono { get; set; }
         public decimal? dcto { get; set; }
-        public DateTime dfecha { get; set; }
         public DateTime? dfechacaducidad { get; set; }
         public DateTime? dfechainipago { get; set; }
         public int? duracionMaxBono { get; set; }
@@ -87,15 +86,12 @@ namespace Modelo.Entidades
         public DateTime? horapresupuesto { get; set; }
         public DateTime? horaseguimiento { get; set; }
         public short? iasocFact { get; set; }
-        public int icodcli { get; set; }
         public int? icodcliRelacionado { get; set; }
         public int icodopor { get; set; }
         public int? icodpro { get; set; }
-        public int? icodusu { get; set; }
         public int? iddiascobro { get; set; }
         public int? idOdontograma { get; set; }
         public int? idplazos { get; set; }
-        public decimal? importecierre { get; set; }
         public decimal? importeconsumidobono { get; set; }
         public decimal? importecontratado { get; set; }
         public decimal? importeMaxBono { get; set; }
@@ -106,8 +102,6 @@ namespace Modelo.Entidades
         public int? inumfacturaOrigen { get; set; }
         public int? inumpagos { get; set; }
         public int? iyear { get; set; }
-        public int linea { get; set; }
-        public string notas { get; set; }
         public string notas1 { get; set; }
         public string notas2 { get; set; }
         public string notas3 { get; set; }
@@ -118,20 +112,16 @@ namespace Modelo.Entidades
         public int? numopor { get; set; }
         public int? numtarea { get; set; }
         public bool oferta { get; set; }
-        public string oportunidad { get; set; }
         public int? ordenprioridad { get; set; }
         public decimal? porconsumo { get; set; }
         public double? porirpf { get; set; }
         public double? poriva { get; set; }
         public int? porprogreso { get; set; }
         public double? porrecargo { get; set; }
-        public decimal? precio { get; set; }
-        public double? prevision { get; set; }
         public double? probabilidad { get; set; }
         public string proximopaso { get; set; }
         public string proximovencimiento { get; set; }
         public decimal? puntos { get; set; }
-        public string referencia { get; set; }
         public string serie { get; set; }
         public int? sesionesconsumidas { get; set; }
         public int? sesionescontratadas { get; set; }
@@ -152,7 +142,6 @@ namespace Modelo.Entidades
         public double? totaldctoeuro { get; set; }
         public double? totaltarifa { get; set; }
         public short? traspasado { get; set; }
-        public decimal? unidades { get; set; }
         public short usarplazosfechafija { get; set; }
         public int? yearfact { get; set; }
         public int? yearfactOrigen { get; set; }

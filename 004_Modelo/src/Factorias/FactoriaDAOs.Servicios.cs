@@ -2,6 +2,8 @@
 using Modelo.DAOs.AseguradosDao;
 using Modelo.DAOs.BancosDao;
 using Modelo.DAOs.BicBancosDao;
+using Modelo.DAOs.LesionadDao;
+using Modelo.DAOs.SegurosDao;
 using Modelo.DAOs.BloqueoFichaDao;
 using Modelo.DAOs.BusquedaDao.BrimeTiaDao;
 using Modelo.DAOs.CamposObligatoriosDao;
@@ -36,6 +38,8 @@ namespace Modelo.Factorias
     {
         static BancosDaoSqlServer bancosDAO;
         static BicBancosDaoSqlServer bicBancosDAO;
+        static LesionadDaoSqlServer lesionadDAO;
+        static SegurosDaoSqlServer segurosDAO;
         static BloqueoFichaDaoSqlServer bloqueoFichaDAO;
         static BrimeTiaDaoSqlServer brimeTiaDAO;
         static DañosDaoSqlServer dañosDao2;
@@ -68,6 +72,8 @@ namespace Modelo.Factorias
 
         public static BancosDaoSqlServer BancosDAO { get { if (bancosDAO == null) bancosDAO = new BancosDaoSqlServer(); return bancosDAO; } }
         public static BicBancosDaoSqlServer BicBancosDAO { get { if (bicBancosDAO == null) bicBancosDAO = new BicBancosDaoSqlServer(); return bicBancosDAO; } }
+        public static LesionadDaoSqlServer LesionadDAO { get { if (lesionadDAO == null) lesionadDAO = new LesionadDaoSqlServer(); return lesionadDAO; } }
+        public static SegurosDaoSqlServer SegurosDAO { get { if (segurosDAO == null) segurosDAO = new SegurosDaoSqlServer(); return segurosDAO; } }
         public static BloqueoFichaDaoSqlServer BloqueoFichaDAO { get { if (bloqueoFichaDAO == null) bloqueoFichaDAO = new BloqueoFichaDaoSqlServer(); return bloqueoFichaDAO; } }
         public static BrimeTiaDaoSqlServer BrimeTiaDAO { get { if (brimeTiaDAO == null) brimeTiaDAO = new BrimeTiaDaoSqlServer(); return brimeTiaDAO; } }
         public static DañosDaoSqlServer DañosDao { get { if (dañosDao2 == null) dañosDao2 = new DañosDaoSqlServer(); return dañosDao2; } }

@@ -75,6 +75,7 @@ using Modelo.Servicios.ServicioTipoFactPet;
 using Modelo.Servicios.ServicioPeticionConfig;
 using Modelo.Servicios.ServicioEtiquetasPictograma;
 using Modelo.Servicios.ServicioAlmacenes;
+using Modelo.Servicios.ServicioModelosEAT;
 using Modelo.Servicios.ServicioRemesas;
 using Modelo.Servicios.ServicioRecibos;
 using Modelo.Servicios.ServicioControlesMedicos;
@@ -154,6 +155,7 @@ using Modelo.Servicios.ServicioComunicaciones;
 using Modelo.Servicios.ServicioFormulariosClientes;
 
 using Modelo.Servicios.ServicioConfigTeletrabajo;
+using Modelo.Servicios.ServicioRpaCorreo;
 #endregion Using
 
 namespace Modelo.Factorias
@@ -252,6 +254,7 @@ namespace Modelo.Factorias
         static ServicioTipoFactPet servicioTipoFactPet;
         static ServicioPeticionConfig servicioPeticionConfig;
         static ServicioAlmacenes servicioAlmacenes;
+        static ServicioModeloEAT servicioModeloEAT;
         static ServicioRecibos servicioRecibos;
         static ServicioRemesas servicioRemesas;
         static ServicioControlesMedicos servicioControlesMedicos;
@@ -337,6 +340,8 @@ namespace Modelo.Factorias
         private static ServicioFormulariosClientes _servicioFormulariosClientes;
 
         private static ServicioConfigTeletrabajo _servicioConfigTeletrabajo;
+
+        private static ServicioRpaCorreo _servicioRpaCorreo;
 
         #endregion Atributos Servicios
 
@@ -1919,6 +1924,17 @@ namespace Modelo.Factorias
         /// <value>
         /// The servicio almacenes.
         /// </value>
+        public static ServicioModeloEAT ServicioModeloEAT
+        {
+            get
+            {
+                if (servicioModeloEAT == null)
+                    servicioModeloEAT = new ServicioModeloEAT();
+
+                return servicioModeloEAT;
+            }
+        }
+
         public static ServicioAlmacenes ServicioAlmacenes
         {
             get
@@ -3413,6 +3429,8 @@ namespace Modelo.Factorias
         }
 
         public static ServicioConfigTeletrabajo ServicioConfigTeletrabajo => _servicioConfigTeletrabajo ?? (_servicioConfigTeletrabajo = new ServicioConfigTeletrabajo());
+
+        public static ServicioRpaCorreo ServicioRpaCorreo => _servicioRpaCorreo ?? (_servicioRpaCorreo = new ServicioRpaCorreo());
 
         #endregion Propiedades de Servicios
     }

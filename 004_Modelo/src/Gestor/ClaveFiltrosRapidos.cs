@@ -132,6 +132,9 @@ namespace Modelo.Gestor
         Lotes,
 
         [Description("ControlComisiones")]
-        Comisiones
+        Comisiones,
+
+        [Description("DocManager")]
+        docManager
     }
 }

@@ -7,9 +7,7 @@ using Modelo.Conversores;
 using Modelo;
 using Controles;
 using Controles.IxraLix;
-using Modelo.Estilos;
 using Modelo.Entidades;
-using Modelo.ManejoFicheros;
 
 namespace Comun.Auxiliar.Colores
 {

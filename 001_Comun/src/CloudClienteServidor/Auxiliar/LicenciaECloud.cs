@@ -93,10 +93,8 @@ namespace Comun.CloudClienteServidor.Auxiliar
                             regExp = PR_GESTOR_REGEXP
                         }
                     },
+                    // GRC and ESCRITURAS are another version's modules; this version has neither.
                     Modulos = new List<ModulosControl>()
-                    {
-                        ModulosControl.GRC,ModulosControl.ESCRITURAS
-                    }
                 }}
             };
             #region Excepciones
@@ -124,26 +122,10 @@ namespace Comun.CloudClienteServidor.Auxiliar
                 => _exclusiones.Any(p => ComprobarNombre(process.ProcessName, p.nombre, p.regExp));
             #endregion
             #region Comprobaciones de procesos y módulos
+            // This version's client types map to modules as Modelo.Gestor.Extension maps them; a type with no
+            // module gives -1 (the other version's NOMOSTRAR), which is never in Modulos.
             public ModulosControl TipoClienteToModulo(tipoCliente tipo)
-            {
-                switch (tipo)
-                {
-                    case tipoCliente.GRC:
-                        return ModulosControl.GRC;
-                    case tipoCliente.Medico:
-                        return ModulosControl.MEDICO;
-                    case tipoCliente.DespachoEconomico:
-                        return ModulosControl.DESPACHOECONOMICO;
-                    case tipoCliente.Judicial:
-                        return ModulosControl.GESTIONLEGAL;
-                    case tipoCliente.DespachoEconomicoGestionLegal:
-                        return ModulosControl.DESPACHOJUDICIAL;
-                    default:
-                        // Unmapped client types give NOMOSTRAR. That is never in Modulos, so an
-                        // inclusive licence denies them.
-                        return ModulosControl.NOMOSTRAR;
-                }
-            }
+                => ((ModulosControl)(-1)).TipoClienteToModulo(tipo);
             public bool ComprobarTipoCliente(tipoCliente tipo)
                 => ComprobarModulo(TipoClienteToModulo(tipo));
             /// <summary>

@@ -18,7 +18,7 @@ namespace Comun.Expedientes.Pestañas
 	using static Modelo.Factorias.Servicios;
 	public partial class pnlPestañaDocumentacion : System.Windows.Forms.UserControl
 	{
-		private void CargarTabla(bool forzarRecarga, bool cargarArbol = true, bool mantenerFilaSeleccionada = false, Modelo.Entidades.contagastos contagasto = null)
+		private void CargarTabla(bool forzarRecarga = true, bool cargarArbol = true, bool mantenerFilaSeleccionada = false, Modelo.Entidades.contagastos contagasto = null)
 		{
 			if (this.InvokeRequired)
 			{
@@ -435,8 +435,8 @@ namespace Comun.Expedientes.Pestañas
 						var n = Path.GetFileNameWithoutExtension(r[COL_NOMBRE_DOCUMENTO] + string.Empty);
 						var n2 = Path.GetFileNameWithoutExtension(r2[COL_NOMBRE_DOCUMENTO] + string.Empty);
 						return (orden == ListSortDirection.Ascending)
-							? WinApi.Shlwapi.NaturalSort(n, n2)
-							: WinApi.Shlwapi.NaturalSort(n, n2) * -1;
+							? Comun.Auxiliar.WinApi.Shlwapi.NaturalSort(n, n2)
+							: Comun.Auxiliar.WinApi.Shlwapi.NaturalSort(n, n2) * -1;
 					});
 			}
 			else if (tituloSort2)
@@ -571,7 +571,7 @@ namespace Comun.Expedientes.Pestañas
 			return false;
 		}
 
-		private void AsociarDatosYAplicarFiltro(bool cargarOrdenRegistro)
+		private void AsociarDatosYAplicarFiltro(bool cargarOrdenRegistro = false)
 		{
 			if (cargarOrdenRegistro) OrdenarFilas();
 			// The folder and quick filters are joined with AND only when both are set. For

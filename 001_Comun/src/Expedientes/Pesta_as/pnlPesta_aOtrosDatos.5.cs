@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using EnumTipoDato = Jalrilin.Data.Enumeraciones.TipoDato;
 
 namespace Comun.Expedientes.Pestañas
 {

@@ -11,7 +11,7 @@ using Modelo.Servicios.ServicioCobros;
 
 namespace Comun.Facturas.Forms
 {
-    public class frmRemesasFormato : Controles.MNStyle.LorreVik
+    public class frmRemesasFormato : Controles.IxraLix.LorreVik
     {
         #region Variables
 
@@ -34,8 +34,8 @@ namespace Comun.Facturas.Forms
         private Controles.MNCampo mnTxtSepaPres;
         private Controles.MNCampo mnCmbEsqSepa;
         private System.Windows.Forms.Panel panel2;
-        private Controles.MNStyle.DaltaVia_WinForms btnAceptar;
-        private Controles.MNStyle.DaltaVia_WinForms btnCancelar;
+        private Controles.IxraLix.DaltaVia_WinForms btnAceptar;
+        private Controles.IxraLix.DaltaVia_WinForms btnCancelar;
         private Controles.MNCampo mnChkFinanciado;
         private System.ComponentModel.IContainer components = null;
 
@@ -869,8 +869,8 @@ namespace Comun.Facturas.Forms
             this.mnCmbFormatoFichero = new Controles.MNCampo();
             this.label1 = new System.Windows.Forms.Label();
             this.panel2 = new System.Windows.Forms.Panel();
-            this.btnAceptar = new Controles.MNStyle.DaltaVia_WinForms();
-            this.btnCancelar = new Controles.MNStyle.DaltaVia_WinForms();
+            this.btnAceptar = new Controles.IxraLix.DaltaVia_WinForms();
+            this.btnCancelar = new Controles.IxraLix.DaltaVia_WinForms();
             this.panel1.SuspendLayout();
             this.panel2.SuspendLayout();
             this.SuspendLayout();

@@ -6,7 +6,6 @@ using Modelo.Contexto;
 using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
 using Modelo.Servicios.ServicioFacturacion;
-using Modelo.Utilidades;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -3,7 +3,6 @@ using System.Data;
 using System.Windows.Forms;
 using Modelo.Conversores;
 using Modelo.Entidades;
-using Modelo.Utilidades;
 using Modelo.Servicios.ServicioClientes;
 using Modelo.Servicios.ServicioFacturacion;
 using static Modelo.Factorias.Servicios.ServicioComun;

@@ -1,7 +1,6 @@
 using System;
 using Modelo.Entidades;
 using Modelo.Servicios;
-using Modelo.Seguridad;
 using System.Windows.Forms;
 using Comun.Correo;
 

@@ -16,7 +16,7 @@ using System.Windows.Forms;
 namespace Comun.Facturas.Paneles
 {
     using static Modelo.Factorias.Servicios;
-    public partial class pnlDatosPrevCobro : Controles.MNStyle.MNUserControl
+    public partial class pnlDatosPrevCobro : Controles.IxraLix.MNUserControl
     {
         #region Atributos concretos
 
@@ -399,20 +399,14 @@ namespace Comun.Facturas.Paneles
             }
         }
 
-        public delegate void ChangeCobroHandler(object sender, EventArgs e);
-        public delegate void ChangeClienteHandler(object sender, EventArgs e);
-        public delegate void ChangeCuentaCobroHandler(string cuenta);
         public event ChangeCobroHandler FormaCobroHandler;
         public event ChangeClienteHandler ClienteCambiadoHandler;
         public event ChangeCuentaCobroHandler CuentaCobroCambiadaHandler;
 
-        public delegate void ExpedienteCambiadoHandel(expedien e);
         public event ExpedienteCambiadoHandel ExpedienteCambiado;
 
-        public delegate void AlumnoCambiadoHandel(clientes c);
         public event AlumnoCambiadoHandel AlumnoCambiado;
 
-        public delegate void ChangeCuentasContablesHandler();
         public event ChangeCuentasContablesHandler CuentasContablesHandler;
         #endregion
 

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
-using static Modelo.Servicios.ServicioFacturacion;
+using Modelo.Servicios.ServicioFacturacion;
 
 namespace Comun.Facturas.Paneles
 {

@@ -10,7 +10,7 @@ using System;
 using Modelo.Servicios;
 using Comun.Facturas.Clases;
 using static Comun.Auxiliar.Disenho;
-using static Modelo.Servicios.ServicioFacturacion;
+using Modelo.Servicios.ServicioFacturacion;
 using Comun.Properties;
 using Comun.Auxiliar;
 using Comun.Configuracion;

@@ -14,7 +14,6 @@ using Modelo.Conversores;
 using Modelo.Correo;
 using static Modelo.Correo.AuxiliarCorreo;
 using Modelo.Entidades;
-using Modelo.Exportacion;
 using Microsoft.Win32;
 using Modelo.Plantillas;
 using System;

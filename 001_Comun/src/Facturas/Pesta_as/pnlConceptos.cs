@@ -25,7 +25,6 @@ using Modelo.Factorias;
 using Modelo.Interfaces;
 using Modelo.Servicios;
 using Modelo.Servicios.ServicioFacturacion;
-using Modelo.Utilidades;
 using DevExpress.XtraRichEdit;
 
 namespace Comun.Facturas.Pestañas

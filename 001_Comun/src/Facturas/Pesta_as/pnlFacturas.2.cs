@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using Modelo.Entidades;
 using Modelo.Servicios;
 using Modelo.Servicios.ServicioFacturacion;
-using Modelo.Utilidades;
 using static Modelo.Servicios.ServicioComun.ServicioComun;
 using Modelo.Servicios.ServicioComun;
 using Comun.AppContext;

@@ -10,7 +10,6 @@ using Modelo.Servicios.ServicioFacturacion;
 using Comun.Auxiliar;
 using Comun.Facturas.Forms;
 using Modelo.Entidades;
-using Modelo.Entidades.Constantes;
 using Word = Microsoft.Office.Interop.Word;
 
 namespace Comun.Facturas.Pestañas

@@ -16,7 +16,6 @@ using Modelo.Correo;
 using static Modelo.Correo.AuxiliarCorreo;
 using static Modelo.DAOs.GestorConsultasDao.GestorConsultasDaoSqlServer;
 using Modelo.Entidades;
-using Modelo.Entidades.Interfaces;
 using Modelo.Factorias;
 using Modelo.Gestor;
 using Modelo.Properties;

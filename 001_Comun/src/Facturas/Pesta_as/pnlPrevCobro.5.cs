@@ -1,6 +1,5 @@
 using Modelo;
 using Modelo.Entidades;
-using Modelo.Utilidades;
 using System;
 using System.Data.SqlClient;
 using System.Windows.Forms;

@@ -35,23 +35,10 @@ namespace Comun.Facturas.Pestañas
 
 		#endregion
 
-		#region Enumerados
-
-		public enum OrigenDatos
-		{
-			Cliente,
-			Expediente,
-			Oportunidad,
-			Factura
-		}
-
-		#endregion
 		#region Eventos
 
-		public delegate void OnConfiguracionHandler(object sender);
 		public event OnConfiguracionHandler OnConfiguracion;
 
-		public delegate void OnActualizarHandler(object sender);
 		public event OnActualizarHandler OnActualizar;
 		#endregion
 
@@ -59,13 +46,13 @@ namespace Comun.Facturas.Pestañas
 
 		private System.ComponentModel.IContainer components = null;
 		private System.Windows.Forms.FlowLayoutPanel pnlBotones;
-		private Controles.MNStyle.DaltaVia_WinForms btnBajas;
-		private Controles.MNStyle.DaltaVia_WinForms btnModificar;
-		private Controles.MNStyle.DaltaVia_WinForms btnBajas2;
-		private Controles.MNStyle.DaltaVia_WinForms btnAltas2;
-		private Controles.MNStyle.DaltaVia_WinForms btnModificar2;
-		private Controles.MNStyle.DaltaVia_WinForms btnCobrar2;
-		private Controles.MNStyle.DaltaVia_WinForms btnCobrar;
+		private Controles.IxraLix.DaltaVia_WinForms btnBajas;
+		private Controles.IxraLix.DaltaVia_WinForms btnModificar;
+		private Controles.IxraLix.DaltaVia_WinForms btnBajas2;
+		private Controles.IxraLix.DaltaVia_WinForms btnAltas2;
+		private Controles.IxraLix.DaltaVia_WinForms btnModificar2;
+		private Controles.IxraLix.DaltaVia_WinForms btnCobrar2;
+		private Controles.IxraLix.DaltaVia_WinForms btnCobrar;
 		private System.Windows.Forms.Panel pnlBotonera;
 		private System.Windows.Forms.FlowLayoutPanel pnlBotonesImg;
 		private System.Windows.Forms.Panel pnlTotales;
@@ -74,22 +61,22 @@ namespace Comun.Facturas.Pestañas
 		private System.Windows.Forms.FlowLayoutPanel pnlOpciones;
 		private System.Windows.Forms.PictureBox btnRejillaPestañas;
 		private System.Windows.Forms.PictureBox btnSoloRejilla;
-		private Controles.MNStyle.MNSplitContainer split;
-		private Controles.MNStyle.MNTabControl tabPestañas;
+		private Controles.IxraLix.MNSplitContainer split;
+		private Controles.IxraLix.MNTabControl tabPestañas;
 		private DevExpress.XtraTab.XtraTabPage tabNotas;
 		private DevExpress.XtraTab.XtraTabPage tabConceptos;
 		private pnlNotas pnlNotas;
 		private pnlConceptos pnlConceptos;
 		private System.Windows.Forms.ToolTip toolTip1;
-		private Controles.MNStyle.MNSplitButton btnOpciones;
+		private Controles.IxraLix.MNSplitButton btnOpciones;
 		private System.Windows.Forms.ContextMenuStrip mnuOpciones;
 		private System.Windows.Forms.ToolStripMenuItem mnuExcel;
-		private Controles.MNStyle.DaltaVia_WinForms btnTraspasar2;
-		private Controles.MNStyle.DaltaVia_WinForms BtnImpagado2;
-		private Controles.MNStyle.DaltaVia_WinForms btnDiario2;
-		internal Controles.MNStyle.GarraNix gridDatos;
-		private Controles.MNStyle.DaltaVia_WinForms BtnExcel;
-		private Controles.MNStyle.MNSplitButton btnCorreo;
+		private Controles.IxraLix.DaltaVia_WinForms btnTraspasar2;
+		private Controles.IxraLix.DaltaVia_WinForms BtnImpagado2;
+		private Controles.IxraLix.DaltaVia_WinForms btnDiario2;
+		internal Controles.IxraLix.GarraNix gridDatos;
+		private Controles.IxraLix.DaltaVia_WinForms BtnExcel;
+		private Controles.IxraLix.MNSplitButton btnCorreo;
 		private System.Windows.Forms.ContextMenuStrip mnuCorreo;
 		private System.Windows.Forms.ToolStripMenuItem mnuCorreoNuevo;
 		private System.Windows.Forms.ToolStripMenuItem mnuCorreoPlantilla;
@@ -100,7 +87,7 @@ namespace Comun.Facturas.Pestañas
 		private System.Windows.Forms.ToolStripMenuItem menuActuacionRapida;
 		private System.Windows.Forms.ToolStripMenuItem menuActuacionCompleta;
 		private System.Windows.Forms.ToolStripMenuItem wacomToolStripMenuItem;
-		private Controles.MNStyle.MNSplitButton btnImprimir;
+		private Controles.IxraLix.MNSplitButton btnImprimir;
 		private System.Windows.Forms.ToolStripSeparator mnuCorreoSep;
 		private System.Windows.Forms.ToolStripMenuItem mnuCorreoValoracion;
 		private System.Windows.Forms.ToolStripSeparator mnuCorreoSep2;
@@ -119,36 +106,36 @@ namespace Comun.Facturas.Pestañas
 		private System.Windows.Forms.ContextMenuStrip menuAlta;
 		private System.Windows.Forms.ToolStripMenuItem altaToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem altaPeriódicaToolStripMenuItem;
-		private Controles.MNStyle.MNSplitButton btnAltas;
-		private Controles.MNStyle.MNPanel mnPanelBorde;
+		private Controles.IxraLix.MNSplitButton btnAltas;
+		private Controles.IxraLix.MNPanel mnPanelBorde;
 		private System.Windows.Forms.Panel pnlBordeGris;
 		private System.Windows.Forms.PictureBox btnConfiguracion;
-		private Controles.MNStyle.MNSplitButton btnImpagado;
+		private Controles.IxraLix.MNSplitButton btnImpagado;
 		private System.Windows.Forms.ContextMenuStrip mnuImpagados;
 		private System.Windows.Forms.ToolStripMenuItem marcarDesmarcarImpagadoToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem cambiarEstadoImpagadoToolStripMenuItem;
-		private Controles.MNStyle.DaltaVia_WinForms btnFacturarCobros;
+		private Controles.IxraLix.DaltaVia_WinForms btnFacturarCobros;
 		private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
 		private System.Windows.Forms.ToolStripMenuItem mnuDividirPrevCobro;
 		private System.Windows.Forms.ToolStripSeparator toolStripSeparator3;
 		private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;
 		private System.Windows.Forms.PictureBox btnActualizar;
-		private Controles.MNStyle.DaltaVia_WinForms btnWhatsapp;
+		private Controles.IxraLix.DaltaVia_WinForms btnWhatsapp;
 		private System.Windows.Forms.ToolStripMenuItem mnuCopiarPrevisionOtroAnho;
 		private System.Windows.Forms.ToolStripMenuItem mnuCopiarPrevisionEnBloque;
 		private System.Windows.Forms.ToolStripSeparator toolStripSeparator4;
 		private System.Windows.Forms.ToolStripMenuItem mnuFacturarNoFacturarCobro;
 		private System.Windows.Forms.ToolStripSeparator toolStripSeparatorDiario;
 		private System.Windows.Forms.ToolStripMenuItem mnEnviarADiario;
-		private Controles.MNStyle.DaltaVia_WinForms btnAdjuntos2;
-		private Controles.MNStyle.DaltaVia_WinForms btnAdjuntos;
+		private Controles.IxraLix.DaltaVia_WinForms btnAdjuntos2;
+		private Controles.IxraLix.DaltaVia_WinForms btnAdjuntos;
 		private System.Windows.Forms.ToolStripSeparator toolStripSeparator5;
 		private System.Windows.Forms.ToolStripMenuItem mnuVideollamada;
 		private System.Windows.Forms.ToolStripMenuItem mnuVideoZoom;
 		private System.Windows.Forms.ToolStripMenuItem mnuCobrarConTarjeta;
 		private System.Windows.Forms.ToolStripMenuItem mnuCobrarTarjetaCorreo;
 		private System.Windows.Forms.ToolStripMenuItem mnuCobrarTarjetaWhatsApp;
-		private Controles.MNStyle.DaltaVia_WinForms btnSeleccionar;
+		private Controles.IxraLix.DaltaVia_WinForms btnSeleccionar;
 		private System.Windows.Forms.ToolStripMenuItem actualizarNombreToolStripMenuItem;
 
 		#endregion

@@ -42,7 +42,7 @@ namespace Comun.GestorImagenes.DataLayer
             {
                 // Recalibrating an existing image removes all of its measurements, and a new image
                 // has none to remove.
-                ServicioGestorImagenes.eliminarMediciones(instancia, numEmpresa, gesImage.id);
+                ServicioGestorImagenes.eliminarMediciones(instancia, numEmpresa, gesImage.id.Value);
             }
             gesImage.posX1 = inicio.X;
             gesImage.posY1 = inicio.Y;

@@ -10,7 +10,6 @@ namespace Comun.Historial.Pestañas
     using System.ComponentModel;
     using System.Drawing;
     using System.Windows.Forms;
-    using Config = Modelo.Gestor.Configuracion;
     using Meta = Modelo.Auxiliar.Metadatos;
     using Mod = Modelo.Auxiliar;
 

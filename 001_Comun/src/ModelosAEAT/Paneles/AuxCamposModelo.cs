@@ -14,7 +14,7 @@ namespace Comun.ModelosAEAT.Paneles
       Dictionary<int, pnlLineaModelo> camposControles = new Dictionary<int, pnlLineaModelo>();                    // Listado para luego recorrerlo fácilmente
       foreach (Linea linea in lineas)                                                                            // Lineas del documento
       {
-        if (linea.tipo == Comun.ModelosAEAT.Linea.TipoLinea.LineaCampo || linea.tipo == Linea.TipoLinea.LineaCalculada)
+        if (linea.tipo == Comun.ModelosAEAT.Paneles.Linea.TipoLinea.LineaCampo || linea.tipo == Linea.TipoLinea.LineaCalculada)
         {
           // These line types need a field number: Value throws InvalidOperationException when it
           // is null.

@@ -1,3 +1,4 @@
+using Modelo.Servicios.ServicioModelosEAT;
 using Modelo.Contexto;
 using Modelo.Entidades.Generic.UsuX;
 using System;

@@ -1,3 +1,4 @@
+using Modelo.Servicios.ServicioModelosEAT;
 using Controles.IxraLix;
 using Modelo.Entidades.Generic.UsuX;
 using System;

@@ -1,3 +1,4 @@
+using Modelo.Servicios.ServicioModelosEAT;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,3 +1,4 @@
+using static Modelo.Servicios.ServicioModelosEAT.ServicioModeloEAT;
 using Controles;
 using Controles.IxraLix;
 using Modelo;

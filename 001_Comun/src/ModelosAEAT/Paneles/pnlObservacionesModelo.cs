@@ -1,3 +1,4 @@
+using Modelo.Servicios.ServicioModelosEAT;
 using DevExpress.XtraPdfViewer;
 using Modelo;
 using Modelo.Contexto;

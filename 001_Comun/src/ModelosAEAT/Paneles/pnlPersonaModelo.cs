@@ -1,5 +1,6 @@
 #region
 
+using Modelo.Servicios.ServicioModelosEAT;
 using Modelo.Contexto;
 using Modelo.Entidades.Generic.UsuX;
 using System;

@@ -1,3 +1,4 @@
+using Modelo.Servicios.ServicioModelosEAT;
 using Comun.ModelosAEAT.Paneles;
 using Controles;
 using static Modelo.Configuracion.Visualizacion;

@@ -59,6 +59,29 @@ namespace Modelo.DAOs.CarpetasDocDao
         /// <summary>
         /// The case's master folder (idmaster 1), or null when it has none yet.
         /// </summary>
+        /// <summary>
+        /// Carpetas del expediente (o del cliente, con iyear 0); sin incluirMaster se omite la carpeta raíz del expediente.
+        /// </summary>
+        public DataTable BuscarTodasCarpetasExpediente(string instancia, int numEmpresa, int inumexp, int iyear, bool incluirMaster, bool ordenarPorNombre)
+        {
+            List<Parametro> parametros = new List<Parametro>();
+            parametros.Add(new Parametro(DbType.Int32, "inumexp", inumexp));
+            parametros.Add(new Parametro(DbType.Int32, "iyear", iyear));
+            string consulta = " SELECT * FROM [carpetasDoc] WHERE inumexp = @inumexp AND iyear = @iyear " +
+                (incluirMaster ? "" : " AND ISNULL(idmaster, 0) <> 1 ") +
+                (ordenarPorNombre ? " ORDER BY nombre " : " ORDER BY idcarpeta ");
+            return FactoriaConexionSqlServer.ejecutarConsultaLectura(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), consulta, parametros);
+        }
+
+        public carpetasDoc BuscarCarpeta(string instancia, int numEmpresa, int idcarpeta)
+        {
+            List<Parametro> parametros = new List<Parametro>();
+            parametros.Add(new Parametro(DbType.Int32, "idcarpeta", idcarpeta));
+            DataTable tabla = FactoriaConexionSqlServer.ejecutarConsultaLectura(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa),
+                " SELECT * FROM [carpetasDoc] WHERE idcarpeta = @idcarpeta ", parametros);
+            return tabla.Rows.Count == 0 ? null : carpetasDoc.FromDataRow(tabla.Rows[0]);
+        }
+
         public carpetasDoc BuscarCarpetaMasterExpediente(string instancia, int numEmpresa, int inumexp, int iyear)
         {
             List<Parametro> parametros = new List<Parametro>();

@@ -10,7 +10,7 @@ namespace Modelo.Entidades.Generic
 {
     public static class GenericEntityHelper
     {
-        public static T FromDataRow<T>(DataRow fila) where T : new()
+        public static T FromDataRow<T>(this DataRow fila) where T : new()
         {
             return FromDataRow(fila, new T());
         }

@@ -16,6 +16,32 @@ namespace Modelo.Servicios.ServicioCarpetasDoc
     {
         CarpetasDocDaoSqlServer CarpetasDocDao = FactoriaDAOs.CarpetasDocDAO;
 
+        public DataTable buscarTodasCarpetasdocExpediente(string instancia, int numEmpresa, int inumexp, int iyear, bool incluirMaster = false, bool ordenarPorNombre = false)
+        {
+            try
+            {
+                return CarpetasDocDao.BuscarTodasCarpetasExpediente(instancia, numEmpresa, inumexp, iyear, incluirMaster, ordenarPorNombre);
+            }
+            catch (Exception ex)
+            {
+                LogManager.RecordMessage("Excepción no contemplada: " + ex.ToString(), LogManager.MessageType.ERROR, instancia, "");
+                throw new Exception("Error al buscar las carpetas de documentos");
+            }
+        }
+
+        public carpetasDoc buscarCarpetasdoc(string instancia, int numEmpresa, int idcarpeta)
+        {
+            try
+            {
+                return CarpetasDocDao.BuscarCarpeta(instancia, numEmpresa, idcarpeta);
+            }
+            catch (Exception ex)
+            {
+                LogManager.RecordMessage("Excepción no contemplada: " + ex.ToString(), LogManager.MessageType.ERROR, instancia, "");
+                throw new Exception("Error al buscar la carpeta de documentos");
+            }
+        }
+
         public void EliminarCarpetasDoc(string instancia, int numEmpresa, int inumexp, int iyear)
         {
             try

@@ -545,5 +545,10 @@ namespace Modelo.Servicios.ServicioCobros
             if (prevision.bproformarel !=1) actualizarPrevisionCobro(instancia, numEmpresa, prevision, null, recibo, modd, comprobarRemesa, false, actuTotACuenta);
           
         }
+
+        public bool esOportunidadConPrevisionesCobro(string instancia, int numEmpresa, int icodcli, DateTime dfecha, int linea)
+        {
+            return cobrosDao.esOportunidadConPrevisionesCobro(instancia, numEmpresa, icodcli, dfecha, linea);
+        }
     }
 }

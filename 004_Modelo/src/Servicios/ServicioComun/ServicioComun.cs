@@ -3419,13 +3419,18 @@ namespace Modelo.Servicios.ServicioComun
             ListaClaveValorMultipleComboBox = 7,
             Fecha = 8,
             ConsultaIndependienteFecha = 9,
-            CuerpoCorreo = 10
+            CuerpoCorreo = 10,
+            Lista = 11,
+            ListaTipoArchivo = 12,
+            RangoFecha = 13,
+            RangoNum = 14
         }
 
         public enum TipoAcceso : int
         {
             Entrada = 0,
-            Salida = 1
+            Salida = 1,
+            Apertura = Entrada
         }
 
 

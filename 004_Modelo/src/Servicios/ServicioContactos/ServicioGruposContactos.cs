@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Modelo.DAOs.GruposContactosDao;
 using Modelo.Entidades;
 using Modelo.Factorias;
@@ -25,6 +26,21 @@ namespace Modelo.Servicios.ServicioContactos
                 LogManager.RecordMessage(ex.ToString(), LogManager.MessageType.ERROR);
                 throw new Exception("Error al obtener la lista de correos de los grupos de contactos");
             }
+        }
+
+        public int CrearGruposcontactosmails(string instancia, GruposContactosMails gruposContactosMails)
+        {
+            return GruposContactosDao.CrearGruposcontactosmails(instancia, gruposContactosMails);
+        }
+
+        public void EliminarGruposcontactosmails(string instancia, int id)
+        {
+            GruposContactosDao.EliminarGruposcontactosmails(instancia, id);
+        }
+
+        public DataTable ObtenerMailsGrupoContacto(string instancia, int idGrupo)
+        {
+            return GruposContactosDao.ObtenerMailsGrupoContacto(instancia, idGrupo);
         }
     }
 }

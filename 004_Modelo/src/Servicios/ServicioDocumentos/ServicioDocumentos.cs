@@ -41,7 +41,12 @@ namespace Modelo.Servicios.ServicioDocumentos
             Derecha = 0,
             Abajo = 1,
             Independiente = 2,
-            UsarWord = 3
+            UsarWord = 3,
+            PlantillaUtilizada = 4,
+            DerechaSplit = Derecha,
+            DebajoSplit = Abajo,
+            VentanaIndependiente = Independiente,
+            InicialDer = UsarWord
         }
 
         /// <summary>

@@ -121,6 +121,7 @@ namespace Modelo.Servicios.ServicioFicheros
             ChequeoDescuadreTotales = 1053,
             ChequeoDescuadreEntreFactyDiario = 1054,
             ModuloCreacionHistorial = 1055,
+            Seguros = 1056,
             Abogado = Abogados,
             ABOGADO = Abogados,
             ABOGADOS = Abogados,

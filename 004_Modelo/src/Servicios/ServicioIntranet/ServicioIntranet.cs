@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Modelo.DAOs.IntranetArbolDao;
 using Modelo.Entidades;
 using Modelo.Factorias;
@@ -25,6 +26,11 @@ namespace Modelo.Servicios.ServicioIntranet
                 LogManager.RecordMessage(ex.ToString(), LogManager.MessageType.ERROR);
                 throw new Exception("Error al obtener los documentos de la intranet");
             }
+        }
+
+        public intranetarbol buscarGrupoIntranet(string instancia, int id)
+        {
+            return IntranetArbolDao.buscarGrupoIntranet(instancia, id);
         }
     }
 }

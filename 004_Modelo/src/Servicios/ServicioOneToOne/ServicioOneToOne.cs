@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Modelo.DAOs.OneToOneDao;
 using Modelo.Entidades;
 using Modelo.Factorias;
@@ -25,6 +26,11 @@ namespace Modelo.Servicios.ServicioOneToOne
                 LogManager.RecordMessage(ex.ToString(), LogManager.MessageType.ERROR);
                 throw new Exception("Error al buscar los datos OneToOne de la instalación");
             }
+        }
+
+        public onetooneurl BuscarOnetooneurl(string instancia, int id)
+        {
+            return OneToOneDao.BuscarOnetooneurl(instancia, id);
         }
     }
 }

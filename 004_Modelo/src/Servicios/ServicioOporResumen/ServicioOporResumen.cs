@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Modelo.DAOs.OporResumenDao;
 using Modelo.Entidades;
 using Modelo.Factorias;
@@ -38,6 +39,11 @@ namespace Modelo.Servicios.ServicioOporResumen
                 LogManager.RecordMessage(ex.ToString(), LogManager.MessageType.ERROR);
                 throw new Exception("Error al recalcular el tiempo TR de la oportunidad");
             }
+        }
+
+        public int obtenerTiempoTRActuacionesRelacionadas(string instancia, int numEmpresa, int icodopor)
+        {
+            return OporResumenDao.obtenerTiempoTRActuacionesRelacionadas(instancia, numEmpresa, icodopor);
         }
     }
 }

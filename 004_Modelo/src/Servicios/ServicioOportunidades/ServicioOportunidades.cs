@@ -52,11 +52,11 @@ namespace Modelo.Servicios.ServicioOportunidades
             }
         }
 
-        public oporcli buscarOportunidad(string instancia, int numEmpresa, int icodopor)
+        public oporcli buscarOportunidad(string instancia, int numEmpresa, int icodopor, bool throwIfNotExists = true)
         {
             try
             {
-                return OportunidadesDao.buscar(instancia, numEmpresa, icodopor);
+                return OportunidadesDao.buscar(instancia, numEmpresa, icodopor, throwIfNotExists);
             }
             catch (Exception ex)
             {
@@ -340,6 +340,11 @@ namespace Modelo.Servicios.ServicioOportunidades
         public List<Tuple<string, string>> obtenerserietipologiaportipooportunidad(String instancia, int numEmpresa, string tipo)
         {
             return OportunidadesDao.obtenerserietipologiaportipooportunidad(instancia, numEmpresa, tipo);
+        }
+
+        public void TraspasarOportunidad(string instancia, int numEmpresa, oporcli oportunidad, int nuevoCliente)
+        {
+            OportunidadesDao.TraspasarOportunidad(instancia, numEmpresa, oportunidad, nuevoCliente);
         }
     }
 }

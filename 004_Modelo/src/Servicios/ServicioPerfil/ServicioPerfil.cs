@@ -83,5 +83,15 @@ namespace Modelo.Servicios.ServicioPerfil
         {
             return esCampoComboMultiple(campo) ? campo.CampoComboValores : null;
         }
+
+        public System.Collections.Generic.Dictionary<int, string> obtenerCliValorClientes(string instancia, int numEmpresa, System.Collections.Generic.List<int> icodclis, int idcampo)
+        {
+            return ValoresPerfilDao.obtenerCliValorClientes(instancia, numEmpresa, icodclis, idcampo);
+        }
+
+        public System.Data.DataTable obtenerListaCamposPerfilDatatable(string instancia, int numeroEmpresa)
+        {
+            return PerfilDao.obtenerListaCamposPerfilDatatable(instancia, numeroEmpresa);
+        }
     }
 }

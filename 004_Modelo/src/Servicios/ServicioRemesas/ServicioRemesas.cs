@@ -203,5 +203,25 @@ namespace Modelo.Servicios.ServicioRemesas
             lineaRemesa.observaciones = observaciones;
             actualizarLinereme(instancia, numEmpresa, lineaRemesa);
         }
+
+        public void ActualizarComentarioRemesa(string instancia, int numEmpresa, int idremesa, string comentario)
+        {
+            RemesasDao.ActualizarComentarioRemesa(instancia, numEmpresa, idremesa, comentario);
+        }
+
+        public void DesmarcarCobroDeLinereme(string instancia, int numEmpresa, int ejercicio, fracobro fracobro, bool bRemesaDiario)
+        {
+            RemesasDao.DesmarcarCobroDeLinereme(instancia, numEmpresa, ejercicio, fracobro, bRemesaDiario);
+        }
+
+        public List<AgrLinereme> buscarAgrLineremePorIdRemesa(string instancia, int numEmpresa, int idRemesa)
+        {
+            return RemesasDao.buscarAgrLineremePorIdRemesa(instancia, numEmpresa, idRemesa);
+        }
+
+        public DataTable obtenerListaRemesas(string instancia, int numEmpresa)
+        {
+            return RemesasDao.obtenerListaRemesas(instancia, numEmpresa);
+        }
     }
 }

@@ -1,0 +1,53 @@
+using Comun.Auxiliar;
+using Controles.IxraLix;
+using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.Linq;
+using System.Windows.Forms;
+using TipoFiltroRapido = Modelo.Servicios.ServicioComun.ServicioComun.TipoFiltroRapido;
+
+namespace Comun.DocManager
+{
+    /// <summary>
+    /// Utilidades del gestor de documentos compartidas con las pestañas de documentación.
+    /// </summary>
+    public static class Auxiliar
+    {
+        /// <summary> Pide al usuario uno o varios ficheros; devuelve null si cancela </summary>
+        public static string[] SeleccionarFicheros(IWin32Window propietario, string filtro = null)
+        {
+            using (OpenFileDialog dialogo = new OpenFileDialog())
+            {
+                dialogo.Multiselect = true;
+                dialogo.Filter = string.IsNullOrEmpty(filtro) ? "Todos los archivos (*.*)|*.*" : filtro;
+                return dialogo.ShowDialog(propietario) == DialogResult.OK ? dialogo.FileNames : null;
+            }
+        }
+
+        /// <summary> Rutas de los ficheros copiados al portapapeles (vacío si no hay) </summary>
+        public static string[] ObtenerFicherosDesdeElClipboard()
+        {
+            if (!Clipboard.ContainsFileDropList()) return new string[0];
+            StringCollection ficheros = Clipboard.GetFileDropList();
+            return ficheros.Cast<string>().ToArray();
+        }
+
+        /// <summary> Exporta a Excel las columnas visibles de la rejilla </summary>
+        public static void ExportarExcelRejilla(GarraNix grid)
+        {
+            if (grid == null || !AuxExportadorExcel.Exportar(grid))
+                MessageBoxHelper.ShowInfo("No hay datos que exportar");
+        }
+
+        /// <summary>
+        /// Filtro por tipo (extensión) del fichero del campo indicado; camposExtra se añaden a los campos filtrados.
+        /// </summary>
+        public static FiltroDataTable ObtenerFiltroDataTablePorTipoArchivo(string campo, bool incluirTipoAdjunto = false, bool soloFicheros = false,
+            string texto = "Tipo Archivo", List<string> camposExtra = null)
+        {
+            List<string> campos = new List<string> { campo };
+            if (camposExtra != null) campos.AddRange(camposExtra);
+            return new FiltroDataTable(texto, campos, TipoFiltroRapido.ListaTipoArchivo);
+        }
+    }
+}
