@@ -35,7 +35,7 @@ namespace Comun
 
 		public override void CargarDatos()
 		{
-			List<gestorresumen> lista = ServicioGestorConsultas.obtenerListaResumenes(instancia, idGestor,idCategoria: idGrupoActual, subuser: subusu);
+			List<gestorresumen> lista = ServicioGestorConsultas.obtenerListaResumenes(instancia, idGestor, idGrupoActual, subusu);
 
             List<int> idsIncluidos = new List<int>();
 

@@ -89,7 +89,7 @@ namespace Comun
             this.mnCbxTipoPlazo = new Controles.MNCampo();
             this.mnTxtEstadoPIA = new Controles.MNCampo();
             this.mnCmbEstado3 = new Controles.MNCampo();
-            this.carrusel = new Comun.MNCarruselUsuarios();
+            this.carrusel = new Comun.Facturas.Forms.MNCarruselUsuarios();
             this.mnTxtTiempo = new Controles.MNCampo();
             this.mnTxtNumUsuario = new Controles.MNCampo();
             this.mnTxtTiempoPrevisto = new Controles.MNCampo();

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using Controles.IxraLix;
 using System.Drawing.Drawing2D;
-using Controles.Componentes;
 using Modelo.Entidades;
 
 namespace Comun
@@ -106,7 +105,7 @@ namespace Comun
 			this.mnuFiltroColor.Items.Clear();
 			this.mnuFiltroColor.ShowImageMargin = true;
 			// Every campo must convert to Int32, or the ordering throws once it is enumerated.
-			var datos = ( Modelo.Factorias.Servicios.ServicioComun.obtenerCombovalores( instancia, tabla, false ) ).OrderBy( x => Convert.ToInt32( x.campo ) );
+			var datos = ( Modelo.Factorias.Servicios.ServicioComun.obtenerCombovalores( instancia, tabla ) ).OrderBy( x => Convert.ToInt32( x.campo ) );
 			if( datos.Count() > 0 )
 			{
 				foreach( combovalores registro in datos )

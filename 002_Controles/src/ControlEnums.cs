@@ -8,7 +8,9 @@ namespace Controles
         Lowered,
         Raised,
         Flat,
-        Inset = Lowered
+        Inset = Lowered,
+        Etched = 3,
+        Double = 4
     }
 
     public enum HorizontalAlign

@@ -43,6 +43,12 @@ namespace Controles
                 case BevelStyle.Flat:
                     ControlPaint.DrawBorder3D(g, rect, Border3DStyle.Flat);
                     break;
+                case BevelStyle.Etched:
+                    ControlPaint.DrawBorder3D(g, rect, Border3DStyle.Etched);
+                    break;
+                case BevelStyle.Double:
+                    ControlPaint.DrawBorder3D(g, rect, Border3DStyle.Bump);
+                    break;
                 default:
                     ControlPaint.DrawBorder3D(g, rect, Border3DStyle.Sunken);
                     break;

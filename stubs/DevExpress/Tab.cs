@@ -91,6 +91,12 @@ namespace DevExpress.XtraTab
             owner.SyncPages();
         }
 
+        public void Remove(XtraTabPage page, bool disposePage)
+        {
+            Remove(page);
+            if (disposePage) page.Dispose();
+        }
+
         public void RemoveAt(int index) => Remove(pages[index]);
 
         public void Clear()

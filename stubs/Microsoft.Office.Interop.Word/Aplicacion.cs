@@ -9,7 +9,7 @@ namespace Microsoft.Office.Interop.Word
 {
     public class Application
     {
-        protected Application()
+        public Application()
         {
             throw new COMException("Microsoft Word no está instalado en este equipo.", unchecked((int)0x80040154));
         }

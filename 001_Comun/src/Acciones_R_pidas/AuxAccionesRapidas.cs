@@ -6,6 +6,7 @@ using Comun.Oportunidades.Paneles;
 using Comun.WhatsApp;
 using Controles;
 using Controles.IxraLix;
+using Florentis;
 using Modelo;
 using Modelo.Contexto;
 using Modelo.Conversores;

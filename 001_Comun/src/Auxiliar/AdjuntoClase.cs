@@ -1,6 +1,4 @@
-using Comun.GestionDocumentos;
 using Modelo;
-using Modelo.Filtros;
 using System;
 
 namespace Comun.Auxiliar
@@ -30,7 +28,7 @@ namespace Comun.Auxiliar
         /// Sets only rutaAdjunto and idcarpeta. The rest keep their defaults: null, false, 0 or
         /// Guid.Empty.
         /// </summary>
-        public AdjuntoClase(string s, int? id)
+        public AdjuntoClase(string s, int? id = null)
         {
             this.rutaAdjunto = s;
             this.idcarpeta = id;

@@ -345,8 +345,8 @@ namespace Comun.Configuracion
                 // Any exception, including a null or an item that is not a visualizacion, is
                 // turned into false, so callers can pass any list item without checking its type.
                 return m_tcTipoConfiguracion == TipoConfig.Campos &&
-                           ((visualizacion) campo).idCampo == 200031 || //IdEntidad
-                       ((visualizacion) campo).idCampo == 1300001; //Estado del Expediente;
+                           (int)((visualizacion) campo).idCampo == 200031 || //IdEntidad
+                       (int)((visualizacion) campo).idCampo == 1300001; //Estado del Expediente;
             }
             catch
             {

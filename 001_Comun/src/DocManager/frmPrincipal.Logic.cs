@@ -1150,7 +1150,7 @@ namespace Comun.DocManager
 		/// </summary>
 		private void AceptarNuevoFicheroGenerado(string rutaFicheroTemp)
 		{
-			List<String> rutasNuevas = pnlDocumentos.DragDropNuevoDocumento(rutaFicheroTemp);
+			List<String> rutasNuevas = pnlDocumentos.DragDropNuevoDocumento(new[] { rutaFicheroTemp });
 			// The last new path becomes the last loaded file, while the first is marked as in
 			// edit.
 			if (rutasNuevas.Count > 0)
@@ -1548,7 +1548,7 @@ namespace Comun.DocManager
 		[System.Security.Permissions.PermissionSet(System.Security.Permissions.SecurityAction.Demand, Name = "FullTrust")]
 		private void ReconfigurarFileWacther()
 		{
-			String path = DocManager.Forms.frmConfiguracion.CapturarRuta;
+			String path = frmConfiguracion.CapturarRuta;
 
 			try
 			{

@@ -388,7 +388,7 @@ namespace Comun.Expedientes {
                     MostrarAdjuntos();
                     break;
                 case Comun.PlantillasWord.Auxiliar.WordHelper.accionImprimir.imprimiryAcceptCorreo:
-                    Comun.Auxiliar.EnviarAdjuntosCorreo enviarAdj = new Comun.Auxiliar.EnviarAdjuntosCorreo( instancia, numEmpresa, -1, -1, operador, codcliente: expediente.codcliente ?? 0 );
+                    Comun.EnviarAdjuntosCorreo enviarAdj = new Comun.EnviarAdjuntosCorreo( instancia, numEmpresa, -1, -1, operador, codcliente: expediente.codcliente ?? 0 );
                     Comun.Auxiliar.AuxCorreos.EnviarCorreo( Comun.Adjuntos.AdjuntosAuxiliar.TipoAdjunto.Expediente, operador, new List<string>() { fichero }, enviarAdj, configuracion, contactoid: expediente.codcliente ?? 0, codcliente: expediente.codcliente ?? 0 );
                     break;
 

@@ -19,7 +19,7 @@ using PlantillasPDF;
 
 namespace Comun.Expedientes
 {
-	public partial class frmEditarExpediente : MNMultipleForm, Comun.Clientes.Auxiliar.ICambioValorNotificable, IActuNotificable
+	public partial class frmEditarExpediente : MNMultipleForm, Comun.Expedientes.ICambioValorNotificable, IActuNotificable
 	{
 		/// <summary>
 		/// Applies button, menu and tab visibility from the operator's permissions and the

@@ -552,7 +552,7 @@ namespace Comun.Expedientes
         private void AbrirNotas(object sender, EventArgs e)
         {
 
-            Pestañas.pnlPestañaNotas notas = (Pestañas.pnlPestañaNotas)sender;
+            Comun.Pestañas.pnlPestañaNotas notas = (Comun.Pestañas.pnlPestañaNotas)sender;
             frmArchivarNotas frmNotas = new frmArchivarNotas();
             frmNotas.Inicializar(instancia, numEmpresa, notas.getTextoNotas(), expediente.codsubusu, expediente.inumexp, expediente.iyear);
             if (frmNotas.ShowDialog() == DialogResult.OK)

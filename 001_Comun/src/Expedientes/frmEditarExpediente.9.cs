@@ -316,7 +316,7 @@ namespace Comun.Expedientes
 		private void OnCambioJuzgadoPrincipal(object target, int linea)
 		{
 			//buscar expjuzga de esta linea o el principal. Asignar a los paneles
-			Modelo.expjuzga jr = ServicioJuzgados.obtenerEnlaceJuzgadoExpediente(instancia, numEmpresa, inumexp, iyear, linea);
+			Modelo.Entidades.expjuzga jr = ServicioJuzgados.obtenerEnlaceJuzgadoExpediente(instancia, numEmpresa, inumexp, iyear, linea);
 			// If this line has no court link, the main court of the expediente is used.
 			if (jr == null) jr = ServicioExpedientes.buscarJuzgadoPrincipalExpediente(instancia, numEmpresa, inumexp, iyear);
 

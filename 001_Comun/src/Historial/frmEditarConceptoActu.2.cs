@@ -180,7 +180,7 @@ namespace Comun.Historial
                                                                           }).ToList();
                         foreach (var item in result)
                         {
-                            var key = $"{item.descripcion}";
+                            key = $"{item.descripcion}";
                             if (!_DescripcionesAutocompletadoDerechos.ContainsKey(key))
                             {
                                 _TextosBusquedaDescripcion.Add(key);

@@ -51,7 +51,7 @@ namespace Comun.Historial
         public Actuaciones actuacion = Actuaciones.actu;
         public bool OrdenPanelFiltrosInverso = false;
         public Modelo.Entidades.contacto ContactoActuRapida = null;
-        private Comun.Auxiliar.OrdenControlesEnFlowlayout auxOrdenControl = new Auxiliar.OrdenControlesEnFlowlayout();
+        private Comun.Auxiliar.OrdenControlesEnFlowlayout auxOrdenControl = new Comun.Auxiliar.OrdenControlesEnFlowlayout();
         private bool _vistaDisponibilidad = false;
         #endregion
         #region Variables para obtener el panel para acciones rapidas

@@ -559,7 +559,7 @@ namespace Comun.Historial
             if (linea < 0 || dfechaact == DateTime.MinValue)
             {
                 if (!esHistoriaClinica)
-                    this.pnlNotas.CargarDatos(null);
+                    this.pnlNotas.CargarDatos((string[])null);
                 else txtHisClinicaNotas.Text = string.Empty;
                 return;
             }

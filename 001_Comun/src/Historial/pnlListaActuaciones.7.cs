@@ -60,7 +60,7 @@ namespace Comun.Historial
                 DTadjuntos = Modelo.Factorias.Servicios.ServicioAdjuntos.obtenerAdjuntosYDocumentosActuacionExpediente(instancia, numEmpresa, inumexp, iyear, fecha, linea);
             }
 
-            Comun.Auxiliar.EnviarAdjuntosCorreo correo = new Comun.Auxiliar.EnviarAdjuntosCorreo(instancia, numEmpresa, inumexp, iyear, operador, inumexp, !EsCliente, true, fecha, linea, -1, titulo);
+            Comun.EnviarAdjuntosCorreo correo = new Comun.EnviarAdjuntosCorreo(instancia, numEmpresa, inumexp, iyear, operador, inumexp, !EsCliente, true, fecha, linea, -1, titulo);
             List<string> ficheros = correo.ObtenerRutas(DTadjuntos);
             correo.EnviarCorreo(ficheros, "");
         }
@@ -75,7 +75,7 @@ namespace Comun.Historial
             var titulo = (string)getCurrentGrid().Rows[getCurrentGrid().SelectedRows[0].Index].Cells[COLUMNA_DESCRIPCION].Value;
 
             // The boolean is true only for case history, neither client nor opportunity.
-            Comun.Auxiliar.EnviarAdjuntosCorreo correo = new Comun.Auxiliar.EnviarAdjuntosCorreo(instancia, numEmpresa, Inumexp, Iyear, operador, Inumexp, (!EsCliente && !EsOportunidad) ? true : false, false, fecha, linea, 1, titulo);
+            Comun.EnviarAdjuntosCorreo correo = new Comun.EnviarAdjuntosCorreo(instancia, numEmpresa, Inumexp, Iyear, operador, Inumexp, (!EsCliente && !EsOportunidad) ? true : false, false, fecha, linea, 1, titulo);
             correo.EnviarCorreo();
 
         }

@@ -367,7 +367,7 @@ namespace Comun.Historial
                     var tipoAdjunto = EsExpediente ? Comun.Adjuntos.AdjuntosAuxiliar.TipoAdjunto.AdjuntosActuaciones : Comun.Adjuntos.AdjuntosAuxiliar.TipoAdjunto.AdjuntosCitas;
 
                     // -1 is passed as the client code when no client is loaded.
-                    var enviarCorreo = new Comun.Auxiliar.EnviarAdjuntosCorreo(instancia, numEmpresa, inumexp, iyear, operador, cliente?.icodcli ?? -1, false, true, getDfechaactSeleccionada(), getLineaSeleccionada(), -1);
+                    var enviarCorreo = new Comun.EnviarAdjuntosCorreo(instancia, numEmpresa, inumexp, iyear, operador, cliente?.icodcli ?? -1, false, true, getDfechaactSeleccionada(), getLineaSeleccionada(), -1);
                     enviarCorreo.SeleccionarAdjuntosActuacion = false;
                     AuxCorreos.EnviarCorreo(tipoAdjunto, operador, adjs, enviarCorreo, configuracion, idSesion: -1, tipo: Modelo.DocSign.Entidades.configDocSign.tipoElementoFirmado.Ninguno, preguntarPorEnviarElSigueinte:true);
                 }

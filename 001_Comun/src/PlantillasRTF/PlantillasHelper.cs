@@ -109,7 +109,7 @@ namespace Comun.PlantillasRTF
         /// </summary>
         public static Stream generarDocumentoDesdePlantilla(ContextoUsu contexto, tipoPlantilla TipoPlantilla, Dictionary<string, object> Llaves, int idPlantilla, out string error)
         {
-            return generarDocumentoDesdePlantilla(contexto, TipoPlantilla, Llaves, idPlantilla, formatoPlantilla.Pdf, out error);
+            return generarDocumentoDesdePlantilla(contexto, TipoPlantilla, Llaves, idPlantilla, formatoPlantilla.Rtf2Pdf, out error);
         }
 
         public static Stream generarDocumentoDesdePlantilla(ContextoUsu contexto, tipoPlantilla TipoPlantilla, Dictionary<string, object> Llaves, int idPlantilla, formatoPlantilla formato, out string error)
@@ -136,7 +136,7 @@ namespace Comun.PlantillasRTF
             }
 
             // The gestor is bound to the origin found for the template type, not to idPlantilla.
-            GestorPlantilla gestor = new GestorPlantilla(contexto, origen.id, false);
+            GestorPlantilla gestor = new GestorPlantilla(contexto.instancia, contexto.numEmpresa, origen.id);
             
 
             if (!File.Exists(ruta))
@@ -166,7 +166,7 @@ namespace Comun.PlantillasRTF
 
         public static Stream generarDocumentoUnificadoDesdePlantilla(ContextoUsu contexto, tipoPlantilla TipoPlantilla, List<Dictionary<string, object>> Llaves, int idPlantilla, out string error)
         {
-            return generarDocumentoUnificadoDesdePlantilla(contexto, TipoPlantilla, Llaves, idPlantilla, formatoPlantilla.Pdf, out error);
+            return generarDocumentoUnificadoDesdePlantilla(contexto, TipoPlantilla, Llaves, idPlantilla, formatoPlantilla.Rtf2Pdf, out error);
         }
 
         public static Stream generarDocumentoUnificadoDesdePlantilla(ContextoUsu contexto, tipoPlantilla TipoPlantilla, List<Dictionary<string, object>> Llaves, int idPlantilla, formatoPlantilla formato, out string error)
@@ -191,7 +191,7 @@ namespace Comun.PlantillasRTF
                 return null;
             }
 
-            GestorPlantilla gestor = new GestorPlantilla(contexto, origen.id, false);
+            GestorPlantilla gestor = new GestorPlantilla(contexto.instancia, contexto.numEmpresa, origen.id);
 
             if (!File.Exists(ruta))
             {

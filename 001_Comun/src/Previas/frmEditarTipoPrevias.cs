@@ -1,4 +1,5 @@
 using Comun.Auxiliar;
+using Comun.PantillasWord;
 using Comun.PlantillasWord.Auxiliar;
 using Comun.Visualizacion;
 using Controles;

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using Modelo;
-using Modelo.EMailer;
 
 namespace ShellLinks
 {

@@ -15,6 +15,15 @@ namespace Controles.IxraLix
         private Color _borderColor = Color.Black;
         private bool _hideBoxBorder = false;
 
+        public MNComboBox()
+        {
+        }
+
+        public MNComboBox(IContainer container)
+        {
+            container.Add(this);
+        }
+
         [Category("Appearance")]
         public Color BorderColor
         {

@@ -232,7 +232,7 @@ namespace Modelo.Conversores
             return color;
         }
 
-        public static string ColorToDelphiColor(Color c)
+        public static string ColorToDelphiColor(this Color c)
         {
             // Writes bytes as B, G, R with no alpha byte, the same order DelphiColorToColor reads
             // back.

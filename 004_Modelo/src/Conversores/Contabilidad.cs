@@ -25,7 +25,7 @@ namespace Modelo.Conversores
         /// AwayFromZero makes 2.345 round to 2.35, where the default banker's rounding would give
         /// 2.34. Null counts as 0.
         /// </summary>
-        public static decimal redondearEuros(decimal? n)
+        public static decimal redondearEuros(this decimal? n)
         {
             return Math.Round(n ?? 0, 2, MidpointRounding.AwayFromZero);
         }

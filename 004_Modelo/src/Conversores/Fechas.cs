@@ -57,7 +57,7 @@ namespace Modelo.Conversores
             return new TimeSpan(Convert.ToDateTime(hora).Hour, Convert.ToDateTime(hora).Minute, Convert.ToDateTime(hora).Second);
         }
 
-        public static string intToTime(int tiempo)
+        public static string intToTime(this int tiempo)
         {
             return longToTime(tiempo);
         }
@@ -69,7 +69,7 @@ namespace Modelo.Conversores
             return (tiempo / 3600 < 10 ? "0" : "") + (tiempo / 3600) + ":" + ((tiempo / 60) % 60 < 10 ? "0" : "") + ((tiempo / 60) % 60) + ":"
                     + (tiempo % 60 < 10 ? "0" : "") + (tiempo % 60);
         }
-        public static int timeToInt(String tiempo, bool normalizada=true)
+        public static int timeToInt(this String tiempo, bool normalizada=true)
         {
             // Bad or empty input is parsed to the 08:00 default, not to 0; 0 only comes from a
             // null result.

@@ -35,6 +35,14 @@ namespace Modelo.Conversores
             }
         }
 
+        /// <summary>
+        /// Una nota está vacía cuando no tiene texto: null, "" o un RTF (o texto) que sólo da espacios en blanco.
+        /// </summary>
+        public static bool esRtfVacio(string rtf)
+        {
+            return string.IsNullOrWhiteSpace(convertirRtfToText(rtf));
+        }
+
         public static string ConvertirRtfToHtml(string rtf)
         {
             if (String.IsNullOrEmpty(rtf)) return rtf;

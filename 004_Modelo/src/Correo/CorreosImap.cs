@@ -22,6 +22,11 @@ namespace Modelo.Correo
         private string instancia;
         private IMAP_Client cliente = null;
 
+        /// <summary>
+        /// Si las cuentas IMAP muestran la opción de ver solo las carpetas suscritas.
+        /// </summary>
+        public static bool MostrarSuscripcionesIMAP { get; set; }
+
         public cuencorreo cuenta { get; private set; }
 
         public CorreosImap(string instancia, cuencorreo cuenta)

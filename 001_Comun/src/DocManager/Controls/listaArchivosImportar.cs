@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Comun.DocManager.Controles;
 
 namespace Comun.DocManager.Controls
 {

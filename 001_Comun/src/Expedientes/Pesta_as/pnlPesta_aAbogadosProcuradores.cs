@@ -83,9 +83,9 @@ namespace Comun.Expedientes.Pestañas
         private string tipoElemento = null;
         private ActuNotificador notificador;
         private string tipoCambio;
-        private Modelo.expjuzga _fasePrincipal = null;
+        private Modelo.Entidades.expjuzga _fasePrincipal = null;
         [Browsable(false)]
-        public Modelo.expjuzga FasePrincipal
+        public Modelo.Entidades.expjuzga FasePrincipal
         {
             // The value is cached only once a lookup finds something, so a null result is looked
             // up again on the next read. A power of attorney (year -1) never triggers a lookup.

@@ -504,7 +504,7 @@ namespace Comun.Expedientes.Pestañas
             filtrosDatatableFecha = Comun.Adjuntos.AdjuntosAuxiliar.GetFiltrosDataTableFecha(tipo);
             this.pnlFiltro.FiltrosBuscar = filtrosDatatable;
             this.pnlFiltro.FiltrosFecha = filtrosDatatableFecha;
-            pnlFiltro.FiltroCambiado += new Comun.Auxiliar.pnlFiltro.FiltroCambiadoHandler(pnlFiltro_EventoFiltroCambiado);
+            pnlFiltro.FiltroCambiado += new Comun.pnlFiltro.FiltroCambiadoHandler(pnlFiltro_EventoFiltroCambiado);
             pnlFiltro.TipoSeleccionCambiada += new pnlFiltro.TipoSeleccionCambiadaHandler(pnlFiltro_TipoSeleccionCambiada);
             mnuMostrarEnAltas.Checked = Registro.MostrarVentanaAltaDocumento;
 

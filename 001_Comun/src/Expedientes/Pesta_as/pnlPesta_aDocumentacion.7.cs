@@ -5,6 +5,7 @@ using System.Data;
 using System.Collections.Specialized;
 using Controles.IxraLix;
 using System.IO;
+using Comun.Escaner;
 using Comun.Adjuntos;
 using Comun.Auxiliar;
 using Comun.DocManager;

@@ -4,6 +4,7 @@ using DevExpress.XtraScheduler;
 using DevExpress.XtraSpellChecker;
 using DevExpress.XtraSpellChecker.Parser;
 using DevExpress.XtraTreeList.Nodes;
+using Florentis;
 using Microsoft.AspNet.SignalR.Client;
 using Microsoft.Graph;
 using Newtonsoft.Json;

@@ -7,12 +7,12 @@ using Modelo.Gestor;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using AppContext = Comun.AppContext.AppContext;
 using Controles.IxraLix;
 
 namespace Comun.Expedientes.Pestañas
 {
     using static Modelo.Factorias.Servicios;
+    using AppContext = Comun.AppContext.AppContext;
     public partial class pnlPestañaOtrosDatos : UserControl
     {
         /// <summary>

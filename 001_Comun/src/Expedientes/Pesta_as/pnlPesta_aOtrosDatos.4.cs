@@ -527,6 +527,42 @@ namespace Comun.Expedientes.Pestañas
         }
 
 
+        public void GuardarDatosArticulos_OtrosDatos(articulos articulo)
+        {
+            if (articulo == null) articulo = this.articulo;
+
+            articulo.campo1 = mnCampoTxt1.Valor.ToString();
+            articulo.campo2 = mnCampoTxt2.Valor.ToString();
+            articulo.campo3 = mnCampoTxt3.Valor.ToString();
+            articulo.campo4 = mnCampoTxt4.Valor.ToString();
+            articulo.campo5 = mnCampoCombo1.Valor.ToString();
+            articulo.campo6 = mnCampoCombo2.Valor.ToString();
+            articulo.campo7 = mnCampoCombo3.Valor.ToString();
+            articulo.campo8 = mnCampoCombo4.Valor.ToString();
+            articulo.campofecha1 = ManualBindings.obtenerFecha(mnCampoFecha1);
+            articulo.campofecha2 = ManualBindings.obtenerFecha(mnCampoFecha2);
+            articulo.campofecha3 = ManualBindings.obtenerFecha(mnCampoFecha3);
+            articulo.campofecha4 = ManualBindings.obtenerFecha(mnCampoFecha4);
+        }
+
+        public void GuardarDatosArticulos_Propiedades(articulos articulo)
+        {
+            if (articulo == null) articulo = this.articulo;
+
+            articulo.propiedad1 = mnCampoTxt1.Valor.ToString();
+            articulo.propiedad2 = mnCampoTxt2.Valor.ToString();
+            articulo.propiedad3 = mnCampoTxt3.Valor.ToString();
+            articulo.propiedad4 = mnCampoTxt4.Valor.ToString();
+            articulo.tipounidad = mnCampoCombo1.Valor.ToString();
+            articulo.unidad = mnCampoCombo2.Valor.ToString();
+            articulo.talla = mnCampoCombo3.Valor.ToString();
+            articulo.color = mnCampoCombo4.Valor.ToString();
+            articulo.propfecha1 = ManualBindings.obtenerFecha(mnCampoFecha1);
+            articulo.propfecha2 = ManualBindings.obtenerFecha(mnCampoFecha2);
+            articulo.propfecha3 = ManualBindings.obtenerFecha(mnCampoFecha3);
+            articulo.propfecha4 = ManualBindings.obtenerFecha(mnCampoFecha4);
+        }
+
         public void GuardarDatosCliente1(clientes cliente)
         {
             if (cliente == null) cliente = this.cliente;

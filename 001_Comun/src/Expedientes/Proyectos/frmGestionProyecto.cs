@@ -44,7 +44,7 @@ namespace Comun.Expedientes.Proyectos
         private string nombrePestañaSeleccionada;
 
         private pnlVistaFases pnlVistaFases1;
-        private Comun.Auxiliar.pnlFiltro pnlFiltro1;
+        private Comun.pnlFiltro pnlFiltro1;
         private System.Windows.Forms.Panel panel1;
         private mnuGestionProyecto mnuGestionProyecto1;
         private System.ComponentModel.IContainer components = null;
@@ -628,7 +628,7 @@ namespace Comun.Expedientes.Proyectos
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmGestionProyecto));
             this.panel1 = new System.Windows.Forms.Panel();
-            this.pnlFiltro1 = new Comun.Auxiliar.pnlFiltro();
+            this.pnlFiltro1 = new Comun.pnlFiltro();
             this.pnlVistaFases1 = new pnlVistaFases();
             this.mnuGestionProyecto1 = new mnuGestionProyecto();
             this.panel1.SuspendLayout();
@@ -649,7 +649,7 @@ namespace Comun.Expedientes.Proyectos
             this.pnlFiltro1.BackColor = System.Drawing.SystemColors.Control;
             this.pnlFiltro1.ClaveRegistro = null;
             this.pnlFiltro1.Dock = System.Windows.Forms.DockStyle.Bottom;
-            this.pnlFiltro1.Estilo = Comun.Auxiliar.pnlFiltro.EEstilo.Claro;
+            this.pnlFiltro1.Estilo = Comun.pnlFiltro.EEstilo.Claro;
             this.pnlFiltro1.FiltroFechaCampo = null;
             this.pnlFiltro1.FiltrosBuscar = null;
             this.pnlFiltro1.FiltrosBuscarEtiqueta = "Buscar";

@@ -189,7 +189,7 @@ namespace Comun.Facturas.Forms
             if (camposinicializados) return;
             switch(campo.Name) {
                 case "txtBuscar" :
-                    ((TextBox) campo.CampoTexto).TextChanged += txtBuscar_TextChanged;
+                    campo.CampoTexto.TextChanged += txtBuscar_TextChanged;
                     break;
 
                 case "cmbBuscar":

@@ -51,7 +51,7 @@ namespace Comun.Facturas.Paneles
 
             //Eveno de los dias de cobro 
             ((Button)txtDiasCobro.CampoBoton).Click += new System.EventHandler(this.btnDiasCobro_Click);
-            ((TextBox)txtDiasCobro.CampoTexto).KeyDown += new KeyEventHandler(txtDiasCobro_KeyDown);
+            txtDiasCobro.CampoTexto.KeyDown += new KeyEventHandler(txtDiasCobro_KeyDown);
             ((ComboBox)cmbTipoImporte.CampoCombo).SelectedIndexChanged += new EventHandler(cmbTipoImporte_SelectedIndexChanged);
         }
        
@@ -66,18 +66,18 @@ namespace Comun.Facturas.Paneles
            if(!string.IsNullOrEmpty(((TextBox)this.txtOrden.CampoNumero).Text))
                plazo.orden = Convert.ToInt32(((TextBox)this.txtOrden.CampoNumero).Text);
 
-            plazo.referencia = ((TextBox)txtRef.CampoTexto).Text;
-            plazo.descripcion = ((TextBox)txtDescripcion.CampoTexto).Text;
+            plazo.referencia = txtRef.CampoTexto.Text;
+            plazo.descripcion = txtDescripcion.CampoTexto.Text;
 
             // The text is matched against the enum names; empty or unmatched text leaves
             // itipoimporte unchanged.
             if (!string.IsNullOrEmpty(((ComboBox)this.cmbTipoImporte.CampoCombo).Text))
             {
-                if (((ComboBox)this.cmbTipoImporte.CampoCombo).Text == ServicioCobros.TipoImporte.Vencimiento_parcial.ToString())
-                    plazo.itipoimporte = (int)ServicioCobros.TipoImporte.Vencimiento_parcial;
+                if (((ComboBox)this.cmbTipoImporte.CampoCombo).Text == ServicioCobros.TipoImporte.Porcentual.ToString())
+                    plazo.itipoimporte = (int)ServicioCobros.TipoImporte.Porcentual;
 
-                if (((ComboBox)this.cmbTipoImporte.CampoCombo).Text == ServicioCobros.TipoImporte.Vencimiento_proporcional.ToString())
-                    plazo.itipoimporte = (int)ServicioCobros.TipoImporte.Vencimiento_proporcional;
+                if (((ComboBox)this.cmbTipoImporte.CampoCombo).Text == ServicioCobros.TipoImporte.Proporcional.ToString())
+                    plazo.itipoimporte = (int)ServicioCobros.TipoImporte.Proporcional;
 
                 if (((ComboBox)this.cmbTipoImporte.CampoCombo).Text == ServicioCobros.TipoImporte.Fijo.ToString())
                     plazo.itipoimporte = (int)ServicioCobros.TipoImporte.Fijo;
@@ -87,7 +87,7 @@ namespace Comun.Facturas.Paneles
             plazo.stipoplazo = ((ComboBox)this.cmbTipoPlazo.CampoCombo).Text;
            
             //Dias de cobro predefinido
-            if (!string.IsNullOrEmpty(((TextBox)txtDiasCobro.CampoTexto).Text) &&  iddiacobro != null)
+            if (!string.IsNullOrEmpty(txtDiasCobro.CampoTexto.Text) &&  iddiacobro != null)
             {
                 // If the field is empty or no day was picked, plazo.iddiascobro keeps its previous
                 // value.
@@ -113,9 +113,9 @@ namespace Comun.Facturas.Paneles
             if (plazo != null)
             {
                 //Personalizamos los txt de la ventana
-               ((TextBox)txtDescripcion.CampoTexto).Text = plazo.descripcion;
+               txtDescripcion.CampoTexto.Text = plazo.descripcion;
                 ((TextBox)this.txtOrden.CampoNumero).Text= plazo.orden.ToString();
-                ((TextBox)this.txtRef.CampoTexto).Text = plazo.referencia;
+                this.txtRef.CampoTexto.Text = plazo.referencia;
 
                 //Personalizamos los combobox
                 ((ComboBox)this.cmbTipoPlazo.CampoCombo).Text = plazo.stipoplazo;
@@ -141,7 +141,7 @@ namespace Comun.Facturas.Paneles
                 // Cancel or no selection keeps the previous day and text.
                 if (ventana.diaSeleccionado != null)
                 {
-                    ((TextBox)txtDiasCobro.CampoTexto).Text = ventana.diaSeleccionado.descripcion;
+                    txtDiasCobro.CampoTexto.Text = ventana.diaSeleccionado.descripcion;
                   
                     this.iddiacobro = ventana.diaSeleccionado.id;
                 }
@@ -157,7 +157,7 @@ namespace Comun.Facturas.Paneles
             //Si se pulsa suprmir eliminar los datos introducidos en la selección de días de cobro
             if (e.KeyCode == Keys.Delete)
             {
-                ((TextBox)txtDiasCobro.CampoTexto).Text = "";
+                txtDiasCobro.CampoTexto.Text = "";
                 // The text and id are cleared together so GuardarDatos skips the day.
                 this.iddiacobro = null;
                 e.Handled = true;

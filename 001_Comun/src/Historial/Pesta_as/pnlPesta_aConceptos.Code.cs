@@ -352,7 +352,7 @@ namespace Comun.Historial.Pestañas
                 var tabla = (grid.DataSource as System.Data.DataTable);
                 System.Data.DataRow filacuenta = tabla.Rows[idx];
                 Modelo.Entidades.oporPredefCuentas opor = ObtenerOporPredefCuentaDataRow(filacuenta);
-                var frmConcepto = new Comun.Facturas.frmEditarConceptoActu(contexto, opor);
+                var frmConcepto = new Comun.Historial.frmEditarConceptoActu(contexto, opor);
 
                 if (frmConcepto.ShowDialog() == DialogResult.OK)
                 {

@@ -544,7 +544,7 @@ namespace Comun.Historial.TimeReport
         private void btnExpedientes_Click(object sender, EventArgs e)
         {
             frmSeleccionarFicha frmSeleccionarFicha = new frmSeleccionarFicha(contexto,
-                Comun.Historial.frmSeleccionarFicha.tipoSeleccion.SoloExpedientes,
+                Comun.frmSeleccionarFicha.tipoSeleccion.SoloExpedientes,
                 frmSeleccionarFicha.desdeModulo.Correo, false, firstTime);
 
             frmSeleccionarFicha.ShowInTaskbar = false;

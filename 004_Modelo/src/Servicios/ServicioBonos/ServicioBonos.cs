@@ -786,7 +786,10 @@ namespace Modelo.Servicios.ServicioBonos
             Sesiones = 0,
             Monetario = 1,
             Tiempo = 2,
-            ConSesiones = Sesiones
+            ConSesiones = Sesiones,
+            SESIONES = Sesiones,
+            MONETARIO = Monetario,
+            TIEMPO = Tiempo
         };
 
         public int obtenerSesionesDisponibles(string instancia, int numEmpresa, int idBono)

@@ -26,5 +26,18 @@ namespace Modelo.Servicios.ServicioCliListaValores
         {
             CliListaValoresDao.eliminarClilistavalores(instancia, numEmpresa, codcli, campo);
         }
+
+        /// <summary>
+        /// Sustituye los valores guardados del campo del cliente por el valor indicado
+        /// </summary>
+        public void ActualizarClilistavalores(string instancia, int numEmpresa, int icodcli, string campo, string valor)
+        {
+            CliListaValoresDao.eliminarClilistavalores(instancia, numEmpresa, icodcli, campo);
+            cliListaValores clilistavalores = new cliListaValores();
+            clilistavalores.icodcli = icodcli;
+            clilistavalores.campo = campo;
+            clilistavalores.valor = valor;
+            CliListaValoresDao.crearClilistavalores(instancia, numEmpresa, clilistavalores);
+        }
     }
 }

@@ -458,6 +458,7 @@ namespace Modelo.Servicios.ServicioFacturacion
 			Normal = 0,/*Repercutido*/
 			FacturacionRecibida = 1,
 			Proveedores,/*Soportado*/
+			REPERCUTIDO = Normal
 		};
 
 		/// <summary>

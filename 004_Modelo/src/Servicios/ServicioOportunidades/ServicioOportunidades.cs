@@ -65,6 +65,29 @@ namespace Modelo.Servicios.ServicioOportunidades
             }
         }
 
+        /// <summary>
+        /// Copia la tarea al año indicado, en el mismo día y hora, con la etapa y el estado dados.
+        /// Devuelve el año de la copia, o -1 si no se ha podido copiar.
+        /// </summary>
+        public int DuplicarTareaEnOtroAno(Modelo.Contexto.ContextoUsu contexto, int icodopor, int año, string etapa, string estado)
+        {
+            try
+            {
+                oporcli tarea = OportunidadesDao.buscar(contexto.instancia, contexto.numEmpresa, icodopor);
+                DateTime fecha = tarea.dfecha;
+                tarea.dfecha = new DateTime(año, fecha.Month, Math.Min(fecha.Day, DateTime.DaysInMonth(año, fecha.Month))).Add(fecha.TimeOfDay);
+                tarea.etapa = etapa;
+                tarea.estado = estado;
+                OportunidadesDao.crear(contexto.instancia, contexto.numEmpresa, tarea);
+                return año;
+            }
+            catch (Exception ex)
+            {
+                LogManager.RecordMessage(ex.ToString(), LogManager.MessageType.ERROR);
+                return -1;
+            }
+        }
+
         public void actualizarOportunidad(string instancia, int numEmpresa, oporcli oportunidad, DateTime? old_dfecha)
         {
             try

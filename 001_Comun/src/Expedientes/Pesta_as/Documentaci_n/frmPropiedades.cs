@@ -220,8 +220,8 @@ namespace Comun.Expedientes.Pestañas.Documentación
             mnUbicacion.Visible = _adjunto is IAdjuntoActuacion;
 
             // These attachment types get neither the folder selector nor client-portal publishing.
-            if ((_adjunto is attach || _adjunto is podeadj || _adjunto is cliVenAdj || _adjunto is Modelo.Entidades.Adjuntos.AdjuntosGeneral || _adjunto is Modelo.Entidades.Generic.Pers4adj) ||
-                (_adjunto is Modelo.Entidades.Generic.Pers1adj))
+            if ((_adjunto is attach || _adjunto is podeadj || _adjunto is cliVenAdj || _adjunto is Modelo.Entidades.Adjuntos.AdjuntosGeneral || _adjunto is Modelo.Entidades.Pers4adj) ||
+                (_adjunto is Modelo.Entidades.Pers1adj))
             {
                 pnlCarpetaDocumentacion.Visible = publicar.Visible = false;
                 seleccionado.Location = publicar.Location;

@@ -1,0 +1,80 @@
+using System;
+using System.Data;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Comun.Facturas.Forms
+{
+    using static Modelo.Factorias.Servicios;
+    /// <summary>
+    /// Elección de un usuario pasando de uno a otro con las flechas; Codigo es su icodsubusu.
+    /// </summary>
+    public class MNCarruselUsuarios : UserControl
+    {
+        private readonly Label lblTitulo;
+        private readonly Label lblUsuario;
+        private readonly Button btnAnterior;
+        private readonly Button btnSiguiente;
+
+        private DataTable usuarios;
+        private int indice = -1;
+        private int codigo;
+
+        public MNCarruselUsuarios()
+        {
+            lblTitulo = new Label { Text = "Usuario", AutoSize = true, Location = new Point(0, 0) };
+            btnAnterior = new Button { Text = "<", Size = new Size(24, 23), Location = new Point(0, 18) };
+            lblUsuario = new Label { AutoEllipsis = true, TextAlign = ContentAlignment.MiddleCenter, Location = new Point(26, 18), Size = new Size(100, 23) };
+            btnSiguiente = new Button { Text = ">", Size = new Size(24, 23), Location = new Point(128, 18) };
+            btnAnterior.Click += (s, e) => Mover(-1);
+            btnSiguiente.Click += (s, e) => Mover(1);
+            Controls.Add(lblTitulo);
+            Controls.Add(btnAnterior);
+            Controls.Add(lblUsuario);
+            Controls.Add(btnSiguiente);
+        }
+
+        /// <summary>
+        /// Carga los usuarios de la empresa y muestra el del código actual.
+        /// </summary>
+        public void CargarUsuarios(string instancia, int numEmpresa)
+        {
+            usuarios = ServicioUsuarios.obtenerListaNombresUsuarios(instancia, numEmpresa);
+            Mostrar();
+        }
+
+        /// <summary>
+        /// icodsubusu del usuario elegido.
+        /// </summary>
+        public int Codigo
+        {
+            get { return codigo; }
+            set { codigo = value; Mostrar(); }
+        }
+
+        private void Mostrar()
+        {
+            indice = -1;
+            if (usuarios != null)
+                for (int i = 0; i < usuarios.Rows.Count; i++)
+                    if (Convert.ToInt32(usuarios.Rows[i]["icodsubusu"]) == codigo) { indice = i; break; }
+            lblUsuario.Text = indice >= 0 ? Convert.ToString(usuarios.Rows[indice]["nombre"]) : "";
+        }
+
+        private void Mover(int paso)
+        {
+            if (usuarios == null || usuarios.Rows.Count == 0) return;
+            indice = indice < 0 ? 0 : (indice + paso + usuarios.Rows.Count) % usuarios.Rows.Count;
+            codigo = Convert.ToInt32(usuarios.Rows[indice]["icodsubusu"]);
+            lblUsuario.Text = Convert.ToString(usuarios.Rows[indice]["nombre"]);
+        }
+
+        protected override void OnResize(EventArgs e)
+        {
+            base.OnResize(e);
+            if (btnSiguiente == null) return;
+            btnSiguiente.Left = Width - btnSiguiente.Width;
+            lblUsuario.Width = Math.Max(0, btnSiguiente.Left - lblUsuario.Left - 2);
+        }
+    }
+}
