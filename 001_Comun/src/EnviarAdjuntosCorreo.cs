@@ -1,9 +1,8 @@
 using DevExpress.XtraReports.Native.Text;
 using Modelo;
 using Modelo.DocSign.Entidades;
-using Modelo.DocSign.Entidades.EnvelopeDocSignCategorias;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios.Otros;
+using Comun.Auxiliar;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -150,7 +149,7 @@ namespace Comun
 			return listaRutas;
 		}
 
-		private string obtenerRuta(DataRow row, out Configuracion.ObtenerConfiguracion.tipoDirectorio tipo)
+		private string obtenerRuta(DataRow row, out Modelo.Configuracion.ObtenerConfiguracion.tipoDirectorio tipo)
 		{
 			string origen = GetPropiedad(row, ORIGEN);
 
@@ -159,7 +158,7 @@ namespace Comun
 			string nombreArchivo;
 			// The first existing column wins even if its value is empty: nombrecarta, then ruta,
 			// imagen, nombre. Without any of them, the "nombre" lookup throws.
-			if (tipo == Configuracion.ObtenerConfiguracion.tipoDirectorio.disco_virtual)
+			if (tipo == Modelo.Configuracion.ObtenerConfiguracion.tipoDirectorio.disco_virtual)
 				nombreArchivo = GetPropiedad(row, TITULO);
 			else if (row.Table.Columns.Contains("nombrecarta")) //Si existe el campo de la carta aquí entramos
 				nombreArchivo = row["nombrecarta"].ToString();
@@ -185,7 +184,7 @@ namespace Comun
 
 		private string obtenerRuta(DataRow row)
 		{
-			Configuracion.ObtenerConfiguracion.tipoDirectorio tipo;
+			Modelo.Configuracion.ObtenerConfiguracion.tipoDirectorio tipo;
 			return obtenerRuta(row, out tipo);
 		}
 

@@ -1,7 +1,7 @@
 using Controles;
 
 using Modelo;
-using Modelo.Configuracion.Visualizacion;
+using static Modelo.Configuracion.Visualizacion;
 using Modelo.Entidades;
 
 using System;
@@ -9,6 +9,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
+using MNStyle = Controles.IxraLix;
 
 namespace Comun
 {
@@ -144,7 +145,7 @@ namespace Comun
                 int idpais = GetIdPaisSeleccionado();
                 if(idpais != _idPaisPoblacionesCargadas)
                 {
-                    _poblaciones = ServicioComun.obtenerPoblaciones(_instancia, idpais:idpais);
+                    _poblaciones = ServicioComun.obtenerPoblaciones(_instancia, idPais:idpais);
                     _idPaisPoblacionesCargadas = idpais;
                 }
 

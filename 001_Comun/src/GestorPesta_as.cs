@@ -1,9 +1,9 @@
 using DevExpress.XtraEditors;
 using Modelo;
 using Modelo.Configuracion;
-using Modelo.Configuracion.Visualizacion;
+using static Modelo.Configuracion.Visualizacion;
 using Modelo.Contexto;
-using Modelo.DAOs.PersoDao.PersoDaoSqlServer;
+using static Modelo.DAOs.PersoDao.PersoDaoSqlServer;
 using Modelo.Entidades;
 using Modelo.Gestor;
 using Modelo.Servicios.ServicioClientes;
@@ -17,8 +17,6 @@ using Controles.IxraLix;
 using DevExpress.XtraTab;
 using Comun.Configuracion;
 using Comun.AppContext;
-using Comun.Facturas;
-using Comun.PrevisionCobros;
 using static Modelo.Servicios.ServicioClientes.ServicioClientes;
 
 namespace Comun

@@ -9,7 +9,6 @@ using Modelo.Gestor;
 using Modelo.Servicios.ServicioComun;
 using Modelo.Servicios.ServicioExpedientes;
 using Modelo.Servicios.ServicioOportunidades;
-using Modelo.Servicios.ServicioPedidos;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,5 +1,4 @@
 using Comun.Seleccion;
-using Controles.Controles.MNBusquedas;
 using DevExpress.XtraNavBar;
 using System;
 using System.Collections.Generic;
@@ -12,7 +11,6 @@ using Modelo.Servicios.ServicioClientes;
 using Modelo.Servicios.ServicioExpedientes;
 using Modelo.Servicios.ServicioAdjuntos;
 using Modelo.Entidades;
-using Comun.Enums;
 
 namespace Comun
 {

@@ -5,23 +5,13 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraScheduler.Events;
 using Modelo.Auxiliar.Extensiones;
 using Modelo.Entidades;
-using Modelo.Entidades.Extensiones;
 using Modelo.Plantillas;
-using Modelo.Proxys;
-using Modelo.Repositorio.Agendas;
-using Modelo.Repositorio.Contactos;
-using Modelo.Repositorio.Documentos;
-using Modelo.Repositorio.Plantillas;
-using Modelo.Repositorio.Plantillas.Sustituciones;
-using Modelo.Repositorio.Proyectos;
-using Sincronizador;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using Tweet;
 
 namespace Comun
 {

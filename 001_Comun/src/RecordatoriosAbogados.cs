@@ -1,7 +1,5 @@
 using Comun.PantillasWord;
-using Comun.PlantillasAgenda;
 using Comun.PlantillasCorreo;
-using Comun.PlantillasWord;
 using Modelo.Entidades;
 using Modelo.Plantillas;
 using System;

@@ -5,7 +5,6 @@ using Modelo;
 using Modelo.Entidades;
 using Modelo.Factorias;
 using Modelo.Plantillas;
-using Modelo.Repositorios;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -16,7 +15,6 @@ using Comun.Properties;
 using System.ComponentModel;
 using Comun.PlantillasWord.Auxiliar;
 using Comun.PantillasWord;
-using Comun.PlantillasAgenda;
 
 namespace Comun
 {

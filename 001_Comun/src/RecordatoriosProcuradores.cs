@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using Comun.PlantillasAgenda;
 using Comun.PlantillasCorreo;
 using Modelo;
 using Modelo.Entidades;
@@ -18,7 +17,7 @@ namespace Comun
         /// runs or a template button is pressed. They are passed on to the services and template
         /// dialogs.
         /// </summary>
-        public Entidades.Operador operador;
+        public Modelo.Entidades.Operador operador;
         public string instancia;
         public int numEmpresa;
 

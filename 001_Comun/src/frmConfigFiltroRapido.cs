@@ -5,14 +5,10 @@ using System.Windows.Forms;
 using Comun.Auxiliar;
 using Comun.Properties;
 using Controles.IxraLix;
-using Controles.IxraLix.MessageBox;
 using DevExpress.XtraEditors;
 using Modelo;
 using Modelo.Entidades;
-using Modelo.Factorias.Listados.LstDinamicro;
 using Modelo.Servicios.ServicioComun;
-using Modelo.Servicios.ServicioComun.Estilo;
-using Comun.Expedientes.Formularios;
 
 namespace Comun
 {

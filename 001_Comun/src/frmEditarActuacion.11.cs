@@ -35,7 +35,6 @@ using Google.Apis.Calendar.v3.Data;
 using System.Xml.Serialization;
 using PdfSharp.Pdf;
 using Comun.Seguros;
-using Modelo.Entidades.Constantes;
 
 namespace Comun
 {

@@ -29,7 +29,6 @@ using Modelo.Gestor;
 using Modelo.Servicios.ServicioHistorial;
 using Modelo.Servicios.ServicioOportunidades;
 using Modelo.Servicios.ServicioProyectos;
-using Modelo.Utilidades;
 using Modelo.Validacion;
 using Modelo.Validacion.Historial;
 using PdfSharp.Pdf;

@@ -26,7 +26,6 @@ using Modelo.Servicios.ServicioDocumentos;
 using Modelo.Servicios.ServicioExpedientes;
 using Modelo.Servicios.ServicioFacturacion;
 using Modelo.Servicios.ServicioHistorial;
-using Modelo.Utilidades;
 using Comun.AppContext;
 using Comun.Clientes.Auxiliar;
 using Comun.Expedientes.Pestañas;

@@ -16,7 +16,6 @@ using Modelo.Entidades;
 using Modelo.Servicios.ServicioHistorial;
 using Comun.Auxiliar;
 using Comun.AppContext;
-using Modelo.Exportacion;
 using Modelo.LOPD;
 
 namespace Comun

@@ -4,6 +4,7 @@ using Modelo.Servicios.ServicioEstadosCita;
 using Modelo.Validacion.Historial;
 using System;
 using System.Collections.Generic;
+using Comun.Facturas.Forms;
 
 namespace Comun
 {

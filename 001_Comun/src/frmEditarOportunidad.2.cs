@@ -32,18 +32,6 @@ using System.Linq;
 using Comun.Facturas.Pestañas;
 using Comun.AppContext;
 using Modelo.Configuracion;
-using Modelo.ExtensionMethods.ComponentesValidacion;
-using Modelo.Servicios.ServicioCitasOnline;
-using Modelo.Contratos.Citaonline;
-using Modelo.Servicios.ServicioFacturas;
-using Modelo.Entidades.Auxiliar;
-using Modelo.Comun;
-using Modelo.Servicios.ServicioVentas;
-using Modelo.Servicios.ServicioVisibilidad.ServicioVisibilidad;
-using Modelo.Comun.Auxiliar.Comparers;
-using Modelo.Servicios.Servicios;
-using Modelo.Exceptions.Clases;
-using Modelo.Servicios.Servicios.ServicioARecOpor;
 
 namespace Comun
 {

@@ -26,20 +26,6 @@ using Comun.Proyectos;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTab;
 using DevExpress.XtraPrintingLinks;
-using Modelo.Classes.Colors;
-using Modelo.Classes.Seleccion;
-using Modelo.Servicios.ConsolidacionVencimiento;
-using Modelo.Entidades.Alerts;
-using Modelo.Conversores.Formateadores.Vistas;
-using Modelo.SQLs;
-using Modelo.Servicios.ServicioFacturacion.ModoConsolidacion;
-using Modelo.Providers;
-using Modelo.Entidades.Modulos;
-using Modelo.Entidades.PDF.Conversores;
-using Modelo.PdfCreador.PlantillaPdf;
-using Modelo.ConfiguracionGC;
-using Modelo.Entidades.ModulosVista;
-using Modelo.Contador;
 
 namespace Comun
 {

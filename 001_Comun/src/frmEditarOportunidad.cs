@@ -35,19 +35,6 @@ using System.Linq.Expressions;
 using Modelo.Servicios;
 using Newtonsoft.Json;
 using static Comun.Auxiliar.Disenho;
-using Modelo.Servicios.ServicioEmpresa;
-using Modelo.Servicios.ServicioConfig;
-using Modelo.Funciones;
-using Modelo.Servicios.ServicioGrupos;
-using Modelo.Servicios.ServicioCola;
-using Modelo.Costes;
-using Modelo.Costes.Neptuno;
-using Modelo.Parser;
-using Modelo.Servicios.ServicioIntervinientes;
-using Modelo.Exceptions;
-using Modelo.Favoritos;
-using Modelo.Config;
-using Modelo.Seguridad.Verifactu;
 
 namespace Comun
 {

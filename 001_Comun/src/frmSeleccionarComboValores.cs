@@ -14,14 +14,11 @@ using Controles.IxraLix;
 using Comun.Auxiliar;
 using Controles.Grid;
 using Modelo.Servicios.ServicioClientes;
-using Modelo.Configuracion.Visualizacion;
+using static Modelo.Configuracion.Visualizacion;
 using Modelo.Gestor;
 using Modelo.Servicios.ServicioPerso;
 using static Comun.Clientes.Formularios.FrmConfigPerso;
-using Modelo.Servicios.ServicioHistorialEtapa;
 using Modelo.Contexto;
-using Modelo.Identidad;
-using Modelo.Control;
 using Modelo.GestionFormativa;
 using Modelo.DAOs.ComunDao;
 using System.Web;
@@ -65,8 +62,8 @@ namespace Comun {
         private bool? mostrar2Campos = false;
         private string etiquetaNombre = "";
         private string etiquetaNombre2 = "";
-        private Visualizacion.TipoCampo? campotipo = Visualizacion.TipoCampo.TEXTO;
-        private Visualizacion.TipoCampo? campotipo2 = Visualizacion.TipoCampo.TEXTO;
+        private Modelo.Configuracion.Visualizacion.TipoCampo? campotipo = Modelo.Configuracion.Visualizacion.TipoCampo.TEXTO;
+        private Modelo.Configuracion.Visualizacion.TipoCampo? campotipo2 = Modelo.Configuracion.Visualizacion.TipoCampo.TEXTO;
         private Boolean habilitarFiltroTipo = false;
         private bool mostrarFiltroTipo = false;
         private List<string> lstTipos = null;
@@ -370,7 +367,7 @@ namespace Comun {
 
         public frmSeleccionarComboValores( String instancia, Int32 numEmpresa, String tabla, String campo, List<String> listaValoresPorDefecto,
             ServicioClientes.tipoCliente? tipoCliente = null, Boolean habilitarCheck = false , bool? mostrar2Campos = false, string etiquetaNombre = "", string etiquetaNombre2 = "",
-            Visualizacion.TipoCampo? campotipo = Visualizacion.TipoCampo.TEXTO, Visualizacion.TipoCampo? campotipo2 = Visualizacion.TipoCampo.TEXTO,
+            Modelo.Configuracion.Visualizacion.TipoCampo? campotipo = Modelo.Configuracion.Visualizacion.TipoCampo.TEXTO, Modelo.Configuracion.Visualizacion.TipoCampo? campotipo2 = Modelo.Configuracion.Visualizacion.TipoCampo.TEXTO,
             bool esPerso = false, String textoFormulario = "", String textoFormularioAlta = "Nuevo Valor", Int32? longitudMaxima = null,
             bool MostrarBotonSeleccionar = false, bool mostrarFiltroTipo = false, List<string> lstTipos = null, string textoTipoFiltro = "", 
             string etiquetaTipo = "Tipo", bool mostrarFiltroEstado = false, List<string> lstEstados = null, string textoEstadoFiltro = "", 
@@ -734,7 +731,7 @@ namespace Comun {
                     if (mostrarFiltroEstado) estado = frm.Estado;
                 }
                 else {
-                    if ( campotipo == Visualizacion.TipoCampo.FECHA){
+                    if ( campotipo == Modelo.Configuracion.Visualizacion.TipoCampo.FECHA){
                         nombre = "De " + frm.Nombre + " a " + frm.Nombre2;
                     }
                     else {
@@ -1016,7 +1013,7 @@ namespace Comun {
                     // field.
                     if (!mostrar2Campos.Value) nombre_antiguo = nombre;
                     else {
-                        if (campotipo == Visualizacion.TipoCampo.FECHA) {
+                        if (campotipo == Modelo.Configuracion.Visualizacion.TipoCampo.FECHA) {
                             // Every "De " is removed before splitting on " a ". For example, "De
                             // 01/02 a 03/04" gives "01/02" and "03/04".
                             string[] valores = nombre.Replace("De ", "").Split(new string[] { " a " }, StringSplitOptions.None);
@@ -1065,7 +1062,7 @@ namespace Comun {
                         if (mostrarFiltroEstado) estado_nuevo = f.Estado;
                     }
                     else {
-                        if ( campotipo == Visualizacion.TipoCampo.FECHA){
+                        if ( campotipo == Modelo.Configuracion.Visualizacion.TipoCampo.FECHA){
                             nombre_nuevo = "De " + f.Nombre + " a " + f.Nombre2;
                         }
                         else {

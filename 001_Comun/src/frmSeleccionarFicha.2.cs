@@ -8,7 +8,6 @@ using Controles.IxraLix;
 using Comun.Auxiliar;
 using Modelo.Servicios.ServicioClientes;
 using Modelo.Conversores;
-using static Comun.Cargando;
 
 namespace Comun
 {

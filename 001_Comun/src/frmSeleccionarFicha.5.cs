@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using Comun.Auxiliar;
 using Comun.Clientes;
 using Comun.Clientes.Auxiliar;
-using Comun.FacturasE.FacturaE;
 using Comun.FormacionBonificada.Auxiliar;
 using Controles.Auxiliar;
 using Controles.Auxiliar.Extensiones;
@@ -20,17 +19,10 @@ using Modelo.Contexto;
 using Modelo.Entidades;
 using Modelo.Servicios;
 using Comun.Seleccion;
-using Modelo.Factorias.Consultas;
-using Modelo.Consultas.Expedientes;
 using Modelo.Factorias;
-using Comun.Clientes.ValoresAuxiliar;
-using Modelo.Comun;
-using Comun.Auxiliar.CaptacionMasiva;
-using Controles.IxraLix.Extensiones;
 using Comun.Expedientes;
 using Comun.Expedientes.Formularios;
 using Comun.AppContext;
-using Comun.Expedientes.Presupuesto.Formularios;
 using static Modelo.Servicios.ServicioClientes.ServicioClientes;
 namespace Comun
 {

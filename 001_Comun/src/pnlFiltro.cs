@@ -16,7 +16,6 @@ using Modelo.Conversores;
 using Modelo.Entidades;
 using Modelo.Gestor;
 using Modelo.Servicios.ServicioComun;
-using Modelo.Utilidades;
 using static Modelo.Entidades.consulta;
 using static Modelo.Servicios.ServicioComun.ServicioComun;
 
@@ -1783,7 +1782,7 @@ namespace Comun
 
         private void OnSelectedIndexChanged()
         {
-            _esPersonalizado = (TipoPeriodo)cbxPeriodo.CampoCombo.SelectedValue == TipoPeriodo.PERSONALIZADO;
+            _esPersonalizado = (TipoPeriodo)cbxPeriodo.CampoCombo.SelectedValue == TipoPeriodo.Personalizado;
             _filtrarFiltroFechas = !((int)cbxPeriodo.CampoCombo.SelectedValue == -1);
             dtpDesde.Enabled = dtpHasta.Enabled = _esPersonalizado;
 
@@ -1810,8 +1809,8 @@ namespace Comun
         private void pbIzquierda_Click(object sender, EventArgs e)
         {
             if (dtpDesde.CampoFecha.DateTime.Year == 1 || dtpHasta.CampoFecha.DateTime.Year == 1) return;
-            if ((int)cbxPeriodo.CampoCombo.SelectedValue != (int)TipoPeriodo.PERSONALIZADO)
-                cbxPeriodo.CampoCombo.SelectedValue = (int)TipoPeriodo.PERSONALIZADO;
+            if ((int)cbxPeriodo.CampoCombo.SelectedValue != (int)TipoPeriodo.Personalizado)
+                cbxPeriodo.CampoCombo.SelectedValue = (int)TipoPeriodo.Personalizado;
             int intervaloFechas = (this.dtpDesde.CampoFecha.DateTime - this.dtpHasta.CampoFecha.DateTime).Days;
             this.dtpDesde.CampoFecha.DateTime = this.dtpDesde.CampoFecha.DateTime.AddDays(intervaloFechas - 1);
             this.dtpHasta.CampoFecha.DateTime = this.dtpHasta.CampoFecha.DateTime.AddDays(intervaloFechas - 1);
@@ -1824,8 +1823,8 @@ namespace Comun
         private void pbDerecha_Click(object sender, EventArgs e)
         {
             if (dtpDesde.CampoFecha.DateTime.Year == 1 || dtpHasta.CampoFecha.DateTime.Year == 1) return;
-            if ((int)cbxPeriodo.CampoCombo.SelectedValue != (int)TipoPeriodo.PERSONALIZADO)
-                cbxPeriodo.CampoCombo.SelectedValue = (int)TipoPeriodo.PERSONALIZADO;
+            if ((int)cbxPeriodo.CampoCombo.SelectedValue != (int)TipoPeriodo.Personalizado)
+                cbxPeriodo.CampoCombo.SelectedValue = (int)TipoPeriodo.Personalizado;
             int intervaloFechas = (this.dtpHasta.CampoFecha.DateTime - this.dtpDesde.CampoFecha.DateTime).Days;
             this.dtpHasta.CampoFecha.DateTime = this.dtpHasta.CampoFecha.DateTime.AddDays(intervaloFechas + 1);
             this.dtpDesde.CampoFecha.DateTime = this.dtpDesde.CampoFecha.DateTime.AddDays(intervaloFechas + 1);
@@ -1880,7 +1879,12 @@ namespace Comun
             Vacío,
             BotónMenos,
             BotónMás,
-            Ambos
+            Ambos,
+            Ninguno = Ocultar,
+            Vacio = Vacío,
+            Principal = BotónMás,
+            Secundario = BotónMenos,
+            SecundarioMAS = Ambos
         }
 
         public enum ETamañoCombos

@@ -5,11 +5,9 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using Controles.IxraLix;
-using ElementosCompartidos;
-using Modelo.Entidades.consulta;
+using static Modelo.Entidades.consulta;
 using Modelo.Servicios.ServicioComun;
 using Modelo.Conversores;
-using Modelo.Gestor.DataTableCustom;
 using Modelo.Entidades;
 using Modelo.Configuracion;
 

@@ -16,11 +16,19 @@ namespace Controles
             nuevo,
             Grande = Normal,
             Personalizado = Normal,
-            Subtitulo = Normal
+            Subtitulo = Normal,
+            Secundario = Normal,
+            SmallBlackBold = Normal,
+            Correcto = Normal,
+            Etiqueta = Normal,
+            esLabelGrupoForm = Normal
         }
 
         [DefaultValue(EEstiloLabel.Normal)]
         public EEstiloLabel Estilo { get; set; } = EEstiloLabel.Normal;
+
+        /// <summary> La etiqueta no se deja cambiar por el usuario </summary>
+        public bool EtiquetaNoPersonalizable { get; set; }
 
         [DefaultValue(null)]
         public string TablaEtiexcel { get; set; }

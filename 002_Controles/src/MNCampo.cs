@@ -491,6 +491,17 @@ namespace Controles
 		}
 
 		/// <summary>
+		/// The value as a date, or null when the field is empty or holds no date.
+		/// </summary>
+		public DateTime? obtenerFecha()
+		{
+			object valor = Valor;
+			if (valor is DateTime) return (DateTime)valor;
+			DateTime fecha;
+			return DateTime.TryParse(Convert.ToString(valor), out fecha) ? fecha : (DateTime?)null;
+		}
+
+		/// <summary>
 		/// Fecha gives DateTime?, Time seconds, Numero_entero int?, Numero_ha double?, Money
 		/// ValorInterno and Check bool. Color goes through Colores, and the rest return text. The
 		/// result is null whenever no editor exists.

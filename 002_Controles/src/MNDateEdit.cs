@@ -22,7 +22,7 @@ namespace Controles
             }
         }
         #region "Valores por defecto del Reset"
-        public enum defaultValuesOnReset { Today, MinYearDate, MinDate, Empty }
+        public enum defaultValuesOnReset { Today, MinYearDate, MinDate, Empty, FechaActual = Today, current_datetime = Today }
         public defaultValuesOnReset defaultValueOnReset = defaultValuesOnReset.Empty;
         #endregion
 

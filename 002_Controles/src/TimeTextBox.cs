@@ -18,6 +18,11 @@ namespace Controles
         private DateTime _fecha = new DateTime(1899, 12, 30);
 
         /// <summary>
+        /// Horas más altas que se pueden escribir; 0 sin límite.
+        /// </summary>
+        public int MaximoHoras { get; set; }
+
+        /// <summary>
         /// La hora escrita sobre la fecha del último valor asignado.
         /// </summary>
         public DateTime? Value

@@ -203,9 +203,11 @@ namespace DevExpress.XtraReports.UI
         public string Condition { get; set; }
     }
 
+    public enum PageBreak { None, BeforeBand, AfterBand, BeforeBandExceptFirstEntry, AfterBandExceptLastEntry }
+
     public class Band : XRControl
     {
-        public bool PageBreak { get; set; }
+        public PageBreak PageBreak { get; set; }
     }
 
     public class DetailBand : Band { }

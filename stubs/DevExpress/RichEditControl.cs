@@ -7,9 +7,14 @@ using DevExpress.XtraRichEdit.API.Native;
 
 namespace DevExpress.XtraRichEdit
 {
+    public class SimpleView
+    {
+        public Padding Padding { get; set; }
+    }
+
     public class RichEditViews
     {
-        public object SimpleView { get; } = new object();
+        public SimpleView SimpleView { get; } = new SimpleView();
     }
 
     public interface IRichEditControl

@@ -126,6 +126,7 @@ namespace DevExpress.XtraScheduler.Reporting
     public class XtraSchedulerReport : XtraReport
     {
         public SchedulerControlPrintAdapter SchedulerAdapter { get; set; }
+        public System.Collections.Generic.List<ReportViewBase> Views { get; } = new System.Collections.Generic.List<ReportViewBase>();
 
         internal override void WriteMoreLines(System.Collections.Generic.List<string> lines)
         {

@@ -63,6 +63,12 @@ namespace Microsoft.Office.Interop.Word
 
         public Window ActiveWindow { get; } = new Window();
 
+        public PageSetup PageSetup { get; } = new PageSetup();
+
+        public Sections Sections { get; } = new Sections();
+
+        public int ComputeStatistics(WdStatistic Statistic, ref object IncludeFootnotesAndEndnotes) => 0;
+
         public void Activate() { }
 
         public Range Range(ref object Start, ref object End) => new Range();
@@ -81,6 +87,112 @@ namespace Microsoft.Office.Interop.Word
     public class Window
     {
         public View View { get; } = new View();
+
+        public Pane ActivePane { get; } = new Pane();
+    }
+
+    public class Pane
+    {
+        public Pages Pages { get; } = new Pages();
+    }
+
+    public class Pages : IEnumerable
+    {
+        private readonly List<Page> _paginas = new List<Page>();
+
+        public int Count => _paginas.Count;
+
+        public Page this[int Index] => _paginas[Index - 1];
+
+        public IEnumerator GetEnumerator() => _paginas.GetEnumerator();
+    }
+
+    public class Page
+    {
+        public object EnhMetaFileBits => new byte[0];
+    }
+
+    public class Sections : IEnumerable
+    {
+        private readonly List<Section> _secciones = new List<Section> { new Section() };
+
+        public int Count => _secciones.Count;
+
+        public Section this[int Index] => _secciones[Index - 1];
+
+        public IEnumerator GetEnumerator() => _secciones.GetEnumerator();
+    }
+
+    public class Section
+    {
+        public HeadersFooters Headers { get; } = new HeadersFooters();
+
+        public HeadersFooters Footers { get; } = new HeadersFooters();
+    }
+
+    public class HeadersFooters
+    {
+        private readonly Dictionary<WdHeaderFooterIndex, HeaderFooter> _elementos = new Dictionary<WdHeaderFooterIndex, HeaderFooter>();
+
+        public HeaderFooter this[WdHeaderFooterIndex Index]
+        {
+            get
+            {
+                if (!_elementos.ContainsKey(Index)) _elementos[Index] = new HeaderFooter();
+                return _elementos[Index];
+            }
+        }
+    }
+
+    public class HeaderFooter
+    {
+        public Range Range { get; } = new Range();
+    }
+
+    public class Font
+    {
+        public string Name { get; set; }
+        public float Size { get; set; }
+        public int Bold { get; set; }
+    }
+
+    public class ParagraphFormat
+    {
+        public WdParagraphAlignment Alignment { get; set; }
+    }
+
+    public class Characters : IEnumerable
+    {
+        private readonly Range _rango;
+
+        public Characters(Range rango)
+        {
+            _rango = rango;
+        }
+
+        public int Count => (_rango.Text ?? string.Empty).Length;
+
+        public Range this[int Index] => new Range { Text = (_rango.Text ?? string.Empty).Substring(Index - 1, 1) };
+
+        public IEnumerator GetEnumerator()
+        {
+            for (int i = 1; i <= Count; i++) yield return this[i];
+        }
+    }
+
+    public class Border
+    {
+        public bool Visible { get; set; }
+    }
+
+    public class PageSetup
+    {
+        public float PageWidth { get; set; }
+        public float PageHeight { get; set; }
+        public float TopMargin { get; set; }
+        public float BottomMargin { get; set; }
+        public float LeftMargin { get; set; }
+        public float RightMargin { get; set; }
     }
 
     public class View
@@ -91,6 +203,31 @@ namespace Microsoft.Office.Interop.Word
     public class Range
     {
         public string Text { get; set; }
+
+        public int Start { get; set; }
+
+        public int End { get; set; }
+
+        public object EnhMetaFileBits => new byte[0];
+
+        public Tables Tables { get; } = new Tables();
+
+        public Font Font { get; } = new Font();
+
+        public ParagraphFormat ParagraphFormat { get; } = new ParagraphFormat();
+
+        public Characters Characters => new Characters(this);
+
+        public void InsertAfter(string Text)
+        {
+            this.Text = (this.Text ?? string.Empty) + Text;
+        }
+
+        public void SetRange(int Start, int End)
+        {
+            this.Start = Start;
+            this.End = End;
+        }
 
         public InlineShapes InlineShapes { get; } = new InlineShapes();
 
@@ -122,6 +259,8 @@ namespace Microsoft.Office.Interop.Word
         public void InsertRowsBelow(ref object NumRows) { }
 
         public bool InRange(Range Range) => false;
+
+        public Range GoTo(ref object What, ref object Which, ref object Count, ref object Name) => new Range();
     }
 
     public class InlineShapes
@@ -135,6 +274,17 @@ namespace Microsoft.Office.Interop.Word
 
     public class Borders
     {
+        private readonly Dictionary<WdBorderType, Border> _bordes = new Dictionary<WdBorderType, Border>();
+
+        public Border this[WdBorderType Index]
+        {
+            get
+            {
+                if (!_bordes.ContainsKey(Index)) _bordes[Index] = new Border();
+                return _bordes[Index];
+            }
+        }
+
         public int Enable { get; set; }
 
         public WdLineStyle InsideLineStyle { get; set; }
@@ -154,6 +304,8 @@ namespace Microsoft.Office.Interop.Word
         public int Count => _tablas.Count;
 
         public Table this[int Index] => _tablas[Index - 1];
+
+        public Table Add(Range Range, int NumRows, int NumColumns, ref object DefaultTableBehavior, ref object AutoFitBehavior) => Add(Range, NumRows, NumColumns);
 
         public Table Add(Range Range, int NumRows, int NumColumns)
         {
@@ -230,6 +382,13 @@ namespace Microsoft.Office.Interop.Word
         public Range Range { get; } = new Range();
 
         public Borders Borders { get; } = new Borders();
+
+        public float Width { get; set; }
+
+        public void SetWidth(float ColumnWidth, WdRulerStyle RulerStyle)
+        {
+            Width = ColumnWidth;
+        }
 
         public void Select() { }
     }

@@ -302,6 +302,6 @@ namespace Comun.Adjuntos
         /// Members take implicit values from 0 in declaration order, so inserting or reordering
         /// members changes the numeric value of every later one.
         /// </summary>
-        public enum TipoAdjunto { Ninguno, Articulo, Cliente, Expediente, Contacto, Contrario, Procurador, Abogado, Poder, ActuacionCliente, ActuacionExpediente, Notaria, Tratamiento, ListaAdjuntosEnMemoria, Perito, Organismo, juzgados, Colaborador, Colitigante, Asegurado, Banco, ActuacionPredef, FicheroLibre1, FicheroLibre2, FicheroLibre3, FicheroLibre, Taller, Vehiculos, Oportunidades, Inmuebles, Inmobiliarias, FacturaRecibida, OporPredef, BoletinOportunidad, Recetas, Promotoras, Facturas, Proformas, Presupuestos, Albaranes, Pedidos, ParteTrabajo, Cobros, PreviasCli, PreviasExp, Cuentas }
+        public enum TipoAdjunto { Ninguno, Articulo, Cliente, Expediente, Contacto, Contrario, Procurador, Abogado, Poder, ActuacionCliente, ActuacionExpediente, Notaria, Tratamiento, ListaAdjuntosEnMemoria, Perito, Organismo, juzgados, Colaborador, Colitigante, Asegurado, Banco, ActuacionPredef, FicheroLibre1, FicheroLibre2, FicheroLibre3, FicheroLibre, Taller, Vehiculos, Oportunidades, Inmuebles, Inmobiliarias, FacturaRecibida, OporPredef, BoletinOportunidad, Recetas, Promotoras, Facturas, Proformas, Presupuestos, Albaranes, Pedidos, ParteTrabajo, Cobros, PreviasCli, PreviasExp, Cuentas, dataclipdf, dataprovpdf }
     }
 }

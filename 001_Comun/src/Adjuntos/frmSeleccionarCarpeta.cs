@@ -262,7 +262,7 @@ namespace Comun.Adjuntos
 				case Modo.PredefinidoOtraBases:
 					// In the predefined modes the new folder belongs to the same predefined tree
 					// as the selected folder.
-					nuevoNodo = AuxCarpetasDoc.CrearNodoCarpeta(instancia, numEmpresa, tree.SelectedNode, null, idarbolpredef: carpetaSel.idArbolPredef);
+					nuevoNodo = AuxCarpetasDoc.CrearNodoCarpeta(instancia, numEmpresa, tree.SelectedNode, null, idArbolPredef: carpetaSel.idArbolPredef);
 					break;
 
 				default:

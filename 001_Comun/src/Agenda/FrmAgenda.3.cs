@@ -17,7 +17,6 @@ using Modelo.Entidades;
 using Modelo.Factorias;
 using Modelo.Gestor;
 using Modelo.Servicios;
-using Modelo.Utilidades;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -26,12 +25,6 @@ using System.Windows.Forms;
 using Modelo.Servicios.ServicioComun;
 using Modelo.Servicios.ServicioEstadosCita;
 using TipoPeriodo = Modelo.Entidades.consulta.TipoPeriodo;
-using Modelo.ConversionEntidadAControles;
-using Modelo.Servicios.ServicioActPeriodica;
-using Modelo.Servicios.ServicioCalendario;
-using Modelo.Entidades.Consultas;
-using Modelo.Entidades.Tablas;
-using Modelo.Servicios.ServicioMensajes;
 
 namespace Comun.Agenda
 {

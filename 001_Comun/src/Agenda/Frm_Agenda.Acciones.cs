@@ -16,13 +16,10 @@ using Modelo.Entidades;
 using Modelo.Servicios;
 using Modelo.Servicios.ServicioClientes;
 using Modelo.Servicios.ServicioHistorial;
-using Modelo.Seguridad;
 using Modelo.Configuracion;
 using Modelo.Contexto;
 using Comun.Odontograma;
 using LumiSoft.Net.IMAP.Client;
-using Modelo.Expediente;
-using Modelo.Servicios.ServiciosDatosExtra;
 
 namespace Comun.Agenda
 {

@@ -11,7 +11,6 @@ using Modelo;
 using Modelo.Configuracion;
 using Modelo.Conversores;
 using Modelo.Entidades;
-using Modelo.Seguridad;
 using Modelo.Servicios.ServicioHistorial;
 using System.Windows.Forms;
 using Modelo.Servicios;

@@ -13,7 +13,6 @@ using DevExpress.XtraReports.UI;
 using System.Runtime.Serialization.Json;
 using System.Xml.Serialization;
 
-using FSIGLib;
 using ICSharpCode.SharpZipLib.Zip;
 
 using LumiSoft.Net.MIME;
@@ -25,7 +24,6 @@ using Modelo.Conversores;
 using Modelo.Entidades;
 using Modelo.Factorias;
 using Modelo.Servicios;
-using Modelo.Factorias.Servicios.Tablas;
 using Modelo.Configuracion;
 
 using Newtonsoft.Json.Linq;
@@ -44,33 +42,6 @@ using CheckBox = System.Windows.Forms.CheckBox;
 using TextBox = System.Windows.Forms.TextBox;
 
 using Comun.Acciones_Rápidas;
-using Modelo.Auxiliares;
-using Modelo.Comparadores;
-using Modelo.Entidades.Auxiliares;
-using Modelo.Entidades.Nominas;
-using Modelo.Factorias.Objetos;
-using Modelo.Filtros;
-using Modelo.Firmantes.DialogsFirmantes;
-using Modelo.Logica;
-using Modelo.MessengerHelper;
-using Modelo.MessengerHelper.Clase;
-using Modelo.Metodos;
-using Modelo.Repository;
-using Modelo.Tablas;
-using Modelo.Tablas.Contabilidad;
-using Modelo.Tablas.Detalle;
-using Modelo.Tablas.Idiomas;
-using Modelo.Tablas.Logistica;
-using Modelo.Tablas.Nominas;
-using Modelo.Tablas.Picklist;
-using Modelo.Tablas.Reminders;
-using Modelo.Tablas.Remesas;
-using Modelo.Tablas.Siralab;
-using Modelo.Tablas.Maestros;
-using Modelo.VisualTextUsuarioModel;
-using Modelo.Clases.Financiero;
-using Modelo.SchedulerExtensions;
-using Modelo.Entidades.Nominas.AuxiliarTooltipNominas;
 
 
 

@@ -35,8 +35,6 @@ using Rectangle = System.Drawing.Rectangle;
 using Comun.Clientes.Auxiliar;
 using DevExpress.XtraBars;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using Modelo.EntregaDocumentacion;
-using Modelo.Factorias.Variables;
 
 namespace Comun.Agenda
 {

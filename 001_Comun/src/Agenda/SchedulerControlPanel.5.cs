@@ -4,7 +4,6 @@ using System.Data;
 using System.Windows.Forms;
 using DevExpress.XtraScheduler;
 using Modelo.Conversores;
-using Modelo.Factorias.Servicios.Calendar;
 using Modelo.Gestor;
 using System.Linq;
 using DevExpress.XtraScheduler.Services;
@@ -17,20 +16,8 @@ using System.Text.RegularExpressions;
 using Controles.IxraLix;
 using DevExpress.XtraGrid;
 using DevExpress.XtraPrinting;
-using static Modelo.Configuracion.Constantes;
 using Comun.Informes;
 using static Modelo.Servicios.ServicioClientes.ServicioClientes;
-using Modelo.Servicios.ServicioSegCalendar;
-using Modelo.Entidades.Calendar;
-using Modelo.Entidades.Archivo;
-using Controles.ModuloBusqueda;
-using Modelo.ClasesTransporteDatos;
-using Modelo.Entidades.Facturacion;
-using Modelo.ClasesTransporteDatos.Presupuesto;
-using Modelo.ClasesTransporteDatos.Calendar;
-using Modelo.ClasesTransporteDatos.Correo;
-using Modelo.ClasesTransporteDatos.Plantillas;
-using Modelo.Servicios.Plantillas;
 
 namespace Comun.Agenda
 {

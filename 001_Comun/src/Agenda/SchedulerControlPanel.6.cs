@@ -8,7 +8,6 @@ using Comun.AppContext;
 using Controles.IxraLix;
 using Comun.Expedientes;
 
-using static Modelo.Servicios.ServicioClientesPocket.ServicioClientesPocket;
 using DevExpress.XtraPrinting;
 using System.Linq;
 using Modelo.Configuracion;
@@ -17,26 +16,10 @@ using Modelo.Conversores;
 using System.Data;
 using Microsoft.AspNet.SignalR.Client.Http;
 using Microsoft.Graph;
-using Modelo.Utilidades;
 using Modelo.Servicios.ServicioEstadosCita;
 using static Modelo.Servicios.ServicioEstadosCita.ServicioEstadosCita;
 using System.Security.Cryptography.X509Certificates;
-using ModeloCloudClienteServidor.Controllers.Clase;
 using Comun.Acciones_Rápidas;
-using Modelo.CitaCliente;
-using Modelo.Servicios.ServicioClienteHistoriaClinica;
-using Modelo.CitaClienteCloud;
-using Modelo.Servicios.ServicioCliClaseOnline;
-using Modelo.Servicios.ServicioKV;
-using Modelo.Copias;
-using Modelo.Servicios.ServicioProductoIndividualCloud;
-using Modelo.Servicios.ServicioCloud;
-using Modelo.CitaClienteCloud.Convertidores;
-using Modelo.Servicios.ServicioCitas;
-using Modelo.Servicios.ServicioWebPublicacion;
-using Modelo.Servicios.ServicioTareas;
-using Modelo.Cloud.ServicioCliClaseOnline.ConverterCliClaseOnline;
-using Modelo.Servicios.ServicioCloud.FormaPagoCloud;
 
 namespace Comun.Agenda
 {

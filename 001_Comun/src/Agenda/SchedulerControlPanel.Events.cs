@@ -1,7 +1,4 @@
 using Modelo.Servicios.ServicioEstadosCita;
-using Modelo.Servicios.ServicioTrabajadoresAgenda;
-using Modelo.Servicios.ServicioTratamiento;
-using Modelo.Factorias.Repositorios;
 namespace Comun.Agenda
 {
     #region Directivas using

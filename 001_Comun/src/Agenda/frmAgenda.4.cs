@@ -22,10 +22,7 @@ using Modelo.Configuracion;
 using Modelo.Gestor;
 using Modelo.Notas;
 using Modelo.Conversores;
-using PlantillasPDF.Servicios;
 using Comun.Historial;
-using RestSharp;
-using ModeloCloudClienteServidor.Entidad_Intercambio.Oportunidades;
 using Comun.Expedientes;
 using Comun.Expedientes.Pestañas;
 using Comun.Clientes.Pestañas;
@@ -36,27 +33,6 @@ using Modelo.Facturacion;
 using System.ComponentModel;
 using static Modelo.Servicios.ServicioDocumentos.ServicioDocumentos;
 using Modelo.Agenda.Auxiliar;
-using Modelo.Factorias.Servicios.WPF;
-using Modelo.Factorias.Servicios.ServicioGmail.MensajesGoogle;
-using static Comun.Vistas.Unificar.frmUnificarEntidades;
-using Modelo.Factorias.RestApi;
-using Modelo.Servicios.ServicioUsuconf;
-using Modelo.ServicioAplicacion;
-using Modelo.ServicioAcceso;
-using Modelo.Consultas;
-using Modelo.Servicios.ServicioOanEstiposotros;
-using Modelo.Servicios.ServicioFiltrosManuales;
-using Modelo.Utilidades.TratarFicheros;
-using Modelo.ServicioJuridico;
-using Modelo.Contexto.Entornos;
-using Modelo.UClases.Servicios.Caching;
-using Modelo.Fuentes.ExclusividadInferior;
-using Modelo.Utilidades.Recursos;
-using Modelo.Aplicaciones.DisplayConfig;
-using Modelo.UControles.Helpers;
-using Modelo.UControles.Helpers.FechaEntrada;
-using Modelo.Globales;
-using Modelo.Utilidades.Ventanas;
 
 namespace Comun.Agenda
 {

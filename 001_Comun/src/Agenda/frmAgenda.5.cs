@@ -13,12 +13,9 @@ using Modelo.DAOs;
 using Modelo.Entidades;
 using static Modelo.Entidades.consulta;
 using Modelo.Entidades.Plantillas;
-using Modelo.Factorias.DAOs;
 using Modelo.Gestor;
 using Modelo.Servicios;
 using Modelo.Servicios.ServicioPlantillas;
-using NodoMenu = Modelo.NodoMenu;
-using RestSharp;
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
@@ -32,19 +29,6 @@ using System.Windows.Forms;
 using Modelo.DAOs.GestorConsultasDao;
 using Comun.Agenda.Forms;
 using Modelo.Correo;
-using Controles.Auxiliares;
-using Controles.Formularios;
-using Controles.Formularios.Auxiliares;
-using Modelo.DAOs.Interfaces;
-using Modelo.Entidades.alertas;
-using Modelo.Entidades.empleado;
-using Modelo.Entidades.institucion;
-using Modelo.Entidades.pyp.tintoli;
-using Modelo.Entidades.trabajo;
-using Modelo.Entidades.trabajo.DTOs;
-using Modelo.DAOs.GestorConsultasDao.Interfaces;
-using Modelo.Servicios.Presupuestoaceptado;
-using Controles.Formularios.Auxiliares.Menu;
 
 namespace Comun.Agenda
 {

@@ -18,20 +18,12 @@ using Modelo.DAOs;
 using Modelo.Entidades;
 using Modelo.Logs;
 using Modelo.Servicios.ServicioClientes;
-using Modelo.Utilidades;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using System.Windows.Forms.DataVisualization.Charting;
-using static Modelo.Factorias.Servicios.ServicioComun;
-using Modelo.Servicios.HCM.Tratamiento;
-using Modelo.Servicios.ServicioClientes.Presupuestos;
-using Modelo.Enumerados;
-using Modelo.Filtros;
-using Modelo.Servicios.HCM.Calendario;
 
 namespace Comun.Agenda
 {

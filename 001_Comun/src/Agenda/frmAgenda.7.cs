@@ -8,11 +8,6 @@ using Comun.Historial;
 using Comun.Properties;
 using Google.Apis.Calendar.v3;
 using CalendarioGoogle = Google.Apis.Calendar.v3.CalendarService;
-using Modelo.Entidades.Agenda;
-using Modelo.Enums;
-using Modelo.Filtro;
-using Modelo.Auxiliares;
-using Controles.PopUps.PopUps.Imagenes;
 
 namespace Comun.Agenda
 {

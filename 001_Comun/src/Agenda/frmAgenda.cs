@@ -26,10 +26,6 @@ using Comun.Expedientes.Pestañas;
 using Modelo.Agenda.Auxiliar;
 using QRCoder.Extensions;
 using DevExpress.XtraPrinting.HtmlExport;
-using Modelo.Ficheros;
-using Modelo.Graficos.GraficaRapida;
-using Modelo.Email;
-using Modelo.Control_ACL;
 
 namespace Comun.Agenda
 {

@@ -13,7 +13,6 @@ using Modelo.Configuracion;
 using Modelo.Entidades;
 using Controles;
 using Modelo.ProgramadorTareas;
-using Modelo.Enums;
 
 namespace Comun.Agenda
 {

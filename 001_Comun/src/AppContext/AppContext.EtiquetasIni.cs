@@ -112,11 +112,12 @@ namespace Comun.AppContext
             public static string CuePrevi1 { get => global::Modelo.Configuracion.EtiquetasIni.CuePrevi1; set => global::Modelo.Configuracion.EtiquetasIni.CuePrevi1 = value; }
             public static string CuePrevi2 { get => global::Modelo.Configuracion.EtiquetasIni.CuePrevi2; set => global::Modelo.Configuracion.EtiquetasIni.CuePrevi2 = value; }
             public static string CuePrevi3 { get => global::Modelo.Configuracion.EtiquetasIni.CuePrevi3; set => global::Modelo.Configuracion.EtiquetasIni.CuePrevi3 = value; }
-            public static string EtiqArticulos(global::Modelo.Entidades.config configuracion, bool plural) => global::Modelo.Configuracion.EtiquetasIni.EtiqArticulos(configuracion, plural);
+            public static string EtiqArticulos(global::Modelo.Entidades.config configuracion, bool plural = false) => global::Modelo.Configuracion.EtiquetasIni.EtiqArticulos(configuracion, plural);
             public static string EtiqAsegurador(bool plural) => global::Modelo.Configuracion.EtiquetasIni.EtiqAsegurador(plural);
             public static string EtiqClientes(bool plural) => global::Modelo.Configuracion.EtiquetasIni.EtiqClientes(plural);
-            public static string EtiqExpedientes(bool plural) => global::Modelo.Configuracion.EtiquetasIni.EtiqExpedientes(plural);
+            public static string EtiqExpedientes(bool plural = false) => global::Modelo.Configuracion.EtiquetasIni.EtiqExpedientes(plural);
             public static string EtiqFinanciador(bool plural) => global::Modelo.Configuracion.EtiquetasIni.EtiqFinanciador(plural);
+            public static string mescobrosper { get => global::Modelo.Configuracion.EtiquetasIni.mescobrosper; set => global::Modelo.Configuracion.EtiquetasIni.mescobrosper = value; }
             public static string EtiqHonorarios(global::Modelo.Entidades.config configuracion, bool plural) => global::Modelo.Configuracion.EtiquetasIni.EtiqHonorarios(configuracion, plural);
             public static string EtiqMascotas(bool plural) => global::Modelo.Configuracion.EtiquetasIni.EtiqMascotas(plural);
             public static string EtiqPotenciales(bool plural) => global::Modelo.Configuracion.EtiquetasIni.EtiqPotenciales(plural);
@@ -306,11 +307,11 @@ namespace Comun.AppContext
             public static void cambiarValor(string seccion, string llave, string valor) => global::Modelo.Configuracion.EtiquetasIni.cambiarValor(seccion, llave, valor);
             public static string clie_subcli { get => global::Modelo.Configuracion.EtiquetasIni.clie_subcli; set => global::Modelo.Configuracion.EtiquetasIni.clie_subcli = value; }
             public static string clipot { get => global::Modelo.Configuracion.EtiquetasIni.clipot; set => global::Modelo.Configuracion.EtiquetasIni.clipot = value; }
-            public static string etiquetaPorTipoCliente(global::Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente tipo, bool plural) => global::Modelo.Configuracion.EtiquetasIni.etiquetaPorTipoCliente(tipo, plural);
+            public static string etiquetaPorTipoCliente(global::Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente tipo, bool plural = false) => global::Modelo.Configuracion.EtiquetasIni.etiquetaPorTipoCliente(tipo, plural);
             public static string expe_con { get => global::Modelo.Configuracion.EtiquetasIni.expe_con; set => global::Modelo.Configuracion.EtiquetasIni.expe_con = value; }
             public static string obtenerSeccion(int itipobd) => global::Modelo.Configuracion.EtiquetasIni.obtenerSeccion(itipobd);
             public static string obtenerValor(string seccion, string llave) => global::Modelo.Configuracion.EtiquetasIni.obtenerValor(seccion, llave);
-            public static global::System.Collections.Generic.Dictionary<string, string> obtenerValores(string seccion, string[] llaves) => global::Modelo.Configuracion.EtiquetasIni.obtenerValores(seccion, llaves);
+            public static global::System.Collections.Generic.Dictionary<string, string> obtenerValores(string seccion, params string[] llaves) => global::Modelo.Configuracion.EtiquetasIni.obtenerValores(seccion, llaves);
             public static string oporNotas { get => global::Modelo.Configuracion.EtiquetasIni.oporNotas; set => global::Modelo.Configuracion.EtiquetasIni.oporNotas = value; }
             public static string oporNotas1 { get => global::Modelo.Configuracion.EtiquetasIni.oporNotas1; set => global::Modelo.Configuracion.EtiquetasIni.oporNotas1 = value; }
             public static string oporNotas2 { get => global::Modelo.Configuracion.EtiquetasIni.oporNotas2; set => global::Modelo.Configuracion.EtiquetasIni.oporNotas2 = value; }

@@ -12,7 +12,6 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using Controles.Auxiliares;
 
 namespace Comun.Asistencia
 {

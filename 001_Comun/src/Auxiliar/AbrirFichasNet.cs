@@ -5,22 +5,13 @@ using Controles;
 using Modelo;
 using Modelo.Contexto;
 using Comun.Auxiliar;
-using Comun.Formateo;
 using Comun.Historial;
 using Modelo.Entidades;
-using Modelo.Entidades.auxiliares;
-using Modelo.Factorias.Maestros;
 using Modelo.Servicios;
-using Modelo.Servicios.ServicioBusquedas;
 using Modelo.Servicios.ServicioClientes;
 using Modelo.Servicios.ServicioOperador;
 using System;
-using Modelo.Busquedas;
-using Modelo.Filtros;
 using System.Windows.Forms;
-using Comun.MAE.Sociedades;
-using Comun.Busquedas;
-using Modelo.Servicios.ServicioBusquedas.Helpers;
 using Comun.DocManager;
 
 namespace Comun.Auxiliar

@@ -8,7 +8,6 @@ using System.Threading;
 using System.Windows.Forms;
 using Comun.Adjuntos;
 using Comun.Expedientes;
-using Comun.ExtensionMethods;
 using Comun.Expedientes.Pestañas;
 using Comun.Firma_Electronica;
 using Comun.PlantillasWord.Auxiliar;
@@ -527,6 +526,12 @@ namespace Comun.Auxiliar
         {
             // A client import is a record import with year 0.
             RealizarImportacionFicha(contexto, icodcli, 0, Ficheros, OnImported, tipo, false, idcarpeta, preguntarDirectorio, codCliSubDirectorio, verEliminarOrigen, null, false, archivosYaEnRutaDestino, tipoAdjun, silent);
+        }
+
+        public static void RealizarImportacionFicha(ContextoUsu contexto, int inumexp, int iyear, string[] Ficheros, AdjuntoCreadoHandler OnImported,
+            Comun.Adjuntos.AdjuntosAuxiliar.TipoAdjunto tipoAdj, bool altaDocWeb, int? idtipoadjun, bool silent)
+        {
+            RealizarImportacionFicha(contexto, inumexp, iyear, Ficheros, OnImported, tipoAdj, tipoAdjun: idtipoadjun, silent: silent);
         }
 
         public static void RealizarImportacionFicha(ContextoUsu contexto, int inumexp, int iyear, string[] Ficheros, AdjuntoCreadoHandler OnImported,

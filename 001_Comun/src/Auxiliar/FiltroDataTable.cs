@@ -401,7 +401,7 @@ namespace Comun.Auxiliar
             else
             {
                 consultacombo.Add("", "Todos");
-                foreach (DataRow row in ServicioComun.obtenerDatosComboValores(instancia, filtros[0], filtros[1], false, false).Rows)
+                foreach (DataRow row in ServicioComun.obtenerDatosComboValores(instancia, filtros[0], filtros[1], false).Rows)
                 {
                     String valor = Convert.ToString(row["valor"]);
                     if (!consultacombo.ContainsKey(valor))

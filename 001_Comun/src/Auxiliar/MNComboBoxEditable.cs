@@ -5,30 +5,17 @@ using System.Data;
 using System.Linq;
 using Controles;
 using Controles.IxraLix;
-using Controles.SharedFunctions;
 using Comun.OneToOne;
 using Modelo.Servicios.ServicioClientes;
 using System.Windows.Forms;
-using ModeloCloudClienteServidor.Serializacion;
 using Comun.CloudClienteServidor.Auxiliar;
 using ModeloCloudClienteServidor.Servicios;
 using Comun.Clientes.Pestañas;
-using Comun.Clientes.Cuestionarios;
-using Comun.Clientes.SedFicheros;
 using Modelo.Entidades;
-using Comun.Clientes.Llamadas;
-using ConfigurarAplicacion;
-using Comun.Clientes.Actividades;
 using Modelo.Factorias;
 using System.Diagnostics.CodeAnalysis;
-using Modelo.Identificacion.Validaciones;
-using Comun.Clientes.ApartadoProspectos;
-using DTOs;
-using Modelo.Proxys;
 using Newtonsoft.Json;
-using Modelo.Propiedades;
-using Modelo.CommonWelleTo;
-using Modelo.Configuracion.Visualizacion;
+using static Modelo.Configuracion.Visualizacion;
 
 namespace Comun.Auxiliar
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Data.SqlClient;
-using Utilidades;
 using Microsoft.Office.Interop.Excel;
 using System.Windows.Forms;
 using DevExpress.XtraRichEdit.Layout;
@@ -10,7 +9,6 @@ using Modelo;
 using Modelo.Clases;
 using System.Security.Policy;
 using System.Windows.Forms.DataVisualization.Charting;
-using Comun.Clases;
 using Controles.IxraLix;
 
 namespace Comun.Auxiliar

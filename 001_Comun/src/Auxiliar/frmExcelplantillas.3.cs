@@ -9,7 +9,7 @@ using Controles.IxraLix;
 using Modelo.Auxiliar;
 using Modelo.Configuracion;
 using Modelo.DAOs.Factorias;
-using Modelo.DAOs.GestorConsultasDao.GestorConsultasDaoSqlServer;
+using static Modelo.DAOs.GestorConsultasDao.GestorConsultasDaoSqlServer;
 using Modelo.Entidades;
 
 #endregion

@@ -6,8 +6,6 @@ using System.Drawing.Drawing2D;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using Comun.Generales;
-using Comun.Mantenimiento;
 using Controles.Grid;
 using Controles.IxraLix;
 using Modelo;
@@ -17,7 +15,6 @@ using Modelo.Contexto;
 using Modelo.DAOs.GestorConsultasDao;
 using Modelo.Entidades;
 using Modelo.Gestor;
-using Modelo.Gestor.Informes.ListadoGenerico;
 using OrigenListado = Modelo.DAOs.GestorConsultasDao.GestorConsultasDaoSqlServer.OrigenListado;
 
 namespace Comun.Auxiliar

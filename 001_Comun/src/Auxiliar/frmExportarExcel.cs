@@ -4,10 +4,10 @@ using Modelo.Factorias;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Modelo.Auxiliar.ExcelExport;
+using static Modelo.Auxiliar.ExcelExport;
 using Comun.Auxiliar.Excel;
 using Modelo.Gestor;
-using Modelo.DAOs.GestorConsultasDao.GestorConsultasDaoSqlServer;
+using static Modelo.DAOs.GestorConsultasDao.GestorConsultasDaoSqlServer;
 
 namespace Comun.Auxiliar
 {

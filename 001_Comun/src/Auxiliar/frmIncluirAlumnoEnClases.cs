@@ -1,10 +1,7 @@
-using Comun.Idiomas;
 using DevExpress.XtraEditors;
-using Mensajes;
 using Modelo.Entidades;
 using Modelo.GestionFormativa;
 using Modelo.Servicios.ServicioClientes;
-using Modelo.Servicios.ServicioClientes.Entities;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,7 +1,5 @@
 using Comun.AppContext;
 using Comun.Auxiliar;
-using Comun.Extensiones;
-using Comun.Interfaces.Utilidades;
 using Controles.IxraLix;
 using DevExpress.Utils.Extensions;
 using DevExpress.XtraPrinting.Export.Web;
@@ -10,9 +8,7 @@ using Modelo.Configuracion;
 using Modelo.Contexto;
 using Modelo.Entidades;
 using Modelo.Entidades.Generic.Comun.Carcasa;
-using Modelo.Excepciones;
 using ModeloCloudClienteServidor.Entidades;
-using ModeloCloudClienteServidor.Entidades.Suscripcion.Licencias;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -8,7 +8,6 @@ using Comun.Expedientes.Pestañas;
 using DevExpress.XtraBars;
 using PdfiumViewer;
 using ModeloCloudClienteServidor;
-using Modelo.Tablas;
 
 namespace Comun.Clientes
 {

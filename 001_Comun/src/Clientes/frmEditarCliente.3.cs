@@ -50,16 +50,6 @@ using System.Drawing.Drawing2D;
 using ModeloCloudClienteServidor.Respuestas;
 using CloudBasedClient.Enumeradores;
 using DevExpress.XtraPrinting.Export.Web;
-using Modelo.Servicios.ServicioProyecto;
-using Modelo.Gestion;
-using Modelo.Servicios.ServicioMIE;
-using Modelo.Apis.ServicioOneDrive;
-using Modelo.Servicios.ShortCuts;
-using Modelo.Servicios.ServicioEmail;
-using Modelo.Entidades.Extended;
-using Modelo.Servicios.ServicioExcepcionesAgenda;
-using Modelo.Entidades.Documentacion;
-using Modelo.Documentacion;
 
 namespace Comun.Clientes
 {

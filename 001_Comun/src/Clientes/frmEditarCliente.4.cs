@@ -27,10 +27,6 @@ using Comun.PlantillasWord.Auxiliar;
 using Modelo.Plantillas;
 using Modelo.Entidades.KeyManager;
 using static Modelo.Correo.AuxiliarCorreo;
-using Modelo.Comunicaciones.Lang;
-using Modelo.Comunicaciones;
-using Modelo.Correo.Logs;
-using Modelo.Auxiliar.Extensors;
 using Comun.PantillasWord;
 namespace Comun.Clientes
 {

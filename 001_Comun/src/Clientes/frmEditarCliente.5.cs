@@ -14,7 +14,6 @@ using Comun.Auxiliar;
 using Modelo.Servicios;
 using Comun.Auxiliar.DragDrop;
 using Touchless.Vision.Camera;
-using Modelo.Clientes;
 
 
 namespace Comun.Clientes

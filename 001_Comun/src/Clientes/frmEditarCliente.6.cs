@@ -7,25 +7,14 @@ using System.Data.SqlClient;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Modelo.Repositorios;
-using Modelo.Factorias.Servicios.Facturas.Manager;
 using DevExpress.XtraBars;
-using Modelo.Factorias.Servicios.FicherosAlmacenados;
 using static Modelo.Servicios.ServicioParametroGenericoGvc;
 using Modelo.Servicios;
 using static Modelo.Servicios.ServicioCliente;
 using System.Runtime.Remoting.Contexts;
 using Microsoft.VisualBasic;
-using Modelo.Factorias.Servicios.CajasClientes;
 using DevExpress.XtraBars.Docking2010;
 using Modelo.CentralitaVirtual;
-using Modelo.FicherosAlmacenados;
-using Modelo.Gestion;
-using Modelo.Comunicaciones;
-using Modelo.Gestion.Contratos;
-using Modelo.Factorias.Repositorios;
-using Modelo.Factorias.CCoste;
-using Modelo.Resultados.Facturas.ManagerMigracionCliente;
-using Modelo.Resultados.CajasClientes;
 
 namespace Comun.Clientes
 {

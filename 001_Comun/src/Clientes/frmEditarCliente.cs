@@ -7,7 +7,6 @@ using Modelo.Servicios.ServicioClientes;
 using System.Drawing;
 using System.Windows.Forms;
 using Comun.Clientes.Auxiliar;
-using Modelo.Servicios.Comun;
 
 namespace Comun.Clientes
 {

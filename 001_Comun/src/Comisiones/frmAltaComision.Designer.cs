@@ -53,7 +53,7 @@ namespace Comun.Comisiones
             this.txtAsociar = new Controles.MNCampo();
             this.pnlFormaPago = new MNPanel();
             this.cbFormaCobro = new Controles.MNCampo();
-            this.ctaBancoCaja = new Comun.Comisiones.MNSeleccionCuentaContable();
+            this.ctaBancoCaja = new Comun.MNSeleccionCuentaContable();
             this.pnlComisionista.SuspendLayout();
             this.pnlConcepto.SuspendLayout();
             this.pnlImporte.SuspendLayout();

@@ -10,7 +10,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using Modelo.Configuracion.Visualizacion;
+using static Modelo.Configuracion.Visualizacion;
 using Modelo.Servicios.ServicioPerso;
 using Modelo.Contexto;
 

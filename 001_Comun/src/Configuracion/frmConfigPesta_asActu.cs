@@ -9,12 +9,9 @@ using Modelo.Contexto;
 using Modelo.Entidades;
 using Modelo.Gestor;
 using Modelo.Servicios.ServicioClientes;
-using Modelo.Servicios.ServicioClientes.SQLCliente;
 using Modelo.Servicios.ServicioComun;
 using Modelo.Servicios.ServicioPerso;
-using Modelo.Servicios.ServicioPerso.ServicioPerso;
-using Modelo.Servicios.ServicioTrabajador.Entidades;
-using Modelo.Services.ServicioTrabajador.Entidades;
+using static Modelo.Servicios.ServicioPerso.ServicioPerso;
 
 namespace Comun.Configuracion
 {

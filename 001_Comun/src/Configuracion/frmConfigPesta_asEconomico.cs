@@ -7,8 +7,7 @@ using Modelo.Entidades;
 using Modelo.Configuracion;
 using Controles;
 using Comun.AppContext;
-using Modelo.Configuracion.Visualizacion;
-using Controles.Comun;
+using static Modelo.Configuracion.Visualizacion;
 
 namespace Comun.Configuracion
 {
@@ -41,7 +40,7 @@ namespace Comun.Configuracion
                 anterior.instancia, anterior.numEmpresa, _supervisor, anterior.configuracion, anterior.confGeneral);
 
             _configPestañas = VisualizacionPestañasEconomico.GetInstance(nuevo,
-                Visualizacion.tipoApp.Table,
+                Modelo.Configuracion.Visualizacion.tipoApp.Table,
                 false,
                 esDeExpediente,
                 _gestorPes.tipoBD);

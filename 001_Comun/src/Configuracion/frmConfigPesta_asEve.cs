@@ -1,10 +1,9 @@
 using Comun.AppContext;
 using Comun.Configuracion;
-using Comun.Eventos.Formularios;
 using Controles;
 using Controles.IxraLix;
 using Modelo.Configuracion;
-using Modelo.Configuracion.Visualizacion;
+using static Modelo.Configuracion.Visualizacion;
 using Modelo.Contexto;
 using Modelo.Entidades;
 using Modelo.Servicios.ServicioPerso;

@@ -5,27 +5,15 @@ using System.Windows.Forms;
 using Comun.AppContext;
 using Controles.IxraLix;
 using Modelo.Configuracion;
-using Modelo.Configuracion.Mensajes.ServiciosPlanificador;
-using Modelo.Configuracion.Visualizacion;
+using static Modelo.Configuracion.Visualizacion;
 using Modelo.Contexto;
 using Modelo.Conversores;
 using Modelo.Entidades;
-using Modelo.Servicios.Comun;
-using Modelo.Servicios.Comun.Especifico;
-using Modelo.Servicios.Interfaces;
 using Modelo.Servicios.ServicioClientes;
-using Modelo.Servicios.ServicioClientes.SQLCliente;
 using Modelo.Servicios.ServicioComun;
-using Modelo.Servicios.ServicioExangioFP;
-using Modelo.Servicios.ServicioExangioFP.Agendas;
-using Modelo.Servicios.ServicioExangioFP.SQLGCalendar;
 using Modelo.Servicios.ServicioFacturacion;
-using Modelo.Servicios.ServicioFacturacion.SQLFacturas;
-using Modelo.Servicios.ServicioOferta;
 using Modelo.Servicios.ServicioPerso;
-using Modelo.Servicios.ServicioPerso.ServicioPerso;
-using Modelo.Servicios.ServicioTrabajador.Entidades;
-using Modelo.Services.ServicioTrabajador.Entidades;
+using static Modelo.Servicios.ServicioPerso.ServicioPerso;
 
 namespace Comun.Configuracion
 {

@@ -1,7 +1,7 @@
 using Controles.IxraLix;
 using Modelo;
 using Modelo.Configuracion;
-using Modelo.Configuracion.Visualizacion;
+using static Modelo.Configuracion.Visualizacion;
 using Modelo.Contexto;
 using Modelo.Entidades;
 using System;

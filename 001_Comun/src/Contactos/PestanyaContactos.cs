@@ -14,7 +14,6 @@ using System.Data.SqlTypes;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using Modelo.Enumerados;
 
 namespace Comun.Contactos
 {

@@ -15,8 +15,6 @@ using Modelo.Servicios.ServicioFicheros;
 using Comun.Documentacion;
 using Modelo.Entidades;
 using Modelo.Auxiliar;
-using Modelo.Listados;
-using Modelo.Factorias.Informes;
 
 namespace Comun.Contactos
 {

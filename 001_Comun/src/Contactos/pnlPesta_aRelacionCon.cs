@@ -9,7 +9,6 @@ using Controles.IxraLix;
 using Modelo.Servicios.ServicioFicheros;
 using Modelo.Entidades;
 using Modelo.Contexto;
-using Modelo.Util;
 
 namespace Comun.Contactos
 {

@@ -2,7 +2,7 @@ using Comun.AppContext;
 using Modelo;
 using Modelo.Configuracion;
 using Modelo.Contexto;
-using Modelo.DocSign.Servicios.Servicios;
+using static Modelo.DocSign.Servicios.Servicios;
 using Modelo.Entidades;
 using Modelo.Logs;
 using System;

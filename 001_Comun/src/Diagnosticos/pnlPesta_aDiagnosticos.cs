@@ -10,7 +10,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using Controles.Formularios.Filtros.FiltroObvotec;
 
 namespace Comun.Diagnosticos
 {

@@ -9,7 +9,6 @@ using Modelo;
 using Modelo.Conversores;
 using Modelo.Correo;
 using static Modelo.Correo.AuxiliarCorreo;
-using Modelo.Emailer;
 using Modelo.Entidades;
 using Modelo.Entidades.KeyManager;
 using Modelo.Gestor;

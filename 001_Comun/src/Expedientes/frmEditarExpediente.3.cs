@@ -538,13 +538,13 @@ namespace Comun.Expedientes
       }
     }
 
-    private pnlPestañaResumenEconomico pnlResumenEconomico
+    private Comun.Clientes.Pestañas.pnlPestañaResumenEconomico pnlResumenEconomico
     {
       get
       {
         if (_pnlResumenEconomico == null)
         {
-          _pnlResumenEconomico = new pnlPestañaResumenEconomico();
+          _pnlResumenEconomico = new Comun.Clientes.Pestañas.pnlPestañaResumenEconomico();
           tabResumenEconomico.Controls.Add(_pnlResumenEconomico);
           _pnlResumenEconomico.Dock = DockStyle.Fill;
           _pnlResumenEconomico.Location = new System.Drawing.Point(0, 0);

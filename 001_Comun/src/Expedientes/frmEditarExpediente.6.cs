@@ -13,7 +13,6 @@ using Modelo.Notas;
 using Modelo.Servicios.ServicioClientes;
 using Modelo.Servicios.ServicioExpedientes;
 using Modelo.Servicios.ServicioFicheros;
-using Modelo.Servicios.ServicioTerceros;
 using Newtonsoft.Json;
 using PlantillasPDF;
 

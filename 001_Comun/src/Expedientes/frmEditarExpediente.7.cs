@@ -10,7 +10,6 @@ using Modelo;
 using Modelo.Entidades;
 using Modelo.Servicios.ServicioClientes;
 using Modelo.Servicios.ServicioExpedientes;
-using Modelo.Repositorios;
 using Modelo.Factorias;
 using System.Collections.Generic;
 using System.Linq;

@@ -24,7 +24,6 @@ using Modelo.Logs;
 using Modelo.Servicios;
 using Modelo.Servicios.ServicioClientes;
 using static Modelo.Servicios.ServicioClientes.ServicioClientes;
-using Modelo.Utilidades;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraTab;

@@ -8,7 +8,6 @@ using Modelo.Contexto;
 using Controles;
 using Controles.IxraLix;
 using Modelo;
-using Modelo.Entidades.Extensions;
 using Modelo.Clases;
 using Comun.Clientes;
 using Comun.Correo;

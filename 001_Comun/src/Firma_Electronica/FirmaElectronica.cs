@@ -131,7 +131,7 @@ namespace Comun.Firma_Electronica
 
         public enum TipoOrigen
         {
-            Cliente, Expediente, Oportunidad
+            Cliente, Expediente, Oportunidad, Adjunta = Expediente, Ficha = Cliente, Busqueda = Cliente
         }
 
         /// <summary>

@@ -9,7 +9,6 @@ using Modelo.CloudClienteServidor;
 using tipoCliente = Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using Modelo.Abstracciones.Repositorios;
 
 namespace Comun.FormulariosClientes
 {

@@ -10,7 +10,6 @@ using Modelo;
 using Modelo.Configuracion;
 using Modelo.Conversores;
 using Modelo.Entidades;
-using Modelo.Utilidades;
 using System;
 using System.Linq;
 using System.Windows.Forms;

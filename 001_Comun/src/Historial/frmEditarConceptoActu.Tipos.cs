@@ -5,6 +5,8 @@ namespace Comun.Historial
 {
     public partial class frmEditarConceptoActu
     {
+        public delegate void SeleccionadoHandler(object sender, string descripcion, decimal? importe);
+
         /// <summary>
         /// Ventana desde la que se edita el concepto
         /// </summary>

@@ -20,7 +20,7 @@ using DevExpress.XtraBars;
 namespace Comun.Historial
 {
     using static Modelo.Factorias.Servicios;
-    public partial class frmEditarConceptoActu : Controles.MNStyle.MNAdjustableForm
+    public partial class frmEditarConceptoActu : Controles.IxraLix.MNAdjustableForm
     {
         private EVisualizacion TipoVentana;
 
@@ -339,7 +339,7 @@ namespace Comun.Historial
         private DevExpress.XtraEditors.SimpleButton btnAceptar;
         private DevExpress.XtraTab.XtraTabPage xtraTabPage2;
         private Controles.RichHtmlEditor richHtmlEditor1;
-        private Controles.MNStyle.MNTabControl mnTabControl1;
+        private Controles.IxraLix.MNTabControl mnTabControl1;
         private DevExpress.XtraTab.XtraTabPage tabNotas;
         private DevExpress.XtraTab.XtraTabPage tabOtrosDatos;
         private DevExpress.XtraEditors.DateEdit dtCampo5;
@@ -399,7 +399,7 @@ namespace Comun.Historial
         private System.Windows.Forms.Panel pnlTipoProv;
         private Controles.MNCampo cbTipoProv;
         private DevExpress.XtraEditors.SimpleButton btnAranceles;
-        private Controles.MNStyle.MNPanel PnlContenido;
+        private Controles.IxraLix.MNPanel PnlContenido;
         private Comun.Seleccion.ctrlSeleccionCuentaContable ctaContraPartida;
         private System.Windows.Forms.CheckBox checkBox1;
         private System.Windows.Forms.Panel pnlGenerarFactRecProv;

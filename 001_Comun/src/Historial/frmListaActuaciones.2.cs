@@ -28,7 +28,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using ThreadRevisarMensajes = Comun.Auxiliar.ThreadRevisarMensajes;
 using WordHelper = Comun.PlantillasWord.Auxiliar.WordHelper;
 
 namespace Comun.Historial

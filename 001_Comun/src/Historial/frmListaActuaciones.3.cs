@@ -5,7 +5,6 @@ using static Modelo.DAOs.GestorConsultasDao.GestorConsultasDaoSqlServer;
 using Modelo.Entidades;
 using Modelo.Entidades.Plantillas;
 using Modelo.Servicios.ServicioClientes;
-using Modelo.Utilidades;
 using System;
 using System.Drawing;
 using System.Linq;

@@ -23,7 +23,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using static Comun.Auxiliar.Disenho.AuxAjustesRejillasYPaneles;
 
 namespace Comun.Historial
 {

@@ -25,7 +25,6 @@ using Comun.Properties;
 using Modelo.Servicios.ServicioExpedientes;
 using Modelo.Correo;
 using Comun.PlantillasWord.Auxiliar;
-using Modelo.Utilidades;
 using System.Diagnostics;
 using Comun.Historial.Auxiliar;
 using Comun.AppContext;

@@ -20,7 +20,6 @@ using Modelo.Configuracion;
 using Modelo.Entidades;
 using Modelo.Logs;
 using Modelo.Servicios.ServicioClientes;
-using Modelo. Servicios.ServicioTratamientos;
 
 namespace Comun.Historial
 {

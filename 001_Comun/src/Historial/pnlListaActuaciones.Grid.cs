@@ -19,7 +19,6 @@ using Modelo.Interfaces;
 using Modelo.Configuracion;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns.AppearanceProvider;
-using Modelo.Utiles;
 using Comun.Properties;
 using DevExpress.XtraCharts;
 using DevExpress.XtraScheduler.Reporting;
@@ -34,7 +33,6 @@ using DevExpress.XtraGrid.Menu;
 using DevExpress.XtraRichEdit;
 using System.Linq.Expressions;
 using System.Data.SqlClient;
-using Modelo.Factorias.Servicios.Reports;
 
 namespace Comun.Historial
 {

@@ -26,7 +26,6 @@ using static Comun.Juridico.AuxiliarJuridico;
 using Comun.Seleccion;
 using Modelo.Properties;
 using Comun.Auxiliar;
-using ServicioLexnetV3_22 = Modelo.Servicios.ServicioLexnet.V3_22;
 using Comun.Clientes.Formularios;
 using Comun.ZalvaZa.formularios;
 using Comun.Lexnet;

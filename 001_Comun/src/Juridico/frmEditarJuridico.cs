@@ -148,9 +148,9 @@ namespace Comun.Juridico
         #region Controles
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.ContextMenuStrip mnuOpciones;
-        private Controles.MNStyle.DaltaVia_WinForms btnCancelar;
-        private Controles.MNStyle.DaltaVia_WinForms btnAceptar;
-        private Controles.MNStyle.MNSplitContainer mnSplitContainer;
+        private Controles.IxraLix.DaltaVia_WinForms btnCancelar;
+        private Controles.IxraLix.DaltaVia_WinForms btnAceptar;
+        private Controles.IxraLix.MNSplitContainer mnSplitContainer;
         private System.Windows.Forms.Panel pnlPestañas;
         private Controles.MNCampo mnNombre;
         private Controles.MNCampo mnNIF;
@@ -175,7 +175,7 @@ namespace Comun.Juridico
         private Controles.MNCampo mnEspecialidadPersonal;
         private Controles.MNCampo mnTipo;
         private Controles.MNCampo mnDespacho;
-        private Controles.MNStyle.MNTabControl tabPrincipal;
+        private Controles.IxraLix.MNTabControl tabPrincipal;
         private DevExpress.XtraTab.XtraTabPage pgNotas;
         private Controles.RichHtmlEditor txtNotas1;
         private DevExpress.XtraTab.XtraTabPage pgDocumentacion;
@@ -191,7 +191,7 @@ namespace Comun.Juridico
         private System.Windows.Forms.FlowLayoutPanel flowLayoutPanel1;
         private System.Windows.Forms.PictureBox btnCorreo;
         private System.Windows.Forms.PictureBox btnOpciones;
-        private Controles.MNStyle.DaltaVia_WinForms btnPoder;
+        private Controles.IxraLix.DaltaVia_WinForms btnPoder;
         private System.Windows.Forms.ToolTip toolTip1;
         private Controles.MNCampo mnLexnet;
         private Controles.MNCampo mnEstado;

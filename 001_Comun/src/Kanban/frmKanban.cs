@@ -13,8 +13,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using static Modelo.Entidades.consulta;
-using Modelo.Configuracion.Inicio;
-using Modelo.Microsoft;
 
 namespace Comun.Kanban
 {

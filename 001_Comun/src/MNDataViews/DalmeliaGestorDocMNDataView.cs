@@ -1,6 +1,5 @@
 using Controles.Grid;
 using Controles.IxraLix;
-using Modelo.Entidades.Dalmelia;
 using System.Collections.Generic;
 
 namespace Comun.MNDataViews

@@ -18,7 +18,6 @@ using Modelo.Configuracion;
 using Comun.Properties;
 using Controles;
 using Controles.IxraLix;
-using Modelo.Conexion;
 
 namespace Comun.Medicacion
 {

@@ -19,7 +19,6 @@ using ModeloCloud.Capturas;
 using Modelo.Conversores;
 using static Modelo.Configuracion.Visualizacion;
 using Modelo.Gestor;
-using Modelo.Servicios.Servicios.Partes.EventoParte;
 
 namespace Comun.Odontograma
 {

@@ -6,8 +6,6 @@ using System.Data;
 using System.Linq;
 using Comun.Auxiliar;
 using Modelo.Entidades;
-using Modelo.Entidades.Articulos;
-using Controles.RectangleHelper;
 
 namespace Comun.Odontograma
 {

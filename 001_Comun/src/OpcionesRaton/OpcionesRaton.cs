@@ -2,7 +2,7 @@ using Comun.AppContext;
 using Comun.Properties;
 using Controles;
 using Controles.IxraLix;
-using Modelo.Configuracion.Visualizacion;
+using static Modelo.Configuracion.Visualizacion;
 using Modelo.Entidades;
 using System;
 using System.Collections.Generic;

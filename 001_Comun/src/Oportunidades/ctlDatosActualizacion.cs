@@ -6,7 +6,6 @@ using static Comun.Constantes;
 using static Modelo.Clases.UtilidadesCombos;
 using static Modelo.Comun.Ficheros;
 using static Modelo.Comun.Utilidades;
-using Modelo.Sets;
 
 namespace Comun.Oportunidades
 {

@@ -10,7 +10,6 @@ using Modelo.Entidades;
 using Modelo.Servicios.ServicioOperador;
 using Modelo.Servicios.ServicioOportunidades;
 using ServicioOportunidades = Modelo.Servicios.ServicioOportunidades.ServicioOportunidades;
-using Modelo.Comun;
 
 namespace Comun.Oportunidades
 {

@@ -14,8 +14,6 @@ using Modelo.Entidades;
 using Modelo.Notas;
 using Modelo.Servicios.ServicioArticulos;
 using TipoOportunidad = Modelo.Servicios.ServicioOportunidades.ServicioOportunidades.TipoOportunidad;
-using Modelo.Servicios.ServicioDossiersJuridicos;
-using Modelo.Helpers;
 
 namespace Comun.Oportunidades
 {

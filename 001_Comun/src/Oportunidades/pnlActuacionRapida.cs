@@ -24,9 +24,6 @@ using static Modelo.Servicios.ServicioUsuarios.ServicioUsuarios;
 using Modelo.Servicios.ServicioPlantillas;
 using static Modelo.Servicios.ServicioDocumentos.ServicioDocumentos;
 using Controles;
-using Modelo.Secret;
-using Modelo.Servicios.ServicioHistorialFactura;
-using Modelo.Servicios.ExpedientesFacturas;
 
 namespace Comun.Oportunidades
 {

@@ -11,8 +11,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using Modelo.ConfiguracionModulos;
-using Modelo.Servicios.ServicioUsuariosExternos;
 
 namespace Comun.Oportunidades
 {

@@ -17,8 +17,6 @@ using Modelo.Conversores;
 using static Modelo.Servicios.ServicioClientes.ServicioClientes;
 using Controles.IxraLix;
 using Modelo.Servicios.ServicioClientes;
-using Modelo.Configuracion.Listas;
-using Modelo.Entidades.Informes;
 
 namespace Comun.RecetasMedicas
 {

@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using Modelo.Servicios.ServicioConfiguraciones;
 using Modelo.Contexto;
 using Modelo.Entidades;
 using Comun.Properties;

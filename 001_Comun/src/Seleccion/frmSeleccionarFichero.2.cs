@@ -12,7 +12,6 @@ using Modelo;
 using Comun.Auxiliar;
 using Modelo.Servicios.ServicioComun;
 using Modelo.Factorias;
-using ModeloCloudServidor;
 using Comun.Properties;
 using ModeloCloudClienteServidor;
 

@@ -3,18 +3,13 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 
-using ModeloServidor.Clases;
 using Comun.AppContext;
 using Comun;
 using Comun.Auxiliar;
-using Comun.Clases;
 using Controles.IxraLix;
 using Controles.Grid;
 using DevExpress.XtraGrid.Views.Grid;
 using Modelo.Servicios.ServicioComun;
-using Modelo.Servicios.ServicioVisorDoc;
-using Modelo.Servicios.ServicioDatosOficina;
-using Modelo.Servicios.ServicioSistema;
 using Modelo.Servicios.ServicioFicheros;
 namespace Comun.Seleccion
 {

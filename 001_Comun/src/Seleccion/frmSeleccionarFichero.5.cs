@@ -1,39 +1,23 @@
-using Controles.Herramientas;
 using Controles.IxraLix;
-using Comun.Comparecencias;
-using Comun.Conduccion;
-using Comun.Gastos;
 using Comun.Juridico;
-using Comun.Personas;
 using Comun.Poderes;
-using Comun.TiposGenericos;
-using Comun.Tributos;
 using Comun.Vehiculos;
-using Modelo.Adaptadores;
 using Modelo.Auxiliar;
-using Modelo.Adaptadores.Agenda;
 using Modelo.Auxiliar.Extensiones;
 using Modelo.Configuracion;
 using Modelo.Contexto;
 using Modelo.Entidades;
-using Modelo.Exportacion;
 using Modelo.Interfaces;
-using Modelo.InterfacesWeb;
 using Modelo.Logs;
 using Modelo.Servicios;
 using Modelo.Servicios.ServicioFicheros;
 using static Modelo.Servicios.ServicioFicheros.ServicioFicheros;
-using NCDC.Operaciones;
-using NCDC.Proveedor;
-using PlantillasPDF.Configuracion;
-using PlantillasPDF.Delegados;
 using PlantillasPDF.Plantillas;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using Modelo.Dominios;
 
 namespace Comun.Seleccion
 {

@@ -1,13 +1,10 @@
 using Comun.Auxiliar;
-using Comun.Auxiliar.RibbonControl;
 using Modelo.Auxiliar;
 using Modelo.Auxiliar.Excepciones;
-using Modelo.CajaPlus;
 using Modelo.Configuracion;
 using Modelo.Contexto;
 using Modelo.Entidades;
 using Modelo.Factorias;
-using Modelo.MedidaTemporal;
 using Modelo.Servicios;
 using System;
 using System.Data;

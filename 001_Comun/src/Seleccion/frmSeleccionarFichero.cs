@@ -1,14 +1,10 @@
 using Comun;
 using Comun.AppContext;
 using Comun.Juridico;
-using Comun.Propiedades_del_ensamblado;
 using Comun.Properties;
-using Controles.Helpers;
 using Controles.IxraLix;
-using Modelo.Auxiliar.DataGridView;
 using Modelo.Entidades;
 using Modelo.Factorias;
-using Modelo.Repositorios;
 using Modelo.Servicios.ServicioFicheros;
 using System;
 using System.Collections.Generic;
@@ -17,16 +13,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using static Modelo.Servicios.ServicioFicheros.ServicioFicheros;
 using Modelo;
-using Modelo.Auxiliar.ComboBox;
 using Modelo.Contexto;
-using Comun.Juridico.Fichero;
-using Comun.Juridico.Agenda;
-using Comun.Reparto;
-using MNResourceManager;
 using Modelo.Auxiliar.Extensiones;
-using Comun.Juridico.Asuntos;
-using Comun.Juridico.Poderes;
-using Comun.Mantenimiento;
 
 namespace Comun.Seleccion
 {

@@ -1,5 +1,4 @@
 using Comun.Auxiliar;
-using Comun.Principal;
 using Controles.Auxiliar.Extensiones;
 using Controles.Grid;
 using Controles.IxraLix;
@@ -9,13 +8,12 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using Comun.Properties;
-using Modelo.Configuracion.Visualizacion;
+using static Modelo.Configuracion.Visualizacion;
 using Modelo.Factorias;
 using Modelo.Contexto;
 using static Modelo.Servicios.ServicioIntervinientes.ServicioIntervinientes;
 using Modelo.Entidades;
 using Comun.AppContext;
-using Comun.Seleccion.Auxiliar;
 
 namespace Comun.Seleccion
 {

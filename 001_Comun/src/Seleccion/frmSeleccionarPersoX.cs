@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using Controles.Grid;
 using Modelo.Servicios.ServicioFicheros;
 using Modelo.Servicios.ServicioComun;
-using Comun.AplicacionTrabajo;
 using Comun.Auxiliar;
 using Controles.IxraLix;
 using Modelo;

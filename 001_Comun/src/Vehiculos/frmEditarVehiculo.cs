@@ -15,7 +15,6 @@ using Controles;
 using Controles.IxraLix;
 using DevExpress.XtraTab;
 using Modelo.Contexto;
-using Modelo.Servicios.Seguridad;
 
 namespace Comun.Vehiculos
 {

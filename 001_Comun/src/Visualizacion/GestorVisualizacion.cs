@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Modelo.Servicios.ServicioVisualizacion;
 using Modelo.Entidades;
-using Modelo.Configuracion.Visualizacion;
+using static Modelo.Configuracion.Visualizacion;
 using Modelo.Servicios.ServicioClientes;
 using Modelo.Logs;
 using System.Windows.Forms;

@@ -162,6 +162,7 @@ namespace Controles.Grid
         /// Date columns default to 70 wide and read-only, with no format.
         /// </summary>
         public ColumnaGridFecha(string cabecera, string campo, bool visible) : this(cabecera, campo, 70, visible, true, null, false) { }
+        public ColumnaGridFecha(string cabecera, string campo, int ancho) : this(cabecera, campo, ancho, true) { }
         public ColumnaGridFecha(string cabecera, string campo, bool visible, bool soloLectura) : this(cabecera, campo, 70, visible, soloLectura, null, false) { }
         public ColumnaGridFecha(string cabecera, string campo, int ancho, bool visible, bool soloLectura, Func<DataRowView, object, bool, bool, object> funcionFormatting = null, bool esPersoCampo = false)
         {

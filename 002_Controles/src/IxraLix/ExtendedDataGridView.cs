@@ -354,9 +354,9 @@ namespace Controles.IxraLix
         /// Filters the table's default view, binds it, and then syncs checkbox marks with the row
         /// selection.
         /// </summary>
-        public void FiltrarYAsignarDataSource(DataTable tabla, string filtro, bool esSeleccionMultiple, EventHandler grid_SelectionChanged_deshabilitar = null,
+        public void FiltrarYAsignarDataSource(DataTable tabla, string filtro = null, bool esSeleccionMultiple = false, EventHandler grid_SelectionChanged_deshabilitar = null,
             Action AccionesAdicionalesDespuésAsignarDataSource = null, Action AccionesAdicionalesAntesAsignarDataSource = null,
-            bool mantenerSeleccionadosVisibles = true, bool valorSeleccionMultipleDefecto = false)
+            bool mantenerSeleccionadosVisibles = true, bool valorSeleccionMultipleDefecto = false, bool autoAdjustColumnsWidthToGridWidth = false)
         {
             #region Filtrar
 
@@ -379,6 +379,9 @@ namespace Controles.IxraLix
                 AccionesAdicionalesAntesAsignarDataSource?.Invoke();
 
                 DataSource = tabla;
+
+                if (autoAdjustColumnsWidthToGridWidth)
+                    AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
 
                 AccionesAdicionalesDespuésAsignarDataSource?.Invoke();
             }

@@ -15,7 +15,8 @@ namespace Controles.IxraLix
         public enum ETipoGrid
         {
             Clasico,
-            DataGridView
+            DataGridView,
+            grande
         }
 
         public enum ETipoSeleccion
@@ -23,6 +24,7 @@ namespace Controles.IxraLix
             Simple,
             Multiple,
             MultipleImagenes,
+            Mail,
             Checks = Multiple,
             Columna = Multiple,
             Extendida = Multiple,
@@ -31,7 +33,11 @@ namespace Controles.IxraLix
             OnlyOne = Simple,
             Solo1 = Simple,
             Unica = Simple,
-            SeleccionMultiple_Imagenes = MultipleImagenes
+            SeleccionMultiple_Imagenes = MultipleImagenes,
+            MultipleFilas = Multiple,
+            Multi = Multiple,
+            MultiDoc = Multiple,
+            FilasCompletas = Simple
         }
 
         public enum ePersonalizacionColumnas
@@ -129,6 +135,77 @@ namespace Controles.IxraLix
                 columna.crearColumna(this);
         }
 
+        private ETipoSeleccion tipoSeleccion = ETipoSeleccion.Simple;
+
+        /// <summary>
+        /// Selección simple o múltiple de filas.
+        /// </summary>
+        public ETipoSeleccion TipoSeleccion
+        {
+            get { return tipoSeleccion; }
+            set
+            {
+                tipoSeleccion = value;
+                MultiSelect = value != ETipoSeleccion.Simple;
+            }
+        }
+
+        /// <summary>
+        /// Valor del campo en la fila indicada (-1: la fila actual) o el valor por defecto de T si no hay
+        /// fila, campo o valor; con lanzarExcepcion, la falta de fila o campo lanza la excepción.
+        /// </summary>
+        public T getCellValue<T>(string campo, int rowIndex = -1, bool lanzarExcepcion = false)
+        {
+            DataGridViewRow fila = rowIndex >= 0 && rowIndex < Rows.Count ? Rows[rowIndex] : (rowIndex < 0 ? CurrentRow ?? (SelectedRows.Count > 0 ? SelectedRows[0] : null) : null);
+            object valor = null;
+            if (fila?.DataBoundItem is DataRowView vista && vista.Row.Table.Columns.Contains(campo))
+                valor = vista.Row[campo];
+            else if (fila != null && Columns.Contains(campo))
+                valor = fila.Cells[campo].Value;
+            else if (lanzarExcepcion)
+                throw new System.ArgumentException(fila == null ? "No hay fila en la rejilla" : "La rejilla no tiene el campo " + campo);
+
+            if (valor == null || valor == System.DBNull.Value)
+                return default(T);
+            System.Type tipo = System.Nullable.GetUnderlyingType(typeof(T)) ?? typeof(T);
+            return (T)(tipo.IsEnum ? System.Enum.ToObject(tipo, valor) : System.Convert.ChangeType(valor, tipo));
+        }
+
+        /// <summary>
+        /// Fila de datos de la fila indicada de la rejilla; null si no la hay, salvo con lanzarExcepcion.
+        /// </summary>
+        public DataRowView GetFila(int indice, bool lanzarExcepcion = false)
+        {
+            if (indice < 0 || indice >= Rows.Count)
+            {
+                if (lanzarExcepcion)
+                    throw new System.ArgumentOutOfRangeException(nameof(indice));
+                return null;
+            }
+            return Rows[indice].DataBoundItem as DataRowView;
+        }
+
+        /// <summary>
+        /// Coloca las columnas en el orden guardado bajo ClaveRegistro (nombres separados por ';').
+        /// </summary>
+        public void ReordenarColumnasRegistro()
+        {
+            if (string.IsNullOrEmpty(ClaveRegistro))
+                return;
+
+            string orden = Modelo.Configuracion.Registro.leerClave(ClaveRegistro, "OrdenColumnas");
+            if (string.IsNullOrEmpty(orden))
+                return;
+
+            int indice = 0;
+            foreach (string nombre in orden.Split(';'))
+            {
+                DataGridViewColumn columna = Columns[nombre];
+                if (columna != null)
+                    columna.DisplayIndex = indice++;
+            }
+        }
+
         /// <summary>
         /// Índice de la columna del campo indicado, -1 si la rejilla no lo tiene.
         /// </summary>
@@ -156,6 +233,16 @@ namespace Controles.IxraLix
             grid.EnableHeadersVisualStyles = false;
             grid.ColumnHeadersBorderStyle = DataGridViewHeaderBorderStyle.None;
             grid.RowHeadersBorderStyle = DataGridViewHeaderBorderStyle.None;
+        }
+
+        /// <summary>
+        /// Estilo IxraLix de la rejilla; el tipo grande usa filas más altas.
+        /// </summary>
+        public void SetMNStyle(ETipoGrid tipo)
+        {
+            setHeaderBorderStyle(this);
+            if (tipo == ETipoGrid.grande)
+                RowTemplate.Height = 26;
         }
 
         public void asignarDataViewFormatter(DataGridViewCellFormattingEventHandler formateador)

@@ -51,7 +51,8 @@ namespace Controles.IxraLix
             Lanbevia = Defecto,
             Inferior = Defecto,
             Caption = Defecto,
-            Verde = Oscuro
+            Verde = Oscuro,
+            Gris = Claro
         };
 
         /// <summary>

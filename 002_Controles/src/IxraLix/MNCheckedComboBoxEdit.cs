@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -11,6 +13,23 @@ namespace Controles.IxraLix
     {
         public static bool ordenAlfabetico = false;
         private Color _borderColor = Color.Black;
+
+        /// <summary>
+        /// Se lanza al cerrarse el desplegable, con los elementos ya marcados.
+        /// </summary>
+        public event EventHandler ItemsCheckedOnClose;
+
+        public MNCheckedComboBoxEdit()
+        {
+            Closed += (s, e) => ItemsCheckedOnClose?.Invoke(this, e);
+        }
+
+        public void AsignarDataSource(List<string> valores)
+        {
+            Properties.Items.Clear();
+            foreach (string valor in valores)
+                Properties.Items.Add(valor);
+        }
 
         [Category("Appearance")]
         public Color BorderColor

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
@@ -76,6 +77,14 @@ namespace Controles.IxraLix
         public void AsignarEnumDataSource<T>() where T : struct
         {
             DataSource = Enum.GetValues(typeof(T));
+        }
+
+        /// <summary>
+        /// Carga como opciones las descripciones de los valores del enumerado (el nombre si no tiene).
+        /// </summary>
+        public void AsignarEnum<T>() where T : struct
+        {
+            DataSource = Enum.GetValues(typeof(T)).Cast<Enum>().Select(v => Modelo.Conversores.ExtensionMethods.ToDescription(v)).ToList();
         }
 
         public void SetAsDropDownListWithWhiteBackGround(float tamañoLetra)

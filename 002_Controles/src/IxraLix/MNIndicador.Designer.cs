@@ -17,7 +17,14 @@ namespace Controles.IxraLix
             Menos = 1,
             Mas = 2,
             Igual = 3,
-            Positivo = Mas
+            Positivo = Mas,
+            Aumenta = Mas,
+            Disminuye = Menos,
+            ninguno = Ninguno,
+            NoPonerSigno = Ninguno,
+            Por_Defecto = Ninguno,
+            NO_APLICABLE = Ninguno,
+            INVALID = Ninguno
         }
 
         public System.Windows.Forms.Label lblIndicador;

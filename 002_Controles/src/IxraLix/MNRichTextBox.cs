@@ -19,11 +19,23 @@ namespace Controles.IxraLix
             }
         }
 
+        [DefaultValue(false)]
+        public bool HideBoxBorder
+        {
+            get { return _hideBoxBorder; }
+            set
+            {
+                _hideBoxBorder = value;
+                Invalidate();
+            }
+        }
+        private bool _hideBoxBorder;
+
         protected override void WndProc(ref Message m)
         {
             base.WndProc(ref m);
             if (m.Msg == BordeControl.WM_PAINT)
-                BordeControl.Dibujar(this, _borderColor);
+                BordeControl.Dibujar(this, HideBoxBorder ? BackColor : _borderColor);
         }
     }
 }

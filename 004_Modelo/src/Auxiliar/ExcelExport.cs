@@ -58,6 +58,20 @@ namespace Modelo.Auxiliar
             }
 
             /// <summary>
+            /// Columna con el tipo del exportador de rejillas (fechas, importes, imágenes y números).
+            /// </summary>
+            public Columna(string Campo, string Texto, string Tabla, ExportadorExcel.TipoColumna Tipo)
+                : this(Campo, Texto, Tabla, Tipo == ExportadorExcel.TipoColumna.Fecha ? TipoColumna.Date
+                    : Tipo == ExportadorExcel.TipoColumna.Hora ? TipoColumna.Hour
+                    : Tipo == ExportadorExcel.TipoColumna.Tiempo ? TipoColumna.Time
+                    : Tipo == ExportadorExcel.TipoColumna.Dinero ? TipoColumna.Money
+                    : Tipo == ExportadorExcel.TipoColumna.Imagen ? TipoColumna.Image
+                    : Tipo == ExportadorExcel.TipoColumna.Numero ? TipoColumna.Decimal
+                    : TipoColumna.Text)
+            {
+            }
+
+            /// <summary>
             /// Constructor que crea una coumna a partir de una entidad etiexcel.
             /// </summary>
             public Columna(etiexcel etiqueta, string DescripcionTabla, string AliasTabla)
@@ -588,7 +602,7 @@ namespace Modelo.Auxiliar
             }
         }
 
-        public enum TipoExportacion { Normal, SoloExpedientes, SoloClientes, VariasTablas, Datos }
+        public enum TipoExportacion { Normal, SoloExpedientes, SoloClientes, VariasTablas, Datos, NOS3, Mix, URL }
     }
 
     public class ExcelExportacion

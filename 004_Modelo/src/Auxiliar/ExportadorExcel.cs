@@ -700,7 +700,11 @@ namespace Modelo.Auxiliar
             Fecha,
             Hora,
             Tiempo,
-            Dinero
+            Dinero,
+            Imagen,
+            Numero,
+            None = Automático,
+            Moneda = Dinero
         }
         /// <summary>
         /// Nulls and DBNull become empty text and booleans become "Sí"/"No". Other values keep

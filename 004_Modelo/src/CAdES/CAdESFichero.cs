@@ -251,7 +251,8 @@ namespace Modelo.CAdES
             AcuseRecibo = 2,
             Principal = 3,
             Anexo = 5,
-            Documento = 10
+            Documento = 10,
+            automatico = Documento
         };
 
         public enum FormatoFichero

@@ -35,7 +35,8 @@ namespace Modelo.CAdES
             BottomRight = 3,
             [Description("Esquina Inferior Izquierda")]
             BottomLeft = 4,
-            NoDefinido = -1
+            NoDefinido = -1,
+            NoDefinida = NoDefinido
         };
 
         public enum SignaturePage
@@ -46,7 +47,8 @@ namespace Modelo.CAdES
             Last = 1,
             [Description("Todas las páginas")]
             All = 2,
-            NoDefinido = -1
+            NoDefinido = -1,
+            NoDefinida = NoDefinido
         }
 
         /// <summary>

@@ -226,6 +226,8 @@ namespace Modelo.Configuracion
         /// </summary>
         public static bool ApiOneDrive { get => (esEscritorio && ((ConfigurationManager.AppSettings["ApiOneDrive"] + string.Empty).ToLower() == "1") && Dbconfig.bdcloud) || (!esEscritorio && CloudClienteServidor); }
 
+        public static bool UsarSeleccionPathMN { get => (ConfigurationManager.AppSettings["UsarSeleccionPathMN"] + string.Empty).ToLower() == "1"; }
+
         public static bool versionColectivos { get; set; }
         public static version versionPrograma { get; set; }
         public static modalidad modalidadPrograma { get; set; }
@@ -258,7 +260,7 @@ namespace Modelo.Configuracion
         /// <summary>
         /// Indica si activa la ficha de expediente net
         /// </summary>
-        public static bool EditarFichaNET { get { return EtiquetasIni.vistanet == "1"; } }
+        public static bool EditarFichaNET(string instancia) { return EtiquetasIni.vistanet == "1"; }
 
         /// <summary>
         /// Activa ventanas de facturación nuevas
@@ -547,6 +549,14 @@ namespace Modelo.Configuracion
         public static ETipoRuta TipoRutaDefecto(string instancia)
         {
             return getConfiggenerales(instancia).tipoRutaDefecto;
+        }
+
+        /// <summary>
+        /// Carpeta de los adjuntos de la empresa con el tipo de ruta por defecto.
+        /// </summary>
+        public static string RutaAdjuntos(string instancia, int numEmpresa, Modelo.MicrosoftGraph.Context.MNGraphContext context = null)
+        {
+            return directorio(instancia, numEmpresa, tipoDirectorio.Adjuntos, TipoRutaDefecto(instancia));
         }
 
         public const string MSG_SIN_EMAILER = "Es necesario el módulo Emailer para el envío de campaña mailing.\nPonte en contacto con nosotros en el 900000000.";
@@ -1663,7 +1673,25 @@ namespace Modelo.Configuracion
             AdjuntosPrevias2,
             AdjuntosPrevias3,
             Formularios,
-            Links
+            Links,
+            Comunes,
+            DocuActivedad,
+            DescargaMultimedia,
+            Invalido = -1,
+            Historial = AdjuntosHistorial,
+            AdjuntoCorreo = AdjuntosCorreo,
+            DocumentosLexNet = AdjuntosLexnet,
+            DocMN = DocumentoMN,
+            general = Adjuntos,
+            Global = Adjuntos,
+            DocManager = Adjuntos,
+            Expediente = Adjuntos,
+            Principal = Adjuntos,
+            disco_virtual = OneDriveDocs,
+            DirExpedientes = Adjuntos,
+            DirClientes = Adjuntos,
+            DirTratamientos = AdjuntosHistorial,
+            DirCampañas = DocumentosOportunidad
         }
         public enum modalidad
         {
@@ -1717,6 +1745,15 @@ namespace Modelo.Configuracion
             CRMAuditorías,
             [Description("Veterinarias")]
             CRMVeterinarias,
+            Abogado = abogados,
+            Procurador = procuradores,
+            AplicacionWeb = 100,
+            Contabilidad,
+            ServicioPropio,
+            ServicioInternet,
+            Sql,
+            Premium,
+            Enterprice,
         }
         #endregion
     }

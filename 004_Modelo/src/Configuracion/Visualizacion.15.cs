@@ -27,7 +27,9 @@ namespace Modelo.Configuracion
             dashboardIndicadores = 1020,
             dashboardHistorial = 1030,
             dashboardPerfil = 1040,
+            PerfilDatos = 1041,
             camposficha = 1050,
+            Menu_Clientes = 1053,
             camposFichaWeb = 1051,
             tituloFichaWeb = 1052,
             indicadoresFicha = 1060,
@@ -114,7 +116,10 @@ namespace Modelo.Configuracion
             pnlHistorial = 2000,
             formulariosClientes = 2100,
             pnlCobros = 2200,
-            pnlFacturas = 2300
+            pnlFacturas = 2300,
+            ExpDatosgenerales = camposFichaExp,
+            PANELES_EXPEDIENTES = indicadoresFichaExp,
+            panelDatosPersonalizadosExpediente = camposFichaPersonalizadosExp
         }
 
 
@@ -139,7 +144,9 @@ namespace Modelo.Configuracion
             SiempreVariable = VariableNegativo,
             SiempreNegro = VariablePositivo,
             SiempreGrisClaro = Negro,
-            Ninguno = Gris
+            Ninguno = Gris,
+            ClaseSiNegXxxVerdRoji = VariablePositivo,
+            PrimerosColores = Gris
         }
 
 
@@ -153,6 +160,7 @@ namespace Modelo.Configuracion
             /// member.
             /// </summary>
             Desconocido = -1,
+            None = Desconocido,
 
             /// <summary>
             /// CLIENTES

@@ -42,7 +42,9 @@ namespace Modelo.Configuracion
             Fecha,
             Numero,
             BooleanoSiNo,
+            Porcentual,
             Tiempo = Horas,
+            numero = Numero,
             Dinero = Euros,
             Moneda = Euros,
             Entero = Numero
@@ -157,7 +159,22 @@ namespace Modelo.Configuracion
             Multilinea = textoGrande,
             _TextoMultilinea = textoGrande,
             ComboValoresSeleccionMultiple = ComboseleccionMultiple,
-            Importe = money
+            SelectorMultiple = ComboseleccionMultiple,
+            MultipleSeleccion = combo,
+            TablaDatos = combo,
+            TextBox = texto,
+            Importe = money,
+            autonumerico = numero,
+            Desplegable = combo,
+            Real = numeroNoEntero,
+            MNTexto = texto,
+            TextoNumericoANO = numero,
+            CIF_NIF_NIE = NIF,
+            TextosLargo = textoGrande,
+            NONE = undefined,
+            COMBOMASTABLA = combo,
+            COMBOSELECCIONMULTIPLE = ComboseleccionMultiple,
+            Listado = combo
         }
 
         /// <summary>

@@ -101,6 +101,8 @@ namespace Modelo.Conversores
             TABLA_COLORESTAREA =                7,
             TABLA_COLORESPEDIDO =               8,
             GRID_SELECCION = TABLA_COLORESSELECGRID,
+            GridSeleccion = TABLA_COLORESSELECGRID,
+            PropiedadesDocumentos = TABLA_COLORESDOCMANAGER,
         }
 
         /// <summary>

@@ -229,7 +229,7 @@ namespace Modelo.Conversores
             return calcularNombreFichero(Path.GetFileName(rutaDeseada), Path.GetDirectoryName(rutaDeseada));
         }
 
-        public static string calcularNombreFichero(string fileName, string savePath)
+        public static string calcularNombreFichero(this string fileName, string savePath)
         {
             return calcularNombreFichero(fileName, savePath, true, false, null);
         }
@@ -269,7 +269,7 @@ namespace Modelo.Conversores
             return existeLocal || existeEnCarpeta.Result;
         }
 
-        public static string calcularNombreFichero(string fileName, string savePath, bool DevolverRutaCompleta,
+        public static string calcularNombreFichero(this string fileName, string savePath, bool DevolverRutaCompleta,
             bool esFactura = false, MNGraphContext context = null)
         {
             return calcularNombreFichero(fileName, savePath, DevolverRutaCompleta, true, null, esFactura, context);
@@ -820,6 +820,11 @@ namespace Modelo.Conversores
         /// <param name="ruta">Ruta el fichero para crear o renombrar</param>
         /// <param name="contenido">contenido a guardar en el fichero</param>
         /// <returns>devuelve true si se ha conseguido crear o renombrar un fichero dado</returns>
+        public static bool crearFichero(string ruta)
+        {
+            return crearFichero(ruta, string.Empty);
+        }
+
         public static bool crearFichero(string ruta, string contenido)
         {
             try

@@ -54,6 +54,19 @@ namespace Modelo.DocSign
         public const string TEXTO_ENLACE_FIRMA_WHATSAPP = "[Aceptar Documento]";
         #endregion
 
+        /// <summary> Forma de firma del documento enviado (columna tipoFirmaMN) </summary>
+        public enum TipoFirmaMN
+        {
+            [Description("Firma con huella")]
+            FirmarHuella,
+            [Description("Email")]
+            Email,
+            [Description("WhatsApp")]
+            WhatsApp,
+            [Description("WhatsApp y Email")]
+            WhatsAppYEmail
+        }
+
         #region atributos
 
         public String guid;

@@ -27,6 +27,9 @@ namespace Modelo.Entidades {
 
         public Nullable<int> clasificacion { get; set; }
         public int? idcarpeta { get; set; }
+        public int? tipoAdjun { get; set; }
+        public short? version { get; set; }
+        public Guid? guidVersion { get; set; }
 
         public abstract System.DateTime fecha { get; set; }
         public abstract string ruta { get; set; }

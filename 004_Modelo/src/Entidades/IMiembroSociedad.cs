@@ -2,7 +2,7 @@ using System;
 
 namespace Modelo.Entidades
 {
-    public abstract class IMiembroSociedad
+    public abstract class IMiembroSociedad : IUbicable
     {
         public int icodcli { get; set; }
         public string cargo { get; set; }
@@ -12,10 +12,6 @@ namespace Modelo.Entidades
         public DateTime? fechaVence { get; set; }
         public DateTime? fechaCese { get; set; }
         public DateTime? fechaPoder { get; set; }
-        public string codpostal { get; set; }
-        public string poblacion { get; set; }
-        public string provincia { get; set; }
-        public string pais { get; set; }
         public string estadoCivil { get; set; }
         public string nacionalidad { get; set; }
 

@@ -328,5 +328,13 @@ namespace Modelo.Entidades
         public bool bActivarFinesFestivosTR { get; set; }
         public bool bMostrarSoloNombreTrabajadores { get; set; }
         public bool VerIndicadoresEconomicos { get; set; }
+        public bool bVerEmailer { get; set; }
+        public bool bNoVerFichaPropiaTrab { get; set; }
+
+        /// <summary> Con el plan web activo, el operador con publicación web puede publicar documentos a los clientes </summary>
+        public bool OperadorPuedePublicar(string instancia)
+        {
+            return Configuracion.EtiquetasIni.plan_web == "1" && publicacionWeb == 1;
+        }
     }
 }

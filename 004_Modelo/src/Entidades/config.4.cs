@@ -295,6 +295,9 @@ namespace Modelo.Entidades
         public bool bVerBaseDatosClientes { get; internal set; }
 
         public bool bimpdocmuestracarpeta { get; internal set; }
+        public bool bMostrarExtArchivos { get; internal set; }
+        public bool bPermitirDirectorioFichaRecursivo { get; internal set; }
+        public bool bNombreDctoDescAct { get; internal set; }
         public bool bveranalytics { get; internal set; }
         public bool bavisobonocompleto { get; internal set; }
 

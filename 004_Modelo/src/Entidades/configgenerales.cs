@@ -47,6 +47,10 @@ namespace Modelo.Entidades
 		public bool bAdjunOneDrive { get; set; }
 
 		public propiedadesAdjun.ETipoRuta tipoRutaDefecto { get; set; }
+
+		public string nombreModuloOporSingular { get; set; }
+		public string nombreModuloOporPlural { get; set; }
+		public bool nombreModuloOporFem { get; set; }
 		
 	}
 

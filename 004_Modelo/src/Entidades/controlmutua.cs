@@ -21,6 +21,7 @@ namespace Modelo.Entidades
         public int? icodcli { get; set; }
         public int? icodmutua { get; set; }
         public int id { get; set; }
+        public int? idBonos { get; set; }
         public int? idarticulo { get; set; }
         public int? inumfactura { get; set; }
         public int? lineaact { get; set; }
@@ -32,6 +33,7 @@ namespace Modelo.Entidades
         public string snombremutua { get; set; }
         public int? subusu { get; set; }
         public string tipoOdontograma { get; set; }
+        public decimal? unidades { get; set; }
         public int? yearfact { get; set; }
     }
 }

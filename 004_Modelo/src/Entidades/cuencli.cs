@@ -42,20 +42,10 @@ namespace Modelo.Entidades
         public DateTime? dfechaoporcuen { get; set; }
         public int? lineaoporcuen { get; set; }
         public string referencia { get; set; }
-        public string ctaCajaProv { get; set; }
-        public string ctagastoFR { get; set; }
-        public string ctairpfFR { get; set; }
-        public string ctaivasopFR { get; set; }
-        public string documentoFR { get; set; }
-        public DateTime? fechaPrevPain { get; set; }
-        public string formaPagoProv { get; set; }
-        public short? generarAsientoSupProv { get; set; }
-        public short? generarFRProv { get; set; }
-        public int? icodcliFR { get; set; }
-        public int? icodprovFR { get; set; }
-        public int? idFactRec { get; set; }
-        public int? lineaPrevPain { get; set; }
-        public int? tipoPrevPain { get; set; }
+        public string area { get; set; }
+        public string capituloconcepto { get; set; }
+        public string subcapitulo { get; set; }
+        public int? idTareaMem { get; set; }
         public override OrigenCuenta vOrigen
         {
             get { return _vOrigen; }

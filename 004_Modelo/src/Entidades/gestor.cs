@@ -266,7 +266,18 @@ namespace Modelo.Entidades {
             [System.ComponentModel.Description("Mes anterior")]
             MesAnterior,
             [System.ComponentModel.Description("Próximo mes")]
-            ProximoMes
+            ProximoMes,
+
+            [System.ComponentModel.Description("Semana siguiente")]
+            SEMANA_ANHO_SIGUIENTE,
+            [System.ComponentModel.Description("Mes siguiente")]
+            MES_SIGUIENTE,
+            [System.ComponentModel.Description("Trimestre siguiente")]
+            TRIMESTRE_ANHO_SIGUIENTE,
+            [System.ComponentModel.Description("Semestre siguiente")]
+            SEMESTRE_ANHO_SIGUIENTE,
+            [System.ComponentModel.Description("Año siguiente")]
+            ANHO_SIGUIENTE
 
         }
 

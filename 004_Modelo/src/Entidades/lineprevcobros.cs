@@ -37,6 +37,10 @@ namespace Modelo.Entidades
         public string tipo { get; set; }
         public short? bhonoarticulo { get; set; }
         public int? lineacuentas { get; set; }
+        public DateTime? fechaSeg { get; set; }
+        public int? lineaSeg { get; set; }
+        public int? inumexpSeg { get; set; }
+        public int? iyearSeg { get; set; }
         public int? inumexp { get; set; }
         public int? iyear { get; set; }
         public string origen { get; set; }

@@ -2,7 +2,7 @@ using System;
 using Modelo.DAOs.Attributes;
 using Modelo.Entidades.Generic;
 
-namespace Modelo.Entidades
+namespace Modelo.Entidades.Generic.Comun
 {
     public class onetooneurl : IGenericEntity
     {

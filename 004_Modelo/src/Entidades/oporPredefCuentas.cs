@@ -11,6 +11,8 @@ namespace Modelo.Entidades {
         public int id { get; set; }
         public Nullable<int> icodopor { get; set; }
         public string sdescripcion { get; set; }
+        public string capituloconcepto { get; set; }
+        public string subcapitulo { get; set; }
         public Nullable<decimal> fpreciounitario { get; set; }
         public Nullable<decimal> total { get; set; }
         public Nullable<decimal> previsto { get; set; }

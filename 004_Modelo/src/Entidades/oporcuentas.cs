@@ -14,6 +14,8 @@ namespace Modelo.Entidades
         #region Propiedades DB
         public short? facturar { get; set; }
         public string tipocuenta { get; set; }
+        public string capituloconcepto { get; set; }
+        public string subcapitulo { get; set; }
         public decimal? dctolinea { get; set; }
         public double? totaldctoeuro { get; set; }
         public double? totaltarifa { get; set; }

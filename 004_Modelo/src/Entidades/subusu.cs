@@ -24,5 +24,6 @@ namespace Modelo.Entidades
         public decimal? HonoHora9 { get; set; }
         public int icodsubusu { get; set; }
         public string nombre { get; set; }
+        public int? pordesviacion { get; set; }
     }
 }

@@ -137,6 +137,7 @@ using Modelo.Servicios.ServicioFormacionBonificada;
 using Modelo.Servicios.ServicioBackupCloud;
 using Modelo.Servicios.ServicioValoracionesCliente;
 using Modelo.Servicios.ServicioOneToOne;
+using Modelo.Servicios.ServicioCarcasa;
 using Modelo.Servicios.ServicioCloudClienteServidor;
 using Modelo.Servicios.ServicioBDExternasMN;
 using Modelo.Servicios.ServicioRecetasMedicas;
@@ -165,7 +166,7 @@ namespace Modelo.Factorias
     /// service on the first read and hands back that same object on every later read, for the rest
     /// of the process.
     /// </summary>
-    public static class Servicios
+    public static partial class Servicios
     {
         #region Atributos Servicios
 
@@ -3114,6 +3115,13 @@ namespace Modelo.Factorias
         /// <value>
         /// The servicio one to one.
         /// </value>
+        private static ServicioCarcasa _servicioCarcasa;
+
+        public static ServicioCarcasa ServicioCarcasa
+        {
+            get { return _servicioCarcasa ?? (_servicioCarcasa = new ServicioCarcasa()); }
+        }
+
         public static ServicioOneToOne ServicioOneToOne
         {
             get { return _servicioOneToOne ?? (_servicioOneToOne = new ServicioOneToOne()); }

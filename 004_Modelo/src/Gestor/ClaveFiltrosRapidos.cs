@@ -135,6 +135,18 @@ namespace Modelo.Gestor
         Comisiones,
 
         [Description("DocManager")]
-        docManager
+        docManager,
+
+        [Description("FiltroContacto")]
+        FiltroContacto,
+
+        [Description("FiltroTipoContacto")]
+        FiltroTipoContacto,
+
+        [Description("FiltroTipoContactoPedido")]
+        FiltroTipoContactoPedido,
+
+        [Description("FiltrosBuscadorDocumentos")]
+        FiltrosBuscadorDocumentos
     }
 }

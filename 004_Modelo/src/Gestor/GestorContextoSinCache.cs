@@ -141,6 +141,11 @@ namespace Modelo.Gestor
             servicio = new Modelo.Servicios.ServicioGestorConsultas.ServicioGestorConsultas();
             cargarCamposIndicadoresOcultables(pCodOpe);
         }
+        public GestorContextoSinCache(Modelo.Contexto.ContextoUsu contexto, int pIdTipoGestor, int pCodusu, SubtipoModulosControl subtipoGestor = SubtipoModulosControl.Datos)
+            : this(contexto.instancia, pIdTipoGestor, pCodusu, contexto.numEmpresa, contexto.Codusu, subtipoGestor)
+        {
+        }
+
         const string ULTIMA_ACTUALIZACION_SUGERENCIAS = "UltimaActualizacionSuges";
         const string CUADROS_DEFECTO = "CuadrosDefecto";
 

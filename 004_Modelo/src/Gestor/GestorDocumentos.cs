@@ -25,6 +25,41 @@ namespace Modelo.Gestor
         }
 
         /// <summary>
+        /// Carpeta base de los documentos de la tabla de origen (idTablaOrigen de propiedadesAdjun).
+        /// </summary>
+        public static string calcularDirectorioPrincipal(string instancia, int numEmpresa, int idTablaOrigen, propiedadesAdjun.ETipoRuta tipoRuta)
+        {
+            ObtenerConfiguracion.tipoDirectorio tipo;
+            switch ((Servicios.ServicioPropiedadesAdjun.ServicioPropiedadesAdjun.tablaOrigenAdjun)idTablaOrigen)
+            {
+                case Servicios.ServicioPropiedadesAdjun.ServicioPropiedadesAdjun.tablaOrigenAdjun.expimage:
+                case Servicios.ServicioPropiedadesAdjun.ServicioPropiedadesAdjun.tablaOrigenAdjun.cliimage:
+                    tipo = ObtenerConfiguracion.tipoDirectorio.AdjuntosHistorial;
+                    break;
+                case Servicios.ServicioPropiedadesAdjun.ServicioPropiedadesAdjun.tablaOrigenAdjun.expedcto:
+                case Servicios.ServicioPropiedadesAdjun.ServicioPropiedadesAdjun.tablaOrigenAdjun.clidcto:
+                    tipo = ObtenerConfiguracion.tipoDirectorio.DocumentosHistorial;
+                    break;
+                case Servicios.ServicioPropiedadesAdjun.ServicioPropiedadesAdjun.tablaOrigenAdjun.docs:
+                    tipo = ObtenerConfiguracion.tipoDirectorio.DocumentoMN;
+                    break;
+                case Servicios.ServicioPropiedadesAdjun.ServicioPropiedadesAdjun.tablaOrigenAdjun.oporadjun:
+                    tipo = ObtenerConfiguracion.tipoDirectorio.AdjuntosOportunidad;
+                    break;
+                case Servicios.ServicioPropiedadesAdjun.ServicioPropiedadesAdjun.tablaOrigenAdjun.opordcto:
+                    tipo = ObtenerConfiguracion.tipoDirectorio.DocumentosOportunidad;
+                    break;
+                case Servicios.ServicioPropiedadesAdjun.ServicioPropiedadesAdjun.tablaOrigenAdjun.lexnetAdjuntos:
+                    tipo = ObtenerConfiguracion.tipoDirectorio.AdjuntosLexnet;
+                    break;
+                default:
+                    tipo = ObtenerConfiguracion.tipoDirectorio.Adjuntos;
+                    break;
+            }
+            return ObtenerConfiguracion.directorio(instancia, numEmpresa, tipo, tipoRuta);
+        }
+
+        /// <summary>
         /// Subcarpeta de la ficha dentro de la carpeta base: la del expediente para los documentos de expedientes y la del cliente para el resto.
         /// </summary>
         public static string calcularDirectorioRelativo(string instancia, int numEmpresa, string tipoDocumento, Dictionary<string, object> llaves)

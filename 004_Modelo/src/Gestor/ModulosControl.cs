@@ -164,7 +164,15 @@ namespace Modelo.Gestor
         /// Compras at 51 shares its Description with ControlCompras at 35.
         /// </summary>
         [Description("Control de Compras")]
-        Compras = 51
+        Compras = 51,
+
+        FACTURAS_CLIENTE_RAPIDA = 52,
+
+        dialogos_profesionales = 53,
+
+        FACTURAS_CLIENTES = 53,
+
+        PREVISION_DE_COBROS = 54
 
     }
 }

@@ -17,6 +17,20 @@ namespace Modelo.Lexnet
         public static ServicioDatos servicioDatos = new ServicioDatos();
 
         /// <summary>
+        /// Con true se usan los servicios de LexNET de la versión 3.22 (acceso por token); con false, los de la 3.17.
+        /// </summary>
+        public static bool Servicios_En_Modo_Token { get; set; }
+
+        /// <summary>
+        /// Sin propiedades de LexNET cargadas, crea las de un acceso de otros módulos (DummyOtrosModulos) para el usuario del contexto.
+        /// </summary>
+        public static void comprobarDummyLexnet(Modelo.Contexto.ContextoUsu contexto)
+        {
+            if (propiedades == null)
+                propiedades = new PropiedadesLexnet(contexto.instancia, contexto.numEmpresa, contexto.Codusu, contexto.CodSubUsuario, PropiedadesLexnet.TipoApli.DummyOtrosModulos, contexto.configuracion);
+        }
+
+        /// <summary>
         /// Extensiones de los documentos que LexNET admite como adjuntos.
         /// </summary>
         public static readonly string[] EXTENSIONES_VALIDAS = { ".pdf", ".rtf", ".doc", ".docx", ".odt", ".jpg", ".jpeg", ".tif", ".tiff", ".zip" };

@@ -48,11 +48,11 @@ namespace Modelo.OneDrive
         }
 
         /// <summary>
-        /// La configuración es válida si la ruta de la documentación existe.
+        /// La configuración es válida sin documentación separada, o si su ruta existe.
         /// </summary>
         public bool VerificarConfiguracion()
         {
-            return Directory.Exists(ObtenerRutaDocumentacion());
+            return !DocumentacionSeparada || Directory.Exists(ObtenerRutaDocumentacion());
         }
     }
 }

@@ -196,7 +196,7 @@ namespace Modelo.Plantillas
             return numero;
         }
 
-        private static string FormatearTelefono(string tlf)
+        public static string FormatearTelefono(string tlf)
         {
             string res = "";
 

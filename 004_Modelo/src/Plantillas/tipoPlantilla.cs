@@ -31,6 +31,36 @@ namespace Modelo.Plantillas
         /// 55; adding or removing a member before them renumbers them.
         /// </summary>
         FacturasRecibidas = 51, PedidosRecibidos = 52, [Description("Gestión de Cobros")] CobrosGeneral, Bonos,
-        [Description("Personas Atendidas")] PersonasAtendidas
+        [Description("Personas Atendidas")] PersonasAtendidas,
+        [Description("Usuarios")] Usuarios = 56,
+        PlantillaProyecto = 57,
+        FACTURA = 58,
+        PRESUPUESTO = 59,
+        COPIA_COBRO = 60,
+        SUMA = 61,
+        Actuacion = 62,
+        Beneficiarios = 63,
+        Plazosvc = 64,
+        Gasto = 65,
+        Liquidacion = 66,
+        Conta3 = 67,
+        Efecto = 68,
+        Orden = 69,
+        Inmuebles = 70,
+        Parentesco = 71,
+        IncidenciaHorario = 72,
+        MaquinitaCaja = 73,
+        calificacion = 74,
+        Cliente = 75,
+        cliente = 76,
+        Expediente = 77,
+        Tipocli = 78,
+        Tipopacli = 79,
+        Trabajador = 80,
+        FichaCliente = 81,
+        FacturasProv = 82,
+        ParteTrabajo = 83,
+        PrevisionCobros = 84,
+        Ninguna = Ninguno
     }
 }

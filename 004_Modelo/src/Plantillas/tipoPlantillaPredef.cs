@@ -29,6 +29,41 @@ namespace Modelo.Plantillas
         /// <summary>
         /// CobrosGeneral has no explicit value and takes 19, after ProfExp.
         /// </summary>
-        [Description("Gestión de Cobros")] CobrosGeneral
+        [Description("Gestión de Cobros")] CobrosGeneral,
+        TicketCitas = 20,
+        FacturaOficialProv = 21,
+        Trabajador = 22,
+        Cliente = Clientes,
+        AsuntosExpedientes = Expedientes,
+        AlumnosClientes = Alumnos,
+        PacienteCliente = Pacientes,
+        HistoricoCliente = HistCli,
+        HistoricoAlumno = HistAlum,
+        HistoricoPaciente = HistPac,
+        HistoricoExpediente = HistExp,
+        Oportunidad = Oportunidades,
+        Tarea = Tareas,
+        FacturaOficialCliente = FactCli,
+        FacturaProformaCliente = ProfCli,
+        PresupuestoCliente = PresuCli,
+        AlbaranCliente = AlbCli,
+        PlanPedCli = PedidoCli,
+        PacienteCli = OrdenTraCli,
+        FacturaOficialExpediente = FactExp,
+        FacturaProformaExpediente = ProfExp,
+        CartapagoCobrocli = CobrosGeneral,
+        Carpeta = 23,
+        Efecto = 24,
+        Previsiones = 25,
+        BoletinPredeterminado = 26,
+        Ingreso = 27,
+        Remesa = 28,
+        Recibo = 29,
+        Orden = 30,
+        FacturaRecibida = 31,
+        Inmueble = 32,
+        CarpetaAbierta = 33,
+        AjustesCobros = 34,
+        Ninguna = Ninguno
     }
 }

@@ -45,6 +45,21 @@ namespace Modelo.PlantillasWord
                 html, nombreCajaTexto, datosAux, crearCabeceraTabla, esPestanaTratamiento, esRutaCompleta);
         }
         
+        public Tuple<byte[], string> SustituirWord(string instancia, int numEmpresa, config configuracion, string rutaPlantilla, int idPlantilla,
+            tipoPlantilla tipoPlantilla, int icod, int iyear, List<string> datosSeleccion, bool html, string nombreCajaTexto, List<string> datosAux,
+            bool crearCabeceraTabla, AuxDocWord.tipoPestanaImp tipoPestana, Modelo.MicrosoftGraph.Context.MNGraphContext graphContext)
+        {
+            return SustituirWord(instancia, numEmpresa, configuracion, rutaPlantilla, idPlantilla, tipoPlantilla, icod, iyear, datosSeleccion, html,
+                nombreCajaTexto, datosAux, crearCabeceraTabla, tipoPestana == AuxDocWord.tipoPestanaImp.Tratamiento);
+        }
+
+        public Tuple<byte[], string> SustituirWord(string instancia, int numEmpresa, config configuracion, string rutaPlantilla, int idPlantilla, tipoPlantilla tipoPlantilla,
+            List<Parametro> listaParametros, List<string> datosSeleccion, bool html, Modelo.MicrosoftGraph.Context.MNGraphContext graphContext, bool crearCabecera = true)
+        {
+            return SustituirWord(instancia, numEmpresa, configuracion, rutaPlantilla, idPlantilla, tipoPlantilla, listaParametros, datosSeleccion, html,
+                "", null, crearCabecera);
+        }
+
         public Tuple<byte[],string> SustituirWord(string instancia, int numEmpresa, config configuracion, string rutaPlantilla, int idPlantilla, tipoPlantilla tipoPlantilla,
             List<Parametro> listaParametros,
             List<string> datosSeleccion = null, bool html = false, string nombreCajaTexto = "", List<string> datosAux = null, bool crearCabeceraTabla = true, bool esPestanaTratamiento = false,

@@ -1050,7 +1050,8 @@ namespace Modelo.ProgramadorTareas
         {
             WelleToAGoogle,
             GoogleAWelleTo,
-            ambasDirecciones
+            ambasDirecciones,
+            GoogleToWelleTo = GoogleAWelleTo
         }
 
         public static procesoSinc iniciarProceso(string instancia, int numEmpresa, int codigoOperador, int usuario, DateTime desde, string nombre,

@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using Controles.Auxiliar;
 using Controles.Grid;
 using Controles.IxraLix;
-using Controles.Extensiones;
 
 namespace Comun.Agenda.Forms
 {

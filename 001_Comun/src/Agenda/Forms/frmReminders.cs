@@ -6,7 +6,6 @@ using DevExpress.XtraScheduler;
 using DevExpress.XtraEditors.Controls;
 using Comun.AppContext;
 using Controles.Grid;
-using Controles.IxraLix.Extensions;
 
 namespace Comun.Agenda.Forms
 {

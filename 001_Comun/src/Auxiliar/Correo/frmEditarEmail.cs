@@ -4,10 +4,11 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Controles.IxraLix;
-using Modelo.Configuracion.Visualizacion;
+using static Modelo.Configuracion.Visualizacion;
 using Modelo.Entidades;
 using Modelo.Servicios.ServicioCorreo;
 using Controles;
+using MNStyle = Controles.IxraLix;
 
 namespace Comun.Auxiliar.Correo
 {

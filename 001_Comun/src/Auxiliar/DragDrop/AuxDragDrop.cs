@@ -2,7 +2,6 @@ using Controles.DragDrop;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Comun.Eventos;
 using Comun.Historial;
 using Controles.IxraLix;
 using Modelo;

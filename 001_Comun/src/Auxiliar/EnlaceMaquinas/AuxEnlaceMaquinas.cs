@@ -1,6 +1,6 @@
 using Modelo;
 using Modelo.Conversores;
-using Modelo.Entidades.propiedadesAdjun;
+using static Modelo.Entidades.propiedadesAdjun;
 using System;
 using System.ComponentModel;
 using System.IO;

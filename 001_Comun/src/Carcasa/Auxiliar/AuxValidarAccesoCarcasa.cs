@@ -1,7 +1,5 @@
 using Modelo.CloudClienteServidor;
 using Modelo.Configuracion;
-using Modelo.Constantes;
-using Modelo.Metodos;
 using Modelo.Requests;
 using System;
 using System.Net.NetworkInformation;

@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using Controles.Utilidades;
 
 namespace Comun.Clientes.Formularios
 {

@@ -17,7 +17,6 @@ using Modelo.Gestor;
 using Modelo.Servicios.ServicioPerso;
 using DevExpress.XtraTab;
 using Modelo.Entidades.Generic.UsuX;
-using Modelo.Factorias.Contexto;
 
 namespace Comun.Clientes.Formularios
 {

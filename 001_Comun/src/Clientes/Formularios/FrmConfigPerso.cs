@@ -13,9 +13,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Comun.Auxiliar;
 using XtraTabWithButtons;
-using Modelo.Servicios.ConfigCloud;
-using Modelo.Servicios.PersoPestana;
-using Modelo.Entidades.PersoPestana;
 
 namespace Comun.Clientes.Formularios
 {

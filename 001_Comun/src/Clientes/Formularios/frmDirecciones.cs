@@ -9,7 +9,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Modelo.LOPD.Configuracion;
 
 namespace Comun.Clientes.Formularios
 {

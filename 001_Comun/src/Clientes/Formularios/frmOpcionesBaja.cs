@@ -15,9 +15,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using Controles.MNUDTableAdapters;
-using Modelo.Actividades;
-using Modelo.Datos;
 
 namespace Comun.Clientes.Formularios
 {

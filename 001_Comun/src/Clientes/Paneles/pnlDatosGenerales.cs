@@ -29,9 +29,6 @@ using DevExpress.XtraPdfViewer;
 using DevExpress.XtraEditors.Mask;
 using Comun.Fichas;
 using Modelo.Entidades.Generic.UsuX;
-using Modelo.Configuracion.TiposCambiosCampos;
-using Modelo.AEAT.Verificador;
-using Modelo.Configuracion.personalizacion;
 
 namespace Comun.Clientes.Paneles
 {

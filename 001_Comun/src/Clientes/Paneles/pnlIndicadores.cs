@@ -13,7 +13,6 @@ using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using Modelo.EnumConverters;
 
 namespace Comun.Clientes.Paneles
 {

@@ -19,7 +19,6 @@ using Modelo.Servicios.ServicioContabilidad;
 using static Modelo.Servicios.ServicioOperador.OperadorPermisoAccion;
 using static Comun.Cobros.Formularios.frmCobros;
 using static Comun.Auxiliar.Disenho;
-using Modelo.Servicios.ServicioLicencias;
 
 namespace Comun.Clientes.Pestañas
 {

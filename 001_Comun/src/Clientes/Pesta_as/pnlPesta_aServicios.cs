@@ -9,8 +9,6 @@ using Controles.IxraLix;
 using Comun.Auxiliar;
 using Modelo.Servicios.ServicioUsuarios;
 using Controles.Grid;
-using Modelo.Contexto.Calendario;
-using Modelo.Entidades.Generic.UsuX.serviciosCli;
 
 namespace Comun.Clientes.Pestañas
 {

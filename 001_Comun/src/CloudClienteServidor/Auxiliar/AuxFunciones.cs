@@ -5,7 +5,6 @@ using Modelo.Logs;
 using ModeloCloudClienteServidor;
 using ModeloCloudClienteServidor.ActualizacionEscritorio;
 using ModeloCloudClienteServidor.Entidades;
-using ModeloCloudClienteServidor.Serializacion;
 using ModeloCloudClienteServidor.Servicios;
 using System;
 using System.Collections.Generic;

@@ -17,7 +17,6 @@ using Modelo.Factorias;
 using Modelo.Contexto;
 using Modelo.Entidades;
 using Modelo.Servicios.ServicioCloudClienteServidor;
-using ModeloCloudClienteServidor.Serializacion;
 using ModeloCloudClienteServidor.ActualizacionEscritorio;
 using System.Diagnostics;
 

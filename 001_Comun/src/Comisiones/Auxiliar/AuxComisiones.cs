@@ -3,6 +3,7 @@ using Comun.Auxiliar;
 using Comun.Comisiones.Auxiliar;
 using Controles;
 using Controles.IxraLix;
+using Modelo.Contexto;
 using Modelo.Conversores;
 using static Modelo.Correo.AuxiliarCorreo;
 using Modelo.Entidades;

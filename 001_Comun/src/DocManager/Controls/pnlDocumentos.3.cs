@@ -1,7 +1,5 @@
-using Comun.BAL.Auxiliares;
 using Comun.Depuracion;
 using Comun.DocManager.Forms;
-using Comun.Servicios.ServicioRepositorio;
 using Modelo;
 using Modelo.Configuracion;
 using Modelo.Conversores;
@@ -19,7 +17,6 @@ using Comun.Auxiliar;
 using Comun.AppContext;
 using System.Web;
 using DevExpress.XtraPdfViewer;
-using Comun.AccesoDatos.Excepciones;
 using Comun.Firma_Electronica;
 using static Comun.Firma_Electronica.FirmaElectronica;
 using static Modelo.Servicios.ServicioDocumentos.ServicioDocumentos;
@@ -71,7 +68,7 @@ namespace Comun.DocManager.Controls
                     e.Value = esCorreoInterno ? Comun.Properties.Resources.correo_interno_ama : Comun.Properties.Resources.correo;
                 }
                 else
-                    e.Value = Auxiliar.IconHelper.ObtenerIconoPorExtension(Path.GetExtension(nomDoc));
+                    e.Value = Comun.Auxiliar.IconHelper.ObtenerIconoPorExtension(Path.GetExtension(nomDoc));
             }
             else if (grid.Columns[e.ColumnIndex].Name == "tipofichero")
             {
@@ -432,7 +429,7 @@ namespace Comun.DocManager.Controls
             else
             {
                 int numEmpresa = ProcesarNumEmpresa(GetPropiedad(fila, ORIGEN), _numEmpresa);
-                expedientes expediente = ServicioExpedientes.buscarExpediente(_instancia, numEmpresa, (int)fila["inumexp"], (int)fila["iyear"]);
+                expedien expediente = ServicioExpedientes.buscarExpediente(_instancia, numEmpresa, (int)fila["inumexp"], (int)fila["iyear"]);
                 return expediente.codcliente;
             }
         }
@@ -521,7 +518,7 @@ namespace Comun.DocManager.Controls
             // manager.
             if (!ValidarClick() && !_esDocManager)
                 return;
-            Auxiliar.EnviarDatos.ParametrosDocManager param = new Auxiliar.EnviarDatos.ParametrosDocManager();
+            Comun.Auxiliar.EnviarDatos.ParametrosDocManager param = new Comun.Auxiliar.EnviarDatos.ParametrosDocManager();
             param.NumEmpresa = this._numEmpresa;
             param.Iyear = this.ObtenerValor<int>("iyear");
             esExpediente = _iyear > 0;
@@ -529,7 +526,7 @@ namespace Comun.DocManager.Controls
                 param.Inumexp = this.ObtenerValor<int>("inumexp");
             else
                 param.Inumexp = this.ObtenerValor<int>("icodcli");
-            Auxiliar.EnviarDatos.AbrirDocManager(this._operador, param);
+            Comun.Auxiliar.EnviarDatos.AbrirDocManager(this._operador, param);
         }
 
         public bool FirmarDocumento(DataRow fila, out string nombreFichero, out string error)

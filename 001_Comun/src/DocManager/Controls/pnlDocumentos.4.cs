@@ -1,6 +1,5 @@
 using Comun.AppContext;
 using Comun.Auxiliar;
-using Comun.Auxiliar_Visual;
 using Comun.PlantillasCorreo.Auxiliar;
 using Comun.Seguridad;
 using Comun.Wacom;
@@ -10,10 +9,8 @@ using Modelo.Conversores;
 using Modelo.DAOs.Factorias;
 using Modelo.DocSign.Entidades;
 using Modelo.Entidades;
-using Modelo.Enumerados;
 using Modelo.Gestor;
 using Modelo.Logs;
-using Modelo.Scanner;
 using Modelo.Servicios.ServicioClientes;
 using System;
 using System.Collections.Generic;
@@ -26,7 +23,6 @@ using System.IO;
 using Comun.Firma_Electronica;
 using Comun.ZalvaZa;
 using Modelo.Configuracion;
-using Comun.Auxiliar.approaches;
 using Comun.DocManager.Controls.Visores;
 using Modelo.Interfaces;
 
@@ -669,7 +665,7 @@ namespace Comun.DocManager.Controls
             try
             {
                 //Pantalla de selecciona destino
-                if (forzarOtroDestino || OrigenVentana == TipoOrigenRelleno.AccesDirecte && esModulo)
+                if (forzarOtroDestino || OrigenVentana == Comun.Auxiliar.AbrirFichasNet.OrigenBuscadorDocManager.Ninguno && esModulo)
                 {
                     frmSeleccionarFicha frm;
                     if (forzarOtroDestino)

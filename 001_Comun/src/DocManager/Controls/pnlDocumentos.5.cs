@@ -327,7 +327,7 @@ namespace Comun.DocManager.Controls
                     icodCli = (int)fila["dcto"];
                     break;
                 case 1:
-                    expedientes e = Modelo.Factorias.Servicios.ServicioExpedientes.buscarExpediente(_instancia, (int)fila["usuario"], (int)fila["dcto"], ((int)fila["ano"]));
+                    expedien e = Modelo.Factorias.Servicios.ServicioExpedientes.buscarExpediente(_instancia, (int)fila["usuario"], (int)fila["dcto"], ((int)fila["ano"]));
                     icodCli = e.codcliente;
                     break;
             }

@@ -168,7 +168,7 @@ namespace Comun.DocManager.Controls
         private int? numDocSelec;
         private int numDocFirmados;
         private int numDocFirmadosError;
-        private readonly List<string> docsFirmadosConFallos = new List<string>();
+        private List<string> docsFirmadosConFallos = new List<string>();
         #endregion
 
         public pnlDocumentos()
@@ -203,6 +203,35 @@ namespace Comun.DocManager.Controls
         private void ReportarProgresoBusqueda(object sender, ProgressChangedEventArgs e)
         {
             recalcularIndicador?.Invoke(e.ProgressPercentage);
+        }
+
+        /// <summary> Ir a la ficha (cliente o expediente) del documento seleccionado </summary>
+        public void IrAFicha()
+        {
+            IrAFicha(false);
+        }
+
+        /// <summary> Columnas visibles de la rejilla activa, a elección del usuario </summary>
+        public void MostrarFormSeleccionarCampos()
+        {
+            if (ultimoGridConFoco == null) return;
+            using (Form frm = new Form())
+            {
+                CheckedListBox lista = new CheckedListBox { Dock = DockStyle.Fill, CheckOnClick = true };
+                List<DataGridViewColumn> columnas = ultimoGridConFoco.Columns.Cast<DataGridViewColumn>().Where(c => !string.IsNullOrEmpty(c.HeaderText)).ToList();
+                foreach (DataGridViewColumn columna in columnas)
+                    lista.Items.Add(columna.HeaderText, columna.Visible);
+                Button btnAceptar = new Button { Text = "&Aceptar", Dock = DockStyle.Bottom, DialogResult = DialogResult.OK };
+                frm.Text = "Seleccionar campos";
+                frm.StartPosition = FormStartPosition.CenterParent;
+                frm.ClientSize = new Size(260, 320);
+                frm.Controls.Add(lista);
+                frm.Controls.Add(btnAceptar);
+                frm.AcceptButton = btnAceptar;
+                if (frm.ShowDialog(this) != DialogResult.OK) return;
+                for (int i = 0; i < columnas.Count; i++)
+                    columnas[i].Visible = lista.GetItemChecked(i);
+            }
         }
     }
 }

@@ -1,11 +1,7 @@
 using Comun.Auxiliar;
-using Comun.Web;
-using Comun.WindowsHelper;
 using Modelo;
 using Modelo.Auxiliar;
 using static Modelo.Auxiliar.ExcelExport;
-using Modelo.AuxiliarClasses;
-using Modelo.Cliente;
 using ModeloCloudClienteServidor;
 using System;
 using System.ComponentModel;
@@ -13,7 +9,6 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using static Comun.MigracionGD.ArchivosAuxiliar;
 
 namespace Comun.DocManager.Controls
 {

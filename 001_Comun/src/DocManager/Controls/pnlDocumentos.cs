@@ -1,5 +1,3 @@
-using Controles.Decoradores;
-using Controles.Extensions;
 using Controles.Grid;
 using Controles.IxraLix;
 using Modelo;
@@ -19,21 +17,12 @@ using Comun.CAdES;
 using Comun.Certificados;
 using Comun.DocManager.Forms;
 using Modelo.CAdES;
-using Modelo.Excepciones;
 using Modelo.Gestor;
-using Modelo.Utils;
 using DevExpress.XtraEditors;
 using Application = System.Windows.Forms.Application;
-using Comun.Teleformacion;
 using Modelo.Servicios;
-using Modelo.Escanear;
 using System.Net.Mail;
-using Modelo.Metadatos;
-using Comun.Interfaces.Herramientas.ExportacionMasiva;
-using Modelo.Comun;
-using Modelo.Globalization;
 using static Comun.Auxiliar.AbrirFichasNet;
-using Comun.Herramientas;
 using DevExpress.XtraSpellChecker;
 using static Modelo.DocSign.Servicios.Servicios;
 
@@ -362,7 +351,7 @@ namespace Comun.DocManager.Controls
                 int ultimaPagina;
                 // Signing all pages goes through the page dialog only when firmarSinProblema
                 // reports a problem. It hands back the last page for that dialog.
-                if (paginasFirma == PAdESSigner.SignaturePage.AllPages &&
+                if (paginasFirma == PAdESSigner.SignaturePage.All &&
                     !CAdESFichero.firmarSinProblema(path, out ultimaPagina))
                 {
                     frmFirmaMultiplesPaginas multiplesPaginas = new frmFirmaMultiplesPaginas(ultimaPagina);
@@ -586,7 +575,7 @@ namespace Comun.DocManager.Controls
             llaves.Add("inumfactura", ad.numfacturaor);
             llaves.Add("codsubusu", ad.codsubusuor);
             llaves.Add("serie", ad.serieor);
-            llaves.Add("tipoprof", ServicioFacturacion.ClaseCuenta.emitida);
+            llaves.Add("tipoprof", Modelo.Servicios.ServicioFacturacion.ClaseCuenta.PROFORMA);
             return llaves;
         }
         #endregion

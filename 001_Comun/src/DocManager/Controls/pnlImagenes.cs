@@ -1,5 +1,4 @@
 using Comun.Configuracion;
-using Comun.DocManager.Controles;
 using Comun.DocManager.Forms;
 using Comun.PlantillasWord;
 using DevExpress.Utils.Drawing;

@@ -11,7 +11,7 @@ using Modelo.Servicios.ServicioDocumentos;
 using Modelo.CAdES;
 using Modelo.Conversores;
 using System.IO;
-using Modelo.Conversores.Ficheros;
+using static Modelo.Conversores.Ficheros;
 
 namespace Comun.DocManager.Forms
 {
@@ -256,14 +256,14 @@ namespace Comun.DocManager.Forms
             // CambiarVisor and ComprobarAdobe read.
             tipoVisor = (ServicioDocumentos.TipoVisor)getValor(TIPO_VISOR);
             posicionFirma = (PAdESSigner.SignaturePosition)getValor(POSICION_FIRMA);
-            // A stored NoDefinida falls back to ElegirPosicion. NoDefinida is also excluded from
+            // A stored NoDefinida falls back to None. NoDefinida is also excluded from
             // the combo, which therefore never offers it.
             if (posicionFirma == PAdESSigner.SignaturePosition.NoDefinida)
-                posicionFirma = PAdESSigner.SignaturePosition.ElegirPosicion;
+                posicionFirma = PAdESSigner.SignaturePosition.None;
             paginasFirma = (PAdESSigner.SignaturePage)getValor(PAGINAS_FIRMA);
             // A stored NoDefinida page falls back to Ultima.
             if (paginasFirma == PAdESSigner.SignaturePage.NoDefinida)
-                paginasFirma = PAdESSigner.SignaturePage.Ultima;
+                paginasFirma = PAdESSigner.SignaturePage.Last;
 
             #region chks a Mostrar
             // chkPresupuestos is not in this list, so cambiarChksMostrar never enables or disables

@@ -65,8 +65,8 @@ namespace Comun.ElmeRel.Elementos {
 			var visualizacion = new visualizacion();
 			// Integer-to-enum casts never fail, so values not defined in these enums are passed
 			// through to insertarVisualizacion unchanged.
-			visualizacion.idCampo = (Visualizacion.IdCampos)this.IdCampo;
-			visualizacion.idPanel = (Visualizacion.IdPaneles)this.IdPanel;
+			visualizacion.idCampo = (Modelo.Configuracion.Visualizacion.IdCampos)this.IdCampo;
+			visualizacion.idPanel = (Modelo.Configuracion.Visualizacion.IdPaneles)this.IdPanel;
 			visualizacion.tipobd = (Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente)this.TipoBd;
 			visualizacion.visible = this.Visible;
 			visualizacion.orden = this.Orden;

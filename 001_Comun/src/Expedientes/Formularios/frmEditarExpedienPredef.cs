@@ -8,7 +8,6 @@ namespace Comun.Expedientes.Formularios
     using Modelo.Factorias;
     using Modelo.Gestor;
     using Modelo.Logs;
-    using Modelo.Seguridad;
     using System;
     using System.ComponentModel;
     using System.Windows.Forms;

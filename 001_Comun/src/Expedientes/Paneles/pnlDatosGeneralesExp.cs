@@ -10,7 +10,6 @@ using Modelo.Configuracion;
 using static Modelo.Configuracion.Visualizacion;
 using Modelo.Contexto;
 using Modelo.Entidades;
-using Modelo.Factorias.Servicios.Auxiliar;
 using Modelo.GestionFormativa;
 using Modelo.Logs;
 using Modelo.Plantillas;

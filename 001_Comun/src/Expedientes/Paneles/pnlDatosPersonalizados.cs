@@ -374,7 +374,7 @@ namespace Comun.Expedientes.Paneles
             // text. With no matching property, only the stored copies change.
             System.Reflection.PropertyInfo prop = tipo.GetProperty(nombreEtiqueta);
             if (prop != null)
-                prop.SetValue(AppContext.AppContext.EtiquetasIni, valor, null);
+                prop.SetValue(null, valor, null);
             ServicioComun.escribirEtiquetaExcel(instancia, "expedien", nombreEtiqueta, valor);
         }
 

@@ -10,6 +10,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using System.Drawing;
 using Comun.AppContext;
+using MNStyle = Controles.IxraLix;
 
 namespace Comun.Expedientes.Paneles
 {

@@ -21,9 +21,7 @@ using Modelo.GestionFormativa;
 using Modelo.Servicios.ServicioClientes;
 using Modelo.Servicios.ServicioExpedientes;
 using Modelo.Servicios.ServicioFicheros;
-using Modelo.Utilidades;
 using Modelo.Servicios.ServicioContrarios;
-using Modelo.Factorias.Servicios.YesOnline;
 
 namespace Comun.Expedientes.Pestañas
 {

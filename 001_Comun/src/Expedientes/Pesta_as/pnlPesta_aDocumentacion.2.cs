@@ -5,7 +5,6 @@ using Controles.IxraLix;
 using Modelo.Conversores;
 using Modelo.Entidades;
 using Modelo.Entidades.Adjuntos;
-using Modelo.Utiles;
 using System;
 using System.ComponentModel;
 using System.Data;

@@ -11,8 +11,6 @@ using Modelo;
 using Modelo.Auxiliar;
 using Modelo.Configuracion;
 using Modelo.Entidades;
-using Modelo.Expedientes.Licencias.ClasesAuxiliares;
-using Modelo.Utilidades;
 
 namespace Comun.Expedientes.Pestañas
 {

@@ -362,7 +362,7 @@ namespace Comun.Expedientes.Pestañas {
         #endregion
 
         #region Combos con valores Auxiliary
-        private void auxRellenarCombo(Controles.MNCampo combo, string nombreTabla, string campo, bool fComun, bool esTabla = true) {
+        private void auxRellenarCombo(Controles.MNCampo combo, string nombreTabla, string campo, bool fComun = true, bool esTabla = true) {
             DataTable w_cachecombovalores = null;
 
             // File-based sources skip the cache and pass null as the table.

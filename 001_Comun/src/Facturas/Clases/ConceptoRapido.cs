@@ -63,7 +63,7 @@ namespace Comun.Facturas.Clases
 
         public ConceptoRapido CrearCopia()
         {
-            var copia = Conversores.Objetos.ObjectClone.Clone(this);
+            var copia = ObjectClone.Clone(this);
             return copia;
         }
 

@@ -5,8 +5,6 @@ using Modelo.Conversores;
 using Modelo.Entidades;
 using Modelo.Servicios.ServicioClientes;
 using Modelo.Servicios.ServicioFacturacion;
-using static Modelo.Factorias.Servicios.ServicioComun;
-using static Modelo.Factorias.Servicios.ServicioFacturacion;
 using static Modelo.Configuracion.Visualizacion;
 
 namespace Comun.Facturas.Paneles {

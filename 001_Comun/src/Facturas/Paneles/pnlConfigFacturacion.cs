@@ -16,6 +16,7 @@ using static Modelo.Configuracion.Registro;
 
 namespace Comun.Facturas.Paneles
 {
+    using Etiquetas = Comun.AppContext.AppContext.EtiquetasIni;
     #region Panel de Configuración
     public partial class pnlConfigFacturacion : UserControl
     {
@@ -48,7 +49,6 @@ namespace Comun.Facturas.Paneles
         private Modelo.Entidades.config _configuracion { get { return Comun.AppContext.AppContext.configuracion; } }
         private int _numEmpresa { get { return Comun.AppContext.AppContext.numEmpresa; } }
         private string _instancia { get { return Comun.AppContext.AppContext.instancia; } }
-        private EtiquetasIni Etiquetas { get { return Comun.AppContext.AppContext.EtiquetasIni; } }
                 
         bool bModifPlantFacCli = false;
         bool bModifPlantProfCli = false;

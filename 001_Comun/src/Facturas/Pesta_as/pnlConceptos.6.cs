@@ -15,7 +15,6 @@ using Modelo.Logs;
 using Modelo.Contexto;
 using Modelo.Servicios.ServicioFacturacion;
 using Comun.Historial;
-using RptConfigPrevision = Modelo.Reporting.RptConfigPrevision;
 using Comun.Auxiliar;
 using Modelo.Entidades.KeyManager;
 using Comun.AppContext;

@@ -7,14 +7,6 @@ using System.Windows.Forms;
 
 using Modelo.Contexto;
 
-using COMUN_COM = Modelo.Operaciones.Varios.Comun;
-
-using COMUN_SUPER = Modelo.Operaciones.Varios.Super;
-
-using ESTANDAR = Constantes.Constantes.ESTANDAR;
-
-using ESTANDAR_PERIODICAS = Constantes.Constantes.ESTANDAR_PERIODICAS;
-
 namespace Comun.Facturas.Pestañas
 {
     using static Modelo.Factorias.Servicios;

@@ -25,7 +25,6 @@ using System.Data.SqlClient;
 using static Comun.Depuracion.FactoriaCambioBloque;
 using Comun.Clientes.Auxiliar;
 using Comun.Expedientes.Auxiliar;
-using IconosMenu = Modelo.Gestor.Configuracion.ConfiguracionEstructura.MenuPrincipal.IconosMenu;
 using Modelo.Servicios.ServicioFacturacion;
 using static Modelo.Correo.AuxiliarCorreo;
 using DevExpress.BarCodes;

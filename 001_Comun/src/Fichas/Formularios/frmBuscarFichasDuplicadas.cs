@@ -12,9 +12,6 @@ using static Modelo.Servicios.ServicioClientes.ServicioClientes;
 using Modelo.Servicios.ServicioClientes;
 using Controles;
 using Controles.IxraLix;
-using Modelo.Tablas.FichasCliente;
-using Modelo.Componentes;
-using Modelo.Tablas.FichasCli;
 
 namespace Comun.Fichas.Formularios
 {

@@ -3,7 +3,6 @@ using System.Data;
 using System.Windows.Forms;
 using Modelo;
 using static Modelo.Configuracion.Visualizacion;
-using Modelo.BusinessEntities.Base;
 
 namespace Comun.FormacionBonificada.Formularios
 {

@@ -8,7 +8,6 @@ using Modelo.Entidades;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Modelo.Entidades.FormacionBonificada;
 
 namespace Comun.FormacionBonificada.Pestañas
 {

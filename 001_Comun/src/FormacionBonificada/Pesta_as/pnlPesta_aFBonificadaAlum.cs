@@ -5,7 +5,6 @@ using Comun.AppContext;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Modelo.Factorias.Repositorios;
 
 namespace Comun.FormacionBonificada.Pestañas
 {

@@ -4,7 +4,6 @@ using Modelo.Conversores;
 using Modelo.Entidades;
 using System;
 using System.Windows.Forms;
-using Modelo.Persistencia;
 using Modelo.Servicios.ServicioPruebasForms;
 
 namespace Comun.FormulariosPruebas.ControlesEdicion

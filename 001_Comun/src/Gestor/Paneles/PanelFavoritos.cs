@@ -5,10 +5,9 @@ using System.Drawing;
 using System.Windows.Forms;
 using Modelo.Entidades;
 using Comun.Properties;
-using Comun.Gestor.GestorConsultas;
 using Controles.IxraLix;
 using Comun.Gestor.Auxiliar;
-using Modelo.Configuracion.Visualizacion;
+using static Modelo.Configuracion.Visualizacion;
 using Comun.AppContext;
 
 namespace Comun.Gestor.Paneles

@@ -3,7 +3,6 @@ using Controles.Images.Auxiliar;
 using Modelo.Entidades;
 using Modelo.Gestor.Imagenes;
 using Modelo.Logs;
-using Modelo.Utiles;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -380,7 +380,7 @@ namespace Comun.Historial.Pestañas
             // The in-memory copy is updated only when EtiquetasIni has a property with exactly
             // that section name. Otherwise only the file and the database change.
             if ((pInfo = tipoEtiq.GetProperty(nombreSeccion)) != null)
-                pInfo.SetValue(Comun.AppContext.AppContext.EtiquetasIni, valor, null);
+                pInfo.SetValue(null, valor, null);
 
             // Guardamos en la base de datos
             Modelo.Gestor.Etiquetas.GuardarEtiquetas(instancia, 0, "segcli", llave, 2, valor);

@@ -9,8 +9,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using Modelo.Classes;
-using Modelo.Configuracion.Maquetacion;
 
 namespace Comun.Oportunidades.Formularios
 {

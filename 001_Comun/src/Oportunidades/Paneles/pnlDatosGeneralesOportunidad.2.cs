@@ -10,10 +10,6 @@ using static Modelo.Configuracion.Visualizacion;
 using static Modelo.Properties.Resources;
 using Controles;
 using static Controles.ControlEntidades;
-using Modelo.Cache;
-using Modelo.Cache.iConfiguracionCache;
-using Modelo.Seguridad.Licencias;
-using Modelo.Seguridad.ActiveDirectory.SqlServer;
 
 namespace Comun.Oportunidades.Paneles
 {

@@ -25,16 +25,6 @@ using Comun.Auxiliar.Colores;
 
 using Modelo.Contexto;
 using Modelo.DAOs.CentrosDao;
-using Modelo.Servicios.ServicioSistemaCentralizadoII;
-using Modelo.Auxiliar.Util;
-using Modelo.Configuracion.Capturas;
-using Modelo.Excepciones.UsuarioException;
-using Modelo.Excepciones.UsuarioException.Documentos;
-using Modelo.Helper.Calculadora;
-using Modelo.Servicios.ServicioAcciones;
-using Modelo.Servicios.ServicioIII;
-using Modelo.Servicios.ServicioKMLib;
-using Modelo.Servicios.ServicioObras;
 
 namespace Comun.Oportunidades.Paneles {
     public partial class pnlDatosGeneralesOportunidad : UserControl {

@@ -12,8 +12,6 @@ using System.Reflection;
 using static Modelo.Servicios.ServicioOportunidades.ServicioOportunidades;
 using Comun.AppContext;
 using static Modelo.Configuracion.Visualizacion;
-using Modelo.Conversores.Documentos.CrearDocumentos;
-using Modelo.Servicios.Integracion;
 
 namespace Comun.Oportunidades.Paneles
 {

@@ -9,11 +9,6 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using ServicioOportunidades = Modelo.Servicios.ServicioOportunidades.ServicioOportunidades;
-using Modelo.Servicios.ServicioAnalytics;
-using Modelo.Servicios.ServicioAutomatismo;
-using Modelo.Servicios.ServicioEstadoProceso;
-using Modelo.Servicios.ServicioMovimientosAlmacen;
-using Modelo.Servicios.ServicioPreciosProducto;
 
 namespace Comun.Oportunidades.Paneles
 {

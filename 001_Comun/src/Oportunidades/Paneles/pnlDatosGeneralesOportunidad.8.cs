@@ -16,25 +16,6 @@ using Modelo.Entidades;
 using Modelo.Logs;
 using Modelo.Informes;
 using Modelo.Utilidades;
-using Modelo.Colecciones;
-using Modelo.Configuracion.Cuenta;
-using Modelo.Configuracion.Home;
-using Modelo.Configuracion.Home.Calendario;
-using Modelo.Configuracion.Home.Cursomaster;
-using Modelo.Configuracion.Home.Empleados;
-using Modelo.Configuracion.Home.General;
-using Modelo.Configuracion.Home.Informes;
-using Modelo.Configuracion.Home.Operaciones;
-using Modelo.Configuracion.SMS;
-using Modelo.Enum;
-using Modelo.Filtros;
-using Modelo.Licencias;
-using Modelo.Permisos;
-using Modelo.Repositorio;
-using Modelo.Repositorio.Service;
-using Modelo.Serialization;
-using Modelo.Vistas;
-using Modelo.Vistas.VistaListas;
 
 namespace Comun.Oportunidades.Paneles
 {

@@ -8,10 +8,6 @@ using Modelo;
 
 using Modelo.Entidades;
 using Modelo.Servicios;
-using Modelo.DAOs.Parametros;
-using Modelo.DataAccess;
-using Modelo.Serialization;
-using Modelo.Vistas.VistaListas;
 
 namespace Comun.Oportunidades.Pestañas
 {

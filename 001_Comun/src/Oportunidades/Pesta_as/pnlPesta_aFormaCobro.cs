@@ -17,7 +17,6 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using Modelo.Exceptions;
 
 namespace Comun.Oportunidades.Pestañas
 {

@@ -46,8 +46,6 @@ using static Comun.Oportunidades.Auxiliar;
 using Comun.AppContext;
 using Modelo.Servicios.ServicioOperador;
 using SortOrder = System.Data.SqlClient.SortOrder;
-using Controles.Helpers.Auxiliar;
-using Modelo.Consultas;
 
 
 namespace Comun.Oportunidades.Pestañas

@@ -4,7 +4,6 @@ using Comun.Properties;
 using Controles;
 using Modelo;
 using static Modelo.Configuracion.Visualizacion;
-using Modelo.Configuracion.Visualizacion.StyleSensitive;
 using Modelo.Contexto;
 using Modelo.Entidades;
 using Modelo.Gestor;
@@ -14,7 +13,6 @@ using System.ComponentModel;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using Modelo.Etiquetas;
 
 namespace Comun.Oportunidades.Pestañas
 {

@@ -5,7 +5,6 @@ using System;
 using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
-using Modelo.Tablas;
 
 namespace Comun.Oportunidades.Pestañas
 {

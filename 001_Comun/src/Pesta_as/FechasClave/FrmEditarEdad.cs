@@ -1,9 +1,9 @@
 namespace Comun.Pestañas.FechasClave
 {
     using Modelo;
-    using Modelo.Configuracion.Visualizacion;
+    using static Modelo.Configuracion.Visualizacion;
     using Modelo.Entidades;
-    using Modelo.Factorias.Servicios;
+    using static Modelo.Factorias.Servicios;
     using Modelo.Servicios.ServicioPerso;
     using System;
     using System.Collections.Generic;

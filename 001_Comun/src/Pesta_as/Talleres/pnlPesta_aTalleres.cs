@@ -1,16 +1,11 @@
 using Comun.Auxiliar;
 using static Comun.Auxiliar.Disenho;
-using Comun.Geocoding;
 using Comun.Juridico;
-using Comun.Pestañas.Generales;
 using Comun.Seleccion;
-using Comun.Utiles;
-using Controles.Formularios;
 using Modelo;
 using Modelo.Auxiliar;
 using Modelo.Contexto;
 using Modelo.Entidades;
-using Modelo.Servicios.Geocoding;
 using Modelo.Servicios.ServicioFicheros;
 using System;
 using System.Collections.Generic;

@@ -10,9 +10,6 @@ using Modelo.Configuracion;
 using Modelo.Factorias;
 using Modelo.Contexto;
 using Modelo.Servicios;
-using Controles.Ventanas;
-using Controles.Utilidades;
-using Modelo.Factorias.Datos;
 using PlantillasPDF;
 using Controles.Grid;
 using Comun.Auxiliar;
@@ -20,7 +17,6 @@ using Comun.Seleccion;
 using Comun.Pestañas.VencimientosPolizas;
 using Controles.IxraLix;
 using Controles;
-using Controles.Controles;
 
 namespace Comun.Pestañas.VencimientoPolizas
 {

@@ -1,15 +1,12 @@
 using Controles;
 using Modelo;
-using Modelo.Idiomas;
 using System;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using Comun.ValidarCamposObligatorios;
 using Modelo.Factorias;
-using Modelo.Clases.Metodos;
 using Comun.AppContext;
 using Modelo.Entidades;
 

@@ -5,10 +5,9 @@ using Comun.Auxiliar;
 using Controles;
 using Controles.IxraLix;
 using Modelo;
-using Modelo.Configuracion.Visualizacion;
+using static Modelo.Configuracion.Visualizacion;
 using Modelo.Entidades;
 using Modelo.Factorias;
-using Modelo.Herramientas;
 
 namespace Comun.Pestañas.VencimientosPolizas
 {

@@ -4,6 +4,8 @@ using Comun.Properties;
 using IWshRuntimeLibrary;
 using Modelo;
 using Modelo.Entidades;
+using Modelo.Entidades.Plantillas;
+using Comun.PlantillasAgenda;
 using QRCoder;
 using plantillaDef = Modelo.Servicios.ServicioPlantillas.ServicioPlantillas.plantillaDef;
 

@@ -20,13 +20,11 @@ using System.Web.Script.Serialization;
 using System.Windows.Forms;
 using Modelo.PDF;
 using Comun.Auxiliar;
-using CustomActions;
 using Comun.Seleccion;
 using Comun.Adjuntos;
 using Modelo.Auxiliar;
 using Comun.Firma_Electronica;
 using Comun.PantillasWord;
-using ShellBrowser;
 using Modelo.MicrosoftGraph.Context;
 using Comun.AppContext;
 using Comun.PlantillasPredef;
@@ -1035,7 +1033,7 @@ namespace Comun.PlantillasWord.Auxiliar
 
             var parCodigoIyear = IActuacion.getParCodigoIyear(actu);
             int icod = parCodigoIyear.Item1;
-            int refAnoSel = parCodigoIyear.Item2;
+            int refAnoSel = parCodigoIyear.Item2 ?? -1;
             var icodmenu = Modelo.Factorias.Servicios.ServicioPlantillas.ObtenerIdPlantilla(contexto.instancia, contexto.numEmpresa, rutaPlan);
             // An unknown template path, with id zero or less, does nothing.
             if (icodmenu > 0)

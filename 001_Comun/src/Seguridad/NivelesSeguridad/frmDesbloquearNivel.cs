@@ -4,7 +4,7 @@ using Comun.Properties;
 using Controles;
 using Controles.Auxiliar.Extensiones;
 using Controles.IxraLix;
-using Modelo.Configuracion.Visualizacion;
+using static Modelo.Configuracion.Visualizacion;
 using Modelo.Conversores;
 using Modelo.LOPD;
 using Modelo.Contexto;

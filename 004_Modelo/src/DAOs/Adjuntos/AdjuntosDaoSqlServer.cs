@@ -142,6 +142,40 @@ namespace Modelo.DAOs.Adjuntos
             return GenericDao.GetFirst<DirectorioFicha>(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), filter);
         }
 
+        /// <summary>
+        /// Número de directorios de otras fichas iguales a la ruta (o, con dentro, por debajo de ella).
+        /// </summary>
+        public int contarDirectoriosOtrasFichas(string instancia, int numEmpresa, string directorio, bool dentro, DirectorioFicha.ETipoFicha tipo, int codigo, int? año)
+        {
+            string sql = "SELECT COUNT(*) AS num FROM [DirectorioFicha] WHERE " + (dentro ? "directorio LIKE @directorio + '\\%'" : "directorio = @directorio") +
+                " AND NOT (TipoFicha = @tipo AND codigo = @codigo AND ISNULL(ano, 0) = ISNULL(@ano, 0))";
+            List<Parametro> parametros = new List<Parametro>();
+            parametros.Add(new Parametro(DbType.String, "directorio", directorio.TrimEnd('\\')));
+            parametros.Add(new Parametro(DbType.Int32, "tipo", (int)tipo));
+            parametros.Add(new Parametro(DbType.Int32, "codigo", codigo));
+            parametros.Add(new Parametro(DbType.Int32, "ano", año));
+            DataTable tabla = FactoriaConexionSqlServer.ejecutarConsultaLectura(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), sql, parametros);
+            return Convert.ToInt32(tabla.Rows[0]["num"]);
+        }
+
+        /// <summary>
+        /// Adjuntos de la ficha (cliente codigo, o caso codigo/año) guardados en la carpeta; con eliminar se borran sus
+        /// registros (los ficheros no) y se devuelve cuántos eran.
+        /// </summary>
+        public int adjuntosEnDirectorioFicha(string instancia, int numEmpresa, string directorio, DirectorioFicha.ETipoFicha tipo, int codigo, int? año, bool eliminar)
+        {
+            string tabla = tipo == DirectorioFicha.ETipoFicha.Caso ? "[Expadjun] WHERE inumexp = @codigo AND iyear = @ano" : "[cliadjun] WHERE icodcli = @codigo";
+            string condicion = " AND imagen LIKE @directorio + '\\%'";
+            List<Parametro> parametros = new List<Parametro>();
+            parametros.Add(new Parametro(DbType.String, "directorio", directorio.TrimEnd('\\')));
+            parametros.Add(new Parametro(DbType.Int32, "codigo", codigo));
+            parametros.Add(new Parametro(DbType.Int32, "ano", año));
+            if (eliminar)
+                return FactoriaConexionSqlServer.ejecutarConsultaEscritura(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), "DELETE FROM " + tabla + condicion, parametros);
+            DataTable resultado = FactoriaConexionSqlServer.ejecutarConsultaLectura(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), "SELECT COUNT(*) AS num FROM " + tabla + condicion, parametros);
+            return Convert.ToInt32(resultado.Rows[0]["num"]);
+        }
+
         #endregion DirectorioFicha
 
         #region Renombrado de adjuntos

@@ -135,5 +135,61 @@ namespace Modelo.DAOs.CarpetasDocDao
             parametros.Add(new Parametro(DbType.Int32, "tipo", tipo));
             FactoriaConexionSqlServer.ejecutarConsultaEscritura(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), consulta, parametros);
         }
+
+        /// <summary>
+        /// Subcarpetas directas de la carpeta, por nombre.
+        /// </summary>
+        public DataTable BuscarCarpetasHijas(string instancia, int numEmpresa, int idpadre)
+        {
+            List<Parametro> parametros = new List<Parametro>();
+            parametros.Add(new Parametro(DbType.Int32, "idpadre", idpadre));
+            return FactoriaConexionSqlServer.ejecutarConsultaLectura(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa),
+                " SELECT * FROM [carpetasDoc] WHERE idpadre = @idpadre ORDER BY nombre ", parametros);
+        }
+
+        /// <summary>
+        /// Id de la subcarpeta con ese nombre dentro de la carpeta; 0 si no existe.
+        /// </summary>
+        public int BuscarCarpeta(string instancia, int numEmpresa, int idpadre, string nombre)
+        {
+            List<Parametro> parametros = new List<Parametro>();
+            parametros.Add(new Parametro(DbType.Int32, "idpadre", idpadre));
+            parametros.Add(new Parametro(DbType.String, "nombre", nombre));
+            DataTable tabla = FactoriaConexionSqlServer.ejecutarConsultaLectura(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa),
+                " SELECT TOP 1 idcarpeta FROM [carpetasDoc] WHERE idpadre = @idpadre AND nombre = @nombre ORDER BY idcarpeta ", parametros);
+            return tabla.Rows.Count == 0 ? 0 : Convert.ToInt32(tabla.Rows[0]["idcarpeta"]);
+        }
+
+        /// <summary>
+        /// La carpeta raíz (sin padre) del árbol predefinido, o null.
+        /// </summary>
+        public carpetasDoc BuscarCarpetaRaizDeArbolPredef(string instancia, int numEmpresa, int idArbolPredef)
+        {
+            List<Parametro> parametros = new List<Parametro>();
+            parametros.Add(new Parametro(DbType.Int32, "idArbolPredef", idArbolPredef));
+            DataTable tabla = FactoriaConexionSqlServer.ejecutarConsultaLectura(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa),
+                " SELECT TOP 1 * FROM [carpetasDoc] WHERE idArbolPredef = @idArbolPredef AND ISNULL(idpadre, 0) = 0 ORDER BY idcarpeta ", parametros);
+            return tabla.Rows.Count == 0 ? null : carpetasDoc.FromDataRow(tabla.Rows[0]);
+        }
+
+        public void ActualizarCarpeta(string instancia, int numEmpresa, carpetasDoc carpeta)
+        {
+            string consulta = " UPDATE [carpetasDoc] SET nombre = @nombre, idpadre = @idpadre, tipo = @tipo, permiso = @permiso WHERE idcarpeta = @idcarpeta ";
+            List<Parametro> parametros = new List<Parametro>();
+            parametros.Add(new Parametro(DbType.String, "nombre", carpeta.nombre));
+            parametros.Add(new Parametro(DbType.Int32, "idpadre", carpeta.idpadre));
+            parametros.Add(new Parametro(DbType.Int32, "tipo", carpeta.tipo));
+            parametros.Add(new Parametro(DbType.Int16, "permiso", carpeta.permiso));
+            parametros.Add(new Parametro(DbType.Int32, "idcarpeta", carpeta.idcarpeta));
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), consulta, parametros);
+        }
+
+        public void EliminarCarpeta(string instancia, int numEmpresa, int idcarpeta)
+        {
+            List<Parametro> parametros = new List<Parametro>();
+            parametros.Add(new Parametro(DbType.Int32, "idcarpeta", idcarpeta));
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa),
+                " DELETE FROM [carpetasDoc] WHERE idcarpeta = @idcarpeta ", parametros);
+        }
     }
 }

@@ -910,6 +910,25 @@ namespace Modelo.DAOs.ComunDao
         }
 
         /// <summary>
+        /// Filas (campo, valor) de los combos de varios campos de la tabla, agrupadas por campo: de
+        /// la BD común con numEmpresa 0, de la empresa si no.
+        /// </summary>
+        public DataTable obtenerComboValores(string instancia, int numEmpresa, string tabla, string[] campos)
+        {
+            List<Parametro> parametros = new List<Parametro>();
+            parametros.Add(new Parametro(DbType.String, "tabla", tabla));
+            List<string> nombres = new List<string>();
+            for (int i = 0; i < campos.Length; i++)
+            {
+                nombres.Add("@campo" + i);
+                parametros.Add(new Parametro(DbType.String, "campo" + i, campos[i]));
+            }
+            string sql = "SELECT campo, valor FROM " + (numEmpresa <= 0 ? "combovalores" : "combovaloresusu") + " WHERE tabla = @tabla"
+                + (nombres.Count > 0 ? " AND campo IN (" + string.Join(", ", nombres) + ")" : " AND 1 = 0") + " ORDER BY campo, id";
+            return FactoriaConexionSqlServer.ejecutarConsultaLectura(numEmpresa <= 0 ? ConexionComun(instancia) : ConexionEmpresa(instancia, numEmpresa), sql, parametros);
+        }
+
+        /// <summary>
         /// Filas del combo de la tabla tabla: de la BD común con numEmpresa 0, de la empresa si no.
         /// </summary>
         public DataTable obtenerDatosComboValores(string instancia, int numEmpresa, string tabla)

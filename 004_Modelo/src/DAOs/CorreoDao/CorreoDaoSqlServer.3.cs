@@ -188,6 +188,14 @@ namespace Modelo.DAOs.CorreoDao
             FactoriaConexionSqlServer.ejecutarConsultaEscritura(Configuracion.ObtenerConfiguracion.getConexionTablaComun(instancia), cadSql, parametros, param);
             return Convert.ToInt32(param.Value);
         }
+        public int migrarPlantillasGrupo(string instancia, string rutaOrigen, string rutaDestino)
+        {
+            string cadSql = "UPDATE mailplantillas SET grupo = @destino WHERE grupo = @origen";
+            List<Parametro> parametros = new List<Parametro>();
+            parametros.Add(new Parametro(DbType.String, "destino", rutaDestino));
+            parametros.Add(new Parametro(DbType.String, "origen", rutaOrigen));
+            return FactoriaConexionSqlServer.ejecutarConsultaEscritura(Configuracion.ObtenerConfiguracion.getConexionTablaComun(instancia), cadSql, parametros);
+        }
         public mailarbolplantillas buscarGrupoPlantilla(string instancia, string nombre)
         {
             string cadSql = "SELECT * FROM mailarbolplantillas WHERE nombre = @nombre";

@@ -25,6 +25,47 @@ namespace Modelo.DAOs.HistorialExpedientesDao
         }
 
         /// <summary>
+        /// The cases related to the case activity through segexprelexp, with the list columns.
+        /// </summary>
+        public DataTable obtenerExpedientesSegExpRelExp(string instancia, int numEmpresa, int inumexp, int iyear, DateTime dfechaact, int linea)
+        {
+            List<Parametro> parametros = new List<Parametro>();
+            parametros.Add(new Parametro(DbType.Int32, "inumexp", inumexp));
+            parametros.Add(new Parametro(DbType.Int32, "iyear", iyear));
+            parametros.Add(new Parametro(DbType.DateTime, "dfechaact", dfechaact));
+            parametros.Add(new Parametro(DbType.Int32, "linea", linea));
+            return FactoriaConexionSqlServer.ejecutarConsultaLectura(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa),
+                " SELECT e.inumexp, e.iyear, e.expediente, e.descripcion, C.snombrecli, TP.tipoexp as sTipoExp, e.estado, e.dfechaalta FROM segexprelexp r " +
+                " JOIN expedien e ON e.inumexp = r.inumexprel AND e.iyear = r.iyearrel " +
+                " LEFT JOIN clientes C ON e.codcliente = C.icodcli LEFT JOIN tipoexp TP ON e.itipoexp = TP.codigo " +
+                " WHERE r.inumexp = @inumexp AND r.iyear = @iyear AND r.dfechaact = @dfechaact AND r.linea = @linea ", parametros);
+        }
+
+        public void asociarExpedienteSegExpRelExp(string instancia, int numEmpresa, int inumexp, int iyear, DateTime dfechaact, int linea, int inumexprel, int iyearrel)
+        {
+            List<Parametro> parametros = new List<Parametro>();
+            parametros.Add(new Parametro(DbType.Int32, "inumexp", inumexp));
+            parametros.Add(new Parametro(DbType.Int32, "iyear", iyear));
+            parametros.Add(new Parametro(DbType.DateTime, "dfechaact", dfechaact));
+            parametros.Add(new Parametro(DbType.Int32, "linea", linea));
+            parametros.Add(new Parametro(DbType.Int32, "inumexprel", inumexprel));
+            parametros.Add(new Parametro(DbType.Int32, "iyearrel", iyearrel));
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa),
+                " INSERT INTO segexprelexp (inumexp, iyear, dfechaact, linea, inumexprel, iyearrel) VALUES (@inumexp, @iyear, @dfechaact, @linea, @inumexprel, @iyearrel) ", parametros);
+        }
+
+        public void desasociarExpedientesSegExpRelExp(string instancia, int numEmpresa, int inumexp, int iyear, DateTime dfechaact, int linea)
+        {
+            List<Parametro> parametros = new List<Parametro>();
+            parametros.Add(new Parametro(DbType.Int32, "inumexp", inumexp));
+            parametros.Add(new Parametro(DbType.Int32, "iyear", iyear));
+            parametros.Add(new Parametro(DbType.DateTime, "dfechaact", dfechaact));
+            parametros.Add(new Parametro(DbType.Int32, "linea", linea));
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa),
+                " DELETE FROM segexprelexp WHERE inumexp = @inumexp AND iyear = @iyear AND dfechaact = @dfechaact AND linea = @linea ", parametros);
+        }
+
+        /// <summary>
         /// The case activity billed through client account icodcli, dfecha, linea (its fechacuentas
         /// and facturado point to that account), or null.
         /// </summary>

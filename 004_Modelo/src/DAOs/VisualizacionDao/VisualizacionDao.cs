@@ -339,6 +339,15 @@ namespace Modelo.DAOs.VisualizacionDao
         /**
        * Elimina todos los Visualizacions de un panel
        */
+        public void eliminarVisualizacionesPanel(string instancia, int numEmpresa, Configuracion.Visualizacion.IdPaneles idPanel)
+        {
+            List<Parametro> lstParametros = new List<Parametro>();
+            lstParametros.Add(new Parametro(dbType: DbType.Int32,
+                 parameterName: "idPanel",
+                 value: (int)idPanel));
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), " DELETE FROM [visualizacion] WHERE idPanel = @idPanel ", lstParametros);
+        }
+
         public void eliminarVisualizacionesPanel(string instancia, int numEmpresa, Configuracion.Visualizacion.IdPaneles idPanel, ServicioClientes.tipoCliente tipobd, String tipoEntidad = null)
         {
             string SQL_DELETE_PANEL = " DELETE FROM [visualizacion] " +

@@ -1,4 +1,5 @@
 using System;
+using Modelo.DAOs.Attributes;
 using Modelo.DAOs.Factorias;
 using System.Collections.Generic;
 using System.Data;
@@ -7,7 +8,11 @@ namespace Modelo.Entidades.Generic
 {
     public class gestorcuadroinformesConsultas : IGenericEntity
     {
+        [Campo(Identity = true, PrimaryKey = true)]
+        public int id { get; set; }
+        public int IdGestorCuadroInformes { get; set; }
         public int IdConsulta { get; set; }
+        public int Orden { get; set; }
 
         public static gestorcuadroinformesConsultas FromDataRow(DataRow fila)
         {

@@ -1,3 +1,4 @@
+using System.Linq;
 namespace Modelo.Lexnet.Entidades
 {
 	public class LexnetSujetos
@@ -20,5 +21,13 @@ namespace Modelo.Lexnet.Entidades
 		public string codigoConsejo { get; set; }
 		public string comunidad { get; set; }
 		public string provincia { get; set; }
+
+		/// <summary>
+		/// Nombre del sujeto con sus apellidos, si los tiene.
+		/// </summary>
+		public string ToString(PropiedadesLexnet propiedades)
+		{
+			return string.Join(" ", new[] { nombre, apellido1, apellido2 }.Where(x => !string.IsNullOrEmpty(x)));
+		}
 	}
 }

@@ -23,6 +23,19 @@ namespace Modelo.PlantillasWord.Auxiliar
     public static class AuxDocWord
     {
         /// <summary>
+        /// Pestaña del historial desde la que se imprime la plantilla.
+        /// </summary>
+        public enum tipoPestanaImp
+        {
+            Ninguna,
+            PRIMERA_PESTANHA,
+            Tratamiento,
+            Otro,
+            ninguna = Ninguna,
+            primera = PRIMERA_PESTANHA
+        }
+
+        /// <summary>
         /// Ruta del fichero con ese nombre en la carpeta temporal.
         /// </summary>
         public static string getRutaFicheroTemporal(string nombreFichero)

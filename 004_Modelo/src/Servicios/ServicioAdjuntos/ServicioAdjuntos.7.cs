@@ -61,6 +61,7 @@ namespace Modelo.Servicios.ServicioAdjuntos
             /// meaning of any value already stored or compared as an integer.
             /// </summary>
             MasReciente = 2,        /* Reenvía sólo los correos que contengan el último adjunto modificado */
+            ConAdjuntos = Todos,
         }
 
         /// <summary>

@@ -35,5 +35,16 @@ namespace Modelo.Servicios.ServicioAdjuntos
                 tipos.Add(GenericEntityHelper.FromDataRow<tiposAdjun>(fila));
             return tipos;
         }
+
+        /// <summary>
+        /// Subcarpeta de los adjuntos del tipo indicado; null si el tipo no tiene carpeta propia.
+        /// </summary>
+        public string BuscarRutaPorTipoAdjun(string instancia, int numEmpresa, int idTipoAdjun)
+        {
+            List<Parametro> parametros = new List<Parametro>();
+            parametros.Add(new Parametro(DbType.Int32, "id", idTipoAdjun));
+            DataTable tabla = FactoriaConexionSqlServer.ejecutarConsultaLectura(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), "SELECT ruta FROM tiposAdjun WHERE id = @id", parametros);
+            return tabla.Rows.Count > 0 ? FactoriaConexionSqlServer.getNullableString(tabla.Rows[0]["ruta"]) : null;
+        }
     }
 }

@@ -22,6 +22,10 @@ using Modelo.DAOs.ObligacionesDao;
 
 namespace Modelo.Servicios.ServicioClientes {
     public partial class ServicioClientes {
+        public List<tipoCliente> obtenerTiposClienteActivados(string instancia, config configuracion, bool incluirTodos) {
+            return obtenerTiposClienteActivados(configuracion, incluirTodos);
+        }
+
         public List<tipoCliente> obtenerTiposClienteActivados(config configuracion, bool incluirTodos) {
             var tipos = new List<tipoCliente>();
             // A type added to the enum without a matching condition here is never returned.

@@ -56,6 +56,19 @@ namespace Modelo.Servicios.ServicioComun
 			}
 		}
 
+		public DataTable obtenerComboValores(string instancia, int numEmpresa, string tabla, string[] campos)
+		{
+			try
+			{
+				return ComunDao.obtenerComboValores(instancia, numEmpresa, tabla, campos);
+			}
+			catch (Exception exc)
+			{
+				LogManager.RecordMessage("Excepción no contemplada: " + exc.ToString(), LogManager.MessageType.ERROR, instancia);
+				throw new Exception("Error al leer la tabla combovalores");
+			}
+		}
+
 		public List<string> obtenerComboValores(string instancia, string tabla, string campo, bool ordenadoAlafebticamente = false)
 		{
 			try
@@ -150,6 +163,18 @@ namespace Modelo.Servicios.ServicioComun
                 LogManager.RecordMessage("Excepción no contemplada: " + exc.ToString(), LogManager.MessageType.ERROR, instancia);
                 throw new Exception("Error al leer la tabla combovalores");
             }
+        }
+
+        public DataTable obtenerDatosComboValores(string instancia, string tabla, string campo, bool pestanhaDinamica, bool ordenAlfabetico)
+        {
+            DataTable datos = obtenerDatosComboValores(instancia, tabla, campo, pestanhaDinamica);
+            if (!ordenAlfabetico)
+                return datos;
+            DataView vista = datos.DefaultView;
+            vista.Sort = "valor";
+            DataTable ordenados = vista.ToTable();
+            ordenados.PrimaryKey = new DataColumn[] { ordenados.Columns["id"] };
+            return ordenados;
         }
 
         public DataTable obtenerDatosComboValores(string instancia, string tabla, string campo, bool pestanhaDinamica=false)
@@ -3423,7 +3448,26 @@ namespace Modelo.Servicios.ServicioComun
             Lista = 11,
             ListaTipoArchivo = 12,
             RangoFecha = 13,
-            RangoNum = 14
+            RangoNum = 14,
+            CadenaCaracteresCombo = 15,
+            CadenaCaracteresComboIndependiente = 16,
+            DiccionarioMultiple = 17,
+            DiccionarioIntGridLookUp = 18,
+            DiccionarioStringGridCombo = 19,
+            VariosIds = 20,
+            VALORCLAVE = 21,
+            VALORCLAVE_PASARID = 22,
+            VALORCLAVEMULTIPLE = 23,
+            VALORNUMERICOMULTIPLE = 24,
+            Cuenta = 25,
+            CadenaCaracteres = Texto,
+            FILTROAPARTE = ConsultaIndependiente,
+            CUERPODOC = CuerpoDocumento,
+            FECHAAPARTE = ConsultaIndependienteFecha,
+            CUERPOCORREO = CuerpoCorreo,
+            CuadroTexto = Texto,
+            Combobox = ListaClaveValorComboBox,
+            ComboboxTipoArchivo = ListaTipoArchivo
         }
 
         public enum TipoAcceso : int

@@ -3462,6 +3462,20 @@ namespace Modelo.Servicios.ServicioCorreo
             }
         }
 
+        public void migrarPlantillasMailAccept(string instancia, string rutaGrupoOrigen, string rutaGrupoDestino)
+        {
+            try
+            {
+                CorreoDao.migrarPlantillasGrupo(instancia, rutaGrupoOrigen, rutaGrupoDestino);
+            }
+            catch (Exception e)
+            {
+                LogManager.RecordMessage("Excepción no contemplada: " + e.ToString(), LogManager.MessageType.ERROR,
+                    instancia, "");
+                throw new Exception("Fallo al migrar las plantillas de MN Accept");
+            }
+        }
+
         public int obtenerSiguienteGrupoPlantillas(string instancia, string rutaGrupoPlantillas, bool emailer)
         {
             try

@@ -21,7 +21,10 @@ namespace Modelo.Servicios.ServicioCorreo
             Contacto,
             Contrario,
             Colitigante,
-            Asegurado
+            Asegurado,
+            Proveedor,
+            CLIENTE = Cliente,
+            PROVEEDOR = Proveedor
         }
 
         public static class EnuTipoAgenda

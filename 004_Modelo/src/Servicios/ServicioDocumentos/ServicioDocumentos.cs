@@ -46,7 +46,10 @@ namespace Modelo.Servicios.ServicioDocumentos
             DerechaSplit = Derecha,
             DebajoSplit = Abajo,
             VentanaIndependiente = Independiente,
-            InicialDer = UsarWord
+            InicialDer = UsarWord,
+            NoDefinida = NoDefinido,
+            Flotante = Independiente,
+            AbrirConWord = UsarWord
         }
 
         /// <summary>

@@ -1,3 +1,5 @@
+using System.Linq;
+
 namespace Modelo.Servicios.ServicioEstados
 {
     /// <summary>
@@ -5,5 +7,12 @@ namespace Modelo.Servicios.ServicioEstados
     /// </summary>
     public class ServicioEstados
     {
+        /// <summary>
+        /// Estados definidos para la tabla (Clientes, Expedientes...), en orden de alta.
+        /// </summary>
+        public string[] ObtenerListaEstados(string instancia, int numEmpresa, string tabla)
+        {
+            return Modelo.Factorias.Servicios.ServicioComun.obtenerComboValores(instancia, numEmpresa, tabla, "estado").ToArray();
+        }
     }
 }

@@ -10,6 +10,8 @@ namespace Modelo.Servicios.ServicioFacturacion
         //0 facturas, 1 proformas, 2 presupuestos, 3 albaranes, 4 pedidos, 5 partes de trabajo
 
         COBRO_DESCUENTO = -1,
+        NoConstar = -2,
+        Todas = -3,
         [Description("Factura")] OFICIAL = 0,
         [Description("Proforma")] PROFORMA = 1,
         [Description("Presupuesto")] PRESUPUESTO = 2,
@@ -32,6 +34,11 @@ namespace Modelo.Servicios.ServicioFacturacion
         Pedido = PEDIDO,
         Pedidos = PEDIDO,
         ParteTrabajo = PARTE_TRABAJO,
-        Oficial = OFICIAL
+        Oficial = OFICIAL,
+        Normal = OFICIAL,
+        FACTURAS = OFICIAL,
+        FACTURAEMITIDA = OFICIAL,
+        PROFORMAS = PROFORMA,
+        ALBARANES = ALBARAN
     }
 }

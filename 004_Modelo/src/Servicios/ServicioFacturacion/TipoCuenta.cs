@@ -32,6 +32,10 @@ namespace Modelo.Servicios.ServicioFacturacion
         KIT = 10,
         DERECHO = 11,
         ANTICIPO = 12,
-        PROVISION_SOLICITADA = 13
+        PROVISION_SOLICITADA = 13,
+        cuenta_provision = PROVISION,
+        cuenta_suplido_honorarios = SUPLIDO,
+        cuenta_cobrable_honorarios = HONORARIO,
+        cuenta_no_cobrable_articulo = ARTICULOS
     }
 }

@@ -3681,7 +3681,7 @@ namespace Modelo.Servicios.ServicioGestorConsultas
         }
 
         public List<GestorFiltrosRapidos> ObtenerListaFiltrosRapidos(string instancia, int numEmpresa, string claveFiltro, Operador operador, bool todos = false, 
-            string subClaveFiltro = null)
+            string subClaveFiltro = null, bool cargarDatosPerso = true)
         {
             var resultado = new List<GestorFiltrosRapidos>();
             try
@@ -3691,7 +3691,7 @@ namespace Modelo.Servicios.ServicioGestorConsultas
 
                 var filtros = resultado
                     .Where(filtro => 
-                        (todos || filtro.Visible) && Auxiliar.Metadatos.obtenerVisibilidad(instancia, numEmpresa, filtro.campovisualizacion, operador))
+                        (todos || filtro.Visible) && (cargarDatosPerso || !int.TryParse(filtro.campo, out _)) && Auxiliar.Metadatos.obtenerVisibilidad(instancia, numEmpresa, filtro.campovisualizacion, operador))
                     .OrderBy(filtro => filtro.orden.GetValueOrDefault())
                     .ToList();
 

@@ -347,6 +347,29 @@ namespace Modelo.Servicios.ServicioHistorial
             return HistorialExpedientesDao.obtenerExpRelSegExpRelExp(instancia, numEmpresa, inumexp, iyear, dfechaact, linea);
         }
 
+        public DataTable obtenerExpedientesSegExpRelExp(string instancia, int numEmpresa, int inumexp, int iyear, DateTime dfechaact, int linea)
+        {
+            return HistorialExpedientesDao.obtenerExpedientesSegExpRelExp(instancia, numEmpresa, inumexp, iyear, dfechaact, linea);
+        }
+
+        public void asociarExpedienteSegExpRelExp(string instancia, int numEmpresa, int inumexp, int iyear, DateTime dfechaact, int linea, int inumexprel, int iyearrel)
+        {
+            HistorialExpedientesDao.asociarExpedienteSegExpRelExp(instancia, numEmpresa, inumexp, iyear, dfechaact, linea, inumexprel, iyearrel);
+        }
+
+        public void desasociarExpedientesSegExpRelExp(string instancia, int numEmpresa, int inumexp, int iyear, DateTime dfechaact, int linea)
+        {
+            HistorialExpedientesDao.desasociarExpedientesSegExpRelExp(instancia, numEmpresa, inumexp, iyear, dfechaact, linea);
+        }
+
+        /// <summary>
+        /// Editing or deleting an existing entry needs the operator's history modify permission.
+        /// </summary>
+        public bool OperadorPuedeModificarActuacion(string instancia, int numEmpresa, Operador operador, IActuacion actuacion)
+        {
+            return operador != null && operador.siModHist == 1;
+        }
+
         public int? obtenerFasesegexpDeActuacion(string instancia, int numEmpresa, int inumexp, int iyear, DateTime dfechaact, int linea)
         {
             DataTable tabla = FactoriaDAOs.FasesDAO.obtenerFasesegexpActuacion(instancia, numEmpresa, inumexp, iyear, dfechaact, linea);

@@ -5,6 +5,7 @@ namespace Modelo.Servicios.ServicioHistorial
         /// <summary>
         /// Todas is 0, so the default list type is Todas.
         /// </summary>
-        Todas = 0, ConRecordatorio = 1, ConInformeAutomatico = 2, ConOpcionesAutomaticas = 3, ConValoraciones = 4
+        Todas = 0, ConRecordatorio = 1, ConInformeAutomatico = 2, ConOpcionesAutomaticas = 3, ConValoraciones = 4,
+        Ninguna = Todas, General = Todas, CorreosAutomaticos = ConRecordatorio, Informes = ConInformeAutomatico, OpcionesAutomaticas = ConOpcionesAutomaticas, Valoraciones = ConValoraciones
     }
 }

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using Modelo.DAOs.OneToOneDao;
 using Modelo.Entidades;
+using Modelo.Entidades.Generic.Comun;
 using Modelo.Factorias;
 using Modelo.Logs;
 using System;

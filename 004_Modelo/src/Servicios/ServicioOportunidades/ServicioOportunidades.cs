@@ -24,7 +24,11 @@ namespace Modelo.Servicios.ServicioOportunidades
             Todas = -1,
             Oportunidades = 0,
             Tareas = 1,
-            Pedidos = 2
+            Pedidos = 2,
+            Consulta = Oportunidades,
+            Tarea = Tareas,
+            tarea = Tareas,
+            Pedido = Pedidos
         }
 
         /// <summary>
@@ -223,6 +227,49 @@ namespace Modelo.Servicios.ServicioOportunidades
                     return Modelo.Servicios.ServicioFacturacion.TipoCuenta.HONORARIO;
                 default:
                     return Factorias.Servicios.ServicioFacturacion.getTipoCuenta(tipocuenta, null, null);
+            }
+        }
+
+        /// <summary>
+        /// Stores on an opportunity line the tipocuenta code that getTipoCuenta reads back: articles
+        /// as "SERVICIO", fees and expenses as "HONORARIO", any other kind with its billing code.
+        /// </summary>
+        public void setTipoCuenta(Modelo.Servicios.ServicioFacturacion.TipoCuenta tipoCuenta, oporcuentas concepto)
+        {
+            switch (tipoCuenta)
+            {
+                case Modelo.Servicios.ServicioFacturacion.TipoCuenta.SERVICIO:
+                case Modelo.Servicios.ServicioFacturacion.TipoCuenta.ARTICULOS:
+                    concepto.tipocuenta = Modelo.Servicios.ServicioFacturacion.ServicioFacturacion.SERVICIO;
+                    break;
+                case Modelo.Servicios.ServicioFacturacion.TipoCuenta.HONORARIO:
+                case Modelo.Servicios.ServicioFacturacion.TipoCuenta.GASTO:
+                    concepto.tipocuenta = Modelo.Servicios.ServicioFacturacion.ServicioFacturacion.HONORARIO;
+                    break;
+                case Modelo.Servicios.ServicioFacturacion.TipoCuenta.SUPLIDO:
+                    concepto.tipocuenta = Modelo.Servicios.ServicioFacturacion.ServicioFacturacion.GASTO;
+                    break;
+                case Modelo.Servicios.ServicioFacturacion.TipoCuenta.PROVISION:
+                    concepto.tipocuenta = Modelo.Servicios.ServicioFacturacion.ServicioFacturacion.PROVISION;
+                    break;
+                case Modelo.Servicios.ServicioFacturacion.TipoCuenta.COBRO:
+                    concepto.tipocuenta = Modelo.Servicios.ServicioFacturacion.ServicioFacturacion.COBRO;
+                    break;
+                case Modelo.Servicios.ServicioFacturacion.TipoCuenta.DESCUENTO:
+                    concepto.tipocuenta = Modelo.Servicios.ServicioFacturacion.ServicioFacturacion.DESCUENTO;
+                    break;
+                case Modelo.Servicios.ServicioFacturacion.TipoCuenta.VARIOS:
+                    concepto.tipocuenta = Modelo.Servicios.ServicioFacturacion.ServicioFacturacion.VARIOS;
+                    break;
+                case Modelo.Servicios.ServicioFacturacion.TipoCuenta.DERECHO:
+                    concepto.tipocuenta = Modelo.Servicios.ServicioFacturacion.ServicioFacturacion.DERECHO;
+                    break;
+                case Modelo.Servicios.ServicioFacturacion.TipoCuenta.ANTICIPO:
+                    concepto.tipocuenta = Modelo.Servicios.ServicioFacturacion.ServicioFacturacion.ANTICIPO;
+                    break;
+                case Modelo.Servicios.ServicioFacturacion.TipoCuenta.KIT:
+                    concepto.tipocuenta = "KIT";
+                    break;
             }
         }
 

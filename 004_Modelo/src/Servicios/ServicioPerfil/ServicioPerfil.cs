@@ -56,6 +56,26 @@ namespace Modelo.Servicios.ServicioPerfil
             }
         }
 
+        public void actualizarCliValor(string instancia, int numEmpresa, int icodcli, int idcampo, string valor, bool crearSiNoExiste = false)
+        {
+            try
+            {
+                cliValoresPerfil cliValor = ValoresPerfilDao.burcarValorPerfil(instancia, numEmpresa, icodcli, idcampo);
+                if (cliValor != null)
+                {
+                    cliValor.valor = valor;
+                    ValoresPerfilDao.actualizarValorPerfil(instancia, numEmpresa, cliValor);
+                }
+                else if (crearSiNoExiste)
+                    ValoresPerfilDao.crearValorPerfil(instancia, numEmpresa, new cliValoresPerfil() { icodcli = icodcli, idcampo = idcampo, valor = valor });
+            }
+            catch (Exception ex)
+            {
+                LogManager.RecordMessage(ex.ToString(), LogManager.MessageType.ERROR);
+                throw new Exception("Error al actualizar el valor de perfil");
+            }
+        }
+
         public Dictionary<int, string> obtenerValoresPerfil(string instancia, int numEmpresa, int icodcli)
         {
             try

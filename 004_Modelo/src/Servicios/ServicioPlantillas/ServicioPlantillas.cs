@@ -34,7 +34,7 @@ namespace  Modelo.Servicios.ServicioPlantillas
         /// eliminarConfigplantillas that takes a plantillaDef passes tipo.ToString() as the key, so
         /// renaming or re-casing a member changes which configuration row it matches.
         /// </summary>
-        public enum plantillaDef { ticketCobro, matricula, notifausencia, actuCliCorreo, actuExpCorreo, prevcobros, comunicwhatsapp, comuniccorreonuevo, comunicfax, comuniccarta, PlantillaPrevcobros, plantillaCorreoLexnet, plantillaCtrlAsistencia, plantillaCalificacion, plantillaCalificacionAlumno, plantillaCaratulaLexnet, plantillaOportunidad,plantillaTarea,plantillaHisCli,plantillaHisExp,plantillaHisAlum,plantillaHisPac, plantillaCorreoCtrHoras , plantillacorreocobroauto, plantillaCorreoFormulariosClientes};
+        public enum plantillaDef { ticketCobro, matricula, notifausencia, actuCliCorreo, actuExpCorreo, prevcobros, comunicwhatsapp, comuniccorreonuevo, comunicfax, comuniccarta, PlantillaPrevcobros, plantillaCorreoLexnet, plantillaCtrlAsistencia, plantillaCalificacion, plantillaCalificacionAlumno, plantillaCaratulaLexnet, plantillaOportunidad,plantillaTarea,plantillaHisCli,plantillaHisExp,plantillaHisAlum,plantillaHisPac, plantillaCorreoCtrHoras , plantillacorreocobroauto, plantillaCorreoFormulariosClientes, ControlHorarioMensaje, TextoPredefinidoWhatsapp, cobrodocAuto, correosAutocobros, plantillaWhatsapp};
 
         /// <summary>
         /// Maps a client kind to the template family used to list its templates. Only Alumno and
@@ -152,6 +152,18 @@ namespace  Modelo.Servicios.ServicioPlantillas
                 LogManager.RecordMessage(e.ToString(), LogManager.MessageType.ERROR);
                 throw new Exception("Error al buscar configplantillas");
             }
+        }
+
+        /// <summary>
+        /// Como la búsqueda por nombre; si no hay fila con ese nombre y se da nombreGeneral, busca la
+        /// de nombreGeneral.
+        /// </summary>
+        public configplantillas buscarConfigplantillas(string instancia, int numEmpresa, string nombre, string nombreGeneral)
+        {
+            configplantillas config = buscarConfigplantillas(instancia, numEmpresa, nombre);
+            if (config == null && nombreGeneral != null)
+                config = buscarConfigplantillas(instancia, numEmpresa, nombreGeneral);
+            return config;
         }
 
         public int crearLinedcto(string instancia, int numEmpresa, Modelo.Entidades.Plantillas.linedcto linedcto)

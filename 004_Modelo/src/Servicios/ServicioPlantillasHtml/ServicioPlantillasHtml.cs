@@ -282,6 +282,12 @@ namespace Modelo.Servicios.ServicioPlantillasHtml
             }
         }
 
+        public System.Threading.Tasks.Task borrarPlantilla(string instancia, int id, List<string> imagenes)
+        {
+            borrarPlantilla(instancia, id);
+            return System.Threading.Tasks.Task.CompletedTask;
+        }
+
         public void borrarPlantilla(string instancia, int id)
         {
             try

@@ -67,7 +67,20 @@ namespace Modelo.Servicios.ServicioPropiedadesAdjun
             podeadj = 24,
             artadjun = 25,
             AdjuntosGeneral = 26,
-            skydrivedocs = 27
+            skydrivedocs = 27,
+            ScannerControlDocumentos = 28,
+            Whatsapp = 29,
+            clivenadj = cliVenAdj,
+            cliprallink = linkHistorialCliente,
+            expprallink = linkHistorialExpediente,
+            cliente = cliadjun,
+            actuacionCliente = cliimage,
+            actuacionExpediente = expimage,
+            expediente = expadjun,
+            oportunidades = oporadjun,
+            contrario = contadjun,
+            articulo = artadjun,
+            poder = podeadj
         }
 
         public enum OrigenAdjuntoIni
@@ -205,6 +218,21 @@ namespace Modelo.Servicios.ServicioPropiedadesAdjun
             {
                 Modelo.Logs.LogManager.RecordMessage(ex.ToString(), Modelo.Logs.LogManager.MessageType.ERROR);
                 throw new Exception("Error al actualizar propiedadesAdjun");
+            }
+        }
+
+        /// <summary>
+        /// Guarda las propiedades de cada adjunto, buscado por su id y tabla de origen; con pendienteFirma quedan
+        /// marcados como pendientes de firma.
+        /// </summary>
+        public void actualizarListaPropiedadesadjun(string instancia, int numEmpresa, List<Entidades.propiedadesAdjun> lista, bool pendienteFirma)
+        {
+            foreach (Entidades.propiedadesAdjun item in lista)
+            {
+                Entidades.propiedadesAdjun propiedades = BuscarPropiedadesAdjunPorOrigen(instancia, numEmpresa, item.idAdjun, item.idTablaOrigen ?? 0) ?? item;
+                if (pendienteFirma)
+                    propiedades.estadoFirma = ((int)DocSign.AuxDocSign.EstadoFirma.pendiente).ToString();
+                actualizarPropiedadesadjun(instancia, numEmpresa, propiedades);
             }
         }
 

@@ -231,6 +231,11 @@ namespace Modelo.Servicios.ServicioUsuarios
             }
         }
 
+        public DataTable obtenerUsuarios(string instancia, int numEmpresa)
+        {
+            return obtenerUsuarios(instancia, numEmpresa, null);
+        }
+
         public DataTable obtenerUsuarios(string instancia, int numEmpresa, List<int> filtroCentros)
         {
             try
@@ -257,6 +262,11 @@ namespace Modelo.Servicios.ServicioUsuarios
                                                LogManager.MessageType.ERROR, instancia);
                 throw;
             }
+        }
+
+        public DataTable obtenerListaUsuariosConEstado(string instancia, int numEmpresa)
+        {
+            return obtenerListaUsuariosConEstado(instancia, numEmpresa, null);
         }
 
         public DataTable obtenerListaUsuariosConEstado(string instancia, int numEmpresa, string estado, bool incluirClientesExt = false)

@@ -196,6 +196,19 @@ namespace Modelo.Servicios.ServicioVisualizacion
             }
         }
 
+        public void eliminarVisualizacionesPanel(string instancia, int numEmpresa, IdPaneles idPanel)
+        {
+            try
+            {
+                FactoriaDAOs.VisualizacionDao.eliminarVisualizacionesPanel(instancia, numEmpresa, idPanel);
+            }
+            catch (Exception ex)
+            {
+                LogManager.RecordMessage(ex.ToString(), LogManager.MessageType.ERROR);
+                throw new Exception("Error al eliminar las visualizaciones.");
+            }
+        }
+
         public void eliminarVisualizacionesPanel(string instancia, int numEmpresa, IdPaneles idPanel, tipoCliente tipobd, string tipoEntidad = null)
         {
             try

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 using static Modelo.Correo.AuxiliarCorreo;
-using Comun.Auxiliar.CompresionArrayEnvioDatos;
 using Modelo.Correo;
 using Modelo.Gestor;
 using Modelo;

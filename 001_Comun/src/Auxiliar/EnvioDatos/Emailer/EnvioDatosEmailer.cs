@@ -1,4 +1,3 @@
-using Comun.Auxiliar.CompresionArrayEnvioDatos;
 using Modelo.Correo;
 using Modelo.Gestor;
 using System;
@@ -7,7 +6,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using System.Runtime.Serialization;
 using static Modelo.Correo.AuxiliarCorreo;
-using Modelo.Emailer;
 
 namespace Comun.Auxiliar.EnvioDatos.Emailer
 {

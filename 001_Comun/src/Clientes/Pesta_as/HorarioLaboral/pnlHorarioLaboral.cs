@@ -16,9 +16,6 @@ using Comun.Seleccion;
 
 using DevExpress.XtraReports.UI;
 using Controles.Grid;
-using Modelo.POCO;
-using Modelo.Factorias.Entorno;
-using Modelo.CampoInforme;
 
 namespace Comun.Clientes.Pestañas.HorarioLaboral
 {

@@ -13,7 +13,7 @@ namespace Comun.Correo.Forms.RPA
     /// Window over the "carpeta" values of "RpaCorreo". It keeps each shortcut's Carpeta in step
     /// with the folder names listed here.
     /// </summary>
-    public class frmSeleccionarCarpetaRPA : Comun.Forms.frmSeleccionarComboValores
+    public class frmSeleccionarCarpetaRPA : Comun.frmSeleccionarComboValores
     {
         private ContextoUsu contexto;
         private System.ComponentModel.IContainer components = null;

@@ -1,5 +1,4 @@
 using Comun.Gestor.Informes_Cuadro_Mandos.Formularios;
-using Comun.Gestor.Informes_Cuadro_Mandos.Objetos;
 using Controles.Grid;
 using Controles.IxraLix;
 using Modelo.Entidades.Generic;

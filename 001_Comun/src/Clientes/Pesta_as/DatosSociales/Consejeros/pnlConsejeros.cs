@@ -10,8 +10,6 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using Controles.Formularios;
-using Modelo.Persistencia;
 
 namespace Comun.Clientes.Pestañas.DatosSociales.Consejeros {
     using static Modelo.Factorias.Servicios;

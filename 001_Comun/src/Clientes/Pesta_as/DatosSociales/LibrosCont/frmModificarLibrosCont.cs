@@ -4,8 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Controles.IxraLix;
-using Modelo.Factorias.DAOInterfaces;
-using Modelo.Factorias.Interfaces;
 
 namespace Comun.Clientes.Pestañas.DatosSociales.LibrosCont
 {

@@ -6,7 +6,6 @@ using Comun;
 using DevExpress.LookAndFeel;
 using System.Drawing;
 using Modelo.Entidades;
-using Modelo.Gestores;
 
 namespace Comun.Clientes.Pestañas.DatosSociales.Socios {
     public class frmModificarSocio : Controles.IxraLix.LorreVik {

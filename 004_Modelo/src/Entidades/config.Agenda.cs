@@ -1,0 +1,7 @@
+namespace Modelo.Entidades
+{
+    public partial class config
+    {
+        public bool bImprimirAgendaCompacta { get; set; }
+    }
+}

@@ -1,0 +1,79 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace Comun.Tests
+{
+    /// <summary>
+    /// Drives the program's windows from inside its own message loop: a WinForms timer looks at the open
+    /// forms on every tick, answers each message box (keeping its text) and hands the other visible forms
+    /// to the test's step. The loop runs on the test's thread with the WinForms synchronization context, as on
+    /// the program's own thread (the test runner's context would take the program's BackgroundWorker callbacks
+    /// off that thread).
+    /// </summary>
+    internal sealed class Conductor
+    {
+        private const string TIPO_MENSAJE = "System.Windows.Forms.MessageBox+MessageBoxForm";
+
+        public List<string> Mensajes { get; } = new List<string>();
+        public List<Exception> Errores { get; } = new List<Exception>();
+        public bool Agotado { get; private set; }
+
+        private readonly HashSet<Form> respondidos = new HashSet<Form>();
+
+        public void Ejecutar(Action arrancar, Action<Form> paso, int segundos = 120)
+        {
+            ThreadExceptionEventHandler manejador = (s, e) => Errores.Add(e.Exception);
+            Application.ThreadException += manejador;
+            DateTime limite = DateTime.Now.AddSeconds(segundos);
+            var reloj = new System.Windows.Forms.Timer { Interval = 200 };
+            reloj.Tick += (s, e) =>
+            {
+                List<Form> abiertos = Application.OpenForms.Cast<Form>().ToList();
+                if (DateTime.Now > limite)
+                {
+                    Agotado = true;
+                    reloj.Stop();
+                    foreach (Form f in abiertos)
+                        f.BeginInvoke(new Action(f.Close));
+                    Comun.AppContext.AppContext.context?.ExitThread();
+                    return;
+                }
+                Form mensaje = abiertos.FirstOrDefault(f => f.GetType().FullName == TIPO_MENSAJE && f.Visible);
+                if (mensaje != null)
+                {
+                    if (respondidos.Add(mensaje))
+                    {
+                        Mensajes.Add((string)mensaje.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(mensaje));
+                        mensaje.BeginInvoke(new Action(() => mensaje.DialogResult = DialogResult.OK));
+                    }
+                    return;
+                }
+                foreach (Form f in abiertos.Where(f => f.Visible))
+                    paso(f);
+            };
+            SynchronizationContext anterior = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            reloj.Start();
+            try
+            {
+                arrancar();
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(anterior);
+                reloj.Stop();
+                reloj.Dispose();
+                Application.ThreadException -= manejador;
+            }
+        }
+
+        public static T Control<T>(Form formulario, string nombre) where T : Control
+        {
+            return (T)formulario.Controls.Find(nombre, true).Single();
+        }
+    }
+}
