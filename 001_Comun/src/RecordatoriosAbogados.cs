@@ -1,4 +1,5 @@
 using Comun.PantillasWord;
+using Comun.PlantillasAgenda;
 using Comun.PlantillasCorreo;
 using Modelo.Entidades;
 using Modelo.Plantillas;

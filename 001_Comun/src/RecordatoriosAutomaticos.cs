@@ -15,6 +15,8 @@ using Comun.Properties;
 using System.ComponentModel;
 using Comun.PlantillasWord.Auxiliar;
 using Comun.PantillasWord;
+using Comun.PlantillasAgenda;
+using TipoPlantilla = Comun.PlantillasWord.Auxiliar.TipoPlantilla;
 
 namespace Comun
 {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using Comun.PlantillasAgenda;
 using Comun.PlantillasCorreo;
 using Modelo;
 using Modelo.Entidades;

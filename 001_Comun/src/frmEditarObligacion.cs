@@ -770,7 +770,7 @@ namespace Comun
             this.txtImporte.IntValue = ((int)(0));
             this.txtImporte.IntValueNullable = ((object)(((int)(0))));
             this.txtImporte.Location = new System.Drawing.Point(482, 73);
-            this.txtImporte.MaxDigitosDecimales = ((uint)(2u));
+            this.txtImporte.MaxDigitosDecimales = 2;
             this.txtImporte.MaxValue = null;
             this.txtImporte.MinValue = null;
             this.txtImporte.Name = "txtImporte";

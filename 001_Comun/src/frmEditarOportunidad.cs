@@ -21,8 +21,6 @@ using Comun.Clientes.Auxiliar;
 using System.ComponentModel;
 using Comun.Historial;
 using static Comun.Historial.pnlListaActuaciones;
-using Modelo.Operaciones;
-using Modelo.Seguridad;
 using Comun.Gestor;
 using Comun.Seleccion;
 using Comun.Expedientes.Pestañas;

@@ -26,7 +26,6 @@ using Modelo.Servicios;
 using Modelo.Factorias;
 using Modelo.Gestor;
 using PlantillasPDF;
-using Interop.IWshRuntimeLibrary;
 
 namespace Comun
 {

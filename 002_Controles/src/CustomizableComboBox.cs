@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
 using System.Windows.Forms;
 
 namespace Controles
@@ -12,5 +15,22 @@ namespace Controles
         /// </summary>
         public static bool permitirEditarDesplegable = false;
         public static bool ordenAlfabetico = false;
+
+        /// <summary>
+        /// Se lanza cuando el usuario pide añadir un elemento a la lista.
+        /// </summary>
+        public event EventHandler OnAnhadirElementoCombo;
+
+        public void AsignarDataSource(List<string> valores)
+        {
+            DataSource = valores;
+        }
+
+        public void AsignarDataSource(DataTable tabla, string campoValor, string campoTexto)
+        {
+            DisplayMember = campoTexto;
+            ValueMember = campoValor;
+            DataSource = tabla;
+        }
     }
 }

@@ -284,7 +284,7 @@ namespace Controles
             }
         }
 
-        public enum Estilo {Original, Minimalista, winform = Original, Completo = Original, Normal = Original, SinBordes = Minimalista, Clasico = Original};
+        public enum Estilo {Original, Minimalista, winform = Original, Completo = Original, Normal = Original, SinBordes = Minimalista, Clasico = Original, Basico = Original};
         Estilo _estilo = Estilo.Original;
         /// <summary>
         /// Propiedad que determina el estilo del editor de texto, originales o minimalista

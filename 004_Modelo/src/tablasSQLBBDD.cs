@@ -10,6 +10,8 @@ namespace Modelo
 	/// </summary>
 	public class cliecont
 	{
+		public enum _Fields { icodclicon }
+
         // Claves de la tabla
         public int icodclicon { get; set; }
 
@@ -223,6 +225,8 @@ namespace Modelo
 	/// </summary>
 	public class procurad
 	{
+		public enum _Fields { icodpro }
+
         // Claves de la tabla
         public int icodpro { get; set; }
         // Datos de la tabla
@@ -346,6 +350,8 @@ namespace Modelo
 	/// </summary>
 	public class abogados
 	{
+		public enum _Fields { icodabo }
+
         // Claves de la tabla
         public int icodabo { get; set; }
         // Datos de la tabla

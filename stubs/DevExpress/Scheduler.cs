@@ -337,6 +337,16 @@ namespace DevExpress.XtraScheduler
 
         public Appointment CreateAppointment(AppointmentType type) => new Appointment { Type = type };
 
+        public Appointment GetAppointmentById(object id) => items.FirstOrDefault(a => Equals(a.Id, id));
+
+        public bool IsNewAppointment(Appointment appointment) => !items.Contains(appointment);
+
+        public void Clear()
+        {
+            items.Clear();
+            Owner?.RaiseChanged();
+        }
+
         public void Add(Appointment appointment)
         {
             appointment.Storage = this;
@@ -387,6 +397,9 @@ namespace DevExpress.XtraScheduler
         public string DataMember { get; set; }
         public ResourceCollection Items => items;
         public int Count => items.Count;
+        public Resource this[int index] => items[index];
+
+        public Resource GetResourceById(object id) => items.FirstOrDefault(r => Equals(r.Id, id));
 
         public object DataSource
         {
@@ -457,6 +470,16 @@ namespace DevExpress.XtraScheduler
         public AppointmentDependencyStorage AppointmentDependencies { get; } = new AppointmentDependencyStorage();
         public AppointmentLabelCollection Labels => Appointments.Labels;
         public bool EnableReminders { get; set; }
+        public int RemindersCheckInterval { get; set; } = 15000;
+
+        public AppointmentBaseCollection GetAppointments(DateTime start, DateTime end)
+        {
+            var resultado = new AppointmentBaseCollection();
+            foreach (var a in Appointments.Items.Where(a => a.Start < end && a.End >= start)) resultado.Add(a);
+            return resultado;
+        }
+
+        public void SetAppointmentId(Appointment appointment, object id) => appointment.Id = id;
 
         public event PersistentObjectCancelEventHandler AppointmentDeleting;
         public event PersistentObjectCancelEventHandler AppointmentChanging;

@@ -18,6 +18,9 @@ namespace DevExpress.XtraScheduler
 
     public class AppointmentDisplayOptions
     {
+        public bool AllowMultiLineSubject { get; set; }
+        public bool ShowResource { get; set; }
+        public bool ShowLabel { get; set; }
         public AppointmentTimeVisibility StartTimeVisibility { get; set; }
         public AppointmentTimeVisibility EndTimeVisibility { get; set; }
         public AppointmentSnapToCellsMode SnapToCellsMode { get; set; }
@@ -97,6 +100,7 @@ namespace DevExpress.XtraScheduler
         public WorkTimeInterval WorkTime { get; } = new WorkTimeInterval();
         public TimeSpan TimeScale { get; set; } = TimeSpan.FromMinutes(30);
         public TimeSpan TopRowTime { get; set; }
+        public bool ShowWorkTimeOnly { get; set; }
         public bool ShowAllDayArea { get; set; } = true;
         public bool AllDayAreaScrollBarVisible { get; set; }
         public bool ShowDayHeaders { get; set; } = true;
@@ -111,6 +115,7 @@ namespace DevExpress.XtraScheduler
         public MonthView() : base(SchedulerViewType.Month, 35) { }
 
         public int WeekCount { get => DayCount / 7; set => DayCount = value * 7; }
+        public bool DateTimeScrollbarVisible { get; set; } = true;
     }
 
     public class TimelineView : SchedulerViewBase
@@ -155,9 +160,14 @@ namespace DevExpress.XtraScheduler
         public bool AllowDisplayAppointmentFlyout { get; set; } = true;
     }
 
+    public class NavigationButtonOptions
+    {
+        public NavigationButtonVisibility Visibility { get; set; }
+    }
+
     public class SchedulerOptionsView
     {
-        public NavigationButtonVisibility NavigationButtons { get; set; }
+        public NavigationButtonOptions NavigationButtons { get; } = new NavigationButtonOptions();
         public FirstDayOfWeek FirstDayOfWeek { get; set; }
         public ToolTipVisibility ToolTipVisibility { get; set; }
     }
@@ -189,6 +199,39 @@ namespace DevExpress.XtraScheduler
         public Services.IResourceNavigationService ResourceNavigation { get; internal set; }
     }
 
+    /// <summary>Moves the first visible resource of the control's active view over its storage's resources.</summary>
+    internal class ResourceNavigationService : Services.IResourceNavigationService
+    {
+        private readonly SchedulerControl control;
+
+        public ResourceNavigationService(SchedulerControl control) { this.control = control; }
+
+        private int Total => control.DataStorage?.Resources.Count ?? 0;
+        private int Pagina => ResourcePerPage > 0 ? ResourcePerPage : Math.Max(Total, 1);
+        private int Ultimo => Math.Max(Total - Pagina, 0);
+
+        public int ResourcePerPage
+        {
+            get => control.ActiveView.ResourcesPerPage;
+            set => control.ActiveView.ResourcesPerPage = value;
+        }
+
+        private void Ir(int indice) => control.FirstVisibleResourceIndex = Math.Max(0, Math.Min(indice, Ultimo));
+
+        public void NavigateFirst() => Ir(0);
+        public void NavigateLast() => Ir(Ultimo);
+        public void NavigateForward() => Ir(control.FirstVisibleResourceIndex + 1);
+        public void NavigateBackward() => Ir(control.FirstVisibleResourceIndex - 1);
+        public void NavigatePageForward() => Ir(control.FirstVisibleResourceIndex + Pagina);
+        public void NavigatePageBackward() => Ir(control.FirstVisibleResourceIndex - Pagina);
+        public bool CanNavigateFirst() => control.FirstVisibleResourceIndex > 0;
+        public bool CanNavigateBackward() => control.FirstVisibleResourceIndex > 0;
+        public bool CanNavigatePageBackward() => control.FirstVisibleResourceIndex > 0;
+        public bool CanNavigateLast() => control.FirstVisibleResourceIndex < Ultimo;
+        public bool CanNavigateForward() => control.FirstVisibleResourceIndex < Ultimo;
+        public bool CanNavigatePageForward() => control.FirstVisibleResourceIndex < Ultimo;
+    }
+
     public class AppointmentBaseCollection : List<Appointment>
     {
         public event CollectionChangedEventHandler<Appointment> CollectionChanged;
@@ -209,6 +252,7 @@ namespace DevExpress.XtraScheduler
 
         public SchedulerControl()
         {
+            Services.ResourceNavigation = new ResourceNavigationService(this);
             foreach (var v in Views.All) v.Control = this;
             list.Columns.Add("", 120);
             list.Columns.Add("", 120);
@@ -266,6 +310,14 @@ namespace DevExpress.XtraScheduler
         public WorkDaysCollection WorkDays { get; } = new WorkDaysCollection();
         public TimeInterval LimitInterval { get; set; } = new TimeInterval(DateTime.MinValue, DateTime.MaxValue);
         public SchedulerGroupType GroupType { get; set; }
+        public int FirstVisibleResourceIndex { get; set; }
+        public LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new LookAndFeel.UserLookAndFeel();
+
+        public void DeleteAppointment(Appointment appointment)
+        {
+            SelectedAppointments.Remove(appointment);
+            DataStorage?.Appointments.Remove(appointment);
+        }
         public XtraEditors.Controls.BorderStyles BorderStyle { get; set; }
 
         public DateTime Start
@@ -595,5 +647,20 @@ namespace DevExpress.XtraScheduler.Drawing
 
 namespace DevExpress.XtraScheduler.Services
 {
-    public interface IResourceNavigationService { }
+    public interface IResourceNavigationService
+    {
+        int ResourcePerPage { get; set; }
+        void NavigateFirst();
+        void NavigateLast();
+        void NavigateForward();
+        void NavigateBackward();
+        void NavigatePageForward();
+        void NavigatePageBackward();
+        bool CanNavigateFirst();
+        bool CanNavigateLast();
+        bool CanNavigateForward();
+        bool CanNavigateBackward();
+        bool CanNavigatePageForward();
+        bool CanNavigatePageBackward();
+    }
 }

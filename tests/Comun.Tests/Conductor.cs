@@ -12,7 +12,9 @@ namespace Comun.Tests
     /// forms on every tick, answers each message box (keeping its text) and hands the other visible forms
     /// to the test's step. The loop runs on the test's thread with the WinForms synchronization context, as on
     /// the program's own thread (the test runner's context would take the program's BackgroundWorker callbacks
-    /// off that thread).
+    /// off that thread). Mono leaves a modal dialog's owner disabled when the dialog is disposed instead of closed
+    /// (the login's wait dialog is), where .NET enables it again at once: when a modal dialog is disposed and no
+    /// other is open, the conductor enables the disabled forms, as .NET would have.
     /// </summary>
     internal sealed class Conductor
     {
@@ -23,6 +25,18 @@ namespace Comun.Tests
         public bool Agotado { get; private set; }
 
         private readonly HashSet<Form> respondidos = new HashSet<Form>();
+        private readonly HashSet<Form> vigilados = new HashSet<Form>();
+
+        private void VigilarModales()
+        {
+            foreach (Form modal in Application.OpenForms.Cast<Form>().Where(f => f.Modal && vigilados.Add(f)))
+                modal.Disposed += (o, a) =>
+                {
+                    if (!Application.OpenForms.Cast<Form>().Any(f => f.Modal && f != modal))
+                        foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != modal && !f.Enabled))
+                            f.Enabled = true;
+                };
+        }
 
         public void Ejecutar(Action arrancar, Action<Form> paso, int segundos = 120)
         {
@@ -52,6 +66,12 @@ namespace Comun.Tests
                     }
                     return;
                 }
+                foreach (Form f in abiertos.Where(f => vigilados.Add(f)))
+                    f.EnabledChanged += (o, a) =>
+                    {
+                        if (!f.Enabled)
+                            f.BeginInvoke(new Action(VigilarModales));
+                    };
                 foreach (Form f in abiertos.Where(f => f.Visible))
                     paso(f);
             };
@@ -69,6 +89,23 @@ namespace Comun.Tests
                 reloj.Dispose();
                 Application.ThreadException -= manejador;
             }
+        }
+
+        /// <summary>Clicks the form's button from the message loop, as the user would; what it throws is kept.</summary>
+        public void Pulsar(Form formulario, string boton)
+        {
+            Button pulsado = Control<Button>(formulario, boton);
+            formulario.BeginInvoke(new Action(() =>
+            {
+                try
+                {
+                    pulsado.PerformClick();
+                }
+                catch (Exception e)
+                {
+                    Errores.Add(e);
+                }
+            }));
         }
 
         public static T Control<T>(Form formulario, string nombre) where T : Control

@@ -22,6 +22,7 @@ using System.Drawing;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using static Modelo.Gestor.ModulosControl;
+using Factorias = Modelo.Factorias;
 
 namespace Comun.Acciones_Rápidas
 {

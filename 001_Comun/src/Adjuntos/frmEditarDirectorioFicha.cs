@@ -66,7 +66,7 @@ namespace Comun.Adjuntos {
             }
         }
         private void CargarDatos() {
-            this.rutaBase = ObtenerConfiguracion.directorio(instancia, numEmpresa, ObtenerConfiguracion.tipoDirectorio.general, ObtenerConfiguracion.TipoRutaDefecto(instancia));
+            this.rutaBase = ObtenerConfiguracion.directorio(instancia, numEmpresa, ObtenerConfiguracion.tipoDirectorio.Adjuntos, ObtenerConfiguracion.TipoRutaDefecto(instancia));
             this.directorio = ServicioAdjuntos.buscarDirectorioficha(instancia, numEmpresa, tipo, icod, iyear);
             if(this.directorio == null) {
                 this.directorio = new DirectorioFicha();

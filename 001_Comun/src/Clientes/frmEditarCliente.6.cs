@@ -6,7 +6,6 @@ using System;
 using System.Data.SqlClient;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using Modelo.Repositorios;
 using DevExpress.XtraBars;
 using static Modelo.Servicios.ServicioParametroGenericoGvc;
 using Modelo.Servicios;

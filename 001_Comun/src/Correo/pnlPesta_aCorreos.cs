@@ -45,7 +45,7 @@ namespace Comun.Correo
         protected DaltaVia_WinForms btnBajaCorreo2;
         private ToolTip toolTip1;
         private MNPanel pnlFiltros;
-        private Comun.pnlFiltro.pnlFiltro pnlFiltro;
+        private Comun.pnlFiltro pnlFiltro;
         private DaltaVia_WinForms btnFiltrar2;
         private DaltaVia_WinForms btnFiltrar;
         protected DaltaVia_WinForms btnDocManager2;
@@ -246,7 +246,7 @@ namespace Comun.Correo
             filtroBuscar.Add(filtroOrigen);
             pnlFiltro.FiltrosBuscar = filtroBuscar;
             pnlFiltro.FiltroFechaCampo = filtroFechaCampo;
-            pnlFiltro.FiltroCambiado += new Comun.pnlFiltro.pnlFiltro.FiltroCambiadoHandler(this.pnlFiltro_FiltroCambiado);
+            pnlFiltro.FiltroCambiado += new Comun.pnlFiltro.FiltroCambiadoHandler(this.pnlFiltro_FiltroCambiado);
             pnlFiltro.ClaveRegistro = string.Format("{0}\\Buscador", CLAVE_REGISTRO);
             // Runs after the filters and the date column are assigned, so the saved state maps
             // onto them. Search text and the main combo choice are not restored.
@@ -418,7 +418,7 @@ namespace Comun.Correo
             this.btnBajaCorreo = new Controles.IxraLix.DaltaVia_WinForms();
             this.btnFiltrar = new Controles.IxraLix.DaltaVia_WinForms();
             this.pnlFiltros = new Controles.IxraLix.MNPanel();
-            this.pnlFiltro = new Comun.pnlFiltro.pnlFiltro();
+            this.pnlFiltro = new Comun.pnlFiltro();
             this.menuContextual = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.mnuBuscar = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuAlta = new System.Windows.Forms.ToolStripMenuItem();

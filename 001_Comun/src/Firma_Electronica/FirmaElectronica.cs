@@ -131,7 +131,7 @@ namespace Comun.Firma_Electronica
 
         public enum TipoOrigen
         {
-            Cliente, Expediente, Oportunidad, Adjunta = Expediente, Ficha = Cliente, Busqueda = Cliente
+            Cliente, Expediente, Oportunidad, Adjunta = Expediente, Ficha = Cliente, Busqueda = Cliente, Oportunidades = Oportunidad
         }
 
         /// <summary>
@@ -175,26 +175,26 @@ namespace Comun.Firma_Electronica
         /// <summary>
         /// Pasar en la lista de documentos aquellos pdfs que han sido convertidos por el usuario, no los pdf originales.
         /// </summary>
-        public FirmaElectronica(string instancia, int numEmpresa, Operador operador, string rutaFichero, string origen, DateTime dfechaact, int linea, int inumexp, int iyear, int idAdjunto, 
-                                TipoOrigen tipoOrigen,
+        public FirmaElectronica(string instancia, int numEmpresa, Operador operador, string rutaFichero, string textoOrigen, DateTime dfechaact, int linea, int inumexp, int iyear, int idAdjunto, 
+                                TipoOrigen origen,
                                 int? yearfact = null, int? numfact = null, string seriefact = null, int? subusufact = null
                                ) : this(instancia,numEmpresa,operador
-                                       , new List<DocumentoFirma> { new DocumentoFirma { idAdjunto = idAdjunto, ruta = rutaFichero, dfechaact = dfechaact, linea = linea, origen = origen } }
-                                       , inumexp, iyear, tipoOrigen, yearfact, numfact, seriefact, subusufact)
+                                       , new List<DocumentoFirma> { new DocumentoFirma { idAdjunto = idAdjunto, ruta = rutaFichero, dfechaact = dfechaact, linea = linea, origen = textoOrigen } }
+                                       , inumexp, iyear, origen, yearfact, numfact, seriefact, subusufact)
         { }
 
         /// <summary>
         /// The year passed as anho is -1. anho is stored only for Expediente, so the value is
         /// unused for the other origins.
         /// </summary>
-        public FirmaElectronica(string instancia, int numEmpresa, Operador operador, string rutaFichero, string origen, DateTime dfechaact, int linea, int icodcli, int idAdjunto, 
-                                TipoOrigen tipoOrigen,
+        public FirmaElectronica(string instancia, int numEmpresa, Operador operador, string rutaFichero, string textoOrigen, DateTime dfechaact, int linea, int icodcli, int idAdjunto, 
+                                TipoOrigen origen,
                                 int? yearfact = null, int? numfact = null, string seriefact = null, int? subusufact = null
                                ) : this(instancia, numEmpresa, operador
-                                       , new List<DocumentoFirma> { new DocumentoFirma { idAdjunto =idAdjunto, ruta = rutaFichero, dfechaact = dfechaact, linea = linea, origen = origen } }
+                                       , new List<DocumentoFirma> { new DocumentoFirma { idAdjunto =idAdjunto, ruta = rutaFichero, dfechaact = dfechaact, linea = linea, origen = textoOrigen } }
                                        , icodcli
                                        , -1
-                                       , tipoOrigen,
+                                       , origen,
                                          yearfact, numfact, seriefact, subusufact)
         { }
 

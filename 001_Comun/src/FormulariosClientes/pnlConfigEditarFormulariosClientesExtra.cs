@@ -10,7 +10,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Modelo;
 
-using static Modelo.Servicios.ServicioLOPD;
 using static Modelo.Servicios.ServicioClientes.ServicioClientes;
 
 namespace Comun.FormulariosClientes

@@ -1,3 +1,4 @@
+using Comun.Facturas.Forms;
 using static Modelo.Configuracion.Visualizacion;
 
 namespace Comun.Odontograma

@@ -1,3 +1,5 @@
+using Comun.Facturas.Forms;
+
 namespace Comun.RecetasMedicas
 {
     partial class frmEditarReceta

@@ -88,8 +88,9 @@ namespace Controles.Grid
         /// Defaults through the chain are: visible, read-only, no format, maxCaracteres 0, no
         /// formatting function and not a personal field.
         /// </summary>
-        public ColumnaGridTexto(string cabecera, string campo, int ancho) : this(cabecera, campo, ancho, true) { }
-        public ColumnaGridTexto(string cabecera, string campo, int ancho, bool visible) : this(cabecera, campo, ancho, visible, true, null) { }
+        public ColumnaGridTexto(string cabecera, string enlace, int tamaño) : this(cabecera, enlace, tamaño, true) { }
+        public ColumnaGridTexto(string cabecera, string enlace, int ancho, bool visible = true) : this(cabecera, enlace, ancho, visible, true, null) { }
+        public ColumnaGridTexto(string cabecera, string enlace, float ancho, bool visible) : this(cabecera, enlace, (int)ancho, visible) { }
         /// <summary>
         /// Equivalencias and ValorDefecto are set only by this constructor and are used only by the
         /// WinForms column.

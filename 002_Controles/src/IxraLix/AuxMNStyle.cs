@@ -16,10 +16,18 @@ namespace Controles.IxraLix
         private const int ALTO_BOTONERA = 40;
 
         /// <summary>
+        /// Como la siguiente, con los paneles a ocultar dados como pnlBotones.
+        /// </summary>
+        public static Panel CrearBotoneraSuperior(Control contenedor, Control[] botones, Control panelOpciones = null, Panel[] pnlBotones = null)
+        {
+            return CrearBotoneraSuperior(contenedor, botones, panelOpciones, false, null, pnlBotones ?? new Panel[0]);
+        }
+
+        /// <summary>
         /// Crea en la parte superior del contenedor una botonera con los botones dados (y el panel de opciones a continuación)
         /// y oculta los paneles donde estaban. Devuelve la botonera creada.
         /// </summary>
-        public static Panel CrearBotoneraSuperior(Control contenedor, Control[] botones, Control panelOpciones = null, bool derecha = false, Control posicionRelativa = null, params Panel[] pnlBotones)
+        public static Panel CrearBotoneraSuperior(Control contenedor, Control[] botones, Control panelOpciones = null, bool derecha = false, Control posicionRelativa = null, params Panel[] panelesaOcultar)
         {
             FlowLayoutPanel botonera = new FlowLayoutPanel();
             botonera.Name = "pnlBotoneraSuperior";
@@ -38,7 +46,7 @@ namespace Controles.IxraLix
                 panelOpciones.Parent?.Controls.Remove(panelOpciones);
                 botonera.Controls.Add(panelOpciones);
             }
-            foreach (Panel panel in (pnlBotones ?? new Panel[0]).Where(p => p != null))
+            foreach (Panel panel in (panelesaOcultar ?? new Panel[0]).Where(p => p != null))
                 panel.Visible = false;
 
             contenedor.Controls.Add(botonera);

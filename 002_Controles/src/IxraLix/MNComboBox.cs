@@ -11,7 +11,7 @@ namespace Controles.IxraLix
     /// <summary>
     /// Desplegable con borde de color. HideBoxBorder tapa el borde con el color de fondo.
     /// </summary>
-    public class MNComboBox : ComboBox, ICustomizableBorder
+    public class MNComboBox : CustomizableComboBox, ICustomizableBorder
     {
         private Color _borderColor = Color.Black;
         private bool _hideBoxBorder = false;
@@ -56,23 +56,6 @@ namespace Controles.IxraLix
         /// El desplegable se ensancha hasta el texto más largo de la lista.
         /// </summary>
         public bool AutoDropDownWidth { get; set; }
-
-        /// <summary>
-        /// Se lanza cuando el usuario pide añadir un elemento a la lista.
-        /// </summary>
-        public event EventHandler OnAnhadirElementoCombo;
-
-        public void AsignarDataSource(List<string> valores)
-        {
-            DataSource = valores;
-        }
-
-        public void AsignarDataSource(DataTable tabla, string campoValor, string campoTexto)
-        {
-            DisplayMember = campoTexto;
-            ValueMember = campoValor;
-            DataSource = tabla;
-        }
 
         public void AsignarEnumDataSource<T>() where T : struct
         {

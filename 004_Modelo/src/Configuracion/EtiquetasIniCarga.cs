@@ -610,6 +610,8 @@ namespace Modelo.Configuracion
 
 			clie_subcli = leerEtiqueta("FormCliPral", "clie_subcli", "Subcliente");
 			PeopleSoft = leerEtiqueta("FormCliPral", "PeopleSoft", "PeopleSoft");
+			CliUsuario = leerEtiqueta("FormCliPral", "CliUsuario", "Usuario");
+			CliNombreComercial = leerEtiqueta("FormCliPral", "CliNombreComercial", "Nombre comercial");
 
 			if (contenidoFichero != null)
 				vaciarFicheroMemoria();

@@ -1678,20 +1678,14 @@ namespace Modelo.Configuracion
             DocuActivedad,
             DescargaMultimedia,
             Invalido = -1,
-            Historial = AdjuntosHistorial,
-            AdjuntoCorreo = AdjuntosCorreo,
-            DocumentosLexNet = AdjuntosLexnet,
-            DocMN = DocumentoMN,
-            general = Adjuntos,
-            Global = Adjuntos,
-            DocManager = Adjuntos,
             Expediente = Adjuntos,
             Principal = Adjuntos,
             disco_virtual = OneDriveDocs,
             DirExpedientes = Adjuntos,
             DirClientes = Adjuntos,
             DirTratamientos = AdjuntosHistorial,
-            DirCampañas = DocumentosOportunidad
+            DirCampañas = DocumentosOportunidad,
+            adjuntosHistorial = AdjuntosHistorial
         }
         public enum modalidad
         {
@@ -1754,6 +1748,9 @@ namespace Modelo.Configuracion
             Sql,
             Premium,
             Enterprice,
+            CALMEVO_IP,
+            MNAbogado = abogados,
+            MNProcurador = procuradores
         }
         #endregion
     }

@@ -51,7 +51,8 @@ namespace Modelo.Configuracion
             TipologiaRecibo3,
             GruposOportunidades,
             GruposOportunidadesServicio,
-            GruposPedidos
+            GruposPedidos,
+            FormasDePresentacion = FormaPresentacion
         }
         
         public static string ObtenerNombreDeFichero(TipoFicheroEnum tfTipoFichero)

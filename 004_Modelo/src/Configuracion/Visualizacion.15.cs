@@ -146,7 +146,10 @@ namespace Modelo.Configuracion
             SiempreGrisClaro = Negro,
             Ninguno = Gris,
             ClaseSiNegXxxVerdRoji = VariablePositivo,
-            PrimerosColores = Gris
+            PrimerosColores = Gris,
+            NO = Gris,
+            NoColoreado = Gris,
+            SinColorear = Gris
         }
 
 

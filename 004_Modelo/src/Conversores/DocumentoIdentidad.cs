@@ -7,7 +7,7 @@ namespace Modelo.Conversores
     {
         private static int LONGITUD = 9;
 
-        public enum TiposDocumento { DNI, NIE, CIF, NIF_K, NIF_L, NIF_M, DESCONOCIDO, VACIO };
+        public enum TiposDocumento { DNI, NIE, CIF, NIF_K, NIF_L, NIF_M, DESCONOCIDO, VACIO, Vacio = VACIO };
 
         private String numeroCompleto, primero, primerosOcho, sieteCentrales, ultimo;
 

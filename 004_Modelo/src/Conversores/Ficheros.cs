@@ -282,6 +282,21 @@ namespace Modelo.Conversores
         /// <param name="savePath">Ruta del fichero</param>
         /// <param name="DevolverRutaCompleta">Indica si hay que devolver la ruta completa o solo nombre del fichero</param>
         /// <returns></returns>
+        /// <summary>
+        /// Con sinRenumerar devuelve la ruta con el nombre corregido aunque ya exista un fichero con ese nombre.
+        /// </summary>
+        public static string calcularNombreFichero(string fileName, string savePath, bool DevolverRutaCompleta, bool eliminarCaracteresUTF8, List<string> RutasAEvitar,
+            bool esFactura, MNGraphContext context, bool sinRenumerar)
+        {
+            if (!sinRenumerar)
+                return calcularNombreFichero(fileName, savePath, DevolverRutaCompleta, eliminarCaracteresUTF8, RutasAEvitar, esFactura, context);
+            fileName = Path.GetFileName(Cadenas.corregirNombreFichero(fileName));
+            if (eliminarCaracteresUTF8)
+                fileName = Cadenas.eliminarCaracteresUTF8NombreFichero(fileName);
+            string ruta = RecortarNombreFichero(Path.Combine(savePath, fileName), 255);
+            return DevolverRutaCompleta ? ruta : Path.GetFileName(ruta);
+        }
+
         public static string calcularNombreFichero(string fileName, string savePath, bool DevolverRutaCompleta, bool eliminarCaracteresUTF8, List<string> RutasAEvitar = null,
             bool esFactura = false, MNGraphContext context = null)
         {

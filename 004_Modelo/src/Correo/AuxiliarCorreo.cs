@@ -535,6 +535,9 @@ namespace Modelo.Correo
             ExpedienteCursoClienteExpedienteDatosGenerales = FichaExpediente,
             ClienteExpedienteCursoDatosGenerales = FichaClienteAlumno,
             oporcliContacto = Oportunidades,
+            CLIENTE = Destinatario,
+            cliente = Destinatario,
+            CONTRARIO = FichaContrario,
         }
 
         public enum TipoSeleccionPlantilla
@@ -547,8 +550,10 @@ namespace Modelo.Correo
             Operacion_correo = 5,
             ModuloEspecifico = Modulo,
             MailMerge = 6,
+            PlantillaCorreo = 7,
             NINGUNA = Ninguna,
             General = Ninguna,
+            ClienteCorreo = Modulo,
         }
 
         /// <summary>

@@ -10,6 +10,8 @@ namespace Modelo.Entidades
     /// </summary>
     public class bonos
     {
+        public enum _Fields { id }
+
 
         public int id { get; set; }
         public int icodcliClientes { get; set; }

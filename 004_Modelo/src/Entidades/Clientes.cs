@@ -4,6 +4,8 @@ namespace Modelo.Entidades
 {
     public class clientes
     {
+        public enum _Fields { icodcli }
+
         /// <summary>
         /// Defaults set here apply only to objects built through this constructor. The name starts
         /// empty rather than null, and usuario_cloud_auto starts true.

@@ -33,6 +33,7 @@ namespace Modelo.Entidades
             Interesa = 2,
             [Description("No interesa")]
             NoInteresa = 3,
+            Volver = VolverALlamar,
         }
     }
 }

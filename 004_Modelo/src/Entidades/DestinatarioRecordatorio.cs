@@ -10,6 +10,12 @@ namespace Modelo.Entidades
         Abogado,
         Procurador,
         Usuarios,
-        UsuarioActuacion
+        UsuarioActuacion,
+        Plantillacorreoini,
+        cliente = Cliente,
+        abogados = Abogado,
+        procurador = Procurador,
+        Usuario = UsuarioActuacion,
+        UsuariosParticulares = Usuarios
     }
 }

@@ -9,6 +9,7 @@ namespace Modelo.Entidades
         Pendiente,
         Enviado,
         EnBandejaSalida,
-        Cancelado
+        Cancelado,
+        Propuesto = Pendiente
     }
 }

@@ -27,7 +27,6 @@ namespace Modelo.Entidades {
 
         public Nullable<int> clasificacion { get; set; }
         public int? idcarpeta { get; set; }
-        public int? tipoAdjun { get; set; }
         public short? version { get; set; }
         public Guid? guidVersion { get; set; }
 

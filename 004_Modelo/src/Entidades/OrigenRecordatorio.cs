@@ -8,6 +8,12 @@ namespace Modelo.Entidades
     {
         ActuacionCliente,
         ActuacionExpediente,
-        Predefinida
+        Predefinida,
+        actuacionCliente = ActuacionCliente,
+        actuacionExpediente = ActuacionExpediente,
+        Cliente = ActuacionCliente,
+        Expediente = ActuacionExpediente,
+        actuaciones = Predefinida,
+        ActuacionPredefinida = Predefinida
     }
 }

@@ -8,6 +8,11 @@ namespace Modelo.Entidades
         Alta,
         Baja,
         Modificacion,
-        BajaDefinitiva
+        BajaDefinitiva,
+        insertar = Alta,
+        editar = Modificacion,
+        borrar = Baja,
+        Eliminar = BajaDefinitiva,
+        Eliminado = BajaDefinitiva
     }
 }

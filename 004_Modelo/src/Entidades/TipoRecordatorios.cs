@@ -9,6 +9,11 @@ namespace Modelo.Entidades
         Correo,
         Sms,
         Word,
-        WordFechayTipo
+        WordFechayTipo,
+        SMS = Sms,
+        Outlook = Correo,
+        ExportarWord = WordFechayTipo,
+        WordAllActuaciones = WordFechayTipo,
+        PlantillaWordAbogado = WordFechayTipo
     }
 }

@@ -25,6 +25,8 @@ namespace Modelo.Entidades
 
         public string ubicacion { get; set; }
 
+        public bool principal { get; set; }
+
         public string titulo2 { get; set; }
 
         public string titulo3 { get; set; }

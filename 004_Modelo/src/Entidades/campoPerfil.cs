@@ -38,6 +38,12 @@ namespace Modelo.Entidades
             set;
         }
 
+        public int fila
+        {
+            get;
+            set;
+        }
+
         public int columna
         {
             get;

@@ -5,6 +5,8 @@ namespace Modelo.Entidades
     /// </summary>
     public class cliValoresPerfil
     {
+        public enum _Fields { icodcli }
+
         public int icodcli { get; set; }
         public int idcampo { get; set; }
         public string valor { get; set; }

@@ -24,6 +24,7 @@ namespace Modelo.Entidades
         /// compared.
         /// </summary>
         public double? fianza { get; set; }
+        public double? importe { get; set; }
 
         public string dirLocal { get; set; }
 

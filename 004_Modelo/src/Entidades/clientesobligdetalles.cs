@@ -14,6 +14,8 @@ namespace Modelo.Entidades
 {
     public class clientesobligdetalles
     {
+        public enum _Fields { id }
+
         public int id { get; set; }
         public int icodcli { get; set; }
         public int codobligacion { get; set; }

@@ -8,6 +8,8 @@ namespace Modelo.Entidades
     /// 
     public class clientesresumen
     {
+        public enum _Fields { icodcli }
+
 
         /// <summary>
         /// There are no comments for the clientesresumen constructor in the schema.

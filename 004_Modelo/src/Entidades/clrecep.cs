@@ -302,6 +302,7 @@ namespace Modelo.Entidades
         public string estadoFirma { get; set; }
         public DateTime? fechaFirma { get; set; }
         public ETipoRuta tipoRuta { get; set; }
+        public int? tipoAdjun { get; set; }
 
         public virtual List<DAOs.Factorias.Parametro> crearParametros()
         {

@@ -159,6 +159,8 @@ namespace Modelo.Entidades
         /// are not being created at all. Nothing here enforces the pairing.
         /// </summary>
         public bool MarcarActuRzdDefecto_Cliente { get; internal set; }
+        public bool bMostrarServiciosCli { get; internal set; }
+        public bool bMultipleDepartamento { get; internal set; }
         public bool bcrearactuacion_Paciente { get; internal set; }
         public bool MarcarActuRzdDefecto_Paciente { get; internal set; }
         public bool bcrearactuacion_Alumno { get; internal set; }

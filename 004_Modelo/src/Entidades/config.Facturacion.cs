@@ -7,6 +7,7 @@ namespace Modelo.Entidades
     {
         public bool IncluirMesEnDescripcionCobro { get; internal set; }
         public bool bEnviarPresupuestoATarea { get; internal set; }
+        public bool bCrearTRGastoCompra { get; internal set; }
         public bool bFactUnicaProveedor { get; internal set; }
         public bool bMostrarRecEquivalencia { get; internal set; }
         public bool bNoSupervisorBorrarCobros { get; internal set; }

@@ -5,6 +5,8 @@ namespace Modelo.Entidades
     // tabla contact
     public class contacto
     {
+        public enum _Fields { codcontacto }
+
         /// <summary>
         /// Plain property bag with no mapping or validation of its own. Nullable members let a
         /// missing value stay null instead of becoming 0, false or DateTime.MinValue.

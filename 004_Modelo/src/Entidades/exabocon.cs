@@ -12,6 +12,8 @@ namespace Modelo.Entidades
     /// </summary>
     public class exabocon
     {
+        public enum _Fields { inumexp, iyear, linea }
+
         public int inumexp { get; set; }
         public int iyear { get; set; }
         public int linea { get; set; }

@@ -8,6 +8,8 @@ namespace Modelo.Entidades {//no cambiar por Modelo.DAOs.Entidades!!!
     /// orders the links within a case.
     /// </summary>
     public class exabopro {
+        public enum _Fields { inumexp, iyear, linea }
+
         public int inumexp { get; set; }
         public int iyear { get; set; }
         public int linea { get; set; }

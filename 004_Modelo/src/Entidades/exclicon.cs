@@ -11,6 +11,8 @@ namespace Modelo.Entidades
 
     public class exclicon
     {
+        public enum _Fields { inumexp, iyear, linea }
+
         public int inumexp { get; set; }
         public int iyear { get; set; }
         public int linea { get; set; }

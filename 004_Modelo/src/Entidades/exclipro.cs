@@ -11,6 +11,8 @@ namespace Modelo.Entidades
 
     public class exclipro : IExcliproalumpac
     {
+        public enum _Fields { inumexp, iyear, linea }
+
         public int? icodclipers7 { get; set; }
         public string responsable { get; set; }
         public string bonificacion { get; set; }

@@ -5,6 +5,8 @@ namespace Modelo.Entidades
     [Serializable]
     public class expedien
     {
+        public enum _Fields { inumexp, iyear }
+
         public int alumBajaCurso { get; set; }
         public int alumInteresadosCurso { get; set; }
         public int alumPdtCambioCurso { get; set; }
@@ -228,5 +230,32 @@ namespace Modelo.Entidades
         public DateTime? ffinobraArq { get; set; }
         public DateTime? fcierreobraArq { get; set; }
         public int? codcolitiga { get; set; }
+        public short? blunpresencial { get; set; }
+        public short? bmarpresencial { get; set; }
+        public short? bmierpresencial { get; set; }
+        public short? bjuepresencial { get; set; }
+        public short? bviepresencial { get; set; }
+        public short? bsabpresencial { get; set; }
+        public short? bdompresencial { get; set; }
+        public DateTime? horainimanpresencial { get; set; }
+        public DateTime? horafinmanpresencial { get; set; }
+        public DateTime? horainitarpresencial { get; set; }
+        public DateTime? horafintarpresencial { get; set; }
+        public short? blundistancia { get; set; }
+        public short? bmardistancia { get; set; }
+        public short? bmierdistancia { get; set; }
+        public short? bjuedistancia { get; set; }
+        public short? bviedistancia { get; set; }
+        public short? bsabdistancia { get; set; }
+        public short? bdomdistancia { get; set; }
+        public DateTime? horainimandistancia { get; set; }
+        public DateTime? horafinmandistancia { get; set; }
+        public DateTime? horainitardistancia { get; set; }
+        public DateTime? horafintardistancia { get; set; }
+        public string medioAulaVirtual { get; set; }
+        public string conexionAulaVirtual { get; set; }
+        public string contactoAulaVirtual { get; set; }
+        public string tlfAulaVirtual { get; set; }
+        public string observacioninicurso { get; set; }
     }
 }

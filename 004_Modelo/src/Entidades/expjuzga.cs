@@ -8,6 +8,8 @@ namespace Modelo.Entidades
 {
     public class expjuzga
     {
+        public enum _Fields { iyear, linea, numexp }
+
         public bool? bIndeterminada { get; set; }
         public bool? bIndeterminadaReconocida { get; set; }
         public int? codjuzga { get; set; }

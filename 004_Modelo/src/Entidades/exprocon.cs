@@ -12,6 +12,8 @@ namespace Modelo.Entidades
     /// </summary>
     public class exprocon
     {
+        public enum _Fields { inumexp, iyear, linea }
+
         /// <summary>
         /// Same shape as exabopro, with the party held in icodpro plus a court case link and a
         /// main-party flag.

@@ -13,6 +13,8 @@ namespace Modelo.Entidades
     /// </summary>
     public class expropro
     {
+        public enum _Fields { inumexp, iyear, linea }
+
         public int inumexp { get; set; }
         public int iyear { get; set; }
         public int linea { get; set; }

@@ -11,6 +11,8 @@ namespace Modelo.Entidades
 	[Serializable]
 	public class facturas : IFactura, ICloneable
 	{
+		public enum _Fields { codsubusu, inumfactura, serie, yearfact }
+
 		/// <summary>
 		/// Every invoice of this class reports the official account class; the value is fixed and
 		/// cannot be set, so a different account class needs a different IFactura type rather than

@@ -8,6 +8,8 @@ namespace Modelo.Entidades
     /// </summary>
     public class juzgado
     {
+        public enum _Fields { codjuzga }
+
         public int codjuzga { get; set; }
         public string juzgado1 { get; set; }
         public string direccion { get; set; }

@@ -4,6 +4,8 @@ namespace Modelo.Entidades
 {
     public class oporcli : IOpor
     {
+        public enum _Fields { icodopor }
+
         public int? backcolor { get; set; }
         public string Campo1 { get; set; }
         public string Campo10 { get; set; }

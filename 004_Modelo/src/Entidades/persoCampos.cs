@@ -62,7 +62,9 @@ namespace Modelo.Entidades
             CONTRATOS_IMPORTE = 4,
             CONTRATOS_CONCEPTO = 5,
             CONTRATOS_PERIOCIDAD_COBRO = 6,
-            CONTRATOS_INCREMENTO = 7
+            CONTRATOS_INCREMENTO = 7,
+            Nap = 8,
+            Accion = 9
         }
 
         public ServicioPerso.TipoPersoCampo Tipo

@@ -19,5 +19,6 @@ namespace Modelo.Entidades {//no cambiar por  Modelo.DAOs.Entidades!!!
         public Int16? principal { get; set; }
         public String tipocliente { get; set; }
         public Int32? Icodprov { get; set; }
+        public Int32? icodprov { get { return Icodprov; } set { Icodprov = value; } }
     }
 }

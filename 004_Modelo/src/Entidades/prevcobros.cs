@@ -13,6 +13,8 @@ namespace Modelo.Entidades
     [Serializable()]
     public class prevcobros
     {
+        public enum _Fields { id }
+
         public int id { get; set; }
         public DateTime fecha { get; set; }
         public Nullable<int> codsubusu { get; set; }

@@ -5,6 +5,8 @@ namespace Modelo.Entidades
     [Serializable]
     public class segcli : IActuacion
     {
+        public enum _Fields { dfechaact, icodcli, linea }
+
         public bool automatica { get; set; }
         public bool bcobrotratamiento { get; set; }
         public decimal cobrotratamiento { get; set; }

@@ -5,6 +5,8 @@ namespace Modelo.Entidades
     [Serializable]
     public class segexp : IActuacion
     {
+        public enum _Fields { dfechaact, inumexp, iyear, linea }
+
         public short? alarmaPlazoSen { get; set; }
         public short? alarmaPlazoVen { get; set; }
         public short bEsPlazoSen { get; set; }

@@ -4,6 +4,8 @@ namespace Modelo.Entidades
 {
     public class segfase
     {
+        public enum _Fields { id }
+
         public int? backcolor { get; set; }
         public string estado { get; set; }
         public string fase { get; set; }

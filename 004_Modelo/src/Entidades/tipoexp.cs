@@ -44,6 +44,8 @@ namespace Modelo.Entidades
         public string tipo { get; set; }
         public string tipoaccion { get; set; }
         public string tipoexp1 { get; set; }
+        public string razonSocialPlataforma { get; set; }
+        public string cifPlataforma { get; set; }
         public string url { get; set; }
         public string usuario { get; set; }
         public short? bvertipologiaexpe { get; set; }

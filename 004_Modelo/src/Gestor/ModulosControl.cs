@@ -172,7 +172,27 @@ namespace Modelo.Gestor
 
         FACTURAS_CLIENTES = 53,
 
-        PREVISION_DE_COBROS = 54
+        PREVISION_DE_COBROS = 54,
+
+        GEXPEDIENTES = 55,
+
+        GPRESUPUESTOSCAB = 56,
+
+        GPEDIDOSCAB = 57,
+
+        GFACTURAS = 58,
+
+        GCOBROS = 59,
+
+        GPAGOS = 60,
+
+        GCOMPRASCAB = 61,
+
+        GALBARANESCAB = 62,
+
+        prArticulo = 63,
+
+        tarifasArticulosCliente = 64
 
     }
 }

@@ -20,7 +20,7 @@ namespace Modelo.Plantillas
     /// Fills WhatsApp message templates with data from a client, solicitor, attorney or activity,
     /// and builds the web link that opens a chat with a Spanish mobile number.
     /// </summary>
-    public static class AuxWhatsapp
+    public static partial class AuxWhatsapp
     {
         /// <summary>
         /// Each macro's field is read by reflection from the matching entity, so a field name that

@@ -61,6 +61,10 @@ namespace Modelo.Plantillas
         FacturasProv = 82,
         ParteTrabajo = 83,
         PrevisionCobros = 84,
-        Ninguna = Ninguno
+        Ninguna = Ninguno,
+        Oportunidad = Oportunidades,
+        Documento = 85,
+        Pdf = 86,
+        [Description("Documento")] DocumentoIP = 87
     }
 }

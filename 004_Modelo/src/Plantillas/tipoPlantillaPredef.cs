@@ -64,6 +64,7 @@ namespace Modelo.Plantillas
         Inmueble = 32,
         CarpetaAbierta = 33,
         AjustesCobros = 34,
-        Ninguna = Ninguno
+        Ninguna = Ninguno,
+        Generica = Ninguno
     }
 }

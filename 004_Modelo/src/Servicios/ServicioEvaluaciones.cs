@@ -186,6 +186,14 @@ namespace Modelo.Servicios
         }
 
         /// <summary>
+        /// Alumnos (icodcli) con alguna evaluación en las pruebas del expediente.
+        /// </summary>
+        public DataTable ObtenerAlumnosEvaluados(Modelo.Contexto.ContextoUsu contexto, int inumexp, int iyear)
+        {
+            return FactoriaDAOs.Evaluaciones.obtenerAlumnosEvaluados(contexto.instancia, contexto.numEmpresa, inumexp, iyear);
+        }
+
+        /// <summary>
         /// Busca una prueba evaluable existente por id.
         /// </summary>
         public PruebasEvaluables buscarPruebasEvaluables(string instancia, int numEmpresa, int id)

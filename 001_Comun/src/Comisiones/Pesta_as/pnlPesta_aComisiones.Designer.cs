@@ -52,7 +52,7 @@ namespace Comun.Comisiones.Pestañas
             this.gridDatos = new Controles.IxraLix.GarraNix();
             this.pnlSuperior = new Controles.IxraLix.MNPanel();
             this.pnlBuscador = new Controles.IxraLix.MNPanel();
-            this.pnlFiltro = new Comun.Clientes.pnlFiltroMultiple();
+            this.pnlFiltro = new Comun.pnlFiltroMultiple();
             this.pnlOpciones = new Controles.IxraLix.MNPanel();
             this.btnConfig = new System.Windows.Forms.PictureBox();
             this.btnActualizar = new System.Windows.Forms.PictureBox();
@@ -252,7 +252,7 @@ namespace Comun.Comisiones.Pestañas
             this.pnlFiltro.AutoSize = true;
             this.pnlFiltro.ClaveFiltro = null;
             this.pnlFiltro.ClaveRegistro = null;
-            this.pnlFiltro.Diseño = Comun.Clientes.pnlFiltroMultiple.EDiseño.Compacto;
+            this.pnlFiltro.Diseño = Comun.pnlFiltroMultiple.EDiseño.Compacto;
             this.pnlFiltro.EtiquetaFiltroConsultaAdicional = null;
             this.pnlFiltro.FiltroFechaCampo = null;
             this.pnlFiltro.FiltroFechasFuturas = false;
@@ -273,7 +273,7 @@ namespace Comun.Comisiones.Pestañas
             this.pnlFiltro.Size = new System.Drawing.Size(934, 35);
             this.pnlFiltro.SubClaveFiltro = null;
             this.pnlFiltro.TabIndex = 0;
-            this.pnlFiltro.FiltroCambiado += new Comun.Clientes.pnlFiltroMultiple.FiltroCambiadoHandler(this.pnlFiltro_FiltroCambiado);
+            this.pnlFiltro.FiltroCambiado += new Comun.pnlFiltroMultiple.FiltroCambiadoHandler(this.pnlFiltro_FiltroCambiado);
             // 
             // pnlOpciones
             // 
@@ -579,7 +579,7 @@ namespace Comun.Comisiones.Pestañas
 
         private Controles.IxraLix.MNPanel pnlSuperior;
         private Controles.IxraLix.MNPanel pnlBuscador;
-        private Comun.Clientes.pnlFiltroMultiple pnlFiltro;
+        private Comun.pnlFiltroMultiple pnlFiltro;
         private Controles.IxraLix.MNPanel pnlOpciones;
         private Controles.IxraLix.MNPanel pnlPrincipal;
         private Controles.IxraLix.MNPanel pnlInferior;

@@ -188,7 +188,7 @@ namespace Comun.DocManager.Controls
                         return;
                     }
                     break;
-                case ObtenerConfiguracion.tipoDirectorio.Historial:
+                case ObtenerConfiguracion.tipoDirectorio.AdjuntosHistorial:
                     if (esExpediente)
                         ServicioAdjuntos.borrarAdjuntoHistorialExpedientes(this._instancia, this._numEmpresa, idadjunto);
                     else
@@ -200,10 +200,10 @@ namespace Comun.DocManager.Controls
                     else
                         ServicioAdjuntos.borrarDocumentoHistorialClientes(this._instancia, this._numEmpresa, idadjunto);
                     return;
-                case ObtenerConfiguracion.tipoDirectorio.AdjuntoCorreo:
+                case ObtenerConfiguracion.tipoDirectorio.AdjuntosCorreo:
                     MessageBoxHelper.ShowWarning("No se pueden borrar adjuntos de correo");
                     return;
-                case ObtenerConfiguracion.tipoDirectorio.DocumentosLexNet:
+                case ObtenerConfiguracion.tipoDirectorio.AdjuntosLexnet:
                     MessageBoxHelper.ShowWarning("No se pueden borrar adjuntos de Lexnet");
                     return;
                 default:

@@ -406,10 +406,10 @@ namespace Comun.DocManager.Controls
 
         public string ObtenerRuta(DataRow row, out ObtenerConfiguracion.tipoDirectorio tipo)
         {
-            // With no row, the result is an empty path and Global.
+            // With no row, the result is an empty path and Adjuntos.
             if (row == null)
             {
-                tipo = ObtenerConfiguracion.tipoDirectorio.Global;
+                tipo = ObtenerConfiguracion.tipoDirectorio.Adjuntos;
                 return "";
             }
             
@@ -577,14 +577,14 @@ namespace Comun.DocManager.Controls
             else if (gridFavoritos.Focused) tipoUltimoGridConFoco = tipoGridDocumentos.DocTrabajo;
             if (filaSeleccionada == null)
             {
-                DocumentoSeleccionado?.Invoke(this, null, ObtenerConfiguracion.tipoDirectorio.Global, -1, false, false, null);
+                DocumentoSeleccionado?.Invoke(this, null, ObtenerConfiguracion.tipoDirectorio.Adjuntos, -1, false, false, null);
             }
             else
             {
                 string ruta = null;
                                 
                 int idAdjun = -1;
-                ObtenerConfiguracion.tipoDirectorio tipo = ObtenerConfiguracion.tipoDirectorio.Global;
+                ObtenerConfiguracion.tipoDirectorio tipo = ObtenerConfiguracion.tipoDirectorio.Adjuntos;
                 var origen = ObtenerTablaOrigenAdjun(filaSeleccionada);
                 var esPdf = false;
                 switch (origen)

@@ -582,10 +582,10 @@ namespace Comun.DocManager.Controls
 
         private ObtenerConfiguracion.tipoDirectorio GetTipoDirectorio()
         {
-            // With no target entry, files go to the DocManager directory. Otherwise CopiarADocMN
-            // chooses between DocMN and the case directory.
-            if (ActuacionDestino == null) return ObtenerConfiguracion.tipoDirectorio.DocManager;
-            else return CopiarADocMN ? ObtenerConfiguracion.tipoDirectorio.DocMN : ObtenerConfiguracion.tipoDirectorio.Expediente;
+            // With no target entry, files go to the attachments directory. Otherwise CopiarADocMN
+            // chooses between DocumentoMN and the case's attachments directory.
+            if (ActuacionDestino == null) return ObtenerConfiguracion.tipoDirectorio.Adjuntos;
+            else return CopiarADocMN ? ObtenerConfiguracion.tipoDirectorio.DocumentoMN : ObtenerConfiguracion.tipoDirectorio.Adjuntos;
         }
 
         private string GetSubdirectorioDefecto()

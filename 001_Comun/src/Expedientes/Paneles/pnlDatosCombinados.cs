@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using Factorias = Modelo.Factorias;
 
 namespace Comun.Expedientes.Paneles
 {

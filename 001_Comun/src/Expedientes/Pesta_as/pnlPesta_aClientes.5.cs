@@ -7,8 +7,6 @@ using Controles.Properties;
 using Controles;
 using Modelo.Servicios;
 using Modelo.Entidades;
-using DataGridViewComboBoxCell = Controles.IxraLix.GarraNixComboBoxCell;
-using DataGridViewComboBoxColumn = Controles.IxraLix.GarraNixComboBoxColumn;
 
 
 namespace Comun.Expedientes.Pestañas

@@ -46,8 +46,6 @@ namespace Comun.Expedientes.Pestañas
         public pnlPestañaExpedientes()
         {
             PK_UNO = "inumexp";
-            PK_DOS = "iyear";
-            PKType = PrimaryKeysEnum.TieneDosPK;
         }
 
         #region Funciones públicas
@@ -261,7 +259,18 @@ namespace Comun.Expedientes.Pestañas
         {
             if (!EsEditable)
             {
+                if (_modo != ModoCarga.Cliente) return;
                 GuardarDatosFichaEventHandler?.Invoke(this, EventArgs.Empty);
+                if ((int?)_operador.AltaExp == 0)
+                {
+                    MessageBoxHelper.ShowInfo("No tienes permiso para realizar esta acción.");
+                    return;
+                }
+                using (Formularios.frmAltaExpediente frm = new Formularios.frmAltaExpediente(bco, _configuracion, _operador, true, null, _icod))
+                {
+                    if (frm.ShowDialog() == DialogResult.OK)
+                        CargarTabla(true);
+                }
                 return;
             }
 

@@ -159,8 +159,8 @@ namespace Comun.Facturas.Forms
 
             ((DevExpress.XtraEditors.DateEdit)this.mnFechaCobroAplazado.CampoFecha).DateTime = DateTime.Today;
 
-            ((TextBox)this.mnTxtSepaAcre.CampoTexto).Text = _banco.sepaacr;
-            ((TextBox)this.mnTxtSepaPres.CampoTexto).Text = _banco.sepapre;
+            this.mnTxtSepaAcre.CampoTexto.Text = _banco.sepaacr;
+            this.mnTxtSepaPres.CampoTexto.Text = _banco.sepapre;
 
 
         }
@@ -195,20 +195,20 @@ namespace Comun.Facturas.Forms
                         // The last argument is true only when the deferred-date picker is
                         // disabled. It drives both the grouping keys and ReqdColltnDt of every
                         // block.
-                        DocumentSepa lsepaCore = CrearFicheroSepaXML(((TextBox)this.mnTxtSepaPres.CampoTexto).Text,
-                            ((TextBox)this.mnTxtSepaAcre.CampoTexto).Text, "19143", ((DevExpress.XtraEditors.DateEdit)this.mnFechaCobroAplazado.CampoFecha).DateTime, this.mnChkFinanciado.CampoCheck.Checked, !this.mnFechaCobroAplazado.Enabled);
+                        DocumentSepa lsepaCore = CrearFicheroSepaXML(this.mnTxtSepaPres.CampoTexto.Text,
+                            this.mnTxtSepaAcre.CampoTexto.Text, "19143", ((DevExpress.XtraEditors.DateEdit)this.mnFechaCobroAplazado.CampoFecha).DateTime, this.mnChkFinanciado.CampoCheck.Checked, !this.mnFechaCobroAplazado.Enabled);
                         lSepaGenerado = Funciones.generaXML<DocumentSepa>(lsepaCore, "Document", false, false, true);
                         break;
 
                     case 1:
-                        DocumentSepa lsepaCOR1 = CrearFicheroSepaXML(((TextBox)this.mnTxtSepaPres.CampoTexto).Text,
-                            ((TextBox)this.mnTxtSepaAcre.CampoTexto).Text, "19154", ((DevExpress.XtraEditors.DateEdit)this.mnFechaCobroAplazado.CampoFecha).DateTime, this.mnChkFinanciado.CampoCheck.Checked, !this.mnFechaCobroAplazado.Enabled);
+                        DocumentSepa lsepaCOR1 = CrearFicheroSepaXML(this.mnTxtSepaPres.CampoTexto.Text,
+                            this.mnTxtSepaAcre.CampoTexto.Text, "19154", ((DevExpress.XtraEditors.DateEdit)this.mnFechaCobroAplazado.CampoFecha).DateTime, this.mnChkFinanciado.CampoCheck.Checked, !this.mnFechaCobroAplazado.Enabled);
                         lSepaGenerado = Funciones.generaXML<DocumentSepa>(lsepaCOR1, "Document", false, false, true);
                         break;
 
                     case 2:
-                        DocumentSepa lsepaB2B = CrearFicheroSepaXML(((TextBox)this.mnTxtSepaPres.CampoTexto).Text,
-                            ((TextBox)this.mnTxtSepaAcre.CampoTexto).Text, "19445", ((DevExpress.XtraEditors.DateEdit)this.mnFechaCobroAplazado.CampoFecha).DateTime, this.mnChkFinanciado.CampoCheck.Checked, !this.mnFechaCobroAplazado.Enabled);
+                        DocumentSepa lsepaB2B = CrearFicheroSepaXML(this.mnTxtSepaPres.CampoTexto.Text,
+                            this.mnTxtSepaAcre.CampoTexto.Text, "19445", ((DevExpress.XtraEditors.DateEdit)this.mnFechaCobroAplazado.CampoFecha).DateTime, this.mnChkFinanciado.CampoCheck.Checked, !this.mnFechaCobroAplazado.Enabled);
                         lSepaGenerado = Funciones.generaXML<DocumentSepa>(lsepaB2B, "Document", false, false, true);
                         break;
                 }

@@ -14,8 +14,6 @@ using Modelo;
 using static Modelo.Configuracion.Visualizacion;
 using Modelo.Entidades;
 using Modelo.Logs;
-using Modelo.Informes;
-using Modelo.Utilidades;
 
 namespace Comun.Oportunidades.Paneles
 {

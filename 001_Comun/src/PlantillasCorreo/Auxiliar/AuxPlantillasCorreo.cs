@@ -239,12 +239,12 @@ namespace Comun.PlantillasCorreo.Auxiliar
         /// <returns></returns>
         public static int SeleccionarIdPlantilla(string instancia, int numEmpresa, Operador operador, String subnodoPlantillas, config configuracion, bool emailer = false, bool seleccionarNodo = false,
             ModulosControl? modulo = null,
-            bool bcrearCarpeta = true)
+            bool bcrearCarpeta = true, bool esNodoGlobal = false)
         {
             // -1 is returned when the dialog is not accepted.
             int idPlantilla = -1;
 
-            using (frmPlantillasCorreo frmSeleccionarPlantilla = new frmPlantillasCorreo(instancia, numEmpresa, operador, subnodoPlantillas, configuracion, emailer, seleccionarNodo, modulo, bcrearCarpeta))
+            using (frmPlantillasCorreo frmSeleccionarPlantilla = new frmPlantillasCorreo(instancia, numEmpresa, operador, esNodoGlobal ? null : subnodoPlantillas, configuracion, emailer, seleccionarNodo, modulo, bcrearCarpeta))
             {
                 frmSeleccionarPlantilla.Seleccionar = true;
                 frmSeleccionarPlantilla.WindowState = FormWindowState.Normal;

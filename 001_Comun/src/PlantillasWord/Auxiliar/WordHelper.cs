@@ -93,6 +93,19 @@ namespace Comun.PlantillasWord.Auxiliar
             return wordProcesInUsers.Length > 0;
         }
 
+        /// <summary>
+        /// Con Word abierto en la sesión pide que se cierren sus documentos; devuelve true cuando ya no queda ninguno.
+        /// </summary>
+        public static bool ComprobarYCerrarDocumentosWord()
+        {
+            while (ExistenProcesosWord())
+            {
+                if (MessageBox.Show("Cierre los documentos de Word abiertos para continuar.", "Word", MessageBoxButtons.RetryCancel, MessageBoxIcon.Information) != DialogResult.Retry)
+                    return false;
+            }
+            return true;
+        }
+
         public static void InsertarCabeceraExpediente(string rutaAbsolutaFichero, string instancia, int numEmpresa, int inumexp, int iyear)
         {
             try
@@ -505,6 +518,12 @@ namespace Comun.PlantillasWord.Auxiliar
             reemplazarCampos.DatosSinMacro = DatosExportacionWord;
             var docItem2 = reemplazarCampos.SustituirWord(contexto.instancia, contexto.numEmpresa, contexto.configuracion, rutaPlantilla, idPlantilla, tipoPlantilla, icod, iyear, datosSeleccion, false, nombreCajaTexto, datosAux, crearCabecera, tipoPestana, graphContext: AppContext.AppContext.GraphContext);
             return guardarDocumentoOAdjunto(contexto, rutaPlantilla, idPlantilla, docItem2.Item2, icod, iyear, tipoAdj, datosSeleccion, dfechaact, linea, nombreCajaTexto, bPdf, enBloque, accion, idcarpeta, origenPrevias: origen, iCodCliPreviaExp: iCodCliPreviaExp, tipoAdjun: tipoAdjun, previsualizarWord: previsualizarWord, silent: silent);
+        }
+
+        public static string imprimirPlantilla(ContextoUsu contexto, string rutaPlantilla, int idPlantilla, Modelo.Plantillas.tipoPlantilla tipoPlantilla,
+                                        int icod, int iyear, TipoAdjunto tipoAdj, bool writeBlock)
+        {
+            return imprimirPlantilla(contexto, rutaPlantilla, idPlantilla, tipoPlantilla, icod, iyear, tipoAdj, bPdf: writeBlock);
         }
 
         /// <summary>

@@ -176,6 +176,22 @@ namespace Modelo.DAOs.Adjuntos
             return Convert.ToInt32(resultado.Rows[0]["num"]);
         }
 
+        /// <summary>
+        /// La ficha (cliente, o expediente con año) ya tiene un adjunto con esa ruta.
+        /// </summary>
+        public bool existeAdjuntoFicha(string instancia, int numEmpresa, int codigo, int? año, string ruta)
+        {
+            string sql = año.HasValue
+                ? "SELECT COUNT(*) AS num FROM [Expadjun] WHERE inumexp = @codigo AND iyear = @ano AND Imagen = @ruta"
+                : "SELECT COUNT(*) AS num FROM [cliadjun] WHERE icodcli = @codigo AND imagen = @ruta";
+            List<Parametro> parametros = new List<Parametro>();
+            parametros.Add(new Parametro(DbType.Int32, "codigo", codigo));
+            parametros.Add(new Parametro(DbType.Int32, "ano", año));
+            parametros.Add(new Parametro(DbType.String, "ruta", ruta));
+            DataTable tabla = FactoriaConexionSqlServer.ejecutarConsultaLectura(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), sql, parametros);
+            return Convert.ToInt32(tabla.Rows[0]["num"]) > 0;
+        }
+
         #endregion DirectorioFicha
 
         #region Renombrado de adjuntos

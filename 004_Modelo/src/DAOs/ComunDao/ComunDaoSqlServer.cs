@@ -1230,6 +1230,23 @@ namespace Modelo.DAOs.ComunDao
             FactoriaConexionSqlServer.ejecutarConsultaEscritura(ConexionEmpresa(instancia, numEmpresa), sql, parametros);
         }
 
+        /// <summary>
+        /// Posición de un valor de combo de la empresa (combovaloresusu.orden).
+        /// </summary>
+        public class OrdenCombovaloresDTO
+        {
+            public int id { get; set; }
+            public int orden { get; set; }
+        }
+
+        public void actualizarOrdenCombovalores(string instancia, int numEmpresa, OrdenCombovaloresDTO orden)
+        {
+            List<Parametro> parametros = new List<Parametro>();
+            parametros.Add(new Parametro(DbType.Int32, "orden", orden.orden));
+            parametros.Add(new Parametro(DbType.Int32, "id", orden.id));
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(ConexionEmpresa(instancia, numEmpresa), "UPDATE combovaloresusu SET orden = @orden WHERE id = @id", parametros);
+        }
+
         public void eliminarCombovaloresUsu(string instancia, int numEmpresa, int id)
         {
             List<Parametro> parametros = new List<Parametro>();
@@ -1366,6 +1383,7 @@ namespace Modelo.DAOs.ComunDao
 
         public ConfigVisualizacion buscarConfigVisualizacionPorNombreCampo(string instancia, int numEmpresa, string nombre)
         {
+            if (numEmpresa <= 0) return null;
             List<Parametro> parametros = new List<Parametro>();
             parametros.Add(new Parametro(DbType.String, "nombre", nombre));
             DataTable tabla = FactoriaConexionSqlServer.ejecutarConsultaLectura(ConexionEmpresa(instancia, numEmpresa), "SELECT * FROM ConfigVisualizacion WHERE nombre = @nombre", parametros);

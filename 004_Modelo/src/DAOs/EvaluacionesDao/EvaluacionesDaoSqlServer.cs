@@ -299,6 +299,19 @@ namespace Modelo.DAOs.EvaluacionesDao
 			return registros;
 		}
 
+		public DataTable obtenerAlumnosEvaluados(String instancia, int numEmpresa, int inumexp, int iyear)
+		{
+			string consulta = " SELECT DISTINCT EA.icodcli FROM EvaluacionesAlumnos EA " +
+							  " INNER JOIN PruebasEvaluables P ON EA.idpruebaevaluable = P.id " +
+							  " WHERE P.inumexp = @inumexp AND P.iyear = @iyear ";
+
+			List<Parametro> parametros = new List<Parametro>();
+			parametros.Add(new Parametro(DbType.Int32, "inumexp", inumexp));
+			parametros.Add(new Parametro(DbType.Int32, "iyear", iyear));
+
+			return FactoriaConexionSqlServer.ejecutarConsultaLectura(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), consulta, parametros);
+		}
+
 		private List<Parametro> crearParametrosEvaluacionesAlumnos(EvaluacionesAlumnos evaluacionesAlumnos)
 		{
 			List<Parametro> parametros = new List<Parametro>();

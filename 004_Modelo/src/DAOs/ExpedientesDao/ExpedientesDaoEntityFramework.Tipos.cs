@@ -255,6 +255,29 @@ namespace Modelo.DAOs.ExpedientesDao
             return obtenerSiguienteOrden(instancia, numEmpresa, "tipoasun", indice);
         }
 
+        /// <summary>
+        /// Moves a row of tipoasun or procedi (keyed by campoClave) into group indice, last in order.
+        /// </summary>
+        private void asignarGrupo(string instancia, int numEmpresa, string tabla, string campoClave, int codigo, int indice)
+        {
+            string sql = string.Format(" UPDATE [{0}] SET indice = @indice, orden = @orden WHERE {1} = @codigo ", tabla, campoClave);
+            List<Parametro> parametros = new List<Parametro>();
+            parametros.Add(new Parametro(DbType.Int32, "indice", indice));
+            parametros.Add(new Parametro(DbType.Int32, "orden", obtenerSiguienteOrden(instancia, numEmpresa, tabla, indice)));
+            parametros.Add(new Parametro(DbType.Int32, "codigo", codigo));
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), sql, parametros);
+        }
+
+        public void asignarGrupoTipoAsunto(string instancia, int numEmpresa, int codigo, int indice)
+        {
+            asignarGrupo(instancia, numEmpresa, "tipoasun", "codigo", codigo, indice);
+        }
+
+        public void asignarGrupoTipoProcedimiento(string instancia, int numEmpresa, int codproce, int indice)
+        {
+            asignarGrupo(instancia, numEmpresa, "procedi", "codproce", codproce, indice);
+        }
+
         public int obtenerSiguienteOrdenTipoProcedimiento(string instancia, int numEmpresa, int? indice)
         {
             return obtenerSiguienteOrden(instancia, numEmpresa, "procedi", indice);

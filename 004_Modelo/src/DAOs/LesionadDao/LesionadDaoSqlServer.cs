@@ -39,5 +39,27 @@ namespace Modelo.DAOs.LesionadDao
             FactoriaConexionSqlServer.ejecutarConsultaEscritura(conexion, consulta, parametros);
             return lesionado.linea;
         }
+
+        /// <summary>
+        /// Los lesionados del expediente, por línea.
+        /// </summary>
+        public DataTable ObtenerLista(string instancia, int numEmpresa, int inumexp, int iyear)
+        {
+            List<Parametro> parametros = new List<Parametro>();
+            parametros.Add(new Parametro(DbType.Int32, "inumexp", inumexp));
+            parametros.Add(new Parametro(DbType.Int32, "iyear", iyear));
+            return FactoriaConexionSqlServer.ejecutarConsultaLectura(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa),
+                "SELECT * FROM lesionad WHERE inumexp = @inumexp AND iyear = @iyear ORDER BY linea", parametros);
+        }
+
+        public void Delete(string instancia, int numEmpresa, int inumexp, int iyear, int linea)
+        {
+            List<Parametro> parametros = new List<Parametro>();
+            parametros.Add(new Parametro(DbType.Int32, "inumexp", inumexp));
+            parametros.Add(new Parametro(DbType.Int32, "iyear", iyear));
+            parametros.Add(new Parametro(DbType.Int32, "linea", linea));
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa),
+                "DELETE FROM lesionad WHERE inumexp = @inumexp AND iyear = @iyear AND linea = @linea", parametros);
+        }
     }
 }

@@ -486,6 +486,14 @@ namespace Modelo.Documentos.PDF
         }
 
         /// <summary>
+        /// Convierte el documento a PDF normal con el nombre asignado
+        /// </summary>
+        public static bool ConvertDocToPdf(string documento, out string documentoConvertido)
+        {
+            return ConvertDocToPdf(documento, out documentoConvertido, false);
+        }
+
+        /// <summary>
         /// Convierte el documento a PDF (incluido PDF/A) con el nombre asignado
         /// </summary>
         /// <param name="documento">Documento a convertir</param>

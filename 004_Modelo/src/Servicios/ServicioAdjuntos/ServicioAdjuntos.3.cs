@@ -254,6 +254,11 @@ namespace Modelo.Servicios.ServicioAdjuntos
         /// Devuelve el subdirectorio que se debe crear o usar para un artículo.
         /// </summary>
         /// <returns></returns>
+        public string ObtenerSubdirectorioArticulo()
+        {
+            return obtenerSubdirectorioArticulo();
+        }
+
         public string obtenerSubdirectorioArticulo()
         {
             DateTime f = DateTime.Now;

@@ -2,11 +2,54 @@ using System;
 using Modelo.Entidades.Generic.UsuX;
 using Modelo.Factorias;
 using Modelo.Logs;
+using Modelo.MicrosoftGraph.Context;
 
 namespace Modelo.Servicios.ServicioAdjuntos
 {
     public partial class ServicioAdjuntos
     {
+        /// <summary>
+        /// Directorio propio de la ficha, o null si no tiene.
+        /// </summary>
+        public DirectorioFicha ComprobarDirectorioFicha(string instancia, int numEmpresa, MNGraphContext graphContext, string rutaBase, DirectorioFicha.ETipoFicha tipo, int codigo, int? año, bool esFactura)
+        {
+            return buscarDirectorioficha(instancia, numEmpresa, tipo, codigo, año);
+        }
+
+        /// <summary>
+        /// El adjunto lleva identificador de versión, así que admite el historial de versiones.
+        /// </summary>
+        public bool esCompatibleVersionado(string instancia, int numEmpresa, Entidades.IAdjunto adjunto)
+        {
+            return adjunto?.guidVersion != null;
+        }
+
+        public bool ExisteCliadjun(string instancia, int numEmpresa, int icodcli, string ruta)
+        {
+            try
+            {
+                return FactoriaDAOs.Adjuntos.existeAdjuntoFicha(instancia, numEmpresa, icodcli, null, ruta);
+            }
+            catch (Exception e)
+            {
+                LogManager.RecordMessage(e.ToString(), LogManager.MessageType.ERROR);
+                throw new Exception("Error al buscar el adjunto del cliente");
+            }
+        }
+
+        public bool ExisteExpadjun(string instancia, int numEmpresa, int inumexp, int iyear, string ruta)
+        {
+            try
+            {
+                return FactoriaDAOs.Adjuntos.existeAdjuntoFicha(instancia, numEmpresa, inumexp, iyear, ruta);
+            }
+            catch (Exception e)
+            {
+                LogManager.RecordMessage(e.ToString(), LogManager.MessageType.ERROR);
+                throw new Exception("Error al buscar el adjunto del expediente");
+            }
+        }
+
         /// <summary>
         /// Hay otra ficha cuyo directorio está dentro del indicado.
         /// </summary>

@@ -37,6 +37,30 @@ namespace Modelo.Servicios.ServicioAdjuntos
         }
 
         /// <summary>
+        /// Guarda el tipo de adjunto: lo crea si no tiene id y si no actualiza su nombre y su subcarpeta.
+        /// </summary>
+        public void GuardarTipoAdjun(string instancia, int numEmpresa, tiposAdjun tipo)
+        {
+            List<Parametro> parametros = new List<Parametro>();
+            parametros.Add(new Parametro(DbType.String, "nombre", tipo.nombre));
+            parametros.Add(new Parametro(DbType.String, "ruta", tipo.ruta));
+            string sql = "INSERT INTO tiposAdjun (nombre, ruta) VALUES (@nombre, @ruta)";
+            if (tipo.id > 0)
+            {
+                sql = "UPDATE tiposAdjun SET nombre = @nombre, ruta = @ruta WHERE id = @id";
+                parametros.Add(new Parametro(DbType.Int32, "id", tipo.id));
+            }
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), sql, parametros);
+        }
+
+        public void EliminarTipoAdjun(string instancia, int numEmpresa, int id)
+        {
+            List<Parametro> parametros = new List<Parametro>();
+            parametros.Add(new Parametro(DbType.Int32, "id", id));
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), "DELETE FROM tiposAdjun WHERE id = @id", parametros);
+        }
+
+        /// <summary>
         /// Subcarpeta de los adjuntos del tipo indicado; null si el tipo no tiene carpeta propia.
         /// </summary>
         public string BuscarRutaPorTipoAdjun(string instancia, int numEmpresa, int idTipoAdjun)

@@ -321,6 +321,11 @@ namespace Modelo.Servicios.ServicioAdjuntos
 			}
 		}
 
+		public int crearAdjuntoClientes(string instancia, int numEmpresa, Entidades.cliadjun cliadjun, Contexto.ContextoUsu contexto)
+		{
+			return crearAdjuntoClientes(instancia, numEmpresa, cliadjun);
+		}
+
 		public int crearAdjuntoClientes(string instancia, int numEmpresa, Entidades.cliadjun cliadjun)
 		{
 

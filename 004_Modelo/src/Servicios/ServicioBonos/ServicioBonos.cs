@@ -774,7 +774,8 @@ namespace Modelo.Servicios.ServicioBonos
             Borrador = 4,
             Iniciado = 5,
             Editable = 6,
-            Completado = 7
+            Completado = 7,
+            Cobrado = 8
         };
 
         /// <summary>

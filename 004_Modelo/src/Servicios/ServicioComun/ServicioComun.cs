@@ -2911,6 +2911,19 @@ namespace Modelo.Servicios.ServicioComun
 			}
 		}
 
+		public void actualizarOrdenCombovalores(string instancia, int numEmpresa, ComunDaoSqlServer.OrdenCombovaloresDTO orden)
+		{
+			try
+			{
+				ComunDao.actualizarOrdenCombovalores(instancia, numEmpresa, orden);
+			}
+			catch (Exception exc)
+			{
+				LogManager.RecordMessage("Excepción no contemplada: " + exc.ToString(), LogManager.MessageType.ERROR, instancia);
+				throw new Exception("Error al actualizar el orden de combovalores en la empresa " + numEmpresa);
+			}
+		}
+
 		public void eliminarCombovaloresUsu(string instancia, int numEmpresa, int id)
 		{
 			try
@@ -3436,6 +3449,7 @@ namespace Modelo.Servicios.ServicioComun
         {
             Texto = 0,
             Numero = 1,
+            ordenado = Numero,
             ListaClaveValorTextBox = 2,
             ConsultaIndependiente = 3,
             ListaClaveValorComboBox = 4,

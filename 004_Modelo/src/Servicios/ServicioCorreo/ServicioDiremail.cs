@@ -23,6 +23,7 @@ namespace Modelo.Servicios.ServicioCorreo
             Colitigante,
             Asegurado,
             Proveedor,
+            Icontrato,
             CLIENTE = Cliente,
             PROVEEDOR = Proveedor
         }

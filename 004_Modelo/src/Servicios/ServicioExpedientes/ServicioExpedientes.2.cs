@@ -116,6 +116,16 @@ namespace Modelo.Servicios.ServicioExpedientes
             }
         }
 
+        public void asignarGrupoTipoAsunto(string instancia, int numEmpresa, int codigo, int indice)
+        {
+            ExpedientesDao.asignarGrupoTipoAsunto(instancia, numEmpresa, codigo, indice);
+        }
+
+        public void asignarGrupoTipoProcedimiento(string instancia, int numEmpresa, int codproce, int indice)
+        {
+            ExpedientesDao.asignarGrupoTipoProcedimiento(instancia, numEmpresa, codproce, indice);
+        }
+
         public int crearTipoProcedimiento(string instancia, int numEmpresa, Modelo.Entidades.procedi procedimiento)
         {
             try

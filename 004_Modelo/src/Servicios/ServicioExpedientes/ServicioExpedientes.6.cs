@@ -456,6 +456,20 @@ namespace Modelo.Servicios.ServicioExpedientes
             }
         }
 
+        /// <summary>
+        /// Writes the new state at once. Closing also stores fecha as the close date; any other
+        /// state clears it.
+        /// </summary>
+        public expedien actualizarEstadoExpediente(string instancia, int numEmpresa, string estado, DateTime fecha, int inumexp, int iyear, config configuracion)
+        {
+            expedien expediente = buscarExpediente(instancia, numEmpresa, inumexp, iyear);
+            expediente.estado = estado;
+            expediente.dfechacierre = estado == "Cerrado" ? fecha : (DateTime?)null;
+            actualizarExpedienteCampo(instancia, numEmpresa, inumexp, iyear, "estado", expediente.estado);
+            actualizarExpedienteCampo(instancia, numEmpresa, inumexp, iyear, "dfechacierre", expediente.dfechacierre);
+            return expediente;
+        }
+
         public void actualizarExpedienteCampo(string instancia, int numEmpresa, int inumexp, int iyear,
             string nomCampo, object valor)
         {

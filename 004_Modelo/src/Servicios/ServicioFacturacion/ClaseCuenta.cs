@@ -39,6 +39,7 @@ namespace Modelo.Servicios.ServicioFacturacion
         FACTURAS = OFICIAL,
         FACTURAEMITIDA = OFICIAL,
         PROFORMAS = PROFORMA,
-        ALBARANES = ALBARAN
+        ALBARANES = ALBARAN,
+        FacAnticipada = OFICIAL
     }
 }

@@ -174,7 +174,8 @@ namespace Modelo.Servicios.ServicioFicheros
             FichLibre2 = FicheroLibre2,
             FICHEROLIBRE2 = FicheroLibre2,
             FichLibre3 = FicheroLibre3,
-            FICHEROLIBRE3 = FicheroLibre3
+            FICHEROLIBRE3 = FicheroLibre3,
+            Plantilla = 1057
         }
 
         /// <summary>

@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using Modelo.Configuracion;
+
 namespace Modelo.Servicios.ServicioObligaciones
 {
     /// <summary>
@@ -5,5 +8,14 @@ namespace Modelo.Servicios.ServicioObligaciones
     /// </summary>
     public class ServicioObligaciones
     {
+        public List<string> obtenerListaFormasPresentacion(string instancia)
+        {
+            return Parametr.obtenerContenidoFichero(instancia, Parametr.ObtenerNombreDeFichero(Parametr.TipoFicheroEnum.FormasDePresentacion));
+        }
+
+        public void BorrarCacheListaFormasPresentacion(string instancia)
+        {
+            Parametr.limpiarCache(instancia, Parametr.ObtenerNombreDeFichero(Parametr.TipoFicheroEnum.FormasDePresentacion));
+        }
     }
 }

@@ -12,7 +12,7 @@ namespace Modelo.Servicios.ServicioOportunidades
     /// <summary>
     /// Servicio de oportunidades, tareas y pedidos (oporcli) y sus conceptos (oporcuentas).
     /// </summary>
-    public class ServicioOportunidades
+    public partial class ServicioOportunidades
     {
         OportunidadesDaoSqlServer OportunidadesDao = FactoriaDAOs.OportunidadesDAO;
 
@@ -28,7 +28,12 @@ namespace Modelo.Servicios.ServicioOportunidades
             Consulta = Oportunidades,
             Tarea = Tareas,
             tarea = Tareas,
-            Pedido = Pedidos
+            Pedido = Pedidos,
+            TODAS = Todas,
+            Todos = Todas,
+            Oportunidad = Oportunidades,
+            tipoOportunidad = Oportunidades,
+            TipoOportunidades = Oportunidades
         }
 
         /// <summary>

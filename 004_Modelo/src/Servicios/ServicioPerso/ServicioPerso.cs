@@ -1052,7 +1052,7 @@ namespace Modelo.Servicios.ServicioPerso
 
         #endregion Consulta SQL
 
-        public void MarcarCampo(string instancia, int idCampo, int? marca)
+        public void MarcarCampo(string instancia, int idCampo, int? marca = null)
         {
             try
             {

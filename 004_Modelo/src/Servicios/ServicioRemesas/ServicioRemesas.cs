@@ -42,6 +42,155 @@ namespace Modelo.Servicios.ServicioRemesas
             }
         }
 
+        public List<linereme> buscarLineremesDeRemesaPorIdAgrLinereme(string instancia, int numEmpresa, int idAgrLinereme)
+        {
+            try
+            {
+                return RemesasDao.buscarLineremesDeRemesaPorIdAgrLinereme(instancia, numEmpresa, idAgrLinereme);
+            }
+            catch (Exception ex)
+            {
+                LogManager.RecordMessage(ex.ToString(), LogManager.MessageType.ERROR);
+                throw new Exception("Error al buscar las líneas de la remesa");
+            }
+        }
+
+        public DataTable ObtenerLineremesDeRemesa(string instancia, int numEmpresa, int idremesa)
+        {
+            try
+            {
+                return RemesasDao.ObtenerLineremesDeRemesa(instancia, numEmpresa, null, null, idremesa);
+            }
+            catch (Exception ex)
+            {
+                LogManager.RecordMessage(ex.ToString(), LogManager.MessageType.ERROR);
+                throw new Exception("Error al buscar las líneas de la remesa");
+            }
+        }
+
+        /// <summary>
+        /// Creates a remittance of the given bank holding one line per receipt of the previsions
+        /// (previsions without a receipt are left out); its amount is the sum of the lines.
+        /// </summary>
+        public remesas crearRemesaDesdePrevisiones(string instancia, int numEmpresa, DateTime fecha, string comentario, bancos banco, List<prevcobros> previsiones)
+        {
+            try
+            {
+                List<recibos> recibosRemesa = new List<recibos>();
+                foreach (prevcobros prevision in previsiones)
+                {
+                    recibos recibo = Factorias.Servicios.ServicioRecibos.buscarReciboDePrevision(instancia, numEmpresa, prevision);
+                    if (recibo != null) recibosRemesa.Add(recibo);
+                }
+
+                remesas remesa = new remesas()
+                {
+                    fecha = fecha,
+                    banco = banco.banco,
+                    cuentacorriente = banco.cuenta,
+                    IBAN = banco.IBAN,
+                    empresa = banco.empresa,
+                    nifempresa = banco.nifcif,
+                    comentario = comentario,
+                    importe = recibosRemesa.Sum(r => r.importe ?? 0)
+                };
+                remesa.idremesa = RemesasDao.crearRemesas(instancia, numEmpresa, remesa);
+
+                foreach (recibos recibo in recibosRemesa)
+                {
+                    linereme linea = new linereme()
+                    {
+                        fecha = remesa.fecha,
+                        fechaven = recibo.fvencimiento ?? remesa.fecha,
+                        nrecibo = recibo.nrecibo,
+                        yearfact = recibo.yearfact,
+                        importe = recibo.importe,
+                        nombre = recibo.nombre,
+                        nif = recibo.nif,
+                        domicilio = recibo.domicilio,
+                        poblacion = recibo.poblacion,
+                        codpostal = recibo.codpostal,
+                        cuentabanco = recibo.cuentabanco,
+                        factura = recibo.numfactura,
+                        fechalib = recibo.flibramiento,
+                        concepto = recibo.concepto,
+                        codsubusu = recibo.codsubusu,
+                        icodcli = recibo.icodcli,
+                        cobrado = 0,
+                        impagado = 0,
+                        tipologia1 = recibo.tipologia1,
+                        tipologia2 = recibo.tipologia2,
+                        tipologia3 = recibo.tipologia3,
+                        serie = recibo.serie,
+                        idprevcobros = recibo.idprevcobros,
+                        bproformarel = recibo.bproformarel,
+                        inumproformarel = recibo.inumproformarel,
+                        yearproformarel = recibo.yearproformarel,
+                        codsubusuproformarel = recibo.codsubusuproformarel,
+                        tipoproformarel = recibo.tipoproformarel,
+                        idremesa = remesa.idremesa,
+                        IBAN = recibo.IBAN,
+                        BicSwift = recibo.BicSwift,
+                        fmandato = recibo.fmandato,
+                        nmandato = recibo.nmandato,
+                        tadeudo = recibo.tadeudo,
+                        idcentros = recibo.idcentros
+                    };
+                    linea.linea = RemesasDao.obtenerMaxLineaLinereme(instancia, numEmpresa, linea.fecha, linea.fechaven, linea.nrecibo, linea.yearfact);
+                    RemesasDao.crearLinereme(instancia, numEmpresa, linea);
+                }
+                return remesa;
+            }
+            catch (Exception ex)
+            {
+                LogManager.RecordMessage(ex.ToString(), LogManager.MessageType.ERROR);
+                throw new Exception("Error al crear la remesa");
+            }
+        }
+
+        /// <summary>
+        /// Groups the lines of a remittance that debit the same account under the same mandate,
+        /// debit type and due date: each group of more than one line gets an AgrLinereme, which the
+        /// file sends as a single debit.
+        /// </summary>
+        public void CrearAgrLineremeAgrupadasPorRemesa(string instancia, int numEmpresa, int idremesa)
+        {
+            try
+            {
+                List<linereme> lineas = RemesasDao.buscarLineremesDeRemesa(instancia, numEmpresa, null, null, idremesa);
+                if (lineas == null) return;
+                var grupos = lineas.GroupBy(l => new { l.IBAN, l.nmandato, l.tadeudo, l.fechaven }).Where(g => g.Count() > 1);
+                int numero = 1;
+                foreach (var grupo in grupos)
+                {
+                    linereme primera = grupo.First();
+                    AgrLinereme agrupacion = new AgrLinereme()
+                    {
+                        idremesa = idremesa,
+                        nombre = primera.nombre,
+                        IBAN = primera.IBAN,
+                        BicSwift = primera.BicSwift,
+                        fmandato = primera.fmandato,
+                        nmandato = primera.nmandato,
+                        tadeudo = primera.tadeudo,
+                        fechaven = primera.fechaven,
+                        nAgr = idremesa + "-" + numero++
+                    };
+                    agrupacion.id = RemesasDao.crearAgrLinereme(instancia, numEmpresa, agrupacion);
+                    foreach (linereme linea in grupo)
+                    {
+                        linea.idAgrLineReme = agrupacion.id;
+                        RemesasDao.actualizarLinereme(instancia, numEmpresa, linea);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                LogManager.RecordMessage(ex.ToString(), LogManager.MessageType.ERROR);
+                throw new Exception("Error al agrupar las líneas de la remesa");
+            }
+        }
+
         public linereme buscarLineremeDePrevcobro(string instancia, int numEmpresa, int idprevcobros)
         {
             try

@@ -1,5 +1,4 @@
 using Modelo.Factorias;
-using Modelo.Utilidades;
 using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
 

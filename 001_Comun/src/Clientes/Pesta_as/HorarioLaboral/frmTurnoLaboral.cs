@@ -15,7 +15,6 @@ using AppContext = Comun.AppContext.AppContext;
 using Modelo.Servicios;
 using Comun.Pestañas;
 using Comun.Seleccion;
-using Modelo.Utilidades;
 using DevExpress.XtraEditors;
 using Comun.Properties;
 using Controles.IxraLix;

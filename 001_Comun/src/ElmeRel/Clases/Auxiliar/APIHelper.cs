@@ -4,7 +4,6 @@ using Modelo.Entidades.Generic;
 using Modelo.Requests;
 using Newtonsoft.Json;
 using System.Collections.Generic;
-using Modelo.SharedModule;
 
 namespace Comun.ElmeRel.Clases.Auxiliar
 {

@@ -4,5 +4,6 @@ namespace Modelo.Entidades.Generic.Adjuntos
     {
         public int id { get; set; }
         public string nombre { get; set; }
+        public string ruta { get; set; }
     }
 }

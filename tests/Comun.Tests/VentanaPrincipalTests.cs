@@ -1,0 +1,49 @@
+using System;
+using System.Windows.Forms;
+using Comun.DocManager;
+using Modelo.Tests;
+using Xunit;
+
+namespace Comun.Tests
+{
+    /// <summary>
+    /// The document manager's start behind the licence check: its Main's AppContext.login(() => new frmPrincipal())
+    /// shows the login form; an operator of the stand-in database logs in and the main window opens.
+    /// </summary>
+    [Collection("SqlServer")]
+    public class VentanaPrincipalTests
+    {
+        public VentanaPrincipalTests(ServidorSqlFixture servidor)
+        {
+            LoginTests.Preparar(servidor);
+        }
+
+        [Fact(Skip = LoginTests.MONO_ACTUALIZAR_OPERADOR)]
+        public void ElOperadorEntraPorElLoginYSeAbreLaVentanaPrincipal()
+        {
+            var conductor = new Conductor();
+            bool enviado = false;
+            Form principal = null;
+
+            conductor.Ejecutar(() => AppContext.AppContext.login(() => new frmPrincipal()), f =>
+            {
+                if (f is frmLoginWelleTo login && !enviado)
+                {
+                    enviado = true;
+                    LoginTests.Entrar(conductor, login, LoginTests.OPERADOR, LoginTests.CLAVE);
+                }
+                else if (f is frmPrincipal && principal == null)
+                {
+                    principal = f;
+                    f.BeginInvoke(new Action(f.Close));
+                }
+            });
+
+            Assert.Empty(conductor.Errores);
+            Assert.Empty(conductor.Mensajes);
+            Assert.False(conductor.Agotado);
+            Assert.NotNull(principal);
+            Assert.Equal(LoginTests.OPERADOR, AppContext.AppContext.operador.Operador1);
+        }
+    }
+}
