@@ -9,7 +9,11 @@ runner=$(ls "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.
 out=$(mktemp -d)
 for dll in tests/*/bin/Debug/net48/*.Tests.dll; do
   name=$(basename "$dll" .dll)
-  LANG=es_ES.ISO-8859-1 xvfb-run -a mono "$runner" "$dll" -noappdomain -parallel none -xml "$out/$name.xml" || true
+  # Xvfb now and then refuses the first connection ("Could not open display"): run that project again.
+  for try in 1 2; do
+    LANG=es_ES.ISO-8859-1 xvfb-run -a mono "$runner" "$dll" -noappdomain -parallel none -xml "$out/$name.xml" 2>&1 | tee "$out/$name.log"
+    grep -q "Could not open display" "$out/$name.log" || break
+  done
 done
 python3 - "$out" <<'PY'
 import glob, sys, xml.etree.ElementTree as ET

@@ -158,7 +158,7 @@ namespace Comun
 			string nombreArchivo;
 			// The first existing column wins even if its value is empty: nombrecarta, then ruta,
 			// imagen, nombre. Without any of them, the "nombre" lookup throws.
-			if (tipo == Modelo.Configuracion.ObtenerConfiguracion.tipoDirectorio.disco_virtual)
+			if (tipo == Modelo.Configuracion.ObtenerConfiguracion.tipoDirectorio.OneDriveDocs)
 				nombreArchivo = GetPropiedad(row, TITULO);
 			else if (row.Table.Columns.Contains("nombrecarta")) //Si existe el campo de la carta aquí entramos
 				nombreArchivo = row["nombrecarta"].ToString();

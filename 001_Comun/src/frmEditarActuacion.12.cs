@@ -149,7 +149,7 @@ namespace Comun
                 else
                 {
                     Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente tCliente = Modelo.Factorias.Servicios.ServicioClientes.obtenerTipoCliente(cliente);
-                    return tCliente == Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.MUTUA && configuracion.basoactumutua;
+                    return tCliente == Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Mutua && configuracion.basoactumutua;
                 }
             }
             

@@ -137,7 +137,7 @@ namespace Comun
             // activity's own client.
             int icodcli = -1;
 
-            frmSeleccionarFicha frm = new frmSeleccionarFicha(contexto, ServicioClientes.tipoCliente.cliente, visibleAltaCliente: true);
+            frmSeleccionarFicha frm = new frmSeleccionarFicha(contexto, ServicioClientes.tipoCliente.Cliente, visibleAltaCliente: true);
             frm.ShowInTaskbar = false;
             frm.ShowIcon = false;
             frm.StartPosition = FormStartPosition.CenterParent;

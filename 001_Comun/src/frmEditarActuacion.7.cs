@@ -188,8 +188,8 @@ namespace Comun
 		private void inicializarPanelDiagnostico(tipoCliente? tipocliente)
 		{			
 			mostrarDiagnostico = !esExpediente && tipocliente != null && configuracion.bVerDiagnosticos
-				&& ((tipocliente == tipoCliente.PACIENTE && configuracion.bVerDiagnosticos_Paciente)
-				|| (tipocliente == tipoCliente.ALUMNO && configuracion.bVerDiagnosticos_Alumno));
+				&& ((tipocliente == tipoCliente.Paciente && configuracion.bVerDiagnosticos_Paciente)
+				|| (tipocliente == tipoCliente.Alumno && configuracion.bVerDiagnosticos_Alumno));
 
 			// The row is only moved once the form has loaded. Before that, only pnlDiagnostico's
 			// own visibility is set.

@@ -300,13 +300,13 @@ namespace Comun {
             switch (modulo)
             {
                 case ModulosControl.MODULO_PACIENTES:
-                    entidad_name = AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.PACIENTE, true);
+                    entidad_name = AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.Paciente, true);
                     break;
                 case ModulosControl.MODULO_ALUMNOS:
-                    entidad_name = AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.ALUMNO, true);
+                    entidad_name = AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.Alumno, true);
                     break;
                 case ModulosControl.MODULO_COMPRAS:
-                    entidad_name = AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.PROVEEDOR, true);
+                    entidad_name = AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.Proveedor, true);
                     break;
                 case ModulosControl.MODULO_CARTERA:
                     entidad_name = AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.EMPRESA, true);

@@ -65,13 +65,13 @@ namespace Comun
             }
             if (desde != desdeModulo.Calendario &&
                 configuracion.bvercompania == 1 &&
-                !esTipoOculto(ServicioClientes.tipoCliente.Compañia))
+                !esTipoOculto(ServicioClientes.tipoCliente.Compañía))
             {
                 tipo = "Compañías";
                 cmbTipoCliente.Items.Add(tipo);
-                etiquetasTiposCliente.Add((int)ServicioClientes.tipoCliente.Compañia, tipo);
-                posicionCombo.Add(ServicioClientes.tipoCliente.Compañia, posicion);
-                equivalenciasCombo.Add(posicion++, ServicioClientes.tipoCliente.Compañia);
+                etiquetasTiposCliente.Add((int)ServicioClientes.tipoCliente.Compañía, tipo);
+                posicionCombo.Add(ServicioClientes.tipoCliente.Compañía, posicion);
+                equivalenciasCombo.Add(posicion++, ServicioClientes.tipoCliente.Compañía);
             }
             if ((this.tipo == tipoSeleccion.Todos || this.tipo == tipoSeleccion.SoloExpedientes) && configuracion.VerExpedientes)
             {

@@ -489,7 +489,7 @@ namespace Comun.Agenda
 
         private void mnuPersonalizarExpedientes_Click(object sender, EventArgs e)
         {
-            var frm = new Comun.Visualizacion.frmConfigCampos(Comun.Configuracion.IfrmConfig.TipoConfig.Campos, contexto, Modelo.Configuracion.Visualizacion.IdPaneles.agendaContenido_FichaCabecera, ServicioClientes.tipoCliente.Ninguno, Modelo.Configuracion.Visualizacion.VisualizacionAgenda.ObtenerListaNombreCamposExpediente(Instancia, NumEmpresa, Operador, Configuracion), Modelo.Configuracion.Visualizacion.TipoEntidadAgenda.Actuacion.ToString());
+            var frm = new Comun.Visualizacion.frmConfigCampos(Comun.Configuracion.IfrmConfig.TipoConfig.Campos, contexto, Modelo.Configuracion.Visualizacion.IdPaneles.agendaContenido_FichaCabecera, ServicioClientes.tipoCliente.ninguno, Modelo.Configuracion.Visualizacion.VisualizacionAgenda.ObtenerListaNombreCamposExpediente(Instancia, NumEmpresa, Operador, Configuracion), Modelo.Configuracion.Visualizacion.TipoEntidadAgenda.Actuacion.ToString());
             frm.OcultarBotonesTodos = true;
             try
             {
@@ -505,7 +505,7 @@ namespace Comun.Agenda
 
         private void mnuPersonalizarBases_Click(object sender, EventArgs e)
         {
-            var frm = new Comun.Visualizacion.frmConfigCampos(Comun.Configuracion.IfrmConfig.TipoConfig.Campos, contexto, Modelo.Configuracion.Visualizacion.IdPaneles.agendaContenido_FichaCabecera, ServicioClientes.tipoCliente.Ninguno, Modelo.Configuracion.Visualizacion.VisualizacionAgenda.ObtenerListaNombreCamposCliente(contexto), Modelo.Configuracion.Visualizacion.TipoEntidadAgenda.CuentaCliente.ToString());
+            var frm = new Comun.Visualizacion.frmConfigCampos(Comun.Configuracion.IfrmConfig.TipoConfig.Campos, contexto, Modelo.Configuracion.Visualizacion.IdPaneles.agendaContenido_FichaCabecera, ServicioClientes.tipoCliente.ninguno, Modelo.Configuracion.Visualizacion.VisualizacionAgenda.ObtenerListaNombreCamposCliente(contexto), Modelo.Configuracion.Visualizacion.TipoEntidadAgenda.CuentaCliente.ToString());
             frm.OcultarBotonesTodos = true;
             try
             {

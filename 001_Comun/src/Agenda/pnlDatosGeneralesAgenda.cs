@@ -609,7 +609,7 @@ namespace Comun.Agenda
                                 tablaCliente = ServicioClientes.obtenerClientesDeTercero(_instancia, _numEmpresa, _icodcli, null);
                                 if(tablaCliente.Rows.Count > 0 ) valor = tablaCliente.Rows[0]["snombrecli"].ToString();
                                 break;
-                            case tipoCliente.Mascota:
+                            case tipoCliente.MascotaTutor:
                                 tablaCliente = ServicioClientes.obtenerClientesMascota(_instancia, _numEmpresa, _icodcli, null);
                                 if(tablaCliente.Rows.Count > 0 ) valor = tablaCliente.Rows[0]["snombrecli"].ToString();
                                 break;
@@ -644,7 +644,7 @@ namespace Comun.Agenda
                     }else{
                         switch ((tipoCliente)iTipoCliente.Value){
                             case tipoCliente.Cliente:case tipoCliente.Paciente: case tipoCliente.Responsable:
-                            case tipoCliente.Mascota: case tipoCliente.Financiador:
+                            case tipoCliente.MascotaTutor: case tipoCliente.Financiador:
                                 tablaParte = ServicioClientes.obtenerTercerosDeCliente(_instancia, _numEmpresa, _icodcli, null);
                                 if(tablaParte.Rows.Count > 0 ) valor = tablaParte.Rows[0]["snombrecli"].ToString();
                                 break;

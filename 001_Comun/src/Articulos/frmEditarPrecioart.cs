@@ -190,7 +190,7 @@ namespace Comun.Articulos
 
         void SeleccionarProveedor(object sender, EventArgs e)
         {
-            using (frmSeleccionarFicha f = new frmSeleccionarFicha(contexto, Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.cprovee, false))
+            using (frmSeleccionarFicha f = new frmSeleccionarFicha(contexto, Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Proveedor, false))
             {
                 f.MostrarBotonAltas = f.MostrarBotonBajas = false;
                 if (f.ShowDialog() == DialogResult.OK)

@@ -51,7 +51,7 @@ namespace Comun.Auxiliar
         {
             propiedadesAdjun.ETipoRuta tipoRuta = ObtenerConfiguracion.TipoRutaDefecto(instancia);
             nombrecliente = (nombrecliente ?? string.Empty).Trim();
-            string rutaPrincipal = ObtenerConfiguracion.directorio(instancia, numEmpresa, ObtenerConfiguracion.tipoDirectorio.Principal, tipoRuta);
+            string rutaPrincipal = ObtenerConfiguracion.directorio(instancia, numEmpresa, ObtenerConfiguracion.tipoDirectorio.Adjuntos, tipoRuta);
             // The folder uses the patient name when bverNombreOrig is 1, otherwise the client
             // code, as in 345\Kodak.
             string nombreCarpetaKodak = string.Format("{0}\\Kodak", configuracion.bverNombreOrig == 1 ? nombrecliente : icodcli.ToString());

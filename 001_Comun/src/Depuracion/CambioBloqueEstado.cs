@@ -116,7 +116,7 @@ namespace Comun.Depuracion
                     //Comprobamos que exista el combovalor
                     if (ServicioComun.obtenerCombovalores(Instancia, "expclientes", "estadocurso", estadofinal).Count == 0) ServicioComun.crearComboValores(Instancia, "expclientes", "estadocurso", estadofinal);
 
-                    var combovaloresencoincidencia = ServicioComun.BuscarEstadosCursoConOcupacion(Instancia, Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.cliente);
+                    var combovaloresencoincidencia = ServicioComun.BuscarEstadosCursoConOcupacion(Instancia, Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Cliente);
                     var expclientes = ServicioExpedientes.BuscarExcliproPorExpediente(Instancia, NumEmpresa, iCodigoExp, iYear);
 
                     foreach (var expcliente in expclientes)
@@ -127,7 +127,7 @@ namespace Comun.Depuracion
                         // the entry's previous course status. This only happens when that status
                         // is contained in one of the statuses with occupancy.
                         if (combovaloresencoincidencia.Count(x => x.valor.Contains(expcliente.ToIExcliproalumpac().estadocurso)) > 0)
-                            Modelo.GestionFormativa.GestionFormativa.CrearActuacion(Instancia, NumEmpresa, expcliente.ToIExclipro().inumexp, expcliente.ToIExclipro().iyear, Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.cliente, expcliente.ToIExcliproalumpac().estadocurso, estadofinal, expcliente.ToIExclipro().icodcli, config, bAgenda: false);
+                            Modelo.GestionFormativa.GestionFormativa.CrearActuacion(Instancia, NumEmpresa, expcliente.ToIExclipro().inumexp, expcliente.ToIExclipro().iyear, Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Cliente, expcliente.ToIExcliproalumpac().estadocurso, estadofinal, expcliente.ToIExclipro().icodcli, config, bAgenda: false);
                     }
                     ServicioExpedientes.ActualizarExcliproEstadosConOcupacion(Instancia, NumEmpresa, iCodigoExp, iYear, estadofinal);
                 }

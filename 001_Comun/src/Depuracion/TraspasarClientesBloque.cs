@@ -132,7 +132,7 @@ namespace Comun.Depuracion
 
                 // The enrolment reminder applies only to a successful transfer into ALUMNO where
                 // some record had linked files.
-                if (configuracion.bcontrolcursos && traspasoCorrecto && tipoClienteDestino == tipoCliente.ALUMNO && hayExpedientesVinculados)
+                if (configuracion.bcontrolcursos && traspasoCorrecto && tipoClienteDestino == tipoCliente.Alumno && hayExpedientesVinculados)
                 {
                     mensaje += string.Format("{0} uno o varios expedientes/cursos vinculados. Recuerda gestionar el estado de matrícula y sus cobros.",
                         datos.Count > 1 ? Environment.NewLine + "Los potenciales seleccionados tienen" : Environment.NewLine + "El potencial seleccionado tiene"
@@ -160,19 +160,19 @@ namespace Comun.Depuracion
                 AnotarTipoCliente(dicDestinos, AppContext.AppContext.EtiquetasIni.EtiqClientes(true), tipoCliente.GENERAL);
 
             if (config.bvertrabajador == 1 && (copiar || modulo != Modelo.Gestor.ModulosControl.FORMTRABAJ))
-                AnotarTipoCliente(dicDestinos, "Trabajadores", tipoCliente.TRABAJADOR);
+                AnotarTipoCliente(dicDestinos, "Trabajadores", tipoCliente.Trabajador);
 
             if (config.VerTerceros(operador) && (copiar || modulo != Modelo.Gestor.ModulosControl.FORMTER))
-                AnotarTipoCliente(dicDestinos, AppContext.AppContext.EtiquetasIni.EtiqTerceros(true), tipoCliente.TERCERO);
+                AnotarTipoCliente(dicDestinos, AppContext.AppContext.EtiquetasIni.EtiqTerceros(true), tipoCliente.Tercero);
 
             if (AppContext.AppContext.EtiquetasIni.clipot == "1" && (copiar || modulo != Modelo.Gestor.ModulosControl.FORMPOTENCIAL))
-                AnotarTipoCliente(dicDestinos, AppContext.AppContext.EtiquetasIni.EtiqPotenciales(true), tipoCliente.POTENCIAL);
+                AnotarTipoCliente(dicDestinos, AppContext.AppContext.EtiquetasIni.EtiqPotenciales(true), tipoCliente.Potencial);
 
             if (config.bveralumno == 1 && (copiar || modulo != Modelo.Gestor.ModulosControl.FORMALUMNO))
-                AnotarTipoCliente(dicDestinos, "Alumnos", tipoCliente.ALUMNO);
+                AnotarTipoCliente(dicDestinos, "Alumnos", tipoCliente.Alumno);
 
             if (config.bverpaciente == 1 && (copiar || modulo != Modelo.Gestor.ModulosControl.FORMPACIENTE))
-                AnotarTipoCliente(dicDestinos, "Pacientes", tipoCliente.PACIENTE);
+                AnotarTipoCliente(dicDestinos, "Pacientes", tipoCliente.Paciente);
 
             if (config.bvermutua == 1 && (copiar || modulo != Modelo.Gestor.ModulosControl.FORMCOLECTIV))
                 AnotarTipoCliente(dicDestinos, AppContext.AppContext.EtiquetasIni.EtiqAsegurador(true), tipoCliente.ASEGURADOR);
@@ -187,7 +187,7 @@ namespace Comun.Depuracion
                 AnotarTipoCliente(dicDestinos, "Compañías", tipoCliente.COMPANIA);
 
             if (config.VerProveedores(operador) && (copiar || modulo != Modelo.Gestor.ModulosControl.FORMPROVEE))
-                AnotarTipoCliente(dicDestinos, "Proveedores", tipoCliente.PROVEEDOR);
+                AnotarTipoCliente(dicDestinos, "Proveedores", tipoCliente.Proveedor);
 
             return dicDestinos;
         }

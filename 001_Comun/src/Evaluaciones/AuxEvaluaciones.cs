@@ -62,7 +62,7 @@ namespace Comun.Evaluaciones
                 // -1 fills the year slot, since client activities have no case-file year.
                 AdjuntoHelper.RealizarImportacionPorTipo(contexto, frmSeleccionarAdjunto.Tipo.AdjuntosActuacionCliente,
                     AdjuntoHelper.convertirAdjuntoClase(filename),
-                    ObtenerConfiguracion.tipoDirectorio.adjuntosHistorial,
+                    ObtenerConfiguracion.tipoDirectorio.AdjuntosHistorial,
                     false, icodcli, -1, actuacion.dfechaact, actuacion.linea);
             }
         }
@@ -124,7 +124,7 @@ namespace Comun.Evaluaciones
 
                 AdjuntoHelper.RealizarImportacionPorTipo(contexto, frmSeleccionarAdjunto.Tipo.AdjuntosActuacionExpediente,
                     adjuntos.ToArray(),
-                    ObtenerConfiguracion.tipoDirectorio.adjuntosHistorial,
+                    ObtenerConfiguracion.tipoDirectorio.AdjuntosHistorial,
                     false, inumexp, iyear, actuacion.dfechaact, actuacion.linea,
                     -1, -1, -1, -1, null, -1, true);
             }

@@ -441,9 +441,9 @@ namespace Comun.Expedientes
                 new MigrarDatos("ter", EtiquetasIni.etiquetaPorTipoCliente(Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Tercero, true), obtenerVisibilidadPestañas(this.visibilidad.verTerceros, Modelo.Configuracion.Visualizacion.IdPestañaExpedientes.Terceros), this.migrarTerceros),
 
                 new MigrarDatos("alum", EtiquetasIni.etiquetaPorTipoCliente(Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Alumno, true), obtenerVisibilidadPestañas(this.visibilidad.verAlumnos, Modelo.Configuracion.Visualizacion.IdPestañaExpedientes.Alumnos), this.migrarAlumnos),
-                new MigrarDatos("mas", EtiquetasIni.etiquetaPorTipoCliente(Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Mascota, true), obtenerVisibilidadPestañas(this.visibilidad.verMascotas, Modelo.Configuracion.Visualizacion.IdPestañaExpedientes.Mascotas), this.migrarMascotaTutor),
+                new MigrarDatos("mas", EtiquetasIni.etiquetaPorTipoCliente(Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.MascotaTutor, true), obtenerVisibilidadPestañas(this.visibilidad.verMascotas, Modelo.Configuracion.Visualizacion.IdPestañaExpedientes.Mascotas), this.migrarMascotaTutor),
                 new MigrarDatos("vol", EtiquetasIni.etiquetaPorTipoCliente(Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Voluntario, true), obtenerVisibilidadPestañas(this.visibilidad.verVoluntarios, Modelo.Configuracion.Visualizacion.IdPestañaExpedientes.Voluntarios), this.migrarVoluntarios),
-                new MigrarDatos("comp", EtiquetasIni.etiquetaPorTipoCliente(Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Compañia, true), obtenerVisibilidadPestañas(this.visibilidad.verCompañias, Modelo.Configuracion.Visualizacion.IdPestañaExpedientes.Compañias), this.migrarCompañías),
+                new MigrarDatos("comp", EtiquetasIni.etiquetaPorTipoCliente(Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Compañía, true), obtenerVisibilidadPestañas(this.visibilidad.verCompañias, Modelo.Configuracion.Visualizacion.IdPestañaExpedientes.Compañias), this.migrarCompañías),
                 new MigrarDatos("prov", EtiquetasIni.etiquetaPorTipoCliente( Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Proveedor, true), obtenerVisibilidadPestañas(this.visibilidad.verProveedores, Modelo.Configuracion.Visualizacion.IdPestañaExpedientes.Proveedores), this.migrarProveedores),
                 new MigrarDatos("fin", EtiquetasIni.etiquetaPorTipoCliente( Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Financiador, true), obtenerVisibilidadPestañas(this.visibilidad.verFinanciadores, Modelo.Configuracion.Visualizacion.IdPestañaExpedientes.Financiadores), this.migrarFinanciadores),
                 new MigrarDatos("mut", EtiquetasIni.etiquetaPorTipoCliente( Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Mutua, true), obtenerVisibilidadPestañas(this.visibilidad.verAseguradoras, Modelo.Configuracion.Visualizacion.IdPestañaExpedientes.Mutuas), this.migrarMutuas),
@@ -1373,13 +1373,13 @@ namespace Comun.Expedientes
 
                     ServicioExpedientes.anhadirAlumnoAExpediente(instancia, numEmpresa, expalumnos, configuracion);
                     break;
-                case Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Compañia:
+                case Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Compañía:
                     ServicioExpedientes.anhadirCompaniaAExpediente(instancia, numEmpresa, clave.Item1, clave.Item2, icodcli, estado1, estado2, estado3, estado4, estado5, estado6);
                     break;
                 case Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Financiador:
                     ServicioExpedientes.anhadirFinanciadorAExpediente(instancia, numEmpresa, clave.Item1, clave.Item2, icodcli, estado1, estado2, estado3, estado4, estado5, estado6);
                     break;
-                case Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Mascota:
+                case Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.MascotaTutor:
                     ServicioExpedientes.anhadirMascotaAExpediente(instancia, numEmpresa, clave.Item1, clave.Item2, icodcli, estado1, estado2, estado3, estado4, estado5, estado6);
                     break;
                 case Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Mutua:
@@ -1464,12 +1464,12 @@ namespace Comun.Expedientes
 
         private void migrarMascotaTutor(Tuple<int, int, int> clave, Tuple<int, int, int> claveNuevoExp)
         {
-            migrarBaseClientes(clave, claveNuevoExp, Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Mascota);
+            migrarBaseClientes(clave, claveNuevoExp, Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.MascotaTutor);
         }
 
         private void migrarCompañías(Tuple<int, int, int> clave, Tuple<int, int, int> claveNuevoExp)
         {
-            migrarBaseClientes(clave, claveNuevoExp, Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Compañia);
+            migrarBaseClientes(clave, claveNuevoExp, Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Compañía);
         }
 
         private void migrarMutuas(Tuple<int, int, int> clave, Tuple<int, int, int> claveNuevoExp)

@@ -186,7 +186,7 @@ namespace Comun.Expedientes
                 case pestañas.Compañias:
                     pnlPestañaCompañias.HabilitarEdicion = editarExpCerrados;
                     pnlPestañaCompañias.verBtnIrAFicha = true;
-                    pnlPestañaCompañias.CargarDatos(contexto, inumexp, iyear, ServicioClientes.tipoCliente.Compañia);
+                    pnlPestañaCompañias.CargarDatos(contexto, inumexp, iyear, ServicioClientes.tipoCliente.Compañía);
                     return;
                 case pestañas.Organismos:
                     pnlPestañaOrganismos.HabilitarEdicion = editarExpCerrados;

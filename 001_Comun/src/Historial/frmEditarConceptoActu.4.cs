@@ -447,7 +447,7 @@ namespace Comun.Historial
 
         bool NoEsAlumno(int icodcliprevision)
         {
-            return ServicioClientes.ObtenerTipoCliente(instancia, numEmpresa, icodcliprevision) != Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.ALUMNO;
+            return ServicioClientes.ObtenerTipoCliente(instancia, numEmpresa, icodcliprevision) != Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Alumno;
         }
 
         bool MostrarDatosExpediente()

@@ -161,8 +161,8 @@ namespace Comun.Historial
         private void selecFichero(bool esProveedor, MNCampo campo)
         {
             frmSeleccionarFicha frm;
-            if (esProveedor) frm = new frmSeleccionarFicha(contexto, frmSeleccionarFicha.tipoSeleccion.SoloClientes, frmSeleccionarFicha.desdeModulo.PlaJuSQL, false, false, tipoCliente.PROVEEDOR, false);
-            else frm = new frmSeleccionarFicha(contexto, frmSeleccionarFicha.tipoSeleccion.SoloClientes, frmSeleccionarFicha.desdeModulo.PlaJuSQL, false, false, tipoCliente.CLIENTE, false);
+            if (esProveedor) frm = new frmSeleccionarFicha(contexto, frmSeleccionarFicha.tipoSeleccion.SoloClientes, frmSeleccionarFicha.desdeModulo.PlaJuSQL, false, false, tipoCliente.Proveedor, false);
+            else frm = new frmSeleccionarFicha(contexto, frmSeleccionarFicha.tipoSeleccion.SoloClientes, frmSeleccionarFicha.desdeModulo.PlaJuSQL, false, false, tipoCliente.Cliente, false);
             if (frm.ShowDialog() == DialogResult.OK)
             {
                 if (esProveedor) icodProveedorFR = frm.icodcliSeleccionado;
@@ -302,7 +302,7 @@ namespace Comun.Historial
 
         private void btnAlumno_Click(object sender, EventArgs e)
         {
-            frmSeleccionarFicha dialogo = new frmSeleccionarFicha(contexto, Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.ALUMNO, this.inumexp, true, true);
+            frmSeleccionarFicha dialogo = new frmSeleccionarFicha(contexto, Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Alumno, this.inumexp, true, true);
 
             if (dialogo.ShowDialog(this) == DialogResult.OK)
             {

@@ -234,19 +234,19 @@ namespace Comun.Historial
 			string pre = " a ";
 			// Every row labels the move item and the copy item for the same record type with one
 			// text. That text is " a " followed by the lowercased label.
-			this.menuTraspasarActuAlumno.Text = menuCopiarActuAlumno.Text = pre + Comun.AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.ALUMNO, true).ToLowerInvariant();
-			this.menuTraspasarActuCliente.Text = menuCopiarActuCliente.Text = pre + Comun.AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.CLIENTE, true).ToLowerInvariant();
+			this.menuTraspasarActuAlumno.Text = menuCopiarActuAlumno.Text = pre + Comun.AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.Alumno, true).ToLowerInvariant();
+			this.menuTraspasarActuCliente.Text = menuCopiarActuCliente.Text = pre + Comun.AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.Cliente, true).ToLowerInvariant();
 			this.menuTraspasarActuCompania.Text = menuCopiarActuCompania.Text = pre + Comun.AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.COMPANIA, true).ToLowerInvariant();
-			this.menuTraspasarActuFinanciador.Text = menuCopiarActuFinanciador.Text = pre + Comun.AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.FINANCIADOR, true).ToLowerInvariant();
+			this.menuTraspasarActuFinanciador.Text = menuCopiarActuFinanciador.Text = pre + Comun.AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.Financiador, true).ToLowerInvariant();
 			this.menuTraspasarActuMascotaOTutor.Text = menuCopiarActuMascotaOTutor.Text = pre + Comun.AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.MASCOTA, true).ToLowerInvariant();
-			this.menuTraspasarActuMutua.Text = menuCopiarActuMutua.Text = pre + Comun.AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.MUTUA, true).ToLowerInvariant();
-			this.menuTraspasarActuPaciente.Text = menuCopiarActuPaciente.Text = pre + Comun.AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.PACIENTE, true).ToLowerInvariant();
-			this.menuTraspasarActuPotencial.Text = menuCopiarActuPotencial.Text = pre + Comun.AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.POTENCIAL, true).ToLowerInvariant();
-			this.menuTraspasarActuProveedor.Text = menuCopiarActuProveedor.Text = pre + Comun.AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.PROVEEDOR, true).ToLowerInvariant();
+			this.menuTraspasarActuMutua.Text = menuCopiarActuMutua.Text = pre + Comun.AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.Mutua, true).ToLowerInvariant();
+			this.menuTraspasarActuPaciente.Text = menuCopiarActuPaciente.Text = pre + Comun.AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.Paciente, true).ToLowerInvariant();
+			this.menuTraspasarActuPotencial.Text = menuCopiarActuPotencial.Text = pre + Comun.AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.Potencial, true).ToLowerInvariant();
+			this.menuTraspasarActuProveedor.Text = menuCopiarActuProveedor.Text = pre + Comun.AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.Proveedor, true).ToLowerInvariant();
 			this.menuTraspasarActuTerceraEdad.Text = menuCopiarActuTerceraEdad.Text = pre + Comun.AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.TERCERAEDAD, true).ToLowerInvariant();
-			this.menuTraspasarActuTercero.Text = menuCopiarActuTercero.Text = pre + Comun.AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.TERCERO, true).ToLowerInvariant();
-			this.menuTraspasarActuTrabajador.Text = menuCopiarActuTrabajador.Text = pre + Comun.AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.TRABAJADOR, true).ToLowerInvariant();
-			this.menuTraspasarActuVoluntario.Text = menuCopiarActuVoluntario.Text = pre + Comun.AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.VOLUNTARIO, true).ToLowerInvariant();
+			this.menuTraspasarActuTercero.Text = menuCopiarActuTercero.Text = pre + Comun.AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.Tercero, true).ToLowerInvariant();
+			this.menuTraspasarActuTrabajador.Text = menuCopiarActuTrabajador.Text = pre + Comun.AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.Trabajador, true).ToLowerInvariant();
+			this.menuTraspasarActuVoluntario.Text = menuCopiarActuVoluntario.Text = pre + Comun.AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.Voluntario, true).ToLowerInvariant();
 			// The case-file label is taken as returned, without lowercasing.
 			this.menuTraspasarActuExpediente.Text = menuCopiarActuExpediente.Text = pre + Comun.AppContext.AppContext.EtiquetasIni.EtiqExpedientes(true);
 
@@ -265,7 +265,7 @@ namespace Comun.Historial
 			menuTraspasarActuMutua.Visible = menuCopiarActuMutua.Visible = configuracion.bvermutua == 1;
 			// Patients are hidden as a target when the current record is itself a patient. No
 			// other type excludes itself this way.
-			menuTraspasarActuPaciente.Visible = menuCopiarActuPaciente.Visible = (configuracion.bverpaciente == 1 && tipoCliente != ServicioClientes.tipoCliente.PACIENTE);
+			menuTraspasarActuPaciente.Visible = menuCopiarActuPaciente.Visible = (configuracion.bverpaciente == 1 && tipoCliente != ServicioClientes.tipoCliente.Paciente);
 			menuTraspasarActuPotencial.Visible = menuCopiarActuPotencial.Visible = configuracion.bverpotenciales;
 			menuTraspasarActuProveedor.Visible = menuCopiarActuProveedor.Visible = configuracion.VerProveedores(operador);
 			menuTraspasarActuTerceraEdad.Visible = menuCopiarActuTerceraEdad.Visible = configuracion.bverterceraedad == 1;
@@ -281,32 +281,32 @@ namespace Comun.Historial
 
 		private void menuCopiarActuCliente_Click(object sender, EventArgs e)
 		{
-			pnlListaActuaciones.CopiarTraspasarActuaciones(ServicioClientes.tipoCliente.CLIENTE);
+			pnlListaActuaciones.CopiarTraspasarActuaciones(ServicioClientes.tipoCliente.Cliente);
 		}
 
 		private void menuCopiarActuPotencial_Click(object sender, EventArgs e)
 		{
-			pnlListaActuaciones.CopiarTraspasarActuaciones(ServicioClientes.tipoCliente.POTENCIAL);
+			pnlListaActuaciones.CopiarTraspasarActuaciones(ServicioClientes.tipoCliente.Potencial);
 		}
 
 		private void menuCopiarActuTrabajador_Click(object sender, EventArgs e)
 		{
-			pnlListaActuaciones.CopiarTraspasarActuaciones(ServicioClientes.tipoCliente.TRABAJADOR);
+			pnlListaActuaciones.CopiarTraspasarActuaciones(ServicioClientes.tipoCliente.Trabajador);
 		}
 
 		private void menuCopiarActuTercero_Click(object sender, EventArgs e)
 		{
-			pnlListaActuaciones.CopiarTraspasarActuaciones(ServicioClientes.tipoCliente.TERCERO);
+			pnlListaActuaciones.CopiarTraspasarActuaciones(ServicioClientes.tipoCliente.Tercero);
 		}
 
 		private void menuCopiarActuAlumno_Click(object sender, EventArgs e)
 		{
-			pnlListaActuaciones.CopiarTraspasarActuaciones(ServicioClientes.tipoCliente.ALUMNO);
+			pnlListaActuaciones.CopiarTraspasarActuaciones(ServicioClientes.tipoCliente.Alumno);
 		}
 
 		private void menuCopiarActuPaciente_Click(object sender, EventArgs e)
 		{
-			pnlListaActuaciones.CopiarTraspasarActuaciones(ServicioClientes.tipoCliente.PACIENTE);
+			pnlListaActuaciones.CopiarTraspasarActuaciones(ServicioClientes.tipoCliente.Paciente);
 		}
 
 		private void menuCopiarActuCompania_Click(object sender, EventArgs e)
@@ -316,12 +316,12 @@ namespace Comun.Historial
 
 		private void menuCopiarActuMutua_Click(object sender, EventArgs e)
 		{
-			pnlListaActuaciones.CopiarTraspasarActuaciones(ServicioClientes.tipoCliente.MUTUA);
+			pnlListaActuaciones.CopiarTraspasarActuaciones(ServicioClientes.tipoCliente.Mutua);
 		}
 
 		private void menuCopiarActuProveedor_Click(object sender, EventArgs e)
 		{
-			pnlListaActuaciones.CopiarTraspasarActuaciones(ServicioClientes.tipoCliente.PROVEEDOR);
+			pnlListaActuaciones.CopiarTraspasarActuaciones(ServicioClientes.tipoCliente.Proveedor);
 		}
 
 		private void menuCopiarActuMascotaOTutor_Click(object sender, EventArgs e)
@@ -331,12 +331,12 @@ namespace Comun.Historial
 
 		private void menuCopiarActuVoluntario_Click(object sender, EventArgs e)
 		{
-			pnlListaActuaciones.CopiarTraspasarActuaciones(ServicioClientes.tipoCliente.VOLUNTARIO);
+			pnlListaActuaciones.CopiarTraspasarActuaciones(ServicioClientes.tipoCliente.Voluntario);
 		}
 
 		private void menuCopiarActuFinanciador_Click(object sender, EventArgs e)
 		{
-			pnlListaActuaciones.CopiarTraspasarActuaciones(ServicioClientes.tipoCliente.FINANCIADOR);
+			pnlListaActuaciones.CopiarTraspasarActuaciones(ServicioClientes.tipoCliente.Financiador);
 		}
 
 		private void menuCopiarActuTerceraEdad_Click(object sender, EventArgs e)
@@ -352,32 +352,32 @@ namespace Comun.Historial
 		}
 		private void menuTraspasarActuCliente_Click(object sender, EventArgs e)
 		{
-			pnlListaActuaciones.CopiarTraspasarActuaciones(ServicioClientes.tipoCliente.CLIENTE, true);
+			pnlListaActuaciones.CopiarTraspasarActuaciones(ServicioClientes.tipoCliente.Cliente, true);
 		}
 
 		private void menuTraspasarActuPotencial_Click(object sender, EventArgs e)
 		{
-			pnlListaActuaciones.CopiarTraspasarActuaciones(ServicioClientes.tipoCliente.POTENCIAL, true);
+			pnlListaActuaciones.CopiarTraspasarActuaciones(ServicioClientes.tipoCliente.Potencial, true);
 		}
 
 		private void menuTraspasarActuTrabajador_Click(object sender, EventArgs e)
 		{
-			pnlListaActuaciones.CopiarTraspasarActuaciones(ServicioClientes.tipoCliente.TRABAJADOR, true);
+			pnlListaActuaciones.CopiarTraspasarActuaciones(ServicioClientes.tipoCliente.Trabajador, true);
 		}
 
 		private void menuTraspasarActuTercero_Click(object sender, EventArgs e)
 		{
-			pnlListaActuaciones.CopiarTraspasarActuaciones(ServicioClientes.tipoCliente.TERCERO, true);
+			pnlListaActuaciones.CopiarTraspasarActuaciones(ServicioClientes.tipoCliente.Tercero, true);
 		}
 
 		private void menuTraspasarActuAlumno_Click(object sender, EventArgs e)
 		{
-			pnlListaActuaciones.CopiarTraspasarActuaciones(ServicioClientes.tipoCliente.ALUMNO, true);
+			pnlListaActuaciones.CopiarTraspasarActuaciones(ServicioClientes.tipoCliente.Alumno, true);
 		}
 
 		private void menuTraspasarActuPaciente_Click(object sender, EventArgs e)
 		{
-			pnlListaActuaciones.CopiarTraspasarActuaciones(ServicioClientes.tipoCliente.PACIENTE, true);
+			pnlListaActuaciones.CopiarTraspasarActuaciones(ServicioClientes.tipoCliente.Paciente, true);
 		}
 
 		private void menuTraspasarActuCompania_Click(object sender, EventArgs e)
@@ -387,12 +387,12 @@ namespace Comun.Historial
 
 		private void menuTraspasarActuMutua_Click(object sender, EventArgs e)
 		{
-			pnlListaActuaciones.CopiarTraspasarActuaciones(ServicioClientes.tipoCliente.MUTUA, true);
+			pnlListaActuaciones.CopiarTraspasarActuaciones(ServicioClientes.tipoCliente.Mutua, true);
 		}
 
 		private void menuTraspasarActuProveedor_Click(object sender, EventArgs e)
 		{
-			pnlListaActuaciones.CopiarTraspasarActuaciones(ServicioClientes.tipoCliente.PROVEEDOR, true);
+			pnlListaActuaciones.CopiarTraspasarActuaciones(ServicioClientes.tipoCliente.Proveedor, true);
 		}
 
 		private void menuTraspasarActuMascotaOTutor_Click(object sender, EventArgs e)
@@ -402,12 +402,12 @@ namespace Comun.Historial
 
 		private void menuTraspasarActuVoluntario_Click(object sender, EventArgs e)
 		{
-			pnlListaActuaciones.CopiarTraspasarActuaciones(ServicioClientes.tipoCliente.VOLUNTARIO, true);
+			pnlListaActuaciones.CopiarTraspasarActuaciones(ServicioClientes.tipoCliente.Voluntario, true);
 		}
 
 		private void menuTraspasarActuFinanciador_Click(object sender, EventArgs e)
 		{
-			pnlListaActuaciones.CopiarTraspasarActuaciones(ServicioClientes.tipoCliente.FINANCIADOR, true);
+			pnlListaActuaciones.CopiarTraspasarActuaciones(ServicioClientes.tipoCliente.Financiador, true);
 		}
 
 		private void menuTraspasarActuTerceraEdad_Click(object sender, EventArgs e)

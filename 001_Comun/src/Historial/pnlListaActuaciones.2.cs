@@ -630,7 +630,7 @@ namespace Comun.Historial
         {
             // When fValidarContraOdontograma is false, any patient client qualifies. When it is
             // true, the odontogram setting must also equal 1.
-            return this.esTipoCliente() && this.tipoCliente == ServicioClientes.ServicioClientes.tipoCliente.paciente &&
+            return this.esTipoCliente() && this.tipoCliente == ServicioClientes.ServicioClientes.tipoCliente.Paciente &&
                 (!fValidarContraOdontograma || this.configuracion.bverodontograma == 1);
         }
 

@@ -85,15 +85,15 @@ namespace Comun.Historial
         #endregion
 
         #region Traspasar Actuaciones
-        private void menuTraspasarActuCliente_Click(object sender, EventArgs e) => CopiarTraspasarActuaciones(Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.cliente, true);
+        private void menuTraspasarActuCliente_Click(object sender, EventArgs e) => CopiarTraspasarActuaciones(Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Cliente, true);
         private void menuTraspasarActuPotencial_Click(object sender, EventArgs e) => CopiarTraspasarActuaciones(Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.potencial, true);
         private void menuTraspasarActuTrabajador_Click(object sender, EventArgs e) => CopiarTraspasarActuaciones(Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.trabajador, true);
         private void menuTraspasarActuTercero_Click(object sender, EventArgs e) => CopiarTraspasarActuaciones(Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.tercero, true);
         private void menuTraspasarActuAlumno_Click(object sender, EventArgs e) => CopiarTraspasarActuaciones(Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.alumno, true);
-        private void menuTraspasarActuPaciente_Click(object sender, EventArgs e) => CopiarTraspasarActuaciones(Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.paciente, true);
+        private void menuTraspasarActuPaciente_Click(object sender, EventArgs e) => CopiarTraspasarActuaciones(Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Paciente, true);
         private void menuTraspasarActuCompania_Click(object sender, EventArgs e) => CopiarTraspasarActuaciones(Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.compania, true);
         private void menuTraspasarActuMutua_Click(object sender, EventArgs e) => CopiarTraspasarActuaciones(Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.mutua, true);
-        private void menuTraspasarActuProveedor_Click(object sender, EventArgs e) => CopiarTraspasarActuaciones(Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.proveedor, true);
+        private void menuTraspasarActuProveedor_Click(object sender, EventArgs e) => CopiarTraspasarActuaciones(Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Proveedor, true);
         private void menuTraspasarActuMascotaOTutor_Click(object sender, EventArgs e) => CopiarTraspasarActuaciones(Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.mascotaOTutor, true);
         private void menuTraspasarActuVoluntario_Click(object sender, EventArgs e) => CopiarTraspasarActuaciones(Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.voluntario, true);
         private void menuTraspasarActuFinanciador_Click(object sender, EventArgs e) => CopiarTraspasarActuaciones(Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.financiador, true);

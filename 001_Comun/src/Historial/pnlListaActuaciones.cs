@@ -522,7 +522,7 @@ namespace Comun.Historial
 		{
 			get
 			{
-				return ((tipoCliente == tipoCliente.paciente && configuracion.bVerDiagnosticos_Paciente) ||
+				return ((tipoCliente == tipoCliente.Paciente && configuracion.bVerDiagnosticos_Paciente) ||
 						(tipoCliente == tipoCliente.alumno && configuracion.bVerDiagnosticos_Alumno));
 			}
 		}

@@ -300,7 +300,7 @@ namespace Comun.OpcionesRaton
             {
                 idCampo = Modelo.Configuracion.Visualizacion.IdCampos.None,
                 idPanel = _idPanel,
-                tipobd = Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.NINGUNO,
+                tipobd = Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.ninguno,
                 visible = visible,
                 orden = orden,
                 descripcion = opcion.Nombre

@@ -61,7 +61,7 @@ namespace Comun.WhatsApp
 
             string movilSeleccionado = null;
             var tipoCliente = ServicioClientes.ObtenerTipoCliente(instancia, numEmpresa, icodcli);
-            if (tipoCliente == Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.contacto || tipoCliente == Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.POTENCIAL)
+            if (tipoCliente == Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.contacto || tipoCliente == Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Potencial)
             {
                 DataTable listaContactosWhatsapp = ServicioClientes.ObtenerListaContactosWhatsapp(instancia, numEmpresa, icodcli);
                 using (frmSeleccionarMovil frm = new frmSeleccionarMovil(icodcli, listaContactosWhatsapp))

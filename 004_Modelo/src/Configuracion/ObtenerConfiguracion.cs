@@ -1677,15 +1677,7 @@ namespace Modelo.Configuracion
             Comunes,
             DocuActivedad,
             DescargaMultimedia,
-            Invalido = -1,
-            Expediente = Adjuntos,
-            Principal = Adjuntos,
-            disco_virtual = OneDriveDocs,
-            DirExpedientes = Adjuntos,
-            DirClientes = Adjuntos,
-            DirTratamientos = AdjuntosHistorial,
-            DirCampañas = DocumentosOportunidad,
-            adjuntosHistorial = AdjuntosHistorial
+            Invalido = -1
         }
         public enum modalidad
         {

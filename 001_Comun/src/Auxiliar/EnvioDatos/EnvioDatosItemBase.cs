@@ -92,7 +92,7 @@ namespace Comun.Auxiliar.EnvioDatos
                                 expExpedien = ServicioExpedientes.obtenerClientesExpediente(instancia, this.Empresa,
                                     kexp.getInt(expedien._Fields.inumexp.ToString()),
                                     kexp.getInt(expedien._Fields.iyear.ToString()),
-                                    Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.cliente);
+                                    Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Cliente);
                                 break;
 
 

@@ -1104,7 +1104,7 @@ namespace Comun.Clientes.Paneles
                     break;
                 case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliNombreFiscal:
                     campo.MaxLength = 150;
-                    if (tipoCliente == ServicioClientes.tipoCliente.TRABAJADOR)
+                    if (tipoCliente == ServicioClientes.tipoCliente.Trabajador)
                         campo.CampoTexto.EditValueChanged += (sender, args) => {
                             if(datosGenerales.ContainsKey(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.Usuario))
                                 obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.Usuario).Valor = campo.Valor.ToString();
@@ -1114,7 +1114,7 @@ namespace Comun.Clientes.Paneles
                     break;
                 case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.Usuario:
                     campo.MaxLength = 50;
-                    if (!tipoCliente.Equals(ServicioClientes.tipoCliente.TRABAJADOR))
+                    if (!tipoCliente.Equals(ServicioClientes.tipoCliente.Trabajador))
                     {
                         campo.CampoTexto.DoubleClick += codsubusu_event;
                         campo.CampoTexto.KeyPress += codsubusu_event;

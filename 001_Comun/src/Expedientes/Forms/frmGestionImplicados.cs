@@ -270,20 +270,20 @@ namespace Comun.Expedientes.Forms
             if (vis.verProcuContrario) tipos.Add((byte)TipoImplicado.ProcuradorContrario, "Procurador Contrario");
             if (vis.verTerceros) tipos.Add((byte)TipoImplicado.Tercero, AppContext.AppContext.EtiquetasIni.EtiqTerceros(false));
             if (vis.verPotenciales) tipos.Add((byte)TipoImplicado.Potenciales, AppContext.AppContext.EtiquetasIni.EtiqPotenciales(false));
-            if (vis.verTrabajadores) tipos.Add((byte)TipoImplicado.Trabajadores, AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.TRABAJADOR, false));
-            if (vis.verProveedores) tipos.Add((byte)TipoImplicado.Proveedores, AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.PROVEEDOR, false));
+            if (vis.verTrabajadores) tipos.Add((byte)TipoImplicado.Trabajadores, AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.Trabajador, false));
+            if (vis.verProveedores) tipos.Add((byte)TipoImplicado.Proveedores, AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.Proveedor, false));
             if (vis.verContactos) tipos.Add((byte)TipoImplicado.Contactos, Modelo.Configuracion.EtiquetasIni.EtiquetaPorTipoFichero(Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.CONTACTOS, false));
             if (vis.verColitigantes) tipos.Add((byte)TipoImplicado.Colitigantes, Modelo.Configuracion.EtiquetasIni.EtiquetaPorTipoFichero(Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.COLITIGANTES, false));
             if (vis.verColaboradores) tipos.Add((byte)TipoImplicado.Colaboradores, Modelo.Configuracion.EtiquetasIni.EtiquetaPorTipoFichero(Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.COLABORADORES, false));
             if (vis.verPeritos) tipos.Add((byte)TipoImplicado.Peritos, Modelo.Configuracion.EtiquetasIni.EtiquetaPorTipoFichero(Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.PERITOS, false));
-            if (vis.verCompañias) tipos.Add((byte)TipoImplicado.Companias, AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.COMPAÑIA, false));
+            if (vis.verCompañias) tipos.Add((byte)TipoImplicado.Companias, AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.Compañía, false));
             if (vis.verOrganismos) tipos.Add((byte)TipoImplicado.Organismos, Modelo.Configuracion.EtiquetasIni.EtiquetaPorTipoFichero(Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.ORGANISMOS, false));
-            if (vis.verPacientes) tipos.Add((byte)TipoImplicado.Pacientes, AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.PACIENTE, false));
-            if (vis.verAlumnos) tipos.Add((byte)TipoImplicado.Alumnos, AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.ALUMNO, false));
+            if (vis.verPacientes) tipos.Add((byte)TipoImplicado.Pacientes, AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.Paciente, false));
+            if (vis.verAlumnos) tipos.Add((byte)TipoImplicado.Alumnos, AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.Alumno, false));
             if (vis.verBancos) tipos.Add((byte)TipoImplicado.Bancos, Modelo.Configuracion.EtiquetasIni.EtiquetaPorTipoFichero(Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.BANCOS, false));
-            if (vis.verVoluntarios) tipos.Add((byte)TipoImplicado.Voluntarios, AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.VOLUNTARIO, false));
-            if (vis.verFinanciadores) tipos.Add((byte)TipoImplicado.Financiadores, AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.FINANCIADORES, false));
-            if (vis.verMascotas) tipos.Add((byte)TipoImplicado.Mascotas, AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.MASCOTAS, false));
+            if (vis.verVoluntarios) tipos.Add((byte)TipoImplicado.Voluntarios, AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.Voluntario, false));
+            if (vis.verFinanciadores) tipos.Add((byte)TipoImplicado.Financiadores, AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.Financiador, false));
+            if (vis.verMascotas) tipos.Add((byte)TipoImplicado.Mascotas, AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.MascotaTutor, false));
             if (vis.verPerso1) tipos.Add((byte)TipoImplicado.FicheroLibre1, Modelo.Configuracion.EtiquetasIni.EtiquetaPorTipoFichero(Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.PERSO1, false));
             if (vis.verPerso2) tipos.Add((byte)TipoImplicado.FicheroLibre2, Modelo.Configuracion.EtiquetasIni.EtiquetaPorTipoFichero(Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.PERSO2, false));
             if (vis.verPerso3) tipos.Add((byte)TipoImplicado.FicheroLibre3, Modelo.Configuracion.EtiquetasIni.EtiquetaPorTipoFichero(Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.PERSO3, false));
@@ -412,7 +412,7 @@ namespace Comun.Expedientes.Forms
                 // compares for the same type, because the code shown in gridImplicados is the
                 // value used when deleting.
                 case TipoImplicado.Cliente:
-                    tabla = Modelo.Factorias.Servicios.ServicioExpedientes.obtenerClientesExpediente(instancia, numEmpresa, clave.inumexp, clave.iyear, ServicioClientes.tipoCliente.CLIENTE);
+                    tabla = Modelo.Factorias.Servicios.ServicioExpedientes.obtenerClientesExpediente(instancia, numEmpresa, clave.inumexp, clave.iyear, ServicioClientes.tipoCliente.Cliente);
                     nombreCodigo = "icodcli";
                     nombreNombre = "snombrecli";
                     break;
@@ -447,22 +447,22 @@ namespace Comun.Expedientes.Forms
                     nombreNombre = "snombrepro";
                     break;
                 case TipoImplicado.Tercero:
-                    tabla = Modelo.Factorias.Servicios.ServicioExpedientes.obtenerClientesExpediente(instancia, numEmpresa, clave.inumexp, clave.iyear, ServicioClientes.tipoCliente.TERCERO);
+                    tabla = Modelo.Factorias.Servicios.ServicioExpedientes.obtenerClientesExpediente(instancia, numEmpresa, clave.inumexp, clave.iyear, ServicioClientes.tipoCliente.Tercero);
                     nombreCodigo = "icodcli";
                     nombreNombre = "snombrecli";
                     break;
                 case TipoImplicado.Potenciales:
-                    tabla = Modelo.Factorias.Servicios.ServicioExpedientes.obtenerClientesExpediente(instancia, numEmpresa, clave.inumexp, clave.iyear, ServicioClientes.tipoCliente.POTENCIAL);
+                    tabla = Modelo.Factorias.Servicios.ServicioExpedientes.obtenerClientesExpediente(instancia, numEmpresa, clave.inumexp, clave.iyear, ServicioClientes.tipoCliente.Potencial);
                     nombreCodigo = "icodcli";
                     nombreNombre = "snombrecli";
                     break;
                 case TipoImplicado.Trabajadores:
-                    tabla = Modelo.Factorias.Servicios.ServicioExpedientes.obtenerClientesExpediente(instancia, numEmpresa, clave.inumexp, clave.iyear, ServicioClientes.tipoCliente.TRABAJADOR);
+                    tabla = Modelo.Factorias.Servicios.ServicioExpedientes.obtenerClientesExpediente(instancia, numEmpresa, clave.inumexp, clave.iyear, ServicioClientes.tipoCliente.Trabajador);
                     nombreCodigo = "icodcli";
                     nombreNombre = "snombrecli";
                     break;
                 case TipoImplicado.Proveedores:
-                    tabla = Modelo.Factorias.Servicios.ServicioExpedientes.obtenerClientesExpediente(instancia, numEmpresa, clave.inumexp, clave.iyear, ServicioClientes.tipoCliente.PROVEEDOR);
+                    tabla = Modelo.Factorias.Servicios.ServicioExpedientes.obtenerClientesExpediente(instancia, numEmpresa, clave.inumexp, clave.iyear, ServicioClientes.tipoCliente.Proveedor);
                     nombreCodigo = "icodcli";
                     nombreNombre = "snombrecli";
                     break;
@@ -487,7 +487,7 @@ namespace Comun.Expedientes.Forms
                     nombreNombre = NOMBRE;
                     break;
                 case TipoImplicado.Companias:
-                    tabla = Modelo.Factorias.Servicios.ServicioExpedientes.obtenerClientesExpediente(instancia, numEmpresa, clave.inumexp, clave.iyear, ServicioClientes.tipoCliente.COMPAÑIA);
+                    tabla = Modelo.Factorias.Servicios.ServicioExpedientes.obtenerClientesExpediente(instancia, numEmpresa, clave.inumexp, clave.iyear, ServicioClientes.tipoCliente.Compañía);
                     nombreCodigo = "icodcli";
                     nombreNombre = "snombrecli";
                     break;
@@ -497,12 +497,12 @@ namespace Comun.Expedientes.Forms
                     nombreNombre = NOMBRE;
                     break;
                 case TipoImplicado.Pacientes:
-                    tabla = Modelo.Factorias.Servicios.ServicioExpedientes.obtenerClientesExpediente(instancia, numEmpresa, clave.inumexp, clave.iyear, ServicioClientes.tipoCliente.PACIENTE);
+                    tabla = Modelo.Factorias.Servicios.ServicioExpedientes.obtenerClientesExpediente(instancia, numEmpresa, clave.inumexp, clave.iyear, ServicioClientes.tipoCliente.Paciente);
                     nombreCodigo = "icodcli";
                     nombreNombre = "snombrecli";
                     break;
                 case TipoImplicado.Alumnos:
-                    tabla = Modelo.Factorias.Servicios.ServicioExpedientes.obtenerClientesExpediente(instancia, numEmpresa, clave.inumexp, clave.iyear, ServicioClientes.tipoCliente.ALUMNO);
+                    tabla = Modelo.Factorias.Servicios.ServicioExpedientes.obtenerClientesExpediente(instancia, numEmpresa, clave.inumexp, clave.iyear, ServicioClientes.tipoCliente.Alumno);
                     nombreCodigo = "icodcli";
                     nombreNombre = "snombrecli";
                     break;
@@ -512,17 +512,17 @@ namespace Comun.Expedientes.Forms
                     nombreNombre = "banco";
                     break;
                 case TipoImplicado.Voluntarios:
-                    tabla = Modelo.Factorias.Servicios.ServicioExpedientes.obtenerClientesExpediente(instancia, numEmpresa, clave.inumexp, clave.iyear, ServicioClientes.tipoCliente.VOLUNTARIO);
+                    tabla = Modelo.Factorias.Servicios.ServicioExpedientes.obtenerClientesExpediente(instancia, numEmpresa, clave.inumexp, clave.iyear, ServicioClientes.tipoCliente.Voluntario);
                     nombreCodigo = "icodcli";
                     nombreNombre = "snombrecli";
                     break;
                 case TipoImplicado.Financiadores:
-                    tabla = Modelo.Factorias.Servicios.ServicioExpedientes.obtenerClientesExpediente(instancia, numEmpresa, clave.inumexp, clave.iyear, ServicioClientes.tipoCliente.FINANCIADORES);
+                    tabla = Modelo.Factorias.Servicios.ServicioExpedientes.obtenerClientesExpediente(instancia, numEmpresa, clave.inumexp, clave.iyear, ServicioClientes.tipoCliente.Financiador);
                     nombreCodigo = "icodcli";
                     nombreNombre = "snombrecli";
                     break;
                 case TipoImplicado.Mascotas:
-                    tabla = Modelo.Factorias.Servicios.ServicioExpedientes.obtenerClientesExpediente(instancia, numEmpresa, clave.inumexp, clave.iyear, ServicioClientes.tipoCliente.MASCOTAS);
+                    tabla = Modelo.Factorias.Servicios.ServicioExpedientes.obtenerClientesExpediente(instancia, numEmpresa, clave.inumexp, clave.iyear, ServicioClientes.tipoCliente.MascotaTutor);
                     nombreCodigo = "icodcli";
                     nombreNombre = "snombrecli";
                     break;
@@ -682,55 +682,55 @@ namespace Comun.Expedientes.Forms
                         {
                             switch (tipoCliente)
                             {
-                                case ServicioClientes.tipoCliente.CLIENTE:
+                                case ServicioClientes.tipoCliente.Cliente:
                                     Modelo.Factorias.Servicios.ServicioExpedientes.anhadirClienteAExpediente(instancia, numEmpresa, clave.inumexp, clave.iyear, codCli);
                                     break;
-                                case ServicioClientes.tipoCliente.TERCERO:
+                                case ServicioClientes.tipoCliente.Tercero:
                                     Modelo.Factorias.Servicios.ServicioExpedientes.anhadirTerceroAExpediente(instancia, numEmpresa, clave.inumexp, clave.iyear, codCli);
                                     break;
-                                case ServicioClientes.tipoCliente.POTENCIAL:
+                                case ServicioClientes.tipoCliente.Potencial:
                                     var nuevaRelacion = new Modelo.Entidades.exclipro();
                                     ((Modelo.Entidades.IExclipro)nuevaRelacion).inumexp = clave.inumexp;
                                     ((Modelo.Entidades.IExclipro)nuevaRelacion).iyear = clave.iyear;
                                     ((Modelo.Entidades.IExclipro)nuevaRelacion).icodcli = codCli;
                                     Modelo.Factorias.Servicios.ServicioExpedientes.anhadirClientePotencialAExpediente(instancia, numEmpresa, nuevaRelacion, configuracion);
                                     break;
-                                case ServicioClientes.tipoCliente.TRABAJADOR:
+                                case ServicioClientes.tipoCliente.Trabajador:
                                     Modelo.Factorias.Servicios.ServicioExpedientes.anhadirTrabajadorAExpediente(instancia, numEmpresa, clave.inumexp, clave.iyear, codCli);
                                     break;
-                                case ServicioClientes.tipoCliente.PROVEEDOR:
+                                case ServicioClientes.tipoCliente.Proveedor:
                                     Modelo.Factorias.Servicios.ServicioExpedientes.anhadirProveedorAExpediente(instancia, numEmpresa, clave.inumexp, clave.iyear, codCli);
                                     break;
-                                case ServicioClientes.tipoCliente.COMPAÑIA:
+                                case ServicioClientes.tipoCliente.Compañía:
                                     Modelo.Factorias.Servicios.ServicioExpedientes.anhadirCompaniaAExpediente(instancia, numEmpresa, clave.inumexp, clave.iyear, codCli);
                                     break;
-                                case ServicioClientes.tipoCliente.PACIENTE:
+                                case ServicioClientes.tipoCliente.Paciente:
                                     var nuevoPaciente = new Modelo.Entidades.exppacientes();
                                     ((Modelo.Entidades.IExclipro)nuevoPaciente).inumexp = clave.inumexp;
                                     ((Modelo.Entidades.IExclipro)nuevoPaciente).iyear = clave.iyear;
                                     ((Modelo.Entidades.IExclipro)nuevoPaciente).icodcli = codCli;
                                     Modelo.Factorias.Servicios.ServicioExpedientes.anhadirPacienteAExpediente(instancia, numEmpresa, nuevoPaciente, configuracion);
                                     break;
-                                case ServicioClientes.tipoCliente.ALUMNO:
+                                case ServicioClientes.tipoCliente.Alumno:
                                     var nuevoAlumno = new Modelo.Entidades.expalumnos();
                                     ((Modelo.Entidades.IExclipro)nuevoAlumno).inumexp = clave.inumexp;
                                     ((Modelo.Entidades.IExclipro)nuevoAlumno).iyear = clave.iyear;
                                     ((Modelo.Entidades.IExclipro)nuevoAlumno).icodcli = codCli;
                                     Modelo.Factorias.Servicios.ServicioExpedientes.anhadirAlumnoAExpediente(instancia, numEmpresa, nuevoAlumno, configuracion);
                                     break;
-                                case ServicioClientes.tipoCliente.VOLUNTARIO:
+                                case ServicioClientes.tipoCliente.Voluntario:
                                     // Only voluntarios, financiadores and mascotas check for an
                                     // existing link first. The other types call the add service
                                     // directly for each expediente.
-                                    if (!Modelo.Factorias.Servicios.ServicioExpedientes.expedienteContieneCliente(instancia, numEmpresa, clave.inumexp, clave.iyear, codCli, ServicioClientes.tipoCliente.VOLUNTARIO))
+                                    if (!Modelo.Factorias.Servicios.ServicioExpedientes.expedienteContieneCliente(instancia, numEmpresa, clave.inumexp, clave.iyear, codCli, ServicioClientes.tipoCliente.Voluntario))
                                         Modelo.Factorias.Servicios.ServicioExpedientes.anhadirVoluntarioAExpediente(instancia, numEmpresa, clave.inumexp, clave.iyear, codCli);
                                     break;
-                                case ServicioClientes.tipoCliente.FINANCIADORES:
-                                    if (!Modelo.Factorias.Servicios.ServicioExpedientes.expedienteContieneCliente(instancia, numEmpresa, clave.inumexp, clave.iyear, codCli, ServicioClientes.tipoCliente.FINANCIADORES))
+                                case ServicioClientes.tipoCliente.Financiador:
+                                    if (!Modelo.Factorias.Servicios.ServicioExpedientes.expedienteContieneCliente(instancia, numEmpresa, clave.inumexp, clave.iyear, codCli, ServicioClientes.tipoCliente.Financiador))
                                         Modelo.Factorias.Servicios.ServicioExpedientes.anhadirFinanciadorAExpediente(instancia, numEmpresa, clave.inumexp, clave.iyear, codCli);
                                     break;
-                                case ServicioClientes.tipoCliente.MASCOTAS:
-                                    if (!Modelo.Factorias.Servicios.ServicioExpedientes.expedienteContieneCliente(instancia, numEmpresa, clave.inumexp, clave.iyear, codCli, ServicioClientes.tipoCliente.MASCOTAS))
+                                case ServicioClientes.tipoCliente.MascotaTutor:
+                                    if (!Modelo.Factorias.Servicios.ServicioExpedientes.expedienteContieneCliente(instancia, numEmpresa, clave.inumexp, clave.iyear, codCli, ServicioClientes.tipoCliente.MascotaTutor))
                                         Modelo.Factorias.Servicios.ServicioExpedientes.anhadirMascotaAExpediente(instancia, numEmpresa, clave.inumexp, clave.iyear, codCli);
                                     break;
                             }
@@ -861,34 +861,34 @@ namespace Comun.Expedientes.Forms
                 switch (tipoSeleccionado)
                 {
                     case TipoImplicado.Cliente:
-                        BajaImplicadoTipoCliente(clave, codigo, ServicioClientes.tipoCliente.CLIENTE);
+                        BajaImplicadoTipoCliente(clave, codigo, ServicioClientes.tipoCliente.Cliente);
                         break;
                     case TipoImplicado.Tercero:
-                        BajaImplicadoTipoCliente(clave, codigo, ServicioClientes.tipoCliente.TERCERO);
+                        BajaImplicadoTipoCliente(clave, codigo, ServicioClientes.tipoCliente.Tercero);
                         break;
                     case TipoImplicado.Potenciales:
-                        BajaImplicadoTipoCliente(clave, codigo, ServicioClientes.tipoCliente.POTENCIAL);
+                        BajaImplicadoTipoCliente(clave, codigo, ServicioClientes.tipoCliente.Potencial);
                         break;
                     case TipoImplicado.Trabajadores:
-                        BajaImplicadoTipoCliente(clave, codigo, ServicioClientes.tipoCliente.TRABAJADOR);
+                        BajaImplicadoTipoCliente(clave, codigo, ServicioClientes.tipoCliente.Trabajador);
                         break;
                     case TipoImplicado.Companias:
-                        BajaImplicadoTipoCliente(clave, codigo, ServicioClientes.tipoCliente.COMPAÑIA);
+                        BajaImplicadoTipoCliente(clave, codigo, ServicioClientes.tipoCliente.Compañía);
                         break;
                     case TipoImplicado.Pacientes:
-                        BajaImplicadoTipoCliente(clave, codigo, ServicioClientes.tipoCliente.PACIENTE);
+                        BajaImplicadoTipoCliente(clave, codigo, ServicioClientes.tipoCliente.Paciente);
                         break;
                     case TipoImplicado.Alumnos:
-                        BajaImplicadoTipoCliente(clave, codigo, ServicioClientes.tipoCliente.ALUMNO);
+                        BajaImplicadoTipoCliente(clave, codigo, ServicioClientes.tipoCliente.Alumno);
                         break;
                     case TipoImplicado.Voluntarios:
-                        BajaImplicadoTipoCliente(clave, codigo, ServicioClientes.tipoCliente.VOLUNTARIO);
+                        BajaImplicadoTipoCliente(clave, codigo, ServicioClientes.tipoCliente.Voluntario);
                         break;
                     case TipoImplicado.Financiadores:
-                        BajaImplicadoTipoCliente(clave, codigo, ServicioClientes.tipoCliente.FINANCIADORES);
+                        BajaImplicadoTipoCliente(clave, codigo, ServicioClientes.tipoCliente.Financiador);
                         break;
                     case TipoImplicado.Mascotas:
-                        BajaImplicadoTipoCliente(clave, codigo, ServicioClientes.tipoCliente.MASCOTAS);
+                        BajaImplicadoTipoCliente(clave, codigo, ServicioClientes.tipoCliente.MascotaTutor);
                         break;
                     case TipoImplicado.AbogadoPropio:
                         // For these types the delete service needs the row's "linea". The links
@@ -1088,7 +1088,7 @@ namespace Comun.Expedientes.Forms
             switch (tipoSeleccionado)
             {
                 case TipoImplicado.Cliente:
-                    seAdjuntaron = AltaTipoCliente(Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.CLIENTE);
+                    seAdjuntaron = AltaTipoCliente(Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Cliente);
                     break;
                 case TipoImplicado.AbogadoPropio:
                     seAdjuntaron = AltaFicheroJuridico(Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.ABOGADOS, true);
@@ -1109,16 +1109,16 @@ namespace Comun.Expedientes.Forms
                     seAdjuntaron = AltaFicheroJuridico(Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.PROCURADORES, false);
                     break;
                 case TipoImplicado.Tercero:
-                    seAdjuntaron = AltaTipoCliente(Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.TERCERO);
+                    seAdjuntaron = AltaTipoCliente(Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Tercero);
                     break;
                 case TipoImplicado.Potenciales:
-                    seAdjuntaron = AltaTipoCliente(Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.POTENCIAL);
+                    seAdjuntaron = AltaTipoCliente(Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Potencial);
                     break;
                 case TipoImplicado.Trabajadores:
-                    seAdjuntaron = AltaTipoCliente(Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.TRABAJADOR);
+                    seAdjuntaron = AltaTipoCliente(Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Trabajador);
                     break;
                 case TipoImplicado.Proveedores:
-                    seAdjuntaron = AltaTipoCliente(Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.PROVEEDOR);
+                    seAdjuntaron = AltaTipoCliente(Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Proveedor);
                     break;
                 case TipoImplicado.Contactos:
                     seAdjuntaron = AltaFicheroJuridico(Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.CONTACTOS, true);
@@ -1133,28 +1133,28 @@ namespace Comun.Expedientes.Forms
                     seAdjuntaron = AltaFicheroJuridico(Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.PERITOS, true);
                     break;
                 case TipoImplicado.Companias:
-                    seAdjuntaron = AltaTipoCliente(Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.COMPAÑIA);
+                    seAdjuntaron = AltaTipoCliente(Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Compañía);
                     break;
                 case TipoImplicado.Organismos:
                     seAdjuntaron = AltaFicheroJuridico(Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.ORGANISMOS, true);
                     break;
                 case TipoImplicado.Pacientes:
-                    seAdjuntaron = AltaTipoCliente(Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.PACIENTE);
+                    seAdjuntaron = AltaTipoCliente(Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Paciente);
                     break;
                 case TipoImplicado.Alumnos:
-                    seAdjuntaron = AltaTipoCliente(Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.ALUMNO);
+                    seAdjuntaron = AltaTipoCliente(Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Alumno);
                     break;
                 case TipoImplicado.Bancos:
                     seAdjuntaron = AltaBanco();
                     break;
                 case TipoImplicado.Voluntarios:
-                    seAdjuntaron = AltaTipoCliente(Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.VOLUNTARIO);
+                    seAdjuntaron = AltaTipoCliente(Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Voluntario);
                     break;
                 case TipoImplicado.Financiadores:
-                    seAdjuntaron = AltaTipoCliente(Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.FINANCIADORES);
+                    seAdjuntaron = AltaTipoCliente(Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Financiador);
                     break;
                 case TipoImplicado.Mascotas:
-                    seAdjuntaron = AltaTipoCliente(Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.MASCOTAS);
+                    seAdjuntaron = AltaTipoCliente(Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.MascotaTutor);
                     break;
                 case TipoImplicado.FicheroLibre1:
                     seAdjuntaron = AltaFicheroJuridico(Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.PERSO1, true);

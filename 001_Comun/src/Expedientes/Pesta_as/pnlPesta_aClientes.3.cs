@@ -412,10 +412,10 @@ namespace Comun.Expedientes.Pestañas
                         var exppac = new exppacientes {inumexp = inumexp, iyear = iyear, icodcli = icodcli, estadocurso = estadoAlumno};
 						numerr = ServicioExpedientes.anhadirPacienteAExpediente(instancia, numEmpresa, exppac, configuracion,true, esTraspaso);
 					break;
-				case ServicioClientes.tipoCliente.Compañia:
+				case ServicioClientes.tipoCliente.Compañía:
 					// Compañías, voluntarios, financiadores, mascotas and recursos already linked
 					// are silently skipped.
-					if (!(ServicioExpedientes.expedienteContieneCliente(instancia, numEmpresa, inumexp, iyear, icodcli, ServicioClientes.tipoCliente.Compañia)))
+					if (!(ServicioExpedientes.expedienteContieneCliente(instancia, numEmpresa, inumexp, iyear, icodcli, ServicioClientes.tipoCliente.Compañía)))
 						ServicioExpedientes.anhadirCompaniaAExpediente(instancia, numEmpresa, inumexp, iyear, icodcli);
 					break;
 				case ServicioClientes.tipoCliente.Voluntario:
@@ -426,8 +426,8 @@ namespace Comun.Expedientes.Pestañas
 					if (!(ServicioExpedientes.expedienteContieneCliente(instancia, numEmpresa, inumexp, iyear, icodcli, ServicioClientes.tipoCliente.Financiador)))
 						ServicioExpedientes.anhadirFinanciadorAExpediente(instancia, numEmpresa, inumexp, iyear, icodcli);
 					break;                    
-					case ServicioClientes.tipoCliente.Mascota:
-						if (!(ServicioExpedientes.expedienteContieneCliente(instancia, numEmpresa, inumexp, iyear, icodcli, ServicioClientes.tipoCliente.Mascota)))
+					case ServicioClientes.tipoCliente.MascotaTutor:
+						if (!(ServicioExpedientes.expedienteContieneCliente(instancia, numEmpresa, inumexp, iyear, icodcli, ServicioClientes.tipoCliente.MascotaTutor)))
 							ServicioExpedientes.anhadirMascotaAExpediente(instancia, numEmpresa, inumexp, iyear, icodcli);
 					break;
 					case ServicioClientes.tipoCliente.Recurso:

@@ -66,9 +66,9 @@ namespace Comun.Expedientes.Pestañas
             if (EsExpediente)
             {
                 //Si viene de expedientes muestro el estado del curso seleccionado
-                if ((tipoCliente == Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.ALUMNO ||
-                    tipoCliente == Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.PACIENTE) ||
-                    (tipoCliente == ServicioClientes.ServicioClientes.tipoCliente.CLIENTE
+                if ((tipoCliente == Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Alumno ||
+                    tipoCliente == Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Paciente) ||
+                    (tipoCliente == ServicioClientes.ServicioClientes.tipoCliente.Cliente
                     && configuracion.bVerCursosPorClientes))
                 {
                     if (configuracion.bcontrolcursos)
@@ -111,7 +111,7 @@ namespace Comun.Expedientes.Pestañas
 
                     if (codCliPorTipo != 0)
                     {
-                        if (tipoCliente == Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.CLIENTE && configuracion.bVerComisiones)
+                        if (tipoCliente == Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Cliente && configuracion.bVerComisiones)
                             Comun.Comisiones.Auxiliar.AuxComisiones.GetInstance().TraspasarComisionesCliAExp(codCliPorTipo, inumexp, iyear, true);
 
                         // A second dialog lists only the students linked to that client, with
@@ -119,14 +119,14 @@ namespace Comun.Expedientes.Pestañas
                         // state panel.
                         if (Factorias.Servicios.ServicioClientes.NumAlumnosRelacionadosConCliente(instancia, numEmpresa, codCliPorTipo) > 0)
                         {
-                            frmSeleccionarFicha seleccionarFicha2 = new frmSeleccionarFicha(contexto, ServicioClientes.ServicioClientes.tipoCliente.ALUMNO, codCliPorTipo, true);
+                            frmSeleccionarFicha seleccionarFicha2 = new frmSeleccionarFicha(contexto, ServicioClientes.ServicioClientes.tipoCliente.Alumno, codCliPorTipo, true);
                             seleccionarFicha2.MostrarCambioVista = true;
                             seleccionarFicha2.MostrarBotonAltas = false;
                             seleccionarFicha2.MostrarBotonBajas = false;
                             seleccionarFicha2.seleccionMultiple = true;
                             if (configuracion.bcontrolcursos)
                             {
-                                pnlSeleccionEstado = new Alumnos.pnlSeleccionEstado(instancia, ServicioClientes.ServicioClientes.tipoCliente.ALUMNO, itipoexp);
+                                pnlSeleccionEstado = new Alumnos.pnlSeleccionEstado(instancia, ServicioClientes.ServicioClientes.tipoCliente.Alumno, itipoexp);
                                 seleccionarFicha2.AñadirPanelOpcionesAdicionales(pnlSeleccionEstado, DockStyle.Right);
                             }
                             if (seleccionarFicha2.ShowDialog() == DialogResult.OK)
@@ -137,7 +137,7 @@ namespace Comun.Expedientes.Pestañas
                                 // The result of this second add is not checked, and a cancelled or
                                 // empty selection adds nothing.
                                 if (idsSeleccionados != null && idsSeleccionados.Count > 0)
-                                    AñadirClienteAExpediente(instancia, numEmpresa, inumexp, iyear, idsSeleccionados, ServicioClientes.ServicioClientes.tipoCliente.ALUMNO, configuracion, estadoSeleccionado2);
+                                    AñadirClienteAExpediente(instancia, numEmpresa, inumexp, iyear, idsSeleccionados, ServicioClientes.ServicioClientes.tipoCliente.Alumno, configuracion, estadoSeleccionado2);
                             }
                         }
                     }
@@ -178,11 +178,11 @@ namespace Comun.Expedientes.Pestañas
                         // reload for all of them and shows the "already added" notice.
                         foreach (int icodClienteRelacionado in seleccionarFicha.clientesSeleccionados)
                         {
-                            if (tipoCliente == Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.TRABAJADOR)
+                            if (tipoCliente == Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Trabajador)
                             {
                                 AñadirTrabajadorACliente(icodcli, icodClienteRelacionado);
                             }
-                            else if (tipoCliente == Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.MUTUA)
+                            else if (tipoCliente == Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Mutua)
                             {
                                 Factorias.Servicios.ServicioClientes.añadirClientesRelacionadosPorTipo(instancia, numEmpresa, icodcli, tipoClienteOrigen, icodClienteRelacionado, tipoCliente, true);
                                 DataTable dtMutua = Factorias.Servicios.ServicioClientes.obtenerMutuasPaciente(instancia, numEmpresa, icodcli);
@@ -245,9 +245,9 @@ namespace Comun.Expedientes.Pestañas
             // With class management on, a student who is already in held classes cannot be
             // removed. The user is pointed to setting the enrolment state to Baja instead.
             if (configuracion.bvergestionclases && EsExpediente && alumnoPerteneceAClase(icodClienteRelacionado) &&
-                (tipoCliente == ServicioClientes.ServicioClientes.tipoCliente.ALUMNO ||
-                tipoCliente == ServicioClientes.ServicioClientes.tipoCliente.PACIENTE ||
-                (tipoCliente == ServicioClientes.ServicioClientes.tipoCliente.CLIENTE
+                (tipoCliente == ServicioClientes.ServicioClientes.tipoCliente.Alumno ||
+                tipoCliente == ServicioClientes.ServicioClientes.tipoCliente.Paciente ||
+                (tipoCliente == ServicioClientes.ServicioClientes.tipoCliente.Cliente
                 && configuracion.bVerCursosPorClientes)))
             {
                 mensaje = $"No se puede eliminar {palabrasGenero["al"]} {palabrasGenero["cliente"]} porque está incluid{palabrasGenero["o"]} en clases realizadas. Puedes cambiar su Estado Matrícula a Baja.";
@@ -255,9 +255,9 @@ namespace Comun.Expedientes.Pestañas
                 return;
             } else
             {
-                if (configuracion.bvergestionclases && EsExpediente && (tipoCliente == ServicioClientes.ServicioClientes.tipoCliente.ALUMNO ||
-                tipoCliente == ServicioClientes.ServicioClientes.tipoCliente.PACIENTE ||
-                (tipoCliente == ServicioClientes.ServicioClientes.tipoCliente.CLIENTE
+                if (configuracion.bvergestionclases && EsExpediente && (tipoCliente == ServicioClientes.ServicioClientes.tipoCliente.Alumno ||
+                tipoCliente == ServicioClientes.ServicioClientes.tipoCliente.Paciente ||
+                (tipoCliente == ServicioClientes.ServicioClientes.tipoCliente.Cliente
                 && configuracion.bVerCursosPorClientes)))
                 {
                     mensaje = $"¿Estás seguro de que deseas eliminar {palabrasGenero["al"]} {palabrasGenero["cliente"]} seleccionad{palabrasGenero["o"]} del {AppContext.AppContext.EtiquetasIni.EtiqExpedientes(false)} y de las clases no realizadas en las que esta incluid{palabrasGenero["o"]}?";
@@ -287,7 +287,7 @@ namespace Comun.Expedientes.Pestañas
                     {
                         switch (tipoCliente)
                         {
-                            case Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.ALUMNO:
+                            case Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Alumno:
                                 bool eliminarCobros = false;
                                 // The question is asked only when the student has pending
                                 // payments. Short-circuit evaluation skips it otherwise, and
@@ -301,11 +301,11 @@ namespace Comun.Expedientes.Pestañas
                                 icodprincipalEmpresa = Factorias.Servicios.ServicioExpedientes.borrarClientePotencialDeExpediente(instancia, numEmpresa, inumexp, iyear, linea, icodClienteRelacionado, configuracion);
                                 break;
 
-                            case Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.PACIENTE:
+                            case Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Paciente:
                                 icodprincipalEmpresa = Factorias.Servicios.ServicioExpedientes.borrarPacienteDeExpediente(instancia, numEmpresa, inumexp, iyear, linea, icodClienteRelacionado, configuracion, esTraspaso);
                                 break;
 
-                            case Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.TRABAJADOR:
+                            case Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Trabajador:
                                 Factorias.Servicios.ServicioExpedientes.borrarTrabajadorDeExpediente(instancia, numEmpresa, inumexp, iyear, linea, icodClienteRelacionado);
 
                                 // The trabajador delete returns no code, so the new principal is
@@ -314,10 +314,10 @@ namespace Comun.Expedientes.Pestañas
                                 icodprincipalEmpresa = (codCliTrabajador != null) ? (int)codCliTrabajador : -1;
                                 break;
                                 
-                            case ServicioClientes.ServicioClientes.tipoCliente.VOLUNTARIO:
+                            case ServicioClientes.ServicioClientes.tipoCliente.Voluntario:
                                 Factorias.Servicios.ServicioExpedientes.borrarVoluntarioDeExpediente(instancia, numEmpresa, inumexp, iyear, linea, icodClienteRelacionado);
                                 break;
-                            case ServicioClientes.ServicioClientes.tipoCliente.FINANCIADOR:
+                            case ServicioClientes.ServicioClientes.tipoCliente.Financiador:
                                 Factorias.Servicios.ServicioExpedientes.borrarFinanciadorDeExpediente(instancia, numEmpresa, inumexp, iyear, linea, icodClienteRelacionado);
                                 break;
                             case ServicioClientes.ServicioClientes.tipoCliente.MASCOTA:
@@ -370,7 +370,7 @@ namespace Comun.Expedientes.Pestañas
                         int icodigo = getIdSeleccionado();
                         Factorias.Servicios.ServicioClientes.eliminarRelacionClientePorTipo(instancia, numEmpresa, icodcli, tipoClienteOrigen, icodClienteRelacionado, tipoCliente, linea, icodigo);
                         
-                        if (tipoCliente == Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.MUTUA) {
+                        if (tipoCliente == Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Mutua) {
                             DataTable dtMutua = Factorias.Servicios.ServicioClientes.obtenerMutuasPaciente(instancia, numEmpresa, icodcli);
                             // Unlike the add path, any row count above zero is accepted here, and
                             // the first row's value becomes the principal.
@@ -438,10 +438,10 @@ namespace Comun.Expedientes.Pestañas
             // selected line.
             switch (tipoCliente)
             {
-                case ServicioClientes.ServicioClientes.tipoCliente.ALUMNO:
+                case ServicioClientes.ServicioClientes.tipoCliente.Alumno:
                     oldcliAlumPac = Factorias.Servicios.ServicioExpedientes.buscarExpalumnos(instancia, numEmpresa, inumexp, iyear, linea);
                     break;
-                case ServicioClientes.ServicioClientes.tipoCliente.PACIENTE:
+                case ServicioClientes.ServicioClientes.tipoCliente.Paciente:
                     oldcliAlumPac = Factorias.Servicios.ServicioExpedientes.buscarExppacientes(instancia, numEmpresa, inumexp, iyear, linea);
                     break;
                 default:
@@ -479,11 +479,11 @@ namespace Comun.Expedientes.Pestañas
                             //recupero el old cliAlumPac: es necesario porque con actualizarIExcliproalumpac se ha modificado la parte del expediente antiguo
                             switch (tipoCliente)
                             {
-                                case ServicioClientes.ServicioClientes.tipoCliente.ALUMNO:
+                                case ServicioClientes.ServicioClientes.tipoCliente.Alumno:
                                     newcliAlumPac = Factorias.Servicios.ServicioExpedientes.buscarExpalumnosPorCodAlumno(instancia, numEmpresa, inumexp, iyear, icodClienteRelacionado);
                                     Factorias.Servicios.ServicioExpedientes.borrarAlumnoDeExpediente(instancia, numEmpresa, newcliAlumPac.inumexp, newcliAlumPac.iyear, newcliAlumPac.linea, newcliAlumPac.icodcli);
                                     break;
-                                case ServicioClientes.ServicioClientes.tipoCliente.PACIENTE:
+                                case ServicioClientes.ServicioClientes.tipoCliente.Paciente:
                                     newcliAlumPac = Factorias.Servicios.ServicioExpedientes.buscarExppacientesPorCodPaciente(instancia, numEmpresa, inumexp, iyear, icodClienteRelacionado);
                                     Factorias.Servicios.ServicioExpedientes.borrarPacienteDeExpediente(instancia, numEmpresa, newcliAlumPac.inumexp, newcliAlumPac.iyear, newcliAlumPac.linea, newcliAlumPac.icodcli);
                                     break;
@@ -497,8 +497,8 @@ namespace Comun.Expedientes.Pestañas
                     }
                     // The activity note describing the move is written only when the setting for
                     // that client type is on.
-                    if ((tipoCliente == ServicioClientes.ServicioClientes.tipoCliente.PACIENTE && configuracion.baltaactumodif_Paciente) ||
-                        (tipoCliente == ServicioClientes.ServicioClientes.tipoCliente.ALUMNO && configuracion.baltaactumodif_Alumno))
+                    if ((tipoCliente == ServicioClientes.ServicioClientes.tipoCliente.Paciente && configuracion.baltaactumodif_Paciente) ||
+                        (tipoCliente == ServicioClientes.ServicioClientes.tipoCliente.Alumno && configuracion.baltaactumodif_Alumno))
                     {
                         string expOriginal = Factorias.Servicios.ServicioExpedientes.GetDescripcionExpediente(instancia, numEmpresa, inumexp, iyear);
                         string explleva = Factorias.Servicios.ServicioExpedientes.GetDescripcionExpediente(instancia, numEmpresa, exp[0], exp[1]);
@@ -606,7 +606,7 @@ namespace Comun.Expedientes.Pestañas
                 else
                     icodprincipal = icod;
 
-                if (tipoCliente == Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.MUTUA)
+                if (tipoCliente == Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Mutua)
                     MarcarMutuaPrincipal();
 
                 CargarTabla(true);
@@ -625,7 +625,7 @@ namespace Comun.Expedientes.Pestañas
 
             switch (tipoCliente)
             {
-                case Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.CLIENTE:
+                case Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Cliente:
                     expediente.codcliente = codSeleccionado;
                     // Changing the main client also reassigns the expediente accounts to that
                     // client.
@@ -634,7 +634,7 @@ namespace Comun.Expedientes.Pestañas
                 case Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.CLIPOTEN:
                     expediente.codclipoten = codSeleccionado;
                     break;
-                case Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.TRABAJADOR:
+                case Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Trabajador:
                     expediente.codclitrabajador = codSeleccionado;
 
                     clientes cli = Factorias.Servicios.ServicioClientes.buscarCliente(instancia, numEmpresa, codSeleccionado, true);
@@ -646,13 +646,13 @@ namespace Comun.Expedientes.Pestañas
                     else
                         expediente.codsubusu = 0;
                     break;
-                case Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.PROVEEDOR:
+                case Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Proveedor:
                     expediente.codproveedor = codSeleccionado;
                     break;
-                case ServicioClientes.ServicioClientes.tipoCliente.ALUMNO:
+                case ServicioClientes.ServicioClientes.tipoCliente.Alumno:
                     expediente.codalumno = codSeleccionado;
                     break;
-                case ServicioClientes.ServicioClientes.tipoCliente.PACIENTE:
+                case ServicioClientes.ServicioClientes.tipoCliente.Paciente:
                     expediente.codpaciente = codSeleccionado;
                     break;
                 case ServicioClientes.ServicioClientes.tipoCliente.COMPANIA:
@@ -680,19 +680,19 @@ namespace Comun.Expedientes.Pestañas
                 case Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.CLIPOTEN:
                     codigo = expediente.codclipoten;
                     break;
-                case Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.TRABAJADOR:
+                case Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Trabajador:
                     codigo = expediente.codclitrabajador;
                     break;
-                case Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.CLIENTE:
+                case Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Cliente:
                     codigo = expediente.codcliente;
                     break;
-                case Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.ALUMNO:
+                case Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Alumno:
                     codigo = expediente.codalumno;
                     break;
-                case Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.PROVEEDOR:
+                case Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Proveedor:
                     codigo = expediente.codproveedor;
                     break;
-                case ServicioClientes.ServicioClientes.tipoCliente.PACIENTE:
+                case ServicioClientes.ServicioClientes.tipoCliente.Paciente:
                     codigo = expediente.codpaciente;
                     break;
                 case ServicioClientes.ServicioClientes.tipoCliente.OTRO:
@@ -717,7 +717,7 @@ namespace Comun.Expedientes.Pestañas
 
             switch (tipoCliente)
             {
-                case ServicioClientes.ServicioClientes.tipoCliente.MUTUA:
+                case ServicioClientes.ServicioClientes.tipoCliente.Mutua:
                     codigo = cli.codmutua;
                     break;
                     //Para los Clientes Ignora tipoClientes tratados por Explorador

@@ -121,7 +121,7 @@ namespace Comun.Expedientes.Pestañas {
       // Only students and patients are checked against held classes. Every other type returns
       // false.
       switch (tipoCliente) {
-        case ServicioClientes.tipoCliente.ALUMNOS:
+        case ServicioClientes.tipoCliente.Alumno:
         case ServicioClientes.tipoCliente.PACIENTES:
         return Modelo.Factorias.Servicios.ServicioHistorial.EntidadPerteneceAClaseRealizada(instancia, numEmpresa, inumexp, iyear, codcli, tipoCliente);
       }
@@ -179,9 +179,9 @@ namespace Comun.Expedientes.Pestañas {
     private bool ImportarDesdeFicha() {
       // This is true only when moving between ALUMNOS and CLIENTES in either direction with the
       // matching copy flag set. Every other combination is false.
-      if (tipoClienteOrigen == ServicioClientes.tipoCliente.ALUMNOS && tipoCliente == ServicioClientes.tipoCliente.CLIENTES && configuracion.bcopiardatos_Alumno)
+      if (tipoClienteOrigen == ServicioClientes.tipoCliente.Alumno && tipoCliente == ServicioClientes.tipoCliente.CLIENTES && configuracion.bcopiardatos_Alumno)
         return true;
-      else if (tipoClienteOrigen == ServicioClientes.tipoCliente.CLIENTES && tipoCliente == ServicioClientes.tipoCliente.ALUMNOS && configuracion.bcopiardatos_Cliente)
+      else if (tipoClienteOrigen == ServicioClientes.tipoCliente.CLIENTES && tipoCliente == ServicioClientes.tipoCliente.Alumno && configuracion.bcopiardatos_Cliente)
         return true;
       return false;
     }
@@ -213,9 +213,9 @@ namespace Comun.Expedientes.Pestañas {
       }
       else {
         switch (tipoCliente) {
-          case ServicioClientes.tipoCliente.ALUMNOS:
+          case ServicioClientes.tipoCliente.Alumno:
           tabla = ServicioHistorial.obtenerAlumnosActuacion(instancia, numEmpresa, inumexp, iyear, dfechaact, linea, configuracion.bverperfilalumno);
-          if (GestionClases) matriculadosDeOtroTipo= ServicioHistorial.MatriculadosOtroTipo(instancia, numEmpresa, ServicioClientes.tipoCliente.ALUMNOS, inumexp, iyear, linea, dfechaact);
+          if (GestionClases) matriculadosDeOtroTipo= ServicioHistorial.MatriculadosOtroTipo(instancia, numEmpresa, ServicioClientes.tipoCliente.Alumno, inumexp, iyear, linea, dfechaact);
             break;
           case ServicioClientes.tipoCliente.CLIENTES:
           tabla = ServicioHistorial.ObtenerClientesActuacion(instancia, numEmpresa, inumexp, iyear, dfechaact, linea);
@@ -316,7 +316,7 @@ namespace Comun.Expedientes.Pestañas {
         // break the RowFilter expression. LIKE without wildcards matches the whole value.
         listaFiltrosConsulta.AddRange(valoresEstadoCursoFiltroConsulta.Select(item => new FiltroConsulta(item, $@"estadocurso like '{item?.Replace("'", "''")}'")));
         this.pnlFiltro.FiltrosConsulta = listaFiltrosConsulta;
-        if (tipoCliente != ServicioClientes.tipoCliente.ALUMNOS) {
+        if (tipoCliente != ServicioClientes.tipoCliente.Alumno) {
           List<FiltroDataTable> listaFiltrosRapidos = new List<FiltroDataTable>();
           if (persoCamposManager != null)
             persoCamposManager.AgregarFiltrosRapidos(filtroDT, listaFiltrosRapidos);
@@ -329,7 +329,7 @@ namespace Comun.Expedientes.Pestañas {
           this.pnlFiltro.FiltrosConsultaEtiqueta = "Estado Matrícula";
         }
       }
-      else if (tipoCliente == ServicioClientes.tipoCliente.ALUMNOS) {
+      else if (tipoCliente == ServicioClientes.tipoCliente.Alumno) {
         List<FiltroConsulta> listaFiltrosConsulta = new List<FiltroConsulta>() { new FiltroConsulta("Todos", "") };
         string table = Modelo.GestionFormativa.GestionFormativa.ObtenerTablaPorTipoCliente(tipoCliente);
         int? itipoexp = null;

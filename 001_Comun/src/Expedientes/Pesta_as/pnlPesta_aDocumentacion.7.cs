@@ -259,11 +259,11 @@ namespace Comun.Expedientes.Pestañas
             {
                 /* Usar nuevas carpetas en adjuntos y documentos tratamiento */
                 AdjuntoHelper.RealizarImportacionEnMemoria(instancia, numEmpresa, frmSeleccionarAdjunto.Tipo.AdjuntosTratamiento,
-                    adjuntos.ToArray(), Modelo.Configuracion.ObtenerConfiguracion.tipoDirectorio.Expediente,
+                    adjuntos.ToArray(), Modelo.Configuracion.ObtenerConfiguracion.tipoDirectorio.Adjuntos,
                     codigo, iyear, dfechaact, linea, idsegodont.Value, false, false, false);
 
                 AdjuntoHelper.RealizarImportacionEnMemoria(instancia, numEmpresa, frmSeleccionarAdjunto.Tipo.DocumentosTratamiento, documentos.ToArray(),
-                    Modelo.Configuracion.ObtenerConfiguracion.tipoDirectorio.Expediente,
+                    Modelo.Configuracion.ObtenerConfiguracion.tipoDirectorio.Adjuntos,
                     codigo, iyear, dfechaact, linea, idsegodont.Value, false, false, false);
             }
             else
@@ -278,7 +278,7 @@ namespace Comun.Expedientes.Pestañas
                 {
                     /* Adjuntos y documentos de expedientes */
                     AdjuntoHelper.RealizarImportacionEnMemoria(instancia, numEmpresa, frmSeleccionarAdjunto.Tipo.AdjuntosActuacionExpediente,
-                        adjuntos.ToArray(), Modelo.Configuracion.ObtenerConfiguracion.tipoDirectorio.Expediente,
+                        adjuntos.ToArray(), Modelo.Configuracion.ObtenerConfiguracion.tipoDirectorio.Adjuntos,
                         codigo, iyear, dfechaact, linea, -1, true, publicarweb, false);
 
                     AdjuntoHelper.RealizarImportacionEnMemoria(instancia, numEmpresa, frmSeleccionarAdjunto.Tipo.DocumentosActuacionExpediente,
@@ -289,7 +289,7 @@ namespace Comun.Expedientes.Pestañas
                 {
                     /* Adjuntos y documentos de clientes */
                     AdjuntoHelper.RealizarImportacionEnMemoria(instancia, numEmpresa, frmSeleccionarAdjunto.Tipo.AdjuntosActuacionCliente,
-                        adjuntos.ToArray(), Modelo.Configuracion.ObtenerConfiguracion.tipoDirectorio.Expediente,
+                        adjuntos.ToArray(), Modelo.Configuracion.ObtenerConfiguracion.tipoDirectorio.Adjuntos,
                         codigo, -1, dfechaact, linea, -1, false, publicarweb, false);
 
                     AdjuntoHelper.RealizarImportacionEnMemoria(instancia, numEmpresa, frmSeleccionarAdjunto.Tipo.DocumentosActuacionCliente,

@@ -242,7 +242,7 @@ namespace Comun.Facturas.Paneles
             this.nombreGestor = nombreGestor;
             lblNIF.Text = Comun.AppContext.AppContext.EtiquetasIni.NifCif(instancia, numEmpresa);
             provincias = RellenarProvincias(instancia, txtProvincia);
-            if (tipoCliente == ServicioClientes.tipoCliente.proveedor)
+            if (tipoCliente == ServicioClientes.tipoCliente.Proveedor)
                 this.lblNombre.Text = "Proveedor";
 
             if (PermitirSeleccionarCliente)
@@ -299,14 +299,14 @@ namespace Comun.Facturas.Paneles
             // ninguno and proveedor.
             switch (tipoCliente)
             {
-                case tipoCliente.proveedor:
+                case tipoCliente.Proveedor:
                     tiposClienteSeleccionables.Add(tipoCliente);
                     etiquetasTipos.Add(tipoCliente, Comun.AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(tipoCliente));
                     break;
                 default:
                     foreach (tipoCliente t in Enum.GetValues(typeof(tipoCliente)))
                     {
-                        if (t != ServicioClientes.tipoCliente.ninguno && t != ServicioClientes.tipoCliente.proveedor)
+                        if (t != ServicioClientes.tipoCliente.ninguno && t != ServicioClientes.tipoCliente.Proveedor)
                         {
                             tiposClienteSeleccionables.Add(t);
                             etiquetasTipos.Add(t, Comun.AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(t));

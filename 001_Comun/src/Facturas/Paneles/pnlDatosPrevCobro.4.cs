@@ -155,7 +155,7 @@ namespace Comun.Facturas.Paneles
 
     private void btnAlumno_Click(object sender, EventArgs e)
     {
-      frmSeleccionarFicha frmseleccion = new frmSeleccionarFicha(contexto, Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.ALUMNOS, cliente.icodcli, true, true);
+      frmSeleccionarFicha frmseleccion = new frmSeleccionarFicha(contexto, Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Alumno, cliente.icodcli, true, true);
       if (frmseleccion.ShowDialog(this) == DialogResult.OK)
       {
         alumno = Modelo.Factorias.Servicios.ServicioClientes.buscarCliente(instancia, numEmpresa, frmseleccion.icodcliSeleccionado, true);

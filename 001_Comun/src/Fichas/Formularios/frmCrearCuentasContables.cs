@@ -505,7 +505,7 @@ namespace Comun.Fichas.Formularios
         private void ConfigurarCuenta()
         {
             // Suppliers and creditors default to prefix 400, everything else to 430.
-            if ((_tipoCliente == tipoCliente.acreedor) || (_tipoCliente == tipoCliente.proveedor)) { 
+            if ((_tipoCliente == tipoCliente.acreedor) || (_tipoCliente == tipoCliente.Proveedor)) { 
                 this.txtCuenta.Valor = 400;
             }
             else {
@@ -538,7 +538,7 @@ namespace Comun.Fichas.Formularios
                 String ctacliente = _contexto.configuracion.ctacliente;
                 String ctaproveedor = _contexto.configuracion.ctaproveedor;
                 String ctaacreedor = _contexto.configuracion.ctaacreedor;
-                if (((_tipoCliente != tipoCliente.proveedor) || (_tipoCliente != tipoCliente.acreedor)) && (this.txtCuenta.Valor.ToString() == ctacliente.Substring(0, 3)))
+                if (((_tipoCliente != tipoCliente.Proveedor) || (_tipoCliente != tipoCliente.acreedor)) && (this.txtCuenta.Valor.ToString() == ctacliente.Substring(0, 3)))
                 {
                     campo_configcontador = "ctacliente";
                     // Takes the digisubgrupo digits after the 3-digit prefix as the starting

@@ -410,7 +410,7 @@ namespace Comun.PlantillasWord.Auxiliar
         /// <param name="blineaSelec"></param>
         /// <param name="bmostrarcboLinea"></param>
         /// <returns></returns>
-        public static Modelo.Entidades.Plantillas.linedcto SeleccionarPlantillaWord(string instancia, int numEmpresa, out bool blineaSelec, bool bmostrarcboLinea = false, bool EsCliente = true, Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente tipoCli = Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.CLIENTE, Modelo.Plantillas.tipoPlantilla tipoPlant = Modelo.Plantillas.tipoPlantilla.Ninguna, bool mostrarSelecPlantilla = false, bool TienePredef = true)
+        public static Modelo.Entidades.Plantillas.linedcto SeleccionarPlantillaWord(string instancia, int numEmpresa, out bool blineaSelec, bool bmostrarcboLinea = false, bool EsCliente = true, Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente tipoCli = Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Cliente, Modelo.Plantillas.tipoPlantilla tipoPlant = Modelo.Plantillas.tipoPlantilla.Ninguna, bool mostrarSelecPlantilla = false, bool TienePredef = true)
         {
             int idplantilla = -1;
             Modelo.Plantillas.tipoPlantilla tipoPlantilla;
@@ -625,7 +625,7 @@ namespace Comun.PlantillasWord.Auxiliar
                                         int iCodCliPreviaExp = -1, int? tipoAdjun = null, bool previsualizarWord=false, bool silent = false)
         {
             string resultado = "";
-            ObtenerConfiguracion.tipoDirectorio tipoDir = ObtenerConfiguracion.tipoDirectorio.DirExpedientes;
+            ObtenerConfiguracion.tipoDirectorio tipoDir = ObtenerConfiguracion.tipoDirectorio.Adjuntos;
             int refAnoSel = -1;
             int refEjerSel = -1;
 
@@ -724,8 +724,8 @@ namespace Comun.PlantillasWord.Auxiliar
                     case TipoAdjunto.ActuacionCliente:
                     case TipoAdjunto.ActuacionExpediente:
                     case TipoAdjunto.Tratamiento:
-                        if (tipoAdj == TipoAdjunto.Tratamiento) tipoDir = ObtenerConfiguracion.tipoDirectorio.DirTratamientos;
-                        else tipoDir = bPdf ? ObtenerConfiguracion.tipoDirectorio.DirTratamientos : ObtenerConfiguracion.tipoDirectorio.DirClientes;
+                        if (tipoAdj == TipoAdjunto.Tratamiento) tipoDir = ObtenerConfiguracion.tipoDirectorio.AdjuntosHistorial;
+                        else tipoDir = bPdf ? ObtenerConfiguracion.tipoDirectorio.AdjuntosHistorial : ObtenerConfiguracion.tipoDirectorio.Adjuntos;
                         if (bPdf) refAnoSel = iyear; 
                         AdjuntoHelper.RealizarImportacionPorTipo(contexto, tipoadjun, AdjuntoHelper.convertirAdjuntoClase(new[] { docItem2 }, tipoAdj, contexto.instancia, contexto.numEmpresa), tipoDir, false, icod, iyear, dfechaact, linea, -1, -1, -1, -1, null, -1, ocultarSelec, false,
                                 ((sender, args) =>
@@ -735,7 +735,7 @@ namespace Comun.PlantillasWord.Auxiliar
                         break;
                     case TipoAdjunto.Oportunidades:
                     case TipoAdjunto.BoletinOportunidad:
-                        tipoDir = ObtenerConfiguracion.tipoDirectorio.DirCampañas;
+                        tipoDir = ObtenerConfiguracion.tipoDirectorio.DocumentosOportunidad;
                         tipoadjun = frmSeleccionarAdjunto.Tipo.DocumentosOportunidad;
                         refEjerSel = iyear;
                         AdjuntoHelper.RealizarImportacionPorTipo(contexto, tipoadjun,
@@ -746,7 +746,7 @@ namespace Comun.PlantillasWord.Auxiliar
                                 }), true, contexto.configuracion.altaDocWeb, TipoAdjunto.Ninguno, null, false, null, tipoAdjun, silent);
                         break;
                     case TipoAdjunto.Recetas:
-                        tipoDir = ObtenerConfiguracion.tipoDirectorio.DirClientes;
+                        tipoDir = ObtenerConfiguracion.tipoDirectorio.Adjuntos;
                         tipoadjun = frmSeleccionarAdjunto.Tipo.AdjuntosRecetas;
                         refEjerSel = iyear;
                         AdjuntoHelper.RealizarImportacionPorTipo(contexto, tipoadjun,

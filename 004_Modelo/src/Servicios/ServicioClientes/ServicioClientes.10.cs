@@ -127,7 +127,6 @@ namespace Modelo.Servicios.ServicioClientes {
         /// enum, so renumbering would change how saved data is read.
         /// </summary>
         public enum tipoCliente {
-            NINGUNO = -2,
             Todos = -1,
             Cliente = 0,
             Trabajador = 1,
@@ -142,29 +141,7 @@ namespace Modelo.Servicios.ServicioClientes {
             Voluntario = 10,
             Financiador = 11,
             TerceraEdad = 12,
-            ninguno = -2,
-            Ninguno = ninguno,
-            proveedor = Proveedor,
-            cprovee = Proveedor,
-            CLIENTE = Cliente,
-            cliente = Cliente,
-            TRABAJADOR = Trabajador,
-            POTENCIAL = Potencial,
-            TERCERO = Tercero,
-            PACIENTE = Paciente,
-            paciente = Paciente,
-            ALUMNO = Alumno,
-            ALUMNOS = Alumno,
-            alumnos = Alumno,
-            COMPAÑIA = Compañía,
-            Compañia = Compañía,
-            MASCOTAS = MascotaTutor,
-            Mascota = MascotaTutor,
-            MUTUA = Mutua,
-            PROVEEDOR = Proveedor,
-            VOLUNTARIO = Voluntario,
-            FINANCIADOR = Financiador,
-            FINANCIADORES = Financiador
+            ninguno = -2
         }
 
         public enum tipoRelacion {
