@@ -1,6 +1,7 @@
 using Modelo;
 using Modelo.DocSign.Entidades;
 using Modelo.Entidades;
+using Modelo.Entidades.Plantillas;
 using Modelo.Plantillas;
 using Modelo.Servicios;
 using PlantillasPDF;
@@ -61,7 +62,7 @@ namespace Comun.WhatsApp
 
             string movilSeleccionado = null;
             var tipoCliente = ServicioClientes.ObtenerTipoCliente(instancia, numEmpresa, icodcli);
-            if (tipoCliente == Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.contacto || tipoCliente == Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Potencial)
+            if (tipoCliente == Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Cliente || tipoCliente == Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Potencial)
             {
                 DataTable listaContactosWhatsapp = ServicioClientes.ObtenerListaContactosWhatsapp(instancia, numEmpresa, icodcli);
                 using (frmSeleccionarMovil frm = new frmSeleccionarMovil(icodcli, listaContactosWhatsapp))
@@ -79,7 +80,7 @@ namespace Comun.WhatsApp
             string err = null;
             string enlace = AuxWhatsapp.ComunicarWhatsapp(instancia, numEmpresa, idPlantillaWhatsapp, icodcli, lineaAct, fechaActu, out err,
                 this_gestiona_documento: true, this_guid_documento: "", this_numexp: inumExp, this_year: iyear, this_codpro: icodpro, this_codabo: icodabo, this_codclicon: icodclicon,
-                this_operador: operador, this_miusuario: MiUsuario, this_configuracion: configuracion, this_idusu: Codusu, 
+                this_operador: operador, this_miusuario: MiUsuario, this_configuracion: AppContext.AppContext.configuracion, this_idusu: Codusu, 
                 this_idprevcobros: idprevcobros, this_icodOpor: icodOpor, movil: movilSeleccionado);
             if (string.IsNullOrEmpty(err) && !string.IsNullOrEmpty(enlace))
             {
@@ -106,7 +107,7 @@ namespace Comun.WhatsApp
 
             return AuxWhatsapp.ObtenerDestinatarioWhatsapp(instancia, numEmpresa, idPlantillaWhatsapp.Value, icodcli, lineaAct, fechaActu, out err,
                 this_gestiona_documento: true, this_guid_documento: "", this_numexp: inumExp, this_year: iyear, this_codpro: icodpro, this_codabo: icodabo, this_codclicon: icodclicon,
-                this_operador: operador, this_miusuario: MiUsuario, this_configuracion: configuracion, this_idusu: Codusu,
+                this_operador: operador, this_miusuario: MiUsuario, this_configuracion: AppContext.AppContext.configuracion, this_idusu: Codusu,
                 this_idprevcobros: idprevcobros, this_icodOpor: icodOpor, soloDatos:soloDatos);
         }
         /// <summary>
@@ -153,7 +154,7 @@ namespace Comun.WhatsApp
             {
                 enlace = AuxWhatsapp.ComunicarWhatsapp(instancia, numEmpresa, idPlantillaWhatsapp, icodcli, lineaAct, fechaActu, out err,
                                     this_gestiona_documento: true, this_guid_documento: guidDocumento,
-                                    this_operador: operador, this_configuracion: configuracion, this_idusu: Codusu,this_tipoElemFirmado: tipo);
+                                    this_operador: operador, this_configuracion: AppContext.AppContext.configuracion, this_idusu: Codusu,this_tipoElemFirmado: tipo);
             }
             if (string.IsNullOrEmpty(err) && !string.IsNullOrEmpty(enlace))
             {

@@ -464,6 +464,19 @@ namespace Modelo.DAOs.ContactosDao
             return FactoriaConexionSqlServer.ejecutarConsultaLectura(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), SqlQuery, null, listaIds);
         }
 
+        public DataTable obtenerListaContactosWhatsapp(string instancia, int numEmpresa, int icodcli)
+        {
+            string SqlQuery = "SELECT icodcli AS codigo, 0 AS tipo, snombrecli AS nombre, stelefonocli AS telefono1, NULL AS telefono2, NULL AS telefono3, smovilcli AS movil " +
+                "FROM clientes WHERE icodcli = @icodcli " +
+                "UNION ALL " +
+                "SELECT C.codcontacto, 1, C.nombre, C.telefono1, C.telefono2, C.telefono3, C.movil " +
+                "FROM contacto C INNER JOIN ContactLin CL ON CL.ICodContacto = C.codcontacto " +
+                "WHERE CL.ICodCli = @icodcli";
+            List<Parametro> listaParametros = new List<Parametro>();
+            listaParametros.Add(new Parametro(DbType.Int32, "icodcli", icodcli));
+            return FactoriaConexionSqlServer.ejecutarConsultaLectura(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), SqlQuery, listaParametros, null);
+        }
+
         public DataTable obtenerListaContactosServicio(string instancia, int numEmpresa, DateTime fecha, bool soloContSincronizacion)
         {
             string SqlQuery = "select codcontacto, nombre, domicilio, poblacion, provincia, codpostal, telefono1, telefono2, telefono3, movil, fax, nif, email1, email2, email3, email4, email5, pagweb, notas, Nacionalidad, sincronizar, tipo, modified_on from contacto where modified_on > @fecha  order by nombre asc";

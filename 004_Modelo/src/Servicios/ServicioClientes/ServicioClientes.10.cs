@@ -171,6 +171,20 @@ namespace Modelo.Servicios.ServicioClientes {
         }
 
         /// <summary>
+        /// The client's own row (tipo 0) and its contacts' rows (tipo 1), with their phone numbers.
+        /// </summary>
+        public DataTable ObtenerListaContactosWhatsapp(string instancia, int numEmpresa, int icodcli)
+        {
+            try {
+                return ContactosDao.obtenerListaContactosWhatsapp(instancia, numEmpresa, icodcli);
+            } catch (Exception ex) {
+                string msg = "Error al obtener los contactos del cliente";
+                LogManager.RecordError(string.Format("{0}: {1}", msg, ex.ToString()));
+                throw new Exception(msg);
+            }
+        }
+
+        /// <summary>
         /// Valor de una columna de la ficha icodcli.
         /// </summary>
         public object ObtenerCampoCliente(string instancia, int numEmpresa, int icodcli, string campo)
