@@ -1,55 +1,22 @@
-using System;
-using System.Data;
-using System.Drawing;
-using System.Linq;
-using System.Windows.Forms;
-using Controles.IxraLix;
 using Modelo.Entidades;
 
 namespace Comun.Expedientes.Formularios
 {
     using static Modelo.Factorias.Servicios;
     /// <summary>
-    /// Alta y modificación de un tipo de procedimiento. Uno nuevo va al grupo Indice, al final del orden.
+    /// Alta y modificación de un tipo de procedimiento.
     /// </summary>
-    public class frmAltaTipoProcedimiento : LorreVik
+    public class frmAltaTipoProcedimiento : frmAltaTipo
     {
-        private readonly string instancia;
-        private readonly int numEmpresa;
-        private readonly int? codigo;
-
-        private Label lblNombre;
-        private TextBox txtNombre;
-        private Button btnAceptar;
-        private Button btnCancelar;
-
-        /// <summary>
-        /// Grupo (posición de la pestaña) del tipo de procedimiento nuevo.
-        /// </summary>
-        public int Indice { get; set; }
-
         public frmAltaTipoProcedimiento(string instancia, int numEmpresa, config configuracion, int? codproce)
+            : base(instancia, numEmpresa, codproce, "tipo de procedimiento", "Procedimiento:")
         {
-            this.instancia = instancia;
-            this.numEmpresa = numEmpresa;
-            this.codigo = codproce;
-            InitializeComponent();
-            if (this.codigo.HasValue)
-            {
-                Text = "Modificar tipo de procedimiento";
-                txtNombre.Text = ServicioExpedientes.obtenerTipoProcedimiento(instancia, numEmpresa, codproce.Value)?.procedimiento;
-            }
+            if (codproce.HasValue)
+                Nombre = ServicioExpedientes.obtenerTipoProcedimiento(instancia, numEmpresa, codproce.Value)?.procedimiento;
         }
 
-        private void btnAceptar_Click(object sender, EventArgs e)
+        protected override void Guardar(string nombre)
         {
-            string nombre = txtNombre.Text.Trim();
-            if (string.IsNullOrEmpty(nombre))
-            {
-                Comun.Auxiliar.MessageBoxHelper.ShowInfo("Indica el nombre del tipo de procedimiento.");
-                return;
-            }
-
             if (codigo.HasValue)
             {
                 ServicioExpedientes.actualizarTipoProcedimiento(instancia, numEmpresa, new procedi() { codproce = codigo, procedimiento = nombre });
@@ -59,69 +26,6 @@ namespace Comun.Expedientes.Formularios
                 int nuevo = ServicioExpedientes.crearTipoProcedimiento(instancia, numEmpresa, new procedi() { procedimiento = nombre });
                 ServicioExpedientes.asignarGrupoTipoProcedimiento(instancia, numEmpresa, nuevo, Indice);
             }
-            DialogResult = DialogResult.OK;
-            Close();
-        }
-
-        private void InitializeComponent()
-        {
-            this.lblNombre = new Label();
-            this.txtNombre = new TextBox();
-            this.btnAceptar = new Button();
-            this.btnCancelar = new Button();
-            this.SuspendLayout();
-            // 
-            // lblNombre
-            // 
-            this.lblNombre.AutoSize = true;
-            this.lblNombre.Location = new Point(12, 18);
-            this.lblNombre.Name = "lblNombre";
-            this.lblNombre.Text = "Procedimiento:";
-            // 
-            // txtNombre
-            // 
-            this.txtNombre.Location = new Point(120, 15);
-            this.txtNombre.MaxLength = 100;
-            this.txtNombre.Name = "txtNombre";
-            this.txtNombre.Size = new Size(300, 20);
-            this.txtNombre.TabIndex = 0;
-            // 
-            // btnAceptar
-            // 
-            this.btnAceptar.Location = new Point(264, 52);
-            this.btnAceptar.Name = "btnAceptar";
-            this.btnAceptar.Size = new Size(75, 23);
-            this.btnAceptar.TabIndex = 1;
-            this.btnAceptar.Text = "Aceptar";
-            this.btnAceptar.Click += new EventHandler(this.btnAceptar_Click);
-            // 
-            // btnCancelar
-            // 
-            this.btnCancelar.DialogResult = DialogResult.Cancel;
-            this.btnCancelar.Location = new Point(345, 52);
-            this.btnCancelar.Name = "btnCancelar";
-            this.btnCancelar.Size = new Size(75, 23);
-            this.btnCancelar.TabIndex = 2;
-            this.btnCancelar.Text = "Cancelar";
-            // 
-            // frmAltaTipoProcedimiento
-            // 
-            this.AcceptButton = this.btnAceptar;
-            this.CancelButton = this.btnCancelar;
-            this.ClientSize = new Size(436, 87);
-            this.Controls.Add(this.lblNombre);
-            this.Controls.Add(this.txtNombre);
-            this.Controls.Add(this.btnAceptar);
-            this.Controls.Add(this.btnCancelar);
-            this.FormBorderStyle = FormBorderStyle.FixedDialog;
-            this.MaximizeBox = false;
-            this.MinimizeBox = false;
-            this.Name = "frmAltaTipoProcedimiento";
-            this.ShowInTaskbar = false;
-            this.StartPosition = FormStartPosition.CenterParent;
-            this.Text = "Alta de tipo de procedimiento";
-            this.ResumeLayout(false);
-            this.PerformLayout();
         }
     }
 }
