@@ -23,13 +23,6 @@ namespace Comun.Tests
     {
         internal const string OPERADOR = "LUIS PARDO";
         internal const string CLAVE = "Río2025";
-        /// <summary>
-        /// The login form counts the operator's attempts with ServicioOperador.actualizarOperador, which catches
-        /// System.Core's InstanceNotFoundException: Mono's System.Core lacks that type, so the method fails to load
-        /// there (README, known limits under Mono). On .NET Framework these run.
-        /// </summary>
-        internal const string MONO_ACTUALIZAR_OPERADOR = "Under Mono the login's ServicioOperador.actualizarOperador fails to load (InstanceNotFoundException)";
-
         public LoginTests(ServidorSqlFixture servidor)
         {
             Preparar(servidor);
@@ -80,7 +73,7 @@ namespace Comun.Tests
             return conductor.Mensajes;
         }
 
-        [Fact(Skip = MONO_ACTUALIZAR_OPERADOR)]
+        [Fact]
         public void UnaClaveErroneaSeRechazaConElMensajeDelPrograma()
         {
             List<string> mensajes = Rechazar(OPERADOR, "río2025", out bool principal);

@@ -18,7 +18,7 @@ namespace Comun.Tests
             LoginTests.Preparar(servidor);
         }
 
-        [Fact(Skip = LoginTests.MONO_ACTUALIZAR_OPERADOR)]
+        [Fact]
         public void ElOperadorEntraPorElLoginYSeAbreLaVentanaPrincipal()
         {
             var conductor = new Conductor();

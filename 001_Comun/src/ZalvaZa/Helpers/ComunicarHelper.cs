@@ -1,8 +1,10 @@
+extern alias ModeloAsm;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Management.Instrumentation;
+using InstanceNotFoundException = ModeloAsm::System.Management.Instrumentation.InstanceNotFoundException;
 using Modelo;
 using Modelo.Entidades.Plantillas;
 using DevExpress.XtraEditors;
