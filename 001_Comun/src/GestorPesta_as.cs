@@ -127,17 +127,17 @@ namespace Comun
         private bool _VistaModulo = false;
 
         public bool nuevaFactura = false;
-        public ServicioOportunidades.TipoOportunidad tipoOportunidad = ServicioOportunidades.TipoOportunidad.CUALIFICADO;//sólo se usa para oportunidades, para saber si es Cualificado u Operación.
+        public ServicioOportunidades.TipoOportunidad tipoOportunidad = ServicioOportunidades.TipoOportunidad.Oportunidades;//sólo se usa para oportunidades, para saber si es Cualificado u Operación.
         public bool PestanhasPersonalizadas = true;
 
         public GestorPestañas(MNTabControl tabControl, TipoGestorPestaña tipo, ModulosControl modulo, int entidad, long codigo,
-            bool vistaModulo=false, bool nuevaFactura=false, ServicioOportunidades.TipoOportunidad tipoOportunidad = ServicioOportunidades.TipoOportunidad.CUALIFICADO)
+            bool vistaModulo=false, bool nuevaFactura=false, ServicioOportunidades.TipoOportunidad tipoOportunidad = ServicioOportunidades.TipoOportunidad.Oportunidades)
         {            
             _tabControl = tabControl;
             _tipo = tipo;
             _VistaModulo = vistaModulo;
 
-            if (tipo == TipoGestorPestaña.CLIENTE || (tipo == TipoGestorPestaña.ECONOMICO && modulo != ModulosControl.Trabajadores))
+            if (tipo == TipoGestorPestaña.CLIENTE || (tipo == TipoGestorPestaña.ECONOMICO && modulo != ModulosControl.ControlTrabajadores))
             {
                 // The entity code is offset by 100 to give the tipoCliente value. For example,
                 // entidad 103 gives (tipoCliente)3, and that number is passed as "3" to the tab
@@ -153,10 +153,10 @@ namespace Comun
                 else
                 {
                     // Trabajadores reaches this branch under ECONOMICO and is forced to
-                    // ARRENDADOR, so Inicializar picks PestanhasArrendador and VPEconomico is
-                    // built in arrendador mode.
+                    // ninguno, so Inicializar picks pestañasEconomicoExp and VPEconomico is
+                    // built in its non-client mode.
                     if (tipo == TipoGestorPestaña.ECONOMICO)
-                        tipoBD= tipoCliente.ARRENDADOR;
+                        tipoBD= tipoCliente.ninguno;
 
                     // Only this branch and the CLIENTE/ECONOMICO branch create dinamPesManager.
                     // For CONTACTO it stays null.
@@ -222,14 +222,14 @@ namespace Comun
                     if (_VistaModulo && _tabControl != null)
                         _tabControl.EquivalenciasNombrePestañas = VisualizacionPestañasActuaciones.equivalenciasPestañasModulos;
                     _ControlarRegistro = ControlRegistro.Total;
-                    panel = IdPaneles.PestanhasActu;
+                    panel = IdPaneles.pestañasActuaciones;
                     break;
                 case TipoGestorPestaña.CLIENTE:
                     VPClientes();
                     if (_VistaModulo && _tabControl != null)
                         _tabControl.EquivalenciasNombrePestañas = VisualizacionPestañasClientes.equivalenciasPestañasModulos;
                     _ControlarRegistro = ControlRegistro.Total;
-                    panel = IdPaneles.PestanhasClientes;
+                    panel = IdPaneles.pestañasClientes;
                     break;
                 case TipoGestorPestaña.OPORTUNIDAD:
                     VPOportunidades();
@@ -239,13 +239,13 @@ namespace Comun
                     switch (tipoOportunidad)
                     {
                         case ServicioOportunidades.TipoOportunidad.OperacionCobro:
-                            panel = IdPaneles.PestanhasRecobro;
+                            panel = IdPaneles.pestañasOportunidades;
                             break;
-                        case ServicioOportunidades.TipoOportunidad.CUALIFICADO:
-                            panel = IdPaneles.PestanhasOportunidad;
+                        case ServicioOportunidades.TipoOportunidad.Oportunidades:
+                            panel = IdPaneles.pestañasOportunidades;
                             break;
                         case ServicioOportunidades.TipoOportunidad.COMERCIAL:
-                            panel = IdPaneles.PestanhasOportunidadV;
+                            panel = IdPaneles.pestañasOportunidades;
                             break;              
                         case ServicioOportunidades.TipoOportunidad.BANCO_MALO:
                             // Reachable only through the first constructor, because the second
@@ -257,7 +257,7 @@ namespace Comun
                               { IdPestañasOpor.tabDocumentacion.ToString(), 2 },
                               { IdPestañasOpor.tabMasInformacion.ToString(), 3 },
                             };
-                            panel = IdPaneles.PestanhasBancoMalo;
+                            panel = IdPaneles.pestañasOportunidades;
                             break;
                     }
                     break;
@@ -266,7 +266,7 @@ namespace Comun
                     if (_VistaModulo && _tabControl != null)
                         _tabControl.EquivalenciasNombrePestañas = VisualizacionPestañaExpedientes.equivalenciasPestañasModulos;
                     _ControlarRegistro = ControlRegistro.Total;
-                    panel = IdPaneles.PestanhasExp;
+                    panel = IdPaneles.pestañasExpedientes;
                     break;
                 case TipoGestorPestaña.FACTURA:
                 case TipoGestorPestaña.RECIBIDA:
@@ -277,20 +277,20 @@ namespace Comun
                     // returns at once and invoice tabs keep their designer order.
                     if(ConfigurationManager.AppSettings["DeshabilitarOrdenPestanasFacturas"] != "1")
                         _ControlarRegistro = ControlRegistro.Total;
-                    panel = IdPaneles.PestanasFactura;
+                    panel = IdPaneles.pestañasFacturas;
                     break;
                 case TipoGestorPestaña.PREVCOBRO:
                     VPPrevCobros();
                     if (_VistaModulo && _tabControl != null)
                         _tabControl.EquivalenciasNombrePestañas = VisualizacionPestañasPrevCobros.equivalenciasPestañasModulos;
                     _ControlarRegistro = ControlRegistro.Total;
-                    panel = IdPaneles.PestanhasPrev;
+                    panel = IdPaneles.pestañasPrevcobros;
                     break;
                 case TipoGestorPestaña.ECONOMICO:
                     VPEconomico();
                     // Panel choice depends on the tipoBD fixed in the constructor, so arrendador
                     // and other economic views store settings separately.
-                    panel = tipoBD != tipoCliente.ARRENDADOR ? IdPaneles.PestanhasEconomico : IdPaneles.PestanhasArrendador;
+                    panel = tipoBD != tipoCliente.ninguno ? IdPaneles.pestañasEconomicoCli : IdPaneles.pestañasEconomicoExp;
                     break;
                 case TipoGestorPestaña.REPRESENTANTE:
                     break;
@@ -301,7 +301,7 @@ namespace Comun
                     if (_VistaModulo && _tabControl != null)
                         _tabControl.EquivalenciasNombrePestañas = VisualizacionPestañasArticulos.equivalenciasPestañasModulos;
                     _ControlarRegistro = ControlRegistro.Total;
-                    panel = IdPaneles.PestanasArticulos;
+                    panel = IdPaneles.pestañasArticulos;
                     break;
             }
         }
@@ -311,7 +311,7 @@ namespace Comun
             idEntidad = null;
             if (_tabControl != null)
             {
-                _tabControl.estado = MNTabControl.Estados.CargandoContenidoPest;
+                _tabControl.estado = MNTabControl.Estados.ObteniendoVisibilidad;
                 
                 if (PestanhasPersonalizadas)
                 {
@@ -349,7 +349,7 @@ namespace Comun
 
                 // The loading state is reset only on normal completion. If ordering or visibility
                 // throws, the state stays CargandoContenidoPest.
-                _tabControl.estado = MNTabControl.Estados.Iddle;
+                _tabControl.estado = MNTabControl.Estados.Preparado;
             }
         }
 
@@ -858,18 +858,18 @@ namespace Comun
         /// Each accessor fetches the shared visibility instance for the current context. Passing
         /// forzar requests it again instead of reusing the cached one.
         /// </summary>
-        private VisualizacionPestañasActuaciones VPActuaciones(bool forzar = false) => VisualizacionPestañasActuaciones.GetInstance(contexto, tipoApp.CRM, forzar);
-        private VisualizacionPestañasClientes VPClientes(bool forzar = false) => VisualizacionPestañasClientes.GetInstance(contexto, tipoApp.CRM, forzar);
-        private VisualizacionPestañasOportunidades VPOportunidades(bool forzar = false) => VisualizacionPestañasOportunidades.GetInstance(contexto, tipoApp.CRM, forzar, tipoOportunidad);
-        private VisualizacionPestañaExpedientes VPExpedientes(bool forzar = false) => VisualizacionPestañaExpedientes.GetInstance(contexto, tipoApp.CRM, forzar);
-        private VisualizacionPestañasFact VPFacturas(bool forzar = false) => VisualizacionPestañasFact.GetInstance(contexto, nuevaFactura, _tipo != TipoGestorPestaña.FACTURA, tipoApp.CRM, forzar);
-        private VisualizacionPestañasPrevCobros VPPrevCobros(bool forzar = false) => VisualizacionPestañasPrevCobros.GetInstance(contexto, tipoApp.CRM, forzar);
+        private VisualizacionPestañasActuaciones VPActuaciones(bool forzar = false) => VisualizacionPestañasActuaciones.GetInstance(contexto, tipoApp.escritorio, forzar);
+        private VisualizacionPestañasClientes VPClientes(bool forzar = false) => VisualizacionPestañasClientes.GetInstance(contexto, tipoApp.escritorio, forzar);
+        private VisualizacionPestañasOportunidades VPOportunidades(bool forzar = false) => VisualizacionPestañasOportunidades.GetInstance(contexto, tipoApp.escritorio, forzar, tipoOportunidad);
+        private VisualizacionPestañaExpedientes VPExpedientes(bool forzar = false) => VisualizacionPestañaExpedientes.GetInstance(contexto, tipoApp.escritorio, forzar);
+        private VisualizacionPestañasFact VPFacturas(bool forzar = false) => VisualizacionPestañasFact.GetInstance(contexto, nuevaFactura, _tipo != TipoGestorPestaña.FACTURA, tipoApp.escritorio, forzar);
+        private VisualizacionPestañasPrevCobros VPPrevCobros(bool forzar = false) => VisualizacionPestañasPrevCobros.GetInstance(contexto, tipoApp.escritorio, forzar);
         /// <summary>
         /// The economic instance is requested for the current tipoBD, so the arrendador flag always
         /// matches it.
         /// </summary>
-        private VisualizacionPestañasEconomico VPEconomico(bool forzar = false) => VisualizacionPestañasEconomico.GetInstance(contexto, tipoApp.CRM, forzar, tipoBD == tipoCliente.ARRENDADOR, tipoBD);
-        private VisualizacionPestañasArticulos VPArticulos(bool forzar = false) => VisualizacionPestañasArticulos.GetInstance(contexto, tipoApp.CRM, forzar);
+        private VisualizacionPestañasEconomico VPEconomico(bool forzar = false) => VisualizacionPestañasEconomico.GetInstance(contexto, tipoApp.escritorio, forzar, tipoBD == tipoCliente.ninguno, tipoBD);
+        private VisualizacionPestañasArticulos VPArticulos(bool forzar = false) => VisualizacionPestañasArticulos.GetInstance(contexto, tipoApp.escritorio, forzar);
         #endregion
 
         private void AplicarEstilosTitulosPestañasPerso(long? idEntidad)

@@ -133,18 +133,18 @@ namespace Comun
             switch (modulo)
             {
 
-                case ModulosControl.CLIENTES_SERVICIOS:
+                case ModulosControl.ControlClientes:
                     CargarOporcli(ServicioOportunidades.TipoOportunidad.Oportunidades);
                     CargarOporcli(ServicioOportunidades.TipoOportunidad.Tareas);
                     CargarOporcli(ServicioOportunidades.TipoOportunidad.Pedidos);
                     CargarExpedientes();
                     break;
-                case ModulosControl.CONTACTOS_SERVICIOS:
+                case ModulosControl.ControlPotenciales:
                     CargarOporcli(ServicioOportunidades.TipoOportunidad.Oportunidades);
                     CargarOporcli(ServicioOportunidades.TipoOportunidad.Tareas);
                     CargarOporcli(ServicioOportunidades.TipoOportunidad.Pedidos);
                     break;
-                case ModulosControl.PEDIDOS_CLIENTES:
+                case ModulosControl.Pedidos:
                     CargarOporcli(ServicioOportunidades.TipoOportunidad.Pedidos);
                     break;
 
@@ -201,7 +201,7 @@ namespace Comun
 
                     pestDinamMostrar.Add(pestaña);
                     //Creamos la columna para los campos de pedidos a partir de la pestaña creada
-                    if (modulo == ModulosControl.PEDIDOS_CLIENTES && oporcli.valor == "Pedidos a Laboratorio")
+                    if (modulo == ModulosControl.Pedidos && oporcli.valor == "Pedidos a Laboratorio")
                     {
                         // Column id is 1100100000 plus the order type id, so type 5 gives
                         // 1100100005. It is cast to the column enum, so every order type gets its
@@ -209,12 +209,12 @@ namespace Comun
                         int idColumn = 1100100000 + oporcli.id;
                         //Si no existe en visualización esos columnas las creamos con el valor predeterminado
                         visualizacion visDinamColumn = ServicioVisualizacion.buscarVisualizacionPestaña(_instancia, _numEmpresa, (Modelo.Configuracion.Visualizacion.IdCampos)idColumn, 
-                            (Modelo.Configuracion.Visualizacion.IdPaneles)1090, tipoEntidad, Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Laboratorios, false);
+                            (Modelo.Configuracion.Visualizacion.IdPaneles)1090, tipoEntidad, Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Proveedor, false);
                         // The setting is inserted only when the lookup finds none, so creating the
                         // same page again never adds a second column setting.
                         if (visDinamColumn == null)
                             ServicioVisualizacion.insertarVisualizacion(_instancia, _numEmpresa, (Modelo.Configuracion.Visualizacion.IdCampos)idColumn, (Modelo.Configuracion.Visualizacion.IdPaneles)1090,
-                            true, 0, Modelo.Servicios.ServicioComun.ServicioComun.GetNombrePestañaDinamica(oporcli), Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Laboratorios);
+                            true, 0, Modelo.Servicios.ServicioComun.ServicioComun.GetNombrePestañaDinamica(oporcli), Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Proveedor);
 
                     }
                 }

@@ -215,7 +215,7 @@ namespace Comun
             {
                 foreach (var control in page.Controls)
                 {
-                    if (control is pnlPestañaPerso && ((pnlPestañaPerso)control)._tipoPestaña == Modelo.Servicios.ServicioPerso.ServicioPerso.TipoPestañaPerso.FechaClave)
+                    if (control is pnlPestañaPerso && ((pnlPestañaPerso)control)._tipoPestaña == Modelo.Servicios.ServicioPerso.ServicioPerso.TipoPestañaPerso.FechasClaves)
                         return (pnlPestañaPerso)control;
                 }
             }

@@ -251,7 +251,7 @@ namespace Comun {
             if (campo == "tipoClase" && tabla == "segexp" && (accion == "Eliminar" || accion == "Editar")) {
                 if (ServicioExpedientes.TIPOS_CURSO_FIJOS.Contains(valor)) return false;
             }
-            if (fileName == Parametr.ObtenerNombreDeFichero(Parametr.TipoFicheroEnum.Actuaciones)) {
+            if (fileName == Parametr.ObtenerNombreDeFichero(Parametr.TipoFicheroEnum.ListaTiposActuacion)) {
                 return ServicioHistorial.DescripcionTipoActuacionModificable(valor);
             }
             return true;
@@ -299,35 +299,28 @@ namespace Comun {
             var entidad_name = "";
             switch (modulo)
             {
-                case ModulosControl.MODULO_PACIENTES:
+                case ModulosControl.ControlPacientes:
                     entidad_name = AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.Paciente, true);
                     break;
-                case ModulosControl.MODULO_ALUMNOS:
+                case ModulosControl.ControlAlumnos:
                     entidad_name = AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.Alumno, true);
                     break;
-                case ModulosControl.MODULO_COMPRAS:
+                case ModulosControl.Compras:
                     entidad_name = AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.Proveedor, true);
                     break;
-                case ModulosControl.MODULO_CARTERA:
-                    entidad_name = AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.EMPRESA, true);
+                case ModulosControl.ControlClientes:
+                    entidad_name = AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.Cliente, true);
                     break;
-                case ModulosControl.MODULO_VENTAS:
-                    entidad_name = AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.COMPETENCIA, true);
+                case ModulosControl.ControlPotenciales:
+                    entidad_name =  AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.Potencial, true);
                     break;
-                case ModulosControl.MODULO_PEDIDOS_PRESUPUESTOS:
-                    entidad_name =  AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.LEAD, true);
-                    break;
-                case ModulosControl.MODULO_CONTACTOS:
-                    entidad_name = AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.CONTACTO, true);
-                    break;
-                case ModulosControl.MODULO_ACTUACIONES:
-                case ModulosControl.MODULO_CAMPANYAS_COMERCIALES:
+                case ModulosControl.Historial:
                     entidad_name = "actuaciones";
                     break;
-                case ModulosControl.MODULO_FACTURAS:
+                case ModulosControl.ControlExpedientes:
                     entidad_name = AppContext.AppContext.EtiquetasIni.EtiqExpedientes(true);
                     break;
-                case ModulosControl.MODULO_OPORTUNIDADES:
+                case ModulosControl.Oportunidades:
                     entidad_name = "Oportunidades";
                     break;
             }
@@ -363,6 +356,11 @@ namespace Comun {
             this.longitudMaxima = longitudMaxima;
             CrearRejilla();
             cargarValores(fileName, lstValores);
+        }
+
+        public frmSeleccionarComboValores(String instancia, Int32 numEmpresa, String tabla, String campo,
+            bool mostrarFiltroTipo = false, List<string> lstTipos = null, string textoFiltroTipo = "", string etiquetaTipo = "Tipo")
+            : this(instancia, numEmpresa, tabla, campo, null, mostrarFiltroTipo: mostrarFiltroTipo, lstTipos: lstTipos, textoTipoFiltro: textoFiltroTipo, etiquetaTipo: etiquetaTipo) {
         }
 
         public frmSeleccionarComboValores( String instancia, Int32 numEmpresa, String tabla, String campo, List<String> listaValoresPorDefecto,
@@ -916,7 +914,6 @@ namespace Comun {
                         else 
                         {
                             ServicioPerso.GenerarPersoCamposSQL(instancia, numEmpresa, _modulo, (ServicioPerso.PersoEntidades)_entidad, ServicioPerso.TipoPestañaPerso.PESTANA);
-                            if (_modulo == ModulosControl.MODULO_ACTUACIONES && _entidad == 2) ServicioPerso.GenerarPersoCamposSQL(instancia, numEmpresa, ModulosControl.MODULO_CAMPANYAS_COMERCIALES, (ServicioPerso.PersoEntidades)12, ServicioPerso.TipoPestañaPerso.PESTANA);
                         }
                     }
                 }

@@ -8,6 +8,7 @@ using Controles.IxraLix;
 using Comun.Auxiliar;
 using Modelo.Servicios.ServicioClientes;
 using Modelo.Conversores;
+using Cargando;
 
 namespace Comun
 {
@@ -31,7 +32,7 @@ namespace Comun
 
         private ServicioClientes.tipoCliente GetTipoClienteSeleccionado()
         {
-            ServicioClientes.tipoCliente tipoCli = ServicioClientes.tipoCliente.todos;
+            ServicioClientes.tipoCliente tipoCli = ServicioClientes.tipoCliente.Todos;
             if (!esCargaDatosExternos)
                 tipoCli = equivalenciasCombo[pnlTipoCliente.Visible ? cmbTipoCliente.SelectedIndex : cmbTipoBD.SelectedIndex];
             return tipoCli;
@@ -113,7 +114,7 @@ namespace Comun
                     }
                     if (!cargaRetardada) filtrarClientes();
                     gridClientes.DataSource = clientes;
-                    if (desde == desdeModulo.Agenda) gridClientes.Columns[COL_BASE_DATOS].Visible = tipoCli == ServicioClientes.tipoCliente.todos;
+                    if (desde == desdeModulo.Agenda) gridClientes.Columns[COL_BASE_DATOS].Visible = tipoCli == ServicioClientes.tipoCliente.Todos;
                     if (seleccionarIcodcli != null) gridClientes.SeleccionarFila("icodcli", seleccionarIcodcli);
                     else marcarTodoSiEsPrimeraCarga(gridClientes, ref primeraCargaClientes);
                 }
@@ -156,7 +157,7 @@ namespace Comun
                 CargarDatosCargaRetardada();
                 if (desde == desdeModulo.Agenda && tabTipos.SelectedIndex == 0 && gridClientes.RowCount == 0 && txtFiltroCliente.Text.Trim().Length >= 3 && cmbFiltroCliente.Text.Equals("Nombre"))
                 {
-                    if (!equivalenciasCombo[pnlTipoCliente.Visible ? cmbTipoCliente.SelectedIndex : cmbTipoBD.SelectedIndex].Equals(ServicioClientes.tipoCliente.todos))
+                    if (!equivalenciasCombo[pnlTipoCliente.Visible ? cmbTipoCliente.SelectedIndex : cmbTipoBD.SelectedIndex].Equals(ServicioClientes.tipoCliente.Todos))
                     {
 
                         lblCrearFichaYSeleccionar.Text = $"Crear ficha {txtFiltroCliente.Text.Trim()} y seleccionar";
@@ -237,9 +238,9 @@ namespace Comun
                         {
                             int subUsu = Modelo.Factorias.Servicios.ServicioOperador.obtenerSubUsuarioOperador(instancia, operador.CodOpe, numEmpresa);
                             if (cargaRetardada)
-                                expedientes = servicioExpedientes.obtenerListaExpedientes(instancia, numEmpresa, FiltroCentros, key, consulta, false, null, subUsu, true);
+                                expedientes = servicioExpedientes.obtenerListaExpedientes(instancia, numEmpresa, FiltroCentros, null, consulta, false, null, subUsu, true);
                             else
-                                expedientes = servicioExpedientes.obtenerListaExpedientes(instancia, numEmpresa, FiltroCentros, key, null, false, null, subUsu, true);
+                                expedientes = servicioExpedientes.obtenerListaExpedientes(instancia, numEmpresa, FiltroCentros, null, null, false, null, subUsu, true);
                         });
                         load.Start();
                         if (load.error != null)
@@ -490,7 +491,7 @@ namespace Comun
 
         private bool esTipoOculto(ServicioClientes.tipoCliente tipo)
         {
-            if (this.tipoCliente == ServicioClientes.tipoCliente.todos) return tiposClienteAOcultar != null && tiposClienteAOcultar.Contains(tipo);
+            if (this.tipoCliente == ServicioClientes.tipoCliente.Todos) return tiposClienteAOcultar != null && tiposClienteAOcultar.Contains(tipo);
             else return tipo != this.tipoCliente;
         }
     }

@@ -36,32 +36,32 @@ namespace Comun
             // Es la posición de forma correlativa que tienen nuestros filtros en el cmbTipoCliente.
             int posicion = 0;
 
-            if (configuracion.bveralumno == 1 && !esTipoOculto(ServicioClientes.tipoCliente.Alumnos))
+            if (configuracion.bveralumno == 1 && !esTipoOculto(ServicioClientes.tipoCliente.Alumno))
             {
                 tipo = "Alumnos";
                 cmbTipoCliente.Items.Add(tipo);
-                etiquetasTiposCliente.Add((int)ServicioClientes.tipoCliente.Alumnos, tipo);
-                posicionCombo.Add(ServicioClientes.tipoCliente.Alumnos, posicion);
-                equivalenciasCombo.Add(posicion++, ServicioClientes.tipoCliente.Alumnos);
+                etiquetasTiposCliente.Add((int)ServicioClientes.tipoCliente.Alumno, tipo);
+                posicionCombo.Add(ServicioClientes.tipoCliente.Alumno, posicion);
+                equivalenciasCombo.Add(posicion++, ServicioClientes.tipoCliente.Alumno);
             }
             if ((desde != desdeModulo.Calendario || configuracion.bvercalendarioactucli) &&
-                !esTipoOculto(ServicioClientes.tipoCliente.Clientes))
+                !esTipoOculto(ServicioClientes.tipoCliente.Cliente))
             {
                 tipo = AppContext.AppContext.EtiquetasIni.EtiqClientes(true);
                 cmbTipoCliente.Items.Add(tipo);
-                etiquetasTiposCliente.Add((int)ServicioClientes.tipoCliente.Clientes, tipo);
-                posicionCombo.Add(ServicioClientes.tipoCliente.Clientes, posicion);
-                equivalenciasCombo.Add(posicion++, ServicioClientes.tipoCliente.Clientes);
+                etiquetasTiposCliente.Add((int)ServicioClientes.tipoCliente.Cliente, tipo);
+                posicionCombo.Add(ServicioClientes.tipoCliente.Cliente, posicion);
+                equivalenciasCombo.Add(posicion++, ServicioClientes.tipoCliente.Cliente);
             }
             if (desde != desdeModulo.Calendario &&
                 AppContext.AppContext.EtiquetasIni.clipot == "1" &&
-                !esTipoOculto(ServicioClientes.tipoCliente.Potenciales))
+                !esTipoOculto(ServicioClientes.tipoCliente.Potencial))
             {
                 tipo = "Potenciales";
                 cmbTipoCliente.Items.Add(tipo);
-                etiquetasTiposCliente.Add((int)ServicioClientes.tipoCliente.Potenciales, tipo);
-                posicionCombo.Add(ServicioClientes.tipoCliente.Potenciales, posicion);
-                equivalenciasCombo.Add(posicion++, ServicioClientes.tipoCliente.Potenciales);
+                etiquetasTiposCliente.Add((int)ServicioClientes.tipoCliente.Potencial, tipo);
+                posicionCombo.Add(ServicioClientes.tipoCliente.Potencial, posicion);
+                equivalenciasCombo.Add(posicion++, ServicioClientes.tipoCliente.Potencial);
             }
             if (desde != desdeModulo.Calendario &&
                 configuracion.bvercompania == 1 &&
@@ -85,62 +85,62 @@ namespace Comun
             }
             if (desde != desdeModulo.Calendario &&
                 configuracion.bvermutua == 1 &&
-                !esTipoOculto(ServicioClientes.tipoCliente.Mutuas))
+                !esTipoOculto(ServicioClientes.tipoCliente.Mutua))
             {
                 tipo = AppContext.AppContext.EtiquetasIni.EtiqAsegurador(true);
                 cmbTipoCliente.Items.Add(tipo);
-                etiquetasTiposCliente.Add((int)ServicioClientes.tipoCliente.Mutuas, tipo);
-                posicionCombo.Add(ServicioClientes.tipoCliente.Mutuas, posicion);
-                equivalenciasCombo.Add(posicion++, ServicioClientes.tipoCliente.Mutuas);
+                etiquetasTiposCliente.Add((int)ServicioClientes.tipoCliente.Mutua, tipo);
+                posicionCombo.Add(ServicioClientes.tipoCliente.Mutua, posicion);
+                equivalenciasCombo.Add(posicion++, ServicioClientes.tipoCliente.Mutua);
             }
             if (configuracion.bverpaciente == 1 &&
-                !esTipoOculto(ServicioClientes.tipoCliente.Pacientes))
+                !esTipoOculto(ServicioClientes.tipoCliente.Paciente))
             {
                 tipo = "Pacientes";
                 cmbTipoCliente.Items.Add(tipo);
-                etiquetasTiposCliente.Add((int)ServicioClientes.tipoCliente.Pacientes, tipo);
-                posicionCombo.Add(ServicioClientes.tipoCliente.Pacientes, posicion);
-                equivalenciasCombo.Add(posicion++, ServicioClientes.tipoCliente.Pacientes);
+                etiquetasTiposCliente.Add((int)ServicioClientes.tipoCliente.Paciente, tipo);
+                posicionCombo.Add(ServicioClientes.tipoCliente.Paciente, posicion);
+                equivalenciasCombo.Add(posicion++, ServicioClientes.tipoCliente.Paciente);
             }
             if (desde != desdeModulo.Calendario &&
                 configuracion.VerProveedores(operador) &&
-                !esTipoOculto(ServicioClientes.tipoCliente.Proveedores))
+                !esTipoOculto(ServicioClientes.tipoCliente.Proveedor))
             {
                 tipo = "Proveedores";
                 cmbTipoCliente.Items.Add(tipo);
-                etiquetasTiposCliente.Add((int)ServicioClientes.tipoCliente.Proveedores, tipo);
-                posicionCombo.Add(ServicioClientes.tipoCliente.Proveedores, posicion);
-                equivalenciasCombo.Add(posicion++, ServicioClientes.tipoCliente.Proveedores);
+                etiquetasTiposCliente.Add((int)ServicioClientes.tipoCliente.Proveedor, tipo);
+                posicionCombo.Add(ServicioClientes.tipoCliente.Proveedor, posicion);
+                equivalenciasCombo.Add(posicion++, ServicioClientes.tipoCliente.Proveedor);
             }
             if (desde != desdeModulo.Calendario &&
                 configuracion.VerTerceros(operador) &&
-                !esTipoOculto(ServicioClientes.tipoCliente.Terceros))
+                !esTipoOculto(ServicioClientes.tipoCliente.Tercero))
             {
                 tipo = AppContext.AppContext.EtiquetasIni.EtiqTerceros(true);
                 cmbTipoCliente.Items.Add(tipo);
-                etiquetasTiposCliente.Add((int)ServicioClientes.tipoCliente.Terceros, tipo);            
-                posicionCombo.Add(ServicioClientes.tipoCliente.Terceros, posicion);
-                equivalenciasCombo.Add(posicion++, ServicioClientes.tipoCliente.Terceros);
+                etiquetasTiposCliente.Add((int)ServicioClientes.tipoCliente.Tercero, tipo);            
+                posicionCombo.Add(ServicioClientes.tipoCliente.Tercero, posicion);
+                equivalenciasCombo.Add(posicion++, ServicioClientes.tipoCliente.Tercero);
             }
             if (desde != desdeModulo.Calendario &&
                 configuracion.bVerFinancieras &&
-                !esTipoOculto(ServicioClientes.tipoCliente.Financiadoras))
+                !esTipoOculto(ServicioClientes.tipoCliente.Financiador))
             {
                 tipo = AppContext.AppContext.EtiquetasIni.EtiqFinanciador(true);
                 cmbTipoCliente.Items.Add(tipo);
-                etiquetasTiposCliente.Add((int)ServicioClientes.tipoCliente.Financiadoras, tipo);
-                posicionCombo.Add(ServicioClientes.tipoCliente.Financiadoras, posicion);
-                equivalenciasCombo.Add(posicion++, ServicioClientes.tipoCliente.Financiadoras);
+                etiquetasTiposCliente.Add((int)ServicioClientes.tipoCliente.Financiador, tipo);
+                posicionCombo.Add(ServicioClientes.tipoCliente.Financiador, posicion);
+                equivalenciasCombo.Add(posicion++, ServicioClientes.tipoCliente.Financiador);
             }
             if (desde != desdeModulo.Calendario &&
                 operador.bmostrarfichatrab != 1 &&
-                !esTipoOculto(ServicioClientes.tipoCliente.Trabajadores))
+                !esTipoOculto(ServicioClientes.tipoCliente.Trabajador))
             {
                 tipo = "Trabajadores";
                 cmbTipoCliente.Items.Add(tipo);
-                etiquetasTiposCliente.Add((int)ServicioClientes.tipoCliente.Trabajadores, tipo);
-                posicionCombo.Add(ServicioClientes.tipoCliente.Trabajadores, posicion);
-                equivalenciasCombo.Add(posicion++, ServicioClientes.tipoCliente.Trabajadores);
+                etiquetasTiposCliente.Add((int)ServicioClientes.tipoCliente.Trabajador, tipo);
+                posicionCombo.Add(ServicioClientes.tipoCliente.Trabajador, posicion);
+                equivalenciasCombo.Add(posicion++, ServicioClientes.tipoCliente.Trabajador);
             }
             if (desde != desdeModulo.Calendario)
             {
@@ -150,31 +150,23 @@ namespace Comun
             }
             if (desde != desdeModulo.Calendario && 
                 configuracion.bvervoluntarios == 1 &&
-                !esTipoOculto(ServicioClientes.tipoCliente.Voluntarios))
+                !esTipoOculto(ServicioClientes.tipoCliente.Voluntario))
             {
-                tipo = AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.Voluntarios, true);
+                tipo = AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.Voluntario, true);
                 cmbTipoCliente.Items.Add(tipo);
-                etiquetasTiposCliente.Add((int)ServicioClientes.tipoCliente.Voluntarios, tipo);
-                posicionCombo.Add(ServicioClientes.tipoCliente.Voluntarios, posicion);
-                equivalenciasCombo.Add(posicion++, ServicioClientes.tipoCliente.Voluntarios);
+                etiquetasTiposCliente.Add((int)ServicioClientes.tipoCliente.Voluntario, tipo);
+                posicionCombo.Add(ServicioClientes.tipoCliente.Voluntario, posicion);
+                equivalenciasCombo.Add(posicion++, ServicioClientes.tipoCliente.Voluntario);
             }
             if (desde != desdeModulo.Calendario &&
                 configuracion.bvermascota == 1 &&
-                !esTipoOculto(ServicioClientes.tipoCliente.Veterinaria))
+                !esTipoOculto(ServicioClientes.tipoCliente.MascotaTutor))
             {
-                tipo = AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.Veterinaria, true);
+                tipo = AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.MascotaTutor, true);
                 cmbTipoCliente.Items.Add(tipo);
-                etiquetasTiposCliente.Add((int)ServicioClientes.tipoCliente.Veterinaria, tipo);
-                posicionCombo.Add(ServicioClientes.tipoCliente.Veterinaria, posicion);
-                equivalenciasCombo.Add(posicion++, ServicioClientes.tipoCliente.Veterinaria);
-            }
-            if (desde != desdeModulo.Calendario && configuracion.bVerRecursos && !esTipoOculto(ServicioClientes.tipoCliente.Recursos))
-            {
-                tipo = AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.Recursos, true);
-                cmbTipoCliente.Items.Add(tipo);
-                etiquetasTiposCliente.Add((int)ServicioClientes.tipoCliente.Recursos, tipo);
-                posicionCombo.Add(ServicioClientes.tipoCliente.Recursos, posicion);
-                equivalenciasCombo.Add(posicion++, ServicioClientes.tipoCliente.Recursos);
+                etiquetasTiposCliente.Add((int)ServicioClientes.tipoCliente.MascotaTutor, tipo);
+                posicionCombo.Add(ServicioClientes.tipoCliente.MascotaTutor, posicion);
+                equivalenciasCombo.Add(posicion++, ServicioClientes.tipoCliente.MascotaTutor);
             }
             // Se replica el combo al de los tipos de BD (sin incluir expedientes).
             // Debe ir después del bloque de arriba para incluir también a los tipos añadidos ahí.
@@ -201,9 +193,9 @@ namespace Comun
                 // Trabajadores may already be in posicionCombo from its own block. The guard
                 // avoids a duplicate-key exception. equivalenciasCombo still gets a new index, so
                 // the own-filter item also resolves to Trabajadores.
-                if(!posicionCombo.ContainsKey(ServicioClientes.tipoCliente.Trabajadores))
-                    posicionCombo.Add(ServicioClientes.tipoCliente.Trabajadores, posicion);
-                equivalenciasCombo.Add(posicion++, ServicioClientes.tipoCliente.Trabajadores);
+                if(!posicionCombo.ContainsKey(ServicioClientes.tipoCliente.Trabajador))
+                    posicionCombo.Add(ServicioClientes.tipoCliente.Trabajador, posicion);
+                equivalenciasCombo.Add(posicion++, ServicioClientes.tipoCliente.Trabajador);
             }
         }
 
@@ -515,25 +507,8 @@ namespace Comun
             ServicioClientes.tipoCliente? tipoFoco = null;
             switch (Modelo.Configuracion.ObtenerConfiguracion.versionPrograma)
             {
-                case Modelo.Configuracion.ObtenerConfiguracion.version.InicioPrograma:
-                case Modelo.Configuracion.ObtenerConfiguracion.version.PortalColegio:
-                case Modelo.Configuracion.ObtenerConfiguracion.version.ActividadesDocente2:
-                case Modelo.Configuracion.ObtenerConfiguracion.version.ActividadesDocente3:
-                case Modelo.Configuracion.ObtenerConfiguracion.version.UnidadIAS:
-                case Modelo.Configuracion.ObtenerConfiguracion.version.Nominativas:
-                case Modelo.Configuracion.ObtenerConfiguracion.version.DomiciliacionSEPA:
-                    tipoFoco = ServicioClientes.tipoCliente.Clientes;
-                    break;
-                case Modelo.Configuracion.ObtenerConfiguracion.version.CanalAdministracion:
-                case Modelo.Configuracion.ObtenerConfiguracion.version.PortalEmpresa:
-                    tipoFoco = ServicioClientes.tipoCliente.Potenciales;
-                    break;
-                case Modelo.Configuracion.ObtenerConfiguracion.version.GestionClínica:
-                case Modelo.Configuracion.ObtenerConfiguracion.version.PortalAsegurador:
-                    tipoFoco = ServicioClientes.tipoCliente.Pacientes;
-                    break;
-                case Modelo.Configuracion.ObtenerConfiguracion.version.Responsive:
-                    tipoFoco = ServicioClientes.tipoCliente.Alumnos;
+                case Modelo.Configuracion.ObtenerConfiguracion.version.CRMclinicas:
+                    tipoFoco = ServicioClientes.tipoCliente.Paciente;
                     break;
                 default:
                     break;
@@ -713,7 +688,7 @@ namespace Comun
         /// </summary>
         private void AjustarPanelAsociar()
         {
-            pnlActuaciones.Visible = mostrarPanelAsociar != MostrarPanelAsociar.No;
+            pnlActuaciones.Visible = mostrarPanelAsociar != MostrarPanelAsociar.NoMostrar;
             bool opMasOpciones = OpcionActivada(MostrarPanelAsociar.CrearActuacionConOpciones);
             cmbCrearActuacion.Visible = OpcionActivada(MostrarPanelAsociar.CrearActuacionSinOpciones)
                 || OpcionActivada(MostrarPanelAsociar.CrearActuacionConOpciones);

@@ -42,18 +42,18 @@ namespace Comun
             opciones.Add("scliente", AppContext.AppContext.EtiquetasIni.EtiqClientes(false) + " Principal");
             // The empty key labels the all-clients entry. Its suffix follows the grammatical
             // gender of the client label.
-            opciones.Add("", AppContext.AppContext.EtiquetasIni.EtiqClientes(true) + (Configuracion.EtiquetasIni.GeneroPorTipoCliente(ServicioClientes.ServicioClientes.tipoCliente.clientes) == Configuracion.EtiquetasIni.Generos.Femenino ? " (Todas)" : " (Todos)"));
+            opciones.Add("", AppContext.AppContext.EtiquetasIni.EtiqClientes(true) + (Modelo.Configuracion.EtiquetasIni.GeneroPorTipoCliente(Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Cliente) == Modelo.Configuracion.EtiquetasIni.Generos.Fem ? " (Todas)" : " (Todos)"));
 
-            if (Configuracion.ObtenerConfiguracion.versionPrograma == ObtenerConfiguracion.version.SERVIDORORDENES || Configuracion.ObtenerConfiguracion.versionPrograma == ObtenerConfiguracion.version.GESTION)
+            if (Modelo.Configuracion.ObtenerConfiguracion.versionPrograma == ObtenerConfiguracion.version.procuradores || Modelo.Configuracion.ObtenerConfiguracion.versionPrograma == ObtenerConfiguracion.version.abogados)
             {
                 if (configuracion.bverficcont==1)
                 {
                     opciones.Add("scontrario", "Contrario");
                 }
-                if (Configuracion.ObtenerConfiguracion.versionPrograma == ObtenerConfiguracion.version.SERVIDORORDENES && configuracion.bverficproc ==1)
+                if (Modelo.Configuracion.ObtenerConfiguracion.versionPrograma == ObtenerConfiguracion.version.procuradores && configuracion.bverficproc ==1)
                     opciones.Add("procuradorpropio", "Procurador propio");
 
-                if (Configuracion.ObtenerConfiguracion.versionPrograma == ObtenerConfiguracion.version.GESTION && configuracion.bverficabog == 1)
+                if (Modelo.Configuracion.ObtenerConfiguracion.versionPrograma == ObtenerConfiguracion.version.abogados && configuracion.bverficabog == 1)
                     opciones.Add("abogadopropio", "Abogado propio");
 
                 opciones.Add("abogadocontrario", "Abogado Contrario");
@@ -66,34 +66,24 @@ namespace Comun
             opciones.Add("srefcliente", "Ref. Cliente");
             opciones.Add("descripcion", "Descripción");
             opciones.Add("stipoexpediente", "Tipo Expediente");
-            opciones.Add("susuario", Configuracion.EtiquetasIni.GetInstance(instancia).cliUsuario);
+            opciones.Add("susuario", Modelo.Configuracion.EtiquetasIni.GetInstance(instancia).cliUsuario);
 
             this.cmbFiltroExp.DataSource = new BindingSource(opciones, null);
             this.cmbFiltroExp.DisplayMember = "Value";
             this.cmbFiltroExp.ValueMember = "Key";
-
-            // The combo grows to the left by 35 while keeping its right edge. The text box gives
-            // up the same 35 pixels.
-            if (Configuracion.ObtenerConfiguracion.versionPrograma == ObtenerConfiguracion.version.FINANZAS)
-            {
-                this.cmbFiltroExp.Width += 35;
-                this.cmbFiltroExp.Left -= 35;
-                this.txtFiltroExp.Width -= 35;
-
-            }
         }
 
         private void crearFiltrosRapidos()
         {
             List<FiltroDataTable> filtrosRapidos = new List<FiltroDataTable>();
 
-            filtrosRapidos.Add(new FiltroDataTable(CODIGO_CLI, "expediente", Modelo.Servicios.ServicioComun.ServicioComun.TipoFiltroRapido.Numerico));
+            filtrosRapidos.Add(new FiltroDataTable(CODIGO_CLI, "expediente", Modelo.Servicios.ServicioComun.ServicioComun.TipoFiltroRapido.Numero));
             filtrosRapidos.Add(new FiltroDataTable("Ref. Propia", "srefabogado"));
             filtrosRapidos.Add(new FiltroDataTable("Descripción", "descripcion"));
             filtrosRapidos.Add(new FiltroDataTable("Cliente Principal", "scliente"));
             filtrosRapidos.Add(new FiltroDataTable("Ref. Cliente", "srefcliente"));
             filtrosRapidos.Add(new FiltroDataTable(AppContext.AppContext.EtiquetasIni.TipExpTitulo, "stipoexpediente"));
-            filtrosRapidos.Add(new FiltroDataTable(Configuracion.EtiquetasIni.GetInstance(instancia).cliUsuario, "susuario"));
+            filtrosRapidos.Add(new FiltroDataTable(Modelo.Configuracion.EtiquetasIni.GetInstance(instancia).cliUsuario, "susuario"));
             this.pnlFiltroMultipleExpediente.FiltroPersonalizable = true;
             this.pnlFiltroMultipleExpediente.ClaveFiltro = ((ClaveFiltrosRapidos)Modelo.Gestor.ClaveFiltrosRapidos.Comun).ToDescription();
             this.pnlFiltroMultipleExpediente.SubClaveFiltro = ((ClaveFiltrosRapidos)Modelo.Gestor.ClaveFiltrosRapidos.FrmSeleccionarFicha).ToDescription();
@@ -311,37 +301,6 @@ namespace Comun
             }
             return false;
         }
-        private bool ConfirmarSeleccionTipoClienteRecurso(int icodcli)
-        {
-            DataTable tareasCliente = Modelo.Factorias.Servicios.ServicioOportunidades.ObtenerTareasDeClienteRecurso(Comun.AppContext.AppContext.ContextoUsu, icodcli);
-            // A task counts as busy when today lies between its start and its close date. A task
-            // with no close date is treated as lasting only its start day.
-            if (tareasCliente.Rows.Count > 0)
-            {
-                List<string> tareasEncontradas = new List<string>();
-                var hoy = DateTime.Today;
-                foreach (DataRow tareaCliente in tareasCliente.Rows)
-                {
-                    DateTime fechaInicio = Convert.ToDateTime(tareaCliente["dfecha"]);
-                    DateTime fechaFinal = FactoriaConexionSqlServer.getNullableDateTime(tareaCliente["fechacierre"]) ?? fechaInicio;
-                    if (fechaInicio <= hoy && fechaFinal >= hoy)
-                    {
-                        string otit = Convert.ToString(tareaCliente["oportunidad"]);
-                        tareasEncontradas.Add($"{otit} - {fechaInicio.ToShortDateString()} {fechaFinal.ToShortDateString()}");
-                    }
-                }
-
-                if (tareasEncontradas.Count > 0)
-                {
-                    string tareas = Environment.NewLine + " -" + string.Join(Environment.NewLine + " -", tareasEncontradas) + Environment.NewLine;
-                    string msg = $"Este {Configuracion.EtiquetasIni.GetInstance(instancia).etiquetaPorTipoCliente(ServicioClientes.tipoCliente.recurso)} está ocupado en las siguientes fechas:{tareas}¿Deseas continuar?";
-                    return MessageBoxHelper.Confirm(msg);
-                }
-
-            }
-            // No tasks, or none running today, means the selection goes ahead without asking.
-            return true;
-        }
         private void seleccionar()
         {
             switch (tabTipos.SelectedIndex)
@@ -350,17 +309,6 @@ namespace Comun
                     if ((seleccionMultiple && clientesSeleccionados.Count != 0) || (!seleccionMultiple && gridClientes.SelectedRows.Count >= 1))
                     {
                         icodcliSeleccionado = Convert.ToInt32(gridClientes.SelectedRows[0].Cells["icodcli"].Value);
-                        // The busy-resource confirmation applies only to single selection.
-                        if (!seleccionMultiple)
-                        {
-                            var tipoSeleccion = this.GetTipoClienteSeleccionado();
-                            if (tipoSeleccion == tipoCliente.recurso)
-                            {
-                                var continuar = ConfirmarSeleccionTipoClienteRecurso(icodcliSeleccionado);
-                                if (!continuar)
-                                    return;
-                            }
-                        }
                         this.seleccionRealizada = true;
                         if (!this.asociarAActuacionODocumentacion())
                         {
@@ -424,7 +372,7 @@ namespace Comun
 
         private bool asociarAActuacionODocumentacion()
         {
-            if (mostrarPanelAsociar != panelAsociarOpcion.noAsociar)
+            if (mostrarPanelAsociar != MostrarPanelAsociar.NoMostrar)
             {
                 // The user goes to -1 when the advanced panel was never created.
                 subusuSeleccionado = pnlOpcionesAvanzadas == null ? -1 : usuarios[pnlOpcionesAvanzadas.cmbUsuario.SelectedIndex];
@@ -467,7 +415,7 @@ namespace Comun
         private void btnMisTareas_Click(object sender, EventArgs e)
         {
             var codUsuario = Modelo.Factorias.Servicios.ServicioOperador.obtenerCodUsuarioDelOperador(instancia, numEmpresa, operador.CodOpe);
-            DataTable tareas = Modelo.Factorias.Servicios.ServicioOportunidades.obtenerOportunidadesUsuario(instancia, numEmpresa, codUsuario, true, Modelo.Servicios.ServicioOportunidades.ServicioOportunidades.TipoOportunidad.Cliente);
+            DataTable tareas = Modelo.Factorias.Servicios.ServicioOportunidades.obtenerOportunidadesUsuario(instancia, numEmpresa, codUsuario, true, Modelo.Servicios.ServicioOportunidades.ServicioOportunidades.TipoOportunidad.Tareas);
             if (tareas.Rows.Count == 0)
             {
                 MessageBoxHelper.ShowInfo("No hay ninguna tarea seleccionable");
@@ -516,7 +464,7 @@ namespace Comun
                 if (cmbFiltroCliente.SelectedIndex >= 0) Modelo.Configuracion.Registro.modificarClave(CarpetaRegistroCliente, ClaveComboFiltro, this.cmbFiltroCliente.SelectedIndex);
                 Modelo.Configuracion.Registro.modificarClave(CarpetaRegistroCliente, ClaveBusquedaExacta, this.chkCoincidenciaExactaCliente.Checked ? 1 : 0);
                 if (tipo == tipoSeleccion.SoloClientes && !this.esPropioTrabajador && (!NoCargarRegistro || CargarFiltroTipoCliente)) Modelo.Configuracion.Registro.modificarClave(CarpetaRegistroCliente, ClaveRegComboSel, this.cmbTipoCliente.SelectedIndex);
-                if (tipo == tipoSeleccion.ClientesYExpedientes && !this.esPropioTrabajador) Modelo.Configuracion.Registro.modificarClave(CarpetaRegistroGlobal, ClaveComboTipoBD, this.cmbTipoBD.SelectedIndex);
+                if (tipo == tipoSeleccion.Todos && !this.esPropioTrabajador) Modelo.Configuracion.Registro.modificarClave(CarpetaRegistroGlobal, ClaveComboTipoBD, this.cmbTipoBD.SelectedIndex);
                 if (cmbFiltroExp.SelectedIndex >= 0) Modelo.Configuracion.Registro.modificarClave(CarpetaRegistroExpedientes, ClaveComboFiltro, this.cmbFiltroExp.SelectedIndex);
                 Modelo.Configuracion.Registro.modificarClave(CarpetaRegistroExpedientes, ClaveBusquedaExacta, this.chkCoincidenciaExactaExp.Checked ? 1 : 0);
                 if (cmbEstadoExp.SelectedIndex >= 0) Modelo.Configuracion.Registro.modificarClave(CarpetaRegistroExpedientes, ClaveComboEstado, this.cmbEstadoExp.SelectedIndex);

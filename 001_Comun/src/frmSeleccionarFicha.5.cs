@@ -19,6 +19,7 @@ using Modelo.Contexto;
 using Modelo.Entidades;
 using Modelo.Servicios;
 using Comun.Seleccion;
+using Comun.Seleccion.Empresa;
 using Modelo.Factorias;
 using Comun.Expedientes;
 using Comun.Expedientes.Formularios;
@@ -42,7 +43,7 @@ namespace Comun
             {
                 if (gridActivo.SelectedRows.Count > 0)
                 {
-                    DobleClick(gridActivo, gridActivo.SelectedRows[0].Index);
+                    DobleClick(gridActivo, gridActivo.SelectedRows[0].Index, 0);
                     e.Handled = true;
                 }
             }
@@ -278,11 +279,11 @@ namespace Comun
 
                 case 0:
                     tipoCliente = GetTipoClienteSeleccionado();
-                    if (tipoCliente == tipoCliente.NoDefinido)
+                    if (tipoCliente == tipoCliente.ninguno)
                     {
                         MessageBoxHelper.ShowInfo("Selecciona un tipo de cliente para realizar esta acción.");
                     }
-                    else if (!operador.PermisoAccionActivado(tipoCliente, ServicioOperador.OperadorPermisoAccion.PermisoTipoAccion.Alta))
+                    else if (operador.AltaPer == 0)
                     {
                         MessageBoxHelper.ShowInfo("No tienes permiso para realizar esta acción");
                     }
@@ -368,10 +369,10 @@ namespace Comun
             int icod = getIDPorTipo();
 
             tipoCliente TipoC = GetTipoClienteSeleccionado();
-            if (TipoC == tipoCliente.NoDefinido)
+            if (TipoC == tipoCliente.ninguno)
                 TipoC = Modelo.Factorias.Servicios.ServicioClientes.ObtenerTipoCliente(this.instancia, this.numEmpresa, icod);
 
-            if (!operador.PermisoAccionActivado(TipoC, ServicioOperador.OperadorPermisoAccion.PermisoTipoAccion.Baja))
+            if (operador.BajaPer == 0)
             {
                 MessageBoxHelper.ShowInfo("No tienes permiso para realizar esta acción");
                 return;

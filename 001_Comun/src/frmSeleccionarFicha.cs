@@ -157,7 +157,7 @@ namespace Comun
             columnas.Add(new ColumnaGridTexto("Dirección", "sdomiciliocli", 175, false));
             columnas.Add(new ColumnaGridTexto("Población", "spoblacioncli", 125, false));
             columnas.Add(new ColumnaGridTexto("Provincia", "sprovinciacli", 125, false));
-            if (tipoCliente != ServicioClientes.tipoCliente.RedSocial) columnas.Add(new ColumnaGridFecha("Fecha Nacimiento", "fechanacimiento", 100, false));
+            columnas.Add(new ColumnaGridFecha("Fecha Nacimiento", "fechanacimiento", 100, false));
 
             gridClientes.añadirColumnas(columnas);
             gridClientes.NombreColumnaPrincipal = "snombreclicon";
@@ -185,12 +185,8 @@ namespace Comun
             columnas.Add(new ColumnaGridTexto(AppContext.AppContext.EtiquetasIni.EtiqClientes(false), "scliente", 225, !GestionOcupacion));
             columnas.Add(new ColumnaGridTexto(AppContext.AppContext.EtiquetasIni.ExpRefCli, "srefcliente", 100, !GestionOcupacion));
             columnas.Add(new ColumnaGridTexto("Estado", "estado", 80, !GestionOcupacion));
-            if (Modelo.Configuracion.ObtenerConfiguracion.versionPrograma == Modelo.Configuracion.ObtenerConfiguracion.version._MNV ||
-                Modelo.Configuracion.ObtenerConfiguracion.versionPrograma == Modelo.Configuracion.ObtenerConfiguracion.version._MNV2) {
-                columnas.Add(new ColumnaGridTexto("linea", "linea", 100, false));
-            }
-            if (Modelo.Configuracion.ObtenerConfiguracion.versionPrograma == Modelo.Configuracion.ObtenerConfiguracion.version._MNProcura)
-                columnas.Add(new ColumnaGridTexto("Ref. Procurador", "srefprocurador", 100)); else if (Modelo.Configuracion.ObtenerConfiguracion.versionPrograma == Modelo.Configuracion.ObtenerConfiguracion.version._MNAbogados)
+            if (Modelo.Configuracion.ObtenerConfiguracion.versionPrograma == Modelo.Configuracion.ObtenerConfiguracion.version.procuradores)
+                columnas.Add(new ColumnaGridTexto("Ref. Procurador", "srefprocurador", 100)); else if (Modelo.Configuracion.ObtenerConfiguracion.versionPrograma == Modelo.Configuracion.ObtenerConfiguracion.version.abogados)
                 columnas.Add(new ColumnaGridTexto("Ref. Abogado", "srefprocurador", 100));
 
             if (configuracion.bverficcont == 1)
@@ -335,13 +331,13 @@ namespace Comun
                     // Se selecciona el de contactos o si no está disponible el de terceros.
                     if (cmbTipoCliente.Items.IndexOf("Contactos") > -1) cmbTipoCliente.SelectedIndex = cmbTipoCliente.Items.IndexOf("Contactos"); else
                     {
-                        var etiqTerceros = AppContext.AppContext.EtiquetasIni.EtiqTerceros();
+                        var etiqTerceros = AppContext.AppContext.EtiquetasIni.EtiqTerceros(true);
                         if (cmbTipoCliente.Items.IndexOf(etiqTerceros) > -1) cmbTipoCliente.SelectedIndex = cmbTipoCliente.Items.IndexOf(etiqTerceros);
                     }
                 }
                 else if (seleccionarCli)
                 {
-                    var etiqClientes = AppContext.AppContext.EtiquetasIni.EtiqClientes();
+                    var etiqClientes = AppContext.AppContext.EtiquetasIni.EtiqClientes(true);
                     if (cmbTipoCliente.Items.IndexOf(etiqClientes) > -1) cmbTipoCliente.SelectedIndex = cmbTipoCliente.Items.IndexOf(etiqClientes);
                 }
             }

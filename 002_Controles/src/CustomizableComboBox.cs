@@ -32,5 +32,14 @@ namespace Controles
             ValueMember = campoValor;
             DataSource = tabla;
         }
+
+        /// <summary>
+        /// Menú contextual con una sola opción; al pulsarla se llama a accion con el MenuItem como
+        /// sender, cuyo menú tiene este combo como SourceControl.
+        /// </summary>
+        public void CrearContextMenu(string texto, EventHandler accion)
+        {
+            ContextMenu = new ContextMenu(new[] { new MenuItem(texto, accion) });
+        }
     }
 }

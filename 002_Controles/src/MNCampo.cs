@@ -39,7 +39,8 @@ namespace Controles
 		{
 			ninguno = 0,
 			estatico = 1,
-			valorCampo = 2
+			valorCampo = 2,
+			Icono = estatico
 		}
 
 		private bool _MostrarMensajeErrorDNI = false;

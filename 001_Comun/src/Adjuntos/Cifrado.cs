@@ -91,10 +91,10 @@ namespace Comun.Adjuntos
                             string genero = "";
                             switch (tipo)
                             {
-                                case ServicioClientes.tipoCliente.empresa:
+                                case ServicioClientes.tipoCliente.Compañía:
                                     genero = "de la ";
                                     break;
-                                case ServicioClientes.tipoCliente.particular:
+                                case ServicioClientes.tipoCliente.Mutua:
                                     genero = "de la ";
                                     break;
                                 default:

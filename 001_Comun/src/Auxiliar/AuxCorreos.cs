@@ -26,6 +26,7 @@ using Controles.DragDrop;
 using Comun.Historial;
 using Modelo.Servicios.ServicioCorreo;
 using Modelo.DocSign.Entidades;
+using KeyManager = Modelo.Entidades.KeyManager;
 
 namespace Comun.Auxiliar
 {

@@ -50,12 +50,12 @@ namespace Comun.Auxiliar
             return valor != null && DateTime.TryParse(valor.ToString(), out resultado) ? resultado : (DateTime?)null;
         }
 
-        public static DateTime? obtenerFecha(MNDateEdit campo)
+        public static DateTime? obtenerFecha(this MNDateEdit campo)
         {
             return campo.NullableDateTime;
         }
 
-        public static DateTime? obtenerFecha(DateEdit campo)
+        public static DateTime? obtenerFecha(this DateEdit campo)
         {
             return campo.EditValue is DateTime fecha ? fecha : (DateTime?)null;
         }

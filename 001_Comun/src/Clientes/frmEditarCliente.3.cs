@@ -44,11 +44,8 @@ using Comun.Historial.HistoriaClinica;
 
 using Comun.Correo;
 using Modelo.Contexto;
-using Touchless.Vision.Camera;
 using Comun.Centros.Paneles;
 using System.Drawing.Drawing2D;
-using ModeloCloudClienteServidor.Respuestas;
-using CloudBasedClient.Enumeradores;
 using DevExpress.XtraPrinting.Export.Web;
 
 namespace Comun.Clientes
@@ -621,7 +618,7 @@ namespace Comun.Clientes
         /// <summary>
         /// Labels come from the application-wide AppContext, not from this form's contexto.
         /// </summary>
-        private Modelo.Configuracion.EtiquetasIni Etiquetas { get => Comun.AppContext.AppContext.EtiquetasIni; }
+        private Modelo.Configuracion.EtiquetasIni.EtiquetasInstancia Etiquetas { get => Modelo.Configuracion.EtiquetasIni.GetInstance(Comun.AppContext.AppContext.instancia); }
 
         private clientes _cliente = null;
         Modelo.Visibilidad.visibilidadcli _visibilidadcli = null;

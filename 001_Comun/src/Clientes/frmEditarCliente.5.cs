@@ -13,7 +13,6 @@ using Comun.Clientes.Auxiliar;
 using Comun.Auxiliar;
 using Modelo.Servicios;
 using Comun.Auxiliar.DragDrop;
-using Touchless.Vision.Camera;
 
 
 namespace Comun.Clientes

@@ -257,7 +257,7 @@ namespace Comun.Configuracion
             Dictionary<Modelo.Configuracion.Visualizacion.IdCampos, string> camposFicha = Modelo.Configuracion.Visualizacion.VisualizacionFicha.obtenerListaNombreCampos(null, contexto, (Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente)tipo);
             foreach (var campoFicha in camposFicha.Keys)
             {
-                var keyCampo = campoFicha as Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha;
+                var keyCampo = (Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha)campoFicha;
                 string key = keyCampo.ToString();
                 string etiqueta = camposFicha[campoFicha];
                 // Dictionary.Add throws on a duplicate key, so form field names must be unique.
@@ -281,7 +281,7 @@ namespace Comun.Configuracion
             Dictionary<Modelo.Configuracion.Visualizacion.IdCampos, string> camposFicha = Modelo.Configuracion.Visualizacion.VisualizacionFichaExp.obtenerListaNombreCampos(configuracion, tipoexp);
             foreach (var campoFicha in camposFicha.Keys)
             {
-                var keyCampo = campoFicha as Modelo.Configuracion.Visualizacion.VisualizacionFichaExp.CamposFichaExp;
+                var keyCampo = (Modelo.Configuracion.Visualizacion.VisualizacionFichaExp.CamposFichaExp)campoFicha;
                 string key = keyCampo.ToString();
                 
                 if (Modelo.Servicios.ServicioCamposObligatorios.ServicioCamposObligatorios.MapeoCamposObligatoriosExp.ContainsKey(key)) {            /// En este mapeo se incluyen los campos que están en la ficha pero no corresponden con la entidad expediente, también se elimina el prefijo PREF__ que identifica los campos de otras entidades

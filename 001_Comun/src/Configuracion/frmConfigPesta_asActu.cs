@@ -34,7 +34,7 @@ namespace Comun.Configuracion
 
         protected override void Inicializar()
         {
-            base.InicializarComboTipos(ServicioHistorial.obtenerTiposActuacion(_instancia));
+            base.InicializarComboTipos(ServicioHistorial.obtenerListaTiposActuaci(_instancia));
             // The two checkboxes start from one company setting and are always set to opposite
             // values here.
             chkPorTipo.Checked = _configuracion.MostrarPestañasConTipoActu;
@@ -54,7 +54,7 @@ namespace Comun.Configuracion
 
             _configPestañas = VisualizacionPestañasActuaciones.GetInstance(
                 ctx,
-                  Modelo.Configuracion.Visualizacion.tipoApp.Escritorio);
+                  Modelo.Configuracion.Visualizacion.tipoApp.escritorio);
 
             _configPestañas.persoDatos = new Tuple<ModulosControl, PersoEntidades>(this._gestorPes.persoPesManager._modulo, (PersoEntidades)this._gestorPes.persoPesManager._entidad);
 
@@ -110,8 +110,8 @@ namespace Comun.Configuracion
         {
             // The loaded configuration is updated first, then the stored one, so the open session
             // matches what is saved.
-            this._configuracion.setValorConfigVisualizacion(Config.MostrarPestañasConTipoActu.ToString(),chkPorTipo.Checked);
-            ServicioComun.actualizarConfigVisualizacion(this._instancia, this._numEmpresa, chkPorTipo.Checked, Config.MostrarPestañasConTipoActu.ToString());
+            this._configuracion.setValorConfigVisualizacion("MostrarPestañasConTipoActu",chkPorTipo.Checked);
+            ServicioComun.actualizarConfigVisualizacion(this._instancia, this._numEmpresa, chkPorTipo.Checked, "MostrarPestañasConTipoActu");
         }
 
         protected override void Combo_OnAnhadirElementoCombo(object sender, EventArgs e)
@@ -134,7 +134,7 @@ namespace Comun.Configuracion
             // numbered one.
             if (idcombo == 0)
             {
-                _nomFichero = Parametr.ObtenerNombreDeFichero(Parametr.TipoFicheroEnum.Historial);
+                _nomFichero = Parametr.ObtenerNombreDeFichero(Parametr.TipoFicheroEnum.ListaTiposActuacion);
             }
             else
             {

@@ -35,11 +35,11 @@ namespace Comun.Configuracion
                 ? contexto
                 : new ContextoUsu(contexto.instancia, contexto.numEmpresa, _supervisor, contexto.configuracion, contexto.confGeneral);
 
-            _configPestañas = VisualizacionPestañasClientes.GetInstance(contextoUsu, tipoApp.Wuolah_Desktop, false);            
+            _configPestañas = VisualizacionPestañasClientes.GetInstance(contextoUsu, tipoApp.escritorio, false);            
             _configPestañas.persoDatos = new Tuple<Modelo.Gestor.ModulosControl, Modelo.Servicios.ServicioPerso.ServicioPerso.PersoEntidades>(_gestorPes.persoPesManager._modulo, (Modelo.Servicios.ServicioPerso.ServicioPerso.PersoEntidades)_gestorPes.persoPesManager._entidad);
             _configPestañas.tipoBD = _gestorPes.tipoBD;
             var generoEtiquetaPlural = EtiquetasIni.GeneroPorTipoCliente(_gestorPes.tipoBD);
-            chkTodos.Text = string.Format("Mostrar las “Pestañas Visibles” en {0} {1}", (generoEtiquetaPlural == EtiquetasIni.Generos.Femenino ? "todas las" : "todos los"), AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(_gestorPes.tipoBD, true));
+            chkTodos.Text = string.Format("Mostrar las “Pestañas Visibles” en {0} {1}", (generoEtiquetaPlural == EtiquetasIni.Generos.Fem ? "todas las" : "todos los"), AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(_gestorPes.tipoBD, true));
             chkPorTipo.Text = string.Format("Mostrar las “Pestañas Visibles” por tipo de {0}", AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(_gestorPes.tipoBD, false));
             // Both boxes come from the same setting, so exactly one starts checked.
             chkPorTipo.Checked = _configPestañas.EsConfiguracionPorTipo();
@@ -99,8 +99,8 @@ namespace Comun.Configuracion
 
             var frm = new frmSeleccionarComboValores(_instancia, _numEmpresa, tabla, TIPOFICHERO,
                 null, _gestorPes.tipoBD, false, false, "", "",
-                Modelo.Configuracion.Visualizacion.TipoCampo.TipoCadena,
-                Modelo.Configuracion.Visualizacion.TipoCampo.TipoCadena,
+                Modelo.Configuracion.Visualizacion.TipoCampo.texto,
+                Modelo.Configuracion.Visualizacion.TipoCampo.texto,
                 false, "", "Nuevo Valor");
             frm.ShowDialog();
 

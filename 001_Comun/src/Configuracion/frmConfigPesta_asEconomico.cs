@@ -31,7 +31,7 @@ namespace Comun.Configuracion
 
         protected override void Inicializar()
         {
-            esDeExpediente = _gestorPes.tipoBD == ServicioClientes.tipoCliente.EXPEDIENTES;
+            esDeExpediente = _gestorPes.tipoBD == ServicioClientes.tipoCliente.ninguno;
 
             Modelo.Contexto.ContextoUsu anterior = AppContext.AppContext.ContextoUsu;
             // The settings are read under _supervisor unless the current operator is already a
@@ -40,7 +40,7 @@ namespace Comun.Configuracion
                 anterior.instancia, anterior.numEmpresa, _supervisor, anterior.configuracion, anterior.confGeneral);
 
             _configPestañas = VisualizacionPestañasEconomico.GetInstance(nuevo,
-                Modelo.Configuracion.Visualizacion.tipoApp.Table,
+                Modelo.Configuracion.Visualizacion.tipoApp.escritorio,
                 false,
                 esDeExpediente,
                 _gestorPes.tipoBD);
@@ -50,7 +50,7 @@ namespace Comun.Configuracion
             if (!esDeExpediente)
             {
                 EtiquetasIni.Generos artG = EtiquetasIni.GeneroPorTipoCliente(_gestorPes.tipoBD);
-                chkTodos.Text = string.Format("Mostrar las “Pestañas Visibles” en {0} {1}", artG == EtiquetasIni.Generos.Femenino ? "todas las" : "todos los", AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(_gestorPes.tipoBD, true));
+                chkTodos.Text = string.Format("Mostrar las “Pestañas Visibles” en {0} {1}", artG == EtiquetasIni.Generos.Fem ? "todas las" : "todos los", AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(_gestorPes.tipoBD, true));
                 chkPorTipo.Text = string.Format("Mostrar las “Pestañas Visibles” por tipo de {0}", AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(_gestorPes.tipoBD));
             }
 
@@ -111,10 +111,10 @@ namespace Comun.Configuracion
         protected override void GuardarVisualizacion()
         {
             foreach (visualizacion visu in Seleccionados)
-                Modelo.Factorias.Servicios.ServicioVisualizacion.actualizarVisualizacionPestaña(_instancia, _numEmpresa, visu.idCampo, visu.idPanel, true, 0, visu.descripcion, _configPestañas.tipoEntidad, ServicioClientes.tipoCliente.EXPEDIENTES);
+                Modelo.Factorias.Servicios.ServicioVisualizacion.actualizarVisualizacionPestaña(_instancia, _numEmpresa, visu.idCampo, visu.idPanel, true, 0, visu.descripcion, _configPestañas.tipoEntidad, ServicioClientes.tipoCliente.ninguno);
 
             foreach (visualizacion visu in Disponibles)
-                Modelo.Factorias.Servicios.ServicioVisualizacion.actualizarVisualizacionPestaña(_instancia, _numEmpresa, visu.idCampo, visu.idPanel, false, 0, visu.descripcion, _configPestañas.tipoEntidad, ServicioClientes.tipoCliente.EXPEDIENTES);
+                Modelo.Factorias.Servicios.ServicioVisualizacion.actualizarVisualizacionPestaña(_instancia, _numEmpresa, visu.idCampo, visu.idPanel, false, 0, visu.descripcion, _configPestañas.tipoEntidad, ServicioClientes.tipoCliente.ninguno);
         }
 
         protected override void ModificarConfiguracion()
@@ -130,7 +130,7 @@ namespace Comun.Configuracion
             var control = sender is CustomizableComboBox ? sender as CustomizableComboBox : ((sender as MenuItem).Parent as ContextMenu).SourceControl as CustomizableComboBox;
             if (control == null) return;
             frmSeleccionarComboValores frm = new frmSeleccionarComboValores(_instancia, _numEmpresa, tabla, TIPOFICHERO, null, _gestorPes.tipoBD,
-                     false, false, "", "", TipoCampo.Texto, TipoCampo.Texto, false, "", "Nuevo Valor", default(int?), false, false, null, "", "Tipo", false, null, "", true, false, false, false);
+                     false, false, "", "", TipoCampo.texto, TipoCampo.texto, false, "", "Nuevo Valor", default(int?), false, false, null, "", "Tipo", false, null, "", true, false, false, false);
 
             frm.ShowDialog();
             comboEditado = frm.modificado;

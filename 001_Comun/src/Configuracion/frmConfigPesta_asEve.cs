@@ -41,7 +41,7 @@ namespace Comun.Configuracion
             var ctxSupervisor = ctx.operador.EsSupervisor ? ctx :
                 new ContextoUsu(ctx.instancia, ctx.numEmpresa, _supervisor, ctx.configuracion, ctx.confGeneral);
             _configPestañas = VisualizacionPestañaExpedientes.GetInstance(ctxSupervisor,
-                tipoApp.App_de_Empresa, false);
+                tipoApp.escritorio, false);
             _configPestañas.persoDatos = new Tuple<Modelo.Gestor.ModulosControl, ServicioPerso.PersoEntidades>
                 (_gestorPes.persoPesManager._modulo, (ServicioPerso.PersoEntidades)_gestorPes.persoPesManager._entidad);
 

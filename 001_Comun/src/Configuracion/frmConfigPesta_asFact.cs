@@ -43,8 +43,8 @@ namespace Comun.Configuracion
             this.chkPorTipo.Text = "Mostrar las “Pestañas Visibles” en el tipo de facturas";
             // Items are the descriptions of six invoice classes; CargarVisualizacion turns the
             // selected one back into a ClaseCuenta with EnumFromDescription.
-            base.InicializarComboTipos(new List<string>() { ClaseCuenta.Exenta.ToDescription(),ClaseCuenta.Normal.ToDescription(),
-            ClaseCuenta.CuotaReducida.ToDescription(),ClaseCuenta.Proforma.ToDescription(),ClaseCuenta.Presupuesto.ToDescription(),ClaseCuenta.Incompleta.ToDescription()});
+            base.InicializarComboTipos(new List<string>() { ClaseCuenta.OFICIAL.ToDescription(),ClaseCuenta.PROFORMA.ToDescription(),
+            ClaseCuenta.PRESUPUESTO.ToDescription(),ClaseCuenta.ALBARAN.ToDescription(),ClaseCuenta.PEDIDO.ToDescription(),ClaseCuenta.PARTE_TRABAJO.ToDescription()});
 
             chkPorTipo.Checked = _configuracion.MostrarPestañasConTipoFactura;
             chkTodos.Checked = !_configuracion.MostrarPestañasConTipoFactura;
@@ -65,7 +65,7 @@ namespace Comun.Configuracion
                 ctx,
                 false,
                 isTipo: false,
-                tipo: Modelo.Configuracion.Visualizacion.tipoApp.Escritorio
+                tipo: Modelo.Configuracion.Visualizacion.tipoApp.escritorio
                 );
 
             mnTiposEntidad.OnAnhadirElementoCombo += null;
@@ -81,13 +81,13 @@ namespace Comun.Configuracion
 
         protected override List<Modelo.Configuracion.Visualizacion.VisualizacionPestañas> CargarVisualizacion()
         {
-            // Stays _undefined unless the configuration is per type and a type is selected; an
-            // unrecognised description also falls back to _undefined.
-            ClaseCuenta tipo = ClaseCuenta._undefined;
+            // Stays NoConstar unless the configuration is per type and a type is selected; an
+            // unrecognised description also falls back to NoConstar.
+            ClaseCuenta tipo = ClaseCuenta.NoConstar;
 
             if (_configPestañas.EsConfiguracionPorTipo() && mnTiposEntidad.SelectedItem != null)
             {
-                tipo = ((string)mnTiposEntidad.SelectedItem).EnumFromDescription<ClaseCuenta>(ClaseCuenta._undefined);
+                tipo = ((string)mnTiposEntidad.SelectedItem).EnumFromDescription<ClaseCuenta>(ClaseCuenta.NoConstar);
             }
             _configPestañas.tipoFact = tipo;
 
@@ -122,8 +122,8 @@ namespace Comun.Configuracion
         {
             // The loaded configuration is updated first, then the stored one, so the open session
             // matches what is saved.
-            this._configuracion.setValorConfigVisualizacion(Config.MostrarPestañasConTipoFactura.ToString(), this.chkPorTipo.Checked);
-            ServicioComun.actualizarConfigVisualizacion(this._instancia, this._numEmpresa, chkPorTipo.Checked, Config.MostrarPestañasConTipoFactura.ToString());
+            this._configuracion.setValorConfigVisualizacion("MostrarPestañasConTipoFactura", this.chkPorTipo.Checked);
+            ServicioComun.actualizarConfigVisualizacion(this._instancia, this._numEmpresa, chkPorTipo.Checked, "MostrarPestañasConTipoFactura");
         }
 
         protected override void Combo_OnAnhadirElementoCombo(object sender, EventArgs e)

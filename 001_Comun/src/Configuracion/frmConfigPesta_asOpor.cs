@@ -66,7 +66,7 @@ namespace Comun.Configuracion
             // is read as a supervisor's.
             ContextoUsu contexto = contextousuOriginal.operador.EsSupervisor ? contextousuOriginal : new ContextoUsu(contextousuOriginal.instancia, contextousuOriginal.numEmpresa, _supervisor, contextousuOriginal.configuracion, contextousuOriginal.confGeneral);
 
-            _configPestañas = VisualizacionPestañasOportunidades.GetInstance(contexto, Modelo.Configuracion.Visualizacion.tipoApp.Escritorio, false, tipoOportunidad);
+            _configPestañas = VisualizacionPestañasOportunidades.GetInstance(contexto, Modelo.Configuracion.Visualizacion.tipoApp.escritorio, false, tipoOportunidad);
             _configPestañas.tipoOportunidad = tipoOportunidad;
             _configPestañas.persoDatos = new Tuple<ModulosControl, ServicioPerso.PersoEntidades>(_gestorPes.persoPesManager._modulo, (ServicioPerso.PersoEntidades)_gestorPes.persoPesManager._entidad);
             // Set only after _configPestañas is ready, because the load and save overrides use it.

@@ -43,7 +43,7 @@ namespace Comun.Configuracion
             //El contexto de operador debe de pertenecer a un supervisor
             ContextoUsu contexto = contextousuOriginal.operador.EsSupervisor ? contextousuOriginal : new ContextoUsu(contextousuOriginal.instancia, contextousuOriginal.numEmpresa, _supervisor, contextousuOriginal.configuracion, contextousuOriginal.confGeneral);
 
-            _configPestañas = VisualizacionPestañasPrevCobros.GetInstance(contexto, Modelo.Configuracion.Visualizacion.tipoApp.Escritorio, false);
+            _configPestañas = VisualizacionPestañasPrevCobros.GetInstance(contexto, Modelo.Configuracion.Visualizacion.tipoApp.escritorio, false);
             // Fixed once here. Both load and save use this value.
             _configPestañas.tipoEntidad = _tipo;
             inicializado = true;

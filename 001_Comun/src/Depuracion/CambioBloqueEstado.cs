@@ -135,7 +135,7 @@ namespace Comun.Depuracion
                 //cambiamos los estados para alumnos
                 if (ServicioComun.obtenerCombovalores(Instancia, "expalumnos", "estadocurso", estadofinal).Count == 0) ServicioComun.crearComboValores(Instancia, "expalumnos", "estadocurso", estadofinal);
 
-                var combovalores = ServicioComun.BuscarEstadosCursoConOcupacion(Instancia, Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.alumno);
+                var combovalores = ServicioComun.BuscarEstadosCursoConOcupacion(Instancia, Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Alumno);
                 var expAlumnos = ServicioExpedientes.BuscarExpalumnosPorCurso(Instancia, NumEmpresa, iCodigoExp, iYear);
 
                 foreach (var expalumno in expAlumnos)
@@ -146,7 +146,7 @@ namespace Comun.Depuracion
                     // entry's previous course status. This only happens when that status is
                     // contained in one of the statuses with occupancy.
                     if (combovalores.Where(x => x.valor.Contains(expalumno.ToIExcliproalumpac().estadocurso)).FirstOrDefault() != null)
-                        Modelo.GestionFormativa.GestionFormativa.CrearActuacion(Instancia, NumEmpresa, expalumno.ToIExclipro().inumexp, expalumno.ToIExclipro().iyear, Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.alumno, expalumno.ToIExcliproalumpac().estadocurso, estadofinal, expalumno.ToIExclipro().icodcli, config, bAgenda: false);
+                        Modelo.GestionFormativa.GestionFormativa.CrearActuacion(Instancia, NumEmpresa, expalumno.ToIExclipro().inumexp, expalumno.ToIExclipro().iyear, Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Alumno, expalumno.ToIExcliproalumpac().estadocurso, estadofinal, expalumno.ToIExclipro().icodcli, config, bAgenda: false);
                 }
                 ServicioExpedientes.ActualizarExpAlumnosEstadosConOcupacion(Instancia, NumEmpresa, iCodigoExp, iYear, estadofinal);
             }

@@ -165,7 +165,7 @@ namespace Comun.Depuracion
             {
                 opor.modoComision = 4;
                 opor.idTipoComision = idTipoComision;
-                ServicioOportunidades.actualizarOportunidad(Instancia, numEmpresa, opor, false);
+                ServicioOportunidades.actualizarOportunidad(Instancia, numEmpresa, opor, null);
                 NumElementosCambiados++;
             }
             else NumElementosIgnorados++;
@@ -180,7 +180,7 @@ namespace Comun.Depuracion
             {
                 odonto.modoComision = 4;
                 odonto.idTipoComision = idTipoComision;
-                ServicioOdontogramas.actualizarHistorialOdontograma(Comun.AppContext.AppContext.GetContextoEmpresa(numEmpresa), odonto);
+                ServicioOdontogramas.actualizarHistorialOdontograma(Instancia, numEmpresa, odonto);
                 NumElementosCambiados++;
             }
             else NumElementosIgnorados++;

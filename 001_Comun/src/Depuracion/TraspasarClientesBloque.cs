@@ -303,7 +303,7 @@ namespace Comun.Depuracion
         /// Returns false only when the record is not found or its linked files cannot be carried
         /// over. Otherwise it copies or moves the record and, if asked, writes a history entry.
         /// </summary>
-        public static bool TraspasarCliente(string instancia, int numEmpresa, int icodcli, out string mensaje, out bool clienteConExpedientes, bool crearactuacionregistro = true, bool copiar = false, tipoCliente tipoClienteDestino = tipoCliente.GENERAL, TipoFichero? tipoFicheroDestino = null)
+        public static bool TraspasarCliente(string instancia, int numEmpresa, int icodcli, out string mensaje, out bool clienteConExpedientes, bool crearactuacionregistro = true, bool copiar = false, tipoCliente tipoClienteDestino = tipoCliente.Cliente, TipoFichero? tipoFicheroDestino = null)
         {
             mensaje = "";
             clienteConExpedientes = false;

@@ -230,7 +230,7 @@ namespace Comun.DocManager
 
 		#region Constructores y funciones auxiliares
 
-		frmPrincipal()
+		public frmPrincipal()
 		{
 			InitializeComponent();
 			this.Icon = global::Comun.Properties.Resources.ico_adjuntos;

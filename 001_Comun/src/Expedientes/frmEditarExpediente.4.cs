@@ -454,7 +454,7 @@ namespace Comun.Expedientes
                 if (colaborador.balerta == 1) textoalerta = colaborador.textoalerta;
                 break;
               case "1001":
-                mensaje += " " + Comun.AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.clientePotencial, false) + " " + (interviniente.IsNull("nombre") ? "" : interviniente["nombre"].ToString() + "\n"); //Cliente potencial
+                mensaje += " " + Comun.AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.Potencial, false) + " " + (interviniente.IsNull("nombre") ? "" : interviniente["nombre"].ToString() + "\n"); //Cliente potencial
                 Modelo.Entidades.clientes potencial = servicioClientes.buscarCliente(this.instancia, this.numEmpresa, Convert.ToInt32(interviniente["id"]), true);
                 if (potencial.balerta == 1) textoalerta = potencial.textoalerta;
                 break;

@@ -120,9 +120,9 @@ namespace Comun.Expedientes
 			pgClientes.Text = AppContext.AppContext.EtiquetasIni.EtiqClientes(true);
 			pgExpRelacionados.Text = $@"{AppContext.AppContext.EtiquetasIni.EtiqExpedientes(true)} Relacionados";
 			pgTerceros.Text = AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.Tercero, true);
-			pgVoluntarios.Text = AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.Voluntarios, true);
+			pgVoluntarios.Text = AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.Voluntario, true);
 			pgFinanciadores.Text = AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.Financiador, true);
-			pgMascotas.Text = AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.Mascotas, true);
+			pgMascotas.Text = AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.MascotaTutor, true);
 			pgHistorialExpediente.Text = $@"Historial {AppContext.AppContext.EtiquetasIni.EtiqExpedientes(false)}";
 			// A blank configured label leaves the current caption unchanged.
 			if (!string.IsNullOrEmpty(AppContext.AppContext.EtiquetasIni.ExpIntervinientes)) tabOtrosIntervinientes.Text = AppContext.AppContext.EtiquetasIni.ExpIntervinientes;

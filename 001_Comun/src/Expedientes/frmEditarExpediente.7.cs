@@ -59,23 +59,23 @@ namespace Comun.Expedientes
                 case pestañas.Clientes:
                     pnlPestañaClientes.HabilitarEdicion = editarExpCerrados;
 
-                    pnlPestañaClientes.CargarDatos(contexto, inumexp, iyear, ServicioClientes.tipoCliente.Clientes);
+                    pnlPestañaClientes.CargarDatos(contexto, inumexp, iyear, ServicioClientes.tipoCliente.Cliente);
                     return;
                 case pestañas.Potenciales:
                     pnlPestañaPotenciales.HabilitarEdicion = editarExpCerrados;
-                    pnlPestañaPotenciales.CargarDatos(contexto, inumexp, iyear, ServicioClientes.tipoCliente.Potenciales);
+                    pnlPestañaPotenciales.CargarDatos(contexto, inumexp, iyear, ServicioClientes.tipoCliente.Potencial);
                     return;
                 case pestañas.Trabajadores:
                     pnlPestañaTrabajadores.HabilitarEdicion = editarExpCerrados;
-                    pnlPestañaTrabajadores.CargarDatos(contexto, inumexp, iyear, ServicioClientes.tipoCliente.Trabajadores);
+                    pnlPestañaTrabajadores.CargarDatos(contexto, inumexp, iyear, ServicioClientes.tipoCliente.Trabajador);
                     return;
                 case pestañas.Terceros:
                     pnlPestañaTerceros.HabilitarEdicion = editarExpCerrados;
-                    pnlPestañaTerceros.CargarDatos(contexto, inumexp, iyear, ServicioClientes.tipoCliente.Terceros);
+                    pnlPestañaTerceros.CargarDatos(contexto, inumexp, iyear, ServicioClientes.tipoCliente.Tercero);
                     return;
                 case pestañas.Proveedores:
                     pnlPestañaProveedores.HabilitarEdicion = editarExpCerrados;
-                    pnlPestañaProveedores.CargarDatos(contexto, inumexp, iyear, ServicioClientes.tipoCliente.Proveedores);
+                    pnlPestañaProveedores.CargarDatos(contexto, inumexp, iyear, ServicioClientes.tipoCliente.Proveedor);
                     return;
                 case pestañas.Contactos:
                     pnlPestañaContactos.HabilitarEdicion = editarExpCerrados;
@@ -198,14 +198,14 @@ namespace Comun.Expedientes
                     return;
                 case pestañas.Pacientes:
                     pnlPacientesRelacionados.HabilitarEdicion = editarExpCerrados;
-                    pnlPacientesRelacionados.CargarDatos(contexto, inumexp, iyear, ServicioClientes.tipoCliente.Pacientes);
+                    pnlPacientesRelacionados.CargarDatos(contexto, inumexp, iyear, ServicioClientes.tipoCliente.Paciente);
                     return;
                 case pestañas.Alumnos:
                     pnlPestañaAlumnos.HabilitarEdicion = editarExpCerrados;
                     //en este caso tenemos que actualizar los colores de los indicadores por las reservas de plazas
                     pnlPestañaAlumnos.Actualizar = () => pnlIndicadoresExp.CargarDatos(expediente);
 
-                    pnlPestañaAlumnos.CargarDatos(contexto, inumexp, iyear, ServicioClientes.tipoCliente.Alumnos);
+                    pnlPestañaAlumnos.CargarDatos(contexto, inumexp, iyear, ServicioClientes.tipoCliente.Alumno);
                     return;
                 case pestañas.Embargos:
                     pnlPestañaEmbargos.CargarDatos(contexto, inumexp, iyear);
@@ -224,19 +224,19 @@ namespace Comun.Expedientes
                     //Código para actualizar la pestaña de Voluntarios
                     pnlPestañaVoluntarios.HabilitarEdicion = editarExpCerrados;
                     pnlPestañaVoluntarios.CargarDatos(contexto, inumexp, iyear,
-                        ServicioClientes.tipoCliente.Voluntarios);
+                        ServicioClientes.tipoCliente.Voluntario);
                     return;
                 case pestañas.Financiadores:
                     //Código para actualizar la pestaña de Financiadores
                     pnlPestañaFinanciadores.HabilitarEdicion = editarExpCerrados;
                     pnlPestañaFinanciadores.CargarDatos(contexto, inumexp, iyear,
-                        ServicioClientes.tipoCliente.Financiadores);
+                        ServicioClientes.tipoCliente.Financiador);
                     return;
                 case pestañas.Mascotas:
                     //Código para actualizar la pestaña de Mascotas
                     pnlPestañaMascotas.HabilitarEdicion = editarExpCerrados;
                     pnlPestañaMascotas.CargarDatos(contexto, inumexp, iyear,
-                        ServicioClientes.tipoCliente.Mascotas);
+                        ServicioClientes.tipoCliente.MascotaTutor);
                     return;
                 case pestañas.FicheroLibre1:
                     pnlPestañaPersoX8.HabilitarEdicion =

@@ -254,7 +254,7 @@ namespace Comun.Historial
             if (rbFicha.Checked)
                 OpcionSeleccionada = frmSeleccionarFicha.panelAsociarOpcion.asociarFicha;
             else
-                OpcionSeleccionada = cmbCrearActuacion.Checked ? frmSeleccionarFicha.panelAsociarOpcion.crear : frmSeleccionarFicha.panelAsociarOpcion.asociarExistente;
+                OpcionSeleccionada = cmbCrearActuacion.Checked ? frmSeleccionarFicha.panelAsociarOpcion.crearNueva : frmSeleccionarFicha.panelAsociarOpcion.asociarExistente;
 
             bool asociaActuacion = true;
             // The picker opens only in existing-entry mode with the second option checked. A

@@ -189,7 +189,7 @@ namespace Comun.Historial
         private void AplicarFiltro()
         {
             if (_datos == null) return;
-            string texto = txtFiltro.Text.Replace("'", "''").Replace("[", "[[]").Replace("%", "[%]").Replace("*", "[*]");
+            string texto = Comun.Seleccion.frmSeleccionRejilla.EscaparLike(txtFiltro.Text);
             _datos.DefaultView.RowFilter = string.IsNullOrEmpty(texto) ? "" : $"sactuacion LIKE '%{texto}%' OR usuario LIKE '%{texto}%'";
             MostrarEtiqueta();
         }

@@ -72,7 +72,7 @@ namespace Comun.Juridico
         
         bool filtroCodPostalActivo;
         LexnetSujetos sujetoLexnet;
-        DireccionesDao.tipoDireccion? tipoTablaDireccion;
+        Modelo.DAOs.DireccionesDao.tipoDireccion? tipoTablaDireccion;
         private DataTable _poblaciones = null;
         private DataTable poblaciones
         {

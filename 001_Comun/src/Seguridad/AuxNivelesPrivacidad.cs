@@ -169,7 +169,7 @@ namespace Comun.Seguridad
             // A null client or a level of 0 or less grants access.
             if (cliente?.inivelprivacidad > 0)
             {
-                ModulosControl modulo = ModulosControl.ficha_cliente;
+                ModulosControl modulo = ModulosControl.ControlClientes;
                 // The client type picks the module whose title is shown in the password dialog.
                 modulo = modulo.TipoClienteToModulo(Servicios.ServicioClientes.obtenerTipoCliente(cliente));
                 if (!AuxNivelesPrivacidad.TengoPermisoNivel(instancia, numEmpresa, operador, (short)cliente.inivelprivacidad.Value, modulo, SolicitarContraseñaAutomáticamente))
@@ -197,7 +197,7 @@ namespace Comun.Seguridad
             bool permiso = true;
             if (expediente?.inivelprivacidad > 0)
             {
-                if (!AuxNivelesPrivacidad.TengoPermisoNivel(instancia, numEmpresa, operador, (short)expediente.inivelprivacidad.Value, ModulosControl.ficha_expediente, SolicitarContraseñaAutomáticamente))
+                if (!AuxNivelesPrivacidad.TengoPermisoNivel(instancia, numEmpresa, operador, (short)expediente.inivelprivacidad.Value, ModulosControl.ControlExpedientes, SolicitarContraseñaAutomáticamente))
                     permiso = false;
             }
             return permiso;
@@ -257,7 +257,7 @@ namespace Comun.Seguridad
 
         public static bool TengoPermisoComisiones(string instancia, int numEmpresa, Operador operador, bool solicitarContraseña = true)
         {
-            return AuxNivelesPrivacidad.TengoPermisoNivel(instancia, numEmpresa, operador, 8, ModulosControl.ListadoComisiones, solicitarContraseña);
+            return AuxNivelesPrivacidad.TengoPermisoNivel(instancia, numEmpresa, operador, 8, ModulosControl.Comisiones, solicitarContraseña);
         }
 
         public static bool TengoPermisoVencimiento(string instancia, int numEmpresa, Operador operador, bool solicitarContraseña = true)

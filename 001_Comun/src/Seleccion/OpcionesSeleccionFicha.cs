@@ -38,6 +38,7 @@ namespace Comun.Seleccion
         public Form frmAsociarActuacion;
 
         public string tipoActu = string.Empty;
+        public string TextoCorreo;
         public int? CodActuPredef = null;
         public List<int> usuariosCombo = new List<int>();
 

@@ -12,7 +12,6 @@ using Modelo.Logs;
 using Modelo.Servicios;
 using Modelo.Servicios.ServicioFicheros;
 using static Modelo.Servicios.ServicioFicheros.ServicioFicheros;
-using PlantillasPDF.Plantillas;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -16,7 +16,7 @@ namespace Comun.ZalvaZa
     /// </summary>
     public class frmComunicarAdjuntosActuacion : frmZalvaZa
     {
-        public frmComunicarAdjuntosActuacion(Modelo.Contexto.ContextoUsu contexto, int inumExp, int iyear, DateTime dfechaact, int linea, bool soloContrarios) : base(contexto, inumExp, iyear, dfechaact, linea, soloContrarios)
+        public frmComunicarAdjuntosActuacion(Modelo.Contexto.ContextoUsu contexto, int inumExp, int iyear, DateTime dfechaact, int linea, bool esTraslado = false) : base(contexto, inumExp, iyear, dfechaact, linea, esTraslado)
         {
         }
 
@@ -37,7 +37,7 @@ namespace Comun.ZalvaZa
             // If the date or line is missing, no attachments are returned.
             if (_dfechaact != null && _linea != null)
             {
-                var documentacion = Modelo.Factorias.Servicios.ServicioAdjuntos.obtenerDocumentacionHistorialExpedientes(contexto, _inumexp, _iyear, _dfechaact.Value, _linea.Value, false, true, false, _operador);
+                var documentacion = Modelo.Factorias.Servicios.ServicioAdjuntos.obtenerDocumentacionHistorialExpedientes(_instancia, _numEmpresa, _inumexp, _iyear, _dfechaact.Value, _linea.Value, false, true, false, _operador);
                 // "tipo" must parse as an integer, or Convert.ToInt32 throws. Only
                 // DOCUMENTACION_EXPEDIENTE documents resolve to the case-documents folder; every
                 // other type resolves to the history-attachments folder.

@@ -17,7 +17,7 @@ namespace Comun.ZalvaZa
     public class frmComunicarAdjuntosSeleccionados : frmZalvaZa
     {
         private List<string> _listaAdjuntosSeleccionados = new List<string>();
-        public frmComunicarAdjuntosSeleccionados(Modelo.Contexto.ContextoUsu contexto, int inumExp, int iyear, List<Tuple<string, string, propiedadesAdjun.ETipoRuta>> listaAdjuntosSeleccionados, bool soloContrarios) : base(contexto, inumExp, iyear, null, null, soloContrarios)
+        public frmComunicarAdjuntosSeleccionados(Modelo.Contexto.ContextoUsu contexto, int inumExp, int iyear, List<Tuple<string, string, propiedadesAdjun.ETipoRuta>> listaAdjuntosSeleccionados, bool esTraslado = false) : base(contexto, inumExp, iyear, null, null, esTraslado)
         {
             // Item1 is the origin label, Item2 the name and Item3 the route type. The labels are
             // matched exactly and are case-sensitive.

@@ -136,6 +136,7 @@ namespace Controles.Grid
         /// </summary>
         public ColumnaGridMoneda(string cabecera, string campo, int ancho, bool visible = true)
                                                  : base(cabecera, campo, ancho, visible, true, "c2") { }
+        public ColumnaGridMoneda(string cabecera, string campo) : this(cabecera, campo, 75) { }
     }
     public class ColumnaGridPorcentaje : ColumnaGridTexto
     {
@@ -154,6 +155,7 @@ namespace Controles.Grid
         /// </summary>
         public ColumnaGridNumero(string cabecera, string campo, int ancho, bool visible = true)
                                                     : base(cabecera, campo, ancho, visible, true, "#,##0.##") { }
+        public ColumnaGridNumero(string cabecera, string campo) : this(cabecera, campo, 75) { }
     }
     public class ColumnaGridFecha : IColumnaGrid
     {

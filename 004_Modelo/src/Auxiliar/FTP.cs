@@ -99,6 +99,33 @@ namespace Modelo.Auxiliar
 
 
         /// <summary>
+        /// Como SubirFichero, pero sin comprobar antes la carpeta cuando comprobarDirectorio es false.
+        /// </summary>
+        public void SubirFichero(string directorioFtp, string rutaFichero, bool comprobarDirectorio)
+        {
+            if (comprobarDirectorio)
+            {
+                SubirFichero(directorioFtp, rutaFichero);
+                return;
+            }
+            try
+            {
+                using (WebClient client = new WebClient())
+                {
+                    string path = ftpDNS + directorioFtp;
+                    client.Credentials = new NetworkCredential(ftpUser, ftpPass);
+                    client.UploadFile(path + string.Format("{0}{1}", (path.EndsWith("/") ? "" : "/"), System.IO.Path.GetFileName(rutaFichero)),
+                         "STOR", rutaFichero);
+                }
+            }
+            catch (Exception e)
+            {
+                LogManager.RecordError("Excepción no contemplada: " + e.ToString());
+                throw new Exception("Error FTP: No se ha podido subir el fichero");
+            }
+        }
+
+        /// <summary>
         /// Descarga el fichero en el directorio FTP que mencionemos. 
         /// </summary>
         /// <param name="rutaFtp"></param>

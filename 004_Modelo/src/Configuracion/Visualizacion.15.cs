@@ -46,6 +46,7 @@ namespace Modelo.Configuracion
             pestañasActuaciones = 1110,
             pestañasExpedientes = 1120,
             pestañasTratamientos = 1130,
+            pestañasArticulos = 1131,
             camposFactura = 1400,
             IndicadoresFacturaEmitida = 1401,
             IndicadoresFacturaRecibida = 1403,

@@ -25,7 +25,19 @@ namespace Modelo.Configuracion
             /// <summary>
             /// The blank line does not restart numbering: Tratamientos is 8.
             /// </summary>
-            Tratamientos
+            Tratamientos,
+            REPRESENTANTE,
+            CONTACTO,
+            ARTICULOS,
+            basico,
+            ACTUACION = Actuaciones,
+            CLIENTE = Clientes,
+            EXPEDIENTE = Expedientes,
+            OPORTUNIDAD = Oportunidades,
+            FACTURA = Facturas,
+            RECIBIDA = Recibida,
+            PREVCOBRO = PrevCobros,
+            ECONOMICO = Economico
         }
 
 
@@ -433,7 +445,12 @@ namespace Modelo.Configuracion
             /// and tabResumenEconomico = 800028. Inserting a member before these shifts both.
             /// </summary>
             tabSaldosRecobros,
-            tabResumenEconomico
+            tabResumenEconomico,
+            tabDisenyo = 800029,
+            tabContactosOportunidad = 800030,
+            tabDocumentacion = 800031,
+            tabMasInformacion = 800032,
+            tabHistorial = 800033
 
 
         }
@@ -540,7 +557,9 @@ namespace Modelo.Configuracion
             tabContable=750007,
             tabPagos=750008,
             tabOporVinculada=750009,
-            tabOportunidades=750010
+            tabOportunidades=750010,
+            NumFactura=750011,
+            NumNuevaFactura=750012
         }
 
         /// <summary>

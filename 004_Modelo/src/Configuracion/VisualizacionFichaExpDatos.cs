@@ -73,6 +73,11 @@ namespace Modelo.Configuracion
                 return res;
             }
 
+            public static Dictionary<IdCampos, string> obtenerListaNombreCampos(Dictionary<CamposFicha, CampoFicha> campos, Contexto.ContextoUsu contexto, Servicios.ServicioClientes.ServicioClientes.tipoCliente tipobd)
+            {
+                return obtenerListaNombreCampos(campos, contexto.configuracion, contexto.instancia, contexto.numEmpresa, tipobd);
+            }
+
             /// <summary>
             /// Nombres de los indicadores de la ficha del cliente que el operador puede ver para el tipo de cliente.
             /// </summary>

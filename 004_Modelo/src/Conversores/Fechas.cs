@@ -51,6 +51,11 @@ namespace Modelo.Conversores
             }
         }
 
+        public static TimeSpan? getHoraEnTimeSpan(string hora)
+        {
+            return getHoraEnTimeSpan(hora, false, null);
+        }
+
         public static TimeSpan getHoraEnTimeSpan(DateTime? hora, TimeSpan valorDefecto)
         {
             if (hora == null) return valorDefecto;

@@ -149,6 +149,8 @@ namespace Modelo.Entidades
         public int id { get; set; }
         public int? id_plantillasms { get; set; }
         public int? idactuprincipal { get; set; }
+        public int? idcomision { get; set; }
+        public int? idTipoComision { get; set; }
         public int? idCosteTrabajador { get; set; }
         public int idEstadoActuacion { get; set; }
         public short? idEstadoCita { get; set; }
@@ -180,6 +182,7 @@ namespace Modelo.Entidades
         public int linea { get; set; }
         public int? linea_per { get; set; }
         public short? modifactu { get; set; }
+        public short? modoComision { get; set; }
         public DateTime? modified_on { get; set; }
         public string motivocancelacion { get; set; }
         public string nombreClienteFirma { get; set; }

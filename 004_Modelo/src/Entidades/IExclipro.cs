@@ -15,6 +15,11 @@ namespace Modelo.Entidades
         public int iyear { get; set; }
         public int linea { get; set; }
         public int icodcli { get; set; }
+
+        public IExclipro ToIExclipro()
+        {
+            return this;
+        }
         // campos
         public string estado1 { get; set; }
         public string estado2 { get; set; }

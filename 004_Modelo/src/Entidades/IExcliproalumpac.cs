@@ -11,6 +11,11 @@ namespace Modelo.Entidades
         public DateTime? dfmatricula { get; set; }
         public DateTime? dfechabaja { get; set; }
         public string estadocurso { get; set; }
+
+        public IExcliproalumpac ToIExcliproalumpac()
+        {
+            return this;
+        }
         public int? idModalidadCobro { get; set; }
 
         public override List<Parametro> GetParametros()

@@ -11,5 +11,14 @@ namespace Modelo.Entidades
         public int icodprocu { get; set; }
         public int idPersoCampo { get; set; }
         public int idActuaci { get; set; }
+
+        public PersoCampoActuaci() { }
+
+        public PersoCampoActuaci(int icodprocu, int idPersoCampo, int idActuaci)
+        {
+            this.icodprocu = icodprocu;
+            this.idPersoCampo = idPersoCampo;
+            this.idActuaci = idActuaci;
+        }
     }
 }

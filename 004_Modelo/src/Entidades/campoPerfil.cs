@@ -28,6 +28,11 @@ namespace Modelo.Entidades
         /// </summary>
         public campoPerfil() {
         }
+
+        public static campoPerfil FromDataRow(System.Data.DataRow fila)
+        {
+            return Modelo.Factorias.FactoriaDAOs.PerfilDAO.cargarCampoPerfilDesdeDataRow(fila);
+        }
     
         /// <summary>
         /// There are no comments for Id in the schema.

@@ -13,5 +13,8 @@ namespace Modelo.Entidades
         public long? idPrestashop { get; set; }
         public string tabla { get; set; }
         public string valor { get; set; }
+        public string estado { get; set; }
+        public short? mideTiempo { get; set; }
+        public short? pestañaDinamica { get; set; }
     }
 }

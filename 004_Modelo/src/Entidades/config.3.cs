@@ -487,6 +487,7 @@ namespace Modelo.Entidades
         public Boolean MostrarPestañasConTipoFinan { get; internal set; }
         public Boolean MostrarPestañasConTipoTerEdad { get; internal set; }
         public Boolean MostrarPestañasConTipoOpor { get; internal set; }
+        public Boolean bMostrarPestMasInf { get; internal set; }
         public Boolean bInsertCabeceraExpDocsLexnet { get; set; }
         public Boolean bInsertCabeceraExpPlantillas { get; set; }
         public Boolean bInsertCabeceraExpEscaneos { get; set; }
@@ -749,6 +750,7 @@ namespace Modelo.Entidades
         public bool bconfcontableexp { get; internal set; }
         public bool bCamposObligatoriosExpPorTipo { get; internal set; }
         public bool bPermitirGuardarExpSinDatosObl { get; internal set; }
+        public bool bPermitirGuardarClienteSinDatosObl { get; internal set; }
         public bool bCalculaTiempoPrevisto { get; internal set; }
         public bool bCalculaIngresosReales { get; internal set; }
         public bool bCalculaIngresosRealesCob { get; internal set; }

@@ -24,6 +24,18 @@ namespace Modelo.Entidades
             return propiedad != null && System.Convert.ToBoolean(propiedad.GetValue(this, null));
         }
 
+        /// <summary>
+        /// Reads the flag named nombre; valorPorDefecto when the configuration has no such field.
+        /// </summary>
+        public bool GetValor(string nombre, bool valorPorDefecto)
+        {
+            System.Reflection.PropertyInfo propiedad = GetType().GetProperty(nombre);
+            if (propiedad == null)
+                return valorPorDefecto;
+            object valor = propiedad.GetValue(this, null);
+            return valor == null ? valorPorDefecto : System.Convert.ToBoolean(valor);
+        }
+
 #pragma warning disable CS0618
         public bool VerProveedores(Operador operador)
         {

@@ -8,6 +8,7 @@ namespace Modelo.Entidades.Generic.Comun
     {
         [Campo(Identity = true, PrimaryKey = true)]
         public int id { get; set; }
+        public string descripcion { get; set; }
         public string url { get; set; }
         public bool activa { get; set; }
     }

@@ -91,9 +91,11 @@ namespace Modelo.Entidades
         public int? icodcliRelacionado { get; set; }
         public int icodopor { get; set; }
         public int? icodpro { get; set; }
+        public int? idcomision { get; set; }
         public int? iddiascobro { get; set; }
         public int? idOdontograma { get; set; }
         public int? idplazos { get; set; }
+        public int? idTipoComision { get; set; }
         public decimal? importeconsumidobono { get; set; }
         public decimal? importecontratado { get; set; }
         public decimal? importeMaxBono { get; set; }
@@ -104,6 +106,7 @@ namespace Modelo.Entidades
         public int? inumfacturaOrigen { get; set; }
         public int? inumpagos { get; set; }
         public int? iyear { get; set; }
+        public short? modoComision { get; set; }
         public string notas1 { get; set; }
         public string notas2 { get; set; }
         public string notas3 { get; set; }

@@ -100,5 +100,13 @@ namespace Modelo.Entidades
             get;
             set;
         }
+        /// <summary>
+        /// Number of title columns of the tab.
+        /// </summary>
+        public int columnas
+        {
+            get;
+            set;
+        }
     }
 }

@@ -36,6 +36,9 @@ namespace Modelo.Entidades
         public int codusu { get; set; }
         public string codGrafico { get; set; }
         public int? idArticulo { get; set; }
+        public int? idcomision { get; set; }
+        public int? idTipoComision { get; set; }
+        public short? modoComision { get; set; }
         public short? agenda { get; set; }
         public short? facturable { get; set; }
         public int? facturado { get; set; }

@@ -108,6 +108,7 @@ using Modelo.Servicios.ServicioCobrosTratamientos;
 using Modelo.Servicios.ServicioAranceles;
 using Modelo.Servicios.ServicioReglasAutomaticas;
 using Modelo.Servicios.ServicioAuditoria;
+using Modelo.Servicios.ServicioNivelesSeguridad;
 using Modelo.Servicios.ServicioBaseDatos;
 using Modelo.Servicios.ServicioRecordatorios;
 using Modelo.Servicios.ServicioTurnos;
@@ -287,6 +288,7 @@ namespace Modelo.Factorias
         static ServicioCobrosTratamientos servicioCobrosTratamientos;
         static ServicioReglasAutomaticas servicioReglasAutomaticas;
         static ServicioAuditoria servicioAuditoria;
+        static ServicioNivelesSeguridad servicioNivelesSeguridad;
         static ServicioBaseDatos servicioBaseDatos;
         private static ServicioRecordatorios _servicioRecordatorios;
         private static ServicioDalmelia _servicioDalmelia;
@@ -2578,6 +2580,17 @@ namespace Modelo.Factorias
             }
         }
 
+        public static ServicioNivelesSeguridad ServicioNivelesSeguridad
+        {
+            get
+            {
+                if (servicioNivelesSeguridad == null)
+                    servicioNivelesSeguridad = new ServicioNivelesSeguridad();
+
+                return servicioNivelesSeguridad;
+            }
+        }
+
 
         /// <summary>
         /// Gets the servicio base datos.
@@ -3380,6 +3393,8 @@ namespace Modelo.Factorias
         /// The servicio estados cita.
         /// </value>
         public static ServicioEstadosCita ServicioEstadosCita => _servicioEstadosCita ?? (_servicioEstadosCita = new ServicioEstadosCita());
+        private static Modelo.Servicios.ServicioHistorialEtapa.ServicioHistorialEtapa _servicioHistorialEtapa;
+        public static Modelo.Servicios.ServicioHistorialEtapa.ServicioHistorialEtapa ServicioHistorialEtapa => _servicioHistorialEtapa ?? (_servicioHistorialEtapa = new Modelo.Servicios.ServicioHistorialEtapa.ServicioHistorialEtapa());
         
         /// <summary>
         /// Gets the servicio campos historial.

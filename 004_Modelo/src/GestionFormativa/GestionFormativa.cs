@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Data;
 using Modelo.Entidades;
 
 namespace Modelo.GestionFormativa
@@ -12,9 +13,12 @@ namespace Modelo.GestionFormativa
         /// Gives the company its own copy of the common values of tabla.campo (the enrolment
         /// states of a course), so they can be changed for that company. The states the common
         /// table marks with selec2 &gt; 0 (those counted as enrolled) are copied as bloqueado.
+        /// A company that already has its own values keeps them. Returns the company's values.
         /// </summary>
-        public static void ObtenerEstadosComunMatricula(string instancia, int numEmpresa, string tabla, string campo)
+        public static DataTable ObtenerEstadosComunMatricula(string instancia, int numEmpresa, string tabla, string campo)
         {
+            if (Factorias.Servicios.ServicioComun.obtenerCombovaloresUsu(instancia, numEmpresa, tabla, campo).Count > 0)
+                return Factorias.Servicios.ServicioComun.obtenerDatosComboValoresUsu(instancia, numEmpresa, tabla, campo);
             List<combovalores> comunes = Factorias.Servicios.ServicioComun.obtenerCombovalores(instancia, tabla, campo, "");
             foreach (combovalores comun in comunes)
             {
@@ -26,6 +30,23 @@ namespace Modelo.GestionFormativa
                 valor.bloqueado = (comun.selec2 ?? 0) > 0;
                 valor.id = Factorias.Servicios.ServicioComun.crearComboValoresUsu(instancia, numEmpresa, valor);
             }
+            return Factorias.Servicios.ServicioComun.obtenerDatosComboValoresUsu(instancia, numEmpresa, tabla, campo);
+        }
+
+        /// <summary>
+        /// Deja en el historial del curso una actuación con el cambio de estado del cliente o alumno icodcli.
+        /// </summary>
+        public static int CrearActuacion(string instancia, int numEmpresa, int inumexp, int iyear, Servicios.ServicioClientes.ServicioClientes.tipoCliente tipo,
+            string estadoAnterior, string estadoNuevo, int icodcli, config config, bool bAgenda = true)
+        {
+            segexp actuacion = new segexp();
+            actuacion.inumexp = inumexp;
+            actuacion.iyear = iyear;
+            actuacion.icodcli = icodcli;
+            actuacion.dfechaact = System.DateTime.Today;
+            actuacion.sactuacion = string.Format("Cambio de estado de {0}: de {1} a {2}", tipo, estadoAnterior, estadoNuevo);
+            actuacion.agenda = (short)(bAgenda ? 1 : 0);
+            return Factorias.Servicios.ServicioHistorial.crearActuacionExpediente(instancia, numEmpresa, actuacion);
         }
     }
 }

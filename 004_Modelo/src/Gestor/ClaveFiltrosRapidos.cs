@@ -147,6 +147,12 @@ namespace Modelo.Gestor
         FiltroTipoContactoPedido,
 
         [Description("FiltrosBuscadorDocumentos")]
-        FiltrosBuscadorDocumentos
+        FiltrosBuscadorDocumentos,
+
+        [Description("Comun")]
+        Comun,
+
+        [Description("FrmSeleccionarFicha")]
+        FrmSeleccionarFicha
     }
 }

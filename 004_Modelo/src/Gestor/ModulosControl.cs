@@ -192,7 +192,10 @@ namespace Modelo.Gestor
 
         prArticulo = 63,
 
-        tarifasArticulosCliente = 64
+        tarifasArticulosCliente = 64,
+
+        [Description("Documentación")]
+        Documentacion = 65
 
     }
 }

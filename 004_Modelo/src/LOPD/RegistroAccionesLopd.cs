@@ -76,12 +76,12 @@ namespace Modelo.LOPD
         /// The key holds the operator code, and the requested level goes into entidad as text, for
         /// example "Nivel: 3" when nivel is 3.
         /// </summary>
-        public static void RegistrarPermisoNivelPrivacidad(string instancia, int numEmpresa, Entidades.Operador operador, short nivel, bool permiso)
+        public static void RegistrarPermisoNivelPrivacidad(string instancia, int numEmpresa, Entidades.Operador operador, short nivel, bool permiso, string origen = null)
         {
             Entidades.Auditoria.log entrada = new Entidades.Auditoria.log();
             var accionLopd = permiso ? TipoAccion.NivelPrivacidadPermitido : TipoAccion.NivelPrivacidadDenegado;
             entrada.clave = Clave(accionLopd, operador?.CodOpe);
-            entrada.entidad = string.Format("Nivel: {0}", nivel);
+            entrada.entidad = string.IsNullOrEmpty(origen) ? string.Format("Nivel: {0}", nivel) : string.Format("Nivel: {0} ({1})", nivel, origen);
             entrada.tabla = null;
 
             CrearEntrada(instancia, numEmpresa, operador?.CodOpe, entrada);

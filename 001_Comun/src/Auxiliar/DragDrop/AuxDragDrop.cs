@@ -402,7 +402,7 @@ namespace Comun.Auxiliar.DragDrop
         }
 
         public static Form CrearFormImportarFicheroDragAndDrop(List<string> ficheros, frmSeleccionarFicha.tipoSeleccion tipoSeleccion = frmSeleccionarFicha.tipoSeleccion.Todos,
-                                                 Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente tipoCliente = Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.NULL)
+                                                 Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente tipoCliente = Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.ninguno)
 
         {
             frmSeleccionarFicha frmSeleccion = new frmSeleccionarFicha(contexto, tipoSeleccion, tipoCliente, Codusu, false, frmSeleccionarFicha.MostrarPanelAsociar.AsociarFicha, "Nuevo Adjunto",

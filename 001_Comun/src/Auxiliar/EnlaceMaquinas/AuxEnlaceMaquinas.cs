@@ -21,7 +21,7 @@ namespace Comun.Auxiliar.EnlaceMaquinas
         {
             // The alternate route type marks the old location to migrate from. The current
             // location is the new one.
-            ETipoRuta rutaAlt = (rutaActual == ETipoRuta.Linux) ? ETipoRuta.Windows : ETipoRuta.Linux;
+            ETipoRuta rutaAlt = (rutaActual == ETipoRuta.Corta) ? ETipoRuta.Clásica : ETipoRuta.Corta;
 
             // Matches a path ending in a double backslash, one name segment, then "kodak" or
             // "Kodak". For "\\srv\kodak", group 1 is "srv\kodak".
@@ -33,7 +33,7 @@ namespace Comun.Auxiliar.EnlaceMaquinas
 
             // The matched tail is appended to the radiograph directory of the other route type to
             // find the old Kodak folder.
-            string pathToCheck = Path.Combine(ObtenerConfiguracion.directorio(instancia, numEmpresa, ObtenerConfiguracion.tipoDirectorio.radio, rutaAlt),subDirRegEx);
+            string pathToCheck = Path.Combine(ObtenerConfiguracion.directorio(instancia, numEmpresa, ObtenerConfiguracion.tipoDirectorio.Adjuntos, rutaAlt),subDirRegEx);
 
             if (!Directory.Exists(pathToCheck)) return;
 

@@ -37,9 +37,9 @@ namespace Comun.Auxiliar.EnvioDatos
 
 
         /// <summary>
-        /// Returns one entry per template entity, plus HOY, plus CLIENTE_CRM and CUSTOM when they
+        /// Returns one entry per template entity, plus FechaImpresion, plus IndicadoresCRMCli and CustomField when they
         /// apply. Entries are added with Add, which throws on a duplicate key. So
-        /// ClavesEntidadesPlantilla must not also carry HOY, CLIENTE_CRM or CUSTOM.
+        /// ClavesEntidadesPlantilla must not also carry FechaImpresion, IndicadoresCRMCli or CustomField.
         /// </summary>
         public Dictionary<EntidadPlantilla, Object> ObtenerObjetosItem(String instancia)
         {
@@ -47,7 +47,7 @@ namespace Comun.Auxiliar.EnvioDatos
 
             // Local time, read once per call, so each recipient gets the moment its own data was
             // gathered.
-            salida.Add(EntidadPlantilla.HOY, DateTime.Now);
+            salida.Add(EntidadPlantilla.FechaImpresion, DateTime.Now);
 
             foreach (var clave in this.ClavesEntidadesPlantilla)
             {
@@ -467,34 +467,34 @@ namespace Comun.Auxiliar.EnvioDatos
                                                               kclir.getInt(clientesresumen._Fields.icodcli.ToString()), camposinCRM);
                         camposCrm.Add(new KeyValuePair<string, string>(camposinCRM, fecha));
 
-                        // Only a clientesresumen key produces CLIENTE_CRM. A second such key among
+                        // Only a clientesresumen key produces IndicadoresCRMCli. A second such key among
                         // the template entities would make this Add throw.
-                        salida.Add(EntidadPlantilla.CLIENTE_CRM, camposCrm);
+                        salida.Add(EntidadPlantilla.IndicadoresCRMCli, camposCrm);
                     }
                 }
             }
 
-            // Custom fields are merged into a single list under CUSTOM. An empty CustomFields adds
-            // no CUSTOM entry at all.
+            // Custom fields are merged into a single list under CustomField. An empty CustomFields adds
+            // no CustomField entry at all.
             if (CustomFields != null)
             {
                 List<KeyValuePair<string, string>> datosCustom = new List<KeyValuePair<string, string>>();
                 foreach (KeyValuePair<string, string> campo in CustomFields)
                 {
                     // From the second field on, the entry is the list created in the else branch,
-                    // so fields accumulate in the order CustomFields enumerates them. If a CUSTOM
+                    // so fields accumulate in the order CustomFields enumerates them. If a CustomField
                     // entry came from the loop above with another type, this cast throws
                     // InvalidCastException.
-                    if (salida.ContainsKey(EntidadPlantilla.CUSTOM))
+                    if (salida.ContainsKey(EntidadPlantilla.CustomField))
                     {
-                        datosCustom = (List<KeyValuePair<string, string>>)salida[EntidadPlantilla.CUSTOM];
+                        datosCustom = (List<KeyValuePair<string, string>>)salida[EntidadPlantilla.CustomField];
                         datosCustom.Add(campo);
-                        salida[EntidadPlantilla.CUSTOM] = datosCustom;
+                        salida[EntidadPlantilla.CustomField] = datosCustom;
                     }
                     else
                     {
                         datosCustom.Add(campo);
-                        salida[EntidadPlantilla.CUSTOM] = datosCustom;
+                        salida[EntidadPlantilla.CustomField] = datosCustom;
                     }
                 }
             }

@@ -83,6 +83,7 @@ namespace Comun.Auxiliar.Notas
         private static ModulosControl Modulo;
         private static int IdGrupo;
         private static DataRow FilaActual;
+        private static int IdConsultaActual;
         private static bool HabilitarHtml;
         #endregion
 
@@ -114,7 +115,7 @@ namespace Comun.Auxiliar.Notas
             // note keeps its current Visible value.
             switch (tipo)
             {
-                case TipoGestorPestaña.actuacion:
+                case TipoGestorPestaña.ACTUACION:
                     VisualizacionPestañasActuaciones cActu = VisualizacionPestañasActuaciones.GetInstance(contexto);
                     cActu.tipoEntidad = tipoEntidad; //Indicar el tipo de la entidad
                     // Each note is passed as a pair of its key and an empty string.
@@ -270,6 +271,7 @@ namespace Comun.Auxiliar.Notas
             Modulo = modulo;
             IdGrupo = idGrupo;
             FilaActual = filaActual;
+            IdConsultaActual = idConsultaActual;
             // Builds tabs from the details without replacing Notas, then labels and fills them.
             GestionarPestañas(TrasformarDetallesANotas());
             AsignarDetallesAPestañas(AppContext.AppContext.instancia, idConsultaActual == -1);
@@ -400,7 +402,7 @@ namespace Comun.Auxiliar.Notas
                 XtraTabPage page = pestañasNotasActuales[key];
                 page.Text = Detalles[i].texto;
 
-                if (Modulo == ModulosControl.OPORTUNIDADES || Modulo == ModulosControl.BUSCADOR_OP)
+                if (Modulo == ModulosControl.Oportunidades || Modulo == ModulosControl.AtencionCliente)
                 {
                     switch (Detalles[i].campo)
                     {
@@ -424,7 +426,7 @@ namespace Comun.Auxiliar.Notas
                             break;
                     }
                 }
-                else if (Extension.EsModulo(Modulo, ModulosControl.ACTUACIONES, ModulosControl.CONTROL_TIEMPOS)
+                else if (Extension.EsModulo(Modulo, ModulosControl.Historial, ModulosControl.TimeReport)
                     && FilaActual != null)
                 {
                     // A positive iyear value selects the other variant of the note title.
@@ -445,7 +447,7 @@ namespace Comun.Auxiliar.Notas
                     if (obtenerDetalleDeFila)
                         textoDetalle = FilaActual[Detalles[i].campo].ToString();
                     else
-                        textoDetalle = GestorContextoSinCache.ObtenerDetalle(IdGrupo, FilaActual, Detalles[i].campo);
+                        textoDetalle = GestorContextoSinCache.ObtenerDetalle(IdGrupo, FilaActual, Detalles[i].campo, IdConsultaActual);
                 }
 
                 ((pnlPestañaNotas)pestañasNotasActuales[key].Controls[pestañasNotasActuales[key].Controls.Count - 1]).CargarDatos(textoDetalle, false, false);

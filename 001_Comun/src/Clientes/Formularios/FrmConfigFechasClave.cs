@@ -433,7 +433,7 @@ namespace Comun.Clientes.Formularios
 			// -1 marks a row not yet stored. GuardarDatos creates it and ignores this id.
 			row[CAMPO_CLAVE] = -1;
             row["idPestaña"] = pestana.id;
-			row["tipoCampo"] = Modelo.Servicios.ServicioPerso.ServicioPerso.TipoPersoCampo.TEXTO_PLANO;
+			row["tipoCampo"] = Modelo.Servicios.ServicioPerso.ServicioPerso.TipoPersoCampo.Texto;
 			// The label counts the visible rows. For example, with 3 rows the new one is "Campo
 			// 4".
 			row["etiqueta"] = "Campo " + (gridActual.Rows.Count + 1);

@@ -304,7 +304,7 @@ namespace Comun.DocManager.Controls
         {
 
             DataTable filasSel = Controles.AuxGrids.FiltrarDatosPorSeleccion(gridTodos, false);
-            using (frmCambiarValorBloque formulario = new frmCambiarValorBloque(this._instancia, this._numEmpresa, Comun.Depuracion.FactoriaCambioBloque.TablaDepuracion.Documentacion, Comun.Depuracion.FactoriaCambioBloque.TipoCambio.Color, filasSel.DefaultView, ModulosControl.documentacion))
+            using (frmCambiarValorBloque formulario = new frmCambiarValorBloque(this._instancia, this._numEmpresa, Comun.Depuracion.FactoriaCambioBloque.TablaDepuracion.Documentacion, Comun.Depuracion.FactoriaCambioBloque.TipoCambio.Color, filasSel.DefaultView, ModulosControl.Documentacion))
             {
                 formulario.ShowDialog();
             }

@@ -373,6 +373,24 @@ namespace Comun.DocManager.Controls
             return row[nombre] != null && !(row[nombre] is DBNull);
         }
 
+        /// <summary>
+        /// Cambia el color de un documento de la rejilla (cambio en bloque); null quita el color.
+        /// </summary>
+        public static void modificarPropiedadAdjun(DataRow row, string instancia, int numEmpresa, int? color)
+        {
+            row[COLOR] = color.HasValue ? (object)color.Value : DBNull.Value;
+            if (!PropiedadInicializada(row, IDADJUN))
+            {
+                altaPropiedadesAdjun(row, instancia, numEmpresa);
+                return;
+            }
+
+            int numEmp = ProcesarNumEmpresa(GetPropiedad(row, ORIGEN), numEmpresa);
+            propiedadesAdjun propiedades = ServicioPropiedadesAdjun.buscarPropiedadesadjun(instancia, numEmp, (int)row[IDADJUN]);
+            propiedades.color = color;
+            ServicioPropiedadesAdjun.actualizarPropiedadesadjun(instancia, numEmp, propiedades);
+        }
+
         #endregion
 
         #endregion

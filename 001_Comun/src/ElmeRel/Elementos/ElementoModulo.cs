@@ -61,7 +61,7 @@ namespace Comun.ElmeRel.Elementos {
 					// linked to that guid.
 					consulta.guidConsulta = Guid.NewGuid().ToString();
 					consulta.Codusu = codUsu;
-					var idConsulta = ServicioGestorConsultas.crearConsulta(instancia, consulta, consulta.guidConsulta);
+					var idConsulta = ServicioGestorConsultas.crearConsulta(instancia, consulta);
 					mensajeLog += String.Format("; consulta {0} => {1}", consulta.idconsulta, idConsulta);
 					// Children are matched on the backed-up consulta.idconsulta, which is never
 					// reassigned. ToList fixes the match before each child's idconsulta is

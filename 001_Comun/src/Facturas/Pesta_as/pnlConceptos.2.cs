@@ -416,12 +416,12 @@ namespace Comun.Facturas.Pestañas
             List<Auxiliar.FiltroDataTable> filtros1 = new List<Auxiliar.FiltroDataTable>();
             // The early return guarantees GeneralCuentas here, so this always filters on
             // tipoFinal.
-            filtros1.Add(new Auxiliar.FiltroDataTable("Tipo de Cuenta", GeneralCuentas?"tipoFinal":"stipo", Modelo.Servicios.ServicioComun.ServicioComun.TipoFiltroRapido.ComienzaPor));
-            filtros1.Add(new Auxiliar.FiltroDataTable("Descripción", "sdescripcion", Modelo.Servicios.ServicioComun.ServicioComun.TipoFiltroRapido.ComienzaPor));
+            filtros1.Add(new Auxiliar.FiltroDataTable("Tipo de Cuenta", new List<string> { GeneralCuentas?"tipoFinal":"stipo" }, Modelo.Servicios.ServicioComun.ServicioComun.TipoFiltroRapido.Texto, Auxiliar.eModoFiltro.Empieza));
+            filtros1.Add(new Auxiliar.FiltroDataTable("Descripción", new List<string> { "sdescripcion" }, Modelo.Servicios.ServicioComun.ServicioComun.TipoFiltroRapido.Texto, Auxiliar.eModoFiltro.Empieza));
             if (this.configuracion.bMostrarRefServSupGast && this.Tipo == ETipo.Pendiente)
-                filtros1.Add(new Auxiliar.FiltroDataTable("Referencia", "referencia", Modelo.Servicios.ServicioComun.ServicioComun.TipoFiltroRapido.ComienzaPor));
+                filtros1.Add(new Auxiliar.FiltroDataTable("Referencia", new List<string> { "referencia" }, Modelo.Servicios.ServicioComun.ServicioComun.TipoFiltroRapido.Texto, Auxiliar.eModoFiltro.Empieza));
             if (this.configuracion.bverareaconcepto && this.Tipo == ETipo.Pendiente)
-                filtros1.Add(new Auxiliar.FiltroDataTable("Área", "area", Modelo.Servicios.ServicioComun.ServicioComun.TipoFiltroRapido.ComienzaPor));
+                filtros1.Add(new Auxiliar.FiltroDataTable("Área", new List<string> { "area" }, Modelo.Servicios.ServicioComun.ServicioComun.TipoFiltroRapido.Texto, Auxiliar.eModoFiltro.Empieza));
             pnlFiltroMultiple.FiltrosBuscar = filtros1;
 
             List<Auxiliar.FiltroDataTable> filtros2 = new List<Auxiliar.FiltroDataTable>();

@@ -104,14 +104,14 @@ namespace Comun.Facturas.Pestañas
                 x.stipo != "PROVISION" &&
                 x.stipo != "GASTO" &&
                 x.stipo != "VARIOS" && 
-                (x.subtipo == null || x.subtipo != (int)Operacion.VARIOS_subtipo.cargoHono));
+                (x.subtipo == null || x.subtipo != (int)Modelo.Servicios.ServicioFacturacion.SubtipoProvision.Solicitada));
 
             decimal indVarios = 0;
             if (conVarios || configuracion.bversaldovarios) {
 
 
-                decimal _activo = Convert.ToDecimal(Conceptos.Where(x => x.stipo == "VARIOS" && ((x.subtipo == null || (x.subtipo != (int)Operacion.VARIOS_subtipo.cargoHono)) && x.importeEntrada > 0)).Sum(x => x.importeEntrada));
-                decimal _pasivo = Convert.ToDecimal(Conceptos.Where(x => x.stipo == "VARIOS" && ((x.subtipo == null || (x.subtipo != (int)Operacion.VARIOS_subtipo.cargoHono)) && (x.importeEntrada ?? 0) == 0)).Sum(x => x.importeventa));
+                decimal _activo = Convert.ToDecimal(Conceptos.Where(x => x.stipo == "VARIOS" && ((x.subtipo == null || (x.subtipo != (int)Modelo.Servicios.ServicioFacturacion.SubtipoProvision.Solicitada)) && x.importeEntrada > 0)).Sum(x => x.importeEntrada));
+                decimal _pasivo = Convert.ToDecimal(Conceptos.Where(x => x.stipo == "VARIOS" && ((x.subtipo == null || (x.subtipo != (int)Modelo.Servicios.ServicioFacturacion.SubtipoProvision.Solicitada)) && (x.importeEntrada ?? 0) == 0)).Sum(x => x.importeventa));
 
 
                 // Positive entries are counted by importeEntrada, but entries without one by
@@ -130,15 +130,15 @@ namespace Comun.Facturas.Pestañas
             indPte = acuCobros - acuCobrosSinFactura;
 
             decimal honos = Conceptos.
-                Where(x => x.stipo == "HONORARIO" && x.honogasto != (short)Contabilidad.honogasto.Gastos).
+                Where(x => x.stipo == "HONORARIO" && x.honogasto != 1).
                 Sum(x => x.ImporteCalculado);
 
             decimal provisiones = proveedoresSupl ? Conceptos.Where(x => x.stipo == "PROVISION").Sum(x => x.ImporteCalculado) : 0;
-            decimal gastosProveedor = proveedoresSupl ? Conceptos.Where(x => x.stipo == "VARIOS" && ( x.subtipo == (int)Operacion.VARIOS_subtipo.cargoHono)).Sum(x => x.ImporteCalculado) : 0;
+            decimal gastosProveedor = proveedoresSupl ? Conceptos.Where(x => x.stipo == "VARIOS" && ( x.subtipo == (int)Modelo.Servicios.ServicioFacturacion.SubtipoProvision.Solicitada)).Sum(x => x.ImporteCalculado) : 0;
             decimal gastos = proveedoresSupl ? Conceptos.Where(x => x.stipo == "GASTO").Sum(x => x.ImporteCalculado) : 0;
             decimal anticip = anticipos ? Conceptos.Where(x => x.stipo == "ANTICIPO").Sum(x => x.ImporteCalculado) : 0;
             decimal gastos2 = Conceptos.
-                Where(x => x.stipo == "HONORARIO" && x.honogasto == (short)Contabilidad.honogasto.Gastos).
+                Where(x => x.stipo == "HONORARIO" && x.honogasto == 1).
                 Sum(x => x.ImporteCalculado);
 
             var ivas = noProvAsup.Sum(x =>

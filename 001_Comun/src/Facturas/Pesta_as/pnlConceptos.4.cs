@@ -29,7 +29,7 @@ namespace Comun.Facturas.Pestañas
         private static string GetDescripcionTipo(Concepto concepto)
         {
             TipoCuenta tipoServ = Modelo.Factorias.Servicios.ServicioFacturacion.getTipoCuenta(concepto.stipo, concepto.bhonoarticulo, concepto.honogasto);
-            if (tipoServ == TipoCuenta.Articulo) return "ARTICULO";
+            if (tipoServ == TipoCuenta.ARTICULOS) return "ARTICULO";
             else return tipoServ.ToString();
         }
 
@@ -209,8 +209,8 @@ namespace Comun.Facturas.Pestañas
             List<SqlFilter> ret = new List<SqlFilter>();
             foreach (string tipo in tipos)
             {
-                SqlFilter filtro = new SqlFilter();
-                filtro.Add("stipo", TipoComparacion.Like, tipo, DbType.String);
+                SqlFilter filtro = new SqlFilter(OperadorLogico.AND);
+                filtro.Add("stipo", TipoComparacion.LIKE, tipo, DbType.String);
                 ret.Add(filtro);
             }
             return ret;
@@ -218,9 +218,9 @@ namespace Comun.Facturas.Pestañas
 
         private SqlFilter GetFiltroHonoFacturado()
         {
-            SqlFilter filtro = new SqlFilter();
-            filtro.Add("stipo", TipoComparacion.Igualdad, "HONORARIO", DbType.String);
-            filtro.Add("facturado", TipoComparacion.Igualdad, "S", DbType.String);
+            SqlFilter filtro = new SqlFilter(OperadorLogico.AND);
+            filtro.Add("stipo", TipoComparacion.EQ, "HONORARIO", DbType.String);
+            filtro.Add("facturado", TipoComparacion.EQ, "S", DbType.String);
             return filtro;
         }
 
@@ -251,7 +251,7 @@ namespace Comun.Facturas.Pestañas
                 SqlFilter provSupFiltro = GetFiltroTipo(new string[] { "VARIOS" })[0];
                 // The subtype is compared as Int16; together with the VARIOS type it selects
                 // requested provisions only.
-                provSupFiltro.Add("isubtipo", TipoComparacion.Igualdad, 2, DbType.Int16);
+                provSupFiltro.Add("isubtipo", TipoComparacion.EQ, 2, DbType.Int16);
                 ret.Add(provSupFiltro);
             }
             return ret;
@@ -261,10 +261,10 @@ namespace Comun.Facturas.Pestañas
         {
             List<SqlFilter> ret = GetFiltroProvisiones();
             ret.AddRange(GetFiltroTipo(new string[] { "GASTO" }));
-            SqlFilter filtro = new SqlFilter();
-            filtro.Add("facturado", TipoComparacion.Igualdad, "S", DbType.String);
+            SqlFilter filtro = new SqlFilter(OperadorLogico.AND);
+            filtro.Add("facturado", TipoComparacion.EQ, "S", DbType.String);
             // Billed rows are further restricted to clasecuenta 0.
-            filtro.Add("clasecuenta", TipoComparacion.Igualdad, 0, DbType.Int32);
+            filtro.Add("clasecuenta", TipoComparacion.EQ, 0, DbType.Int32);
             ret.Add(filtro);
             return ret;
         }
@@ -331,7 +331,6 @@ namespace Comun.Facturas.Pestañas
                     return GetFiltroTipo(tiposprev.ToArray());
                 // Facturado, CuentaAbierta and any unlisted type all use the invoiced totals
                 // filter.
-                case TipoSaldo.CuentaAbierta:
                 default:
                     return GetFiltroTotales(facturado: true);
             }

@@ -129,7 +129,7 @@ namespace Comun.Facturas.Pestañas
 						abc = new frmEditarConceptoActu(this.contexto, conceptoAux, esRecibida, esPrevision, cuentaIva, cuentaIrpf,
 						cuentaHonorarios, ctasupl, ctabc, codctap, this.codigo, this.iyear, inumexpalum, iyearexpalum, icodalum, ilinealum, clifactu, false, ctavarsup, dcto,this.bcobrofichexp);
 
-					abc.OcultarCapitulo = this.Tipo != ETipo.Normal;
+					abc.OcultarCapitulo = this.Tipo != ETipo.Emitidas;
 					if (abc.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
 					{
 						// The editor returns either a single item or a list, and the list takes
@@ -561,7 +561,7 @@ namespace Comun.Facturas.Pestañas
 			concepto.numero = nuevoNumero;
 			// Only the first change to a saved, unchanged item takes a snapshot of its old
 			// account, so later renumberings keep the original.
-			if (concepto.estado == Concepto.estadoConcepto.SINCAMBIOS && concepto.old_cuencli == null)
+			if (concepto.estado == Concepto.estadoConcepto.PERSISTIDO && concepto.old_cuencli == null)
 			{
 				clientes cli = GeneralCuentas ? ObtenerCliente(concepto) : cliente;
 				cuencli cuent = (cuencli)(concepto.ToICuenta(configuracion, configuracion_contable, cli));

@@ -93,7 +93,7 @@ namespace Comun.Facturas.Pestañas
             // The finally block disposes the dialog even if the post-processing throws.
             try
             {
-                fm.OcultarCapitulo = Tipo != ETipo.Todos;
+                fm.OcultarCapitulo = Tipo != ETipo.Emitidas;
                 if (fm.ShowDialog(this) == DialogResult.OK)
                 {
                     cnp = fm.Concepto;
@@ -135,21 +135,21 @@ namespace Comun.Facturas.Pestañas
                         {
                             if (cnp.enviarDiarioFRProv.HasValue && cnp.enviarDiarioFRProv == 1 && cnp.idFactRec.HasValue)
                             {
-                                linecontagastos linea = Factorias.Servicios.ServicioFacturacionRecibida.buscarLinecontagastos(instancia, numEmpresa, cnp.idFactRec.Value);
+                                linecontagastos linea = Modelo.Factorias.Servicios.ServicioFacturacionRecibida.buscarLinecontagastos(instancia, numEmpresa, cnp.idFactRec.Value);
 
                                 if (linea != null)
                                 {
-                                    var fra = Factorias.Servicios.ServicioFacturacionRecibida.buscarContagastos(instancia, numEmpresa, linea.id);
+                                    var fra = Modelo.Factorias.Servicios.ServicioFacturacionRecibida.buscarContagastos(instancia, numEmpresa, linea.id);
 
                                     if (fra != null)
                                     {
                                         // Posting is skipped when the received invoice already has
                                         // an entry, which keeps repeated edits from duplicating
                                         // it. It also requires bverContPGC to be 1.
-                                        if (!Factorias.Servicios.ServicioContabilidad.ExisteAsientoFacturaRecibida(instancia, numEmpresa, fra) && contexto.configEmpresa.bverContPGC == 1)
+                                        if (!Modelo.Factorias.Servicios.ServicioContabilidad.ExisteAsientoFacturaRecibida(instancia, numEmpresa, fra) && contexto.configuracion.bverContPGC == 1)
                                         {
                                             string msg;
-                                            Factorias.Servicios.ServicioContabilidad.EnviarGastosConLineaADiario(instancia, numEmpresa, fra, out msg);
+                                            Modelo.Factorias.Servicios.ServicioContabilidad.EnviarGastosConLineaADiario(instancia, numEmpresa, fra, out msg);
                                             if (!string.IsNullOrEmpty(msg))
                                                 MessageBox.Show(msg, "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                         }
@@ -505,22 +505,22 @@ namespace Comun.Facturas.Pestañas
             // buscarCuentasExpediente, which otherwise keeps its earlier value.
             if (codigo > 0 &&
                 !(iyear > 0))//presupuestos
-                cli = Factorias.Servicios.ServicioClientes.buscarCliente(instancia, numEmpresa, codigo, false);
+                cli = Modelo.Factorias.Servicios.ServicioClientes.buscarCliente(instancia, numEmpresa, codigo, false);
             else
                 if (Tipo == ETipo.Prevcobros && codigo > 0 && iyear > 0)
                 {
-                    int codigocli = Factorias.Servicios.ServicioExpedientes.buscarExpediente(instancia, numEmpresa, codigo, iyear, true).codcliente ?? -1;
+                    int codigocli = Modelo.Factorias.Servicios.ServicioExpedientes.buscarExpediente(instancia, numEmpresa, codigo, iyear, true).codcliente ?? -1;
                     if (codigocli > 0)
-                        cli = Factorias.Servicios.ServicioClientes.buscarCliente(instancia, numEmpresa, codigocli, true);
+                        cli = Modelo.Factorias.Servicios.ServicioClientes.buscarCliente(instancia, numEmpresa, codigocli, true);
                 }
                 else
-                    buscarCuentasExpediente = Tipo == ETipo.Todos && codigo > 0 && iyear > 0 && configuracion.bconfcontableexp; // En consultas en caso de expediente, puede ser que hubiera que generar los datos contables del mismo
+                    buscarCuentasExpediente = Tipo == ETipo.Emitidas && codigo > 0 && iyear > 0 && configuracion.bconfcontableexp; // En consultas en caso de expediente, puede ser que hubiera que generar los datos contables del mismo
             // An empty clientes is used instead of null because cliente is later passed to
             // ToICuenta and recalcularTotales.
             this.cliente = cli ?? new clientes(); // cuando es del coste total expediente no hay cliente.
             this.clifactu = clifactu;
 
-            EtiHonorarios = AppContext.AppContext.EtiquetasIni.EtiqHonorarios(this.configuracion)?.ToUpper();
+            EtiHonorarios = AppContext.AppContext.EtiquetasIni.EtiqHonorarios(this.configuracion, false)?.ToUpper();
             EtiArticulos = AppContext.AppContext.EtiquetasIni.EtiqArticulos(this.configuracion)?.ToUpper();
             MostrarBuscador = MostrarBuscador && GeneralCuentas;
 
@@ -542,7 +542,7 @@ namespace Comun.Facturas.Pestañas
         /// </summary>
         public void CargarConceptos()
         {
-            CargarConceptos(null);
+            CargarConceptos((List<cuencli>)null);
         }
 
         public void CargarConceptos(List<cuencli> cuentas)

@@ -227,7 +227,7 @@ namespace Comun.Facturas.Pestañas
                 // allows it. It is also skipped when EsSaldoEnPrevias returns true.
                 if (GeneralCuentas && !SonCuentasNoFacturadas())
                     return;
-                if (EsSaldoEnPrevias())
+                if (EsSaldoEnPrevias(false))
                     return;
                 Bajas();
                 // After removal the last row is selected. Count - 1 is -1 when the grid is empty.
@@ -451,7 +451,7 @@ namespace Comun.Facturas.Pestañas
             if (configuracion.bverPresupuesto == 1)
                 listaArt.Add(ClaseCuenta.PRESUPUESTO.ToDescription(), ClaseCuenta.PRESUPUESTO);
             if (configuracion.bverParteTrab == 1)
-                listaArt.Add(ClaseCuenta.PARTE.ToDescription(), ClaseCuenta.PARTE);
+                listaArt.Add(ClaseCuenta.PARTE_TRABAJO.ToDescription(), ClaseCuenta.PARTE_TRABAJO);
 
             // The type prompt appears only when some type besides FACTURA is enabled in the
             // configuration; otherwise FACTURA is used directly. Each key is the type's

@@ -56,7 +56,7 @@ namespace Comun.Facturas.Pestañas
         {
             // The code is filled only on purchase lines that have an article and only when the
             // grid shows the codigoArticulo column; otherwise the line is left as it is.
-            if (Tipo != ETipo.Compra || !conceptofactura.idarticulo.HasValue || !grid.Columns.Contains("codigoArticulo"))
+            if (Tipo != ETipo.Recibidas || !conceptofactura.idarticulo.HasValue || !grid.Columns.Contains("codigoArticulo"))
                 return;
             object codigoArticulo = ServicioArticulos.ObtenerCampoArticulo(contexto, conceptofactura.idarticulo.Value, "codigo");
             conceptofactura.codigoArticulo = Convert.ToString(codigoArticulo);

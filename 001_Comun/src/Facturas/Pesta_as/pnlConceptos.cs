@@ -463,7 +463,7 @@ namespace Comun.Facturas.Pestañas
         {
             // Line numbers are only shown for issued invoices, and only when the configuration
             // allows it.
-            get { return Tipo == ETipo.Facturas && configuracion.verNumerosLineas; }
+            get { return Tipo == ETipo.Emitidas && configuracion.verNumerosLineas; }
         }
 
         [DefaultValue(false), Browsable(false)]
@@ -479,7 +479,7 @@ namespace Comun.Facturas.Pestañas
             get
             {
                 if (_cachetiposiva == null)
-                    _cachetiposiva = Modelo.Factorias.Servicios.ServicioFacturacion.obtenerTiposIva(instancia, numEmpresa, ejercicio,Modelo.Servicios.ServicioFacturacion.ServicioFacturacion.TiposIVA.entrada);
+                    _cachetiposiva = Modelo.Factorias.Servicios.ServicioFacturacion.obtenerTiposIva(instancia, numEmpresa, ejercicio,Modelo.Servicios.ServicioFacturacion.ServicioFacturacion.TiposIVA.Normal);
 
                 return _cachetiposiva;
             }

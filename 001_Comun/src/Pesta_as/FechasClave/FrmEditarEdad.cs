@@ -13,14 +13,14 @@ namespace Comun.Pestañas.FechasClave
 
     public partial class FrmEditarEdad : Controles.IxraLix.LorreVik
     {
-        protected string instancia = AppContext.AppContext.instancia;
-        protected int numEmpresa = AppContext.AppContext.numEmpresa;
+        protected string instancia = Comun.AppContext.AppContext.instancia;
+        protected int numEmpresa = Comun.AppContext.AppContext.numEmpresa;
 
         private bool esModifica;
         private long codigo;
         private persoPestanas pestaña;
         private List<persoCampos> fechas;
-        private Gestor.ModulosControl modulo;
+        private Modelo.Gestor.ModulosControl modulo;
         private Dictionary<string, string> etiquetasFechasEspecificas;
 
         private int orden { get; set; }
@@ -29,7 +29,7 @@ namespace Comun.Pestañas.FechasClave
         /// <summary>
         /// Used to create a new age field, so idCampo starts at 0 and esModifica stays false.
         /// </summary>
-        public FrmEditarEdad(persoPestanas pestaña, long codigo, int orden, Gestor.ModulosControl modulo)
+        public FrmEditarEdad(persoPestanas pestaña, long codigo, int orden, Modelo.Gestor.ModulosControl modulo)
         {
             this.pestaña = pestaña;
             this.codigo = codigo;
@@ -44,7 +44,7 @@ namespace Comun.Pestañas.FechasClave
             this.InicializarCombosFecha(null, null);
         }
 
-        public FrmEditarEdad(persoPestanas pestaña, long codigo, int idCampo, string formado, string valorInicialFecha1, string valorInicialFecha2, string etiqueta, int orden, Gestor.ModulosControl modulo)
+        public FrmEditarEdad(persoPestanas pestaña, long codigo, int idCampo, string formado, string valorInicialFecha1, string valorInicialFecha2, string etiqueta, int orden, Modelo.Gestor.ModulosControl modulo)
         {
             this.pestaña = pestaña;
             this.codigo = codigo;
@@ -82,9 +82,9 @@ namespace Comun.Pestañas.FechasClave
 
         private void AñadirFechasEspecificas()
         {
-            if (this.modulo == Gestor.ModulosControl.Tareas || this.modulo == Gestor.ModulosControl.Oportunidades)
+            if (this.modulo == Modelo.Gestor.ModulosControl.AtencionCliente || this.modulo == Modelo.Gestor.ModulosControl.Oportunidades)
             {
-                string isOport = this.modulo == Gestor.ModulosControl.Tareas ? "1" : "0";
+                string isOport = this.modulo == Modelo.Gestor.ModulosControl.AtencionCliente ? "1" : "0";
                 VisualizacionFichaOportunidad.CargarEtiquetas(this.instancia, isOport);
 
                 foreach (var campo in Modelo.Servicios.ServicioPerso.ServicioPerso.CAMPOS_FECHA_OPOR_TAREAS)

@@ -244,7 +244,7 @@ namespace Comun.Seguridad.NivelesSeguridad
             this.mnClaveNivel.Size = new System.Drawing.Size(170, 46);
             this.mnClaveNivel.SoloLectura = false;
             this.mnClaveNivel.TabIndex = 2;
-            this.mnClaveNivel.Tipo = TipoCampo.Clave;
+            this.mnClaveNivel.Tipo = TipoCampo.contrasena;
             this.mnClaveNivel.Valor = "";
             // 
             // mnNiveles

@@ -160,6 +160,20 @@ namespace Modelo.DAOs.ComisionesDao
             };
             FactoriaConexionSqlServer.ejecutarConsultaEscritura(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), consulta, parametros);
         }
+
+        /// <summary>
+        /// Actualiza el color de fondo de la comisión.
+        /// </summary>
+        public void AplicarColorFondoComision(string instancia, int numEmpresa, int id, int? backcolor)
+        {
+            string consulta = "UPDATE comision SET backcolor = @backcolor WHERE id = @id";
+            List<Parametro> parametros = new List<Parametro>()
+            {
+                new Parametro(DbType.Int32, "backcolor", backcolor),
+                new Parametro(DbType.Int32, "id", id),
+            };
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), consulta, parametros);
+        }
     }
 
     /// <summary>

@@ -270,6 +270,21 @@ namespace Modelo.DAOs.DiarioDao
             FactoriaConexionSqlServer.ejecutarConsultaEscritura(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), sqlDiario, parametros);
         }
 
+        public void ActualizarCampoAsientoDiario(string instancia, int numEmpresa, int asiento, int linea, DateTime fecha, int anhoContable, string campo, object valor)
+        {
+            string sqlDiario = string.Format(@" UPDATE [{0}diario] SET {1} = @valor
+                                                WHERE 
+                                                    asiento = @asiento AND 
+                                                    fecha = @fecha AND 
+                                                    linea = @linea ", anhoContable, campo);
+            List<Parametro> parametros = new List<Parametro>();
+            parametros.Add(new Parametro("valor", valor ?? DBNull.Value));
+            parametros.Add(new Parametro(DbType.Int32, "asiento", asiento));
+            parametros.Add(new Parametro(DbType.DateTime, "fecha", fecha));
+            parametros.Add(new Parametro(DbType.Int32, "linea", linea));
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), sqlDiario, parametros);
+        }
+
         public void ModificarDiarioCobroImpagado(string instancia, int numEmpresa, int inumfactura, string serie, DateTime fechafactura, string conceptonew, string conceptoold, int yearconta, int asiento)
         {
             // Only lines of the asiento whose comentario still equals the old concept are renamed,

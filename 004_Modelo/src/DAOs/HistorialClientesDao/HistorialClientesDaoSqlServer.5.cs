@@ -132,6 +132,17 @@ namespace Modelo.DAOs.HistorialClientesDao
             return (int)FactoriaConexionSqlServer.ejecutarConsultaValorUnico(Configuracion.ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), sql, parametros) > 0;
         }
 
+		public void ActualizarCampoHistorial(string instancia, int numEmpresa, int id, string campo, object valor)
+		{
+			string sentenciaSql = string.Format(" UPDATE [segcli] SET {0} = @valor WHERE id = @id", campo);
+			var parametros = new List<Parametro>
+			{
+				new Parametro("valor", valor ?? DBNull.Value),
+				new Parametro(DbType.Int32, "id", id)
+			};
+			FactoriaConexionSqlServer.ejecutarConsultaEscritura(Configuracion.ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), sentenciaSql, parametros);
+		}
+
 		public bool setBackcolorActuacion(string instancia, int numEmpresa, int icodcli, DateTime dfechaact, int linea, int? backcolor) {
 			string sql = "\r\n" +
 				"UPDATE [segcli]\r\n" +

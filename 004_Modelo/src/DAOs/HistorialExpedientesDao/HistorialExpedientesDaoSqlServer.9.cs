@@ -24,6 +24,17 @@ namespace Modelo.DAOs.HistorialExpedientesDao
 		/// <param name="dfechaact"></param>
 		/// <param name="linea"></param>
 		/// <param name="backcolor"></param>
+		public void ActualizarCampoHistorial(string instancia, int numEmpresa, int id, string campo, object valor)
+		{
+			string sentenciaSql = string.Format(" UPDATE [segexp] SET {0} = @valor WHERE id = @id", campo);
+			var parametros = new List<Parametro>
+			{
+				new Parametro("valor", valor ?? DBNull.Value),
+				new Parametro(DbType.Int32, "id", id)
+			};
+			FactoriaConexionSqlServer.ejecutarConsultaEscritura(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), sentenciaSql, parametros);
+		}
+
 		public bool setBackcolorActuacion(string instancia, int numEmpresa, int inumexp, int iyear, DateTime dfechaact, int linea, int? backcolor)
 		{
 			String sentenciaSql = " UPDATE [segexp] SET      backcolor = @backcolor  WHERE      inumexp = @inumexp      AND iyear = @iyear      AND dfechaact = @dfechaact      AND linea = @linea";

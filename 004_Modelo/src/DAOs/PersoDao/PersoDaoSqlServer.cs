@@ -459,6 +459,7 @@ namespace Modelo.DAOs.PersoDao
 			if (fila.Table.Columns.Contains("columna2")) persoPestanas.columna2 = FactoriaConexionSqlServer.getNullableString(fila["columna2"]);
 			if (fila.Table.Columns.Contains("columna3")) persoPestanas.columna3 = FactoriaConexionSqlServer.getNullableString(fila["columna3"]);
 			if (fila.Table.Columns.Contains("visualizar")) persoPestanas.visualizar = FactoriaConexionSqlServer.getNullableShort(fila["visualizar"]);
+			if (fila.Table.Columns.Contains("columnas")) persoPestanas.columnas = FactoriaConexionSqlServer.getNullableInt(fila["columnas"]) ?? 0;
 			return persoPestanas;
 		}
 

@@ -4,6 +4,7 @@ namespace Modelo.Entidades.Generic
 {
     public class organism : IGenericEntity
     {
+        [DAOs.Attributes.Campo(PrimaryKey = true, PrimaryKeyOrder = 0, CampoLinea = true)]
         public int codorgan { get; set; }
         public string nombre { get; set; }
         public string cif { get; set; }

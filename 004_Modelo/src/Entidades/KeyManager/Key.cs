@@ -9,7 +9,8 @@ namespace Modelo.Entidades.KeyManager
     public class Key : IEnumerable<KeyValuePair<string, object>>
     {
         protected readonly string[] campos;
-        protected readonly object[] valores;
+        public readonly object[] valores;
+        protected readonly Type tipo;
 
         public Key(string[] campos, object[] valores)
         {
@@ -17,6 +18,21 @@ namespace Modelo.Entidades.KeyManager
                 throw new ArgumentException("El número de campos y valores de la clave no coincide");
             this.campos = campos;
             this.valores = valores;
+        }
+
+        public Key(string[] campos, object[] valores, Type tipo) : this(campos, valores)
+        {
+            this.tipo = tipo;
+        }
+
+        /// <summary>
+        /// The Key&lt;T&gt; of the entity this key was made from; the key itself if it was built without one.
+        /// </summary>
+        public Key ConvertToGenericKey()
+        {
+            if (tipo == null)
+                return this;
+            return (Key)typeof(Key<>).MakeGenericType(tipo).GetConstructor(new[] { typeof(string[]), typeof(object[]) }).Invoke(new object[] { campos, valores });
         }
 
         public object this[string campo]
@@ -79,7 +95,7 @@ namespace Modelo.Entidades.KeyManager
 
         public Key ConvertToKey()
         {
-            return new Key(campos, valores);
+            return new Key(campos, valores, typeof(T));
         }
     }
 }

@@ -53,5 +53,61 @@ namespace Modelo.Servicios.ServicioCamposObligatorios
         {
             return ObtenerListadoCamposObligatorios(instancia, numEmpresa, entidad, tipo, true);
         }
+
+        /// <summary>
+        /// Form fields of the case record that stand for other columns of expedien (or for
+        /// several), by form key.
+        /// </summary>
+        public static readonly Dictionary<string, List<string>> MapeoCamposObligatoriosExp = new Dictionary<string, List<string>>
+        {
+            { "pnlDescripcion", new List<string> { "descripcion" } },
+            { "pnlinterescosta", new List<string> { "intereses", "costas" } },
+            { "pnlCuantiaTotalReconocida", new List<string> { "CuantiaTotalReconocida" } },
+        };
+
+        /// <summary>
+        /// The basic fields of the entity (column, label) from which a client's mandatory fields
+        /// are first set up.
+        /// </summary>
+        public Dictionary<string, string> ObtenerCamposBasicosEntidad(EntidadCampos entidad)
+        {
+            Dictionary<string, string> campos = new Dictionary<string, string>();
+            if (entidad == EntidadCampos.Expediente)
+            {
+                foreach (var campo in Configuracion.Visualizacion.VisualizacionFichaExp.datosGenerales)
+                    campos[campo.Key.ToString()] = campo.Value.etiqueta;
+            }
+            else
+            {
+                foreach (var campo in Configuracion.Visualizacion.VisualizacionFicha.datosGenerales)
+                    campos[campo.Key.ToString()] = campo.Value.etiqueta;
+            }
+            return campos;
+        }
+
+        public int crearCamposobligatorios(string instancia, int numEmpresa, CamposObligatorios campo)
+        {
+            return CamposObligatoriosDao.Crear(instancia, numEmpresa, campo);
+        }
+
+        /// <summary>
+        /// Makes the field mandatory or not; the row already belongs to the entity and type.
+        /// </summary>
+        public void CambiarActivacionCampoPorTipoExp(string instancia, int numEmpresa, CamposObligatorios campo, int? tipo, bool activo, bool permitirGuardar)
+        {
+            campo.activo = activo;
+            CamposObligatoriosDao.ActualizarActivo(instancia, numEmpresa, campo.idcampo, activo);
+        }
+
+        /// <summary>
+        /// Whether the field is mandatory for the type (null: for all types) of either entity.
+        /// </summary>
+        public bool ComprobarCampoActivoPorTipoExp(string instancia, int numEmpresa, string nombre, int? tipo)
+        {
+            List<string> origenes = new List<string>();
+            foreach (EntidadCampos entidad in Enum.GetValues(typeof(EntidadCampos)))
+                origenes.Add(ObtenerOrigenDeEntidadCampos(entidad, tipo));
+            return CamposObligatoriosDao.EstaActivo(instancia, numEmpresa, nombre, origenes);
+        }
     }
 }

@@ -36,6 +36,13 @@ namespace Modelo.Servicios.ServicioComisiones
             Fijo = 1
         }
 
+        public enum TipoElementoComision
+        {
+            Oportunidad,
+            Tratamiento,
+            Actuacion
+        }
+
         public enum TipoLiquidacion
         {
             [Description("Cobro")]
@@ -83,6 +90,15 @@ namespace Modelo.Servicios.ServicioComisiones
         /// Devuelve una lista con los valores del Enum ComisionesEstado convertidos en string.
         /// </summary>
         /// <returns></returns>
+        /// <summary>
+        /// Tipos de comisión que se pueden asignar a un elemento: los tipos de comisión de la empresa (combovalores comision/tipo).
+        /// </summary>
+        public List<comisionTipoOpor> ObtenerComisionesTipoDeTipoElemento(Modelo.Contexto.ContextoUsu contexto, int icodcliTrabajador, TipoElementoComision tipoElemento, bool soloActivas)
+        {
+            return Modelo.Factorias.Servicios.ServicioComun.obtenerCombovalores(contexto.instancia, TABLA_COMBOVALORES, TIPO_COMISION_COMBOVALORES)
+                .Select(c => new comisionTipoOpor { id = c.id, descripcion = c.valor }).ToList();
+        }
+
         public List<string> GetListaEstados()
         {
             List<string> estados = new List<string>();
@@ -435,6 +451,20 @@ namespace Modelo.Servicios.ServicioComisiones
         /// <summary>
         /// The message text includes the commission id, so a failure can be traced to one record.
         /// </summary>
+        public void AplicarColorFondoComision(string instancia, int numEmpresa, int id, int? backcolor)
+        {
+            try
+            {
+                ComisionesDao.AplicarColorFondoComision(instancia, numEmpresa, id, backcolor);
+            }
+            catch (Exception exc)
+            {
+                var msg = string.Format("Error al actualizar el color de la comisión {0}", id);
+                Modelo.Logs.LogManager.RecordMessage(msg + ". Excepción no contemplada: " + exc.ToString(), Modelo.Logs.LogManager.MessageType.ERROR);
+                throw new Exception(msg);
+            }
+        }
+
         public void ActualizarEstadoComision(string instancia, int numEmpresa, int id, Estado estado)
         {
             try

@@ -215,6 +215,18 @@ namespace Modelo.Servicios.ServicioComun
 			}
 		}
 
+        public DataTable obtenerDatosComboValoresUsu(string instancia, int numEmpresa, string tabla, string campo, bool ordenAlfabetico)
+        {
+            DataTable datos = obtenerDatosComboValoresUsu(instancia, numEmpresa, tabla, campo);
+            if (!ordenAlfabetico)
+                return datos;
+            DataView vista = datos.DefaultView;
+            vista.Sort = "valor";
+            DataTable ordenados = vista.ToTable();
+            ordenados.PrimaryKey = new DataColumn[] { ordenados.Columns["id"] };
+            return ordenados;
+        }
+
 		public DataTable obtenerDatosComboValoresUsu(string instancia, int numEmpresa, string tabla, string campo = null)
 		{
 			try

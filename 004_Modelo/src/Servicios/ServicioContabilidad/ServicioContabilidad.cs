@@ -1036,6 +1036,18 @@ namespace Modelo.Servicios.ServicioContabilidad
                 throw new Exception("Error al modificar el asiento del diario");
             }
         }
+        public void ActualizarCampoAsientoDiario(string instancia, int numEmpresa, int asiento, int linea, DateTime fecha, int anhoContable, string campo, object valor)
+        {
+            try
+            {
+                FactoriaDAOs.DiarioDaoSqlServer.ActualizarCampoAsientoDiario(instancia, numEmpresa, asiento, linea, fecha, anhoContable, campo, valor);
+            }
+            catch (Exception ex)
+            {
+                LogManager.RecordMessage(ex.ToString(), LogManager.MessageType.ERROR);
+                throw new Exception("Error al modificar el asiento del diario");
+            }
+        }
         public enum ModificarDiario { NoDiario = 0 ,Diario = 1, DiarioValidado = 2 }
 
         /// <summary>

@@ -45,6 +45,11 @@ namespace Modelo.Servicios.ServicioDatosSociales
             return Dao.RecalcularPorcCapitalSocios(instancia, numEmpresa, icodcli, accCliente);
         }
 
+        public DataTable obtenerMovsDeSocio(string instancia, int numEmpresa, int icodcli, int linea)
+        {
+            return Dao.obtenerMovsDeSocio(instancia, numEmpresa, icodcli, linea);
+        }
+
         #endregion
 
         #region Administradores

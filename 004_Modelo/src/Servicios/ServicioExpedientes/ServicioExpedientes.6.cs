@@ -470,6 +470,11 @@ namespace Modelo.Servicios.ServicioExpedientes
             return expediente;
         }
 
+        public void actualizarColorFondoExpediente(string instancia, int numEmpresa, int inumexp, int iyear, int? backcolor)
+        {
+            actualizarExpedienteCampo(instancia, numEmpresa, inumexp, iyear, "backcolor", backcolor);
+        }
+
         public void actualizarExpedienteCampo(string instancia, int numEmpresa, int inumexp, int iyear,
             string nomCampo, object valor)
         {

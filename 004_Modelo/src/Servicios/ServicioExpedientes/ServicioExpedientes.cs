@@ -42,6 +42,7 @@ namespace Modelo.Servicios.ServicioExpedientes
         #region Estados
 
         public const string ESTADOMATRICULADO = "Matriculado";
+        public readonly string[] TIPOS_CURSO_FIJOS = { "Curso" };
         public const string ESTADOFINDECURSO = "Matriculado. Fin de Curso";
         public const string ESTADORESERVADO = "Reservado";
         public const string ESTADOINTERESADO = "Interesado";

@@ -272,6 +272,20 @@ namespace Modelo.Servicios.ServicioFacturacion
 		/// <summary>
 		/// A null colour is passed straight to the DAO.
 		/// </summary>
+		public bool actualizarCodSubusuFacturas(string instancia, int numEmpresa, int codsubusuNuevo, int inumfactura, int yearfact, string serie, int codsubusu)
+		{
+			try
+			{
+				FactoriaDAOs.FacturasDAO.actualizarCodSubusuFacturas(instancia, numEmpresa, codsubusuNuevo, inumfactura, yearfact, serie, codsubusu);
+				return true;
+			}
+			catch (Exception e)
+			{
+				Modelo.Logs.LogManager.RecordMessage("Excepción no contemplada: " + e.ToString(), LogManager.MessageType.ERROR, instancia);
+				return false;
+			}
+		}
+
 		public void actualizarColorFondoFactura(string instancia, int numEmpresa, int inumfactura, int yearfact, int codsubusu, String serie, Nullable<int> color = null)
 		{
 			try

@@ -151,6 +151,7 @@ namespace Modelo.Servicios.ServicioFicheros
             CONTACTOS = Contactos,
             Notaria = Notarías,
             Notarias = Notarías,
+            Notario = Notarías,
             Organismos = Organismo,
             ORGANISMOS = Organismo,
             organismos = Organismo,

@@ -33,6 +33,7 @@ namespace Modelo.Servicios.ServicioGestorConsultas
             PersoCampo = 0,
             EstadoCita = 10000000,
             MediaEstadoCita = 11000000,
+            EtapaOportunidad = 12000000,
         }
 
         #region TipoGestor

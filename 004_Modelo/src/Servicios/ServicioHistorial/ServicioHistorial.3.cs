@@ -642,6 +642,28 @@ namespace Modelo.Servicios.ServicioHistorial
             return TiposActuaci;
         }
 
+        public List<string> obtenerTiposActuacion(string instancia, config configuracion = null)
+        {
+            return obtenerListaTiposActuaci(instancia);
+        }
+
+        public List<string> obtenerListaCampoXHistorial(string instancia, int nIndice)
+        {
+            return Parametr.obtenerContenidoFichero(instancia, Parametr.ObtenerNombreDeFicheroHistorial(nIndice));
+        }
+
+        public DateTime? obtenerFechaUltimaActuacionDeLaSerie(string instancia, int numEmpresa, IActuacion actuacion)
+        {
+            if (actuacion is segcli)
+                return HistorialClientesDao.obtenerFechaUltimaActuacionDeLaSerie(instancia, numEmpresa, (segcli)actuacion);
+            return HistorialExpedientesDao.obtenerFechaUltimaActuacionDeLaSerie(instancia, numEmpresa, (segexp)actuacion);
+        }
+
+        public int? ObtenerOrdenPorTipoActuacionYExpediente(string instancia, int numEmpresa, int inumexp, int iyear, string tipoActuacion)
+        {
+            return HistorialExpedientesDao.ObtenerOrdenPorTipoActuacionYExpediente(instancia, numEmpresa, inumexp, iyear, tipoActuacion);
+        }
+
         #endregion
     }
 }

@@ -32,6 +32,24 @@ namespace Modelo.Servicios.ServicioHistorial
         private ServicioAgenda.ServicioAgenda servicioAgenda => Factorias.Servicios.ServicioAgenda;
         private ServicioComun.ServicioComun servicioComun => Factorias.Servicios.ServicioComun;
 
+        /// <summary>
+        /// Color de fondo de una actuación: de expediente si viene el año, de cliente (codigo = icodcli) si no.
+        /// </summary>
+        public bool setBackcolorActuacion(string instancia, int numEmpresa, int codigo, int? iyear, DateTime dfechaact, int linea, int? backcolor)
+        {
+            if (iyear != null)
+                return HistorialExpedientesDao.setBackcolorActuacion(instancia, numEmpresa, codigo, iyear.Value, dfechaact, linea, backcolor);
+            return HistorialClientesDao.setBackcolorActuacion(instancia, numEmpresa, codigo, dfechaact, linea, backcolor);
+        }
+
+        public void ActualizarCampoHistorial(string instancia, int numEmpresa, int id, string campo, object valor, bool esCliente)
+        {
+            if (esCliente)
+                HistorialClientesDao.ActualizarCampoHistorial(instancia, numEmpresa, id, campo, valor);
+            else
+                HistorialExpedientesDao.ActualizarCampoHistorial(instancia, numEmpresa, id, campo, valor);
+        }
+
         public DataTable obtenerActuacionesExpedientesCliente(string instancia, int numEmpresa, bool soloWeb, bool soloFuturas, bool soloPrioritarias, DateTime? fecha,
             LoginResult.tipoRol tipoCliente, int idCliente)
         {
@@ -594,6 +612,11 @@ namespace Modelo.Servicios.ServicioHistorial
         public List<pestanasvisibleshistorial> buscarPestanasvisibleshistorialOperador(string instancia, int icodope, int? tipobd = null)
         {
             return PestanasvisibleshistorialDao.buscarPestanasvisibleshistorialOperador(instancia, icodope, tipobd);
+        }
+
+        public List<pestanasvisibleshistorial> ObtenerPestanasvisibleshistorialOperadorPorTipos(string instancia, int icodope, List<int> tiposBD)
+        {
+            return PestanasvisibleshistorialDao.obtenerPestanasvisibleshistorialOperadorPorTipos(instancia, icodope, tiposBD);
         }
 
         public void eliminarPestanasvisibleshistorialDeOperador(string instancia, int icodope, int? tipobd = null)

@@ -68,6 +68,11 @@ namespace Modelo.Servicios.ServicioHistorial
         private const string CONTROL_ASISTENCIA = "controlasistencia";
         private const string TIPOACTU_CONTROL = "tipoact";
 
+        public bool DescripcionTipoActuacionModificable(string descripcion)
+        {
+            return descripcion != TIPO_ACTU_RECOBRO && descripcion != TIPO_ACTU_COBRO_CONTRARIO && descripcion != TIPO_ACTU_LIQUIDACION_COBROS;
+        }
+
         public static EstadoActuacion obtenerEstadoAparente(config config, EstadoActuacion estadoReal)
         {
             // The real state is shown when action-window states are in use, or when it is

@@ -33,5 +33,41 @@ namespace Modelo.Servicios.ServicioOneToOne
         {
             return OneToOneDao.BuscarOnetooneurl(instancia, id);
         }
+
+        public DataTable ObtenerUrls(string instancia, bool activa)
+        {
+            return OneToOneDao.ObtenerUrlsDisponibles(instancia, activa);
+        }
+
+        public void CrearOnetooneurl(string instancia, onetooneurl onetooneurl)
+        {
+            OneToOneDao.CrearOnetooneurl(instancia, onetooneurl);
+        }
+
+        public void ActualizarOnetooneurl(string instancia, onetooneurl onetooneurl)
+        {
+            OneToOneDao.ActualizarOnetooneurl(instancia, onetooneurl);
+        }
+
+        public void EliminarOnetooneurl(string instancia, int id)
+        {
+            OneToOneDao.EliminarOnetooneurl(instancia, id);
+        }
+
+        /// <summary>
+        /// Cada url activa con los clientes que la tienen en el campo 19 de su perfil.
+        /// </summary>
+        public Dictionary<string, List<int>> ObtenerCorrespondenciasURLs(string instancia, bool incrementarDiasMostradaTransaccional)
+        {
+            Dictionary<string, List<int>> correspondencias = new Dictionary<string, List<int>>();
+            foreach (DataRow fila in OneToOneDao.ObtenerCorrespondenciasURL(instancia).Rows)
+            {
+                string url = fila["url"].ToString();
+                if (!correspondencias.ContainsKey(url))
+                    correspondencias.Add(url, new List<int>());
+                correspondencias[url].Add(Convert.ToInt32(fila["icodcli"]));
+            }
+            return correspondencias;
+        }
     }
 }

@@ -25,6 +25,11 @@ namespace Modelo.Servicios.ServicioOportunidades
             Oportunidades = 0,
             Tareas = 1,
             Pedidos = 2,
+            OperacionCobro = 3,
+            BANCO_MALO = 4,
+            COMERCIAL = 5,
+            Colaboracion = 6,
+            ExpedienteCliente = 7,
             Consulta = Oportunidades,
             Tarea = Tareas,
             tarea = Tareas,
@@ -95,6 +100,11 @@ namespace Modelo.Servicios.ServicioOportunidades
                 LogManager.RecordMessage(ex.ToString(), LogManager.MessageType.ERROR);
                 return -1;
             }
+        }
+
+        public void SetColorFondoOportunidad(string instancia, int numEmpresa, int icodopor, int? backcolor)
+        {
+            OportunidadesDao.SetBackColor(instancia, numEmpresa, icodopor, backcolor);
         }
 
         public void actualizarOportunidad(string instancia, int numEmpresa, oporcli oportunidad, DateTime? old_dfecha)

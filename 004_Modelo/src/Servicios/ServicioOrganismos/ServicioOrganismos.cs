@@ -51,5 +51,36 @@ namespace Modelo.Servicios.ServicioOrganismos
         {
             return OrganismosDao.obtenerOrganismosExpediente(instancia, numEmpresa, inumexp, anho);
         }
+
+        public int crearOrganismo(string instancia, int numEmpresa, organism organismo)
+        {
+            return OrganismosDao.crearOrganism(instancia, numEmpresa, organismo);
+        }
+
+        public void actualizarOrganismo(string instancia, int numEmpresa, organism organismo)
+        {
+            OrganismosDao.actualizarOrganism(instancia, numEmpresa, organismo);
+        }
+
+        public int anhadirOrganismoAExpediente(string instancia, int numEmpresa, int inumexp, int iyear, int codorgan)
+        {
+            exporgan exporgan = new exporgan();
+            exporgan.numexp = inumexp;
+            exporgan.iyear = iyear;
+            exporgan.codorgan = codorgan;
+            return OrganismosDao.crearExporgan(instancia, numEmpresa, exporgan);
+        }
+
+        public void borrarOrganismoDeExpediente(string instancia, int numEmpresa, int inumexp, int iyear, int linea, int codorgan)
+        {
+            OrganismosDao.eliminarExporgan(instancia, numEmpresa, inumexp, iyear, linea);
+        }
+
+        public void actualizarExporgan(string instancia, int numEmpresa, int inumexp, int iyear, int linea, string snumasunto)
+        {
+            exporgan exporgan = OrganismosDao.buscarExporgan(instancia, numEmpresa, inumexp, iyear, linea);
+            exporgan.snumasunto = snumasunto;
+            OrganismosDao.actualizarExporgan(instancia, numEmpresa, exporgan);
+        }
     }
 }

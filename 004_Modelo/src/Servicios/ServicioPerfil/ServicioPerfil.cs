@@ -5,6 +5,7 @@ using Modelo.Factorias;
 using Modelo.Logs;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Data;
 
 namespace Modelo.Servicios.ServicioPerfil
@@ -30,6 +31,41 @@ namespace Modelo.Servicios.ServicioPerfil
             }
         }
 
+        private const string SECCION_COLUMNAS_PERFIL = "ColumnasPerfil";
+        private const int COLUMNAS_PERFIL_DEFECTO = 3;
+
+        public campoPerfil buscarCampoPerfil(string instancia, int numEmpresa, int id)
+        {
+            return obtenerListaCamposPerfil(instancia, numEmpresa, false).FirstOrDefault(c => c.id == id);
+        }
+
+        /// <summary>
+        /// Number of columns of the client's profile; 3 when never set.
+        /// </summary>
+        public int ObtenerMaxColumnasPerfil(string instancia, int numEmpresa)
+        {
+            return Factorias.Servicios.ServicioComun.obtenerConfiguracion<int?>(instancia, SECCION_COLUMNAS_PERFIL, string.Format("{0}_columnas", numEmpresa)) ?? COLUMNAS_PERFIL_DEFECTO;
+        }
+
+        public void GuardarMaxColumnasPerfil(string instancia, int numEmpresa, int columnas)
+        {
+            Factorias.Servicios.ServicioComun.guardarConfiguracion(instancia, SECCION_COLUMNAS_PERFIL, string.Format("{0}_columnas", numEmpresa), columnas);
+        }
+
+        public string[] ObtenerEtiquetasColumnas(string instancia, int numEmpresa, int numColumnas)
+        {
+            string[] etiquetas = new string[numColumnas];
+            for (int i = 0; i < numColumnas; i++)
+                etiquetas[i] = Factorias.Servicios.ServicioComun.obtenerConfiguracion<string>(instancia, SECCION_COLUMNAS_PERFIL, string.Format("{0}_{1}", numEmpresa, i + 1));
+            return etiquetas;
+        }
+
+        public void GuardarEtiquetasColumnas(string instancia, int numEmpresa, string[] etiquetas)
+        {
+            for (int i = 0; i < etiquetas.Length; i++)
+                Factorias.Servicios.ServicioComun.guardarConfiguracion(instancia, SECCION_COLUMNAS_PERFIL, string.Format("{0}_{1}", numEmpresa, i + 1), etiquetas[i]);
+        }
+
         public void actualizarCampoPerfil(string instancia, int numEmpresa, campoPerfil campoPerfil)
         {
             try
@@ -41,6 +77,12 @@ namespace Modelo.Servicios.ServicioPerfil
                 LogManager.RecordMessage(ex.ToString(), LogManager.MessageType.ERROR);
                 throw new Exception("Error al actualizar el campo de perfil");
             }
+        }
+
+        public void ActualizarCamposPerfil(string instancia, int numEmpresa, List<campoPerfil> campos)
+        {
+            foreach (campoPerfil campo in campos)
+                actualizarCampoPerfil(instancia, numEmpresa, campo);
         }
 
         public cliValoresPerfil buscarCliValor(string instancia, int numEmpresa, int icodcli, int idcampo)
@@ -87,6 +129,17 @@ namespace Modelo.Servicios.ServicioPerfil
                 LogManager.RecordMessage(ex.ToString(), LogManager.MessageType.ERROR);
                 throw new Exception("Error al obtener los valores de perfil");
             }
+        }
+
+        /// <summary>
+        /// Valores de perfil del cliente limitados a los campos dados (todos si camposPerfil es null).
+        /// </summary>
+        public Dictionary<int, string> obtenerValoresPerfil(string instancia, int numEmpresa, int icodcli, List<campoPerfil> camposPerfil)
+        {
+            Dictionary<int, string> valores = obtenerValoresPerfil(instancia, numEmpresa, icodcli);
+            if (camposPerfil == null)
+                return valores;
+            return valores.Where(x => camposPerfil.Any(c => c.id == x.Key)).ToDictionary(x => x.Key, x => x.Value);
         }
 
         public bool esCampoFecha(campoPerfil campo)

@@ -603,11 +603,44 @@ namespace Modelo.Servicios.ServicioPerso
             }
         }
 
+        private const string SECCION_COLUMNAS_PESTANA = "ColumnasPestana";
+
+        /// <summary>
+        /// The titles of the tab's first numColumnas columns: the first three are the tab's own
+        /// columna1..columna3, the rest are kept in configuracion.
+        /// </summary>
+        public string[] ObtenerEtiquetasColumnasPestana(string instancia, persoPestanas pestana, int numColumnas)
+        {
+            string[] etiquetas = new string[numColumnas];
+            for (int i = 0; i < numColumnas; i++)
+            {
+                if (i == 0) etiquetas[i] = pestana.columna1;
+                else if (i == 1) etiquetas[i] = pestana.columna2;
+                else if (i == 2) etiquetas[i] = pestana.columna3;
+                else etiquetas[i] = Factorias.Servicios.ServicioComun.obtenerConfiguracion<string>(instancia, SECCION_COLUMNAS_PESTANA, string.Format("{0}_{1}", pestana.id, i + 1));
+            }
+            return etiquetas;
+        }
+
+        /// <summary>
+        /// Keeps the number of columns and the titles from the fourth column on; the first three
+        /// go with the tab itself.
+        /// </summary>
+        public void GuardarEtiquetasColumnas(string instancia, persoPestanas pestana, string[] etiquetas)
+        {
+            Factorias.Servicios.ServicioComun.guardarConfiguracion(instancia, SECCION_COLUMNAS_PESTANA, string.Format("{0}_columnas", pestana.id), etiquetas.Length);
+            for (int i = 3; i < etiquetas.Length; i++)
+                Factorias.Servicios.ServicioComun.guardarConfiguracion(instancia, SECCION_COLUMNAS_PESTANA, string.Format("{0}_{1}", pestana.id, i + 1), etiquetas[i]);
+        }
+
         public persoPestanas ObtenerPestana(string instancia, int id)
         {
             try
             {
-                return PersoDao.buscarPestana(instancia, id);
+                persoPestanas pestana = PersoDao.buscarPestana(instancia, id);
+                if (pestana != null && pestana.columnas == 0)
+                    pestana.columnas = Factorias.Servicios.ServicioComun.obtenerConfiguracion<int>(instancia, SECCION_COLUMNAS_PESTANA, string.Format("{0}_columnas", pestana.id));
+                return pestana;
             }
             catch (Exception e)
             {
@@ -753,6 +786,11 @@ namespace Modelo.Servicios.ServicioPerso
             TitularCorrespondencia = 2,
             Tratamientos = 3,
             Contratos = 4,
+            PESTANATIPO = 5,
+            SINESTADO = 6,
+            SINTIPO = 7,
+            PESTANA = General,
+            PESTANAFECHACLAVE = FechasClaves,
         }
 
         public void GenerarPersoCamposSQL(string instancia, int numEmpresa, Modelo.Gestor.ModulosControl tipoGestor, PersoEntidades entidad, TipoPestañaPerso tipoPest = TipoPestañaPerso.General)

@@ -128,7 +128,7 @@ namespace Comun.Auxiliar.EnvioDatos.Emailer
             {
                 foreach (var item in this.Datos)
                 {
-                    ids.Add((object[])item.ClavesEntidadesPlantilla[EntidadPlantilla.adjuntos].valores);
+                    ids.Add((object[])item.ClavesEntidadesPlantilla[EntidadPlantilla.Documento].valores);
                 }
             }
 
@@ -163,10 +163,10 @@ namespace Comun.Auxiliar.EnvioDatos.Emailer
 
             foreach (var item in this.Datos)
             {
-                idExpediente = Convert.ToInt32(((object[])item.ClavesEntidadesPlantilla[EntidadPlantilla.expediente].valores)[1]);
+                idExpediente = Convert.ToInt32(((object[])item.ClavesEntidadesPlantilla[EntidadPlantilla.FichaExpediente].valores)[1]);
 
                 if (!ids.ContainsKey(idExpediente))
-                    ids.Add(idExpediente, Convert.ToInt32(((object[])item.ClavesEntidadesPlantilla[EntidadPlantilla.expediente].valores)[2]));
+                    ids.Add(idExpediente, Convert.ToInt32(((object[])item.ClavesEntidadesPlantilla[EntidadPlantilla.FichaExpediente].valores)[2]));
             }
             return ids;
         }
@@ -178,7 +178,7 @@ namespace Comun.Auxiliar.EnvioDatos.Emailer
             {
                 // Every item is taken, duplicates included. ObtenerClaves reads the elements by
                 // position.
-                ids.Add((object[])item.ClavesEntidadesPlantilla[EntidadPlantilla.facturaConsulta].valores);
+                ids.Add((object[])item.ClavesEntidadesPlantilla[EntidadPlantilla.Facturas].valores);
             }
             return ids;
         }
@@ -188,7 +188,7 @@ namespace Comun.Auxiliar.EnvioDatos.Emailer
             List<object[]> ids = new List<object[]>();
             foreach (var item in this.Datos)
             {
-                var valor = item.ClavesEntidadesPlantilla[EntidadPlantilla.firmas_online].valores;
+                var valor = item.ClavesEntidadesPlantilla[EntidadPlantilla.FirmaOnline].valores;
                 // Array.Resize allocates a copy, so the stored key keeps its length. The copy gets
                 // the recipient id as its last element, e.g. 3 values become 4 with the id at
                 // index 3.
@@ -226,7 +226,7 @@ namespace Comun.Auxiliar.EnvioDatos.Emailer
                 var ids = ObtenerIdDestinatarios();
                 foreach (var id in ids) res.Add(new codigosCampana { codigo = id });
             }
-            else if (modulo.EsModulo(ModulosControl.FacturasEmitidas, ModulosControl.FacturasRecibidas))
+            else if (modulo.EsModulo(ModulosControl.Facturas, ModulosControl.FacturasRecibidas))
             {
                 var ids = ObtenerIdsFacturas();
                 // Invoice key layout is [1] code, [2] year, [3] sub-user, [4] series; a null
@@ -234,17 +234,17 @@ namespace Comun.Auxiliar.EnvioDatos.Emailer
                 // exactly, unlike the Convert.ToInt32 reads elsewhere.
                 foreach (var id in ids) res.Add(new codigosCampana { codigo = (int)id[1], iyear = (int?)id[2], codsubusu = (int)id[3], serie = id[4]?.ToString() ?? "" });
             }
-            else if (modulo == ModulosControl.Clientes)
+            else if (modulo == ModulosControl.ControlClientes)
             {
                 var ids = ObtenerIds(EntidadPlantilla.cliente);
                 foreach (var id in ids) res.Add(new codigosCampana { codigo = id });
             }
-            else if (modulo == ModulosControl.Proveedores)
+            else if (modulo == ModulosControl.ControlProveedores)
             {
-                var ids = ObtenerIds(EntidadPlantilla.proveedor);
+                var ids = ObtenerIds(EntidadPlantilla.Destinatario);
                 foreach (var id in ids) res.Add(new codigosCampana { codigo = id });
             }
-            else if (modulo == ModulosControl.Adjuntos)
+            else if (modulo == ModulosControl.Documentacion)
             {
                 var ids = ObtenerIdsAdjuntos();
                 // Attachment key layout is [1] code, [2] attachment id, [3] table id. The same
@@ -337,7 +337,7 @@ namespace Comun.Auxiliar.EnvioDatos.Emailer
             if (empresa == 0)
                 return null;
 
-            var lres = this.Datos.Where(x => x.Empresa == empresa && x.IdDestinatario == idDestinatario && Convert.ToInt32(((object[])x.ClavesEntidadesPlantilla[EntidadPlantilla.adjuntos].valores)[2]) == idAdjunto && Convert.ToInt32(((object[])x.ClavesEntidadesPlantilla[EntidadPlantilla.adjuntos].valores)[3]) == idTabla);
+            var lres = this.Datos.Where(x => x.Empresa == empresa && x.IdDestinatario == idDestinatario && Convert.ToInt32(((object[])x.ClavesEntidadesPlantilla[EntidadPlantilla.Documento].valores)[2]) == idAdjunto && Convert.ToInt32(((object[])x.ClavesEntidadesPlantilla[EntidadPlantilla.Documento].valores)[3]) == idTabla);
 
             return lres.Distinct(new DatosEnvioEmailerItemComparer()).ToList();
         }

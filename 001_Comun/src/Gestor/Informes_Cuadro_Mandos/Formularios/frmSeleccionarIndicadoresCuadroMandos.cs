@@ -132,7 +132,7 @@ namespace Comun.Gestor.Informes_Cuadro_Mandos.Formularios
       filtros = new List<FiltroConsulta>();
       filtros.Add(new FiltroConsulta("Todos", string.Empty));
 
-      datos = ServicioGestorConsultas.obtenerListaCuadroMando(_instancia, OPERADORCUADROMANDOS, gestorcuadro.TipoCuadro.IndicadoresOKR);
+      datos = ServicioGestorConsultas.obtenerListaCuadroMando(_instancia, OPERADORCUADROMANDOS);
 
       // Each dashboard becomes one tab entry that filters rows by its idCuadro.
       filtros.AddRange(datos.Select(gestorcuadro => new FiltroConsulta(gestorcuadro.nombre, $"idCuadro = {gestorcuadro.id}")));

@@ -44,8 +44,8 @@ namespace Comun.Clientes.Pestañas.DatosSociales.Administradores
 
             this.CrearRejilla(this.CrearColumnas(), "Comun\\DatosSociales\\admin",
                 "Nombre",
-                fVerAdjuntos: true,
-                modoAjuste: DataGridViewAutoSizeColumnsMode.None);
+                true,
+                DataGridViewAutoSizeColumnsMode.None);
         }
 
         /// <summary>
