@@ -293,16 +293,15 @@ namespace Comun
         /// <summary>
         /// Con icodclialumno mayor que cero sólo se muestran los expedientes de esa ficha.
         /// </summary>
-        public frmSeleccionarFicha(ContextoUsu contexto, tipoSeleccion tipo, bool visibleAltaCliente, bool seleccionMultiple, int icodclialumno, bool verbtnOpc, bool GestionOcupacion)
+        public frmSeleccionarFicha(ContextoUsu contexto, tipoSeleccion tipo, bool visibleAltaCliente, bool seleccionMultiple, int icodclialumno, bool verbtnOpc, bool soloActivosEnExpedientes)
             : this(contexto, tipo, desdeModulo.PlaJuSQL, ServicioClientes.tipoCliente.Todos, visibleAltaCliente, seleccionMultiple)
         {
             this.icodclialumno = icodclialumno;
             this.verbtnOpc = verbtnOpc;
-            this.GestionOcupacion = GestionOcupacion;
         }
 
-        public frmSeleccionarFicha(ContextoUsu contexto, tipoSeleccion tipo, desdeModulo desde, bool visibleAltaCliente, bool seleccionMultiple)
-            : this(contexto, tipo, desde, ServicioClientes.tipoCliente.Todos, visibleAltaCliente, seleccionMultiple)
+        public frmSeleccionarFicha(ContextoUsu contexto, tipoSeleccion tipo, desdeModulo desde, bool visibleAltaCliente, bool primeraVez)
+            : this(contexto, tipo, desde, ServicioClientes.tipoCliente.Todos, visibleAltaCliente, false)
         {
         }
 

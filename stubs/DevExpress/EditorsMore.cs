@@ -142,6 +142,9 @@ namespace DevExpress.XtraEditors
 
     public class DataNavigatorButtons
     {
+        public NavigatorButton First { get; } = new NavigatorButton(NavigatorButtonType.First);
+        public NavigatorButton Last { get; } = new NavigatorButton(NavigatorButtonType.Last);
+        public NavigatorButton Append { get; } = new NavigatorButton(NavigatorButtonType.Append);
         public NavigatorButton Prev { get; } = new NavigatorButton(NavigatorButtonType.Prev);
         public NavigatorButton Next { get; } = new NavigatorButton(NavigatorButtonType.Next);
         public NavigatorButton PrevPage { get; } = new NavigatorButton(NavigatorButtonType.PrevPage);

@@ -36,6 +36,7 @@ namespace DevExpress.XtraScheduler
         public DateTime End { get; set; }
         public TimeSpan Duration => End - Start;
         public bool Contains(DateTime date) => date >= Start && date < End;
+        public bool Contains(TimeInterval interval) => interval.Start >= Start && interval.End <= End;
     }
 
     public class TimeIntervalCollection : Collection<TimeInterval>

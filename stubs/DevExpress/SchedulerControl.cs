@@ -421,7 +421,7 @@ namespace DevExpress.XtraScheduler
     public class PopupMenuShowingEventArgs : EventArgs
     {
         public PopupMenuShowingEventArgs(SchedulerPopupMenu menu) { Menu = menu; }
-        public SchedulerPopupMenu Menu { get; }
+        public SchedulerPopupMenu Menu { get; set; }
     }
 
     public delegate void PopupMenuShowingEventHandler(object sender, PopupMenuShowingEventArgs e);
@@ -532,6 +532,7 @@ namespace DevExpress.XtraScheduler
     /// <summary>A month calendar that moves its scheduler control to the chosen day.</summary>
     public class DateNavigator : MonthCalendar, ISupportInitialize
     {
+        public new DayOfWeek FirstDayOfWeek { get => (DayOfWeek)(((int)base.FirstDayOfWeek + 1) % 7); set => base.FirstDayOfWeek = (Day)(((int)value + 6) % 7); }
         public SchedulerControl SchedulerControl { get; set; }
         public XtraEditors.Repository.RepositoryItemTimeEdit CalendarTimeProperties { get; } = new XtraEditors.Repository.RepositoryItemTimeEdit();
         public XtraEditors.Controls.ICalendarCellStyleProvider CellStyleProvider { get; set; }

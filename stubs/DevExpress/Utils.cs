@@ -40,7 +40,7 @@ namespace DevExpress.Utils
         public HorzAlignment HAlignment { get; set; }
         public WordWrap WordWrap { get; set; }
         public Trimming Trimming { get; set; }
-        public DefaultBoolean RightToLeft { get; set; }
+        public bool RightToLeft { get; set; }
     }
 
     public class AppearanceObject

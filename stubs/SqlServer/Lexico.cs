@@ -80,7 +80,8 @@ namespace SqlServerStandIn
                 }
                 if (c == '[')
                 {
-                    tokens.Add(new Token(ClaseToken.Identificador, LeerEntre(sql, ref i, '[', ']')));
+                    // SQL Server compares identifiers as strings: trailing blanks do not count
+                    tokens.Add(new Token(ClaseToken.Identificador, LeerEntre(sql, ref i, '[', ']').TrimEnd(' ')));
                     continue;
                 }
                 if (c == '"')

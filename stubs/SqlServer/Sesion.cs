@@ -432,7 +432,7 @@ namespace SqlServerStandIn
                 string sql = parametros.Count > 0 ? Convert.ToString(parametros[0].Valor) : "";
                 foreach (var p in parametros.Skip(2))
                 {
-                    string variable = p.Nombre.StartsWith("@") ? p.Nombre : "@" + p.Nombre;
+                    string variable = (p.Nombre.StartsWith("@") ? p.Nombre : "@" + p.Nombre).TrimEnd(' ');
                     Variables[variable] = new Variable { Tipo = p.Tipo, Valor = p.Valor };
                 }
                 error = EjecutarTexto(sql);
@@ -449,7 +449,7 @@ namespace SqlServerStandIn
             {
                 foreach (var p in parametros.Where(x => x.Salida))
                 {
-                    string variable = p.Nombre.StartsWith("@") ? p.Nombre : "@" + p.Nombre;
+                    string variable = (p.Nombre.StartsWith("@") ? p.Nombre : "@" + p.Nombre).TrimEnd(' ');
                     object valor = Variables.TryGetValue(variable, out Variable v) ? v.Valor : p.Valor;
                     salida.Byte(0xAC);
                     salida.UShort((ushort)p.Ordinal);

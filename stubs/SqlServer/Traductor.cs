@@ -1025,12 +1025,34 @@ namespace SqlServerStandIn
             return t;
         }
 
+        /// <summary>
+        /// T-SQL allows each member of a UNION/EXCEPT/INTERSECT in parentheses, "(SELECT ...) UNION ALL (SELECT ...)";
+        /// SQLite does not: those parentheses go. A parenthesised query after IN, FROM, EXISTS ... keeps them.
+        /// </summary>
+        private static void QuitarParentesisCompuestas(List<Token> t)
+        {
+            bool EsOperacion(Token x) => x.Es("UNION") || x.Es("ALL") || x.Es("EXCEPT") || x.Es("INTERSECT");
+            for (int i = 0; i + 1 < t.Count; i++)
+            {
+                if (!t[i].EsSimbolo("(") || !t[i + 1].Es("SELECT")) continue;
+                bool previaOperacion = i > 0 && EsOperacion(t[i - 1]);
+                if (!previaOperacion && !(i == 0 || t[i - 1].EsSimbolo("("))) continue;
+                int cierre = Cierre(t, i);
+                bool siguienteOperacion = cierre + 1 < t.Count && EsOperacion(t[cierre + 1]);
+                if (!previaOperacion && !siguienteOperacion) continue;
+                t.RemoveAt(cierre);
+                t.RemoveAt(i);
+                i--;
+            }
+        }
+
         public Traduccion Traducir(List<Token> sentencia)
         {
             t = new List<Token>(sentencia);
             while (t.Count > 0 && t[t.Count - 1].EsSimbolo(";"))
                 t.RemoveAt(t.Count - 1);
             QuitarPrefijos(t);
+            QuitarParentesisCompuestas(t);
             TraducirForXml(t);
             var traduccion = new Traduccion { Clase = "OTRA" };
             Token primero = t[0];

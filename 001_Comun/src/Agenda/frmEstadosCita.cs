@@ -55,9 +55,9 @@ namespace Comun.Agenda
                 AuxMNStyle.CrearBotoneraSuperior(this, new Control[] {
                     btnAlta, btnBaja, btnModificar, btnGuardar
                 }, pnlFlechas
-                    , mostrarEtiqueta: false
-                    , Contenedor: this
-                    , Paneles: new System.Windows.Forms.Panel[] { pnlCrud, pnlSuperior }
+                    , false
+                    , this
+                    , new System.Windows.Forms.Panel[] { pnlCrud, pnlSuperior }
                     );
         }
 
@@ -67,10 +67,10 @@ namespace Comun.Agenda
             {
                 new ColumnaGridNumero("id", "id", 0, visible: false),
                 new ColumnaGridNumero("activo", "activo", 0, visible: false),
-                new ColumnaGridImagen("Color", "color",40, visible: true, delegColumna: ColumnaGridImagen.DelegadoColumnaCirculoColor),
-                new ColumnaGridTexto("Estado", "descripcion", 180, visible: true,editable:false),
-                new ColumnaGridCheckBox("Medir Tiempo", "mideTiempo",80, visible: true,editable:false,forzarNuevaFila: true),
-                new ColumnaGridCheckBox("Realizar Actuación", "acturealizada",80, visible: true,editable:false,forzarNuevaFila: true)
+                new ColumnaGridImagen("Color", "color",40, visible: true, resultadoCellFormatting: ColumnaGridImagen.DelegadoColumnaCirculoColor),
+                new ColumnaGridTexto("Estado", "descripcion", 180, visible: true,soloLectura:true),
+                new ColumnaGridCheckBox("Medir Tiempo", "mideTiempo",80, seleccionable: true),
+                new ColumnaGridCheckBox("Realizar Actuación", "acturealizada",80, seleccionable: true)
             };
             gridEstados.añadirColumnas(columnas);
         }
@@ -82,7 +82,7 @@ namespace Comun.Agenda
             if (_estadosModificados)
                 GuardarEstados();
 
-            _datos = ServicioEstadosCita.ObtenerEstadosCita(AppContext.AppContext.instancia, AppContext.AppContext.numEmpresa, _tipoTabla, externos: false);
+            _datos = ServicioEstadosCita.ObtenerEstadosCita(AppContext.AppContext.instancia, AppContext.AppContext.numEmpresa, _tipoTabla);
             // Taken at every load so GuardarEstados can tell whether the number of states with
             // acturealizada = 1 has changed since then.
             _estadosConMarcaRealizada = _datos.AsEnumerable().Count(r => r.Field<short?>("acturealizada") == 1);

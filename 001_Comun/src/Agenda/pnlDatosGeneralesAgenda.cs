@@ -1,3 +1,4 @@
+extern alias ModeloAsm;
 using DevExpress.XtraScheduler;
 using Comun.AppContext;
 using Comun.Clientes.Paneles;
@@ -18,6 +19,7 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Management.Instrumentation;
+using InstanceNotFoundException = ModeloAsm::System.Management.Instrumentation.InstanceNotFoundException;
 using System.Reflection;
 using System.Windows.Forms;
 using static Modelo.Servicios.ServicioClientes.ServicioClientes;

@@ -33,8 +33,8 @@ namespace Comun.Auxiliar
     using static Modelo.Factorias.Servicios;
     public class AuxCorreos
     {
-        public static void EnviarCorreo(int numEmpresa, int linea, DateTime? dfechaact, int inumexp, int iyear, int icodcli, 
-            int icodopor, string nombreAdjunto = null, int tipoenvioadjuntos = 0)
+        public static void EnviarCorreo(int numEmpresa, int linea = -1, DateTime? dfechaact = null, int inumexp = -1, int iyear = -1, int icodcli = -1, 
+            int icodopor = -1, string nombreAdjunto = null, int tipoenvioadjuntos = 0)
         {
             string email = "";
             string actuacion = "";
@@ -93,10 +93,10 @@ namespace Comun.Auxiliar
 
             switch (tipoPlantilla)
             {
-                case Modelo.Correo.AuxiliarCorreo.TipoSeleccionPlantilla.ConValoraciones:
+                case Modelo.Correo.AuxiliarCorreo.TipoSeleccionPlantilla.Valoraciones:
                     nodoPlantillas = "Valoraciones";
                     break;
-                case Modelo.Correo.AuxiliarCorreo.TipoSeleccionPlantilla.TodasDeNodoInferior:
+                case Modelo.Correo.AuxiliarCorreo.TipoSeleccionPlantilla.ModuloEspecifico:
                     nodoPlantillas = subnodoPlantillas;
                     break;
                 // Any other selection type opens the selector at the root node, with an empty node
@@ -107,7 +107,7 @@ namespace Comun.Auxiliar
             }
 
             idPlantilla = AuxPlantillasCorreo.SeleccionarIdPlantilla(AppContext.AppContext.instancia, AppContext.AppContext.numEmpresa, AppContext.AppContext.operador,
-                nodoPlantillas, AppContext.AppContext.configuracion, ocultarCampos: false, modulo: modulo, bCrearSubnodos: bcrearCarpeta);
+                nodoPlantillas, AppContext.AppContext.configuracion, modulo: modulo, bcrearCarpeta: bcrearCarpeta);
 
 
             return idPlantilla;
@@ -127,7 +127,7 @@ namespace Comun.Auxiliar
                                                     int icodcli, 
                                                     int idPlantilla,
                                                     string subnodoPlantillas, 
-                                                    int cargarVentanaDeAdjuntosEnElLoad, 
+                                                    int cargarVentanaDeAdjuntosEnElLoad = 0, 
                                                     string nombreAdjunto = null, 
                                                     int tipoenvioadjuntos = 0)
         {
@@ -158,7 +158,7 @@ namespace Comun.Auxiliar
                 return;
 
             int idPlantilla = -1;
-            idPlantilla = AuxCorreos.SeleccionarPlantillaCorreo(Modelo.Correo.AuxiliarCorreo.TipoSeleccionPlantilla.TodasDeNodoInferior, "Cobros con Tarjeta", bcrearCarpeta: true);
+            idPlantilla = AuxCorreos.SeleccionarPlantillaCorreo(Modelo.Correo.AuxiliarCorreo.TipoSeleccionPlantilla.ModuloEspecifico, "Cobros con Tarjeta", bcrearCarpeta: true);
 
             // -1 means no template was chosen, so nothing is sent.
             if (idPlantilla == -1)
@@ -210,15 +210,15 @@ namespace Comun.Auxiliar
 
             Dictionary<AuxiliarCorreo.EntidadPlantilla, KeyManager.Key> claves = new Dictionary<AuxiliarCorreo.EntidadPlantilla, KeyManager.Key>();
 
-            AuxPlantillasCorreo.AnhadirEntidadesPlantilla(claves, Modelo.Gestor.ModulosControl.WCOBROS, datos);
+            AuxPlantillasCorreo.AnhadirEntidadesPlantilla(claves, Modelo.Gestor.ModulosControl.PREVISION_DE_COBROS, datos);
 
 
             EnviarCorreoConPlantilla(numEmpresa, claves, icodcli, idPlantilla, "Cobros con Tarjeta", 0);
         }
 
         public static void EnviarCorreoConAdjuntos(
-            int empresa, int? linea, DateTime? dfechaact, int inumexp, int iyear, int icodcli, 
-            int icodopor, string asunto, bool soloAdjuntosDeFicha
+            int empresa, int? linea = null, DateTime? dfechaact = null, int inumexp = -1, int iyear = -1, int icodcli = -1, 
+            int icodopor = -1, string asunto = "", bool soloAdjuntosDeFicha = false
             )
         {
 
@@ -243,21 +243,21 @@ namespace Comun.Auxiliar
 
                 // Card-only mode sends with attachment type 1 and no route list. The other mode
                 // sends the activity's attachments and documents read into dt with attachment type
-                // -1 plus automatic attachments.
+                // -1.
                 if(soloAdjuntosDeFicha)
                 {
                     EnviarAdjuntosCorreo enviarCorreo = new EnviarAdjuntosCorreo(AppContext.AppContext.instancia, empresa, inumexp, iyear,
                         AppContext.AppContext.operador, icodcli, !esCliente, false, dfechaact,
-                        linea.Value, xTipoAdjuntos: 1, asunto: asunto, tipoAccept: configDocSign.tipoElementoFirmado.Ninguno);
+                        linea.Value, cargarVentanaDeAdjuntosEnElLoad: 1, asunto: asunto, tipoAccept: configDocSign.tipoElementoFirmado.ninguno);
                         enviarCorreo.EnviarCorreo();
                 }
                 else
                 {
                     EnviarAdjuntosCorreo enviarCorreo = new EnviarAdjuntosCorreo(AppContext.AppContext.instancia, empresa, inumexp, iyear,
                         AppContext.AppContext.operador, icodcli, !esCliente, true,dfechaact,
-                        linea.Value, xTipoAdjuntos: -1, asunto: asunto, tipoAccept: configDocSign.tipoElementoFirmado.Ninguno);
+                        linea.Value, cargarVentanaDeAdjuntosEnElLoad: -1, asunto: asunto, tipoAccept: configDocSign.tipoElementoFirmado.ninguno);
                     var rutas = enviarCorreo.ObtenerRutas(dt);
-                    enviarCorreo.EnviarCorreo(rutas, tipoenvioadjuntos: -1, usarAdjuntosAutomaticos: true);
+                    enviarCorreo.EnviarCorreo(rutas);
                 }
             }
             else
@@ -268,7 +268,7 @@ namespace Comun.Auxiliar
                 {
                     EnviarAdjuntosCorreo enviarCorreo = new EnviarAdjuntosCorreo(AppContext.AppContext.instancia, empresa, -1, -1,
                         AppContext.AppContext.operador, icodcli, false, false, null,
-                        -1, xTipoAdjuntos: 1, asunto: "", tipoAccept: configDocSign.tipoElementoFirmado.Ninguno, icodOpor: icodopor);
+                        -1, cargarVentanaDeAdjuntosEnElLoad: 1, asunto: "", tipoAccept: configDocSign.tipoElementoFirmado.ninguno, codOpor: icodopor);
                     enviarCorreo.EnviarCorreo();
                 }
             }
@@ -279,13 +279,13 @@ namespace Comun.Auxiliar
 
         public static async Task<mail> ObtenerCorreo(string instancia, Operador operador, 
             DragDropCorreos datos, bool yaAsociado,
-            CorreosImap correosImap, string idCorreo, bool crearMensaje)
+            CorreosImap correosImap, string idCorreo, bool crearMensaje = true)
         {
             int id;
             mail correo;
             if (datos.EsImap)
             {
-                List<adjuntoCorreo> listaAdjuntos = new List<adjuntoCorreo>();
+                List<Modelo.Servicios.ServicioComun.adjuntoCorreo> listaAdjuntos = new List<Modelo.Servicios.ServicioComun.adjuntoCorreo>();
 
                 // The attachments are collected into listaAdjuntos here so crearMensaje can store
                 // them with the message.
@@ -301,7 +301,7 @@ namespace Comun.Auxiliar
                     // Messages taken from the account's IMAP sent folder are filed under the Sent
                     // node instead of the default one.
                     if (datos.Carpeta == correosImap.cuenta.carpetaEnviadosIMAP)
-                        correo.Node = (int)ConstantesMODO.Enums.EMail.Enviados;
+                        correo.Node = 4;
 
                     if (crearMensaje)
                     {
@@ -332,7 +332,7 @@ namespace Comun.Auxiliar
             // An iyear of -1 marks a client-level association (envioCorreo); any other value marks
             // a case-level one (expedienteCorreo), so callers associating to a client must leave
             // iyear at its default.
-            int origen = iyear == -1 ? (int)Comun.Variables.modo.envioCorreo : (int)Comun.Variables.modo.expedienteCorreo;
+            int origen = iyear == -1 ? (int)ServicioCorreo.OrigenAsociacion.Cliente : (int)ServicioCorreo.OrigenAsociacion.Expediente;
 
             //cuando se necesite asociar categorias y educadoras a un cliente o a un expediente, habría que poner el config temporal en true.
             config configTemp = configuracion.ClonSuperficial();
@@ -368,7 +368,7 @@ namespace Comun.Auxiliar
                     {
                         await ServicioCorreo.asociarMensaje(instancia, numEmpresa, correo.id, origen, inumExp,
                             iyear, Comun.AppContext.AppContext.Codusu, frm.pnlOpcionesAvanzadas.CodActuPredef, configTemp,
-                            frm.pnlOpcionesAvanzadas.modoAsociacion, operador: Comun.AppContext.AppContext.Codusu, graphContext: Comun.AppContext.AppContext.GraphContext);
+                            frm.pnlOpcionesAvanzadas.modoAsociacion, icodopor: null, usucrea: Comun.AppContext.AppContext.Codusu, graphContext: Comun.AppContext.AppContext.GraphContext);
                     }
                     else
                     {
@@ -377,7 +377,7 @@ namespace Comun.Auxiliar
                             frm.pnlOpcionesAvanzadas.dtpFecha.Value, frm.Nodo, frm.pnlOpcionesAvanzadas.txtDescripcion.Text,
                             frm.pnlOpcionesAvanzadas.txtTiempo.Text, frm.pnlOpcionesAvanzadas.txtHoraInicio.Text,
                             frm.pnlOpcionesAvanzadas.txtHoraFin.Text, frm.pnlOpcionesAvanzadas.tipoActu, frm.pnlOpcionesAvanzadas.CodActuPredef,
-                            frm.pnlOpcionesAvanzadas.modoAsociacion, configuracion, operador: Comun.AppContext.AppContext.Codusu, graphContext: Comun.AppContext.AppContext.GraphContext);
+                            frm.pnlOpcionesAvanzadas.modoAsociacion, configuracion, icodopor: null, usucrea: Comun.AppContext.AppContext.Codusu, graphContext: Comun.AppContext.AppContext.GraphContext);
                     }
 
                 }
@@ -424,7 +424,7 @@ namespace Comun.Auxiliar
 
         public static void EnviarCorreo(AdjuntosAuxiliar.TipoAdjunto tipo, Operador operador, List<string> rutas,
             EnviarAdjuntosCorreo correoFactory, config configuracion,
-            int? codCliSubDirectorio = -1, int icod = -1, configDocSign.tipoElementoFirmado tipoAccept = configDocSign.tipoElementoFirmado.Ninguno, 
+            int? codCliSubDirectorio = -1, int icod = -1, configDocSign.tipoElementoFirmado tipoAccept = configDocSign.tipoElementoFirmado.ninguno, 
             bool usarPlantillaCorreo = false)
         {
             string instancia = AppContext.AppContext.instancia;
@@ -456,22 +456,22 @@ namespace Comun.Auxiliar
                 // and show only the template selector.
                 switch (tipoAccept)
                 {
-                    case configDocSign.tipoElementoFirmado.Ninguno: 
+                    case configDocSign.tipoElementoFirmado.ninguno: 
                         nodoPlantilla = ObtenerNodoPlantilla(tipo);
                         break;
-                    case configDocSign.tipoElementoFirmado.Documento:
+                    case configDocSign.tipoElementoFirmado.documento:
                     case configDocSign.tipoElementoFirmado.Notificacion:
                         nodoPlantilla = "MN Accept#Adjuntos";
                         subnodoActu = true;
                         break;
-                    case configDocSign.tipoElementoFirmado.Correo:
+                    case configDocSign.tipoElementoFirmado.correo:
                         nodoPlantilla = "MN Accept#Correos";
                         subnodoActu = true;
                         break;
                 }
 
                 idPlantilla = AuxPlantillasCorreo.SeleccionarIdPlantilla(instancia, numEmpresa, operador, nodoPlantilla, configuracion, 
-                    ocultarCampos: false, bSoloSelectorDePlantilla: subnodoActu, bCrearSubnodos: true);
+                    bcrearCarpeta: true);
 
                 if (idPlantilla == -1)
                     return;
@@ -481,17 +481,17 @@ namespace Comun.Auxiliar
                 // need TextoEnlaceCorreo.
                 switch (tipoAccept)
                 {
-                    case configDocSign.tipoElementoFirmado.Documento:
+                    case configDocSign.tipoElementoFirmado.documento:
                     case configDocSign.tipoElementoFirmado.Notificacion:
-                        if (!Modelo.Correo.AuxiliarCorreo.existeMacro(instancia, idPlantilla, "TextoEnlaceDocumento", "AuxDocSign", Modelo.Correo.AuxiliarCorreo.EntidadPlantilla.GENERAL, false))
+                        if (!Modelo.Correo.AuxiliarCorreo.existeMacro(instancia, idPlantilla, "TextoEnlaceDocumento", "AuxDocSign", Modelo.Correo.AuxiliarCorreo.EntidadPlantilla.FirmaOnline, false))
                         {
                             MessageBoxHelper.ShowInfo("La plantilla seleccionada no es válida para Mail Accept. Debe contener el campo \"Aceptar Documento\"");
                             return;
                         }
                         break;
-                    case configDocSign.tipoElementoFirmado.Correo:
+                    case configDocSign.tipoElementoFirmado.correo:
 
-                        if (!Modelo.Correo.AuxiliarCorreo.existeMacro(instancia, idPlantilla, "TextoEnlaceCorreo", "AuxDocSign", Modelo.Correo.AuxiliarCorreo.EntidadPlantilla.CONTACTOS, false))
+                        if (!Modelo.Correo.AuxiliarCorreo.existeMacro(instancia, idPlantilla, "TextoEnlaceCorreo", "AuxDocSign", Modelo.Correo.AuxiliarCorreo.EntidadPlantilla.FirmaOnline, false))
                         {
                             MessageBoxHelper.ShowInfo("La plantilla seleccionada no es válida para Mail Accept. Debe contener el campo \"Aceptar Correo\"");
 
@@ -506,7 +506,7 @@ namespace Comun.Auxiliar
             }
 
             //envia el correo dependiendo del tipo de adjunto que sea
-            correoFactory.EnviarCorreo(rutas, tipoenvioadjuntos: -1, usarAdjuntosAutomaticos: tipoAccept != configDocSign.tipoElementoFirmado.Correo);
+            correoFactory.EnviarCorreo(rutas);
         }
 
         /// <summary>

@@ -24,6 +24,7 @@ namespace Comun.Auxiliar
         /// </summary>
         private void añadirColumnasExtra(string descripcion)
         {
+            string consulta = null;
             // When tabla is null, empty or blank, no columns are added, consulta and
             // consultaDatosExtra are left as they are, and only the cell-formatting columns below
             // get appended.
@@ -63,7 +64,7 @@ namespace Comun.Auxiliar
                         // The string passed here holds only the joins appended so far: the
                         // clientes join and any later ones are not part of it, because += builds a
                         // new string and leaves this value as it was.
-                        consultaDatosExtra = new Modelo.Auxiliar.ExcelExport.ConsultaSqlDatos(tabla, "Usuario", "usuario", consulta)
+                        consultaDatosExtra = new Modelo.Auxiliar.ExcelExport.ConsultaSqlDatos(tabla, "Usuario", "usuario", consulta, null)
                         {
                             ExpresionClave = " subusu.nombre "
                         };
@@ -95,16 +96,16 @@ namespace Comun.Auxiliar
                         // The guard stops a second "notas" column from being added when the column
                         // list already has one.
                         if (columnasAll.FindAll(c => c.Campo == "notas").ToList().Count() == 0)
-                            Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, tabla, "notas", "notas", "Notas", Modelo.Entidades.TipoColumna.TextoCoolBar);
+                            Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, tabla, "notas", "notas", "Notas", Modelo.Entidades.TipoColumna.Nota);
 
                         // ESTADOCOBRO is worked out in SQL for each row from icodcli, dfechaact
                         // and linea. It is flagged as extra data, so it is filled from the extra
                         // query and not from the main select.
-                        Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "segcli", "dbo.getEstadoCobro(icodcli, dfechaact, linea) as ESTADOCOBRO", "ESTADOCOBRO", "Estado Cobro", esDatoextra: true);
+                        Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "segcli", "dbo.getEstadoCobro(icodcli, dfechaact, linea) as ESTADOCOBRO", "ESTADOCOBRO", "Estado Cobro", DatoExtra: true);
 
                         // This replaces the Usuario query set above. When the case ends,
                         // consultaDatosExtra holds the last object assigned to it.
-                        consultaDatosExtra = new Modelo.Auxiliar.ExcelExport.ConsultaSqlDatos("segcli", "Historial", idAct, "FROM segcli")
+                        consultaDatosExtra = new Modelo.Auxiliar.ExcelExport.ConsultaSqlDatos("segcli", "Historial", idAct, "FROM segcli", null)
                         {
                             ExpresionClave = "CAST(icodcli as varchar) + '-' +convert(varchar(20), dfechaact, 23) + '-' + CAST(linea as varchar)"
                         };
@@ -112,7 +113,7 @@ namespace Comun.Auxiliar
                         if (Comun.AppContext.AppContext.configuracion.bverficcont == 1)
                         {
                             consulta += " LEFT JOIN cliecont CON ON E.codcontrario = CON.icodclicon";
-                            Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "expedien", "snombreclicon", "snombreclicon", "Contrario", tabla: "CON");
+                            Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "expedien", "snombreclicon", "snombreclicon", "Contrario", prefijo: "CON");
                         }
                         break;
                     case "segexp":
@@ -152,9 +153,9 @@ namespace Comun.Auxiliar
                         // The guard stops a second "notas" column from being added when the column
                         // list already has one.
                         if (columnasAll.FindAll(c => c.Campo == "notas").ToList().Count() == 0)
-                            Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, tabla, "notas", "notas", "Notas", Modelo.Entidades.TipoColumna.TextoCoolBar);
+                            Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, tabla, "notas", "notas", "Notas", Modelo.Entidades.TipoColumna.Nota);
                        
-                        consultaDatosExtra = new Modelo.Auxiliar.ExcelExport.ConsultaSqlDatos(tabla, "Usuario", "usuario", consulta)
+                        consultaDatosExtra = new Modelo.Auxiliar.ExcelExport.ConsultaSqlDatos(tabla, "Usuario", "usuario", consulta, null)
                         {
                             ExpresionClave = " subusu.nombre "
                         };
@@ -163,7 +164,7 @@ namespace Comun.Auxiliar
                         {
                             consulta += " left join juzgado SEJ on segexp.codjuzga = SEJ.codjuzga";
                             Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, tabla, "c_juzgadodesc", "c_juzgadodesc", "Juzgado");
-                            consultaDatosExtra = new Modelo.Auxiliar.ExcelExport.ConsultaSqlDatos(tabla, "Juzgado", "c_juzgadodesc", consulta)
+                            consultaDatosExtra = new Modelo.Auxiliar.ExcelExport.ConsultaSqlDatos(tabla, "Juzgado", "c_juzgadodesc", consulta, null)
                             {
                                 ExpresionClave = "case when segexp.codjuzga is null then null else (case when expjuzga.numasunto is null then juzgado.juzgado else juzgado.juzgado + ' - ' + expjuzga.numasunto end) end "
                             };
@@ -174,7 +175,7 @@ namespace Comun.Auxiliar
                         // This is assigned after the Usuario query and the optional Juzgado query,
                         // so it is the one left in consultaDatosExtra when the case ends. It keys
                         // rows by segexp.id and receives the joins built up to this point.
-                        consultaDatosExtra = new Modelo.Auxiliar.ExcelExport.ConsultaSqlDatos(tabla, "Historial", idlineaexp, consulta)
+                        consultaDatosExtra = new Modelo.Auxiliar.ExcelExport.ConsultaSqlDatos(tabla, "Historial", idlineaexp, consulta, null)
                         {
                             ExpresionClave = "segexp.id"
                         };
@@ -183,64 +184,64 @@ namespace Comun.Auxiliar
                         String prepend = "Cliente Principal";
                         // These columns belong to expedien and are read through alias C as extra
                         // data, not from the segexp select.
-                        Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "expedien", "snombrecli", "snombrecli", string.Format("{0}", prepend), tabla: "C", esDatoextra: true);
-                        Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "expedien", "snifcli", "snifcli", string.Format("NIF/CIF {0}", prepend), tabla: "C", esDatoextra: true);
-                        Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "expedien", "sdomiciliocli", "sdomiciliocli", string.Format("Domicilio {0}", prepend), tabla: "C", esDatoextra: true);
-                        Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "expedien", "spoblacioncli", "spoblacioncli", string.Format("Población {0}", prepend), tabla: "C", esDatoextra: true);
-                        Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "expedien", "sprovinciacli", "sprovinciacli", string.Format("Provincia {0}", prepend), tabla: "C", esDatoextra: true);
-                        Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "expedien", "tipofichero", "tipofichero", string.Format("Tipo Fichero {0}", prepend), tabla: "C", esDatoextra: true);
-                        Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "expedien", "CodSubUSu", "CodSubUSu", string.Format("Usuario {0}", prepend), tabla: "C", esDatoextra: true);
-                        Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "expedien", "scodpostalcli", "scodpostalcli", string.Format("Código Postal {0}", prepend), tabla: "C", esDatoextra: true);
-                        Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "expedien", "snifcli", "snifcli", string.Format("NIF/CIF {0}", prepend), tabla: "C", esDatoextra: true);
+                        Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "expedien", "snombrecli", "snombrecli", string.Format("{0}", prepend), prefijo: "C", DatoExtra: true);
+                        Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "expedien", "snifcli", "snifcli", string.Format("NIF/CIF {0}", prepend), prefijo: "C", DatoExtra: true);
+                        Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "expedien", "sdomiciliocli", "sdomiciliocli", string.Format("Domicilio {0}", prepend), prefijo: "C", DatoExtra: true);
+                        Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "expedien", "spoblacioncli", "spoblacioncli", string.Format("Población {0}", prepend), prefijo: "C", DatoExtra: true);
+                        Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "expedien", "sprovinciacli", "sprovinciacli", string.Format("Provincia {0}", prepend), prefijo: "C", DatoExtra: true);
+                        Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "expedien", "tipofichero", "tipofichero", string.Format("Tipo Fichero {0}", prepend), prefijo: "C", DatoExtra: true);
+                        Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "expedien", "CodSubUSu", "CodSubUSu", string.Format("Usuario {0}", prepend), prefijo: "C", DatoExtra: true);
+                        Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "expedien", "scodpostalcli", "scodpostalcli", string.Format("Código Postal {0}", prepend), prefijo: "C", DatoExtra: true);
+                        Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "expedien", "snifcli", "snifcli", string.Format("NIF/CIF {0}", prepend), prefijo: "C", DatoExtra: true);
 
-                        Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "expedien", "campo1", "campo1", string.Format("Campo 1 {0}", prepend), tabla: "C", esDatoextra: true);
-                        Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "expedien", "campo2", "campo2", string.Format("Campo 2 {0}", prepend), tabla: "C", esDatoextra: true);
-                        Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "expedien", "campo3", "campo3", string.Format("Campo 3 {0}", prepend), tabla: "C", esDatoextra: true);
-                        Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "expedien", "campo4", "campo4", string.Format("Campo 4 {0}", prepend), tabla: "C", esDatoextra: true);
-                        Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "expedien", "campo5", "campo5", string.Format("Campo 5 {0}", prepend), tabla: "C", esDatoextra: true);
-                        Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "expedien", "campo6", "campo6", string.Format("Campo 6 {0}", prepend), tabla: "C", esDatoextra: true);
-                        Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "expedien", "campo7", "campo7", string.Format("Campo 7 {0}", prepend), tabla: "C", esDatoextra: true);
-                        Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "expedien", "campo8", "campo8", string.Format("Campo 8 {0}", prepend), tabla: "C", esDatoextra: true);
-                        Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "expedien", "campo9", "campo9", string.Format("Campo 9 {0}", prepend), tabla: "C", esDatoextra: true);
+                        Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "expedien", "campo1", "campo1", string.Format("Campo 1 {0}", prepend), prefijo: "C", DatoExtra: true);
+                        Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "expedien", "campo2", "campo2", string.Format("Campo 2 {0}", prepend), prefijo: "C", DatoExtra: true);
+                        Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "expedien", "campo3", "campo3", string.Format("Campo 3 {0}", prepend), prefijo: "C", DatoExtra: true);
+                        Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "expedien", "campo4", "campo4", string.Format("Campo 4 {0}", prepend), prefijo: "C", DatoExtra: true);
+                        Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "expedien", "campo5", "campo5", string.Format("Campo 5 {0}", prepend), prefijo: "C", DatoExtra: true);
+                        Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "expedien", "campo6", "campo6", string.Format("Campo 6 {0}", prepend), prefijo: "C", DatoExtra: true);
+                        Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "expedien", "campo7", "campo7", string.Format("Campo 7 {0}", prepend), prefijo: "C", DatoExtra: true);
+                        Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "expedien", "campo8", "campo8", string.Format("Campo 8 {0}", prepend), prefijo: "C", DatoExtra: true);
+                        Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "expedien", "campo9", "campo9", string.Format("Campo 9 {0}", prepend), prefijo: "C", DatoExtra: true);
 
-                        Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "expedien", "campofecha1", "campofecha1", string.Format("Campo fecha 1 {0}", prepend), tabla: "C", esDatoextra: true);
-                        Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "expedien", "campofecha2", "campofecha2", string.Format("Campo fecha 2 {0}", prepend), tabla: "C", esDatoextra: true);
-                        Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "expedien", "campofecha3", "campofecha3", string.Format("Campo fecha 3 {0}", prepend), tabla: "C", esDatoextra: true);
-                        Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "expedien", "campofecha4", "campofecha4", string.Format("Campo fecha 4 {0}", prepend), tabla: "C", esDatoextra: true);
+                        Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "expedien", "campofecha1", "campofecha1", string.Format("Campo fecha 1 {0}", prepend), prefijo: "C", DatoExtra: true);
+                        Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "expedien", "campofecha2", "campofecha2", string.Format("Campo fecha 2 {0}", prepend), prefijo: "C", DatoExtra: true);
+                        Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "expedien", "campofecha3", "campofecha3", string.Format("Campo fecha 3 {0}", prepend), prefijo: "C", DatoExtra: true);
+                        Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "expedien", "campofecha4", "campofecha4", string.Format("Campo fecha 4 {0}", prepend), prefijo: "C", DatoExtra: true);
 
-                        Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "expedien", "codigo", "codigo", string.Format("Número Interno {0}", prepend), tabla: "C", esDatoextra: true);
+                        Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "expedien", "codigo", "codigo", string.Format("Número Interno {0}", prepend), prefijo: "C", DatoExtra: true);
 
-                        Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "expedien", "icodcli", "icodcli", string.Format("Código {0}", prepend), tabla: "C", esDatoextra: true);
+                        Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "expedien", "icodcli", "icodcli", string.Format("Código {0}", prepend), prefijo: "C", DatoExtra: true);
 
                         // Each lookup table has its own alias here (TE, TA, PR, E, J). These
                         // aliases must match the joins of the expedien extra query.
-                        Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "expedien", "tipoexp", "tipoexp", "Tipo de Expediente", tabla: "TE", esDatoextra: true);
-                        Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "expedien", "tipoasunto", "tipoasunto", "Tipo de Asunto", tabla: "TA", esDatoextra: true);
-                        Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "expedien", "procedimiento", "procedimiento", "Tipo de Procedimiento", tabla: "PR", esDatoextra: true);
-                        Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "expedien", "snumasunto", "snumasunto", "Núm. Autos", tabla: "E", esDatoextra: true);
-                        Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "expedien", "srefabogado", "srefabogado", "Referencia Propia", tabla: "E", esDatoextra: true);
-                        Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "expedien", "srefcliente", "srefcliente", "Referencia Expediente", tabla: "E", esDatoextra: true);
-                        if (configuracion.bverficjuzga == 1) Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "expedien", "juzgado", "juzgado", "Juzgado Principal", tabla: "J", esDatoextra: true);
+                        Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "expedien", "tipoexp", "tipoexp", "Tipo de Expediente", prefijo: "TE", DatoExtra: true);
+                        Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "expedien", "tipoasunto", "tipoasunto", "Tipo de Asunto", prefijo: "TA", DatoExtra: true);
+                        Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "expedien", "procedimiento", "procedimiento", "Tipo de Procedimiento", prefijo: "PR", DatoExtra: true);
+                        Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "expedien", "snumasunto", "snumasunto", "Núm. Autos", prefijo: "E", DatoExtra: true);
+                        Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "expedien", "srefabogado", "srefabogado", "Referencia Propia", prefijo: "E", DatoExtra: true);
+                        Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "expedien", "srefcliente", "srefcliente", "Referencia Expediente", prefijo: "E", DatoExtra: true);
+                        if (configuracion.bverficjuzga == 1) Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "expedien", "juzgado", "juzgado", "Juzgado Principal", prefijo: "J", DatoExtra: true);
                         if (configuracion.bverficabog == 1)
                         {
                             // The same source field is read from two joins, APP and ACP. The "as"
                             // aliases give the two result columns different names, and each name
                             // is repeated as the extra-data field.
-                            Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "expedien", "snombreabo as abopropio", "abopropio", "Abogado Propio Principal", tabla: "APP", esDatoextra: true);
-                            Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "expedien", "snombreabo as abocontrario", "abocontrario", "Abogado Contrario Principal", tabla: "ACP", esDatoextra: true);
+                            Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "expedien", "snombreabo as abopropio", "abopropio", "Abogado Propio Principal", prefijo: "APP", DatoExtra: true);
+                            Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "expedien", "snombreabo as abocontrario", "abocontrario", "Abogado Contrario Principal", prefijo: "ACP", DatoExtra: true);
                         }
                         Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, tabla, "snombreabo", "snombreabo", "Abogado Propio Principal");
                         if (Comun.AppContext.AppContext.configuracion.bverficcont == 1)
                         {
                             consulta += " LEFT JOIN cliecont CON ON E.codcontrario = CON.icodclicon";
-                            Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "expedien", "snombreclicon", "snombreclicon", "Contrario Principal", tabla: "CON");
+                            Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "expedien", "snombreclicon", "snombreclicon", "Contrario Principal", prefijo: "CON");
                         }
                         break;
                     case "expedien":
-                        Modelo.Auxiliar.ExcelExport.añadirEtiexcelCompleto(instancia, this.numEmpresa, ref columnasAll, this.tabla, this.tabla);
+                        Modelo.Auxiliar.ExcelExport.añadirEtiexcelCompleto(instancia, this.numEmpresa, ref columnasAll, this.tabla, this.tabla, null, true, false);
                         // The court column is added between loading the labels and adjusting them.
                         // Only installations with courts enabled get it.
-                        if (configuracion.bverficjuzga == 1) Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "segexp", "juzgado", "juzgado", "Juzgado", tabla: "J", esDatoextra: true);
+                        if (configuracion.bverficjuzga == 1) Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "segexp", "juzgado", "juzgado", "Juzgado", prefijo: "J", DatoExtra: true);
                         Modelo.Auxiliar.ExcelExport.AjustarEtiquetas(instancia, this.numEmpresa, ref columnasAll);
                         consultaDatosExtra = new Modelo.Auxiliar.ExcelExport.ConsultaSqlDatos("expedien", "Expedientes", idexp);
                         break;
@@ -260,14 +261,14 @@ namespace Comun.Auxiliar
                             ColumnaEstadoCobro.CampoDatoExtra = "ESTADOCOBRO";
                             ColumnaEstadoCobro.DatoExtra = true;
                             consultaDatosExtra = new Modelo.Auxiliar.ExcelExport.ConsultaSqlDatos(ColumnaEstadoCobro.Tabla, "Historial", idAct,
-                                "FROM segcli")
+                                "FROM segcli", null)
                             {
                                 ExpresionClave = "CAST(icodcli as varchar) + '-' +convert(varchar(20), dfechaact, 23) + '-' + CAST(linea as varchar)"
                             };
                         }
                         break;
                     case "poderes":
-                        Modelo.Auxiliar.ExcelExport.añadirEtiexcelCompleto(instancia, this.numEmpresa, ref columnasAll, this.tabla, this.tabla, no: columnasNoVisibles);
+                        Modelo.Auxiliar.ExcelExport.añadirEtiexcelCompleto(instancia, this.numEmpresa, ref columnasAll, this.tabla, this.tabla, null, true, false, columnasNoVisibles);
                         Modelo.Auxiliar.ExcelExport.AjustarEtiquetas(instancia, this.numEmpresa, ref columnasAll);
 
                         // The inner join to clientes leaves out powers whose icodcli matches no
@@ -287,31 +288,28 @@ namespace Comun.Auxiliar
 
                         // The header uses the client label set up for the installation, so it
                         // follows that label and not a fixed word.
-                        Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "poderes", "snombrecli", "snombrecli", "Nombre " + AppContext.AppContext.EtiquetasIni.EtiqClientes(false), tabla: "c", esDatoextra: true);
-                        Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "poderes", "codigo", "codigo", "Codigo " + AppContext.AppContext.EtiquetasIni.EtiqClientes(false), tabla: "c", esDatoextra: true);
-                        Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "poderes", "snombreabo", "snombreabo", "Abogado", tabla: "abo", esDatoextra: true);
-                        Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "poderes", "snombrepro", "snombrepro", "Procurador", tabla: "pro", esDatoextra: true);
+                        Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "poderes", "snombrecli", "snombrecli", "Nombre " + AppContext.AppContext.EtiquetasIni.EtiqClientes(false), prefijo: "c", DatoExtra: true);
+                        Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "poderes", "codigo", "codigo", "Codigo " + AppContext.AppContext.EtiquetasIni.EtiqClientes(false), prefijo: "c", DatoExtra: true);
+                        Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "poderes", "snombreabo", "snombreabo", "Abogado", prefijo: "abo", DatoExtra: true);
+                        Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "poderes", "snombrepro", "snombrepro", "Procurador", prefijo: "pro", DatoExtra: true);
 
-                        Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "poderes", "ubicacionpoder", "ubicacionpoder", "Ubicacion", tabla: "pod", esDatoextra: true);
-                        Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "poderes", "notarial", "notarial", "Clase", tabla: "pod", esDatoextra: true);
-                        Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "poderes", "persofecha1", "persofecha1", "F. Recepción Original", tabla: "pod", esDatoextra: true);
-                        Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "poderes", "persofecha2", "persofecha2", "F. Recepción Fotocopi", tabla: "pod", esDatoextra: true);
-                        Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "poderes", "persofecha3", "persofecha3", "F. Devolución Original", tabla: "pod", esDatoextra: true);
-                        Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "poderes", "perso4", "perso4", "Devuelto A", tabla: "pod", esDatoextra: true);
+                        Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "poderes", "ubicacionpoder", "ubicacionpoder", "Ubicacion", prefijo: "pod", DatoExtra: true);
+                        Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "poderes", "notarial", "notarial", "Clase", prefijo: "pod", DatoExtra: true);
+                        Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "poderes", "persofecha1", "persofecha1", "F. Recepción Original", prefijo: "pod", DatoExtra: true);
+                        Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "poderes", "persofecha2", "persofecha2", "F. Recepción Fotocopi", prefijo: "pod", DatoExtra: true);
+                        Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "poderes", "persofecha3", "persofecha3", "F. Devolución Original", prefijo: "pod", DatoExtra: true);
+                        Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "poderes", "perso4", "perso4", "Devuelto A", prefijo: "pod", DatoExtra: true);
 
                         break;
                     case "clivencimientos":
-                        Modelo.Auxiliar.ExcelExport.añadirEtiexcelCompleto(instancia, this.numEmpresa, ref columnasAll, this.tabla, this.tabla, no: columnasNoVisibles);
+                        Modelo.Auxiliar.ExcelExport.añadirEtiexcelCompleto(instancia, this.numEmpresa, ref columnasAll, this.tabla, this.tabla, null, true, false, columnasNoVisibles);
                         Modelo.Auxiliar.ExcelExport.AjustarEtiquetas(instancia, this.numEmpresa, ref columnasAll);
                         consultaDatosExtra = new Modelo.Auxiliar.ExcelExport.ConsultaSqlDatos(this.tabla, descripcion,
                             this.CampoClaveDatosPrincipales);
-                        Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "vencimientos", "IBAN", "IBAN", "IBAN", tabla: "cb", esDatoextra: true);
+                        Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "vencimientos", "IBAN", "IBAN", "IBAN", prefijo: "cb", DatoExtra: true);
 
                         break;
                     case "oporcli":
-                        // For the MODULO_OPORTUNIDADES_MORTEROS module this case adds no columns
-                        // and leaves consultaDatosExtra untouched.
-                        if (this.Modulo != Modelo.Gestor.ModulosControl.MODULO_OPORTUNIDADES_MORTEROS)
                         {
                             Modelo.Auxiliar.ExcelExport.añadirEtiexcelCompleto(instancia, this.numEmpresa, ref columnasAll, this.tabla, this.tabla, null, true, false, columnasNoVisibles);
                             Modelo.Auxiliar.ExcelExport.AjustarEtiquetas(instancia, this.numEmpresa, ref columnasAll);
@@ -326,7 +324,7 @@ namespace Comun.Auxiliar
                             Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, tabla, "usuario", "usuario", "Usuario");
                             // This replaces the query assigned a few lines above, so Usuario is
                             // the one left for oporcli.
-                            consultaDatosExtra = new Modelo.Auxiliar.ExcelExport.ConsultaSqlDatos(tabla, "Usuario", "usuario", joinUsuOp)
+                            consultaDatosExtra = new Modelo.Auxiliar.ExcelExport.ConsultaSqlDatos(tabla, "Usuario", "usuario", joinUsuOp, null)
                             {
                                 ExpresionClave = " subusu.nombre "
                             };
@@ -335,28 +333,17 @@ namespace Comun.Auxiliar
                     case "comision":
                         Modelo.Auxiliar.ExcelExport.añadirEtiexcelCompleto(instancia, this.numEmpresa, ref columnasAll, this.tabla, this.tabla, null, true, false, columnasNoVisibles);
                         Modelo.Auxiliar.ExcelExport.AjustarEtiquetas(instancia, this.numEmpresa, ref columnasAll);
-                        // The commission agent, invoice and total columns are only added for the
-                        // MODULO_VALVIBEX module.
-                        if (this.Modulo == Modelo.Gestor.ModulosControl.MODULO_VALVIBEX)
-                        {
-                            Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "clientes", "snombrecli", "snombrecli", "Comisionista", esDatoextra: true);
-                            // The invoice number and the year are exported as Short columns, not
-                            // as text.
-                            Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "facturas", "inumfactura", "inumfactura", "Núm Factura", Modelo.Entidades.TipoColumna.Short, esDatoextra: true);
-                            Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "facturas", "yearfact", "yearfact", "Año Factura", Modelo.Entidades.TipoColumna.Short, esDatoextra: true);
-                            Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, "comision", "total", "total", "Total");
-                        }
                         break;
                     case "prevcobros":
                         Modelo.Auxiliar.ExcelExport.añadirEtiexcelCompleto(instancia, this.numEmpresa, ref columnasAll, this.tabla, this.tabla, null, true, false, columnasNoVisibles);
                         // The guard stops a second "notas" column from being added when the column
                         // list already has one.
                         if (columnasAll.FindAll(c => c.Campo == "notas").ToList().Count() == 0)
-                            Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, tabla, "notas", "notas", "Notas", Modelo.Entidades.TipoColumna.TextoCoolBar);
+                            Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, tabla, "notas", "notas", "Notas", Modelo.Entidades.TipoColumna.Nota);
 
                         break;
                     case "facturas":
-                        Modelo.Auxiliar.ExcelExport.añadirEtiexcelCompleto(instancia, this.numEmpresa, ref columnasAll, this.tabla, this.tabla, no: columnasNoVisibles);
+                        Modelo.Auxiliar.ExcelExport.añadirEtiexcelCompleto(instancia, this.numEmpresa, ref columnasAll, this.tabla, this.tabla, null, true, false, columnasNoVisibles);
                         Modelo.Auxiliar.ExcelExport.AjustarEtiquetas(instancia, this.numEmpresa, ref columnasAll);
                         // The advance-payment tax columns only appear when advances are enabled.
                         // The fee and expense columns further down are always added.
@@ -377,7 +364,7 @@ namespace Comun.Auxiliar
                         anadirColumnasExtraFacturas("f_totalirpfgasto", "Importe IRPF Gasto");
                         break;
                     case "proforma":
-                        Modelo.Auxiliar.ExcelExport.añadirEtiexcelCompleto(instancia, this.numEmpresa, ref columnasAll, this.tabla, this.tabla, no: columnasNoVisibles);
+                        Modelo.Auxiliar.ExcelExport.añadirEtiexcelCompleto(instancia, this.numEmpresa, ref columnasAll, this.tabla, this.tabla, null, true, false, columnasNoVisibles);
                         Modelo.Auxiliar.ExcelExport.AjustarEtiquetas(instancia, this.numEmpresa, ref columnasAll);
                         // The advance-payment tax columns only appear when advances are enabled.
                         // The fee and expense columns further down are always added.
@@ -400,7 +387,7 @@ namespace Comun.Auxiliar
                     // Any other record type gets its configured labels and a plain extra query
                     // keyed by CampoClaveDatosPrincipales, with no extra joins.
                     default:
-                        Modelo.Auxiliar.ExcelExport.añadirEtiexcelCompleto(instancia, this.numEmpresa, ref columnasAll, this.tabla, this.tabla, no: columnasNoVisibles);
+                        Modelo.Auxiliar.ExcelExport.añadirEtiexcelCompleto(instancia, this.numEmpresa, ref columnasAll, this.tabla, this.tabla, null, true, false, columnasNoVisibles);
                         Modelo.Auxiliar.ExcelExport.AjustarEtiquetas(instancia, this.numEmpresa, ref columnasAll);
                         consultaDatosExtra = new Modelo.Auxiliar.ExcelExport.ConsultaSqlDatos(this.tabla, descripcion,
                             this.CampoClaveDatosPrincipales);

@@ -58,7 +58,7 @@ namespace Comun.Auxiliar
                     $"LEFT JOIN (select codigoPerso ";
                 foreach (var campo in lista)
                 {
-                    if (campo.Tipo == Modelo.Servicios.ServicioPerso.ServicioPerso.TipoPersoCampo.ListaMultiple)
+                    if (campo.Tipo == Modelo.Servicios.ServicioPerso.ServicioPerso.TipoPersoCampo.Multiple)
                         hayCamposMulti = true;
                     camposStr.Add(campo.id);
                     ExcelExport.añadirColumnaPersoCliente(ref columnasAll, aliasTabla, $"[perso{aliasCampo}.{campo.id.ToString()}]", $"[perso{aliasCampo}.{campo.id.ToString()}]", $"{aliasEtiqueta}.{campo.etiqueta} (Perso)", TipoColumna.Texto, null, true);
@@ -97,13 +97,13 @@ namespace Comun.Auxiliar
             var camposStr = new List<int>();
             bool hayCamposMulti = false;
             string constanteComboMultiPerfil = null;
-            var lista = ServicioPerfil.obtenerListaCamposPerfil(instancia, numEmpresa, true, true);
+            var lista = ServicioPerfil.obtenerListaCamposPerfil(instancia, numEmpresa, true);
             if (lista.Count > 0)
             {
                 datosPerfil = $" LEFT JOIN (select codigoPerfil ";
                 foreach (var campo in lista)
                 {
-                    if (campo.Tipo == campoPerfil.TipoCampo.ListaMultiple)
+                    if (campo.Tipo == campoPerfil.TipoCampo.SeleccionMultiple)
                     {
                         hayCamposMulti = true;
                         // The prefix comes from the first multi-select field only, by removing its
@@ -147,7 +147,7 @@ namespace Comun.Auxiliar
             {
                 // Hidden and image columns are left out of the list. Since GetColumnas reads only
                 // list items, they are never exported.
-                if (!columna.Visible || columna.Tipo == TipoColumna.Imagen)
+                if (!columna.Visible || columna.Tipo == TipoColumna.Image)
                     continue;
 
                 var listSubItem = new ListViewItem(columna.TextoCompleto);
@@ -163,10 +163,10 @@ namespace Comun.Auxiliar
             // The mail columns are put before the chosen columns and never appear in the list.
             if (incluirCorreosParaMN)
             {
-                resultado.Add(new ExcelExport.Columna("icodcli", "icodcli", "clientes", TipoColumna.TextoOculto, null, null, false));
+                resultado.Add(new ExcelExport.Columna("icodcli", "icodcli", "clientes", TipoColumna.Text, null, null, false));
                 resultado.Add(new ExcelExport.Columna("email", "Correo", "diremailcli", TipoColumna.Texto, null, null, false));
                 resultado.Add(new ExcelExport.Columna("estado", "Estado Correo", "diremailcli", TipoColumna.Texto, null, null, false));
-                resultado.Add(new ExcelExport.Columna("fecha", "Fecha Correo", "diremailcli", TipoColumna.FechaHora, null, null, false));
+                resultado.Add(new ExcelExport.Columna("fecha", "Fecha Correo", "diremailcli", TipoColumna.Date, null, null, false));
             }
 
             foreach (ListViewItem fila in lstcampos.Items)
@@ -198,7 +198,7 @@ namespace Comun.Auxiliar
                 InfoTablasRelacionadas.Add(consultaDatosExtra);
 
                 // fetch the extra data
-                if (tipoExportacion == ExcelExport.TipoExportacion.TodasLasEmpresas)
+                if (tipoExportacion == ExcelExport.TipoExportacion.VariasTablas)
                 {
                     datosExtra = obtenerDatosRelacionadosVariasTablas(extras, numEmpresa);
                 }
@@ -397,7 +397,7 @@ namespace Comun.Auxiliar
             // name plus company number, and Add throws if that key is already in the dictionary.
             var numerosEmpresasInvolucrados = ListaClavesPrincipales.Select(x => x.numEmpresa).Distinct().ToArray();
             foreach (var numempresa1 in numerosEmpresasInvolucrados)
-                if (tipoExportacion == ExcelExport.TipoExportacion.TodasLasEmpresas)
+                if (tipoExportacion == ExcelExport.TipoExportacion.VariasTablas)
                     if (tabla == "expedien" || tabla == "clientes")
                     {
                         datos.Add(tabla + numempresa1, obtenerDatosRelacionadosVariasTablas(columnas, numempresa1));
@@ -499,7 +499,7 @@ namespace Comun.Auxiliar
                         column = columnasAll.FirstOrDefault(c => string.Equals(c.CampoCompleto, key, StringComparison.CurrentCultureIgnoreCase));
                     else
                     if (objPlantilla.codigo == COD_PLANTILLA_ESPECIAL)
-                        column = columnasAll.FirstOrDefault(c => (string.Equals(c.Campo, key, StringComparison.CurrentCultureIgnoreCase) || string.Equals(c.CampoDatoPerso, key, StringComparison.CurrentCultureIgnoreCase)) && string.Equals(c.Tabla, tabla, StringComparison.CurrentCultureIgnoreCase));
+                        column = columnasAll.FirstOrDefault(c => string.Equals(c.Campo, key, StringComparison.CurrentCultureIgnoreCase) && string.Equals(c.Tabla, tabla, StringComparison.CurrentCultureIgnoreCase));
                     else
                         column = columnasAll.FirstOrDefault(c => string.Equals(c.Campo, key, StringComparison.CurrentCultureIgnoreCase) && string.Equals(c.Tabla, tabla, StringComparison.CurrentCultureIgnoreCase));
 

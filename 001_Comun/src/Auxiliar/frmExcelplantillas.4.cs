@@ -40,7 +40,7 @@ namespace Comun.Auxiliar
       {
         string consultaDirector = "select *  from director";
 
-        return FactoriaConexionSqlServer.ejecutarConsultaLectura(Configuracion.ObtenerConfiguracion.getConexionTablaComun(instancia), consultaDirector);
+        return FactoriaConexionSqlServer.ejecutarConsultaLectura(Modelo.Configuracion.ObtenerConfiguracion.getConexionTablaComun(instancia), consultaDirector);
       }
       // Returns null when no rows are visible, so no query is sent.
       if (datos.DefaultView.Count == 0)
@@ -202,9 +202,8 @@ namespace Comun.Auxiliar
     {
       switch (Tipo)
       {
-        case TipoColumna.CadenaTelefono:
-        case TipoColumna.CadenaTexto:
-        case TipoColumna.CadenaFechaHora:
+        case TipoColumna.Text:
+        case TipoColumna.Date:
           return " '' as ";
         case TipoColumna.Entero:
           return " 0 as ";
@@ -229,7 +228,7 @@ namespace Comun.Auxiliar
           var claveActual = obtenerClaveDatosPrincipal(fila, null, false);
           if (!Cadenas.strVacio(claveActual))
           {
-            claveActual = claveActual.EntreComillas();
+            claveActual = ExcelExport.EntreComillas(claveActual);
             DataRow[] datosExtraFilaActual = datosExtra.Select(string.Format("{0} = {1}", campoClave, claveActual));
             if (datosExtraFilaActual != null && datosExtraFilaActual.Length > 0)
             {
@@ -348,7 +347,7 @@ namespace Comun.Auxiliar
       if (CampoClaveDatosPrincipalesNumerico == false & comillas)
       {
         // Only non-numeric keys are quoted, and only when the caller asks for it.
-        claveDatos = claveDatos.EntreComillas();
+        claveDatos = ExcelExport.EntreComillas(claveDatos);
       }
       // An empty key becomes "-1", so no empty key reaches a filter.
       if (String.IsNullOrEmpty(claveDatos)) claveDatos = "-1";
@@ -448,7 +447,7 @@ namespace Comun.Auxiliar
 
       // esMaster is true for non-supervisors unless the NoOpePlantillasExcel setting is "1".
       bool esMaster = !operador.EsSupervisor && System.Configuration.ConfigurationManager.AppSettings["NoOpePlantillasExcel"] != "1";
-      plantillas = ServicioGestorConsultas.obtenerPlantillas(instancia, tabla, operador.CodOpe, esMaster, _origen);
+      plantillas = ServicioGestorConsultas.obtenerPlantillas(instancia, tabla, operador.CodOpe, esMaster);
 
       // These run after plantillas is refilled and before the list is drawn.
       PlantillaDorneTec();
@@ -487,7 +486,7 @@ namespace Comun.Auxiliar
 
     private bool IniciarExportacion()
     {
-      string filePath = ExportadorExcel.GenerateTempFilename(ExportacionXML);
+      string filePath = ExportacionXML ? Path.ChangeExtension(ExportadorExcel.GenerateTempFilename(), "xml") : ExportadorExcel.GenerateTempFilename();
 
       bool writableAndLockedByRelated = false;
       List<ExcelExport.Columna> datosRequeridos = GetColumnas(writableAndLockedByRelated);
@@ -534,10 +533,10 @@ namespace Comun.Auxiliar
         // Macro templates need a macro-enabled output, so the extension is changed to xlsm.
         if (excelExportacion.RutaPlantillaBase.Contains("xltm") || excelExportacion.RutaPlantillaBase.Contains("xlsm")) filePath = filePath.Replace("xlsx", "xlsm");
 
-        var ExcelDorneTec = new ExcelDorneTec(contexto);
+        var ExcelDorneTec = new ExcelDorneTec(instancia, numEmpresa);
         // ToTable on the view keeps only the filtered rows, in view order.
         datos = ExcelDorneTec.ProcesarDatosHistorial(datos.DefaultView.ToTable());
-        if (Configuracion.ObtenerConfiguracion.MELVOLIO)
+        if (Modelo.Configuracion.ObtenerConfiguracion.MELVOLIO)
           listaCeldasExcel = ObtenerCeldasExcelMelvoLio();
         else listaCeldasExcel = ObtenerCeldasExcelDorneTec();
       }
@@ -642,7 +641,7 @@ namespace Comun.Auxiliar
         {
           _datosReport.nombre = nombreListado;
 
-          MNGraphContext graphContext = Configuracion.ObtenerConfiguracion.ApiOneDrive ? AppContext.AppContext.GraphContext : null;
+          MNGraphContext graphContext = Modelo.Configuracion.ObtenerConfiguracion.ApiOneDrive ? AppContext.AppContext.GraphContext : null;
           try
           {
             var tareaRutaLogo = Modelo.MicrosoftGraph.Drive.OneDrive.ObtenerLogoEmpresa(AppContext.AppContext.instancia, AppContext.AppContext.numEmpresa, false, graphContext);

@@ -65,11 +65,11 @@ namespace Comun.Auxiliar
                     catch (Exception e) { LogManager.RecordError("Error al obtener el dato extra: " + e.ToString()); }
                 }
             }
-            else if (columna.Tipo == TipoColumna.textoRtf)
+            else if (columna.Tipo == TipoColumna.RtfATexto)
             {
                 GestorContextoSinCache gestor = new GestorContextoSinCache(contexto, idgestor, Codusu);
 
-                var txtValor =  gestor.ObtenerDetalle(idgrupoactual, row.Row, columna.Campo, objconsultaactual);
+                var txtValor =  gestor.ObtenerDetalle(idgrupoactual, row.Row, columna.Campo, objconsultaactual.idconsulta);
                 // The report keeps the raw RTF so it can render it. All other outputs get plain
                 // text.
                 datoFormateado = (ExportacionReport ? txtValor : RtfToText.convertirRtfToText(txtValor));
@@ -79,8 +79,8 @@ namespace Comun.Auxiliar
                 // Custom fields from segcli or segexp are read through their own column name. Any
                 // field missing from the result set yields an empty string instead of an
                 // exception.
-                if (columna.DatoPerso && (columna.Tabla == "segcli" || columna.Tabla == "segexp"))
-                    datoFormateado = datosExportacion.Columns.Contains(columna.CampoDatoPerso) ? row[columna.CampoDatoPerso] : "";
+                if (columna.esPersoCampo && (columna.Tabla == "segcli" || columna.Tabla == "segexp"))
+                    datoFormateado = datosExportacion.Columns.Contains(columna.Campo) ? row[columna.Campo] : "";
                 else
                     datoFormateado = datosExportacion.Columns.Contains(columna.Campo) ? row[columna.Campo] : "";
             }
@@ -97,7 +97,7 @@ namespace Comun.Auxiliar
 
             if (datosActuales.Length > index)
             {
-                if (!columna.DatoPerso)
+                if (!columna.esPersoCampo)
                 {
                     string campo = columna.Campo;
                     if (columna.DatoExtra && !string.IsNullOrWhiteSpace(columna.CampoDatoExtra))
@@ -208,10 +208,10 @@ namespace Comun.Auxiliar
                             }
                             object valorColumna = GetValorTablaPrincipal(columna, datosExportacion, row, datosExtraFilaActual);
 
-                            if (columna.Tipo == TipoColumna.textoRtf && this.ExportacionReport)
+                            if (columna.Tipo == TipoColumna.RtfATexto && this.ExportacionReport)
                                 fila[ncol] = valorColumna;
                             else
-                                fila[ncol] = FormatearValor(columna, valorColumna, this.ExportacionReport);
+                                fila[ncol] = FormatearValor(columna, valorColumna);
                         }
                         else
                         {
@@ -219,7 +219,7 @@ namespace Comun.Auxiliar
                             // In the commercial module, a client column on a row with a non-empty
                             // iyear takes its relation from "expedien", and case-file columns take
                             // theirs from "clientes".
-                            if(tipoExportacion == TipoExportacion.ModuloComercial)
+                            if(tipoExportacion == TipoExportacion.VariasTablas)
                                 if(tieneDuplicados && columna.Tabla == "clientes")
                                     relacionada = InfoTablaRelacionada("expedien");
                                 else if(columna.Tabla == "expedientes")
@@ -255,7 +255,7 @@ namespace Comun.Auxiliar
                                     // mediante sus campos clave "codigo", por lo que hay que tratarlos en
                                     // función del tipo de informe de exportacion
 
-                                    if (tipoExportacion == TipoExportacion.ModuloComercial)
+                                    if (tipoExportacion == TipoExportacion.VariasTablas)
                                     {
                                         if (columna.Tabla == "subusu") // Es un poco especial al ser 2 clientes potenciales
                                         {
@@ -323,7 +323,7 @@ namespace Comun.Auxiliar
                                 // En los casos de duplicados, el campo relacionado no es el mismo entonces hay
                                 // que buscarlo manualmente
                                 object valorRelacionado = GetValorRelacionado(columna, datosActuales, numeroBloque);
-                                fila[ncol] = FormatearValor(columna, valorRelacionado, this.ExportacionReport);
+                                fila[ncol] = FormatearValor(columna, valorRelacionado);
 
                                 // One table with rows left is enough to request another block.
                                 // Tables with fewer rows simply stop overwriting their cells.
@@ -416,9 +416,9 @@ namespace Comun.Auxiliar
 
         private void anadirColumnaExclipro()
         {
-            añadirColumnaExtra(ref columnasAll, "exclipro", "dfechaalta", "dfechaalta", "F Alta", TipoColumna.fecha);
-            añadirColumnaExtra(ref columnasAll, "exclipro", "dfechabaja", "dfechabaja", "F Baja", TipoColumna.fecha);
-            añadirColumnaExtra(ref columnasAll, "exclipro", "dfmatricula", "dfmatricula", "F Matrícula", TipoColumna.fecha);
+            añadirColumnaExtra(ref columnasAll, "exclipro", "dfechaalta", "dfechaalta", "F Alta", TipoColumna.Date);
+            añadirColumnaExtra(ref columnasAll, "exclipro", "dfechabaja", "dfechabaja", "F Baja", TipoColumna.Date);
+            añadirColumnaExtra(ref columnasAll, "exclipro", "dfmatricula", "dfmatricula", "F Matrícula", TipoColumna.Date);
             añadirColumnaExtra(ref columnasAll, "exclipro", "estado1", "estado1", "Relaciones");
             añadirColumnaExtra(ref columnasAll, "exclipro", "estado2", "estado2", "Estado 2");
             añadirColumnaExtra(ref columnasAll, "exclipro", "estado3", "estado3", "Estado 3");
@@ -430,7 +430,7 @@ namespace Comun.Auxiliar
 
         private void anadirColumnasExtraFacturas(string campo, string texto)
         {
-            añadirColumnaExtra(ref columnasAll, tabla, campo, campo, texto, TipoColumna.texto, null, true);
+            añadirColumnaExtra(ref columnasAll, tabla, campo, campo, texto, TipoColumna.Text, null, true);
 
             // Each call replaces consultaDatosExtra, so only the last invoice or pro forma extra
             // column keeps its query. The key expression yields "number|year|series", which the
@@ -443,7 +443,7 @@ namespace Comun.Auxiliar
 
         private void anadirColumnasExtraProformas(string campo, string texto)
         {
-            añadirColumnaExtra(ref columnasAll, tabla, campo, campo, texto, TipoColumna.texto, null, true);
+            añadirColumnaExtra(ref columnasAll, tabla, campo, campo, texto, TipoColumna.Text, null, true);
 
             // Pro formas build the same kind of key from number, year and pro forma type.
             consultaDatosExtra = new ConsultaSqlDatos(tabla, texto, idLineaProformas, "FROM proforma", "")

@@ -137,9 +137,9 @@ namespace Comun.Auxiliar
             {
                 // COBROS uses a fixed label. Other modules take the entity label for this
                 // instance.
-                if (Modulo == ModulosControl.COBROS)
+                if (Modulo == ModulosControl.GCOBROS)
                     return "Cobros";
-                return Modelo.Gestor.Extension.EtiquetaEntidad(Modulo, instancia, true);
+                return Modelo.Gestor.Extension.EtiquetaEntidad(Modulo, true);
             }
         }
         [DefaultValue(false)]
@@ -240,7 +240,7 @@ namespace Comun.Auxiliar
         {
             // The standard grid export passes no visible-column list, so the "Listado actual"
             // template takes its columns from the supplied ones.
-            return frmExcelplantillas.CrearFormularioExcelPlantillas(contexto, datos, ModulosPerso.Rejilla, ExcelExport.TipoExportacion.modulo, null, columnas);
+            return frmExcelplantillas.CrearFormularioExcelPlantillas(contexto, datos, ModulosPerso.Rejilla, ExcelExport.TipoExportacion.Normal, null, columnas);
         }
 
         //extraemos la instancia del contexto
@@ -438,7 +438,7 @@ namespace Comun.Auxiliar
         {
             // Credit-insurance templates exist only for the EXPEDIENTES module with
             // VerDorneTec enabled. Otherwise gestorCC stays null.
-            if (!this.configuracion.VerDorneTec || this.Modulo != ModulosControl.EXPEDIENTES)
+            if (!this.configuracion.VerDorneTec || this.Modulo != ModulosControl.GEXPEDIENTES)
                 return;
 
             gestorCC = new Modelo.Auxiliar.DorneTec.GestorDorneTec(contexto);
@@ -523,7 +523,7 @@ namespace Comun.Auxiliar
             {
                 plantilla.Columnas = columnasVisibles;
             }
-            else if (tipoExportacion == ExcelExport.TipoExportacion.modulo && !_EsModulo && ModPerso == ModulosPerso.Rejilla)
+            else if (tipoExportacion == ExcelExport.TipoExportacion.Normal && !_EsModulo && ModPerso == ModulosPerso.Rejilla)
             {
                 // For grid exports, every visible column is taken by its full name.
                 plantilla.Columnas = columnasAll.Where(x => x.Visible).Select(x => x.CampoCompleto).ToList();

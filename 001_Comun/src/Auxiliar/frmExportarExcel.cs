@@ -47,10 +47,6 @@ namespace Comun.Auxiliar
         /// </summary>
         private Dictionary<ModulosControl, string> modulosVisibilidadEspecial = new Dictionary<ModulosControl, string>
         {
-            { ModulosControl.Proyectos_BBDD_2, "oporcli" },
-            { ModulosControl.Estudios, "oporcli" },
-            { ModulosControl.Estudios_Muelle, "oporcli" },
-            { ModulosControl.Siniestros_Siniestro, "oporcli" },
         };
 
         /// <summary>
@@ -318,7 +314,6 @@ namespace Comun.Auxiliar
             objPlantilla.tabla = tabla;
             objPlantilla.usuario = oper.CodOpe;
             objPlantilla.listacampos = listacampos;
-            objPlantilla.Tipo = _origen;
             // This also runs from the constructor for a new template, so a record named "Nueva
             // Plantilla" with an empty field list is stored as soon as the dialog opens. After
             // construction objPlantilla is therefore never null.
@@ -388,7 +383,6 @@ namespace Comun.Auxiliar
             // Templates with codigo 0 or no Columnas keep an empty selection.
             if (objPlantilla.codigo == 0 || objPlantilla.Columnas == null) return;
             List<Columna> columnasPlantilla = new List<Columna>();
-            this._origen = objPlantilla.Tipo;
 
             // Buscamos las columnas que coinciden con los campos de la plantilla
             foreach (string campo in objPlantilla.Columnas)
@@ -489,7 +483,7 @@ namespace Comun.Auxiliar
             // When the combo shows "Expediente" and EsModulo accepts Annadir or Expedientes, three
             // fields looked up by name in any table are offered too. Any that are missing are
             // skipped.
-            if (cmbSeleccionTabla.SelectedItem != null && cmbSeleccionTabla.Text == "Expediente" && modulo.EsModulo(ModulosControl.Annadir, ModulosControl.Expedientes))
+            if (cmbSeleccionTabla.SelectedItem != null && cmbSeleccionTabla.Text == "Expediente" && modulo.EsModulo(ModulosControl.ControlExpedientes, ModulosControl.GEXPEDIENTES))
             {
                 Columna snifpro = columnasAll.FirstOrDefault(c => c.Campo == "snifpro");
                 Columna snombrepro = columnasAll.FirstOrDefault(c => c.Campo == "snombrepro");
@@ -509,11 +503,11 @@ namespace Comun.Auxiliar
             // Matching on CampoCompleto keeps a field name that exists in two tables distinct.
             foreach (Columna i in lbxSeleccionadas.Items) selected.Add(i.CampoCompleto);
 
-            bool esExcel = tipoExportacion == TipoExportacion.Excel;
+            bool esExcel = tipoExportacion == TipoExportacion.Normal;
             foreach (Columna i in columnasVisibles)
             {
                 // These types are never offered, whatever the visibility settings say.
-                if (i.Tipo != TipoColumna.OCULTO && i.Tipo != TipoColumna.FILEPATH && i.Tipo != TipoColumna.IMAGEN && i.Tipo != TipoColumna.IMAGENFICHERO && i.Tipo != TipoColumna.IMAGENOBJECT // Siempre ocultar estas columnas
+                if (i.Tipo != TipoColumna.Image && i.Tipo != TipoColumna.ImagePrincipal // Siempre ocultar estas columnas
                     && !selected.Contains(i.CampoCompleto) 
                     && getVisibilidad(i))
                 {
@@ -550,7 +544,7 @@ namespace Comun.Auxiliar
                 // Fields the template names but that are hidden or OCULTO stay out of the
                 // selection. guardar builds the list only from lbxSeleccionadas, so they drop out
                 // of the field list at the next save.
-                if (!i.Visible || i.Tipo == TipoColumna.OCULTO)
+                if (!i.Visible)
                 {
                     continue;
                 }

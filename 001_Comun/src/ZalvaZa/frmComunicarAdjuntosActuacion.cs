@@ -38,10 +38,8 @@ namespace Comun.ZalvaZa
             if (_dfechaact != null && _linea != null)
             {
                 var documentacion = Modelo.Factorias.Servicios.ServicioAdjuntos.obtenerDocumentacionHistorialExpedientes(_instancia, _numEmpresa, _inumexp, _iyear, _dfechaact.Value, _linea.Value, false, true, false, _operador);
-                // "tipo" must parse as an integer, or Convert.ToInt32 throws. Only
-                // DOCUMENTACION_EXPEDIENTE documents resolve to the case-documents folder; every
-                // other type resolves to the history-attachments folder.
-                var adjuntos = documentacion.Rows.Cast<System.Data.DataRow>().Select(item => ObtenerRutaAdjuntos(item["nombre"].ToString(), Convert.ToInt32(item["tipo"].ToString()), propiedadesAdjun.tipoRutaFromDataRow(item))).ToList();
+                // Each document resolves to the folder of its origin.
+                var adjuntos = documentacion.Rows.Cast<System.Data.DataRow>().Select(item => ObtenerRutaAdjuntos(item["nombrecarta"].ToString(), item["origen"].ToString(), propiedadesAdjun.tipoRutaFromDataRow(item))).ToList();
                 // When the setting is on, the paths go through UnificarDocumentos before they are
                 // returned.
                 return Config.bUnificarDocumentosComMN ? UnificarDocumentos(adjuntos) : adjuntos;
@@ -50,10 +48,9 @@ namespace Comun.ZalvaZa
             return new List<string>();
         }
 
-        private string ObtenerRutaAdjuntos(string nombre, int tipo, propiedadesAdjun.ETipoRuta tipoRuta)
+        private string ObtenerRutaAdjuntos(string nombre, string origen, propiedadesAdjun.ETipoRuta tipoRuta)
         {
-            var directorio = tipo == (int)TiposDocs.TiposDocsApb.DOCUMENTACION_EXPEDIENTE ? ObtenerConfiguracion.tipoDirectorio.DocumentosExpediente : ObtenerConfiguracion.tipoDirectorio.AdjuntosHistorial;
-            var rutaDocumento = Path.Combine(ObtenerConfiguracion.directorio(_instancia, _numEmpresa, directorio, tipoRuta), nombre);
+            var rutaDocumento = Path.Combine(ObtenerConfiguracion.directorio(_instancia, _numEmpresa, origen, tipoRuta), nombre);
             return rutaDocumento;
         }
     }

@@ -35,7 +35,7 @@ namespace Comun.ZalvaZa
                     case "Adjunto del Historial":
                         _listaAdjuntosSeleccionados.Add(ObtenerRutaAdjuntosHistorial(adjunto.Item2, adjunto.Item3));
                         break;
-                    // Any label not listed above resolves to the general Documentos folder.
+                    // Any label not listed above resolves to the general Adjuntos folder.
                     default:
                         _listaAdjuntosSeleccionados.Add(ObtenerRutaAdjuntos(adjunto.Item2, adjunto.Item3));
                         break;
@@ -67,7 +67,7 @@ namespace Comun.ZalvaZa
 
         private string ObtenerRutaAdjuntos(string nombre, propiedadesAdjun.ETipoRuta tipoRuta)
         {
-            var rutaDocumento = Path.Combine(ObtenerConfiguracion.directorio(_instancia, _numEmpresa, ObtenerConfiguracion.tipoDirectorio.Documentos, tipoRuta), nombre);
+            var rutaDocumento = Path.Combine(ObtenerConfiguracion.directorio(_instancia, _numEmpresa, ObtenerConfiguracion.tipoDirectorio.Adjuntos, tipoRuta), nombre);
             return rutaDocumento;
         }
 

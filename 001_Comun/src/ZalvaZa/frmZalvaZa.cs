@@ -1,7 +1,6 @@
 using Comun.Auxiliar;
 using Comun.DocManager;
 using Comun.ZalvaZa.Helpers;
-using Comun.ZalvaZa.Paneles;
 using Controles.IxraLix;
 using Modelo.Entidades;
 using Modelo.Entidades.Plantillas;
@@ -11,6 +10,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace Comun.ZalvaZa
@@ -34,7 +34,9 @@ namespace Comun.ZalvaZa
         protected bool _esTraslado;
         private List<string> adjuntosCorreo;
 
-        private pnlListaIntervientes pnlIntervinientes;
+        private DataTable intervinientes;
+
+        private DataGridView gridIntervinientes;
         private MNPanel pnlAsunto;
         private Label lblAsunto;
         private TextBox txtAsunto;
@@ -87,7 +89,27 @@ namespace Comun.ZalvaZa
                 if (actuacion != null)
                     txtAsunto.Text = actuacion.sactuacion;
             }
-            pnlIntervinientes.CargarDatos(_instancia, _numEmpresa, _inumexp, _iyear, _esTraslado, Config, _operador);
+            CargarIntervinientes();
+        }
+
+        private void CargarIntervinientes()
+        {
+            intervinientes = _esTraslado
+                ? ServicioExpedientes.ObtenerIntervinientesContrariosExpediente(_instancia, _numEmpresa, _inumexp, _iyear, false)
+                : ServicioExpedientes.ObtenerIntervinientesExpediente(_instancia, _numEmpresa, _inumexp, _iyear, false);
+            DataColumn colCorreo = new DataColumn("bcorreo", typeof(bool));
+            DataColumn colCarta = new DataColumn("bcarta", typeof(bool));
+            colCorreo.DefaultValue = colCarta.DefaultValue = false;
+            intervinientes.Columns.Add(colCorreo);
+            intervinientes.Columns.Add(colCarta);
+            gridIntervinientes.AutoGenerateColumns = false;
+            gridIntervinientes.DataSource = intervinientes;
+        }
+
+        private List<DataRow> IntervinientesMarcados(string columna)
+        {
+            gridIntervinientes.EndEdit();
+            return intervinientes.AsEnumerable().Where(fila => fila.Field<bool>(columna)).ToList();
         }
 
         /// <summary>
@@ -137,8 +159,8 @@ namespace Comun.ZalvaZa
 
         private void btnEnviar_Click(object sender, EventArgs e)
         {
-            List<DataRow> listaCorreo = pnlIntervinientes.listaSelecCorreo;
-            List<DataRow> listaCarta = pnlIntervinientes.listaSelecCarta;
+            List<DataRow> listaCorreo = IntervinientesMarcados("bcorreo");
+            List<DataRow> listaCarta = IntervinientesMarcados("bcarta");
             if (listaCorreo.Count == 0 && listaCarta.Count == 0)
             {
                 MessageBoxHelper.ShowWarning("Marca algún interviniente para la comunicación.");
@@ -183,7 +205,7 @@ namespace Comun.ZalvaZa
 
         private void InitializeComponent()
         {
-            this.pnlIntervinientes = new pnlListaIntervientes();
+            this.gridIntervinientes = new DataGridView();
             this.pnlAsunto = new MNPanel();
             this.lblAsunto = new Label();
             this.txtAsunto = new TextBox();
@@ -221,11 +243,19 @@ namespace Comun.ZalvaZa
             this.txtAsunto.Size = new Size(800, 20);
             this.txtAsunto.TabIndex = 1;
             // 
-            // pnlIntervinientes
+            // gridIntervinientes
             // 
-            this.pnlIntervinientes.Dock = DockStyle.Fill;
-            this.pnlIntervinientes.Name = "pnlIntervinientes";
-            this.pnlIntervinientes.TabIndex = 2;
+            this.gridIntervinientes.AllowUserToAddRows = false;
+            this.gridIntervinientes.AllowUserToDeleteRows = false;
+            this.gridIntervinientes.BackgroundColor = Color.White;
+            this.gridIntervinientes.Columns.Add(new DataGridViewTextBoxColumn { Name = "nombre", DataPropertyName = "nombre", HeaderText = "Nombre", Width = 320, ReadOnly = true });
+            this.gridIntervinientes.Columns.Add(new DataGridViewCheckBoxColumn { Name = "bcorreo", DataPropertyName = "bcorreo", HeaderText = "Correo", Width = 50 });
+            this.gridIntervinientes.Columns.Add(new DataGridViewCheckBoxColumn { Name = "bcarta", DataPropertyName = "bcarta", HeaderText = "Carta", Width = 50 });
+            this.gridIntervinientes.Columns.Add(new DataGridViewTextBoxColumn { Name = "email", DataPropertyName = "email", HeaderText = "Email", Width = 250, ReadOnly = true });
+            this.gridIntervinientes.Dock = DockStyle.Fill;
+            this.gridIntervinientes.Name = "gridIntervinientes";
+            this.gridIntervinientes.RowHeadersVisible = false;
+            this.gridIntervinientes.TabIndex = 2;
             // 
             // pnlBotones
             // 
@@ -274,7 +304,7 @@ namespace Comun.ZalvaZa
             this.CancelButton = this.btnCancelar;
             this.cerrarConEscape = true;
             this.ClientSize = new Size(884, 460);
-            this.Controls.Add(this.pnlIntervinientes);
+            this.Controls.Add(this.gridIntervinientes);
             this.Controls.Add(this.pnlAsunto);
             this.Controls.Add(this.pnlBotones);
             this.Estilo = LorreVik.EEstilo.Dialogo;

@@ -62,8 +62,9 @@ namespace Controles.IxraLix
             SeleccionarFilaConcreta(BuscarFila(datos), true);
         }
 
-        public void SeleccionarFilaConcreta(int rowIndex, bool centrar = true)
+        public void SeleccionarFilaConcreta(int rowIndex, bool centrar = true, bool forzarEnfoque = false)
         {
+            if (forzarEnfoque) Focus();
             int lastRow;
             // -1 or an empty grid does nothing. An index past the end is clamped, so 12 in a
             // 10-row grid selects row 9.

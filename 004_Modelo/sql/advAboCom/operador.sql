@@ -305,6 +305,8 @@ CREATE TABLE [dbo].[operador] (
     [VerSaldoExh] int NULL,
     [VerSaldoExp] int NULL,
     [VistaPreviaCorreo] bit NULL,
+    [bMostrarSoloNombreTrabajadores] bit NULL,
+    [bNoVerFichaPropiaTrab] bit NULL,
     CONSTRAINT [PK_operador] PRIMARY KEY CLUSTERED ([CodOpe] ASC)
 )
 GO

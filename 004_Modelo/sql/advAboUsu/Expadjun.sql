@@ -32,6 +32,7 @@ CREATE TABLE [dbo].[Expadjun] (
     [idprevcobro] int NULL,
     [idcarpeta] int NULL,
     [idAdjun] int IDENTITY(1,1) NOT NULL,
+    [publicar] smallint NULL,
     CONSTRAINT [PK_Expadjun] PRIMARY KEY CLUSTERED ([INumExp] ASC, [IYear] ASC, [Fecha] ASC, [Linea] ASC)
 )
 GO

@@ -120,6 +120,7 @@ CREATE TABLE [dbo].[facturas] (
     [totanticipos] decimal(18, 4) NULL,
     [idtipofact] int NULL,
     [idtiporect] int NULL,
+    [backcolor] int NULL,
     CONSTRAINT [PK_facturas] PRIMARY KEY CLUSTERED ([yearfact] ASC, [inumfactura] ASC, [codsubusu] ASC, [serie] ASC)
 )
 GO

@@ -57,6 +57,7 @@ CREATE TABLE [dbo].[linefact] (
     [tipounidad] nvarchar(255) NULL,
     [pedidor] int NULL,
     [numero] int NULL,
+    [dctolinea2] decimal(18, 4) NULL,
     CONSTRAINT [PK_linefact] PRIMARY KEY CLUSTERED ([yearfact] ASC, [inumfactura] ASC, [codsubusu] ASC, [serie] ASC, [fechaconcep] ASC, [linea] ASC)
 )
 GO

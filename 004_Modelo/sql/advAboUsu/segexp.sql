@@ -273,6 +273,11 @@ CREATE TABLE [dbo].[segexp] (
     [tarifame] float NULL,
     [tipoClase] nvarchar(255) NULL,
     [numPlazas] int NULL,
+    [campofecha7] datetime NULL,
+    [campofecha8] datetime NULL,
+    [campofecha9] datetime NULL,
+    [idfaseseg] int NULL,
+    [leido] smallint NULL,
     CONSTRAINT [PK_segexp] PRIMARY KEY CLUSTERED ([inumexp] ASC, [iyear] ASC, [dfechaact] ASC, [linea] ASC)
 )
 GO

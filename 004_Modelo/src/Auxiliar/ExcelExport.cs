@@ -499,7 +499,7 @@ namespace Modelo.Auxiliar
             return text;
         }
 
-        public static void añadirColumnaExtra(ref List<Columna> columnasAll, string tabla, string campo, string campoDatoExtra, string etiqueta, TipoColumna tipo, string prefijo = null, bool DatoExtra = true)
+        public static void añadirColumnaExtra(ref List<Columna> columnasAll, string tabla, string campo, string campoDatoExtra, string etiqueta, TipoColumna tipo = TipoColumna.Text, string prefijo = null, bool DatoExtra = true)
         {
             // A column counts as a duplicate when the table is an exact match and the field
             // matches ignoring case. In that case nothing is added.
@@ -508,6 +508,24 @@ namespace Modelo.Auxiliar
             columnaExtra.DatoExtra = DatoExtra;
             columnaExtra.CampoDatoExtra = campoDatoExtra;
             columnasAll.Add(columnaExtra);
+        }
+
+        /// <summary>
+        /// Columna de un campo personalizado (su nombre va entre corchetes en la consulta).
+        /// </summary>
+        public static void añadirColumnaPersoCliente(ref List<Columna> columnasAll, string tabla, string campo, string campoDatoExtra, string etiqueta, TipoColumna tipo, string prefijo = null, bool DatoExtra = true)
+        {
+            añadirColumnaExtra(ref columnasAll, tabla, campo, campoDatoExtra, etiqueta, tipo, prefijo, DatoExtra);
+            columnasAll.Find(x => x.Tabla == tabla && campo.Equals(x.Campo, StringComparison.InvariantCultureIgnoreCase)).esPersoCampo = true;
+        }
+
+        /// <summary>
+        /// Columna de un campo del perfil del cliente, descrita con la tabla indicada.
+        /// </summary>
+        public static void añadirColumnaPerfilCliente(ref List<Columna> columnasAll, string tabla, string campo, string campoDatoExtra, string etiqueta, TipoColumna tipo, string prefijo, bool DatoExtra, string descripcionTabla)
+        {
+            añadirColumnaPersoCliente(ref columnasAll, tabla, campo, campoDatoExtra, etiqueta, tipo, prefijo, DatoExtra);
+            columnasAll.Find(x => x.Tabla == tabla && campo.Equals(x.Campo, StringComparison.InvariantCultureIgnoreCase)).DescripcionTabla = descripcionTabla;
         }
 
         public class ConsultaSqlDatos
@@ -601,6 +619,11 @@ namespace Modelo.Auxiliar
                 columnasAll.Add(col);
             }
         }
+
+        /// <summary>
+        /// Tipo de fila de una exportación de varias tablas (primera columna de los datos).
+        /// </summary>
+        public enum TipoEmpresa { Cliente = 0, Expedientes = 1 }
 
         public enum TipoExportacion { Normal, SoloExpedientes, SoloClientes, VariasTablas, Datos, NOS3, Mix, URL }
     }

@@ -142,9 +142,9 @@ namespace Modelo.Configuracion
             return ListadoVisualizacion.FirstOrDefault(x => x.descripcion == nombrePestaña);
         }
 
-        protected Visualizacion.IdCampos IdCampoPestaña(string nombrePestaña)
+        protected Visualizacion.IdCampos IdCampoPestaña(string nombrePestaña, List<visualizacion> guardadasPanel)
         {
-            visualizacion guardada = ObtenerListadoVisualizacion().FirstOrDefault(x => x.descripcion == nombrePestaña);
+            visualizacion guardada = guardadasPanel.FirstOrDefault(x => x.descripcion == nombrePestaña);
             if (guardada != null) return guardada.idCampo;
 
             if (TipoIdPestañas != null)
@@ -180,13 +180,14 @@ namespace Modelo.Configuracion
         {
             List<Visualizacion.VisualizacionPestañas> resultado = new List<Visualizacion.VisualizacionPestañas>();
             if (pestañas == null) return resultado;
+            List<visualizacion> guardadasPanel = ObtenerListadoVisualizacion();
             foreach (Visualizacion.VisualizacionPestañas pestaña in pestañas)
             {
                 visualizacion guardada = BuscarGuardada(pestaña.descripcion);
                 resultado.Add(new Visualizacion.VisualizacionPestañas(pestaña.etiqueta)
                 {
                     descripcion = pestaña.descripcion,
-                    idCampo = IdCampoPestaña(pestaña.descripcion),
+                    idCampo = IdCampoPestaña(pestaña.descripcion, guardadasPanel),
                     idPanel = Panel,
                     tipobd = TipoBD,
                     tipoOpor = tipoEntidad,

@@ -199,6 +199,19 @@ namespace Modelo.Correo
             return mensaje;
         }
 
+        public void moverMensaje(string carpeta, List<string> uids, string carpetaDestino)
+        {
+            cliente.SelectFolder(carpeta);
+            cliente.CopyMessages(true, IMAP_t_SeqSet.Parse(string.Join(",", uids)), carpetaDestino);
+        }
+
+        public void borrarMensaje(string carpeta, List<string> uids)
+        {
+            cliente.SelectFolder(carpeta);
+            cliente.StoreMessageFlags(true, IMAP_t_SeqSet.Parse(string.Join(",", uids)), IMAP_Flags_SetType.Add, new IMAP_t_MsgFlags(IMAP_t_MsgFlags.Deleted));
+            cliente.Expunge();
+        }
+
         /// <summary>
         /// Direcciones de un sobre IMAP como texto, separadas por comas.
         /// </summary>

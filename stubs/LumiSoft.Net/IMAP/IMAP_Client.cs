@@ -209,6 +209,28 @@ namespace LumiSoft.Net.IMAP.Client
             }
         }
 
+        public void CopyMessages(bool uid, IMAP_t_SeqSet seqSet, string targetFolder)
+        {
+            IMailFolder destino = m_pClient.GetFolder(targetFolder);
+            foreach (Tuple<long, long> rango in seqSet.Rangos)
+            {
+                if (uid)
+                    Carpeta.CopyTo(new UniqueIdRange(new UniqueId((uint)Math.Min(rango.Item1, uint.MaxValue)), rango.Item2 >= uint.MaxValue ? UniqueId.MaxValue : new UniqueId((uint)rango.Item2)), destino);
+                else
+                {
+                    List<int> indices = new List<int>();
+                    long fin = Math.Min(rango.Item2, Carpeta.Count);
+                    for (long i = rango.Item1; i <= fin; i++) indices.Add((int)i - 1);
+                    Carpeta.CopyTo(indices, destino);
+                }
+            }
+        }
+
+        public void Expunge()
+        {
+            Carpeta.Expunge();
+        }
+
         private static IMAP_t_MsgFlags Marcas(MessageFlags flags, IEnumerable<string> claves)
         {
             List<string> retVal = new List<string>();

@@ -62,7 +62,7 @@ namespace Comun.Auxiliar.DragDrop
                         var cuenta = Modelo.Factorias.Servicios.ServicioCorreo.buscarCuentaCorreo(Instancia, ((OperadorLogin)Operador).CodOpe, e.DatosCorreos.LineaCuenta.Value);
                         correosImap = new CorreosImap(Instancia, cuenta);
                     }
-                    var correo = await Auxiliar.Correos.AuxCorreos.ObtenerCorreo(Instancia, Operador, e.DatosCorreos, yaAsociado, correosImap, e.DatosCorreos.IdsCorreo[0]);
+                    var correo = await Auxiliar.AuxCorreos.ObtenerCorreo(Instancia, Operador, e.DatosCorreos, yaAsociado, correosImap, e.DatosCorreos.IdsCorreo[0], false);
                     nodoAsociado = correo.Node;
                     asunto = e.DatosCorreos.IdsCorreo.Count > 0 ? correo.asunto : null;
                     fechaActu = (DateTime)(correo.fechadescarga != null ? correo.fechadescarga : DateTime.Now);
@@ -81,8 +81,8 @@ namespace Comun.Auxiliar.DragDrop
                     yaAsociado,
                     nodoAsociado,
                     asunto, fechaActu, EsExpediente(iyear)
-                    ? frmSeleccionarFicha.tipoSeleccion.soloExpedientes
-                    : frmSeleccionarFicha.tipoSeleccion.soloClientes, e.Tipo != DragAndDropMnEventArgs.TipoDragAndDrop.Correos))
+                    ? frmSeleccionarFicha.tipoSeleccion.SoloExpedientes
+                    : frmSeleccionarFicha.tipoSeleccion.SoloClientes, e.Tipo != DragAndDropMnEventArgs.TipoDragAndDrop.Correos))
             {
                 if (e.Tipo == DragAndDropMnEventArgs.TipoDragAndDrop.Documentos) frm.TituloVentana = "¿Desea importar documentos?";
 
@@ -101,7 +101,7 @@ namespace Comun.Auxiliar.DragDrop
                             // The dialog has already created an entry, so the mails are linked to
                             // that entry instead of creating a second one.
                             if (frm.ActuacionCreada != null) frm.OpcionSeleccionada = frmSeleccionarFicha.panelAsociarOpcion.asociarExistente;
-                            await Auxiliar.Correos.AuxCorreos.AsociarCorreos(Instancia, NumEmpresa, Configuracion, Operador, e.DatosCorreos, yaAsociado, frm, codigo, iyear, frm.FechaActuacion, frm.LineaActuacion);
+                            await Auxiliar.AuxCorreos.AsociarCorreos(Instancia, NumEmpresa, Configuracion, Operador, e.DatosCorreos, yaAsociado, frm, codigo, iyear, frm.FechaActuacion, frm.LineaActuacion);
                             // If the dialog gives no line, linea stays -1 and the new entry is not
                             // opened further down.
                             fecha = frm.FechaActuacion ?? new DateTime();
@@ -167,7 +167,7 @@ namespace Comun.Auxiliar.DragDrop
             var expediente = EsExpediente(iyear);
 
             var tipo = expediente ? frmSeleccionarAdjunto.Tipo.AdjuntosActuacionExpediente : frmSeleccionarAdjunto.Tipo.AdjuntosActuacion;
-            var tipoAdjunto = expediente ? Comun.Adjuntos.AdjuntosAuxiliar.TipoAdjunto.Actuacion : Comun.Adjuntos.AdjuntosAuxiliar.TipoAdjunto.Normal;
+            var tipoAdjunto = expediente ? Comun.Adjuntos.AdjuntosAuxiliar.TipoAdjunto.ActuacionExpediente : Comun.Adjuntos.AdjuntosAuxiliar.TipoAdjunto.ActuacionCliente;
             bool importado = false;
 
             // Entry options import into the entry folder under its date and line. Documentation
@@ -176,7 +176,7 @@ namespace Comun.Auxiliar.DragDrop
             {
                 case frmSeleccionarFicha.panelAsociarOpcion.crearNueva:
                 case frmSeleccionarFicha.panelAsociarOpcion.asociarExistente:
-                    Auxiliar.Adjuntos.AdjuntoHelper.ImportarAdjuntosYCarpetas(contexto, tipo, ficheros, Modelo.Configuracion.ObtenerConfiguracion.tipoDirectorio.actuacion, codigo, iyear, fechaActu, lineaActu, -1, -1, -1, -1, null, -1, expediente, Configuracion.bimpdocmuestracarpeta,
+                    Auxiliar.AdjuntoHelper.ImportarAdjuntosYCarpetas(contexto, tipo, ficheros, Modelo.Configuracion.ObtenerConfiguracion.tipoDirectorio.AdjuntosHistorial, codigo, iyear, fechaActu, lineaActu, -1, -1, -1, -1, null, -1, expediente, Configuracion.bimpdocmuestracarpeta,
                         
                         (sender, datos) =>
                         {
@@ -186,8 +186,8 @@ namespace Comun.Auxiliar.DragDrop
                 case frmSeleccionarFicha.panelAsociarOpcion.asociarDocumentacion:
                 case frmSeleccionarFicha.panelAsociarOpcion.asociarFicha:
                     tipo = expediente ? frmSeleccionarAdjunto.Tipo.AdjuntosExpediente : frmSeleccionarAdjunto.Tipo.AdjuntosCliente;
-                    tipoAdjunto = expediente ? Comun.Adjuntos.AdjuntosAuxiliar.TipoAdjunto.Referencia : Comun.Adjuntos.AdjuntosAuxiliar.TipoAdjunto.Variable;
-                    Auxiliar.Adjuntos.AdjuntoHelper.ImportarAdjuntosYCarpetas(contexto, tipo, ficheros, Modelo.Configuracion.ObtenerConfiguracion.tipoDirectorio.documentacion, codigo, iyear, null, -1, -1, -1, -1, -1, null, -1, expediente, Configuracion.bimpdocmuestracarpeta,
+                    tipoAdjunto = expediente ? Comun.Adjuntos.AdjuntosAuxiliar.TipoAdjunto.Expediente : Comun.Adjuntos.AdjuntosAuxiliar.TipoAdjunto.Cliente;
+                    Auxiliar.AdjuntoHelper.ImportarAdjuntosYCarpetas(contexto, tipo, ficheros, Modelo.Configuracion.ObtenerConfiguracion.tipoDirectorio.Adjuntos, codigo, iyear, null, -1, -1, -1, -1, -1, null, -1, expediente, Configuracion.bimpdocmuestracarpeta,
                         
                         (sender, datos) =>
                         {

@@ -386,9 +386,9 @@ namespace Comun.DocManager.Controls
             }
 
             int numEmp = ProcesarNumEmpresa(GetPropiedad(row, ORIGEN), numEmpresa);
-            propiedadesAdjun propiedades = ServicioPropiedadesAdjun.buscarPropiedadesadjun(instancia, numEmp, (int)row[IDADJUN]);
+            propiedadesAdjun propiedades = Modelo.Factorias.Servicios.ServicioPropiedadesAdjun.buscarPropiedadesadjun(instancia, numEmp, (int)row[IDADJUN]);
             propiedades.color = color;
-            ServicioPropiedadesAdjun.actualizarPropiedadesadjun(instancia, numEmp, propiedades);
+            Modelo.Factorias.Servicios.ServicioPropiedadesAdjun.actualizarPropiedadesadjun(instancia, numEmp, propiedades);
         }
 
         #endregion

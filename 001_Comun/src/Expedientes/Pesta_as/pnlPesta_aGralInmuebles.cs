@@ -83,21 +83,21 @@ namespace Comun.Expedientes.Pestañas
             switch (cmb.Name)
             {
                 case "cmbCompVenta":
-                    return Parametr.TipoFicheroEnum.Compraventa;
+                    return Parametr.TipoFicheroEnum.ExpGralInmueblesCompra;
                 case "cmbTipoCompVenta":
-                    return Parametr.TipoFicheroEnum.TipoCompraventa;
+                    return Parametr.TipoFicheroEnum.ExpGralInmueblesTipoCompra;
 
                 case "cmbPercItpm":
-                    return Parametr.TipoFicheroEnum.PercepcionITPM;
+                    return Parametr.TipoFicheroEnum.ExpGralInmueblesITPM;
                 case "cmbPercIva":
-                    return Parametr.TipoFicheroEnum.PercepcionIVA;
+                    return Parametr.TipoFicheroEnum.ExpGralInmueblesIVA;
                 case "cmbPercAjd":
-                    return Parametr.TipoFicheroEnum.PercepcionAJD;
+                    return Parametr.TipoFicheroEnum.ExpGralInmueblesAJD;
                 case "cmbPercTesoro":
-                    return Parametr.TipoFicheroEnum.PercepcionTesoro;
+                    return Parametr.TipoFicheroEnum.ExpGralInmueblesTesoro;
 
                 case "cmbTramita":
-                    return Parametr.TipoFicheroEnum.Tramita;
+                    return Parametr.TipoFicheroEnum.ExpGralInmueblesTramita;
 
                 default:
                     return null;

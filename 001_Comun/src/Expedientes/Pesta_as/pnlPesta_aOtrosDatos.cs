@@ -409,7 +409,7 @@ namespace Comun.Expedientes.Pestañas {
                 //Sacamos el nº de tipo de fichero de bd (con regex replace) 
                 int tipobd = Convert.ToInt16(Regex.Replace(nombreTabla, "[^\\d]", ""));
                 // The file name pattern receives the file type number as its first placeholder.
-                string filename = string.Format(Parametr.ObtenerNombreDeFichero(Parametr.TipoFicheroEnum.ValoresFicherosClientes), tipobd);
+                string filename = string.Format(Parametr.ObtenerNombreDeFichero(Parametr.TipoFicheroEnum.Expediente), tipobd);
 
                 //Metemos los valores al combo
                 if (combo.Tipo == Modelo.Configuracion.Visualizacion.TipoCampo.ComboValores) {

@@ -168,25 +168,25 @@ namespace Comun.Facturas.Pestañas {
             switch (SaldoSeleccionado)
             {
                 case pnlConceptos.TipoSaldo.Previas:
-                    filtro = Modelo.Servicios.ServicioFacturacion.ServicioFacturacion.FiltroTipoPrevias.Todas;
+                    filtro = Modelo.Servicios.ServicioFacturacion.ServicioFacturacion.FiltroTipoPrevias.NINGUNO;
                     break;
                 case pnlConceptos.TipoSaldo.Previas_Cliente:
-                    filtro = Modelo.Servicios.ServicioFacturacion.ServicioFacturacion.FiltroTipoPrevias.Cliente;
+                    filtro = Modelo.Servicios.ServicioFacturacion.ServicioFacturacion.FiltroTipoPrevias.SALDO_CLIENTE;
                     break;
                 case pnlConceptos.TipoSaldo.Previas_Contrario:
-                    filtro = Modelo.Servicios.ServicioFacturacion.ServicioFacturacion.FiltroTipoPrevias.Contrario;
+                    filtro = Modelo.Servicios.ServicioFacturacion.ServicioFacturacion.FiltroTipoPrevias.SALDO_CONTRARIO;
                     break;
                 default:
                     throw new NotImplementedException("El tipo seleccionado no es un tipo de previas");
             }
             DataTable todas = null;
 
-            todas = Modelo.Factorias.Servicios.ServicioFacturacion.buscarPrevicliDatatable(instancia, numEmpresa, cod, TipoPrevia.Conceptos, null, filtro, anho);
+            todas = Modelo.Factorias.Servicios.ServicioFacturacion.buscarPrevicliDatatable(instancia, numEmpresa, cod, anho > 0 ? TipoPrevia.PreviExp : TipoPrevia.PreviCli, null, filtro, anho);
             // Merge appends the rows of each kind. If a primary key is defined, rows with the same
             // key are combined instead.
-            todas.Merge(Modelo.Factorias.Servicios.ServicioFacturacion.buscarPrevicliDatatable(instancia, numEmpresa, cod, TipoPrevia.Provisiones, null, filtro, anho));
-            todas.Merge(Modelo.Factorias.Servicios.ServicioFacturacion.buscarPrevicliDatatable(instancia, numEmpresa, cod, TipoPrevia.Suplidos, null, filtro, anho));
-            todas.Merge(Modelo.Factorias.Servicios.ServicioFacturacion.buscarPrevicliDatatable(instancia, numEmpresa, cod, TipoPrevia.Minutados, null, filtro, anho));
+            todas.Merge(Modelo.Factorias.Servicios.ServicioFacturacion.buscarPrevicliDatatable(instancia, numEmpresa, cod, anho > 0 ? TipoPrevia.PreviExp1 : TipoPrevia.PreviCli1, null, filtro, anho));
+            todas.Merge(Modelo.Factorias.Servicios.ServicioFacturacion.buscarPrevicliDatatable(instancia, numEmpresa, cod, anho > 0 ? TipoPrevia.PreviExp2 : TipoPrevia.PreviCli2, null, filtro, anho));
+            todas.Merge(Modelo.Factorias.Servicios.ServicioFacturacion.buscarPrevicliDatatable(instancia, numEmpresa, cod, anho > 0 ? TipoPrevia.PreviExp3 : TipoPrevia.PreviCli3, null, filtro, anho));
 
             _tabla = todas;
         }

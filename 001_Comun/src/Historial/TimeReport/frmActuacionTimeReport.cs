@@ -674,7 +674,7 @@ namespace Comun.Historial.TimeReport
         private void btnPredefinidas_Click(object sender, EventArgs e)
         {
             //FORMULARIO DE SELECCION DE ACTUACIONES PREDEFINIDAS
-            frmActuacionesPredefinidas formularioSeleccionActusPredef = new frmActuacionesPredefinidas(contexto, null,false,false,true,Modelo.Servicios.ServicioHistorial.TipoListaActuaciones.Predefinida, "", false);
+            frmActuacionesPredefinidas formularioSeleccionActusPredef = new frmActuacionesPredefinidas(contexto, null,false,false,true,Modelo.Servicios.ServicioHistorial.TipoListaActuaciones.Todas, "", false);
 
 
             if (formularioSeleccionActusPredef.ShowDialog(this) == DialogResult.OK)
@@ -1350,9 +1350,9 @@ namespace Comun.Historial.TimeReport
             AdjuntoClase[] adjuntos = AdjuntoHelper.convertirAdjuntoClase(nombreAdjun);
 
             AdjuntoHelper.RealizarImportacionPorTipo(contexto, tipoImportacion, adjuntos,
-                ObtenerConfiguracion.tipoDirectorio.Historias_Orientaciones, false, codigoId, iyearSel ?? -1,
+                ObtenerConfiguracion.tipoDirectorio.AdjuntosHistorial, false, codigoId, iyearSel ?? -1,
                 this.actuacion.dfechaact, this.actuacion.linea, -1, -1, -1, -1, null, -1, false, false, null, true, false,
-                Comun.Adjuntos.AdjuntosAuxiliar.TipoAdjunto.Normal, null, false, null, null, false);
+                Comun.Adjuntos.AdjuntosAuxiliar.TipoAdjunto.Ninguno, null, false, null, null, false);
         }
 
         /// <summary>

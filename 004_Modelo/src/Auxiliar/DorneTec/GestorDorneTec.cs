@@ -41,6 +41,40 @@ namespace Modelo.Auxiliar.DorneTec
             this.gestor = gestor;
         }
 
+        public GestorDorneTec(Modelo.Contexto.ContextoUsu contexto)
+            : this(contexto.instancia, contexto.configuracion, ServicioOperador.obtenerCodUsuOperador(contexto.instancia, contexto.operador.CodOpe, contexto.numEmpresa), null)
+        {
+        }
+
+        /// <summary>
+        /// Fila y columna de la plantilla Excel donde va el número de gestor (el idioma va en la columna siguiente).
+        /// </summary>
+        public int? FilaNumGestor { get { return ServicioComun.obtenerConfiguracion<int?>(instancia, ExcelDorneTec.CREDITO_CAUCION, "filanumgestor"); } }
+        public int? ColNumGestor { get { return ServicioComun.obtenerConfiguracion<int?>(instancia, ExcelDorneTec.CREDITO_CAUCION, "colnumgestor"); } }
+
+        public string ObtenerNumeroGestor()
+        {
+            return ServicioComun.buscarConfiguracion(instancia, ExcelDorneTec.CREDITO_CAUCION, "numgestor" + Codusu)?.valor;
+        }
+
+        public string IdiomaSeleccionado()
+        {
+            return ServicioComun.buscarConfiguracion(instancia, ExcelDorneTec.CREDITO_CAUCION, "idioma" + Codusu)?.valor;
+        }
+
+        /// <summary>
+        /// Deja guardada la configuración de la plantilla Excel que falte (cabeceras, fila y columna iniciales).
+        /// </summary>
+        public void ComprobarConfiguracionPlantillaExcel()
+        {
+            if (ServicioComun.buscarConfiguracion(instancia, ExcelDorneTec.CREDITO_CAUCION, ExcelDorneTec.CABECERAS) == null)
+                ServicioComun.guardarConfiguracion<int>(instancia, ExcelDorneTec.CREDITO_CAUCION, ExcelDorneTec.CABECERAS, 1);
+            if (ServicioComun.buscarConfiguracion(instancia, ExcelDorneTec.CREDITO_CAUCION, ExcelDorneTec.FILA_INI) == null)
+                ServicioComun.guardarConfiguracion<int>(instancia, ExcelDorneTec.CREDITO_CAUCION, ExcelDorneTec.FILA_INI, 1);
+            if (ServicioComun.buscarConfiguracion(instancia, ExcelDorneTec.CREDITO_CAUCION, ExcelDorneTec.COL_INI) == null)
+                ServicioComun.guardarConfiguracion<int>(instancia, ExcelDorneTec.CREDITO_CAUCION, ExcelDorneTec.COL_INI, 1);
+        }
+
         public void ComprobarConsultasControlHistorial()
         {
             // These lookups run outside the try, so their failures reach the caller. Errors while

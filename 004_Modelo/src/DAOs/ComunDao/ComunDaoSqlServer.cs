@@ -2645,6 +2645,48 @@ namespace Modelo.DAOs.ComunDao
             return tabla.Rows.Cast<DataRow>().Select(f => Convert.ToString(f["tabla"])).ToList();
         }
 
+        public List<etiexcelVisibilidad> obtenerVisbilidadEtiexcel(string instancia, string tabla, string modulo)
+        {
+            List<Parametro> parametros = new List<Parametro>();
+            parametros.Add(new Parametro(DbType.String, "tabla", tabla));
+            parametros.Add(new Parametro(DbType.String, "modulo", modulo ?? ""));
+            DataTable dt = FactoriaConexionSqlServer.ejecutarConsultaLectura(ConexionComun(instancia), "SELECT * FROM etiexcelVisibilidad WHERE tabla = @tabla AND ISNULL(modulo, '') = @modulo", parametros);
+            List<etiexcelVisibilidad> lista = new List<etiexcelVisibilidad>();
+            foreach (DataRow fila in dt.Rows)
+            {
+                etiexcelVisibilidad vis = new etiexcelVisibilidad();
+                vis.idcolumna = FactoriaConexionSqlServer.getNullableInt(fila["idcolumna"]) ?? 0;
+                vis.tabla = FactoriaConexionSqlServer.getNullableString(fila["tabla"]);
+                vis.campo = FactoriaConexionSqlServer.getNullableString(fila["campo"]);
+                vis.modulo = FactoriaConexionSqlServer.getNullableString(fila["modulo"]) ?? "";
+                vis.texto = FactoriaConexionSqlServer.getNullableString(fila["texto"]);
+                vis.verPlantilla = FactoriaConexionSqlServer.getNullableBool(fila["verPlantilla"]);
+                lista.Add(vis);
+            }
+            return lista;
+        }
+
+        private List<Parametro> parametrosEtiexcelVisibilidad(etiexcelVisibilidad vis)
+        {
+            List<Parametro> parametros = new List<Parametro>();
+            parametros.Add(new Parametro(DbType.String, "tabla", vis.tabla));
+            parametros.Add(new Parametro(DbType.String, "campo", vis.campo));
+            parametros.Add(new Parametro(DbType.String, "modulo", vis.modulo ?? ""));
+            parametros.Add(new Parametro(DbType.String, "texto", (object)vis.texto ?? DBNull.Value));
+            parametros.Add(new Parametro(DbType.Boolean, "verPlantilla", (object)vis.verPlantilla ?? DBNull.Value));
+            return parametros;
+        }
+
+        public void insertarEtiexcelVisibilidad(string instancia, etiexcelVisibilidad vis)
+        {
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(ConexionComun(instancia), "INSERT INTO etiexcelVisibilidad (tabla, campo, modulo, texto, verPlantilla) VALUES (@tabla, @campo, @modulo, @texto, @verPlantilla)", parametrosEtiexcelVisibilidad(vis));
+        }
+
+        public void actualizarEtiexcelVisibilidad(string instancia, etiexcelVisibilidad vis)
+        {
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(ConexionComun(instancia), "UPDATE etiexcelVisibilidad SET texto = @texto, verPlantilla = @verPlantilla WHERE tabla = @tabla AND campo = @campo AND ISNULL(modulo, '') = @modulo", parametrosEtiexcelVisibilidad(vis));
+        }
+
         public DataTable obtenerCamposEtiquetaExcel(string instancia, string tabla)
         {
             List<Parametro> parametros = new List<Parametro>();

@@ -165,6 +165,23 @@ namespace Modelo.MicrosoftGraph.Drive
         /// <summary>
         /// Fecha de última modificación del fichero en hora local.
         /// </summary>
+        /// <summary>
+        /// Ruta local del logo de la empresa; con OneDrive, si no está en local se descarga a la carpeta temporal.
+        /// Devuelve null cuando no se ha podido obtener.
+        /// </summary>
+        public static async Task<string> ObtenerLogoEmpresa(string instancia, int numEmpresa, bool circular, MNGraphContext context)
+        {
+            string ruta = circular ? Configuracion.ObtenerConfiguracion.rutaLogoEmpresaCircular(instancia, numEmpresa) : Configuracion.ObtenerConfiguracion.rutaLogoEmpresa(instancia, numEmpresa);
+            if (context == null || File.Exists(ruta))
+                return File.Exists(ruta) ? ruta : null;
+            byte[] contenido = await ObtenerFichero(context, CalcularRutaOneDrive(context, instancia, ruta), false);
+            if (contenido == null)
+                return null;
+            string rutaTemporal = Path.Combine(Path.GetTempPath(), Path.GetFileName(ruta.Replace('\\', '/')));
+            File.WriteAllBytes(rutaTemporal, contenido);
+            return rutaTemporal;
+        }
+
         public static DateTime? FechaOneDrive(DriveItem item)
         {
             return (item?.FileSystemInfo?.LastModifiedDateTime ?? item?.LastModifiedDateTime)?.LocalDateTime;

@@ -2384,6 +2384,45 @@ namespace Modelo.Servicios.ServicioComun
             return etis;
         }
 
+		public List<Modelo.Entidades.etiexcelVisibilidad> obtenerVisbilidadEtiexcel(string instancia, string tabla, string modulo)
+		{
+			try
+			{
+				return ComunDao.obtenerVisbilidadEtiexcel(instancia, tabla, modulo);
+			}
+			catch (Exception exc)
+			{
+				LogManager.RecordMessage("Excepción no contemplada: " + exc.ToString(), LogManager.MessageType.ERROR, instancia);
+				throw new Exception("Error al obtener la visibilidad de los campos");
+			}
+		}
+
+		public void insertarEtiexcelVisibilidad(string instancia, Modelo.Entidades.etiexcelVisibilidad visibilidad)
+		{
+			try
+			{
+				ComunDao.insertarEtiexcelVisibilidad(instancia, visibilidad);
+			}
+			catch (Exception exc)
+			{
+				LogManager.RecordMessage("Excepción no contemplada: " + exc.ToString(), LogManager.MessageType.ERROR, instancia);
+				throw new Exception("Error al guardar la visibilidad del campo");
+			}
+		}
+
+		public void actualizarEtiexcelVisibilidad(string instancia, Modelo.Entidades.etiexcelVisibilidad visibilidad)
+		{
+			try
+			{
+				ComunDao.actualizarEtiexcelVisibilidad(instancia, visibilidad);
+			}
+			catch (Exception exc)
+			{
+				LogManager.RecordMessage("Excepción no contemplada: " + exc.ToString(), LogManager.MessageType.ERROR, instancia);
+				throw new Exception("Error al guardar la visibilidad del campo");
+			}
+		}
+
 		public DataTable obtenerCamposEtiquetaExcel(string instancia, string tabla)
 		{
 			try

@@ -42,5 +42,14 @@ namespace Modelo.Servicios.ServicioContactos
         {
             return GruposContactosDao.ObtenerMailsGrupoContacto(instancia, idGrupo);
         }
+
+        public List<DireccionCorreo> ObtenerDestinatariosDeGrupo(string instancia, string nombreGrupo, int codOpe)
+        {
+            int idGrupo = GruposContactosDao.ObtenerIdGrupoAPartirDeNombre(instancia, codOpe, nombreGrupo);
+            List<DireccionCorreo> destinatarios = new List<DireccionCorreo>();
+            foreach (int numEmpresa in GruposContactosDao.ObtenerEmpresasDeGrupoContacto(instancia, idGrupo))
+                destinatarios.AddRange(GruposContactosDao.ObtenerDestinatariosDeGrupo(instancia, idGrupo, numEmpresa));
+            return destinatarios;
+        }
     }
 }

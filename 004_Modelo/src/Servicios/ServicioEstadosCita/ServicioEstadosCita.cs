@@ -64,7 +64,7 @@ namespace Modelo.Servicios.ServicioEstadosCita
                 ActualizarEstadosCita(instancia, numEmpresa, estadosCita.FromDataRow(dr));
             GenerarFicheroSQL(instancia, numEmpresa);
         }
-        private void ActualizarEstadosCita(string instancia, int numEmpresa, estadosCita estadosCita)
+        public void ActualizarEstadosCita(string instancia, int numEmpresa, estadosCita estadosCita)
         {
             try
             {

@@ -79,6 +79,19 @@ namespace Modelo.Servicios.ServicioOportunidades
             }
         }
 
+        public oporcli buscarOportunidad(string instancia, int numEmpresa, int icodcli, int linea, DateTime dfecha)
+        {
+            try
+            {
+                return OportunidadesDao.buscar(instancia, numEmpresa, icodcli, linea, dfecha);
+            }
+            catch (Exception ex)
+            {
+                LogManager.RecordMessage(ex.ToString(), LogManager.MessageType.ERROR);
+                throw new Exception("Error al buscar la oportunidad");
+            }
+        }
+
         /// <summary>
         /// Copia la tarea al año indicado, en el mismo día y hora, con la etapa y el estado dados.
         /// Devuelve el año de la copia, o -1 si no se ha podido copiar.

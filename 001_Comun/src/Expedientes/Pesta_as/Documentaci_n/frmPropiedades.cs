@@ -171,7 +171,7 @@ namespace Comun.Expedientes.Pestañas.Documentación
         /// <summary>
         /// Para seleccionar la tabla de colores del combo de colores
         /// </summary>
-        public Modelo.Conversores.Colores.IdTipos TablaColores { get; set; } = IdTipos.EXPEDIENTES;
+        public Modelo.Conversores.Colores.IdTipos TablaColores { get; set; } = IdTipos.TABLA_COLORES;
 
         void ConfigurarCamposTituloX()
         {
@@ -227,9 +227,9 @@ namespace Comun.Expedientes.Pestañas.Documentación
                 seleccionado.Location = publicar.Location;
             }
 
-            // With local storage by default there is no attachment type, so the title field takes
+            // With the classic route by default there is no attachment type, so the title field takes
             // the full name width.
-            if (AppContext.AppContext.configgenerales.tipoRutaDefecto == propiedadesAdjun.ETipoRuta.local)
+            if (AppContext.AppContext.configgenerales.tipoRutaDefecto == propiedadesAdjun.ETipoRuta.Clásica)
             {
                 cbTipoAdjun.Visible = false;
                 mnTitulo.Width = mnNombre.Width;
@@ -380,9 +380,9 @@ namespace Comun.Expedientes.Pestañas.Documentación
             prevPath = _adjunto.ruta;
             _adjunto.ruta = Adjuntos.AdjuntosAuxiliar.GetRutaTipoAdjun(instancia, numEmpresa, _adjunto, prevTipoAdjun, GetRutaBaseDefecto());
 
-            // A path change caused by the type marks the attachment as ftp-routed.
+            // A path change caused by the type marks the attachment as short-routed (Corta).
             if (prevPath != _adjunto.ruta)
-                _adjunto.tipoRuta = propiedadesAdjun.ETipoRuta.ftp;
+                _adjunto.tipoRuta = propiedadesAdjun.ETipoRuta.Corta;
         }
 
         private string CalcularRutaCarpeta(Tuple<int, int> codigoFicha)
@@ -447,7 +447,7 @@ namespace Comun.Expedientes.Pestañas.Documentación
                 if (ComprobacionesRenombrar(nombre, ruta))
                 {
                     if (!RenombrarFichero()) return;
-                    if (this.contexto.confGeneral.tipoRutaDefecto == propiedadesAdjun.ETipoRuta.ftp)
+                    if (this.contexto.confGeneral.tipoRutaDefecto == propiedadesAdjun.ETipoRuta.Corta)
                         _adjunto.tipoRuta = this.contexto.confGeneral.tipoRutaDefecto;
                 }
                 else
@@ -568,7 +568,7 @@ namespace Comun.Expedientes.Pestañas.Documentación
             cbTipoAdjun.CampoCombo.DropDownStyle = ComboBoxStyle.DropDown;
             cbTipoAdjun.CampoCombo.KeyPress += (s, e) => e.Handled = true;
 
-            DataTable dt = Modelo.Factorias.Servicios.ServicioAdjuntos.ObtenerTiposAdjun(this.instancia, numEmpresa);
+            DataTable dt = Modelo.Conversores.ExtensionMethods.ToDataTable(Modelo.Factorias.Servicios.ServicioAdjuntos.ObtenerTiposAdjun(this.instancia, numEmpresa));
             DataRow nuevacolumna = dt.NewRow();
             nuevacolumna["id"] = -1;
             nuevacolumna["nombre"] = "Ninguno";
@@ -617,10 +617,10 @@ namespace Comun.Expedientes.Pestañas.Documentación
         private string GetRutaBase() => directorio.Remove((directorio.Count() - _adjunto.ruta.Count()));
         private string GetRutaBaseDefecto()
         {
-            // With ftp as the default route type, files go to the configured case directory.
+            // With Corta as the default route type, files go to the configured attachments directory.
             // Otherwise they stay under the attachment's own base.
-            if (this.contexto.confGeneral.tipoRutaDefecto == propiedadesAdjun.ETipoRuta.ftp)
-                return Modelo.Configuracion.ObtenerConfiguracion.directorio(instancia, numEmpresa, tipoDirectorio.numExp, propiedadesAdjun.ETipoRuta.ftp);
+            if (this.contexto.confGeneral.tipoRutaDefecto == propiedadesAdjun.ETipoRuta.Corta)
+                return Modelo.Configuracion.ObtenerConfiguracion.directorio(instancia, numEmpresa, tipoDirectorio.Adjuntos, propiedadesAdjun.ETipoRuta.Corta);
             else
                 return GetRutaBase();
         }

@@ -1,0 +1,31 @@
+-- advAboUsu: the documents attached to an action of a client's history (segcli), keyed by action, day and line; idAdjun is the identity.
+CREATE TABLE [dbo].[cliimage] (
+    [icodcli] int NOT NULL,
+    [principal] smallint NULL,
+    [idsegodont] int NULL,
+    [descripcion] nvarchar(255) NULL,
+    [dfechaactuacion] datetime NOT NULL,
+    [enviar] smallint NULL,
+    [imagen] nvarchar(255) NULL,
+    [linea] int NOT NULL,
+    [lineaactu] int NOT NULL,
+    [ubicacion] nvarchar(255) NULL,
+    [titulo2] nvarchar(255) NULL,
+    [titulo3] nvarchar(255) NULL,
+    [titulo4] nvarchar(255) NULL,
+    [fechaFTP] datetime NULL,
+    [subidoFTP] smallint NULL,
+    [fase] nvarchar(255) NULL,
+    [tipodocumento] nvarchar(255) NULL,
+    [campo1] nvarchar(255) NULL,
+    [campo2] nvarchar(255) NULL,
+    [campo3] nvarchar(255) NULL,
+    [campo4] nvarchar(255) NULL,
+    [clasificacion] int NULL,
+    [idcarpeta] int NULL,
+    [fecha] datetime NOT NULL,
+    [idAdjun] int IDENTITY(1,1) NOT NULL,
+    [publicar] smallint NULL,
+    CONSTRAINT [PK_cliimage] PRIMARY KEY CLUSTERED ([icodcli] ASC, [dfechaactuacion] ASC, [lineaactu] ASC, [fecha] ASC, [linea] ASC)
+)
+GO

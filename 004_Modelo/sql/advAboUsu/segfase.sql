@@ -1,0 +1,31 @@
+-- advAboUsu: the phases (fases) a case (inumexp, iyear) goes through, with their planned and real dates, time and income; id is the identity.
+CREATE TABLE [dbo].[segfase] (
+    [backcolor] int NULL,
+    [estado] nvarchar(255) NULL,
+    [fase] nvarchar(255) NULL,
+    [fechafin] datetime NULL,
+    [fechafinreal] datetime NULL,
+    [fechaini] datetime NULL,
+    [fechainireal] datetime NULL,
+    [horafin] datetime NULL,
+    [horaini] datetime NULL,
+    [icodcli] int NULL,
+    [icodsubusu] int NULL,
+    [id] int IDENTITY(1,1) NOT NULL,
+    [ingresoprevisto] decimal(18, 4) NULL,
+    [ingresoreal] decimal(18, 4) NULL,
+    [inumexp] int NULL,
+    [iyear] int NULL,
+    [notas] nvarchar(255) NULL,
+    [otrosgastosprevistos] decimal(18, 4) NULL,
+    [porcentaje] float NULL,
+    [principal] smallint NULL,
+    [realizada] smallint NULL,
+    [tiempoprevisto] int NULL,
+    [tiempoPrevistoTR] int NULL,
+    [tiemporeal] int NULL,
+    [tipo] nvarchar(255) NULL,
+    [private] smallint NULL,
+    CONSTRAINT [PK_segfase] PRIMARY KEY CLUSTERED ([id] ASC)
+)
+GO
