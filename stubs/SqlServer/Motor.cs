@@ -343,12 +343,6 @@ namespace SqlServerStandIn
             return r.Filas.Count > 0 ? r.Filas[0][0] : null;
         }
 
-        public bool ExisteObjeto(string nombre)
-        {
-            var r = Consultar("SELECT count(*) FROM sqlite_master WHERE name = '" + nombre.Replace("'", "''") + "' COLLATE NOCASE");
-            return Convert.ToInt64(r.Filas[0][0]) > 0;
-        }
-
         // ------------------------------------------------------------------ batches
 
         /// <summary>Runs a batch; returns true when it stopped on an error (already written).</summary>

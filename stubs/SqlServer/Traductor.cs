@@ -1,6 +1,7 @@
 // Stands in for SQL Server: carries the T-SQL forms that the project's SQL uses over to SQLite
 // (dbo. prefixes, [names], N'..', TOP, OFFSET/FETCH, GETDATE, ISNULL, CONVERT/CAST, string +,
-// DELETE without FROM, UPDATE ... FROM, SCOPE_IDENTITY, table hints ...).
+// DELETE without FROM, UPDATE ... FROM, SCOPE_IDENTITY, table hints, OBJECT_ID, sys.objects, sys.columns,
+// INFORMATION_SCHEMA.TABLES/COLUMNS ...).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -39,6 +40,23 @@ namespace SqlServerStandIn
         {
             "NOLOCK", "READUNCOMMITTED", "UPDLOCK", "ROWLOCK", "HOLDLOCK", "READPAST", "TABLOCK", "TABLOCKX", "PAGLOCK",
             "NOWAIT", "XLOCK", "SERIALIZABLE", "READCOMMITTED", "REPEATABLEREAD", "INDEX", "FORCESEEK", "NOEXPAND"
+        };
+
+        // the catalogue views the project's SQL reads, over sqlite_master and pragma_table_info
+        private const string ObjetosSqlite = " FROM sqlite_master m WHERE m.type IN ('table', 'view', 'trigger') AND m.name NOT LIKE 'sqlite!_%' ESCAPE '!'";
+        private const string ColumnasSqlite = " FROM sqlite_master m JOIN pragma_table_info(m.name) p WHERE m.type = 'table' AND m.name NOT LIKE 'sqlite!_%' ESCAPE '!'";
+
+        private static readonly Dictionary<string, string> Catalogo = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase)
+        {
+            ["sys.objects"] = "SELECT m.rowid AS object_id, m.name COLLATE TSQL AS name, CASE m.type WHEN 'table' THEN 'U' WHEN 'view' THEN 'V' ELSE 'TR' END AS type, "
+                + "CASE m.type WHEN 'table' THEN 'USER_TABLE' WHEN 'view' THEN 'VIEW' ELSE 'SQL_TRIGGER' END AS type_desc" + ObjetosSqlite,
+            ["sys.columns"] = "SELECT m.rowid AS object_id, p.name COLLATE TSQL AS name, p.cid + 1 AS column_id" + ColumnasSqlite,
+            ["INFORMATION_SCHEMA.TABLES"] = "SELECT 'dbo' AS TABLE_SCHEMA, m.name COLLATE TSQL AS TABLE_NAME, CASE m.type WHEN 'view' THEN 'VIEW' ELSE 'BASE TABLE' END AS TABLE_TYPE"
+                + ObjetosSqlite + " AND m.type <> 'trigger'",
+            ["INFORMATION_SCHEMA.COLUMNS"] = "SELECT 'dbo' AS TABLE_SCHEMA, m.name COLLATE TSQL AS TABLE_NAME, p.name COLLATE TSQL AS COLUMN_NAME, p.cid + 1 AS ORDINAL_POSITION, "
+                + "lower(CASE WHEN p.type = 'INTEGER' THEN 'int' WHEN instr(p.type, '(') > 0 THEN substr(p.type, 1, instr(p.type, '(') - 1) ELSE p.type END) COLLATE TSQL AS DATA_TYPE, "
+                + "CASE WHEN p.type LIKE '%(max)' THEN -1 WHEN p.type LIKE '%char(%' OR p.type LIKE '%binary(%' THEN CAST(substr(p.type, instr(p.type, '(') + 1) AS INTEGER) END AS CHARACTER_MAXIMUM_LENGTH"
+                + ColumnasSqlite
         };
 
         private readonly Sesion sesion;
@@ -608,12 +626,18 @@ namespace SqlServerStandIn
                         break;
                     case "OBJECT_ID":
                     {
-                        string nombre = t[i + 2].Texto;
-                        int punto = nombre.LastIndexOf('.');
-                        if (punto >= 0) nombre = nombre.Substring(punto + 1);
-                        nombre = nombre.Trim('[', ']');
+                        var argumentos = PartirPorComas(t, i + 2, cierre);
+                        var nombre = t.GetRange(argumentos[0].Item1, argumentos[0].Item2 - argumentos[0].Item1);
+                        if (nombre.Count == 1 && nombre[0].Clase == ClaseToken.Cadena)
+                        {
+                            string texto = nombre[0].Texto;
+                            nombre[0] = Cadena(texto.Substring(texto.LastIndexOf('.') + 1).Trim('[', ']'));
+                        }
+                        var nuevos = Lexico.Dividir("(SELECT rowid FROM sqlite_master WHERE name =");
+                        nuevos.AddRange(nombre);
+                        nuevos.AddRange(Lexico.Dividir("COLLATE TSQL)"));
                         t.RemoveRange(i, cierre - i + 1);
-                        t.Insert(i, Literal(sesion != null && sesion.ExisteObjeto(nombre) ? (object)1 : null));
+                        t.InsertRange(i, nuevos);
                         break;
                     }
                     case "CONVERT":
@@ -1012,6 +1036,21 @@ namespace SqlServerStandIn
             }
         }
 
+        // ------------------------------------------------------------------ catalogue views
+
+        private static void TraducirCatalogo(List<Token> t)
+        {
+            for (int i = 0; i + 2 < t.Count; i++)
+            {
+                if (!(t[i].EsNombre && t[i + 1].EsSimbolo(".") && t[i + 2].EsNombre && Catalogo.TryGetValue(t[i].Texto + "." + t[i + 2].Texto, out string vista)))
+                    continue;
+                var nuevos = Lexico.Dividir("(" + vista + ")");
+                t.RemoveRange(i, 3);
+                t.InsertRange(i, nuevos);
+                i += nuevos.Count - 1;
+            }
+        }
+
         // ------------------------------------------------------------------ entry points
 
         public List<Token> TraducirExpresion(List<Token> expresion)
@@ -1120,6 +1159,7 @@ namespace SqlServerStandIn
             TraducirTop(t);
             TraducirOffset(t);
             TraducirSumas(t);
+            TraducirCatalogo(t);
             traduccion.Sql = Lexico.Unir(t);
             return traduccion;
         }

@@ -179,15 +179,16 @@ namespace Comun.Auxiliar
         }
 
         /// <summary>
-        /// Datos del expediente de cada fila, con los alias que usan sus columnas extra (C, TE, TA, J, APP, ACP, CON).
+        /// Datos del expediente de cada fila, con los alias que usan sus columnas extra (C, TE, TA, PR, J, APP, ACP, CON).
         /// </summary>
         private ExcelExport.ConsultaSqlDatos TablaRelacionadaExpedientes()
         {
             string parteFrom = "FROM expedien E LEFT JOIN clientes C ON E.codcliente = C.icodcli" +
                 " LEFT JOIN tipoexp TE ON E.itipoexp = TE.codigo" +
                 " LEFT JOIN tipoasun TA ON E.itipoasunto = TA.codigo" +
+                " LEFT JOIN procedi PR ON E.codproce = PR.codproce" +
                 " LEFT JOIN juzgado J ON E.codjuzga = J.codjuzga" +
-                " LEFT JOIN abogados APP ON E.codabopro = APP.icodabo" +
+                " LEFT JOIN abogados APP ON E.codpropro = APP.icodabo" +
                 " LEFT JOIN abogados ACP ON E.codabocon = ACP.icodabo" +
                 " LEFT JOIN cliecont CON ON E.codcontrario = CON.icodclicon";
             var consulta = new ExcelExport.ConsultaSqlDatos("expedien", "Expediente", "E.idexp", parteFrom, "E");

@@ -118,9 +118,6 @@ namespace Comun.Auxiliar
             cmbSeleccionTabla.SelectedIndex = 0;
 
 
-            // This runs after CargarPlantillaSeleccionada, which may replace _origen with the
-            // loaded template's Tipo. The captions then follow the template rather than the origen
-            // argument.
             if (_origen == OrigenListado.Personalizado)
             {
                 this.Text = "Listado Personalizado";

@@ -57,6 +57,9 @@ CREATE TABLE [dbo].[events] (
     [notesbackcolor] int NULL,
     [durationminutes] int NULL,
     [done] int NULL,
+    [estadocomunicacion] nvarchar(255) NULL,
+    [idDispositivo] nvarchar(255) NULL,
+    [ident_app] int NULL,
     CONSTRAINT [PK_events] PRIMARY KEY CLUSTERED ([eventid] ASC)
 )
 GO

@@ -1,4 +1,4 @@
--- advAboUsu: the receipts of each remittance (remesas.idremesa), keyed by day, due day, receipt number, year and line.
+-- advAboUsu: the receipts of each remittance (remesas.idremesa), keyed by day, due day, receipt number, year and line; idRecibo is an identity the program reads back.
 CREATE TABLE [dbo].[linereme] (
     [asientocobro] int NULL,
     [asientoimpagado] int NULL,
@@ -25,7 +25,7 @@ CREATE TABLE [dbo].[linereme] (
     [idAgrLineReme] int NULL,
     [idcentros] int NULL,
     [idprevcobros] int NULL,
-    [idRecibo] int NULL,
+    [idRecibo] int IDENTITY(1,1) NOT NULL,
     [idremesa] int NULL,
     [impagado] smallint NULL,
     [importe] decimal(18, 4) NULL,
@@ -50,8 +50,6 @@ CREATE TABLE [dbo].[linereme] (
     [tipoproformarel] int NULL,
     [yearfact] int NOT NULL,
     [yearproformarel] int NULL,
-    [domicil] nvarchar(255) NULL,
-    [tipoproform] nvarchar(255) NULL,
     CONSTRAINT [PK_linereme] PRIMARY KEY CLUSTERED ([fecha] ASC, [fechaven] ASC, [nrecibo] ASC, [yearfact] ASC, [linea] ASC)
 )
 GO

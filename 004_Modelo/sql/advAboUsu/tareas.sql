@@ -12,10 +12,10 @@ CREATE TABLE [dbo].[tareas] (
     [tarea] nvarchar(255) NULL,
     [tipoaviso] nvarchar(255) NULL,
     [uuidRecordatorio] nvarchar(255) NULL,
-    [alarma] nvarchar(255) NULL,
+    [alarma] smallint NULL,
     [fechaal] datetime NULL,
     [horaal] datetime NULL,
-    [idDispositivo] int NULL,
+    [idDispositivo] nvarchar(255) NULL,
     [ident_app] int NULL,
     [modified_on] datetime NULL,
     CONSTRAINT [PK_tareas] PRIMARY KEY CLUSTERED ([fecha] ASC, [linea] ASC)

@@ -80,6 +80,16 @@ namespace Modelo.Conversores
             }
             return null;
         }
+
+        /// <summary>
+        /// The maker's administrator key (esLexnet: the one for Lexnet) that frmVerificarAdmin compares with.
+        /// It is not in this repository and no key is made here: null, which no typed text equals, so the
+        /// check stays in force.
+        /// </summary>
+        public static string MNKey(bool esLexnet)
+        {
+            return null;
+        }
         #endregion Metodos
     }
 }

@@ -62,6 +62,44 @@ namespace Modelo.Auxiliar.DorneTec
             return ServicioComun.buscarConfiguracion(instancia, ExcelDorneTec.CREDITO_CAUCION, "idioma" + Codusu)?.valor;
         }
 
+        public void GuardarNumeroGestor(string numGestor)
+        {
+            ServicioComun.guardarConfiguracion<string>(instancia, ExcelDorneTec.CREDITO_CAUCION, "numgestor" + Codusu, numGestor, true);
+        }
+
+        public void GuardarIdioma(string idioma)
+        {
+            ServicioComun.guardarConfiguracion<string>(instancia, ExcelDorneTec.CREDITO_CAUCION, "idioma" + Codusu, idioma, true);
+        }
+
+        /// <summary>
+        /// Idiomas que se pueden elegir (lista de valores "DorneTec"/"IdiomaCC").
+        /// </summary>
+        public List<string> ObtenerListaIdiomas()
+        {
+            return ServicioComun.obtenerComboValores(instancia, "DorneTec", "IdiomaCC");
+        }
+
+        public bool SelOcultarColumnas()
+        {
+            return ServicioComun.obtenerConfiguracion<int>(instancia, ExcelDorneTec.CREDITO_CAUCION, "ocultarcolumnas" + Codusu) == 1;
+        }
+
+        public void GuardarSelOcultarColumnas(bool ocultar)
+        {
+            ServicioComun.guardarConfiguracion<int>(instancia, ExcelDorneTec.CREDITO_CAUCION, "ocultarcolumnas" + Codusu, ocultar ? 1 : 0, true);
+        }
+
+        public bool SelRealizarActusExcel()
+        {
+            return ServicioComun.obtenerConfiguracion<int>(instancia, ExcelDorneTec.CREDITO_CAUCION, "realizaractusexcel" + Codusu) == 1;
+        }
+
+        public void GuardarRealizarActuExcel(bool realizar)
+        {
+            ServicioComun.guardarConfiguracion<int>(instancia, ExcelDorneTec.CREDITO_CAUCION, "realizaractusexcel" + Codusu, realizar ? 1 : 0, true);
+        }
+
         /// <summary>
         /// Deja guardada la configuración de la plantilla Excel que falte (cabeceras, fila y columna iniciales).
         /// </summary>

@@ -1,0 +1,32 @@
+-- advAboUsu: the courts (juzgados); the program gives codjuzga.
+CREATE TABLE [dbo].[juzgado] (
+    [codjuzga] int NOT NULL,
+    [direccion] nvarchar(255) NULL,
+    [poblacionjuz] nvarchar(255) NULL,
+    [codpostal] nvarchar(255) NULL,
+    [provincia] nvarchar(255) NULL,
+    [nacionalidad] nvarchar(255) NULL,
+    [email] nvarchar(255) NULL,
+    [pagweb] nvarchar(255) NULL,
+    [telefono] nvarchar(255) NULL,
+    [telefono2] nvarchar(255) NULL,
+    [telefono3] nvarchar(255) NULL,
+    [fax] nvarchar(255) NULL,
+    [notas] nvarchar(255) NULL,
+    [perso1] nvarchar(255) NULL,
+    [perso2] nvarchar(255) NULL,
+    [perso3] nvarchar(255) NULL,
+    [perso8] nvarchar(255) NULL,
+    [perso9] nvarchar(255) NULL,
+    [perso10] nvarchar(255) NULL,
+    [codigo] int NULL,
+    [idLexnet] nvarchar(255) NULL,
+    [provinciaLexnet] nvarchar(255) NULL,
+    [comunidadLexnet] nvarchar(255) NULL,
+    [cuentabanco] nvarchar(255) NULL,
+    [estado] nvarchar(255) NULL,
+    [juzgado] nvarchar(255) NULL,
+    [sincronizar] smallint NULL,
+    CONSTRAINT [PK_juzgado] PRIMARY KEY CLUSTERED ([codjuzga] ASC)
+)
+GO
