@@ -29,7 +29,8 @@ namespace Comun.Configuracion
         public override void CargarDatos()
         {
             List<grupogestor> ListaGrupos = servicioGestorConsulta.obtenerListaGrupos(_instancia, 40);
-            ListaGrupos = Modelo.Gestor.GestorContextoSinCache.FiltrarPorSubtipo(ListaGrupos, Subtipo);
+            // When there is no eCloud licence, the list is filtered as in Local mode.
+            ListaGrupos = Modelo.Gestor.GestorContextoSinCache.FiltrarPorSubtipo(ListaGrupos, Subtipo, AppContext.AppContext.LicenciaECloud?.Modalidad ?? Modelo.Configuracion.ObtenerConfiguracion.modalidad.Local);
             RecargarDatos(ListaGrupos.Where(x => x.visible == true).Cast<object>().ToList(), ListaGrupos.Where(x => x.visible == false).Cast<object>().ToList());
         }
 
