@@ -511,6 +511,36 @@ namespace SqlServerStandIn
             if (asignaciones.Count > 0)
                 traduccion.Asignaciones = asignaciones;
             traduccion.Columnas = columnas;
+            CalificarOrderBy(t, inicio);
+        }
+
+        // ORDER BY name: SQL Server takes the select item of that name (p.fecha) before the columns of the joined
+        // tables, SQLite only an alias; a bare name that a qualified, unaliased select item has gets its qualifier.
+        private static void CalificarOrderBy(List<Token> t, int inicio)
+        {
+            int orden = BuscarNivel0(t, inicio, t.Count, x => x.Es("ORDER"));
+            if (orden < 0 || orden + 1 >= t.Count || !t[orden + 1].Es("BY") || BuscarNivel0(t, inicio, orden, x => x.Es("UNION") || x.Es("EXCEPT") || x.Es("INTERSECT")) >= 0)
+                return;
+            int fin = BuscarNivel0(t, inicio, orden, x => x.Es("FROM") || x.Es("INTO") || x.Es("WHERE") || x.Es("GROUP") || x.Es("HAVING"));
+            var calificados = new Dictionary<string, Token>(StringComparer.OrdinalIgnoreCase);
+            var nombres = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+            foreach (var (a, b) in PartirPorComas(t, inicio, fin < 0 ? orden : fin))
+            {
+                if (b - a == 3 && t[a].EsNombre && t[a + 1].EsSimbolo(".") && t[a + 2].EsNombre && !calificados.ContainsKey(t[a + 2].Texto))
+                    calificados[t[a + 2].Texto] = t[a];
+                else if (b - a >= 2 && t[b - 2].Es("AS"))
+                    nombres.Add(t[b - 1].Texto);
+                else if (b - a == 1 && t[a].EsNombre)
+                    nombres.Add(t[a].Texto);
+            }
+            var items = PartirPorComas(t, orden + 2, t.Count);
+            for (int i = items.Count - 1; i >= 0; i--)
+            {
+                var (a, b) = items[i];
+                if (b > a && t[a].EsNombre && (b - a == 1 || t[a + 1].Es("ASC") || t[a + 1].Es("DESC"))
+                    && !nombres.Contains(t[a].Texto) && calificados.TryGetValue(t[a].Texto, out Token tabla))
+                    t.InsertRange(a, new[] { tabla, Simbolo(".") });
+            }
         }
 
         // ------------------------------------------------------------------ functions
