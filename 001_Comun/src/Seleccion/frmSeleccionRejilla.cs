@@ -9,13 +9,14 @@ namespace Comun.Seleccion
 {
     /// <summary>
     /// Selección de una fila de una rejilla: caja de filtro opcional, la rejilla, Aceptar y Cancelar.
-    /// Aceptar (o doble clic) con una fila elegida llama a Elegir y cierra con OK.
+    /// Aceptar (o doble clic) con una fila elegida llama a Elegir y cierra con OK; sin el botón Aceptar visible
+    /// la lista solo se consulta.
     /// </summary>
     public abstract class frmSeleccionRejilla : LorreVik
     {
         protected TextBox txtFiltro;
         protected GarraNix grid;
-        private Button btnAceptar;
+        protected Button btnAceptar;
         private Button btnCancelar;
 
         protected frmSeleccionRejilla(string titulo, int ancho, int alto, bool conFiltro, List<IColumnaGrid> columnas)
@@ -41,7 +42,7 @@ namespace Comun.Seleccion
         private void Aceptar(object sender, EventArgs e)
         {
             int fila = grid.GetFilaSeleccionada();
-            if (fila < 0) return;
+            if (!btnAceptar.Visible || fila < 0) return;
             Elegir(grid.Rows[fila]);
             DialogResult = DialogResult.OK;
             Close();
