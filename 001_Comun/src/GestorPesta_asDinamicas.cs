@@ -327,7 +327,7 @@ namespace Comun
                     if (inumexp != -1 && iyear != -1)
                         opor.CargarDatosExpediente(contexto, _ejercicio, _codusu, icodcli, inumexp, iyear, false);
                     else
-                        opor.CargarDatos(contexto, _ejercicio, _codusu, icodcli, filtroBase: pestañaDinamica.Text);
+                        opor.CargarDatos(contexto, _ejercicio, _codusu, icodcli, tipo: pestañaDinamica.Text);
 
                     pestañaDinamica.Controls.Add(opor);
                 }

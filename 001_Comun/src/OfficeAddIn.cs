@@ -48,7 +48,7 @@ namespace Comun
         public static string AsociarA(string rutaFichero, modoAsociacion modo, frmSeleccionarFicha.tipoSeleccion tipoSeleccion)
         {
             // Forwards with every client type allowed.
-            return AscociarA(rutaFichero, modo, tipoSeleccion, ServicioClientes.tipoCliente.todos);
+            return AscociarA(rutaFichero, modo, tipoSeleccion, ServicioClientes.tipoCliente.Todos);
         }
 
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Usage", "CA1806:DoNotIgnoreMethodResults", MessageId = "Modelo.Configuracion.Registro.modificarClave(System.String,System.String,System.Object)")]

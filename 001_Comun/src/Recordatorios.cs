@@ -254,9 +254,9 @@ namespace Comun
 
             // Expedients under MNProcurador hide the court agent panel, and under MNAbogado they
             // hide the lawyer panel. Any other version hides both, as does a non-expedient.
-            if (Modelo.Configuracion.ObtenerConfiguracion.versionPrograma == Modelo.Configuracion.ObtenerConfiguracion.version.MNProcurador)
+            if (Modelo.Configuracion.ObtenerConfiguracion.versionPrograma == Modelo.Configuracion.ObtenerConfiguracion.version.procuradores)
                 OcultarPestañaProcuradores();
-            else if (Modelo.Configuracion.ObtenerConfiguracion.versionPrograma == Modelo.Configuracion.ObtenerConfiguracion.version.MNAbogado)
+            else if (Modelo.Configuracion.ObtenerConfiguracion.versionPrograma == Modelo.Configuracion.ObtenerConfiguracion.version.abogados)
                 OcultarPestañaAbogados();
             else
             {

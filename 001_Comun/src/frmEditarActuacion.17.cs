@@ -191,7 +191,7 @@ namespace Comun
 
             switch (tipoDatos)
             {
-                case DragAndDropMnEventArgs.TipoDragAndDrop.Ficheros:
+                case DragAndDropMnEventArgs.TipoDragAndDrop.Documentos:
                     msg = "adjuntos";
                     break;
                 case DragAndDropMnEventArgs.TipoDragAndDrop.CorreosRemotos:
@@ -216,12 +216,12 @@ namespace Comun
 
             switch (e.Tipo)
             {
-                case DragAndDropMnEventArgs.TipoDragAndDrop.Ficheros:
+                case DragAndDropMnEventArgs.TipoDragAndDrop.Documentos:
                 case DragAndDropMnEventArgs.TipoDragAndDrop.CorreosOutlook:
 
                     // Outlook drops arrive as file names too, so both kinds share the same file
                     // import.
-                    List<string> ficheros = (e.Tipo == DragAndDropMnEventArgs.TipoDragAndDrop.Ficheros) ? e.DatosDocumentos.FileNames : e.DatosCorreosOutlook.FileNames;
+                    List<string> ficheros = (e.Tipo == DragAndDropMnEventArgs.TipoDragAndDrop.Documentos) ? e.DatosDocumentos.FileNames : e.DatosCorreosOutlook.FileNames;
                                         
                     importado = AuxDragDrop.RealizarImportacionFicheros(frmSeleccionarFicha.panelAsociarOpcion.crearNueva, ficheros, codigo, ano, dfechaact, linea);
                     break;
@@ -236,7 +236,7 @@ namespace Comun
             // Only file and Outlook drops set importado, so a remote mail drop never refreshes the
             // documentation tab. That tab is reloaded only when it is the one showing.
             if (importado && PestañaSeleccionada == pestañas.Documentacion)
-                cargarPestañaDocumentacion();
+                cargarPestañaDocumentacion(true);
         }
 
         private async Task AsociarCorreoArrastrado(DragDropCorreos datos)

@@ -609,7 +609,7 @@ namespace Comun
             // The client factory always builds a non case file form. The done state comes from the
             // realizada argument.
             frmEditarActuacion frm = new frmEditarActuacion(contexto, clientes, modulo, esGrabarYSeguir, esPlanIndividual,
-                esExpediente: false, esRealizada: realizada);
+                realizada: realizada);
             // Set after the constructor has run, so nothing inside the constructor can see the
             // opportunity code yet.
             frm.icodopor = icodopor;
@@ -649,13 +649,12 @@ namespace Comun
             if (oportunidadesClientes.Count == 1)
             {
                 frm = new frmEditarActuacion(contexto, new List<int>() { oportunidadesClientes.First().Item2 },
-                    modulo, esGrabarYSeguir, esPlanIndividual, esExpediente: false, esRealizada: realizada);
+                    modulo, esGrabarYSeguir, esPlanIndividual, realizada: realizada);
                 frm.icodopor = oportunidadesClientes.First().Item1;
             }
             else
             {
-                frm = new frmEditarActuacion(contexto, oportunidadesClientes, modulo, esGrabarYSeguir, esPlanIndividual, esExpediente: false,
-                    esRealizada: realizada);
+                frm = new frmEditarActuacion(contexto, oportunidadesClientes, modulo, esGrabarYSeguir, esPlanIndividual, realizada: realizada);
             }
             // Applies to both the single and the multiple opportunity paths.
             frm._mostrarAvisoActusCreadas = mostrarAvisoActusCreadas;

@@ -123,7 +123,7 @@ namespace Comun
                 btnGrabarYSeguir.Visible = esGrabarYSeguir;
                 // The predefined-description cache is reset only for client records, only when one
                 // of the two voucher options is on, and only if the cache already exists.
-                if (!this.esExpediente && (configuracion.bverbonospestactuauto || configuracion.bveractuautobonofinal) && this._DescripcionesAutocompletado != null) this.reiniciarCachePredefinidas();
+                if (!this.esExpediente && (configuracion.bverbonospestactuauto || configuracion.bveractuautobonofinal) && _DescripcionesAutocompletado != null) this.reiniciarCachePredefinidas();
 
                 // The date handlers are attached only when all three date controls exist. Without
                 // them, date changes do not trigger the handlers.
@@ -236,7 +236,7 @@ namespace Comun
                 _entidad = 1;
                 grabarYSeguir = esGrabarYSeguir && !FormInvalidado;
                 btnGrabarYSeguir.Visible = esGrabarYSeguir;
-                if((configuracion.bverbonospestactuauto || configuracion.bveractuautobonofinal) && this._DescripcionesAutocompletado != null) this.reiniciarCachePredefinidas();
+                if((configuracion.bverbonospestactuauto || configuracion.bveractuautobonofinal) && _DescripcionesAutocompletado != null) this.reiniciarCachePredefinidas();
 
                 if (this.mnDtActuacion != null && this.upDownDias != null && this.mnDtAlta != null)
                 {
@@ -278,7 +278,7 @@ namespace Comun
                 int icodcli = (int)datos["icodcli"];
                 DateTime dfechaact = (DateTime)datos["dfechaact"];
                 int linea = (int)datos["linea"];
-                actBD = ServicioHistorial.buscarActuacionCliente(contexto.instancia, contexto.numEmpresa, icodcli, dfechaact, linea, tratarvacionnulo: true);
+                actBD = ServicioHistorial.buscarActuacionCliente(contexto.instancia, contexto.numEmpresa, icodcli, dfechaact, linea, throwIfNotExists: false);
             }
             else
             {
@@ -287,7 +287,7 @@ namespace Comun
                 int iyear = (int)datos["iyear"];
                 DateTime dfechaact = (DateTime)datos["dfechaact"];
                 int linea = (int)datos["linea"];
-                actBD= ServicioHistorial.buscarActuacionExpediente(contexto.instancia, contexto.numEmpresa, inumexp, iyear, dfechaact, linea, tratarvacionnulo: true);
+                actBD= ServicioHistorial.buscarActuacionExpediente(contexto.instancia, contexto.numEmpresa, inumexp, iyear, dfechaact, linea, throwIfNotExists: false);
             }
 
             // The window id combines the company, "cli" or "exp", and the record id. Every open
@@ -351,7 +351,7 @@ namespace Comun
                 // The record passed in is used only if its type matches this branch. Otherwise it
                 // is read from the database.
                 if (actuacionBD != null && actuacionBD is segcli) actuacion = actuacionBD;
-                else actuacion = ServicioHistorial.buscarActuacionCliente(this.instancia, numEmpresa, icodcli, dfechaact, linea, tratarvacionnulo: true);
+                else actuacion = ServicioHistorial.buscarActuacionCliente(this.instancia, numEmpresa, icodcli, dfechaact, linea, throwIfNotExists: false);
                 this.codigosCliente.Add(icodcli);
                 seleccionarCliente(icodcli);
 
@@ -373,7 +373,7 @@ namespace Comun
                 linea = (int)datos["linea"];
 
                 if (actuacionBD != null && actuacionBD is segexp) actuacion = actuacionBD;
-                else actuacion = ServicioHistorial.buscarActuacionExpediente(instancia, numEmpresa, inumexp , iyear, dfechaact, linea, tratarvacionnulo: true);
+                else actuacion = ServicioHistorial.buscarActuacionExpediente(instancia, numEmpresa, inumexp , iyear, dfechaact, linea, throwIfNotExists: false);
                 // Stored as { case number, year }, the same order seleccionarExpediente receives.
                 this.codigosExp.Add(new int[] { inumexp, iyear });
                 seleccionarExpediente(inumexp, iyear);

@@ -309,7 +309,7 @@ namespace Comun
 
         private void cargarPestañaClientes()
         {
-            if (!(ObtenerConfiguracion.versionPrograma == ObtenerConfiguracion.version.Academia && configuracion.bVerBaseDatosClientes
+            if (!(ObtenerConfiguracion.versionPrograma == ObtenerConfiguracion.version.CRMformacion && configuracion.bVerBaseDatosClientes
                 && configuracion.bvergestionclases && esActuacionControlAsistenciaIndividual()) || codigosExp.Count == 0)
                 tabGrupos.TabPages.Remove(tabClientes);
             else

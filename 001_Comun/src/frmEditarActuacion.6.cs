@@ -335,11 +335,11 @@ namespace Comun
                 if (sesionesRestantes == 1)
                 {
                     if (configuracion.bavisobonocompleto) MessageBox.Show("Con esta actuación se consume todo el bono.", "WelleTo", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                    if (configuracion.bCerrarBonoAutomatico) Modelo.Factorias.Servicios.ServicioBonos.ActualizarEstadoBono(instancia, numEmpresa, idBono.Value, Modelo.Servicios.ServicioBonos.ServicioBonos.EstadoBono.CERRADO);
+                    if (configuracion.bCerrarBonoAutomatico) Modelo.Factorias.Servicios.ServicioBonos.ActualizarEstadoBono(instancia, numEmpresa, idBono.Value, Modelo.Servicios.ServicioBonos.ServicioBonos.EstadoBono.Cerrado);
                 }
             }
             else
-                if (configuracion.bCerrarBonoAutomatico) Modelo.Factorias.Servicios.ServicioBonos.ActualizarEstadoBono(instancia, numEmpresa, idBono.Value, Modelo.Servicios.ServicioBonos.ServicioBonos.EstadoBono.ABIERTO);
+                if (configuracion.bCerrarBonoAutomatico) Modelo.Factorias.Servicios.ServicioBonos.ActualizarEstadoBono(instancia, numEmpresa, idBono.Value, Modelo.Servicios.ServicioBonos.ServicioBonos.EstadoBono.Abierto);
 
         }
 

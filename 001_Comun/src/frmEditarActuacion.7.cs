@@ -366,7 +366,7 @@ namespace Comun
 		{
 			// The case-file table wins over esActuacion. Otherwise it is the activity colours or
 			// the client colours.
-			CargarComboColor(instancia, txt, esExpediente ? Colores.IdTipos.EXPEDIENTES : esActuacion ? Colores.IdTipos.COLORES : Colores.IdTipos.COLORESCLIENTE);
+			CargarComboColor(instancia, txt, esExpediente ? Colores.IdTipos.EXPEDIENTES : esActuacion ? Colores.IdTipos.TABLA_COLORES : Colores.IdTipos.COLORESCLIENTE);
 		}
 
 		public static void CargarComboColor(string instancia, ColorComboBox txt, Colores.IdTipos tabla)
@@ -415,7 +415,7 @@ namespace Comun
 			{
 				// tipoTablaEstados is static and is read by crearFormularioEstadosCita. It must be
 				// set before the combo is loaded with that factory.
-				tipoTablaEstados = esExpediente ? ServicioEstadosCita.TipoTablaEstados.Expediente : ServicioEstadosCita.TipoTablaEstados.Clientes;
+				tipoTablaEstados = esExpediente ? ServicioEstadosCita.TipoTablaEstados.segexp : ServicioEstadosCita.TipoTablaEstados.segcli;
 				CargarComboEstadosCita(instancia, numEmpresa, mnEstadoCita.CampoColor);
 				mnEstadoCita.CampoColor.KeyDown += CampoColor_KeyDown;
 				if (actuacion != null && actuacion.idEstadoCita != null)

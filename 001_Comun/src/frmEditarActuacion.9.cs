@@ -487,7 +487,7 @@ namespace Comun {
                         (clienteActual == null) ? 0 :
                         clienteActual.tipobd);
                     switch (tipoc) {
-                        case Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.trabajador:
+                        case Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Trabajador:
                             verContactos = configuracion.bvercontactotrab == 1; break;
                         case Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.persona:
                             verContactos = configuracion.bvercontactocli == 1; break;

@@ -26,7 +26,7 @@ using Controles;
 using Modelo.Visibilidad;
 using Comun.Clientes.Auxiliar;
 using Comun.Expedientes.Auxiliar;
-using static Modelo.Entidades.visibilidadcli;
+using static Modelo.Visibilidad.visibilidadcli;
 using Modelo.Gestor;
 using System.Linq;
 using Comun.Facturas.Pestañas;
@@ -93,7 +93,7 @@ namespace Comun
         {
             InitializeComponent();
 
-            base.contexto = contexto;
+            this.contexto = contexto;
             this.ejercicio = ejercicio;
             this.esModuloVentas = esModuloVentas;
             this.tipoOportunidad = tipoOportunidad;
@@ -167,9 +167,9 @@ namespace Comun
         {
             InitializeComponent();
 
-            base.contexto = contexto;
+            this.contexto = contexto;
             // The context must be a ContextoCom, or this cast throws before anything else is set.
-            this.ejercicio = Modelo.Facturacion.Auxiliar.obtenerEjercicio(((Modelo.Contexto.ContextoCom)contexto).instancia, base.contexto.numEmpresa);
+            this.ejercicio = Modelo.Facturacion.Auxiliar.obtenerEjercicio(((Modelo.Contexto.ContextoCom)contexto).instancia, this.contexto.numEmpresa);
             esModuloVentas = true;
             this.tipoOportunidad = tipoOportunidad;
             oporcli o = new Modelo.Entidades.oporcli();
@@ -316,7 +316,7 @@ namespace Comun
 
                     // Discounts and economic totals are not recalculated here, so the next call
                     // recalculates them once.
-                    panelConceptos1.RefrescarDatos(refrescarDescuentos: false, recalcularEconomico: false);
+                    panelConceptos1.RefrescarDatos(notificarCambio: false, refrescargrid: true);
                     ActualizarImporteConConceptos(recalcularEconomico: true);
                 }
             }
@@ -375,12 +375,12 @@ namespace Comun
                 this.Text = tituloPantalla + expedienteOPresupuesto;
                 tabActuacion.Text = "Historial";
             }
-            else if (tipoOportunidad == Modelo.Servicios.ServicioOportunidades.ServicioOportunidades.TipoOportunidad.compra) //compra
+            else if (tipoOportunidad == Modelo.Servicios.ServicioOportunidades.ServicioOportunidades.TipoOportunidad.Compras) //compra
             {
                 this.Text = String.Format("{0} Compra", tituloPantalla);
                 tabActuacion.Text = "Historial Compra";
             }
-            else if (tipoOportunidad == Modelo.Servicios.ServicioOportunidades.ServicioOportunidades.TipoOportunidad.recobro) //recobro
+            else if (tipoOportunidad == Modelo.Servicios.ServicioOportunidades.ServicioOportunidades.TipoOportunidad.Recobros) //recobro
             {
                 this.Text = String.Format("{0} Recobro", tituloPantalla);
                 tabActuacion.Text = "Historial Recobro";
@@ -417,7 +417,7 @@ namespace Comun
         {
             // These are the default module and number for plain opportunities. Any type not
             // matched below keeps them.
-            ModulosControl nekoArt = Modelo.Gestor.ModulosControl.OPORTUNIDADES;
+            ModulosControl nekoArt = Modelo.Gestor.ModulosControl.Oportunidades;
             int nekoNum = 4;
 
             if (tipoOportunidad == Modelo.Servicios.ServicioOportunidades.ServicioOportunidades.TipoOportunidad.expediente)
@@ -425,12 +425,12 @@ namespace Comun
                 nekoArt = Modelo.Gestor.ModulosControl.EXPEDIENTES;
                 nekoNum = 6;
             }
-            else if (tipoOportunidad == Modelo.Servicios.ServicioOportunidades.ServicioOportunidades.TipoOportunidad.compra)
+            else if (tipoOportunidad == Modelo.Servicios.ServicioOportunidades.ServicioOportunidades.TipoOportunidad.Compras)
             {
-                nekoArt = ModulosControl.COMPRAS;
+                nekoArt = ModulosControl.Compras;
                 nekoNum = 8;
             }
-            else if (tipoOportunidad == Modelo.Servicios.ServicioOportunidades.ServicioOportunidades.TipoOportunidad.recobro)
+            else if (tipoOportunidad == Modelo.Servicios.ServicioOportunidades.ServicioOportunidades.TipoOportunidad.Recobros)
             {
                 nekoArt = ModulosControl.RECOBROS;
                 nekoNum = 10;
@@ -460,7 +460,7 @@ namespace Comun
             gestorPestañas.condicionalesAuxiliares["esModuloVentas"] = esModuloVentas;
             gestorPestañas.condicionalesAuxiliares["modoVisualizacionSimple"] = modoVisualizacion == tipoVista.vistaSimple ? true : false;
             gestorPestañas.condicionalesAuxiliares["esOporServicio"] = tipoOportunidad == Modelo.Servicios.ServicioOportunidades.ServicioOportunidades.TipoOportunidad.expediente ? true : false;
-            gestorPestañas.condicionalesAuxiliares["esOporRecobro"] = tipoOportunidad == Modelo.Servicios.ServicioOportunidades.ServicioOportunidades.TipoOportunidad.recobro ? true : false;
+            gestorPestañas.condicionalesAuxiliares["esOporRecobro"] = tipoOportunidad == Modelo.Servicios.ServicioOportunidades.ServicioOportunidades.TipoOportunidad.Recobros ? true : false;
             gestorPestañas.condicionalesAuxiliares["esOportunidadEnBloque"] = _esOportunidadEnBloque ? true : false;
 
 

@@ -8,6 +8,7 @@ using Modelo.Auxiliar;
 using Modelo.Conversores;
 using Modelo.Entidades;
 using Modelo.Factorias;
+using Modelo.Servicios.ServicioOportunidades;
 using Controles;
 using Comun;
 using Comun.Auxiliar;
@@ -38,7 +39,7 @@ namespace Comun
             // the discount already on the panel is left as it is.
             if (previsionTotal > 0)
             {
-                pnlDatos.EstablecerValor(VisualizacionFichaOportunidad.CamposFichaOportunidad.Dcto, dcto);
+                pnlDatos.EstablecerValor(VisualizacionFichaOportunidad.CamposFichaOportunidad.dcto, dcto);
                 pnlDatos.dcto = dcto;
             }
 
@@ -47,7 +48,7 @@ namespace Comun
             // while ImportePrevisto keeps the unrounded value.
             pnlDatos.EstablecerValor(VisualizacionFichaOportunidad.CamposFichaOportunidad.ImportePrevisto, Math.Round(previsionTotal,2).ToString());
             pnlDatos.unidades = unidadTotal;
-            pnlDatos.EstablecerValor(VisualizacionFichaOportunidad.CamposFichaOportunidad.Unidades, unidadTotal);
+            pnlDatos.EstablecerValor(VisualizacionFichaOportunidad.CamposFichaOportunidad.unidades, unidadTotal);
             pnlDatos.importecierre = importeTotal;
             pnlDatos.EstablecerValor(VisualizacionFichaOportunidad.CamposFichaOportunidad.Importe, importeTotal);
         }
@@ -529,7 +530,7 @@ namespace Comun
                     tabNotas6.Text = AppContext.AppContext.EtiquetasIni.pedidosNotas5;
                     break;
 
-                case ServicioOportunidades.TipoOportunidad.Recobro:
+                case ServicioOportunidades.TipoOportunidad.Recobros:
 
                     tabNotas.Text = AppContext.AppContext.EtiquetasIni.recobrosNotas;
                     tabNotas2.Text = AppContext.AppContext.EtiquetasIni.recobrosNotas1;
@@ -659,7 +660,7 @@ namespace Comun
                         ocultarPestaña(tabPrevisiones);
                     break;
 
-                case ServicioOportunidades.TipoOportunidad.Recobro:
+                case ServicioOportunidades.TipoOportunidad.Recobros:
                     ocultarPestaña(tabContactos);
                     ocultarPestaña(tabOtrosDatos);
                     ocultarPestaña(tabOtrosDatos2);

@@ -264,7 +264,7 @@ namespace Comun
                 }
                 else
                 {
-                    individualName = this.tipoOportunidad == TipoOportunidad.Compra ? "compras" :
+                    individualName = this.tipoOportunidad == TipoOportunidad.Compras ? "compras" :
                         this.tipoOportunidad.ToString().ToLower();
                     // Turns "va" into "van" in the confirmation message for plural counts.
                     endChar = "n";
@@ -394,7 +394,7 @@ namespace Comun
                             };
 
                             Nullable<int> codAct = Modelo.Factorias.Servicios.ServicioHistorial.crearActuacionCliente(_instancia, _numEmpresa, act);
-                            Modelo.Factorias.Servicios.ServicioCorreo.asociarMensajeAActuacion(_instancia, _numEmpresa, email.id, (int)Entidades.Emails.MailType.Actuacion, codcli, -1, act.dfechaact, codAct.Value);
+                            Modelo.Factorias.Servicios.ServicioCorreo.asociarMensajeAActuacion(_instancia, _numEmpresa, email.id, (int)Modelo.Servicios.ServicioCorreo.ServicioCorreo.OrigenAsociacion.Cliente, codcli, -1, act.dfechaact, codAct.Value);
                         }
                     }
 
@@ -544,7 +544,7 @@ namespace Comun
                         if (EsOporServicio && contacto != null)
                         {
                             var dirContacto = Modelo.Factorias.Servicios.ServicioDiremail.ObtenerListadoDiremailPrincipal(_instancia, _numEmpresa,
-                                (int)Modelo.Entidades.DAOs.tipodireccion.email, contacto.codcontacto)
+                                (int)Modelo.Servicios.ServicioCorreo.ServicioDiremail.TipoCorreo.Contacto, contacto.codcontacto)
                                 .Where(x => !string.IsNullOrEmpty(x.email)).Select(x => x.email).ToList();
                             if (dirContacto.Count > 0)
                                 destinatarios = string.Join(";", dirContacto);
@@ -558,10 +558,9 @@ namespace Comun
                             codusuario,
                             oportunidad.icodopor,
                             EsOporServicio ? _configuracion.bCrearActuacionTareaActuPredefRealiz : _configuracion.bCrearActuacionOportunidadActuPredefRealiz,
-                            automaticamente: false,
+                            esExpediente: false,
                             operador: _operador,
-                            destinatario: destinatarios,
-                            contexto: Comun.AppContext.AppContext.ContextoUsu);
+                            destinatarios: destinatarios);
 
                         Comun.Historial.Auxiliar.ActuacionAuxiliar.RealizarOperacionesAutomaticas(informes, null, "", false, destinatarios);
                     }

@@ -514,7 +514,7 @@ namespace Comun
                     // Visibility is always resolved for the plain client type, whatever
                     // _tipoCliente holds.
                     tipoCliente tipoCliente = tipoCliente.Cliente;
-                    _visibilidadCliente = VisibilidadClientes.ObtenerVisibilidad(AppContext.AppContext.ContextoUsu, tipoCliente, null);
+                    _visibilidadCliente = VisibilidadClientes.ObtenerVisibilidad(AppContext.AppContext.ContextoUsu, tipoCliente);
                 }
 
                 return _visibilidadCliente;

@@ -564,7 +564,7 @@ namespace Comun
                     if (configuracion.bmostrarareafactu) filtros.Add(new FiltroDataTable("Área", "area"));
                     break;
                 case TipoPredefinido.Productos:
-                    filtros.Add(new FiltroDataTable("Orden", "orden", Modelo.Servicios.ServicioComun.ServicioComun.TipoFiltroRapido.TextoEntero));
+                    filtros.Add(new FiltroDataTable("Orden", "orden", Modelo.Servicios.ServicioComun.ServicioComun.TipoFiltroRapido.Numero));
                     filtros.Add(new FiltroDataTable("Referencia", "referencia"));
                     filtros.Add(new FiltroDataTable("Descripción", "nombre"));
                     filtros.Add(new FiltroDataTable("Tipo", "tipo"));
@@ -673,7 +673,7 @@ namespace Comun
                     _modoPredefinidas = true;
                     break;
                 case TipoPredefinido.Articulos:
-                    if (_tipoPredefinido == null) _tipoPredefinido = eTipoPredefinido.Articulos;
+                    if (_tipoPredefinido == null) _tipoPredefinido = eTipoPredefinido.Artículos;
                     CargarTabConceptosArticulos();
                     _modoPredefinidas = true;
                     break;

@@ -410,28 +410,28 @@ namespace Comun
             frmSeleccionarAdjunto.Tipo tipoDctos = frmSeleccionarAdjunto.Tipo.DocumentosOportunidad;
             switch (_tipoPrevia)
             {
-                case TipoPrevia.PreviasCli:
+                case TipoPrevia.PreviCli:
                     tipoDctos = frmSeleccionarAdjunto.Tipo.AdjuntosPreviasCli;
                     break;
-                case TipoPrevia.PreviasExp:
+                case TipoPrevia.PreviExp:
                     tipoDctos = frmSeleccionarAdjunto.Tipo.AdjuntosPreviasExp;
                     break;
-                case TipoPrevia.Previas1Cli:
+                case TipoPrevia.PreviCli1:
                     tipoDctos = frmSeleccionarAdjunto.Tipo.AdjuntosPreviasCli1;
                     break;
-                case TipoPrevia.Previas1Exp:
+                case TipoPrevia.PreviExp1:
                     tipoDctos = frmSeleccionarAdjunto.Tipo.AdjuntosPreviasExp1;
                     break;
-                case TipoPrevia.Previas2Cli:
+                case TipoPrevia.PreviCli2:
                     tipoDctos = frmSeleccionarAdjunto.Tipo.AdjuntosPreviasCli2;
                     break;
-                case TipoPrevia.Previas2Exp:
+                case TipoPrevia.PreviExp2:
                     tipoDctos = frmSeleccionarAdjunto.Tipo.AdjuntosPreviasExp2;
                     break;
-                case TipoPrevia.Previas3Cli:
+                case TipoPrevia.PreviCli3:
                     tipoDctos = frmSeleccionarAdjunto.Tipo.AdjuntosPreviasCli3;
                     break;
-                case TipoPrevia.Previas3Exp:
+                case TipoPrevia.PreviExp3:
                     tipoDctos = frmSeleccionarAdjunto.Tipo.AdjuntosPreviasExp3;
                     break;
             }
@@ -528,7 +528,7 @@ namespace Comun
 
         private void menuCorreoValoracion_Click(object sender, EventArgs e)
         {
-            EnviarCorreoConPlantilla(Modelo.Correo.AuxiliarCorreo.TipoSeleccionPlantilla.ValoracionesServicio);
+            EnviarCorreoConPlantilla(Modelo.Correo.AuxiliarCorreo.TipoSeleccionPlantilla.Valoraciones);
         }
 
         private void menuCorreoInterno_Click(object sender, EventArgs e)
@@ -555,23 +555,23 @@ namespace Comun
             // and Exp forms.
             switch (_tipoPrevia)
             {
-                case TipoPrevia.PreviasCli:
-                case TipoPrevia.PreviasExp:
+                case TipoPrevia.PreviCli:
+                case TipoPrevia.PreviExp:
                     previasToolStripMenuItem.Visible = false;
                     previasToolStripMenuItem1.Visible = false;
                     break;
-                case TipoPrevia.Previas1Cli:
-                case TipoPrevia.Previas1Exp:
+                case TipoPrevia.PreviCli1:
+                case TipoPrevia.PreviExp1:
                     previas1ToolStripMenuItem.Visible = false;
                     previas1ToolStripMenuItem1.Visible = false;
                     break;
-                case TipoPrevia.Previas2Cli:
-                case TipoPrevia.Previas2Exp:
+                case TipoPrevia.PreviCli2:
+                case TipoPrevia.PreviExp2:
                     previas2ToolStripMenuItem.Visible = false;
                     previas2ToolStripMenuItem1.Visible = false;
                     break;
-                case TipoPrevia.Previas3Cli:
-                case TipoPrevia.Previas3Exp:
+                case TipoPrevia.PreviCli3:
+                case TipoPrevia.PreviExp3:
                     previas3ToolStripMenuItem.Visible = false;
                     previas3ToolStripMenuItem1.Visible = false;
                     break;
@@ -701,7 +701,7 @@ namespace Comun
             // for case files the template client type is always 0.
             var cliente = FactoriaDAOs.ClientesDAO.Find(instancia, numEmpresa, codigo);
             var tipoClienteParaPlantilla = (Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente)(iyear <= 0 ? cliente?.tipobd ?? 0 : 0);
-            var tipoPlantilla = iyear>0?Modelo.Plantillas.tipoPlantilla.expedientes:Modelo.Plantillas.tipoPlantilla.cliPot;
+            var tipoPlantilla = iyear>0?Modelo.Plantillas.tipoPlantilla.Expedientes:Modelo.Plantillas.tipoPlantilla.Potenciales;
 
             var tipoAdjunto = iyear > 0 ? AdjuntosAuxiliar.TipoAdjunto.Predias : AdjuntosAuxiliar.TipoAdjunto.PreviasC;
 
@@ -832,42 +832,42 @@ namespace Comun
         /// </summary>
         private void trasppreviasToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            TraspasarPrevia(TipoPrevia.PreviasCli);
+            TraspasarPrevia(TipoPrevia.PreviCli);
         }
 
         private void traspprevias1ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            TraspasarPrevia(TipoPrevia.Previas1Cli);
+            TraspasarPrevia(TipoPrevia.PreviCli1);
         }
 
         private void traspprevias2ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            TraspasarPrevia(TipoPrevia.Previas2Cli);
+            TraspasarPrevia(TipoPrevia.PreviCli2);
         }
 
         private void traspprevias3ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            TraspasarPrevia(TipoPrevia.Previas3Cli);
+            TraspasarPrevia(TipoPrevia.PreviCli3);
         }
 
         private void copipreviasToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            CopiarPrevias(TipoPrevia.PreviasCli);
+            CopiarPrevias(TipoPrevia.PreviCli);
         }
 
         private void copiprevias1ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            CopiarPrevias(TipoPrevia.Previas1Cli);
+            CopiarPrevias(TipoPrevia.PreviCli1);
         }
 
         private void copiprevias2ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            CopiarPrevias(TipoPrevia.Previas2Cli);
+            CopiarPrevias(TipoPrevia.PreviCli2);
         }
 
         private void copiprevias3ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            CopiarPrevias(TipoPrevia.Previas3Cli);
+            CopiarPrevias(TipoPrevia.PreviCli3);
         }
 
         #endregion
@@ -883,20 +883,20 @@ namespace Comun
             int origen = 0;
             switch (_tipoPrevia)
             {
-                case TipoPrevia.PreviasCli:
-                case TipoPrevia.PreviasExp:
+                case TipoPrevia.PreviCli:
+                case TipoPrevia.PreviExp:
                     origen = 2;
                     break;
-                case TipoPrevia.Previas1Cli:
-                case TipoPrevia.Previas1Exp:
+                case TipoPrevia.PreviCli1:
+                case TipoPrevia.PreviExp1:
                     origen = 3;
                     break;
-                case TipoPrevia.Previas2Cli:
-                case TipoPrevia.Previas2Exp:
+                case TipoPrevia.PreviCli2:
+                case TipoPrevia.PreviExp2:
                     origen = 4;
                     break;
-                case TipoPrevia.Previas3Cli:
-                case TipoPrevia.Previas3Exp:
+                case TipoPrevia.PreviCli3:
+                case TipoPrevia.PreviExp3:
                     origen = 5;
                     break;
             }

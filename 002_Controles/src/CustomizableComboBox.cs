@@ -21,6 +21,18 @@ namespace Controles
         /// </summary>
         public event EventHandler OnAnhadirElementoCombo;
 
+        /// <summary>
+        /// Se lanza al pulsar con el botón derecho sobre el desplegable.
+        /// </summary>
+        public event MouseEventHandler OnClickDerecho;
+
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            base.OnMouseUp(e);
+            if (e.Button == MouseButtons.Right && OnClickDerecho != null)
+                OnClickDerecho(this, e);
+        }
+
         public void AsignarDataSource(List<string> valores)
         {
             DataSource = valores;

@@ -23,6 +23,11 @@ namespace Controles
         public int MaximoHoras { get; set; }
 
         /// <summary>
+        /// Con false, un tiempo sin cifras vale 0 en lugar de null.
+        /// </summary>
+        public bool AceptaNulos { get; set; } = true;
+
+        /// <summary>
         /// La hora escrita sobre la fecha del último valor asignado.
         /// </summary>
         public DateTime? Value
@@ -45,7 +50,7 @@ namespace Controles
             get
             {
                 string[] partes = Text.Split(':');
-                if (!partes.Any(p => p.Any(char.IsDigit))) return null;
+                if (!partes.Any(p => p.Any(char.IsDigit))) return AceptaNulos ? (int?)null : 0;
                 int total = 0;
                 int[] factores = { 3600, 60, 1 };
                 for (int i = 0; i < partes.Length && i < factores.Length; i++)

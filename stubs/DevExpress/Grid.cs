@@ -489,7 +489,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public GridViewAppearances AppearancePrint { get; } = new GridViewAppearances();
         public DrawFocusRectStyle FocusRectStyle { get; set; }
         public ScrollVisibility HorzScrollVisibility { get; set; }
-        public int GroupCount => 0;
+        public int GroupCount { get; set; }
         public string GroupFormat { get; set; }
         public int GroupRowHeight { get; set; }
         public int FixedLineWidth { get; set; }

@@ -263,6 +263,7 @@ namespace DevExpress.XtraScheduler
 
     public class AppointmentCustomFieldMappingCollection : Collection<AppointmentCustomFieldMapping>
     {
+        public AppointmentCustomFieldMapping this[string name] => this.FirstOrDefault(m => m.Name == name);
         public void AddRange(AppointmentCustomFieldMapping[] mappings)
         {
             foreach (var m in mappings) Add(m);

@@ -153,7 +153,7 @@ namespace Comun.Acciones_Rápidas
                 case ServicioOportunidades.TipoOportunidad.Servicios:
                     tabla = "oporcliserv";
                     break;
-                case ServicioOportunidades.TipoOportunidad.clipedido:
+                case ServicioOportunidades.TipoOportunidad.Pedidos:
                     tabla = "oporclipedido";
                     break;
                 case ServicioOportunidades.TipoOportunidad.cliprevcobro:
@@ -173,7 +173,7 @@ namespace Comun.Acciones_Rápidas
             Factorias.Servicios.ServicioOportunidades.ActualizarOportunidad(instancia, numEmpresa, configuracion, oportunidad);
 
             // crear actuacion, excepto para oportunidades de pedido
-            if (tipo != ServicioOportunidades.TipoOportunidad.clipedido)
+            if (tipo != ServicioOportunidades.TipoOportunidad.Pedidos)
             {
                 // obtener contacto
                 if (frmEditarOportunidad.CrearActuacionActivado(tipo, configuracion))
@@ -276,7 +276,7 @@ namespace Comun.Acciones_Rápidas
             {
                 // An invoice without inumexp looks up customer -1.
                 inumcliprov = factura.inumexp ?? -1;
-                tipo = ClaseCuenta.Cliente;
+                tipo = ClaseCuenta.OFICIAL;
             }
             else
             {

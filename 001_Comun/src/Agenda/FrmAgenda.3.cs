@@ -57,7 +57,7 @@ namespace Comun.Agenda
                 new FiltroDataTable("Descripcion Expediente", "descripcion"),
                 new FiltroDataTable("Usuario", "nomsubusu"),
                 new FiltroDataTable("Tipo de Actuación", "tipo"),
-                new FiltroDataTable("Realizada", "acturealizada", lista, Modelo.Servicios.ServicioComun.ServicioComun.TipoFiltroRapido.ComboBox)
+                new FiltroDataTable("Realizada", "acturealizada", lista, Modelo.Servicios.ServicioComun.ServicioComun.TipoFiltroRapido.ListaClaveValorComboBox)
             };
 
             if (scpAgenda.VerCampoEstadoCita)
@@ -69,7 +69,7 @@ namespace Comun.Agenda
                 DataTable estados = Modelo.Factorias.Servicios.ServicioEstadosCita.ObtenerEstadosCita(Instancia, NumEmpresa, null, true);
                 foreach (DataRow estado in estados.Rows)
                     lst.Add(Convert.ToInt32(estado["id"]), estado["descripcion"].ToString());
-                filtrosLista.Add(new FiltroDataTable("Estado Cita", "idEstadoCita", lst, Modelo.Servicios.ServicioComun.ServicioComun.TipoFiltroRapido.Multicheck));
+                filtrosLista.Add(new FiltroDataTable("Estado Cita", "idEstadoCita", lst, Modelo.Servicios.ServicioComun.ServicioComun.TipoFiltroRapido.ListaClaveValoresMultiplesComboBox));
             }
 
             if (Configuracion.VerExpedientes)
@@ -99,7 +99,7 @@ namespace Comun.Agenda
                 // "Cobrado" reuses the Todas/Si/No options with a combo-box filter.
                 if (Configuracion.bvericocobroage)
                 {
-                    filtrosLista.Add(new FiltroDataTable("Cobrado", "marcacobrado", lista, Modelo.Servicios.ServicioComun.ServicioComun.TipoFiltroRapido.ComboBox));
+                    filtrosLista.Add(new FiltroDataTable("Cobrado", "marcacobrado", lista, Modelo.Servicios.ServicioComun.ServicioComun.TipoFiltroRapido.ListaClaveValorComboBox));
                 }
             }
 
@@ -136,21 +136,21 @@ namespace Comun.Agenda
                 // With calendars visible, the loaded dates are kept and Semana is the default when
                 // no period was saved.
                 this.pnlFiltroMultiple.EstablecerFechasPeriodo(this.pnlFiltroMultiple.FechaDesde, this.pnlFiltroMultiple.FechaHasta,
-                    this.pnlFiltroMultiple.PeriodoFechas.HasValue ? this.pnlFiltroMultiple.PeriodoFechas.Value : TipoPeriodo.Semana);
+                    this.pnlFiltroMultiple.PeriodoFechas.HasValue ? this.pnlFiltroMultiple.PeriodoFechas.Value : TipoPeriodo.EstaSemana);
             }
             else
             {
-                if (this.pnlFiltroMultiple.PeriodoFechas.Value == TipoPeriodo.Semana)
+                if (this.pnlFiltroMultiple.PeriodoFechas.Value == TipoPeriodo.EstaSemana)
                 {
                     // TieneFiltroCalendarios is always false in this branch, so a saved weekly
                     // period is always replaced by today with DiaActual.
                     this.pnlFiltroMultiple.EstablecerFechasPeriodo(DateTime.Today, DateTime.Today,
-                   this.TieneFiltroCalendarios ? TipoPeriodo.Semana : TipoPeriodo.DiaActual);
+                   this.TieneFiltroCalendarios ? TipoPeriodo.EstaSemana : TipoPeriodo.Hoy);
                 }
                 else
                 {
                     this.pnlFiltroMultiple.EstablecerFechasPeriodo(this.pnlFiltroMultiple.FechaDesde,
-               this.pnlFiltroMultiple.FechaHasta, this.pnlFiltroMultiple.PeriodoFechas.HasValue ? this.pnlFiltroMultiple.PeriodoFechas.Value : TipoPeriodo.DiaActual);
+               this.pnlFiltroMultiple.FechaHasta, this.pnlFiltroMultiple.PeriodoFechas.HasValue ? this.pnlFiltroMultiple.PeriodoFechas.Value : TipoPeriodo.Hoy);
                 }
             }
 
@@ -528,7 +528,7 @@ namespace Comun.Agenda
             // Custom field dictionaries are loaded only for the entity types enabled in the
             // configuration.
             if (Configuracion.VerExpedientes)
-                VisualizacionAgenda.CargarDiccionarioPersoCampos(Instancia, NumEmpresa, TipoEntidadAgenda.Expediente);
+                VisualizacionAgenda.CargarDiccionarioPersoCampos(Instancia, NumEmpresa, TipoEntidadAgenda.Expedientes);
 
             if (this.TieneBaseDatosActivada())
                 VisualizacionAgenda.CargarDiccionarioPersoCampos(Instancia, NumEmpresa, TipoEntidadAgenda.BaseDatos);

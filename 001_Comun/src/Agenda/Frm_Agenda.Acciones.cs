@@ -60,10 +60,10 @@ namespace Comun.Agenda
                         // GUARDAMOS UN HISTORIAL DE ACTUACIÓN DE TIPO TRATAMIENTO
 
                         if (idOdontogramaSeleccionado == -1)
-                            idOdontogramaSeleccionado = ServicioOdontogramas.CrearNuevoOdontograma(ContextoUsu , clientesSeleccionados[0]);
+                            idOdontogramaSeleccionado = ServicioOdontogramas.crearNuevoOdontograma(this.Instancia, this.NumEmpresa, clientesSeleccionados[0]);
 
                         using (var frmEditarHistorialOdontologico = new frmEditarHistorial(this.contexto, idOdontogramaSeleccionado.Value, false, false, false,
-                                                                                            Modelo.Servicios.ServicioOdontogramas.TipoHistorialOdont.tratamiento, true, fechaAct, codOperador))
+                                                                                            Modelo.Servicios.ServicioOdontogramas.TipoHistorialOdont.Tratamiento, true, fechaAct, codOperador))
                         {
                             if (frmEditarHistorialOdontologico.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
                             {

@@ -346,7 +346,7 @@ namespace Comun.Agenda
             // forward.
             if (_aulasOrdenadas == null)
             {
-                _aulasOrdenadas = ServicioComun.obtenerDatosComboValores(Instancia, nomTabla: "segexp", nomCampo: "aula", incluirBlanco: false, incluirNuevoValor: false);
+                _aulasOrdenadas = ServicioComun.obtenerDatosComboValores(Instancia, "segexp", "aula");
 
                 DataRow fila = _aulasOrdenadas.NewRow();
                 fila["valor"] = Modelo.Servicios.ServicioHistorial.ServicioHistorial.SIN_AULA;
@@ -462,7 +462,7 @@ namespace Comun.Agenda
         {
             List<festivos> festivos = ServicioComun.obtenerFestivos(AppContext.AppContext.instancia);
             foreach (festivos item in festivos)
-                schAgenda.WorkDays.AddHoliday(item.fecha, item.festividad);
+                schAgenda.WorkDays.AddHoliday(item.fecha, item.descripcion);
         }
         #endregion
 

@@ -146,7 +146,7 @@ namespace Comun.Agenda
                     actuOriginal.precio = Math.Round(precioHora * actuOriginal.tiempo, 4);
                 }
 
-                int usuario = ServicioHistorial.actualizarActuacionExpediente(AppContext.AppContext.instancia,numEmpresa, (segexp)actuOriginal, datetimeActu,false,false,null,null,null);
+                int usuario = ServicioHistorial.actualizarActuacionExpediente(AppContext.AppContext.instancia,numEmpresa, (segexp)actuOriginal, datetimeActu,false,false,null);
             }
         }
 
@@ -282,7 +282,7 @@ namespace Comun.Agenda
 
         #region Métodos
         #region Carga de datos
-        public void CargarAgenda(DataTable datos,DataTable datosMorosos, DateTime? start, DateTime? end = null)
+        public void CargarAgenda(DataTable datos,DataTable datosMorosos, DateTime? start = null, DateTime? end = null)
         {
             // EndUpdate sits in finally so the scheduler never stays in update mode when a load
             // step throws.

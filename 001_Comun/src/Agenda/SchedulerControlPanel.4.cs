@@ -119,7 +119,7 @@ namespace Comun.Agenda
                 if (customMappings["origen"] != null)                                           // Añadimos el tipo de actuación con el que ha sido generado el evento: Cliente
                     ((IPersistentObject)appointment).CustomFields["origen"] = 1;
                 ((IPersistentObject)appointment).CustomFields["codigoficha"] = cli.codigo;     
-                ((IPersistentObject)appointment).CustomFields["estratamiento"] = Convert.ToByte(actuacion.EsTratamiento());
+                ((IPersistentObject)appointment).CustomFields["estratamiento"] = Convert.ToByte(((segcli)actuacion).EsTratamiento());
             }
           
             if (actuacion is segexp)
@@ -377,7 +377,7 @@ namespace Comun.Agenda
             // its appointment is built.
             int linea = Modelo.Factorias.Servicios.ServicioHistorial.copiarActuacion(Comun.AppContext.AppContext.instancia, empresa,
                                                       idRegistro, fechaActOrigen, lineaOrigen, idRegistro,anyo, anyo,
-                                                     tipoCopia,opciones,graphContext: Comun.AppContext.AppContext.GraphContext,operador: Comun.AppContext.AppContext.operador, logsLOPDActivados: LogsLOPDActivados);
+                                                     tipoCopia,opciones,null,graphContext: Comun.AppContext.AppContext.GraphContext,operador: Comun.AppContext.AppContext.operador, logsActivados: LogsLOPDActivados);
             IActuacion act;
             if (esCliente)
                 act = Modelo.Factorias.Servicios.ServicioHistorial.buscarActuacionCliente(Comun.AppContext.AppContext.instancia, empresa, idRegistro, fechaAct, linea);
@@ -432,10 +432,9 @@ namespace Comun.Agenda
                     return false;
                 }
 
-            // The client update takes both the original and the new date; the case update below
-            // takes only the new date.
-            reg = Modelo.Factorias.Servicios.ServicioHistorial.actualizarActuacionCliente2(Comun.AppContext.AppContext.instancia,
-                    empresa, (segcli) actuacion, fecha, nuevaFechaActuacion, false);
+            // The update takes the new date; the activity's stored date is the old key.
+            reg = Modelo.Factorias.Servicios.ServicioHistorial.actualizarActuacionCliente(Comun.AppContext.AppContext.instancia,
+                    empresa, (segcli) actuacion, nuevaFechaActuacion, false);
             }
             else
             {

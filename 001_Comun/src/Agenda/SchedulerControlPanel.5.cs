@@ -339,9 +339,9 @@ namespace Comun.Agenda
                     {
                         frmSeleccionarFicha frm = null;
                         if (dMutuas.Rows.Count == 0)
-                            frm = new frmSeleccionarFicha(AppContext.AppContext.GetContextoEmpresa(iempresa), Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Mutuas, 0); //si no hay mutuas, pongo 0 para asignar un paciente cualquiera a la mutua seleccionada
+                            frm = new frmSeleccionarFicha(AppContext.AppContext.GetContextoEmpresa(iempresa), Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Mutua, 0); //si no hay mutuas, pongo 0 para asignar un paciente cualquiera a la mutua seleccionada
                         else
-                            frm = new frmSeleccionarFicha(AppContext.AppContext.GetContextoEmpresa(iempresa), Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Mutuas, icodcli);
+                            frm = new frmSeleccionarFicha(AppContext.AppContext.GetContextoEmpresa(iempresa), Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Mutua, icodcli);
 
                         if (frm.ShowDialog() == DialogResult.OK)
                         {
@@ -366,7 +366,7 @@ namespace Comun.Agenda
                         cli = cliente ?? ServicioClientes.buscarCliente(Instancia, iempresa, icodcli);
 
                         actu = ServicioHistorial.buscarActuacionCliente(Instancia, iempresa, icodcli, dfechaact, linea);
-                        segclidere = ServicioSegCliDer.getServiciosActuacionMarcaCobro(Instancia, iempresa, icodcli, dfechaact, linea, true);
+                        segclidere = ServicioSegCliDer.getServiciosActuacionMarcaCobro(Instancia, iempresa, icodcli, dfechaact, linea);
                     }
                     else
                     {
@@ -461,7 +461,7 @@ namespace Comun.Agenda
 
         private int ObtenerIdPlantilla(int numEmpresa)
         {
-            Modelo.configplantillas config;
+            Modelo.Entidades.Plantillas.configplantillas config;
             if (EsCitaCliente)
                 config = ServicioPlantillas.buscarConfigplantillas(Instancia, numEmpresa, Modelo.Servicios.ServicioPlantillas.ServicioPlantillas.plantillaDef.CITA_CLIENTE.ToString(), null);
             else
@@ -496,6 +496,370 @@ namespace Comun.Agenda
             }
             return direccionesNotificaciones;
         }
+        #endregion
+
+        #region Comunicaciones de la cita
+
+        /// <summary>
+        /// Correo de la cita seleccionada al cliente de la ficha o del expediente.
+        /// </summary>
+        public void EnviarCorreo(bool conAdjuntos = false, string nombreAdjunto = null, int tipoenvioadjuntos = 0)
+        {
+            if (!TieneCitaSeleccionada) return;
+            var datosCita = ObtenerDatosActuacion();
+            int numEmpresa = Convert.ToInt32(datosCita["numEmpresa"]);
+            DateTime dfechaact = Convert.ToDateTime(datosCita["dfechaact"]);
+            int linea = Convert.ToInt32(datosCita["linea"]);
+
+            if (conAdjuntos)
+            {
+                int codigo = datosCita.ContainsKey("iyear") ? Convert.ToInt32(datosCita["inumexp"]) : Convert.ToInt32(datosCita["icodcli"]);
+                int iyear = datosCita.ContainsKey("iyear") ? Convert.ToInt32(datosCita["iyear"]) : -1;
+                var adjuntos = datosCita.ContainsKey("iyear")
+                    ? ServicioAdjuntos.obtenerAdjuntosYDocumentosActuacionExpediente(Instancia, numEmpresa, codigo, iyear, dfechaact, linea)
+                    : ServicioAdjuntos.obtenerAdjuntosYDocumentosActuacionCliente(Instancia, numEmpresa, codigo, dfechaact, linea);
+                var correo = new Comun.EnviarAdjuntosCorreo(Instancia, numEmpresa, codigo, iyear, AppContext.AppContext.operador, codigo, datosCita.ContainsKey("iyear"), true, dfechaact, linea, -1, CitaSeleccionada.Subject);
+                correo.EnviarCorreo(correo.ObtenerRutas(adjuntos), "");
+            }
+            else if (datosCita.ContainsKey("iyear"))
+                Comun.Auxiliar.AuxCorreos.EnviarCorreo(numEmpresa, linea, dfechaact, Convert.ToInt32(datosCita["inumexp"]), Convert.ToInt32(datosCita["iyear"]), nombreAdjunto: nombreAdjunto, tipoenvioadjuntos: tipoenvioadjuntos);
+            else
+                Comun.Auxiliar.AuxCorreos.EnviarCorreo(numEmpresa, linea, dfechaact, icodcli: Convert.ToInt32(datosCita["icodcli"]), nombreAdjunto: nombreAdjunto, tipoenvioadjuntos: tipoenvioadjuntos);
+        }
+
+        /// <summary>
+        /// Correo de la cita seleccionada con una plantilla de correo: la indicada, la de citas
+        /// configurada (PLANTILLA_DEFECTO) o la que elija el usuario.
+        /// </summary>
+        public void EnviarCorreoConPlantilla(bool conAdjuntos, Modelo.Correo.AuxiliarCorreo.TipoSeleccionPlantilla tipoPlantilla, bool autoEnviar = false, int idPlantilla = -1, string nombreAdjunto = null, int tipoenvioadjuntos = 0)
+        {
+            if (!TieneCitaSeleccionada) return;
+            var datosCita = ObtenerDatosActuacion();
+            int numEmpresa = Convert.ToInt32(datosCita["numEmpresa"]);
+
+            if (idPlantilla <= 0)
+            {
+                if (tipoPlantilla == Modelo.Correo.AuxiliarCorreo.TipoSeleccionPlantilla.PLANTILLA_DEFECTO)
+                    idPlantilla = ObtenerIdPlantilla(numEmpresa);
+                if (idPlantilla <= 0)
+                    idPlantilla = Comun.Auxiliar.AuxCorreos.SeleccionarPlantillaCorreo(tipoPlantilla, "Historial");
+            }
+            if (idPlantilla <= 0) return;
+
+            Comun.Auxiliar.EnviarDatos.EnviarCorreoConPlantilla(numEmpresa, AppContext.AppContext.operador.CodOpe, ObtenerDireccionesCorreo(datosCita), idPlantilla, ObtenerParametrosPlantilla(datosCita),
+                Comun.Auxiliar.EnviarDatos.TipoEnvioPlantillaCorreo.Actuacion, nombreAdjunto, tipoenvioadjuntos, CitaSeleccionada.Subject, conAdjuntos ? 1 : 0, autoSend: autoEnviar);
+        }
+
+        /// <summary>
+        /// Confirmación de la cita por correo con la plantilla de citas configurada; sin ella, el
+        /// usuario elige la plantilla.
+        /// </summary>
+        public void ConfirmacionCorreo()
+        {
+            EnviarCorreoConPlantilla(false, Modelo.Correo.AuxiliarCorreo.TipoSeleccionPlantilla.PLANTILLA_DEFECTO);
+        }
+
+        /// <summary>
+        /// Confirmación de la cita por WhatsApp con la plantilla predeterminada.
+        /// </summary>
+        public void ConfirmacionWhatsApp()
+        {
+            EnviarWhatsApp(true);
+        }
+
+        /// <summary>
+        /// WhatsApp al cliente de la cita seleccionada. Con aceptacion, envía el enlace de
+        /// aceptación del documento indicado.
+        /// </summary>
+        public void EnviarWhatsApp(bool enviarConPredeterminada, string guidDocumento = null, bool aceptacion = false)
+        {
+            if (!TieneCitaSeleccionada) return;
+            var datosCita = ObtenerDatosActuacion();
+            int numEmpresa = Convert.ToInt32(datosCita["numEmpresa"]);
+            DateTime dfechaact = Convert.ToDateTime(datosCita["dfechaact"]);
+            int linea = Convert.ToInt32(datosCita["linea"]);
+
+            if (datosCita.ContainsKey("iyear"))
+            {
+                int inumexp = Convert.ToInt32(datosCita["inumexp"]);
+                int iyear = Convert.ToInt32(datosCita["iyear"]);
+                var expediente = ServicioExpedientes.buscarExpediente(Instancia, numEmpresa, inumexp, iyear);
+                Comun.WhatsApp.WhatsApp.EnviarWhatsApp(Instancia, numEmpresa, expediente?.codcliente ?? 0, linea, dfechaact, inumexp, iyear, enviarConpredeterminada: enviarConPredeterminada);
+            }
+            else if (aceptacion)
+                Comun.WhatsApp.WhatsApp.EnviarWhatsAppAceptacion(Instancia, numEmpresa, Convert.ToInt32(datosCita["icodcli"]), linea, dfechaact, guidDocumento ?? "", operador: AppContext.AppContext.operador);
+            else
+                Comun.WhatsApp.WhatsApp.EnviarWhatsApp(Instancia, numEmpresa, Convert.ToInt32(datosCita["icodcli"]), linea, dfechaact, enviarConpredeterminada: enviarConPredeterminada);
+        }
+
+        /// <summary>
+        /// Correo de aceptación de la cita seleccionada.
+        /// </summary>
+        public void MailAcceptCorreo()
+        {
+            if (!TieneCitaSeleccionada) return;
+            var datosCita = ObtenerDatosActuacion();
+            int numEmpresa = Convert.ToInt32(datosCita["numEmpresa"]);
+            bool esExpediente = datosCita.ContainsKey("iyear");
+            int codigo = esExpediente ? Convert.ToInt32(datosCita["inumexp"]) : Convert.ToInt32(datosCita["icodcli"]);
+            int iyear = esExpediente ? Convert.ToInt32(datosCita["iyear"]) : -1;
+            var portfirma = Modelo.DocSign.Entidades.configDocSign.tipoElementoFirmado.CONFIGURABLE;
+
+            var eAdjuntos = new Comun.EnviarAdjuntosCorreo(Instancia, numEmpresa, codigo, iyear, AppContext.AppContext.operador, esExpediente ? -1 : codigo, false, true,
+                Convert.ToDateTime(datosCita["dfechaact"]), Convert.ToInt32(datosCita["linea"]), tipoAccept: portfirma);
+            eAdjuntos.SeleccionarAdjuntosActuacion = false;
+            Comun.Auxiliar.AuxCorreos.EnviarCorreo(esExpediente ? Comun.Adjuntos.AdjuntosAuxiliar.TipoAdjunto.Expediente : Comun.Adjuntos.AdjuntosAuxiliar.TipoAdjunto.Cliente, AppContext.AppContext.operador, null, eAdjuntos,
+                AppContext.AppContext.configuracion, tipoAccept: portfirma);
+        }
+
+        /// <summary>
+        /// Cobro con tarjeta de la cita seleccionada: envía la plantilla de cobro por correo o por
+        /// WhatsApp. Solo en el producto Cloud.
+        /// </summary>
+        public void CobrarConTarjeta(bool enviarCobroCorreo)
+        {
+            if (!Modelo.Configuracion.ObtenerConfiguracion.CloudClienteServidor)
+                Comun.Auxiliar.MessageBoxHelper.ShowWarning("Esta opción solo está disponible en nuestro producto Cloud.");
+            else if (enviarCobroCorreo)
+                EnviarCorreoConPlantilla(false, Modelo.Correo.AuxiliarCorreo.TipoSeleccionPlantilla.AntesFirma);
+            else
+                EnviarWhatsApp(false);
+        }
+
+        /// <summary>
+        /// Imprime una plantilla Word con la cita seleccionada; con imprimirYCorreoDoc y
+        /// correoPlantilla, envía además el documento por correo.
+        /// </summary>
+        public void Imprimir(bool correoPlantilla = false, Comun.PlantillasWord.Auxiliar.WordHelper.accionImprimir accionImprimir = Comun.PlantillasWord.Auxiliar.WordHelper.accionImprimir.imprimir, bool enPdf = false)
+        {
+            if (!TieneCitaSeleccionada) return;
+            var datosCita = ObtenerDatosActuacion();
+            int numEmpresa = Convert.ToInt32(datosCita["numEmpresa"]);
+            DateTime dfechaact = Convert.ToDateTime(datosCita["dfechaact"]);
+            int linea = Convert.ToInt32(datosCita["linea"]);
+            bool esExpediente = datosCita.ContainsKey("iyear");
+            int codigo = esExpediente ? Convert.ToInt32(datosCita["inumexp"]) : Convert.ToInt32(datosCita["icodcli"]);
+            int iyear = esExpediente ? Convert.ToInt32(datosCita["iyear"]) : -1;
+
+            bool blinea;
+            var plantilla = Comun.PlantillasWord.Auxiliar.WordHelper.SeleccionarPlantillaWord(Instancia, numEmpresa, out blinea, true, !esExpediente);
+            if (plantilla == null || plantilla.id == -1) return;
+
+            var contexto = AppContext.AppContext.GetContextoEmpresa(numEmpresa);
+            var datosImprimir = new List<string>();
+            if (blinea) datosImprimir.Add(string.Format("{0},{1},{2},{3}", codigo, iyear, dfechaact, linea));
+            var tipoAdjunto = esExpediente ? Comun.Adjuntos.AdjuntosAuxiliar.TipoAdjunto.ActuacionExpediente : Comun.Adjuntos.AdjuntosAuxiliar.TipoAdjunto.ActuacionCliente;
+            string ruta = Comun.PlantillasWord.Auxiliar.WordHelper.imprimirPlantilla(contexto, plantilla.plantilla, plantilla.id, esExpediente ? Modelo.Plantillas.tipoPlantilla.Actuacion : Modelo.Plantillas.tipoPlantilla.Cliente,
+                codigo, iyear, tipoAdjunto, datosImprimir, dfechaact, linea, "", enPdf || contexto.configuracion.bImpDocpdf == 1, accion: accionImprimir);
+
+            if (correoPlantilla && accionImprimir == Comun.PlantillasWord.Auxiliar.WordHelper.accionImprimir.imprimirYCorreoDoc && !string.IsNullOrEmpty(ruta))
+            {
+                var enviarCorreo = new Comun.EnviarAdjuntosCorreo(Instancia, numEmpresa, codigo, iyear, AppContext.AppContext.operador, esExpediente ? -1 : codigo, false, true, dfechaact, linea, -1);
+                enviarCorreo.SeleccionarAdjuntosActuacion = false;
+                Comun.Auxiliar.AuxCorreos.EnviarCorreo(tipoAdjunto, AppContext.AppContext.operador, new List<string> { ruta }, enviarCorreo, contexto.configuracion);
+            }
+        }
+
+        /// <summary>
+        /// Guarda las citas seleccionadas para pegarlas como copias.
+        /// </summary>
+        public void Copiar()
+        {
+            if (!TieneCitaSeleccionada) return;
+            _citasCopiadas = schAgenda.SelectedAppointments.ToArray();
+            _citasCortadas = null;
+        }
+
+        /// <summary>
+        /// Guarda las citas seleccionadas para moverlas al pegar.
+        /// </summary>
+        public void Cortar()
+        {
+            if (!TieneCitaSeleccionada) return;
+            _citasCortadas = schAgenda.SelectedAppointments.ToArray();
+            _citasCopiadas = null;
+        }
+
+        /// <summary>
+        /// Pega en el intervalo seleccionado las citas copiadas (como copias) o cortadas (se mueven
+        /// una sola vez).
+        /// </summary>
+        public void Pegar()
+        {
+            if (!TieneIntervaloSeleccionado) return;
+            if (_citasCopiadas != null)
+            {
+                foreach (Appointment cita in _citasCopiadas)
+                    CopiarCita(cita);
+            }
+            else if (_citasCortadas != null)
+            {
+                DateTime inicio = schAgenda.SelectedInterval.Start;
+                object recurso = schAgenda.SelectedResource.Id;
+                foreach (Appointment cita in _citasCortadas)
+                    MoverCita(cita, inicio, inicio.Add(cita.Duration), recurso);
+                _citasCortadas = null;
+            }
+            schAgenda.Refresh();
+        }
+
+        public void IrAFicha()
+        {
+            if (!TieneCitaSeleccionada) return;
+            var datosCita = ObtenerDatosActuacion();
+            Comun.Auxiliar.AuxActuaciones.IrAFicha(datosCita, Convert.ToInt32(datosCita["numEmpresa"]));
+        }
+
+        public void IrAHistorial()
+        {
+            if (!TieneCitaSeleccionada) return;
+            Comun.Auxiliar.AuxActuaciones.IrAHistorial(ObtenerDatosActuacion());
+        }
+
+        public void IrADocManager()
+        {
+            if (!TieneCitaSeleccionada) return;
+            var datosCita = ObtenerDatosActuacion();
+            var parametros = new Comun.Auxiliar.EnviarDatos.ParametrosDocManager();
+            parametros.NumEmpresa = Convert.ToInt32(datosCita["numEmpresa"]);
+            if (datosCita.ContainsKey("iyear"))
+            {
+                parametros.Inumexp = Convert.ToInt32(datosCita["inumexp"]);
+                parametros.Iyear = Convert.ToInt32(datosCita["iyear"]);
+            }
+            else
+                parametros.Inumexp = Convert.ToInt32(datosCita["icodcli"]);
+            Comun.Auxiliar.EnviarDatos.AbrirDocManager(AppContext.AppContext.operador, parametros);
+        }
+
+        public void IrAEconomico()
+        {
+            if (!TieneCitaSeleccionada) return;
+            var datosCita = ObtenerDatosActuacion();
+            int numEmpresa = Convert.ToInt32(datosCita["numEmpresa"]);
+            var contexto = AppContext.AppContext.GetContextoEmpresa(numEmpresa);
+            if (datosCita.ContainsKey("iyear"))
+            {
+                int inumexp = Convert.ToInt32(datosCita["inumexp"]);
+                int iyear = Convert.ToInt32(datosCita["iyear"]);
+                if (System.Configuration.ConfigurationManager.AppSettings["TempActivarEconomicoDELPHI"] == "1")
+                    Comun.Auxiliar.EnviarDatos.irACuentas(AppContext.AppContext.operador, inumexp, numEmpresa, iyear);
+                else
+                    Comun.Clientes.Auxiliar.GestionVentanas.AbrirVentanaUnica(Comun.Facturas.frmEconomico.CrearFormEconomico(contexto, inumexp, iyear));
+            }
+            else
+            {
+                int icodcli = Convert.ToInt32(datosCita["icodcli"]);
+                if (System.Configuration.ConfigurationManager.AppSettings["TempActivarEconomicoDELPHI"] == "1")
+                    Comun.Auxiliar.EnviarDatos.irACuentas(AppContext.AppContext.operador, icodcli, numEmpresa);
+                else
+                    Comun.Clientes.Auxiliar.GestionVentanas.AbrirVentanaUnica(Comun.Facturas.frmEconomico.CrearFormEconomico(contexto, icodcli, false));
+            }
+        }
+
+        public void IrAOdontograma()
+        {
+            if (!TieneCitaSeleccionada || !EsCitaCliente) return;
+            var datosCita = ObtenerDatosActuacion();
+            Comun.Auxiliar.EnviarDatos.AbrirOdontograma(AppContext.AppContext.operador, Convert.ToInt32(datosCita["numEmpresa"]), Convert.ToInt32(datosCita["icodcli"]), "odont");
+        }
+
+        /// <summary>
+        /// Mensaje interno sobre la cita seleccionada.
+        /// </summary>
+        public void EnviarMensajeInterno()
+        {
+            if (!TieneCitaSeleccionada) return;
+            var datosCita = ObtenerDatosActuacion();
+            int codigo = datosCita.ContainsKey("iyear") ? Convert.ToInt32(datosCita["inumexp"]) : Convert.ToInt32(datosCita["icodcli"]);
+            int year = datosCita.ContainsKey("iyear") ? Convert.ToInt32(datosCita["iyear"]) : -1;
+            Comun.Correo.Mensajes_Internos.AuxMensajesInternos.EnviarNuevoMensaje(codigo, year, -1, Convert.ToInt32(datosCita["linea"]), Convert.ToDateTime(datosCita["dfechaact"]));
+        }
+
+        /// <summary>
+        /// Correo con la cita seleccionada: con la plantilla de citas configurada o, sin ella, un
+        /// correo con la descripción de la cita como asunto.
+        /// </summary>
+        public void EnviarActuacion()
+        {
+            if (!TieneCitaSeleccionada) return;
+            var datosCita = ObtenerDatosActuacion();
+            int numEmpresa = Convert.ToInt32(datosCita["numEmpresa"]);
+            int idPlantilla = ObtenerIdPlantilla(numEmpresa);
+            if (idPlantilla > 0)
+                Comun.Auxiliar.EnviarDatos.EnviarCorreoConPlantilla(numEmpresa, AppContext.AppContext.operador.CodOpe, ObtenerDireccionesCorreo(datosCita), idPlantilla,
+                    ObtenerParametrosPlantilla(datosCita), Comun.Auxiliar.EnviarDatos.TipoEnvioPlantillaCorreo.Actuacion);
+            else
+            {
+                int codigo = datosCita.ContainsKey("iyear") ? Convert.ToInt32(datosCita["inumexp"]) : Convert.ToInt32(datosCita["icodcli"]);
+                int year = datosCita.ContainsKey("iyear") ? Convert.ToInt32(datosCita["iyear"]) : -1;
+                Comun.Auxiliar.EnviarDatos.EnviarCorreo(numEmpresa, AppContext.AppContext.operador, codigo, year, -1, ObtenerDireccionesCorreo(datosCita), CitaSeleccionada.Subject, null, -1,
+                    Convert.ToDateTime(datosCita["dfechaact"]), Convert.ToInt32(datosCita["linea"]), -1, 1);
+            }
+        }
+
+        public void ImprimirPlantillaPDF()
+        {
+            Imprimir(false, Comun.PlantillasWord.Auxiliar.WordHelper.accionImprimir.imprimir, true);
+        }
+
+        public void ImprimirWacom()
+        {
+            Imprimir(false, Comun.PlantillasWord.Auxiliar.WordHelper.accionImprimir.firmaWacom, true);
+        }
+
+        /// <summary>
+        /// Vista previa de impresión de la agenda tal como se ve.
+        /// </summary>
+        public void ImprimirVistaAgenda()
+        {
+            new Comun.Agenda.Imprimir.ImprimirVistaControlador(schAgenda, schAgenda_InitAppointmentDisplayText, schAgenda_AppointmentViewInfoCustomizing, this);
+        }
+
+        /// <summary>
+        /// SMS al cliente de la cita seleccionada.
+        /// </summary>
+        public void EnviarSMS()
+        {
+            if (!TieneCitaSeleccionada) return;
+            Comun.Auxiliar.AuxActuaciones.EnviarSMS(ObtenerDataRowEquivalente());
+        }
+
+        /// <summary>
+        /// Marca como realizadas las citas seleccionadas que no lo están, y como no realizadas las
+        /// que sí, guardando cada actuación.
+        /// </summary>
+        public async System.Threading.Tasks.Task MarcarRzdNoRzd()
+        {
+            if (!TieneCitaSeleccionada) return;
+            foreach (Appointment cita in CitasSeleccionadas)
+            {
+                var datosCita = ObtenerDatosActuacion(cita);
+                int numEmpresa = Convert.ToInt32(datosCita["numEmpresa"]);
+                IActuacion actuacion = ObtenerActuacion(cita);
+                if (actuacion == null) continue;
+                actuacion.acturealizada = (short)(actuacion.acturealizada == 1 ? 0 : 1);
+                await System.Threading.Tasks.Task.Run(() =>
+                {
+                    if (actuacion is segcli actuCliente)
+                        ServicioHistorial.actualizarActuacionCliente(Instancia, numEmpresa, actuCliente);
+                    else
+                        ServicioHistorial.actualizarActuacionExpediente(Instancia, numEmpresa, (segexp)actuacion);
+                });
+                cita.CustomFields["acturealizada"] = actuacion.acturealizada;
+            }
+            schAgenda.Refresh();
+        }
+
+        private Dictionary<string, object> ObtenerParametrosPlantilla(Dictionary<string, object> datosCita)
+        {
+            DateTime dfechaact = Convert.ToDateTime(datosCita["dfechaact"]);
+            int linea = Convert.ToInt32(datosCita["linea"]);
+            if (datosCita.ContainsKey("iyear"))
+                return Comun.Auxiliar.EnviarDatos.GenerateParameters(Convert.ToInt32(datosCita["inumexp"]), Convert.ToInt32(datosCita["iyear"]), linea, dfechaact);
+            return Comun.Auxiliar.EnviarDatos.GenerateParameters(Convert.ToInt32(datosCita["icodcli"]), linea, dfechaact);
+        }
+
         #endregion
 
         #region Recordatorio

@@ -74,8 +74,8 @@ namespace Comun.Agenda
                 ServicioEstadosCita.TipoTablaEstados tablaActual;
                 if (EsCitaCliente)
                 {
-                    estados = EstadosCita[ServicioEstadosCita.TipoTablaEstados.GeneralCliente];
-                    tablaActual = ServicioEstadosCita.TipoTablaEstados.GeneralCliente;
+                    estados = EstadosCita[ServicioEstadosCita.TipoTablaEstados.segcli];
+                    tablaActual = ServicioEstadosCita.TipoTablaEstados.segcli;
                 }
                 else
                 {
@@ -160,7 +160,7 @@ namespace Comun.Agenda
             DiccionarioActuCampos = new Dictionary<string, Modelo.Entidades.visualizacion>();
             var actuCampos = Modelo.Factorias.Servicios.ServicioVisualizacion.buscarVisualizacion(Instancia, NumEmpresa, Modelo.Configuracion.Visualizacion.IdPaneles.ACTIVIDADES__MTO_);
             // The synchronised list replaces the one just read, and only that list is loaded.
-            actuCampos = Modelo.Configuracion.Visualizacion.SincronizarVisualizacion(Instancia, NumEmpresa, Modelo.Configuracion.Visualizacion.IdPaneles.ACTIVIDADES__MTO_, actuCampos, Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.TodosLosClientes);
+            actuCampos = Modelo.Configuracion.Visualizacion.SincronizarVisualizacion(Instancia, NumEmpresa, Modelo.Configuracion.Visualizacion.IdPaneles.ACTIVIDADES__MTO_, actuCampos, Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Todos);
 
             foreach (var acCampo in actuCampos)
                 DiccionarioActuCampos.Add(acCampo.idCampo.ToString(), acCampo);
@@ -183,11 +183,11 @@ namespace Comun.Agenda
             // The cast must match the kind of appointment. Client appointments go to the client
             // history, the rest to the case history.
             if (EsCitaCliente)
-                Modelo.Factorias.Servicios.ServicioHistorial.actualizarActuacionCliente(Instancia, empresa, (segcli)actuacion, traerBajasSusp: false,
-                    verCampoEstadoCita: Configuracion.bVerCampoEstadoCita, nombreTrabajadorCita: nombreTrabajadorCita);
+                Modelo.Factorias.Servicios.ServicioHistorial.actualizarActuacionCliente(Instancia, empresa, (segcli)actuacion,
+                    cambiarEstadoCita: Configuracion.bVerCampoEstadoCita, nombreUsuario: nombreTrabajadorCita);
             else
-                Modelo.Factorias.Servicios.ServicioHistorial.actualizarActuacionExpediente(Instancia, empresa, (Modelo.Entidades.segexp)actuacion, traerBajasSusp: false,
-                    verCampoEstadoCita: Configuracion.bVerCampoEstadoCita_Expediente, nombreTrabajadorCita: nombreTrabajadorCita);
+                Modelo.Factorias.Servicios.ServicioHistorial.actualizarActuacionExpediente(Instancia, empresa, (Modelo.Entidades.segexp)actuacion,
+                    cambiarEstadoCita: Configuracion.bVerCampoEstadoCita_Expediente, nombreUsuario: nombreTrabajadorCita);
 
             ((IPersistentObject)appointment).CustomFields["idEstadoCita"] = idEstado;
         }
@@ -242,7 +242,7 @@ namespace Comun.Agenda
                     var flyPlantilla = new pnlDatosGeneralesAgenda(cita, 
                         Convert.ToInt32(cita.CustomFields["subusu"]),  
                         ancho: ANCHO_PANEL_EMERGENTE,
-                        menuContextual: this.MenuConfigPanel, columnasPanelConfig:3, 
+                        menuConfiguracion: this.MenuConfigPanel, numColumnas:3, mostrarConfiguracion: true, 
                         vistaControlClases:VistaControlClases);
 
                     // The pop-up takes the size of its content.

@@ -21,6 +21,7 @@ namespace Comun.Agenda
     using Modelo;
     using Modelo.Factorias;
     using static Modelo.Factorias.Servicios;
+    using ParamCampos = Modelo.Configuracion.Visualizacion.IdCamposAgendaActuCampos;
     #endregion
 
     public partial class SchedulerControlPanel
@@ -64,7 +65,7 @@ namespace Comun.Agenda
             bool esCitaCliente = string.IsNullOrEmpty(e.Appointment.CustomFields["inumexp"]?.ToString());
             
             if (empresaBD == 0)
-                empresaBD = AppContext.numEmpresa;
+                empresaBD = Comun.AppContext.AppContext.numEmpresa;
 
             TuplaTrabajadorEmpresa tuple = new TuplaTrabajadorEmpresa(inumexp, empresaBD);
 
@@ -118,9 +119,9 @@ namespace Comun.Agenda
                     DataRow drEstadoCita;
 
                     if (esCitaCliente)
-                        drEstadoCita = EstadosCita[ServicioEstadosCita.TipoTablaEstados.ExpedientesCli].AsEnumerable().FirstOrDefault(r => r.Field<short>("id") == idEstado);
+                        drEstadoCita = EstadosCita[ServicioEstadosCita.TipoTablaEstados.segcli].AsEnumerable().FirstOrDefault(r => r.Field<short>("id") == idEstado);
                     else
-                        drEstadoCita = EstadosCita[ServicioEstadosCita.TipoTablaEstados.Expedientes].AsEnumerable().FirstOrDefault(r => r.Field<short>("id") == idEstado);
+                        drEstadoCita = EstadosCita[ServicioEstadosCita.TipoTablaEstados.segexp].AsEnumerable().FirstOrDefault(r => r.Field<short>("id") == idEstado);
 
                     if (drEstadoCita != null)
                     {
@@ -278,7 +279,7 @@ namespace Comun.Agenda
                 {
                     // An own activity is never created as complete. Other activities follow the
                     // session default.
-                    bool completa = AccionDoubleClick != EnumAccionDobleClick.ActuacionPropia && AppContext.ActuacionCompletaPorDefecto;
+                    bool completa = AccionDoubleClick != EnumAccionDobleClick.ActuacionPropia && Comun.AppContext.AppContext.ActuacionCompletaPorDefecto;
                     CrearCita(completa, AccionDoubleClick == EnumAccionDobleClick.ActuacionPropia);
                 }
             }
@@ -336,12 +337,12 @@ namespace Comun.Agenda
                         iyear = (int)datosActuacion["iyear"];
                     if (inumexp > 0)
                     {
-                        ServicioHistorial.DescartarAvisoExpediente(AppContext.instancia, numEmpresa, inumexp, iyear, fecha, linea);
+                        ServicioHistorial.DescartarAvisoExpediente(Comun.AppContext.AppContext.instancia, numEmpresa, inumexp, iyear, fecha, linea);
                         return;
                     }
                     else
                     {
-                        ServicioHistorial.DescartarAvisoCliente(AppContext.instancia, numEmpresa, icodcli, fecha, linea);
+                        ServicioHistorial.DescartarAvisoCliente(Comun.AppContext.AppContext.instancia, numEmpresa, icodcli, fecha, linea);
                         return;
                     }
                 }
@@ -438,12 +439,12 @@ namespace Comun.Agenda
                     hayRecursoEnRegistro |= visible;
                 }
 
-                string resourceId = ObtenerNombreUsuario(null, AppContext.Codusu);
+                string resourceId = ObtenerNombreUsuario(null, Comun.AppContext.AppContext.Codusu);
                 // If no saved column can be shown, the session user becomes the only selection.
                 // This is saved so the next load starts from it.
                 if (!hayRecursoEnRegistro && TienePermisoRecurso(resourceId))
                 {//Si el recurso seleccionado no está en el registro seleccionaremos el recurso de sesión
-                    _listaRecursosSeleccionados = new List<int>() { AppContext.Codusu };
+                    _listaRecursosSeleccionados = new List<int>() { Comun.AppContext.AppContext.Codusu };
                     GuardarRegistroRecursos();
                     schAgenda.DataStorage.Resources.GetResourceById(resourceId).Visible = true;
                 }
@@ -478,7 +479,7 @@ namespace Comun.Agenda
                 bool esNuevaCita = schAgenda.DataStorage.Appointments.IsNewAppointment(notif.ActualAppointment);
                 int subusu = Convert.ToInt32(notif.ActualAppointment.CustomFields["subusu"]);
                 string nombreTrabajador = ObtenerNombreUsuario(NumEmpresa, subusu);
-                bool mostrarAlerta = nombreTrabajador == NOMBRE_DESPACHO || nombreTrabajador == ObtenerNombreUsuario(NumEmpresa, AppContext.Codusu);
+                bool mostrarAlerta = nombreTrabajador == NOMBRE_DESPACHO || nombreTrabajador == ObtenerNombreUsuario(NumEmpresa, Comun.AppContext.AppContext.Codusu);
                 bool esActuRealizada = notif.ActualAppointment.CustomFields["acturealizada"] != DBNull.Value && Convert.ToBoolean(notif.ActualAppointment.CustomFields["acturealizada"]);
 
                 notif.Handled = (esNuevaCita || !mostrarAlerta) || esActuRealizada;
@@ -576,7 +577,7 @@ namespace Comun.Agenda
         {
             // The informative panel is resized to the scheduler's width unless it is hidden or not
             // created.
-            if (_posicionPanelInformativo != ENUM_POSICION_PANEL_INFORMATIVO.OCULTO && _pnlInformativo != null)
+            if (MostrarPanelInformativo && _pnlInformativo != null)
                 _pnlInformativo.ReajustarTamaño(schAgenda.Width);
         }
     }

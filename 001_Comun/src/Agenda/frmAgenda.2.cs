@@ -129,19 +129,16 @@ namespace Comun.Agenda
                         // on the form's thread.
                         this.Invoke(new Action(() => EstablecerVistaTemporal(this.pnlFiltroMultiple.PeriodoFechas)));
 
-                        int codSubUsuOpe = Modelo.Factorias.Servicios.ServicioOperador.GetCodSubusuOperador(Instancia, Operador.CodOpe, NumEmpresa);
                         // With one company, the selected resources are passed as ids. With several
                         // companies, they are passed by name.
                         if (Empresas.Length == 1)
                             _datos = Modelo.Factorias.Servicios.ServicioHistorial.ObtenerActuacionesAgendadas(Instancia, Empresas[0]
                                                                                                               , scpAgenda.ListaRecursosSeleccionados.ToArray()
-                                                                                                              , _fechaDesde.Value, _fechaHasta.Value
-                                                                                                              , codSubUsuOpe);
+                                                                                                              , _fechaDesde.Value, _fechaHasta.Value);
                         else
                             _datos = Modelo.Factorias.Servicios.ServicioHistorial.ObtenerActuacionesAgendadas(Instancia, Empresas
                                                                                                               , scpAgenda.ListaNombreRecursosSeleccionados
-                                                                                                              , _fechaDesde.Value, _fechaHasta.Value
-                                                                                                              , codSubUsuOpe);
+                                                                                                              , _fechaDesde.Value, _fechaHasta.Value);
                         // When this option is off, _datosMorosos is not reassigned and keeps its
                         // earlier value.
                         if (this.Configuracion.verImgDeudaAgd)
@@ -178,7 +175,7 @@ namespace Comun.Agenda
                         timeIntervals.Add(new DevExpress.XtraScheduler.TimeInterval(this.pnlFiltroMultiple.FechaDesde, this.pnlFiltroMultiple.FechaHasta.AddDays(1)));
                         scpAgenda.SchedulerControl.ActiveView.SetVisibleIntervals(timeIntervals);
 
-                        if (this.pnlFiltroMultiple.PeriodoFechas == Modelo.Entidades.consulta.TipoPeriodo.Rango)
+                        if (this.pnlFiltroMultiple.PeriodoFechas == Modelo.Entidades.consulta.TipoPeriodo.Personalizado)
                         {
                             // This is an inclusive day count. For example, 1st–14th gives 14,
                             // which shows a two-week month view, and 1st–10th gives a day view of
@@ -244,7 +241,7 @@ namespace Comun.Agenda
                 return;
 
             scpAgenda.SchedulerControl.VisibleIntervalChanged -= scpAgenda_VisibleIntervalChanged;
-            bool esPeriodoEsteAño = this.pnlFiltroMultiple.PeriodoFechas == Modelo.Entidades.consulta.TipoPeriodo.Este_año;
+            bool esPeriodoEsteAño = this.pnlFiltroMultiple.PeriodoFechas == Modelo.Entidades.consulta.TipoPeriodo.EsteAño;
 
             // The else pairs with the inner range check. The year check is therefore reached when
             // the period is "Este_año" or the navigator range is already loaded.
@@ -276,16 +273,14 @@ namespace Comun.Agenda
                         _fechaHasta = new DateTime(DateTime.Today.Year, 12, 31);
                     }
 
-                    int subUsuOperador = Modelo.Factorias.Servicios.ServicioOperador.GetCodSubusuOperador(Instancia, Operador.CodOpe, NumEmpresa);
-
                     if (Empresas.Length == 1)
                         _datos = Modelo.Factorias.Servicios.ServicioHistorial.ObtenerActuacionesAgendadas(Instancia, Empresas[0]
                                                                                                           , scpAgenda.ListaRecursosSeleccionados.ToArray()
-                                                                                                          , _fechaDesde.Value, _fechaHasta.Value, subUsuOperador);
+                                                                                                          , _fechaDesde.Value, _fechaHasta.Value);
                     else
                         _datos = Modelo.Factorias.Servicios.ServicioHistorial.ObtenerActuacionesAgendadas(Instancia, Empresas
                                                                                                           , scpAgenda.ListaNombreRecursosSeleccionados
-                                                                                                          , _fechaDesde.Value, _fechaHasta.Value, subUsuOperador);
+                                                                                                          , _fechaDesde.Value, _fechaHasta.Value);
                     if (this.Configuracion.verImgDeudaAgd)
                         _datosMorosos = Modelo.Factorias.Servicios.ServicioAgenda.HistorialExpedientesDao.ObtenerActuacionesImpagadas(Instancia, Empresas);
 
@@ -393,7 +388,7 @@ namespace Comun.Agenda
             // "Este_año" uses an inclusive end of 31 December. The other branches use an exclusive
             // end. All dates are written with ToShortDateString, so the expression uses the
             // current culture's short date format.
-            if (this.pnlFiltroMultiple.PeriodoFechas == Modelo.Entidades.consulta.TipoPeriodo.Este_año)
+            if (this.pnlFiltroMultiple.PeriodoFechas == Modelo.Entidades.consulta.TipoPeriodo.EsteAño)
                 _filtroFechas = string.Format("(dfechaact >= '{0}' AND dfechaact <= '{1}')", new DateTime(DateTime.Today.Year, 1, 1).ToShortDateString()
                                                                                             , new DateTime(DateTime.Today.Year, 12, 31).ToShortDateString());
             else
@@ -464,32 +459,32 @@ namespace Comun.Agenda
                     scpAgenda.ViewType = DevExpress.XtraScheduler.SchedulerViewType.Day;
                     scpAgenda.DayCount = 1;
                     break;
-                case Modelo.Entidades.consulta.TipoPeriodo.Laboral_estasemana:
+                case Modelo.Entidades.consulta.TipoPeriodo.SemanaLaboral:
                     scpAgenda.ViewType = DevExpress.XtraScheduler.SchedulerViewType.Day;
                     scpAgenda.DayCount = 5;
                     break;
-                case Modelo.Entidades.consulta.TipoPeriodo.Esta_semana:
+                case Modelo.Entidades.consulta.TipoPeriodo.EstaSemana:
                 case Modelo.Entidades.consulta.TipoPeriodo.Fin_semana:
                 case Modelo.Entidades.consulta.TipoPeriodo.Semana_actual:
                     scpAgenda.ViewType = DevExpress.XtraScheduler.SchedulerViewType.Day;
                     scpAgenda.DayCount = 7;
                     break;
-                case Modelo.Entidades.consulta.TipoPeriodo.Últimos_15_días:
-                case Modelo.Entidades.consulta.TipoPeriodo.Siguientes_15_días:
+                case Modelo.Entidades.consulta.TipoPeriodo.Ultimos15Dias:
+                case Modelo.Entidades.consulta.TipoPeriodo.Proximos15Dias:
                     scpAgenda.ViewType = DevExpress.XtraScheduler.SchedulerViewType.Day;
                     scpAgenda.DayCount = 15;
                     break;
-                case Modelo.Entidades.consulta.TipoPeriodo.Este_mes:
-                case Modelo.Entidades.consulta.TipoPeriodo.El_mes_pasado:
-                case Modelo.Entidades.consulta.TipoPeriodo.Mes_próximo:
-                case Modelo.Entidades.consulta.TipoPeriodo.Este_año:
+                case Modelo.Entidades.consulta.TipoPeriodo.EsteMes:
+                case Modelo.Entidades.consulta.TipoPeriodo.MesAnterior:
+                case Modelo.Entidades.consulta.TipoPeriodo.ProximoMes:
+                case Modelo.Entidades.consulta.TipoPeriodo.EsteAño:
                 case Modelo.Entidades.consulta.TipoPeriodo.Últimos_6_meses:
                 case Modelo.Entidades.consulta.TipoPeriodo.Próximos_6_meses:
                     scpAgenda.ViewType = DevExpress.XtraScheduler.SchedulerViewType.Month;
                     break;
-                case Modelo.Entidades.consulta.TipoPeriodo.Rango:
-                case Modelo.Entidades.consulta.TipoPeriodo.Últimos_30_días:
-                case Modelo.Entidades.consulta.TipoPeriodo.Próximos_30_días:
+                case Modelo.Entidades.consulta.TipoPeriodo.Personalizado:
+                case Modelo.Entidades.consulta.TipoPeriodo.Ultimos30Dias:
+                case Modelo.Entidades.consulta.TipoPeriodo.Proximos30Dias:
                     // With the calendar filter on, the navigator selection sets the view instead.
                     if (!filtroPorCalendario)
                     {

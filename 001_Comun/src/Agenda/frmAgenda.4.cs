@@ -74,7 +74,7 @@ namespace Comun.Agenda
 
                 // A case is identified by number plus year and resolved to its id. Any other
                 // entity uses the client code.
-                if (entidad == ServicioPerso.PersoEntidades.EXPE)
+                if (entidad == ServicioPerso.PersoEntidades.Expediente)
                 {
                     int num = Convert.ToInt32(cita.CustomFields["inumexp"]);
                     int year = Convert.ToInt32(cita.CustomFields["iyear"]);
@@ -409,18 +409,18 @@ namespace Comun.Agenda
             if (this.pnlFiltroMultiple.PeriodoFechas == null) return false;
             var periodosCalculados = new List<consulta.TipoPeriodo>
             {
-                consulta.TipoPeriodo.SEMANANATURAL,
-                consulta.TipoPeriodo.ULTIMA_SEMANA,
-                consulta.TipoPeriodo.SEMANA_SIGUIENTE,
-                consulta.TipoPeriodo.MENSUAL,
-                consulta.TipoPeriodo.ULTIMO_MES,
-                consulta.TipoPeriodo.SIGUIENTE_MES,
-                consulta.TipoPeriodo.ULT30DIAS,
-                consulta.TipoPeriodo.SEG30DIAS,
-                consulta.TipoPeriodo.LAB5DIAS,
-                consulta.TipoPeriodo.ULT15DIAS,
-                consulta.TipoPeriodo.SIG15DIAS,
-                consulta.TipoPeriodo.ANUAL,
+                consulta.TipoPeriodo.EstaSemana,
+                consulta.TipoPeriodo.Ultimos7Dias,
+                consulta.TipoPeriodo.SEMANA_ANHO_SIGUIENTE,
+                consulta.TipoPeriodo.EsteMes,
+                consulta.TipoPeriodo.MesAnterior,
+                consulta.TipoPeriodo.ProximoMes,
+                consulta.TipoPeriodo.Ultimos30Dias,
+                consulta.TipoPeriodo.Proximos30Dias,
+                consulta.TipoPeriodo.SemanaLaboral,
+                consulta.TipoPeriodo.Ultimos15Dias,
+                consulta.TipoPeriodo.Proximos15Dias,
+                consulta.TipoPeriodo.EsteAño,
                 consulta.TipoPeriodo.SEG365DIAS,
                 consulta.TipoPeriodo.ANUALPASADO
             };
@@ -434,42 +434,42 @@ namespace Comun.Agenda
             //Definición de fechas para ejecutar la consulta desde la fecha seleccionada
             switch (this.pnlFiltroMultiple.PeriodoFechas)
             {
-                case consulta.TipoPeriodo.MENSUAL:
+                case consulta.TipoPeriodo.EsteMes:
                     selectionStart = new DateTime(DateTime.Today.Date.Year, DateTime.Today.Date.Month, 1);
                     selectionEnd = selectionStart.AddMonths(1);
                     break;
-                case consulta.TipoPeriodo.ULTIMO_MES:
+                case consulta.TipoPeriodo.MesAnterior:
                     selectionStart = new DateTime(DateTime.Today.Date.AddMonths(-1).Year, DateTime.Today.Date.AddMonths(-1).Month, 1);
                     selectionEnd = selectionStart.AddMonths(1);
                     break;
-                case consulta.TipoPeriodo.SIGUIENTE_MES:
+                case consulta.TipoPeriodo.ProximoMes:
                     selectionStart = new DateTime(DateTime.Today.Date.AddMonths(1).Year, DateTime.Today.Date.AddMonths(1).Month, 1);
                     selectionEnd = selectionStart.AddMonths(1);
                     break;
-                case consulta.TipoPeriodo.ULT30DIAS:
+                case consulta.TipoPeriodo.Ultimos30Dias:
                     // The past-looking periods end at the navigator's end and reach back the given
                     // number of days.
                     selectionEnd = dateNavigator.SelectionEnd;
                     selectionStart = selectionEnd.AddDays(-30);
                     break;
-                case consulta.TipoPeriodo.SEG30DIAS:
+                case consulta.TipoPeriodo.Proximos30Dias:
                     selectionEnd = selectionStart.AddDays(30);
                     break;
-                case consulta.TipoPeriodo.ULT15DIAS:
+                case consulta.TipoPeriodo.Ultimos15Dias:
                     selectionEnd = dateNavigator.SelectionEnd;
                     selectionStart = selectionEnd.AddDays(-15);
                     break;
-                case consulta.TipoPeriodo.SIG15DIAS:
+                case consulta.TipoPeriodo.Proximos15Dias:
                     selectionEnd = selectionStart.AddDays(15);
                     break;
-                case consulta.TipoPeriodo.ULTIMA_SEMANA:
+                case consulta.TipoPeriodo.Ultimos7Dias:
                     selectionEnd = dateNavigator.SelectionEnd;
                     selectionStart = selectionEnd.AddDays(-7);
                     break;
-                case consulta.TipoPeriodo.LAB5DIAS:
-                case consulta.TipoPeriodo.SEMANANATURAL:
+                case consulta.TipoPeriodo.SemanaLaboral:
+                case consulta.TipoPeriodo.EstaSemana:
                     while (selectionStart.DayOfWeek != System.DayOfWeek.Monday) selectionStart = selectionStart.AddDays(-1);
-                    selectionEnd = selectionStart.AddDays(this.pnlFiltroMultiple.PeriodoFechas == consulta.TipoPeriodo.SEMANANATURAL ? 7 : 5);
+                    selectionEnd = selectionStart.AddDays(this.pnlFiltroMultiple.PeriodoFechas == consulta.TipoPeriodo.EstaSemana ? 7 : 5);
                     break;
                 case consulta.TipoPeriodo.SEG365DIAS:
                     selectionEnd = selectionStart.AddDays(365);
@@ -478,7 +478,7 @@ namespace Comun.Agenda
                     selectionStart = new DateTime(DateTime.Today.Date.AddYears(-1).Year, 1, 1);
                     selectionEnd = new DateTime(DateTime.Now.Year, 1, 1);
                     break;
-                case consulta.TipoPeriodo.ANUAL:
+                case consulta.TipoPeriodo.EsteAño:
                     selectionStart = new DateTime(DateTime.Now.Year,1,1);
                     selectionEnd = new DateTime(DateTime.Now.Year+1,1,1);
                     break;
@@ -491,7 +491,7 @@ namespace Comun.Agenda
             // dateNavigator_SelectionChanged and start a second reload.
             dateNavigator.SelectionChanged -= dateNavigator_SelectionChanged;
             // Only ANUAL uses the month view. Every other period is shown as a run of days.
-            this.scpAgenda.ViewType = this.pnlFiltroMultiple.PeriodoFechas == consulta.TipoPeriodo.ANUAL ? SchedulerViewType.Month : SchedulerViewType.Day;
+            this.scpAgenda.ViewType = this.pnlFiltroMultiple.PeriodoFechas == consulta.TipoPeriodo.EsteAño ? SchedulerViewType.Month : SchedulerViewType.Day;
             // The day count is the span between start and end, with the end date not counted. For
             // example, a MENSUAL period in March gives 1 March to 1 April, so DayCount is 31.
             // SEMANANATURAL gives 7 and LAB5DIAS gives 5.
@@ -506,13 +506,13 @@ namespace Comun.Agenda
             ServicioEstadosCita.TipoTablaEstados tipoTabla;
             if (scpAgenda.EsCitaCliente)
             {
-                dtEstadosCita = scpAgenda.EstadosCita[ServicioEstadosCita.TipoTablaEstados.EstadosCitaCliente]; 
-                tipoTabla = ServicioEstadosCita.TipoTablaEstados.EstadosCitaCliente;
+                dtEstadosCita = scpAgenda.EstadosCita[ServicioEstadosCita.TipoTablaEstados.segcli]; 
+                tipoTabla = ServicioEstadosCita.TipoTablaEstados.segcli;
             }
             else
             {
-                dtEstadosCita = scpAgenda.EstadosCita[ServicioEstadosCita.TipoTablaEstados.EstadosCitaAsunto];
-                tipoTabla = ServicioEstadosCita.TipoTablaEstados.EstadosCitaAsunto;
+                dtEstadosCita = scpAgenda.EstadosCita[ServicioEstadosCita.TipoTablaEstados.segexp];
+                tipoTabla = ServicioEstadosCita.TipoTablaEstados.segexp;
             }
             // The menu is rebuilt only when there are rows and either the item count differs from
             // the row count or the table type has changed since the last build. Actualizar resets

@@ -231,13 +231,13 @@ namespace Comun.Agenda
                     // SelectionEnd is treated as the day after the last selected day, so one day
                     // is taken off. For example, a selection of 3 to 5 March has SelectionEnd on 6
                     // March, and the filter panel gets 3 to 5.
-                    pnlFiltroMultiple.EstablecerFechasPeriodo(dateNavigator.SelectionStart, dateNavigator.SelectionEnd.AddDays(-1), TipoPeriodo.MultiDia);
+                    pnlFiltroMultiple.EstablecerFechasPeriodo(dateNavigator.SelectionStart, dateNavigator.SelectionEnd.AddDays(-1), TipoPeriodo.Personalizado);
                 }
                 else
                 {
                     SeleccionarPeriodoEquivalente();
                     // If the filter panel has no period type, a single-day period is assumed.
-                    pnlFiltroMultiple.EstablecerFechasPeriodo(dateNavigator.SelectionStart, dateNavigator.SelectionEnd.AddDays(-1), pnlFiltroMultiple.PeriodoFechas ?? TipoPeriodo.Dia);
+                    pnlFiltroMultiple.EstablecerFechasPeriodo(dateNavigator.SelectionStart, dateNavigator.SelectionEnd.AddDays(-1), pnlFiltroMultiple.PeriodoFechas ?? TipoPeriodo.Hoy);
                 }
                 
                 CargarDatosCalendario(); 

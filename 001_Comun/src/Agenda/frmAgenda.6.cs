@@ -185,12 +185,12 @@ namespace Comun.Agenda
 
         private void mnuListadoPersonalizadoWord_Click(object sender, EventArgs e)
         {
-            ExportarExcel(GestorConsultasDao.GestorConsultasDaoSqlServer.OrigenListado.Agenda);
+            ExportarExcel(Modelo.DAOs.GestorConsultasDao.GestorConsultasDaoSqlServer.OrigenListado.Agenda);
         }
 
         private void mnuListadoPersonalizadoPDF_Click(object sender, EventArgs e)
         {
-            ExportarExcel(GestorConsultasDao.GestorConsultasDaoSqlServer.OrigenListado.Agenda, true);
+            ExportarExcel(Modelo.DAOs.GestorConsultasDao.GestorConsultasDaoSqlServer.OrigenListado.Agenda, true);
         }
 
         private void wordToolStripMenuItem1_Click(object sender, EventArgs e)
@@ -351,11 +351,11 @@ namespace Comun.Agenda
             int idTipoOperador = 1;
 
             //En caso de que se esté viendo agenda de usuarios. Comprobar el tipo de operador.
-            if (scpAgenda.ListaRecursosSeleccionados[0] > 0) idTipoOperador = obtenerOperadorUsuario(Instancia, NumEmpresa, scpAgenda.ListaRecursosSeleccionados[0]);
+            if (scpAgenda.ListaRecursosSeleccionados[0] > 0) idTipoOperador = ServicioComun.obtenerOperadorUsuario(Instancia, NumEmpresa, scpAgenda.ListaRecursosSeleccionados[0]);
 
-            confagenda c = obtenerConfiguracionAgenda(Instancia, idTipoOperador);
+            confagenda c = ServicioComun.obtenerConfiguracionAgenda(Instancia, idTipoOperador);
             c.intervalominutos = short.Parse(intervaloMostrar);
-            actualizarConfiguracionAgenda(Instancia, c);
+            ServicioComun.actualizarConfiguracionAgenda(Instancia, c);
             // The cached agenda configuration in AppContext is cleared after saving, so no copy
             // with the old interval stays in memory when CargarEscala runs below.
             AppContext.AppContext.ConfiguracionAgenda = null;
@@ -489,7 +489,7 @@ namespace Comun.Agenda
 
         private void mnuPersonalizarExpedientes_Click(object sender, EventArgs e)
         {
-            var frm = new Comun.Visualizacion.frmConfigCampos(Comun.Configuracion.IfrmConfig.TipoConfig.Campos, contexto, Modelo.Configuracion.Visualizacion.IdPaneles.agendaContenido_FichaCabecera, ServicioClientes.tipoCliente.ninguno, Modelo.Configuracion.Visualizacion.VisualizacionAgenda.ObtenerListaNombreCamposExpediente(Instancia, NumEmpresa, Operador, Configuracion), Modelo.Configuracion.Visualizacion.TipoEntidadAgenda.Actuacion.ToString());
+            var frm = new Comun.Visualizacion.frmConfigCampos(Comun.Configuracion.IfrmConfig.TipoConfig.Campos, contexto, Modelo.Configuracion.Visualizacion.IdPaneles.camposAgenda, ServicioClientes.tipoCliente.ninguno, Modelo.Configuracion.Visualizacion.VisualizacionAgenda.ObtenerListaNombreCamposExpediente(Instancia, NumEmpresa, Operador, Configuracion), Modelo.Configuracion.Visualizacion.TipoEntidadAgenda.Actuacion.ToString());
             frm.OcultarBotonesTodos = true;
             try
             {
@@ -505,7 +505,7 @@ namespace Comun.Agenda
 
         private void mnuPersonalizarBases_Click(object sender, EventArgs e)
         {
-            var frm = new Comun.Visualizacion.frmConfigCampos(Comun.Configuracion.IfrmConfig.TipoConfig.Campos, contexto, Modelo.Configuracion.Visualizacion.IdPaneles.agendaContenido_FichaCabecera, ServicioClientes.tipoCliente.ninguno, Modelo.Configuracion.Visualizacion.VisualizacionAgenda.ObtenerListaNombreCamposCliente(contexto), Modelo.Configuracion.Visualizacion.TipoEntidadAgenda.CuentaCliente.ToString());
+            var frm = new Comun.Visualizacion.frmConfigCampos(Comun.Configuracion.IfrmConfig.TipoConfig.Campos, contexto, Modelo.Configuracion.Visualizacion.IdPaneles.camposAgenda, ServicioClientes.tipoCliente.ninguno, Modelo.Configuracion.Visualizacion.VisualizacionAgenda.ObtenerListaNombreCamposCliente(contexto.instancia, contexto.numEmpresa, contexto.operador, contexto.configuracion), Modelo.Configuracion.Visualizacion.TipoEntidadAgenda.CuentaCliente.ToString());
             frm.OcultarBotonesTodos = true;
             try
             {
@@ -654,7 +654,7 @@ namespace Comun.Agenda
         {
             int idTipoOperador = 1;
             //En caso de que se esté viendo agenda de usuarios. Comprobar el tipo de operador.
-            if (scpAgenda.ListaRecursosSeleccionados[0] > 0) idTipoOperador = obtenerOperadorUsuario(Instancia, NumEmpresa, scpAgenda.ListaRecursosSeleccionados[0]);
+            if (scpAgenda.ListaRecursosSeleccionados[0] > 0) idTipoOperador = ServicioComun.obtenerOperadorUsuario(Instancia, NumEmpresa, scpAgenda.ListaRecursosSeleccionados[0]);
 
             using (var frm = new frmPeriodoPredeterminadoAgen(Instancia, NumEmpresa, idTipoOperador))
             {

@@ -102,7 +102,7 @@ namespace Comun.Agenda
                     // are actions, and entries in opcionesMenu open a menu.
                     string[] opcionesAcciones = new string[] { mnuAltaCompleta.Name, mnuAltaRapida.Name, btnBaja.Name, mnuOpcionesRealizar.Name, mnuAltaPropiaRapida.Name };
                     string[] opcionesMenu = new string[] { btnCorreo.Name, mnuOpcionesIrA.Name, btnWhatsapp.Name };
-                    _opcionesRaton = new Comun.OpcionesRaton.OpcionesRaton(flpBotones, Instancia, NumEmpresa, IdPaneles.Agenda, opcionesMenu, opcionesAcciones);
+                    _opcionesRaton = new Comun.OpcionesRaton.OpcionesRaton(flpBotones, Instancia, NumEmpresa, IdPaneles.frmAgenda, opcionesMenu, opcionesAcciones);
                 }
                 return _opcionesRaton;
             }
@@ -306,7 +306,7 @@ namespace Comun.Agenda
             mnuAgruparAula.Text = Modelo.Configuracion.EtiquetasIni.EtiqAula(false);
             // The online-appointment settings item appears only when online booking is enabled and
             // its origin is Interna.
-            Modelo.Cita_Online.ConfigCitaOnline configCitaOnline = new Modelo.Cita_Online.ConfigCitaOnline(Instancia, 0, false, -1);
+            Modelo.Cita_Online.ConfigCitaOnline configCitaOnline = new Modelo.Cita_Online.ConfigCitaOnline(Instancia);
             mnuConfCitaOnline.Visible = configCitaOnline.Habilitar && configCitaOnline.Origen == Modelo.Servicios.ServicioCitaOnline.ServicioCitaOnline.OrigenCita.Interna;
         }
 

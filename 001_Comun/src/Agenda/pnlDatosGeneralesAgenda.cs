@@ -107,7 +107,7 @@ namespace Comun.Agenda
                 if (_datosGeneralesExp == null)
                 {
                     _datosGeneralesExp = new pnlDatosGeneralesExp();
-                    _datosGeneralesExp.Inicializar(contexto, IdPaneles.Expediente, null);
+                    _datosGeneralesExp.Inicializar(contexto, IdPaneles.camposFichaExp, null);
                     _datosGeneralesExp.CargarDatos(Expediente);
                 }
                 return _datosGeneralesExp;
@@ -131,7 +131,7 @@ namespace Comun.Agenda
                 if (_visibilidadCli == null && Cliente != null)
                 {
                     // The cast assumes tipobd holds a tipoCliente value.
-                    _visibilidadCli = VisibilidadClientes.ObtenerVisibilidad(contexto, (tipoCliente)Cliente.tipobd, null);
+                    _visibilidadCli = VisibilidadClientes.ObtenerVisibilidad(contexto, (tipoCliente)Cliente.tipobd);
                 }
                 return _visibilidadCli;
             }
@@ -144,7 +144,7 @@ namespace Comun.Agenda
                 if (_datosGeneralesCli == null)
                 {
                     _datosGeneralesCli = new pnlDatosGenerales();
-                    _datosGeneralesCli.Inicializar(contexto, (tipoCliente)Cliente.tipobd, false, IdPaneles.Expediente);
+                    _datosGeneralesCli.Inicializar(contexto, (tipoCliente)Cliente.tipobd, false, IdPaneles.camposFichaExp);
                     _datosGeneralesCli.CargarDatos(Cliente, true);
                 }
                 return _datosGeneralesCli;
@@ -195,7 +195,7 @@ namespace Comun.Agenda
                 if (_indicadoresExp == null && Expediente != null)
                 {
                     _indicadoresExp = new pnlIndicadoresExp();
-                    _indicadoresExp.Inicializar(contexto, Expediente, IdPaneles.Expediente, "");
+                    _indicadoresExp.Inicializar(contexto, Expediente, IdPaneles.camposFichaExp, "");
                     _indicadoresExp.CargarDatos(Expediente);
                 }
                 return _indicadoresExp;
@@ -209,7 +209,7 @@ namespace Comun.Agenda
                 if (_indicadoresCli == null && Cliente != null)
                 {
                     _indicadoresCli = new pnlIndicadores();
-                    _indicadoresCli.Inicializar(_instancia, _numEmpresa, _operador, _configuracion, Cliente, IdPaneles.Cliente);
+                    _indicadoresCli.Inicializar(_instancia, _numEmpresa, _operador, _configuracion, Cliente, IdPaneles.indicadoresFicha);
                     _indicadoresCli.CargarDatos(Cliente, VisibilidadCli);
                 }
                 return _indicadoresCli;
@@ -225,8 +225,8 @@ namespace Comun.Agenda
                     _EstadosCita = new Dictionary<TipoTablaEstados, DataTable>();
                     // Both tables are loaded together on first use, even though one appointment
                     // only reads one of them.
-                    _EstadosCita[TipoTablaEstados.Clientes] = ServicioEstadosCita.ObtenerEstadosCita(_instancia, _numEmpresa, TipoTablaEstados.Clientes);
-                    _EstadosCita[TipoTablaEstados.Expedientes] = ServicioEstadosCita.ObtenerEstadosCita(_instancia, _numEmpresa, TipoTablaEstados.Expedientes);
+                    _EstadosCita[TipoTablaEstados.segcli] = ServicioEstadosCita.ObtenerEstadosCita(_instancia, _numEmpresa, TipoTablaEstados.segcli);
+                    _EstadosCita[TipoTablaEstados.segexp] = ServicioEstadosCita.ObtenerEstadosCita(_instancia, _numEmpresa, TipoTablaEstados.segexp);
                 }
                 return _EstadosCita;
             }
@@ -323,7 +323,7 @@ namespace Comun.Agenda
                     {
                         // The state table follows the appointment kind, the same as in the history
                         // query below.
-                        TipoTablaEstados tablaEstados = (_esExpediente ? TipoTablaEstados.Expedientes : TipoTablaEstados.Clientes);
+                        TipoTablaEstados tablaEstados = (_esExpediente ? TipoTablaEstados.segexp : TipoTablaEstados.segcli);
                         // States are matched by id compared as Int16. A state id missing from the
                         // table leaves the cell without an image, and so does DBNull.
                         var row = EstadosCita[tablaEstados].AsEnumerable().FirstOrDefault(r => Convert.ToInt16(r["id"]) == Convert.ToInt16(valorCelda));
@@ -337,7 +337,7 @@ namespace Comun.Agenda
                 columnas.Add(new ColumnaGridTexto("Estado", "descripcion", 200, true));
                 columnas.Add(new ColumnaGridTiempo("Tiempo", "tiempo", true));
                 grvHistorial.añadirColumnas(columnas);
-                TipoTablaEstados tipoTabla = (_esExpediente ? TipoTablaEstados.Expedientes : TipoTablaEstados.Clientes);
+                TipoTablaEstados tipoTabla = (_esExpediente ? TipoTablaEstados.segexp : TipoTablaEstados.segcli);
                 DataTable datos = ServicioEstadosCita.ObtenerHistorialActuacion(_instancia, _numEmpresa, Actuacion.id, tipoTabla);                
                 grvHistorial.FiltrarYAsignarDataSource(datos);
                 grvHistorial.Columns["fInicio"].Width = 120;
@@ -422,7 +422,7 @@ namespace Comun.Agenda
                             if (!cargado) cargado = CargarControl(DatosGeneralesExp.Controls.Find(idControl.ToString(), true), pnlDatosFicha);
                         }
 
-                        if (!cargado && camposPersonalizadosExp.ContainsKey(idControl)) cargado = CargarDatosExpediente(campo, pnlDatosFicha);
+                        if (!cargado && camposPersonalizadosExp.ContainsKey((CamposFichaPersoExp)idControl)) cargado = CargarDatosExpediente(campo, pnlDatosFicha);
                         if (!cargado) cargado = CargarDatosResumenExpediente(campo, pnlDatosFicha);
                         if (!cargado) cargado = CargarCamposHistorial((IdCampos)idCampo, campo, pnlDatosFicha);
                         if (!cargado) cargado = CargarPersoValores((IdCampos)idCampo, campo, pnlDatosFicha);
@@ -453,7 +453,7 @@ namespace Comun.Agenda
         private bool CargarDatosResumenExpediente(CampoFicha campo, Control panelPadre)
         {
             bool cargado = false;
-            if (resumenPestañas.ContainsKey(campo.idCampo))
+            if (resumenPestañas.ContainsKey((CamposResumen)campo.idCampo))
             {
                 if (campo.nombreCampo != null)
                 {
@@ -472,7 +472,7 @@ namespace Comun.Agenda
         private bool CargarIndicadoresExp (CampoFicha datos)
         {
             bool cargado = false;
-            if (indicadoresExp.ContainsKey(datos.idCampo))
+            if (indicadoresExp.ContainsKey((IndicadoresFichaExp)datos.idCampo))
             {
                 if (datos.visible)
                 {
@@ -485,7 +485,7 @@ namespace Comun.Agenda
 
         private void CargarPanelCliente()
         {
-            var fichaCli = VisualizacionAgenda.CargarConfiguracionCamposCliente(contexto);
+            var fichaCli = VisualizacionAgenda.CargarConfiguracionCamposCliente(_instancia, _numEmpresa, contexto.operador, _configuracion);
             bool FichaCliValida = fichaCli.Count > 0;
             if (FichaCliValida)
             {
@@ -537,7 +537,7 @@ namespace Comun.Agenda
         private bool CargarIndicadoresCli(IdCampos idCampo, CampoFicha datos)
         {
             bool cargado = false;
-            if (VisualizacionFicha.indicadores.ContainsKey(idCampo))
+            if (VisualizacionFicha.indicadores.ContainsKey((VisualizacionFicha.IndicadoresFicha)idCampo))
             {
                 if (datos.visible)
                 {
@@ -569,7 +569,7 @@ namespace Comun.Agenda
         {
             bool cargado = false;
             string valor = null;
-            if (VisualizacionAgenda.DatosGeneralesHistorial.ContainsKey(idCampo))
+            if (VisualizacionAgenda.DatosGeneralesHistorial.ContainsKey((CamposHistorial)idCampo))
             {
                 if (idCampo == IdCampos.Usuario)
                 {
@@ -677,12 +677,12 @@ namespace Comun.Agenda
                         {
                             switch (campo.tipo)
                             {
-                                case TipoCampo.tFecha:
+                                case TipoCampo.fecha:
                                     // Fixed day-month-year order, whatever the culture's own date
                                     // order.
                                     valor = Convert.ToDateTime(obj).ToString("dd/MM/yyyy");
                                     break;
-                                case TipoCampo.tDuracion:
+                                case TipoCampo.tiempo:
                                     int segundos = 0;
                                     // A DateTime duration counts only its time of day, so 00:45:30
                                     // becomes 2730 seconds. Numbers are taken as seconds, so 5400
@@ -693,7 +693,7 @@ namespace Comun.Agenda
                                     TimeSpan ts = TimeSpan.FromSeconds(segundos);
                                     valor = ts.ToString();
                                     break;
-                                case TipoCampo.tMoneda:
+                                case TipoCampo.money:
                                     // The raw value gets a euro sign appended, with no rounding or
                                     // number formatting.
                                     valor = string.Format("{0} €", obj.ToString());
@@ -727,7 +727,7 @@ namespace Comun.Agenda
         {
             string valor = null;
             bool cargado = false;
-            if (VisualizacionAgenda.DatosGeneralesAgendaCliente.ContainsKey(idCampo))
+            if (VisualizacionAgenda.DatosGeneralesAgendaCliente.ContainsKey((CamposAgendaCliente)idCampo))
             {
                 CamposAgendaCliente idCampoAgenda = (CamposAgendaCliente)idCampo;
                 switch (idCampoAgenda)
@@ -753,7 +753,7 @@ namespace Comun.Agenda
                             cargado = true;
                             break;
                         }
-                    case CamposAgendaCliente.Contacto:
+                    case CamposAgendaCliente.contacto:
                         {
                             if (Cliente.codcontacto.HasValue && Cliente.codcontacto.Value > 0)
                             {
@@ -764,7 +764,7 @@ namespace Comun.Agenda
                             cargado = true;
                             break;
                         }
-                    case CamposAgendaCliente.Centro:
+                    case CamposAgendaCliente.centro:
                         {
                             if (Cliente.idcentros != null && Cliente.idcentros.Value > 0)
                             {
@@ -790,13 +790,13 @@ namespace Comun.Agenda
             string valor = null;
             bool cargado = false;
             string prefijo = campo.etiqueta;
-            if (VisualizacionAgenda.DatosGeneralesAgendaExpediente.ContainsKey(idCampo))
+            if (VisualizacionAgenda.DatosGeneralesAgendaExpediente.ContainsKey((CamposAgendaExpediente)idCampo))
             {
                 CamposAgendaExpediente idCampoAgenda = (CamposAgendaExpediente)idCampo;
                 PropertyInfo property;
                 switch (idCampoAgenda)
                 {
-                    case CamposAgendaExpediente.AbogadoContrario:
+                    case CamposAgendaExpediente.codabocon:
                         {
                             if (Expediente.codabocon != null && Expediente.codabocon.Value > 0)
                             {
@@ -807,7 +807,7 @@ namespace Comun.Agenda
                             cargado = true;
                             break;
                         }
-                    case CamposAgendaExpediente.ProcuradorContrario:
+                    case CamposAgendaExpediente.codprocon:
                         {
                             if (Expediente.codprocon != null && Expediente.codprocon.Value > 0)
                             {
@@ -938,7 +938,7 @@ namespace Comun.Agenda
                 valor = mnCampo.Text;
                 // Date fields take the stored value rather than the text, and a null value shows
                 // as empty.
-                if (mnCampo.Tipo == TipoCampo.tFecha) valor = mnCampo.Valor != null ? ((DateTime)mnCampo.Valor).ToString("dd/MM/yyyy") : string.Empty;
+                if (mnCampo.Tipo == TipoCampo.fecha) valor = mnCampo.Valor != null ? ((DateTime)mnCampo.Valor).ToString("dd/MM/yyyy") : string.Empty;
             }
             AñadirLabelInformacion(etiqueta, valor, panelPadre);
         }
@@ -951,11 +951,11 @@ namespace Comun.Agenda
         private void AñadirLabelInformacion(string etiqueta, string valor, Control panelPadre)
         {
             LabelMN asd = new LabelMN();
-            asd.Estilo = LabelMN.EEstiloLabel.EstiloCampo;
+            asd.Estilo = LabelMN.EEstiloLabel.Normal;
             asd.AutoSize = true;
             asd.Text = string.Format("{0}:", etiqueta.Trim());
             LabelMN lblCampo = new LabelMN();
-            lblCampo.Estilo = LabelMN.EEstiloLabel.EstiloValorCampo;
+            lblCampo.Estilo = LabelMN.EEstiloLabel.Normal;
             lblCampo.AutoSize = true;
             lblCampo.Text = valor?.Trim();
             MNFlowLayoutPanel pnlLblInformacion = new MNFlowLayoutPanel();

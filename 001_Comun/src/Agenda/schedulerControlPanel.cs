@@ -501,8 +501,8 @@ namespace Comun.Agenda
                 if (_EstadosCita == null || _EstadosCita.Count < 2)
                 {
                     _EstadosCita = new Dictionary<TipoTablaEstados, DataTable>();
-                    _EstadosCita[TipoTablaEstados.Expediente] = ServicioEstadosCita.ObtenerEstadosCita(Instancia, NumEmpresa, TipoTablaEstados.Expediente, true);
-                    _EstadosCita[TipoTablaEstados.Cliente] = ServicioEstadosCita.ObtenerEstadosCita(Instancia, NumEmpresa, TipoTablaEstados.Cliente, true);
+                    _EstadosCita[TipoTablaEstados.segexp] = ServicioEstadosCita.ObtenerEstadosCita(Instancia, NumEmpresa, TipoTablaEstados.segexp, true);
+                    _EstadosCita[TipoTablaEstados.segcli] = ServicioEstadosCita.ObtenerEstadosCita(Instancia, NumEmpresa, TipoTablaEstados.segcli, true);
                 }
                 return _EstadosCita;
             }
@@ -572,7 +572,7 @@ namespace Comun.Agenda
             if (Modelo.Configuracion.ObtenerConfiguracion.WelleToCRM)
                 return;
 
-            Modelo.Cita_Online.ConfigCitaOnline configCitaOnline = new Modelo.Cita_Online.ConfigCitaOnline(Instancia, 0, false, -1);
+            Modelo.Cita_Online.ConfigCitaOnline configCitaOnline = new Modelo.Cita_Online.ConfigCitaOnline(Instancia);
             // _codCliCitaOnline stays null when online booking is disabled or has no client.
             if (configCitaOnline.Habilitar)
                 _codCliCitaOnline = configCitaOnline.Cliente?.icodcli;

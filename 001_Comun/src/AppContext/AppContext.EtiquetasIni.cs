@@ -305,6 +305,9 @@ namespace Comun.AppContext
             public static string banc_con { get => global::Modelo.Configuracion.EtiquetasIni.banc_con; set => global::Modelo.Configuracion.EtiquetasIni.banc_con = value; }
             public static string bconta { get => global::Modelo.Configuracion.EtiquetasIni.bconta; set => global::Modelo.Configuracion.EtiquetasIni.bconta = value; }
             public static void cambiarValor(string seccion, string llave, string valor) => global::Modelo.Configuracion.EtiquetasIni.cambiarValor(seccion, llave, valor);
+            public static void SetCliAmpliada(global::Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente tipo, string texto, bool guardar) => global::Modelo.Configuracion.EtiquetasIni.SetCliAmpliada(tipo, texto, guardar);
+            public static void SetCliPestaña1(global::Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente tipo, string texto, bool guardar) => global::Modelo.Configuracion.EtiquetasIni.SetCliPestaña1(tipo, texto, guardar);
+            public static void SetCliPestaña2(global::Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente tipo, string texto, bool guardar) => global::Modelo.Configuracion.EtiquetasIni.SetCliPestaña2(tipo, texto, guardar);
             public static string clie_subcli { get => global::Modelo.Configuracion.EtiquetasIni.clie_subcli; set => global::Modelo.Configuracion.EtiquetasIni.clie_subcli = value; }
             public static string clipot { get => global::Modelo.Configuracion.EtiquetasIni.clipot; set => global::Modelo.Configuracion.EtiquetasIni.clipot = value; }
             public static string etiquetaPorTipoCliente(global::Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente tipo, bool plural = false) => global::Modelo.Configuracion.EtiquetasIni.etiquetaPorTipoCliente(tipo, plural);
@@ -331,6 +334,14 @@ namespace Comun.AppContext
             public static string tareasNotas3 { get => global::Modelo.Configuracion.EtiquetasIni.tareasNotas3; set => global::Modelo.Configuracion.EtiquetasIni.tareasNotas3 = value; }
             public static string tareasNotas4 { get => global::Modelo.Configuracion.EtiquetasIni.tareasNotas4; set => global::Modelo.Configuracion.EtiquetasIni.tareasNotas4 = value; }
             public static string tareasNotas5 { get => global::Modelo.Configuracion.EtiquetasIni.tareasNotas5; set => global::Modelo.Configuracion.EtiquetasIni.tareasNotas5 = value; }
+            public static string tareasIntervinientes { get => global::Modelo.Configuracion.EtiquetasIni.tareasIntervinientes; set => global::Modelo.Configuracion.EtiquetasIni.tareasIntervinientes = value; }
+            public static string TareaSg { get => global::Modelo.Configuracion.EtiquetasIni.TareaSg; set => global::Modelo.Configuracion.EtiquetasIni.TareaSg = value; }
+            public static string recobrosNotas { get => global::Modelo.Configuracion.EtiquetasIni.recobrosNotas; set => global::Modelo.Configuracion.EtiquetasIni.recobrosNotas = value; }
+            public static string recobrosNotas1 { get => global::Modelo.Configuracion.EtiquetasIni.recobrosNotas1; set => global::Modelo.Configuracion.EtiquetasIni.recobrosNotas1 = value; }
+            public static string recobrosNotas2 { get => global::Modelo.Configuracion.EtiquetasIni.recobrosNotas2; set => global::Modelo.Configuracion.EtiquetasIni.recobrosNotas2 = value; }
+            public static string recobrosNotas3 { get => global::Modelo.Configuracion.EtiquetasIni.recobrosNotas3; set => global::Modelo.Configuracion.EtiquetasIni.recobrosNotas3 = value; }
+            public static string recobrosNotas4 { get => global::Modelo.Configuracion.EtiquetasIni.recobrosNotas4; set => global::Modelo.Configuracion.EtiquetasIni.recobrosNotas4 = value; }
+            public static string recobrosNotas5 { get => global::Modelo.Configuracion.EtiquetasIni.recobrosNotas5; set => global::Modelo.Configuracion.EtiquetasIni.recobrosNotas5 = value; }
             public static string verCRMdat { get => global::Modelo.Configuracion.EtiquetasIni.verCRMdat; set => global::Modelo.Configuracion.EtiquetasIni.verCRMdat = value; }
             public static string ver_factu { get => global::Modelo.Configuracion.EtiquetasIni.ver_factu; set => global::Modelo.Configuracion.EtiquetasIni.ver_factu = value; }
             public static string ver_opor { get => global::Modelo.Configuracion.EtiquetasIni.ver_opor; set => global::Modelo.Configuracion.EtiquetasIni.ver_opor = value; }

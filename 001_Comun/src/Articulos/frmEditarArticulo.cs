@@ -384,7 +384,7 @@ namespace Comun.Articulos
 
         private void EtiquetasPestanas()
         {
-            tabProveedores.Text = AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.ESPROVEEDOR, true);
+            tabProveedores.Text = AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.Proveedor, true);
         }
         #endregion
 
@@ -607,7 +607,7 @@ namespace Comun.Articulos
             // the general data panel so the new field layout shows.
             frmLoginWelleTo.MostrarLogin(contextoUsu.instancia, contextoUsu.numEmpresa, (object send, LoggedInEventArgs args) =>
             {
-                frmConfigCampos formCampos = new frmConfigCampos(IfrmConfig.TipoConfig.Campos, contextoUsu, IdPaneles.COMUN_ARTICULO_FICHA, ServicioClientes.tipoCliente.NOESNADA,
+                frmConfigCampos formCampos = new frmConfigCampos(IfrmConfig.TipoConfig.Campos, contextoUsu, IdPaneles.COMUN_ARTICULO_FICHA, ServicioClientes.tipoCliente.ninguno,
                                                                        Modelo.Configuracion.VisualizacionArticulo.ObtenerListaNombreCampos(contextoUsu), "", null)
                 { OcultarBotonesTodos = true };
 

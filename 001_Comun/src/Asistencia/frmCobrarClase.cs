@@ -28,7 +28,7 @@ namespace Comun.Asistencia
             {
                 // This is looked up once on first use and cached for the life of the form.
                 if (_configPlantNotifAusencia == null)
-                    _configPlantNotifAusencia = Modelo.Factorias.Servicios.ServicioPlantillas.buscarConfigplantillas(instancia, numEmpresa, Modelo.Servicios.ServicioPlantillas.ServicioPlantillas.plantillaDef.Notif_Ausencia.ToString());
+                    _configPlantNotifAusencia = Modelo.Factorias.Servicios.ServicioPlantillas.buscarConfigplantillas(instancia, numEmpresa, Modelo.Servicios.ServicioPlantillas.ServicioPlantillas.plantillaDef.notifausencia.ToString());
                 return _configPlantNotifAusencia;
             }
         }

@@ -205,7 +205,7 @@ namespace Comun.Asistencia
 
             List<Controles.Grid.IColumnaGrid> columnas = new List<Controles.Grid.IColumnaGrid>();
 
-            if (Modelo.Configuracion.Visualizacion.FotoFichaDisponible(tipoCliente.None, Config))
+            if (Modelo.Configuracion.Visualizacion.FotoFichaDisponible(tipoCliente.ninguno, Config))
             {
                 columnas.Add(new Controles.Grid.ColumnaGridImagen("Foto", "foto", 100, true));
                 limiteCol++;
@@ -252,7 +252,7 @@ namespace Comun.Asistencia
 
             gridClientes.añadirColumnas(columnas);
 
-            if (Modelo.Configuracion.Visualizacion.FotoFichaDisponible(tipoCliente.None, Config))
+            if (Modelo.Configuracion.Visualizacion.FotoFichaDisponible(tipoCliente.ninguno, Config))
                 ((DataGridViewImageColumn)gridClientes.Columns["Foto"]).ImageLayout = DataGridViewImageCellLayout.Zoom;
 
             gridClientes.NombreColumnaPrincipal = "snombrecli";
@@ -710,7 +710,7 @@ namespace Comun.Asistencia
             xrep.Landscape = true; //Horizontal
             //2 que son nombre cliente y fecha final mas las fechas del curso,slo aplica campos date
 
-            bool mostrarFoto= Modelo.Configuracion.Visualizacion.FotoFichaDisponible(tipoCliente.None, Config);
+            bool mostrarFoto= Modelo.Configuracion.Visualizacion.FotoFichaDisponible(tipoCliente.ninguno, Config);
             // The leading fixed columns are Foto, Nombre and icodcli with photos, or Nombre and
             // icodcli without. The remaining columns are sessions.
             int desplazamiento = mostrarFoto ? 3 : 2;
@@ -1325,7 +1325,7 @@ namespace Comun.Asistencia
             // With photos, every row is forced to ALTO_FILA (90) with auto-sizing off so the fixed
             // height holds. The height check on the painted row stops this from repeating on each
             // paint.
-            if (Modelo.Configuracion.Visualizacion.FotoFichaDisponible(tipoCliente.None, Config) && heightRow != ALTO_FILA)
+            if (Modelo.Configuracion.Visualizacion.FotoFichaDisponible(tipoCliente.ninguno, Config) && heightRow != ALTO_FILA)
             {
                 gridClientes.AutoSizeRowsMode = DataGridViewAutoSizeRowsMode.None;
 

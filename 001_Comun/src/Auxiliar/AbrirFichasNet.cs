@@ -30,7 +30,7 @@ namespace Comun.Auxiliar
         /// <param name="dfechaact">Parámetro opcional para abrir el cliente en modo Edición Múltiple en el último elemento visitado</param>
         /// <param name="linea">Parámetro opcional para abrir el cliente en modo Edición Múltiple en el último elemento visitado</param>
         /// <param name="ClienteGuardado">Parámetro opcional que contiene el Handler de un método que será despachado cuando la ficha se haya guardado</param>
-        public static void abrirFichaCliente(ContextoUsu contexto, int icodcli, DateTime? dfechaact, int? linea, frmEditarCliente.ClienteGuardadoHandler ClienteGuardado = null)
+        public static void abrirFichaCliente(ContextoUsu contexto, int icodcli, DateTime? dfechaact = null, int? linea = null, frmEditarCliente.ClienteGuardadoHandler ClienteGuardado = null)
         {
             frmEditarCliente frm = frmEditarCliente.CrearFormularioEditarCliente(contexto, icodcli);
             // When the factory returns null, nothing is opened and no message is shown here.
@@ -107,7 +107,7 @@ namespace Comun.Auxiliar
         /// <param name="linea">Parámetro opcional para abrir el expediente en modo Edición Múltiple en el último elemento visitado</param>
         /// <param name="ExpedienteGuardado">Parámetro opcional que contiene el Handler de un método que será despachado cuando la ficha se haya guardado</param>
         /// <param name="CerrarFichasAnteriores">Si es true, se cerrarán las ventanas de histórico de actuaciones y edición de actuaciones antes de abrir un nuevo expediente.</param>
-        public static void abrirFichaExpediente(ContextoUsu contexto, int inumexp, int iyear, DateTime? dfechaact, int? linea,
+        public static void abrirFichaExpediente(ContextoUsu contexto, int inumexp, int iyear, DateTime? dfechaact = null, int? linea = null,
             Expedientes.frmEditarExpediente.ExpedienteGuardadoHandler ExpedienteGuardado = null, bool CerrarFichasAnteriores = false)
         {
             // Closing happens before the new case form is created, so a freshly opened form is not

@@ -154,6 +154,21 @@ namespace Comun.Auxiliar
             EnviarOrdenPrograma("PestañaGestorConsultas", operador?.CodOpe, numEmpresa, (int)modulo, idConsulta, nombreConsulta);
         }
 
+        public static void NuevoMensajeInterno(Operador operador, int codigo, int year, int idMensaje, int indice, DateTime? fecha)
+        {
+            EnviarOrdenPrograma("MensajeInterno", operador?.CodOpe, codigo, year, idMensaje, indice, fecha);
+        }
+
+        public static void AbrirOdontograma(Operador operador, int numEmpresa, int icodcli, string tipo)
+        {
+            EnviarOrdenPrograma("Odontograma", operador?.CodOpe, numEmpresa, icodcli, tipo);
+        }
+
+        public static void AbrirPediatria(Operador operador, int numEmpresa, int icodcli, int opcion)
+        {
+            EnviarOrdenPrograma("Pediatria", operador?.CodOpe, numEmpresa, icodcli, opcion);
+        }
+
         public static void AbrirPictograma(int numEmpresa, string[] datos)
         {
             EnviarOrdenPrograma("Pictograma", new object[] { numEmpresa }.Concat(datos ?? new string[0]).ToArray());

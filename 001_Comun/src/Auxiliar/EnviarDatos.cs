@@ -125,7 +125,7 @@ namespace Comun.Auxiliar
             public int NumEmpresa { get; set; }
             public int Inumexp { get; set; } = -1;
             public int Iyear { get; set; } = -1;
-            public string FiltroInicialCorreos { get; set; }
+            public bool FiltroInicialCorreos { get; set; }
         }
 
         #endregion
@@ -233,8 +233,8 @@ namespace Comun.Auxiliar
         public static void AbrirDocManager(Operador operador, ParametrosDocManager parametros)
         {
             string argumentos = string.Format("\"Usu#{0}\" \"{1}\" \"{2}\"", parametros.NumEmpresa, parametros.Inumexp, parametros.Iyear);
-            if (!string.IsNullOrEmpty(parametros.FiltroInicialCorreos))
-                argumentos = string.Concat(argumentos, " \"", parametros.FiltroInicialCorreos, "\"");
+            if (parametros.FiltroInicialCorreos)
+                argumentos = string.Concat(argumentos, " \"Correos\"");
             AbrirNetApp(operador, "DocManager.exe", "DocManager", 30, true, argumentos);
         }
 

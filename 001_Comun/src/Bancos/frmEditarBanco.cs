@@ -377,9 +377,9 @@ namespace Comun.Bancos
             if (mnCuenta.CampoMask.MaskFull)
             {
                 if (string.IsNullOrEmpty(mnIban.Text))
-                    mnIban.Text = Contabilidad.calcularIban(mnCuenta.Text);
+                    mnIban.Text = Modelo.Conversores.Contabilidad.calcularIban(mnCuenta.Text);
                 if (string.IsNullOrEmpty(mnBic.Text))
-                    mnBic.Text = Contabilidad.calcularSwift(instancia, mnCuenta.Text);
+                    mnBic.Text = Modelo.Conversores.Contabilidad.calcularSwift(instancia, mnCuenta.Text);
             }
         }
 
@@ -391,7 +391,7 @@ namespace Comun.Bancos
                 if (string.IsNullOrEmpty(mnCuenta.Text))
                     mnCuenta.Text = mnIban.Text.Substring(4, mnIban.Text.Length - 4);
                 if (string.IsNullOrEmpty(mnBic.Text))
-                    mnBic.Text = Contabilidad.calcularSwift(instancia, mnCuenta.Text);
+                    mnBic.Text = Modelo.Conversores.Contabilidad.calcularSwift(instancia, mnCuenta.Text);
             }
         }
 

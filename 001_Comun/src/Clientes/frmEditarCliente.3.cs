@@ -260,7 +260,7 @@ namespace Comun.Clientes
                     // REC restricts this panel to recovery items. The recovery, order and task
                     // panels hide the duplicate, invoice and transfer buttons. Only the combined
                     // panel further down shows them.
-                    _pnlPestanaRecobros.tipoOportunidad = Modelo.Servicios.ServicioOportunidades.ServicioOportunidades.TipoOportunidad.REC;
+                    _pnlPestanaRecobros.tipoOportunidad = Modelo.Servicios.ServicioOportunidades.ServicioOportunidades.TipoOportunidad.Recobros;
                     _pnlPestanaRecobros.MostrarFiltros = pnlPestañaOportunidades.EMostrarFiltros.BotonFiltrar;
                     _pnlPestanaRecobros.MostrarBotonAltas = true;
                     _pnlPestanaRecobros.MostrarBotonDuplicar = false;
@@ -292,7 +292,7 @@ namespace Comun.Clientes
                     this._pnlPestanaPedidos.TabIndex = 0;
                     // COM restricts this panel to purchase orders, otherwise configured like the
                     // recovery panel.
-                    _pnlPestanaPedidos.tipoOportunidad = Modelo.Servicios.ServicioOportunidades.ServicioOportunidades.TipoOportunidad.COM;
+                    _pnlPestanaPedidos.tipoOportunidad = Modelo.Servicios.ServicioOportunidades.ServicioOportunidades.TipoOportunidad.Compras;
                     _pnlPestanaPedidos.MostrarFiltros = pnlPestañaOportunidades.EMostrarFiltros.BotonFiltrar;
                     _pnlPestanaPedidos.MostrarBotonAltas = true;
                     _pnlPestanaPedidos.MostrarBotonDuplicar = false;
@@ -323,7 +323,7 @@ namespace Comun.Clientes
                     this._pnlPestanaOporcli.Size = new System.Drawing.Size(967, 257);
                     this._pnlPestanaOporcli.TabIndex = 0;
                     // OPO restricts this panel to customer service tasks.
-                    _pnlPestanaOporcli.tipoOportunidad = Modelo.Servicios.ServicioOportunidades.ServicioOportunidades.TipoOportunidad.OPO;
+                    _pnlPestanaOporcli.tipoOportunidad = Modelo.Servicios.ServicioOportunidades.ServicioOportunidades.TipoOportunidad.Oportunidades;
                     _pnlPestanaOporcli.MostrarFiltros = pnlPestañaOportunidades.EMostrarFiltros.BotonFiltrar;
                     _pnlPestanaOporcli.MostrarBotonAltas = true;
                     _pnlPestanaOporcli.MostrarBotonDuplicar = false;
@@ -739,7 +739,7 @@ namespace Comun.Clientes
 
             // bverodontograma is an integer flag, and only the value 1 shows the clinic links. The
             // links are added only for records of type Clinica.
-            if (configuracion.bverodontograma == 1 && Modelo.Factorias.Servicios.ServicioClientes.obtenerTipoCliente(cliente) == Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Clinica)
+            if (configuracion.bverodontograma == 1 && Modelo.Factorias.Servicios.ServicioClientes.obtenerTipoCliente(cliente) == Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Paciente)
             {
                 enlacesAMáquinasClínicasToolStripMenuItem.Visible = true;
 

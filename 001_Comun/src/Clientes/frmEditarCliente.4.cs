@@ -157,7 +157,7 @@ namespace Comun.Clientes
         /// </summary>
         public void ImportarDatosDesdeFicha(int icodcliAlumno)
         {
-            Debug.Assert(this.EsAlta);
+            System.Diagnostics.Debug.Assert(this.EsAlta);
             Modelo.Entidades.clientes clicli = Modelo.Factorias.Servicios.ServicioClientes.buscarCliente(this.instancia, this.numEmpresa, icodcliAlumno, true);
 
             this._cliente.sdomiciliocli = clicli.sdomiciliocli;
@@ -179,7 +179,7 @@ namespace Comun.Clientes
         /// </summary>
         public void CrearEmailsDesdeFicha(int icodcliAlumno)
         {
-            Debug.Assert(this.EsAlta);
+            System.Diagnostics.Debug.Assert(this.EsAlta);
 
             DataTable dtEmails = Modelo.Factorias.Servicios.ServicioClientes.obtenerDireccionesCorreo(this.instancia, this.numEmpresa, icodcliAlumno);
 
@@ -196,7 +196,7 @@ namespace Comun.Clientes
         /// </summary>
         public void CrearClibancosDesdeFicha(int icodcliAlumno)
         {
-            Debug.Assert(this.EsAlta);
+            System.Diagnostics.Debug.Assert(this.EsAlta);
 
             DataTable dtClibancos = Modelo.Factorias.Servicios.ServicioClientes.obtenerBancos(this.instancia, this.numEmpresa, icodcliAlumno);
 
@@ -236,53 +236,53 @@ namespace Comun.Clientes
                     económicoToolStripMenuItem.Checked = configuracion.bVerEconomico_Tra;
                     break;
 
-                    case tipoCliente.Potenciales:
+                    case tipoCliente.Potencial:
                     historialToolStripMenuItem.Checked = configuracion.bVerHistorial_Pot;
                     económicoToolStripMenuItem.Checked = configuracion.bVerEconomico_Pot;
                     break;
 
-                    case tipoCliente.Terceros:
+                    case tipoCliente.Tercero:
                     historialToolStripMenuItem.Checked = configuracion.bVerHistorial_Ter;
                     económicoToolStripMenuItem.Checked = configuracion.bVerEconomico_Ter;
                     break;
 
-                    case tipoCliente.Alumnos:
+                    case tipoCliente.Alumno:
                     historialToolStripMenuItem.Checked = configuracion.bVerHistorial_Alu;
                     económicoToolStripMenuItem.Checked = configuracion.bVerEconomico_Alu;
                     break;
 
-                case tipoCliente.Compras:
+                case tipoCliente.Compañía:
                     historialToolStripMenuItem.Checked = configuracion.bVerHistorial_Com;
                     económicoToolStripMenuItem.Checked = configuracion.bVerEconomico_Com;
                     break;
 
 
-                    case tipoCliente.FinPisos:
+                    case tipoCliente.Financiador:
                     historialToolStripMenuItem.Checked = configuracion.bVerHistorial_Fin;
                     económicoToolStripMenuItem.Checked = configuracion.bVerEconomico_Fin;
                     break;
 
-                    case tipoCliente.Tutores:
+                    case tipoCliente.MascotaTutor:
                     historialToolStripMenuItem.Checked = configuracion.bVerHistorial_Tut;
                     económicoToolStripMenuItem.Checked = configuracion.bVerEconomico_Tut;
                     break;
 
-                    case tipoCliente.Pacientes:
+                    case tipoCliente.Paciente:
                     historialToolStripMenuItem.Checked = configuracion.bVerHistorial_Pac;
                     económicoToolStripMenuItem.Checked = configuracion.bVerEconomico_Pac;
                     break;
 
-                    case tipoCliente.Proveedores:
+                    case tipoCliente.Proveedor:
                     historialToolStripMenuItem.Checked = configuracion.bVerHistorial_Pro;
                     económicoToolStripMenuItem.Checked = configuracion.bVerEconomico_Pro;
                     break;
 
-                    case tipoCliente.Voluntarios:
+                    case tipoCliente.Voluntario:
                     historialToolStripMenuItem.Checked = configuracion.bVerHistorial_Vol;
                     económicoToolStripMenuItem.Checked = configuracion.bVerEconomico_Vol;
                     break;
 
-                    case tipoCliente.Aseguradoras:
+                    case tipoCliente.Mutua:
                     historialToolStripMenuItem.Checked = configuracion.bVerHistorial_Ase;
                     económicoToolStripMenuItem.Checked = configuracion.bVerEconomico_Ase;
                     break;
@@ -318,43 +318,43 @@ namespace Comun.Clientes
                     nombre = "bVerHistorial_Tra";
                     nombreEco = "bVerEconomico_Tra";
                     break;
-                case tipoCliente.Potenciales:
+                case tipoCliente.Potencial:
                     nombre = "bVerHistorial_Pot";
                     nombreEco = "bVerEconomico_Pot";
                     break;
-                case tipoCliente.Terceros:
+                case tipoCliente.Tercero:
                     nombre = "bVerHistorial_Ter";
                     nombreEco = "bVerEconomico_Ter";
                     break;
-                case tipoCliente.Alumnos:
+                case tipoCliente.Alumno:
                     nombre = "bVerHistorial_Alu";
                     nombreEco = "bVerEconomico_Alu";
                     break;
-                case tipoCliente.Compras:
+                case tipoCliente.Compañía:
                     nombre = "bVerHistorial_Com";
                     nombreEco = "bVerEconomico_Com";
                     break;
-                case tipoCliente.FinPisos:
+                case tipoCliente.Financiador:
                     nombre = "bVerHistorial_Fin";
                     nombreEco = "bVerEconomico_Fin";
                     break;
-                case tipoCliente.Tutores:
+                case tipoCliente.MascotaTutor:
                     nombre = "bVerHistorial_Tut";
                     nombreEco = "bVerEconomico_Tut";
                     break;
-                case tipoCliente.Pacientes:
+                case tipoCliente.Paciente:
                     nombre = "bVerHistorial_Pac";
                     nombreEco = "bVerEconomico_Pac";
                     break;
-                case tipoCliente.Voluntarios:
+                case tipoCliente.Voluntario:
                     nombre = "bVerHistorial_Vol";
                     nombreEco = "bVerEconomico_Vol";
                     break;
-                case tipoCliente.Proveedores:
+                case tipoCliente.Proveedor:
                     nombre = "bVerHistorial_Pro";
                     nombreEco = "bVerEconomico_Pro";
                     break;
-                case tipoCliente.Aseguradoras:
+                case tipoCliente.Mutua:
                     nombre = "bVerHistorial_Ase";
                     nombreEco = "bVerEconomico_Ase";
                     break;
@@ -487,7 +487,7 @@ namespace Comun.Clientes
         {
             if (conPlantilla && idPlantilla == -1)
             {
-                idPlantilla = AuxCorreos.SeleccionarPlantillaCorreo(tipoPlantilla, subNodoPlantilla, soloSuFichero: true);
+                idPlantilla = AuxCorreos.SeleccionarPlantillaCorreo(tipoPlantilla, subNodoPlantilla);
                 if (idPlantilla == -1)
                     return;
             }
@@ -501,11 +501,11 @@ namespace Comun.Clientes
                 Dictionary<EntidadPlantilla, Key> keysPlantilla = new Dictionary<EntidadPlantilla, Key>();
 
                 if (mostrarVentanaAdjuntos && !conPlantilla)
-                    AuxCorreos.EnviarCorreoConAdjuntos(numEmpresa: numEmpresa, icodcli: icodcli);
+                    AuxCorreos.EnviarCorreoConAdjuntos(empresa: numEmpresa, icodcli: icodcli);
                 else
                 {
-                    AuxPlantillasCorreo.AnhadirKeyClientes(lkeys: keysPlantilla, icodcli: icodcli);
-                    AuxCorreos.EnviarCorreoConPlantilla(numEmpresa: numEmpresa, keys: keysPlantilla, icodcli: icodcli, idPlantilla: idPlantilla, "Clientes/Potenciales", mostrarVentanaAdjuntos ? 1 : 0, nombreAdjunto: nombreAdjunto, tipoenvioadjuntos: tipoenvioadjuntos);
+                    AuxPlantillasCorreo.AnhadirKeyClientes(data: keysPlantilla, icodcli: icodcli);
+                    AuxCorreos.EnviarCorreoConPlantilla(numEmpresa: numEmpresa, clavesDatosPlantilla: keysPlantilla, icodcli: icodcli, idPlantilla: idPlantilla, "Clientes/Potenciales", mostrarVentanaAdjuntos ? 1 : 0, nombreAdjunto: nombreAdjunto, tipoenvioadjuntos: tipoenvioadjuntos);
                 }
             }
 
@@ -522,7 +522,7 @@ namespace Comun.Clientes
             {
                 
                 frmEditarActuacion formulario = frmEditarActuacion.CrearFrmEditarActuacionCliente(
-                  contexto: contexto, lstIdClientes: new List<int>() { this.icodcli }, frmEditarActuacion.módulo.GestorConsultas, null, true, false, false, false);
+                  contexto: contexto, clientes: new List<int>() { this.icodcli }, frmEditarActuacion.módulo.GestorConsultas, null, true, false, false, false);
 
                 if (formulario.ShowDialog() == DialogResult.OK)
                 {
@@ -560,10 +560,10 @@ namespace Comun.Clientes
             tipoPlantillaPredef tipo = tipoPlantillaPredef.Importe;
             switch (this._tipoOrigen)
             {
-                case tipoCliente.Alumnos:
+                case tipoCliente.Alumno:
                     tipo = tipoPlantillaPredef.FichaAsociado;
                     break;
-                case tipoCliente.Pacientes:
+                case tipoCliente.Paciente:
                     tipo = tipoPlantillaPredef.FichaPaciente;
                     break;
                 case tipoCliente.Trabajador:
@@ -616,7 +616,7 @@ namespace Comun.Clientes
                 filename = plantilla.plantilla;
             }
 
-            var archivopdf = PlantillasWord.Auxiliar.WordHelper.imprimirPlantilla(contexto, filename, id, tipoplantilla, icodcli: this.icodcli, enPdf: enPdf, accion: accion, lencriptacion: configuracion.Encriptacion, MostrarOA: true);
+            var archivopdf = PlantillasWord.Auxiliar.WordHelper.imprimirPlantilla(contexto, filename, id, tipoplantilla, this.icodcli, -1, Comun.Adjuntos.AdjuntosAuxiliar.TipoAdjunto.Cliente, bPdf: enPdf, accion: accion);
             // After printing, imprimir opens the attachments viewer and imprimiryAcceptCorreo
             // mails the generated file. Any other action, such as silent printing, only returns
             // the path.
@@ -627,7 +627,7 @@ namespace Comun.Clientes
                     MostrarAdjuntos();
                     break;
                 case PlantillasWord.Auxiliar.WordHelper.accionImprimir.imprimiryAcceptCorreo:
-                    EnviarAdjuntosCorreo emailSender = new EnviarAdjuntosCorreo(instancia: this.instancia, numEmpresa: this.numEmpresa, ipadre: icodcli, icodori: this.icodcli, coperadorlogin: this.operador, icodcli: this.icodcli);
+                    EnviarAdjuntosCorreo emailSender = new EnviarAdjuntosCorreo(this.instancia, this.numEmpresa, -1, -1, this.operador, this.icodcli, false);
                     AuxCorreos.EnviarCorreo(Comun.Adjuntos.AdjuntosAuxiliar.TipoAdjunto.Cliente, this.operador, new List<string>() { archivopdf }, emailSender, configuracion, null, this.icodcli);
                     break;
             }
@@ -742,7 +742,7 @@ namespace Comun.Clientes
             pgPerfil.Text = $"Perfil ({NuevoPorcentaje}%)";
 
             //Al cambiar el % se controla si el perfil esta vacio
-            Comun.Auxiliar.GestorPestañas.MarcarComoPestanaPersoSinDatos(pgPerfil, !_pnlPestañaPerfil.TieneDatos);
+            GestorPestañas.MarcarComoPestanaPersoSinDatos(pgPerfil, !_pnlPestañaPerfil.TieneDatos);
         }
         #endregion
 

@@ -12,6 +12,7 @@ using Comun.PlantillasWord;
 using Comun.Clientes.Auxiliar;
 using Comun.Auxiliar;
 using Modelo.Servicios;
+using ServicioClientes = Modelo.Servicios.ServicioClientes;
 using Comun.Auxiliar.DragDrop;
 
 
@@ -48,9 +49,9 @@ namespace Comun.Clientes
         private void confCampos_Click(object sender, EventArgs e)
         {
             frmLoginWelleTo.MostrarLogin(instancia, numEmpresa, delegate (object send, LoggedInEventArgs args) {
-                Modelo.Configuracion.Visualizacion.IdPaneles idPanelFicha = Modelo.Configuracion.Visualizacion.IdPaneles.CONFIG_CAMPOS_FICHA;
+                Modelo.Configuracion.Visualizacion.IdPaneles idPanelFicha = Modelo.Configuracion.Visualizacion.IdPaneles.camposficha;
                 ServicioClientes.ServicioClientes.tipoCliente tipoCliente = (ServicioClientes.ServicioClientes.tipoCliente)cliente.tipobd;
-                List<string> listaCampos = Modelo.Configuracion.Visualizacion.VisualizacionFicha.obtenerListaNombreCampos(pnlDatosGenerales.datosGenerales, contexto, tipoCliente);
+                var listaCampos = Modelo.Configuracion.Visualizacion.VisualizacionFicha.obtenerListaNombreCampos(pnlDatosGenerales.datosGenerales, contexto, tipoCliente);
 
                 Comun.Visualizacion.frmConfigCampos frm = new Comun.Visualizacion.frmConfigCampos(Comun.Configuracion.IfrmConfig.TipoConfig.Campos,
                                                                                                 contexto, idPanelFicha, tipoCliente, listaCampos);
@@ -80,10 +81,10 @@ namespace Comun.Clientes
         private void confIndicadores_Click(object sender, EventArgs e)
         {
             frmLoginWelleTo.MostrarLogin(instancia, numEmpresa, delegate (object send, LoggedInEventArgs args) {
-                Modelo.Configuracion.Visualizacion.IdPaneles idPanelIndicadores = Modelo.Configuracion.Visualizacion.IdPaneles.CONFIG_INDICADORES_FICHA;
+                Modelo.Configuracion.Visualizacion.IdPaneles idPanelIndicadores = Modelo.Configuracion.Visualizacion.IdPaneles.indicadoresFicha;
 
                 ServicioClientes.ServicioClientes.tipoCliente tipoCliente = (ServicioClientes.ServicioClientes.tipoCliente)cliente.tipobd;
-                List<string> listaIndicadores = Modelo.Configuracion.Visualizacion.VisualizacionFicha.obtenerListaNombreIndicadores(instancia, operador,
+                var listaIndicadores = Modelo.Configuracion.Visualizacion.VisualizacionFicha.obtenerListaNombreIndicadores(operador,
                 cliente.tipobd, configuracion, visibilidadcli);
 
                 Comun.Visualizacion.frmConfigCampos frm = new Comun.Visualizacion.frmConfigCampos(Comun.Configuracion.IfrmConfig.TipoConfig.Indicadores,
@@ -168,10 +169,10 @@ namespace Comun.Clientes
         private void btnPoder_Click(object sender, EventArgs e)
         {
             Comun.Seleccion.frmSeleccionarFichero frm = new Comun.Seleccion.frmSeleccionarFichero(contexto,
-                Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Cliente,
+                Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Clientes,
                 false, icodcli);
             frm.tipoVista = Juridico.AuxiliarJuridico.TipoVista.SoloRejilla;
-            frm.TipoFicheroQueHaceLaPeticion = Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Poder;
+            frm.TipoFicheroQueHaceLaPeticion = Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Poderes;
             frm.ShowDialog();
 
             // The documentation grid is only reloaded if that tab is the one currently shown.
@@ -335,7 +336,7 @@ namespace Comun.Clientes
 
         private void mnuItemNuevoWhatsApp_Click(object sender, EventArgs e)
         {
-            WhatsApp.WhatsApp.EnviarWhatsApp(instancia, numEmpresa, icodcli, null, null, null, null, null, nuevomsg: false);
+            WhatsApp.WhatsApp.EnviarWhatsApp(instancia, numEmpresa, icodcli, null, null, null, null, null);
         }
 
         private void mnuVideoZoom_Click(object sender, EventArgs e)
@@ -506,12 +507,12 @@ namespace Comun.Clientes
             // The plain split button and menu item send without a template or attachments. The
             // other options choose between manual template selection and attachments through the
             // two flags.
-            EnviarCorreo(false, false, Modelo.Correo.AuxiliarCorreo.TipoSeleccionPlantilla.NoDefinida);
+            EnviarCorreo(false, false, Modelo.Correo.AuxiliarCorreo.TipoSeleccionPlantilla.Ninguna);
         }
 
         private void mnuEnviarCorreo_Click(object sender, EventArgs e)
         {
-            EnviarCorreo(false, false, Modelo.Correo.AuxiliarCorreo.TipoSeleccionPlantilla.NoDefinida);
+            EnviarCorreo(false, false, Modelo.Correo.AuxiliarCorreo.TipoSeleccionPlantilla.Ninguna);
         }
 
         private void mnuEnviarCorreoPlantilla_Click(object sender, EventArgs e)
@@ -521,7 +522,7 @@ namespace Comun.Clientes
 
         private void mnuCorreoConAdjuntosNuevo_Click(object sender, EventArgs e)
         {
-            EnviarCorreo(false, true, Modelo.Correo.AuxiliarCorreo.TipoSeleccionPlantilla.NoDefinida);
+            EnviarCorreo(false, true, Modelo.Correo.AuxiliarCorreo.TipoSeleccionPlantilla.Ninguna);
         }
 
         private void mnuCorreoConAjuntosPlantilla_Click(object sender, EventArgs e)
@@ -565,7 +566,7 @@ namespace Comun.Clientes
 
         private void mnuWhatsAppConPlantilla_Click(object sender, EventArgs e)
         {
-            WhatsApp.WhatsApp.EnviarWhatsApp(instancia, numEmpresa, icodcli, null, null, null, null, null, nuevomsg:false);
+            WhatsApp.WhatsApp.EnviarWhatsApp(instancia, numEmpresa, icodcli, null, null, null, null, null);
         }
 
         private void mnuWhatsAppAceptacionAdjunto_Click(object sender, EventArgs e)

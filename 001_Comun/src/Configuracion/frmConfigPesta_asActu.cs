@@ -141,7 +141,7 @@ namespace Comun.Configuracion
                 _nomFichero = Parametr.ObtenerNombreDeFicheroHistorial(idcombo);
             }
 
-            frmSeleccionarComboValores frm = new frmSeleccionarComboValores(_instancia, _numEmpresa, _nomFichero, null);
+            frmSeleccionarComboValores frm = new frmSeleccionarComboValores(_instancia, _numEmpresa, _nomFichero);
             frm.ShowDialog();
             comboEditado = frm.modificado;
             ServicioObligaciones.BorrarCacheListaFormasPresentacion(_instancia);

@@ -168,28 +168,28 @@ namespace Comun.Contactos
                 case ServicioFicheros.TipoFichero.Organismo:
                     modo = ModoVisualizacionContactos.Organismo;
                     break;
-                case ServicioFicheros.TipoFichero.Juzgado:
+                case ServicioFicheros.TipoFichero.Juzgados:
                     modo = ModoVisualizacionContactos.Juzgado;
                     break;
-                case ServicioFicheros.TipoFichero.Contrario:
+                case ServicioFicheros.TipoFichero.Contrarios:
                     modo = ModoVisualizacionContactos.Contrario;
                     break;
-                case ServicioFicheros.TipoFichero.Abogado:
+                case ServicioFicheros.TipoFichero.Abogados:
                     modo = ModoVisualizacionContactos.Abogado;
                     break;
-                case ServicioFicheros.TipoFichero.Notario:
+                case ServicioFicheros.TipoFichero.Notarías:
                     modo = ModoVisualizacionContactos.Notaría;
                     break;
-                case ServicioFicheros.TipoFichero.Colaborador:
+                case ServicioFicheros.TipoFichero.Colaboradores:
                     modo = ModoVisualizacionContactos.Colaborador;
                     break;
-                case ServicioFicheros.TipoFichero.Procurador:
+                case ServicioFicheros.TipoFichero.Procuradores:
                     modo = ModoVisualizacionContactos.Procurador;
                     break;
-                case ServicioFicheros.TipoFichero.Perito:
+                case ServicioFicheros.TipoFichero.Peritos:
                     modo = ModoVisualizacionContactos.Perito;
                     break;
-                case ServicioFicheros.TipoFichero.Banco:
+                case ServicioFicheros.TipoFichero.Bancos:
                     modo = ModoVisualizacionContactos.Banco;
                     break;
                 default:

@@ -175,7 +175,7 @@ namespace Comun.Contactos
             this.mnNIF.Size = new System.Drawing.Size(107, 46);
             this.mnNIF.SoloLectura = false;
             this.mnNIF.TabIndex = 1;
-            this.mnNIF.Tipo = Modelo.Configuracion.Visualizacion.TipoCampo.CIF;
+            this.mnNIF.Tipo = Modelo.Configuracion.Visualizacion.TipoCampo.NIF;
             this.mnNIF.Valor = "";
             // 
             // mnDireccion
@@ -215,7 +215,7 @@ namespace Comun.Contactos
             this.mnPais.Size = new System.Drawing.Size(113, 46);
             this.mnPais.SoloLectura = false;
             this.mnPais.TabIndex = 6;
-            this.mnPais.Tipo = Modelo.Configuracion.Visualizacion.TipoCampo.Combo_ValorRegistro;
+            this.mnPais.Tipo = Modelo.Configuracion.Visualizacion.TipoCampo.combo;
             this.mnPais.Valor = "";
             // 
             // mnPoblacion
@@ -234,7 +234,7 @@ namespace Comun.Contactos
             this.mnPoblacion.Size = new System.Drawing.Size(146, 46);
             this.mnPoblacion.SoloLectura = false;
             this.mnPoblacion.TabIndex = 4;
-            this.mnPoblacion.Tipo = Modelo.Configuracion.Visualizacion.TipoCampo.Combo_ValorRegistro;
+            this.mnPoblacion.Tipo = Modelo.Configuracion.Visualizacion.TipoCampo.combo;
             this.mnPoblacion.Valor = "";
             // 
             // mnCodPostal
@@ -274,7 +274,7 @@ namespace Comun.Contactos
             this.mnProvincia.Size = new System.Drawing.Size(137, 46);
             this.mnProvincia.SoloLectura = false;
             this.mnProvincia.TabIndex = 5;
-            this.mnProvincia.Tipo = Modelo.Configuracion.Visualizacion.TipoCampo.Combo_ValorRegistro;
+            this.mnProvincia.Tipo = Modelo.Configuracion.Visualizacion.TipoCampo.combo;
             this.mnProvincia.Valor = "";
             // 
             // mnCargo
@@ -394,7 +394,7 @@ namespace Comun.Contactos
             this.mnTipo.Size = new System.Drawing.Size(142, 46);
             this.mnTipo.SoloLectura = false;
             this.mnTipo.TabIndex = 16;
-            this.mnTipo.Tipo = Modelo.Configuracion.Visualizacion.TipoCampo.Combo_ValorRegistro;
+            this.mnTipo.Tipo = Modelo.Configuracion.Visualizacion.TipoCampo.combo;
             this.mnTipo.Valor = "";
             // 
             // mnTlf3
@@ -571,7 +571,7 @@ namespace Comun.Contactos
             this.mnEstado.Size = new System.Drawing.Size(141, 46);
             this.mnEstado.SoloLectura = false;
             this.mnEstado.TabIndex = 44;
-            this.mnEstado.Tipo = Modelo.Configuracion.Visualizacion.TipoCampo.Combo_ValorRegistro;
+            this.mnEstado.Tipo = Modelo.Configuracion.Visualizacion.TipoCampo.combo;
             this.mnEstado.Valor = "";
             // 
             // flowLayoutPanel1

@@ -140,7 +140,7 @@ namespace Comun.Contactos
             pgNotas.Text = Comun.AppContext.AppContext.EtiquetasIni.ExpNotas;
             pgOtrosDatos.Text = Comun.AppContext.AppContext.EtiquetasIni.ExpAmpliada;
 
-            pgDirecciones.Text = Comun.AppContext.AppContext.EtiquetasIni.TituloFormCliPersoX(6);
+            pgDirecciones.Text = Comun.AppContext.AppContext.EtiquetasIni.TituloFormCliPersoX[6];
         }
         private void MostrarOcultarCampos()
         {

@@ -91,7 +91,7 @@ namespace Comun.Contactos
                 if (tipo.StartsWith("perso") &&
                     int.TryParse(tipo.Substring(5), out n) && n > 0 && n <= 10)
                 {
-                    gridRelacionCon["tipo", i].Value = AppContext.AppContext.EtiquetasIni.TituloFormPerX(n);
+                    gridRelacionCon["tipo", i].Value = AppContext.AppContext.EtiquetasIni.TituloFormPerX[n];
                 }
             }
         }
@@ -108,7 +108,7 @@ namespace Comun.Contactos
             {
                 return;
             }
-            else if (tipoEntidad.Equals(AppContext.AppContext.EtiquetasIni.TituloFormPerX(ServicioFicheros.TipoToNumPerso(ServicioFicheros.TipoFichero.personalGenerica))))
+            else if (tipoEntidad.Equals(AppContext.AppContext.EtiquetasIni.TituloFormPerX[ServicioFicheros.TipoToNumPerso(ServicioFicheros.TipoFichero.personalGenerica)]))
             {
                 Comun.Juridico.frmEditarJuridico f = new Comun.Juridico.frmEditarJuridico(
                                                     contexto, ServicioFicheros.TipoFichero.personalGenerica, numReferencia, null);
@@ -133,37 +133,37 @@ namespace Comun.Contactos
 
                     case "Abogado":
                         Comun.Juridico.frmEditarJuridico fAbogados = new Comun.Juridico.frmEditarJuridico(
-                                                            contexto, ServicioFicheros.TipoFichero.abogados, numReferencia, null);
+                                                            contexto, ServicioFicheros.TipoFichero.Abogados, numReferencia, null);
                         fAbogados.Show();
                         break;
 
                     case "Contrario":
                         Comun.Juridico.frmEditarJuridico fContrarios = new Comun.Juridico.frmEditarJuridico(
-                                                            contexto, ServicioFicheros.TipoFichero.contrarios, numReferencia, null);
+                                                            contexto, ServicioFicheros.TipoFichero.Contrarios, numReferencia, null);
                         fContrarios.Show();
                         break;
 
                     case "Colaborador":
                         Comun.Juridico.frmEditarJuridico fColaboradores = new Comun.Juridico.frmEditarJuridico(
-                                                            contexto, ServicioFicheros.TipoFichero.colaboradores, numReferencia, null);
+                                                            contexto, ServicioFicheros.TipoFichero.Colaboradores, numReferencia, null);
                         fColaboradores.Show();
                         break;
 
                     case "Procurador":
                         Comun.Juridico.frmEditarJuridico fProcuradores = new Comun.Juridico.frmEditarJuridico(
-                                                            contexto, ServicioFicheros.TipoFichero.procuradores, numReferencia, null);
+                                                            contexto, ServicioFicheros.TipoFichero.Procuradores, numReferencia, null);
                         fProcuradores.Show();
                         break;
 
                     case "Organismo":
                         Comun.Juridico.frmEditarJuridico fOrganismos = new Comun.Juridico.frmEditarJuridico(
-                                                            contexto, ServicioFicheros.TipoFichero.organismos, numReferencia, null);
+                                                            contexto, ServicioFicheros.TipoFichero.Organismo, numReferencia, null);
                         fOrganismos.Show();
                         break;
 
                     case "Juzgado":
                         Comun.Juridico.frmEditarJuridico fJuzgados = new Comun.Juridico.frmEditarJuridico(
-                                                            contexto, ServicioFicheros.TipoFichero.juzgados, numReferencia, null);
+                                                            contexto, ServicioFicheros.TipoFichero.Juzgados, numReferencia, null);
                         fJuzgados.Show();
                         break;
 

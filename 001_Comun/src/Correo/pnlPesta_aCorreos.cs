@@ -233,7 +233,7 @@ namespace Comun.Correo
                 { 0, "Sin Responder" }
             };
             // Each quick filter keeps its saved choice under its own registry subkey.
-            FiltroDataTable filtroRespondido = new FiltroDataTable("Respuesta", "respondido", filtroRespuesta, ServicioComun.TipoFiltroRapido.Comparacion) { SubclaveRegistro = "-Respondido" };
+            FiltroDataTable filtroRespondido = new FiltroDataTable("Respuesta", "respondido", filtroRespuesta, ServicioComun.TipoFiltroRapido.ListaClaveValorComboBox) { SubclaveRegistro = "-Respondido" };
             filtroBuscar.Add(filtroRespondido);
             Dictionary<object, string> filtroInterno = new Dictionary<object, string>
             {
@@ -241,7 +241,7 @@ namespace Comun.Correo
                 { 0, "Correo" },
                 { 1, "Mensaje Interno" }
             };
-            FiltroDataTable filtroOrigen = new FiltroDataTable("Tipo", "interno", filtroInterno, ServicioComun.TipoFiltroRapido.Comparacion) { SubclaveRegistro = "-Origen" };
+            FiltroDataTable filtroOrigen = new FiltroDataTable("Tipo", "interno", filtroInterno, ServicioComun.TipoFiltroRapido.ListaClaveValorComboBox) { SubclaveRegistro = "-Origen" };
             filtroBuscar.Add(filtroRespondido);
             filtroBuscar.Add(filtroOrigen);
             pnlFiltro.FiltrosBuscar = filtroBuscar;

@@ -380,7 +380,7 @@ namespace Comun.Depuracion
                 f[1] = (valorShow is DateTime) ? ((DateTime)valorShow).ToString("dd/MM/yyyy") : esmncampo ? ObtenerTextoCombo() : valorShow;
                 f[2] = campoAuxiliar;
                 f[3] = _registrosDepurados;                
-                f[4] =  esPerfil ? "datos de perfil" : _Modulo.EtiquetaEntidad(instancia, _registrosDepurados >1);                
+                f[4] =  esPerfil ? "datos de perfil" : _Modulo.EtiquetaEntidad(_registrosDepurados >1);                
                 var msg2 = string.Format(mensaje, f);
                 MessageBoxHelper.ShowInfo(msg2);
             }
@@ -586,13 +586,6 @@ namespace Comun.Depuracion
                     // filled from the chosen row.
                     _campoDepurableActualAux = CampoDepurable.Create("iva", null, null, typeof(clientes));
                     break;
-                case CAMPO_PERFORMANCE:
-                    dtAuxiliar = ServicioGestorConsultas.obtenerCuadroMando(instancia,
-                        1, gestorcuadro.TipoCuadro.Performance);
-
-                    mnCampo.CampoCombo.AsignarDataSource(dtAuxiliar, "id", "nombre");
-                    _campoDepurableActualAux = CampoDepurable.Create("performance", null, null, typeof(clientes));
-                    break;
                 case "itipoasunto":
                     dtAuxiliar = ServicioExpedientes.obtenerTiposAsunto(instancia, numEmpresa);
                     mnCampo.CampoCombo.AsignarDataSource(dtAuxiliar, "codigo", "tipoasunto");
@@ -665,11 +658,6 @@ namespace Comun.Depuracion
                         mnCampo.CampoCombo.OnAnhadirElementoCombo += CampoCombo_OnAnhadirElementoCombo;
                     }                  
                     break;
-                case CAMPO_DATOSUSO:
-                    dtAuxiliar = ServicioDatosUso.obtenerPredefinidos(instancia, numEmpresa);
-                    mnCampo.CampoCombo.AsignarDataSource(dtAuxiliar, "id", "descripcion");
-                    _campoDepurableActualAux = CampoDepurable.Create("datosuso", null, null, typeof(clientes));
-                    break;
                 case CAMPO_TARIFACOSTEHORA:
                     var dicCostes= new Dictionary<string, string>();
                     var listaCostes=ServicioComun.obtenerCombovalores(AppContext.AppContext.instancia, "TipoTarifaCoste", "TipoTarifaCoste", "");
@@ -696,14 +684,14 @@ namespace Comun.Depuracion
             if (_campoDepurableActual is PersoCampoDepurable && _campoDepurableActual != null)
             {                
                 persoCampos campo = ((PersoCampoDepurable)_campoDepurableActual).PersoCampo;
-                if (campo.Tipo == ServicioPerso.TipoPersoCampo.SeleccionMultiple)
+                if (campo.Tipo == ServicioPerso.TipoPersoCampo.Multiple)
                 {
                     mnCampo.MNToolTip = toolTip1;
                     mnCampo.tipoToolTip = MNCampo.TipoToolTip.emergente;
                     IniciarlizarComboMultiple(mnCampo, persoCampos.TABLA_COMBOVALORES, campo.Nombre);
                 }
                 else mnCampo.CampoCombo.AsignarDataSource(ServicioComun.obtenerComboValores(instancia, numEmpresa, persoCampos.TABLA_COMBOVALORES, campo.id.ToString(), false));                
-                if (campo.Tipo == ServicioPerso.TipoPersoCampo.Combo) mnCampo.CampoCombo.DropDownStyle = ComboBoxStyle.DropDownList;
+                if (campo.Tipo == ServicioPerso.TipoPersoCampo.Desplegable) mnCampo.CampoCombo.DropDownStyle = ComboBoxStyle.DropDownList;
             }
         }
 
@@ -921,7 +909,7 @@ namespace Comun.Depuracion
                 if (c is Label)
                     continue;
 
-                if (c is MNCampo && (((MNCampo)c).Tipo == TipoCampo.ComboDesplegable||((MNCampo)c).Tipo == TipoCampo.SeleccionMultiple))
+                if (c is MNCampo && (((MNCampo)c).Tipo == TipoCampo.combo||((MNCampo)c).Tipo == TipoCampo.ComboseleccionMultiple))
                 {
                     esmncampo = true;
                     valor = ObtenerValorCombo();
@@ -1092,11 +1080,11 @@ namespace Comun.Depuracion
             {             
                 if (_campoDepurableActual is PersoCampoDepurable)
                 {
-                    mnCampo.Tipo = ((PersoCampoDepurable)_campoDepurableActual).PersoCampo.Tipo == ServicioPerso.TipoPersoCampo.SeleccionMultiple ? TipoCampo.SeleccionMultiple : TipoCampo.ComboDesplegable;
+                    mnCampo.Tipo = ((PersoCampoDepurable)_campoDepurableActual).PersoCampo.Tipo == ServicioPerso.TipoPersoCampo.Multiple ? TipoCampo.ComboseleccionMultiple : TipoCampo.combo;
                     mnCampo.lblCampo.ForeColor = Color.Black;
                     if (AppContext.AppContext.operador.PuedeModificarCombosPerso)
                     {
-                        if (mnCampo.Tipo == TipoCampo.ComboDesplegable)
+                        if (mnCampo.Tipo == TipoCampo.combo)
                         {
                             mnCampo.CampoCombo.OnAnhadirElementoCombo += CampoCombo_OnAnhadirElementoCombo;
                             mnCampo.crearContextMenu("Modificar Selección", new EventHandler(CampoCombo_OnAnhadirElementoCombo));
@@ -1133,7 +1121,7 @@ namespace Comun.Depuracion
             if (!SoloEmpresaActual() || _camposDisponibles?.Count > 0)
                 return;
 
-            List<campoPerfil> campos = ServicioPerfil.obtenerListaCamposPerfil(instancia, numEmpresa, true, true);
+            List<campoPerfil> campos = ServicioPerfil.obtenerListaCamposPerfil(instancia, numEmpresa, true);
 
             foreach (campoPerfil item in campos)
             {
@@ -1167,7 +1155,7 @@ namespace Comun.Depuracion
             if (_camposDisponibles?.Count > 0)
                 return;
 
-            List<consulta> consultas = ServicioGestorConsultas.obtenerConsultasActivas(instancia, AppContext.AppContext.Codusu, idTipoGestor);
+            List<consulta> consultas = ServicioGestorConsultas.obtenerConsultasActivas(instancia, AppContext.AppContext.Codusu, idTipoGestor, false);
             if (consultas.Count > 0)
             {
                 int idConsulta = consultas[0].idconsulta;
@@ -1521,7 +1509,7 @@ namespace Comun.Depuracion
                     id = fila.getValor<int>("icodcli");
                     break;
             };            
-            if (campo.Tipo != ServicioPerso.TipoPersoCampo.SeleccionMultiple)
+            if (campo.Tipo != ServicioPerso.TipoPersoCampo.Multiple)
             {
                 string textoValor = (valor is DateTime && campo.Tipo == ServicioPerso.TipoPersoCampo.Fecha) ? ((DateTime)valor).ToShortDateString() : Convert.ToString(valor);
 
@@ -1694,7 +1682,7 @@ namespace Comun.Depuracion
                         prevcobros prevcobroClon = ObjectClone.Clone(prevcobros);
                         campoClase.SetValue(prevcobroClon, valor, null);
                         recibos recibos=ServicioRecibos.buscarReciboDePrevision(instancia,numEmpresa, prevcobros);
-                        ServicioCobros.actualizarPrevisionCobro(instancia, numEmpresa, prevcobroClon, prevcobros, recibos, Modelo.Servicios.ServicioContabilidad.ServicioContabilidad.ModificarDiario.Si, true);
+                        ServicioCobros.actualizarPrevisionCobro(instancia, numEmpresa, prevcobroClon, prevcobros, recibos, Modelo.Servicios.ServicioContabilidad.ServicioContabilidad.ModificarDiario.Diario, true);
                     }
                     else
                         resultado = false;
@@ -1908,7 +1896,7 @@ namespace Comun.Depuracion
                         {
                             actuacion.idCosteTrabajador=ServicioClientes.CrearCosteTrabajadorId(AppContext.AppContext.ContextoUsu.instancia,
                                                                AppContext.AppContext.ContextoUsu.numEmpresa,
-                                                               idTrabajador,0,tipoCoste,idTipoCoste,0);
+                                                               idTrabajador,0,tipoCoste,idTipoCoste);
                             actuacion.preciocoste = 0;
                             actuacion.porretencion = 0;
 
@@ -2060,7 +2048,7 @@ namespace Comun.Depuracion
                     esPerfil ? _campoDepurableActual.Etiqueta : _campoDepurableActual.Nombre,
                     auxCampo,
                     _datos.Count,
-                    esPerfil ? "datos de perfil" : _Modulo.EtiquetaEntidad(instancia, _datos.Count > 1),
+                    esPerfil ? "datos de perfil" : _Modulo.EtiquetaEntidad(_datos.Count > 1),
                     Environment.NewLine);
 
                 // For the collection date the generic text is replaced, because only pending,
@@ -2353,7 +2341,7 @@ namespace Comun.Depuracion
             this.mnCampo.Size = new System.Drawing.Size(210, 46);
             this.mnCampo.SoloLectura = false;
             this.mnCampo.TabIndex = 4;
-            this.mnCampo.Tipo = TipoCampo.ComboDesplegable;
+            this.mnCampo.Tipo = TipoCampo.combo;
             this.mnCampo.Valor = "";
             // 
             // pnlNumValue

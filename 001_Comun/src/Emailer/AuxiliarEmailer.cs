@@ -163,7 +163,7 @@ namespace Comun.Emailer
                             string serie = datosCliente["serie"].ToString();
                             datosCampañaCliente = new EnvioDatosItemEmailer(numEmpresa, icodcli,
                                     new Dictionary<EntidadPlantilla, Key> { { EntidadPlantilla.cliente, keyCliente },
-                                    { EntidadPlantilla.factura, new Key<facturas>(inumfactura, yearfact, subusu, serie).ConvertToKey() } });
+                                    { EntidadPlantilla.Facturas, new Key<facturas>(inumfactura, yearfact, subusu, serie).ConvertToKey() } });
                             datosCampaña.AddItem(datosCampañaCliente);
                         }
                         break;
@@ -175,7 +175,7 @@ namespace Comun.Emailer
                             string tipo = datosCliente["tipoprof"].ToString();
                             datosCampañaCliente = new EnvioDatosItemEmailer(numEmpresa, icodcli,
                                     new Dictionary<EntidadPlantilla, Key> { { EntidadPlantilla.cliente, keyCliente },
-                                    { EntidadPlantilla.factura, new Key<proforma>(inumfactura, yearfact, subusu, tipo).ConvertToKey() } });
+                                    { EntidadPlantilla.Facturas, new Key<proforma>(inumfactura, yearfact, subusu, tipo).ConvertToKey() } });
                             datosCampaña.AddItem(datosCampañaCliente);
                         }
                         break;
@@ -210,7 +210,7 @@ namespace Comun.Emailer
                             {
                                 keyCliente.SetTableField("contacto");
                                 datosCampañaCliente = new EnvioDatosItemEmailer(numEmpresa, icodcli,
-                                        new Dictionary<EntidadPlantilla, Key> { { EntidadPlantilla.contacto, keyCliente }});
+                                        new Dictionary<EntidadPlantilla, Key> { { EntidadPlantilla.Contacto, keyCliente }});
 
                             }
                             else
@@ -221,7 +221,7 @@ namespace Comun.Emailer
 
                                 datosCampañaCliente = new EnvioDatosItemEmailer(numEmpresa, icodcli,
                                         new Dictionary<EntidadPlantilla, Key> { { EntidadPlantilla.cliente, keyCliente },
-                                        { EntidadPlantilla.valoresPerfil,keyValoresPerfil } });
+                                        { EntidadPlantilla.ValoresPerfil,keyValoresPerfil } });
                             }
                             datosCampaña.AddItem(datosCampañaCliente);
                         }
@@ -241,13 +241,13 @@ namespace Comun.Emailer
             if (moduloOrigen == ModulosControl.Expedientes)
                 return EntidadPlantilla.expediente;
             else if (moduloOrigen == ModulosControl.Oportunidades)
-                return EntidadPlantilla.oportunidad;
+                return EntidadPlantilla.Oportunidades;
             else if (moduloOrigen == ModulosControl.Asesoria)
-                return EntidadPlantilla.obligacion;
+                return EntidadPlantilla.Obligacion;
             else if (moduloOrigen == ModulosControl.Generico_Cobros)
-                return EntidadPlantilla.cobro;
+                return EntidadPlantilla.Cobro;
             else if (moduloOrigen.EsModulo(ModulosControl.Facturacion, ModulosControl.Proformas))
-                return EntidadPlantilla.factura;
+                return EntidadPlantilla.Facturas;
             else if (moduloOrigen == ModulosControl.Bibliogestor)
                 return EntidadPlantilla.adjuntos;
             else if (moduloOrigen == (ModulosControl)ModulosEspeciales.FirmaOnline)
@@ -425,7 +425,7 @@ namespace Comun.Emailer
             else if (moduloOrigen == ModulosControl.Oportunidades)
             {
                 listaCampoAdj.AddRange(new List<string>() { "icodopor", "oportunidad", "tipo", "estado", "etapa", "importecierre" });
-                List<int> expedientes = new List<int>(datosCampaña.ObtenerIds(EntidadPlantilla.oportunidad));
+                List<int> expedientes = new List<int>(datosCampaña.ObtenerIds(EntidadPlantilla.Oportunidades));
                 tablaAdj = "oporcli";
                 tabla = ServicioClientes.obtenerListaEmailer(instancia, numEmpresa, expedientes, listaIcodclis, listaCampoAdj, tablaAdj, campoID, tipoAdjuntoSel, soloPDF, true);
             }
@@ -434,7 +434,7 @@ namespace Comun.Emailer
                 listaCampoAdj.AddRange(new List<string>() { "id", "obligacion", "modelo", "fecha", "resultado" });
                 // Attachments are not requested for tax obligations or for collections.
                 bool adjun = false;
-                List<int> obligaciones = new List<int>(datosCampaña.ObtenerIds(EntidadPlantilla.obligacion));
+                List<int> obligaciones = new List<int>(datosCampaña.ObtenerIds(EntidadPlantilla.Obligacion));
                 tablaAdj = "clientesobligdetalles";
                 tabla = ServicioClientes.obtenerListaEmailer(instancia, numEmpresa, obligaciones, listaIcodclis, listaCampoAdj, tablaAdj, campoID, tipoAdjuntoSel, soloPDF, adjun);
             }
@@ -442,7 +442,7 @@ namespace Comun.Emailer
             {
                 listaCampoAdj.AddRange(new List<string>() { "id", "fecha", "concepto", "formapago", "total" });
                 bool adjun = false;
-                List<int> obligaciones = new List<int>(datosCampaña.ObtenerIds(EntidadPlantilla.cobro));
+                List<int> obligaciones = new List<int>(datosCampaña.ObtenerIds(EntidadPlantilla.Cobro));
                 tablaAdj = "prevcobros";
                 tabla = ServicioClientes.obtenerListaEmailer(instancia, numEmpresa, obligaciones, listaIcodclis, listaCampoAdj, tablaAdj, campoID, tipoAdjuntoSel, soloPDF, adjun);
             }

@@ -162,19 +162,19 @@ namespace Comun.Evaluaciones
             List<FiltroDataTable> listaFiltros = new List<FiltroDataTable>();
             if (Modulo == TipoFichero.Expedientes)
             {
-                listaFiltros.Add(new FiltroDataTable("Año", "iyear", Modelo.Servicios.ServicioComun.ServicioComun.TipoFiltroRapido.EnteroIgual));
+                listaFiltros.Add(new FiltroDataTable("Año", "iyear", Modelo.Servicios.ServicioComun.ServicioComun.TipoFiltroRapido.Numero));
                 listaFiltros.Add(new FiltroDataTable("Descripción", "descripcion"));
-                listaFiltros.Add(new FiltroDataTable("Número", "expediente", Modelo.Servicios.ServicioComun.ServicioComun.TipoFiltroRapido.EnteroIgual));
+                listaFiltros.Add(new FiltroDataTable("Número", "expediente", Modelo.Servicios.ServicioComun.ServicioComun.TipoFiltroRapido.Numero));
                 listaFiltros.Add(new FiltroDataTable("Tipo", "stipoexpediente"));
                 listaFiltros.Add(new FiltroDataTable("Estado", "estado"));
                 listaFiltros.Add(new FiltroDataTable("Usuario", "susuario"));
 
                 cargarExpedientes();
-                pnlControlEvaluaciones.cargarControl(contexto, TipoControlEvaluaciones.Expedientes);
+                pnlControlEvaluaciones.cargarControl(contexto, TipoControlEvaluaciones.ControlAlumnos);
             }
             else
             {
-                listaFiltros.Add(new FiltroDataTable("Código", "codigo", Modelo.Servicios.ServicioComun.ServicioComun.TipoFiltroRapido.EnteroIgual));
+                listaFiltros.Add(new FiltroDataTable("Código", "codigo", Modelo.Servicios.ServicioComun.ServicioComun.TipoFiltroRapido.Numero));
                 listaFiltros.Add(new FiltroDataTable("Nombre", "snombrecli"));
                 // This must run before cargarClientes, because crearRejillaClientes uses the label
                 // as the header of the snifcli column.

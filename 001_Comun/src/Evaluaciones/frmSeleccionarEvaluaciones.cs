@@ -159,12 +159,12 @@ namespace Comun.Evaluaciones
             {
                 // Falls back to a fixed title when no custom label exists.
                 this.Text = (etiquetaPruebaEvaluable == null) ? "Pruebas Evaluables" : etiquetaPruebaEvaluable.valor;
-                dgvValores.DataSource = (ServicioEvaluaciones.obtenerPruebasEvaluables(instancia, numEmpresa, inumexp, iyear, (int)Modelo.Servicios.ServicioEvaluaciones.TipoPruebaEvaluable.PRUEBA, false));
+                dgvValores.DataSource = (ServicioEvaluaciones.obtenerPruebasEvaluables(instancia, numEmpresa, inumexp, iyear, (int)Modelo.Servicios.ServicioEvaluaciones.TipoPruebaEvaluable.PruebaEvaluable, false));
             }
             else if (tipo == Tipo.NotasMedias)
             {
                 this.Text = "Notas Medias" ;
-                dgvValores.DataSource = (ServicioEvaluaciones.obtenerPruebasEvaluables(instancia, numEmpresa, inumexp, iyear, (int)Modelo.Servicios.ServicioEvaluaciones.TipoPruebaEvaluable.NOTAMEDIA, false));
+                dgvValores.DataSource = (ServicioEvaluaciones.obtenerPruebasEvaluables(instancia, numEmpresa, inumexp, iyear, (int)Modelo.Servicios.ServicioEvaluaciones.TipoPruebaEvaluable.Media, false));
             }
             else if (tipo == Tipo.PruebasEvaluablesPredef)
             {
@@ -268,7 +268,7 @@ namespace Comun.Evaluaciones
             {
                 // Both kinds share one table and one service call. The enum tells the service
                 // which kind of row to delete.
-                ServicioEvaluaciones.eliminarPruebasEvaluables(instancia , numEmpresa, nId, tipo == Tipo.PruebasEvaluables ? Modelo.Servicios.ServicioEvaluaciones.TipoPruebaEvaluable.PRUEBA : Modelo.Servicios.ServicioEvaluaciones.TipoPruebaEvaluable.NOTAMEDIA);
+                ServicioEvaluaciones.eliminarPruebasEvaluables(instancia , numEmpresa, nId, tipo == Tipo.PruebasEvaluables ? Modelo.Servicios.ServicioEvaluaciones.TipoPruebaEvaluable.PruebaEvaluable : Modelo.Servicios.ServicioEvaluaciones.TipoPruebaEvaluable.Media);
             }
             else if (tipo == Tipo.PruebasEvaluablesPredef)
             {

@@ -574,7 +574,7 @@ namespace Comun.Expedientes
           _pnlPestanaRecobros.TabIndex = 0;
           // This opportunities panel is limited to the recobro type, filtered through a button,
           // and only offers the add button. Duplicate, invoice and transfer stay hidden.
-          _pnlPestanaRecobros.tipoOportunidad = ServicioOportunidades.TipoOportunidad.recobro;
+          _pnlPestanaRecobros.tipoOportunidad = ServicioOportunidades.TipoOportunidad.Recobros;
           _pnlPestanaRecobros.MostrarFiltros = pnlPestañaOportunidades.EMostrarFiltros.BotonFiltrar;
           _pnlPestanaRecobros.MostrarBotonAltas = true;
           _pnlPestanaRecobros.MostrarBotonDuplicar = false;

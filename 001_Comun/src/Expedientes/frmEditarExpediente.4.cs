@@ -50,7 +50,7 @@ namespace Comun.Expedientes
       this.crearTareas = crearTareas;
 
       // The course edition of the program uses its own icon.
-      this.Icon = Modelo.Configuracion.ObtenerConfiguracion.versionPrograma == Modelo.Configuracion.ObtenerConfiguracion.version.cursos ? Properties.Resources.Cursos : Properties.Resources.ico_expedientes;
+      this.Icon = Modelo.Configuracion.ObtenerConfiguracion.versionPrograma == Modelo.Configuracion.ObtenerConfiguracion.version.CRMformacion ? Properties.Resources.Cursos : Properties.Resources.ico_expedientes;
 
       // Asociamos el metodo al evento Resize de la ventana principal
       this.Resize += new System.EventHandler(this.resizeWindow);
@@ -190,7 +190,7 @@ namespace Comun.Expedientes
         TipoExpCambiado += new TipoExpCambiadoHandler(tipoExpCambiado);
       }
 
-      this.pnlDatosGeneralesExp.Inicializar(this.contexto, Modelo.Configuracion.Visualizacion.IdPaneles.tplcexp, this.TipoExpCambiado);
+      this.pnlDatosGeneralesExp.Inicializar(this.contexto, Modelo.Configuracion.Visualizacion.IdPaneles.camposFichaExp, this.TipoExpCambiado);
 
       this.pnlDatosGeneralesExp.CargarDatos(this.expediente);
 
@@ -257,7 +257,7 @@ namespace Comun.Expedientes
       pnlIndicadoresExp.Visible = !operador.bOcultarIndicadoresEconom || !operador.bOcultarIndicadoresHisto;
       if (pnlIndicadoresExp.Visible)
       {
-        pnlIndicadoresExp.Inicializar(this.contexto, expediente, Modelo.Configuracion.Visualizacion.IdPaneles.tplindicexp, "");
+        pnlIndicadoresExp.Inicializar(this.contexto, expediente, Modelo.Configuracion.Visualizacion.IdPaneles.indicadoresFichaExp, "");
         this.pnlIndicadoresExp.CargarDatos(this.expediente);
       }
       #endregion
@@ -401,33 +401,33 @@ namespace Comun.Expedientes
                 // The newline is part of the conditional, so it is appended only when a name
                 // exists. For example, code 601 with a name gives "Alerta " + label + " contrario
                 // " + name + "\n".
-                mensaje += " " + Modelo.Configuracion.EtiquetasIni.EtiquetaPorTipoFichero(ServicioFicheros.TipoFichero.Letrado, false) + " " + (interviniente.IsNull("nombre") ? "" : interviniente["nombre"].ToString() + "\n");
+                mensaje += " " + Modelo.Configuracion.EtiquetasIni.EtiquetaPorTipoFichero(ServicioFicheros.TipoFichero.Abogados, false) + " " + (interviniente.IsNull("nombre") ? "" : interviniente["nombre"].ToString() + "\n");
                 Modelo.abogados abogado = servicioAbogados.buscarAbogado(this.instancia, this.numEmpresa, Convert.ToInt32(interviniente["id"]));
                 if (abogado.balerta == 1) textoalerta = abogado.textoalerta;
                 break;
               case "601":   // Abogados contrarios
-                mensaje += " " + Modelo.Configuracion.EtiquetasIni.EtiquetaPorTipoFichero(ServicioFicheros.TipoFichero.Letrado, false) + " contrario " + (interviniente.IsNull("nombre") ? "" : interviniente["nombre"].ToString() + "\n");
+                mensaje += " " + Modelo.Configuracion.EtiquetasIni.EtiquetaPorTipoFichero(ServicioFicheros.TipoFichero.Abogados, false) + " contrario " + (interviniente.IsNull("nombre") ? "" : interviniente["nombre"].ToString() + "\n");
                 Modelo.abogados abogadocontrario = servicioAbogados.buscarAbogado(this.instancia, this.numEmpresa, Convert.ToInt32(interviniente["id"]));
                 if (abogadocontrario.balerta == 1) textoalerta = abogadocontrario.textoalerta;
                 break;
               case "801":   // Abogados colitigantes
-                mensaje += " " + Modelo.Configuracion.EtiquetasIni.EtiquetaPorTipoFichero(ServicioFicheros.TipoFichero.Letrado, false) + " colitigante " + (interviniente.IsNull("nombre") ? "" : interviniente["nombre"].ToString() + "\n");
+                mensaje += " " + Modelo.Configuracion.EtiquetasIni.EtiquetaPorTipoFichero(ServicioFicheros.TipoFichero.Abogados, false) + " colitigante " + (interviniente.IsNull("nombre") ? "" : interviniente["nombre"].ToString() + "\n");
                 Modelo.abogados abogadocolitigante = servicioAbogados.buscarAbogado(this.instancia, this.numEmpresa, Convert.ToInt32(interviniente["id"]));
                 if (abogadocolitigante.balerta == 1) textoalerta = abogadocolitigante.textoalerta;
                 break;
               // Codes 700, 701 and 901 all look up the court representatives file.
               case "700":   // Procuradores
-                mensaje += " " + Modelo.Configuracion.EtiquetasIni.EtiquetaPorTipoFichero(ServicioFicheros.TipoFichero.Procurador, false) + " " + (interviniente.IsNull("nombre") ? "" : interviniente["nombre"].ToString() + "\n");
+                mensaje += " " + Modelo.Configuracion.EtiquetasIni.EtiquetaPorTipoFichero(ServicioFicheros.TipoFichero.Procuradores, false) + " " + (interviniente.IsNull("nombre") ? "" : interviniente["nombre"].ToString() + "\n");
                 Modelo.procurad procurador = servicioProcuradores.buscarProcurador(this.instancia, this.numEmpresa, Convert.ToInt32(interviniente["id"]));
                 if (procurador.balerta == 1) textoalerta = procurador.textoalerta;
                 break;
               case "701":   // Procuradores contrarios
-                mensaje += " " + Modelo.Configuracion.EtiquetasIni.EtiquetaPorTipoFichero(ServicioFicheros.TipoFichero.Procurador, false) + " contrario " + (interviniente.IsNull("nombre") ? "" : interviniente["nombre"].ToString() + "\n");
+                mensaje += " " + Modelo.Configuracion.EtiquetasIni.EtiquetaPorTipoFichero(ServicioFicheros.TipoFichero.Procuradores, false) + " contrario " + (interviniente.IsNull("nombre") ? "" : interviniente["nombre"].ToString() + "\n");
                 Modelo.procurad procuradorcontrario = servicioProcuradores.buscarProcurador(this.instancia, this.numEmpresa, Convert.ToInt32(interviniente["id"]));
                 if (procuradorcontrario.balerta == 1) textoalerta = procuradorcontrario.textoalerta;
                 break;
               case "901":   // Procuradores colitigante
-                mensaje += " " + Modelo.Configuracion.EtiquetasIni.EtiquetaPorTipoFichero(ServicioFicheros.TipoFichero.Procurador, false) + " colitigante " + (interviniente.IsNull("nombre") ? "" : interviniente["nombre"].ToString() + "\n");
+                mensaje += " " + Modelo.Configuracion.EtiquetasIni.EtiquetaPorTipoFichero(ServicioFicheros.TipoFichero.Procuradores, false) + " colitigante " + (interviniente.IsNull("nombre") ? "" : interviniente["nombre"].ToString() + "\n");
                 Modelo.procurad procuradorcolitigante = servicioProcuradores.buscarProcurador(this.instancia, this.numEmpresa, Convert.ToInt32(interviniente["id"]));
                 if (procuradorcolitigante.balerta == 1) textoalerta = procuradorcolitigante.textoalerta;
                 break;
@@ -444,12 +444,12 @@ namespace Comun.Expedientes
                 if (clienteVeterinario.balerta == 1) textoalerta = clienteVeterinario.textoalerta;
                 break;
               case "5":     // Contrarios
-                mensaje += " " + Modelo.Configuracion.EtiquetasIni.EtiquetaPorTipoFichero(ServicioFicheros.TipoFichero.Contrario, false) + " " + (interviniente.IsNull("nombre") ? "" : interviniente["nombre"].ToString() + "\n");
+                mensaje += " " + Modelo.Configuracion.EtiquetasIni.EtiquetaPorTipoFichero(ServicioFicheros.TipoFichero.Contrarios, false) + " " + (interviniente.IsNull("nombre") ? "" : interviniente["nombre"].ToString() + "\n");
                 Modelo.cliecont contrario = servicioContrarios.buscarContrario(this.instancia, this.numEmpresa, Convert.ToInt32(interviniente["id"]));
                 if (contrario.balerta == 1) textoalerta = contrario.textoalerta;
                 break;
               case "2":     // Colaboradores
-                mensaje += " " + Modelo.Configuracion.EtiquetasIni.EtiquetaPorTipoFichero(ServicioFicheros.TipoFichero.Colaborador, false) + " " + (interviniente.IsNull("nombre") ? "" : interviniente["nombre"].ToString() + "\n");
+                mensaje += " " + Modelo.Configuracion.EtiquetasIni.EtiquetaPorTipoFichero(ServicioFicheros.TipoFichero.Colaboradores, false) + " " + (interviniente.IsNull("nombre") ? "" : interviniente["nombre"].ToString() + "\n");
                 Modelo.Entidades.colabora colaborador = servicioColaboradores.buscarColaborador(this.instancia, this.numEmpresa, Convert.ToInt32(interviniente["id"]));
                 if (colaborador.balerta == 1) textoalerta = colaborador.textoalerta;
                 break;

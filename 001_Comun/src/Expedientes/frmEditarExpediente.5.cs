@@ -64,18 +64,7 @@ namespace Comun.Expedientes {
             (!editor.DateTime.Equals(DateTime.MinValue)) ? (DateTime?) editor.DateTime.Date : null;
 
         private async Task GuardarDatos(bool cerrarventana = true) {
-            ControladorExpediente.ControladorExpediente controlador = new ControladorExpediente.ControladorExpediente(contexto, configuracion, operador, inicializado, frmExpediente.Modal);
-            Comun.Auxiliar.Watch watch = Comun.Auxiliar.MetodosCompletos.IniciarWatch();
-            var exito = await controlador.GuardarDatosFicha(pnlDatosGeneralesExp, pnlDatosPersonalizados, expediente, inumexp, iyear,
-                                                            itipoexp, idtipoexp, mbitacora ?? false, LaOficina, nvc_ICODEMPLEADO?.EditValue, 
-                                                            nvc_ITIPO_PROVEEDOR?.Text, precio, new DateTime(), cliente, 
-                                                            entidadespoliza, oExpDemanda, chkEmpresa?.Checked ?? false);
-            watch.Stop();
-            // These are copied back only after the await, so code that runs after the save, such
-            // as vincularOportunidadYTareas, reads the saved case and amount.
-            expediente = controlador.expediente;
-            mbitacora = controlador.mbitacora;
-            importeExp = controlador.importeExp;
+            await guardarExpediente(cerrarventana);
         }
 
         /// <summary>
@@ -90,7 +79,7 @@ namespace Comun.Expedientes {
             // Se vincula la oportunidad al expediente.
             oportunidad.inumexp = expediente.inumexp;
             oportunidad.iyear = expediente.iyear;
-            ServicioOportunidades.actualizarOportunidad(instancia, numEmpresa, oportunidad, false);
+            ServicioOportunidades.actualizarOportunidad(instancia, numEmpresa, oportunidad, null);
 
             // Se recuperan los costes de la oportunidad.
             List<oporcuentas> costesOportunidad = ServicioOportunidades.buscarConceptosOportunidad(instancia, numEmpresa, icodopor.Value);
@@ -129,7 +118,7 @@ namespace Comun.Expedientes {
                         nuevaOportunidad.totaltarifa = concepto.totaltarifa;
                         // One opportunity is created per cost line on every call, and nothing here
                         // checks for ones created earlier, so a repeated call adds them again.
-                        ServicioOportunidades.crearOportunidad(instancia, numEmpresa, nuevaOportunidad, false);
+                        ServicioOportunidades.crearOportunidad(instancia, numEmpresa, nuevaOportunidad, false, configuracion);
                         importeExp += ((IOpor)nuevaOportunidad).importecierre;
                     }
                 }
@@ -319,18 +308,18 @@ namespace Comun.Expedientes {
                 if (idPlantilla == -1) return;
             }
             if (!conPlantilla && !mostrarVentanaAdjuntos) {
-                Comun.Auxiliar.AuxCorreos.EnviarCorreo(numEmpresa, -1, inumexp: inumexp, iyear: iyear, codcliente: expediente.codcliente ?? 0, nombreAdjunto: nombreAdjunto, tipoenvioadjuntos: tipoenvioadjuntos);
+                Comun.Auxiliar.AuxCorreos.EnviarCorreo(numEmpresa, -1, inumexp: inumexp, iyear: iyear, icodcli: expediente.codcliente ?? 0, nombreAdjunto: nombreAdjunto, tipoenvioadjuntos: tipoenvioadjuntos);
             } else {
                 Dictionary<string, object> argsExtra = new Dictionary<string, object>();
                 // This path does not pass nombreAdjunto or tipoenvioadjuntos.
                 if (mostrarVentanaAdjuntos && !conPlantilla) {
-                    Comun.Auxiliar.AuxCorreos.EnviarCorreoConAdjuntos(numEmpresa, inumexp: inumexp, iyear: iyear, codcliente: expediente.codcliente ?? 0);
+                    Comun.Auxiliar.AuxCorreos.EnviarCorreoConAdjuntos(numEmpresa, inumexp: inumexp, iyear: iyear, icodcli: expediente.codcliente ?? 0);
                 } else {
                     // nameof yields the literal keys "inumexp" and "iyear", so renaming these
                     // fields changes the keys passed with the template.
                     argsExtra.Add(nameof(inumexp), inumexp);
                     argsExtra.Add(nameof(iyear), iyear);
-                    Comun.Auxiliar.AuxCorreos.EnviarCorreoConPlantilla(numEmpresa, argsExtra, tipoEnvio: Comun.Auxiliar.EnviarDatos.TipoEnvioPlantillaCorreo.Expediente, idPlantilla: idPlantilla, enVentana: mostrarVentanaAdjuntos ? 1 : 0, nombreAdjunto: nombreAdjunto, tipoenvioadjuntos: tipoenvioadjuntos);
+                    Comun.Auxiliar.AuxCorreos.EnviarCorreoConPlantilla(numEmpresa, argsExtra, tipoEnvioPlantillaCorreo: Comun.Auxiliar.EnviarDatos.TipoEnvioPlantillaCorreo.Expediente, idPlantilla: idPlantilla, cargarVentanaDeAdjuntosEnElLoad: mostrarVentanaAdjuntos ? 1 : 0, nombreAdjunto: nombreAdjunto, tipoenvioadjuntos: tipoenvioadjuntos);
                 }
             }
         }
@@ -363,7 +352,7 @@ namespace Comun.Expedientes {
             int idPlantilla = -1;
             string url = "";
             Modelo.Plantillas.tipoPlantilla tipoplantilla = Modelo.Plantillas.tipoPlantilla.Expedientes;
-            Modelo.Plantillas.tipoPlantillaPredef tipoplantillapredef = Modelo.Plantillas.tipoPlantillaPredef.Expediente;
+            Modelo.Plantillas.tipoPlantillaPredef tipoplantillapredef = Modelo.Plantillas.tipoPlantillaPredef.Expedientes;
 
             //Si la plantilla no se manda recogermos los datos
             if(plantilla == null) {
@@ -380,7 +369,7 @@ namespace Comun.Expedientes {
                 idPlantilla = plantilla.id;
                 url = plantilla.plantilla;
             }
-            string fichero = WordHelper.imprimirPlantilla( contexto, url, idPlantilla, tipoplantilla, inumexp, iyear, Adjuntos.AdjuntosAuxiliar.TipoAdjunto.Expediente, accion: accion, enPdf: enPdf, tipoPestanya: Modelo.PlantillasWord.Auxiliar.AuxDocWord.tipoPestanaImp.primera );
+            string fichero = WordHelper.imprimirPlantilla( contexto, url, idPlantilla, tipoplantilla, inumexp, iyear, Adjuntos.AdjuntosAuxiliar.TipoAdjunto.Expediente, accion: accion, bPdf: enPdf, tipoPestana: Modelo.PlantillasWord.Auxiliar.AuxDocWord.tipoPestanaImp.primera );
             // Only these two actions have a follow-up. Silent printing, used by the shortcut menu,
             // just returns the file.
             switch(accion) {
@@ -388,8 +377,8 @@ namespace Comun.Expedientes {
                     MostrarAdjuntos();
                     break;
                 case Comun.PlantillasWord.Auxiliar.WordHelper.accionImprimir.imprimiryAcceptCorreo:
-                    Comun.EnviarAdjuntosCorreo enviarAdj = new Comun.EnviarAdjuntosCorreo( instancia, numEmpresa, -1, -1, operador, codcliente: expediente.codcliente ?? 0 );
-                    Comun.Auxiliar.AuxCorreos.EnviarCorreo( Comun.Adjuntos.AdjuntosAuxiliar.TipoAdjunto.Expediente, operador, new List<string>() { fichero }, enviarAdj, configuracion, contactoid: expediente.codcliente ?? 0, codcliente: expediente.codcliente ?? 0 );
+                    Comun.EnviarAdjuntosCorreo enviarAdj = new Comun.EnviarAdjuntosCorreo( instancia, numEmpresa, -1, -1, operador, codcli: expediente.codcliente ?? 0, esExpediente: false );
+                    Comun.Auxiliar.AuxCorreos.EnviarCorreo( Comun.Adjuntos.AdjuntosAuxiliar.TipoAdjunto.Expediente, operador, new List<string>() { fichero }, enviarAdj, configuracion, codCliSubDirectorio: expediente.codcliente ?? 0, icod: expediente.codcliente ?? 0 );
                     break;
 
             }

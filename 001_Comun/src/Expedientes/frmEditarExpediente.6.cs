@@ -126,15 +126,15 @@ namespace Comun.Expedientes
 			pgHistorialExpediente.Text = $@"Historial {AppContext.AppContext.EtiquetasIni.EtiqExpedientes(false)}";
 			// A blank configured label leaves the current caption unchanged.
 			if (!string.IsNullOrEmpty(AppContext.AppContext.EtiquetasIni.ExpIntervinientes)) tabOtrosIntervinientes.Text = AppContext.AppContext.EtiquetasIni.ExpIntervinientes;
-			pgPerso1.Text = AppContext.AppContext.EtiquetasIni.TituloFormPerX(ServicioFicheros.TipoToNumPerso(ServicioFicheros.TipoFichero.GESTIONES_INTERNAS));
-			pgNotarias.Text = AppContext.AppContext.EtiquetasIni.TituloFormPerX(ServicioFicheros.TipoToNumPerso(ServicioFicheros.TipoFichero.NOTARIO));
-			pgPromotoras.Text = AppContext.AppContext.EtiquetasIni.TituloFormPerX(ServicioFicheros.TipoToNumPerso(ServicioFicheros.TipoFichero.PROMOTORAS));
-			pgVehiculos.Text = AppContext.AppContext.EtiquetasIni.TituloFormPerX(ServicioFicheros.TipoToNumPerso(ServicioFicheros.TipoFichero.COMPAÑIA_VEHICULOS));
-			pgInmobiliarias.Text = AppContext.AppContext.EtiquetasIni.TituloFormPerX(ServicioFicheros.TipoToNumPerso(ServicioFicheros.TipoFichero.INMOBILIARIAS));
-			pgFicheroLibre.Text = AppContext.AppContext.EtiquetasIni.TituloFormPerX(ServicioFicheros.TipoToNumPerso(ServicioFicheros.TipoFichero.FICHEROLIBRE));
-			pgFicheroLibre1.Text = AppContext.AppContext.EtiquetasIni.TituloFormPerX(ServicioFicheros.TipoToNumPerso(ServicioFicheros.TipoFichero.FICHEROLIBRE1));
-			pgFicheroLibre2.Text = AppContext.AppContext.EtiquetasIni.TituloFormPerX(ServicioFicheros.TipoToNumPerso(ServicioFicheros.TipoFichero.FICHEROLIBRE2));
-			pgFicheroLibre3.Text = AppContext.AppContext.EtiquetasIni.TituloFormPerX(ServicioFicheros.TipoToNumPerso(ServicioFicheros.TipoFichero.FICHEROLIBRE3));
+			pgPerso1.Text = AppContext.AppContext.EtiquetasIni.TituloFormPerX[ServicioFicheros.TipoToNumPerso(ServicioFicheros.TipoFichero.Inmuebles)];
+			pgNotarias.Text = AppContext.AppContext.EtiquetasIni.TituloFormPerX[ServicioFicheros.TipoToNumPerso(ServicioFicheros.TipoFichero.Notarías)];
+			pgPromotoras.Text = AppContext.AppContext.EtiquetasIni.TituloFormPerX[ServicioFicheros.TipoToNumPerso(ServicioFicheros.TipoFichero.Promotoras)];
+			pgVehiculos.Text = AppContext.AppContext.EtiquetasIni.TituloFormPerX[ServicioFicheros.TipoToNumPerso(ServicioFicheros.TipoFichero.Vehiculos)];
+			pgInmobiliarias.Text = AppContext.AppContext.EtiquetasIni.TituloFormPerX[ServicioFicheros.TipoToNumPerso(ServicioFicheros.TipoFichero.Inmobiliarias)];
+			pgFicheroLibre.Text = AppContext.AppContext.EtiquetasIni.TituloFormPerX[ServicioFicheros.TipoToNumPerso(ServicioFicheros.TipoFichero.FicheroLibre)];
+			pgFicheroLibre1.Text = AppContext.AppContext.EtiquetasIni.TituloFormPerX[ServicioFicheros.TipoToNumPerso(ServicioFicheros.TipoFichero.FicheroLibre1)];
+			pgFicheroLibre2.Text = AppContext.AppContext.EtiquetasIni.TituloFormPerX[ServicioFicheros.TipoToNumPerso(ServicioFicheros.TipoFichero.FicheroLibre2)];
+			pgFicheroLibre3.Text = AppContext.AppContext.EtiquetasIni.TituloFormPerX[ServicioFicheros.TipoToNumPerso(ServicioFicheros.TipoFichero.FicheroLibre3)];
 		}
 
 		/// <summary>

@@ -213,7 +213,7 @@ namespace Comun.Expedientes
                 frmConfigCampos frmConfCampos = new frmConfigCampos(IfrmConfig.TipoConfig.Campos,
                                                         contexto,
                                                         (IdPaneles)VisualizacionFichaExp.idPanelCampos,
-                                                        tipoCliente.CUALQUIERA,
+                                                        tipoCliente.Todos,
                                                         VisualizacionFichaExp.obtenerListaNombreCampos(configuracion, tipoexpediente),
                                                         string.Empty,
                                                         null)
@@ -225,8 +225,8 @@ namespace Comun.Expedientes
                 if (frmConfCampos.ShowDialog() == DialogResult.OK)
                     pnlDatosGeneralesExp.CargarDatos(expediente);
             },
-            bPermitirAbrirLogueo: true,
-            operador: operador);
+            soloSupervisor: true,
+            operadorPrograma: operador);
         }
 
         /// <summary>
@@ -235,7 +235,7 @@ namespace Comun.Expedientes
         private void confAlertaFicha_Click(object sender, EventArgs e)
         {
             // Unlike the other configuration options, this one does not go through MostrarLogin.
-            Auxiliar.frmAltaAlertaFicha frmAlertFicha = new Auxiliar.frmAltaAlertaFicha(instancia,numEmpresa,configuracion, expediente);
+            Comun.Auxiliar.frmAltaAlertaFicha frmAlertFicha = new Comun.Auxiliar.frmAltaAlertaFicha(instancia,numEmpresa,configuracion, expediente);
             frmAlertFicha.ShowDialog();
         }
 
@@ -258,7 +258,7 @@ namespace Comun.Expedientes
                     cambiarNivelSeguridad(frmNSeguridad.nivelSeguridadSeleccionado);
                 }
             },
-                bPermitirAbrirLogueo: true, operador: operador);
+                soloSupervisor: true, operadorPrograma: operador);
         }
 
         /// <summary>
@@ -304,7 +304,7 @@ namespace Comun.Expedientes
                 frmConfigCampos frmConfCampos =
                     new frmConfigCampos(IfrmConfig.TipoConfig.Indicadores, contexto,
                         (IdPaneles)VisualizacionFichaExp.idPanelIndicadores,
-                        tipoCliente.CUALQUIERA,
+                        tipoCliente.Todos,
                         VisualizacionFichaExp.obtenerListaNombreIndicadores(operador, configuracion),
                         string.Empty, null)
                     {
@@ -314,8 +314,8 @@ namespace Comun.Expedientes
                 if (frmConfCampos.ShowDialog() == DialogResult.OK)
                     pnlIndicadoresExp.CargarDatos(expediente);
             },
-            bPermitirAbrirLogueo: true,
-            operador: operador);
+            soloSupervisor: true,
+            operadorPrograma: operador);
         }
 
         /// <summary>
@@ -471,7 +471,7 @@ namespace Comun.Expedientes
                 frmConfigCampos frmConfCampos = new frmConfigCampos(IfrmConfig.TipoConfig.Campos,
                                                                     contexto,
                                                                     (IdPaneles)VisualizacionFichaExp.idPanelCamposPerso,
-                                                                    tipoCliente.CUALQUIERA,
+                                                                    tipoCliente.Todos,
                                                                     VisualizacionFichaExp.obtenerListaNombreCamposPerso(configuracion, tipoexpediente, (IdPaneles)VisualizacionFichaExp.idPanelCamposPerso),
                                                                     string.Empty,
                                                                     null)
@@ -483,8 +483,8 @@ namespace Comun.Expedientes
                 if (frmConfCampos.ShowDialog() == DialogResult.OK)
                     pnlDatosPersonalizados.cargarDatos(expediente);
             },
-            bPermitirAbrirLogueo: true,
-            operador: operador);
+            soloSupervisor: true,
+            operadorPrograma: operador);
         }
 
         private void mnuVerHistorial_Click(object sender, EventArgs e)
@@ -497,8 +497,8 @@ namespace Comun.Expedientes
                 // was; it records only a net change of setting.
                 cambioConfigHisto = !cambioConfigHisto;
             },
-            bPermitirAbrirLogueo: true,
-            operador: operador);
+            soloSupervisor: true,
+            operadorPrograma: operador);
         }
 
         private void mnuVerEconomico_Click(object sender, EventArgs e)
@@ -510,8 +510,8 @@ namespace Comun.Expedientes
                 // Toggled for the same reason as cambioConfigHisto: two clicks cancel out.
                 cambioConfigEconomico = !cambioConfigEconomico;
             },
-            bPermitirAbrirLogueo: true,
-            operador: operador);
+            soloSupervisor: true,
+            operadorPrograma: operador);
         }
 
         /// <summary>
@@ -690,7 +690,7 @@ namespace Comun.Expedientes
                     // Reload the grids only when the open tab shows what the drop changed: the
                     // history tab always, and the documentation tab for drops other than files.
                     if (PestañaSeleccionada == pestañas.HistorialExpediente
-                        || (e.Tipo != DragAndDropMnEventArgs.TipoDragAndDrop.Fichero && PestañaSeleccionada == pestañas.Documentación))
+                        || (e.Tipo != DragAndDropMnEventArgs.TipoDragAndDrop.Documentos && PestañaSeleccionada == pestañas.Documentación))
                     {
                         CargarRejillas();
                     }
@@ -712,7 +712,7 @@ namespace Comun.Expedientes
         }
         private void mnuEnviarCorreo_Click(object sender, EventArgs e)
         {
-            EnviarCorreo(false, false, Modelo.Correo.AuxiliarCorreo.TipoSeleccionPlantilla.APERTURA_CORREO_NUEVO);
+            EnviarCorreo(false, false, Modelo.Correo.AuxiliarCorreo.TipoSeleccionPlantilla.Ninguna);
         }
 
         private void mnuEnviarCorreoPlantilla_Click(object sender, EventArgs e)
@@ -722,7 +722,7 @@ namespace Comun.Expedientes
 
         private void mnuCorreoConAdjuntosNuevo_Click(object sender, EventArgs e)
         {
-            EnviarCorreo(false, true, Modelo.Correo.AuxiliarCorreo.TipoSeleccionPlantilla.APERTURA_CORREO_NUEVO);
+            EnviarCorreo(false, true, Modelo.Correo.AuxiliarCorreo.TipoSeleccionPlantilla.Ninguna);
         }
 
         private void mnuCorreoConAjuntosPlantilla_Click(object sender, EventArgs e)
@@ -742,7 +742,7 @@ namespace Comun.Expedientes
 
         private void mnuCorreoDeValoración_Click(object sender, EventArgs e)
         {
-            EnviarCorreo(true, false, Modelo.Correo.AuxiliarCorreo.TipoSeleccionPlantilla.VALORACION_PLANTILLA);
+            EnviarCorreo(true, false, Modelo.Correo.AuxiliarCorreo.TipoSeleccionPlantilla.Valoraciones);
         }
 
         private void mnuNuevoMensajeInterno_Click(object sender, EventArgs e)

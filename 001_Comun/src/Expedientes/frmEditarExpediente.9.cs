@@ -338,7 +338,7 @@ namespace Comun.Expedientes
 		{
 			frmLoginWelleTo.MostrarLogin(instancia, numEmpresa, (send, args) =>
 			{
-				Visualizacion.frmConfigCampos frm = new Visualizacion.frmConfigCampos(Configuracion.IfrmConfig.TipoConfig.Campos, contexto, Modelo.Configuracion.Visualizacion.IdPaneles.pnlResumenPersonalizado, Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Cualquiera, VisualizacionFichaExp.ObtenerListaNombresCamposResumenPersonalizadoExp(instancia, numEmpresa, configuracion, operador, tipoexpediente)) { OcultarBotonesTodos = true };
+				Visualizacion.frmConfigCampos frm = new Visualizacion.frmConfigCampos(Configuracion.IfrmConfig.TipoConfig.Campos, contexto, Modelo.Configuracion.Visualizacion.IdPaneles.camposResumenPersonalizadosExp, Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Todos, VisualizacionFichaExp.ObtenerListaNombresCamposResumenPersonalizadoExp(instancia, numEmpresa, configuracion, operador, tipoexpediente)) { OcultarBotonesTodos = true };
 
 				CheckBox chk = new CheckBox();
 				chk.Text = "Activar Resumen Personalizado";

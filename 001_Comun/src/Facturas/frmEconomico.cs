@@ -172,10 +172,10 @@ namespace Comun.Facturas {
         void CrearPestañas()
         {
             if (esExpediente)
-                GestorPestañas = new GestorPestañas(tabPrincipal, TipoGestorPestaña.Cliente, ModulosControl.Expedientes,
+                GestorPestañas = new GestorPestañas(tabPrincipal, TipoGestorPestaña.Clientes, ModulosControl.Expedientes,
                     TipoTbl: (int)Modelo.Servicios.ServicioPerso.ServicioPerso.TipoTablaPerso.TipoExpedientes, ClaveTbl: Modelo.Servicios.ServicioExpedientes.ServicioExpedientes.getIdExpediente(inumexp, iyear));
             else
-                GestorPestañas = new GestorPestañas(tabPrincipal, TipoGestorPestaña.Cliente, ServicioPerso.GetModuloTipoBD((Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente)(cliente != null ? (cliente.tipobd + 100) : 0)),
+                GestorPestañas = new GestorPestañas(tabPrincipal, TipoGestorPestaña.Clientes, ServicioPerso.GetModuloTipoBD((Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente)(cliente != null ? (cliente.tipobd + 100) : 0)),
                     cliente != null ? cliente.tipobd + 100 : 100, cliente?.icodcli ?? -1);
             GestorPestañas.PestanhasPersonalizadas = false;
             GestorPestañas.AplicarVisualizacion();
@@ -216,11 +216,11 @@ namespace Comun.Facturas {
                 case EPestañas.Proformas:
                     return ClaseCuenta.PROFORMA;
                 case EPestañas.OrdenesTrabajo:
-                    return ClaseCuenta.ORDENTRABAJO;
+                    return ClaseCuenta.PARTE_TRABAJO;
                 case EPestañas.Pedidos:
                     return ClaseCuenta.PEDIDO;
                 default:
-                    return ClaseCuenta.FACTURA;
+                    return ClaseCuenta.OFICIAL;
             }
         }
         private void CargarPanelFacturas(EPestañas Seleccionada)
@@ -288,47 +288,47 @@ namespace Comun.Facturas {
         }
         private void CargarPanelPrevias(EPestañas sel)
         {
-            TipoPrevia tipoPrevia = esExpediente ? TipoPrevia.PreviasExpedientes1 : TipoPrevia.PreviasClientes1;
+            TipoPrevia tipoPrevia = esExpediente ? TipoPrevia.PreviExp : TipoPrevia.PreviCli;
 
             switch (sel)
             {
                 case EPestañas.Previas:
-                    tipoPrevia = esExpediente ? TipoPrevia.PreviasExpedientes1 : TipoPrevia.PreviasClientes1;
+                    tipoPrevia = esExpediente ? TipoPrevia.PreviExp : TipoPrevia.PreviCli;
                     break;
 
                 case EPestañas.Previas1:
-                    tipoPrevia = esExpediente ? TipoPrevia.PreviasExpedientes2 : TipoPrevia.PreviasClientes2;
+                    tipoPrevia = esExpediente ? TipoPrevia.PreviExp1 : TipoPrevia.PreviCli1;
                     break;
 
                 case EPestañas.Previas2:
-                    tipoPrevia = esExpediente ? TipoPrevia.PreviasExpedientes3 : TipoPrevia.PreviasClientes3;
+                    tipoPrevia = esExpediente ? TipoPrevia.PreviExp2 : TipoPrevia.PreviCli2;
                     break;
 
                 case EPestañas.Previas3:
-                    tipoPrevia = esExpediente ? TipoPrevia.PreviasExpedientes4 : TipoPrevia.PreviasClientes4;
+                    tipoPrevia = esExpediente ? TipoPrevia.PreviExp3 : TipoPrevia.PreviCli3;
                     break;
             }
 
             pnlPrevias pnl = null;
             switch (tipoPrevia)
             {
-                case TipoPrevia.PreviasClientes1:
-                case TipoPrevia.PreviasExpedientes1:
+                case TipoPrevia.PreviCli:
+                case TipoPrevia.PreviExp:
                     pnl = pnlPrevias;
                     break;
 
-                case TipoPrevia.PreviasClientes2:
-                case TipoPrevia.PreviasExpedientes2:
+                case TipoPrevia.PreviCli1:
+                case TipoPrevia.PreviExp1:
                     pnl = pnlPrevias1;
                     break;
 
-                case TipoPrevia.PreviasClientes3:
-                case TipoPrevia.PreviasExpedientes3:
+                case TipoPrevia.PreviCli2:
+                case TipoPrevia.PreviExp2:
                     pnl = pnlPrevias2;
                     break;
 
-                case TipoPrevia.PreviasClientes4:
-                case TipoPrevia.PreviasExpedientes4:
+                case TipoPrevia.PreviCli3:
+                case TipoPrevia.PreviExp3:
                     pnl = pnlPrevias3;
                     break;
             }
@@ -443,7 +443,7 @@ namespace Comun.Facturas {
             DevExpress.XtraTab.XtraTabPage tabPage = null;
             switch (cc)
             {
-                case ClaseCuenta.FACTURA:
+                case ClaseCuenta.OFICIAL:
                     tabPage = tabFacturas;
                     break;
                 case ClaseCuenta.PROFORMA:
@@ -455,7 +455,7 @@ namespace Comun.Facturas {
                 case ClaseCuenta.PRESUPUESTO:
                     tabPage = tabPresupuestos;
                     break;
-                case ClaseCuenta.ORDENTRABAJO:
+                case ClaseCuenta.PARTE_TRABAJO:
                     tabPage = tabOrdenesTrabajo;
                     break;
                 case ClaseCuenta.ALBARAN:
@@ -508,7 +508,7 @@ namespace Comun.Facturas {
                 }
                 else
                 {
-                    ClaseCuenta tipo = ClaseCuenta.FACTURA;
+                    ClaseCuenta tipo = ClaseCuenta.OFICIAL;
                     switch (concepto.tipoprof)
                     {
                         case 1:
@@ -524,7 +524,7 @@ namespace Comun.Facturas {
                             tipo = ClaseCuenta.PEDIDO;
                             break;
                         case 5:
-                            tipo = ClaseCuenta.ORDENTRABAJO;
+                            tipo = ClaseCuenta.PARTE_TRABAJO;
                             break;
                     }
                     concepto.icodcli = icodcliPrincipal;

@@ -222,7 +222,7 @@ namespace Comun.Facturas
 
             // For invoices the client code is kept in inumexp and may be null, read as 0. For pro
             // formas it is not nullable.
-            if (factura.ClaseCuenta == ClaseCuenta.FACTURA)
+            if (factura.ClaseCuenta == ClaseCuenta.OFICIAL)
                 icodcli = ((facturas)factura).inumexp ?? 0;
             else
                 icodcli = ((proforma)factura).inumexp;
@@ -390,7 +390,7 @@ namespace Comun.Facturas
 
         private static string GetWindowId(int numEmpresa, IFactura factura, ClaseCuenta tipo)
         {
-            return tipo == ClaseCuenta.FACTURA ?
+            return tipo == ClaseCuenta.OFICIAL ?
                 GetWindowIdFacturas(numEmpresa, factura.inumfactura, factura.yearfact, ((facturas)factura).serie ?? "", TipoVentana.Facturas) :
                 GetWindowIdProformas(numEmpresa, factura.inumfactura, factura.yearfact, ((proforma)factura).tipoprof, TipoVentana.Facturas);
         }
@@ -425,7 +425,7 @@ namespace Comun.Facturas
             pnlConceptos.Inicializar(
                 contexto,
                 ejercicio,
-                esRecibida ? Comun.Facturas.Pestañas.pnlConceptos.ETipo.Recibida : Comun.Facturas.Pestañas.pnlConceptos.ETipo.Emitida,
+                esRecibida ? Comun.Facturas.Pestañas.pnlConceptos.ETipo.Recibidas : Comun.Facturas.Pestañas.pnlConceptos.ETipo.Emitidas,
                 codigoDeCliente,
                 iyear,
                 -1,
@@ -687,7 +687,7 @@ namespace Comun.Facturas
 
             // Collection forecasts are loaded only for invoices, quotes and pro formas, with the
             // client looked up by the code kept in inumexp.
-            if (tipoFactura == ClaseCuenta.FACTURA || tipoFactura == ClaseCuenta.PRESUPUESTO || tipoFactura == ClaseCuenta.PROFORMA)
+            if (tipoFactura == ClaseCuenta.OFICIAL || tipoFactura == ClaseCuenta.PRESUPUESTO || tipoFactura == ClaseCuenta.PROFORMA)
             {
                 if (ifactura != null)
                 {
@@ -708,7 +708,7 @@ namespace Comun.Facturas
             }
 
             //Oportunidad relacionada
-            if ((tipoFactura == ClaseCuenta.FACTURA || tipoFactura == ClaseCuenta.ALBARAN) && (!esNuevaFactura && !esDuplicada))
+            if ((tipoFactura == ClaseCuenta.OFICIAL || tipoFactura == ClaseCuenta.ALBARAN) && (!esNuevaFactura && !esDuplicada))
                 pnlPestañaOportunidades1.CargarDatosFactura(contexto, ejercicio, AppContext.AppContext.Codusu, ifactura);
         }
 
@@ -759,21 +759,21 @@ namespace Comun.Facturas
             if (esDuplicada)
                 gestorPestañas = new GestorPestañas(
                     tabPestañas,
-                    esRecibida ? Modelo.Configuracion.Visualizacion.TipoGestorPestaña.Recibidas :
-                                    Modelo.Configuracion.Visualizacion.TipoGestorPestaña.Emitidas,
+                    esRecibida ? Modelo.Configuracion.Visualizacion.TipoGestorPestaña.Recibida :
+                                    Modelo.Configuracion.Visualizacion.TipoGestorPestaña.Facturas,
                     Modelo.Gestor.ModulosControl.Ficha,
                     5,
                     icodcli,
-                    esDuplicada: esDuplicada);
+                    nuevaFactura: esDuplicada);
             else
                 gestorPestañas = new GestorPestañas(
                     tabPestañas,
-                    esRecibida ? Modelo.Configuracion.Visualizacion.TipoGestorPestaña.Recibidas :
-                                Modelo.Configuracion.Visualizacion.TipoGestorPestaña.Emitidas,
+                    esRecibida ? Modelo.Configuracion.Visualizacion.TipoGestorPestaña.Recibida :
+                                Modelo.Configuracion.Visualizacion.TipoGestorPestaña.Facturas,
                     Modelo.Gestor.ModulosControl.Ficha,
                     5,
                     icodcli,
-                    esDuplicada: esNuevaFactura);
+                    nuevaFactura: esNuevaFactura);
 
             gestorPestañas.tipoEntidad = this.tipoFactura.ToDescription();
             // Changing tab visibility reruns OpcionesVisualizacion, which builds a new
@@ -858,7 +858,7 @@ namespace Comun.Facturas
                     return false;
                 }
                 // Skipped for documents opened for editing, which set esDesdeBtnModif.
-                if (tipoFactura == ClaseCuenta.FACTURA && string.IsNullOrEmpty(pnlDatosFactura.NIF) && !esDesdeBtnModif)
+                if (tipoFactura == ClaseCuenta.OFICIAL && string.IsNullOrEmpty(pnlDatosFactura.NIF) && !esDesdeBtnModif)
                 {
                     error = "No se puede dejar el N.I.F./C.I.F. en blanco";
                     return false;
@@ -962,13 +962,13 @@ namespace Comun.Facturas
             {
                 switch (tipoFactura)
                 {
-                    case ClaseCuenta.FACTURA:
+                    case ClaseCuenta.OFICIAL:
                         // Changing the user of an existing invoice is refused when an invoice with
                         // the same year, number and series already exists for the new user.
                         if (pnlDatosFactura.Usuario != ((IFactura)factInicial).codsubusu)
                         {
                             if (Servicios.ServicioFacturacion.existeNúmeroFactura(instancia, numEmpresa,
-                                ((IFactura)factInicial).yearfact, ((IFactura)factInicial).inumfactura, pnlDatosFactura.Usuario, factInicial.serie)
+                                ((IFactura)factInicial).yearfact, ((IFactura)factInicial).inumfactura, pnlDatosFactura.Usuario, factInicial.serie, false)
                                 )
                             {
                                 error = Etiquetar("No es posible modificar el usuario. Ya existe {0} con el número {1}/{2}.",
@@ -1007,7 +1007,7 @@ namespace Comun.Facturas
             {
                 switch (tipoFactura)
                 {
-                    case ClaseCuenta.FACTURA:
+                    case ClaseCuenta.OFICIAL:
                         // The duplicate-number check also receives the user and bAltaFactUsu.
                         if (
                             Servicios.ServicioFacturacion.existeNúmeroFactura(
@@ -1073,7 +1073,7 @@ namespace Comun.Facturas
 
             switch (tipoFactura)
             {
-                case ClaseCuenta.FACTURA:
+                case ClaseCuenta.OFICIAL:
                     List<int> previsiones = null;
 
                     //Guardar nueva forma de cobro, porque fechas han cambiado o hay una previsión nueva
@@ -1123,7 +1123,7 @@ namespace Comun.Facturas
                         // a series leaves the counter at 58.
                         var serieSeleccionada = pnlDatosFactura.obtenerContadorSeleccionado();
                         Servicios.ServicioFacturacion.actualizarContadorFactura(
-                            instancia, numEmpresa, ClaseCuenta.FACTURA,
+                            instancia, numEmpresa, ClaseCuenta.OFICIAL,
                             fac.serie, ((IFactura)fac).inumfactura + 1, serieSeleccionada);
 
                         // Forecasts are generated only after the invoice exists. A related client
@@ -1184,7 +1184,7 @@ namespace Comun.Facturas
                                     // actualizarCuentaCliente.
                                     if (pnlConceptos.FechaCambiadaConcepto)
                                         ((ICuenta)concepto.old_cuencli).dfecha = Convert.ToDateTime(pnlConceptos.FechaAntiguaConcepto);
-                                    Servicios.ServicioFacturacion.actualizarCuentaCliente(instancia, numEmpresa, ic, concepto.old_cuencli, true);
+                                    Servicios.ServicioFacturacion.actualizarCuentaCliente(instancia, numEmpresa, ic, concepto.old_cuencli);
                                     seHanCambiadoImportes = true;
                                     break;
                                 case Concepto.estadoConcepto.NUEVO:
@@ -1224,7 +1224,7 @@ namespace Comun.Facturas
                             DataTable dt =
                                 Servicios.ServicioCobros.obtenerPrevisionesCobro(
                                     instancia, numEmpresa, f.yearfact, f.inumfactura,
-                                    f.codsubusu, fac.serie);
+                                    f.codsubusu, fac.serie, null);
                             foreach (DataRow drw in dt.Rows)
                             {
                                 // A row with a null id becomes -1 and a row with a null realizada
@@ -1281,7 +1281,7 @@ namespace Comun.Facturas
                         ModelResult resultadocreacion =
                             Servicios.ServicioFacturacion.crearProformaCliente(
                                 instancia, numEmpresa, prof, conceptosNuevos, tipoFactura, esDuplicada, true,
-                                inumexp, iyear, icodcliActuacion, icodopor);
+                                inumexp, iyear);
 
                         Servicios.ServicioFacturacion.actualizarContadorFactura(instancia, numEmpresa, tipoFactura, null, ((IFactura)prof).inumfactura + 1, EContadorSeleccionado.PROFORMA);
                         
@@ -1319,7 +1319,7 @@ namespace Comun.Facturas
                                     if ((tipoFactura != ClaseCuenta.ALBARAN) || ((ICuenta)ic).inumfactura != null) ((ICuenta)ic).facturado = "S";                               
 
                                     ic.clasecuenta = (int)tipoFactura;
-                                    Servicios.ServicioFacturacion.actualizarCuentaCliente(instancia, numEmpresa, ic, concepto.old_cuencli, true);
+                                    Servicios.ServicioFacturacion.actualizarCuentaCliente(instancia, numEmpresa, ic, concepto.old_cuencli);
                                     seHanCambiadoImportes = true;
                                     break;
                                 case Concepto.estadoConcepto.NUEVO:
@@ -1477,8 +1477,8 @@ namespace Comun.Facturas
 
                     Comun.PlantillasWord.Auxiliar.WordHelper.imprimirPlantilla(
                         contexto, plantilla, idplantilla,
-                        Modelo.Plantillas.tipoPlantilla.Facturas, lp,
-                        Comun.Adjuntos.AdjuntosAuxiliar.TipoAdjunto.Factura, esPdf, false, imprimir);
+                        Modelo.Plantillas.tipoPlantilla.FACTURA, lp,
+                        Comun.Adjuntos.AdjuntosAuxiliar.TipoAdjunto.Facturas, esPdf, false, imprimir);
                 }
                 else
                     Comun.Auxiliar.EnviarDatos.imprimirFactura(f, ticketSimplificado);
@@ -1504,7 +1504,7 @@ namespace Comun.Facturas
             pnlDatosFactura.GuardarDatos(recibida);
             switch (tipoFactura)
             {
-                case ClaseCuenta.FACTURA:
+                case ClaseCuenta.OFICIAL:
                     if (esNuevaFactura)
                         CrearFacturaRecibida(recibida);
                     else
@@ -1553,7 +1553,7 @@ namespace Comun.Facturas
                 {
                     case Concepto.estadoConcepto.NUEVO:
                         //No hay nada que comprobar
-                        Servicios.ServicioFacturacionRecibida.crearLinecontagastos(instancia, numEmpresa, lcg, null, false);
+                        Servicios.ServicioFacturacionRecibida.crearLinecontagastos(instancia, numEmpresa, lcg);
                         break;
                     case Concepto.estadoConcepto.MODIFICADO:
                         Servicios.ServicioFacturacionRecibida.actualizarLinecontagastos(
@@ -1595,7 +1595,7 @@ namespace Comun.Facturas
             {
                 return;
             }
-            if (tipoFactura == ClaseCuenta.FACTURA)
+            if (tipoFactura == ClaseCuenta.OFICIAL)
             {
                 //Se trata de la factura envíada y ahora modificada
                 facturas editada = (facturas)ifactura;
@@ -1850,13 +1850,11 @@ namespace Comun.Facturas
                         btnFormBonificada
                     },
                     this.pnlOpciones,
-                    flotante: true,
-                    padre: this,
-                    panelesAReajustar: new Panel[] { pnlBotones }); 
+                    pnlBotones: new Panel[] { pnlBotones }); 
 
             // Pro formas and invoices take the ending "a" and other types "o", giving "otra" or
             // "otro" in the tooltip.
-            string sufijo = (tipoFactura == ClaseCuenta.PROFORMA || tipoFactura == ClaseCuenta.FACTURA)? "a" : "o";
+            string sufijo = (tipoFactura == ClaseCuenta.PROFORMA || tipoFactura == ClaseCuenta.OFICIAL)? "a" : "o";
             btnCopiarDe.ToolTip = string.Format("Copiar de otr{0} {1} la descripción, la referencia y los conceptos.", sufijo, tipoFactura.ToDescription());
             pnlConceptos.ImpedirCambiarCliente += ImpedirCambiarCliente;
         }
@@ -1943,8 +1941,8 @@ namespace Comun.Facturas
             // The fields configuration opens only after a successful login.
             frmLoginWelleTo.MostrarLogin(instancia, numEmpresa, delegate (object send, LoggedInEventArgs args)
                 {
-                    Modelo.Configuracion.Visualizacion.IdPaneles id = Modelo.Configuracion.Visualizacion.IdPaneles.frmEditarFactura;
-                    using (var frmConfig = new frmConfigCampos(Comun.Configuracion.IfrmConfig.TipoConfig.Campos, this.contexto, id, (int)tipoFactura, pnlDatosFactura.CamposConfigurables?.ToDictionary(x => (int)x.Key, x => x.Value)) { OcultarBotonesTodos = true })
+                    Modelo.Configuracion.Visualizacion.IdPaneles id = Modelo.Configuracion.Visualizacion.IdPaneles.camposFactura;
+                    using (var frmConfig = new frmConfigCampos(Comun.Configuracion.IfrmConfig.TipoConfig.Campos, this.contexto, id, (Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente)(int)tipoFactura, pnlDatosFactura.CamposConfigurables?.ToDictionary(x => (Modelo.Configuracion.Visualizacion.IdCampos)(int)x.Key, x => x.Value)) { OcultarBotonesTodos = true })
                     {
                         DialogResult dr = frmConfig.ShowDialog();
                         if (dr == System.Windows.Forms.DialogResult.OK)
@@ -1963,10 +1961,10 @@ namespace Comun.Facturas
             {
                 Modelo.Configuracion.Visualizacion.IdPaneles id;
                 if (esRecibida)
-                    id = Modelo.Configuracion.Visualizacion.IdPaneles.frmEditarFacturaRecibida;
+                    id = Modelo.Configuracion.Visualizacion.IdPaneles.IndicadoresFacturaRecibida;
                 else
-                    id = Modelo.Configuracion.Visualizacion.IdPaneles.frmEditarFactura;
-                using (var frmConfig = new frmConfigCampos(Comun.Configuracion.IfrmConfig.TipoConfig.Indicadores, this.contexto, id, (int)tipoFactura, visualizacionFactura?.SincronizarIndicadores().ToDictionary(x=>(int)x.idCampo,x=>x)))
+                    id = Modelo.Configuracion.Visualizacion.IdPaneles.IndicadoresFacturaEmitida;
+                using (var frmConfig = new frmConfigCampos(Comun.Configuracion.IfrmConfig.TipoConfig.Indicadores, this.contexto, id, (Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente)(int)tipoFactura, visualizacionFactura?.SincronizarIndicadores().ToDictionary(x=>x.idCampo,x=>x.descripcion)))
                 {
                     frmConfig.OcultarBotonesTodos = true;
                     DialogResult dr = frmConfig.ShowDialog();
@@ -2059,7 +2057,7 @@ namespace Comun.Facturas
                 {
                     string referencia = scc.facturaSeleccionada.reffactu;
                     string descrip = string.Empty;
-                    if (tipoFactura != ClaseCuenta.FACTURA)
+                    if (tipoFactura != ClaseCuenta.OFICIAL)
                         descrip = ((proforma)scc.facturaSeleccionada).sdescripcionorden;
 
                     if (esNuevaFactura)
@@ -2073,7 +2071,7 @@ namespace Comun.Facturas
                             return;
 
                         ifactura.reffactu = referencia;
-                        if (tipoFactura != ClaseCuenta.FACTURA)
+                        if (tipoFactura != ClaseCuenta.OFICIAL)
                             ((proforma)ifactura).sdescripcionorden = descrip;
                         pnlDatosFactura.CargarDatos(ifactura);
                     }
@@ -2081,7 +2079,7 @@ namespace Comun.Facturas
                     // The current lines are removed before the copied ones are inserted.
                     pnlConceptos.EliminarTodosConceptos(true);
 
-                    var l = Servicios.ServicioFacturacion.obtenerListaCuentas(instancia, numEmpresa, scc.facturaSeleccionada, false, false, false);
+                    var l = Servicios.ServicioFacturacion.obtenerListaCuentas(instancia, numEmpresa, scc.facturaSeleccionada, false);
                     foreach (var c in l)
                     {
                         var c2 = Concepto.FromICuenta(c, Concepto.estadoConcepto.NUEVO, false);

@@ -63,19 +63,19 @@ namespace Comun.Facturas
             string titulo = null;
             switch (tipoCuenta)
             {
-                case ClaseCuenta.Albaran:
+                case ClaseCuenta.ALBARAN:
                     txt = "¿Desea facturar el albarán seleccionado?";
                     titulo = "Facturar Albarán";
                     break;
-                case ClaseCuenta.Pedido:
+                case ClaseCuenta.PEDIDO:
                     txt = "¿Desea facturar el Pedido seleccionado?";
                     titulo = "Facturar Pedido";
                     break;
-                case ClaseCuenta.Presupuesto:
+                case ClaseCuenta.PRESUPUESTO:
                     txt = "¿Desea facturar el Presupuesto seleccionado?";
                     titulo = "Facturar Presupuesto";
                     break;
-                case ClaseCuenta.OrdenTrabajo:
+                case ClaseCuenta.PARTE_TRABAJO:
                     txt = "¿Desea facturar la Orden de Trabajo seleccionada?";
                     titulo = "Facturar Orden de Trabajo";
                     break;
@@ -97,7 +97,7 @@ namespace Comun.Facturas
 
             // chkAsiento is reused here as "delete the proforma once invoiced". It is only offered
             // when the proforma has no remitted receipts and no paid/unpaid forecasts.
-            if (claseCuenta == ClaseCuenta.Proforma && !esProformaCobroimp && !esProformaRemesados)
+            if (claseCuenta == ClaseCuenta.PROFORMA && !esProformaCobroimp && !esProformaRemesados)
             {
                 labelMN1.Text = "Marca la casilla si además deseas borrar la Proforma una vez facturada";
                 chkAsiento.Text = "Eliminar Proforma facturada";
@@ -113,7 +113,7 @@ namespace Comun.Facturas
         {
             this.contexto = contexto;
             this.esModificarFactura = true;
-            this.claseCuenta = ClaseCuenta.Factura; // Para que no entre en instrucciones de baja de factura
+            this.claseCuenta = ClaseCuenta.OFICIAL; // Para que no entre en instrucciones de baja de factura
 
             InitializeComponent();
 
@@ -144,7 +144,7 @@ namespace Comun.Facturas
         /// For invoices, which always carry a series and an accounting date.
         /// </summary>
         public frmEliminarFactura(ContextoUsu contexto, int inumfactura, int yearfact, int codsubusu, string serie,bool diario, bool esRecibo, DateTime fechaconta)
-            : this(contexto, inumfactura, yearfact, codsubusu, ClaseCuenta.Factura, serie, diario, esRecibo, fechaconta)
+            : this(contexto, inumfactura, yearfact, codsubusu, ClaseCuenta.OFICIAL, serie, diario, esRecibo, fechaconta)
         {
         }
 
@@ -171,7 +171,7 @@ namespace Comun.Facturas
             InitializeComponent();
 
             // Texto del titulo
-            if (tipoCuenta == ClaseCuenta.Factura)
+            if (tipoCuenta == ClaseCuenta.OFICIAL)
                 this.lbltitle.Text = "¿Deseas eliminar la factura?";
             else // Proforma
                 this.lbltitle.Text = "¿Deseas eliminar la proforma?";
@@ -180,11 +180,11 @@ namespace Comun.Facturas
                 this.chkCobro.Text = "Eliminar los recibos";
 
             // miramos si se ha de visualizar los elmentos de la ventana
-            if (diario || tipoCuenta != ClaseCuenta.Factura)
+            if (diario || tipoCuenta != ClaseCuenta.OFICIAL)
             {
                 // chkAsiento stays visible only for an invoice with a journal entry and
                 // bverContPGC not zero.
-                if (configuracion.bverContPGC == 0 || tipoCuenta != ClaseCuenta.Factura)
+                if (configuracion.bverContPGC == 0 || tipoCuenta != ClaseCuenta.OFICIAL)
                     this.chkAsiento.Visible = false;
             }
             else
@@ -192,7 +192,7 @@ namespace Comun.Facturas
             if (configuracion.bverpestanacuentas == 0)
                 this.chkConcepto.Visible = false;
 
-            if (tipoCuenta == ClaseCuenta.Factura)
+            if (tipoCuenta == ClaseCuenta.OFICIAL)
             {
                 // This flag shows chkCobroImpagado and turns on the paid/unpaid checks in
                 // sePuedeBorrar. It is only set for invoices.
@@ -261,7 +261,7 @@ namespace Comun.Facturas
                 return false;
             }
 
-            if (claseCuenta == ClaseCuenta.Factura && chkAsiento.Checked) // Si es factura y quieren borrar el asiento de contabiliad comprobamos si es modificable.
+            if (claseCuenta == ClaseCuenta.OFICIAL && chkAsiento.Checked) // Si es factura y quieren borrar el asiento de contabiliad comprobamos si es modificable.
             {
                // fechaconta is only set through the constructor that takes a date. chkAsiento can
                // only be ticked for an invoice when "diario" was true there, so Value is not
@@ -314,7 +314,7 @@ namespace Comun.Facturas
                 string mensaje;
                 if (sePuedeBorrar(out mensaje))
                 {
-                    if (claseCuenta == ClaseCuenta.Factura)
+                    if (claseCuenta == ClaseCuenta.OFICIAL)
                         ServicioFacturacion.eliminarFactura(instancia, numEmpresa, inumfactura, yearfact, codsubusu, serie, chkConcepto.Checked, chkCobro.Checked, chkAsiento.Checked, chkCobroImpagado.Checked);
                     else
                         ServicioFacturacion.eliminarProforma(instancia, numEmpresa, inumfactura, yearfact, codsubusu, (int)claseCuenta, chkConcepto.Checked, chkCobro.Checked);

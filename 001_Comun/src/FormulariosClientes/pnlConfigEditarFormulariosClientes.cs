@@ -99,9 +99,9 @@ namespace Comun.FormulariosClientes
                 {
                     // This is the default database for a new form. Paciente takes precedence over
                     // alumno, and Vet is used when neither flag equals 1.
-                    tipoCliente tipobd = tipoCliente.Vet;
+                    tipoCliente tipobd = tipoCliente.MascotaTutor;
                     if (configuracion.bverpaciente == 1)
-                        tipobd = tipoCliente.Pac;
+                        tipobd = tipoCliente.Paciente;
                     else if (configuracion.bveralumno == 1)
                         tipobd = tipoCliente.Proveedor;
 

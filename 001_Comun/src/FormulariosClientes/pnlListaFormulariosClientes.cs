@@ -204,7 +204,7 @@ namespace Comun.FormulariosClientes
 
             // A new form has no field list yet, so null is passed here. The list is loaded below
             // once a tipobd is chosen.
-            frmConfigCampos form = new frmConfigCampos(IfrmConfig.TipoConfig.Campos, _conexion, IdPaneles.FormularioWebRegistroCliente, tipobd, 
+            frmConfigCampos form = new frmConfigCampos(IfrmConfig.TipoConfig.Campos, _conexion, IdPaneles.camposFichaWeb, tipobd, 
                 (esAlta ? null : VisualizacionFormulariosClientes.ObtenerListaNombreCamposFormulariosClientes(_conexion, tipobd, id.ToString())),
                 id.ToString(), this.ObtenerUrlFormulario);
 
@@ -293,7 +293,7 @@ namespace Comun.FormulariosClientes
         private void EliminarFormulario(int id, ServicioClientes.tipoCliente tipobd)
         {
             ServicioFormulariosClientes.eliminarFormulariosclientes(_instancia, _numEmpresa, id);
-            ServicioVisualizacion.eliminarVisualizacionesPanel(_instancia, _numEmpresa, IdPaneles.FormularioWebRegistroCliente, tipobd, id.ToString());
+            ServicioVisualizacion.eliminarVisualizacionesPanel(_instancia, _numEmpresa, IdPaneles.camposFichaWeb, tipobd, id.ToString());
 
             ServicioConfigValores.eliminarConfigValores(_instancia, _numEmpresa, pnlConfigDocumentosFormulariosClientes.CONFIGVALORES_NOMBRE, id, "");
         }
@@ -319,7 +319,7 @@ namespace Comun.FormulariosClientes
             ServicioFormulariosClientes.crearFormulariosclientes(_instancia, _numEmpresa, nuevoFormulario);
             // Clears any earlier Alumno visualizations for this panel before inserting the new
             // set.
-            ServicioVisualizacion.eliminarVisualizacionesPanel(_instancia, _numEmpresa, IdPaneles.FormularioWebRegistroCliente, ServicioClientes.tipoCliente.Alumno, null);
+            ServicioVisualizacion.eliminarVisualizacionesPanel(_instancia, _numEmpresa, IdPaneles.camposFichaWeb, ServicioClientes.tipoCliente.Alumno, null);
 
             List<IdCampos> camposPrioritarios = new List<IdCampos>() { IdCampos.Nombre, IdCampos.Ape1, IdCampos.Ape2, IdCampos.Codigo };
             int i = 0;
@@ -328,7 +328,7 @@ namespace Comun.FormulariosClientes
                 int _idCampo = (int)idCampo;
                 // descripcion gets the field's own numeric id, and tipoOpor carries the new form's
                 // id, read after crearFormulariosclientes.
-                Visualizacion(_idCampo, (int)IdPaneles.FormularioWebRegistroCliente, (int)ServicioClientes.tipoCliente.Alumno, 1, i, _idCampo, nuevoFormulario.id);
+                Visualizacion(_idCampo, (int)IdPaneles.camposFichaWeb, (int)ServicioClientes.tipoCliente.Alumno, 1, i, _idCampo, nuevoFormulario.id);
                 i++;
             }
             foreach (IdCampos idCampo in Enum.GetValues(typeof(IdCampos)))
@@ -338,7 +338,7 @@ namespace Comun.FormulariosClientes
                 if ((int)idCampo >= 299000) continue;
 
                 int _idCampo = (int)idCampo;
-                Visualizacion(_idCampo, (int)IdPaneles.FormularioWebRegistroCliente, (int)ServicioClientes.tipoCliente.Alumno, 0, i, _idCampo, nuevoFormulario.id);
+                Visualizacion(_idCampo, (int)IdPaneles.camposFichaWeb, (int)ServicioClientes.tipoCliente.Alumno, 0, i, _idCampo, nuevoFormulario.id);
                 i++;
             }
         }

@@ -116,7 +116,7 @@ namespace Comun.HerramientasChequeo
                 int codsubusu = Convert.ToInt32(fila["codsubusu"]);
                 string serie = Convert.ToString(fila["serie"]);
                 Modelo.Entidades.IFactura factura = Modelo.Factorias.Servicios.ServicioFacturacion.obtenerFactura(instancia, numEmpresa, ejercicioFact, iNumFactura, codsubusu, serie, false);
-                frmEditarFactura form = frmEditarFactura.CrearFormEditarFactura(contexto, ejercicio, factura, Modelo.Servicios.ServicioFacturacion.ClaseCuenta.cliente, true, false, false, false, false);
+                frmEditarFactura form = frmEditarFactura.CrearFormEditarFactura(contexto, ejercicio, factura, Modelo.Servicios.ServicioFacturacion.ClaseCuenta.OFICIAL, true, false, false, false, false);
                 if (form != null && GestionVentanas.PermitirAbrirMultiplesFichas)
                 {
                     // When several invoice windows may be open, saving hides the editor.

@@ -268,7 +268,7 @@ namespace Comun.Historial
                 MaximumSize = MinimumSize = size;
             }
 
-            txtAula.Etiqueta = EtiquetasIni.EtiqAula();
+            txtAula.Etiqueta = EtiquetasIni.EtiqAula(false);
 
             // Ocultamos la pestaña de conceptos si no está el seguimiento activado
             if (configuracion.bversegclider == false && tabPestañas.TabPages.Contains(tabConceptos))

@@ -360,15 +360,15 @@ namespace Comun.Historial
                     // Discount, VAT and IRPF are rounded to cents from the first base, then the
                     // base is recomputed from the typed total and those rounded amounts.
                     decimal baseImponible = ServicioFacturacion.ObtenerBaseImpPorTotales(previsionFacturas, poriva, dirpf, dcto);
-                    decimal descuentoprfct = Contabilidad.redondearEuros(baseImponible * (dcto / 100));
-                    decimal previsioniva = Contabilidad.redondearEuros((baseImponible - descuentoprfct) * (poriva / 100));
-                    decimal previsionirpf = Contabilidad.redondearEuros((baseImponible - descuentoprfct) * (dirpf / 100));
+                    decimal descuentoprfct = Modelo.Conversores.Contabilidad.redondearEuros(baseImponible * (dcto / 100));
+                    decimal previsioniva = Modelo.Conversores.Contabilidad.redondearEuros((baseImponible - descuentoprfct) * (poriva / 100));
+                    decimal previsionirpf = Modelo.Conversores.Contabilidad.redondearEuros((baseImponible - descuentoprfct) * (dirpf / 100));
 
                     decimal bimpAjustada = ServicioFacturacion.AjustarBaseImpPorTotales(previsionFacturas, previsioniva, previsionirpf, descuentoprfct);
                     decimal precioUnitario = 0;
                     // With zero units the unit price is left at 0 to avoid dividing by zero.
                     if (txtUnidad.CampoNumero.DecimalValue != 0)
-                        precioUnitario = Contabilidad.redondearEuros(bimpAjustada / txtUnidad.CampoNumero.DecimalValue);
+                        precioUnitario = Modelo.Conversores.Contabilidad.redondearEuros(bimpAjustada / txtUnidad.CampoNumero.DecimalValue);
 
                     asignarImporteSinEvento(bimpAjustada);
                     asignarPrecioUnidadSinEvento(precioUnitario);

@@ -114,7 +114,7 @@ namespace Comun.Historial
         /// <summary>
         /// Evaluated once, when the form instance is created.
         /// </summary>
-        private bool esFormacion = Modelo.Configuracion.ObtenerConfiguracion.versionPrograma == ObtenerConfiguracion.version.Formacion;
+        private bool esFormacion = Modelo.Configuracion.ObtenerConfiguracion.versionPrograma == ObtenerConfiguracion.version.CRMformacion;
         private bool bcobrofichexp = false;
 
         /// <summary>
@@ -200,7 +200,7 @@ namespace Comun.Historial
             get
             {
                 if (_etiquetaServicios == null)
-                    _etiquetaServicios = AppContext.AppContext.EtiquetasIni.EtiqHonorarios(configuracion).ToUpper();
+                    _etiquetaServicios = AppContext.AppContext.EtiquetasIni.EtiqHonorarios(configuracion, false).ToUpper();
                 return _etiquetaServicios;
             }
         }

@@ -463,7 +463,7 @@ namespace Comun.Historial
 			get
 			{
 				List<DataRow> retorno = new List<DataRow>();
-				if (this.pnlListaActuaciones.getCurrentGrid().TipoSeleccion != Controles.IxraLix.GarraNix.ETipoSeleccion.Multiselect)
+				if (this.pnlListaActuaciones.getCurrentGrid().TipoSeleccion != Controles.IxraLix.GarraNix.ETipoSeleccion.Multiple)
 				{
 					if (seleccionarTodasLasActuaciones)
 					{
@@ -542,7 +542,7 @@ namespace Comun.Historial
 
 		private void mnuCorreoValoracion_Click(object sender, EventArgs e)
 		{
-			pnlListaActuaciones.EnviarP(TipoSeleccionPlantilla.PlantillaPLDValoracion);
+			pnlListaActuaciones.EnviarP(TipoSeleccionPlantilla.Valoraciones);
 		}
 
 		private void btnWhatsapp_Click(object sender, EventArgs e)

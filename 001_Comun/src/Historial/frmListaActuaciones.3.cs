@@ -22,14 +22,14 @@ namespace Comun.Historial
 
 		private void btnAdjuntos_Click(object sender, EventArgs e)
 		{
-			pnlListaActuaciones.AbrirAdjuntos();
+			pnlListaActuaciones.AbrirAdjuntos(false);
 			// This is read when the form closes to decide whether to raise DocumentacionCambiada.
 			vistaDocumentacion = true;
 		}
 
 		private void btnDocumentos_Click(object sender, EventArgs e)
 		{
-			pnlListaActuaciones.AbrirDocumentos();
+			pnlListaActuaciones.AbrirDocumentos(false);
 			vistaDocumentacion = true;
 		}
 
@@ -236,14 +236,14 @@ namespace Comun.Historial
 			// text. That text is " a " followed by the lowercased label.
 			this.menuTraspasarActuAlumno.Text = menuCopiarActuAlumno.Text = pre + Comun.AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.Alumno, true).ToLowerInvariant();
 			this.menuTraspasarActuCliente.Text = menuCopiarActuCliente.Text = pre + Comun.AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.Cliente, true).ToLowerInvariant();
-			this.menuTraspasarActuCompania.Text = menuCopiarActuCompania.Text = pre + Comun.AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.COMPANIA, true).ToLowerInvariant();
+			this.menuTraspasarActuCompania.Text = menuCopiarActuCompania.Text = pre + Comun.AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.Compañía, true).ToLowerInvariant();
 			this.menuTraspasarActuFinanciador.Text = menuCopiarActuFinanciador.Text = pre + Comun.AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.Financiador, true).ToLowerInvariant();
-			this.menuTraspasarActuMascotaOTutor.Text = menuCopiarActuMascotaOTutor.Text = pre + Comun.AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.MASCOTA, true).ToLowerInvariant();
+			this.menuTraspasarActuMascotaOTutor.Text = menuCopiarActuMascotaOTutor.Text = pre + Comun.AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.MascotaTutor, true).ToLowerInvariant();
 			this.menuTraspasarActuMutua.Text = menuCopiarActuMutua.Text = pre + Comun.AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.Mutua, true).ToLowerInvariant();
 			this.menuTraspasarActuPaciente.Text = menuCopiarActuPaciente.Text = pre + Comun.AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.Paciente, true).ToLowerInvariant();
 			this.menuTraspasarActuPotencial.Text = menuCopiarActuPotencial.Text = pre + Comun.AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.Potencial, true).ToLowerInvariant();
 			this.menuTraspasarActuProveedor.Text = menuCopiarActuProveedor.Text = pre + Comun.AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.Proveedor, true).ToLowerInvariant();
-			this.menuTraspasarActuTerceraEdad.Text = menuCopiarActuTerceraEdad.Text = pre + Comun.AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.TERCERAEDAD, true).ToLowerInvariant();
+			this.menuTraspasarActuTerceraEdad.Text = menuCopiarActuTerceraEdad.Text = pre + Comun.AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.TerceraEdad, true).ToLowerInvariant();
 			this.menuTraspasarActuTercero.Text = menuCopiarActuTercero.Text = pre + Comun.AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.Tercero, true).ToLowerInvariant();
 			this.menuTraspasarActuTrabajador.Text = menuCopiarActuTrabajador.Text = pre + Comun.AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.Trabajador, true).ToLowerInvariant();
 			this.menuTraspasarActuVoluntario.Text = menuCopiarActuVoluntario.Text = pre + Comun.AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.Voluntario, true).ToLowerInvariant();
@@ -311,7 +311,7 @@ namespace Comun.Historial
 
 		private void menuCopiarActuCompania_Click(object sender, EventArgs e)
 		{
-			pnlListaActuaciones.CopiarTraspasarActuaciones(ServicioClientes.tipoCliente.COMPANIA);
+			pnlListaActuaciones.CopiarTraspasarActuaciones(ServicioClientes.tipoCliente.Compañía);
 		}
 
 		private void menuCopiarActuMutua_Click(object sender, EventArgs e)
@@ -326,7 +326,7 @@ namespace Comun.Historial
 
 		private void menuCopiarActuMascotaOTutor_Click(object sender, EventArgs e)
 		{
-			pnlListaActuaciones.CopiarTraspasarActuaciones(ServicioClientes.tipoCliente.MASCOTA);
+			pnlListaActuaciones.CopiarTraspasarActuaciones(ServicioClientes.tipoCliente.MascotaTutor);
 		}
 
 		private void menuCopiarActuVoluntario_Click(object sender, EventArgs e)
@@ -341,7 +341,7 @@ namespace Comun.Historial
 
 		private void menuCopiarActuTerceraEdad_Click(object sender, EventArgs e)
 		{
-			pnlListaActuaciones.CopiarTraspasarActuaciones(ServicioClientes.tipoCliente.TERCERAEDAD);
+			pnlListaActuaciones.CopiarTraspasarActuaciones(ServicioClientes.tipoCliente.TerceraEdad);
 		}
 
 		private void menuCopiarActuExpediente_Click(object sender, EventArgs e)
@@ -382,7 +382,7 @@ namespace Comun.Historial
 
 		private void menuTraspasarActuCompania_Click(object sender, EventArgs e)
 		{
-			pnlListaActuaciones.CopiarTraspasarActuaciones(ServicioClientes.tipoCliente.COMPANIA, true);
+			pnlListaActuaciones.CopiarTraspasarActuaciones(ServicioClientes.tipoCliente.Compañía, true);
 		}
 
 		private void menuTraspasarActuMutua_Click(object sender, EventArgs e)
@@ -397,7 +397,7 @@ namespace Comun.Historial
 
 		private void menuTraspasarActuMascotaOTutor_Click(object sender, EventArgs e)
 		{
-			pnlListaActuaciones.CopiarTraspasarActuaciones(ServicioClientes.tipoCliente.MASCOTA, true);
+			pnlListaActuaciones.CopiarTraspasarActuaciones(ServicioClientes.tipoCliente.MascotaTutor, true);
 		}
 
 		private void menuTraspasarActuVoluntario_Click(object sender, EventArgs e)
@@ -412,7 +412,7 @@ namespace Comun.Historial
 
 		private void menuTraspasarActuTerceraEdad_Click(object sender, EventArgs e)
 		{
-			pnlListaActuaciones.CopiarTraspasarActuaciones(ServicioClientes.tipoCliente.TERCERAEDAD, true);
+			pnlListaActuaciones.CopiarTraspasarActuaciones(ServicioClientes.tipoCliente.TerceraEdad, true);
 		}
 
 		private void menuTraspasarActuExpediente_Click(object sender, EventArgs e)

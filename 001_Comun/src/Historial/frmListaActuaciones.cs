@@ -139,7 +139,7 @@ namespace Comun.Historial
                 if (cliente != null)
                     return ServicioClientes.obtenerTipoCliente(cliente);
                 else
-                    return Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.SinDefinir;
+                    return Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.ninguno;
             }
         }
 
@@ -275,7 +275,7 @@ namespace Comun.Historial
                 string[] opcionesRaton = new string[] { btnEnviarCorreo.Name, menuCopiarActuaciones.Name, menuTraspasarActuaciones.Name, btnImprimir.Name };
                 // Takes instance and company from the global AppContext, not from the contexto
                 // passed in.
-                _opcionesDisponiblesRaton = new Comun.OpcionesRaton.OpcionesRaton(flowBotones, Comun.AppContext.AppContext.instancia, Comun.AppContext.AppContext.numEmpresa, IdPaneles.Historial, opcionesRaton, null);
+                _opcionesDisponiblesRaton = new Comun.OpcionesRaton.OpcionesRaton(flowBotones, Comun.AppContext.AppContext.instancia, Comun.AppContext.AppContext.numEmpresa, IdPaneles.historial, opcionesRaton, null);
 
                 this.Icon = Comun.Properties.Resources.ico_historial;
 

@@ -170,6 +170,13 @@ namespace Comun.Historial
             MostrarDatos(ServicioHistorial.obtenerActuacionesMedicacion(contexto.instancia, contexto.numEmpresa, icodcli, linea, false));
         }
 
+        public void cargarDatosHistorialRelacionado(ContextoUsu contexto, int icodcli)
+        {
+            this.contexto = contexto;
+            CrearRejilla();
+            MostrarDatos(ServicioHistorial.obtenerActuacionesRelacionadas(contexto.instancia, contexto.numEmpresa, icodcli));
+        }
+
         private void MostrarDatos(DataTable datos)
         {
             _datos = datos;

@@ -50,7 +50,7 @@ namespace Comun.Historial
             EnviarAdjuntosCorreo eAdjuntos = new EnviarAdjuntosCorreo(instancia, (int)numEmpresa, Inumexp, Iyear, operador, cliente is null ? -1 : cliente.icodcli, false, true, fechaActu,  linea,
                 portfirma: portfirma);
             eAdjuntos.SeleccionarAdjuntosActuacion = false;
-            AdjuntosAuxiliar.TipoAdjunto tipoAdjunto = EsExpediente ? AdjuntosAuxiliar.TipoAdjunto.EXPEDIENTE : AdjuntosAuxiliar.TipoAdjunto.ASUNTOS;
+            AdjuntosAuxiliar.TipoAdjunto tipoAdjunto = EsExpediente ? AdjuntosAuxiliar.TipoAdjunto.Expediente : AdjuntosAuxiliar.TipoAdjunto.ASUNTOS;
             AuxCorreos.EnviarCorreo(tipoAdjunto, operador, null, eAdjuntos, AppContext.AppContext.configuracion, portfirma: portfirma);
         }
 

@@ -129,7 +129,7 @@ namespace Comun.Historial
             // into it.
             this.pnlBotones.Height = panel.Height;
 
-            Controles.IxraLix.AuxMNStyle.CargarBotonesEnPanelSuperior(AppContext.AppContext.BotoneraArriba, panel, pnlBotoneraSuperior, pnlOpciones, UsarDiferente: true, miON: this);
+            Controles.IxraLix.AuxMNStyle.CargarBotonesEnPanelSuperior(AppContext.AppContext.BotoneraArriba, panel, pnlBotoneraSuperior, pnlOpciones, savecontroles: true, controlAnadir: this);
         }
 
         #region Muestra la visibilidad del panel con los botones adicionales
@@ -382,11 +382,11 @@ namespace Comun.Historial
                     return false;
                 switch (this.tipoCliente)
                 {
-                    case ServicioClientes.ServicioClientes.tipoCliente.potencial:
+                    case Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Potencial:
                         return configuracion.bverlinksclipot == 1;
-                    case ServicioClientes.ServicioClientes.tipoCliente.otros:
+                    case Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.otros:
                         return configuracion.bverlinksotros == 1;
-                    case ServicioClientes.ServicioClientes.tipoCliente.trabajador:
+                    case Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Trabajador:
                         return configuracion.bverlinkstrab == 1;
                     default:
                         return configuracion.bverlinkscli == 1;
@@ -630,7 +630,7 @@ namespace Comun.Historial
         {
             // When fValidarContraOdontograma is false, any patient client qualifies. When it is
             // true, the odontogram setting must also equal 1.
-            return this.esTipoCliente() && this.tipoCliente == ServicioClientes.ServicioClientes.tipoCliente.Paciente &&
+            return this.esTipoCliente() && this.tipoCliente == Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Paciente &&
                 (!fValidarContraOdontograma || this.configuracion.bverodontograma == 1);
         }
 
@@ -715,7 +715,7 @@ namespace Comun.Historial
 
         private void GestionarSeleccionMultiple(GarraNix grid)
         {
-            grid.GestionarSeleccionMultiple(this.TipoVista == TipoVistaHistorial.SeleccionMultiple ? GarraNix.ETipoSeleccion.Multiple : GarraNix.ETipoSeleccion.Normal);
+            grid.GestionarSeleccionMultiple(this.TipoVista == TipoVistaHistorial.SeleccionMultiple ? GarraNix.ETipoSeleccion.Multiple : GarraNix.ETipoSeleccion.Simple);
         }
         private bool esTimeReport
         {
@@ -835,7 +835,7 @@ namespace Comun.Historial
                 // An unchanged mode skips the layout rebuild and the button panel adjustment.
                 if (_ModoVista == value) return;
                 _ModoVista = value;
-                AjustarModoVista();
+                AjustarModoVista(false);
                 Comun.Auxiliar.Disenho.AjustarPanelBotones(this.EstiloBotonesGrid, this.pnlScroll, this.pnlBotonesGrid, this.pnlBotonesGridImagen.Width);
             }
         }

@@ -38,7 +38,7 @@ namespace Comun.Historial
                 AddColumnasEstado(columnas, TipoTablaEstados.Agenda);
 
             if (configuracion.bVerCampoEstadoCita_Expediente)
-                AddColumnasEstado(columnas, TipoTablaEstados.Expediente);
+                AddColumnasEstado(columnas, TipoTablaEstados.segexp);
 
             // The overall status time column is added only once, even if this method runs again on
             // the same list.
@@ -92,7 +92,7 @@ namespace Comun.Historial
                 AddCamposHoraInicioEstado(datos, dicHoraInicioEstados, TipoTablaEstados.Agenda);
 
             if (configuracion.bVerCampoEstadoCita_Expediente)
-                AddCamposHoraInicioEstado(datos, dicHoraInicioEstados, TipoTablaEstados.Expediente);
+                AddCamposHoraInicioEstado(datos, dicHoraInicioEstados, TipoTablaEstados.segexp);
 
             //Si no hay columnas, no nos molestamos ni siquiera en cargar ningún historial, que sería inútil.
             if (dicHoraInicioEstados.Count <= 0)
@@ -441,12 +441,12 @@ namespace Comun.Historial
             var origen = Convert.ToInt32(fila["origen"]);
             if (id == -1)
                 return string.Empty;
-            if (origen == (int)TipoTablaEstados.Expediente && persoValoresSegexp == null)
+            if (origen == (int)TipoTablaEstados.segexp && persoValoresSegexp == null)
                 persoValoresSegexp = CargarPersoValores(origen);
             if (origen == (int)TipoTablaEstados.Agenda && persoValoresSegcli == null)
                 persoValoresSegcli = CargarPersoValores(origen);
 
-            return origen == (int)TipoTablaEstados.Expediente
+            return origen == (int)TipoTablaEstados.segexp
                 ? persoValoresSegexp[empresa].FirstOrDefault(p => p.idCampo == idPersoCampo && p.codigo == id)?.valor
                 : persoValoresSegcli[empresa].FirstOrDefault(p => p.idCampo == idPersoCampo && p.codigo == id)?.valor;
         }

@@ -372,8 +372,8 @@ namespace Comun.Historial
 
                 if (HistorialExpedienteEnCliente)
                 {
-                    listFiltrosBasicos.Add(new FiltroDataTable("Num. Exp.", $"{PrefijoTablaQuery}expediente", Modelo.Servicios.ServicioComun.ServicioComun.TipoFiltroRapido.FiltroTexto));
-                    listFiltrosBasicos.Add(new FiltroDataTable("Año Exp.", $"{PrefijoTablaQuery}iyear", Modelo.Servicios.ServicioComun.ServicioComun.TipoFiltroRapido.FiltroTexto));
+                    listFiltrosBasicos.Add(new FiltroDataTable("Num. Exp.", $"{PrefijoTablaQuery}expediente", Modelo.Servicios.ServicioComun.ServicioComun.TipoFiltroRapido.Texto));
+                    listFiltrosBasicos.Add(new FiltroDataTable("Año Exp.", $"{PrefijoTablaQuery}iyear", Modelo.Servicios.ServicioComun.ServicioComun.TipoFiltroRapido.Texto));
                     listFiltrosBasicos.Add(new FiltroDataTable("Tipo Exp.", $"{PrefijoTablaQuery}tipoexp"));
                     listFiltrosBasicos.Add(new FiltroDataTable("Descripción Exp.", $"{PrefijoTablaQuery}descripcionexp"));
                     listFiltrosBasicos.Add(new FiltroDataTable("Ref. Propia Exp.", $"{PrefijoTablaQuery}srefabogado"));
@@ -422,7 +422,7 @@ namespace Comun.Historial
                     filtroSemana.Add("Viernes", "Viernes");
                     filtroSemana.Add("Sabado", "Sabado");
                     filtroSemana.Add("Domingo", "Domingo");
-                    listFiltrosBasicos.Add(new FiltroDataTable("Día de la semana", "diaSemana", filtroSemana, Modelo.Servicios.ServicioComun.ServicioComun.TipoFiltroRapido.filtroCombo));
+                    listFiltrosBasicos.Add(new FiltroDataTable("Día de la semana", "diaSemana", filtroSemana, Modelo.Servicios.ServicioComun.ServicioComun.TipoFiltroRapido.ListaClaveValorComboBox));
                 }
             }
 
@@ -469,7 +469,7 @@ namespace Comun.Historial
                         JuzgadosES.Add(juzgadoFullName, juzgadoFullName);
                 }
 
-                FiltroDataTable filtroDataTable = new FiltroDataTable("Juzgado", $"c_juzgadodesc", JuzgadosES, Modelo.Servicios.ServicioComun.ServicioComun.TipoFiltroRapido.filtroCombo);
+                FiltroDataTable filtroDataTable = new FiltroDataTable("Juzgado", $"c_juzgadodesc", JuzgadosES, Modelo.Servicios.ServicioComun.ServicioComun.TipoFiltroRapido.ListaClaveValorComboBox);
                 // The saved court choice is stored per case. For example, iyear 7 and inumexp 15
                 // give "-EXP_7_15".
                 filtroDataTable.SubclaveRegistro = "-EXP_" + iyear + "_" + inumexp;
@@ -486,7 +486,7 @@ namespace Comun.Historial
                 citasFiltroSiNo.Add("", "Todos");
                 citasFiltroSiNo.Add(1, "Sí");
                 citasFiltroSiNo.Add(0, "No");
-                listFiltrosBasicos.Add(new FiltroDataTable("En Agenda", $"{PrefijoTablaQuery}agenda", citasFiltroSiNo, Modelo.Servicios.ServicioComun.ServicioComun.TipoFiltroRapido.filtroCombo));
+                listFiltrosBasicos.Add(new FiltroDataTable("En Agenda", $"{PrefijoTablaQuery}agenda", citasFiltroSiNo, Modelo.Servicios.ServicioComun.ServicioComun.TipoFiltroRapido.ListaClaveValorComboBox));
 
                 if (esModuloHistorial)
                 {
@@ -494,7 +494,7 @@ namespace Comun.Historial
                     estadoFiltro.Add("", "Todas");
                     estadoFiltro.Add(1, "Realizadas");
                     estadoFiltro.Add(0, "Pendientes");
-                    listFiltrosBasicos.Add(new FiltroDataTable("Estado", $"{COLUMNA_ACTUREALIZADA}", estadoFiltro, Modelo.Servicios.ServicioComun.ServicioComun.TipoFiltroRapido.filtroCombo));
+                    listFiltrosBasicos.Add(new FiltroDataTable("Estado", $"{COLUMNA_ACTUREALIZADA}", estadoFiltro, Modelo.Servicios.ServicioComun.ServicioComun.TipoFiltroRapido.ListaClaveValorComboBox));
                 }
                 else
                 {
@@ -524,7 +524,7 @@ namespace Comun.Historial
                 filtroComunicado.Add("", "Todas");
                 filtroComunicado.Add(1, "Notificado");
                 filtroComunicado.Add(0, "No Notificado");
-                listFiltrosBasicos.Add(new FiltroDataTable("Comunicado MN", $"comunicadoMn", filtroComunicado, Modelo.Servicios.ServicioComun.ServicioComun.TipoFiltroRapido.filtroCombo));
+                listFiltrosBasicos.Add(new FiltroDataTable("Comunicado MN", $"comunicadoMn", filtroComunicado, Modelo.Servicios.ServicioComun.ServicioComun.TipoFiltroRapido.ListaClaveValorComboBox));
             }
 
             // For the agenda type, custom-field filters are added for clients and again for cases

@@ -618,7 +618,7 @@ namespace Comun.Historial
 
             using (frmEditarHistorial edHistorial = new frmEditarHistorial(contexto, idOdontograma, false, false, false, Modelo.Servicios.ServicioOdontogramas.TipoHistorialOdont.Nuevo))
             {
-                if (edHistorial.ShowDialog(this) == DialogResult.OK) CargarActuaciones();
+                if (edHistorial.ShowDialog(this) == DialogResult.OK) CargarActuaciones(true);
             }
         }
 
@@ -656,7 +656,7 @@ namespace Comun.Historial
                         linea = frmEditar.linea;
                         fechaActu = frmEditar.dfechaact;
 
-                        CargarActuaciones();
+                        CargarActuaciones(true);
                     }
 
                     // Completion handling runs only when the editor produced a record tied to a

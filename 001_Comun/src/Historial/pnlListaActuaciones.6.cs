@@ -238,9 +238,9 @@ namespace Comun.Historial
                             // The AyG setting picks which TimeReport form variant is used. If the
                             // activity is not found, no form opens.
                             if (Modelo.Configuracion.ObtenerConfiguracion.AyG)
-                                frmedit = new Historial.TimeReport.frmActuacionTimeReportAG(contexto, Modelo.Gestor.ModulosControl.TIMEREPORT, actu);
+                                frmedit = new Historial.TimeReport.frmActuacionTimeReportAG(contexto, Modelo.Gestor.ModulosControl.TimeReport, actu);
                             else
-                                frmedit = new Historial.TimeReport.frmActuacionTimeReport(contexto, Modelo.Gestor.ModulosControl.TIMEREPORT, actu);
+                                frmedit = new Historial.TimeReport.frmActuacionTimeReport(contexto, Modelo.Gestor.ModulosControl.TimeReport, actu);
                         }
                         else
                             MessageBox.Show("No se ha podido recuperar la actuacion de TimeReport.", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -600,7 +600,7 @@ namespace Comun.Historial
             if(!esHistoriaClinica)
             {
                 if (actuacion != null)
-                    GestorPestañasNotas.AplicarSegundoNivel(Modelo.Configuracion.Visualizacion.TipoGestorPestaña.Actuacion, actuacion, false, configuracion);
+                    GestorPestañasNotas.AplicarSegundoNivel(Modelo.Configuracion.Visualizacion.TipoGestorPestaña.Actuaciones, actuacion, false, configuracion);
                 this.pnlNotas.CargarDatos(GestorPestañasNotas.Notas);
             }
             else

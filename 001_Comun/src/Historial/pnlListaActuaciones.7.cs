@@ -259,7 +259,7 @@ namespace Comun.Historial
         public int SeleccionarPlantilla(Modelo.Correo.AuxiliarCorreo.TipoSeleccionPlantilla tipoPlantilla = Modelo.Correo.AuxiliarCorreo.TipoSeleccionPlantilla.NINGUNA)
         {
             // VALORACIONES uses the "Valoraciones" module; every other type uses "Historial".
-            var moduloPlantilla = tipoPlantilla == Modelo.Correo.AuxiliarCorreo.TipoSeleccionPlantilla.VALORACIONES ? "Valoraciones" : "Historial";
+            var moduloPlantilla = tipoPlantilla == Modelo.Correo.AuxiliarCorreo.TipoSeleccionPlantilla.Valoraciones ? "Valoraciones" : "Historial";
 
             int plantillaSeleccionada = Comun.PlantillasCorreo.Auxiliar.AuxPlantillasCorreo.SeleccionarIdPlantilla(instancia, numEmpresa, operador, moduloPlantilla, configuracion, false, false, ModulosControl.EXPEDIENTES);
 
@@ -363,7 +363,7 @@ namespace Comun.Historial
 
         #region CopiarTraspasarActuaciones
 
-        public void CopiarTraspasarActuaciones(ServicioClientes.tipoCliente? tipoCliente, bool traspasar)
+        public void CopiarTraspasarActuaciones(ServicioClientes.tipoCliente? tipoCliente = null, bool traspasar = false)
         {
             DataTable dt;
 
@@ -512,7 +512,7 @@ namespace Comun.Historial
         private void IniciarlizarTabsAgrupadas()
         {
             tabPestaña.AllowDrop = false;
-            bool esPaciente = EsPaciente();
+            bool esPaciente = EsPaciente(true);
 
             try
             {

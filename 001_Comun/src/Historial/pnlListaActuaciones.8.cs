@@ -239,11 +239,11 @@ namespace Comun.Historial
             menuTraspasarActuAlumno.Text =
                 menuCopiarActuAlumno.Text = " a " +
                                             AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(
-                                                ServicioClientes.tipoCliente.tAlumno, true);
+                                                ServicioClientes.tipoCliente.Alumno, true);
             menuTraspasarActuCliente.Text =
                 menuCopiarActuCliente.Text = " a " +
                                              AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(
-                                                 ServicioClientes.tipoCliente.tCliente, true);
+                                                 ServicioClientes.tipoCliente.Cliente, true);
             menuTraspasarActuCompania.Text =
                 menuCopiarActuCompania.Text = " a " +
                                               AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(
@@ -251,43 +251,43 @@ namespace Comun.Historial
             menuTraspasarActuFinanciador.Text =
                 menuCopiarActuFinanciador.Text = " a " +
                                                  AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(
-                                                     ServicioClientes.tipoCliente.tFinanciador, true);
+                                                     ServicioClientes.tipoCliente.Financiador, true);
             menuTraspasarActuMascotaOTutor.Text =
                 menuCopiarActuMascotaOTutor.Text = " a " +
                                                    AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(
-                                                       ServicioClientes.tipoCliente.tMascotaOTutor, true);
+                                                       ServicioClientes.tipoCliente.MascotaTutor, true);
             menuTraspasarActuMutua.Text =
                 menuCopiarActuMutua.Text = " a " +
                                            AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(
-                                               ServicioClientes.tipoCliente.tMutua, true);
+                                               ServicioClientes.tipoCliente.Mutua, true);
             menuTraspasarActuPaciente.Text =
                 menuCopiarActuPaciente.Text = " a " +
                                               AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(
-                                                  ServicioClientes.tipoCliente.tPaciente, true);
+                                                  ServicioClientes.tipoCliente.Paciente, true);
             menuTraspasarActuPotencial.Text =
                 menuCopiarActuPotencial.Text = " a " +
                                                AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(
-                                                   ServicioClientes.tipoCliente.tPotencial, true);
+                                                   ServicioClientes.tipoCliente.Potencial, true);
             menuTraspasarActuProveedor.Text =
                 menuCopiarActuProveedor.Text = " a " +
                                                AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(
-                                                   ServicioClientes.tipoCliente.tProveedor, true);
+                                                   ServicioClientes.tipoCliente.Proveedor, true);
             menuTraspasarActuTerceraEdad.Text =
                 menuCopiarActuTerceraEdad.Text = " a " +
                                                  AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(
-                                                     ServicioClientes.tipoCliente.tTerceraEdad, true);
+                                                     ServicioClientes.tipoCliente.TerceraEdad, true);
             menuTraspasarActuTercero.Text =
                 menuCopiarActuTercero.Text = " a " +
                                              AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(
-                                                 ServicioClientes.tipoCliente.tTercero, true);
+                                                 ServicioClientes.tipoCliente.Tercero, true);
             menuTraspasarActuTrabajador.Text =
                 menuCopiarActuTrabajador.Text = " a " +
                                                 AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(
-                                                    ServicioClientes.tipoCliente.tTrabajador, true);
+                                                    ServicioClientes.tipoCliente.Trabajador, true);
             menuTraspasarActuVoluntario.Text =
                 menuCopiarActuVoluntario.Text = " a " +
                                                 AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(
-                                                    ServicioClientes.tipoCliente.tVoluntario, true);
+                                                    ServicioClientes.tipoCliente.Voluntario, true);
             menuTraspasarActuExpediente.Text =
                 menuCopiarActuExpediente.Text = " a " +
                                                 AppContext.AppContext.EtiquetasIni.EtiqExpedientes(true);
@@ -533,32 +533,32 @@ namespace Comun.Historial
 
         void menuCopiarActuCliente_Click(object sender, EventArgs e)
         {
-            CopiarTraspasarActuaciones(ServicioClientes.tipoCliente.tCliente, false);
+            CopiarTraspasarActuaciones(ServicioClientes.tipoCliente.Cliente, false);
         }
 
         void menuCopiarActuPotencial_Click(object sender, EventArgs e)
         {
-            CopiarTraspasarActuaciones(ServicioClientes.tipoCliente.tPotencial, false);
+            CopiarTraspasarActuaciones(ServicioClientes.tipoCliente.Potencial, false);
         }
 
         void menuCopiarActuTrabajador_Click(object sender, EventArgs e)
         {
-            CopiarTraspasarActuaciones(ServicioClientes.tipoCliente.tTrabajador, false);
+            CopiarTraspasarActuaciones(ServicioClientes.tipoCliente.Trabajador, false);
         }
 
         void menuCopiarActuTercero_Click(object sender, EventArgs e)
         {
-            CopiarTraspasarActuaciones(ServicioClientes.tipoCliente.tTercero, false);
+            CopiarTraspasarActuaciones(ServicioClientes.tipoCliente.Tercero, false);
         }
 
         void menuCopiarActuAlumno_Click(object sender, EventArgs e)
         {
-            CopiarTraspasarActuaciones(ServicioClientes.tipoCliente.tAlumno, false);
+            CopiarTraspasarActuaciones(ServicioClientes.tipoCliente.Alumno, false);
         }
 
         void menuCopiarActuPaciente_Click(object sender, EventArgs e)
         {
-            CopiarTraspasarActuaciones(ServicioClientes.tipoCliente.tPaciente, false);
+            CopiarTraspasarActuaciones(ServicioClientes.tipoCliente.Paciente, false);
         }
 
         void menuCopiarActuCompania_Click(object sender, EventArgs e)
@@ -567,27 +567,27 @@ namespace Comun.Historial
 
         void menuCopiarActuMutua_Click(object sender, EventArgs e)
         {
-            CopiarTraspasarActuaciones(ServicioClientes.tipoCliente.tMutua, false);
+            CopiarTraspasarActuaciones(ServicioClientes.tipoCliente.Mutua, false);
         }
 
         void menuCopiarActuProveedor_Click(object sender, EventArgs e)
         {
-            CopiarTraspasarActuaciones(ServicioClientes.tipoCliente.tProveedor, false);
+            CopiarTraspasarActuaciones(ServicioClientes.tipoCliente.Proveedor, false);
         }
 
         void menuCopiarActuMascotaOTutor_Click(object sender, EventArgs e)
         {
-            CopiarTraspasarActuaciones(ServicioClientes.tipoCliente.tMascotaOTutor, false);
+            CopiarTraspasarActuaciones(ServicioClientes.tipoCliente.MascotaTutor, false);
         }
 
         void menuCopiarActuVoluntario_Click(object sender, EventArgs e)
         {
-            CopiarTraspasarActuaciones(ServicioClientes.tipoCliente.tVoluntario, false);
+            CopiarTraspasarActuaciones(ServicioClientes.tipoCliente.Voluntario, false);
         }
 
         void menuCopiarActuFinanciador_Click(object sender, EventArgs e)
         {
-            CopiarTraspasarActuaciones(ServicioClientes.tipoCliente.tFinanciador, false);
+            CopiarTraspasarActuaciones(ServicioClientes.tipoCliente.Financiador, false);
         }
         #endregion
     }

@@ -46,7 +46,7 @@ namespace Comun.Historial
         /// <summary>
         /// The second argument is false for copy handlers and true for the move handlers below.
         /// </summary>
-        private void menuCopiarActuTerceraEdad_Click(object sender, EventArgs e) => CopiarTraspasarActuaciones(Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.terceraEdad, false);
+        private void menuCopiarActuTerceraEdad_Click(object sender, EventArgs e) => CopiarTraspasarActuaciones(Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.TerceraEdad, false);
         /// <summary>
         /// Null as the client type targets a case file instead of a client record.
         /// </summary>
@@ -74,7 +74,7 @@ namespace Comun.Historial
 
         private void mnuValoracion_Click(Object sender, EventArgs e)
         {
-            EnviarP(AuxiliarCorreo.TipoSeleccionPlantilla.Valoracion);
+            EnviarP(AuxiliarCorreo.TipoSeleccionPlantilla.Valoraciones);
         }
 
         private void mnuMensajeInterno_Click(object sender, EventArgs e)
@@ -86,18 +86,18 @@ namespace Comun.Historial
 
         #region Traspasar Actuaciones
         private void menuTraspasarActuCliente_Click(object sender, EventArgs e) => CopiarTraspasarActuaciones(Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Cliente, true);
-        private void menuTraspasarActuPotencial_Click(object sender, EventArgs e) => CopiarTraspasarActuaciones(Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.potencial, true);
-        private void menuTraspasarActuTrabajador_Click(object sender, EventArgs e) => CopiarTraspasarActuaciones(Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.trabajador, true);
-        private void menuTraspasarActuTercero_Click(object sender, EventArgs e) => CopiarTraspasarActuaciones(Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.tercero, true);
-        private void menuTraspasarActuAlumno_Click(object sender, EventArgs e) => CopiarTraspasarActuaciones(Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.alumno, true);
+        private void menuTraspasarActuPotencial_Click(object sender, EventArgs e) => CopiarTraspasarActuaciones(Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Potencial, true);
+        private void menuTraspasarActuTrabajador_Click(object sender, EventArgs e) => CopiarTraspasarActuaciones(Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Trabajador, true);
+        private void menuTraspasarActuTercero_Click(object sender, EventArgs e) => CopiarTraspasarActuaciones(Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Tercero, true);
+        private void menuTraspasarActuAlumno_Click(object sender, EventArgs e) => CopiarTraspasarActuaciones(Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Alumno, true);
         private void menuTraspasarActuPaciente_Click(object sender, EventArgs e) => CopiarTraspasarActuaciones(Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Paciente, true);
-        private void menuTraspasarActuCompania_Click(object sender, EventArgs e) => CopiarTraspasarActuaciones(Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.compania, true);
-        private void menuTraspasarActuMutua_Click(object sender, EventArgs e) => CopiarTraspasarActuaciones(Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.mutua, true);
+        private void menuTraspasarActuCompania_Click(object sender, EventArgs e) => CopiarTraspasarActuaciones(Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Compañía, true);
+        private void menuTraspasarActuMutua_Click(object sender, EventArgs e) => CopiarTraspasarActuaciones(Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Mutua, true);
         private void menuTraspasarActuProveedor_Click(object sender, EventArgs e) => CopiarTraspasarActuaciones(Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Proveedor, true);
-        private void menuTraspasarActuMascotaOTutor_Click(object sender, EventArgs e) => CopiarTraspasarActuaciones(Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.mascotaOTutor, true);
-        private void menuTraspasarActuVoluntario_Click(object sender, EventArgs e) => CopiarTraspasarActuaciones(Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.voluntario, true);
-        private void menuTraspasarActuFinanciador_Click(object sender, EventArgs e) => CopiarTraspasarActuaciones(Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.financiador, true);
-        private void menuTraspasarActuTerceraEdad_Click(object sender, EventArgs e) => CopiarTraspasarActuaciones(Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.terceraEdad, true);
+        private void menuTraspasarActuMascotaOTutor_Click(object sender, EventArgs e) => CopiarTraspasarActuaciones(Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.MascotaTutor, true);
+        private void menuTraspasarActuVoluntario_Click(object sender, EventArgs e) => CopiarTraspasarActuaciones(Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Voluntario, true);
+        private void menuTraspasarActuFinanciador_Click(object sender, EventArgs e) => CopiarTraspasarActuaciones(Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Financiador, true);
+        private void menuTraspasarActuTerceraEdad_Click(object sender, EventArgs e) => CopiarTraspasarActuaciones(Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.TerceraEdad, true);
         private void menuTraspasarActuExpediente_Click(object sender, EventArgs e) => CopiarTraspasarActuaciones(null, true);
 
         #endregion

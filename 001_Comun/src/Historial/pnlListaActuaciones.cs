@@ -96,6 +96,16 @@ namespace Comun.Historial
 
 		public Action GuardarOportunidad = delegate () { };
 
+		/// <summary>
+		/// Raised after an action of the list is created, changed or deleted from this panel.
+		/// </summary>
+		public event EventHandler handlerActuacionModificada;
+
+		protected void OnActuacionModificada()
+		{
+			handlerActuacionModificada?.Invoke(this, EventArgs.Empty);
+		}
+
 		public Action EstablecerIdsClases = delegate () { };
 
 		private Modelo.Contexto.ContextoUsu contexto;
@@ -332,7 +342,7 @@ namespace Comun.Historial
 			get
 			{
 				if (_opcionesRaton == null)
-					_opcionesRaton = new Comun.OpcionesRaton.OpcionesRaton(instancia, numEmpresa, Modelo.Configuracion.Visualizacion.IdPaneles.Panel_2000_Actuaciones, getOpcionesMenu());
+					_opcionesRaton = new Comun.OpcionesRaton.OpcionesRaton(instancia, numEmpresa, Modelo.Configuracion.Visualizacion.IdPaneles.pnlHistorial, getOpcionesMenu());
 				return _opcionesRaton;
 			}
 		}
@@ -452,7 +462,7 @@ namespace Comun.Historial
 				if (cliente != null)
 					return Modelo.Factorias.Servicios.ServicioClientes.obtenerTipoCliente(cliente);
 				else
-					return tipoCliente.ninguno;
+					return Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.ninguno;
 			}
 		}
 
@@ -522,8 +532,8 @@ namespace Comun.Historial
 		{
 			get
 			{
-				return ((tipoCliente == tipoCliente.Paciente && configuracion.bVerDiagnosticos_Paciente) ||
-						(tipoCliente == tipoCliente.alumno && configuracion.bVerDiagnosticos_Alumno));
+				return ((tipoCliente == Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Paciente && configuracion.bVerDiagnosticos_Paciente) ||
+						(tipoCliente == Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Alumno && configuracion.bVerDiagnosticos_Alumno));
 			}
 		}
 

@@ -75,7 +75,7 @@ namespace Comun.Historial
             };
 
             // Suppliers get no billed column.
-            if (tipo != Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Provedor)
+            if (tipo != Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Proveedor)
             {
                 columnas.Add(new ColumnaGridImagen("Cobrada", "cobrado", 60,
                         new Dictionary<object, Image>() { { true, Resources.Realizada } },
@@ -196,7 +196,7 @@ namespace Comun.Historial
             filtros.Add(new FiltroDataTable(DESCRIPCION, CAMPO_DESCRIP));
 
             var opciones = new Dictionary<object, string>() { { "", "Todas" }, { 1, "Realizadas" }, { 0, "Pendientes" } };
-            filtros.Add(new FiltroDataTable("Estado", CAMPO_RZD, opciones, Modelo.Servicios.ServicioComun.ServicioComun.TipoFiltroRapido.Desplegable));
+            filtros.Add(new FiltroDataTable("Estado", CAMPO_RZD, opciones, Modelo.Servicios.ServicioComun.ServicioComun.TipoFiltroRapido.ListaClaveValorComboBox));
 
             return filtros;
         }

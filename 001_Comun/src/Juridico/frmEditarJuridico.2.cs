@@ -191,10 +191,10 @@ namespace Comun.Juridico
             }
             // The Lexnet box shows the name of the linked procurador, looked up by idLexnet
             // together with its partido. The matched subject is stored in sujetoLexnet.
-            mnLexnet.Valor = Auxiliar.obtenerNombreElementoEnlazado(Auxiliar.tipoEnlace.PROCURADOR,
+            mnLexnet.Valor = Lexnet.Auxiliar.obtenerNombreElementoEnlazado(Lexnet.Auxiliar.tipoEnlace.PROCURADOR,
                                                                     procurador.idLexnet,
                                                                     out sujetoLexnet,
-                                                                    partido: procurador.partidoLexnet);
+                                                                    idPartido: procurador.partidoLexnet);
             cambiarEtiquetasForm(procurador.snombrepro, true);
 
 
@@ -233,8 +233,8 @@ namespace Comun.Juridico
                                                                     Lexnet.Auxiliar.tipoEnlace.JUZGADO,
                                                                     juzgado.idLexnet,
                                                                     out sujetoLexnet,
-                                                                    provincia: juzgado.provinciaLexnet,
-                                                                    comunidad: juzgado.comunidadLexnet);
+                                                                    idProvincia: juzgado.provinciaLexnet,
+                                                                    idComunidad: juzgado.comunidadLexnet);
 
             cambiarEtiquetasForm(juzgado.juzgado1, true);
         }
@@ -335,7 +335,7 @@ namespace Comun.Juridico
                 cambiarEtiquetasForm(persoX.Perso1, true);
                 // Set after cambiarEtiquetasForm, so this per-file-type title is the text left in
                 // lblTitulo.
-                lblTitulo.Text = AppContext.AppContext.EtiquetasIni.TituloFormPerX(tipoFichero);
+                lblTitulo.Text = AppContext.AppContext.EtiquetasIni.TituloFormPerX[tipoFichero];
            
         }
 
@@ -467,7 +467,7 @@ namespace Comun.Juridico
                 case ServicioFicheros.TipoFichero.Colaboradores:
                     GuardarDatosColaboradores();
                     break;
-                case ServicioFicheros.TipoFichero.Notarias:
+                case ServicioFicheros.TipoFichero.Notarías:
                     GuardarDatosNotarias();
                     break;
                 case ServicioFicheros.TipoFichero.Peritos:
@@ -476,18 +476,18 @@ namespace Comun.Juridico
                 case ServicioFicheros.TipoFichero.PeritosPersonal:
                     GuardarDatosPeritosPersonal();
                     break;
-                case ServicioFicheros.TipoFichero.Organismos:
+                case ServicioFicheros.TipoFichero.Organismo:
                     GuardarDatosOrganismos();
                     break;
                 case ServicioFicheros.TipoFichero.Colitigantes:
                     GuardarDatosColitigantes();
                     break;
-                case ServicioFicheros.TipoFichero.Asegurados:
+                case ServicioFicheros.TipoFichero.Asegurado:
                     GuardarDatosAsegurados();
                     break;
-                case ServicioFicheros.TipoFichero.FichLibre1:
-                case ServicioFicheros.TipoFichero.FichLibre2:
-                case ServicioFicheros.TipoFichero.FichLibre3:
+                case ServicioFicheros.TipoFichero.FicheroLibre1:
+                case ServicioFicheros.TipoFichero.FicheroLibre2:
+                case ServicioFicheros.TipoFichero.FicheroLibre3:
                 case ServicioFicheros.TipoFichero.FichLibre4:
                     GuardarDatosFicheroLibre(tipo);
                     break;
@@ -535,7 +535,7 @@ namespace Comun.Juridico
                         break;
 
                     case ServicioFicheros.TipoFichero.Abogados:
-                        Modelo.Factorias.Servicios.ServicioAbogados.eliminarAbogado(this.instancia, this.numEmpresa, this.icodigo, true);
+                        Modelo.Factorias.Servicios.ServicioAbogados.eliminarAbogado(this.instancia, this.numEmpresa, this.icodigo);
                         break;
 
                     case ServicioFicheros.TipoFichero.Procuradores:
@@ -551,8 +551,8 @@ namespace Comun.Juridico
                     case ServicioFicheros.TipoFichero.Colaboradores:
                         Modelo.Factorias.Servicios.ServicioColaboradores.borrarColaborador(this.instancia, this.numEmpresa, this.icodigo, true);
                         break;
-                    case ServicioFicheros.TipoFichero.Notarias:
-                        Modelo.Factorias.Servicios.ServicioFicherosPersonales.borrarNotaria(this.instancia, this.numEmpresa, this.icodigo);
+                    case ServicioFicheros.TipoFichero.Notarías:
+                        Modelo.Factorias.Servicios.ServicioFicherosPersonales.borrarFicheroPersonal(this.instancia, this.numEmpresa, this.icodigo, ServicioFicheros.TipoToNumPerso(tipo));
                         break;
                     case ServicioFicheros.TipoFichero.Peritos:
                         Modelo.Factorias.Servicios.ServicioFicherosPersonales.borrarPerito(this.instancia, this.numEmpresa, this.icodigo);
@@ -560,39 +560,39 @@ namespace Comun.Juridico
                     case ServicioFicheros.TipoFichero.PeritosPersonal:
                         Modelo.Factorias.Servicios.ServicioPeritosPersonal.eliminarPeritospersonal(this.instancia, this.numEmpresa, this.icodigo);
                         break;
-                    case ServicioFicheros.TipoFichero.Organismos:
-                        Modelo.Factorias.Servicios.ServicioOrganismos.borrarOrganismo(this.instancia, this.numEmpresa, this.icodigo, true);
+                    case ServicioFicheros.TipoFichero.Organismo:
+                        Modelo.Factorias.Servicios.ServicioOrganismos.borrarOrganismo(this.instancia, this.numEmpresa, this.icodigo);
                         break;
                     case ServicioFicheros.TipoFichero.Colitigantes:
                         Modelo.Factorias.Servicios.ServicioColitigantes.eliminarColitiga(this.instancia, this.numEmpresa, this.icodigo);
                         break;
-                    case ServicioFicheros.TipoFichero.Asegurados:
+                    case ServicioFicheros.TipoFichero.Asegurado:
                         Modelo.Factorias.Servicios.ServicioAsegurados.eliminarAsegurados(this.instancia, this.numEmpresa, this.icodigo);
                         break;
                     // The four free files, Peritaciones and Inmuebles share one delete call, told
                     // apart only by the enumTipoPerso value.
-                    case ServicioFicheros.TipoFichero.FichLibre2:
-                        Modelo.Factorias.Servicios.ServicioFicherosPersonales.eliminarFicheroLibre(this.instancia, this.numEmpresa, this.icodigo, (int)Modelo.Enumerados.enumTipoPerso.FichLibre2);
+                    case ServicioFicheros.TipoFichero.FicheroLibre2:
+                        Modelo.Factorias.Servicios.ServicioFicherosPersonales.borrarFicheroPersonal(this.instancia, this.numEmpresa, this.icodigo, ServicioFicheros.TipoToNumPerso(tipo));
                         break;
 
-                    case ServicioFicheros.TipoFichero.FichLibre3:
-                        Modelo.Factorias.Servicios.ServicioFicherosPersonales.eliminarFicheroLibre(this.instancia, this.numEmpresa, this.icodigo, (int)Modelo.Enumerados.enumTipoPerso.FichLibre3);
+                    case ServicioFicheros.TipoFichero.FicheroLibre3:
+                        Modelo.Factorias.Servicios.ServicioFicherosPersonales.borrarFicheroPersonal(this.instancia, this.numEmpresa, this.icodigo, ServicioFicheros.TipoToNumPerso(tipo));
                         break;
 
                     case ServicioFicheros.TipoFichero.FichLibre4:
-                        Modelo.Factorias.Servicios.ServicioFicherosPersonales.eliminarFicheroLibre(this.instancia, this.numEmpresa, this.icodigo, (int)Modelo.Enumerados.enumTipoPerso.FichLibre4);
+                        Modelo.Factorias.Servicios.ServicioFicherosPersonales.borrarFicheroPersonal(this.instancia, this.numEmpresa, this.icodigo, ServicioFicheros.TipoToNumPerso(tipo));
                         break;
-                    case ServicioFicheros.TipoFichero.FichLibre1:
-                        Modelo.Factorias.Servicios.ServicioFicherosPersonales.eliminarFicheroLibre(this.instancia, this.numEmpresa, this.icodigo, (int)Modelo.Enumerados.enumTipoPerso.FichLibre1);
+                    case ServicioFicheros.TipoFichero.FicheroLibre1:
+                        Modelo.Factorias.Servicios.ServicioFicherosPersonales.borrarFicheroPersonal(this.instancia, this.numEmpresa, this.icodigo, ServicioFicheros.TipoToNumPerso(tipo));
                         break;
                     case ServicioFicheros.TipoFichero.Talleres:
                         Modelo.Factorias.Servicios.ServicioFicherosPersonales.borrarTaller(this.instancia, this.numEmpresa, this.icodigo);
                         break;
                     case ServicioFicheros.TipoFichero.Peritaciones:
-                        Modelo.Factorias.Servicios.ServicioFicherosPersonales.eliminarFicheroLibre(this.instancia, this.numEmpresa, this.icodigo, (int)Modelo.Enumerados.enumTipoPerso.PERITACIONA);
+                        Modelo.Factorias.Servicios.ServicioFicherosPersonales.borrarFicheroPersonal(this.instancia, this.numEmpresa, this.icodigo, ServicioFicheros.TipoToNumPerso(tipo));
                         break;
                     case ServicioFicheros.TipoFichero.Inmuebles:
-                        Modelo.Factorias.Servicios.ServicioFicherosPersonales.eliminarFicheroLibre(this.instancia, this.numEmpresa, this.icodigo, (int)Modelo.Enumerados.enumTipoPerso.Inmueble);
+                        Modelo.Factorias.Servicios.ServicioFicherosPersonales.borrarFicheroPersonal(this.instancia, this.numEmpresa, this.icodigo, ServicioFicheros.TipoToNumPerso(tipo));
                         break;
                     default:
                         throw new NotImplementedException("Cancelar no disponible");

@@ -650,13 +650,13 @@ namespace Comun.Juridico
         private bool GestionCorreo(string keyPress = "")
         {
             Modelo.Servicios.ServicioCorreo.ServicioDiremail.TipoCorreo tipoUtilizado;
-            if (tipo == ServicioFicheros.TipoFichero.abogado)
-                tipoUtilizado = Modelo.Servicios.ServicioCorreo.ServicioDiremail.TipoCorreo.abogado;
-            else if (tipo == ServicioFicheros.TipoFichero.procurador)
-                tipoUtilizado = Modelo.Servicios.ServicioCorreo.ServicioDiremail.TipoCorreo.procurador;
-            else if (tipo == ServicioFicheros.TipoFichero.juzgado)
+            if (tipo == ServicioFicheros.TipoFichero.Abogados)
+                tipoUtilizado = Modelo.Servicios.ServicioCorreo.ServicioDiremail.TipoCorreo.Abogado;
+            else if (tipo == ServicioFicheros.TipoFichero.Procuradores)
+                tipoUtilizado = Modelo.Servicios.ServicioCorreo.ServicioDiremail.TipoCorreo.Procurador;
+            else if (tipo == ServicioFicheros.TipoFichero.Juzgados)
                 tipoUtilizado = Modelo.Servicios.ServicioCorreo.ServicioDiremail.TipoCorreo.juzgado;
-            else if (tipo == ServicioFicheros.TipoFichero.inmueble)
+            else if (tipo == ServicioFicheros.TipoFichero.Inmuebles)
                 tipoUtilizado = Modelo.Servicios.ServicioCorreo.ServicioDiremail.TipoCorreo.inmuebleAuxiliar;
             else if (tipo == ServicioFicheros.TipoFichero.ingeniero)
                 tipoUtilizado = Modelo.Servicios.ServicioCorreo.ServicioDiremail.TipoCorreo.ingeniero;

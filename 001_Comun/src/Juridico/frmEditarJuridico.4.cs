@@ -31,7 +31,7 @@ namespace Comun.Juridico
 
                 switch (tipo)
                 {
-                    case TipoFichero.Banco:
+                    case TipoFichero.Bancos:
                         mnCCCuentaBancaria.Etiqueta = "IBAN";
                         break;
                     case TipoFichero.CompLitigios:
@@ -56,21 +56,21 @@ namespace Comun.Juridico
                         // For these two kinds every field label comes from its own configurable
                         // slot in EtiquetasIni, looked up by the kind's number from
                         // TipoToNumPerso. Kinds not listed keep their designer labels.
-                        mnNombre.Etiqueta = Comun.AppContext.AppContext.EtiquetasIni.Perso1FormPerX(ServicioFicheros.TipoToNumPerso(tipo));
+                        mnNombre.Etiqueta = Comun.AppContext.AppContext.EtiquetasIni.Perso1FormPerX[ServicioFicheros.TipoToNumPerso(tipo)];
                         
-                        mnNIF.Etiqueta = Comun.AppContext.AppContext.EtiquetasIni.Perso2FormPerX(ServicioFicheros.TipoToNumPerso(tipo));
-                        mnTlf1.Etiqueta = Comun.AppContext.AppContext.EtiquetasIni.Perso3FormPerX(ServicioFicheros.TipoToNumPerso(tipo));
-                        mnFax.Etiqueta = Comun.AppContext.AppContext.EtiquetasIni.Perso4FormPerX(ServicioFicheros.TipoToNumPerso(tipo));
-                        mnDireccion.Etiqueta = Comun.AppContext.AppContext.EtiquetasIni.Perso6FormPerX(ServicioFicheros.TipoToNumPerso(tipo));
-                        mnPoblacion.Etiqueta = Comun.AppContext.AppContext.EtiquetasIni.Perso7FormPerX(ServicioFicheros.TipoToNumPerso(tipo));
-                        mnCodPostal.Etiqueta = Comun.AppContext.AppContext.EtiquetasIni.Perso8FormPerX(ServicioFicheros.TipoToNumPerso(tipo));
-                        mnProvincia.Etiqueta = Comun.AppContext.AppContext.EtiquetasIni.Perso9FormPerX(ServicioFicheros.TipoToNumPerso(tipo));
-                        mnNacionalidad.Etiqueta = Comun.AppContext.AppContext.EtiquetasIni.Perso10FormPerX(ServicioFicheros.TipoToNumPerso(tipo));
-                        mnTlf2.Etiqueta = Comun.AppContext.AppContext.EtiquetasIni.Perso11FormPerX(ServicioFicheros.TipoToNumPerso(tipo));
-                        mnTlf3.Etiqueta = Comun.AppContext.AppContext.EtiquetasIni.Perso12FormPerX(ServicioFicheros.TipoToNumPerso(tipo));
-                        mnMovil.Etiqueta = Comun.AppContext.AppContext.EtiquetasIni.Perso13FormPerX(ServicioFicheros.TipoToNumPerso(tipo));
-                        mnMail.Etiqueta = Comun.AppContext.AppContext.EtiquetasIni.Perso14FormPerX(ServicioFicheros.TipoToNumPerso(tipo));
-                        mnPagWeb.Etiqueta = Comun.AppContext.AppContext.EtiquetasIni.Perso15FormPerX(ServicioFicheros.TipoToNumPerso(tipo));
+                        mnNIF.Etiqueta = Comun.AppContext.AppContext.EtiquetasIni.Perso2FormPerX[ServicioFicheros.TipoToNumPerso(tipo)];
+                        mnTlf1.Etiqueta = Comun.AppContext.AppContext.EtiquetasIni.Perso3FormPerX[ServicioFicheros.TipoToNumPerso(tipo)];
+                        mnFax.Etiqueta = Comun.AppContext.AppContext.EtiquetasIni.Perso4FormPerX[ServicioFicheros.TipoToNumPerso(tipo)];
+                        mnDireccion.Etiqueta = Comun.AppContext.AppContext.EtiquetasIni.Perso6FormPerX[ServicioFicheros.TipoToNumPerso(tipo)];
+                        mnPoblacion.Etiqueta = Comun.AppContext.AppContext.EtiquetasIni.Perso7FormPerX[ServicioFicheros.TipoToNumPerso(tipo)];
+                        mnCodPostal.Etiqueta = Comun.AppContext.AppContext.EtiquetasIni.Perso8FormPerX[ServicioFicheros.TipoToNumPerso(tipo)];
+                        mnProvincia.Etiqueta = Comun.AppContext.AppContext.EtiquetasIni.Perso9FormPerX[ServicioFicheros.TipoToNumPerso(tipo)];
+                        mnNacionalidad.Etiqueta = Comun.AppContext.AppContext.EtiquetasIni.Perso10FormPerX[ServicioFicheros.TipoToNumPerso(tipo)];
+                        mnTlf2.Etiqueta = Comun.AppContext.AppContext.EtiquetasIni.Perso11FormPerX[ServicioFicheros.TipoToNumPerso(tipo)];
+                        mnTlf3.Etiqueta = Comun.AppContext.AppContext.EtiquetasIni.Perso12FormPerX[ServicioFicheros.TipoToNumPerso(tipo)];
+                        mnMovil.Etiqueta = Comun.AppContext.AppContext.EtiquetasIni.Perso13FormPerX[ServicioFicheros.TipoToNumPerso(tipo)];
+                        mnMail.Etiqueta = Comun.AppContext.AppContext.EtiquetasIni.Perso14FormPerX[ServicioFicheros.TipoToNumPerso(tipo)];
+                        mnPagWeb.Etiqueta = Comun.AppContext.AppContext.EtiquetasIni.Perso15FormPerX[ServicioFicheros.TipoToNumPerso(tipo)];
                         break;
 
                     default:
@@ -267,7 +267,7 @@ namespace Comun.Juridico
                     ocultaEspecialidad();
                     CargarTiposPeritos(true);
                     break;
-                case TipoFichero.Procu:
+                case TipoFichero.Procuradores:
                     mostrarPestaña(pgTerceros, false);
                     mostrarPestaña(pgDocumentacion, false);
                     mostrarPestaña(pgPeritosPersonal, false);
@@ -410,7 +410,7 @@ namespace Comun.Juridico
             {
                 case TipoFichero.Entidad:
                 case TipoFichero.Clientes:
-                case TipoFichero.Banco:
+                case TipoFichero.Bancos:
                 case TipoFichero.CompLitigios:
                 case TipoFichero.Juzgados:
                 case TipoFichero.Juzgados_andaluces:
@@ -451,7 +451,7 @@ namespace Comun.Juridico
             switch (tipo)
             {
                 case TipoFichero.Entidad:
-                case TipoFichero.Procu:
+                case TipoFichero.Procuradores:
                 case TipoFichero.Peritos:
                 case TipoFichero.Clientes:
                 case TipoFichero.Juzgados_andaluces:

@@ -57,7 +57,7 @@ namespace Comun.Juridico
                         mnNacionalidad.TabIndex = mnPais.TabIndex + 1;
                     }
                     break;
-                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Perito:
+                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Peritos:
                     // Nationality takes the country's slot and tab position, and the country is
                     // hidden.
                     mnNacionalidad.Top = mnPais.Top;
@@ -67,7 +67,7 @@ namespace Comun.Juridico
                     mnNacionalidad.TabIndex = mnPais.TabIndex;
                     mnPais.Visible = false;
                     break;
-                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Procurador:
+                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Procuradores:
 
                     // 138 px is the column width, with 5 px gaps. Name covers two columns (281)
                     // and address three (424). Postcode, town and province sit side by side, each
@@ -98,7 +98,7 @@ namespace Comun.Juridico
                     mnNacionalidad.Visible = true;
                     mnNacionalidad.TabIndex = mnPais.TabIndex;
                     break;
-                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Contrario:
+                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Contrarios:
                     mnNacionalidad.Top = mnPais.Top;
                     mnNacionalidad.Width = mnPais.Width;
                     mnNacionalidad.Left = mnPais.Left;
@@ -177,22 +177,22 @@ namespace Comun.Juridico
             cuentaBanco = cuentaBanco.Replace("-", "").ToUpper();
             Modelo.Conversores.Contabilidad.EstadoIBAN estadoIBAN = Modelo.Conversores.Contabilidad.ValidarIBAN(cuentaBanco);
             // OK and VACIO pass straight through without a prompt and without touching guardar.
-            if (estadoIBAN != Modelo.Conversores.Contabilidad.EstadoIBAN.OK &&
-                estadoIBAN != Modelo.Conversores.Contabilidad.EstadoIBAN.VACIO)
+            if (estadoIBAN != Modelo.Conversores.Contabilidad.EstadoIBAN.IBANCorrecto &&
+                estadoIBAN != Modelo.Conversores.Contabilidad.EstadoIBAN.IBANVacio)
             {
                 bool bsalir = false;
                 switch (estadoIBAN)
                 {
-                    case Modelo.Conversores.Contabilidad.EstadoIBAN.CODPAISINCORRECTO:
+                    case Modelo.Conversores.Contabilidad.EstadoIBAN.CodigoPais:
                         bsalir = MessageBox.Show(this, ERROR_IBAN_CODPAIS, "Atención", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
                         break;
-                    case Modelo.Conversores.Contabilidad.EstadoIBAN.DIGITOCONTROL:
+                    case Modelo.Conversores.Contabilidad.EstadoIBAN.DigitoControl:
                         bsalir = MessageBox.Show(this, ERROR_IBAN_DIGITOCONTROL, "Atención", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
                         break;
-                    case Modelo.Conversores.Contabilidad.EstadoIBAN.CUENTAINCORRECTA:
+                    case Modelo.Conversores.Contabilidad.EstadoIBAN.CuentaIncorrecta:
                         bsalir = MessageBox.Show(this, ERROR_IBAN_CUENTAINCORRECTA, "Atención", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
                         break;
-                    case Modelo.Conversores.Contabilidad.EstadoIBAN.IBANINCORRECTO:
+                    case Modelo.Conversores.Contabilidad.EstadoIBAN.IBANIncorrecto:
                         bsalir = MessageBox.Show(this, ERROR_IBAN_IBANINCORRECTO, "Atención", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
                         break;
                     // An unlisted error state returns without asking and leaves guardar as it was.
@@ -206,7 +206,7 @@ namespace Comun.Juridico
                 {
                     // Only IBANINCORRECTO is rebuilt. For the other errors the user accepted the
                     // value as typed.
-                    if (estadoIBAN != Modelo.Conversores.Contabilidad.EstadoIBAN.IBANINCORRECTO) return cuentaBanco;
+                    if (estadoIBAN != Modelo.Conversores.Contabilidad.EstadoIBAN.IBANIncorrecto) return cuentaBanco;
                     // The IBAN is recomputed from the 20-character account number. A 20-character
                     // input is used as is; otherwise the 4-character country and check prefix is
                     // dropped, which needs at least 24 characters. Example: 24 in, characters 5 to
@@ -215,7 +215,7 @@ namespace Comun.Juridico
                 }
                 // When a wrong IBAN is declined, a second question about the account itself gets
                 // the final say on guardar.
-                if (estadoIBAN == Modelo.Conversores.Contabilidad.EstadoIBAN.IBANINCORRECTO)
+                if (estadoIBAN == Modelo.Conversores.Contabilidad.EstadoIBAN.IBANIncorrecto)
                     guardar = MessageBox.Show(this, ERROR_IBAN_CUENTAINCORRECTA, "Atención", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
             }
 
@@ -318,7 +318,7 @@ namespace Comun.Juridico
             if (this.tipo == Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Contrarios) tipo = Modelo.Servicios.ServicioCorreo.ServicioDiremail.TipoCorreo.Contrario;
             else if (this.tipo == Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Procuradores) tipo = Modelo.Servicios.ServicioCorreo.ServicioDiremail.TipoCorreo.Procurador;
             else if (this.tipo == Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Clientes) tipo = Modelo.Servicios.ServicioCorreo.ServicioDiremail.TipoCorreo.Cliente;
-            else if (this.tipo == Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Asegurados) tipo = Modelo.Servicios.ServicioCorreo.ServicioDiremail.TipoCorreo.Asegurado;
+            else if (this.tipo == Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Asegurado) tipo = Modelo.Servicios.ServicioCorreo.ServicioDiremail.TipoCorreo.Asegurado;
             else if (this.tipo == Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Peritos) tipo = Modelo.Servicios.ServicioCorreo.ServicioDiremail.TipoCorreo.Perito;
             else
             {

@@ -290,7 +290,7 @@ namespace Comun.Juridico
             this.mnPais.Size = new System.Drawing.Size(116, 48);
             this.mnPais.SoloLectura = false;
             this.mnPais.TabIndex = 7;
-            this.mnPais.Tipo = Modelo.Configuracion.Visualizacion.TipoCampo.Enum;
+            this.mnPais.Tipo = Modelo.Configuracion.Visualizacion.TipoCampo.combo;
             this.mnPais.Valor = "";
             // 
             // mnProvincia
@@ -311,7 +311,7 @@ namespace Comun.Juridico
             this.mnProvincia.Size = new System.Drawing.Size(146, 46);
             this.mnProvincia.SoloLectura = false;
             this.mnProvincia.TabIndex = 6;
-            this.mnProvincia.Tipo = Modelo.Configuracion.Visualizacion.TipoCampo.Enum;
+            this.mnProvincia.Tipo = Modelo.Configuracion.Visualizacion.TipoCampo.combo;
             this.mnProvincia.Valor = "";
             // 
             // mnPoblacion
@@ -330,7 +330,7 @@ namespace Comun.Juridico
             this.mnPoblacion.Size = new System.Drawing.Size(146, 46);
             this.mnPoblacion.SoloLectura = false;
             this.mnPoblacion.TabIndex = 5;
-            this.mnPoblacion.Tipo = Modelo.Configuracion.Visualizacion.TipoCampo.Enum;
+            this.mnPoblacion.Tipo = Modelo.Configuracion.Visualizacion.TipoCampo.combo;
             this.mnPoblacion.Valor = "";
             // 
             // mnCCCuentaBancaria
@@ -351,7 +351,7 @@ namespace Comun.Juridico
             this.mnCCCuentaBancaria.Size = new System.Drawing.Size(298, 46);
             this.mnCCCuentaBancaria.SoloLectura = false;
             this.mnCCCuentaBancaria.TabIndex = 8;
-            this.mnCCCuentaBancaria.Tipo = Modelo.Configuracion.Visualizacion.TipoCampo.IBAN;
+            this.mnCCCuentaBancaria.Tipo = Modelo.Configuracion.Visualizacion.TipoCampo.texto;
             this.mnCCCuentaBancaria.Valor = "";
             // 
             // mnColegiado
@@ -391,7 +391,7 @@ namespace Comun.Juridico
             this.mnEspecialidadPersonal.Size = new System.Drawing.Size(138, 46);
             this.mnEspecialidadPersonal.SoloLectura = false;
             this.mnEspecialidadPersonal.TabIndex = 16;
-            this.mnEspecialidadPersonal.Tipo = Modelo.Configuracion.Visualizacion.TipoCampo.Enum;
+            this.mnEspecialidadPersonal.Tipo = Modelo.Configuracion.Visualizacion.TipoCampo.combo;
             this.mnEspecialidadPersonal.Valor = "";
             // 
             // mnTipo
@@ -411,7 +411,7 @@ namespace Comun.Juridico
             this.mnTipo.Size = new System.Drawing.Size(138, 46);
             this.mnTipo.SoloLectura = false;
             this.mnTipo.TabIndex = 16;
-            this.mnTipo.Tipo = Modelo.Configuracion.Visualizacion.TipoCampo.Enum;
+            this.mnTipo.Tipo = Modelo.Configuracion.Visualizacion.TipoCampo.combo;
             this.mnTipo.Valor = "";
             // 
             // mnMovil
@@ -784,7 +784,7 @@ namespace Comun.Juridico
             this.mnEstado.Size = new System.Drawing.Size(138, 46);
             this.mnEstado.SoloLectura = false;
             this.mnEstado.TabIndex = 19;
-            this.mnEstado.Tipo = Modelo.Configuracion.Visualizacion.TipoCampo.Enum;
+            this.mnEstado.Tipo = Modelo.Configuracion.Visualizacion.TipoCampo.combo;
             this.mnEstado.Valor = "";
             // 
             // mnCCCInm
@@ -805,7 +805,7 @@ namespace Comun.Juridico
             this.mnCCCInm.Size = new System.Drawing.Size(279, 46);
             this.mnCCCInm.SoloLectura = false;
             this.mnCCCInm.TabIndex = 10;
-            this.mnCCCInm.Tipo = Modelo.Configuracion.Visualizacion.TipoCampo.IBAN;
+            this.mnCCCInm.Tipo = Modelo.Configuracion.Visualizacion.TipoCampo.texto;
             this.mnCCCInm.Valor = "";
             this.mnCCCInm.Visible = false;
             // 

@@ -46,12 +46,12 @@ namespace Comun.Juridico
                 {
                     switch (tipo)
                     {
-                        case ServicioFicheros.TipoFichero.Inmueble:
+                        case ServicioFicheros.TipoFichero.Inmuebles:
 
                             _DataObject = Modelo.Factorias.Servicios.ServicioFicherosPersonales.buscarFicheroPersonal<Modelo.Entidades.PersoX.inmueble>(instancia, numEmpresa, this.icodigo, 1);
 
                             break;
-                        case ServicioFicheros.TipoFichero.Inmobiliaria:
+                        case ServicioFicheros.TipoFichero.Inmobiliarias:
 
                             _DataObject = Modelo.Factorias.Servicios.ServicioFicherosPersonales.buscarFicheroPersonal <Modelo.Entidades.PersoX.perso5>(instancia, numEmpresa, this.icodigo, 5);
 
@@ -115,11 +115,11 @@ namespace Comun.Juridico
                 // These types keep several mail addresses. CargaEventos makes the mail field
                 // read-only for them and edits it through the double-click and key-press handlers
                 // instead.
-                return (tipo == Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Abogado ||
-                    tipo == Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Procurador ||
-                    tipo == Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Colitigante ||
+                return (tipo == Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Abogados ||
+                    tipo == Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Procuradores ||
+                    tipo == Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Colitigantes ||
                     tipo == Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Isp ||
-                    tipo == Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Contrario) || 
+                    tipo == Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Contrarios) || 
                     tipo == Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Asegurado;
             }
         }
@@ -247,8 +247,8 @@ namespace Comun.Juridico
             // AppContext.ContextoUsu, not the contexto passed in.
             switch (tipo)
             {
-                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Procurador:
-                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Juzgado:
+                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Procuradores:
+                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Juzgados:
                     #region Asegurar que existe el Dummy del Lexnet en caso de que tengamos un servicio Lexnet creado
                     if (ObtenerConfiguracion.esVersionConLexnet(configuracion))
                         GlobalesLexnet.comprobarDummyLexnet(Comun.AppContext.AppContext.ContextoUsu);
@@ -273,7 +273,7 @@ namespace Comun.Juridico
 
             // An opposing party that uses the address table takes its address from there. In that
             // case the town, province, postcode and country lookups are not bound.
-            if (!(tipo == ServicioFicheros.TipoFichero.Contrario && configuracion.usarTablaDireccion)) GestionGeografica.InicializarDatosGeograficos(instancia, mnPoblacion, mnProvincia, mnCodPostal, mnPais);
+            if (!(tipo == ServicioFicheros.TipoFichero.Contrarios && configuracion.usarTablaDireccion)) GestionGeografica.InicializarDatosGeograficos(instancia, mnPoblacion, mnProvincia, mnCodPostal, mnPais);
 
             this.RellenarCombos();
 
@@ -290,11 +290,11 @@ namespace Comun.Juridico
             // personal-file number. Every other type shows its enum name, such as "Abogado".
             switch (tipo)
             {
-                case ServicioFicheros.TipoFichero.Promotora: titulo = AppContext.AppContext.EtiquetasIni.TituloFormPerX(ServicioFicheros.TipoToNumPerso(ServicioFicheros.TipoFichero.Promotora)); break;
-                case ServicioFicheros.TipoFichero.FicheroLibre: titulo = AppContext.AppContext.EtiquetasIni.TituloFormPerX(ServicioFicheros.TipoToNumPerso(ServicioFicheros.TipoFichero.FicheroLibre)); break;
-                case ServicioFicheros.TipoFichero.FicheroLibre1: titulo = AppContext.AppContext.EtiquetasIni.TituloFormPerX(ServicioFicheros.TipoToNumPerso(ServicioFicheros.TipoFichero.FicheroLibre1)); break;
-                case ServicioFicheros.TipoFichero.FicheroLibre2: titulo = AppContext.AppContext.EtiquetasIni.TituloFormPerX(ServicioFicheros.TipoToNumPerso(ServicioFicheros.TipoFichero.FicheroLibre2)); break;
-                case ServicioFicheros.TipoFichero.FicheroLibre3: titulo = AppContext.AppContext.EtiquetasIni.TituloFormPerX(ServicioFicheros.TipoToNumPerso(ServicioFicheros.TipoFichero.FicheroLibre3)); break;
+                case ServicioFicheros.TipoFichero.Promotoras: titulo = AppContext.AppContext.EtiquetasIni.TituloFormPerX[ServicioFicheros.TipoToNumPerso(ServicioFicheros.TipoFichero.Promotoras)]; break;
+                case ServicioFicheros.TipoFichero.FicheroLibre: titulo = AppContext.AppContext.EtiquetasIni.TituloFormPerX[ServicioFicheros.TipoToNumPerso(ServicioFicheros.TipoFichero.FicheroLibre)]; break;
+                case ServicioFicheros.TipoFichero.FicheroLibre1: titulo = AppContext.AppContext.EtiquetasIni.TituloFormPerX[ServicioFicheros.TipoToNumPerso(ServicioFicheros.TipoFichero.FicheroLibre1)]; break;
+                case ServicioFicheros.TipoFichero.FicheroLibre2: titulo = AppContext.AppContext.EtiquetasIni.TituloFormPerX[ServicioFicheros.TipoToNumPerso(ServicioFicheros.TipoFichero.FicheroLibre2)]; break;
+                case ServicioFicheros.TipoFichero.FicheroLibre3: titulo = AppContext.AppContext.EtiquetasIni.TituloFormPerX[ServicioFicheros.TipoToNumPerso(ServicioFicheros.TipoFichero.FicheroLibre3)]; break;
                 default: titulo = Enum.GetName(typeof(ServicioFicheros.TipoFichero), tipo); break;
             }
 
@@ -307,11 +307,11 @@ namespace Comun.Juridico
             if (icodigo == -1) CrearFicha(); else this.CargarDatos();
 
             // The power button is only offered for lawyers and court agents.
-            btnPoder.Visible = this.tipo == ServicioFicheros.TipoFichero.Abogado || this.tipo == ServicioFicheros.TipoFichero.Procurador;
+            btnPoder.Visible = this.tipo == ServicioFicheros.TipoFichero.Abogados || this.tipo == ServicioFicheros.TipoFichero.Procuradores;
 
             // These handlers are attached after CargarDatos, so loading the values does not fire
             // them. Only user edits of Num1 and Num2 refresh the legal-info tab.
-            if (tipo == ServicioFicheros.TipoFichero.Inmueble)
+            if (tipo == ServicioFicheros.TipoFichero.Inmuebles)
             {
                 mnNum1.CampoNumero.TextChanged += actualizarPestañaInfoLegal;
                 mnNum2.CampoNumero.TextChanged += actualizarPestañaInfoLegal;
@@ -320,9 +320,9 @@ namespace Comun.Juridico
             switch (tipo)
             {
 
-                case ServicioFicheros.TipoFichero.Procurador:
-                case ServicioFicheros.TipoFichero.Contrario:
-                case ServicioFicheros.TipoFichero.Abogado:
+                case ServicioFicheros.TipoFichero.Procuradores:
+                case ServicioFicheros.TipoFichero.Contrarios:
+                case ServicioFicheros.TipoFichero.Abogados:
                     // The configuration button is visible when at least one of its menu entries is
                     // available.
                     btnConfiguracion.Visible = configuracion.bAlertaImplicadosExpediente || configuracion.mostrarConfigurarComunicaciones;
@@ -331,7 +331,7 @@ namespace Comun.Juridico
                     break;
                 // For collaborators only the alert setting controls the button. The communications
                 // entry is always hidden.
-                case ServicioFicheros.TipoFichero.Colaborador:
+                case ServicioFicheros.TipoFichero.Colaboradores:
                     btnConfiguracion.Visible = configuracion.bAlertaImplicadosExpediente;
                     mnuConfigurarComunicaciones.Visible = false;
                     break;
@@ -395,31 +395,31 @@ namespace Comun.Juridico
             // before any tab is loaded.
             switch (tipo)
             {
-                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Contrario:
+                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Contrarios:
                     tipoAdjunto = Comun.Adjuntos.AdjuntosAuxiliar.TipoAdjunto.Contrario;
                     break;
-                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Abogado:
+                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Abogados:
                     tipoAdjunto = Comun.Adjuntos.AdjuntosAuxiliar.TipoAdjunto.Abogado;
                     break;
-                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Notaria:
+                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Notarías:
                     tipoAdjunto = Comun.Adjuntos.AdjuntosAuxiliar.TipoAdjunto.Notaria;
                     break;
-                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Perito:
+                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Peritos:
                     tipoAdjunto = Comun.Adjuntos.AdjuntosAuxiliar.TipoAdjunto.Perito;
                     break;
                 case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Organismo:
                     tipoAdjunto = Comun.Adjuntos.AdjuntosAuxiliar.TipoAdjunto.Organismo;
                     break;
-                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Juzgado:
+                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Juzgados:
                     tipoAdjunto = Comun.Adjuntos.AdjuntosAuxiliar.TipoAdjunto.juzgados;
                     break;
-                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Procurador:
+                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Procuradores:
                     tipoAdjunto = Comun.Adjuntos.AdjuntosAuxiliar.TipoAdjunto.Procurador;
                     break;
-                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Colaborador:
+                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Colaboradores:
                     tipoAdjunto = Comun.Adjuntos.AdjuntosAuxiliar.TipoAdjunto.Colaborador;
                     break;
-                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Colitigante:
+                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Colitigantes:
                     tipoAdjunto = Comun.Adjuntos.AdjuntosAuxiliar.TipoAdjunto.Colitigante;
                     break;
                 case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Asegurado:
@@ -437,16 +437,16 @@ namespace Comun.Juridico
                 case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.FicheroLibre:
                     tipoAdjunto = Comun.Adjuntos.AdjuntosAuxiliar.TipoAdjunto.FicheroLibre;
                     break;
-                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Taller:
+                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Talleres:
                     tipoAdjunto = Comun.Adjuntos.AdjuntosAuxiliar.TipoAdjunto.Taller;
                     break;
-                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Inmueble:
+                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Inmuebles:
                     tipoAdjunto = Comun.Adjuntos.AdjuntosAuxiliar.TipoAdjunto.Inmuebles;
                     break;
-                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Inmobiliaria:
+                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Inmobiliarias:
                     tipoAdjunto = Comun.Adjuntos.AdjuntosAuxiliar.TipoAdjunto.Inmobiliarias;
                     break;
-                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Promotora:
+                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Promotoras:
                     tipoAdjunto = Comun.Adjuntos.AdjuntosAuxiliar.TipoAdjunto.Promotoras;
                     break;
                 default:
@@ -466,7 +466,7 @@ namespace Comun.Juridico
                 case frmEditarJuridico.pestañas.Terceros:
                     // Only a property keeps the third-party grid buttons. guardarRelacionEnTabla
                     // makes the panel store links in the relation table.
-                    if (tipo != ServicioFicheros.TipoFichero.Inmueble) pnlPestañaTerceros.MostrarBotonesGrid = false;
+                    if (tipo != ServicioFicheros.TipoFichero.Inmuebles) pnlPestañaTerceros.MostrarBotonesGrid = false;
                     pnlPestañaTerceros.CargarDatosJuridicos(contexto, icodigo, Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Juridicos,tipo, guardarRelacionEnTabla:true);
                     break;
                 case frmEditarJuridico.pestañas.Contactos:
@@ -499,35 +499,35 @@ namespace Comun.Juridico
         {
             switch (tipo)
             {
-                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Contrario:
+                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Contrarios:
                     CargarDatosContrarios(Modelo.Factorias.Servicios.ServicioContrarios.buscarContrario(instancia, numEmpresa, icodigo));
                     break;
-                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Abogado:
+                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Abogados:
                     CargarDatosAbogados(Modelo.Factorias.Servicios.ServicioAbogados.buscarAbogado(instancia, numEmpresa, icodigo));
                     break;
-                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Procurador:
+                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Procuradores:
                     CargarDatosProcuradores(Modelo.Factorias.Servicios.ServicioProcuradores.buscarProcurador(instancia, numEmpresa, icodigo));
                     break;
-                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Juzgado:
+                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Juzgados:
                     CargarDatosJuzgados(Modelo.Factorias.Servicios.ServicioJuzgados.buscarJuzgado(instancia, numEmpresa, icodigo, true));
                     break;
-                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Colaborador:
+                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Colaboradores:
                     CargarDatosColaborador(Modelo.Factorias.Servicios.ServicioColaboradores.buscarColaborador(instancia, numEmpresa, icodigo));
                     break;
-                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Notaria:
+                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Notarías:
                     // Notaries are stored as personal file number 2.
                     CargarDatosNotaria(Modelo.Factorias.Servicios.ServicioFicherosPersonales.buscarFicheroPersonal(instancia, numEmpresa, icodigo, 2));
                     break;
-                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Perito:
+                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Peritos:
                     CargarDatosPeritos(Modelo.Factorias.Servicios.ServicioFicherosPersonales.buscarPerito(instancia, numEmpresa, icodigo));
                     break;
-                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.PeritoPersonal:
+                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.PeritosPersonal:
                     CargarDatosPeritosPersonal(Modelo.Factorias.Servicios.ServicioPeritosPersonal.buscarPeritospersonal(instancia, numEmpresa, icodigo));
                     break;
                 case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Organismo:
                     CargarDatosOrganismos(Modelo.Factorias.Servicios.ServicioOrganismos.buscarOrganismo(instancia, numEmpresa, icodigo));
                     break;
-                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Colitigante:
+                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Colitigantes:
                     CargarDatosColitigantes(Modelo.Factorias.Servicios.ServicioColitigantes.buscarColitiga(instancia, numEmpresa, icodigo));
                     break;
                 case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Asegurado:
@@ -537,23 +537,23 @@ namespace Comun.Juridico
                 case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.FicheroLibre2:
                 case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.FicheroLibre3:
                 case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.FicheroLibre:
-                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Promotora:
+                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Promotoras:
                     // Free files and Promotora share one loader. The personal-file number comes
                     // from the type, and the same number is passed on.
                     Int32 numPerso = ServicioFicheros.TipoToNumPerso(this.tipo);
                     CargarDatosFicheroLibre(Modelo.Factorias.Servicios.ServicioFicherosPersonales.buscarFicheroPersonal(instancia, numEmpresa, icodigo, numPerso), numPerso);
                     break;
-                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Taller:
+                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Talleres:
                     CargarDatosTaller(Modelo.Factorias.Servicios.ServicioFicherosPersonales.buscarTaller(instancia, numEmpresa, icodigo));
                     break;
-                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Inmueble:
+                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Inmuebles:
                     // The property comes from the cached DataObject. The legal-info tab is filled
                     // right away, not when its tab is selected.
                     var inmueble = (Modelo.Entidades.PersoX.inmueble)DataObject;
                     CargarDatosInmuebles(inmueble);
                     pnlPestañaInformacionLegal.CargarDatos(instancia, numEmpresa, inmueble);
                     break;
-                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Inmobiliaria:
+                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Inmobiliarias:
                     var inmobiliaria = (Modelo.Entidades.PersoX.perso5)DataObject;
                     cargarDatosPersoX(inmobiliaria);
                     break;

@@ -295,7 +295,7 @@ namespace Comun.Kanban
             dtpDesde.CampoFecha.DateTime = DateTime.Today;
             // Only PERSONALIZADO lets the user edit the end date; any other period derives it from
             // today.
-            bool isPersonalizado = (consulta.TipoPeriodo)cmbPeriodo.CampoCombo.SelectedValue == consulta.TipoPeriodo.PERSONALIZADO;
+            bool isPersonalizado = (consulta.TipoPeriodo)cmbPeriodo.CampoCombo.SelectedValue == consulta.TipoPeriodo.Personalizado;
             dtpHasta.Enabled = isPersonalizado;
             if (!isPersonalizado)
             {

@@ -106,8 +106,8 @@ namespace Comun.Odontograma
             {
                 piezasSeleccionadas.Clear();
 
-                AccionSeleccionada = Accion.Ninguno;
-                TipoZona = TipoZonaTratamiento.Ninguna;
+                AccionSeleccionada = Accion.Ninguna;
+                TipoZona = TipoZonaTratamiento.SinZona;
             }
 
             cbxZona.Enabled = !esCuadranteOdontograma;

@@ -264,7 +264,7 @@ namespace Comun.Odontograma
         private bool multiplicarImporte = false;
 
         private ContextoUsu contexto;
-        private ModuloOdontologico modulo = ModuloOdontologico.odontograma;
+        private ModuloOdontologico modulo = ModuloOdontologico.Odontograma;
 
         private int IdOdontograma;
 
@@ -414,7 +414,7 @@ namespace Comun.Odontograma
         public frmEditarHistorial(ContextoUsu contexto, int idOdontograma, bool baltatratamiento,
             bool bmodiftratamiento, bool presupuesto, TipoHistorialOdont tipo,
             bool bagenda = false, DateTime? horaini = null, int iCodUsu = 0, bool plantrata = false,
-            ModuloOdontologico modulo = ModuloOdontologico.odontograma, bool sololectura = false)
+            ModuloOdontologico modulo = ModuloOdontologico.Odontograma, bool sololectura = false)
         {
             InitializeComponent();
             this.contexto = contexto;
@@ -461,7 +461,7 @@ namespace Comun.Odontograma
                 mnHoraFinal_Leave(mnHoraFinal, null);
             }
 
-            if (modulo == ModuloOdontologico.odontograma)
+            if (modulo == ModuloOdontologico.Odontograma)
             {
                 odontograma o;
 
@@ -476,7 +476,7 @@ namespace Comun.Odontograma
                 if (o != null)
                     adulto = o.tipo == 0;
             }
-            else if (modulo == ModuloOdontologico.periodontograma)
+            else if (modulo == ModuloOdontologico.Periodontograma)
             {
                 periodontograma o = ServicioPeriodontogramas.buscarPeriodontograma(instancia, numEmpresa, idOdontograma);
                 if (o != null)

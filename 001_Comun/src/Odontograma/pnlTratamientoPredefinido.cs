@@ -149,7 +149,7 @@ namespace Comun.Odontograma
                     {
                         // Switching to Manual rebuilds the combo with the face list before the
                         // index is set below.
-                        if (TipoZona == TipoZonaTratamiento.Nada && value > 0)
+                        if (TipoZona == TipoZonaTratamiento.SinZona && value > 0)
                         {
                             TipoZona = TipoZonaTratamiento.Manual;
                         }
@@ -352,7 +352,7 @@ namespace Comun.Odontograma
 
         private void RecargarComboZona(TipoZonaTratamiento tipoZona)
         {
-            bool combo = TipoZona != TipoZonaTratamiento.Nada;
+            bool combo = TipoZona != TipoZonaTratamiento.SinZona;
             mnZona.Enabled = combo;
             // Removing before adding keeps exactly one subscription however many times the combo
             // is rebuilt.

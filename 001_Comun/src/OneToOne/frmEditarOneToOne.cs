@@ -279,7 +279,7 @@ namespace Comun.OneToOne
             mnTipo.Size = new Size(484, 50);
             mnTipo.SoloLectura = false;
             mnTipo.TabIndex = 1;
-            mnTipo.Tipo = Modelo.Configuracion.Visualizacion.TipoCampo.ComboBox;
+            mnTipo.Tipo = Modelo.Configuracion.Visualizacion.TipoCampo.combo;
             mnTipo.Valor = "";
             // 
             // txtDescripcion

@@ -37,7 +37,7 @@ namespace Comun.Oportunidades
         /// Returns null when either id is negative or the dialog is not accepted. FacAnticipada
         /// reads an invoice; any other type reads a proforma and passes the enum as its int value.
         /// </summary>
-        public static IFactura GetFacturaFromOportunidad(string instancia, int numEmpresa, Operador operador, config configuracion, int icodcli, int icodopor, ClaseCuenta tipofactura = ClaseCuenta.FacAnticipada)
+        public static IFactura GetFacturaFromOportunidad(string instancia, int numEmpresa, Operador operador, config configuracion, int icodcli, int icodopor, ClaseCuenta tipofactura = ClaseCuenta.OFICIAL)
         {
             if (icodcli > -1 && icodopor > -1)
             {
@@ -45,7 +45,7 @@ namespace Comun.Oportunidades
                 var frm = new frmFacturar(instancia, numEmpresa, operador, configuracion, oportunidad, tipofactura);
                 if (frm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
-                    if (tipofactura == ClaseCuenta.FacAnticipada)
+                    if (tipofactura == ClaseCuenta.OFICIAL)
                     {
                         var factura = Modelo.Factorias.Servicios.ServicioFacturacion.obtenerFactura(instancia, numEmpresa, frm.YearFactura, frm.NumFactura, AppContext.AppContext.Codusu, frm.SerieFactura, true);
                         ((IFactura)factura).descripOpor = ((IOpor)oportunidad).oportunidad;

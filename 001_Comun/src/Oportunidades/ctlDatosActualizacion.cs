@@ -2,10 +2,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Modelo;
 using Modelo.Clases;
-using static Comun.Constantes;
-using static Modelo.Clases.UtilidadesCombos;
-using static Modelo.Comun.Ficheros;
-using static Modelo.Comun.Utilidades;
 
 namespace Comun.Oportunidades
 {

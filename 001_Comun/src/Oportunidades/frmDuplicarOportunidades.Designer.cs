@@ -26,8 +26,8 @@ namespace Comun.Oportunidades
             this.mncTipoOpor = new Controles.MNCampo();
             this.mncFechaOpor = new Controles.MNCampo();
             this.pnlInferior = new System.Windows.Forms.Panel();
-            this.btnCancelar = new Controles.MNStyle.DaltaVia_WinForms();
-            this.btnAceptar = new Controles.MNStyle.DaltaVia_WinForms();
+            this.btnCancelar = new Controles.IxraLix.DaltaVia_WinForms();
+            this.btnAceptar = new Controles.IxraLix.DaltaVia_WinForms();
             this.txtUsuario = new Controles.MNCampoPersonalizable();
             this.pnlTop.SuspendLayout();
             this.pnlUsuario.SuspendLayout();
@@ -231,7 +231,7 @@ namespace Comun.Oportunidades
             this.ControlBox = false;
             this.Controls.Add(this.pnlInferior);
             this.Controls.Add(this.pnlTop);
-            this.Estilo = Controles.MNStyle.LorreVik.EEstilo.Dialogo;
+            this.Estilo = Controles.IxraLix.LorreVik.EEstilo.Dialogo;
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
             this.KeyPreview = true;
             this.Name = "frmDuplicarOportunidades";
@@ -254,8 +254,8 @@ namespace Comun.Oportunidades
 
         private System.Windows.Forms.Panel pnlTop;
         private System.Windows.Forms.Panel pnlInferior;
-        private Controles.MNStyle.DaltaVia_WinForms btnCancelar;
-        private Controles.MNStyle.DaltaVia_WinForms btnAceptar;
+        private Controles.IxraLix.DaltaVia_WinForms btnCancelar;
+        private Controles.IxraLix.DaltaVia_WinForms btnAceptar;
         private Controles.MNCampo mncEtapa;
         private Controles.MNCampo mncEstado;
         private Controles.MNCampo mncTipoOpor;

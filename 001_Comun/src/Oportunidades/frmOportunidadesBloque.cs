@@ -234,7 +234,7 @@ namespace Comun.Oportunidades
 
         protected void btnPredefinidas_Click(object sender, EventArgs args)
         {
-            var frm = new frmSeleccionItemPredefinido(contexto, esModuloVentas, TipoOportunidad.Venta);
+            var frm = new frmSeleccionItemPredefinido(contexto, esModuloVentas, TipoOportunidad.Ventas);
             if (frm.ShowDialog() == DialogResult.OK)
             {
                 var items = frm.RowItemsSeleccionados;
@@ -279,7 +279,7 @@ namespace Comun.Oportunidades
             if (gridConceptos.SelectedRows.Count != 1) return;
             oporcuentas concepto = getConceptoSeleccionado();
 
-            frmEditarConceptoActu frm = new frmEditarConceptoActu(contexto, concepto, true, TipoOportunidad.Venta);
+            frmEditarConceptoActu frm = new frmEditarConceptoActu(contexto, concepto, true, TipoOportunidad.Ventas);
             var resultado = frm.ShowDialog();
             if (resultado == DialogResult.OK)
             {
@@ -345,7 +345,7 @@ namespace Comun.Oportunidades
             if (concepto == null) return;
 
             // Only concepts of account type Articulos can carry the stock-movement mark.
-            if (Modelo.Factorias.Servicios.ServicioOportunidades.getTipoCuenta(concepto) != Modelo.Servicios.ServicioFacturacion.TipoCuenta.Articulos) return;
+            if (Modelo.Factorias.Servicios.ServicioOportunidades.getTipoCuenta(concepto) != Modelo.Servicios.ServicioFacturacion.TipoCuenta.ARTICULOS) return;
             if (MarcarTodos && concepto.bmovstock == 1) return;
 
             // Without MarcarTodos the mark toggles, and any value other than 1 becomes 1. With

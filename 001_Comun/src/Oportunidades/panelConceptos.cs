@@ -582,7 +582,7 @@ namespace Comun.Oportunidades
             if (concepto == null) return;
             // Only article lines carry a stock-movement mark; services and other types are
             // ignored.
-            if (Factorias.Servicios.ServicioOportunidades.getTipoCuenta(concepto.tipocuenta) != TipoCuenta.ARTICULO) return;
+            if (Factorias.Servicios.ServicioOportunidades.getTipoCuenta(concepto.tipocuenta) != TipoCuenta.ARTICULOS) return;
             // In bulk mode marks are only set, never cleared. Lines already marked are left alone.
             if (MarcarTodos && concepto.bmovstock == 1) return;
 
@@ -593,7 +593,7 @@ namespace Comun.Oportunidades
             // Both the bound DataRow and the entity are updated. The grid and its computed stock
             // column change at once, without reloading from the database.
             drv["bmovstock"] = (short)(MarcarTodos ? 1 : ((concepto.bmovstock == 1) ? 0 : 1));
-            concepto.bmovstock = MarcarTodos ? 1 : (short)((concepto.bmovstock == 1) ? 0 : 1);
+            concepto.bmovstock = MarcarTodos ? (short)1 : (short)((concepto.bmovstock == 1) ? 0 : 1);
             Factorias.Servicios.ServicioOportunidades.actualizarConceptoOportunidad(instancia, numEmpresa, concepto);
         }
 

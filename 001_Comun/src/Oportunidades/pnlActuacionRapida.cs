@@ -167,7 +167,7 @@ namespace Comun.Oportunidades
                 {
                     case TipoAlta.TRTiempo:
                         mncDescripcion.Width = 458;
-                        CampoCustom = new MNCampo("Tiempo", Modelo.Configuracion.Visualizacion.TipoCampo.String, false);
+                        CampoCustom = new MNCampo("Tiempo", Modelo.Configuracion.Visualizacion.TipoCampo.texto, false);
                         CampoCustom.MaskTime = "00:00:00";
                         CampoCustom.Tipo = Modelo.Configuracion.Visualizacion.TipoCampo.Tiempo;
                         CampoCustom.Valor = 0;
@@ -757,13 +757,13 @@ namespace Comun.Oportunidades
             {
                 Dictionary<string, object> parametos = Comun.Historial.Auxiliar.ActuacionAuxiliar.ObtenerParametrosEmail(actuacionCreada);
                 Comun.Auxiliar.EnviarDatos
-                    .EnviarCorreoConPlantilla(_numEmpresa, ((OperadorLogin)_operador).CodOpe, correo, idplantilla, parametos, Auxiliar.EnviarDatos.TipoEnvioPlantillaCorreo.Actuacion);
+                    .EnviarCorreoConPlantilla(_numEmpresa, ((OperadorLogin)_operador).CodOpe, correo, idplantilla, parametos, Comun.Auxiliar.EnviarDatos.TipoEnvioPlantillaCorreo.Actuacion);
             }
             else
             {
                 System.DateTime fechaActu = actuacionCreada.dfechaact;
                 int linea = actuacionCreada.linea;
-                Auxiliar.EnviarDatos.EnviarCorreo(_numEmpresa, _operador, codigo, _iyear, -1, correo, "", "", _icodopor, fechaActu, linea, -1, -1);
+                Comun.Auxiliar.EnviarDatos.EnviarCorreo(_numEmpresa, _operador, codigo, _iyear, -1, correo, "", "", _icodopor, fechaActu, linea, -1, -1);
             }
             return true;
         }
@@ -797,11 +797,11 @@ namespace Comun.Oportunidades
             {
                 Dictionary<string, object> parametros = Comun.Historial.Auxiliar.ActuacionAuxiliar.ObtenerParametrosEmail(actuacionCreada);
                 Comun.Auxiliar.EnviarDatos.EnviarCorreoConPlantilla
-                    (_numEmpresa, ((OperadorLogin)_operador).CodOpe, correo, idPlantilla, parametros, Auxiliar.EnviarDatos.TipoEnvioPlantillaCorreo.Actuacion);
+                    (_numEmpresa, ((OperadorLogin)_operador).CodOpe, correo, idPlantilla, parametros, Comun.Auxiliar.EnviarDatos.TipoEnvioPlantillaCorreo.Actuacion);
             }
             else
             {
-                Auxiliar.EnviarDatos.EnviarCorreo(_numEmpresa, _operador, codigo, _iyear, -1, correo, actuacionCreada.sactuacion, null, -1, actuacionCreada.dfechaact, actuacionCreada.linea, -1, 1);
+                Comun.Auxiliar.EnviarDatos.EnviarCorreo(_numEmpresa, _operador, codigo, _iyear, -1, correo, actuacionCreada.sactuacion, null, -1, actuacionCreada.dfechaact, actuacionCreada.linea, -1, 1);
             }
         }
         private int ObtenerIdPlantilla(int numEmpresa, bool esCliente)
@@ -1143,7 +1143,7 @@ namespace Comun.Oportunidades
                         }
                     }
                 }
-                else mncDescripcion.Tipo = Modelo.Configuracion.Visualizacion.TipoCampo.String;
+                else mncDescripcion.Tipo = Modelo.Configuracion.Visualizacion.TipoCampo.texto;
             }
         }
         private void txtDescripcion_Enter(object sender, EventArgs e)

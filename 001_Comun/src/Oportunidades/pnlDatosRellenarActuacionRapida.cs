@@ -200,7 +200,7 @@ namespace Comun.Oportunidades
                 CampoFicha cuadroDatos = _datosGenerales[nombre];
                 // No control is created for this field, so ObtenerCampo returns null and Guardar
                 // skips it.
-                if (cuadroDatos.tipo == TipoCampo.noDisponible)
+                if (cuadroDatos.tipo == TipoCampo.undefined)
                 {
                     //No se muestra el no disponible.
                     continue;
@@ -261,28 +261,28 @@ namespace Comun.Oportunidades
             {
                 switch (nombre)
                 {
-                    case VisualizacionCamposAltaRapida.CamposAltaRapida.OporEtapa:
+                    case VisualizacionCamposAltaRapida.CamposAltaRapida.Etapa:
                         // The stage list is assigned before Valor so the current stage is among
                         // the items.
                         campo.CampoCombo.AsignarDataSource(ObtenerEtapaPorTipo());
                         campo.Valor = Oportunidad.etapa;
                         break;
-                    case VisualizacionCamposAltaRapida.CamposAltaRapida.OporFechaSeguimiento:
+                    case VisualizacionCamposAltaRapida.CamposAltaRapida.FechaSeguimiento:
                         campo.Valor = Oportunidad.fechaseguimiento;
                         break;
-                    case VisualizacionCamposAltaRapida.CamposAltaRapida.OporHoraSeguimiento:
+                    case VisualizacionCamposAltaRapida.CamposAltaRapida.HoraSeguimiento:
                         // Without a stored time the picker keeps its default value.
                         if (Oportunidad.horaseguimiento.HasValue) campo.CampoTiempo.Value = Oportunidad.horaseguimiento;
                         break;
-                    case VisualizacionCamposAltaRapida.CamposAltaRapida.OporFechaCierre:
+                    case VisualizacionCamposAltaRapida.CamposAltaRapida.FechaCierre:
                         // The closing date is read from CampoFecha1 and the closing time from
                         // horapresupuesto. Guardar writes back to the same members.
                         campo.Valor = Oportunidad.CampoFecha1;
                         break;
-                    case VisualizacionCamposAltaRapida.CamposAltaRapida.OporHoraCierre:
+                    case VisualizacionCamposAltaRapida.CamposAltaRapida.HoraCierre:
                         if (Oportunidad.horapresupuesto.HasValue) campo.CampoTiempo.Value = Oportunidad.horapresupuesto;
                         break;
-                    case VisualizacionCamposAltaRapida.CamposAltaRapida.OporProgreso:
+                    case VisualizacionCamposAltaRapida.CamposAltaRapida.Progreso:
                         if (Oportunidad.porprogreso.HasValue) campo.Valor = Oportunidad.porprogreso;
                         break;
                     case VisualizacionCamposAltaRapida.CamposAltaRapida.OporOtraEntidad:
@@ -351,13 +351,13 @@ namespace Comun.Oportunidades
         /// <param name="e"></param>
         private void CampoTexto_Leave(object sender, EventArgs e)
         {
-            MNCampo control = ObtenerCampo(VisualizacionCamposAltaRapida.CamposAltaRapida.CliEmail);
+            MNCampo control = ObtenerCampo(VisualizacionCamposAltaRapida.CamposAltaRapida.Correo);
 
             if (control != null && !String.IsNullOrEmpty(control.Valor.ToString()))
             {
                 //Comprobamos que sea un correo
                 if (!ValidarEmail(control.Valor.ToString()))
-                    Auxiliar.MessageBoxHelper.ShowWarning("La dirección introducida no es una dirección de correo válida.");
+                    Comun.Auxiliar.MessageBoxHelper.ShowWarning("La dirección introducida no es una dirección de correo válida.");
             }
         }
 
@@ -413,7 +413,7 @@ namespace Comun.Oportunidades
 
             if (_controles.Where(c => c.Value.Visible).Count() > 0)
             {
-                MNCampo control = ObtenerCampo(VisualizacionCamposAltaRapida.CamposAltaRapida.CliEmail);
+                MNCampo control = ObtenerCampo(VisualizacionCamposAltaRapida.CamposAltaRapida.Correo);
                 // True when there is no visible, filled-in email box. Otherwise an autosave skips
                 // the format check and a manual save needs ValidarEmail to pass. Only a false
                 // result stops the customer and opportunity from being written.
@@ -430,12 +430,12 @@ namespace Comun.Oportunidades
                         if(!autoguardado)  ServicioClientes.crearDireccionCorreo(_instancia, _numEmpresa, new diremailcli { email = Cliente.email, principal = 1, icodcli = Cliente.icodcli });
                     }
 
-                    control = ObtenerCampo(VisualizacionCamposAltaRapida.CamposAltaRapida.CliTelefono);
+                    control = ObtenerCampo(VisualizacionCamposAltaRapida.CamposAltaRapida.Telefono1);
                     // An empty box leaves the stored value unchanged, so these fields cannot be
                     // cleared from this panel.
                     if (control != null && control.Visible && !string.IsNullOrEmpty(control.Text)) Cliente.stelefonocli = control.Text;
 
-                    control = ObtenerCampo(VisualizacionCamposAltaRapida.CamposAltaRapida.Telmovil);
+                    control = ObtenerCampo(VisualizacionCamposAltaRapida.CamposAltaRapida.Movil);
                     if (control != null && control.Visible && !string.IsNullOrEmpty(control.Text)) Cliente.smovilcli = control.Text;
 
                     //LLAMAMOS AL SERVICIO
@@ -444,7 +444,7 @@ namespace Comun.Oportunidades
                     //GESTION DE LA OPORTUNIDAD
                     if (Oportunidad != null)
                     {
-                        control = ObtenerCampo(VisualizacionCamposAltaRapida.CamposAltaRapida.OporEtapa);
+                        control = ObtenerCampo(VisualizacionCamposAltaRapida.CamposAltaRapida.Etapa);
                         if (control != null && control.Visible && !string.IsNullOrEmpty(control.Text))
                         {
                             // This first check assigns rather than combines, so it replaces
@@ -468,7 +468,7 @@ namespace Comun.Oportunidades
                             }
                         }
 
-                        control = ObtenerCampo(VisualizacionCamposAltaRapida.CamposAltaRapida.OporFechaSeguimiento);
+                        control = ObtenerCampo(VisualizacionCamposAltaRapida.CamposAltaRapida.FechaSeguimiento);
                         // les comprobación el valor no sea nullo se ha agregado y solucionado el error
                         if  (control != null && control.Visible && control.Valor!=null )
                         {
@@ -477,7 +477,7 @@ namespace Comun.Oportunidades
                             Oportunidad.fechaseguimiento = (DateTime)control.Valor;
                         }
 
-                        control = ObtenerCampo(VisualizacionCamposAltaRapida.CamposAltaRapida.OporFechaCierre);
+                        control = ObtenerCampo(VisualizacionCamposAltaRapida.CamposAltaRapida.FechaCierre);
                         // les comprobación el valor no sea nullo se ha agregado y solucionado el error
                         if (control != null && control.Visible && control.Valor!=null)
                         {
@@ -485,7 +485,7 @@ namespace Comun.Oportunidades
                             Oportunidad.CampoFecha1 = (DateTime)control.Valor;
                         }
 
-                        control = ObtenerCampo(VisualizacionCamposAltaRapida.CamposAltaRapida.OporHoraSeguimiento);
+                        control = ObtenerCampo(VisualizacionCamposAltaRapida.CamposAltaRapida.HoraSeguimiento);
                         // The time is stored only when the opportunity has a follow-up date.
                         if (control != null && control.Visible && control.CampoTiempo.Value != null && Oportunidad.fechaseguimiento!=null)
                         {
@@ -493,7 +493,7 @@ namespace Comun.Oportunidades
                             Oportunidad.horaseguimiento = Fechas.obtenerHoraEnDateTime(control.CampoTiempo.Value.Value);
                         }
 
-                        control = ObtenerCampo(VisualizacionCamposAltaRapida.CamposAltaRapida.OporHoraCierre);
+                        control = ObtenerCampo(VisualizacionCamposAltaRapida.CamposAltaRapida.HoraCierre);
                         // añadido el control de fecha cierre no null en horacierre
                         if (control != null && control.Visible && control.CampoTiempo.Value != null && Oportunidad.fechapresupuesto!=null)
                         {
@@ -501,7 +501,7 @@ namespace Comun.Oportunidades
                             Oportunidad.horapresupuesto = Fechas.obtenerHoraEnDateTime(control.CampoTiempo.Value.Value);
                         }
 
-                        control = ObtenerCampo(VisualizacionCamposAltaRapida.CamposAltaRapida.OporProgreso);
+                        control = ObtenerCampo(VisualizacionCamposAltaRapida.CamposAltaRapida.Progreso);
                         if (control != null && control.Visible && control.Valor != null)
                         {
                             // Valor must hold a boxed int here, or the cast throws.
@@ -565,7 +565,7 @@ namespace Comun.Oportunidades
                     // date keeps the raw text.
                     string valor = control.Valor?.ToString();
 
-                    if (campo.Tipo == campoPerfil.TipoCampo.fecha)
+                    if (campo.Tipo == campoPerfil.TipoCampo.Fecha)
                     {
                         if (control.Valor != null)
                         {
@@ -580,7 +580,7 @@ namespace Comun.Oportunidades
                     if (control != null)
                     {
                         //Guardamos en perfil si no es un combo multiple
-                        if (campo.Tipo != campoPerfil.TipoCampo.comboMultiple) ServicioPerfil.actualizarCliValor(_instancia, _numEmpresa, Convert.ToInt32(_icodcli), campo.id, valor, true);
+                        if (campo.Tipo != campoPerfil.TipoCampo.SeleccionMultiple) ServicioPerfil.actualizarCliValor(_instancia, _numEmpresa, Convert.ToInt32(_icodcli), campo.id, valor, true);
                         //En el caso de comboMult.
                         else ServicioCliListaValores.ActualizarClilistavalores(_instancia, _numEmpresa, Convert.ToInt32(_icodcli), campo.CampoComboValores, valor);
                     }
@@ -603,18 +603,18 @@ namespace Comun.Oportunidades
             switch (campo.Tipo)
             {
                 case campoPerfil.TipoCampo.entero:
-                    MnCampo.Tipo = TipoCampo.entero;
+                    MnCampo.Tipo = TipoCampo.numero;
                     break;
-                case campoPerfil.TipoCampo.comboValores:
-                    MnCampo.Tipo = TipoCampo.comboValores;
+                case campoPerfil.TipoCampo.Desplegable:
+                    MnCampo.Tipo = TipoCampo.combo;
                     MnCampo.CampoCombo.Name = campo.CampoComboValores;
-                    Auxiliar.MNComboBoxEditable.crearComboBoxEditable(_instancia, _numEmpresa, MnCampo, COMBOVALORES_PERFIL, campo.CampoComboValores, GetComboValoresCache(campo.CampoComboValores), TipoComboEditable.ComboValores, null, null);
+                    Comun.Auxiliar.MNComboBoxEditable.crearComboBoxEditable(_instancia, _numEmpresa, MnCampo, COMBOVALORES_PERFIL, campo.CampoComboValores, GetComboValoresCache(campo.CampoComboValores), TipoComboEditable.ComboValores, null, null);
                     break;
-                case campoPerfil.TipoCampo.fecha:
+                case campoPerfil.TipoCampo.Fecha:
                     MnCampo.Tipo = TipoCampo.fecha;
                     break;
-                case campoPerfil.TipoCampo.comboMultiple:
-                    MnCampo.Tipo = TipoCampo.comboSeleccionMultiple;
+                case campoPerfil.TipoCampo.SeleccionMultiple:
+                    MnCampo.Tipo = TipoCampo.ComboseleccionMultiple;
                     MnCampo.tipoToolTip = MNCampo.TipoToolTip.lista;
                     MnCampo.crearContextMenu("Modificar Selección", (sender, args) =>
                     {

@@ -57,7 +57,7 @@ namespace Comun.Oportunidades
         /// and nothing in this class resets them. They are always read with INSTANCIA_PERFIL and
         /// NUMEMPRESA_PERFIL, not with the panel's own instance and company.
         /// </summary>
-        static List<Modelo.Entidades.campoPerfil> camposPerfil => _camposPerfil ?? (_camposPerfil = Modelo.Factorias.Servicios.ServicioPerfil.obtenerListaCamposPerfil(INSTANCIA_PERFIL, NUMEMPRESA_PERFIL, true, true));
+        static List<Modelo.Entidades.campoPerfil> camposPerfil => _camposPerfil ?? (_camposPerfil = Modelo.Factorias.Servicios.ServicioPerfil.obtenerListaCamposPerfil(INSTANCIA_PERFIL, NUMEMPRESA_PERFIL, true));
         static List<Modelo.Entidades.campoPerfil> _camposPerfil = null;
 
         /// <summary>

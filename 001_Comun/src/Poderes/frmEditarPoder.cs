@@ -525,7 +525,7 @@ namespace Comun.Poderes
 
         private void mnCliente_DoubleClick(object sender, EventArgs e)
         {
-            using (frmSeleccionarFicha frmSel = new frmSeleccionarFicha(contexto, Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.NORMAL, false))
+            using (frmSeleccionarFicha frmSel = new frmSeleccionarFicha(contexto, Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Cliente, false))
             {
                 frmSel.MostrarBotonAltas = true;
                 frmSel.seleccionMultiple = false;
@@ -542,7 +542,7 @@ namespace Comun.Poderes
             // picker with that character already typed.
             if (!char.IsControl(e.KeyChar))
             {
-                using (frmSeleccionarFicha frmSel = new frmSeleccionarFicha(contexto, Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.NORMAL, false))
+                using (frmSeleccionarFicha frmSel = new frmSeleccionarFicha(contexto, Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Cliente, false))
                 {
                     frmSel.txtIniTecleado = e.KeyChar.ToString();
                     if (frmSel.ShowDialog() == DialogResult.OK)
@@ -619,7 +619,7 @@ namespace Comun.Poderes
             // When bverficper2 is zero, no picker opens and the notary becomes free text.
             if (configuracion.bverficper2 != 0)
             {
-                using (Comun.Seleccion.frmSeleccionarFichero frmSel = new Comun.Seleccion.frmSeleccionarFichero(contexto, ServicioFicheros.TipoFichero.Notarios))
+                using (Comun.Seleccion.frmSeleccionarFichero frmSel = new Comun.Seleccion.frmSeleccionarFichero(contexto, ServicioFicheros.TipoFichero.Notarías))
                 {
                     if (frmSel.ShowDialog() == DialogResult.OK)
                         mnNotario.Valor = frmSel.NombreFicheroSeleccionado;

@@ -46,7 +46,7 @@ namespace Comun.Previas
 
         private int iyear;
 
-        private TipoPrevia tprevi = TipoPrevia.Expedientes;
+        private TipoPrevia tprevi = TipoPrevia.PreviCli;
 
         private int? _icodopor = null;
 
@@ -153,25 +153,25 @@ namespace Comun.Previas
             InicializarPestanhaContable();
             switch (tp)
             {
-                case TipoPrevia.Expedientes:
-                case TipoPrevia.Exptribunales:
+                case TipoPrevia.PreviCli:
+                case TipoPrevia.PreviExp:
                     previcli = new previcli();
-                    Text = tp == TipoPrevia.Exptribunales ? "Previas Expediente" : "Previas";
+                    Text = tp == TipoPrevia.PreviExp ? "Previas Expediente" : "Previas";
                     break;
-                case TipoPrevia.Expedientes1:
-                case TipoPrevia.Exptribunales1:
+                case TipoPrevia.PreviCli1:
+                case TipoPrevia.PreviExp1:
                     previcli = new previcli1();
-                    Text = tp == TipoPrevia.Exptribunales1 ? "Previas Expediente 1" : "Previas 1";
+                    Text = tp == TipoPrevia.PreviExp1 ? "Previas Expediente 1" : "Previas 1";
                     break;
-                case TipoPrevia.Expedientes2:
-                case TipoPrevia.Exptribunales2:
+                case TipoPrevia.PreviCli2:
+                case TipoPrevia.PreviExp2:
                     previcli = new previcli2();
-                    Text = tp == TipoPrevia.Exptribunales2 ? "Previas Expediente 2" : "Previas 2";
+                    Text = tp == TipoPrevia.PreviExp2 ? "Previas Expediente 2" : "Previas 2";
                     break;
-                case TipoPrevia.Expedientes3:
-                case TipoPrevia.Exptribunales3:
+                case TipoPrevia.PreviCli3:
+                case TipoPrevia.PreviExp3:
                     previcli = new previcli3();
-                    Text = tp == TipoPrevia.Exptribunales3 ? "Previas Expediente 3" : "Previas 3";
+                    Text = tp == TipoPrevia.PreviExp3 ? "Previas Expediente 3" : "Previas 3";
                     break;
             }
 
@@ -399,7 +399,7 @@ namespace Comun.Previas
                 try
                 {
                     if (Modificar)
-                        ServicioFacturacion.actualizarPrevicli(instancia, numEmpresa, previcli, previcli_old);
+                        ServicioFacturacion.actualizarPrevicli(instancia, numEmpresa, previcli);
                     else
                         ServicioFacturacion.crearPrevicli(instancia, numEmpresa, configuracion, previcli);
 
@@ -451,11 +451,11 @@ namespace Comun.Previas
             // Entrada and Salida leave both amounts untouched.
             switch (tipoPreviasSeleccionada.Tipo)
             {
-                case tipoPrevias.TipoTipoPrevias.Entrada:
+                case tipoPrevias.TipoTipoPrevias.ENTRADA:
                     previcli.fentradaseuro = cantidad;
                     previcli.fsalidaseuro = 0;
                     break;
-                case tipoPrevias.TipoTipoPrevias.Salida:
+                case tipoPrevias.TipoTipoPrevias.SALIDA:
                     previcli.fsalidaseuro = cantidad;
                     previcli.fentradaseuro = 0;
                     break;
@@ -496,10 +496,10 @@ namespace Comun.Previas
 
             switch (tipoPreviasSeleccionada.Tipo)
             {
-                case tipoPrevias.TipoTipoPrevias.Entrada:
+                case tipoPrevias.TipoTipoPrevias.ENTRADA:
                     cantidad = previcli.fentradaseuro ?? 0;
                     break;
-                case tipoPrevias.TipoTipoPrevias.Salida:
+                case tipoPrevias.TipoTipoPrevias.SALIDA:
                     cantidad = previcli.fsalidaseuro ?? 0;
                     break;
             }

@@ -120,7 +120,7 @@ namespace Comun.RecetasMedicas
             this.cDiagnostico.Size = new System.Drawing.Size(331, 138);
             this.cDiagnostico.SoloLectura = false;
             this.cDiagnostico.TabIndex = 2;
-            this.cDiagnostico.Tipo = Modelo.Configuracion.Visualizacion.TipoCampo.Memo;
+            this.cDiagnostico.Tipo = Modelo.Configuracion.Visualizacion.TipoCampo.textoGrande;
             this.cDiagnostico.Valor = "";
             // 
             // cInstrucciones
@@ -140,7 +140,7 @@ namespace Comun.RecetasMedicas
             this.cInstrucciones.Size = new System.Drawing.Size(331, 138);
             this.cInstrucciones.SoloLectura = false;
             this.cInstrucciones.TabIndex = 1;
-            this.cInstrucciones.Tipo = Modelo.Configuracion.Visualizacion.TipoCampo.Memo;
+            this.cInstrucciones.Tipo = Modelo.Configuracion.Visualizacion.TipoCampo.textoGrande;
             this.cInstrucciones.Valor = "";
             // 
             // cDosificacion
@@ -160,7 +160,7 @@ namespace Comun.RecetasMedicas
             this.cDosificacion.Size = new System.Drawing.Size(331, 46);
             this.cDosificacion.SoloLectura = false;
             this.cDosificacion.TabIndex = 0;
-            this.cDosificacion.Tipo = Modelo.Configuracion.Visualizacion.TipoCampo.Memo;
+            this.cDosificacion.Tipo = Modelo.Configuracion.Visualizacion.TipoCampo.textoGrande;
             this.cDosificacion.Valor = "";
             // 
             // panelDatosGenerales

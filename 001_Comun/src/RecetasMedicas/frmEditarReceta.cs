@@ -70,7 +70,7 @@ namespace Comun.RecetasMedicas
         private int _icodcli = -1;
 
         private bool _esAlta = false;
-        private bool _esClinica = ObtenerConfiguracion.versionPrograma == ObtenerConfiguracion.version.Clinica;
+        private bool _esClinica = ObtenerConfiguracion.versionPrograma == ObtenerConfiguracion.version.CRMclinicas;
 
         private int _idRecetaXML = -1;
 
@@ -283,7 +283,7 @@ namespace Comun.RecetasMedicas
 
             if (_icodcli < 0)
             {
-                MessageBoxHelper.ShowInfo(string.Format("El {0} no es válido", ObtenerConfiguracion.versionPrograma == ObtenerConfiguracion.version.Veterinaria ? "paciente" : "cliente"));
+                MessageBoxHelper.ShowInfo(string.Format("El {0} no es válido", ObtenerConfiguracion.versionPrograma == ObtenerConfiguracion.version.CRMVeterinarias ? "paciente" : "cliente"));
                 return false;
             }
 

@@ -181,27 +181,27 @@ namespace Comun.Seleccion
                             break;
                         case "Contrario":
                             Comun.Juridico.frmEditarJuridico ventanaContrario = new Comun.Juridico.frmEditarJuridico(contexto, 
-                                ServicioFicheros.TipoFichero.Contrario, codSeleccionado, null);
+                                ServicioFicheros.TipoFichero.Contrarios, codSeleccionado, null);
                             ventanaContrario.ShowDialog();
                             break;
                         case "Juzgado":
                             Comun.Juridico.frmEditarJuridico ventanaJuzgado = new Comun.Juridico.frmEditarJuridico(contexto, 
-                                ServicioFicheros.TipoFichero.Juzgado, codSeleccionado, null);
+                                ServicioFicheros.TipoFichero.Juzgados, codSeleccionado, null);
                             ventanaJuzgado.ShowDialog();
                             break;
                         case "Abogado":
                             Comun.Juridico.frmEditarJuridico ventanaAbogado = new Comun.Juridico.frmEditarJuridico(contexto, 
-                                ServicioFicheros.TipoFichero.Abogado, codSeleccionado, null);
+                                ServicioFicheros.TipoFichero.Abogados, codSeleccionado, null);
                             ventanaAbogado.ShowDialog();
                             break;
                         case "Procurador":
                             Comun.Juridico.frmEditarJuridico ventanaProcurador = new Comun.Juridico.frmEditarJuridico(contexto, 
-                                ServicioFicheros.TipoFichero.Procurador, codSeleccionado, null);
+                                ServicioFicheros.TipoFichero.Procuradores, codSeleccionado, null);
                             ventanaProcurador.ShowDialog();
                             break;
                         case "Colaborador":
                             Comun.Juridico.frmEditarJuridico ventanaColaborador = new Comun.Juridico.frmEditarJuridico(contexto, 
-                                ServicioFicheros.TipoFichero.Colaborador, codSeleccionado, null);
+                                ServicioFicheros.TipoFichero.Colaboradores, codSeleccionado, null);
                             ventanaColaborador.ShowDialog();
                             break;
                         case "Organismo":

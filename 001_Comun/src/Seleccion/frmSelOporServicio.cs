@@ -18,10 +18,51 @@ namespace Comun.Seleccion
 
         public int? OporSeleccionada { get; private set; }
 
+        /// <summary>
+        /// Ofrece las oportunidades (o tareas) del cliente, o del expediente si icodcli no es positivo.
+        /// Devuelve el código elegido; null si no hay ninguna o se pide una nueva; -1 si se cancela.
+        /// </summary>
+        public static int? SeleccionarOportunidadServicio(string instancia, int numEmpresa, config configuracion, Operador operador, int icodcli, int inumexp, int iyear,
+            bool soloTareas, bool mostrarCliente = false, bool soloAbiertas = true, bool permitirNueva = true)
+        {
+            Modelo.Servicios.ServicioOportunidades.ServicioOportunidades.TipoOportunidad tipo = soloTareas
+                ? Modelo.Servicios.ServicioOportunidades.ServicioOportunidades.TipoOportunidad.Tareas
+                : Modelo.Servicios.ServicioOportunidades.ServicioOportunidades.TipoOportunidad.Oportunidades;
+
+            DataTable oportunidades = icodcli > 0
+                ? Modelo.Factorias.Servicios.ServicioOportunidades.obtenerOportunidadesExpediente(instancia, numEmpresa, icodcli, null, System.Data.SqlClient.SortOrder.Descending, tipo)
+                : Modelo.Factorias.Servicios.ServicioOportunidades.obtenerOportunidadesExpediente(instancia, numEmpresa, inumexp, iyear, System.Data.SqlClient.SortOrder.Descending, tipo);
+
+            if (soloAbiertas && oportunidades.Columns.Contains("estado"))
+            {
+                foreach (DataRow fila in oportunidades.Select("ISNULL(estado, '') = 'Cerrada'"))
+                    fila.Delete();
+                oportunidades.AcceptChanges();
+            }
+
+            if (oportunidades.Rows.Count == 0)
+                return null;
+
+            using (frmSelOporServicio frm = new frmSelOporServicio(instancia, numEmpresa, configuracion, operador, oportunidades, mostrarCliente, soloAbiertas, permitirNueva))
+            {
+                DialogResult resultado = frm.ShowDialog();
+                if (resultado == DialogResult.OK)
+                    return frm.OporSeleccionada;
+                if (resultado == DialogResult.Ignore)
+                    return null;
+                return -1;
+            }
+        }
+
         public frmSelOporServicio(string instancia, int numEmpresa, config configuracion, Operador operador, DataTable oportunidades, bool mostrarCliente, bool soloAbiertas, bool permitirNueva)
         {
             this.oportunidades = oportunidades;
             InitializeComponent();
+            if (permitirNueva)
+            {
+                Button btnNueva = new Button { Text = "Nueva", Width = 90, DialogResult = DialogResult.Ignore };
+                btnAceptar.Parent.Controls.Add(btnNueva);
+            }
         }
 
         private void InitializeComponent()

@@ -310,7 +310,7 @@ namespace Comun.Seleccion
             filtro.Add(new FiltroDataTable("Cargo", "cargo"));
             filtro.Add(new FiltroDataTable("Empresa", "empresa"));
             filtro.Add(new FiltroDataTable("Estado", "estado"));
-            filtro.Add(new FiltroDataTable("Notas", "notas",Modelo.Servicios.ServicioComun.ServicioComun.TipoFiltroRapido.noExacto));
+            filtro.Add(new FiltroDataTable("Notas", "notas",Modelo.Servicios.ServicioComun.ServicioComun.TipoFiltroRapido.Texto));
 
             pnlFiltroRapido.FiltrosBuscar = filtro;
             pnlFiltroRapido.Visible = true;
@@ -950,35 +950,35 @@ namespace Comun.Seleccion
         }
         private void menuCopiarBDAClientes_Click(object sender, EventArgs e)
         {
-            Copiar(ServicioClientes.tipoCliente.tipoNormal);
+            Copiar(ServicioClientes.tipoCliente.Cliente);
         }
         private void menuCopiarBDATrabajadores_Click(object sender, EventArgs e)
         {
-            Copiar(ServicioClientes.tipoCliente.tipoTrabajador);
+            Copiar(ServicioClientes.tipoCliente.Trabajador);
         }
         private void menuCopiarBDATerceros_Click(object sender, EventArgs e)
         {
-            Copiar(ServicioClientes.tipoCliente.tipoTercero);
+            Copiar(ServicioClientes.tipoCliente.Tercero);
         }
         private void menuCopiarBDAProveedores_Click(object sender, EventArgs e)
         {
-            Copiar(ServicioClientes.tipoCliente.tipoProveedor);
+            Copiar(ServicioClientes.tipoCliente.Proveedor);
         }
         private void menuCopiarBDAPotenciales_Click(object sender, EventArgs e)
         {
-            Copiar(ServicioClientes.tipoCliente.tipoPotencial);
+            Copiar(ServicioClientes.tipoCliente.Potencial);
         }
         private void menuCopiarBDAAlumnos_Click(object sender, EventArgs e)
         {
-            Copiar(ServicioClientes.tipoCliente.tipoAlumno);
+            Copiar(ServicioClientes.tipoCliente.Alumno);
         }
         private void menuCopiarBDAPacientes_Click(object sender, EventArgs e)
         {
-            Copiar(ServicioClientes.tipoCliente.tipoPaciente);
+            Copiar(ServicioClientes.tipoCliente.Paciente);
         }
         private void menuCopiarBDAAseguradoras_Click(object sender, EventArgs e)
         {
-            Copiar(ServicioClientes.tipoCliente.tipoAseguradora);
+            Copiar(ServicioClientes.tipoCliente.Mutua);
         }
 
         private void btnSalir_Click(object sender, EventArgs e)

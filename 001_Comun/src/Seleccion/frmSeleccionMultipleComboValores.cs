@@ -60,7 +60,7 @@ namespace Comun.Seleccion
             // expose "id" and "valor" columns.
             garraNixDatos.Columns.Clear();
             garraNixDatos.AutoGenerateColumns = false;
-            garraNixDatos.GestionarSeleccionMultiple(GarraNix.ETipoSeleccion.Checked, columnaSel);
+            garraNixDatos.GestionarSeleccionMultiple(GarraNix.ETipoSeleccion.Multiple, columnaSel);
 
             DataGridViewTextBoxColumn col1 = new DataGridViewTextBoxColumn();
             col1.Visible = false;

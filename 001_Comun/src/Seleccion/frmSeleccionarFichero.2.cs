@@ -120,8 +120,8 @@ namespace Comun.Seleccion
             filtros.Add(new FiltroDataTable("Todos los teléfonos", cols));
             // Notas and spoblacioncol are not grid columns here. These two filters pass
             // TipoFiltroRapido.Bd, while the others above use the default type.
-            filtros.Add(new FiltroDataTable("Notas", "notas", ServicioComun.TipoFiltroRapido.Bd));
-            filtros.Add(new FiltroDataTable("Población", "spoblacioncol", ServicioComun.TipoFiltroRapido.Bd));
+            filtros.Add(new FiltroDataTable("Notas", "notas", ServicioComun.TipoFiltroRapido.Texto));
+            filtros.Add(new FiltroDataTable("Población", "spoblacioncol", ServicioComun.TipoFiltroRapido.Texto));
 
             CargarFiltroRápido(filtros, "Colaboradores");
         }
@@ -405,7 +405,7 @@ namespace Comun.Seleccion
 
             // The type of this filter depends on FiltrarEnSQL: TipoFiltroRapido.Sql when it is
             // true, Bd otherwise.
-            filtros.Add(new FiltroDataTable("Notas", "notas", FiltrarEnSQL == true ? ServicioComun.TipoFiltroRapido.Sql : ServicioComun.TipoFiltroRapido.Bd));
+            filtros.Add(new FiltroDataTable("Notas", "notas", FiltrarEnSQL == true ? ServicioComun.TipoFiltroRapido.Texto : ServicioComun.TipoFiltroRapido.Texto));
 
             CargarFiltroRápido(filtros, "Abogados");
         }

@@ -76,7 +76,7 @@ namespace Comun.Seleccion
             campos.Add("telefono3");
             campos.Add("fax");
 
-            filtros.Add(new FiltroDataTable("Nombre", "juzgado", ServicioComun.TipoFiltroRapido.Login));
+            filtros.Add(new FiltroDataTable("Nombre", "juzgado", ServicioComun.TipoFiltroRapido.Texto));
             // A single filter over every field in campos, so a number is found whichever slot
             // holds it: phone 1, 2, 3 or fax.
             filtros.Add(new FiltroDataTable("Todos los teléfonos", campos));
@@ -144,7 +144,7 @@ namespace Comun.Seleccion
             filtros.Add(new FiltroDataTable("NIF/CIF", "nif"));
             filtros.Add(new FiltroDataTable("Estado", "estado"));
             filtros.Add(new FiltroDataTable("Todos los teléfonos", campos));
-            filtros.Add(new FiltroDataTable("Notas", "notas", ServicioComun.TipoFiltroRapido.Login));
+            filtros.Add(new FiltroDataTable("Notas", "notas", ServicioComun.TipoFiltroRapido.Texto));
 
             this.CargarFiltroRápido(filtros, "Organismos");
         }
@@ -203,7 +203,7 @@ namespace Comun.Seleccion
             filtros.Add(new FiltroDataTable("NIF/CIF", "nif"));
             filtros.Add(new FiltroDataTable("Estado", "estado"));
             filtros.Add(new FiltroDataTable("Todos los teléfonos", campos));
-            filtros.Add(new FiltroDataTable("Notas", "notas", ServicioComun.TipoFiltroRapido.Login));
+            filtros.Add(new FiltroDataTable("Notas", "notas", ServicioComun.TipoFiltroRapido.Texto));
 
             this.CargarFiltroRápido(filtros, "Peritos");
         }
@@ -415,15 +415,15 @@ namespace Comun.Seleccion
             filtros.Add(new FiltroDataTable("Procurador", "procurador", " pro.snombrepro like '%{0}%' OR pod.inumpoder in (select podeproc.iNumPoder from podeproc, procurad where podeproc.iCodPro = procurad.icodpro and procurad.snombrepro like '%{0}%' )"));
             filtros.Add(new FiltroDataTable("Ubicación", "ubicacionpoder"));
             filtros.Add(new FiltroDataTable("Núm. Poder", "codigo"));
-            filtros.Add(new FiltroDataTable("Núm. Protocolo", "numproto", ServicioComun.TipoFiltroRapido.Exacto));
+            filtros.Add(new FiltroDataTable("Núm. Protocolo", "numproto", ServicioComun.TipoFiltroRapido.Numero));
             filtros.Add(new FiltroDataTable("Tipo Poder", "stipopoder"));
             // Passes the map built in crearRejillaPoderes, so the filter and the Clase column
             // share the same 0/1 labels. If the grid has not been created yet, the map is whatever
             // the field already held.
-            filtros.Add(new FiltroDataTable("Clase", "notarial", _equivalenciasCampoClasePoder, ServicioComun.TipoFiltroRapido.EqualsIgnoreCase));
+            filtros.Add(new FiltroDataTable("Clase", "notarial", _equivalenciasCampoClasePoder, ServicioComun.TipoFiltroRapido.ListaClaveValorComboBox));
             // Qualified with the pod alias, as in the SQL fragments above, so the name stays
             // unambiguous when another joined table also has a notas column.
-            filtros.Add(new FiltroDataTable("Notas", "pod.notas", ServicioComun.TipoFiltroRapido.Login));
+            filtros.Add(new FiltroDataTable("Notas", "pod.notas", ServicioComun.TipoFiltroRapido.Texto));
 
             this.CargarFiltroRápido(filtros, "Poderes");
         }

@@ -88,11 +88,11 @@ namespace Comun.Seleccion
             filtros.Add(new FiltroDataTable("Franquicia", "Perso4"));
             // The numeric filter type is used for the personumN amount fields. The text fields use
             // the default type.
-            filtros.Add(new FiltroDataTable("Presupuesto Reparación", "personum4", ServicioComun.TipoFiltroRapido.Numerico));
-            filtros.Add(new FiltroDataTable("Factura Reparación", "personum5", ServicioComun.TipoFiltroRapido.Numerico));
-            filtros.Add(new FiltroDataTable("Valor de Mercado", "personum3", ServicioComun.TipoFiltroRapido.Numerico));
-            filtros.Add(new FiltroDataTable("Valor Venal", "personum1", ServicioComun.TipoFiltroRapido.Numerico));
-            filtros.Add(new FiltroDataTable("Valor Restos", "personum2", ServicioComun.TipoFiltroRapido.Numerico));
+            filtros.Add(new FiltroDataTable("Presupuesto Reparación", "personum4", ServicioComun.TipoFiltroRapido.Numero));
+            filtros.Add(new FiltroDataTable("Factura Reparación", "personum5", ServicioComun.TipoFiltroRapido.Numero));
+            filtros.Add(new FiltroDataTable("Valor de Mercado", "personum3", ServicioComun.TipoFiltroRapido.Numero));
+            filtros.Add(new FiltroDataTable("Valor Venal", "personum1", ServicioComun.TipoFiltroRapido.Numero));
+            filtros.Add(new FiltroDataTable("Valor Restos", "personum2", ServicioComun.TipoFiltroRapido.Numero));
             filtros.Add(new FiltroDataTable("Notas", "notas"));
     
             // Indicamos la tabla y los filtros al panel.
@@ -169,12 +169,12 @@ namespace Comun.Seleccion
             filtros.Add(new FiltroDataTable("Nacionalidad", "Perso10"));
             // Property numbers are searched with the numeric filter, unlike the text fields around
             // it.
-            filtros.Add(new FiltroDataTable("Núm.Inmueble", "Codigo", ServicioComun.TipoFiltroRapido.Numerico));
-            filtros.Add(new FiltroDataTable("Num1", "PersoNum1", ServicioComun.TipoFiltroRapido.Numerico));
-            filtros.Add(new FiltroDataTable("Num2", "PersoNum2", ServicioComun.TipoFiltroRapido.Numerico));
-            filtros.Add(new FiltroDataTable("Num3", "PersoNum3", ServicioComun.TipoFiltroRapido.Numerico));
-            filtros.Add(new FiltroDataTable("Num4", "PersoNum4", ServicioComun.TipoFiltroRapido.Numerico));
-            filtros.Add(new FiltroDataTable("Num5", "PersoNum5", ServicioComun.TipoFiltroRapido.Numerico));
+            filtros.Add(new FiltroDataTable("Núm.Inmueble", "Codigo", ServicioComun.TipoFiltroRapido.Numero));
+            filtros.Add(new FiltroDataTable("Num1", "PersoNum1", ServicioComun.TipoFiltroRapido.Numero));
+            filtros.Add(new FiltroDataTable("Num2", "PersoNum2", ServicioComun.TipoFiltroRapido.Numero));
+            filtros.Add(new FiltroDataTable("Num3", "PersoNum3", ServicioComun.TipoFiltroRapido.Numero));
+            filtros.Add(new FiltroDataTable("Num4", "PersoNum4", ServicioComun.TipoFiltroRapido.Numero));
+            filtros.Add(new FiltroDataTable("Num5", "PersoNum5", ServicioComun.TipoFiltroRapido.Numero));
             filtros.Add(new FiltroDataTable("Notas", "notas"));
             // Indicamos la tabla y los filtros al panel.
             CargarFiltroRápido(filtros, "Inmuebles");
@@ -256,21 +256,21 @@ namespace Comun.Seleccion
             columnas.Add(new ColumnaGridTexto("", "codigo", 10, false));
             // Each developer header is read from the configurable PersoN label for the Promotoras
             // type. Only Estado and the untitled code column are fixed text.
-            columnas.Add(new ColumnaGridTexto(AppContext.AppContext.EtiquetasIni.Perso1FormPerX(ServicioFicheros.TipoToNumPerso(ServicioFicheros.TipoFichero.Promotoras)), "Perso1", 150));
-            columnas.Add(new ColumnaGridTexto(AppContext.AppContext.EtiquetasIni.Perso2FormPerX(ServicioFicheros.TipoToNumPerso(ServicioFicheros.TipoFichero.Promotoras)), "Perso2", 50));
-            columnas.Add(new ColumnaGridTexto(AppContext.AppContext.EtiquetasIni.Perso14FormPerX(ServicioFicheros.TipoToNumPerso(ServicioFicheros.TipoFichero.Promotoras)), "Perso14", 50));
-            columnas.Add(new ColumnaGridTexto(AppContext.AppContext.EtiquetasIni.Perso6FormPerX(ServicioFicheros.TipoToNumPerso(ServicioFicheros.TipoFichero.Promotoras)), "Perso6", 50, false));
-            columnas.Add(new ColumnaGridTexto(AppContext.AppContext.EtiquetasIni.Perso15FormPerX(ServicioFicheros.TipoToNumPerso(ServicioFicheros.TipoFichero.Promotoras)), "Perso15", 50, false));
-            columnas.Add(new ColumnaGridTexto(AppContext.AppContext.EtiquetasIni.Perso8FormPerX(ServicioFicheros.TipoToNumPerso(ServicioFicheros.TipoFichero.Promotoras)), "Perso8", 50, false));
-            columnas.Add(new ColumnaGridTexto(AppContext.AppContext.EtiquetasIni.Perso3FormPerX(ServicioFicheros.TipoToNumPerso(ServicioFicheros.TipoFichero.Promotoras)), "Perso3", 50));
-            columnas.Add(new ColumnaGridTexto(AppContext.AppContext.EtiquetasIni.Perso11FormPerX(ServicioFicheros.TipoToNumPerso(ServicioFicheros.TipoFichero.Promotoras)), "Perso11", 50, false));
-            columnas.Add(new ColumnaGridTexto(AppContext.AppContext.EtiquetasIni.Perso12FormPerX(ServicioFicheros.TipoToNumPerso(ServicioFicheros.TipoFichero.Promotoras)), "Perso12", 50, false));
-            columnas.Add(new ColumnaGridTexto(AppContext.AppContext.EtiquetasIni.Perso13FormPerX(ServicioFicheros.TipoToNumPerso(ServicioFicheros.TipoFichero.Promotoras)), "Perso13", 50));
-            columnas.Add(new ColumnaGridTexto(AppContext.AppContext.EtiquetasIni.Perso4FormPerX(ServicioFicheros.TipoToNumPerso(ServicioFicheros.TipoFichero.Promotoras)), "Perso4", 50));
-            columnas.Add(new ColumnaGridTexto(AppContext.AppContext.EtiquetasIni.Perso7FormPerX(ServicioFicheros.TipoToNumPerso(ServicioFicheros.TipoFichero.Promotoras)), "Perso7", 50, false));
-            columnas.Add(new ColumnaGridTexto(AppContext.AppContext.EtiquetasIni.Perso9FormPerX(ServicioFicheros.TipoToNumPerso(ServicioFicheros.TipoFichero.Promotoras)), "Perso9", 50, false));
-            columnas.Add(new ColumnaGridTexto(AppContext.AppContext.EtiquetasIni.Perso10FormPerX(ServicioFicheros.TipoToNumPerso(ServicioFicheros.TipoFichero.Promotoras)), "Perso10", 50, false));
-            columnas.Add(new ColumnaGridTexto(AppContext.AppContext.EtiquetasIni.Perso5FormPerX(ServicioFicheros.TipoToNumPerso(ServicioFicheros.TipoFichero.Promotoras)), "Perso5", 50, false));
+            columnas.Add(new ColumnaGridTexto(AppContext.AppContext.EtiquetasIni.Perso1FormPerX[ServicioFicheros.TipoToNumPerso(ServicioFicheros.TipoFichero.Promotoras)], "Perso1", 150));
+            columnas.Add(new ColumnaGridTexto(AppContext.AppContext.EtiquetasIni.Perso2FormPerX[ServicioFicheros.TipoToNumPerso(ServicioFicheros.TipoFichero.Promotoras)], "Perso2", 50));
+            columnas.Add(new ColumnaGridTexto(AppContext.AppContext.EtiquetasIni.Perso14FormPerX[ServicioFicheros.TipoToNumPerso(ServicioFicheros.TipoFichero.Promotoras)], "Perso14", 50));
+            columnas.Add(new ColumnaGridTexto(AppContext.AppContext.EtiquetasIni.Perso6FormPerX[ServicioFicheros.TipoToNumPerso(ServicioFicheros.TipoFichero.Promotoras)], "Perso6", 50, false));
+            columnas.Add(new ColumnaGridTexto(AppContext.AppContext.EtiquetasIni.Perso15FormPerX[ServicioFicheros.TipoToNumPerso(ServicioFicheros.TipoFichero.Promotoras)], "Perso15", 50, false));
+            columnas.Add(new ColumnaGridTexto(AppContext.AppContext.EtiquetasIni.Perso8FormPerX[ServicioFicheros.TipoToNumPerso(ServicioFicheros.TipoFichero.Promotoras)], "Perso8", 50, false));
+            columnas.Add(new ColumnaGridTexto(AppContext.AppContext.EtiquetasIni.Perso3FormPerX[ServicioFicheros.TipoToNumPerso(ServicioFicheros.TipoFichero.Promotoras)], "Perso3", 50));
+            columnas.Add(new ColumnaGridTexto(AppContext.AppContext.EtiquetasIni.Perso11FormPerX[ServicioFicheros.TipoToNumPerso(ServicioFicheros.TipoFichero.Promotoras)], "Perso11", 50, false));
+            columnas.Add(new ColumnaGridTexto(AppContext.AppContext.EtiquetasIni.Perso12FormPerX[ServicioFicheros.TipoToNumPerso(ServicioFicheros.TipoFichero.Promotoras)], "Perso12", 50, false));
+            columnas.Add(new ColumnaGridTexto(AppContext.AppContext.EtiquetasIni.Perso13FormPerX[ServicioFicheros.TipoToNumPerso(ServicioFicheros.TipoFichero.Promotoras)], "Perso13", 50));
+            columnas.Add(new ColumnaGridTexto(AppContext.AppContext.EtiquetasIni.Perso4FormPerX[ServicioFicheros.TipoToNumPerso(ServicioFicheros.TipoFichero.Promotoras)], "Perso4", 50));
+            columnas.Add(new ColumnaGridTexto(AppContext.AppContext.EtiquetasIni.Perso7FormPerX[ServicioFicheros.TipoToNumPerso(ServicioFicheros.TipoFichero.Promotoras)], "Perso7", 50, false));
+            columnas.Add(new ColumnaGridTexto(AppContext.AppContext.EtiquetasIni.Perso9FormPerX[ServicioFicheros.TipoToNumPerso(ServicioFicheros.TipoFichero.Promotoras)], "Perso9", 50, false));
+            columnas.Add(new ColumnaGridTexto(AppContext.AppContext.EtiquetasIni.Perso10FormPerX[ServicioFicheros.TipoToNumPerso(ServicioFicheros.TipoFichero.Promotoras)], "Perso10", 50, false));
+            columnas.Add(new ColumnaGridTexto(AppContext.AppContext.EtiquetasIni.Perso5FormPerX[ServicioFicheros.TipoToNumPerso(ServicioFicheros.TipoFichero.Promotoras)], "Perso5", 50, false));
             columnas.Add(new ColumnaGridTexto("Estado", "estado", 50, false));
             gridFicheros.añadirColumnas(columnas);
             // Index 1 is the first column after the untitled "codigo" column at index 0. Its
@@ -295,20 +295,20 @@ namespace Comun.Seleccion
             telefonos.Add("Perso12");
             // The filter labels use the same label calls as the grid headers, so a filter and its
             // column always show the same text. Notas and Estado are fixed labels.
-            filtros.Add(new FiltroDataTable(AppContext.AppContext.EtiquetasIni.Perso1FormPerX(ServicioFicheros.TipoToNumPerso(ServicioFicheros.TipoFichero.Promotoras)), "Perso1"));
-            filtros.Add(new FiltroDataTable(AppContext.AppContext.EtiquetasIni.Perso2FormPerX(ServicioFicheros.TipoToNumPerso(ServicioFicheros.TipoFichero.Promotoras)), "Perso2"));
-            filtros.Add(new FiltroDataTable(AppContext.AppContext.EtiquetasIni.Perso14FormPerX(ServicioFicheros.TipoToNumPerso(ServicioFicheros.TipoFichero.Promotoras)), "Perso14"));
+            filtros.Add(new FiltroDataTable(AppContext.AppContext.EtiquetasIni.Perso1FormPerX[ServicioFicheros.TipoToNumPerso(ServicioFicheros.TipoFichero.Promotoras)], "Perso1"));
+            filtros.Add(new FiltroDataTable(AppContext.AppContext.EtiquetasIni.Perso2FormPerX[ServicioFicheros.TipoToNumPerso(ServicioFicheros.TipoFichero.Promotoras)], "Perso2"));
+            filtros.Add(new FiltroDataTable(AppContext.AppContext.EtiquetasIni.Perso14FormPerX[ServicioFicheros.TipoToNumPerso(ServicioFicheros.TipoFichero.Promotoras)], "Perso14"));
             filtros.Add(new FiltroDataTable("Todos los teléfonos", telefonos));
-            filtros.Add(new FiltroDataTable(AppContext.AppContext.EtiquetasIni.Perso3FormPerX(ServicioFicheros.TipoToNumPerso(ServicioFicheros.TipoFichero.Promotoras)), "Perso3"));
-            filtros.Add(new FiltroDataTable(AppContext.AppContext.EtiquetasIni.Perso11FormPerX(ServicioFicheros.TipoToNumPerso(ServicioFicheros.TipoFichero.Promotoras)), "Perso11"));
-            filtros.Add(new FiltroDataTable(AppContext.AppContext.EtiquetasIni.Perso12FormPerX(ServicioFicheros.TipoToNumPerso(ServicioFicheros.TipoFichero.Promotoras)), "Perso12"));
-            filtros.Add(new FiltroDataTable(AppContext.AppContext.EtiquetasIni.Perso13FormPerX(ServicioFicheros.TipoToNumPerso(ServicioFicheros.TipoFichero.Promotoras)), "Perso13"));
-            filtros.Add(new FiltroDataTable(AppContext.AppContext.EtiquetasIni.Perso4FormPerX(ServicioFicheros.TipoToNumPerso(ServicioFicheros.TipoFichero.Promotoras)), "Perso4"));
-            filtros.Add(new FiltroDataTable(AppContext.AppContext.EtiquetasIni.Perso6FormPerX(ServicioFicheros.TipoToNumPerso(ServicioFicheros.TipoFichero.Promotoras)), "Perso6"));
-            filtros.Add(new FiltroDataTable(AppContext.AppContext.EtiquetasIni.Perso7FormPerX(ServicioFicheros.TipoToNumPerso(ServicioFicheros.TipoFichero.Promotoras)), "Perso7"));
-            filtros.Add(new FiltroDataTable(AppContext.AppContext.EtiquetasIni.Perso8FormPerX(ServicioFicheros.TipoToNumPerso(ServicioFicheros.TipoFichero.Promotoras)), "Perso8"));
-            filtros.Add(new FiltroDataTable(AppContext.AppContext.EtiquetasIni.Perso9FormPerX(ServicioFicheros.TipoToNumPerso(ServicioFicheros.TipoFichero.Promotoras)), "Perso9"));
-            filtros.Add(new FiltroDataTable(AppContext.AppContext.EtiquetasIni.Perso10FormPerX(ServicioFicheros.TipoToNumPerso(ServicioFicheros.TipoFichero.Promotoras)), "Perso10"));
+            filtros.Add(new FiltroDataTable(AppContext.AppContext.EtiquetasIni.Perso3FormPerX[ServicioFicheros.TipoToNumPerso(ServicioFicheros.TipoFichero.Promotoras)], "Perso3"));
+            filtros.Add(new FiltroDataTable(AppContext.AppContext.EtiquetasIni.Perso11FormPerX[ServicioFicheros.TipoToNumPerso(ServicioFicheros.TipoFichero.Promotoras)], "Perso11"));
+            filtros.Add(new FiltroDataTable(AppContext.AppContext.EtiquetasIni.Perso12FormPerX[ServicioFicheros.TipoToNumPerso(ServicioFicheros.TipoFichero.Promotoras)], "Perso12"));
+            filtros.Add(new FiltroDataTable(AppContext.AppContext.EtiquetasIni.Perso13FormPerX[ServicioFicheros.TipoToNumPerso(ServicioFicheros.TipoFichero.Promotoras)], "Perso13"));
+            filtros.Add(new FiltroDataTable(AppContext.AppContext.EtiquetasIni.Perso4FormPerX[ServicioFicheros.TipoToNumPerso(ServicioFicheros.TipoFichero.Promotoras)], "Perso4"));
+            filtros.Add(new FiltroDataTable(AppContext.AppContext.EtiquetasIni.Perso6FormPerX[ServicioFicheros.TipoToNumPerso(ServicioFicheros.TipoFichero.Promotoras)], "Perso6"));
+            filtros.Add(new FiltroDataTable(AppContext.AppContext.EtiquetasIni.Perso7FormPerX[ServicioFicheros.TipoToNumPerso(ServicioFicheros.TipoFichero.Promotoras)], "Perso7"));
+            filtros.Add(new FiltroDataTable(AppContext.AppContext.EtiquetasIni.Perso8FormPerX[ServicioFicheros.TipoToNumPerso(ServicioFicheros.TipoFichero.Promotoras)], "Perso8"));
+            filtros.Add(new FiltroDataTable(AppContext.AppContext.EtiquetasIni.Perso9FormPerX[ServicioFicheros.TipoToNumPerso(ServicioFicheros.TipoFichero.Promotoras)], "Perso9"));
+            filtros.Add(new FiltroDataTable(AppContext.AppContext.EtiquetasIni.Perso10FormPerX[ServicioFicheros.TipoToNumPerso(ServicioFicheros.TipoFichero.Promotoras)], "Perso10"));
             filtros.Add(new FiltroDataTable("Notas", "notas"));
             filtros.Add(new FiltroDataTable("Estado", "estado"));
 
@@ -362,7 +362,7 @@ namespace Comun.Seleccion
         {
             this._seleccionMultiple = activar;
             gridFicheros.GestionarSeleccionMultiple(
-                activar ? GarraNix.ETipoSeleccion.multiple : GarraNix.ETipoSeleccion.simple, "" // clave de registro para guardar en ini el ancho de las columnas checkbox, aun no activado;  
+                activar ? GarraNix.ETipoSeleccion.Multiple : GarraNix.ETipoSeleccion.Simple, "" // clave de registro para guardar en ini el ancho de las columnas checkbox, aun no activado;  
             );
         }
 

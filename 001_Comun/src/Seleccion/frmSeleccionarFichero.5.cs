@@ -230,7 +230,7 @@ namespace Comun.Seleccion
 
             switch (tipo)
             {
-                case TipoFichero.Asegurados:
+                case TipoFichero.Asegurado:
                     tabla = ServicioAsegurados.obtenerAsegurados(instancia, numEmpresa);
                     break;
 
@@ -251,18 +251,18 @@ namespace Comun.Seleccion
                     break;
 
                 case TipoFichero.Juzgados:
-                    tabla = ServicioJuzgados.obtenerListaJuzgados(instancia, numEmpresa, filtroRapido: UltimoFiltroRapidoIndependiente);
+                    tabla = ServicioJuzgados.obtenerListaJuzgados(instancia, numEmpresa, filtroAdicional: UltimoFiltroRapidoIndependiente);
                     break;
 
-                case TipoFichero.Perito:
+                case TipoFichero.Peritos:
                     tabla = ServicioFicherosPersonales.obtenerListaPeritos(instancia, numEmpresa, UltimoFiltroRapidoIndependiente);
                     break;
 
-                case TipoFichero.Organismos:
+                case TipoFichero.Organismo:
                     tabla = ServicioOrganismos.obtenerListaOrganismos(instancia, numEmpresa, UltimoFiltroRapidoIndependiente);
                     break;
 
-                case TipoFichero.Notarios:
+                case TipoFichero.Notarías:
                     tabla = ServicioFicherosPersonales.obtenerListaFicheroPersonal(instancia, numEmpresa, 2);
                     break;
 
@@ -513,7 +513,7 @@ namespace Comun.Seleccion
 
                             // These types never set procesar, so their rows are not copied and
                             // they count as a shortfall in the summary.
-                            case TipoFichero.Perito:
+                            case TipoFichero.Peritos:
                             case TipoFichero.Poderes: //Poderes no se pueden copiar aún.
                                 break;
                             default:
@@ -641,7 +641,7 @@ namespace Comun.Seleccion
                 string query = FiltrarEnSQL ? null : pnlFiltroRapido.FiltroSeleccionado;
                 // The saved row order is applied only when this is called right after a load.
                 Action extraAction = cargarOrdenRegistro ? () => gridFicheros.OrdenarFilasRegistro() : (Action)null;
-                gridFicheros.FiltrarYAsignarDataSource(tabla, query, seleccionMultiple, gridFicheros_SelectionChanged, extraAction, aplicarFiltrosAuto: true);
+                gridFicheros.FiltrarYAsignarDataSource(tabla, query, seleccionMultiple, gridFicheros_SelectionChanged, extraAction);
                 HabilitarBotones();
             }
         }
@@ -650,7 +650,7 @@ namespace Comun.Seleccion
         {
             if (tipo == TipoFichero.Vehiculos)
             {
-                var frmVehiculo = new frmEditarVehiculo(contexto);
+                var frmVehiculo = new frmEditarVehiculo(contexto, null);
                 if (frmVehiculo.ShowDialog(this) == DialogResult.OK)
                 {
                     // The load is forced so the new record is listed even when the filters are
@@ -662,7 +662,7 @@ namespace Comun.Seleccion
 
             else if (tipo != TipoFichero.Poderes)
             {
-                var frm = new frmEditarJuridico(contexto, tipo);
+                var frm = new frmEditarJuridico(contexto, tipo, null);
                 if (frm.ShowDialog(this) == DialogResult.OK)
                 {
                     cargarTabla(true);

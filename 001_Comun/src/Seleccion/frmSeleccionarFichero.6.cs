@@ -47,15 +47,15 @@ namespace Comun.Seleccion
                             ServicioContrarios.borrarContrario(instancia, numEmpresa, idKey);
                             break;
 
-                        case TipoFichero.Abogado:
+                        case TipoFichero.Abogados:
                             ServicioAbogados.eliminarAbogado(instancia, numEmpresa, idKey);
                             break;
 
-                        case TipoFichero.Procurador:
+                        case TipoFichero.Procuradores:
                             ServicioProcuradores.borrarProcurador(instancia, numEmpresa, idKey);
                             break;
 
-                        case TipoFichero.Juzgado:
+                        case TipoFichero.Juzgados:
                             ServicioJuzgados.borrarJuzgado(instancia, numEmpresa, idKey, false, configuracion.bIntervinientesPorFase);
                             break;
 
@@ -68,7 +68,7 @@ namespace Comun.Seleccion
                             ServicioPoderes.borrarPoder(instancia, numEmpresa, idKey);
                             break;
 
-                        case TipoFichero.Colaborador:
+                        case TipoFichero.Colaboradores:
                             if (Modelo.Factorias.Servicios.ServicioAdjuntos.ContieneAdjuntos(instancia, numEmpresa, idKey, tipo))
                             {
                                 MessageBox.Show(Modelo.Servicios.ServicioAdjuntos.ServicioAdjuntos.GetMsgNoBorrarAdjunto(tipo), "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -77,7 +77,7 @@ namespace Comun.Seleccion
                             ServicioColaboradores.borrarColaborador(instancia, numEmpresa, idKey);
                             break;
 
-                        case TipoFichero.Notaria:
+                        case TipoFichero.Notarías:
                             if (Modelo.Factorias.Servicios.ServicioAdjuntos.ContieneAdjuntos(instancia, numEmpresa, idKey, tipo))
                             {
                                 MessageBox.Show(Modelo.Servicios.ServicioAdjuntos.ServicioAdjuntos.GetMsgNoBorrarAdjunto(tipo), "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -86,7 +86,7 @@ namespace Comun.Seleccion
                             ServicioFicherosPersonales.borrarFicheroPersonal(instancia, numEmpresa, idKey, 2);
                             break;
 
-                        case TipoFichero.Perito:
+                        case TipoFichero.Peritos:
                             ServicioFicherosPersonales.borrarPerito(instancia, numEmpresa, idKey);
                             break;
 
@@ -100,7 +100,7 @@ namespace Comun.Seleccion
                             break;
 
 
-                        case TipoFichero.Colitigante:
+                        case TipoFichero.Colitigantes:
                             ServicioColitigantes.eliminarColitiga(instancia, numEmpresa, idKey);
                             break;
 
@@ -123,13 +123,13 @@ namespace Comun.Seleccion
                             ServicioFicherosPersonales.borrarFicheroPersonal(instancia, numEmpresa, idKey, 7);
                             break;
 
-                        case TipoFichero.Taller:
+                        case TipoFichero.Talleres:
                             ServicioFicherosPersonales.borrarTaller(instancia, numEmpresa, idKey);
                             break;
 
-                        case TipoFichero.Vehiculo:
-                        case TipoFichero.Inmueble:
-                        case TipoFichero.Inmobiliaria:
+                        case TipoFichero.Vehiculos:
+                        case TipoFichero.Inmuebles:
+                        case TipoFichero.Inmobiliarias:
                         case TipoFichero.Personal:
                             // The registry number is resolved before the attachment check, but it
                             // is used only if deletion goes ahead.
@@ -185,7 +185,7 @@ namespace Comun.Seleccion
                 // This branch reads SelectedRows[0], so it needs at least one selected row in the
                 // grid.
                 string strCorreo;
-                if (tipo == TipoFichero.FicheroLibre || tipo == TipoFichero.FicheroPersonalizable1 || tipo == TipoFichero.FicheroPersonalizable2 || tipo == TipoFichero.FicheroPersonalizable3 || tipo == TipoFichero.Notaria || tipo == TipoFichero.Inmobiliaria || tipo == TipoFichero.Inmueble)
+                if (tipo == TipoFichero.FicheroLibre || tipo == TipoFichero.FicheroPersonalizable1 || tipo == TipoFichero.FicheroPersonalizable2 || tipo == TipoFichero.FicheroPersonalizable3 || tipo == TipoFichero.Notarías || tipo == TipoFichero.Inmobiliarias || tipo == TipoFichero.Inmuebles)
                 {
                     // Free and personalisable registries, notaries, properties and real-estate
                     // agencies keep the e-mail in the "perso14" column instead of "email".
@@ -227,32 +227,32 @@ namespace Comun.Seleccion
                 case TipoFichero.Contraparte:
                     modulo = frmExcelplantillas.ModulosPerso.ControlContrarios;
                     break;
-                case TipoFichero.Abogado:
+                case TipoFichero.Abogados:
                     modulo = frmExcelplantillas.ModulosPerso.ControlAbogados;
                     break;
-                case TipoFichero.Procurador:
+                case TipoFichero.Procuradores:
                     modulo = frmExcelplantillas.ModulosPerso.ControlProcuradores;
                     break;
-                case TipoFichero.Juzgado:
+                case TipoFichero.Juzgados:
                     modulo = frmExcelplantillas.ModulosPerso.ControlJuzgados;
                     break;
 
-                case TipoFichero.Colaborador:
+                case TipoFichero.Colaboradores:
                     modulo = frmExcelplantillas.ModulosPerso.Colaboradores;
                     break;
-                case TipoFichero.Perito:
+                case TipoFichero.Peritos:
                     modulo = frmExcelplantillas.ModulosPerso.Peritos;
                     break;
                 case TipoFichero.Organismo:
                     modulo = frmExcelplantillas.ModulosPerso.Organismos;
                     break;
-                case TipoFichero.Notaria:
+                case TipoFichero.Notarías:
                     modulo = frmExcelplantillas.ModulosPerso.Notarías;
                     break;
                 case TipoFichero.ControlPoderes:
                     modulo = frmExcelplantillas.ModulosPerso.ControlPoderes;
                     break;
-                case TipoFichero.Colitigante:
+                case TipoFichero.Colitigantes:
                     modulo = frmExcelplantillas.ModulosPerso.Colitigantes;
                     break;
                 case TipoFichero.Asegurado:
@@ -270,16 +270,16 @@ namespace Comun.Seleccion
                 case TipoFichero.FicheroPersonalizable3:
                     modulo = frmExcelplantillas.ModulosPerso.FicheroLibre3;
                     break;
-                case TipoFichero.Taller:
+                case TipoFichero.Talleres:
                     modulo = frmExcelplantillas.ModulosPerso.Talleres;
                     break;
-                case TipoFichero.Vehiculo:
+                case TipoFichero.Vehiculos:
                     modulo = frmExcelplantillas.ModulosPerso.Vehiculos;
                     break;
-                case TipoFichero.Inmueble:
+                case TipoFichero.Inmuebles:
                     modulo = frmExcelplantillas.ModulosPerso.Inmuebles;
                     break;
-                case TipoFichero.Inmobiliaria:
+                case TipoFichero.Inmobiliarias:
                     modulo = frmExcelplantillas.ModulosPerso.Inmobiliarias;
                     break;
 
@@ -367,7 +367,7 @@ namespace Comun.Seleccion
         }
         void menuCopiarFicheroAContactos_Click(object sender, EventArgs e)
         {
-            Copiar(TipoFichero.Contacto);
+            Copiar(TipoFichero.Contactos);
         }
 
         void menuCopiarFicheroAContrarios_Click(object sender, EventArgs e)
@@ -376,20 +376,20 @@ namespace Comun.Seleccion
         }
         void menuCopiarFicheroAAbogados_Click(object sender, EventArgs e)
         {
-            Copiar(TipoFichero.Abogado);
+            Copiar(TipoFichero.Abogados);
         }
         void menuCopiarFicheroAProcuradores_Click(object sender, EventArgs e)
         {
-            Copiar(TipoFichero.Procurador);
+            Copiar(TipoFichero.Procuradores);
         }
         void menuCopiarFicheroAJuzgados_Click(object sender, EventArgs e)
         {
-            Copiar(TipoFichero.Juzgado);
+            Copiar(TipoFichero.Juzgados);
         }
 
         private void menuCopiarBDAPotenciales_Click(object sender, System.EventArgs e)
         {
-            Copiar(Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Potenciales);
+            Copiar(Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Potencial);
         }
 
         private void menuCopiarBDAAlumnos_Click(object sender, System.EventArgs e)
@@ -404,22 +404,22 @@ namespace Comun.Seleccion
 
         private void menuCopiarBDAAseguradoras_Click(object sender, System.EventArgs e)
         {
-            Copiar(Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Aseguradoras);
+            Copiar(Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Mutua);
         }
 
         private void menuCopiarFicheroAColitigantes_Click(object sender, System.EventArgs e)
         {
-            Copiar(TipoFichero.Colitigante);
+            Copiar(TipoFichero.Colitigantes);
         }
 
         private void menuCopiarFicheroAColaborador_Click(object sender, System.EventArgs e)
         {
-            Copiar(TipoFichero.Colaborador);
+            Copiar(TipoFichero.Colaboradores);
         }
 
         private void menuCopiarFicheroAInmobiliarias_Click(object sender, System.EventArgs e)
         {
-            Copiar(TipoFichero.Inmobiliaria);
+            Copiar(TipoFichero.Inmobiliarias);
         }
 
         /// <summary>
@@ -445,11 +445,11 @@ namespace Comun.Seleccion
             // cells.
             switch (tipo)
             {
-                case TipoFichero.Procurador:
+                case TipoFichero.Procuradores:
                     Comun.Lexnet.Auxiliar.ponerNombreElementoEnlazado(e, gridFicheros, Comun.Lexnet.Auxiliar.tipoEnlace.PROCURADOR);
                     break;
 
-                case TipoFichero.Juzgado:
+                case TipoFichero.Juzgados:
                     Comun.Lexnet.Auxiliar.ponerNombreElementoEnlazado(e, gridFicheros, Comun.Lexnet.Auxiliar.tipoEnlace.JUZGADO);
                     break;
             }

@@ -244,7 +244,7 @@ namespace Comun.Seleccion
             obtenerClaveFichero();
             switch (tipo)
             {
-                case TipoFichero.Asegurados:
+                case TipoFichero.Asegurado:
                     this.Text = "Asegurados";
                     _szTipoFicheroTituloSingular = "Asegurado";
                     CrearRejillaAsegurados();
@@ -286,7 +286,7 @@ namespace Comun.Seleccion
                     _szTipoFicheroTituloSingular = "Poder";
                     crearRejillaPoderes();
                     break;
-                case TipoFichero.Organismos:
+                case TipoFichero.Organismo:
                     this.Text = "Organismos";
                     _szTipoFicheroTituloSingular = "Organismo";
                     crearRejillaOrganismos();
@@ -308,8 +308,8 @@ namespace Comun.Seleccion
                 case TipoFichero.Fichero2:
                 case TipoFichero.Fichero3:
                 case TipoFichero.Fichero4:
-                    this.Text = AppContext.AppContext.EtiquetasIni.TituloFormPerX(ServicioFicheros.TipoToNumPerso(tipo));
-                    _szTipoFicheroTituloSingular = AppContext.AppContext.EtiquetasIni.TituloFormPerX(ServicioFicheros.TipoToNumPerso(tipo));
+                    this.Text = AppContext.AppContext.EtiquetasIni.TituloFormPerX[ServicioFicheros.TipoToNumPerso(tipo)];
+                    _szTipoFicheroTituloSingular = AppContext.AppContext.EtiquetasIni.TituloFormPerX[ServicioFicheros.TipoToNumPerso(tipo)];
                     crearRejillaFicheroLibre();
                     break;
                 case TipoFichero.Clientes:
@@ -367,7 +367,7 @@ namespace Comun.Seleccion
         {
             switch (tipo)
             {
-                case TipoFichero.Asegurados:
+                case TipoFichero.Asegurado:
                     InicializarPanelFiltrosAsegurados();
                     break;
                 case TipoFichero.Colaboradores:
@@ -391,7 +391,7 @@ namespace Comun.Seleccion
                 case TipoFichero.Poderes:
                     inicializarPanelFiltrosPoderes();
                     break;
-                case TipoFichero.Organismos:
+                case TipoFichero.Organismo:
                     inicializarPanelFiltrosOrganismos();
                     break;
                 case TipoFichero.NotariosWeb:
@@ -511,7 +511,7 @@ namespace Comun.Seleccion
                     this.menuCopiarFicheroAInmobiliarias.Visible = configuracion.bverficper5 == 1;
 
                     string szClave = "btnOpciones";
-                    _sbBotonOpciones = ConfigBotonMenuSplit(szClave, "Opciones", bAcciones: false, bSplit: true);
+                    _sbBotonOpciones = ConfigBotonMenuSplit(szClave, "Opciones", false, true);
                     // If no button is returned, nothing is added and the copy menu keeps its
                     // earlier visibility.
                     if (_sbBotonOpciones != null)

@@ -211,7 +211,7 @@ namespace Comun.Seleccion
 			this.cmbTipoInterviniente.Size = new System.Drawing.Size(112, 43);
 			this.cmbTipoInterviniente.SoloLectura = false;
 			this.cmbTipoInterviniente.TabIndex = 1;
-			this.cmbTipoInterviniente.Tipo = Modelo.Configuracion.Visualizacion.TipoCampo.Lista;
+			this.cmbTipoInterviniente.Tipo = Modelo.Configuracion.Visualizacion.TipoCampo.combo;
 			this.cmbTipoInterviniente.Valor = "";
 			// 
 			// pnlBotoneraInf

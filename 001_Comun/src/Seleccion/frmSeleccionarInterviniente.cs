@@ -278,7 +278,7 @@ namespace Comun.Seleccion
                 }
             }
 
-            gridIntervinientes.FiltrarYAsignarDataSource(datos, filtroRapido, gridIntervinientes.TipoSeleccion == GarraNix.ETipoSeleccion.Múltiple);
+            gridIntervinientes.FiltrarYAsignarDataSource(datos, filtroRapido, gridIntervinientes.TipoSeleccion == GarraNix.ETipoSeleccion.Multiple);
         }
 
         private void DobleClick(int rowIndex, int columnIndex)
@@ -346,7 +346,7 @@ namespace Comun.Seleccion
             // past the two hidden columns. Either way it acts on SelectedRows[0], not on the
             // current cell.
             if (e.KeyCode == Keys.Return
-                || (gridIntervinientes.TipoSeleccion == GarraNix.ETipoSeleccion.Múltiple
+                || (gridIntervinientes.TipoSeleccion == GarraNix.ETipoSeleccion.Multiple
                     && e.KeyCode == Keys.Space
                     && ControlExt.FindFocusedControl(this) is DataGridView
                     && gridIntervinientes.CurrentCell != null

@@ -225,11 +225,11 @@ namespace Comun.Seleccion
             List<FiltroDataTable> filtros = new List<FiltroDataTable>();
             if (!all)
             {
-                filtros.Add(new FiltroDataTable("Código", "codigo", ServicioComun.TipoFiltroRapido.ENTERO));
+                filtros.Add(new FiltroDataTable("Código", "codigo", ServicioComun.TipoFiltroRapido.Numero));
                 filtros.Add(new FiltroDataTable("Ref. Cliente", "refCliente"));
-                filtros.Add(new FiltroDataTable("Nº Expediente", "expediente", ServicioComun.TipoFiltroRapido.ENTERO));
+                filtros.Add(new FiltroDataTable("Nº Expediente", "expediente", ServicioComun.TipoFiltroRapido.Numero));
                 filtros.Add(new FiltroDataTable("Tercero Principal", "tercero"));
-                filtros.Add(new FiltroDataTable("Tipo Expediente", "tipoexpediente", ServicioComun.TipoFiltroRapido.ENTERO));
+                filtros.Add(new FiltroDataTable("Tipo Expediente", "tipoexpediente", ServicioComun.TipoFiltroRapido.Numero));
             }
             else
             {
@@ -263,8 +263,8 @@ namespace Comun.Seleccion
                     // Bienes inmuebles
                     break;
                 case TipoPersoX.Perso2:
-                    tipo = ServicioFicheros.TipoFichero.notarios;
-                    using (Juridico.frmEditarJuridico form = new Juridico.frmEditarJuridico(contexto, tipo))
+                    tipo = ServicioFicheros.TipoFichero.Notarías;
+                    using (Juridico.frmEditarJuridico form = new Juridico.frmEditarJuridico(contexto, tipo, null))
                     {
                         if (form.ShowDialog() == DialogResult.OK)
                         {

@@ -190,7 +190,7 @@ namespace Comun.Vehiculos
             // The sender must be the notes panel. The enlarged text replaces the panel's text only
             // when the dialog returns OK.
             pnlPestañaNotas pnl = (pnlPestañaNotas)sender;
-            NotaMaximizada frm = new NotaMaximizada(new string[] { pnl.getTextoNotas() }, pnl.ReadOnly, NotaMaximizada.getTituloVentana(false, Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Normal, ""), true, false);
+            NotaMaximizada frm = new NotaMaximizada(new string[] { pnl.getTextoNotas() }, pnl.ReadOnly, NotaMaximizada.getTituloVentana(false, Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Cliente, ""), true, false);
             if (frm.ShowDialog() == DialogResult.OK)
             {
                 pnl.CargarDatos(frm.getTxtNota(), true, false);

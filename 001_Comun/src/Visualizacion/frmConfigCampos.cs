@@ -96,5 +96,13 @@ namespace Comun.Visualizacion
             if (!string.IsNullOrEmpty(urlFormulario))
                 Clipboard.SetText(urlFormulario);
         }
+
+        /// <summary> Añade un control en la zona superior (CustomContainer) y la muestra </summary>
+        public void AnhadirControlCustomContainer(Control control)
+        {
+            CustomContainer.Controls.Add(control);
+            CustomContainer.Height = System.Math.Max(CustomContainer.Height, control.Bottom + 5);
+            CustomContainer.Visible = true;
+        }
     }
 }

@@ -74,10 +74,10 @@ namespace Comun.WhatsApp
             //Modificación de textos según el tipo de programa
             switch (Modelo.Configuracion.ObtenerConfiguracion.versionPrograma)
             {
-                case Modelo.Configuracion.ObtenerConfiguracion.version.Procurador:
+                case Modelo.Configuracion.ObtenerConfiguracion.version.procuradores:
                     chkAbogadoProcurador.Text = "Enviar WhatsApp a Procurador Propio";
                     break;
-                case Modelo.Configuracion.ObtenerConfiguracion.version.Abogado:
+                case Modelo.Configuracion.ObtenerConfiguracion.version.abogados:
                     chkAbogadoProcurador.Text = "Enviar WhatsApp a Abogado Propio";
                     break;
                 // Other program versions offer no own lawyer or court agent.

@@ -109,6 +109,21 @@ namespace Controles.IxraLix
 
         public ePersonalizacionColumnas ColumnasPersonalizables { get; set; }
 
+        private ETipoGrid tipoGrid = ETipoGrid.Clasico;
+
+        /// <summary>
+        /// Estilo de la rejilla; al asignarlo se aplica con SetIxraLix.
+        /// </summary>
+        public ETipoGrid TipoGrid
+        {
+            get { return tipoGrid; }
+            set
+            {
+                tipoGrid = value;
+                SetIxraLix(value);
+            }
+        }
+
         public string NombreColumnaPrincipal { get; set; }
 
         public string TextoSinResultados { get; set; }
@@ -204,6 +219,61 @@ namespace Controles.IxraLix
                 if (columna != null)
                     columna.DisplayIndex = indice++;
             }
+        }
+
+        /// <summary>
+        /// Ordena las filas por la columna guardada bajo ClaveRegistro ("columna;ASC" o "columna;DESC").
+        /// </summary>
+        public void OrdenarFilasRegistro()
+        {
+            if (string.IsNullOrEmpty(ClaveRegistro))
+                return;
+
+            string orden = Modelo.Configuracion.Registro.leerClave(ClaveRegistro, "OrdenFilas");
+            if (string.IsNullOrEmpty(orden))
+                return;
+
+            string[] partes = orden.Split(';');
+            DataGridViewColumn columna = Columns[partes[0]];
+            if (columna != null && columna.SortMode != DataGridViewColumnSortMode.NotSortable && DataSource != null)
+                Sort(columna, partes.Length > 1 && partes[1] == "DESC" ? System.ComponentModel.ListSortDirection.Descending : System.ComponentModel.ListSortDirection.Ascending);
+        }
+
+        /// <summary>
+        /// Orden de filas guardado bajo ClaveRegistro (campo de la columna y sentido), null si no hay.
+        /// </summary>
+        public System.Tuple<string, System.ComponentModel.ListSortDirection> obtenerOrdenRegistro()
+        {
+            if (string.IsNullOrEmpty(ClaveRegistro))
+                return null;
+
+            string orden = Modelo.Configuracion.Registro.leerClave(ClaveRegistro, "OrdenFilas");
+            if (string.IsNullOrEmpty(orden))
+                return null;
+
+            string[] partes = orden.Split(';');
+            DataGridViewColumn columna = Columns[partes[0]];
+            string campo = columna != null && !string.IsNullOrEmpty(columna.DataPropertyName) ? columna.DataPropertyName : partes[0];
+            return new System.Tuple<string, System.ComponentModel.ListSortDirection>(campo, partes.Length > 1 && partes[1] == "DESC" ? System.ComponentModel.ListSortDirection.Descending : System.ComponentModel.ListSortDirection.Ascending);
+        }
+
+        /// <summary>
+        /// Se lanza cuando una columna se muestra u oculta.
+        /// </summary>
+        public event System.EventHandler OnChangeVisibilidadColumnas;
+
+        protected override void OnColumnStateChanged(DataGridViewColumnStateChangedEventArgs e)
+        {
+            base.OnColumnStateChanged(e);
+            if (e.StateChanged == DataGridViewElementStates.Visible && OnChangeVisibilidadColumnas != null)
+                OnChangeVisibilidadColumnas(this, System.EventArgs.Empty);
+        }
+
+        protected override void OnSorted(System.EventArgs e)
+        {
+            base.OnSorted(e);
+            if (!string.IsNullOrEmpty(ClaveRegistro) && SortedColumn != null)
+                Modelo.Configuracion.Registro.modificarClave(ClaveRegistro, "OrdenFilas", SortedColumn.Name + ";" + (SortOrder == SortOrder.Descending ? "DESC" : "ASC"));
         }
 
         /// <summary>

@@ -220,7 +220,7 @@ namespace Controles.IxraLix
         protected override void OnLoad(EventArgs e)
         {
             // An invalidated form closes before base.OnLoad runs, so Load subscribers never run.
-            if (FormInvalidado)
+            if (FormInvalidado || formularioInvalidado)
             {
                 Close();
             }
@@ -246,6 +246,16 @@ namespace Controles.IxraLix
             {
                 CenterToParent();
             }
+        }
+
+        private bool formularioInvalidado;
+
+        /// <summary>
+        /// Marca este formulario como invalidado: al cargarse se cierra sin mostrarse.
+        /// </summary>
+        protected new void InvalidarForm()
+        {
+            formularioInvalidado = true;
         }
 
         protected void InvalidarFormulario(System.Windows.Forms.DialogResult resultado)

@@ -57,6 +57,30 @@ namespace Controles.IxraLix
         /// </summary>
         public bool AutoDropDownWidth { get; set; }
 
+        /// <summary>
+        /// Muestra como ToolTip el texto del elemento elegido (útil cuando no cabe en el ancho).
+        /// </summary>
+        [DefaultValue(false)]
+        public bool MostrarToolTip { get; set; }
+
+        private ToolTip _toolTip;
+
+        /// <summary>
+        /// El usuario ha elegido otro elemento de la lista (no salta al asignar el valor por código).
+        /// </summary>
+        public event EventHandler OnCambiarSeleccion;
+
+        protected override void OnSelectedIndexChanged(EventArgs e)
+        {
+            base.OnSelectedIndexChanged(e);
+            if (MostrarToolTip)
+            {
+                if (_toolTip == null)
+                    _toolTip = new ToolTip();
+                _toolTip.SetToolTip(this, Text);
+            }
+        }
+
         public void AsignarEnumDataSource<T>() where T : struct
         {
             DataSource = Enum.GetValues(typeof(T));
@@ -68,6 +92,22 @@ namespace Controles.IxraLix
         public void AsignarEnum<T>() where T : struct
         {
             DataSource = Enum.GetValues(typeof(T)).Cast<Enum>().Select(v => Modelo.Conversores.ExtensionMethods.ToDescription(v)).ToList();
+        }
+
+        /// <summary>
+        /// Opciones con los valores del diccionario; SelectedValue devuelve la clave.
+        /// </summary>
+        public void AsignarValoresDiccionario<TClave, TValor>(IDictionary<TClave, TValor> valores)
+        {
+            DataSource = null;
+            DisplayMember = "Value";
+            ValueMember = "Key";
+            DataSource = valores?.ToList() ?? new List<KeyValuePair<TClave, TValor>>();
+        }
+
+        public void SetAsDropDownListWithWhiteBackGround()
+        {
+            SetAsDropDownListWithWhiteBackGround(Font.Size);
         }
 
         public void SetAsDropDownListWithWhiteBackGround(float tamañoLetra)
@@ -93,6 +133,7 @@ namespace Controles.IxraLix
             base.OnSelectionChangeCommitted(e);
             if (!string.IsNullOrEmpty(ClaveRegistro))
                 Modelo.Configuracion.Registro.modificarClave(ClaveRegistro, "SelectedIndex", SelectedIndex);
+            OnCambiarSeleccion?.Invoke(this, e);
         }
 
         protected override void OnDropDown(EventArgs e)

@@ -38,6 +38,15 @@ namespace Controles.IxraLix
         [DefaultValue("")]
         public string simbolo { get; set; } = "";
 
+        /// <summary>
+        /// El número escrito, o null si el campo está vacío.
+        /// </summary>
+        public double? obtenerDouble()
+        {
+            object valor = DoubleValueNullable;
+            return valor == null ? (double?)null : System.Convert.ToDouble(valor);
+        }
+
         protected override void WndProc(ref Message m)
         {
             base.WndProc(ref m);

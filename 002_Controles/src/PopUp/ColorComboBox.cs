@@ -1,3 +1,7 @@
+using System;
+using System.Collections.Generic;
+using Modelo.Conversores;
+using Modelo.Entidades;
 using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
@@ -48,6 +52,55 @@ namespace Controles.PopUp
         {
             DropDownStyle = ComboBoxStyle.DropDownList;
             DrawMode = DrawMode.OwnerDrawFixed;
+        }
+
+        /// <summary>
+        /// Crea el editor de la lista de colores; se abre con doble clic y al cerrarlo se recarga la lista.
+        /// </summary>
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public FormCreateHandler formulario { get; set; }
+
+        public bool HideBoxBorder { get; set; }
+
+        private string _instancia;
+        private string _tabla;
+
+        /// <summary>
+        /// Carga los colores de la tabla de combovalores dada (campo = orden, valor = nombre, color =
+        /// color Delphi). Con incluirVacio, el primer elemento es "sin color".
+        /// </summary>
+        public void CargarComboColor(string instancia, string tabla, FormCreateHandler formulario, bool incluirVacio = false, int numEmpresa = 0)
+        {
+            _instancia = instancia;
+            _tabla = tabla;
+            this.formulario = formulario;
+
+            List<combovalores> colores = Modelo.Factorias.Servicios.ServicioComun.obtenerCombovalores(instancia, tabla);
+            if (colores.Count == 0 && Colores.relacionTiposTabla.ContainsValue(tabla))
+                colores = Modelo.Factorias.Servicios.ServicioComun.GetColores(instancia, Colores.relacionTiposTabla.First(r => r.Value == tabla).Key);
+
+            Items.Clear();
+            if (incluirVacio)
+                Items.Add(new ColorInfo(0, "", Color.Empty));
+            foreach (combovalores c in colores.OrderBy(c => { int orden; return int.TryParse(c.campo, out orden) ? orden : int.MaxValue; }))
+            {
+                int valorColor;
+                Color color = int.TryParse(c.color, out valorColor) ? Colores.DelphiIntColorToColor(valorColor, true, true) : Color.Empty;
+                Items.Add(new ColorInfo(c.id, c.valor, color));
+            }
+        }
+
+        protected override void OnDoubleClick(EventArgs e)
+        {
+            base.OnDoubleClick(e);
+            if (formulario == null || _tabla == null)
+                return;
+
+            Color seleccionado = SelectedValue;
+            using (Form frm = formulario())
+                frm?.ShowDialog(this);
+            CargarComboColor(_instancia, _tabla, formulario, Items.Count > 0 && ((ColorInfo)Items[0]).Color == Color.Empty && ((ColorInfo)Items[0]).Nombre == "");
+            SelectedValue = seleccionado;
         }
 
         /// <summary>

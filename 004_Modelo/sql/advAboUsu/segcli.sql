@@ -155,6 +155,7 @@ CREATE TABLE [dbo].[segcli] (
     [fechaConfirmacion] datetime NULL,
     [fechacuentas] datetime NULL,
     [fecharealizacion] datetime NULL,
+    [fechaReminder] datetime NULL,
     [fechatareaini] datetime NULL,
     [fechatareaven] datetime NULL,
     [fraccion] float NULL,

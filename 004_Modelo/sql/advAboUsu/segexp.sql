@@ -52,6 +52,7 @@ CREATE TABLE [dbo].[segexp] (
     [plantillaemail] nvarchar(255) NULL,
     [emailenaltas] smallint NULL,
     [fecharealizacion] datetime NULL,
+    [fechaReminder] datetime NULL,
     [numfactura] int NULL,
     [yearfact] int NULL,
     [subusufact] int NULL,

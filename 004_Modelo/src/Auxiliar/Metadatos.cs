@@ -14,6 +14,18 @@ namespace Modelo.Auxiliar
     /// </summary>
     public static class Metadatos
     {
+        /// <summary>
+        /// numero fechas mensuales a partir de inicio (la primera es inicio); en meses más cortos se
+        /// toma el último día del mes.
+        /// </summary>
+        public static System.Collections.Generic.List<System.DateTime> generarFechas(System.DateTime inicio, int numero)
+        {
+            System.Collections.Generic.List<System.DateTime> fechas = new System.Collections.Generic.List<System.DateTime>();
+            for (int i = 0; i < numero; i++)
+                fechas.Add(inicio.AddMonths(i));
+            return fechas;
+        }
+
         private const string PREFIJO_TIPOFICHEROCLI = "tipoficherocli";
 
         private static Dictionary<string, config> _configuraciones = new Dictionary<string, config>();

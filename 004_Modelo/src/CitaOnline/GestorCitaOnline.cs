@@ -10,7 +10,7 @@ namespace Modelo.CitaOnline
     /// Per-instance facade over ConfigCitaOnline and the agenda and user services. Lookups are
     /// lazily cached for the lifetime of this object.
     /// </summary>
-    public class GestorCitaOnline
+    public class GestorCitaOnline : Modelo.Cita_Online.ICitaOnline
     {
         private string _instancia;
         
@@ -95,6 +95,11 @@ namespace Modelo.CitaOnline
         /// </summary>
         public List<String> ServiciosDisponibles => ServiciosDisponiblesUsuarios.Keys?.ToList();
 
+
+        public ConfigCitaOnline GetConfig()
+        {
+            return Settings;
+        }
 
         public GestorCitaOnline(string instancia)
         {

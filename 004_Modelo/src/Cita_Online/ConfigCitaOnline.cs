@@ -96,6 +96,11 @@ namespace Modelo.Cita_Online
         /// </summary>
         public bool Habilitar { get => MostrarCitaOnline; }
 
+        /// <summary>
+        /// Dirección de la web donde los clientes piden cita.
+        /// </summary>
+        public string URLCitaOnline { get => ConfWeb?.URLInicio; }
+
         public bool MostrarCitaOnline
         {
             get => GetValor<bool>("activarCitaOnline") ?? ACTIVO_DEFAULT;

@@ -302,6 +302,14 @@ namespace Modelo.Configuracion
 		public static String tareasNotas3 { get; set; }
 		public static String tareasNotas4 { get; set; }
 		public static String tareasNotas5 { get; set; }
+		public static String tareasIntervinientes { get; set; }
+		public static String TareaSg { get; set; }
+		public static String recobrosNotas { get; set; }
+		public static String recobrosNotas1 { get; set; }
+		public static String recobrosNotas2 { get; set; }
+		public static String recobrosNotas3 { get; set; }
+		public static String recobrosNotas4 { get; set; }
+		public static String recobrosNotas5 { get; set; }
 		public static String pedidosNotas { get; set; }
 		public static String pedidosNotas1 { get; set; }
 		public static String pedidosNotas2 { get; set; }

@@ -50,6 +50,33 @@ namespace Modelo.Configuracion
             iniFile.IniWriteValue(seccion, llave, valor);
         }
 
+        public static void SetCliAmpliada(Servicios.ServicioClientes.ServicioClientes.tipoCliente tipo, string texto, bool guardar)
+        {
+            SetEtiquetaTipoCliente(CliAmpliada, "CliAmpliada", tipo, texto, guardar);
+        }
+
+        public static void SetCliPestaña1(Servicios.ServicioClientes.ServicioClientes.tipoCliente tipo, string texto, bool guardar)
+        {
+            SetEtiquetaTipoCliente(CliPestaña1, "CliPestaña1", tipo, texto, guardar);
+        }
+
+        public static void SetCliPestaña2(Servicios.ServicioClientes.ServicioClientes.tipoCliente tipo, string texto, bool guardar)
+        {
+            SetEtiquetaTipoCliente(CliPestaña2, "CliPestaña2", tipo, texto, guardar);
+        }
+
+        /// <summary>
+        /// Cambia la etiqueta del tipo de cliente en memoria y, con guardar, en la sección del tipo de etiquetas.ini.
+        /// </summary>
+        private static void SetEtiquetaTipoCliente(string[] etiquetas, string llave, Servicios.ServicioClientes.ServicioClientes.tipoCliente tipo, string texto, bool guardar)
+        {
+            if (etiquetas != null && (int)tipo >= 0 && (int)tipo < etiquetas.Length)
+                etiquetas[(int)tipo] = texto;
+            string seccion = obtenerSeccion((int)tipo);
+            if (guardar && !string.IsNullOrEmpty(seccion))
+                cambiarValor(seccion, llave, texto);
+        }
+
         /// <summary>
         /// Several codes share a section: 0, 6 and 8 all map to FormCliPral, 3 and 9 to FormOtros.
         /// Any other code gives an empty section name.

@@ -532,6 +532,15 @@ namespace Modelo.Configuracion
 			tareasNotas3 = leerEtiqueta("FormTareas", "tareasNotas3", "Notas 3");
 			tareasNotas4 = leerEtiqueta("FormTareas", "tareasNotas4", "Notas 4");
 			tareasNotas5 = leerEtiqueta("FormTareas", "tareasNotas5", "Notas 5");
+			tareasIntervinientes = leerEtiqueta("FormTareas", "tareasIntervinientes", "");
+			TareaSg = leerEtiqueta("FormTareas", "TareaSg", "Tarea");
+
+			recobrosNotas = leerEtiqueta("FormRecobros", "recobrosNotas", "Notas");
+			recobrosNotas1 = leerEtiqueta("FormRecobros", "recobrosNotas1", "Notas 1");
+			recobrosNotas2 = leerEtiqueta("FormRecobros", "recobrosNotas2", "Notas 2");
+			recobrosNotas3 = leerEtiqueta("FormRecobros", "recobrosNotas3", "Notas 3");
+			recobrosNotas4 = leerEtiqueta("FormRecobros", "recobrosNotas4", "Notas 4");
+			recobrosNotas5 = leerEtiqueta("FormRecobros", "recobrosNotas5", "Notas 5");
 
 			pedidosNotas = leerEtiqueta("FormPedidos", "pedidosNotas", "Notas");
 			pedidosNotas1 = leerEtiqueta("FormPedidos", "pedidosNotas1", "Notas 1");

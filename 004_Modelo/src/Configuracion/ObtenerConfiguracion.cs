@@ -1731,8 +1731,6 @@ namespace Modelo.Configuracion
             CRMAuditorías,
             [Description("Veterinarias")]
             CRMVeterinarias,
-            Abogado = abogados,
-            Procurador = procuradores,
             AplicacionWeb = 100,
             Contabilidad,
             ServicioPropio,
@@ -1741,8 +1739,32 @@ namespace Modelo.Configuracion
             Premium,
             Enterprice,
             CALMEVO_IP,
-            MNAbogado = abogados,
-            MNProcurador = procuradores
+            Admin_03 = 200,
+            Admin_12 = 201,
+            BELRATOR = 202,
+            autoescuela = 203,
+            Tradicional = 204,
+            ClienteServidor = 205,
+            mediagua = 206,
+            ixverix = 207,
+            tms = 208,
+            Classroom = 209,
+            Xedu = 210,
+            PriveLin = 211,
+            DORBEVAN = 212,
+            WELBETEC = 213,
+            GestJuri = 214,
+            GJDespachos = 215,
+            GestJuriClinicas = 216,
+            GestJuriClinicasLimitado = 217,
+            GestJuriFormacion = 218,
+            AsesoriaLitigiosMutua = 219,
+            GestJuriGestion = 220,
+            Base = 221,
+            LorvorioPlus = 222,
+            PROF = 223,
+            AP = 224,
+            APDCartera = 225
         }
         #endregion
     }

@@ -60,6 +60,18 @@ namespace Modelo.Configuracion
                 scpArq = 1300011,
                 sprovArq = 1300012,
                 spaisArq = 1300013,
+                ClientePrincipalMovil = 1300014,
+                ClientePrincipalTelefono = 1300015,
+                ClienteContrario = 1300016,
+                ReferenciaInterna = 1300017,
+                ReferenciaCliente = 1300018,
+                Demanda = 1300019,
+                NumDocumentoJudicial = 1300020,
+                Testimonio = 1300021,
+                JDO = 1300022,
+                ProvOficinaCorrespondiente = 1300023,
+                Provincia = 1300024,
+                Telefono = 1300025
             }
 
             #endregion
@@ -71,7 +83,7 @@ namespace Modelo.Configuracion
             /// to 15 in key order. The last argument is true only for sactuacion, tipoactu,
             /// fechaaltar and subusu.
             /// </summary>
-            internal static Dictionary<CamposHistorial, CampoFicha> DatosGeneralesHistorial = new Dictionary<CamposHistorial, CampoFicha>
+            public static Dictionary<CamposHistorial, CampoFicha> DatosGeneralesHistorial = new Dictionary<CamposHistorial, CampoFicha>
             {
                 { CamposHistorial.sactuacion, new CampoFicha("sactuacion","Descripcion Actuación" , TipoCampo.texto, 0, 0, true)},
                 { CamposHistorial.tipo, new CampoFicha("tipo","Tipo" , TipoCampo.texto, 0, 1, false)},
@@ -91,7 +103,7 @@ namespace Modelo.Configuracion
                 { CamposHistorial.codjuzga, new CampoFicha("codjuzga", "Juzgado Actuación", TipoCampo.texto, 0, 15, false)},
             };
 
-            internal static Dictionary<CamposAgendaCliente, CampoFicha> DatosGeneralesAgendaCliente = new Dictionary<CamposAgendaCliente, CampoFicha>
+            public static Dictionary<CamposAgendaCliente, CampoFicha> DatosGeneralesAgendaCliente = new Dictionary<CamposAgendaCliente, CampoFicha>
             {
                 { CamposAgendaCliente.foto, new CampoFicha("Foto", TipoCampo.undefined, 0, 0, false) },
                 { CamposAgendaCliente.aseguradora, new CampoFicha("Aseguradora", TipoCampo.texto, 0, 1, false) },
@@ -100,7 +112,7 @@ namespace Modelo.Configuracion
                 { CamposAgendaCliente.saldoTratamientos, new CampoFicha("Total saldo paciente" , TipoCampo.money, 0, 8, true)},
             };
 
-            internal static Dictionary<CamposAgendaExpediente, CampoFicha> DatosGeneralesAgendaExpediente = new Dictionary<CamposAgendaExpediente, CampoFicha>
+            public static Dictionary<CamposAgendaExpediente, CampoFicha> DatosGeneralesAgendaExpediente = new Dictionary<CamposAgendaExpediente, CampoFicha>
             {
                 { CamposAgendaExpediente.codabocon,new CampoFicha("Abogado Contrario", TipoCampo.texto, 0, 0, false) },
                 { CamposAgendaExpediente.codprocon,new CampoFicha("Procurador Contrario", TipoCampo.texto, 0, 1, false) },

@@ -611,6 +611,10 @@ namespace Modelo.Configuracion
 				indiDatosUsoEconomico = 299106,
 				indiImporteTarifa = 299034,
 				indiImporteRenovacionUltimo = 299035,
+				EXPEDIENTE = 209001,
+				AVISO_EXPEDIENTE = 209002,
+				COMENTARIO = 209003,
+				CONTACTO = 209004
 			}
 		}
 

@@ -111,6 +111,7 @@ namespace Modelo.Configuracion
             frmListaActuaciones = 1701,
             pnlPestañaDocumentacion = 1702,
             frmAgenda = 1703,
+            ACTIVIDADES__MTO_ = 1704,
             camposAgenda = 1800,
             indicadoresAgenda = 1801,
             camposAltaRapida = 1900,
@@ -120,7 +121,12 @@ namespace Modelo.Configuracion
             pnlFacturas = 2300,
             ExpDatosgenerales = camposFichaExp,
             PANELES_EXPEDIENTES = indicadoresFichaExp,
-            panelDatosPersonalizadosExpediente = camposFichaPersonalizadosExp
+            panelDatosPersonalizadosExpediente = camposFichaPersonalizadosExp,
+            P_PEST_CLI_PERFIL = 2400,
+            COMUN_ARTICULO_FICHA = 2401,
+            FILTROSDATOSGENERALES = 2402,
+            OficinaContable_PnlDatosGenerales = 2403,
+            ExpedientesPaginaDatosGenerales = 2404
         }
 
 
@@ -789,7 +795,10 @@ namespace Modelo.Configuracion
                 /// "FechaPresupuesto".
                 /// </summary>
                 FechaPresupuesto=(int)IdCamposOpor.oporCampoFecha1,
-                HoraPresupuesto=(int)IdCamposOpor.oporHoraPresupuesto
+                HoraPresupuesto=(int)IdCamposOpor.oporHoraPresupuesto,
+                FechaCierre=(int)IdCamposOpor.oporFechaCierre,
+                HoraCierre=(int)IdCamposOpor.oporHoraCierre,
+                Progreso=(int)IdCamposOpor.oporPorProgreso
             }
             /// <summary>
             /// This lists which quick-entry fields belong to the opportunity, in this order.

@@ -93,6 +93,23 @@ namespace Modelo.Configuracion
                 foto = 200031,
                 idcentros = 200032,
                 idIntranetArbolNivelFicha = 200033,
+                cliDepartamento = 201010,
+                cliRefExterna = 203001,
+                cliContacto = 203002,
+                cliEmail1 = 203003,
+                cliEmail2 = 203004,
+                gestorcuadRendimiento = 203005,
+                cliLinkedin = 203006,
+                indicaalsaTraDeuso = 203007,
+                cliDocPdteFirma = 203008,
+                cliTieneCobrosPdte = 203009,
+                cliLoginDA = 203010,
+                cliComent = 203011,
+                cliNumCliPasaporte = 201000,
+                cliDocumentoIdentidadAlternativo = 201003,
+                gestorcuadPuntuacion = 203014,
+                gestorcuadContacContratado = 203015,
+                gestorcuadContacOfrecimCompr = 203016
         }
 
 
@@ -138,7 +155,12 @@ namespace Modelo.Configuracion
                 TRtiempoReal = 299036,
                 matriculas = 299037,
                 numCursosInteresado = 299038,
-                numCursosBaja = 299039
+                numCursosBaja = 299039,
+                NumeroHorasTimeReportingFacturadas = 299200,
+                ClienteNecesitaRepresentanteLegal = 299201,
+                ClienteTieneRepComer = 299202,
+                Factus_Import = 299203,
+                AntigüedadRelación = 299204
         }
 
             /// <summary>

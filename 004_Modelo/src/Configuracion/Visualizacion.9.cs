@@ -92,6 +92,10 @@ namespace Modelo.Configuracion {
                 porFasesCompl=601051,
                 diasultimocobro=601052,
                 totalSuplidos=601054,
+                IE_NECESIDADES = 601100,
+                IE_EMISVIRTUALFIRMADA = 601101,
+                NUMALUMNOS = 601102,
+                NUMALUMNOSNUEVOS = 601103
             }
 
             /// <summary>

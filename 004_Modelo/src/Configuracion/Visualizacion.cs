@@ -58,6 +58,8 @@ namespace Modelo.Configuracion
                         return auxSincronizarVisualizacion(instancia, numEmpresa, idPanel, tipoCliente, campos, VisualizacionFichaExp.indicadoresExp, tipo, true);
                     else
                         return auxSincronizarVisualizacion(instancia, numEmpresa, idPanel, tipoCliente, campos, VisualizacionFicha.indicadores, tipo, true);
+                case IdPaneles.ACTIVIDADES__MTO_:
+                    return auxSincronizarVisualizacion(instancia, numEmpresa, idPanel, tipoCliente, campos, VisualizacionAgenda.DatosActuCampos);
                 case IdPaneles.camposAltaRapida:
                     return auxSincronizarVisualizacion(instancia, numEmpresa, idPanel, tipoCliente, campos, VisualizacionCamposAltaRapida.DatosGenerales, tipo, true);
                 case IdPaneles.formulariosClientes:

@@ -1,6 +1,5 @@
 using Modelo.Conversores;
 using Modelo.Entidades;
-using Modelo.Facturacion.EntidadesAuxiliares;
 using static Modelo.Factorias.Servicios;
 using Modelo.Servicios;
 using Modelo.Servicios.ServicioClientes;
@@ -8,6 +7,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
+using ServicioFacturacion = Modelo.Servicios.ServicioFacturacion;
 
 namespace Modelo.Configuracion
 {
@@ -298,7 +298,7 @@ namespace Modelo.Configuracion
         public List<visualizacion> SincronizarIndicadores()
         {
             int tipobd = (int)TipoFactura;
-            Visualizacion.IdPaneles panel = esRecibida ? Visualizacion.IdPaneles.Recibida : Visualizacion.IdPaneles.Emitida;
+            Visualizacion.IdPaneles panel = esRecibida ? Visualizacion.IdPaneles.IndicadoresFacturaRecibida : Visualizacion.IdPaneles.IndicadoresFacturaEmitida;
             List<visualizacion> campos = ServicioVisualizacion.buscarVisualizacion(instancia, numEmpresa, panel, tipobd, true);
             visualizacion campo = null;
             // When nothing is stored yet for this panel and document type, the defaults are
@@ -314,7 +314,7 @@ namespace Modelo.Configuracion
                 {
                     campo = new visualizacion();
                     campo.idCampo = (Visualizacion.IdCampos)idCampo;
-                    campo.idPanel = esRecibida ? Visualizacion.IdPaneles.Recibida : Visualizacion.IdPaneles.Emitida;
+                    campo.idPanel = esRecibida ? Visualizacion.IdPaneles.IndicadoresFacturaRecibida : Visualizacion.IdPaneles.IndicadoresFacturaEmitida;
                     campo.tipobd = (ServicioClientes.tipoCliente)TipoFactura;
                     campo.orden = 0;
                     campo.visible = false;
@@ -436,7 +436,7 @@ namespace Modelo.Configuracion
 
             if (camposDisponibles != null)
             {
-                Visualizacion.IdPaneles idPanel = campos ? Visualizacion.IdPaneles.camposFactura : (esRecibida ? Visualizacion.IdPaneles.Recibida : Visualizacion.IdPaneles.Emitida);
+                Visualizacion.IdPaneles idPanel = campos ? Visualizacion.IdPaneles.camposFactura : (esRecibida ? Visualizacion.IdPaneles.IndicadoresFacturaRecibida : Visualizacion.IdPaneles.IndicadoresFacturaEmitida);
 
                 foreach (Visualizacion.IdCamposFactura idCampo in camposDisponibles)
                 {

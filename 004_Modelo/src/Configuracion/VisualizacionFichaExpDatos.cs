@@ -73,6 +73,11 @@ namespace Modelo.Configuracion
                 return res;
             }
 
+            public static Dictionary<CamposFicha, CampoFicha> cargarConfiguracion(Contexto.ContextoUsu contexto, IdPaneles idPanel, Servicios.ServicioClientes.ServicioClientes.tipoCliente tipobd)
+            {
+                return cargarConfiguracion(contexto.configuracion, contexto.instancia, contexto.numEmpresa, idPanel, tipobd, null, null, null);
+            }
+
             public static Dictionary<IdCampos, string> obtenerListaNombreCampos(Dictionary<CamposFicha, CampoFicha> campos, Contexto.ContextoUsu contexto, Servicios.ServicioClientes.ServicioClientes.tipoCliente tipobd)
             {
                 return obtenerListaNombreCampos(campos, contexto.configuracion, contexto.instancia, contexto.numEmpresa, tipobd);

@@ -38,6 +38,8 @@ namespace Modelo.Contexto
         public int CodSubUsuario => operador?.SubUsuario ?? -1;
         /// <summary> Etiqueta del NIF/CIF de la empresa </summary>
         public string EtiquetaNif => Configuracion.EtiquetasIni.NifCif(instancia, numEmpresa);
+        /// <summary> Permisos por pestaña del operador en la tabla indicada; vacía sin operador </summary>
+        public System.Collections.Generic.List<permisosTablas> PermisosTablas(int tipotabla) => operador != null ? Factorias.Servicios.ServicioPermisos.obtenerPermisosTablaOperador(instancia, operador.CodOpe, tipotabla) : new System.Collections.Generic.List<permisosTablas>();
 
         public ContextoUsu(string instancia, int numEmpresa, Operador operador = null, config configuracion = null, configgenerales confGeneral = null)
             : base(instancia, operador)
@@ -47,15 +49,42 @@ namespace Modelo.Contexto
             if (confGeneral != null) this.confGeneral = confGeneral;
         }
 
+        /// <summary>
+        /// Vuelve a leer la configuración, con los contadores, antes de numerar un alta.
+        /// </summary>
+        public void RecargarContadores()
+        {
+            ForzarRecargaConfig();
+        }
+
         public void ForzarRecargaConfig()
         {
             _configuracion = null;
+            _tiposExp = null;
+        }
+
+        /// <summary> Tipo de ficha de cliente (tipoficherocli) del tipobd indicado </summary>
+        public tipoficherocli tipoficherocli(int tipobd) => Factorias.Servicios.ServicioClientes.obtenerTipoFicheroCli(instancia, numEmpresa, tipobd);
+
+        private System.Collections.Generic.List<tipoexp> _tiposExp;
+        /// <summary> Tipo de expediente por su código; null sin tipo o si no existe </summary>
+        public tipoexp TipoExp(int? itipoexp)
+        {
+            if (itipoexp == null) return null;
+            if (_tiposExp == null) _tiposExp = Factorias.Servicios.ServicioExpedientes.obtenerTiposExpediente(instancia, numEmpresa);
+            return _tiposExp.Find(t => t.codigo == itipoexp.Value);
+        }
+
+        public void ForzarRecargaTiposExp()
+        {
+            _tiposExp = null;
         }
 
         protected override void RecargarConfiguracion()
         {
             base.RecargarConfiguracion();
             _configuracion = null;
+            _tiposExp = null;
         }
     }
 }

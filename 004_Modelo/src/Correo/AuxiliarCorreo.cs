@@ -554,6 +554,22 @@ namespace Modelo.Correo
             NINGUNA = Ninguna,
             General = Ninguna,
             ClienteCorreo = Modulo,
+            SELECCIONAR_EN_PESTANA = 8,
+            SELECCIONAR_EN_VENTANA = 9,
+            PLANTILLA_DEFECTO = 10,
+            Metodo = 11,
+            AntesFirma = 12,
+            Parametros = 13,
+            Manual = 14,
+            Aplicacion = 15,
+            Expediente = 16,
+            SELECCION_PLANTILLA = 17,
+            PLAEXE = 18,
+            Menu = 19,
+            TipoManual = 20,
+            TercerCheck = 21,
+            PlantillaEspecifica = 22,
+            Correo = 23
         }
 
         /// <summary>

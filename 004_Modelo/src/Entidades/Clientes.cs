@@ -542,6 +542,15 @@ namespace Modelo.Entidades
         public Nullable<int> idIntranetArbolNivelFicha { get; set; }
 
         /// <summary>
+        /// Campos de la ficha sin columna en clientes: no se guardan.
+        /// </summary>
+        public Nullable<int> idGestorcuadroRendimiento { get; set; }
+        public Nullable<int> idIndicaalsaTraDeUso { get; set; }
+        public Nullable<int> docPdteFirma { get; set; }
+        public Nullable<int> tieneCobrosPdte { get; set; }
+        public string estadoAEAT { get; set; }
+
+        /// <summary>
         /// Obtiene o establece ctacobrocli
         /// </summary>
         public string ctacobrocli { get; set; }

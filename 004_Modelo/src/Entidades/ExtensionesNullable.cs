@@ -6,7 +6,7 @@ namespace Modelo.Entidades
     /// The nullable readers of FactoriaConexionSqlServer that the entities call as extensions
     /// (fila["campo"].getNullableDecimal()).
     /// </summary>
-    internal static class ExtensionesNullable
+    public static class ExtensionesNullable
     {
         public static decimal? getNullableDecimal(this object objeto)
         {

@@ -3,7 +3,7 @@ using System;
 namespace Modelo.Entidades
 {
     [Serializable]
-    public abstract class IActuacion : ICloneable
+    public abstract class IActuacion : IRecordable, ICloneable, IActuacionValorableCliente, IInformesAutomaticosActuacion
     {
         public short? actuenaltas { get; set; }
         public int? actuenlace { get; set; }
@@ -53,23 +53,23 @@ namespace Modelo.Entidades
         public string campo8 { get; set; }
         public string campo9 { get; set; }
         public DateTime? campofecha1 { get; set; }
-        public DateTime campofecha10 { get; set; }
-        public DateTime campofecha11 { get; set; }
-        public DateTime campofecha12 { get; set; }
-        public DateTime campofecha13 { get; set; }
-        public DateTime campofecha14 { get; set; }
-        public DateTime campofecha15 { get; set; }
-        public DateTime campofecha16 { get; set; }
-        public DateTime campofecha17 { get; set; }
-        public DateTime campofecha18 { get; set; }
+        public DateTime? campofecha10 { get; set; }
+        public DateTime? campofecha11 { get; set; }
+        public DateTime? campofecha12 { get; set; }
+        public DateTime? campofecha13 { get; set; }
+        public DateTime? campofecha14 { get; set; }
+        public DateTime? campofecha15 { get; set; }
+        public DateTime? campofecha16 { get; set; }
+        public DateTime? campofecha17 { get; set; }
+        public DateTime? campofecha18 { get; set; }
         public DateTime? campofecha2 { get; set; }
         public DateTime? campofecha3 { get; set; }
         public DateTime? campofecha4 { get; set; }
         public DateTime? campofecha5 { get; set; }
-        public DateTime campofecha6 { get; set; }
-        public DateTime campofecha7 { get; set; }
-        public DateTime campofecha8 { get; set; }
-        public DateTime campofecha9 { get; set; }
+        public DateTime? campofecha6 { get; set; }
+        public DateTime? campofecha7 { get; set; }
+        public DateTime? campofecha8 { get; set; }
+        public DateTime? campofecha9 { get; set; }
         public bool cancelada { get; set; }
         public int? codopeemail { get; set; }
         public short? codopeemailenaltas { get; set; }
@@ -147,7 +147,10 @@ namespace Modelo.Entidades
         public int? icodContacto { get; set; }
         public int? icodigoactupredef { get; set; }
         public int id { get; set; }
-        public int? id_plantillasms { get; set; }
+        public int infAutomaticoActuacionID
+        {
+            get { return this.id; }
+        }
         public int? idactuprincipal { get; set; }
         public int? idcomision { get; set; }
         public int? idTipoComision { get; set; }
@@ -163,12 +166,7 @@ namespace Modelo.Entidades
         public int? indexalrec { get; set; }
         public int? indexalse { get; set; }
         public int? indexalven { get; set; }
-        public int? IndexIncluirRecordaCli { get; set; }
-        public int? IndexTiempoRecordaCli { get; set; }
-        public int? IndexTimeRecSmsCli { get; set; }
-        public int? IndexTimeRecUsu { get; set; }
-        public int? IndexTimeRecWordCli { get; set; }
-        public int? IndexTimeRecWordUsu { get; set; }
+        public DateTime? fechaReminder { get; set; }
         public short? InfConEmailCli { get; set; }
         public int? InfEmailCorreoenaltas { get; set; }
         public short? infEmailUsu { get; set; }
@@ -207,15 +205,7 @@ namespace Modelo.Entidades
         public decimal? preciocoste { get; set; }
         public short? publicar { get; set; }
         public short? realizada { get; set; }
-        public short? RecConPlantillaCli { get; set; }
-        public short? RecConSmsCli { get; set; }
-        public short? RecConUsu { get; set; }
-        public short? RecConWordCli { get; set; }
-        public short? RecConWordUsu { get; set; }
         public System.Collections.Generic.List<Modelo.Entidades.Recordatorio> Recordatorios { get; set; }
-        public string RecPlantillaCli { get; set; }
-        public string RecPlantillaWordCli { get; set; }
-        public string RecPlantillaWordUsu { get; set; }
         public string relacionClienteFirma { get; set; }
         public string rutaFirma { get; set; }
         public string rutaFirmaTrabajador { get; set; }

@@ -40,6 +40,7 @@ namespace Modelo.Entidades {
         public int inumfactura { get; set; }
         public int codsubusu { get; set; }
         public DateTime? fecha { get; set; }
+        public DateTime? fechaEnvio { get; set; }
         public string origen { get; set; }
         public string nombrecli { get; set; }
         public string domiciliocli { get; set; }

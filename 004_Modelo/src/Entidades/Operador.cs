@@ -331,10 +331,45 @@ namespace Modelo.Entidades
         public bool bVerEmailer { get; set; }
         public bool bNoVerFichaPropiaTrab { get; set; }
 
+        /// <summary> Con el derecho de personalizar, el operador puede modificar los valores de las listas de los campos personalizados </summary>
+        public bool PuedeModificarCombosPerso => Personalizar == 1;
+
         /// <summary> Con el plan web activo, el operador con publicación web puede publicar documentos a los clientes </summary>
         public bool OperadorPuedePublicar(string instancia)
         {
             return Configuracion.EtiquetasIni.plan_web == "1" && publicacionWeb == 1;
+        }
+
+        /// <summary>
+        /// This version keeps no rights per opportunity type: the operator's general rights on
+        /// records apply (alta for new and duplicate, baja for delete, modificación for edit).
+        /// </summary>
+        public bool PermisoAccionActivado(Servicios.ServicioOportunidades.ServicioOportunidades.TipoOportunidad tipo, Servicios.ServicioOperador.OperadorPermisoAccion.PermisoTipoAccion accion)
+        {
+            switch (accion)
+            {
+                case Servicios.ServicioOperador.OperadorPermisoAccion.PermisoTipoAccion.Nueva:
+                case Servicios.ServicioOperador.OperadorPermisoAccion.PermisoTipoAccion.Duplicar:
+                    return AltaPer == 1;
+                case Servicios.ServicioOperador.OperadorPermisoAccion.PermisoTipoAccion.Eliminar:
+                    return BajaPer == 1;
+                case Servicios.ServicioOperador.OperadorPermisoAccion.PermisoTipoAccion.Editar:
+                case Servicios.ServicioOperador.OperadorPermisoAccion.PermisoTipoAccion.Modificar:
+                    return modifcli == 1;
+                default:
+                    return false;
+            }
+        }
+
+        public bool PermisoAccionActivado(Servicios.ServicioOperador.OperadorPermisoAccion.PermisoAccion permiso)
+        {
+            switch (permiso)
+            {
+                case Servicios.ServicioOperador.OperadorPermisoAccion.PermisoAccion.DocManagerAbrir:
+                    return bcontroldocumentos == 1;
+                default:
+                    return false;
+            }
         }
     }
 }

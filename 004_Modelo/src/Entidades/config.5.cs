@@ -5,6 +5,15 @@ namespace Modelo.Entidades
 {
     public partial class config
     {
+        public bool VisibilidadOtrosDatos(string campo, object tipo)
+        {
+            if (tipo is Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente)
+                return VisibilidadOtrosDatosTipoCli(campo, (Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente)tipo);
+            if (tipo is tipoficherocli)
+                return VisibilidadOtrosDatosTipoFic(campo, (tipoficherocli)tipo);
+            return false;
+        }
+
         /// <summary>
         /// Decides whether one optional field is shown for a contact kind. The answer is true only
         /// when three things hold: campo matches a case label listed for that kind, the section

@@ -22,6 +22,7 @@ namespace Modelo.Entidades
         public bool bVerHistorial_Pro { get; internal set; } = true;
         public bool bVerHistorial_Tra { get; internal set; } = true;
         public bool bVerHistorial_Ase { get; internal set; } = true;
+        public bool bVerHistorial_Rec { get; internal set; } = true;
 
         /// <summary>
         /// These flags follow the same defaults and access rule as the history flags, with one flag
@@ -40,6 +41,7 @@ namespace Modelo.Entidades
         public bool bVerEconomico_Pro { get; internal set; } = true;
         public bool bVerEconomico_Tra { get; internal set; } = true;
         public bool bVerEconomico_Ase { get; internal set; } = true;
+        public bool bVerEconomico_Rec { get; internal set; } = true;
 
         /// <summary>
         /// validacion 

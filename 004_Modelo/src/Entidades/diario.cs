@@ -6,6 +6,18 @@ namespace Modelo.Entidades {//no cambiar por Modelo.DAOs.Entidades!!!
     /// account and one credit account.
     /// </summary>
     public class diario {
+        public enum TipoDiario {
+            [System.ComponentModel.Description("Cobro")] COBRO,
+            [System.ComponentModel.Description("Pago")] PAGO
+        }
+
+        /// <summary>
+        /// Tipo del apunte por su texto; cualquier texto que no sea el de cobro cuenta como pago.
+        /// </summary>
+        public static TipoDiario GetTipo(string tipo) {
+            return tipo == Conversores.ExtensionMethods.ToDescription(TipoDiario.COBRO) ? TipoDiario.COBRO : TipoDiario.PAGO;
+        }
+
         public Int32 asiento { get; set; }
         public DateTime fecha { get; set; }
         public Int32 linea { get; set; }

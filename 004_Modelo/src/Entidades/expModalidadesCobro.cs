@@ -4,6 +4,12 @@ namespace Modelo.Entidades
 {
     public class expModalidadesCobro
     {
+        public int id { get; set; }
+        public int Periodicidad { get; set; }
+        public int PeriodicidadMeses { get; set; }
+        public int? NumPlazos { get; set; }
+        public decimal Importe { get; set; }
+
         public enum PeriodicidadesCobros
         {
             [System.ComponentModel.Description("Mensual")] Mensual = 1,

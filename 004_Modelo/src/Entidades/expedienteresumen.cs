@@ -55,6 +55,7 @@ namespace Modelo.Entidades
         public decimal? saldoVencidoNoCobrado { get; set; }
         public DateTime? fechaProximoCobro { get; set; }
         public decimal? totalFacturacion { get; set; }
+        public decimal? totalHonorarios { get; set; }
         public int? diasUltimoCobro { get; set; }
         public int? diasMorosidad { get; set; }
         public int? interesados { get; set; }

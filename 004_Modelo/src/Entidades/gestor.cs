@@ -277,7 +277,18 @@ namespace Modelo.Entidades {
             [System.ComponentModel.Description("Semestre siguiente")]
             SEMESTRE_ANHO_SIGUIENTE,
             [System.ComponentModel.Description("Año siguiente")]
-            ANHO_SIGUIENTE
+            ANHO_SIGUIENTE,
+
+            [System.ComponentModel.Description("Fin de semana")]
+            Fin_semana,
+            [System.ComponentModel.Description("Últimos 6 meses")]
+            Últimos_6_meses,
+            [System.ComponentModel.Description("Próximos 6 meses")]
+            Próximos_6_meses,
+            [System.ComponentModel.Description("Próximos 365 días")]
+            SEG365DIAS,
+            [System.ComponentModel.Description("Año anterior")]
+            ANUALPASADO
 
         }
 

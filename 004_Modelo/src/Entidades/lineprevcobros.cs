@@ -9,8 +9,13 @@ namespace Modelo.Entidades
     /// One line of a planned charge (prevcobros), keyed by id and linked to its parent through
     /// idprevcobros. Most columns are nullable and round-trip as null.
     /// </summary>
-    public class lineprevcobros
+    public class lineprevcobros : ICloneable
     {
+        public object Clone()
+        {
+            return this.MemberwiseClone();
+        }
+
         public int id { get; set; }
         public int idprevcobros { get; set; }
         public DateTime fecha { get; set; }
@@ -41,6 +46,7 @@ namespace Modelo.Entidades
         public int? lineaSeg { get; set; }
         public int? inumexpSeg { get; set; }
         public int? iyearSeg { get; set; }
+        public int? icodcliSeg { get; set; }
         public int? inumexp { get; set; }
         public int? iyear { get; set; }
         public string origen { get; set; }

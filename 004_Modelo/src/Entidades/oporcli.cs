@@ -143,6 +143,9 @@ namespace Modelo.Entidades
         public string tipo { get; set; }
         public string tipomtto { get; set; }
         public int? tipooportunidad { get; set; }
+        public Modelo.Servicios.ServicioOportunidades.ServicioOportunidades.TipoOportunidad Tipooportunidad => (Modelo.Servicios.ServicioOportunidades.ServicioOportunidades.TipoOportunidad)(tipooportunidad ?? 0);
+        public int? idCentro { get; set; }
+        public DateTime? fechaEnCurso { get; set; }
         public int? tipoprofOrigen { get; set; }
         public double? totaldctoeuro { get; set; }
         public double? totaltarifa { get; set; }

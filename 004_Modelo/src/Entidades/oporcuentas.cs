@@ -26,6 +26,7 @@ namespace Modelo.Entidades
         public int? idartstock { get; set; }
         public int? indicehono { get; set; }
         public int? ordenhono { get; set; }
+        public int? orden { get; set; }
         public string descriphono { get; set; }
         public short? bselloteauto { get; set; }
 

@@ -146,6 +146,32 @@ namespace Modelo.Entidades
         /// name. id is always included, so callers that insert and callers that update receive the
         /// same list. A null argument throws a NullReferenceException on the first access.
         /// </summary>
+        /// <summary>
+        /// Previsión nueva del usuario dado con fecha de hoy; cobrada ya (hoy) si se indica.
+        /// </summary>
+        public static prevcobros Nueva(int codsubusu, decimal? total, bool cobrada)
+        {
+            prevcobros nueva = new prevcobros();
+            nueva.fecha = DateTime.Today;
+            nueva.fechaingreso = DateTime.Today;
+            nueva.codsubusu = codsubusu;
+            nueva.total = total;
+            nueva.cobrado = (short)(cobrada ? 1 : 0);
+            nueva.fechacobro = cobrada ? DateTime.Today : (DateTime?)null;
+            return nueva;
+        }
+
+        /// <summary>
+        /// Enlaza la previsión con la oportunidad.
+        /// </summary>
+        public void RellenarCamposOportunidad(IOpor oportunidad)
+        {
+            if (oportunidad == null) return;
+            icodcliOpor = oportunidad.icodcli;
+            dfechaOpor = oportunidad.dfecha;
+            lineaOpor = oportunidad.linea;
+        }
+
         public static List<Parametro> crearParametrosPrevcobros(prevcobros prevcobros)
         {
             List<Parametro> parametros = new List<Parametro>();

@@ -70,6 +70,8 @@ namespace Modelo.Entidades
         public string subcategoria { get; set; }
         public int? subusu { get; set; }
         public string tipo { get; set; }
+        public int? backcolor { get; set; }
+        public int? tiempoPrevisto { get; set; }
         public int? tipooportunidad { get; set; }
         public string ubicacion { get; set; }
         public int? unidades { get; set; }

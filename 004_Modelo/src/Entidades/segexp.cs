@@ -47,6 +47,6 @@ namespace Modelo.Entidades
         public double? tarifa { get; set; }
         public double? tarifame { get; set; }
         public string tipoClase { get; set; }
-        public int numPlazas { get; set; }
+        public int? numPlazas { get; set; }
     }
 }

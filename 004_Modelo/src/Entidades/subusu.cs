@@ -4,6 +4,7 @@ namespace Modelo.Entidades
 {
     public class subusu
     {
+        public bool noModificarNumopor { get; set; }
         public int? backcolor { get; set; }
         public int? ContExh { get; set; }
         public int? ContExp { get; set; }

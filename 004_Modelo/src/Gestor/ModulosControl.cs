@@ -170,7 +170,7 @@ namespace Modelo.Gestor
 
         dialogos_profesionales = 53,
 
-        FACTURAS_CLIENTES = 53,
+        FACTURAS_CLIENTES = 66,
 
         PREVISION_DE_COBROS = 54,
 
@@ -195,7 +195,173 @@ namespace Modelo.Gestor
         tarifasArticulosCliente = 64,
 
         [Description("Documentación")]
-        Documentacion = 65
+        Documentacion = 65,
+
+        Agendacion = 67,
+
+        AGENDA = 68,
+
+        GNOTAS = 69,
+
+        AGENDAHORARIO = 70,
+
+        Agenda = 71,
+
+        Local = 72,
+
+        PalantirControlClases = 73,
+
+        Almacen = 74,
+
+        PRODUCTOS = 75,
+
+        EClientes = 76,
+
+        Clientes = 77,
+
+        fichaCliente = 78,
+
+        ModuloClientesPerso = 79,
+
+        ModuloOportunidadesPerso = 80,
+
+        AlmacenDatos = 81,
+
+        mcComisiones = 82,
+
+        modifcli = 83,
+
+        modifexp = 84,
+
+        HistorialCrm = 85,
+
+        TareasCrm = 86,
+
+        MODULO_CONSULTA_LOG = 87,
+
+        MODULO_AUDITORIA_CLIENTE = 88,
+
+        MODULO_NM_AUDITORIAEXPEDIENTE = 89,
+
+        Expedientes = 90,
+
+        Asesoria = 91,
+
+        Generico_Cobros = 92,
+
+        Facturacion = 93,
+
+        Bibliogestor = 94,
+
+        PViewCabCliente = 95,
+
+        PrevisionCobrosClientes = 96,
+
+        AdjuntosClientes = 97,
+
+        ExpedientesCli = 98,
+
+        Contactos = 99,
+
+        AlbaranesCliente = 100,
+
+        TipoExpNuevo = 101,
+
+        EXPEDIENTES_GENERAL = 102,
+
+        FormAltaPrevCobros = 103,
+
+        Ninguno = 104,
+
+        Ficha = 105,
+
+        FACTURACION = 106,
+
+        ParteTrabajo = 107,
+
+        Cobros = 108,
+
+        TablaSeis = 109,
+
+        Actuaciones = 110,
+
+        Principal = 111,
+
+        EXPEDIENTES = 112,
+
+        RECOBROS = 113,
+
+        pnlDatosOportunidad = 114,
+
+        CONTROLSTOCKRECURSO = 115,
+
+        TIMELINE_EXPEDIENTE = 116,
+
+        TIMELINE_CLIENTE = 117,
+
+        TIMELINE_COMERCIAL = 118,
+
+        RELACIONES_COMERCIALES = 119,
+
+        TIMELINE_ASESOR = 120,
+
+        LOTES_FACTURAS_EMITIDAS = 121,
+
+        ADJUNTOS_CONSULTA = 122,
+
+        CLIENTES_OBLIGACIONES = 123,
+
+        CLIENTES_VENCIMIENTOS = 124,
+
+        ENVIO_NOTIFICACION = 125,
+
+        CLIENTES = 126,
+
+        POTENCIALES = 127,
+
+        BONOS = 128,
+
+        PREVCOBROS = 129,
+
+        COL_OPORTUNIDADES = 130,
+
+        OPORTUNIDADES_HIST = 131,
+
+        DESPACHO_OPORTUNIDADES = 132,
+
+        ControlTareas = 133,
+
+        ControlHistorial = 134,
+
+        ControlOportunidades = 135,
+
+        Correo_HistorialActuaciones = 136,
+
+        TODOS = 137,
+
+        intNavegadorHistoricoControl = 138,
+
+        sesionesFormativas = 139,
+
+        Modulo_Clientes = 140,
+
+        Modulo_Trabajadores = 141,
+
+        USUARIOS = 142,
+
+        frmEditarHistorial = 143,
+
+        modoOportunidades = 144,
+
+        modoTareas = 145,
+
+        modoPedidos = 146,
+
+        pnAgenda = 147,
+
+        Cliente = 148,
+
+        ClientesPotenciales = 149
 
     }
 }

@@ -51,6 +51,11 @@ namespace Modelo.Logs
             RecordMessage(mensaje, MessageType.INFO);
         }
 
+        public static void RecordMessage(string mensaje, string instancia = null, string usuario = null)
+        {
+            RecordMessage(mensaje, MessageType.INFO, instancia, usuario);
+        }
+
         public static void RecordMessage(string mensaje, MessageType tipo, string instancia = null, string usuario = null)
         {
             string linea = string.Format("{0:yyyy-MM-dd HH:mm:ss} [{1}]{2}{3} {4}", DateTime.Now, tipo,

@@ -720,7 +720,8 @@ namespace Modelo.Servicios
         public enum TipoControlEvaluaciones
         {
             ControlAlumnos = 0,
-            ControlObjetivos = 1
+            ControlObjetivos = 1,
+            Cliente = 2
         }
 
         public enum TipoPruebaEvaluable

@@ -18,6 +18,12 @@ namespace Modelo.Visibilidad
         /// from the company configuration (cli / clipot / trab / otros columns), the file type of
         /// the client type and the profile and history flags of each type.
         /// </summary>
+        public static visibilidadcli ObtenerVisibilidad(Modelo.Contexto.ContextoUsu contexto, tipoCliente tipo)
+        {
+            tipoficherocli tfc = Factorias.Servicios.ServicioClientes.obtenerTipoFicheroCli(contexto.instancia, contexto.numEmpresa, (int)tipo);
+            return ObtenerVisibilidad(contexto.instancia, tipo, contexto.configuracion, contexto.operador, tfc);
+        }
+
         public static visibilidadcli ObtenerVisibilidad(string instancia, tipoCliente tipo, config configuracion, Operador operador, tipoficherocli tfc)
         {
             var servPermisos = Factorias.Servicios.ServicioPermisos;

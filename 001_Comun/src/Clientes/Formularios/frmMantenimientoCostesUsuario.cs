@@ -57,13 +57,13 @@ namespace Comun.Clientes.Formularios
 				// one.
 				if (Modelo.Factorias.Servicios.ServicioClientes.ObtenerTarifasCosteTrabajador(instancia, numEmpresa, clitrabajador, clicoste).Rows.Count > 0)
 				{
-					// Reads by position: 0 id, 1 type, 2 gross, 3 withholding. Reordering the
-					// table columns breaks this mapping. The net column is not saved.
-					Modelo.Factorias.Servicios.ServicioClientes.ActualizarCosteTrabajador(instancia, numEmpresa, clitrabajador, Convert.ToDecimal(rowtarifa[2]), rowtarifa[1].ToString(), Convert.ToInt32(rowtarifa[0]), Convert.ToDecimal(rowtarifa[3]));
+					// Reads by position: 0 id, 1 type, 2 gross. Reordering the table columns breaks
+					// this mapping. The withholding and net columns are not saved.
+					Modelo.Factorias.Servicios.ServicioClientes.ActualizarCosteTrabajador(instancia, numEmpresa, clitrabajador, Convert.ToDecimal(rowtarifa[2]), rowtarifa[1].ToString(), Convert.ToInt32(rowtarifa[0]));
 				}
 				else
 				{
-					Modelo.Factorias.Servicios.ServicioClientes.CrearCosteTrabajador(instancia, numEmpresa, clitrabajador, Convert.ToDecimal(rowtarifa[2]), rowtarifa[1].ToString(), Convert.ToInt32(rowtarifa[0]), Convert.ToDecimal(rowtarifa[3]));
+					Modelo.Factorias.Servicios.ServicioClientes.CrearCosteTrabajador(instancia, numEmpresa, clitrabajador, Convert.ToDecimal(rowtarifa[2]), rowtarifa[1].ToString(), Convert.ToInt32(rowtarifa[0]));
 				}
 			}
 			// The caller gets back only the rate type named "Tarifa General".

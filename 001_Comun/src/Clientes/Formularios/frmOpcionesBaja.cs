@@ -116,17 +116,17 @@ namespace Comun.Clientes.Formularios
         {
             // Course and class options need class management enabled. For clients they also need
             // courses-by-client to be on.
-            bool mostrar = (_configuracion.bvergestionclases && (_tipoCli == ServicioClientes.tipoCliente.Alumnos || (_tipoCli == ServicioClientes.tipoCliente.Clientes && _configuracion.bVerCursosPorClientes)));
+            bool mostrar = (_configuracion.bvergestionclases && (_tipoCli == ServicioClientes.tipoCliente.Alumno || (_tipoCli == ServicioClientes.tipoCliente.Cliente && _configuracion.bVerCursosPorClientes)));
             bool tieneAlumnosAsociados;
-            if (_tipoCli == ServicioClientes.tipoCliente.Clientes)
+            if (_tipoCli == ServicioClientes.tipoCliente.Cliente)
             {
-                tieneAlumnosAsociados = _servicioClientes.obtenerClientesRelacionadosPorTipo(_instancia, _numEmpresa, _codigo, ServicioClientes.tipoCliente.Clientes, ServicioClientes.tipoCliente.Clientes).Rows.Count > 0;
+                tieneAlumnosAsociados = _servicioClientes.obtenerClientesRelacionadosPorTipo(_instancia, _numEmpresa, _codigo, ServicioClientes.tipoCliente.Cliente, ServicioClientes.tipoCliente.Cliente).Rows.Count > 0;
             }
             else
             {
                 // Only students and clients look for linked clients; any other type always hides
                 // that option.
-                tieneAlumnosAsociados = _tipoCli == ServicioClientes.tipoCliente.Alumnos && _servicioClientes.obtenerClientesRelacionadosPorTipo(_instancia, _numEmpresa, _codigo, ServicioClientes.tipoCliente.Alumnos, ServicioClientes.tipoCliente.Clientes).Rows.Count > 0;
+                tieneAlumnosAsociados = _tipoCli == ServicioClientes.tipoCliente.Alumno && _servicioClientes.obtenerClientesRelacionadosPorTipo(_instancia, _numEmpresa, _codigo, ServicioClientes.tipoCliente.Alumno, ServicioClientes.tipoCliente.Cliente).Rows.Count > 0;
             }
             // True when this option is hidden: either course and class options are off for this
             // type, or the person has no linked courses.
@@ -136,7 +136,7 @@ namespace Comun.Clientes.Formularios
             bool tieneClases = !mostrar || !_servicioHistorial.ClienteConClasesAsociadas(_instancia, _numEmpresa, _codigo, _tipoCli);
             bool noMostrarClientesAsociados = !(tieneAlumnosAsociados || tieneAlumnosAsociados);
             // Payment forecasts are offered only for students with forecasts that can be deleted.
-            bool noMostrarPrevCobros = _tipoCli != ServicioClientes.tipoCliente.Alumnos || !_servicioCobros.ClienteConPrevisionesCobroEliminables(_instancia, _numEmpresa, _codigo);
+            bool noMostrarPrevCobros = _tipoCli != ServicioClientes.tipoCliente.Alumno || !_servicioCobros.ClienteConPrevisionesCobroEliminables(_instancia, _numEmpresa, _codigo);
 
             if (tieneExpedientes)
             {
@@ -183,7 +183,7 @@ namespace Comun.Clientes.Formularios
         {
             switch (_tipoCli)
             {
-                case ServicioClientes.tipoCliente.Clientes:
+                case ServicioClientes.tipoCliente.Cliente:
                     chkCambiarEstadoEnExpediente.Text = chkCambiarEstadoEnExpediente.Text.Replace("alumno", "cliente");
                     chkClasesPendientes.Text = chkClasesPendientes.Text.Replace("alumno", "cliente");
                     break;
@@ -208,7 +208,7 @@ namespace Comun.Clientes.Formularios
 
         private void BajaClientesRelacionados()
         {
-            var tabla = _servicioClientes.obtenerClientesRelacionadosPorTipo(_instancia, _numEmpresa, _codigo, _tipoCli, ServicioClientes.tipoCliente.Clientes);
+            var tabla = _servicioClientes.obtenerClientesRelacionadosPorTipo(_instancia, _numEmpresa, _codigo, _tipoCli, ServicioClientes.tipoCliente.Cliente);
 
             foreach (DataRow item in tabla.Rows)
             {
@@ -222,7 +222,7 @@ namespace Comun.Clientes.Formularios
         {
             switch (_tipoCli)
             {
-                case ServicioClientes.tipoCliente.Alumnos:
+                case ServicioClientes.tipoCliente.Alumno:
 
                     List<expalumnos> expAlumnos = _servicioExpedientes.BuscarExpalumnosPorAlumno(_instancia, _numEmpresa, _codigo);
                     foreach (var item in expAlumnos)
@@ -241,7 +241,7 @@ namespace Comun.Clientes.Formularios
 
                             // Occupancy is recalculated only after the updated row is stored, so
                             // the count includes this withdrawal.
-                            Factorias.Servicios.ServicioExpedientes.actualizarOcupacionCurso(_instancia, _numEmpresa, item.inumexp, item.iyear, _configuracion, ServicioClientes.tipoCliente.Alumnos);
+                            Factorias.Servicios.ServicioExpedientes.actualizarOcupacionCurso(_instancia, _numEmpresa, item.inumexp, item.iyear, _configuracion, ServicioClientes.tipoCliente.Alumno);
 
                             GestionFormativa.CrearActuacion(_instancia, _numEmpresa, item.inumexp, item.iyear, _tipoCli, estadoCurso, "Baja", item.icodalu, _configuracion, false, _fechaBaja);
 
@@ -250,7 +250,7 @@ namespace Comun.Clientes.Formularios
                     }
 
                     break;
-                case ServicioClientes.tipoCliente.Clientes:
+                case ServicioClientes.tipoCliente.Cliente:
 
                     List<exclipro> exclipro = _servicioExpedientes.BuscarExcliproPorCliente(_instancia, _numEmpresa, _codigo);
                     foreach (var item in exclipro)
@@ -263,7 +263,7 @@ namespace Comun.Clientes.Formularios
                             item.dfechabaja = _fechaBaja;
                             Factorias.Servicios.ServicioExpedientes.actualizarExclipro(_instancia, _numEmpresa, item);
 
-                            Factorias.Servicios.ServicioExpedientes.actualizarOcupacionCurso(_instancia, _numEmpresa, item.inumexp, item.iyear, _configuracion, ServicioClientes.tipoCliente.Clientes);
+                            Factorias.Servicios.ServicioExpedientes.actualizarOcupacionCurso(_instancia, _numEmpresa, item.inumexp, item.iyear, _configuracion, ServicioClientes.tipoCliente.Cliente);
 
                             GestionFormativa.CrearActuacion(_instancia, _numEmpresa, item.inumexp, item.iyear, _tipoCli, estadoCurso, "Baja", item.icodcli, _configuracion, false, _fechaBaja);
 
@@ -283,7 +283,7 @@ namespace Comun.Clientes.Formularios
 
             switch (_tipoCli)
             {
-                case ServicioClientes.tipoCliente.Clientes:
+                case ServicioClientes.tipoCliente.Cliente:
                     actuaciones = _servicioHistorial.ObtenerClasesCliente(_instancia, _numEmpresa, _codigo);
                     foreach (ISegexpClientes item in actuaciones)
                     {
@@ -296,7 +296,7 @@ namespace Comun.Clientes.Formularios
                         }
                     }
                     break;
-                case ServicioClientes.tipoCliente.Alumnos:
+                case ServicioClientes.tipoCliente.Alumno:
                     actuaciones = _servicioHistorial.ObtenerClasesAlumno(_instancia, _numEmpresa, _codigo);
                     foreach (ISegexpClientes item in actuaciones)
                     {

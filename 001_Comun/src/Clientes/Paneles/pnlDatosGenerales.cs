@@ -113,7 +113,7 @@ namespace Comun.Clientes.Paneles
         bool valorInicialsmovil = true;
 
         Modelo.Configuracion.Visualizacion.IdPaneles _idPaneles;
-        public string nombreFicha { get => obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliNombreFiscal)?.Text; }
+        public string nombreFicha { get => obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.snombrecli)?.Text; }
         public pnlDatosGenerales()
         {
             InitializeComponent();
@@ -253,12 +253,12 @@ namespace Comun.Clientes.Paneles
                 // counter table is loaded here because GuardarDatos and
                 // CboTipoCliente_SelectedIndexChanged read contadoresTiposCli later.
                 if (configuracion.ContadoresAuto != 1 && (cliente.tipobd == 0 && configuracion.bnumeracionPorTipoCli || cliente.tipobd == 4 && configuracion.bnumeracionPorTipoPac || cliente.tipobd == 5 && configuracion.bnumeracionPorTipoAlum)
-                    && nombre == Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliCodigo && esAlta)
+                    && nombre == Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.codigo && esAlta)
                 {
                     CargarContadorTipoCliente();
                     valor = cliente.GetType().GetProperty("codigo").GetValue(cliente, null).ToString();
                 }
-                else if (cliente.tipobd == 1 && nombre == Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.trabajadorTarifaExpediente)
+                else if (cliente.tipobd == 1 && nombre == Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.honohora)
                 {
                     // When bverhonohorausu is 1 the field shows the first tariff row and is made
                     // read-only in propiedadesControl. Otherwise it shows the subusu hourly fee,
@@ -266,7 +266,7 @@ namespace Comun.Clientes.Paneles
                     if (configuracion.bverhonohorausu.GetValueOrDefault() == 1) valor = devolverhonorario(false, true);
                     else valor = subUsu != null ? subUsu.honohora : null;
                 }
-                else if (cliente.tipobd == 1 && nombre == Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.trabajadorCoste)
+                else if (cliente.tipobd == 1 && nombre == Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.costehora)
                 {
                     if (configuracion.bmostrartarifacoste)
                     {
@@ -284,7 +284,7 @@ namespace Comun.Clientes.Paneles
                         valor = subUsu != null ? subUsu.costehora ?? 0 : 0;
                     }
                 }
-                else if (cliente.tipobd == 1 && nombre == Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.trabajadorTarifaFactura)
+                else if (cliente.tipobd == 1 && nombre == Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.honohora2)
                 {
                     // The invoice tariff is the second row of the table fetched with the flag set
                     // to true.
@@ -308,23 +308,23 @@ namespace Comun.Clientes.Paneles
                 CampoFichaHandler cfh = (CampoFichaHandler)campo.Tag;
                 if (cfh != null)
                     cfh(campo, valor);
-                else if ((new List<Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha>() { Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.Usuario }).Contains(nombre))
+                else if ((new List<Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha>() { Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.CodSubUSu }).Contains(nombre))
                     cargarCamposCalculados(nombre, cliente);
-                else if (Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliPrincipal == nombre)
+                else if (Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.idcentros == nombre)
                 {
                     // The inner value keeps what was read for this field, and the displayed text
                     // comes from centroPredef.
                     campo.CampoTexto.ValorInterno = valor;
                     campo.Valor = cliente.GetType().GetProperty("centroPredef").GetValue(cliente, null);
                 }
-                else if (nombre == Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliDiremail)
+                else if (nombre == Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.email)
                 {
                     // The loaded address is kept so campoCorreo_textChanged can tell a real change
                     // from the load.
                     smailcliAnterior = valor != null ? valor.ToString() : null;
                     campo.Valor = valor;
                 }
-                else if (nombre == Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliMovil)
+                else if (nombre == Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.smovilcli)
                 {
                     valorInicialsmovil = true;
                     smovilcliAnterior = valor != null ? valor.ToString() : null;
@@ -339,7 +339,7 @@ namespace Comun.Clientes.Paneles
                 
 
                 // Operators restricted to names see every field masked except the fiscal name.
-                if ((operador.bverSoloNomCli || operador.bMostrarSoloNombreTrabajadores && cliente.tipobd == 1) && nombre != Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliNombreFiscal)
+                if ((operador.bverSoloNomCli || operador.bMostrarSoloNombreTrabajadores && cliente.tipobd == 1) && nombre != Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.snombrecli)
                     campo.OcultarValorConMascara();
 
                 addAtributoCliente(campo.Name, campo.Valor);
@@ -362,25 +362,25 @@ namespace Comun.Clientes.Paneles
             // only through EditarDireccion.
             if (configuracion.usarTablaDireccion)
             {
-                if (obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliDomiciliocliFiscal) != null)
-                    obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliDomiciliocliFiscal).CampoTexto.ReadOnly = true;
-                if (obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.sNombrePaisFiscal) != null)
-                    obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.sNombrePaisFiscal).CampoCombo.Enabled = false;
-                if (obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliSProvinciaFiscal) != null)
-                    obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliSProvinciaFiscal).CampoCombo.Enabled = false;
-                if (obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliSPoblacionFiscal) != null)
-                    obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliSPoblacionFiscal).CampoCombo.Enabled = false;
-                if (obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliSCodPostalFiscal) != null)
-                    obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliSCodPostalFiscal).CampoTexto.Enabled = false;
+                if (obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.sdomiciliocli) != null)
+                    obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.sdomiciliocli).CampoTexto.ReadOnly = true;
+                if (obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.sNombrePais) != null)
+                    obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.sNombrePais).CampoCombo.Enabled = false;
+                if (obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.sprovinciacli) != null)
+                    obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.sprovinciacli).CampoCombo.Enabled = false;
+                if (obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.spoblacioncli) != null)
+                    obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.spoblacioncli).CampoCombo.Enabled = false;
+                if (obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.scodpostalcli) != null)
+                    obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.scodpostalcli).CampoTexto.Enabled = false;
             }
             else
             {
                 GestionGeografica.InicializarDatosGeograficos(
                 instancia,
-                obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliSPoblacionFiscal),
-                obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliSProvinciaFiscal),
-                obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliSCodPostalFiscal),
-                obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.sNombrePaisFiscal));
+                obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.spoblacioncli),
+                obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.sprovinciacli),
+                obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.scodpostalcli),
+                obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.sNombrePais));
             }
 
             redimensionarParent();
@@ -392,8 +392,8 @@ namespace Comun.Clientes.Paneles
         /// </summary>
         public void PosicionarCursor()
         {
-            if (String.IsNullOrEmpty(cliente.snombrecli) && controles.ContainsKey(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliNombreFiscal))
-                controles[Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliNombreFiscal].CampoTexto.Select();
+            if (String.IsNullOrEmpty(cliente.snombrecli) && controles.ContainsKey(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.snombrecli))
+                controles[Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.snombrecli].CampoTexto.Select();
         }
 
         private void cargarCamposCalculados(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha nombre, clientes cliente)
@@ -403,7 +403,7 @@ namespace Comun.Clientes.Paneles
                 return;
             switch (nombre)
             {
-                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.Usuario:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.CodSubUSu:
                     subusu valor = Modelo.Factorias.Servicios.ServicioUsuarios.obtenerUsuario(instancia, numEmpresa, cliente.CodSubUSu ?? 0);
                     campo.Valor = valor == null ? null : valor.nombre;
                     campo.SoloLectura = !(cliente.tipobd == 1);
@@ -433,15 +433,15 @@ namespace Comun.Clientes.Paneles
                 // Hidden fields are not written back, except Usuario, whose name is pushed to the
                 // subusu record after the loop. cliLoginDA is always skipped here. The login
                 // reaches the operator only through BuscarDirectorioActivo with actualizar set.
-                if (!campoCliente.visible && nombre!= Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.Usuario 
+                if (!campoCliente.visible && nombre!= Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.CodSubUSu 
                     || nombre==Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliLoginDA) continue;
 
-                if (nombre == Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliTipoficheroCli)
+                if (nombre == Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.tipofichero)
                 {
                     actualizarIdTipoFicheroClientesExt(campo);
                 }
 
-                if (nombre == Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliPrincipal)
+                if (nombre == Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.idcentros)
                 {
                     // The service receives the new centre and the record's current idcentros as
                     // the previous one, so idcentros must be updated only after this call. A null
@@ -450,15 +450,15 @@ namespace Comun.Clientes.Paneles
                     if (campo.CampoTexto.ValorInterno != null)
                         cliente.idcentros = (int?)campo.CampoTexto.ValorInterno;
                 }
-                else if (cliente.tipobd == 1 && nombre == Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.trabajadorTarifaExpediente)
+                else if (cliente.tipobd == 1 && nombre == Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.honohora)
                 {
                     actualizarHonoHoraDeSubusu(campo);
                 }
-                else if (cliente.tipobd == 1 && nombre == Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.trabajadorCoste)
+                else if (cliente.tipobd == 1 && nombre == Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.costehora)
                 {
                     actualizarCosteHoraDeSubusu(campo);
                 }
-                else if (nombre == Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.IntranetNivelAccesoFicha)
+                else if (nombre == Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.idIntranetArbolNivelFicha)
                 {
                     cliente.idIntranetArbolNivelFicha = (int?)campo.CampoCombo.SelectedValue;
                 }
@@ -528,8 +528,8 @@ namespace Comun.Clientes.Paneles
                             // The old value is read again from cliente before SetValue below, so
                             // the history entries record the previous value and the new one.
                             // Moving SetValue above these calls would log the new value twice.
-                            ca.CrearActuacionDesdePredefinida(nombre, datosCliente.GetValue(cliente)?.ToString(), safeValue != null ? safeValue.ToString() : null, cliente.icodcli, null, null);
-                            ca.CrearActuacionHistorialCampo(nombre, datosCliente.GetValue(cliente)?.ToString(), safeValue != null ? safeValue.ToString() : null, cliente.icodcli, null, null);
+                            ca.CrearActuacionDesdePredefinida((Modelo.Configuracion.Visualizacion.IdCampos)nombre, datosCliente.GetValue(cliente)?.ToString(), safeValue != null ? safeValue.ToString() : null, cliente.icodcli, null, null);
+                            ca.CrearActuacionHistorialCampo((Modelo.Configuracion.Visualizacion.IdCampos)nombre, datosCliente.GetValue(cliente)?.ToString(), safeValue != null ? safeValue.ToString() : null, cliente.icodcli, null, null);
                         }
                         datosCliente.SetValue(cliente, safeValue, null);
 
@@ -543,18 +543,18 @@ namespace Comun.Clientes.Paneles
 
             if ((cliente.tipobd == 0 || cliente.tipobd == 4 || cliente.tipobd == 5) && configuracion.bnumeracionPorTipoCli && esAlta) //Si tenemos seleccionada la opcion de que el campo codigo cliente se calcule dependiendo de un contador por tipo de cliente
             {
-                MNCampo controlCodigo = obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliCodigo);
+                MNCampo controlCodigo = obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.codigo);
                 if (controlCodigo == null || !controlCodigo.Visible)
                 {
                     // "General" is used only when the type field has no control. ValorCampoFicha
                     // returns an empty string, not null, when the control exists but holds no
                     // value.
-                    string tipoFichero = ValorCampoFicha(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliTipoficheroCli) ?? "General";
+                    string tipoFichero = ValorCampoFicha(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.tipofichero) ?? "General";
                     // If there is no counter table, or no row whose tipocliente matches,
                     // cliente.codigo keeps its current value.
                     cliente.codigo = contadoresTiposCli?.AsEnumerable().FirstOrDefault(x => x.Field<string>("tipocliente") == tipoFichero)?.Field<string>("Contador") ?? cliente.codigo;
                     // Guardado del contador cliente.codigo antes y despues de pulsar aceptar
-                    guardarCamposCalculadosNoVisibles(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliCodigo, cliente);
+                    guardarCamposCalculadosNoVisibles(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.codigo, cliente);
                 }
             }
 
@@ -624,8 +624,8 @@ namespace Comun.Clientes.Paneles
             string nombreSubusu = "";
             // Uses the Usuario field when it is in the layout, even if hidden. Without it the
             // fiscal name is used.
-            if (datosGenerales.ContainsKey(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.Usuario))
-                nombreSubusu = obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.Usuario).Valor.ToString();
+            if (datosGenerales.ContainsKey(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.CodSubUSu))
+                nombreSubusu = obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.CodSubUSu).Valor.ToString();
             else
                 nombreSubusu = cliente.snombrecli;
 
@@ -662,19 +662,19 @@ namespace Comun.Clientes.Paneles
                 // the field and cliente so they stay in step.
                 clientes clienteAct = Modelo.Factorias.Servicios.ServicioClientes.buscarCliente(this.instancia, this.numEmpresa, cliente.icodcli, true);
                 string texto;
-                MNCampo control = obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliDomiciliocliFiscal);
+                MNCampo control = obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.sdomiciliocli);
                 if (control != null)
                     control.CampoTexto.Text = (cliente.sdomiciliocli = texto = clienteAct.sdomiciliocli);
-                control = obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.sNombrePaisFiscal);
+                control = obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.sNombrePais);
                 if (control != null)
                     control.CampoCombo.Text = (cliente.sNombrePais = texto = clienteAct.sNombrePais);
-                control = obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliSProvinciaFiscal);
+                control = obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.sprovinciacli);
                 if (control != null)
                     control.CampoCombo.Text = (cliente.sprovinciacli = texto = clienteAct.sprovinciacli);
-                control = obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliSPoblacionFiscal);
+                control = obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.spoblacioncli);
                 if (control != null)
                     control.CampoCombo.Text = (cliente.spoblacioncli = texto = clienteAct.spoblacioncli);
-                control = obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliSCodPostalFiscal);
+                control = obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.scodpostalcli);
                 if (control != null)
                     control.CampoTexto.Text = (cliente.scodpostalcli = texto = clienteAct.scodpostalcli);
             }
@@ -725,17 +725,17 @@ namespace Comun.Clientes.Paneles
         {
             switch (campo)
             {
-                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliEstado:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.estadoCli:
                     // Dates changed through the state combo reach the record here only when their
                     // own date field is missing or hidden. A visible date field is written by its
                     // own turn in the GuardarDatos loop instead.
-                    if ((!datosGenerales.ContainsKey(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliFechabaja) || (datosGenerales.ContainsKey(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliFechabaja) && !datosGenerales[Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliFechabaja].visible)))
+                    if ((!datosGenerales.ContainsKey(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.fechaBaja) || (datosGenerales.ContainsKey(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.fechaBaja) && !datosGenerales[Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.fechaBaja].visible)))
                         cliente.fechaBaja = fechaBaja;
 
-                    if ((!datosGenerales.ContainsKey(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliFechaalta)) || (datosGenerales.ContainsKey(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliFechaalta) && !datosGenerales[Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliFechaalta].visible))
+                    if ((!datosGenerales.ContainsKey(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.fechaalta)) || (datosGenerales.ContainsKey(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.fechaalta) && !datosGenerales[Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.fechaalta].visible))
                         cliente.fechaalta = fechaAlta;
                     break;
-                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliCodigo:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.codigo:
                     if (configuracion.bvercamponumerico)
                     {
                         int num = 0;
@@ -751,7 +751,7 @@ namespace Comun.Clientes.Paneles
 
         public void RecargarComboTipoCliente()
         {
-            ((CustomizableComboBox)controles[Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliTipoficheroCli].CampoCombo).AsignarDataSource(
+            ((CustomizableComboBox)controles[Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.tipofichero].CampoCombo).AsignarDataSource(
                 Modelo.Factorias.Servicios.ServicioClientes.obtenerListaContadorTiposCliente(instancia, numEmpresa, tipoCliente));
         }
 
@@ -797,16 +797,16 @@ namespace Comun.Clientes.Paneles
             MNComboBox combo = campo.CampoCombo;
             switch (((Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha)Enum.Parse(typeof(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha), campo.Name)))
             {
-                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.sNombrePaisFiscal:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.sNombrePais:
                     campo.Valor = (string)param;
                     break;
-                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliSProvinciaFiscal:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.sprovinciacli:
                     campo.Valor = (string)param;
                     break;
-                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliSPoblacionFiscal:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.spoblacioncli:
                     campo.Valor = (string)param;
                     break;
-                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliNacionalidad:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.Nacionalidad:
                     List<string> valores = Modelo.Factorias.Servicios.ServicioComun.obtenerComboValores(instancia, "clientes", "Nacionalidad");
 
                     // A saved nationality missing from the list is appended and stored as a new
@@ -826,7 +826,7 @@ namespace Comun.Clientes.Paneles
                         valores, TipoComboEditable.ComboValores);
                     campo.Valor = (string)param;
                     break;
-                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliEstado:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.estadoCli:
                     CambiarEstadoSinEvento(combo, (string)param);
                     combo.OnAnhadirElementoCombo += gestionDeEstados;
                     // Baseline for ComboEstado_SelectedIndexChanged. It must be set after
@@ -835,7 +835,7 @@ namespace Comun.Clientes.Paneles
                     campo.crearContextMenu("Gestión de Estados...", gestionDeEstados);
                     campo.CampoCombo.Name = campo.Name;
                     break;
-                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliTipoficheroCli:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.tipofichero:
                     // A saved type that is no longer in the list gets a counter created and is
                     // appended, so the combo can still show it.
                     if (!String.IsNullOrEmpty(cliente.tipofichero) && listaTipoCliente.Find(x => x == cliente.tipofichero) == null)
@@ -852,24 +852,24 @@ namespace Comun.Clientes.Paneles
                     campo.crearContextMenu("Modificar Selección", editarCboTipoCliente);
                     campo.CampoCombo.Name = campo.Name;
                     break;
-                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.Color:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.backcolor:
                     frmEditarActuacion.CargarComboColor(instancia, campo.CampoColor, false, false);
                     campo.Valor = param;
                     break;
-                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliNaturJuridica:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.naturjuridica:
                     MNComboBoxEditable.crearComboBoxEditable(instancia, 0, campo, Modelo.Factorias.Servicios.ServicioClientes.tipoFicheroToString(this.tipoCliente),
                         "NaturJuridica", null, TipoComboEditable.ComboValores);
                     campo.Valor = (string)param;
                     break;
-                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.IntranetNivelAccesoFicha:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.idIntranetArbolNivelFicha:
                     intarbl = Modelo.Factorias.Servicios.ServicioIntranet.ObtenerNivelesAccesoClientes(instancia);
-                    ((CustomizableComboBox)campo.CampoCombo).AsignarDataSource(intarbl.ToDataTable(), "id", "nombre", null);
+                    ((CustomizableComboBox)campo.CampoCombo).AsignarDataSource(intarbl.ToDataTable(), "id", "nombre");
                     ((CustomizableComboBox)campo.CampoCombo).OnAnhadirElementoCombo += EditarNivelDocumentacionFicha;
                     // null selects nothing, because -1 matches no id.
                     campo.CampoCombo.SelectedValue = param ?? -1;
                     campo.crearContextMenu("Modificar Selección", EditarNivelDocumentacionFicha);
                     break;
-                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.CliDptoClienteFicha:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.dpto:
                     const string tabla = "clientes";
                     const string campoCli = "dpto";
                     List<string> listaDepartamentos = Modelo.Factorias.Servicios.ServicioComun.obtenerComboValores(instancia, numEmpresa, tabla, campoCli, false);
@@ -903,12 +903,12 @@ namespace Comun.Clientes.Paneles
                 case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.gestorcuadRendimiento:
                     // Inicialización del combo
                     _perfilesRendimiento = Modelo.Factorias.Servicios.ServicioGestorConsultas.obtenerListaCuadroMando(instancia, 1, Modelo.Entidades.gestorcuadro.TipoCuadro.GraficasTotal);
-                    ((CustomizableComboBox)campo.CampoCombo).AsignarDataSource(_perfilesRendimiento.ToDataTable(), "id", "nombre", null);
+                    ((CustomizableComboBox)campo.CampoCombo).AsignarDataSource(_perfilesRendimiento.ToDataTable(), "id", "nombre");
                     campo.CampoCombo.SelectedValue = param ?? (-1);
                     break;
                 case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.indicaalsaTraDeuso:
                     DataTable dt = Modelo.Factorias.Servicios.ServicioDatosUso.obtenerPredefinidos(instancia,numEmpresa);
-                    ((CustomizableComboBox)campo.CampoCombo).AsignarDataSource(dt, "id", "descripcion", null);
+                    ((CustomizableComboBox)campo.CampoCombo).AsignarDataSource(dt, "id", "descripcion");
                     campo.CampoCombo.DropDownStyle = ComboBoxStyle.DropDownList;
                     campo.CampoCombo.SelectedValue = param ?? (-1);
                     break;
@@ -962,7 +962,7 @@ namespace Comun.Clientes.Paneles
                 CampoFicha campoCliente = datosGenerales[nombre];
                 // EMPTY entries never get a control, so obtenerCampo returns null for them and the
                 // load and save loops skip them.
-                if (campoCliente.tipo == TipoCampoFicha.EMPTY)
+                if (campoCliente.tipo == Modelo.Configuracion.Visualizacion.TipoCampo.undefined)
                     continue;
 
                 if (controles.ContainsKey(nombre) && this.Controls.ContainsKey(nombre.ToString()))
@@ -1001,19 +1001,19 @@ namespace Comun.Clientes.Paneles
         {
             switch (nombre)
             {
-                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliDiremail:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.email:
                     campo.CampoTexto.DoubleClick += campoCorreo_DoubleClick;
                     campo.CampoTexto.KeyPress += campoCorreo_KeyDown;
                     campo.CampoTexto.TextChanged += campoCorreo_textChanged;
                     campo.MaxLength = 50;
                     campo.lblCampo.Text = "Correo Electrónico";
                     break;
-                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliAnhosMayorDe18:
-                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliMesesMayorDe18:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.edad:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.meses:
                     campo.SoloLectura = true;
                     campo.TabStop = false;
                     break;
-                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliCodigo:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.codigo:
                     if (configuracion.bvercamponumerico)
                     {
                         campo.CampoTexto.Properties.Mask.EditMask = "n0";
@@ -1030,7 +1030,7 @@ namespace Comun.Clientes.Paneles
                 case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliRefExterna:
                     campo.MaxLength = 20;
                     break;
-                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliDomiciliocliFiscal:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.sdomiciliocli:
                     campo.MaxLength = 70;
                     if (configuracion.usarTablaDireccion)
                     {
@@ -1038,13 +1038,13 @@ namespace Comun.Clientes.Paneles
                         campo.CampoTexto.KeyPress += campoDireccion_KeyPress;
                     }
                     break;
-                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliTelefono1:
-                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliTelefono2:
-                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliFax:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.stelefonocli:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.telefono2:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.sfaxcli:
                 case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliContacto:
                     campo.MaxLength = 20;
                     break;
-                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliMovil:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.smovilcli:
                     campo.MaxLength = 20;
                     if (configuracion.bverlopd)
                     {
@@ -1053,10 +1053,10 @@ namespace Comun.Clientes.Paneles
                         campo.CampoTexto.TextChanged += campoMovil_textChanged;
                     }
                     break;
-                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliFechaNacimiento:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.fechanacimiento:
                     campo.CampoFecha.EditValueChanged += txtFechaNacimiento_EditValueChanged;
                     break;
-                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.trabajadorTarifaExpediente:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.honohora:
                     if (configuracion.bverhonohorausu.GetValueOrDefault() == 1)
                     {
                         campo.SoloLectura = true;
@@ -1066,53 +1066,53 @@ namespace Comun.Clientes.Paneles
                     campo.CampoTexto.Properties.Mask.UseMaskAsDisplayFormat = true;
                     campo.CampoTexto.Properties.Mask.MaskType = MaskType.Numeric;
                     break;
-                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.trabajadorCoste:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.costehora:
                     if (configuracion.bmostrartarifacoste)
                         inicializarCosteHora(campo);
                     campo.CampoTexto.Properties.Mask.EditMask = "n2";
                     campo.CampoTexto.Properties.Mask.UseMaskAsDisplayFormat = true;
                     campo.CampoTexto.Properties.Mask.MaskType = MaskType.Numeric;
                     break;
-                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliSPoblacionFiscal:
-                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.sNombrePaisFiscal:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.spoblacioncli:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.sNombrePais:
                     campo.MaxLength = 70;
                     campo.Tag = new CampoFichaHandler(inicializarCombos);
                     break;
-                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliSProvinciaFiscal:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.sprovinciacli:
                     campo.MaxLength = 40;
                     campo.Tag = new CampoFichaHandler(inicializarCombos);
                     break;
-                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliEstado:
-                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliTipoficheroCli:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.estadoCli:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.tipofichero:
                     campo.MaxLength = 100;
                     campo.Tag = new CampoFichaHandler(inicializarCombos);
                     break;
-                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliCliente:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.snombreclicomercial:
                     campo.MaxLength = 255;
                     campo.Etiqueta = Modelo.Factorias.Servicios.ServicioEtiquetasIni.buscarEtiquetasini(instancia, "CodPerso", "clinombrecomercial")?.valor;
                     campo.lblCampo.Click += labelNombreComercial_Click;
                     break;
-                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.Color:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.backcolor:
                     campo.Tag = new CampoFichaHandler(inicializarCombos);
                     break;
-                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliNacionalidad:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.Nacionalidad:
                     campo.Tag = new CampoFichaHandler(inicializarCombos);
                     break;
                 case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliEmail1:
                 case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliEmail2:
                     campo.MaxLength = 150;
                     break;
-                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliNombreFiscal:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.snombrecli:
                     campo.MaxLength = 150;
                     if (tipoCliente == ServicioClientes.tipoCliente.Trabajador)
                         campo.CampoTexto.EditValueChanged += (sender, args) => {
-                            if(datosGenerales.ContainsKey(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.Usuario))
-                                obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.Usuario).Valor = campo.Valor.ToString();
+                            if(datosGenerales.ContainsKey(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.CodSubUSu))
+                                obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.CodSubUSu).Valor = campo.Valor.ToString();
                             if(operador.EsSupervisor)
                                 CampoNombreModificado?.Invoke(this, String.IsNullOrEmpty(campo.Valor.ToString()));
                         };
                     break;
-                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.Usuario:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.CodSubUSu:
                     campo.MaxLength = 50;
                     if (!tipoCliente.Equals(ServicioClientes.tipoCliente.Trabajador))
                     {
@@ -1123,18 +1123,18 @@ namespace Comun.Clientes.Paneles
                     campo.Etiqueta = Modelo.Factorias.Servicios.ServicioEtiquetasIni.buscarEtiquetasini(instancia, "CodPerso", "cliUsuario")?.valor ?? "Usuario";
                     campo.Click += labelUsuario_Click;
                     break;
-                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliNaturJuridica:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.naturjuridica:
                     campo.MaxLength = 100;
                     campo.Tag = new CampoFichaHandler(inicializarCombos);
                     break;
-                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliPrincipal:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.idcentros:
                     campo.MaxLength = 100;
                     campo.CampoTexto.DoubleClick += centro_event;
                     campo.CampoTexto.KeyPress += centro_event;
                     campo.CampoTexto.TextChanged += centro_changed;
                     campo.SoloLectura = true;
                     break;
-                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.IntranetNivelAccesoFicha:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.idIntranetArbolNivelFicha:
                     campo.Tag = new CampoFichaHandler(inicializarCombos);
                     campo.CampoCombo.KeyPress += Intranet_event;
                     break;
@@ -1142,11 +1142,11 @@ namespace Comun.Clientes.Paneles
                     campo.Tag = new CampoFichaHandler(inicializarCombos);
                     break;
             
-                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliWeb:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.pagweb:
                 case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliLinkedin:
                     campo.MaxLength = 100;
                     break;
-                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.CliDptoClienteFicha:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.dpto:
                     campo.MaxLength = 255;
                     campo.Tag = new CampoFichaHandler(inicializarCombos);
                     break;
@@ -1165,16 +1165,16 @@ namespace Comun.Clientes.Paneles
                     break;
 
                 // no se inicializan aqui, se hace en CargarDatos directamente, o no se inicializan nunca
-                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.trabajadorTarifaFactura:
-                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliFechaalta:
-                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliFechabaja:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.honohora2:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.fechaalta:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.fechaBaja:
                 case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliComent:
                 case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliNumCliPasaporte:
                 case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliDocumentoIdentidadAlternativo:
                 case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.gestorcuadPuntuacion:
                 case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.gestorcuadContacContratado:
                 case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.gestorcuadContacOfrecimCompr:
-                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliSCodPostalFiscal:
+                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.scodpostalcli:
                     break;
                 default:
                     break;
@@ -1354,7 +1354,7 @@ namespace Comun.Clientes.Paneles
                 frm = new frmMantenimientoCostesUsuario(instancia, numEmpresa, configuracion, cliente.CodSubUSu);
             if (frm.ShowDialog(this) == DialogResult.OK)
             {
-                MNCampo campo = obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.trabajadorCoste);
+                MNCampo campo = obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.costehora);
                 // Written with two decimals in the current culture, matching the n2 mask of the
                 // field.
                 campo.CampoTexto.Text = frm.ImporteTarifa.ToString("0.00");
@@ -1394,12 +1394,12 @@ namespace Comun.Clientes.Paneles
                     dadoDeBaja = true;
                 }
 
-                asignarFechaEstado(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliFechabaja, fechaBaja);
+                asignarFechaEstado(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.fechaBaja, fechaBaja);
                 if (estado == "Alta")
                 {
                     fechaBaja = null;
                     fechaAlta = DateTime.Today;
-                    asignarFechaEstado(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliFechaalta, fechaAlta);
+                    asignarFechaEstado(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.fechaalta, fechaAlta);
                 }
 
                 estadoAntiguo = estado;
@@ -1410,7 +1410,7 @@ namespace Comun.Clientes.Paneles
 
         private void txtFechaNacimiento_EditValueChanged(object sender, EventArgs e)
         {
-            MNCampo campo = obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliFechaNacimiento);
+            MNCampo campo = obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.fechanacimiento);
 
             if (campo == null || campo.Valor == null) return;
 
@@ -1426,17 +1426,17 @@ namespace Comun.Clientes.Paneles
             else
             {
                 // Ages are recalculated only when at least one of the two age fields is visible.
-                if ((datosGenerales.ContainsKey(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliAnhosMayorDe18) && datosGenerales[Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliAnhosMayorDe18].visible)
-                    || (datosGenerales.ContainsKey(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliMesesMayorDe18) && datosGenerales[Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliMesesMayorDe18].visible))
+                if ((datosGenerales.ContainsKey(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.edad) && datosGenerales[Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.edad].visible)
+                    || (datosGenerales.ContainsKey(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.meses) && datosGenerales[Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.meses].visible))
                     actualizarEdad();
             }
         }
 
         private void actualizarEdad()
         {
-            MNCampo campoAnhos = obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliAnhosMayorDe18),
-                campoMeses = obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliMesesMayorDe18),
-                campoFecha = obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliFechaNacimiento);
+            MNCampo campoAnhos = obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.edad),
+                campoMeses = obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.meses),
+                campoFecha = obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.fechanacimiento);
 
             if (campoAnhos == null && campoMeses == null) return;
 
@@ -1491,7 +1491,7 @@ namespace Comun.Clientes.Paneles
 
         private void InsertarDatosCorreo(DataTable tabla)
         {
-            MNCampo campo = obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliDiremail);
+            MNCampo campo = obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.email);
 
             string estado = null;
             // An empty result clears the field. Otherwise the first row with principal "1" is
@@ -1517,7 +1517,7 @@ namespace Comun.Clientes.Paneles
 
         private void bloqueoMovil(string cadena)
         {
-            MNCampo campo = obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliMovil);
+            MNCampo campo = obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.smovilcli);
 
             using (frmEditarBloqueoComunicaciones frmEditarBloqueo = new frmEditarBloqueoComunicaciones(instancia, numEmpresa,
                 Modelo.Servicios.ServicioBloqueoComunicaciones.ServicioBloqueoComunicaciones.TipoBloqueoComunicaciones.Movil, ((object)campo.Valor).ToString(), cadena, campo.CampoTexto.SelectionLength))
@@ -1529,7 +1529,7 @@ namespace Comun.Clientes.Paneles
 
         public void InsertarCorreoPrincipal(object sender, EventArgs e)
         {
-            MNCampo campo = obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliDiremail);
+            MNCampo campo = obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.email);
 
             // Fills the main address only when it is empty and the sender is a contacto.
             if (string.IsNullOrEmpty((string)campo.Valor))
@@ -1642,7 +1642,7 @@ namespace Comun.Clientes.Paneles
 
         protected void editarCboTipoCliente(object sender, EventArgs args)
         {
-            MNCampo campo = obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliTipoficheroCli);
+            MNCampo campo = obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.tipofichero);
             if (campo == null)
                 return;
             MNComboBox combo = campo.CampoCombo;
@@ -1659,7 +1659,7 @@ namespace Comun.Clientes.Paneles
 
         protected void EditarNivelDocumentacionFicha(object sender, EventArgs args)
         {
-            MNCampo campo = obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.IntranetNivelAccesoFicha);
+            MNCampo campo = obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.idIntranetArbolNivelFicha);
             if (campo == null)
                 return;
             MNComboBox combo = campo.CampoCombo;
@@ -1667,7 +1667,7 @@ namespace Comun.Clientes.Paneles
             frmSeleccionarNivelesFicha frm = new frmSeleccionarNivelesFicha(instancia, numEmpresa);
             frm.ShowDialog();
             intarbl = Modelo.Factorias.Servicios.ServicioIntranet.ObtenerNivelesAccesoClientes(instancia);
-            ((CustomizableComboBox)combo).AsignarDataSource(intarbl.ToDataTable(), "id", "nombre", null);
+            ((CustomizableComboBox)combo).AsignarDataSource(intarbl.ToDataTable(), "id", "nombre");
         }
 
         private void CboTipoCliente_SelectedIndexChanged(object sender, EventArgs args)
@@ -1696,8 +1696,8 @@ namespace Comun.Clientes.Paneles
             {
                 CargarContadorTipoCliente();
 
-                MNCampo controlCodigo = obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliCodigo);
-                MNCampo controlTipoficherocli = obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliTipoficheroCli);
+                MNCampo controlCodigo = obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.codigo);
+                MNCampo controlTipoficherocli = obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.tipofichero);
 
                 if (controlCodigo == null || controlTipoficherocli == null)
                     return;
@@ -1723,7 +1723,7 @@ namespace Comun.Clientes.Paneles
 
             }
 
-            MNCampo campo = obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliTipoficheroCli);
+            MNCampo campo = obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.tipofichero);
             if (campo != null)
                 CampoTipoClienteModificado?.Invoke(this, campo.Valor.ToString());
 
@@ -1737,7 +1737,7 @@ namespace Comun.Clientes.Paneles
             if (resultado == DialogResult.OK)
             {
 
-                MNComboBox combo = obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliEstado).CampoCombo;
+                MNComboBox combo = obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.estadoCli).CampoCombo;
                 // States are reloaded before forcing the rebind, and the current text is kept.
                 cargarEstados();
                 CambiarEstadoSinEvento(combo, combo.Text, true);
@@ -1822,7 +1822,7 @@ namespace Comun.Clientes.Paneles
                 KeyPressEventArgs k = (KeyPressEventArgs)(Object)e;
                 if (!char.IsControl(k.KeyChar))
                 {
-                    frm = new frmUsuarios(instancia, numEmpresa, textoInicial: k.KeyChar.ToString(), solicitanteProvidencia: true, seleccionTareaPred: true);
+                    frm = new frmUsuarios(instancia, numEmpresa, k.KeyChar.ToString(), false);
                 }
                 else
                 {
@@ -1831,7 +1831,7 @@ namespace Comun.Clientes.Paneles
             }
             else
             {
-                frm = new frmUsuarios(instancia, numEmpresa, solicitanteProvidencia: true, seleccionTareaPred: true);
+                frm = new frmUsuarios(instancia, numEmpresa);
             }
 
             if (frm.ShowDialog(this) == DialogResult.OK)
@@ -1851,7 +1851,7 @@ namespace Comun.Clientes.Paneles
                 campo.Text = nombre;
                 // The link is already stored by the call above, so the new name becomes the
                 // baseline and clienteHaCambiado does not report it.
-                addAtributoCliente(obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.Usuario).Name, nombre);
+                addAtributoCliente(obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.CodSubUSu).Name, nombre);
                 cambioElementoPrincipal("trabajadores");
                 notificarAvisoActualizacion();
             }
@@ -1880,9 +1880,9 @@ namespace Comun.Clientes.Paneles
 
                 Modelo.Factorias.Servicios.ServicioComun.actualizarValorEtiexcel(instancia, "clientes", "snombreclicomercial", frm.Texto);
                 Modelo.Factorias.Servicios.ServicioComun.actualizarEtiquetaEtiexcelVisibilidad(instancia, frm.Texto, "snombreclicomercial");
-                Modelo.Configuracion.Visualizacion.VisualizacionFicha.modificarEtiquetaCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliCliente, frm.Texto);
+                Modelo.Configuracion.Visualizacion.VisualizacionFicha.modificarEtiquetaCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.snombreclicomercial, frm.Texto);
 
-                MNCampo campo = obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliCliente);
+                MNCampo campo = obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.snombreclicomercial);
                 campo.Etiqueta = frm.Texto;
             }
         }
@@ -1910,7 +1910,7 @@ namespace Comun.Clientes.Paneles
                 Modelo.Factorias.Servicios.ServicioComun.actualizarEtiexcelCompletoUsuarios(instancia, etiquetaAnterior, frm.Texto);
                 Modelo.Configuracion.Visualizacion.actualizarEtiquetasUsuario(instancia);
 
-                MNCampo campoUsuario = obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.Usuario);
+                MNCampo campoUsuario = obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.CodSubUSu);
                 campoUsuario.Etiqueta = frm.Texto;
             }
         }
@@ -1936,7 +1936,7 @@ namespace Comun.Clientes.Paneles
             switch (tipoActualizacion)
             {
                 case "trabajadores":
-                    MNCampo campoNombreCodsubusu = obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.Usuario);
+                    MNCampo campoNombreCodsubusu = obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.CodSubUSu);
                     if (campoNombreCodsubusu != null && campoNombreCodsubusu.Visible)
                     {
                         // The record is read again from storage, so the change made by another
@@ -1954,7 +1954,7 @@ namespace Comun.Clientes.Paneles
                     }
                     break;
                 case "centros":
-                    MNCampo campoCentros = obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliPrincipal);
+                    MNCampo campoCentros = obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.idcentros);
                     if (campoCentros != null && campoCentros.Visible)
                     {
                         int? idCentro = Modelo.Factorias.Servicios.ServicioClientes.buscarCliente(instancia, numEmpresa, cliente.icodcli, true).idcentros;
@@ -1962,13 +1962,13 @@ namespace Comun.Clientes.Paneles
                         if (idCentro != null && !idCentro.Equals(-1))
                         {
                             Modelo.Entidades.centrospredef centro = Modelo.Factorias.Servicios.ServicioCentros.buscarCentro(instancia, numEmpresa, (int)idCentro);
-                            controles[Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliPrincipal].CampoTexto.ValorInterno = idCentro;
-                            controles[Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliPrincipal].Valor = centro.sdescripcion;
+                            controles[Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.idcentros].CampoTexto.ValorInterno = idCentro;
+                            controles[Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.idcentros].Valor = centro.sdescripcion;
                         }
                         else
                         {
-                            controles[Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliPrincipal].CampoTexto.ValorInterno = null;
-                            controles[Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliPrincipal].Valor = "";
+                            controles[Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.idcentros].CampoTexto.ValorInterno = null;
+                            controles[Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.idcentros].Valor = "";
 
                         }
                     }

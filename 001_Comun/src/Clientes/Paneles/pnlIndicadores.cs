@@ -168,7 +168,7 @@ namespace Comun.Clientes.Paneles
                     .ToDictionary(x => (int)x.Key, x => x.Value);
             else if (tipo == TipoIndicadores.FacturaEmitida)
             {
-                ClaseCuenta cc = ClaseCuenta.facturas;
+                ClaseCuenta cc = ClaseCuenta.OFICIAL;
                 // A proforma takes its account class from tipoprof. Every other invoice uses
                 // ClaseCuenta.facturas.
                 if (factura is proforma)
@@ -183,7 +183,7 @@ namespace Comun.Clientes.Paneles
             }
             else if (tipo == TipoIndicadores.FacturaRecibida)
             {
-                ClaseCuenta cc = ClaseCuenta.facturas;
+                ClaseCuenta cc = ClaseCuenta.OFICIAL;
 
                 visualizacionFactura = new VisualizacionFactura(instancia, numEmpresa, configuracion, contagasto, cc);
                 visualizacionFactura.SincronizarIndicadores();
@@ -249,19 +249,19 @@ namespace Comun.Clientes.Paneles
             {
                 switch ((VisualizacionFicha.IndicadoresFicha)idCampo)
                 {
-                    case VisualizacionFicha.IndicadoresFicha.SaldoTratamientos:
+                    case VisualizacionFicha.IndicadoresFicha.saldoTratamientos:
 
                         control.lblValor.Text = CalcularSaldoTratamiento().ToString();
                         break;
-                    case VisualizacionFicha.IndicadoresFicha.TotalCobrado:
+                    case VisualizacionFicha.IndicadoresFicha.totalCobrado:
 
                         control.lblValor.Text = CalcularTotalCobrado().ToString();
                         break;
-                    case VisualizacionFicha.IndicadoresFicha.TotalFacturado:
+                    case VisualizacionFicha.IndicadoresFicha.totalFacturacion:
 
                         control.lblValor.Text = CalcularTotalFacturado().ToString();
                         break;
-                    case VisualizacionFicha.IndicadoresFicha.SaldoVencido:
+                    case VisualizacionFicha.IndicadoresFicha.saldoVencidoNoCobrado:
 
                         control.lblValor.Text = CalcularSaldoVencido().ToString();
                         break;
@@ -298,29 +298,29 @@ namespace Comun.Clientes.Paneles
 
                 switch ((VisualizacionFactura.IndicadoresFactura)idCampo)
                 {
-                    case VisualizacionFactura.IndicadoresFactura.TotalFactura:
+                    case VisualizacionFactura.IndicadoresFactura.totaleuro:
 
                         // "0.##" drops trailing zeros and keeps at most two decimals: 1200.50
                         // shows "1200.5" and 3 shows "3".
                         control.lblValor.Text = ((visualizacionFactura.getTotal()).ToString("0.##")) ?? "";
                         break;
-                    case VisualizacionFactura.IndicadoresFactura.TotalCobrado:
+                    case VisualizacionFactura.IndicadoresFactura.totalcobros:
 
                         control.lblValor.Text = (visualizacionFactura.getTotalCobrado().ToString("0.##")) ?? "";
                         break;
-                    case VisualizacionFactura.IndicadoresFactura.TotalPendiente:
+                    case VisualizacionFactura.IndicadoresFactura.totalpendiente:
 
                         control.lblValor.Text = (visualizacionFactura.getTotalPendiente().ToString("0.##")) ?? "";
                         break;
-                    case VisualizacionFactura.IndicadoresFactura.TotalVencido:
+                    case VisualizacionFactura.IndicadoresFactura.saldovencido:
 
                         control.lblValor.Text = (visualizacionFactura.getTotalVencido().ToString("0.##")) ?? "";
                         break;
-                    case VisualizacionFactura.IndicadoresFactura.FechaVencimiento:
+                    case VisualizacionFactura.IndicadoresFactura.fechavencimiento:
 
                         control.lblValor.Text = visualizacionFactura.getFechaVencimiento() ?? "";
                         break;
-                    case VisualizacionFactura.IndicadoresFactura.BaseImponible:
+                    case VisualizacionFactura.IndicadoresFactura.totalbaseimp:
 
                         control.lblValor.Text = (visualizacionFactura.getTotBaseImp().ToString("0.##")) ?? "";
                         break;
@@ -337,15 +337,15 @@ namespace Comun.Clientes.Paneles
 
                 switch ((VisualizacionFactura.IndicadoresFactura)idCampo)
                 {
-                    case VisualizacionFactura.IndicadoresFactura.TotalFactura:
+                    case VisualizacionFactura.IndicadoresFactura.totaleuro:
                         // Received invoices use plain ToString, with no "0.##" format. Only these
                         // three indicators get a value here.
                         control.lblValor.Text = visualizacionFactura.getTotal().ToString();
                         break;
-                    case VisualizacionFactura.IndicadoresFactura.TotalPagado:
+                    case VisualizacionFactura.IndicadoresFactura.totalpagos:
                         control.lblValor.Text = visualizacionFactura.GetTotalPagado().ToString();
                         break;
-                    case VisualizacionFactura.IndicadoresFactura.TotalPendiente:
+                    case VisualizacionFactura.IndicadoresFactura.totalpendiente:
                         // Pending is total minus paid: 100 - 40 = 60.
                         control.lblValor.Text = (visualizacionFactura.getTotal() - visualizacionFactura.GetTotalPagado()).ToString();
                         break;

@@ -144,30 +144,30 @@ namespace Comun.Clientes.Pestañas
             // ClaveRegistro so the grid keeps their column settings apart.
             if (numCliPers != 6) {
                 gridClipersX.ClaveRegistro = "devenv\\Form\\garraNix1";
-                columnas.Add(new ColumnaGridTexto(AppContext.AppContext.EtiquetasIni.ClipersX_PERSOFECHA1(numCliPers), "PERSOFECHA1", 50));
-                columnas.Add(new ColumnaGridTexto(AppContext.AppContext.EtiquetasIni.ClipersX_PERSOFECHA2(numCliPers), "PERSOFECHA2", 50));
-                columnas.Add(new ColumnaGridTexto(AppContext.AppContext.EtiquetasIni.ClipersX_PERSO1(numCliPers), "PERSO1", 50));
-                columnas.Add(new ColumnaGridTexto(AppContext.AppContext.EtiquetasIni.ClipersX_PERSO2(numCliPers), "PERSO2", 50));
-                columnas.Add(new ColumnaGridTexto(AppContext.AppContext.EtiquetasIni.ClipersX_PERSO3(numCliPers), "PERSO3", 50));
-                columnas.Add(new ColumnaGridTexto(AppContext.AppContext.EtiquetasIni.ClipersX_PERSO8(numCliPers), "PERSO8", 50));
-                columnas.Add(new ColumnaGridTexto(AppContext.AppContext.EtiquetasIni.ClipersX_PERSO9(numCliPers), "PERSO9", 50));
-                columnas.Add(new ColumnaGridTexto(AppContext.AppContext.EtiquetasIni.ClipersX_PERSO4(numCliPers), "PERSO4", 50));
-                columnas.Add(new ColumnaGridTexto(AppContext.AppContext.EtiquetasIni.ClipersX_PERSO5(numCliPers), "PERSO5", 50));
-                columnas.Add(new ColumnaGridTexto(AppContext.AppContext.EtiquetasIni.ClipersX_PERSO6(numCliPers), "PERSO6", 50));
+                columnas.Add(new ColumnaGridTexto(AppContext.AppContext.EtiquetasIni.ClipersX_PERSOFECHA1[numCliPers], "PERSOFECHA1", 50));
+                columnas.Add(new ColumnaGridTexto(AppContext.AppContext.EtiquetasIni.ClipersX_PERSOFECHA2[numCliPers], "PERSOFECHA2", 50));
+                columnas.Add(new ColumnaGridTexto(AppContext.AppContext.EtiquetasIni.ClipersX_PERSO1[numCliPers], "PERSO1", 50));
+                columnas.Add(new ColumnaGridTexto(AppContext.AppContext.EtiquetasIni.ClipersX_PERSO2[numCliPers], "PERSO2", 50));
+                columnas.Add(new ColumnaGridTexto(AppContext.AppContext.EtiquetasIni.ClipersX_PERSO3[numCliPers], "PERSO3", 50));
+                columnas.Add(new ColumnaGridTexto(AppContext.AppContext.EtiquetasIni.ClipersX_PERSO8[numCliPers], "PERSO8", 50));
+                columnas.Add(new ColumnaGridTexto(AppContext.AppContext.EtiquetasIni.ClipersX_PERSO9[numCliPers], "PERSO9", 50));
+                columnas.Add(new ColumnaGridTexto(AppContext.AppContext.EtiquetasIni.ClipersX_PERSO4[numCliPers], "PERSO4", 50));
+                columnas.Add(new ColumnaGridTexto(AppContext.AppContext.EtiquetasIni.ClipersX_PERSO5[numCliPers], "PERSO5", 50));
+                columnas.Add(new ColumnaGridTexto(AppContext.AppContext.EtiquetasIni.ClipersX_PERSO6[numCliPers], "PERSO6", 50));
             }
             else {
                 gridClipersX.ClaveRegistro = "Comun\\EditarCliente\\gridDirecciones";
-                columnas.Add(new ColumnaGridTexto(AppContext.AppContext.EtiquetasIni.ClipersX_PERSO7(numCliPers), "PERSO7", 30));
-                columnas.Add(new ColumnaGridTexto(AppContext.AppContext.EtiquetasIni.ClipersX_PERSO1(numCliPers), "PERSO1", 150));
-                columnas.Add(new ColumnaGridTexto(AppContext.AppContext.EtiquetasIni.ClipersX_PERSO3(numCliPers), "PERSO3", 30));
-                columnas.Add(new ColumnaGridTexto(AppContext.AppContext.EtiquetasIni.ClipersX_PERSO4(numCliPers), "PERSO4", 70));
-                columnas.Add(new ColumnaGridTexto(AppContext.AppContext.EtiquetasIni.ClipersX_PERSO2(numCliPers), "PERSO2", 70));
-                columnas.Add(new ColumnaGridTexto(AppContext.AppContext.EtiquetasIni.ClipersX_PERSO8(numCliPers), "PERSO8", 70));
-                columnas.Add(new ColumnaGridTexto(AppContext.AppContext.EtiquetasIni.ClipersX_PERSO6(numCliPers), "PERSO6", 70));
-                columnas.Add(new ColumnaGridFecha(AppContext.AppContext.EtiquetasIni.ClipersX_PERSOFECHA1(numCliPers), "PERSOFECHA1", 60, false, true));
-                columnas.Add(new ColumnaGridFecha(AppContext.AppContext.EtiquetasIni.ClipersX_PERSOFECHA2(numCliPers), "PERSOFECHA2", 60, false, true));
-                columnas.Add(new ColumnaGridTexto(AppContext.AppContext.EtiquetasIni.ClipersX_PERSO16(numCliPers), "PERSO16", 70, false));
-                columnas.Add(new ColumnaGridTexto(AppContext.AppContext.EtiquetasIni.ClipersX_PERSO5(numCliPers), "PERSO5", 100, false));
+                columnas.Add(new ColumnaGridTexto(AppContext.AppContext.EtiquetasIni.ClipersX_PERSO7[numCliPers], "PERSO7", 30));
+                columnas.Add(new ColumnaGridTexto(AppContext.AppContext.EtiquetasIni.ClipersX_PERSO1[numCliPers], "PERSO1", 150));
+                columnas.Add(new ColumnaGridTexto(AppContext.AppContext.EtiquetasIni.ClipersX_PERSO3[numCliPers], "PERSO3", 30));
+                columnas.Add(new ColumnaGridTexto(AppContext.AppContext.EtiquetasIni.ClipersX_PERSO4[numCliPers], "PERSO4", 70));
+                columnas.Add(new ColumnaGridTexto(AppContext.AppContext.EtiquetasIni.ClipersX_PERSO2[numCliPers], "PERSO2", 70));
+                columnas.Add(new ColumnaGridTexto(AppContext.AppContext.EtiquetasIni.ClipersX_PERSO8[numCliPers], "PERSO8", 70));
+                columnas.Add(new ColumnaGridTexto(AppContext.AppContext.EtiquetasIni.ClipersX_PERSO6[numCliPers], "PERSO6", 70));
+                columnas.Add(new ColumnaGridFecha(AppContext.AppContext.EtiquetasIni.ClipersX_PERSOFECHA1[numCliPers], "PERSOFECHA1", 60, false, true));
+                columnas.Add(new ColumnaGridFecha(AppContext.AppContext.EtiquetasIni.ClipersX_PERSOFECHA2[numCliPers], "PERSOFECHA2", 60, false, true));
+                columnas.Add(new ColumnaGridTexto(AppContext.AppContext.EtiquetasIni.ClipersX_PERSO16[numCliPers], "PERSO16", 70, false));
+                columnas.Add(new ColumnaGridTexto(AppContext.AppContext.EtiquetasIni.ClipersX_PERSO5[numCliPers], "PERSO5", 100, false));
             }
             // codcli and linea are added in both layouts. getLineaSeleccionada reads the "linea"
             // cell by name, so removing that column breaks edit and delete.

@@ -90,8 +90,7 @@ namespace Comun.Clientes.Pestañas
         /// <param name="icodcli"></param>
         public void InicializarDatos(ContextoUsu contexto, int icodcli)
         {
-            // With filtrarActivos set, the search is limited to active clients.
-            InicializarDatos(contexto, Modelo.Factorias.Servicios.ServicioClientes.buscarCliente(((ContextoCom)contexto).instancia, contexto.numEmpresa, icodcli, filtrarActivos: true));
+            InicializarDatos(contexto, Modelo.Factorias.Servicios.ServicioClientes.buscarCliente(((ContextoCom)contexto).instancia, contexto.numEmpresa, icodcli));
         }
 
         public void InicializarDatos(ContextoUsu contexto, clientes cliente)

@@ -167,13 +167,13 @@ namespace Comun.Clientes.Pestañas
             int idoportunidad = 0;
             // For case records, codigo packs the customer and the opportunity, and the activity is
             // only created when both parsed parts are positive.
-            if (_pestana.entidad == (int)ServicioPerso.PersoEntidades.ENTIDAD_EXPED)
+            if (_pestana.entidad == (int)ServicioPerso.PersoEntidades.Expediente)
             {
                 Modelo.Servicios.ServicioExpedientes.ServicioExpedientes.parseIdExpediente(codigo, out codcli, out idoportunidad);
                 if (codcli > 0 && idoportunidad > 0)
                     Factorias.Servicios.ServicioHistorial.CrearActuacionDesdePredefinida(_instancia, _numEmpresa, configuracion, codcli, idoportunidad, Valor, new List<actuaci> { predefinida }, 0, null, true, true, null, null, 0, Comun.AppContext.AppContext.ContextoUsu);
             }
-            else if (_pestana.entidad == (int)ServicioPerso.PersoEntidades.ENTIDAD_CONTACTO || _pestana.entidad == (int)ServicioPerso.PersoEntidades.ENTIDAD_OPERADOR || _pestana.entidad == (int)ServicioPerso.PersoEntidades.ENTIDAD_CLIENTE)
+            else if (_pestana.entidad == (int)ServicioPerso.PersoEntidades.ENTIDAD_CONTACTO || _pestana.entidad == (int)ServicioPerso.PersoEntidades.ENTIDAD_OPERADOR || _pestana.entidad == (int)ServicioPerso.PersoEntidades.Cliente)
             {
                 // For these entities codigo is looked up as an opportunity, and the customer is
                 // taken from that opportunity's icodcli.
@@ -398,7 +398,7 @@ namespace Comun.Clientes.Pestañas
                     campoPerso.Tipo = TipoCampo.Texto;
                 else
                 {
-                    campoPerso.Tipo = TipoCampo.MultilineEntryFixes;
+                    campoPerso.Tipo = TipoCampo.textoGrande;
                     campoPerso.Height = 146;
                     campoPerso.Width = 180;
                     campoPerso.SoloLectura = true;
@@ -408,22 +408,22 @@ namespace Comun.Clientes.Pestañas
             {
                 switch (campo.Tipo)
                 {
-                    case ServicioPerso.TipoPersoCampo.texto:
+                    case ServicioPerso.TipoPersoCampo.Texto:
                         campoPerso.Tipo = TipoCampo.Texto;
                         break;
-                    case ServicioPerso.TipoPersoCampo.numero:
-                    case ServicioPerso.TipoPersoCampo.lista:
+                    case ServicioPerso.TipoPersoCampo.Decimal:
+                    case ServicioPerso.TipoPersoCampo.Desplegable:
                         campoPerso.Tipo = TipoCampo.Combo;
                         campoPerso.CampoCombo.Name = campo.Nombre;
                         rellenarCombo(campo, campoPerso);
-                        if (campo.Tipo == ServicioPerso.TipoPersoCampo.lista)
+                        if (campo.Tipo == ServicioPerso.TipoPersoCampo.Desplegable)
                             campoPerso.CampoCombo.DropDownStyle = ComboBoxStyle.DropDownList;
                         break;
                     case ServicioPerso.TipoPersoCampo.Fecha:
                         campoPerso.Tipo = TipoCampo.Fecha;
                         break;
-                    case ServicioPerso.TipoPersoCampo.lista_multiple:
-                        campoPerso.Tipo = TipoCampo.CajaSeleccionMúltiple;
+                    case ServicioPerso.TipoPersoCampo.Multiple:
+                        campoPerso.Tipo = TipoCampo.ComboseleccionMultiple;
                         campoPerso.MNToolTip = toolTip1;
                         campoPerso.tipoToolTip = MNCampo.TipoToolTip.Modificable;
                         if (_operador.PuedeModificarCombosPerso)
@@ -448,12 +448,12 @@ namespace Comun.Clientes.Pestañas
                         IniciarlizarComboMultiple(campoPerso, persoCampos.TABLA_COMBOVALORES, campo.Nombre);
                         break;
                     case ServicioPerso.TipoPersoCampo.descripcion:
-                        campoPerso.Tipo = TipoCampo.MultilineEntryFixes;
+                        campoPerso.Tipo = TipoCampo.textoGrande;
                         campoPerso.Height = 146;
                         campoPerso.Width = 180;
                         break;
                     case ServicioPerso.TipoPersoCampo.checkbox:
-                        campoPerso.Tipo = TipoCampo.CheckBox;
+                        campoPerso.Tipo = TipoCampo.check;
                         break;
                 }
             }
@@ -674,7 +674,7 @@ namespace Comun.Clientes.Pestañas
             if (_moduloAux == ModulosControl.ModuloClientesPerso || _moduloAux == ModulosControl.ModuloOportunidadesPerso)
             {
                 camposHistorialAux = new CamposHistorialAux(_instancia, _numEmpresa, configuracion, AppContext.AppContext.Codusu, _moduloAux);
-                if (_pestana.entidad == (int)ServicioPerso.PersoEntidades.ENTIDAD_EXPED) Modelo.Servicios.ServicioExpedientes.ServicioExpedientes.parseIdExpediente(codigo, out codcli, out idoportunidad);
+                if (_pestana.entidad == (int)ServicioPerso.PersoEntidades.Expediente) Modelo.Servicios.ServicioExpedientes.ServicioExpedientes.parseIdExpediente(codigo, out codcli, out idoportunidad);
             }
 
             foreach (persoCampos campo in campos)
@@ -718,7 +718,7 @@ namespace Comun.Clientes.Pestañas
                     campoSeleccionado.codigo = codigo;
                     campoSeleccionado.valor = valor;                    
 
-                    if (campo.Tipo != ServicioPerso.TipoPersoCampo.lista_multiple)
+                    if (campo.Tipo != ServicioPerso.TipoPersoCampo.Multiple)
                         Factorias.Servicios.ServicioPerso.ActualizarValor(_instancia, _numEmpresa, campoSeleccionado);
                     else
                     {

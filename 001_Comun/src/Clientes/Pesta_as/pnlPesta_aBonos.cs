@@ -741,7 +741,7 @@ namespace Comun.Clientes.Pestañas
             };
 
             // Núm Bono matches exactly; the other text fields use the panel's default matching.
-            pnlFiltro.FiltrosBuscar = new List<FiltroDataTable> { new FiltroDataTable("Descripción", "Descripcion"), new FiltroDataTable("Referencia", "Referencia"), new FiltroDataTable("Tipo Bono", "TipoBono"), new FiltroDataTable("Núm Bono", "NumBono", Modelo.Servicios.ServicioComun.ServicioComun.TipoFiltroRapido.igual) };
+            pnlFiltro.FiltrosBuscar = new List<FiltroDataTable> { new FiltroDataTable("Descripción", "Descripcion"), new FiltroDataTable("Referencia", "Referencia"), new FiltroDataTable("Tipo Bono", "TipoBono"), new FiltroDataTable("Núm Bono", "NumBono", Modelo.Servicios.ServicioComun.ServicioComun.TipoFiltroRapido.Texto) };
 
             pnlFiltro.FiltrosConsultaEtiqueta = "Estado";
             pnlFiltro.FiltrosConsulta = new List<FiltroConsulta>

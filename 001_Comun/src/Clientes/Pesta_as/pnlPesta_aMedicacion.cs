@@ -158,7 +158,7 @@ namespace Comun.Clientes.Pestañas
             int idPlantilla = -1;
             string fichero = "";
             tipoPlantilla tipoPantilla = tipoPlantilla.CLICONF;
-            tipoPlantillaPredef tipoPantillaPredef = tipoPlantillaPredef.NINGUNO;
+            tipoPlantillaPredef tipoPantillaPredef = tipoPlantillaPredef.Ninguno;
             string tablaImp = "";
 
             Comun.PantillasWord.frmSelecPlantilla fp = new Comun.PantillasWord.frmSelecPlantilla(_instancia, _numEmpresa, new string[] { tipoPantilla.ToString() }, false, 0, tipoPantillaPredef);
@@ -179,8 +179,7 @@ namespace Comun.Clientes.Pestañas
                                                                 codcli,
                                                                 linea,
                                                                 Adjuntos.AdjuntosAuxiliar.TipoAdjunto.Cliente,
-                                                                actualizar: true,
-                                                                listaIdSeleccionados: listaIdSeleccionados);
+                                                                datosSeleccion: listaIdSeleccionados);
 
 
         }

@@ -28,7 +28,7 @@ namespace Comun.Clientes.Pestañas
             get
             {
                 if (_camposPerfil == null)
-                    _camposPerfil = servicio.obtenerListaCamposPerfil(instancia, numEmpresa, true, false);
+                    _camposPerfil = servicio.obtenerListaCamposPerfil(instancia, numEmpresa, true);
                 return _camposPerfil;
             }
         }
@@ -175,15 +175,15 @@ namespace Comun.Clientes.Pestañas
             // In read-only mode every field is shown as plain text, so no combo or date editors
             // are built.
             if (ReadOnly)
-                ctrl.Tipo = Modelo.Configuracion.Visualizacion.TipoCampo.Normal;
+                ctrl.Tipo = Modelo.Configuracion.Visualizacion.TipoCampo.texto;
             else
             {
                 switch (campo.Tipo)
                 {
                     case campoPerfil.TipoCampo.Texto:
-                        ctrl.Tipo = Modelo.Configuracion.Visualizacion.TipoCampo.Normal;
+                        ctrl.Tipo = Modelo.Configuracion.Visualizacion.TipoCampo.texto;
                         break;
-                    case campoPerfil.TipoCampo.Combo:
+                    case campoPerfil.TipoCampo.Desplegable:
                         ctrl.Tipo = Modelo.Configuracion.Visualizacion.TipoCampo.Combo;
                         ctrl.CampoCombo.Name = campo.CampoComboValores;
                         MNComboBoxEditable.crearComboBoxEditable(instancia, numEmpresa, ctrl, COMBOVALORES_PERFIL, campo.CampoComboValores, GetComboValoresCache(campo.CampoComboValores), TipoComboEditable.ComboValores, null, icodcli.ToString());
@@ -191,15 +191,15 @@ namespace Comun.Clientes.Pestañas
                     case campoPerfil.TipoCampo.Fecha:
                         ctrl.Tipo = Modelo.Configuracion.Visualizacion.TipoCampo.Fecha;
                         break;
-                    case campoPerfil.TipoCampo.ComboMultiple:
-                        ctrl.Tipo = Modelo.Configuracion.Visualizacion.TipoCampo.CampoComboSeleccionMultiple;
+                    case campoPerfil.TipoCampo.SeleccionMultiple:
+                        ctrl.Tipo = Modelo.Configuracion.Visualizacion.TipoCampo.ComboseleccionMultiple;
                         ctrl.MNToolTip = toolTip1;
                         ctrl.tipoToolTip = MNCampo.TipoToolTip.Estilo;
                         ctrl.crearContextMenu("Modificar Selección", (sender, args) =>
                         {
                             string columna = ctrl.Valor.ToString(); //Cojo el valor original
                             frmSeleccionarComboValores frmModificar = new frmSeleccionarComboValores(instancia, numEmpresa, COMBOVALORES_PERFIL, campo.CampoComboValores,
-                                null, null, false, false, "", "", Modelo.Configuracion.Visualizacion.TipoCampo.Normal, Modelo.Configuracion.Visualizacion.TipoCampo.Normal, false, "", "Nuevo Valor",
+                                null, null, false, false, "", "", Modelo.Configuracion.Visualizacion.TipoCampo.texto, Modelo.Configuracion.Visualizacion.TipoCampo.texto, false, "", "Nuevo Valor",
                                 null, false, false, null, "", "Tipo", false, null, "", true, false, false, false);
                             frmModificar.ShowDialog();
                             // Reloading the data source shows values added or changed in the
@@ -307,7 +307,7 @@ namespace Comun.Clientes.Pestañas
                         nuevoValor = fecha.ToShortDateString();
                 }
             }
-            else if (campo.Tipo == campoPerfil.TipoCampo.Combo && AccionesPerfilPerso.habilitar)
+            else if (campo.Tipo == campoPerfil.TipoCampo.Desplegable && AccionesPerfilPerso.habilitar)
             {
                 string valorString = AccionesPerfilPerso.ObtenerValorCampo(ctrl, campo.id);
                 nuevoValor = valorString;
@@ -331,7 +331,7 @@ namespace Comun.Clientes.Pestañas
 
                 if (ctrl != null)
                 {
-                    if (campo.Tipo != campoPerfil.TipoCampo.ComboMultiple)
+                    if (campo.Tipo != campoPerfil.TipoCampo.SeleccionMultiple)
                     {
                         Modelo.Factorias.Servicios.ServicioPerfil.actualizarCliValor(instancia, numEmpresa, icodcli, campo.id, nuevoValor, true);
                         AccionesPerfilPerso.GuardarDatos(icodcli, campo.id, nuevoValor);
@@ -344,8 +344,8 @@ namespace Comun.Clientes.Pestañas
                     Modelo.Configuracion.Visualizacion.IdCampos idCampo = Modelo.Configuracion.Visualizacion.relacionCamposPerfil[campo.id - 1];
                     // The previous value comes from valoresCliente as read in CargarValores. It is
                     // not updated here, so it stays the loaded value until the next load.
-                    actHistorialCampos.CrearActuacionDesdePredefinida(idCampo, GetValorAnterior(campo), nuevoValor, icodcli, null, null, Comun.AppContext.AppContext.ContextoUsu);
-                    actHistorialCampos.CrearActuacionHistorialCampo(idCampo, GetValorAnterior(campo), nuevoValor, icodcli);
+                    actHistorialCampos.CrearActuacionDesdePredefinida(idCampo, GetValorAnterior(campo), nuevoValor, icodcli, null, null);
+                    actHistorialCampos.CrearActuacionHistorialCampo(idCampo, GetValorAnterior(campo), nuevoValor, icodcli, null);
 
                     if (Modelo.Configuracion.ObtenerConfiguracion.WelleToCRM)
                     {

@@ -109,7 +109,7 @@ namespace Comun.Clientes.Pestañas
         private void activarSeleccionMultiple(bool activar)
         {
             _seleccionMultiple = activar;
-            gridDatos.GestionarSeleccionMultiple((activar) ? Controles.IxraLix.GarraNix.ETipoSeleccion.multiple : Controles.IxraLix.GarraNix.ETipoSeleccion.indice, "");
+            gridDatos.GestionarSeleccionMultiple((activar) ? Controles.IxraLix.GarraNix.ETipoSeleccion.Multiple : Controles.IxraLix.GarraNix.ETipoSeleccion.indice, "");
         }
 
 
@@ -122,10 +122,10 @@ namespace Comun.Clientes.Pestañas
             filtros.Add(new FiltroDataTable("Procurador", "procurador", (" pro.snombrepro like '%{0}%' OR pod.inumpoder in (select podeproc.iNumPoder from podeproc, procurad where podeproc.iCodPro = procurad.icodpro and procurad.snombrepro like '%{0}%' )")));
             filtros.Add(new FiltroDataTable("Ubicación", "ubicacionpoder"));
             filtros.Add(new FiltroDataTable("Núm. Poder", "codigo"));
-            filtros.Add(new FiltroDataTable("Núm. Protocolo", "numproto", ServicioComun.TipoFiltroRapido.general));
+            filtros.Add(new FiltroDataTable("Núm. Protocolo", "numproto", ServicioComun.TipoFiltroRapido.Texto));
             filtros.Add(new FiltroDataTable("Tipo Poder", "stipopoder"));
-            filtros.Add(new FiltroDataTable("Clase", "notarial", _equivalenciasCampoClasePoder, ServicioComun.TipoFiltroRapido.igual));
-            filtros.Add(new FiltroDataTable("Notas", "pod.notas", ServicioComun.TipoFiltroRapido.subconsulta));
+            filtros.Add(new FiltroDataTable("Clase", "notarial", _equivalenciasCampoClasePoder, ServicioComun.TipoFiltroRapido.Texto));
+            filtros.Add(new FiltroDataTable("Notas", "pod.notas", ServicioComun.TipoFiltroRapido.Texto));
             CargarFiltroRápido(filtros, "Poderes");
 
         }

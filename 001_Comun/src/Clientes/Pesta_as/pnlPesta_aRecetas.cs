@@ -36,7 +36,7 @@ namespace Comun.Clientes.Pestañas
 
             // The key is set before CrearRejilla so the grid is built with it.
             PK_UNO = "id";
-            CrearRejilla(CrearColumnas(), "Comun\\Clientes\\RecetasMedicas", nombreColumnaListado: "denominacion");
+            CrearRejilla(CrearColumnas(), "Comun\\Clientes\\RecetasMedicas", mainName: "denominacion");
         }
 
         List<IColumnaGrid> CrearColumnas()
@@ -114,7 +114,7 @@ namespace Comun.Clientes.Pestañas
 
             // Templates offered are those for a normal client's type plus the predefined Recetas
             // ones.
-            Modelo.Plantillas.tipoPlantilla tipoDoc = Modelo.Factorias.Servicios.ServicioPlantillas.GetTipoplantillaFromTipocliente(ServicioClientes.tipoCliente.normal);
+            Modelo.Plantillas.tipoPlantilla tipoDoc = Modelo.Factorias.Servicios.ServicioPlantillas.GetTipoplantillaFromTipocliente(ServicioClientes.tipoCliente.Cliente);
             Modelo.Plantillas.tipoPlantillaPredef tipoPredef = Modelo.Plantillas.tipoPlantillaPredef.Recetas;
             PantillasWord.frmSelecPlantilla frmSelPlantilla = new PantillasWord.frmSelecPlantilla(_instancia, _numEmpresa, new string[] { tipoDoc.ToDescription() }, false, 0,
                                                                                                    tipoPredef);
@@ -132,7 +132,7 @@ namespace Comun.Clientes.Pestañas
             Comun.PlantillasWord.Auxiliar.WordHelper.imprimirPlantilla(bco,
                                                                         fichero,
                                                                         idPlantilla,
-                                                                        Modelo.Plantillas.tipoPlantilla.recetaMedica,
+                                                                        Modelo.Plantillas.tipoPlantilla.Recetas,
                                                                         _codigo,
                                                                         idSel,
                                                                         Comun.Adjuntos.AdjuntosAuxiliar.TipoAdjunto.Recetas);

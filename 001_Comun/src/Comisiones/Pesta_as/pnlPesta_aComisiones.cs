@@ -332,11 +332,11 @@ namespace Comun.Comisiones.Pestañas
             if (!_indicadorInicializado)
             {
                 // The keys "1" to "5" must match the ones passed to ActualizarValor below.
-                pnlIndicadores.AñadirIndicador("1", "Número", Unidades.Sin_Unidades);
-                pnlIndicadores.AñadirIndicador("2", "Pendiente", Unidades.Sin_Unidades);
-                pnlIndicadores.AñadirIndicador("3", "Anulado", Unidades.Sin_Unidades);
-                pnlIndicadores.AñadirIndicador("4", "Pagado", Unidades.Sin_Unidades);
-                pnlIndicadores.AñadirIndicador("5", "Total", Unidades.Sin_Unidades);
+                pnlIndicadores.AñadirIndicador("1", "Número", Unidades.Ninguna);
+                pnlIndicadores.AñadirIndicador("2", "Pendiente", Unidades.Ninguna);
+                pnlIndicadores.AñadirIndicador("3", "Anulado", Unidades.Ninguna);
+                pnlIndicadores.AñadirIndicador("4", "Pagado", Unidades.Ninguna);
+                pnlIndicadores.AñadirIndicador("5", "Total", Unidades.Ninguna);
 
                 _indicadorInicializado = true;
             }

@@ -226,13 +226,13 @@ namespace Comun.Emailer.Forms
         {
             switch (clase)
             {
-                case ClaseCuenta.Facturas:
+                case ClaseCuenta.OFICIAL:
                     return SvcFacturacion.obtenerAdjuntosFacturasCliente(_instancia, _numEmpresa, icodcli, fecha1, fecha2, soloPDF);
                 case ClaseCuenta.PView:
                 case ClaseCuenta.Proyectos:
-                case ClaseCuenta.Presupuestos:
-                case ClaseCuenta.Albaranes:
-                case ClaseCuenta.Pedidos:
+                case ClaseCuenta.PRESUPUESTO:
+                case ClaseCuenta.ALBARAN:
+                case ClaseCuenta.PEDIDO:
                     return Modelo.Factorias.Servicios.ServicioFacturacion.obtenerAdjuntosProformaCliente(_instancia, _numEmpresa, icodcli, fecha1, fecha2, (int) clase, soloPDF);
                 default:
                     // Account classes without attachments give an empty list rather than null.
@@ -240,7 +240,7 @@ namespace Comun.Emailer.Forms
             }
         }
 
-        public static List<string> obtenerAdjuntosFactura(int inumfactura, int yearfact, int codsubusu, string serie, bool masreciente = false, ModulosControl modulo = ModulosControl.FacturasCliente)
+        public static List<string> obtenerAdjuntosFactura(int inumfactura, int yearfact, int codsubusu, string serie, bool masreciente = false, ModulosControl modulo = ModulosControl.FACTURAS_CLIENTES)
         {
             List<string> adjuntos = new List<string>();
             
@@ -267,7 +267,7 @@ namespace Comun.Emailer.Forms
             return adjuntos;
         }
 
-        public static string CrearAdjuntoFactura(int inumfactura, int yearfact, int codsubusu, string serie, int icodcli, int? inumexp, int? iyear, int idPlantilla, string rutaPlan, bool imprimirEnPDF, bool silent = false, ModulosControl moduloOrigen = ModulosControl.FacturasCliente)
+        public static string CrearAdjuntoFactura(int inumfactura, int yearfact, int codsubusu, string serie, int icodcli, int? inumexp, int? iyear, int idPlantilla, string rutaPlan, bool imprimirEnPDF, bool silent = false, ModulosControl moduloOrigen = ModulosControl.FACTURAS_CLIENTES)
         {
             List<Parametro> pars = new List<Parametro>();
             pars.Add(new Parametro(DbType.Int32, "inumfactura", inumfactura));
@@ -289,7 +289,7 @@ namespace Comun.Emailer.Forms
 
         public static string CrearAdjuntoCobro(int icodcli, int idprevcobro, int idPlantilla, string rutaPlan, bool imprimirEnPDF, bool silent = false)
         {
-            return WordHelper.imprimirPlantilla(AppContext.AppContext.ContextoUsu, rutaPlan, idPlantilla, tipoPlantilla.PrevisionCobro, icodcli, idprevcobro, AdjuntosAuxiliar.TipoAdjunto.Cobros, null, null, -1, "", imprimirEnPDF, null, false, WordHelper.accionImprimir.imprimiryAcceptCorreo, null, true, AuxDocWord.tipoPestanaImp.ninguna, null, -1, null, false, silent);
+            return WordHelper.imprimirPlantilla(AppContext.AppContext.ContextoUsu, rutaPlan, idPlantilla, tipoPlantilla.PrevisionCobros, icodcli, idprevcobro, AdjuntosAuxiliar.TipoAdjunto.Cobros, null, null, -1, "", imprimirEnPDF, null, false, WordHelper.accionImprimir.imprimiryAcceptCorreo, null, true, AuxDocWord.tipoPestanaImp.ninguna, null, -1, null, false, silent);
         }
 
         public static string CrearAdjuntoSubmoduloClientes(int icodcli, int idPlantilla, string rutaPlan, bool imprimirEnPDF, tipoPlantilla tipoPlantilla, bool silent = false)
@@ -388,7 +388,7 @@ namespace Comun.Emailer.Forms
             string serieFatu = string.Empty;
             int? inumexpFatu = null, yearexpFatu = null;
             int? inumPrev = null;
-            if (Extension.EsModulo(_moduloOrigen, ModulosControl.FacturasCliente, ModulosControl.PViewCabCliente))
+            if (Extension.EsModulo(_moduloOrigen, ModulosControl.FACTURAS_CLIENTES, ModulosControl.PViewCabCliente))
             {
                 inumFatu = Convert.ToInt32(fila["inumfactura"]);
                 yearFatu = Convert.ToInt32(fila["yearfact"]);
@@ -408,7 +408,7 @@ namespace Comun.Emailer.Forms
             else
                 adjuntos = obtenerAdjuntosCliente(icodcli, mensaje.tipo, mensaje.fecha1, mensaje.fecha2, soloPDF);
 
-            if (Extension.EsModulo(_moduloOrigen, ModulosControl.FacturasCliente, ModulosControl.PViewCabCliente) && idPlantilla != null)
+            if (Extension.EsModulo(_moduloOrigen, ModulosControl.FACTURAS_CLIENTES, ModulosControl.PViewCabCliente) && idPlantilla != null)
             {
                 string adjNuevo = CrearAdjuntoFactura(inumFatu, yearFatu, codsubusuFatu, serieFatu, icodcli, inumexpFatu, yearexpFatu, (int)idPlantilla, rutaPlan, imprimirEnPDF, _silent, _moduloOrigen);
                 adjuntos.Add(adjNuevo);
@@ -616,7 +616,7 @@ namespace Comun.Emailer.Forms
             string serieFatu = string.Empty;
             int? inumexpFatu = null, yearexpFatu = null;
             int? inumPrev = null;
-            if (Extension.EsModulo(_moduloOrigen, ModulosControl.FacturasCliente, ModulosControl.PViewCabCliente))
+            if (Extension.EsModulo(_moduloOrigen, ModulosControl.FACTURAS_CLIENTES, ModulosControl.PViewCabCliente))
             {
                 inumFatu = Convert.ToInt32(fila["inumfactura"]);
                 yearFatu = Convert.ToInt32(fila["yearfact"]);
@@ -738,7 +738,7 @@ namespace Comun.Emailer.Forms
                         }
                         #endregion
 
-                        if (mensaje.tipo == ClaseCuenta.Facturas && adjuntos.Count == 0)
+                        if (mensaje.tipo == ClaseCuenta.OFICIAL && adjuntos.Count == 0)
                             throw new Exception("No existe ninguna factura que coincida con el criterio seleccionado");
 
                         #region Preparar correo
@@ -875,7 +875,7 @@ namespace Comun.Emailer.Forms
                 string serieFatu = string.Empty;
                 int? inumexpFatu = null, yearexpFatu = null;
                 int? inumPrev = null;
-                if (Extension.EsModulo(_moduloOrigen, ModulosControl.FacturasCliente, ModulosControl.PViewCabCliente))
+                if (Extension.EsModulo(_moduloOrigen, ModulosControl.FACTURAS_CLIENTES, ModulosControl.PViewCabCliente))
                 {
                     inumFatu = Convert.ToInt32(fila["inumfactura"]);
                     yearFatu = Convert.ToInt32(fila["yearfact"]);
@@ -993,7 +993,7 @@ namespace Comun.Emailer.Forms
                 case ModulosControl.PrevisionCobrosClientes:
                 case ModulosControl.AlbaranesCliente:
                     return new DestinatarioCorreo(email, icodcli, datosCampaña, Convert.ToInt32(fila[_campoID]), _entidadPlantilla);
-                case ModulosControl.FacturasCliente:
+                case ModulosControl.FACTURAS_CLIENTES:
                 case ModulosControl.PViewCabCliente:
                     return new DestinatarioCorreo(email, icodcli, datosCampaña, Convert.ToInt32(fila["inumfactura"]), Convert.ToInt32(fila["yearfact"]), _entidadPlantilla);
                 case ModulosControl.AdjuntosClientes:

@@ -258,36 +258,36 @@ namespace Comun.Expedientes.Forms
         {
             // Only the types this visibility allows get a row, and only those can be selected,
             // added or removed on this screen.
-            Modelo.Visibilidad.visibilidadExp vis = Modelo.Visibilidad.VisibilidadExpedientes.ObtenerVisibilidad(this.contexto, Modelo.Configuracion.ObtenerConfiguracion.CloudClienteServidor, null);
+            Modelo.Visibilidad.visibilidadExp vis = Modelo.Visibilidad.VisibilidadExpedientes.ObtenerVisibilidad(instancia, configuracion, operador, Modelo.Configuracion.ObtenerConfiguracion.CloudClienteServidor);
 
             tipos = new Dictionary<Byte, String>();
             if (vis.verClientes) tipos.Add((byte)TipoImplicado.Cliente, AppContext.AppContext.EtiquetasIni.EtiqClientes(false));
             if (vis.verAboPropio) tipos.Add((byte)TipoImplicado.AbogadoPropio, "Abogado Propio");
             if (vis.verProcuPropio) tipos.Add((byte)TipoImplicado.ProcuradorPropio, "Procurador Propio");
             if (vis.verContrarios) tipos.Add((byte)TipoImplicado.Contrario, Modelo.Configuracion.EtiquetasIni.EtiquetaPorTipoFichero(Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.PROPIETARIOS, false));
-            if (vis.verJuzgados) tipos.Add((byte)TipoImplicado.Juzgado, Modelo.Configuracion.EtiquetasIni.EtiquetaPorTipoFichero(Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.JUZGADOS, false));
+            if (vis.verJuzgados) tipos.Add((byte)TipoImplicado.Juzgado, Modelo.Configuracion.EtiquetasIni.EtiquetaPorTipoFichero(Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Juzgados, false));
             if (vis.verAboContrario) tipos.Add((byte)TipoImplicado.AbogadoContrario, "Abogado Contrario");
             if (vis.verProcuContrario) tipos.Add((byte)TipoImplicado.ProcuradorContrario, "Procurador Contrario");
             if (vis.verTerceros) tipos.Add((byte)TipoImplicado.Tercero, AppContext.AppContext.EtiquetasIni.EtiqTerceros(false));
             if (vis.verPotenciales) tipos.Add((byte)TipoImplicado.Potenciales, AppContext.AppContext.EtiquetasIni.EtiqPotenciales(false));
             if (vis.verTrabajadores) tipos.Add((byte)TipoImplicado.Trabajadores, AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.Trabajador, false));
             if (vis.verProveedores) tipos.Add((byte)TipoImplicado.Proveedores, AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.Proveedor, false));
-            if (vis.verContactos) tipos.Add((byte)TipoImplicado.Contactos, Modelo.Configuracion.EtiquetasIni.EtiquetaPorTipoFichero(Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.CONTACTOS, false));
-            if (vis.verColitigantes) tipos.Add((byte)TipoImplicado.Colitigantes, Modelo.Configuracion.EtiquetasIni.EtiquetaPorTipoFichero(Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.COLITIGANTES, false));
-            if (vis.verColaboradores) tipos.Add((byte)TipoImplicado.Colaboradores, Modelo.Configuracion.EtiquetasIni.EtiquetaPorTipoFichero(Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.COLABORADORES, false));
-            if (vis.verPeritos) tipos.Add((byte)TipoImplicado.Peritos, Modelo.Configuracion.EtiquetasIni.EtiquetaPorTipoFichero(Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.PERITOS, false));
+            if (vis.verContactos) tipos.Add((byte)TipoImplicado.Contactos, Modelo.Configuracion.EtiquetasIni.EtiquetaPorTipoFichero(Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Contactos, false));
+            if (vis.verColitigantes) tipos.Add((byte)TipoImplicado.Colitigantes, Modelo.Configuracion.EtiquetasIni.EtiquetaPorTipoFichero(Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Colitigantes, false));
+            if (vis.verColaboradores) tipos.Add((byte)TipoImplicado.Colaboradores, Modelo.Configuracion.EtiquetasIni.EtiquetaPorTipoFichero(Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Colaboradores, false));
+            if (vis.verPeritos) tipos.Add((byte)TipoImplicado.Peritos, Modelo.Configuracion.EtiquetasIni.EtiquetaPorTipoFichero(Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Peritos, false));
             if (vis.verCompañias) tipos.Add((byte)TipoImplicado.Companias, AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.Compañía, false));
-            if (vis.verOrganismos) tipos.Add((byte)TipoImplicado.Organismos, Modelo.Configuracion.EtiquetasIni.EtiquetaPorTipoFichero(Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.ORGANISMOS, false));
+            if (vis.verOrganismos) tipos.Add((byte)TipoImplicado.Organismos, Modelo.Configuracion.EtiquetasIni.EtiquetaPorTipoFichero(Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Organismo, false));
             if (vis.verPacientes) tipos.Add((byte)TipoImplicado.Pacientes, AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.Paciente, false));
             if (vis.verAlumnos) tipos.Add((byte)TipoImplicado.Alumnos, AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.Alumno, false));
-            if (vis.verBancos) tipos.Add((byte)TipoImplicado.Bancos, Modelo.Configuracion.EtiquetasIni.EtiquetaPorTipoFichero(Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.BANCOS, false));
+            if (vis.verBancos) tipos.Add((byte)TipoImplicado.Bancos, Modelo.Configuracion.EtiquetasIni.EtiquetaPorTipoFichero(Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Bancos, false));
             if (vis.verVoluntarios) tipos.Add((byte)TipoImplicado.Voluntarios, AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.Voluntario, false));
             if (vis.verFinanciadores) tipos.Add((byte)TipoImplicado.Financiadores, AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.Financiador, false));
             if (vis.verMascotas) tipos.Add((byte)TipoImplicado.Mascotas, AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.MascotaTutor, false));
-            if (vis.verPerso1) tipos.Add((byte)TipoImplicado.FicheroLibre1, Modelo.Configuracion.EtiquetasIni.EtiquetaPorTipoFichero(Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.PERSO1, false));
-            if (vis.verPerso2) tipos.Add((byte)TipoImplicado.FicheroLibre2, Modelo.Configuracion.EtiquetasIni.EtiquetaPorTipoFichero(Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.PERSO2, false));
-            if (vis.verPerso3) tipos.Add((byte)TipoImplicado.FicheroLibre3, Modelo.Configuracion.EtiquetasIni.EtiquetaPorTipoFichero(Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.PERSO3, false));
-            if (vis.verTalleres) tipos.Add((byte)TipoImplicado.Talleres, Modelo.Configuracion.EtiquetasIni.EtiquetaPorTipoFichero(Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.TALLERES, false));
+            if (vis.verPerso1) tipos.Add((byte)TipoImplicado.FicheroLibre1, Modelo.Configuracion.EtiquetasIni.EtiquetaPorTipoFichero(Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.FicheroLibre1, false));
+            if (vis.verPerso2) tipos.Add((byte)TipoImplicado.FicheroLibre2, Modelo.Configuracion.EtiquetasIni.EtiquetaPorTipoFichero(Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.FicheroLibre2, false));
+            if (vis.verPerso3) tipos.Add((byte)TipoImplicado.FicheroLibre3, Modelo.Configuracion.EtiquetasIni.EtiquetaPorTipoFichero(Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.FicheroLibre3, false));
+            if (vis.verTalleres) tipos.Add((byte)TipoImplicado.Talleres, Modelo.Configuracion.EtiquetasIni.EtiquetaPorTipoFichero(Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Talleres, false));
 
             return tipos;
         }
@@ -529,17 +529,17 @@ namespace Comun.Expedientes.Forms
                 case TipoImplicado.FicheroLibre1:
                     // BajaImplicado passes the same number for this type when deleting, so the two
                     // must stay in step.
-                    tabla = Modelo.Factorias.Servicios.ServicioFicherosPersonales.obtenerListaFicheroPersonalCorreo(instancia, numEmpresa, 8, clave.inumexp, clave.iyear);
+                    tabla = Modelo.Factorias.Servicios.ServicioFicherosPersonales.obtenerListaFicheroPersonalCorreo(instancia, numEmpresa, 8, clave.inumexp, clave.iyear, false);
                     nombreCodigo = "id";
                     nombreNombre = NOMBRE;
                     break;
                 case TipoImplicado.FicheroLibre2:
-                    tabla = Modelo.Factorias.Servicios.ServicioFicherosPersonales.obtenerListaFicheroPersonalCorreo(instancia, numEmpresa, 9, clave.inumexp, clave.iyear);
+                    tabla = Modelo.Factorias.Servicios.ServicioFicherosPersonales.obtenerListaFicheroPersonalCorreo(instancia, numEmpresa, 9, clave.inumexp, clave.iyear, false);
                     nombreCodigo = "id";
                     nombreNombre = NOMBRE;
                     break;
                 case TipoImplicado.FicheroLibre3:
-                    tabla = Modelo.Factorias.Servicios.ServicioFicherosPersonales.obtenerListaFicheroPersonalCorreo(instancia, numEmpresa, 10, clave.inumexp, clave.iyear);
+                    tabla = Modelo.Factorias.Servicios.ServicioFicherosPersonales.obtenerListaFicheroPersonalCorreo(instancia, numEmpresa, 10, clave.inumexp, clave.iyear, false);
                     nombreCodigo = "id";
                     nombreNombre = NOMBRE;
                     break;
@@ -762,45 +762,45 @@ namespace Comun.Expedientes.Forms
                         {
                             switch (tipoFichero)
                             {
-                                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.ABOGADOS:
+                                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Abogados:
                                     if (propio) Modelo.Factorias.Servicios.ServicioAbogados.anhadirAbogadoPropioAExpediente(instancia, numEmpresa, clave.inumexp, clave.iyear, codigo);
                                     else Modelo.Factorias.Servicios.ServicioAbogados.anhadirAbogadoContrarioAExpediente(instancia, numEmpresa, clave.inumexp, clave.iyear, codigo);
                                     break;
-                                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.PROCURADORES:
+                                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Procuradores:
                                     if (propio) Modelo.Factorias.Servicios.ServicioProcuradores.anhadirProcuradorPropioAExpediente(instancia, numEmpresa, clave.inumexp, clave.iyear, codigo);
                                     else Modelo.Factorias.Servicios.ServicioProcuradores.anhadirProcuradorContrarioAExpediente(instancia, numEmpresa, clave.inumexp, clave.iyear, codigo);
                                     break;
                                 case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.PROPIETARIOS:
                                     Modelo.Factorias.Servicios.ServicioContrarios.anhadirContrarioAExpediente(instancia, numEmpresa, clave.inumexp, clave.iyear, codigo);
                                     break;
-                                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.JUZGADOS:
+                                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Juzgados:
                                     Modelo.Factorias.Servicios.ServicioJuzgados.anhadirJuzgadoAExpediente(instancia, numEmpresa, clave.inumexp, clave.iyear, codigo);
                                     break;
-                                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.CONTACTOS:
+                                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Contactos:
                                     Modelo.Factorias.Servicios.ServicioContactos.anhadirContactoAExpediente(instancia, numEmpresa, clave.inumexp, clave.iyear, codigo);
                                     break;
-                                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.COLITIGANTES:
+                                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Colitigantes:
                                     Modelo.Factorias.Servicios.ServicioColitigantes.anhadirColitiganteAExpediente(instancia, numEmpresa, clave.inumexp, clave.iyear, codigo);
                                     break;
-                                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.COLABORADORES:
+                                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Colaboradores:
                                     Modelo.Factorias.Servicios.ServicioColaboradores.anhadirColaboradorAExpediente(instancia, numEmpresa, clave.inumexp, clave.iyear, codigo);
                                     break;
-                                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.PERITOS:
+                                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Peritos:
                                     Modelo.Factorias.Servicios.ServicioFicherosPersonales.anhadirPeritoAExpediente(instancia, numEmpresa, clave.inumexp, clave.iyear, codigo);
                                     break;
-                                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.ORGANISMOS:
+                                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Organismo:
                                     Modelo.Factorias.Servicios.ServicioOrganismos.anhadirOrganismoAExpediente(instancia, numEmpresa, clave.inumexp, clave.iyear, codigo);
                                     break;
-                                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.TALLERES:
+                                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Talleres:
                                     Modelo.Factorias.Servicios.ServicioFicherosPersonales.anhadirTallerAExpediente(instancia, numEmpresa, clave.inumexp, clave.iyear, codigo);
                                     break;
                                 // btnAltaImplicado_Click never passes these types, and they add
                                 // nothing.
-                                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.CLIENTES:
+                                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Clientes:
                                     break;
-                                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.ALUMNOS:
+                                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Alumnos:
                                     break;
-                                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.COMPANIAS:
+                                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.CompaniaSeguros:
                                     break;
                                 case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.PACIENTES:
                                     break;
@@ -1091,22 +1091,22 @@ namespace Comun.Expedientes.Forms
                     seAdjuntaron = AltaTipoCliente(Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Cliente);
                     break;
                 case TipoImplicado.AbogadoPropio:
-                    seAdjuntaron = AltaFicheroJuridico(Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.ABOGADOS, true);
+                    seAdjuntaron = AltaFicheroJuridico(Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Abogados, true);
                     break;
                 case TipoImplicado.ProcuradorPropio:
-                    seAdjuntaron = AltaFicheroJuridico(Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.PROCURADORES, true);
+                    seAdjuntaron = AltaFicheroJuridico(Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Procuradores, true);
                     break;
                 case TipoImplicado.Contrario:
                     seAdjuntaron = AltaFicheroJuridico(Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.PROPIETARIOS, true);
                     break;
                 case TipoImplicado.Juzgado:
-                    seAdjuntaron = AltaFicheroJuridico(Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.JUZGADOS, true);
+                    seAdjuntaron = AltaFicheroJuridico(Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Juzgados, true);
                     break;
                 case TipoImplicado.AbogadoContrario:
-                    seAdjuntaron = AltaFicheroJuridico(Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.ABOGADOS, false);
+                    seAdjuntaron = AltaFicheroJuridico(Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Abogados, false);
                     break;
                 case TipoImplicado.ProcuradorContrario:
-                    seAdjuntaron = AltaFicheroJuridico(Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.PROCURADORES, false);
+                    seAdjuntaron = AltaFicheroJuridico(Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Procuradores, false);
                     break;
                 case TipoImplicado.Tercero:
                     seAdjuntaron = AltaTipoCliente(Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Tercero);
@@ -1121,22 +1121,22 @@ namespace Comun.Expedientes.Forms
                     seAdjuntaron = AltaTipoCliente(Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Proveedor);
                     break;
                 case TipoImplicado.Contactos:
-                    seAdjuntaron = AltaFicheroJuridico(Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.CONTACTOS, true);
+                    seAdjuntaron = AltaFicheroJuridico(Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Contactos, true);
                     break;
                 case TipoImplicado.Colitigantes:
-                    seAdjuntaron = AltaFicheroJuridico(Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.COLITIGANTES, true);
+                    seAdjuntaron = AltaFicheroJuridico(Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Colitigantes, true);
                     break;
                 case TipoImplicado.Colaboradores:
-                    seAdjuntaron = AltaFicheroJuridico(Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.COLABORADORES, true);
+                    seAdjuntaron = AltaFicheroJuridico(Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Colaboradores, true);
                     break;
                 case TipoImplicado.Peritos:
-                    seAdjuntaron = AltaFicheroJuridico(Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.PERITOS, true);
+                    seAdjuntaron = AltaFicheroJuridico(Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Peritos, true);
                     break;
                 case TipoImplicado.Companias:
                     seAdjuntaron = AltaTipoCliente(Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Compañía);
                     break;
                 case TipoImplicado.Organismos:
-                    seAdjuntaron = AltaFicheroJuridico(Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.ORGANISMOS, true);
+                    seAdjuntaron = AltaFicheroJuridico(Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Organismo, true);
                     break;
                 case TipoImplicado.Pacientes:
                     seAdjuntaron = AltaTipoCliente(Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Paciente);
@@ -1157,16 +1157,16 @@ namespace Comun.Expedientes.Forms
                     seAdjuntaron = AltaTipoCliente(Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.MascotaTutor);
                     break;
                 case TipoImplicado.FicheroLibre1:
-                    seAdjuntaron = AltaFicheroJuridico(Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.PERSO1, true);
+                    seAdjuntaron = AltaFicheroJuridico(Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.FicheroLibre1, true);
                     break;
                 case TipoImplicado.FicheroLibre2:
-                    seAdjuntaron = AltaFicheroJuridico(Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.PERSO2, true);
+                    seAdjuntaron = AltaFicheroJuridico(Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.FicheroLibre2, true);
                     break;
                 case TipoImplicado.FicheroLibre3:
-                    seAdjuntaron = AltaFicheroJuridico(Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.PERSO3, true);
+                    seAdjuntaron = AltaFicheroJuridico(Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.FicheroLibre3, true);
                     break;
                 case TipoImplicado.Talleres:
-                    seAdjuntaron = AltaFicheroJuridico(Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.TALLERES, true);
+                    seAdjuntaron = AltaFicheroJuridico(Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Talleres, true);
                     break;
                 default:
                     break;

@@ -526,7 +526,7 @@ namespace Comun.Expedientes.Formularios
             //
             this.lbltipoConfig.AutoSize = true;
             this.lbltipoConfig.campoTipoFicherocli = null;
-            this.lbltipoConfig.Estilo = Controles.LabelMN.EEstiloLabel.seccionNormal;
+            this.lbltipoConfig.Estilo = Controles.LabelMN.EEstiloLabel.Normal;
             this.lbltipoConfig.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lbltipoConfig.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(135)))), ((int)(((byte)(135)))), ((int)(((byte)(135)))));
             this.lbltipoConfig.LlaveEtiexcel = null;

@@ -346,7 +346,7 @@ namespace Comun.Expedientes.Paneles
             //Protocolo que se ejecuta al entrar.
             this.codigoExpCli = inumexp;
             this.iyear = iyear;
-            this.tipoControl = TipoControlEvaluaciones.Expediente;
+            this.tipoControl = TipoControlEvaluaciones.ControlAlumnos;
 
             inicializar();
         }
@@ -363,7 +363,7 @@ namespace Comun.Expedientes.Paneles
             //Protocolo que se ejecuta al entrar.
             this.codigoExpCli = icodcli;
             this.iyear = -1;
-            this.tipoControl = TipoControlEvaluaciones.Objetivo;
+            this.tipoControl = TipoControlEvaluaciones.ControlObjetivos;
 
             // Objetivo mode hides the configuration button. The other three buttons move right by
             // its width to close the gap, for example btnRefrescar from x 63 to 88.
@@ -416,7 +416,7 @@ namespace Comun.Expedientes.Paneles
             dtFechaInicio.DateTime = DateTime.Now.Date;
             dtFechaFin.DateTime = DateTime.Now.Date;
 
-            if (tipoControl == TipoControlEvaluaciones.Expediente)
+            if (tipoControl == TipoControlEvaluaciones.ControlAlumnos)
             {
                 // The state filter and its labels are only used in Expediente mode.
                 cargarFiltroEstadosAlumnos();
@@ -456,7 +456,7 @@ namespace Comun.Expedientes.Paneles
         {
             this.codigoExpCli = codigo;
             // Objectives ignore the year, so it is always -1 in Objetivo mode.
-            this.iyear = tipoControl == TipoControlEvaluaciones.Objetivo ?
+            this.iyear = tipoControl == TipoControlEvaluaciones.ControlObjetivos ?
                 -1 : iyear;
 
             // The cached record belongs to the previous code or year.
@@ -531,7 +531,7 @@ namespace Comun.Expedientes.Paneles
             // Columns are collected first and added to the grid in one call.
             List<IColumnaGrid> columnas = new List<IColumnaGrid>();
 
-            if (this.tipoControl == TipoControlEvaluaciones.Expediente)
+            if (this.tipoControl == TipoControlEvaluaciones.ControlAlumnos)
             {
                 // The Expediente mode adds Foto, NIF and Nombre before the code column. Objetivo
                 // mode adds Fecha and the objective label.
@@ -603,7 +603,7 @@ namespace Comun.Expedientes.Paneles
                                 // The test id comes from the column name.
                                 ev.idpruebaevaluable = ServicioEvaluaciones.devuelveIdPruebaEvaluable(dc.ColumnName);
 
-                                if (tipoControl == TipoControlEvaluaciones.Expediente)
+                                if (tipoControl == TipoControlEvaluaciones.ControlAlumnos)
                                 {
                                     // In Expediente mode each row is a client. In Objetivo mode
                                     // each row is an objective and the client is always
@@ -643,7 +643,7 @@ namespace Comun.Expedientes.Paneles
             gridClientes.AllowUserToOrderColumns = true;
             gridClientes.AllowDrop = false;
 
-            if (tipoControl == TipoControlEvaluaciones.Expediente)
+            if (tipoControl == TipoControlEvaluaciones.ControlAlumnos)
                 ((DataGridViewImageColumn)gridClientes.Columns["Foto"]).ImageLayout = DataGridViewImageCellLayout.Zoom;
 
             // Sorting is disabled on every column. filtrar and gridClientes_RowPostPaint both
@@ -664,7 +664,7 @@ namespace Comun.Expedientes.Paneles
             //Se añade el tooltip a las celdas
             gridClientes.Columns["Añadir"].HeaderCell.ToolTipText = "Nueva columna";
 
-            if (tipoControl == TipoControlEvaluaciones.Expediente)
+            if (tipoControl == TipoControlEvaluaciones.ControlAlumnos)
             {
                 // The same tooltip is shared by photo, name and NIF.
                 string textoToolTip = "Doble click para ir a la ficha";
@@ -711,7 +711,7 @@ namespace Comun.Expedientes.Paneles
             cmbTipoFiltro.Items.Clear();
             // Items show their Texto property.
             cmbTipoFiltro.DisplayMember = "Texto";
-            if (tipoControl == TipoControlEvaluaciones.Expediente)
+            if (tipoControl == TipoControlEvaluaciones.ControlAlumnos)
             {
                 // Expediente mode can filter by name or NIF.
                 cmbTipoFiltro.Items.Add(
@@ -1021,7 +1021,7 @@ namespace Comun.Expedientes.Paneles
             else if (gridClientes.Columns[e.ColumnIndex].Name != null && gridClientes.Columns[e.ColumnIndex].Name.ToString().Equals("Añadir"))
             {
                 // The second argument is true only in Objetivo mode.
-                frmTipoPruebaEvaluable frmTipoPruebaEvaluable = new frmTipoPruebaEvaluable(instancia, this.tipoControl == TipoControlEvaluaciones.Objetivo);
+                frmTipoPruebaEvaluable frmTipoPruebaEvaluable = new frmTipoPruebaEvaluable(instancia, this.tipoControl == TipoControlEvaluaciones.ControlObjetivos);
                 if (frmTipoPruebaEvaluable.ShowDialog() == DialogResult.OK)
                 {
                     Form frmEdicion;
@@ -1147,7 +1147,7 @@ namespace Comun.Expedientes.Paneles
 
             // icodcli is set on segcli directly, not through IActuacion.
             segCli.icodcli = icodcli;
-            if (tipoControl == TipoControlEvaluaciones.Expediente)
+            if (tipoControl == TipoControlEvaluaciones.ControlAlumnos)
             {
                 // Expediente mode names the record's description. Objetivo mode names the
                 // objective instead.
@@ -1228,7 +1228,7 @@ namespace Comun.Expedientes.Paneles
         /// </summary>
         private string AplicarfiltroImpresion()
         {
-            if (tipoControl == TipoControlEvaluaciones.Expediente)
+            if (tipoControl == TipoControlEvaluaciones.ControlAlumnos)
             {
                 // A filter on "Descripcion" becomes one on "snombrecli", or on "Objetivo" in the
                 // other branch. An empty filter stays empty.
@@ -1608,7 +1608,7 @@ namespace Comun.Expedientes.Paneles
             // Widths are saved after order, both before columns are cleared.
             redimensionarColumnas();
 
-            if (tipoControl == TipoControlEvaluaciones.Objetivo)
+            if (tipoControl == TipoControlEvaluaciones.ControlObjetivos)
             {
                 // The date filter is saved only in Objetivo mode.
                 this.GuardarFiltroRegistro();
@@ -1707,7 +1707,7 @@ namespace Comun.Expedientes.Paneles
                     this.filtroEstados);
 
             // Only Expediente mode has the photo column to hide.
-            if (tipoControl == TipoControlEvaluaciones.Expediente)
+            if (tipoControl == TipoControlEvaluaciones.ControlAlumnos)
             {
                 //quitamos la columna de las fotos
                 gridClientes.Columnas[0].Visible = false;
@@ -1716,7 +1716,7 @@ namespace Comun.Expedientes.Paneles
             // AuxExportadorExcel.Exportar uses the grid's columns with the re-queried table.
             AuxExportadorExcel.Exportar(gridClientes, dt);
 
-            if (tipoControl == TipoControlEvaluaciones.Expediente)
+            if (tipoControl == TipoControlEvaluaciones.ControlAlumnos)
             {
                 // The photo column is shown again after export.
                 gridClientes.Columnas[0].Visible = true;
@@ -1859,7 +1859,7 @@ namespace Comun.Expedientes.Paneles
         private void gridClientes_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
             //Se abre la ficha del cliente
-            if (tipoControl == TipoControlEvaluaciones.Expediente)
+            if (tipoControl == TipoControlEvaluaciones.ControlAlumnos)
             {
                 // Photo, name and NIF open the client form. The average row, code "0", is skipped.
                 if (e.RowIndex != -1 &&
@@ -1906,14 +1906,14 @@ namespace Comun.Expedientes.Paneles
                 delegate(object send, LoggedInEventArgs args)
                 {
                     // The configuration window differs between Expediente and Objetivo mode.
-                    string ventana = tipoControl == TipoControlEvaluaciones.Expediente ? "Calificaciones" : "CalificacionesObjetivos";
+                    string ventana = tipoControl == TipoControlEvaluaciones.ControlAlumnos ? "Calificaciones" : "CalificacionesObjetivos";
                     EnviarDatos.AbrirConfigGenerales(operador, numEmpresa, ventana);
                     // The configuration is reloaded first. cargarFiltroEstadosAlumnos reads
                     // Config.bfiltrarestadoalum, so it must run before the refresh.
                     contexto.ForzarRecargaConfig();
 
                     // The state filter is only rebuilt in Expediente mode, where it is used.
-                    if (tipoControl == TipoControlEvaluaciones.Expediente)
+                    if (tipoControl == TipoControlEvaluaciones.ControlAlumnos)
                         cargarFiltroEstadosAlumnos();
                     // The refresh picks up the new configuration and the rebuilt state filter.
                     refrescarTabla();
@@ -2326,7 +2326,7 @@ namespace Comun.Expedientes.Paneles
         private int devuelveCliente(int codigoSeleccionado)
         {
             // Objetivo mode always grades the panel's client.
-            if (tipoControl == TipoControlEvaluaciones.Expediente)
+            if (tipoControl == TipoControlEvaluaciones.ControlAlumnos)
             {
                 // Expediente rows are clients.
                 return codigoSeleccionado;
@@ -2346,7 +2346,7 @@ namespace Comun.Expedientes.Paneles
         private int? devuelveObjetivo(int codigoSeleccionado)
         {
             // Expediente rows have no objective.
-            if (tipoControl == TipoControlEvaluaciones.Expediente)
+            if (tipoControl == TipoControlEvaluaciones.ControlAlumnos)
             {
                 // Expediente rows carry no objective.
                 return null;
@@ -2372,7 +2372,7 @@ namespace Comun.Expedientes.Paneles
             // The direct cast requires the code column to hold a boxed int.
             int codigoAlumno = (int)gridClientes.Rows[rowIndex].Cells[this.columnaCodigoFila].Value;
             // In Expediente mode the form gets the record's description, not the student's name.
-            string nombre = tipoControl == TipoControlEvaluaciones.Expediente ? expediente.descripcion :
+            string nombre = tipoControl == TipoControlEvaluaciones.ControlAlumnos ? expediente.descripcion :
                 gridClientes.Rows[rowIndex].Cells[this.columnaDescripcionFila].Value.ToString();
 
             // listaEvaluaciones is passed so the editor can move between grades in orden order.

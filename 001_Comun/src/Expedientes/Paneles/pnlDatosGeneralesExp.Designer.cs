@@ -661,7 +661,7 @@ namespace Comun.Expedientes.Paneles
             this.expporprogreso.Size = new System.Drawing.Size(170, 46);
             this.expporprogreso.SoloLectura = false;
             this.expporprogreso.TabIndex = 24;
-            this.expporprogreso.Tipo = Modelo.Configuracion.Visualizacion.TipoCampo.BarraProgreso;
+            this.expporprogreso.Tipo = Modelo.Configuracion.Visualizacion.TipoCampo.numero;
             this.expporprogreso.Valor = "";
             // 
             // srefprocurador

@@ -244,7 +244,7 @@ namespace Comun.Expedientes.Paneles
                     }
 
                     // Siempre calculamos los valores de forma visible:
-                    if (VisualizacionFichaExp.CamposFichaExp.ValorOperador != VisualizacionFichaExp.ParseEnum<VisualizacionFichaExp.CamposFichaExp>(((Control)control).Name))
+                    if (VisualizacionFichaExp.CamposFichaExp.codsubusu != VisualizacionFichaExp.ParseEnum<VisualizacionFichaExp.CamposFichaExp>(((Control)control).Name))
                         addAtributoExpediente(campo.Name, campo.Valor);
                 }
             }
@@ -854,8 +854,8 @@ namespace Comun.Expedientes.Paneles
 
             switch (campo)
             {
-                case VisualizacionFichaExp.CamposFichaExp.ValorFechaCierre:
-                    if (!datosGenerales.ContainsKey(VisualizacionFichaExp.CamposFichaExp.ValorEstado) || datosGenerales.ContainsKey(VisualizacionFichaExp.CamposFichaExp.ValorEstado) && !datosGenerales[VisualizacionFichaExp.CamposFichaExp.ValorEstado].visible)
+                case VisualizacionFichaExp.CamposFichaExp.dfechacierre:
+                    if (!datosGenerales.ContainsKey(VisualizacionFichaExp.CamposFichaExp.estado) || datosGenerales.ContainsKey(VisualizacionFichaExp.CamposFichaExp.estado) && !datosGenerales[VisualizacionFichaExp.CamposFichaExp.estado].visible)
                         expedien.dfechacierre = fechaBaja;
                     if (!datosGenerales.ContainsKey(VisualizacionFichaExp.CamposFichaExp.ValorFechaAsignacion) || datosGenerales.ContainsKey(VisualizacionFichaExp.CamposFichaExp.ValorFechaAsignacion) && !datosGenerales[VisualizacionFichaExp.CamposFichaExp.ValorFechaAsignacion].visible)
                         expedien.dfechaalta = fechaAlta;
@@ -1202,7 +1202,7 @@ namespace Comun.Expedientes.Paneles
 
                 // The close-date field shows fechaBaja: today when closed, empty when reopened.
                 // fechaAlta is not shown here.
-                asignarFechaEstado(Modelo.Configuracion.Visualizacion.VisualizacionFichaExp.CamposFichaExp.ValorEstado, fechaBaja);
+                asignarFechaEstado(Modelo.Configuracion.Visualizacion.VisualizacionFichaExp.CamposFichaExp.estado, fechaBaja);
             }
             catch (Exception exc)
             {

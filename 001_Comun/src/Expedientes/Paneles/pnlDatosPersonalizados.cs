@@ -144,20 +144,20 @@ namespace Comun.Expedientes.Paneles
             }
             redimensionarPanel();
             establecerEtiquetas();
-            if ((ObtenerConfiguracion.versionPrograma == ObtenerConfiguracion.version.autoescuela || ObtenerConfiguracion.versionPrograma == ObtenerConfiguracion.version.medicos || configuracion.bcontrolcursos) && campotipo1.Visible)
+            if ((ObtenerConfiguracion.versionPrograma == ObtenerConfiguracion.version.autoescuela || ObtenerConfiguracion.versionPrograma == ObtenerConfiguracion.version.CRMclinicas || configuracion.bcontrolcursos) && campotipo1.Visible)
             {
                 // Each call to cargarDatos adds another handler. The handler compares against
                 // expedien first, so only the first call after a change saves anything.
                 campotipo1.CampoTexto.LostFocus += GuardarNumeroMaxAlumnos;
             }
 
-            if(ObtenerConfiguracion.versionPrograma == ObtenerConfiguracion.version.autoescuela || ObtenerConfiguracion.versionPrograma == ObtenerConfiguracion.version.medicos)
+            if(ObtenerConfiguracion.versionPrograma == ObtenerConfiguracion.version.autoescuela || ObtenerConfiguracion.versionPrograma == ObtenerConfiguracion.version.CRMclinicas)
             {
                 if (campofechatipo1.Visible)
                     campofechatipo1.CampoFecha.LostFocus += GuardarFechaTipo1;
             }
            
-            if (ObtenerConfiguracion.versionPrograma == ObtenerConfiguracion.version.autoescuela || ObtenerConfiguracion.versionPrograma == ObtenerConfiguracion.version.medicos)
+            if (ObtenerConfiguracion.versionPrograma == ObtenerConfiguracion.version.autoescuela || ObtenerConfiguracion.versionPrograma == ObtenerConfiguracion.version.CRMclinicas)
             {
                 if (campofechatipo2.Visible)
                     campofechatipo2.CampoFecha.LostFocus += GuardarFechaTipo2;
@@ -204,7 +204,7 @@ namespace Comun.Expedientes.Paneles
         /// </summary>
         private void GuardarNumeroMaxAlumnos(object sender, EventArgs args)
         {
-            if ((ObtenerConfiguracion.versionPrograma == ObtenerConfiguracion.version.autoescuela || ObtenerConfiguracion.versionPrograma == ObtenerConfiguracion.version.medicos || configuracion.bcontrolcursos) && campotipo1.Valor.ToString() != expedien.campotipo1)
+            if ((ObtenerConfiguracion.versionPrograma == ObtenerConfiguracion.version.autoescuela || ObtenerConfiguracion.versionPrograma == ObtenerConfiguracion.version.CRMclinicas || configuracion.bcontrolcursos) && campotipo1.Valor.ToString() != expedien.campotipo1)
             {
                 // An empty value becomes "0", so the stored value and the Int32.Parse below get a
                 // number.
@@ -234,7 +234,7 @@ namespace Comun.Expedientes.Paneles
         /// </summary>
         private void GuardarFechaTipo1(object sender, EventArgs args)
         {
-            if((ObtenerConfiguracion.versionPrograma == ObtenerConfiguracion.version.autoescuela || ObtenerConfiguracion.versionPrograma == ObtenerConfiguracion.version.medicos) && (DateTime?)campofechatipo1.Valor != expedien.campofechatipo1)
+            if((ObtenerConfiguracion.versionPrograma == ObtenerConfiguracion.version.autoescuela || ObtenerConfiguracion.versionPrograma == ObtenerConfiguracion.version.CRMclinicas) && (DateTime?)campofechatipo1.Valor != expedien.campofechatipo1)
             {
                 if (campofechatipo1.Valor.ToString() == "") campofechatipo1.Valor = "0";
                 expedien.campofechatipo1 = (DateTime?)campofechatipo1.Valor;
@@ -244,7 +244,7 @@ namespace Comun.Expedientes.Paneles
 
         private void GuardarFechaTipo2(object sender, EventArgs args)
         {
-            if ((ObtenerConfiguracion.versionPrograma == ObtenerConfiguracion.version.autoescuela || ObtenerConfiguracion.versionPrograma == ObtenerConfiguracion.version.medicos) && (DateTime?)campofechatipo2.Valor != expedien.campofechatipo2)
+            if ((ObtenerConfiguracion.versionPrograma == ObtenerConfiguracion.version.autoescuela || ObtenerConfiguracion.versionPrograma == ObtenerConfiguracion.version.CRMclinicas) && (DateTime?)campofechatipo2.Valor != expedien.campofechatipo2)
             {
                 if (campofechatipo2.Valor.ToString() == "") campofechatipo2.Valor = "0";
                 expedien.campofechatipo2 = (DateTime?)campofechatipo2.Valor;

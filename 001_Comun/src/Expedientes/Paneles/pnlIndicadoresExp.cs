@@ -176,7 +176,7 @@ namespace Comun.Expedientes.Paneles {
                 indicadorTiempo.unidades = config.unidades;
                 indicadorTiempo.Name = indicador.ToString();
                 indicadorTiempo.Visible = config.visible;
-                indicadorTiempo.ToolTip = IndicadorFicha.ParsearToolTip(instancia, config.ToolTip, entidadcontactolegal, entidadcontactolegal2, "Expediente", entidadcontactoCliente, entidadcontactoCliente2, true);
+                indicadorTiempo.ToolTip = IndicadorFicha.ParsearToolTip(config.ToolTip, entidadcontactolegal, entidadcontactolegal2, "Expediente", entidadcontactoCliente, entidadcontactoCliente2, true);
 
                 controles[indicador] = indicadorTiempo;
 
@@ -194,7 +194,7 @@ namespace Comun.Expedientes.Paneles {
             // The total collected is recalculated at most once per panel instance. This happens
             // only when the setting is on and the indicator is configured, and it runs before the
             // summary lookup below.
-            if (configuracion.bTotalCobradoExpIndividual && indicadores.ContainsKey(VisualizacionFichaExp.IndicadoresFichaExp.TOTAL_COBRADO) && !totalCobradoCalculado) {
+            if (configuracion.bTotalCobradoExpIndividual && indicadores.ContainsKey(VisualizacionFichaExp.IndicadoresFichaExp.totalCobrado) && !totalCobradoCalculado) {
                 ServicioExpedientesResumen.RecalcularIndicadorTotalCobrado(contexto, expedien.inumexp, expedien.iyear, this.configuracionModulo);
                 this.totalCobradoCalculado = true;
             }

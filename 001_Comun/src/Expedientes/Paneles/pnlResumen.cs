@@ -417,7 +417,7 @@ namespace Comun.Expedientes.Paneles
 
         private void codcliente_DoubleClick(object sender, EventArgs e)
         {
-            using (frmSeleccionarFicha frmSelFicha = new frmSeleccionarFicha(contexto, Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Solo_Clientes))
+            using (frmSeleccionarFicha frmSelFicha = new frmSeleccionarFicha(contexto, Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Cliente))
             {
                 frmSelFicha.seleccionMultiple = false;
                 frmSelFicha.MostrarBotonAltas = true;
@@ -449,7 +449,7 @@ namespace Comun.Expedientes.Paneles
                         // Commissions are transferred only when all three hold: the link was added
                         // (result above zero), the client is a plain client and not a third party,
                         // and commissions are shown in the configuration.
-                        if (resultADevolver > 0 && ServicioClientes.obtenerTipoCliente(cliente) == Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Solo_Clientes)
+                        if (resultADevolver > 0 && ServicioClientes.obtenerTipoCliente(cliente) == Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Cliente)
                         {
                             if (configuracion.bVerComisiones == true)
                             {
@@ -472,7 +472,7 @@ namespace Comun.Expedientes.Paneles
 
         private void codcontrario_DoubleClick(object sender, EventArgs e)
         {
-            using (frmSeleccionarFichero frmSelFicha = new frmSeleccionarFichero(contexto, TipoFichero.CONTRARIOS))
+            using (frmSeleccionarFichero frmSelFicha = new frmSeleccionarFichero(contexto, TipoFichero.Contrarios))
             {
                 frmSelFicha.FiltrarEnSQL = true;
 
@@ -513,7 +513,7 @@ namespace Comun.Expedientes.Paneles
 
                         ServicioContrarios.anhadirContrarioAExpediente(instancia, numEmpresa, excliconNuevo, true);
                         ServicioJuzgados.marcarPrincipalInterviniente(instancia, numEmpresa, contrario.icodclicon, inumexp,
-                                iyear, Modelo.Servicios.ServicioJuzgados.ServicioJuzgados.TipoInterviniente.CONTRARIO, expJuzga?.idExpJuzga);
+                                iyear, Modelo.Servicios.ServicioJuzgados.ServicioJuzgados.TipoInterviniente.Contrario, expJuzga?.idExpJuzga);
                     }
                     else
                     {
@@ -528,7 +528,7 @@ namespace Comun.Expedientes.Paneles
 
         private void codabopro_DoubleClick(object sender, EventArgs e)
         {
-            using (frmSeleccionarFichero frmSelFicha = new frmSeleccionarFichero(contexto, TipoFichero.PROCURADORES))
+            using (frmSeleccionarFichero frmSelFicha = new frmSeleccionarFichero(contexto, TipoFichero.Procuradores))
             {
                 if (e.GetType() == typeof(KeyPressEventArgs))
                 {
@@ -563,7 +563,7 @@ namespace Comun.Expedientes.Paneles
 
         private void codpropro_DoubleClick(object sender, EventArgs e)
         {
-            using (frmSeleccionarFichero frmSelFicha = new frmSeleccionarFichero(contexto, TipoFichero.ABOGADOS))
+            using (frmSeleccionarFichero frmSelFicha = new frmSeleccionarFichero(contexto, TipoFichero.Abogados))
             {
                 if (e.GetType() == typeof(KeyPressEventArgs))
                 {
@@ -596,7 +596,7 @@ namespace Comun.Expedientes.Paneles
 
         private void codjuzga_DoubleClick(object sender, EventArgs e)
         {
-            using (frmSeleccionarFichero frmSelFicha = new frmSeleccionarFichero(contexto, TipoFichero.JUZGADOS))
+            using (frmSeleccionarFichero frmSelFicha = new frmSeleccionarFichero(contexto, TipoFichero.Juzgados))
             {
                 if (e.GetType() == typeof(KeyPressEventArgs))
                 {
@@ -628,7 +628,7 @@ namespace Comun.Expedientes.Paneles
                             exJuzgaTemp.codjuzga = codjuzgaNewValue;
 
                             idExpjuzga = ServicioJuzgados.anhadirJuzgadoAExpediente(instancia, numEmpresa, (int)inumexp, (int)iyear,
-                            (int)codjuzgaNewValue, false, true);
+                            (int)codjuzgaNewValue, false);
                         }
                         if (idExpjuzga.HasValue)
                         {
@@ -663,7 +663,7 @@ namespace Comun.Expedientes.Paneles
 
         private void codcliotro_DoubleClick(object sender, EventArgs e)
         {
-            using (frmSeleccionarFicha frmSelFicha = new frmSeleccionarFicha(contexto, Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Terceros))
+            using (frmSeleccionarFicha frmSelFicha = new frmSeleccionarFicha(contexto, Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Tercero))
             {
                 frmSelFicha.seleccionMultiple = false;
 

@@ -294,7 +294,7 @@ namespace Comun.Expedientes.Paneles
         {
             using (var frmSeleccionarPerito = new frmSeleccionarFichero(
                 contexto,
-                ServicioFicheros.TipoFichero.PERITOS,
+                ServicioFicheros.TipoFichero.Peritos,
                 false,
                 -1))
             {

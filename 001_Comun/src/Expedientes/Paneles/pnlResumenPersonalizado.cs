@@ -378,7 +378,7 @@ namespace Comun.Expedientes.Paneles
             {
                 CampoFicha c = datosPersonalizados[id];
                 // Title entries get no field in this panel.
-                if (c.tipo == TiposTFicha.titulo)
+                if (c.tipo == TipoCampo.Separador)
                     continue;
                 if (controles.ContainsKey(id) && pnlFilasDatos.Controls.ContainsKey(id.ToString()))
                 {

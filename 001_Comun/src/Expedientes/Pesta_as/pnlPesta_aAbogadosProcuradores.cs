@@ -172,7 +172,7 @@ namespace Comun.Expedientes.Pestañas
         private void CargarValorPincipal()
         {
             if (iyear != -1)
-                icodprincipal = ServicioExpedientes.obtenerExpedienteCampo(_instancia, _numEmpresa, inumexp, iyear, devuelveCampoClave()) ?? -1;
+                icodprincipal = Convert.ToInt32(ServicioExpedientes.obtenerExpedienteCampo(_instancia, _numEmpresa, inumexp, iyear, devuelveCampoClave()) ?? -1);
             else icodprincipal = -1;
         }
         private void CrearRejilla()
@@ -376,7 +376,7 @@ namespace Comun.Expedientes.Pestañas
             switch (tipoFichero)
             {
                 case ETipo.AbogadosPropios:
-                    using (frmSeleccionarFichero seleccion = new frmSeleccionarFichero(bco, Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.ABOGADOS))
+                    using (frmSeleccionarFichero seleccion = new frmSeleccionarFichero(bco, Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Abogados))
                     {
                         seleccion.GestionarSeleccionMultiple("Comun\\frmSeleccionarFichero\\gridAbogados");
                         if (seleccion.ShowDialog() == DialogResult.OK) 
@@ -393,7 +393,7 @@ namespace Comun.Expedientes.Pestañas
                     }
                     break;
                 case ETipo.AbogadosContrarios:
-                    using (frmSeleccionarFichero seleccion = new frmSeleccionarFichero(bco, Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.ABOGADOS))
+                    using (frmSeleccionarFichero seleccion = new frmSeleccionarFichero(bco, Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Abogados))
                     {
                         seleccion.GestionarSeleccionMultiple("Comun\\frmSeleccionarFichero\\gridAbogados");
                         if (seleccion.ShowDialog() == DialogResult.OK)
@@ -410,7 +410,7 @@ namespace Comun.Expedientes.Pestañas
                     }
                     break;
                 case ETipo.AbogadosPoder:
-                    using (frmSeleccionarFichero seleccion = new frmSeleccionarFichero(bco, Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.ABOGADOS))
+                    using (frmSeleccionarFichero seleccion = new frmSeleccionarFichero(bco, Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Abogados))
                     {
                         seleccion.GestionarSeleccionMultiple("Comun\\frmSeleccionarFichero\\gridAbogados");
                         if (seleccion.ShowDialog() == DialogResult.OK) 
@@ -427,7 +427,7 @@ namespace Comun.Expedientes.Pestañas
                     }
                     break;
                 case ETipo.ProcuradoresPropios:
-                    using (frmSeleccionarFichero seleccion = new frmSeleccionarFichero(bco, Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.PROCURADORES))
+                    using (frmSeleccionarFichero seleccion = new frmSeleccionarFichero(bco, Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Procuradores))
                     {
                         seleccion.GestionarSeleccionMultiple("Comun\\frmSeleccionarFichero\\gridProcuradores");
                         if (seleccion.ShowDialog() == DialogResult.OK)
@@ -444,7 +444,7 @@ namespace Comun.Expedientes.Pestañas
                     }
                     break;
                 case ETipo.ProcuradoresContrarios:
-                    using (frmSeleccionarFichero seleccion = new frmSeleccionarFichero(bco, Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.PROCURADORES))
+                    using (frmSeleccionarFichero seleccion = new frmSeleccionarFichero(bco, Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Procuradores))
                     {
                         seleccion.GestionarSeleccionMultiple("Comun\\frmSeleccionarFichero\\gridProcuradores");
                         if (seleccion.ShowDialog() == DialogResult.OK)
@@ -472,7 +472,7 @@ namespace Comun.Expedientes.Pestañas
                     }
                     break;
                 case ETipo.ProcuradoresPoder:
-                    using (frmSeleccionarFichero seleccion = new frmSeleccionarFichero(bco, Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.PROCURADORES))
+                    using (frmSeleccionarFichero seleccion = new frmSeleccionarFichero(bco, Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Procuradores))
                     {
                         seleccion.GestionarSeleccionMultiple("Comun\\frmSeleccionarFichero\\gridProcuradores");
                         if (seleccion.ShowDialog() == DialogResult.OK) 
@@ -555,11 +555,11 @@ namespace Comun.Expedientes.Pestañas
             {
                 case ETipo.AbogadosPropios:
                 case ETipo.AbogadosContrarios:
-                    tipo = TipoFichero.ABOGADOS;
+                    tipo = TipoFichero.Abogados;
                     break;
                 case ETipo.ProcuradoresPropios:
                 case ETipo.ProcuradoresContrarios:
-                    tipo = TipoFichero.PROCURADORES;
+                    tipo = TipoFichero.Procuradores;
                     break;
                 default: return;
             }
@@ -637,7 +637,7 @@ namespace Comun.Expedientes.Pestañas
                     {
                         int? idExpJuzga = getIdExpJuzgaSeleccionado();
                         ServicioJuzgados.marcarPrincipalInterviniente(_instancia, _numEmpresa, nuevocodprincipal.Value, inumexp, iyear,
-                                                                        TipoInterviniente.PROCURADORCONTRARIO, idExpJuzga);
+                                                                        TipoInterviniente.ProcuradorContrario, idExpJuzga);
                         CargarTabla(true);
                         if (idExpJuzga != null) return;
                     }
@@ -736,12 +736,12 @@ namespace Comun.Expedientes.Pestañas
                 case ETipo.AbogadosPropios:
                 case ETipo.AbogadosContrarios:
                 case ETipo.AbogadosPoder:
-                    etiqueta = EtiquetasIni.EtiquetaPorTipoFichero(TipoFichero.ABOGADOS, false);
+                    etiqueta = EtiquetasIni.EtiquetaPorTipoFichero(TipoFichero.Abogados, false);
                     break;
                 case ETipo.ProcuradoresPropios:
                 case ETipo.ProcuradoresContrarios:
                 case ETipo.ProcuradoresPoder:
-                    etiqueta = EtiquetasIni.EtiquetaPorTipoFichero(TipoFichero.PROCURADORES, false);
+                    etiqueta = EtiquetasIni.EtiquetaPorTipoFichero(TipoFichero.Procuradores, false);
                     break;
             }
             return etiqueta;
@@ -928,7 +928,7 @@ namespace Comun.Expedientes.Pestañas
 
                     if (nombreCampo != null)
                     {
-                        icodprincipal = ServicioExpedientes.obtenerExpedienteCampo(_instancia, _numEmpresa, inumexp, iyear, nombreCampo) ?? -1;
+                        icodprincipal = Convert.ToInt32(ServicioExpedientes.obtenerExpedienteCampo(_instancia, _numEmpresa, inumexp, iyear, nombreCampo) ?? -1);
                     }
 
                     CargarTabla(true, true);

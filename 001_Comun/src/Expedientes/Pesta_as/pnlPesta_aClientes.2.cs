@@ -113,7 +113,7 @@ namespace Comun.Expedientes.Pestañas
                     string etqTipoClienteDest = Comun.AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(tipoCliente, false);
                     string etqTipoClienteOrigen = Comun.AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(tipoClienteOrigen, false);
 
-                    columnas.Add(new Controles.Grid.ColumnaGridFecha("F. Nacimiento", "fechanacimiento", readOnly: true, permitirCambiarSoloNuevo: true));
+                    columnas.Add(new Controles.Grid.ColumnaGridFecha("F. Nacimiento", "fechanacimiento", true, true));
 
                     if (!EsISegexpClientes && AñadirColumnaPrincipal)
                     {
@@ -126,7 +126,7 @@ namespace Comun.Expedientes.Pestañas
                         // The client reference is only shown for clients inside a case file, and
                         // it cannot be sorted.
                         if (EsExpediente && tipoCliente == Cliente)
-                            columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.CliRefCli, "numreferencia", 120, permitirOrdenar: false));
+                            columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.CliRefCli, "numreferencia", 120));
                     }
 
                     // The NIF/CIF header comes from the labels for this instance and company. The
@@ -146,7 +146,7 @@ namespace Comun.Expedientes.Pestañas
                             Modelo.Configuracion.ObtenerConfiguracion.versionPrograma == Modelo.Configuracion.ObtenerConfiguracion.version.ClienteServidor))
                         {
                             var cboPosicion = new Auxiliar.FormulariosValoresCombo(this.instancia, this.numEmpresa, "expjuzga", "posicion");
-                            columnas.Add(new Controles.Grid.ColumnaGridComboBox("Posición Procesal", "posicion", 100, parametrosBBDD: cboPosicion.parametrosBBDD, anchoBotonFicheroFormulario: 50));
+                            columnas.Add(new Controles.Grid.ColumnaGridComboBox("Posición Procesal", "posicion", 100, false, 0, parametrosBBDD: cboPosicion.parametrosBBDD));
                         }
                     }
 
@@ -285,17 +285,17 @@ namespace Comun.Expedientes.Pestañas
                         {
                             var tablaEstados = Modelo.GestionFormativa.GestionFormativa.ObtenerTablaPorTipoCliente(tipoCliente);
                             var cbo1 = new Auxiliar.FormulariosValoresCombo(instancia, tablaEstados, "estado1");
-                            columnas.Add(new Controles.Grid.ColumnaGridComboBox("Relaciones", "estado1", 100, anchoBotonFicheroFormulario: 50, parametrosBBDD: cbo1.parametrosBBDD, readOnly: false));
+                            columnas.Add(new Controles.Grid.ColumnaGridComboBox("Relaciones", "estado1", 100, false, 0, parametrosBBDD: cbo1.parametrosBBDD));
                             var cbo2 = new Auxiliar.FormulariosValoresCombo(instancia, tablaEstados, "estado2");
-                            columnas.Add(new Controles.Grid.ColumnaGridComboBox("Estado2", "estado2", 100, anchoBotonFicheroFormulario: 50, parametrosBBDD: cbo2.parametrosBBDD, readOnly: false));
+                            columnas.Add(new Controles.Grid.ColumnaGridComboBox("Estado2", "estado2", 100, false, 0, parametrosBBDD: cbo2.parametrosBBDD));
                             var cbo3 = new Auxiliar.FormulariosValoresCombo(instancia, tablaEstados, "estado3");
-                            columnas.Add(new Controles.Grid.ColumnaGridComboBox("Estado3", "estado3", 100, anchoBotonFicheroFormulario: 50, parametrosBBDD: cbo3.parametrosBBDD, readOnly: false));
+                            columnas.Add(new Controles.Grid.ColumnaGridComboBox("Estado3", "estado3", 100, false, 0, parametrosBBDD: cbo3.parametrosBBDD));
                             var cbo4 = new Auxiliar.FormulariosValoresCombo(instancia, tablaEstados, "estado4");
-                            columnas.Add(new Controles.Grid.ColumnaGridComboBox("Estado4", "estado4", 100, anchoBotonFicheroFormulario: 50, parametrosBBDD: cbo4.parametrosBBDD, readOnly: false));
+                            columnas.Add(new Controles.Grid.ColumnaGridComboBox("Estado4", "estado4", 100, false, 0, parametrosBBDD: cbo4.parametrosBBDD));
                             var cbo5 = new Auxiliar.FormulariosValoresCombo(instancia, tablaEstados, "estado5");
-                            columnas.Add(new Controles.Grid.ColumnaGridComboBox("Estado5", "estado5", 100, anchoBotonFicheroFormulario: 50, parametrosBBDD: cbo5.parametrosBBDD, readOnly: false));
+                            columnas.Add(new Controles.Grid.ColumnaGridComboBox("Estado5", "estado5", 100, false, 0, parametrosBBDD: cbo5.parametrosBBDD));
                             var cbo6 = new Auxiliar.FormulariosValoresCombo(instancia, tablaEstados, "estado6");
-                            columnas.Add(new Controles.Grid.ColumnaGridComboBox("Estado6", "estado6", 100, anchoBotonFicheroFormulario: 50, parametrosBBDD: cbo6.parametrosBBDD, readOnly: false));
+                            columnas.Add(new Controles.Grid.ColumnaGridComboBox("Estado6", "estado6", 100, false, 0, parametrosBBDD: cbo6.parametrosBBDD));
                         }
                         else
                         {
@@ -312,7 +312,7 @@ namespace Comun.Expedientes.Pestañas
                             if (tipoCliente == Colaborador)
                             {
                                 Auxiliar.FormulariosValoresCombo cbo1 = new Auxiliar.FormulariosValoresCombo(instancia, numEmpresa, "gridestado1.dat");
-                                columnas.Add(new Controles.Grid.ColumnaGridComboBox(cabEstado1, "estado1", 100, anchoBotonFicheroFormulario: 50, parametrosBBDD: cbo1.parametrosBBDD));
+                                columnas.Add(new Controles.Grid.ColumnaGridComboBox(cabEstado1, "estado1", 100, false, 0, parametrosBBDD: cbo1.parametrosBBDD));
                             }
                             else
                                 columnas.Add(new Controles.Grid.ColumnaGridComboBox(cabEstado1, "estado1", 100, true, new List<string> { "SI", "NO" }, 50, false));
@@ -343,7 +343,7 @@ namespace Comun.Expedientes.Pestañas
                             else
                             {
                                 Auxiliar.FormulariosValoresCombo cbo2 = new Auxiliar.FormulariosValoresCombo(instancia, numEmpresa, "gridestado2.dat");
-                                columnas.Add(new Controles.Grid.ColumnaGridComboBox("Estado2", "estado2", 100, anchoBotonFicheroFormulario: 50, parametrosBBDD: cbo2.parametrosBBDD));
+                                columnas.Add(new Controles.Grid.ColumnaGridComboBox("Estado2", "estado2", 100, false, 0, parametrosBBDD: cbo2.parametrosBBDD));
                             }
 
                             // Clients get the cost headings for estado3 to estado6, plus a
@@ -369,8 +369,8 @@ namespace Comun.Expedientes.Pestañas
                         if (configuracion.bverBonificacion == 1 && tipoCliente == Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Alumno && EsExpediente)
                         {
                             columnas.Add(new Controles.Grid.ColumnaGridComboBox("Bonificado", "bonificado", 100, false, new List<string> { "SI", "NO" }, 50, true));
-                            columnas.Add(new Controles.Grid.ColumnaGridFecha("F. Primera Conexión", "dfechainiconexion", readOnly: true));
-                            columnas.Add(new Controles.Grid.ColumnaGridFecha("F. Última Conexión", "dfechafinconexion", readOnly: true));
+                            columnas.Add(new Controles.Grid.ColumnaGridFecha("F. Primera Conexión", "dfechainiconexion"));
+                            columnas.Add(new Controles.Grid.ColumnaGridFecha("F. Última Conexión", "dfechafinconexion"));
                         }
 
                         if (configuracion.bverBonificacion == 1 && tipoCliente == Cliente && EsExpediente)
@@ -420,7 +420,7 @@ namespace Comun.Expedientes.Pestañas
                         // "tienePrevCobros" must hold an int to get the Realizada image.
                         var imagenesRealizadaPrevCobros = new Dictionary<object, Image> { { 1, Comun.Properties.Resources.Realizada } };
                         columnas.Add(new Controles.Grid.ColumnaGridImagen("Prev. Cobros", "tienePrevCobros", 80, imagenesRealizadaPrevCobros, Comun.Properties.Resources.NoRealizada, true));
-                        columnas.Add(new Controles.Grid.ColumnaGridNumero("Núm. Prev. Cobros", "NumPrevCobros", 100, readOnly: true));
+                        columnas.Add(new Controles.Grid.ColumnaGridNumero("Núm. Prev. Cobros", "NumPrevCobros", 100));
                     }
 
                     if (!EsISegCliClientes && !EsISegexpClientes)
@@ -549,70 +549,70 @@ namespace Comun.Expedientes.Pestañas
                 // Each extra data field is added, hidden, only when the configuration makes it
                 // visible for this type. Its header comes from the per-type label. The columns
                 // follow this fixed order.
-                if (configuracion.VisibilidadOtrosDatos("nie", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.CliNie(tipoCliente), "nie", 180, false));
-                if (configuracion.VisibilidadOtrosDatos("pasaporte", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.CliPasaporte(tipoCliente), "pasaporte", 180, false));
-                if (configuracion.VisibilidadOtrosDatos("tarjetaresidencia", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.CliTarjetaresidencia(tipoCliente), "tarjetaresidencia", 180, false));
-                if (configuracion.VisibilidadOtrosDatos("campo21", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.CliCampo21(tipoCliente), "campo21", 180, false));
-                if (configuracion.VisibilidadOtrosDatos("campo22", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.CliCampo22(tipoCliente), "campo22", 180, false));
-                if (configuracion.VisibilidadOtrosDatos("campo23", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.CliCampo23(tipoCliente), "campo23", 180, false));
-                if (configuracion.VisibilidadOtrosDatos("campo24", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.CliCampo24(tipoCliente), "campo24", 180, false));
-                if (configuracion.VisibilidadOtrosDatos("origen", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.CliOrigen(tipoCliente), "origen", 180, false));
-                if (configuracion.VisibilidadOtrosDatos("zona", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.CliZona(tipoCliente), "zona", 180, false));
-                if (configuracion.VisibilidadOtrosDatos("empresa", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.CliEmpresa(tipoCliente), "empresa", 180, false));
-                if (configuracion.VisibilidadOtrosDatos("departamento", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.CliDepartamento(tipoCliente), "departamento", 180, false));
-                if (configuracion.VisibilidadOtrosDatos("cargo", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.CliCargo(tipoCliente), "cargo", 180, false));
-                if (configuracion.VisibilidadOtrosDatos("numempleados", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.Clinumempleados(tipoCliente), "numempleados", 180, false));
-                if (configuracion.VisibilidadOtrosDatos("sector", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.CliSector(tipoCliente), "sector", 180, false));
-                if (configuracion.VisibilidadOtrosDatos("fechanacimiento", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.CliFechanacimiento(tipoCliente), "fechanacimiento", 180, false));
-                if (configuracion.VisibilidadOtrosDatos("fechapermiso", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.CliFechapermiso(tipoCliente), "fechapermiso", 180, false));
-                if (configuracion.VisibilidadOtrosDatos("campo1", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.CliCampo1(tipoCliente), "campo1", 180, false));
+                if (configuracion.VisibilidadOtrosDatos("nie", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.CliNie[(int)tipoCliente], "nie", 180, false));
+                if (configuracion.VisibilidadOtrosDatos("pasaporte", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.CliPasaporte[(int)tipoCliente], "pasaporte", 180, false));
+                if (configuracion.VisibilidadOtrosDatos("tarjetaresidencia", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.CliTarjetaresidencia[(int)tipoCliente], "tarjetaresidencia", 180, false));
+                if (configuracion.VisibilidadOtrosDatos("campo21", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.CliCampo21[(int)tipoCliente], "campo21", 180, false));
+                if (configuracion.VisibilidadOtrosDatos("campo22", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.CliCampo22[(int)tipoCliente], "campo22", 180, false));
+                if (configuracion.VisibilidadOtrosDatos("campo23", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.CliCampo23[(int)tipoCliente], "campo23", 180, false));
+                if (configuracion.VisibilidadOtrosDatos("campo24", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.CliCampo24[(int)tipoCliente], "campo24", 180, false));
+                if (configuracion.VisibilidadOtrosDatos("origen", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.CliOrigen[(int)tipoCliente], "origen", 180, false));
+                if (configuracion.VisibilidadOtrosDatos("zona", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.CliZona[(int)tipoCliente], "zona", 180, false));
+                if (configuracion.VisibilidadOtrosDatos("empresa", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.CliEmpresa[(int)tipoCliente], "empresa", 180, false));
+                if (configuracion.VisibilidadOtrosDatos("departamento", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.CliDepartamento[(int)tipoCliente], "departamento", 180, false));
+                if (configuracion.VisibilidadOtrosDatos("cargo", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.CliCargo[(int)tipoCliente], "cargo", 180, false));
+                if (configuracion.VisibilidadOtrosDatos("numempleados", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.Clinumempleados[(int)tipoCliente], "numempleados", 180, false));
+                if (configuracion.VisibilidadOtrosDatos("sector", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.CliSector[(int)tipoCliente], "sector", 180, false));
+                if (configuracion.VisibilidadOtrosDatos("fechanacimiento", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.CliFechanacimiento[(int)tipoCliente], "fechanacimiento", 180, false));
+                if (configuracion.VisibilidadOtrosDatos("fechapermiso", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.CliFechapermiso[(int)tipoCliente], "fechapermiso", 180, false));
+                if (configuracion.VisibilidadOtrosDatos("campo1", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.CliCampo1[(int)tipoCliente], "campo1", 180, false));
 
-                if (configuracion.VisibilidadOtrosDatos("campo2", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.CliCampo2(tipoCliente), "campo2", 180, false));
-                if (configuracion.VisibilidadOtrosDatos("campo3", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.CliCampo3(tipoCliente), "campo3", 180, false));
-                if (configuracion.VisibilidadOtrosDatos("campo4", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.CliCampo4(tipoCliente), "campo4", 180, false));
-                if (configuracion.VisibilidadOtrosDatos("campo5", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.CliCampo5(tipoCliente), "campo5", 180, false));
-                if (configuracion.VisibilidadOtrosDatos("campo6", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.CliCampo6(tipoCliente), "campo6", 180, false));
-                if (configuracion.VisibilidadOtrosDatos("campo7", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.CliCampo7(tipoCliente), "campo7", 180, false));
-                if (configuracion.VisibilidadOtrosDatos("campo8", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.CliCampo8(tipoCliente), "campo8", 180, false));
-                if (configuracion.VisibilidadOtrosDatos("campo9", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.CliCampo9(tipoCliente), "campo9", 180, false));
-                if (configuracion.VisibilidadOtrosDatos("campo10", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.CliCampo10(tipoCliente), "campo10", 180, false));
-                if (configuracion.VisibilidadOtrosDatos("campofecha1", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.CliCampoFecha1(tipoCliente), "campofecha1", 180, false));
-                if (configuracion.VisibilidadOtrosDatos("campofecha2", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.CliCampoFecha2(tipoCliente), "campofecha2", 180, false));
-                if (configuracion.VisibilidadOtrosDatos("campofecha3", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.CliCampoFecha3(tipoCliente), "campofecha3", 180, false));
-                if (configuracion.VisibilidadOtrosDatos("campofecha4", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.CliCampoFecha4(tipoCliente), "campofecha4", 180, false));
+                if (configuracion.VisibilidadOtrosDatos("campo2", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.CliCampo2[(int)tipoCliente], "campo2", 180, false));
+                if (configuracion.VisibilidadOtrosDatos("campo3", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.CliCampo3[(int)tipoCliente], "campo3", 180, false));
+                if (configuracion.VisibilidadOtrosDatos("campo4", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.CliCampo4[(int)tipoCliente], "campo4", 180, false));
+                if (configuracion.VisibilidadOtrosDatos("campo5", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.CliCampo5[(int)tipoCliente], "campo5", 180, false));
+                if (configuracion.VisibilidadOtrosDatos("campo6", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.CliCampo6[(int)tipoCliente], "campo6", 180, false));
+                if (configuracion.VisibilidadOtrosDatos("campo7", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.CliCampo7[(int)tipoCliente], "campo7", 180, false));
+                if (configuracion.VisibilidadOtrosDatos("campo8", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.CliCampo8[(int)tipoCliente], "campo8", 180, false));
+                if (configuracion.VisibilidadOtrosDatos("campo9", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.CliCampo9[(int)tipoCliente], "campo9", 180, false));
+                if (configuracion.VisibilidadOtrosDatos("campo10", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.CliCampo10[(int)tipoCliente], "campo10", 180, false));
+                if (configuracion.VisibilidadOtrosDatos("campofecha1", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.CliCampoFecha1[(int)tipoCliente], "campofecha1", 180, false));
+                if (configuracion.VisibilidadOtrosDatos("campofecha2", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.CliCampoFecha2[(int)tipoCliente], "campofecha2", 180, false));
+                if (configuracion.VisibilidadOtrosDatos("campofecha3", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.CliCampoFecha3[(int)tipoCliente], "campofecha3", 180, false));
+                if (configuracion.VisibilidadOtrosDatos("campofecha4", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.CliCampoFecha4[(int)tipoCliente], "campofecha4", 180, false));
 
-                if (configuracion.VisibilidadOtrosDatos("persofecha2", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.Clipersofecha2(tipoCliente), "persofecha2", 180, false));
-                if (configuracion.VisibilidadOtrosDatos("persofecha3", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.Clipersofecha3(tipoCliente), "persofecha3", 180, false));
-                if (configuracion.VisibilidadOtrosDatos("persofecha4", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.Clipersofecha4(tipoCliente), "persofecha4", 180, false));
-                if (configuracion.VisibilidadOtrosDatos("persofecha5", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.Clipersofecha5(tipoCliente), "persofecha5", 180, false));
+                if (configuracion.VisibilidadOtrosDatos("persofecha2", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.Clipersofecha2[(int)tipoCliente], "persofecha2", 180, false));
+                if (configuracion.VisibilidadOtrosDatos("persofecha3", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.Clipersofecha3[(int)tipoCliente], "persofecha3", 180, false));
+                if (configuracion.VisibilidadOtrosDatos("persofecha4", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.Clipersofecha4[(int)tipoCliente], "persofecha4", 180, false));
+                if (configuracion.VisibilidadOtrosDatos("persofecha5", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.Clipersofecha5[(int)tipoCliente], "persofecha5", 180, false));
 
-                if (configuracion.VisibilidadOtrosDatos("campo11", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.CliCampo11(tipoCliente), "campo11", 180, false));
-                if (configuracion.VisibilidadOtrosDatos("campo12", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.CliCampo12(tipoCliente), "campo12", 180, false));
-                if (configuracion.VisibilidadOtrosDatos("campo13", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.CliCampo13(tipoCliente), "campo13", 180, false));
-                if (configuracion.VisibilidadOtrosDatos("campo14", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.CliCampo14(tipoCliente), "campo14", 180, false));
-                if (configuracion.VisibilidadOtrosDatos("campo15", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.CliCampo15(tipoCliente), "campo15", 180, false));
-                if (configuracion.VisibilidadOtrosDatos("campo16", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.CliCampo16(tipoCliente), "campo16", 180, false));
-                if (configuracion.VisibilidadOtrosDatos("campo17", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.CliCampo17(tipoCliente), "campo17", 180, false));
-                if (configuracion.VisibilidadOtrosDatos("campo18", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.CliCampo18(tipoCliente), "campo18", 180, false));
-                if (configuracion.VisibilidadOtrosDatos("campo19", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.CliCampo19(tipoCliente), "campo19", 180, false));
-                if (configuracion.VisibilidadOtrosDatos("campo20", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.CliCampo20(tipoCliente), "campo20", 180, false));
-                if (configuracion.VisibilidadOtrosDatos("campofecha5", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.CliCampoFecha5(tipoCliente), "campofecha5", 180, false));
+                if (configuracion.VisibilidadOtrosDatos("campo11", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.CliCampo11[(int)tipoCliente], "campo11", 180, false));
+                if (configuracion.VisibilidadOtrosDatos("campo12", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.CliCampo12[(int)tipoCliente], "campo12", 180, false));
+                if (configuracion.VisibilidadOtrosDatos("campo13", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.CliCampo13[(int)tipoCliente], "campo13", 180, false));
+                if (configuracion.VisibilidadOtrosDatos("campo14", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.CliCampo14[(int)tipoCliente], "campo14", 180, false));
+                if (configuracion.VisibilidadOtrosDatos("campo15", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.CliCampo15[(int)tipoCliente], "campo15", 180, false));
+                if (configuracion.VisibilidadOtrosDatos("campo16", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.CliCampo16[(int)tipoCliente], "campo16", 180, false));
+                if (configuracion.VisibilidadOtrosDatos("campo17", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.CliCampo17[(int)tipoCliente], "campo17", 180, false));
+                if (configuracion.VisibilidadOtrosDatos("campo18", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.CliCampo18[(int)tipoCliente], "campo18", 180, false));
+                if (configuracion.VisibilidadOtrosDatos("campo19", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.CliCampo19[(int)tipoCliente], "campo19", 180, false));
+                if (configuracion.VisibilidadOtrosDatos("campo20", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.CliCampo20[(int)tipoCliente], "campo20", 180, false));
+                if (configuracion.VisibilidadOtrosDatos("campofecha5", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.CliCampoFecha5[(int)tipoCliente], "campofecha5", 180, false));
 
-                if (configuracion.VisibilidadOtrosDatos("campofecha6", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.CliCampoFecha6(tipoCliente), "campofecha6", 180, false));
-                if (configuracion.VisibilidadOtrosDatos("campofecha7", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.CliCampoFecha7(tipoCliente), "campofecha7", 180, false));
-                if (configuracion.VisibilidadOtrosDatos("campofecha8", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.CliCampoFecha8(tipoCliente), "campofecha8", 180, false));
+                if (configuracion.VisibilidadOtrosDatos("campofecha6", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.CliCampoFecha6[(int)tipoCliente], "campofecha6", 180, false));
+                if (configuracion.VisibilidadOtrosDatos("campofecha7", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.CliCampoFecha7[(int)tipoCliente], "campofecha7", 180, false));
+                if (configuracion.VisibilidadOtrosDatos("campofecha8", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.CliCampoFecha8[(int)tipoCliente], "campofecha8", 180, false));
 
-                if (configuracion.VisibilidadOtrosDatos("perso74", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.Cliperso74(tipoCliente), "perso74", 180, false));
-                if (configuracion.VisibilidadOtrosDatos("perso75", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.Cliperso75(tipoCliente), "perso75", 180, false));
-                if (configuracion.VisibilidadOtrosDatos("perso76", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.Cliperso76(tipoCliente), "perso76", 180, false));
-                if (configuracion.VisibilidadOtrosDatos("perso77", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.Cliperso77(tipoCliente), "perso77", 180, false));
-                if (configuracion.VisibilidadOtrosDatos("perso78", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.Cliperso78(tipoCliente), "perso78", 180, false));
-                if (configuracion.VisibilidadOtrosDatos("perso79", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.Cliperso79(tipoCliente), "perso79", 180, false));
+                if (configuracion.VisibilidadOtrosDatos("perso74", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.Cliperso74[(int)tipoCliente], "perso74", 180, false));
+                if (configuracion.VisibilidadOtrosDatos("perso75", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.Cliperso75[(int)tipoCliente], "perso75", 180, false));
+                if (configuracion.VisibilidadOtrosDatos("perso76", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.Cliperso76[(int)tipoCliente], "perso76", 180, false));
+                if (configuracion.VisibilidadOtrosDatos("perso77", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.Cliperso77[(int)tipoCliente], "perso77", 180, false));
+                if (configuracion.VisibilidadOtrosDatos("perso78", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.Cliperso78[(int)tipoCliente], "perso78", 180, false));
+                if (configuracion.VisibilidadOtrosDatos("perso79", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.Cliperso79[(int)tipoCliente], "perso79", 180, false));
 
-                if (configuracion.VisibilidadOtrosDatos("persofecha6", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.Clipersofecha6(tipoCliente), "persofecha6", 180, false));
-                if (configuracion.VisibilidadOtrosDatos("persofecha7", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.Clipersofecha7(tipoCliente), "persofecha7", 180, false));
-                if (configuracion.VisibilidadOtrosDatos("persofecha8", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.Clipersofecha8(tipoCliente), "persofecha8", 180, false));
-                if (configuracion.VisibilidadOtrosDatos("persofecha9", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.Clipersofecha9(tipoCliente), "persofecha9", 180, false));
+                if (configuracion.VisibilidadOtrosDatos("persofecha6", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.Clipersofecha6[(int)tipoCliente], "persofecha6", 180, false));
+                if (configuracion.VisibilidadOtrosDatos("persofecha7", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.Clipersofecha7[(int)tipoCliente], "persofecha7", 180, false));
+                if (configuracion.VisibilidadOtrosDatos("persofecha8", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.Clipersofecha8[(int)tipoCliente], "persofecha8", 180, false));
+                if (configuracion.VisibilidadOtrosDatos("persofecha9", tipoClienteParam)) columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.Clipersofecha9[(int)tipoCliente], "persofecha9", 180, false));
 
                 // The customisable fields are appended after all the fixed columns, each 50 wide.
                 persoCamposManager.AgregarColumnas(columnas, 50);

@@ -218,10 +218,10 @@ namespace Comun.Expedientes.Pestañas
 		        // Any other file type leaves tabla as it was before this call.
 		        switch (tipoFichero)
 		        {
-                    case ServicioFicheros.TipoFichero.Abogado:
+                    case ServicioFicheros.TipoFichero.Abogados:
 		                tabla = ServicioAbogados.obtenerTercerosAbogado(instancia, numEmpresa, icodcli);
 		                break;
-                        case ServicioFicheros.TipoFichero.Procurador:
+                        case ServicioFicheros.TipoFichero.Procuradores:
 		                tabla = ServicioProcuradores.obtenerTercerosProcurador(instancia, numEmpresa, icodcli);
 		                break;
                         case ServicioFicheros.TipoFichero.Representante:

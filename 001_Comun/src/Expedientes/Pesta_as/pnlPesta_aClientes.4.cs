@@ -297,7 +297,7 @@ namespace Comun.Expedientes.Pestañas
                                 icodprincipalEmpresa = Factorias.Servicios.ServicioExpedientes.borrarAlumnoDeExpediente(instancia, numEmpresa, inumexp, iyear, linea, icodClienteRelacionado, configuracion, eliminarCobros, esTraspaso);
                                 break;
 
-                            case Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.CLIPOTEN:
+                            case Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Potencial:
                                 icodprincipalEmpresa = Factorias.Servicios.ServicioExpedientes.borrarClientePotencialDeExpediente(instancia, numEmpresa, inumexp, iyear, linea, icodClienteRelacionado, configuracion);
                                 break;
 
@@ -320,7 +320,7 @@ namespace Comun.Expedientes.Pestañas
                             case ServicioClientes.ServicioClientes.tipoCliente.Financiador:
                                 Factorias.Servicios.ServicioExpedientes.borrarFinanciadorDeExpediente(instancia, numEmpresa, inumexp, iyear, linea, icodClienteRelacionado);
                                 break;
-                            case ServicioClientes.ServicioClientes.tipoCliente.MASCOTA:
+                            case ServicioClientes.ServicioClientes.tipoCliente.MascotaTutor:
                                 Factorias.Servicios.ServicioExpedientes.borrarMascotaDeExpediente(instancia, numEmpresa, inumexp, iyear, linea, icodClienteRelacionado);
                                 break;
                             case ServicioClientes.ServicioClientes.tipoCliente.RECURSO:
@@ -337,14 +337,14 @@ namespace Comun.Expedientes.Pestañas
                         // is still reloaded below.
                         switch (tipoFichero)
                         {
-                            case ServicioFicheros.TipoFichero.ABOGADO:
+                            case ServicioFicheros.TipoFichero.Abogados:
                                 Factorias.Servicios.ServicioAbogados.eliminarAboTercero(instancia, numEmpresa, icodcli, icodClienteRelacionado);
                                 break;
 
-                            case ServicioFicheros.TipoFichero.PROCURADOR:
+                            case ServicioFicheros.TipoFichero.Procuradores:
                                 Factorias.Servicios.ServicioProcuradores.eliminarProTercero(instancia, numEmpresa, icodcli, icodClienteRelacionado);
                                 break;
-                            case ServicioFicheros.TipoFichero.personal:
+                            case ServicioFicheros.TipoFichero.Personal:
                                 Factorias.Servicios.ServicioFicherosPersonales.eliminarTercero<clipersod1>(instancia, numEmpresa, icodcli, icodClienteRelacionado);
                                 break;
                         }
@@ -631,7 +631,7 @@ namespace Comun.Expedientes.Pestañas
                     // client.
                     Factorias.Servicios.ServicioExpedientes.AsignarCuentas(instancia, numEmpresa, expediente, codSeleccionado);
                     break;
-                case Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.CLIPOTEN:
+                case Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Potencial:
                     expediente.codclipoten = codSeleccionado;
                     break;
                 case Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Trabajador:
@@ -655,7 +655,7 @@ namespace Comun.Expedientes.Pestañas
                 case ServicioClientes.ServicioClientes.tipoCliente.Paciente:
                     expediente.codpaciente = codSeleccionado;
                     break;
-                case ServicioClientes.ServicioClientes.tipoCliente.COMPANIA:
+                case ServicioClientes.ServicioClientes.tipoCliente.Compañía:
                     expediente.codcompania = codSeleccionado;
                     break;
                 case ServicioClientes.ServicioClientes.tipoCliente.OTRO:
@@ -677,7 +677,7 @@ namespace Comun.Expedientes.Pestañas
 
             switch (tipoCliente)
             {
-                case Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.CLIPOTEN:
+                case Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Potencial:
                     codigo = expediente.codclipoten;
                     break;
                 case Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Trabajador:
@@ -698,7 +698,7 @@ namespace Comun.Expedientes.Pestañas
                 case ServicioClientes.ServicioClientes.tipoCliente.OTRO:
                     codigo = expediente.codcliotro;
                     break;
-                case ServicioClientes.ServicioClientes.tipoCliente.COMPANIA:
+                case ServicioClientes.ServicioClientes.tipoCliente.Compañía:
                     codigo = expediente.codcompania;
                     break;
                     //Para los Clientes Ignora tipoClientes tratados por Explorador

@@ -1,4 +1,6 @@
+using Modelo.Servicios.ServicioClientes;
 namespace Comun.Expedientes.Pestañas {
+  using static Modelo.Factorias.Servicios;
   using Modelo.Entidades;
   using Modelo.Factorias;
   using System.Windows.Forms;
@@ -14,7 +16,6 @@ namespace Comun.Expedientes.Pestañas {
   using System.Linq;
   using Comun.Expedientes.Pestañas.Alumnos;
   using Comun.Seleccion;
-  using Modelo.Servicios.ServicioClientes;
   using static Comun.Auxiliar.EnviarDatos;
 
   public partial class pnlPestañaClientes : UserControl, IActuNotificable {
@@ -122,7 +123,7 @@ namespace Comun.Expedientes.Pestañas {
       // false.
       switch (tipoCliente) {
         case ServicioClientes.tipoCliente.Alumno:
-        case ServicioClientes.tipoCliente.PACIENTES:
+        case ServicioClientes.tipoCliente.Paciente:
         return Modelo.Factorias.Servicios.ServicioHistorial.EntidadPerteneceAClaseRealizada(instancia, numEmpresa, inumexp, iyear, codcli, tipoCliente);
       }
       return false;
@@ -137,7 +138,7 @@ namespace Comun.Expedientes.Pestañas {
       int? idPlantilla;
       string plantilla;
       Comun.PlantillasWord.Auxiliar.WordHelper.ObtenerDatosPlantilla(instancia, numEmpresa, Modelo.Servicios.ServicioPlantillas.ServicioPlantillas.plantillaDef.CURSO_DIPLOMA,
-                                                                     Modelo.Plantillas.tipoPlantilla.clientes,
+                                                                     Modelo.Plantillas.tipoPlantilla.Clientes,
                                                                      out idPlantilla, out plantilla);
       // When a linedcto record exists for the template id, its template replaces the one from
       // ObtenerDatosPlantilla.
@@ -179,9 +180,9 @@ namespace Comun.Expedientes.Pestañas {
     private bool ImportarDesdeFicha() {
       // This is true only when moving between ALUMNOS and CLIENTES in either direction with the
       // matching copy flag set. Every other combination is false.
-      if (tipoClienteOrigen == ServicioClientes.tipoCliente.Alumno && tipoCliente == ServicioClientes.tipoCliente.CLIENTES && configuracion.bcopiardatos_Alumno)
+      if (tipoClienteOrigen == ServicioClientes.tipoCliente.Alumno && tipoCliente == ServicioClientes.tipoCliente.Cliente && configuracion.bcopiardatos_Alumno)
         return true;
-      else if (tipoClienteOrigen == ServicioClientes.tipoCliente.CLIENTES && tipoCliente == ServicioClientes.tipoCliente.Alumno && configuracion.bcopiardatos_Cliente)
+      else if (tipoClienteOrigen == ServicioClientes.tipoCliente.Cliente && tipoCliente == ServicioClientes.tipoCliente.Alumno && configuracion.bcopiardatos_Cliente)
         return true;
       return false;
     }
@@ -217,15 +218,15 @@ namespace Comun.Expedientes.Pestañas {
           tabla = ServicioHistorial.obtenerAlumnosActuacion(instancia, numEmpresa, inumexp, iyear, dfechaact, linea, configuracion.bverperfilalumno);
           if (GestionClases) matriculadosDeOtroTipo= ServicioHistorial.MatriculadosOtroTipo(instancia, numEmpresa, ServicioClientes.tipoCliente.Alumno, inumexp, iyear, linea, dfechaact);
             break;
-          case ServicioClientes.tipoCliente.CLIENTES:
+          case ServicioClientes.tipoCliente.Cliente:
           tabla = ServicioHistorial.ObtenerClientesActuacion(instancia, numEmpresa, inumexp, iyear, dfechaact, linea);
-          if (GestionClases) matriculadosDeOtroTipo= ServicioHistorial.MatriculadosOtroTipo(instancia, numEmpresa, ServicioClientes.tipoCliente.CLIENTES, inumexp, iyear, linea, dfechaact);
+          if (GestionClases) matriculadosDeOtroTipo= ServicioHistorial.MatriculadosOtroTipo(instancia, numEmpresa, ServicioClientes.tipoCliente.Cliente, inumexp, iyear, linea, dfechaact);
             break;
-          case ServicioClientes.tipoCliente.PACIENTES:
+          case ServicioClientes.tipoCliente.Paciente:
           tabla = ServicioHistorial.obtenerPacientesActuacion(instancia, numEmpresa, inumexp, iyear, dfechaact, linea);
           // For patients, loading the other-type enrolled list depends on bveralumno rather than
           // GestionClases.
-          if(configuracion.bveralumno== 1) matriculadosDeOtroTipo= ServicioHistorial.MatriculadosOtroTipo(instancia, numEmpresa, ServicioClientes.tipoCliente.PACIENTES, inumexp, iyear, linea, dfechaact);
+          if(configuracion.bveralumno== 1) matriculadosDeOtroTipo= ServicioHistorial.MatriculadosOtroTipo(instancia, numEmpresa, ServicioClientes.tipoCliente.Paciente, inumexp, iyear, linea, dfechaact);
             break;
         }
       }
@@ -333,11 +334,11 @@ namespace Comun.Expedientes.Pestañas {
         List<FiltroConsulta> listaFiltrosConsulta = new List<FiltroConsulta>() { new FiltroConsulta("Todos", "") };
         string table = Modelo.GestionFormativa.GestionFormativa.ObtenerTablaPorTipoCliente(tipoCliente);
         int? itipoexp = null;
-        if (Comun.AppContext.configuracion.bEstadoCursoPorTipo)
+        if (Comun.AppContext.AppContext.configuracion.bEstadoCursoPorTipo)
           itipoexp = (int?) Modelo.Factorias.Servicios.ServicioExpedientes.obtenerExpedienteCampo(instancia, numEmpresa, inumexp, iyear, "itipoexp");
 
         List<string> valoresEstadoCursoFiltroConsulta;
-        if (Comun.AppContext.configuracion.bEstadoCursoPorTipo && itipoexp != null)
+        if (Comun.AppContext.AppContext.configuracion.bEstadoCursoPorTipo && itipoexp != null)
           valoresEstadoCursoFiltroConsulta = ServicioComun.obtenerComboValoresEmpresaPorTipoExp(instancia, numEmpresa, table, "estadocurso", (int) itipoexp);
         else
           valoresEstadoCursoFiltroConsulta = ServicioComun.obtenerComboValores(instancia, table, "estadocurso");
@@ -369,7 +370,7 @@ namespace Comun.Expedientes.Pestañas {
         }
       }
       #endregion
-      var etiquetas = Comun.AppContext.EtiquetasIni.PalabrasPorGeneroPorTipoCliente(tipoCliente);
+      var etiquetas = Comun.AppContext.AppContext.EtiquetasIni.PalabrasPorGeneroPorTipoCliente(tipoCliente);
       frmSeleccionarFicha form = new frmSeleccionarFicha(contexto, tipoCliente, false, false, false);
       form.seleccionMultiple = ModoSeleccion();
       form.MostrarCambioVista = true;
@@ -544,7 +545,7 @@ namespace Comun.Expedientes.Pestañas {
       if (exp == null ||
           string.IsNullOrEmpty(exp.campotipo1) ||
           !int.TryParse(exp.campotipo1, out maxalucurso)) {
-        error = string.Format("Debes indicar un Nº Máximo de {0}", Comun.AppContext.EtiquetasIni.etiquetaPorTipoCliente(tipoCliente, true).ToLower());
+        error = string.Format("Debes indicar un Nº Máximo de {0}", Comun.AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(tipoCliente, true).ToLower());
       }
 
       return maxalucurso;

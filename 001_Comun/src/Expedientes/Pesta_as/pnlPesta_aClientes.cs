@@ -66,11 +66,11 @@ namespace Comun.Expedientes.Pestañas
                 if (_equivalencias == null)
                 {
                     _equivalencias = new Dictionary<object, string>();
-                    DataTable dt_principales = Modelo.Factorias.Servicios.ServicioAdjuntos.obtenerAdjuntosPrincipalesCliente(instancia, numEmpresa, null);
+                    DataTable dt_principales = Modelo.Factorias.Servicios.ServicioAdjuntos.obtenerAdjuntosPrincipalesCliente(instancia, numEmpresa);
                     foreach (DataRow dr in dt_principales.Rows)
                     {
                         propiedadesAdjun.ETipoRuta tipo = propiedadesAdjun.tipoRutaFromDataRow(dr);
-                        String s_dir = Modelo.Configuracion.ObtenerConfiguracion.directorio(instancia, numEmpresa, Modelo.Configuracion.ObtenerConfiguracion.tipoDirectorio.adjuntos, tipo);
+                        String s_dir = Modelo.Configuracion.ObtenerConfiguracion.directorio(instancia, numEmpresa, Modelo.Configuracion.ObtenerConfiguracion.tipoDirectorio.Adjuntos, tipo);
                         // The directory and the image value are concatenated with nothing between
                         // them.
                         _equivalencias.Add(dr.Field<int>("icodcli"), s_dir + dr["imagen"]);
@@ -147,7 +147,7 @@ namespace Comun.Expedientes.Pestañas
         private ServicioClientes.tipoCliente[] tiposContempladosAltaPlaJuSql = new ServicioClientes.tipoCliente[] {
             ServicioClientes.tipoCliente.Centro,
             ServicioClientes.tipoCliente.empresa,
-            ServicioClientes.tipoCliente.trabajador,
+            ServicioClientes.tipoCliente.Trabajador,
             ServicioClientes.tipoCliente.particular, ServicioClientes.tipoCliente.Formador};
         PersoCamposManager persoCamposManager;
         int altoold;
@@ -224,7 +224,7 @@ namespace Comun.Expedientes.Pestañas
             btnGestionMatricula.Visible = btnGestionMatricula2.Visible = false;
 
             // Reads FiltroEstatico, so that property must be set before Inicializar runs.
-            btnBuscar.Visible = btnBuscar2.Visible = (EsExpediente && !EsJuridico && !EsPoder && (tipoCliente == ServicioClientes.tipoCliente.trabajador
+            btnBuscar.Visible = btnBuscar2.Visible = (EsExpediente && !EsJuridico && !EsPoder && (tipoCliente == ServicioClientes.tipoCliente.Trabajador
                 || (tipoCliente == ServicioClientes.tipoCliente.Formador && GestionClases)
                 || (ObtenerConfiguracion.versionPrograma == ObtenerConfiguracion.version.mediagua && tipoCliente == ServicioClientes.tipoCliente.particular)
                 ) && !FiltroEstatico);
@@ -232,7 +232,7 @@ namespace Comun.Expedientes.Pestañas
             // This is the same rule as AñadirColumnaPrincipal but also requires !EsJuridico, so
             // the two must change together. Representante always shows the button unless the case
             // is juridical.
-            mnuPrincipal.Visible = btnPrincipal.Visible = btnPrincipal2.Visible = !EsJuridico && (!((!EsExpediente || tipoCliente == ServicioClientes.tipoCliente.trabajador || tipoCliente == ServicioClientes.tipoCliente.Formador || tipoCliente == ServicioClientes.tipoCliente.contacto || tipoCliente == ServicioClientes.tipoCliente.Cursado || tipoCliente == ServicioClientes.tipoCliente.tutor || tipoClienteOrigen == ServicioClientes.tipoCliente.Cursado || (ObtenerConfiguracion.versionPrograma == ObtenerConfiguracion.version.mediagua && tipoCliente == ServicioClientes.tipoCliente.particular)) && (!EsISegCliClientes && !EsPoder)) || tipoCliente == ServicioClientes.tipoCliente.Representante);
+            mnuPrincipal.Visible = btnPrincipal.Visible = btnPrincipal2.Visible = !EsJuridico && (!((!EsExpediente || tipoCliente == ServicioClientes.tipoCliente.Trabajador || tipoCliente == ServicioClientes.tipoCliente.Formador || tipoCliente == ServicioClientes.tipoCliente.contacto || tipoCliente == ServicioClientes.tipoCliente.Cursado || tipoCliente == ServicioClientes.tipoCliente.MascotaTutor || tipoClienteOrigen == ServicioClientes.tipoCliente.Cursado || (ObtenerConfiguracion.versionPrograma == ObtenerConfiguracion.version.mediagua && tipoCliente == ServicioClientes.tipoCliente.particular)) && (!EsISegCliClientes && !EsPoder)) || tipoCliente == ServicioClientes.tipoCliente.Representante);
             toolStripSeparator2.Visible = mnuPrincipal.Visible;
 
             mnuBuscar.Checked = pnlFiltro.Visible;
@@ -245,14 +245,14 @@ namespace Comun.Expedientes.Pestañas
             }
 
             //Ocultar/Mostrar Diploma
-            separadorImprimir.Visible = mnuImprimir.Visible = btnImpDiploma.Visible = btnImpDiploma2.Visible = (EsExpediente && !EsJuridico && !EsPoder && tipoCliente == ServicioClientes.tipoCliente.trabajador);
+            separadorImprimir.Visible = mnuImprimir.Visible = btnImpDiploma.Visible = btnImpDiploma2.Visible = (EsExpediente && !EsJuridico && !EsPoder && tipoCliente == ServicioClientes.tipoCliente.Trabajador);
 
             //TRaspaso
-            separadorTraspasar.Visible = mnuTraspasar.Visible = btnTraspasar.Visible = btnTraspasar2.Visible = (configuracion.bVerBtnTraspasarAlum && EsExpediente && !EsJuridico && !EsPoder && tipoCliente == ServicioClientes.tipoCliente.trabajador);
+            separadorTraspasar.Visible = mnuTraspasar.Visible = btnTraspasar.Visible = btnTraspasar2.Visible = (configuracion.bVerBtnTraspasarAlum && EsExpediente && !EsJuridico && !EsPoder && tipoCliente == ServicioClientes.tipoCliente.Trabajador);
 
             // Shown only under ixverix, outside an expedient, for a particular reached from a
             // trabajador.
-            btnAltaCobroPerCurso.Visible = btnAltaCobroPerCurso2.Visible = (!EsExpediente && tipoClienteOrigen == ServicioClientes.tipoCliente.trabajador && tipoCliente == ServicioClientes.tipoCliente.particular
+            btnAltaCobroPerCurso.Visible = btnAltaCobroPerCurso2.Visible = (!EsExpediente && tipoClienteOrigen == ServicioClientes.tipoCliente.Trabajador && tipoCliente == ServicioClientes.tipoCliente.particular
                 && Modelo.Configuracion.ObtenerConfiguracion.versionPrograma == Modelo.Configuracion.ObtenerConfiguracion.version.ixverix
                 && !FiltroEstatico);
 
@@ -260,11 +260,11 @@ namespace Comun.Expedientes.Pestañas
             // The configuration flag must equal exactly 1.
             btnPoderes.Visible = btnPoderes2.Visible = (configuracion.bverficpode == 1 && tipoCliente != ServicioClientes.tipoCliente.contacto
                 && tipoCliente != ServicioClientes.tipoCliente.Cursado
-                && tipoCliente != ServicioClientes.tipoCliente.tutor
+                && tipoCliente != ServicioClientes.tipoCliente.MascotaTutor
                 && (ObtenerConfiguracion.versionPrograma != ObtenerConfiguracion.version.mediagua || tipoCliente != ServicioClientes.tipoCliente.particular)
                 && tipoFichero != ServicioFicheros.TipoFichero.apuntes && !FiltroEstatico);
 
-            if (tipoCliente == ServicioClientes.tipoCliente.trabajador || tipoCliente == ServicioClientes.tipoCliente.Formador || (tipoCliente == ServicioClientes.tipoCliente.particular && configuracion.bVerCursosPorClientes))
+            if (tipoCliente == ServicioClientes.tipoCliente.Trabajador || tipoCliente == ServicioClientes.tipoCliente.Formador || (tipoCliente == ServicioClientes.tipoCliente.particular && configuracion.bVerCursosPorClientes))
             {
                 // The filter shows for these client types. Seat counters appear only on the
                 // ISegexp tab, and the footer stays hidden unless MostrarIndicadoresCurso turns it
@@ -394,7 +394,7 @@ namespace Comun.Expedientes.Pestañas
             get
             {
                 // Null outside the ISegexp tab, and null when the seat count is empty.
-                return EsISegexpClientes ? numPlazas.IntValueNullable : null;
+                return EsISegexpClientes ? (int?)numPlazas.IntValueNullable : null;
             }
         }
         #endregion
@@ -406,8 +406,8 @@ namespace Comun.Expedientes.Pestañas
             {
                 // && binds tighter than ||, so "mediagua && particular" is a single term.
                 // Representante always returns true.
-                return !((!EsExpediente || tipoCliente == ServicioClientes.tipoCliente.trabajador || tipoCliente == ServicioClientes.tipoCliente.Formador
-                    || tipoCliente == ServicioClientes.tipoCliente.contacto || tipoCliente == ServicioClientes.tipoCliente.Cursado || tipoCliente == ServicioClientes.tipoCliente.tutor
+                return !((!EsExpediente || tipoCliente == ServicioClientes.tipoCliente.Trabajador || tipoCliente == ServicioClientes.tipoCliente.Formador
+                    || tipoCliente == ServicioClientes.tipoCliente.contacto || tipoCliente == ServicioClientes.tipoCliente.Cursado || tipoCliente == ServicioClientes.tipoCliente.MascotaTutor
                     || Modelo.Configuracion.ObtenerConfiguracion.versionPrograma == Modelo.Configuracion.ObtenerConfiguracion.version.mediagua && tipoCliente == ServicioClientes.tipoCliente.particular) && (!EsISegCliClientes && !EsPoder))
 
                     || tipoCliente == ServicioClientes.tipoCliente.Representante;
@@ -421,7 +421,7 @@ namespace Comun.Expedientes.Pestañas
                 // Only for a particular linked from trabajador or Formador outside an expedient,
                 // with bmarcarfactacli on.
                 return configuracion.bmarcarfactacli && !EsExpediente &&
-                    (tipoClienteOrigen == ServicioClientes.tipoCliente.trabajador && tipoCliente == ServicioClientes.tipoCliente.particular
+                    (tipoClienteOrigen == ServicioClientes.tipoCliente.Trabajador && tipoCliente == ServicioClientes.tipoCliente.particular
                     || tipoClienteOrigen == ServicioClientes.tipoCliente.Formador && tipoCliente == ServicioClientes.tipoCliente.particular);
             }
         }
@@ -436,7 +436,7 @@ namespace Comun.Expedientes.Pestañas
                 }
                 else
                 {
-                    List<ServicioClientes.tipoCliente> tiposEstado = new List<ServicioClientes.tipoCliente>() { ServicioClientes.tipoCliente.Formador, ServicioClientes.tipoCliente.trabajador, ServicioClientes.tipoCliente.Cursado, ServicioClientes.tipoCliente.tutor, ServicioClientes.tipoCliente.contacto };
+                    List<ServicioClientes.tipoCliente> tiposEstado = new List<ServicioClientes.tipoCliente>() { ServicioClientes.tipoCliente.Formador, ServicioClientes.tipoCliente.Trabajador, ServicioClientes.tipoCliente.Cursado, ServicioClientes.tipoCliente.MascotaTutor, ServicioClientes.tipoCliente.contacto };
                     return tipoCliente == ServicioClientes.tipoCliente.particular && tiposEstado.Contains(tipoClienteOrigen) && tipoClienteOrigen != ServicioClientes.tipoCliente.Formador;
                 }
             }
@@ -447,7 +447,7 @@ namespace Comun.Expedientes.Pestañas
             {
                 // This matches GestionClases except for the flag it checks; the client types are
                 // the same.
-                return (EsExpediente || EsISegexpClientes) && configuracion.bcontrolcursos && (tipoCliente == ServicioClientes.tipoCliente.trabajador ||
+                return (EsExpediente || EsISegexpClientes) && configuracion.bcontrolcursos && (tipoCliente == ServicioClientes.tipoCliente.Trabajador ||
                     tipoCliente == ServicioClientes.tipoCliente.Formador || (tipoCliente == ServicioClientes.tipoCliente.particular && configuracion.bVerCursosPorClientes));
             }
         }
@@ -456,7 +456,7 @@ namespace Comun.Expedientes.Pestañas
         {
             get
             {
-                return (EsExpediente || EsISegexpClientes) && configuracion.bvergestionclases && (tipoCliente == ServicioClientes.tipoCliente.trabajador ||
+                return (EsExpediente || EsISegexpClientes) && configuracion.bvergestionclases && (tipoCliente == ServicioClientes.tipoCliente.Trabajador ||
                     tipoCliente == ServicioClientes.tipoCliente.Formador || (tipoCliente == ServicioClientes.tipoCliente.particular && configuracion.bVerCursosPorClientes));
             }
         }
@@ -478,7 +478,7 @@ namespace Comun.Expedientes.Pestañas
             {
                 // With null configuracion this returns false before the second access. If the flag
                 // is true, configuracion is not null, so reading bVerCursosPorClientes is fine.
-                return (configuracion?.bvergestionclases ?? false) && (tipoCliente == ServicioClientes.tipoCliente.trabajador || tipoCliente == ServicioClientes.tipoCliente.Formador || (tipoCliente == ServicioClientes.tipoCliente.particular && configuracion.bVerCursosPorClientes));
+                return (configuracion?.bvergestionclases ?? false) && (tipoCliente == ServicioClientes.tipoCliente.Trabajador || tipoCliente == ServicioClientes.tipoCliente.Formador || (tipoCliente == ServicioClientes.tipoCliente.particular && configuracion.bVerCursosPorClientes));
             }
         }
 

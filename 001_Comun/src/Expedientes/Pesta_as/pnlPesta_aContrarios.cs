@@ -47,7 +47,7 @@ namespace Comun.Expedientes.Pestañas
         private ActuNotificador notificador;
         /// <summary>
         /// Each mode gets its own layout key. Fichero mode embeds the file type name, e.g.
-        /// TipoFichero.Contrario gives "Comun\\EditarContrario\\gridContrarios".
+        /// TipoFichero.Contrarios gives "Comun\\EditarContrario\\gridContrarios".
         /// </summary>
         private string ClaveRegistro => (_modo != ModoVisualizacion.Fichero) ?
             (_modo == ModoVisualizacion.Expediente ? "Comun\\EditarExpediente\\gridContrarios" : _modo == ModoVisualizacion.Juzgado ? "Comun\\EditarExpJuzga\\gridContrarios" : "")
@@ -136,7 +136,7 @@ namespace Comun.Expedientes.Pestañas
                 case ModoVisualizacion.Expediente:
                 case ModoVisualizacion.Juzgado:
                     // -1 means the case has no principal opponent recorded.
-                    icodprincipal = ServicioExpedientes.obtenerExpedienteCampo(_instancia, _numEmpresa, inumexp, iyear, "codcontrario") ?? -1;
+                    icodprincipal = Convert.ToInt32(ServicioExpedientes.obtenerExpedienteCampo(_instancia, _numEmpresa, inumexp, iyear, "codcontrario") ?? -1);
                     break;
             }
         }
@@ -171,7 +171,7 @@ namespace Comun.Expedientes.Pestañas
             // The icon appears only for the exact value "Si", which esPrincipalSeleccionado also
             // compares against.
             columnas.Add(new ColumnaGridImagen("Principal", campoPrincipal, 60, new Dictionary<object, Image> { { "Si", Properties.Resources.importante }, }));
-            columnas.Add(new ColumnaGridTexto("Ref. Contrario", "numreferencia", 120, editable: true));
+            columnas.Add(new ColumnaGridTexto("Ref. Contrario", "numreferencia", 120, true, false));
             columnas.Add(new ColumnaGridTexto("Nombre", "snombreclicon", 250));
             if (_modo == ModoVisualizacion.Expediente)
             {
@@ -186,7 +186,7 @@ namespace Comun.Expedientes.Pestañas
             columnas.Add(new ColumnaGridTexto("Correo Electrónico", "email", 125));
 
             FormulariosValoresCombo compo1 = new FormulariosValoresCombo(_instancia, _numEmpresa, "expjuzga", "posicion", false);
-            columnas.Add(new ColumnaGridComboBox("Posición Procesal", "posicion", 100, editable: true, maxLongitud: 50, compo1.parametrosBBDD, editableManualmente: true));
+            columnas.Add(new ColumnaGridComboBox("Posición Procesal", "posicion", 100, true, 50, compo1.parametrosBBDD));
 
             columnas.Add(new ColumnaGridTexto("Abogado", "snombreabo", 125));
             columnas.Add(new ColumnaGridTexto("Procurador", "snombrepro", 125));
@@ -336,7 +336,7 @@ namespace Comun.Expedientes.Pestañas
         // Botonera
         protected override void Altas()
         {
-            using (frmSeleccionarFichero frm = new frmSeleccionarFichero(bco, TipoFichero.Contrario))
+            using (frmSeleccionarFichero frm = new frmSeleccionarFichero(bco, TipoFichero.Contrarios))
             {
                 frm.FiltrarEnSQL = true;
                 frm.GestionarSeleccionMultiple("Comun\\frmSeleccionarFichero\\gridContrarios", true);
@@ -388,7 +388,7 @@ namespace Comun.Expedientes.Pestañas
                                     continue;
 
                                 clicpfich = new cliecontPerso1() { Codigo = codigo, icodclicon = icodcontrario };
-                                ServicioFicherosPersonales.anhadirFicheroPersonalAContrario(_instancia, _numEmpresa, clicpfich, (int)ServicioFicheros.TipoFichero.Contrario);
+                                ServicioFicherosPersonales.anhadirFicheroPersonalAContrario(_instancia, _numEmpresa, clicpfich, (int)ServicioFicheros.TipoFichero.Contrarios);
                                 break;
                         }
                     }
@@ -438,7 +438,7 @@ namespace Comun.Expedientes.Pestañas
 
                 case ModoVisualizacion.Fichero:
                     var clicpfich = new cliecontPerso1() { Codigo = codigo, icodclicon = icodcontrario };
-                    ServicioFicherosPersonales.borrarFicheroPersonalAContrario(_instancia, _numEmpresa, clicpfich, (int)ServicioFicheros.TipoFichero.Contrario);
+                    ServicioFicherosPersonales.borrarFicheroPersonalAContrario(_instancia, _numEmpresa, clicpfich, (int)ServicioFicheros.TipoFichero.Contrarios);
                     break;
             }
 
@@ -460,7 +460,7 @@ namespace Comun.Expedientes.Pestañas
             // Negative codes open no editor.
             if (icodcontrario >= 0)
             {
-                using (frmEditarJuridico frm = new frmEditarJuridico(bco, TipoFichero.Contrario, icodcontrario))
+                using (frmEditarJuridico frm = new frmEditarJuridico(bco, TipoFichero.Contrarios, icodcontrario))
                 {
                     frm.ShowDialog(this);
                 }
@@ -499,7 +499,7 @@ namespace Comun.Expedientes.Pestañas
                 FasePrincipal?.idExpJuzga == IdExpJuzga || OrigenDatos == ModoVisualizacion.Expediente)
             {
                 // Para la pestaña de cliente, o para la fase principal, sigue actualizando la tabla expedien
-                expedien expe = ServicioExpedientes.buscarExpediente(_instancia, _numEmpresa, inumexp, iyear, solonumintexter: true);
+                expedien expe = ServicioExpedientes.buscarExpediente(_instancia, _numEmpresa, inumexp, iyear);
                 expe.codcontrario = nuevocodprincipal;
 
                 ServicioExpedientes.actualizarExpediente(_instancia, _numEmpresa, expe);
@@ -566,8 +566,8 @@ namespace Comun.Expedientes.Pestañas
 
             switch (tipoFichero)
             {
-                case TipoFichero.Abogado:
-                    frm = new frmSeleccionarFichero(bco, TipoFichero.Abogado);
+                case TipoFichero.Abogados:
+                    frm = new frmSeleccionarFichero(bco, TipoFichero.Abogados);
                     if (frm.ShowDialog() == DialogResult.OK)
                     {
                         if (frm.listaSeleccionados.Count > 0)
@@ -581,8 +581,8 @@ namespace Comun.Expedientes.Pestañas
                     }
                     break;
 
-                case TipoFichero.Procurador:
-                    frm = new frmSeleccionarFichero(bco, TipoFichero.Procurador);
+                case TipoFichero.Procuradores:
+                    frm = new frmSeleccionarFichero(bco, TipoFichero.Procuradores);
                     if (frm.ShowDialog() == DialogResult.OK)
                     {
                         if (frm.listaSeleccionados.Count > 0)
@@ -599,12 +599,12 @@ namespace Comun.Expedientes.Pestañas
 
         protected override void AsociarAbogado()
         {
-            AsociarPersona(TipoFichero.Abogado);
+            AsociarPersona(TipoFichero.Abogados);
         }
 
         protected override void AsociarProcurador()
         {
-            AsociarPersona(TipoFichero.Procurador);
+            AsociarPersona(TipoFichero.Procuradores);
         }
 
         private void ConfigurarMenuContextual()
@@ -756,7 +756,7 @@ namespace Comun.Expedientes.Pestañas
                 // notification.
                 if (inumexp > 0 && iyear > 0)
                 {
-                    icodprincipal = ServicioExpedientes.obtenerExpedienteCampo(_instancia, _numEmpresa, inumexp, iyear, "codcontrario") ?? -1;
+                    icodprincipal = Convert.ToInt32(ServicioExpedientes.obtenerExpedienteCampo(_instancia, _numEmpresa, inumexp, iyear, "codcontrario") ?? -1);
                     // Marked as notified so this reload is not broadcast back.
                     CargarTabla(true, recargaNotificada: true);
                 }

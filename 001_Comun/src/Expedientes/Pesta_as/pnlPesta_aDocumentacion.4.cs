@@ -93,10 +93,10 @@ namespace Comun.Expedientes.Pestañas
                     // In the per-type branches the relative path callback is always passed. The
                     // grid reloads only if the import returns true and recargarRejilla is set.
                     if (AdjuntoHelper.RealizarImportacionPorTipo(contexto, frmSeleccionarAdjunto.Tipo.Factura,
-                        AdjuntoHelper.convertirAdjuntoClase(Ficheros, origen, instancia, numEmpresa), Modelo.Configuracion.ObtenerConfiguracion.tipoDirectorio.FACTURASVENTA, false, icod, -1, fechaAct, linea,
+                        AdjuntoHelper.convertirAdjuntoClase(Ficheros, origen, instancia, numEmpresa), Modelo.Configuracion.ObtenerConfiguracion.tipoDirectorio.AdjuntosFactura, false, icod, -1, fechaAct, linea,
                         -1, subusu, yearfact, numfact, serie, -1, false, configuracion.bimpdocmuestracarpeta,
                         (sender, args) => { obtenerRutaRelativaUltimoAdjunto(args.rutasrelativas); },
-                        verEliminarOrigen, configuracion.altaDocWeb, origenAdjunto: TipoAdjunto.FacturaVenta,
+                        verEliminarOrigen, configuracion.altaDocWeb, origenAdjunto: TipoAdjunto.Facturas,
                         addRegAdj: false, silent: silent) && recargarRejilla)
                     {
                         CargarTabla();
@@ -108,10 +108,10 @@ namespace Comun.Expedientes.Pestañas
                 case TipoAdjunto.Pedidos:
                 case TipoAdjunto.ParteTrabajo:
                     if (AdjuntoHelper.RealizarImportacionPorTipo(contexto, frmSeleccionarAdjunto.Tipo.Proforma,
-                        AdjuntoHelper.convertirAdjuntoClase(Ficheros, origen, instancia, numEmpresa), Modelo.Configuracion.ObtenerConfiguracion.tipoDirectorio.PROFORMAS, false, icod, -1, fechaAct, linea,
+                        AdjuntoHelper.convertirAdjuntoClase(Ficheros, origen, instancia, numEmpresa), Modelo.Configuracion.ObtenerConfiguracion.tipoDirectorio.AdjuntosProforma, false, icod, -1, fechaAct, linea,
                         -1, subusu, yearfact, numfact, serie, tipoprof, false, configuracion.bimpdocmuestracarpeta,
                         (sender, args) => { obtenerRutaRelativaUltimoAdjunto(args.rutasrelativas); },
-                        verEliminarOrigen, configuracion.altaDocWeb, origenAdjunto: TipoAdjunto.Proforma,
+                        verEliminarOrigen, configuracion.altaDocWeb, origenAdjunto: TipoAdjunto.Proformas,
                         addRegAdj: false, silent: silent) && recargarRejilla)
                     {
                         CargarTabla();
@@ -128,7 +128,7 @@ namespace Comun.Expedientes.Pestañas
                     break;
                 case TipoAdjunto.ActuacionCliente:
                     if (AdjuntoHelper.RealizarImportacionPorTipo(contexto, frmSeleccionarAdjunto.Tipo.Cliente,
-                        AdjuntoHelper.convertirAdjuntoClase(Ficheros, origen, instancia, numEmpresa), Modelo.Configuracion.ObtenerConfiguracion.tipoDirectorio.ACTUACION_CLIENTE, false, icod, -1, fechaActORIGINAL, lineaORIGINAL,
+                        AdjuntoHelper.convertirAdjuntoClase(Ficheros, origen, instancia, numEmpresa), Modelo.Configuracion.ObtenerConfiguracion.tipoDirectorio.AdjuntosHistorial, false, icod, -1, fechaActORIGINAL, lineaORIGINAL,
                         -1, -1, -1, -1, null, -1, false, configuracion.bimpdocmuestracarpeta,
                         (sender, args) => { obtenerRutaRelativaUltimoAdjunto(args.rutasrelativas); },
                         verEliminarOrigen, configuracion.altaDocWeb, origenAdjunto: origen,
@@ -139,7 +139,7 @@ namespace Comun.Expedientes.Pestañas
                     break;
                 case TipoAdjunto.ActuacionExpediente:
                     if (AdjuntoHelper.RealizarImportacionPorTipo(contexto, frmSeleccionarAdjunto.Tipo.Expediente,
-                        AdjuntoHelper.convertirAdjuntoClase(Ficheros, origen, instancia, numEmpresa), Modelo.Configuracion.ObtenerConfiguracion.tipoDirectorio.ACTUACION_EXPEDIENTE, false, inumexp, iyear, fechaActORIGINAL, lineaORIGINAL,
+                        AdjuntoHelper.convertirAdjuntoClase(Ficheros, origen, instancia, numEmpresa), Modelo.Configuracion.ObtenerConfiguracion.tipoDirectorio.AdjuntosHistorial, false, inumexp, iyear, fechaActORIGINAL, lineaORIGINAL,
                         -1, -1, -1, -1, null, -1, true, configuracion.bimpdocmuestracarpeta,
                         (sender, args) => { obtenerRutaRelativaUltimoAdjunto(args.rutasrelativas); },
                         verEliminarOrigen, configuracion.altaDocWeb, origenAdjunto: TipoAdjunto.Ninguno,
@@ -174,10 +174,10 @@ namespace Comun.Expedientes.Pestañas
                     // Collections pass no date; idprev goes in the slot the other branches fill
                     // with -1.
                     if (AdjuntoHelper.RealizarImportacionPorTipo(contexto, frmSeleccionarAdjunto.Tipo.Cobros,
-                        AdjuntoHelper.convertirAdjuntoClase(Ficheros, origen, instancia, numEmpresa), Modelo.Configuracion.ObtenerConfiguracion.tipoDirectorio.COBROSPAGOS, false, icod, -1, null, -1,
+                        AdjuntoHelper.convertirAdjuntoClase(Ficheros, origen, instancia, numEmpresa), Modelo.Configuracion.ObtenerConfiguracion.tipoDirectorio.AdjuntosCobros, false, icod, -1, null, -1,
                         idprev, -1, -1, -1, null, -1, false, configuracion.bimpdocmuestracarpeta,
                         (sender, args) => { obtenerRutaRelativaUltimoAdjunto(args.rutasrelativas); },
-                        verEliminarOrigen, configuracion.altaDocWeb, origenAdjunto: TipoAdjunto.Cobro,
+                        verEliminarOrigen, configuracion.altaDocWeb, origenAdjunto: TipoAdjunto.Cobros,
                         addRegAdj: false, silent: silent) && recargarRejilla)
                     {
                         CargarTabla();
@@ -192,8 +192,8 @@ namespace Comun.Expedientes.Pestañas
                     Modelo.Configuracion.ObtenerConfiguracion.tipoDirectorio tipoDirectorio;
 
                     if (_esActuPredef)
-                        tipoDirectorio = Modelo.Configuracion.ObtenerConfiguracion.tipoDirectorio.ACTUACION_PREDEF;
-                    else tipoDirectorio = (esTipoDocumento) ? Modelo.Configuracion.ObtenerConfiguracion.tipoDirectorio.DOCUMENTOS : Modelo.Configuracion.ObtenerConfiguracion.tipoDirectorio.IMAGENES;
+                        tipoDirectorio = Modelo.Configuracion.ObtenerConfiguracion.tipoDirectorio.AdjuntosActuPredef;
+                    else tipoDirectorio = (esTipoDocumento) ? Modelo.Configuracion.ObtenerConfiguracion.tipoDirectorio.DocumentoMN : Modelo.Configuracion.ObtenerConfiguracion.tipoDirectorio.IMAGENES;
 
                     propiedadesAdjun.ETipoRuta ETRuta = Modelo.Configuracion.ObtenerConfiguracion.TipoRutaDefecto(instancia);
 
@@ -278,7 +278,7 @@ namespace Comun.Expedientes.Pestañas
                     break;
                 case TipoAdjunto.Tratamiento:
                     if (AdjuntoHelper.RealizarImportacionPorTipo(contexto, frmSeleccionarAdjunto.Tipo.Tratamiento,
-                        AdjuntoHelper.convertirAdjuntoClase(Ficheros, TipoAdjunto.Ninguno, null, -1, false, false), Modelo.Configuracion.ObtenerConfiguracion.tipoDirectorio.DOCUMENTOS, false, icod, -1, fechaAct, linea,
+                        AdjuntoHelper.convertirAdjuntoClase(Ficheros, TipoAdjunto.Ninguno, null, -1, false, false), Modelo.Configuracion.ObtenerConfiguracion.tipoDirectorio.DocumentoMN, false, icod, -1, fechaAct, linea,
                         (int)idsegodont, -1, -1, -1, null, -1, false, configuracion.bimpdocmuestracarpeta,
                         (sender, args) => { obtenerRutaRelativaUltimoAdjunto(args.rutasrelativas); },
                         verEliminarOrigen, configuracion.altaDocWeb, addRegAdj: false,

@@ -156,9 +156,9 @@ namespace Comun.Expedientes.Pestañas
                 if (!Cadenas.strVacio(nuevoDoc.RutaAbsoluta))
                 {
                     propiedadesAdjun.ETipoRuta tipoRuta = ObtenerConfiguracion.TipoRutaDefecto(instancia);
-                    string rutaDocumentos = ObtenerConfiguracion.directorio(this.instancia, this.numEmpresa, ObtenerConfiguracion.tipoDirectorio.Adjunto, tipoRuta);
-                    string rutaMN = ObtenerConfiguracion.directorio(this.instancia, this.numEmpresa, ObtenerConfiguracion.tipoDirectorio.Logica, tipoRuta);
-                    string rutaFicheros = ObtenerConfiguracion.directorio(this.instancia, this.numEmpresa, ObtenerConfiguracion.tipoDirectorio.AdjuntoLogica, tipoRuta);
+                    string rutaDocumentos = ObtenerConfiguracion.directorio(this.instancia, this.numEmpresa, ObtenerConfiguracion.tipoDirectorio.Adjuntos, tipoRuta);
+                    string rutaMN = ObtenerConfiguracion.directorio(this.instancia, this.numEmpresa, ObtenerConfiguracion.tipoDirectorio.DocumentoMN, tipoRuta);
+                    string rutaFicheros = ObtenerConfiguracion.directorio(this.instancia, this.numEmpresa, ObtenerConfiguracion.tipoDirectorio.Adjuntos, tipoRuta);
                     // Strips the configured roots to keep a relative name. For example, with root
                     // "D:\Docs\" and path "D:\Docs\Cli\a.docx" the result is "Cli\a.docx". Replace
                     // removes every occurrence, not only a leading one.
@@ -256,19 +256,19 @@ namespace Comun.Expedientes.Pestañas
                         case ObtenerConfiguracion.tipoDirectorio.CorreoCarpetasGuardar:
                             eliminarAdjuntosHistorial(idadjun);
                             break;
-                        case ObtenerConfiguracion.tipoDirectorio.Logica:
+                        case ObtenerConfiguracion.tipoDirectorio.DocumentoMN:
                             eliminarAdjuntosHistorial(idadjun);
                             break;
-                        case ObtenerConfiguracion.tipoDirectorio.AdjuntoLogica:
+                        case ObtenerConfiguracion.tipoDirectorio.Adjuntos:
                             eliminarAdjuntosDocumentos(idadjun);
                             break;
                         case ObtenerConfiguracion.tipoDirectorio.AdjuntoVisor:
                             eliminarAdjuntosDocMN(idadjun);
                             break;
-                        case ObtenerConfiguracion.tipoDirectorio.AdjuntoFacturas:
+                        case ObtenerConfiguracion.tipoDirectorio.AdjuntosFactura:
                             eliminarAdjuntosFacturas(idadjun);
                             break;
-                        case ObtenerConfiguracion.tipoDirectorio.AdjuntoCobros:
+                        case ObtenerConfiguracion.tipoDirectorio.AdjuntosCobros:
                             eliminarAdjuntosCobros(idadjun);
                             break;
                         default:

@@ -136,20 +136,20 @@ namespace Comun.Expedientes.Pestañas
         {
             switch(tipoPrevia)
             {
-                case Modelo.Servicios.ServicioFacturacion.TipoPrevia.PreviasCli:
-                case Modelo.Servicios.ServicioFacturacion.TipoPrevia.PreviasExp:
-                    return ObtenerConfiguracion.tipoDirectorio.DocumentosPreviasCli;
-                case Modelo.Servicios.ServicioFacturacion.TipoPrevia.PreviasCli1:
-                case Modelo.Servicios.ServicioFacturacion.TipoPrevia.PreviasExp1:
-                    return ObtenerConfiguracion.tipoDirectorio.DocumentosPreviasCli1;
-                case Modelo.Servicios.ServicioFacturacion.TipoPrevia.PreviasCli2:
-                case Modelo.Servicios.ServicioFacturacion.TipoPrevia.PreviasExp2:
-                    return ObtenerConfiguracion.tipoDirectorio.DocumentosPreviasCli2;
-                case Modelo.Servicios.ServicioFacturacion.TipoPrevia.PreviasCli3:
-                case Modelo.Servicios.ServicioFacturacion.TipoPrevia.PreviasExp3:
-                    return ObtenerConfiguracion.tipoDirectorio.DocumentosPreviasCli3;
+                case Modelo.Servicios.ServicioFacturacion.TipoPrevia.PreviCli:
+                case Modelo.Servicios.ServicioFacturacion.TipoPrevia.PreviExp:
+                    return ObtenerConfiguracion.tipoDirectorio.AdjuntosPrevias;
+                case Modelo.Servicios.ServicioFacturacion.TipoPrevia.PreviCli1:
+                case Modelo.Servicios.ServicioFacturacion.TipoPrevia.PreviExp1:
+                    return ObtenerConfiguracion.tipoDirectorio.AdjuntosPrevias1;
+                case Modelo.Servicios.ServicioFacturacion.TipoPrevia.PreviCli2:
+                case Modelo.Servicios.ServicioFacturacion.TipoPrevia.PreviExp2:
+                    return ObtenerConfiguracion.tipoDirectorio.AdjuntosPrevias2;
+                case Modelo.Servicios.ServicioFacturacion.TipoPrevia.PreviCli3:
+                case Modelo.Servicios.ServicioFacturacion.TipoPrevia.PreviExp3:
+                    return ObtenerConfiguracion.tipoDirectorio.AdjuntosPrevias3;
                 default:
-                    return ObtenerConfiguracion.tipoDirectorio.DocumentosPreviasCli;
+                    return ObtenerConfiguracion.tipoDirectorio.AdjuntosPrevias;
             }           
         }
 
@@ -178,15 +178,15 @@ namespace Comun.Expedientes.Pestañas
         {
             switch(tipoPrevia)
             {
-                case Modelo.Servicios.ServicioFacturacion.TipoPrevia.PreviasCli:
-                case Modelo.Servicios.ServicioFacturacion.TipoPrevia.PreviasCli1:
-                case Modelo.Servicios.ServicioFacturacion.TipoPrevia.PreviasCli2:
-                case Modelo.Servicios.ServicioFacturacion.TipoPrevia.PreviasCli3:
+                case Modelo.Servicios.ServicioFacturacion.TipoPrevia.PreviCli:
+                case Modelo.Servicios.ServicioFacturacion.TipoPrevia.PreviCli1:
+                case Modelo.Servicios.ServicioFacturacion.TipoPrevia.PreviCli2:
+                case Modelo.Servicios.ServicioFacturacion.TipoPrevia.PreviCli3:
                     return AdjuntosAuxiliar.TipoAdjunto.PreviasCli;
-                case Modelo.Servicios.ServicioFacturacion.TipoPrevia.PreviasExp:
-                case Modelo.Servicios.ServicioFacturacion.TipoPrevia.PreviasExp1:
-                case Modelo.Servicios.ServicioFacturacion.TipoPrevia.PreviasExp2:
-                case Modelo.Servicios.ServicioFacturacion.TipoPrevia.PreviasExp3:
+                case Modelo.Servicios.ServicioFacturacion.TipoPrevia.PreviExp:
+                case Modelo.Servicios.ServicioFacturacion.TipoPrevia.PreviExp1:
+                case Modelo.Servicios.ServicioFacturacion.TipoPrevia.PreviExp2:
+                case Modelo.Servicios.ServicioFacturacion.TipoPrevia.PreviExp3:
                     return AdjuntosAuxiliar.TipoAdjunto.PreviasExp;
                 default:
                     return AdjuntosAuxiliar.TipoAdjunto.PreviasCli;
@@ -201,17 +201,17 @@ namespace Comun.Expedientes.Pestañas
         {
             switch (tipoPrevia)
             {
-                case Modelo.Servicios.ServicioFacturacion.TipoPrevia.PreviasCli:
-                case Modelo.Servicios.ServicioFacturacion.TipoPrevia.PreviasExp:
+                case Modelo.Servicios.ServicioFacturacion.TipoPrevia.PreviCli:
+                case Modelo.Servicios.ServicioFacturacion.TipoPrevia.PreviExp:
                     return 2;
-                case Modelo.Servicios.ServicioFacturacion.TipoPrevia.PreviasCli1:
-                case Modelo.Servicios.ServicioFacturacion.TipoPrevia.PreviasExp1:
+                case Modelo.Servicios.ServicioFacturacion.TipoPrevia.PreviCli1:
+                case Modelo.Servicios.ServicioFacturacion.TipoPrevia.PreviExp1:
                     return 3;
-                case Modelo.Servicios.ServicioFacturacion.TipoPrevia.PreviasCli2:
-                case Modelo.Servicios.ServicioFacturacion.TipoPrevia.PreviasExp2:
+                case Modelo.Servicios.ServicioFacturacion.TipoPrevia.PreviCli2:
+                case Modelo.Servicios.ServicioFacturacion.TipoPrevia.PreviExp2:
                     return 4;
-                case Modelo.Servicios.ServicioFacturacion.TipoPrevia.PreviasCli3:
-                case Modelo.Servicios.ServicioFacturacion.TipoPrevia.PreviasExp3:
+                case Modelo.Servicios.ServicioFacturacion.TipoPrevia.PreviCli3:
+                case Modelo.Servicios.ServicioFacturacion.TipoPrevia.PreviExp3:
                     return 5;
                 default:
                     return 2;

@@ -271,7 +271,7 @@ namespace Comun.Expedientes.Pestañas
                 if (esActPredefinida)
                 {
                     AdjuntoHelper.RealizarImportacionEnMemoria(instancia, numEmpresa, frmSeleccionarAdjunto.Tipo.AdjuntosActuacionPrefe,
-                        adjuntos.ToArray(), Modelo.Configuracion.ObtenerConfiguracion.tipoDirectorio.ActSecretariaPredef,
+                        adjuntos.ToArray(), Modelo.Configuracion.ObtenerConfiguracion.tipoDirectorio.AdjuntosActuPredef,
                         codigo, -1, dfechaact, linea, -1, false, publicarweb, false);
                 }
                 else if (iyear >= 0)
@@ -330,7 +330,7 @@ namespace Comun.Expedientes.Pestañas
                     // full source path.
                     if (origen == AdjuntosAuxiliar.TipoAdjunto.ActuacionPredef)
                     {
-                        string auxCarpeta = Modelo.Configuracion.ObtenerConfiguracion.directorio(instancia, numEmpresa, Modelo.Configuracion.ObtenerConfiguracion.tipoDirectorio.ActSecretariaPredef, tipoRutaDocs);
+                        string auxCarpeta = Modelo.Configuracion.ObtenerConfiguracion.directorio(instancia, numEmpresa, Modelo.Configuracion.ObtenerConfiguracion.tipoDirectorio.AdjuntosActuPredef, tipoRutaDocs);
                         aux = Path.Combine(auxCarpeta, item);
                     }
                     else aux = item;

@@ -447,10 +447,10 @@ namespace Comun.Expedientes.Pestañas
 				// show a message and return null.
 				switch (ServicioPropiedadesAdjun.obtenerTablaOrigenAdjun(idTabla))
 				{
-					case tablaOrigenAdjun.adjuntoexp:
+					case tablaOrigenAdjun.expadjun:
 						adj = ServicioAdjuntos.buscarAdjuntoExpediente(instancia, numEmpresa, id);
 						break;
-					case tablaOrigenAdjun.adjuntoexphis:
+					case tablaOrigenAdjun.expimage:
 						adj = ServicioAdjuntos.buscarAdjuntoHistorialExpediente(instancia, numEmpresa, id);
 						break;
 					case tablaOrigenAdjun.documentohistorial:
@@ -462,37 +462,37 @@ namespace Comun.Expedientes.Pestañas
 					case tablaOrigenAdjun.cliadjun:
 						adj = ServicioAdjuntos.buscarAdjuntoCliente(instancia, numEmpresa, id);
 						break;
-					case tablaOrigenAdjun.cliadjunhis:
+					case tablaOrigenAdjun.cliimage:
 						adj = ServicioAdjuntos.buscarAdjuntoHistorialClientes(instancia, numEmpresa, id);
 						break;
-					case tablaOrigenAdjun.clidocument:
+					case tablaOrigenAdjun.clidcto:
 						adj = ServicioAdjuntos.buscarDocumentoHistorialClientes(instancia, numEmpresa, id);
 						break;
-					case tablaOrigenAdjun.poderes:
+					case tablaOrigenAdjun.podeadj:
 						adj = ServicioPoderes.buscarAdjuntoPoder(instancia, numEmpresa, id);
 						break;
-					case tablaOrigenAdjun.adjuntotablaattach:
+					case tablaOrigenAdjun.attach:
 						adj = ServicioAdjuntos.buscarAdjuntoTablaAttach(instancia, numEmpresa, id);
 						break;
 					case tablaOrigenAdjun.clivenadj:
 						adj = ServicioAdjuntos.buscarClivenadj(instancia, numEmpresa, id);
 						break;
-					case tablaOrigenAdjun.adjuntosocial:
+					case tablaOrigenAdjun.socieAdjuntos:
 						adj = ServicioAdjuntos.buscarAdjuntoDatSociales(instancia, numEmpresa, id);
 						break;
-					case tablaOrigenAdjun.obligaciones:
+					case tablaOrigenAdjun.cliobligdetailadj:
 						adj = ServicioAdjuntos.buscarAdjuntoObligaciones(instancia, numEmpresa, id);
 						break;
-					case tablaOrigenAdjun.adjuntogeneral:
+					case tablaOrigenAdjun.AdjuntosGeneral:
 						adj = ServicioAdjuntos.BuscarAdjuntosGeneral(instancia, numEmpresa, id);
 						break;
-					case tablaOrigenAdjun.adjuntooport:
+					case tablaOrigenAdjun.oporadjun:
 						adj = ServicioAdjuntos.buscarAdjuntoOportunidades(instancia, numEmpresa, id);
 						break;
-					case tablaOrigenAdjun.documentooporhis:
+					case tablaOrigenAdjun.opordcto:
 						adj = ServicioAdjuntos.BuscarDocumentoOportunidad(instancia, numEmpresa, id);
 						break;
-					case tablaOrigenAdjun.adjcontraparte:
+					case tablaOrigenAdjun.contadjun:
 						adj = ServicioAdjuntos.buscarAdjuntoContrario(instancia, numEmpresa, id);
 						break;
 					default:

@@ -210,7 +210,7 @@ namespace Comun.Expedientes.Pestañas
 
             // Multi-select is always enabled. The selection type decides whether whole rows are
             // selected.
-            grid.TipoSeleccion = SeleccionMultiple ? GarraNix.ETipoSeleccion.FilasCompletas : GarraNix.ETipoSeleccion.Basico;
+            grid.TipoSeleccion = SeleccionMultiple ? GarraNix.ETipoSeleccion.FilasCompletas : GarraNix.ETipoSeleccion.Simple;
             grid.MultiSelect = true;
 
             if (UsaPropiedadesAdjun)

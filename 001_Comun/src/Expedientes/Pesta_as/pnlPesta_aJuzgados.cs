@@ -27,7 +27,8 @@ namespace Comun.Expedientes.Pestañas
         private int iyear;
         private ActuNotificador notificador;
 
-        public event EventHandler CambioPrincipal;
+        public delegate void CambioPrincipalHandler(object sender, int linea);
+        public event CambioPrincipalHandler CambioPrincipal;
 
         /// <summary>
         /// Tipo de procedimiento que tiene ahora el expediente en pantalla.
@@ -121,7 +122,7 @@ namespace Comun.Expedientes.Pestañas
 
             ServicioJuzgados.borrarJuzgadoDeExpediente(_instancia, _numEmpresa, inumexp, iyear, linea, codjuzga, _configuracion.bIntervinientesPorFase);
             CargarTabla(true);
-            CambioPrincipal?.Invoke(this, EventArgs.Empty);
+            CambioPrincipal?.Invoke(this, linea);
             notificarAvisoActualizacion();
         }
 
@@ -147,7 +148,7 @@ namespace Comun.Expedientes.Pestañas
         {
             ServicioJuzgados.hacerJuzgadoPrincipal(_instancia, _numEmpresa, inumexp, iyear, linea);
             CargarTabla(true);
-            CambioPrincipal?.Invoke(this, EventArgs.Empty);
+            CambioPrincipal?.Invoke(this, linea);
             notificarAvisoActualizacion();
         }
 

@@ -124,7 +124,7 @@ namespace Comun.Expedientes.Pestañas
         protected override void Altas()
         {
             #region Selección
-            frmSeleccionarFichero seleccionador = new frmSeleccionarFichero(bco, ServicioFicheros.TipoFichero.PERITO, false);
+            frmSeleccionarFichero seleccionador = new frmSeleccionarFichero(bco, ServicioFicheros.TipoFichero.Peritos, false);
             seleccionador.GestionarSeleccionMultiple(@"Comun\frmSeleccionarFichero\gridPeritos");
             if (seleccionador.ShowDialog() == DialogResult.OK)
             {
@@ -162,7 +162,7 @@ namespace Comun.Expedientes.Pestañas
             if (codRegistroAModificar<0)
                 return;
 
-            frmEditarJuridico editor = new frmEditarJuridico(bco, ServicioFicheros.TipoFichero.PERITO, codRegistroAModificar);
+            frmEditarJuridico editor = new frmEditarJuridico(bco, ServicioFicheros.TipoFichero.Peritos, codRegistroAModificar);
             if (editor.ShowDialog(this) == DialogResult.OK)
             {
                 CargarTabla(true);

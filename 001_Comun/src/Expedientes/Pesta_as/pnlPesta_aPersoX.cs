@@ -528,7 +528,7 @@ namespace Comun.Expedientes.Pestañas
                 case 1:
                     if (!fechaact.HasValue)
                     {//Numero Perso Normal
-                        frmSeleccionarFichero f = new frmSeleccionarFichero(bco, Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.inmueble);
+                        frmSeleccionarFichero f = new frmSeleccionarFichero(bco, Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Inmuebles);
                         if (f.ShowDialog() == DialogResult.OK)
                         {
                             if (EsExpediente)
@@ -560,7 +560,7 @@ namespace Comun.Expedientes.Pestañas
                     }
                     break;
                 case 2:
-                    frmSeleccionarFichero f2 = new frmSeleccionarFichero(bco, Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.entidad);
+                    frmSeleccionarFichero f2 = new frmSeleccionarFichero(bco, Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Entidad);
                     if (f2.ShowDialog() == DialogResult.OK)
                     {
                         if (EsExpediente)
@@ -578,7 +578,7 @@ namespace Comun.Expedientes.Pestañas
                     }
                     break;
                 case 3:
-                    frmSeleccionarFichero f3 = new frmSeleccionarFichero(bco, Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.asegurado);
+                    frmSeleccionarFichero f3 = new frmSeleccionarFichero(bco, Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Asegurado);
                     if (f3.ShowDialog() == DialogResult.OK)
                     {
                         if (EsExpediente)
@@ -594,7 +594,7 @@ namespace Comun.Expedientes.Pestañas
                     }
                     break;
                 case 4:
-                    frmSeleccionarFichero f4 = new frmSeleccionarFichero(bco, Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.vehiculo);
+                    frmSeleccionarFichero f4 = new frmSeleccionarFichero(bco, Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Vehiculos);
                     if (f4.ShowDialog() == DialogResult.OK)
                     {
                         if (EsExpediente)
@@ -613,7 +613,7 @@ namespace Comun.Expedientes.Pestañas
                 case 5:
                     if (!fechaact.HasValue)
                     {
-                        frmSeleccionarFichero f5 = new frmSeleccionarFichero(bco, Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.abogado);
+                        frmSeleccionarFichero f5 = new frmSeleccionarFichero(bco, Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Abogados);
                         if (f5.ShowDialog() == DialogResult.OK)
                         {
                             if (EsExpediente)
@@ -752,35 +752,35 @@ namespace Comun.Expedientes.Pestañas
             switch (numeroPerso)
             {
                 case 1:
-                    tipo = Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.inmueble;
+                    tipo = Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Inmuebles;
                     break;
                 case 2:
-                    tipo = Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.entidad;
+                    tipo = Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Entidad;
                     break;
                 case 3:
-                    tipo = Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.asegurado;
+                    tipo = Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Asegurado;
                     break;
                 case 4:
-                    tipo = Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.vehiculo;
+                    tipo = Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Vehiculos;
                     break;
                 case 5:
-                    tipo = Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.abogado;
+                    tipo = Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Abogados;
                     break;
                 case 7:
-                    tipo = Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.juzgado;
+                    tipo = Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Juzgados;
                     break;
                 case 8:
-                    tipo = Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.procurador;
+                    tipo = Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Procuradores;
                     break;
                 case 9:
-                    tipo = Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.notario;
+                    tipo = Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Notarías;
                     break;
                 case 10:
                     tipo = Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.registropublico;
                     break;
                 // Any unlisted numeroPerso opens the editor as an entity.
                 default:
-                    tipo = Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.entidad;
+                    tipo = Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Entidad;
                     break;
 
             }
@@ -1161,7 +1161,7 @@ namespace Comun.Expedientes.Pestañas
             mnuBaja.Click += (s, e) => { Bajas(); };
             mnuModificar.Click += (s, e) => { Modificar(); };
 
-            string nombre = AppContext.AppContext.EtiquetasIni.TituloFormPerX(this.numeroPerso);
+            string nombre = AppContext.AppContext.EtiquetasIni.TituloFormPerX[this.numeroPerso];
             mnuAlta.Text = string.Format(mnuAlta.Text, nombre);
             mnuBaja.Text = string.Format(mnuBaja.Text, nombre);
             mnuModificar.Text = string.Format(mnuModificar.Text, nombre);

@@ -737,7 +737,7 @@ namespace Comun.Expedientes.Pestañas
         {
             DateTime inicio = ObtenerFecha(true);
             DateTime fin = ObtenerFecha(false);
-            SqlFilter filtro = new SqlFilter(OperadorLogico.and);
+            SqlFilter filtro = new SqlFilter(OperadorLogico.AND);
             filtro.Add(campoFecha, TipoComparacion.Mayor_o_igual_que, inicio, DbType.DateTime);
             filtro.Add(campoFecha, TipoComparacion.Menor_o_igual_que, fin, DbType.DateTime);
             return filtro;

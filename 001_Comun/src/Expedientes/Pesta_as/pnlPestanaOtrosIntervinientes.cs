@@ -383,7 +383,7 @@ namespace Comun.Expedientes.Pestañas
                     break;
 
                 case TipoInterviniente.Vehiculo:
-                    equiv = TipoFichero.Vehiculo;
+                    equiv = TipoFichero.Vehiculos;
                     break;
             }
 

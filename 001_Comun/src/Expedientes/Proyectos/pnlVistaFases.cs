@@ -263,7 +263,7 @@ namespace Comun.Expedientes.Proyectos
             Tuple<string, int> puntuacion = Tuple.Create(id, this.numEmpresa);
             if (!cacheNombreRecursos.ContainsKey(puntuacion))
             {
-                DataTable tablaRecursos = Modelo.Factorias.Servicios.ServicioOportunidades.ObtenerIcodcliRelacionados(Comun.AppContext.AppContext.ContextoUsu, new List<string>() { id}, ServicioClientes.tipoCliente.Empleado);
+                DataTable tablaRecursos = Modelo.Factorias.Servicios.ServicioOportunidades.ObtenerIcodcliRelacionados(Comun.AppContext.AppContext.ContextoUsu, new List<string>() { id}, ServicioClientes.tipoCliente.Trabajador);
 
                 var listaRecursos = new List<string>();
                 foreach (DataRow dr in tablaRecursos.Rows)

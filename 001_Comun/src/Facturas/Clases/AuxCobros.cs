@@ -113,7 +113,7 @@ namespace Comun.Facturas.Clases
                 bool eliminarAsientosDiario;
                 if (Modelo.Factorias.Servicios.ServicioCobros.comprobarPrevisionCobro(_instancia, _numEmpresa, prevision) && SePuedeEliminarPrevCobros(prevision, out eliminarAsientosDiario))
                 {
-                    Modelo.Factorias.Servicios.ServicioCobros.eliminarPrevisionCobro(_instancia, _numEmpresa, prevision, eliminarAsientosDiario ? ServicioContabilidad.ModificarDiario.Si : ServicioContabilidad.ModificarDiario.No);
+                    Modelo.Factorias.Servicios.ServicioCobros.eliminarPrevisionCobro(_instancia, _numEmpresa, prevision, eliminarAsientosDiario ? ServicioContabilidad.ModificarDiario.Diario : ServicioContabilidad.ModificarDiario.NoDiario);
                     return true;
                 }
             }
@@ -179,7 +179,7 @@ namespace Comun.Facturas.Clases
                 int idPrev = Convert.ToInt32(fila["id"]);
                 prevcobros prev = Modelo.Factorias.Servicios.ServicioCobros.buscarPrevisionCobro(_instancia, _numEmpresa, idPrev, true);
                 if (PrevisionParaBorrado(prev))
-                    Modelo.Factorias.Servicios.ServicioCobros.eliminarPrevisionCobro(_instancia, _numEmpresa, prev, eliminarAsientosDiario ? ServicioContabilidad.ModificarDiario.Si : ServicioContabilidad.ModificarDiario.No);
+                    Modelo.Factorias.Servicios.ServicioCobros.eliminarPrevisionCobro(_instancia, _numEmpresa, prev, eliminarAsientosDiario ? ServicioContabilidad.ModificarDiario.Diario : ServicioContabilidad.ModificarDiario.NoDiario);
             }
         }
 
@@ -323,7 +323,7 @@ namespace Comun.Facturas.Clases
                 {
                     if (prevision.cobrado == 1 && SePuedeEliminarCobroImpagadoPrevCobros(prevision, false, false, out bool eliminarDiario))
                     {
-                        Modelo.Factorias.Servicios.ServicioCobros.quitarMarcaDeCobroAPrevisionDeCobro(_instancia, _numEmpresa, prevision, eliminarDiario ? ServicioContabilidad.ModificarDiario.Si : ServicioContabilidad.ModificarDiario.No);
+                        Modelo.Factorias.Servicios.ServicioCobros.quitarMarcaDeCobroAPrevisionDeCobro(_instancia, _numEmpresa, prevision, eliminarDiario ? ServicioContabilidad.ModificarDiario.Diario : ServicioContabilidad.ModificarDiario.NoDiario);
                         formacobro = true;
                         return true;
                     }
@@ -412,7 +412,7 @@ namespace Comun.Facturas.Clases
                 return false;
             // Comprobar que no esté asociada a una actuación
             string mens;
-            if (!this.PrevisionSinRestriccion(prevision, out mens))
+            if (!PrevisionSinRestriccion(prevision, out mens))
             {
                 MessageBoxHelper.ShowInfo(mens);
                 return false;
@@ -428,7 +428,7 @@ namespace Comun.Facturas.Clases
                 {
                     if (SePuedeEliminarCobroImpagadoPrevCobros(prevision, true, Modelo.Factorias.Servicios.ServicioFacturacion.EsFormaCobroRecibo(prevision.formapago), out bool eliminarDiario))
                     {
-                        Modelo.Factorias.Servicios.ServicioCobros.quitarMarcaDeImpagadoAPrevisionDeCobro(_instancia, _numEmpresa, prevision, eliminarDiario ? ServicioContabilidad.ModificarDiario.Si : ServicioContabilidad.ModificarDiario.No);
+                        Modelo.Factorias.Servicios.ServicioCobros.quitarMarcaDeImpagadoAPrevisionDeCobro(_instancia, _numEmpresa, prevision, eliminarDiario ? ServicioContabilidad.ModificarDiario.Diario : ServicioContabilidad.ModificarDiario.NoDiario);
                         return true;
                     }
                 }
@@ -436,7 +436,7 @@ namespace Comun.Facturas.Clases
                 {
                     // Comprobar que no estén asociadas a una actuación
                     Modelo.Factorias.Servicios.ServicioCobros.ComprobarImpagado(_instancia, _numEmpresa, prevision);
-                    string mensmarcaimpagado = prevision.formapago == Modelo.Entidades.fFormaPago.Recibos.ToString() ? "¿Deseas marcar como impagado el recibo?" : "¿Deseas marcar como impagada la previsión?";
+                    string mensmarcaimpagado = prevision.formapago == Modelo.Entidades.fFormaPago.Recibo.ToString() ? "¿Deseas marcar como impagado el recibo?" : "¿Deseas marcar como impagada la previsión?";
                     if (MessageBox.Show(mensmarcaimpagado, "Confirmar Impagado", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                     {
                         frmCobrarPrevision frmCobrar = new frmCobrarPrevision(_instancia, _numEmpresa, _operador, _configuracion, tipocuenta, prevision, true);
@@ -471,7 +471,7 @@ namespace Comun.Facturas.Clases
                 return false;
             // Comprobar que no esté asociada a una actuación
             string mens;
-            if (!this.PrevisionSinRestriccion(prevision, out mens))
+            if (!PrevisionSinRestriccion(prevision, out mens))
             {
                 MessageBoxHelper.ShowInfo(mens);
                 return false;
@@ -485,7 +485,7 @@ namespace Comun.Facturas.Clases
                 {
                     if (SePuedeEliminarCobroImpagadoPrevCobros(prevision, true, Modelo.Factorias.Servicios.ServicioFacturacion.EsFormaCobroRecibo(prevision.formapago), out bool eliminarDiario))
                     {
-                        Modelo.Factorias.Servicios.ServicioCobros.quitarMarcaDeImpagadoAPrevisionDeCobro(_instancia, _numEmpresa, prevision, eliminarDiario ? ServicioContabilidad.ModificarDiario.Si : ServicioContabilidad.ModificarDiario.No);
+                        Modelo.Factorias.Servicios.ServicioCobros.quitarMarcaDeImpagadoAPrevisionDeCobro(_instancia, _numEmpresa, prevision, eliminarDiario ? ServicioContabilidad.ModificarDiario.Diario : ServicioContabilidad.ModificarDiario.NoDiario);
                         return true;
                     }
                 }
@@ -493,7 +493,7 @@ namespace Comun.Facturas.Clases
                 {
                     // Comprobar que no estén asociadas a una actuación
                     Modelo.Factorias.Servicios.ServicioCobros.ComprobarImpagado(_instancia, _numEmpresa, prevision);
-                    string mensmarcaimpagado = prevision.formapago == Modelo.Entidades.fFormaPago.Recibos.ToString() ? "¿Deseas retroceder el recibo?" : "¿Deseas retroceder la previsión?";
+                    string mensmarcaimpagado = prevision.formapago == Modelo.Entidades.fFormaPago.Recibo.ToString() ? "¿Deseas retroceder el recibo?" : "¿Deseas retroceder la previsión?";
                     if (MessageBox.Show(mensmarcaimpagado, "Confirmar Retrocesión", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                     {
                         // Same form as Impagado, with the last flag set for a reversal. No
@@ -571,7 +571,7 @@ namespace Comun.Facturas.Clases
                                 previsionOrigen.conceptoimpdef = concepto;
                                 previsionOrigen.importeimpdef = Convert.ToDouble(datosImpagadoPrevcobros.importeimpagado);
 
-                                Modelo.Factorias.Servicios.ServicioCobros.ImpagadoPrevision(_instancia, _numEmpresa, configuracion, previsionOrigen, datosImpagadoPrevcobros, true);
+                                Modelo.Factorias.Servicios.ServicioCobros.ImpagadoPrevision(_instancia, _numEmpresa, configuracion, previsionOrigen, datosImpagadoPrevcobros);
 
                                 retrocedidas++;
                             }
@@ -724,15 +724,15 @@ namespace Comun.Facturas.Clases
             clientes clienteAFacturar = Modelo.Factorias.Servicios.ServicioClientes.BuscarClienteAFacturar(_instancia, _numEmpresa, cliorigen.icodcli);
             if (clienteAFacturar != null)
             {
-                string palabraparentesco = Modelo.Factorias.Servicios.ServicioClientes.ObtenerTipoCliente(_instancia, _numEmpresa, cliorigen.icodcli);
+                var palabraparentesco = Modelo.Factorias.Servicios.ServicioClientes.ObtenerTipoCliente(_instancia, _numEmpresa, cliorigen.icodcli);
                 string etiquetatipo = AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(palabraparentesco, false);
                 // Without a label for the client type, academies and driving schools use alumno
                 // and the dental version paciente. Other versions leave it empty.
                 if (string.IsNullOrEmpty(etiquetatipo))
                 {
-                    if (Modelo.Configuracion.ObtenerConfiguracion.versionPrograma == Modelo.Configuracion.ObtenerConfiguracion.version.Academias || Modelo.Configuracion.ObtenerConfiguracion.versionPrograma == Modelo.Configuracion.ObtenerConfiguracion.version.Autoescuelas)
+                    if (Modelo.Configuracion.ObtenerConfiguracion.versionPrograma == Modelo.Configuracion.ObtenerConfiguracion.version.CRMformacion || Modelo.Configuracion.ObtenerConfiguracion.versionPrograma == Modelo.Configuracion.ObtenerConfiguracion.version.autoescuela)
                         etiquetatipo = "alumno";
-                    else if (Modelo.Configuracion.ObtenerConfiguracion.versionPrograma == Modelo.Configuracion.ObtenerConfiguracion.version.Dental_Eurodent)
+                    else if (Modelo.Configuracion.ObtenerConfiguracion.versionPrograma == Modelo.Configuracion.ObtenerConfiguracion.version.CRModontólogos)
                         etiquetatipo = "paciente";
                 }
                 resultado = MessageBox.Show(string.Format("Este {0} tiene un cliente asociado con marca de Facturar.", etiquetatipo) + Environment.NewLine + "¿Desea crear el cobro en la ficha del cliente?", "Aviso", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
@@ -1473,9 +1473,9 @@ namespace Comun.Facturas.Clases
                                 // dialog (inumfacturaselec > 0) is only considered for real
                                 // invoices. Otherwise the counter for the type, series and invoice
                                 // year is read.
-                                ClaseCuenta tipoFactura = ClaseCuenta.Factura;
+                                ClaseCuenta tipoFactura = ClaseCuenta.OFICIAL;
                                 if (esProforma)
-                                    tipoFactura = ClaseCuenta.Proforma;
+                                    tipoFactura = ClaseCuenta.PROFORMA;
 
                                 //Cuando me llaman desde facturación
                                 if (!esProforma && inumfacturaselec > 0 && !Modelo.Factorias.Servicios.ServicioFacturacion.existeNúmeroFactura(instancia, numEmpresa, fechaFactura.Year, numFactura, subusu >= 0 ? subusu : 0, serieFactura, configuracion.bAltaFactUsu))
@@ -2191,7 +2191,7 @@ namespace Comun.Facturas.Clases
                 // and tipoimpago is reset.
                 if (fradevGuardadoDefinitivo != null)
                 {
-                    Modelo.Factorias.Servicios.ServicioCobros.CambiarEstadoImpagado(instancia, numEmpresa, fradevGuardadoDefinitivo.yearfact, fradevGuardadoDefinitivo.inumfactura, fradevGuardadoDefinitivo.codsubusu, fradevGuardadoDefinitivo.linea, fradevGuardadoDefinitivo.asientodev, fradevGuardadoDefinitivo.fecha, fradevGuardadoDefinitivo.serie, Comun.Facturas.Forms.frmCobroImpagado.EstadoImpagado.Impagado.ToString(), DateTime.Today, string.Empty, string.Empty, (decimal)0, false, true);
+                    Modelo.Factorias.Servicios.ServicioCobros.CambiarEstadoImpagado(instancia, numEmpresa, fradevGuardadoDefinitivo.yearfact, fradevGuardadoDefinitivo.inumfactura, fradevGuardadoDefinitivo.codsubusu, fradevGuardadoDefinitivo.linea, fradevGuardadoDefinitivo.asientodev, fradevGuardadoDefinitivo.fecha, fradevGuardadoDefinitivo.serie, "Impagado", DateTime.Today, string.Empty, string.Empty, (decimal)0, false, true);
                     fradevGuardadoDefinitivo.alcobro = default;
                     fradevGuardadoDefinitivo.fechacobimp = default;
                     fradevGuardadoDefinitivo.conceptocobimp = default;
@@ -2199,12 +2199,12 @@ namespace Comun.Facturas.Clases
                     fradevGuardadoDefinitivo.importecobimp = default;
                     fradevGuardadoDefinitivo.ctacobrardenuevo = default;
                     fradevGuardadoDefinitivo.lineacobimp = default;
-                    fradevGuardadoDefinitivo.tipoimpago = Comun.Facturas.Forms.frmCobroImpagado.EstadoImpagado.Impagado.ToString();
+                    fradevGuardadoDefinitivo.tipoimpago = "Impagado";
                     Modelo.Factorias.Servicios.ServicioCobros.actualizarFradevol(instancia, numEmpresa, fradevGuardadoDefinitivo);
                 }
 
                 //Borrado de la cuenta y el cobro
-                Modelo.Factorias.Servicios.ServicioCobros.auxEliminarCobro(instancia, numEmpresa, cobro, ServicioContabilidad.ModificarDiario.No);
+                Modelo.Factorias.Servicios.ServicioCobros.auxEliminarCobro(instancia, numEmpresa, cobro, ServicioContabilidad.ModificarDiario.NoDiario);
 
                 // Actualizar factura
                 factura.totalcobros -= cobro.importecobro ?? 0;
@@ -2330,8 +2330,7 @@ namespace Comun.Facturas.Clases
                 instancia,
                 numEmpresa,
                 prevcobro,
-                comprobarAsientoDescuadrado: false,
-                actualizarTesoreria: true
+                null
                 );
 
             // The proforma's collected total is refreshed after the previsión is saved.
@@ -2405,8 +2404,7 @@ namespace Comun.Facturas.Clases
                 instancia,
                 numEmpresa,
                 prevcobro,
-                comprobarAsientoDescuadrado: false,
-                actualizarTesoreria: true
+                null
                 );
             return true;
         }
@@ -2461,7 +2459,7 @@ namespace Comun.Facturas.Clases
         {
             int numCobrables = filas.Count;
             int cobradas = 0;
-            bool besClinOdon = Modelo.Configuracion.ObtenerConfiguracion.versionPrograma == Modelo.Configuracion.ObtenerConfiguracion.version.Dental_Eurodent || Modelo.Configuracion.ObtenerConfiguracion.versionPrograma == Modelo.Configuracion.ObtenerConfiguracion.version.Veterinaria_Vetsystem;
+            bool besClinOdon = Modelo.Configuracion.ObtenerConfiguracion.versionPrograma == Modelo.Configuracion.ObtenerConfiguracion.version.CRModontólogos || Modelo.Configuracion.ObtenerConfiguracion.versionPrograma == Modelo.Configuracion.ObtenerConfiguracion.version.CRMVeterinarias;
 
             string textoBase = "Generando cobros." + System.Environment.NewLine + "Espere por favor ...";
             using (ProgressForm pform = new ProgressForm(string.Empty))
@@ -2488,7 +2486,7 @@ namespace Comun.Facturas.Clases
                                         // which receives it with modificar true.
                                         prev.cobrado = 1;
                                         prev.fechacobro = fecha;
-                                        Modelo.Factorias.Servicios.ServicioCobros.cobrarPrevision(instancia, numEmpresa, prev, fecha, prev.concepto, prev.total.Value, ctacobro, "", "", modificar: true, comprobarImpagado: true, comprobarAsientoDescuadrado: false, actualizarTesoreria: true, calcularComisiones: configuracion.bVerComisiones);
+                                        Modelo.Factorias.Servicios.ServicioCobros.cobrarPrevision(instancia, numEmpresa, prev, fecha, prev.concepto, prev.total.Value, ctacobro, "", "", true, true, false, true, configuracion.bVerComisiones);
                                         // With bCrearActuAlCobrar, an actuación is generated for
                                         // each charge made.
                                         if (configuracion.bCrearActuAlCobrar) Modelo.Factorias.Servicios.ServicioCobros.generarActuAlCobrar(instancia, numEmpresa, configuracion, prev, fecha);

@@ -148,9 +148,9 @@ namespace Comun.Facturas.Clases
                 };
 
                 if (act?.bhonoarticulo == 1)
-                    Factorias.Servicios.ServicioFacturacion.setTipoCuenta(TipoCuenta.Honorario, cu);
+                    Factorias.Servicios.ServicioFacturacion.setTipoCuenta(TipoCuenta.HONORARIO, cu);
                 else
-                    Factorias.Servicios.ServicioFacturacion.setTipoCuenta(TipoCuenta.Suplido, cu);
+                    Factorias.Servicios.ServicioFacturacion.setTipoCuenta(TipoCuenta.SUPLIDO, cu);
 
                 cu.CtaServArt = cli.ctaventas;
                 cu.subusu = 0;
@@ -251,7 +251,7 @@ namespace Comun.Facturas.Clases
         {
             // This stores the next number for the series as this invoice's number + 1. The cast
             // means only facturas can be passed; a proforma throws InvalidCastException.
-            Factorias.Servicios.ServicioFacturacion.actualizarContadorFactura(instancia, numEmpresa, ClaseCuenta.Facturacion, ((facturas)factu).serie, factu.inumfactura + 1, EContadorSeleccionado.Facturas);
+            Factorias.Servicios.ServicioFacturacion.actualizarContadorFactura(instancia, numEmpresa, ClaseCuenta.OFICIAL, ((facturas)factu).serie, factu.inumfactura + 1, EContadorSeleccionado.Facturas);
             Factorias.Servicios.ServicioCobros.generarPrevisionesCobroNuevaFactura(instancia, numEmpresa, factu);
 
             // The journal entry is sent only when PGC accounting is shown and automatic entries
@@ -314,7 +314,7 @@ namespace Comun.Facturas.Clases
             List<ICuenta> listacuentas = Factorias.Servicios.ServicioFacturacion.CopiarListaCuentas(contexto.instancia, contexto.numEmpresa, factura, false, true, true);
             // nueva.inumexp.Value throws InvalidOperationException if the duplicated header has no
             // value there.
-            using (frmEditarFactura frm = frmEditarFactura.CrearFormAltaFactura(contexto, ejercicio, ClaseCuenta.Facturacion, false, nueva.inumexp.Value, nombreGestor, true, true, true, nueva, inumexprel, iyearrel)) 
+            using (frmEditarFactura frm = frmEditarFactura.CrearFormAltaFactura(contexto, ejercicio, ClaseCuenta.OFICIAL, false, nueva.inumexp.Value, nombreGestor, true, true, true, nueva, inumexprel, iyearrel)) 
             {
                 frm.AñadirCuencli(listacuentas.Cast<ICuenta>().ToList(),false);
                 // A cancelled edit dialog returns false.
@@ -398,7 +398,7 @@ namespace Comun.Facturas.Clases
                 // concepto becomes the saved line.
                 OpcionesDeFacturacionRecibida(contexto.instancia, contexto.numEmpresa, contexto.configuracion, concepto, ejercicio, cc);
                 ICuenta cuent = concepto.ToICuenta(contexto.configuracion,cc, cliente);
-                Factorias.Servicios.ServicioFacturacion.crearCuentaCliente(contexto.instancia, contexto.numEmpresa, cliente.icodcli, ClaseCuenta.Facturacion, (cuencli)cuent,null);
+                Factorias.Servicios.ServicioFacturacion.crearCuentaCliente(contexto.instancia, contexto.numEmpresa, cliente.icodcli, ClaseCuenta.OFICIAL, (cuencli)cuent,null);
                 return true;
             }
             return false;
@@ -502,7 +502,7 @@ namespace Comun.Facturas.Clases
                         AuxFacturacion.CrearPrevisionFR(instancia, numEmpresa, gasto);
 
                         //actualizo contador
-                        Factorias.Servicios.ServicioFacturacionRecibida.actualizarContadorFacturaRecibida(instancia, numEmpresa, ClaseCuenta.Facturacion, int.Parse(gasto.numfactura) + 1);
+                        Factorias.Servicios.ServicioFacturacionRecibida.actualizarContadorFacturaRecibida(instancia, numEmpresa, ClaseCuenta.OFICIAL, int.Parse(gasto.numfactura) + 1);
 
                         //si esta la del pgc y el concepto lo indica, se envia directo a diario la línea del gasto
                         if (configuracion.bverContPGC == 1 && concepto.enviarDiarioFRProv == 1)
@@ -583,7 +583,7 @@ namespace Comun.Facturas.Clases
 
             // The counter is only read here. The caller writes counter + 1 after the line and
             // forecast are created, so two runs in between would read the same value.
-            int contador = Factorias.Servicios.ServicioFacturacionRecibida.obtenerContadorContagastos(instancia, numEmpresa, ClaseCuenta.Facturacion);
+            int contador = Factorias.Servicios.ServicioFacturacionRecibida.obtenerContadorContagastos(instancia, numEmpresa, ClaseCuenta.OFICIAL);
             gasto.numfactura = contador.ToString();
             gasto.serie = "";
 
@@ -906,7 +906,7 @@ namespace Comun.Facturas.Clases
                 ejercici ejercicio = Factorias.Servicios.ServicioComun.buscarEjercici(contexto.instancia, contexto.numEmpresa, DateTime.Today.Year);
                 List<ICuenta> listacuentas = Factorias.Servicios.ServicioOportunidades.ListaCuentasDeTarea(contexto.instancia, contexto.numEmpresa, contexto.configuracion, oporcli, ejercicio, out error);
 
-                using (frmEditarFactura frm = frmEditarFactura.CrearFormAltaFactura(contexto, AppContext.AppContext.ejercicio, ClaseCuenta.Facturacion, false, oporcli.icodcli, nombreGestor, addcuenta: true, mostrarrelacionados: true, seriesNumerados:false, inumexprel:oporcli.inumexp ?? -1, iyearrelados:oporcli.iyear??-1))
+                using (frmEditarFactura frm = frmEditarFactura.CrearFormAltaFactura(contexto, AppContext.AppContext.ejercicio, ClaseCuenta.OFICIAL, false, oporcli.icodcli, nombreGestor, addcuenta: true, mostrarrelacionados: true, seriesNumerados:false, inumexprel:oporcli.inumexp ?? -1, iyearrelados:oporcli.iyear??-1))
                 {
                     //Añadir dcto
                     decimal dcto = oporcli.dcto ?? 0;
@@ -941,27 +941,27 @@ namespace Comun.Facturas.Clases
         /// </summary>
         public static ClaseCuenta? ObtenerTipoFactura(config configuracion)
         {
-            ClaseCuenta tipo = ClaseCuenta.Facturacion;
+            ClaseCuenta tipo = ClaseCuenta.OFICIAL;
             // The keys are type descriptions, so two types with the same description would make
             // Add throw ArgumentException.
             Dictionary<string, object> dict=new Dictionary<string, object>();
 
             if (configuracion.bverproforma == 1)
-                dict.Add(ClaseCuenta.Proforma.ToDescription(), ClaseCuenta.Proforma);
+                dict.Add(ClaseCuenta.PROFORMA.ToDescription(), ClaseCuenta.PROFORMA);
             
-            dict.Add(ClaseCuenta.Facturacion.ToDescription(), ClaseCuenta.Facturacion);
+            dict.Add(ClaseCuenta.OFICIAL.ToDescription(), ClaseCuenta.OFICIAL);
             
             if (configuracion.bverAlbaran == 1)
-                dict.Add(ClaseCuenta.Albaran.ToDescription(), ClaseCuenta.Albaran);
+                dict.Add(ClaseCuenta.ALBARAN.ToDescription(), ClaseCuenta.ALBARAN);
 
             if (configuracion.bverPedido == 1)
-                dict.Add(ClaseCuenta.Pedido.ToDescription(), ClaseCuenta.Pedido);
+                dict.Add(ClaseCuenta.PEDIDO.ToDescription(), ClaseCuenta.PEDIDO);
 
             if (configuracion.bverPresupuesto == 1)
-                dict.Add(ClaseCuenta.Presupuesto.ToDescription(), ClaseCuenta.Presupuesto);
+                dict.Add(ClaseCuenta.PRESUPUESTO.ToDescription(), ClaseCuenta.PRESUPUESTO);
 
             if (configuracion.bverParteTrab == 1)
-                dict.Add(ClaseCuenta.ParteTrabajo.ToDescription(), ClaseCuenta.ParteTrabajo);
+                dict.Add(ClaseCuenta.PARTE_TRABAJO.ToDescription(), ClaseCuenta.PARTE_TRABAJO);
 
             // With only Facturacion available, no picker is shown and Facturacion is returned.
             if (dict.Count > 1)

@@ -398,7 +398,7 @@ namespace Comun.Facturas.Clases
                         prevcobro,
                         prevcobro_old,
                         null,
-                        Modelo.Servicios.ServicioContabilidad.ServicioContabilidad.ModificarDiario.No,
+                        Modelo.Servicios.ServicioContabilidad.ServicioContabilidad.ModificarDiario.NoDiario,
                         true,
                         false,
                         true);
@@ -519,7 +519,7 @@ namespace Comun.Facturas.Clases
                 ((ICuenta)nuevaCuencli).fentradaseuro = datos.importeCobro;
             }
 
-            ServicioFacturacion.crearCuentaCliente(instancia, numEmpresa, nuevaCuencli.icodcli, Modelo.Servicios.ServicioFacturacion.ClaseCuenta.FACTURA, nuevaCuencli);
+            ServicioFacturacion.crearCuentaCliente(instancia, numEmpresa, nuevaCuencli.icodcli, Modelo.Servicios.ServicioFacturacion.ClaseCuenta.OFICIAL, nuevaCuencli);
         }
 
         /// <summary>
@@ -609,7 +609,7 @@ namespace Comun.Facturas.Clases
                         prevcobro,
                         prevcobro_old,
                         null,
-                        Modelo.Servicios.ServicioContabilidad.ServicioContabilidad.ModificarDiario.No,
+                        Modelo.Servicios.ServicioContabilidad.ServicioContabilidad.ModificarDiario.NoDiario,
                         true,
                         false,
                         true);
@@ -700,7 +700,7 @@ namespace Comun.Facturas.Clases
                         prevcobro,
                         prevcobro_old,
                         null,
-                        Modelo.Servicios.ServicioContabilidad.ServicioContabilidad.ModificarDiario.No,
+                        Modelo.Servicios.ServicioContabilidad.ServicioContabilidad.ModificarDiario.NoDiario,
                         true,
                         false,
                         true);
@@ -971,7 +971,7 @@ namespace Comun.Facturas.Clases
                 prevcobroseg,
                 prevcobroseg,
                 null,
-                Modelo.Servicios.ServicioContabilidad.ServicioContabilidad.ModificarDiario.No,
+                Modelo.Servicios.ServicioContabilidad.ServicioContabilidad.ModificarDiario.NoDiario,
                 true,
                 false,
                 true);
@@ -1064,7 +1064,7 @@ namespace Comun.Facturas.Clases
         {
             // In the FORMACION version the new prevision is also associated with the student
             // records of the original.
-            bool formacion = ObtenerConfiguracion.versionPrograma == ObtenerConfiguracion.version.FORMACION;
+            bool formacion = ObtenerConfiguracion.versionPrograma == ObtenerConfiguracion.version.CRMformacion;
             if (EsPrevisionConLineas(prevcobro.id))
             {
                 CrearCobroDesdePrevisionConLineas(formacion, bProforma, bFactura, sconcepto, sformapago, ftotalcobpar, dfalta, dfvto);

@@ -68,9 +68,9 @@ namespace Comun.Facturas.Forms
             this.esCobroFactura = esCobroFactura;
             _esRetrocedido = esRetrocedido;
 
-            if (tipoFactura == ClaseCuenta.ALBARANES) Text += "Albarán";
-            else if (tipoFactura == ClaseCuenta.PROFORMAS) Text += "Proforma";
-            else if (tipoFactura == ClaseCuenta.FACTURAS) Text += "Factura";
+            if (tipoFactura == ClaseCuenta.ALBARAN) Text += "Albarán";
+            else if (tipoFactura == ClaseCuenta.PROFORMA) Text += "Proforma";
+            else if (tipoFactura == ClaseCuenta.OFICIAL) Text += "Factura";
 
             InitializeComponent();
         }

@@ -98,7 +98,7 @@ namespace Comun.Facturas.Forms
       /// factura must not be null, because its number and year are read for the caption. The
       /// account type appears in the caption as well.
       /// </summary>
-      public frmCobros(ContextoUsu contexto, IFactura factura, int ejercicio, ClaseCuenta tipocuenta = ClaseCuenta.FACTURA, clientes cli = null)
+      public frmCobros(ContextoUsu contexto, IFactura factura, int ejercicio, ClaseCuenta tipocuenta = ClaseCuenta.OFICIAL, clientes cli = null)
       {
          this.contexto = contexto;
          this.factura = factura;
@@ -107,7 +107,7 @@ namespace Comun.Facturas.Forms
          this.cliente = cli;
          InitializeComponent();
 
-         if (tipocuenta == ClaseCuenta.FACTURA)
+         if (tipocuenta == ClaseCuenta.OFICIAL)
             Text = String.Format("Cobro de Factura {0} {1}/{2}", tipocuenta, factura.inumfactura, factura.yearfact);
          else
             Text = String.Format("Cobro de {0} {1}/{2}", tipocuenta, factura.inumfactura, factura.yearfact);

@@ -156,8 +156,8 @@ namespace Comun.Facturas.Forms
         /// </summary>
         private int NumPlazosModalidadExp = -1;
         private Modelo.Entidades.expedien _expediente = null;
-        private bool esFormacion = versionPrograma == version.Formacion;
-        private bool esClinica = versionPrograma == version.Clinica;
+        private bool esFormacion = versionPrograma == version.CRMformacion;
+        private bool esClinica = versionPrograma == version.CRMclinicas;
         /// <summary>
         /// For AltaEnExpediente the file is fetched once and cached. For AltaEnFactura and
         /// Periodica it is fetched on every read, using inumexp and iyear as they are at that
@@ -838,7 +838,7 @@ namespace Comun.Facturas.Forms
                     if (_actuacion is segcli)
                         serviciosMarcados = ServicioSegCliDer.getServiciosActuacionMarcaCobro(instancia, numEmpresa, ((segcli)_actuacion).icodcli, _actuacion.dfechaact, _actuacion.linea);
                     else
-                        serviciosMarcados = ServicioSegCliDer.getServiciosActuacionMarcaCobro(instancia, numEmpresa, ((segexp)_actuacion).inumexp, ((segexp)_actuacion).iyear, _actuacion.dfechaact, _actuacion.linea, true);
+                        serviciosMarcados = ServicioSegCliDer.getServiciosActuacionMarcaCobro(instancia, numEmpresa, ((segexp)_actuacion).inumexp, ((segexp)_actuacion).iyear, _actuacion.dfechaact, _actuacion.linea);
 
                     lineprevcobros lineafactura = null;
                     AuxCobros.parametrosConfiguracion configLinea = new AuxCobros.parametrosConfiguracion()
@@ -1048,9 +1048,9 @@ namespace Comun.Facturas.Forms
         {
             string cuentaCaja;
             if (esCobroDeFactura)
-                cuentaCaja = ServicioCobros.obtenerCtaCaja(instancia, numEmpresa, cliente, ejercicio, centro, factura.inumexprelacionado ?? -1, factura.iyearrelacionado ?? -1);
+                cuentaCaja = ServicioCobros.obtenerCtaCaja(instancia, numEmpresa, cliente, ejercicio, centro);
             else
-                cuentaCaja = ServicioCobros.obtenerCtaCaja(instancia, numEmpresa, cliente, ejercicio, centro, -1, -1);
+                cuentaCaja = ServicioCobros.obtenerCtaCaja(instancia, numEmpresa, cliente, ejercicio, centro);
 
             pnlCtaCobro.Visible = true;
             // An existing collected account is kept; only an empty one gets the cash account.
@@ -1253,8 +1253,8 @@ namespace Comun.Facturas.Forms
                 if (cobroEspecialOdontograma) // Fix rapido
                     prevcobro.baseimp = prevcobro.fpreciounitario = prevcobro.total;
                 Modelo.Servicios.ServicioContabilidad.ServicioContabilidad.ModificarDiario modificarDiario = this.modificarDiario ?
-                    Modelo.Servicios.ServicioContabilidad.ServicioContabilidad.ModificarDiario.Siempre :
-                    Modelo.Servicios.ServicioContabilidad.ServicioContabilidad.ModificarDiario.NuncaDiario;
+                    Modelo.Servicios.ServicioContabilidad.ServicioContabilidad.ModificarDiario.DiarioValidado :
+                    Modelo.Servicios.ServicioContabilidad.ServicioContabilidad.ModificarDiario.NoDiario;
 
                 if (recibo != null)
                 {
@@ -1269,9 +1269,9 @@ namespace Comun.Facturas.Forms
                 if(CrearCobroPerAlumnoCurso && prevcobrosExpAlum == null)
                 {
                     prevcobrosExpAlum = new PrevcobrosExpalumnos();
-                    prevcobrosExpAlum.inumexpalum = inumexprelacionado;
-                    prevcobrosExpAlum.iyearexpalum = iyearrelacionado;
-                    prevcobrosExpAlum.ilineaexpalum = ilinearelacionada;
+                    prevcobrosExpAlum.inumexpalum = inumexprelacionado.Value;
+                    prevcobrosExpAlum.iyearexpalum = iyearrelacionado.Value;
+                    prevcobrosExpAlum.ilineaexpalum = ilinearelacionada.Value;
                 }
 
                 //Comprobar que las líneas tienen icodcli si el padre también
@@ -1750,7 +1750,7 @@ namespace Comun.Facturas.Forms
                 string iban = txtIBAN.Text;
                 //Comprobamos si el iban es correcto
                 Modelo.Conversores.Contabilidad.EstadoIBAN resultado = Modelo.Conversores.Contabilidad.ValidarIBAN(iban);
-                if (Modelo.Conversores.Contabilidad.EstadoIBAN.Correcto == resultado)
+                if (Modelo.Conversores.Contabilidad.EstadoIBAN.IBANCorrecto == resultado)
                 {
                     //Copiamos la cuenta del iban
                     txtCCC.Text = iban.Substring(4, (iban.Length - 4));
@@ -1882,11 +1882,11 @@ namespace Comun.Facturas.Forms
                 // With bmarcarfactacli, alumnos and pacientes are billed to their configured
                 // paying client.
                 if (contexto.configuracion.bmarcarfactacli &&
-                    (versionPrograma == version.Academias || versionPrograma == version.Formacion) && tipofic == tipoCliente.Alumno)
+                    (versionPrograma == version.CRMformacion || versionPrograma == version.CRMformacion) && tipofic == tipoCliente.Alumno)
                 {
                     icodcliFinal = ServicioClientes.ObtenerIcodcliFacturarAlumnos(instancia, numEmpresa, icodcliaux);
                 }
-                else if (contexto.configuracion.bmarcarfactacli && versionPrograma == version.Clinica && tipofic == tipoCliente.Paciente)
+                else if (contexto.configuracion.bmarcarfactacli && versionPrograma == version.CRMclinicas && tipofic == tipoCliente.Paciente)
                 {
                      icodcliFinal = ServicioClientes.ObtenerIcodcliFacturarPacientes(instancia, numEmpresa, icodcliaux);
                 }
@@ -2041,7 +2041,7 @@ namespace Comun.Facturas.Forms
                         
                     // For alumnos the related client is always the selected alumno. For pacientes
                     // it is set only when the bill goes to a different client.
-                    if ((versionPrograma == version.Academias || versionPrograma == version.Formacion) && tipofic == tipoCliente.Alumno)
+                    if ((versionPrograma == version.CRMformacion || versionPrograma == version.CRMformacion) && tipofic == tipoCliente.Alumno)
                     {
                         if(!EsCobroEnBloqueDeFichasCli)
                         {
@@ -2052,7 +2052,7 @@ namespace Comun.Facturas.Forms
                         icodcli = icodcliaux;
                         prevcobro.icodclirelacionado = icodcli;
                     }
-                    else if (versionPrograma == version.Clinica && tipofic == tipoCliente.Paciente && (!(icodcliaux == icodcliFinal)))
+                    else if (versionPrograma == version.CRMclinicas && tipofic == tipoCliente.Paciente && (!(icodcliaux == icodcliFinal)))
                     {
                         icodcli = icodcliaux;
                         prevcobro.icodclirelacionado = icodcli;
@@ -2061,7 +2061,7 @@ namespace Comun.Facturas.Forms
                     if (contexto.configuracion.bvercentros == 1)
                     {
                         //Para que rellene el idcentros del cliente cuando se trata de alumno y paciente
-                        if ((versionPrograma == version.Academias || versionPrograma == version.Formacion || versionPrograma == version.Clinica) && icodcli > 0)
+                        if ((versionPrograma == version.CRMformacion || versionPrograma == version.CRMformacion || versionPrograma == version.CRMclinicas) && icodcli > 0)
                             centroCli = ServicioClientes.ObtenerIdCentroDeCliente(instancia, numEmpresa, icodcli);
 
                         // A centre of 0 or null leaves idcentros as the panel set it.
@@ -2098,7 +2098,7 @@ namespace Comun.Facturas.Forms
                     {
                         // The expalumno link is set only for alumno file batches and only if the
                         // expalumno row exists.
-                        if (!EsCobroEnBloqueDeFichasCli && (versionPrograma == version.Academias || versionPrograma == version.Formacion) && tipofic == tipoCliente.Alumno)
+                        if (!EsCobroEnBloqueDeFichasCli && (versionPrograma == version.CRMformacion || versionPrograma == version.CRMformacion) && tipofic == tipoCliente.Alumno)
                         {
                             expalumnos EXC = ServicioExpedientes.buscarExpalumnos(instancia, numEmpresa, inumexpaux, iyearaux, iexpalumaux);
                             if (EXC != null)
@@ -2173,7 +2173,7 @@ namespace Comun.Facturas.Forms
                             prevcobro.id = ServicioCobros.crearPrevisionCobro(instancia, numEmpresa, prevcobro, ObtenerListaLineasPeriodica(profmerientes, prevcobro.fecha, prevcobro.fechaingreso.Value, inumexpaux, iyearaux, iexpalumaux, icodcliaux), (Tipo == ETipo.AltaEnFactura && factura is proforma) ? true : false, recibo, false, configuracion.bVerComisiones, true);
 
                             // Pasamos el cobro al expalumno relacionado solo si el cliente seleccionado es alumno (por módulos)
-                            if(!EsCobroEnBloqueDeFichasCli && (versionPrograma == version.Academias || versionPrograma == version.Formacion) && tipofic == tipoCliente.Alumno)
+                            if(!EsCobroEnBloqueDeFichasCli && (versionPrograma == version.CRMformacion || versionPrograma == version.CRMformacion) && tipofic == tipoCliente.Alumno)
                             {
                                 // Creamos prevcobrosexpalum
                                 ServicioCobros.AsociarCobroConExpalumnos(instancia, numEmpresa, prevcobro.id, inumexpaux, iyearaux, iexpalumaux);
@@ -2195,7 +2195,7 @@ namespace Comun.Facturas.Forms
                             (Tipo == ETipo.AltaEnFactura && factura is proforma) ? true : false, recibo, false, configuracion.bVerComisiones, true);
 
                         // Pasamos el cobro al expalumno relacionado solo si el cliente seleccionado es alumno (por módulos)
-                        if (!EsCobroEnBloqueDeFichasCli && (versionPrograma == version.Academias || versionPrograma == version.Formacion) && tipofic == tipoCliente.Alumno)
+                        if (!EsCobroEnBloqueDeFichasCli && (versionPrograma == version.CRMformacion || versionPrograma == version.CRMformacion) && tipofic == tipoCliente.Alumno)
                         {
                             // Creamos prevcobrosexpalum
                             ServicioCobros.AsociarCobroConExpalumnos(instancia, numEmpresa, prevcobro.id, inumexpaux, iyearaux, iexpalumaux);

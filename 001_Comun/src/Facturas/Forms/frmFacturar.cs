@@ -60,9 +60,9 @@ namespace Comun.Facturas.Forms
         /// </summary>
         private int icodcli = -1;
         private int subusufact = 0;
-        private Modelo.Servicios.ServicioFacturacion.ClaseCuenta tipoFactura = Modelo.Servicios.ServicioFacturacion.ClaseCuenta.Normal;
+        private Modelo.Servicios.ServicioFacturacion.ClaseCuenta tipoFactura = Modelo.Servicios.ServicioFacturacion.ClaseCuenta.OFICIAL;
         public frmFacturar(string instancia, int numEmpresa, Modelo.Entidades.Operador operador, Modelo.Entidades.config configuracion
-            , Modelo.Entidades.oporcli oportunidad = null, Modelo.Servicios.ServicioFacturacion.ClaseCuenta tipofactura = Modelo.Servicios.ServicioFacturacion.ClaseCuenta.Normal
+            , Modelo.Entidades.oporcli oportunidad = null, Modelo.Servicios.ServicioFacturacion.ClaseCuenta tipofactura = Modelo.Servicios.ServicioFacturacion.ClaseCuenta.OFICIAL
             )
         {
             InitializeComponent();

@@ -179,7 +179,7 @@ namespace Comun.Facturas.Forms
             List<IColumnaGrid> columnas = new List<IColumnaGrid>();
             columnas.Add(new ColumnaGridTexto("Nombre", "snombrecli", 150));
             // The status column exists only for students.
-            if (tipo == ServicioClientes.tipoCliente.Alumnos) columnas.Add(new ColumnaGridTexto("Estado", "estadocurso", 100));
+            if (tipo == ServicioClientes.tipoCliente.Alumno) columnas.Add(new ColumnaGridTexto("Estado", "estadocurso", 100));
 
             gridFicheros.añadirColumnas(columnas);
             gridFicheros.NombreColumnaPrincipal = "snombrecli";
@@ -267,7 +267,7 @@ namespace Comun.Facturas.Forms
             );
 
             // Desmarcamos las filas desmarcadas previamente y las que no ocupan plaza
-            if (tipo == ServicioClientes.tipoCliente.Alumnos && config.bcobrarmatriculado)
+            if (tipo == ServicioClientes.tipoCliente.Alumno && config.bcobrarmatriculado)
             {
                 // Only rows still selected after filtering are visited, so a row that arrives
                 // unselected gets no dictionary entry here.

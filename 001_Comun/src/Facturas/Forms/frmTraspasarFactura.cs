@@ -156,7 +156,7 @@ namespace Comun.Facturas.Forms
 
                     pnlFormaCobro.RellenarFormasCobro(null);
                 }
-                else if (tipo == ClaseCuenta.albaranes)
+                else if (tipo == ClaseCuenta.ALBARAN)
                 {
                     // Delivery notes hide the pro-forma choice and keep the payment-terms choice,
                     // preloaded from the source.
@@ -169,7 +169,7 @@ namespace Comun.Facturas.Forms
                     MostrarTraspasarTodasYFPago(false);
                     pnlFormaCobro.RellenarFormasCobro(null);
                 }
-                else if (tipo == ClaseCuenta.proforma)
+                else if (tipo == ClaseCuenta.PROFORMA)
                 {
                     MostrarTraspasarTodasYFPago(true);
                     RellenarDatosFPago();
@@ -184,16 +184,16 @@ namespace Comun.Facturas.Forms
             proforma proforma2 = null;
 
             //guardar datos
-            if (pnlFacturar.TipoSeleccionado() == ClaseCuenta.facturas)
+            if (pnlFacturar.TipoSeleccionado() == ClaseCuenta.OFICIAL)
                 ifactura = new facturas();
             else
                 ifactura = new proforma((ClaseCuenta)(-1));
 
             //no se pueden generar facturas sin el cif cubierto
-            if (string.IsNullOrEmpty(proforma.nifcli) && pnlFacturar.TipoSeleccionado() == ClaseCuenta.facturas)
+            if (string.IsNullOrEmpty(proforma.nifcli) && pnlFacturar.TipoSeleccionado() == ClaseCuenta.OFICIAL)
             {
                 // A source that is already an invoice may be converted without a NIF.
-                if (proforma.tipoprof != (int)ClaseCuenta.facturas)
+                if (proforma.tipoprof != (int)ClaseCuenta.OFICIAL)
                 {
                     MessageBox.Show("No se puede facturar sin tener el NIF cubierto");
                     return;
@@ -223,7 +223,7 @@ namespace Comun.Facturas.Forms
             bool bsoloprimerafp = proforma.tipoprof != (int)ClaseCuenta.facturap && proforma.tipoprof != (int)ClaseCuenta.pedidores && proforma.tipoprof != (int)ClaseCuenta.presupesores && radFPagoOn.Checked;
             // Billing all of a customer's pro-formas applies only to proforma sources. For any
             // other type the radio is ignored even if it is checked.
-            bool facturarporcliente = proforma.tipoprof == (int)ClaseCuenta.proforma && radAllProf.Checked;
+            bool facturarporcliente = proforma.tipoprof == (int)ClaseCuenta.PROFORMA && radAllProf.Checked;
 
             // Traspasa la Factura
             int nTraspasadas = 0;
@@ -245,7 +245,7 @@ namespace Comun.Facturas.Forms
                 pnlFormaCobro.GuardarDatos(ifactura);
 
             int tipoprof = 0;
-            if (pnlFacturar.TipoSeleccionado() != ClaseCuenta.facturas)
+            if (pnlFacturar.TipoSeleccionado() != ClaseCuenta.OFICIAL)
             {
                 // This cast holds because ifactura was created as a proforma whenever the selected
                 // type is not facturas.
@@ -327,7 +327,7 @@ namespace Comun.Facturas.Forms
         /// <param name="tipo"></param>
         void pnlFacturar_CheckCambiado(object sender, ClaseCuenta tipo)
         {
-            pnlNumeroFactura.MostrarFechaContabilidad = tipo == ClaseCuenta.facturas ? pnlNumeroFactura.EMostrarCampo.Mostrar : pnlNumeroFactura.EMostrarCampo.Ocultar;
+            pnlNumeroFactura.MostrarFechaContabilidad = tipo == ClaseCuenta.OFICIAL ? pnlNumeroFactura.EMostrarCampo.Mostrar : pnlNumeroFactura.EMostrarCampo.Ocultar;
 
             if (tipo == ClaseCuenta.presupesores)
             {
@@ -347,7 +347,7 @@ namespace Comun.Facturas.Forms
 
             // The VAT override is shown only when the target is an invoice, matching the check in
             // btnAceptar_Click.
-            MostrarIva(tipo == ClaseCuenta.facturas);
+            MostrarIva(tipo == ClaseCuenta.OFICIAL);
         }
 
         private void CargarTiposIva()

@@ -54,7 +54,7 @@ namespace Comun.Facturas.Paneles {
             _configuracion = configuracion;
             _expediente = expediente;
             // A case file is treated as a customer for labels, visibility and VAT type lookup.
-            _tipo = ServicioClientes.tipoCliente.Clientes;
+            _tipo = ServicioClientes.tipoCliente.Cliente;
             CargarEventos();
             OpcionesVisualizacion();
             CargarDatos(_expediente);
@@ -77,15 +77,15 @@ namespace Comun.Facturas.Paneles {
             ctaCliente.Etiqueta = $"Cuenta Contable {descripTipo}";
             ctaCliente.Visible = !esExpediente;
 
-            ctaImpagados.Visible = _tipo == ServicioClientes.tipoCliente.Clientes || esExpediente;
+            ctaImpagados.Visible = _tipo == ServicioClientes.tipoCliente.Cliente || esExpediente;
 
-            ctaProvGastos.Visible = _tipo == ServicioClientes.tipoCliente.Clientes || esExpediente;
+            ctaProvGastos.Visible = _tipo == ServicioClientes.tipoCliente.Cliente || esExpediente;
 
             // Suppliers have neither a sales account nor a bank/cash account.
-            ctaVentas.Visible = !(_tipo == ServicioClientes.tipoCliente.Proveedores);
+            ctaVentas.Visible = !(_tipo == ServicioClientes.tipoCliente.Proveedor);
             ctaVentas.Etiqueta = $"Cuenta Contable {(_tipo == ServicioClientes.tipoCliente.Compras ? "Compras" : "Ventas (Honorarios)")}";
 
-            ctaBancoCaja.Visible = !(_tipo == ServicioClientes.tipoCliente.Proveedores);
+            ctaBancoCaja.Visible = !(_tipo == ServicioClientes.tipoCliente.Proveedor);
 
             ctaCobroFact.Etiqueta = "Cuenta Contable Cobro";
 
@@ -135,7 +135,7 @@ namespace Comun.Facturas.Paneles {
                 ctaCliente.Prefijo = "430";
             } else {
                 switch (_tipo) {
-                    case ServicioClientes.tipoCliente.Clientes:
+                    case ServicioClientes.tipoCliente.Cliente:
                     case ServicioClientes.tipoCliente.Acreedores:
                     case ServicioClientes.tipoCliente.Arrendatarios:
                     case ServicioClientes.tipoCliente.EntidadColaboradora:
@@ -151,12 +151,12 @@ namespace Comun.Facturas.Paneles {
                         // Only Clientes gets fixed prefixes for the unpaid (436) and provisions
                         // (561) accounts. The other types in this group only fix the party account
                         // to 430.
-                        if (_tipo == ServicioClientes.tipoCliente.Clientes) {
+                        if (_tipo == ServicioClientes.tipoCliente.Cliente) {
                             ctaImpagados.Prefijo = "436";
                             ctaProvGastos.Prefijo = "561";
                         }
                         break;
-                    case ServicioClientes.tipoCliente.Proveedores:
+                    case ServicioClientes.tipoCliente.Proveedor:
                     case ServicioClientes.tipoCliente.Comunidades:
                         // Suppliers and communities get a range between 400 and 411 instead of a
                         // single fixed prefix.

@@ -98,7 +98,7 @@ namespace Comun.Facturas.Paneles
                     if (iCliPaciente > 0) // Significa que hay un cliente guardado en la previsión
                     {
                         alumno = new clientes();
-                        alumno = Modelo.Factorias.Servicios.ServicioClientes.buscarCliente(instancia, numEmpresa, iCliPaciente, cargarCampos: true);
+                        alumno = Modelo.Factorias.Servicios.ServicioClientes.buscarCliente(instancia, numEmpresa, iCliPaciente);
                         if (alumno != null)
                             txtAlumno.Text = alumno.snombrecli;
                     }
@@ -485,7 +485,7 @@ namespace Comun.Facturas.Paneles
                             case Modelo.Conversores.Contabilidad.EstadoIBAN.sincontrol:
                                 error = "Debes introducir el código de cuenta IBAN";
                                 return false;
-                            case Modelo.Conversores.Contabilidad.EstadoIBAN.correcto:
+                            case Modelo.Conversores.Contabilidad.EstadoIBAN.IBANCorrecto:
                                 break;
                             default:
                                 error = "El código de cuenta IBAN no es correcto";
@@ -567,8 +567,8 @@ namespace Comun.Facturas.Paneles
                     (recibo as IRecibo).serie = (factura as facturas).serie;
             }
             recibo.nombre = txtNomCliente.Text;
-            recibo.flibramiento = dtFechaAlta.Valor;
-            recibo.fvencimiento = dtVencimiento.Valor;
+            recibo.flibramiento = (DateTime?)dtFechaAlta.Valor;
+            recibo.fvencimiento = (DateTime?)dtVencimiento.Valor;
             recibo.importe = prevcobro.total;
 
             if (cliente != null)
@@ -644,7 +644,7 @@ namespace Comun.Facturas.Paneles
                 // as to be invoiced.
                 prevcobro.facturar = (short)(EsFormaCobroOtros() ? 0 : 1);
                 prevcobro.inumcobro = numcobro;
-                prevcobro.fechaingreso = dtFechaAlta.Valor;
+                prevcobro.fechaingreso = (DateTime?)dtFechaAlta.Valor;
                 prevcobro.fecha = ((DateEdit)dtVencimiento.CampoFecha).DateTime;
                 // The concept is truncated to 100 characters.
                 prevcobro.concepto = Cadenas.truncar(txtConcepto.Text, 100);
@@ -652,13 +652,13 @@ namespace Comun.Facturas.Paneles
                     prevcobro.formapago = cbxFormaCobro.CampoCombo.SelectedItem.ToString();
                 else if (cbxFormaCobro.CampoCombo.Items.Count > 0)
                     prevcobro.formapago = "" + cbxFormaCobro.CampoCombo.Items[0];
-                prevcobro.total = txtTotal.CampoNumeroNoEntero.DecimalValueNullable;
+                prevcobro.total = (decimal?)txtTotal.CampoNumeroNoEntero.DecimalValueNullable;
                 // For receipt forms, or when the units panel is hidden, baseimp keeps its previous
                 // value.
                 if (!Modelo.Factorias.Servicios.ServicioFacturacion.EsFormaCobroRecibo(prevcobro.formapago) && pnlUnidades.Visible)
-                    prevcobro.baseimp = txtCurImporte.CampoNumeroNoEntero.DecimalValueNullable;
-                prevcobro.fpreciounitario = txtCurPrecioUnidad.CampoNumeroNoEntero.DecimalValueNullable;
-                prevcobro.unidades = txtCurUnidad.CampoNumeroNoEntero.DoubleValueNullable;
+                    prevcobro.baseimp = (decimal?)txtCurImporte.CampoNumeroNoEntero.DecimalValueNullable;
+                prevcobro.fpreciounitario = (decimal?)txtCurPrecioUnidad.CampoNumeroNoEntero.DecimalValueNullable;
+                prevcobro.unidades = (double?)txtCurUnidad.CampoNumeroNoEntero.DoubleValueNullable;
                 prevcobro.impagado = Convert.ToInt16(mnChkImpagado.Valor);
                 prevcobro.cobrado = (short)(chkCobrado.CampoCheck.Checked ? 1 : 0);
                 prevcobro.fechacobro = dtCobro.CampoFecha.NullableDateTime;

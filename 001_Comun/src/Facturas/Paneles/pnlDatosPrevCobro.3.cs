@@ -43,14 +43,14 @@ namespace Comun.Facturas.Paneles
 
                 // "Otros" collections start with facturar = 0, and every other method with 1.
                 prevcobro.facturar = (short)(EsFormaCobroOtros() ? 0 : 1); //Si es forma de pago "Otros" se inicializa a 0
-                prevcobro.fechaingreso = dtFechaAlta.Valor;
+                prevcobro.fechaingreso = (DateTime?)dtFechaAlta.Valor;
                 prevcobro.fecha = dtVencimiento.CampoFecha.DateTime;
                 prevcobro.concepto = Cadenas.truncar(txtConcepto.Text, 100);
-                prevcobro.total = txtTotal.CampoNumeroNoEntero.DecimalValueNullable;
+                prevcobro.total = (decimal?)txtTotal.CampoNumeroNoEntero.DecimalValueNullable;
                 if (!Modelo.Factorias.Servicios.ServicioFacturacion.EsFormaCobroRecibo(prevcobro.formapago) && pnlUnidades.Visible)
-                    prevcobro.baseimp = txtCurImporte.CampoNumeroNoEntero.DecimalValueNullable;
-                prevcobro.fpreciounitario = txtCurPrecioUnidad.CampoNumeroNoEntero.DecimalValueNullable;
-                prevcobro.unidades = txtCurUnidad.CampoNumeroNoEntero.DoubleValueNullable;
+                    prevcobro.baseimp = (decimal?)txtCurImporte.CampoNumeroNoEntero.DecimalValueNullable;
+                prevcobro.fpreciounitario = (decimal?)txtCurPrecioUnidad.CampoNumeroNoEntero.DecimalValueNullable;
+                prevcobro.unidades = (double?)txtCurUnidad.CampoNumeroNoEntero.DoubleValueNullable;
                 if (esPeriodica)
                     prevcobro.sfrecuencia = cbxFrecuencia.Text;
                 // Resolved before the receipt test below, so that test and the receipt branch see
@@ -107,8 +107,8 @@ namespace Comun.Facturas.Paneles
         {
             // Datos del recibo.
             recibo.tadeudo = "RCUR";
-            recibo.flibramiento = dtFechaAlta.Valor;
-            recibo.fvencimiento = dtVencimiento.Valor;
+            recibo.flibramiento = (DateTime?)dtFechaAlta.Valor;
+            recibo.fvencimiento = (DateTime?)dtVencimiento.Valor;
             // This is the panel's prevcobro field, not the object passed to GuardarDatosCobrosExp.
             recibo.importe = prevcobro.total;
 
@@ -395,7 +395,7 @@ namespace Comun.Facturas.Paneles
                 {
                     txtCurPrecioUnidad.CampoNumeroNoEntero.DecimalValueNullable = tarifasart.precioSI;
                     // Empty units count as 1 for the amount.
-                    double unidades = txtCurUnidad.CampoNumeroNoEntero.DoubleValueNullable ?? 1;
+                    double unidades = (double?)txtCurUnidad.CampoNumeroNoEntero.DoubleValueNullable ?? 1;
                     txtCurImporte.CampoNumeroNoEntero.DecimalValueNullable = tarifasart.precioSI * unidades;
                     existetarifa = true;
                 }
@@ -422,7 +422,7 @@ namespace Comun.Facturas.Paneles
                 if (preciosart != null)
                 {
                     txtCurPrecioUnidad.CampoNumeroNoEntero.DecimalValueNullable = preciosart.preciovenSI;
-                    double unidades = txtCurUnidad.CampoNumeroNoEntero.DoubleValueNullable ?? 1;
+                    double unidades = (double?)txtCurUnidad.CampoNumeroNoEntero.DoubleValueNullable ?? 1;
                     // A null price gives an amount of 0.
                     txtCurImporte.CampoNumeroNoEntero.DecimalValueNullable = (preciosart.preciovenSI ?? 0) * (decimal)unidades;
                     precioexistente = true;
@@ -529,7 +529,7 @@ namespace Comun.Facturas.Paneles
                                     }
                                 }
 
-                                decimal importe = txtCurImporte.CampoNumeroNoEntero.DecimalValueNullable ?? 0;
+                                decimal importe = (decimal?)txtCurImporte.CampoNumeroNoEntero.DecimalValueNullable ?? 0;
                                 prevcobro.baseimp = importe;
                                 // Zero units keep the amount as the unit price so there is no
                                 // division by zero. Example: amount 150 over 3 units gives 50.

@@ -343,7 +343,7 @@ namespace Comun.Facturas.Paneles
         /// </summary>
         private bool esFormacion
         {
-            get { return Modelo.Configuracion.ObtenerConfiguracion.versionPrograma == Modelo.Configuracion.ObtenerConfiguracion.version.formar || Modelo.Configuracion.ObtenerConfiguracion.versionPrograma == Modelo.Configuracion.ObtenerConfiguracion.version.tms; }
+            get { return Modelo.Configuracion.ObtenerConfiguracion.versionPrograma == Modelo.Configuracion.ObtenerConfiguracion.version.CRMformacion || Modelo.Configuracion.ObtenerConfiguracion.versionPrograma == Modelo.Configuracion.ObtenerConfiguracion.version.tms; }
         }
 
         /// <summary>
@@ -351,7 +351,7 @@ namespace Comun.Facturas.Paneles
         /// </summary>
         private bool esClinica
         {
-            get { return Modelo.Configuracion.ObtenerConfiguracion.versionPrograma == Modelo.Configuracion.ObtenerConfiguracion.version.clinica; }
+            get { return Modelo.Configuracion.ObtenerConfiguracion.versionPrograma == Modelo.Configuracion.ObtenerConfiguracion.version.CRMclinicas; }
         }
         #endregion
         #region Propiedades públicas

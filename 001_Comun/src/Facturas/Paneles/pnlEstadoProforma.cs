@@ -19,6 +19,11 @@ namespace Comun.Facturas.Paneles
         private System.Windows.Forms.ComboBox txtEstado;
         private System.ComponentModel.IContainer components = null;
 
+        public string Estado
+        {
+            get { return txtEstado.Text; }
+        }
+
         public pnlEstadoProforma()
         {
             InitializeComponent();

@@ -46,7 +46,7 @@ namespace Comun.Facturas.Paneles
             this.tipo = tipo;
             // traspasar is true for every type except Albaran and Proforma. It decides which type
             // radProfAlb maps to in TipoSeleccionado and radio_Click.
-            traspasar = (tipo != ServicioFacturacion.ClaseCuenta.Albaran) && (tipo != ServicioFacturacion.ClaseCuenta.Proforma);
+            traspasar = (tipo != ServicioFacturacion.ClaseCuenta.ALBARAN) && (tipo != ServicioFacturacion.ClaseCuenta.PROFORMA);
             
             if (traspasar)
             {
@@ -59,7 +59,7 @@ namespace Comun.Facturas.Paneles
 
                 // Pedido is never offered when the current type is already Pedidos or
                 // Presupuestos.
-                radPedido.Visible =  tipo!=ServicioFacturacion.ClaseCuenta.Pedidos && tipo!=ServicioFacturacion.ClaseCuenta.Presupuestos && (config.bverPedido == 1);
+                radPedido.Visible =  tipo!=ServicioFacturacion.ClaseCuenta.PEDIDO && tipo!=ServicioFacturacion.ClaseCuenta.PRESUPUESTO && (config.bverPedido == 1);
                 // If Albarán is hidden, Pedido takes its slot at x=100 so there is no gap.
                 if (!radProfAlb.Visible && radPedido.Visible)
                     radPedido.Location = radProfAlb.Location;
@@ -82,16 +82,16 @@ namespace Comun.Facturas.Paneles
         public ServicioFacturacion.ClaseCuenta TipoSeleccionado()
         {
             if (radOficial.Visible && radOficial.Checked)
-                return ServicioFacturacion.ClaseCuenta.Oficial;
+                return ServicioFacturacion.ClaseCuenta.OFICIAL;
             else if (radProfAlb.Visible && radProfAlb.Checked)
                 if (traspasar)
-                    return ServicioFacturacion.ClaseCuenta.Proforma;
+                    return ServicioFacturacion.ClaseCuenta.PROFORMA;
                 else
-                    return ServicioFacturacion.ClaseCuenta.Albaran;
+                    return ServicioFacturacion.ClaseCuenta.ALBARAN;
             else if (radPedido.Visible && radPedido.Checked)
-                return ServicioFacturacion.ClaseCuenta.Pedidos;
+                return ServicioFacturacion.ClaseCuenta.PEDIDO;
             else
-                return ServicioFacturacion.ClaseCuenta.Oficial;
+                return ServicioFacturacion.ClaseCuenta.OFICIAL;
         }
 
         /// <summary>
@@ -101,16 +101,16 @@ namespace Comun.Facturas.Paneles
         private void radio_Click(object sender, EventArgs e)
         {
             // If no visible button is checked, the event reports Albaran.
-            ServicioFacturacion.ClaseCuenta tipo = ServicioFacturacion.ClaseCuenta.Albaran;
+            ServicioFacturacion.ClaseCuenta tipo = ServicioFacturacion.ClaseCuenta.ALBARAN;
             if ( traspasar){
                // para cuando es traspaso
 
                if (radOficial.Visible && radOficial.Checked)
-                   tipo = ServicioFacturacion.ClaseCuenta.Oficial;
+                   tipo = ServicioFacturacion.ClaseCuenta.OFICIAL;
                else if (radProfAlb.Visible && radProfAlb.Checked)
-                   tipo = ServicioFacturacion.ClaseCuenta.Proforma;
+                   tipo = ServicioFacturacion.ClaseCuenta.PROFORMA;
                else if (radPedido.Visible && radPedido.Checked)
-                   tipo = ServicioFacturacion.ClaseCuenta.Pedidos;   
+                   tipo = ServicioFacturacion.ClaseCuenta.PEDIDO;   
  
                 if (CheckCambiado != null)
                     CheckCambiado(sender, tipo);
@@ -118,9 +118,9 @@ namespace Comun.Facturas.Paneles
             else{
                 // para cuando es planilla de  ventas sin traspaso
                 if (radOficial.Visible && radOficial.Checked)
-                    tipo = ServicioFacturacion.ClaseCuenta.Oficial;
+                    tipo = ServicioFacturacion.ClaseCuenta.OFICIAL;
                 else if (radProfAlb.Visible && radProfAlb.Checked)
-                    tipo = ServicioFacturacion.ClaseCuenta.Albaran;
+                    tipo = ServicioFacturacion.ClaseCuenta.ALBARAN;
 
                 if (CheckCambiado != null)
                     CheckCambiado(sender, tipo);

@@ -109,7 +109,7 @@ namespace Comun.Facturas.Paneles
 
         private bool sizeSerieModificado = false;
         private bool sizeNumeroModificado = false;
-        EContadorSeleccionado ContadorSeleccionado { get; set; }
+        public EContadorSeleccionado ContadorSeleccionado { get; private set; }
         Dictionary<string, int> contFact = null;
         EMostrarCampo _MostrarFechaContabilidad = EMostrarCampo.NoMostrar;
         EMostrarCampo _MostrarNumero = EMostrarCampo.Mostrar;
@@ -142,7 +142,7 @@ namespace Comun.Facturas.Paneles
             this.esRecibida = esRecibida;
             OpcionesVisualizacion();
             this.ContadorSeleccionado = EContadorSeleccionado.Normal;
-            if (tipoFactura == ClaseCuenta.Cliente) CargarSeriesBusqueda();
+            if (tipoFactura == ClaseCuenta.OFICIAL) CargarSeriesBusqueda();
             // Each call adds another subscription.
             if (sincronizarFechas) txtFecha.ValueChanged += txtFecha_ValueChanged;
         }
@@ -193,11 +193,11 @@ namespace Comun.Facturas.Paneles
             {
                 txtNumFactura.Width += 40;
                 pnlFechaContabilidad.Visible = false;
-                if (tipoFactura != ClaseCuenta.Cliente) pnlSerie.Visible = false;
+                if (tipoFactura != ClaseCuenta.OFICIAL) pnlSerie.Visible = false;
             }
             else
             {
-                if (tipoFactura != ClaseCuenta.Cliente)
+                if (tipoFactura != ClaseCuenta.OFICIAL)
                 {
                     pnlSerie.Visible = false;
                     txtNumFactura.Width += 40;
@@ -317,7 +317,7 @@ namespace Comun.Facturas.Paneles
             if (factura is facturas)
             {
                 // This relies on contFact having been built by CargarSeriesBusqueda, which
-                // Inicializar runs only for ClaseCuenta.Cliente. A series not yet in the
+                // Inicializar runs only for ClaseCuenta.OFICIAL. A series not yet in the
                 // dictionary gets its own counter.
                 if (!contFact.ContainsKey(this.Serie.ToUpper()) && !string.IsNullOrEmpty(this.Serie))
                 {

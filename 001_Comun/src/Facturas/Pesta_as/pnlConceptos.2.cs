@@ -209,7 +209,7 @@ namespace Comun.Facturas.Pestañas
                         Columnas.Add(new ColumnaGridTexto("Paciente", "nombrePac", 150));
 
                     // datos relacionado para mostrar si es para ALBARAN o PRESUPUESTO o PRESUPUESTO CLIENTE
-                    verCamposRel = iyear <= 0 && (tipoFacturaRel == ClaseCuenta.Albaran || tipoFacturaRel == ClaseCuenta.Proforma || tipoFacturaRel == ClaseCuenta.Pedido);
+                    verCamposRel = iyear <= 0 && (tipoFacturaRel == ClaseCuenta.ALBARAN || tipoFacturaRel == ClaseCuenta.PROFORMA || tipoFacturaRel == ClaseCuenta.PEDIDO);
                     if (verCamposRel)
                     {                        
                         Columnas.Add(new ColumnaGridNumero("Núm. Doc. Rel.", "inumproformarel", 100));

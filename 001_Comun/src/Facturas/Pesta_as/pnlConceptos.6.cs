@@ -25,6 +25,7 @@ using Comun.PlantillasCorreo;
 using Comun.PlantillasCorreo.Auxiliar;
 using Modelo.Correo;
 using Modelo.Gestor;
+using Comun.Correo.Mensajes_Internos;
 
 namespace Comun.Facturas.Pestañas
 {
@@ -331,7 +332,7 @@ namespace Comun.Facturas.Pestañas
                 return;
 
 
-            int idPlantilla = AuxCorreos.SeleccionarPlantillaCorreo(tipoSel, TipoModuloPlantillasCorreo.Facturas);
+            int idPlantilla = AuxCorreos.SeleccionarPlantillaCorreo(tipoSel, "Facturas");
 
             // A result of -1 ends the call without sending.
             if (idPlantilla == -1)
@@ -344,7 +345,7 @@ namespace Comun.Facturas.Pestañas
 
             AuxPlantillasCorreo.AnhadirEntidadesPlantilla(entidadesPlantilla, ModulosControl.FACTURACION, ObtenerLlaves(c));
 
-            AuxCorreos.EnviarCorreoConPlantilla(numEmpresa, entidadesPlantilla, codigoCliente, idPlantilla, TipoModuloPlantillasCorreo.Facturas);
+            AuxCorreos.EnviarCorreoConPlantilla(numEmpresa, entidadesPlantilla, codigoCliente, idPlantilla, "Facturas");
         }
 
         /// <summary>
@@ -410,7 +411,7 @@ namespace Comun.Facturas.Pestañas
                 anhoExpediente = esExpediente ? c.iyearrelacionado : null;
 
             if (codigoCliente > 0)
-                Comun.WhatsApp.WhatsApp.EnviarWhatsApp(instancia, numEmpresa, codigoCliente: codigoCliente, codigoExpediente: codigoExpediente, anhoExpediente: anhoExpediente);
+                Comun.WhatsApp.WhatsApp.EnviarWhatsApp(instancia, numEmpresa, codigoCliente, inumExp: codigoExpediente, iyear: anhoExpediente);
             
         }
 
@@ -580,11 +581,11 @@ namespace Comun.Facturas.Pestañas
             this.anho = anho;
             modificable = true;
             pnlIndicadoresPie._OrientacionHorizontal = false;
-            string filtro = (configuracion.bverprovsup == 1) ? null : string.Format("stipo NOT LIKE '{0}' AND (stipo NOT LIKE '{1}' OR isubtipo <> {2})", "PROVISION", "VARIOS", (int)ESubtipoVarios.HONORARIOS_RECIBIDOS);//al traer el concepto "honorario con provision" sin cuenta el filtro tipo 'PROVISION' no vale
+            string filtro = (configuracion.bverprovsup == 1) ? null : string.Format("stipo NOT LIKE '{0}' AND (stipo NOT LIKE '{1}' OR isubtipo <> {2})", "PROVISION", "VARIOS", Modelo.Servicios.ServicioFacturacion.ServicioFacturacion.IDX_PROV_RECIBIDA);//al traer el concepto "honorario con provision" sin cuenta el filtro tipo 'PROVISION' no vale
 
             // In expediente mode cod and anho are passed as expediente number and year and the
             // client is null. Otherwise cod is the client.
-            _tabla = ServicioFacturacion.ObtenerCuentasPendientesFacturar(instancia, numEmpresa, esExpediente ? (int?)null : cod, null, filtro, esExpediente ? this.cod : (int?)null, esExpediente ? this.anho : (int?)null, true, false);
+            _tabla = ServicioFacturacion.ObtenerCuentasPendientesFacturar(instancia, numEmpresa, esExpediente ? (int?)null : cod, null, filtro, esExpediente ? this.cod : (int?)null, esExpediente ? this.anho : (int?)null, true);
             CargarCuentas(false);
         }
         #endregion Obtener cuentas pendientes

@@ -218,7 +218,7 @@ namespace Comun.Facturas.Pestañas {
             }
             this.factura = factura;
             BindingList<ICuenta> conceptosICuenta = new BindingList<ICuenta>(
-                Modelo.Factorias.Servicios.ServicioFacturacion.obtenerListaCuentas(instancia, numEmpresa, factura, configuracion.verNumerosLineas, VerColumnaPaciente, verCamposRel));
+                Modelo.Factorias.Servicios.ServicioFacturacion.obtenerListaCuentas(instancia, numEmpresa, factura, configuracion.verNumerosLineas));
 
             conceptos = new SortedBindingList<Concepto>();
             conceptos.ListChanged += conceptos_ListChanged;
@@ -420,7 +420,7 @@ namespace Comun.Facturas.Pestañas {
                 if (c.cuencliorigen != null && cliente != null && c.cuencliorigen.icodcli != cliente.icodcli) {
                     cuencli cuenta = (cuencli)c.ToICuenta(configuracion, configuracion_contable, cliente);
                     if (cuenta != null) {
-                        Modelo.Factorias.Servicios.ServicioFacturacion.actualizarCuentaCliente(instancia, numEmpresa, cuenta, c.cuencliorigen, true, null, true);
+                        Modelo.Factorias.Servicios.ServicioFacturacion.actualizarCuentaCliente(instancia, numEmpresa, cuenta, c.cuencliorigen);
                         c.linea = cuenta.linea;
                         c.cuencliorigen.icodcli = cuenta.icodcli;
                         c.cuencliorigen.linea = cuenta.linea;

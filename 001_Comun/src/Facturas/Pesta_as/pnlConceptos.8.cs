@@ -25,6 +25,7 @@ using System.Windows.Forms;
 using System.Security.Cryptography.X509Certificates;
 using System.Security.Cryptography;
 using Modelo.Servicios.ServicioFacturacion;
+using Comun.VideoConferencia;
 
 namespace Comun.Facturas.Pestañas
 {
@@ -44,7 +45,7 @@ namespace Comun.Facturas.Pestañas
             string plantilla = "";
             Modelo.Plantillas.tipoPlantilla tipopl = esExpediente ? Modelo.Plantillas.tipoPlantilla.CUENTASEXPEDIENTE : Modelo.Plantillas.tipoPlantilla.CUENTASCLIENTE;
             bool soloMaster = false;
-            var pl = Comun.PlantillasWord.Auxiliar.WordHelper.SeleccionarPlantillaWord(instancia, numEmpresa, out soloMaster, true, true, tipator: tipopl);
+            var pl = Comun.PlantillasWord.Auxiliar.WordHelper.SeleccionarPlantillaWord(instancia, numEmpresa, out soloMaster, true, true, tipoPlant: tipopl);
             if (pl != null)
             {
                 idPlantilla = pl.id;
@@ -162,14 +163,14 @@ namespace Comun.Facturas.Pestañas
                         segexpSel = Modelo.Factorias.Servicios.ServicioHistorial.buscarActuacionExpediente(instancia, numEmpresa, idAct, false);
                         if (segexpSel == null)
                             continue;
-                        tabla = Modelo.Factorias.Servicios.ServicioSegCliDer.getServiciosActuacionMarcaCobro(instancia, numEmpresa, segexpSel.inumexp, segexpSel.iyear, segexpSel.dfechaact, segexpSel.linea, true, true);
+                        tabla = Modelo.Factorias.Servicios.ServicioSegCliDer.getServiciosActuacionMarcaCobro(instancia, numEmpresa, segexpSel.inumexp, segexpSel.iyear, segexpSel.dfechaact, segexpSel.linea);
                     }
                     else
                     {
                         segcliSel = Modelo.Factorias.Servicios.ServicioHistorial.buscarActuacionCliente(instancia, numEmpresa, idAct, true);
                         if (segcliSel == null)
                             continue;
-                        tabla = Modelo.Factorias.Servicios.ServicioSegCliDer.getServiciosActuacionMarcaCobro(instancia, numEmpresa, segcliSel.icodcli, segcliSel.dfechaact, segcliSel.linea, true);
+                        tabla = Modelo.Factorias.Servicios.ServicioSegCliDer.getServiciosActuacionMarcaCobro(instancia, numEmpresa, segcliSel.icodcli, segcliSel.dfechaact, segcliSel.linea);
                     }
 
                     if (tabla != null)
@@ -438,12 +439,12 @@ namespace Comun.Facturas.Pestañas
                 faccuentasFacturables = faccuentasFacturables.Except(cuentasProforma).ToList();
             }
             // Comprobamos si mostramos modal para seleccionar el tipo a Facturar
-            ClaseCuenta tipoSelecArt = ClaseCuenta.FACTURA;
+            ClaseCuenta tipoSelecArt = ClaseCuenta.OFICIAL;
             var listaArt = new Dictionary<string, object>();
 
             if (configuracion.bverproforma == 1)
                 listaArt.Add(ClaseCuenta.PROFORMA.ToDescription(), ClaseCuenta.PROFORMA);
-            listaArt.Add(ClaseCuenta.FACTURA.ToDescription(), ClaseCuenta.FACTURA);
+            listaArt.Add(ClaseCuenta.OFICIAL.ToDescription(), ClaseCuenta.OFICIAL);
             if (configuracion.bverAlbaran == 1)
                 listaArt.Add(ClaseCuenta.ALBARAN.ToDescription(), ClaseCuenta.ALBARAN);
             if (configuracion.bverPedido == 1)
@@ -478,7 +479,7 @@ namespace Comun.Facturas.Pestañas
                     // PROFORMA, "el" for the rest.
                     switch (tipoSelecArt)
                     {
-                        case ClaseCuenta.FACTURA:
+                        case ClaseCuenta.OFICIAL:
                         case ClaseCuenta.PROFORMA:
                             articulo = "la";
                             break;
@@ -525,7 +526,7 @@ namespace Comun.Facturas.Pestañas
 
         private void mnuCorreoValoracion_Click(object sender, EventArgs e)
         {
-            CorreoConPlantilla(Modelo.Correo.AuxiliarCorreo.TipoSeleccionPlantilla.VALORACION);
+            CorreoConPlantilla(Modelo.Correo.AuxiliarCorreo.TipoSeleccionPlantilla.Valoraciones);
         }
 
         private void whatsappToolStripMenuItem_Click(object sender, EventArgs e)

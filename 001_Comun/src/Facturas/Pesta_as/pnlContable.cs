@@ -62,7 +62,7 @@ namespace Comun.Facturas.Pestañas
         private void OpcionesVisualizacion()
         {
             bool bconta = Comun.AppContext.AppContext.EtiquetasIni.bconta == "1";
-            bool esFactura = tipoFactura == Modelo.Servicios.ServicioFacturacion.ClaseCuenta.FACTURAEMITIDA;
+            bool esFactura = tipoFactura == Modelo.Servicios.ServicioFacturacion.ClaseCuenta.OFICIAL;
 
             if (esRecibida) lblCCC.Text = "Cuenta Proveedor";
 
@@ -234,7 +234,7 @@ namespace Comun.Facturas.Pestañas
             if (cliente != null && !string.IsNullOrEmpty(cliente.ctaventas)) ctaHono.Cuenta = cliente.ctaventas;
             else ctaHono.Cuenta = servicioFacturacion.construirCuentaContable(configuracion, "705");
 
-            if (tipoFactura == Modelo.Servicios.ServicioFacturacion.ClaseCuenta.FACTURAEMITIDA)
+            if (tipoFactura == Modelo.Servicios.ServicioFacturacion.ClaseCuenta.OFICIAL)
             {
                 InicializarPestanaFiscal();
                 InicializarCriterioCaja(null);
@@ -251,7 +251,7 @@ namespace Comun.Facturas.Pestañas
 
         public void CargarDatos(IFactura factura)
         {
-            if (factura.ClaseCuenta == Modelo.Servicios.ServicioFacturacion.ClaseCuenta.FACTURAEMITIDA)
+            if (factura.ClaseCuenta == Modelo.Servicios.ServicioFacturacion.ClaseCuenta.OFICIAL)
             {
                 facturas f = (facturas)factura;
                 if (f.fechaconta.HasValue) dtFechaContable.CampoFecha.DateTime = f.fechaconta.Value;
@@ -273,7 +273,7 @@ namespace Comun.Facturas.Pestañas
 
         public void GuardarDatos(IFactura factura)
         {
-            if (factura.ClaseCuenta == Modelo.Servicios.ServicioFacturacion.ClaseCuenta.FACTURAEMITIDA)
+            if (factura.ClaseCuenta == Modelo.Servicios.ServicioFacturacion.ClaseCuenta.OFICIAL)
             {
                 facturas f = (facturas)factura;
                 f.fechaconta = dtFechaContable.CampoFecha.NullableDateTime;
@@ -301,7 +301,7 @@ namespace Comun.Facturas.Pestañas
             bool comprobarFecha = false;
 
             // Comprobamos la fecha contable de toda factura que crea (no modifica) cuando la tiene informada (Siempre y cuando los ficheros lo exijan)
-            if (esNuevaFactura && tipoFactura == Modelo.Servicios.ServicioFacturacion.ClaseCuenta.FACTURAEMITIDA)
+            if (esNuevaFactura && tipoFactura == Modelo.Servicios.ServicioFacturacion.ClaseCuenta.OFICIAL)
                 if (configuracion.bverContPGC == 1 && configuracion.bGenAsientosAuto != 0 && dtFechaContable.CampoFecha.NullableDateTime.HasValue)
                     comprobarFecha = true;
 
@@ -317,7 +317,7 @@ namespace Comun.Facturas.Pestañas
             // && binds tighter than ||, so a credit note (EsAbono) raises the warning even when
             // editing, while a negative amount only does on a new invoice. OK returns false so the
             // user can fix it now; Cancel lets the save go on.
-            if (tipoFactura == Modelo.Servicios.ServicioFacturacion.ClaseCuenta.FACTURAEMITIDA && EsVisible && (esNuevaFactura && EsImporteNeg || EsAbono) && (txtTipoFactura.Text.ToLower() == "factura" || string.IsNullOrEmpty(txtTipoRectificacion.Text)))
+            if (tipoFactura == Modelo.Servicios.ServicioFacturacion.ClaseCuenta.OFICIAL && EsVisible && (esNuevaFactura && EsImporteNeg || EsAbono) && (txtTipoFactura.Text.ToLower() == "factura" || string.IsNullOrEmpty(txtTipoRectificacion.Text)))
             {
                 if (MessageBox.Show("Revisa la configuración del Tipo de Factura y del tipo de Rectificación. Pulsa Aceptar " +
                      "si deseas modificarlo ahora, Cancelar si deseas hacerlo más tarde.", "Aviso", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK) return false;

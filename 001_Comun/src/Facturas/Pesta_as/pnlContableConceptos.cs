@@ -547,7 +547,7 @@ namespace Comun.Facturas.Pestañas
         /// <param name="factura">Entidad origen de datos</param>
         public void CargarDatos(IFactura factura)
         {
-            bool esCliente = factura.ClaseCuenta == ClaseCuenta.facturasClie;
+            bool esCliente = factura.ClaseCuenta == ClaseCuenta.OFICIAL;
             
             if (esCliente)
             {

@@ -33,7 +33,7 @@ namespace Comun.Facturas.Pestañas
             if (origen == EOrigen.Facturacion) Columnas.Add(new Controles.Grid.ColumnaGridTexto("Tipo", "stipoprof", 100));
             Columnas.Add(new Controles.Grid.ColumnaGridFecha("Fecha", "fecha", true));
             Columnas.Add(new Controles.Grid.ColumnaGridTexto(String.Format("Año {0}", descripcion), YEARFACT, 100));
-            if (tipo == ClaseCuenta.Factura)
+            if (tipo == ClaseCuenta.OFICIAL)
             {
                 Columnas.Add(new Controles.Grid.ColumnaGridTexto("Serie", SERIE, 60));
                 Columnas.Add(new Controles.Grid.ColumnaGridTexto("Ref Factura", REFFACTURA, 100));
@@ -47,7 +47,7 @@ namespace Comun.Facturas.Pestañas
             Columnas.Add(new Controles.Grid.ColumnaGridTexto("Forma de Cobro", "formapago", 100, economicoFicha));
             // This is false only for non-invoice documents in the economic view, so collected and
             // pending amounts are flagged off for them.
-            bool soloFactura = !economicoFicha || tipo == ClaseCuenta.Factura; // A las proformas nunca le afecta el cobro
+            bool soloFactura = !economicoFicha || tipo == ClaseCuenta.OFICIAL; // A las proformas nunca le afecta el cobro
             Columnas.Add(new Controles.Grid.ColumnaGridMoneda(String.Format("{0}Cobrado", economicoFicha ? "" : "Total "), IMPORTECOBRADO, 100, soloFactura));
             if (economicoFicha)
                 Columnas.Add(new Controles.Grid.ColumnaGridMoneda(String.Format("{0}Pendiente", economicoFicha? "" : "Total "), TOTALPENDIENTE, 100, soloFactura));
@@ -66,7 +66,7 @@ namespace Comun.Facturas.Pestañas
                 // The key must be boxed with the same type as the column's values, because a boxed
                 // short 1 and a boxed int 1 are not equal as dictionary keys. Invoices use short
                 // here and the other document types use int.
-                if(tipo==ClaseCuenta.Factura)
+                if(tipo==ClaseCuenta.OFICIAL)
                     Columnas.Add(new Controles.Grid.ColumnaGridImagen("Cobrada", "fracobrada", 60, new Dictionary<object, Image>(){{(short)1, Comun.Properties.Resources.Realizada}}, Comun.Properties.Resources.NoRealizada, !economicoFicha));
                 else
                     Columnas.Add(new Controles.Grid.ColumnaGridImagen("Cobrada", "fracobrada", 60, new Dictionary<object, Image>() { { (int)1, Comun.Properties.Resources.Realizada } }, Comun.Properties.Resources.NoRealizada, !economicoFicha));
@@ -74,7 +74,7 @@ namespace Comun.Facturas.Pestañas
             Columnas.Add(new Controles.Grid.ColumnaGridTexto("Fecha Cobro", "fechacobro", 75, !economicoFicha));
             Columnas.Add(new Controles.Grid.ColumnaGridTexto("Usuario", "usuario", 150, !economicoFicha));
 
-            if (tipo == ClaseCuenta.Factura && origen != EOrigen.Facturacion)
+            if (tipo == ClaseCuenta.OFICIAL && origen != EOrigen.Facturacion)
             {
                 Columnas.Add(new Controles.Grid.ColumnaGridTexto("Ref. Factura Abonada", "refabonada", 125, !economicoFicha));
                 Columnas.Add(new Controles.Grid.ColumnaGridFecha("Fecha Factura Abonada", "fechaabonada", !economicoFicha));
@@ -98,10 +98,10 @@ namespace Comun.Facturas.Pestañas
             Columnas.Add(new Controles.Grid.ColumnaGridTexto(AppContext.AppContext.EtiquetasIni.NifCif(instancia, numEmpresa), "nifcli", 75, !economicoFicha));
             if (tipo == ClaseCuenta.Prevision) 
                 Columnas.Add(new Controles.Grid.ColumnaGridTexto("Núm. Doc.", "inumfacturada", 80, false));
-            else if (tipo == ClaseCuenta.Factura) 
+            else if (tipo == ClaseCuenta.OFICIAL) 
                 Columnas.Add(new Controles.Grid.ColumnaGridTexto("Núm. Doc.", "inumprof", 80, false));
-            if ((tipo == ClaseCuenta.Prevision || tipo == ClaseCuenta.Proformatipo2 || tipo == ClaseCuenta.Proformatipo3
-                 || tipo == ClaseCuenta.Proformatipo4) || tipo == ClaseCuenta.Proformatipo5)
+            if ((tipo == ClaseCuenta.Prevision || tipo == ClaseCuenta.PRESUPUESTO || tipo == ClaseCuenta.ALBARAN
+                 || tipo == ClaseCuenta.PEDIDO) || tipo == ClaseCuenta.PARTE_TRABAJO)
             {
                 Columnas.Add(new Controles.Grid.ColumnaGridTexto("Traspasado a", "traspasadaa", 80, false));
                 Columnas.Add(new Controles.Grid.ColumnaGridTexto("Notas", "notas", 75));
@@ -141,17 +141,17 @@ namespace Comun.Facturas.Pestañas
             // The key includes the document type, so each type keeps its own saved filter.
             pnlFiltro.ClaveRegistro = String.Format("Comun\\{0}\\pnlFiltro", tipo);
             List<Comun.Auxiliar.FiltroDataTable> filtros = new List<Auxiliar.FiltroDataTable>();
-            filtros.Add(new Auxiliar.FiltroDataTable("Núm. Factura", INUMFACTURA, TipoFiltroRapido.NumeroEntero));
+            filtros.Add(new Auxiliar.FiltroDataTable("Núm. Factura", INUMFACTURA, TipoFiltroRapido.Numero));
             filtros.Add(new Auxiliar.FiltroDataTable("Serie", SERIE));
             filtros.Add(new Auxiliar.FiltroDataTable("Usuario", "usuario"));
             filtros.Add(new Auxiliar.FiltroDataTable("Forma de Cobro", "formapago"));
             filtros.Add(new Auxiliar.FiltroDataTable("Estado Cobro", "estadocobro"));
             if (esCliente)
             {
-                filtros.Add(new Auxiliar.FiltroDataTable("Núm. Exp", "inumexprelacionado", TipoFiltroRapido.NumeroEntero));
-                filtros.Add(new Auxiliar.FiltroDataTable("Año Exp.", "iyearrelacionado", TipoFiltroRapido.NumeroEntero));
+                filtros.Add(new Auxiliar.FiltroDataTable("Núm. Exp", "inumexprelacionado", TipoFiltroRapido.Numero));
+                filtros.Add(new Auxiliar.FiltroDataTable("Año Exp.", "iyearrelacionado", TipoFiltroRapido.Numero));
             }
-            if (tipo == ClaseCuenta.Factura)
+            if (tipo == ClaseCuenta.OFICIAL)
             {
                 filtros.Add(new Auxiliar.FiltroDataTable("Ref Factura", REFFACTURA));
             
@@ -252,13 +252,13 @@ namespace Comun.Facturas.Pestañas
             {
                 case EOrigen.Oportunidad: tabla = ServicioOportunidades.obtenerFacturasRelacionadas(instancia, numEmpresa, icodcli, dfecha, linea); break;
                 case EOrigen.Cliente:
-                    if(tipo == ClaseCuenta.Factura)
+                    if(tipo == ClaseCuenta.OFICIAL)
                         tabla = Modelo.Factorias.Servicios.ServicioFacturacion.ObtenerListaFacturasCliente(instancia, numEmpresa, cliente.icodcli, null, false, true, true);
                     else
                         tabla = Modelo.Factorias.Servicios.ServicioFacturacion.ObtenerListaProformasCliente(instancia, numEmpresa, cliente.icodcli, null, tipo, true);
                     break;
                 case EOrigen.Expediente: 
-                    if(tipo == ClaseCuenta.Factura)
+                    if(tipo == ClaseCuenta.OFICIAL)
                         tabla = ServicioFacturacion.ObtenerListaFacturasClienteAsociadasAExpediente(instancia, numEmpresa, inumexp, iyear, null, false, null, true, true); 
                     else
                         tabla = ServicioFacturacion.ObtenerListaProformasClienteAsociadasAExpediente(instancia, numEmpresa, inumexp, iyear, null, tipo, null); 
@@ -332,11 +332,11 @@ namespace Comun.Facturas.Pestañas
         void CargarTraspasar()
         {
             // Transfer only applies to non-invoice documents listed from a client or a case file.
-            bool visible = (this.origen == EOrigen.Cliente || this.origen == EOrigen.Expediente) && tipo != ClaseCuenta.Factura;
+            bool visible = (this.origen == EOrigen.Cliente || this.origen == EOrigen.Expediente) && tipo != ClaseCuenta.OFICIAL;
             btnTraspasar.Visible = visible;
             // Proformatipo3 and forecasts become invoices, so the button says Facturar; other
             // types are transferred.
-            btnTraspasar.Text = (this.tipo == ClaseCuenta.Proformatipo3 || this.tipo == ClaseCuenta.Prevision) ? "&Facturar" : "&Traspasar";
+            btnTraspasar.Text = (this.tipo == ClaseCuenta.ALBARAN || this.tipo == ClaseCuenta.Prevision) ? "&Facturar" : "&Traspasar";
             // Adding a control that is already a child moves it to the end of the collection.
             // After this loop the collection therefore follows TabIndex order, and the buttons are
             // laid out in that order.
@@ -359,24 +359,24 @@ namespace Comun.Facturas.Pestañas
             btnActuacion.Visible = economicoFicha;
             // Collection is offered only for invoices, forecasts and Proformatipo3, since other
             // proformas carry no collection.
-            btnCobrar.Visible = economicoFicha && (tipo == ClaseCuenta.Factura || tipo == ClaseCuenta.Prevision || tipo == ClaseCuenta.Proformatipo3);
+            btnCobrar.Visible = economicoFicha && (tipo == ClaseCuenta.OFICIAL || tipo == ClaseCuenta.Prevision || tipo == ClaseCuenta.ALBARAN);
             menuCorreoSep.Visible = menuCorreoValoracion.Visible = configuracion.VerValoracionesServicio(operador);
             menuCorreoSep3.Visible = menuCorreoInterno.Visible = configuracion.bVerMensajesInternos;
             // Recalculating indicators is offered only outside the economic view.
             mnuOpcionesRecalcularIndicadores.Visible = recalcularIndicadoresToolStripMenuItem.Visible = mnuOpcionesMnSep7.Visible = mnSep7.Visible = !economicoFicha;
             // Journal and credit-note options apply to invoices only.
             mnuOpcionesEnviarADiario.Visible = EnviarADiarioToolStripMenuItem.Visible = mnuOpcionesFacturaDeAbono.Visible = facturaDeAbonoToolStripMenuItem.Visible
-                = mnuOpcionesMnSep3.Visible = mnSep3.Visible = asientoDiarioToolStripMenuItem.Visible = mnuOpcionesIrAsientoDiario.Visible = tipo == ClaseCuenta.Factura;
+                = mnuOpcionesMnSep3.Visible = mnSep3.Visible = asientoDiarioToolStripMenuItem.Visible = mnuOpcionesIrAsientoDiario.Visible = tipo == ClaseCuenta.OFICIAL;
             // These entries are always hidden in this panel.
             mnuOpcionesDepurar.Visible = depurarToolStripMenuItem.Visible = mnuOpcionesActualizarUsuario.Visible = actualizarUsuarioToolStripMenuItem.Visible
                 = mnuOpcionesActualizar.Visible = actualizarToolStripMenuItem.Visible = false;
             mnuOpcionesMenuEnviarTareas.Visible = menuEnviarTareas.Visible = mnuOpcionesMnSeparadorEnviarTareas.Visible
-                = mnSeparadorEnviarTareas.Visible = configuracion.bEnviarPresupuestoATarea && tipo == ClaseCuenta.Proformatipo2; 
+                = mnSeparadorEnviarTareas.Visible = configuracion.bEnviarPresupuestoATarea && tipo == ClaseCuenta.PRESUPUESTO; 
             // Grouping is offered only from a client and only for proforma types 2 to 5.
-            menuOpcionesToolStripMenuItem.Visible = menuOpcionesAgrupar.Visible = esCliente && (tipo == ClaseCuenta.Proformatipo2
-                || tipo == ClaseCuenta.Proformatipo3 || tipo == ClaseCuenta.Proformatipo4 || tipo == ClaseCuenta.Proformatipo5);
+            menuOpcionesToolStripMenuItem.Visible = menuOpcionesAgrupar.Visible = esCliente && (tipo == ClaseCuenta.PRESUPUESTO
+                || tipo == ClaseCuenta.ALBARAN || tipo == ClaseCuenta.PEDIDO || tipo == ClaseCuenta.PARTE_TRABAJO);
             RelacionarExpedienteToolStripMenuItem.Visible = mnuOpcionesRelacionarExpediente.Visible = esCliente && configuracion.VerExpedientes;
-            TraspasarClienteToolStripMenuItem.Visible = mnuOpcionesTraspasarCliente.Visible = esCliente && tipo != ClaseCuenta.Factura;
+            TraspasarClienteToolStripMenuItem.Visible = mnuOpcionesTraspasarCliente.Visible = esCliente && tipo != ClaseCuenta.OFICIAL;
         }
 
         void EtiquetasMenuOpciones()

@@ -55,7 +55,7 @@ namespace Comun.Facturas.Pestañas
             // In Facturacion origin the grid mixes invoices and proforma-type documents, and a row
             // is an invoice exactly when its TIPOPROF is null. In other origins the panel's own
             // tipo decides for every row.
-            bool esfactura = origen == EOrigen.Facturacion ? !drFila.Field<int?>(TIPOPROF).HasValue : tipo == ClaseCuenta.Facturas;
+            bool esfactura = origen == EOrigen.Facturacion ? !drFila.Field<int?>(TIPOPROF).HasValue : tipo == ClaseCuenta.OFICIAL;
 
             if (esfactura)
             {
@@ -98,7 +98,7 @@ namespace Comun.Facturas.Pestañas
 
             // This is only a reminder and does not block creating the document. It is skipped for
             // quotes.
-            if ((origen == EOrigen.Facturacion || origen == EOrigen.Expediente) && Pendientes > 0 && tipo != ClaseCuenta.Presupuestos)
+            if ((origen == EOrigen.Facturacion || origen == EOrigen.Expediente) && Pendientes > 0 && tipo != ClaseCuenta.PRESUPUESTO)
             {
                 Comun.Auxiliar.MessageBoxHelper.ShowInfo("Recuerda que existen cuentas en la pestaña Pendientes de Facturar");
             }
@@ -147,7 +147,7 @@ namespace Comun.Facturas.Pestañas
             if (origen == EOrigen.Facturacion)
             {
                 if (iFactura is facturas)
-                    tipo = ClaseCuenta.Facturas;
+                    tipo = ClaseCuenta.OFICIAL;
                 else
                 {
                     var proforma = iFactura as proforma;
@@ -164,7 +164,7 @@ namespace Comun.Facturas.Pestañas
             {
                 soloLectura = true;
             }
-            else if (iFactura.ClaseCuenta == ClaseCuenta.Facturas && ServicioFacturacion.estaEnDiario((facturas)iFactura))
+            else if (iFactura.ClaseCuenta == ClaseCuenta.OFICIAL && ServicioFacturacion.estaEnDiario((facturas)iFactura))
             {
                 //preguntar si se eliminará el diario.
                 frmEliminarFactura frmEliminarazo = new frmEliminarFactura(contexto, frmEliminarFactura.ETipo.Facturas);
@@ -217,19 +217,19 @@ namespace Comun.Facturas.Pestañas
             var modulo = ModulosControl.Facturas;
             switch (tipo)
             {
-                case ClaseCuenta.Proformas:
+                case ClaseCuenta.PROFORMA:
                     modulo = ModulosControl.Proformas;
                     break;
-                case ClaseCuenta.Albaranes:
+                case ClaseCuenta.ALBARAN:
                     modulo = ModulosControl.Albaranes;
                     break;
-                case ClaseCuenta.Pedidos:
+                case ClaseCuenta.PEDIDO:
                     modulo = ModulosControl.Pedidos;
                     break;
-                case ClaseCuenta.Presupuestos:
+                case ClaseCuenta.PRESUPUESTO:
                     modulo = ModulosControl.Presupuestos;
                     break;
-                case ClaseCuenta.ParteTrabajo:
+                case ClaseCuenta.PARTE_TRABAJO:
                     modulo = ModulosControl.ParteTrabajo;
                     break;
             }
@@ -251,8 +251,8 @@ namespace Comun.Facturas.Pestañas
             int codsubusu = Convert.ToInt32(llaves[CODSUBUSU]);
             // Serie applies only to invoices and tipoProf only to the other kinds; the unused one
             // is null or -1.
-            string serie = tipo == ClaseCuenta.Facturas ? llaves[SERIE].ToString() : null;
-            int tipoProf = tipo != ClaseCuenta.Facturas ? Convert.ToInt32(llaves[TIPOPROF]) : -1;
+            string serie = tipo == ClaseCuenta.OFICIAL ? llaves[SERIE].ToString() : null;
+            int tipoProf = tipo != ClaseCuenta.OFICIAL ? Convert.ToInt32(llaves[TIPOPROF]) : -1;
             int icodcli = Convert.ToInt32(llaves["icodcli"]);
 
             // Expediente number and year are -1 when the row has no related expediente.
@@ -450,7 +450,7 @@ namespace Comun.Facturas.Pestañas
             int codcliente = ((icodcli <= 0 && llaves.ContainsKey("icodcli")) ? Convert.ToInt32(llaves["icodcli"]) : icodcli);
 
             var entidades = new Dictionary<Modelo.Correo.AuxiliarCorreo.EntidadPlantilla, Key>();
-            AuxPlantillasCorreo.AnhadirEntidadesPlantilla(entidades, tipo == ClaseCuenta.Facturas? ModulosControl.Facturas : ModulosControl.Proformas, llaves);
+            AuxPlantillasCorreo.AnhadirEntidadesPlantilla(entidades, tipo == ClaseCuenta.OFICIAL? ModulosControl.Facturas : ModulosControl.Proformas, llaves);
 
             AuxCorreos.EnviarCorreoConPlantilla(numEmpresa, entidades, codcliente, inumplantilla, "Facturas", 0, null, 0);
         }
@@ -490,7 +490,7 @@ namespace Comun.Facturas.Pestañas
                 llaves.Add(INUMFACTURA, Convert.ToInt32(drFila[INUMFACTURA]));
                 llaves.Add(YEARFACT, Convert.ToInt32(drFila[YEARFACT]));
                 llaves.Add(CODSUBUSU, Convert.ToInt32(drFila[CODSUBUSU]));
-                if (tipo == ClaseCuenta.Facturas)
+                if (tipo == ClaseCuenta.OFICIAL)
                     llaves.Add(SERIE, drFila[SERIE].ToString());
                 else
                     llaves.Add(TIPOPROF, Convert.ToInt32(drFila[TIPOPROF]));
@@ -665,19 +665,19 @@ namespace Comun.Facturas.Pestañas
                     {
                         switch ((ClaseCuenta)Convert.ToInt32(llaves[TIPOPROF]))
                         {
-                            case ClaseCuenta.Proformas:
+                            case ClaseCuenta.PROFORMA:
                                 tipoAdjunto = AdjuntosAuxiliar.TipoAdjunto.Proformas;
                                 break;
-                            case ClaseCuenta.Presupuestos:
+                            case ClaseCuenta.PRESUPUESTO:
                                 tipoAdjunto = AdjuntosAuxiliar.TipoAdjunto.Presupuestos;
                                 break;
-                            case ClaseCuenta.Albaranes:
+                            case ClaseCuenta.ALBARAN:
                                 tipoAdjunto = AdjuntosAuxiliar.TipoAdjunto.Albaranes;
                                 break;
-                            case ClaseCuenta.Pedidos:
+                            case ClaseCuenta.PEDIDO:
                                 tipoAdjunto = AdjuntosAuxiliar.TipoAdjunto.Pedidos;
                                 break;
-                            case ClaseCuenta.ParteTrabajo:
+                            case ClaseCuenta.PARTE_TRABAJO:
                                 tipoAdjunto = AdjuntosAuxiliar.TipoAdjunto.ParteTrabajo;
                                 break;
                         }
@@ -754,7 +754,7 @@ namespace Comun.Facturas.Pestañas
             // The client is looked up by the row's inumexp column, and the payment form is always
             // opened as Facturas.
             var cli = Modelo.Factorias.Servicios.ServicioClientes.buscarCliente(instancia, numEmpresa, (int)drFila["inumexp"], true);
-            using (var form = new frmCobros(contexto, iFactura, ejercicio, ClaseCuenta.Facturas, cli))
+            using (var form = new frmCobros(contexto, iFactura, ejercicio, ClaseCuenta.OFICIAL, cli))
             {
                 form.ShowDialog();
             }

@@ -63,16 +63,16 @@ namespace Comun.Facturas.Pestañas
             // the proforma text.
             switch (tipo)
             {
-                case ClaseCuenta.Albaran:
+                case ClaseCuenta.ALBARAN:
                     txtEliminar = "Este Albarán";
                     break;
-                case ClaseCuenta.Pedido:
+                case ClaseCuenta.PEDIDO:
                     txtEliminar = "Este Pedido";
                     break;
-                case ClaseCuenta.Presupuesto:
+                case ClaseCuenta.PRESUPUESTO:
                     txtEliminar = "Este Presupuesto";
                     break;
-                case ClaseCuenta.OrdenTrabajo:
+                case ClaseCuenta.PARTE_TRABAJO:
                     txtEliminar = "Esta Orden de Trabajo";
                     break;
                 default:
@@ -119,12 +119,12 @@ namespace Comun.Facturas.Pestañas
             if (this.grid.SelectedRows.Count != 1)
                 return;
 
-            ClaseCuenta tipoTratar = ClaseCuenta.Factura;
+            ClaseCuenta tipoTratar = ClaseCuenta.OFICIAL;
             System.Data.DataRow rowFact = ((DataRowView)grid.SelectedRows[0].DataBoundItem).Row;
             // Only invoices can be credited. Under the billing origin a row is an invoice when it
             // has no tipoprof, because proformas and related documents always carry one. Elsewhere
             // the panel's own type decides.
-            bool esOk = this.origen == EOrigen.Facturacion ? (!rowFact.Field<int?>("tipoprof").HasValue) : tipo == ClaseCuenta.Factura;
+            bool esOk = this.origen == EOrigen.Facturacion ? (!rowFact.Field<int?>("tipoprof").HasValue) : tipo == ClaseCuenta.OFICIAL;
             if (esOk)
             {
                 IFactura factura = this.obtenerFacturaDeDataRow(rowFact, tipoTratar);
@@ -174,7 +174,7 @@ namespace Comun.Facturas.Pestañas
 
                             if (factAbono != null)
                             {
-                                frmEditarFactura frm = frmEditarFactura.CrearFormEditarFactura(contexto, ejercicio, factAbono, ClaseCuenta.Factura, true, false, false, true, true);
+                                frmEditarFactura frm = frmEditarFactura.CrearFormEditarFactura(contexto, ejercicio, factAbono, ClaseCuenta.OFICIAL, true, false, false, true, true);
 
                                 // The grid only needs reloading on save when several cards can be
                                 // open at once. The handler hides the form and reloads this panel.
@@ -205,7 +205,7 @@ namespace Comun.Facturas.Pestañas
             int year = (int)rowFact["yearfact"];
             int numFactura = (int)rowFact["inumfactura"];
             int codSubUsu = (int)rowFact["codsubusu"];
-            if (tipo == ClaseCuenta.Factura)
+            if (tipo == ClaseCuenta.OFICIAL)
             {
                 string serie = rowFact["serie"].ToString();
                 return Modelo.Factorias.Servicios.ServicioFacturacion.obtenerFactura(instancia, numEmpresa, year, numFactura, codSubUsu, serie, true);
@@ -353,7 +353,7 @@ namespace Comun.Facturas.Pestañas
             if (this.grid.SelectedRows.Count != 1)
                 return;
             // Reading the row as a proforma needs a non-null tipoprof column.
-            proforma proformaNueva = (proforma)obtenerFacturaDeDataRow(((DataRowView)grid.SelectedRows[0].DataBoundItem).Row, Modelo.Servicios.ServicioFacturacion.ClaseCuenta.Proformas);
+            proforma proformaNueva = (proforma)obtenerFacturaDeDataRow(((DataRowView)grid.SelectedRows[0].DataBoundItem).Row, Modelo.Servicios.ServicioFacturacion.ClaseCuenta.PROFORMA);
             if (proformaNueva == null)
                 return;
             // The proforma's tipoprof is cast straight to ClaseCuenta, so its values must match
@@ -369,7 +369,7 @@ namespace Comun.Facturas.Pestañas
             if (this.grid.SelectedRows.Count != 1)
                 return;
 
-            facturas facturaNueva = (facturas)obtenerFacturaDeDataRow(((DataRowView)grid.SelectedRows[0].DataBoundItem).Row, Modelo.Servicios.ServicioFacturacion.ClaseCuenta.Factura);
+            facturas facturaNueva = (facturas)obtenerFacturaDeDataRow(((DataRowView)grid.SelectedRows[0].DataBoundItem).Row, Modelo.Servicios.ServicioFacturacion.ClaseCuenta.OFICIAL);
             if (facturaNueva == null)
                 return;
             if (AuxFacturacion.DuplicarFactura(contexto, facturaNueva, ejercicio, "Facturas"))
@@ -384,7 +384,7 @@ namespace Comun.Facturas.Pestañas
             {
 
                 TablaDepuracion tablaOrigen;
-                if (tipo == ClaseCuenta.Factura)
+                if (tipo == ClaseCuenta.OFICIAL)
                 {
                     tablaOrigen = Comun.Depuracion.FactoriaCambioBloque.TablaDepuracion.Facturas;
 
@@ -474,7 +474,7 @@ namespace Comun.Facturas.Pestañas
             string serie = "";
             // The series is read only for invoices and the proforma type only for other documents.
             // The unused one is sent as "" or -1.
-            if (tipo == ClaseCuenta.Factura)
+            if (tipo == ClaseCuenta.OFICIAL)
                 serie = (string)filaActual[SERIE];
             else
                 origen = (int)filaActual[TIPOPROF];
@@ -504,7 +504,7 @@ namespace Comun.Facturas.Pestañas
             if (this.grid.SelectedRows.Count != 1)
                 return;
             // Tasks can only be raised from quotes.
-            if (tipo != ClaseCuenta.Presupuesto)
+            if (tipo != ClaseCuenta.PRESUPUESTO)
             {
                 return;
             }

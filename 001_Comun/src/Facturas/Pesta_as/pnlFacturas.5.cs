@@ -28,7 +28,7 @@ namespace Comun.Facturas.Pestañas
         private void duplicarToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // Every panel type other than FACTURA is duplicated as a proforma.
-            if (tipo == ClaseCuenta.FACTURA)
+            if (tipo == ClaseCuenta.OFICIAL)
                 crearFacturaDuplicada();
             else crearProformaDuplicada();
         }
@@ -54,8 +54,8 @@ namespace Comun.Facturas.Pestañas
                 return;
             // The row is converted according to the panel type. A null result leaves both
             // variables null and aborts.
-            if (tipo == ClaseCuenta.FACTURA)
-                factura = (facturas)obtenerFacturaDeDataRow(((DataRowView)grid.SelectedRows[0].DataBoundItem).Row, ClaseCuenta.FACTURA);
+            if (tipo == ClaseCuenta.OFICIAL)
+                factura = (facturas)obtenerFacturaDeDataRow(((DataRowView)grid.SelectedRows[0].DataBoundItem).Row, ClaseCuenta.OFICIAL);
             else presupuesto = (proforma)obtenerFacturaDeDataRow(((DataRowView)grid.SelectedRows[0].DataBoundItem).Row, ClaseCuenta.PROFORMA);
             if (factura == null && presupuesto == null)
                 return;
@@ -352,7 +352,7 @@ namespace Comun.Facturas.Pestañas
                     case ClaseCuenta.PRESUPUESTO:
                         msj = "presupuestos";
                         break;
-                    case ClaseCuenta.ORDENTRABAJO:
+                    case ClaseCuenta.PARTE_TRABAJO:
                         msj = "ordenes de trabajo";
                         break;
                 }
@@ -367,7 +367,7 @@ namespace Comun.Facturas.Pestañas
                 // Grouping runs only for delivery notes, quotes, orders and work orders, and only
                 // when more than one row is selected; any other panel type does nothing.
                 if (!(tipo != ClaseCuenta.ALBARAN && tipo != ClaseCuenta.PRESUPUESTO && tipo != ClaseCuenta.PEDIDO)
-                    || (tipo == ClaseCuenta.ORDENTRABAJO))
+                    || (tipo == ClaseCuenta.PARTE_TRABAJO))
                     AgruparRegistrosSel();
             }
         }

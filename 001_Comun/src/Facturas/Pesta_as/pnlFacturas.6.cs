@@ -119,11 +119,11 @@ namespace Comun.Facturas.Pestañas
             this.pnlBuscador = new System.Windows.Forms.Panel();
             this.tabPestañas = new Controles.IxraLix.MNTabControl();
             this.tabNotas = new DevExpress.XtraTab.XtraTabPage();
-            this.pnlNotas = new Comun.NOTas.pnlNotas();
+            this.pnlNotas = new Comun.pnlNotas();
             this.tabConceptos = new DevExpress.XtraTab.XtraTabPage();
-            this.pnlConceptos = new Comun.Conceptos.pnlConceptos();
+            this.pnlConceptos = new Comun.Facturas.Pestañas.pnlConceptos();
             this.tabCobros = new DevExpress.XtraTab.XtraTabPage();
-            this.pnlPrevCobro = new Comun.Final.Cobros.pnlPrevCobro();
+            this.pnlPrevCobro = new Comun.Facturas.Pestañas.pnlPrevCobro();
             this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
             this.menuContextual = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.irAToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();

@@ -41,7 +41,7 @@ namespace Comun.Facturas.Pestañas
 		/// Only FACTURAS reads the collected amount from "totalcobros"; every other account class
 		/// reads "totacuenta".
 		/// </summary>
-		private string IMPORTECOBRADO => tipo == Modelo.Servicios.ServicioFacturacion.ClaseCuenta.FACTURAS ? "totalcobros" : "totacuenta";
+		private string IMPORTECOBRADO => tipo == Modelo.Servicios.ServicioFacturacion.ClaseCuenta.OFICIAL ? "totalcobros" : "totacuenta";
 		/// <summary>
 		/// Indica si mostrar el botón de configuración
 		/// </summary>
@@ -108,7 +108,7 @@ namespace Comun.Facturas.Pestañas
 				// Otherwise it passes the code from the _cliente field, not the lazy cliente
 				// property, so no client lookup happens here; while that field is null, a null
 				// client code is passed. A null table counts as 0.
-				return Modelo.Factorias.Servicios.ServicioFacturacion.ObtenerCuentasPendientesFacturar(instancia, numEmpresa, !esExpediente ? _cliente?.icodcli : (int?)null, null, null, esExpediente ? inumexp : default(int?), esExpediente ? iyear : default(int?), true, false)?.Rows.Count ?? 0;
+				return Modelo.Factorias.Servicios.ServicioFacturacion.ObtenerCuentasPendientesFacturar(instancia, numEmpresa, !esExpediente ? _cliente?.icodcli : (int?)null, null, null, esExpediente ? inumexp : default(int?), esExpediente ? iyear : default(int?), true)?.Rows.Count ?? 0;
 			}
 		}
 		/// <summary>
@@ -276,7 +276,7 @@ namespace Comun.Facturas.Pestañas
 				// and _opcionesTextoExtendido as they are at that moment. Set both before the
 				// first read, because later changes to them are ignored.
 				if (_opcionesRaton == null)
-					_opcionesRaton = new Comun.OpcionesRaton.OpcionesRaton(pnlBotoneraSuperior, instancia, numEmpresa, IdPaneles.EconomicoFacturacion, _opcionesTextoExtendido, null);
+					_opcionesRaton = new Comun.OpcionesRaton.OpcionesRaton(pnlBotoneraSuperior, instancia, numEmpresa, IdPaneles.pnlFacturas, _opcionesTextoExtendido, null);
 				return _opcionesRaton;
 			}
 		}

@@ -509,7 +509,7 @@ namespace Comun.Facturas.Pestañas
             filtro.Add(new FiltroDataTable("Comentario", "comentario"));
             filtro.Add(new FiltroDataTable("Banco", "banco"));
             // Matches the remittance number exactly as a number rather than as text.
-            filtro.Add(new FiltroDataTable("Núm. Remesa", "idremesa", Modelo.Servicios.ServicioComun.ServicioComun.TipoFiltroRapido.CampoWhereIgualNumero));
+            filtro.Add(new FiltroDataTable("Núm. Remesa", "idremesa", Modelo.Servicios.ServicioComun.ServicioComun.TipoFiltroRapido.Numero));
             return filtro;
         }
 

@@ -73,7 +73,7 @@ namespace Comun.Facturas.Pestañas
                 foreach (ClaseCuenta estado in Enum.GetValues(typeof(ClaseCuenta)))
                     estados.Add((int)estado, estado.ToDescription());
 
-                cols.Add(new ColumnaGridTexto("Tipo Factura", "tipoFact", 100, estados));
+                cols.Add(new ColumnaGridTexto("Tipo Factura", "tipoFact", 100, estados, null));
 
                 // The mapping is reversed against the other image columns: only 0 shows the "not
                 // done" image, and any other value gets the default image passed last.
@@ -151,7 +151,7 @@ namespace Comun.Facturas.Pestañas
 
             if(origen != OrigenDatos.Factura)
             {
-                campos.Add(new FiltroDataTable("Núm. Factura", "inumfactura", ServicioComun.TipoFiltroRapido.Valor));
+                campos.Add(new FiltroDataTable("Núm. Factura", "inumfactura", ServicioComun.TipoFiltroRapido.Numero));
                 campos.Add(new FiltroDataTable("Serie", "serie"));
             }
 
@@ -159,7 +159,7 @@ namespace Comun.Facturas.Pestañas
             {
                 if (cliente != null && cliente.tipobd == 5)
                 {
-                    campos.Add(new FiltroDataTable("Núm. Curso", "numExpediente", ServicioComun.TipoFiltroRapido.Valor));
+                    campos.Add(new FiltroDataTable("Núm. Curso", "numExpediente", ServicioComun.TipoFiltroRapido.Numero));
                     campos.Add(new FiltroDataTable("Desc. Curso", "descExpediente"));
                 }
 
@@ -222,7 +222,7 @@ namespace Comun.Facturas.Pestañas
                     // Any factura that is not a facturas is cast to proforma, so any other type
                     // throws InvalidCastException.
                     if (factura is facturas)
-                        previsiones = ServicioCobros.obtenerPrevisionesCobro(instancia, numEmpresa, factura.yearfact, factura.inumfactura,factura.codsubusu, ((facturas)factura).serie);
+                        previsiones = ServicioCobros.obtenerPrevisionesCobro(instancia, numEmpresa, factura.yearfact, factura.inumfactura,factura.codsubusu, ((facturas)factura).serie, null);
                     else
                         previsiones = ServicioCobros.obtenerPrevisionesCobro(instancia, numEmpresa, factura.yearfact, factura.inumfactura,factura.codsubusu, null, ((proforma)factura).tipoprof);
                     break;
@@ -380,7 +380,7 @@ namespace Comun.Facturas.Pestañas
 
                 case EPestañas.Conceptos:
                     pnlConceptos.Inicializar(contexto, this.anhoEjercici, pnlConceptos.ETipo.Prevcobros);
-                    bool eliminados = pnlConceptos.CargarConceptos(cobro, null);
+                    bool eliminados = pnlConceptos.CargarConceptos(cobro);
                     break;
             }
 
@@ -449,7 +449,7 @@ namespace Comun.Facturas.Pestañas
             // &&, it reads "already changed, or (an invoice is loaded and its payment method
             // differs)". Once true it stays true, so a later payment matching the invoice does not
             // clear it.
-            prevcobros prev = this._gestionCobros.Alta(cliente, (sender, cobro) => this.formaCobroCambiada = this.formaCobroCambiada || this.factura != null && this.factura.formapago != cobro.formapago, factura, esPeriodica, this.inumexp, this.iyear, usarCliAlternativo: factu);
+            prevcobros prev = this._gestionCobros.Alta(cliente, (sender, cobro) => this.formaCobroCambiada = this.formaCobroCambiada || this.factura != null && this.factura.formapago != cobro.formapago, factura, esPeriodica, this.inumexp, this.iyear, clifactu: factu);
 
             if (prev != null)
             {

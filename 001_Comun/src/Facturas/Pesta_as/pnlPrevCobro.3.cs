@@ -1,4 +1,5 @@
 using Comun.Auxiliar;
+using Comun.Correo.Mensajes_Internos;
 using Comun.DocManager;
 using Comun.Facturas.Clases;
 using Comun.Facturas.Forms;
@@ -355,7 +356,7 @@ namespace Comun.Facturas.Pestañas
 
             // Nothing is sent and nothing is shown when no positive client code is found.
             if (icodCli > 0)
-                Comun.WhatsApp.WhatsApp.EnviarWhatsApp(this.instancia, this.numEmpresa, icodCli, iLinea: iLinea, Year: iYear);
+                Comun.WhatsApp.WhatsApp.EnviarWhatsApp(this.instancia, this.numEmpresa, icodCli, inumExp: iLinea, iyear: iYear);
         }
 
         /// <summary>
@@ -493,7 +494,7 @@ namespace Comun.Facturas.Pestañas
 
                 // Every selected row is printed with the same template; Multiselección is true
                 // whenever more than one row is selected.
-                WordHelper.imprimirPlantilla(contexto, strPlantilla, nPlantilla, tipoPlantilla, icliente, iCobro, tipoAdj, pdf: pdf, Multiselección: this.gridDatos.SelectedRows.Count > 1, accionHoja: accionImprimir);
+                WordHelper.imprimirPlantilla(contexto, strPlantilla, nPlantilla, tipoPlantilla, icliente, iCobro, tipoAdj, bPdf: pdf, enBloque: this.gridDatos.SelectedRows.Count > 1, accion: accionImprimir);
             }
         }
 
@@ -516,7 +517,7 @@ namespace Comun.Facturas.Pestañas
 
             // The configuration chooses between opening the .NET record forms and handing the
             // request to the program through the shared structure.
-            if (Configuracion.ObtenerConfiguracion.EditarFichaNET(this.instancia))
+            if (Modelo.Configuracion.ObtenerConfiguracion.EditarFichaNET(this.instancia))
             {
                 if (bExp)
                     AbrirFichasNet.abrirFichaExpediente(this.contexto, nClienOExpe, nYear, null, null, null, false);

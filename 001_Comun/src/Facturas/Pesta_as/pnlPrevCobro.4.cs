@@ -27,6 +27,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Linq;
+using Comun.VideoConferencia;
 using System.Windows.Forms;
 
 namespace Comun.Facturas.Pestañas
@@ -518,7 +519,7 @@ namespace Comun.Facturas.Pestañas
         {
             AuxCobros gestionCob = new AuxCobros(contexto);
             int numasientos = 0;
-            gestionCob.EnviarADiario(prevision, out numasientos, mostarMensaje: mostrarmensaje, preguntar: mostrarmensaje);
+            gestionCob.EnviarADiario(prevision, out numasientos, mostrarmensaje: mostrarmensaje, preguntar: mostrarmensaje);
 
             return numasientos;
         }

@@ -80,7 +80,7 @@ namespace Comun.Facturas.Pestañas
             this.tabNotas = new DevExpress.XtraTab.XtraTabPage();
             this.pnlNotas = new Comun.pnlNotas();
             this.tabConceptos = new DevExpress.XtraTab.XtraTabPage();
-            this.pnlConceptos = new Comun.pnlConceptos();
+            this.pnlConceptos = new Comun.Facturas.Pestañas.pnlConceptos();
             this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
             this.menuContextual = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.irAToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();

@@ -336,7 +336,7 @@ namespace Comun.Facturas.Pestañas
 				{
 					// Built lazily on first access with pnlBotoneraSuperior as it is then. Later
 					// changes to that field are not picked up.
-					_opcionesRaton = new Comun.OpcionesRaton.OpcionesRaton(pnlBotoneraSuperior, instancia, numEmpresa, Modelo.Configuracion.Visualizacion.IdPaneles.EconomicoCobros, _opcionesTextoExtendido);
+					_opcionesRaton = new Comun.OpcionesRaton.OpcionesRaton(pnlBotoneraSuperior, instancia, numEmpresa, Modelo.Configuracion.Visualizacion.IdPaneles.pnlCobros, _opcionesTextoExtendido);
 				}
 
 				return _opcionesRaton;
@@ -602,7 +602,7 @@ namespace Comun.Facturas.Pestañas
 
 			// Any IFactura that is not a facturas is cast to proforma, so any other implementation
 			// throws InvalidCastException here. tipoprof maps to ClaseCuenta by its numeric value.
-			tipoFactura = factura is Modelo.Entidades.facturas ? Modelo.Servicios.ServicioFacturacion.ClaseCuenta.Cliente : (Modelo.Servicios.ServicioFacturacion.ClaseCuenta)((Modelo.Entidades.proforma)factura).tipoprof;
+			tipoFactura = factura is Modelo.Entidades.facturas ? Modelo.Servicios.ServicioFacturacion.ClaseCuenta.OFICIAL : (Modelo.Servicios.ServicioFacturacion.ClaseCuenta)((Modelo.Entidades.proforma)factura).tipoprof;
 
 			// Resolved here because anhoEjercici reads ejercicio and caches the year on first use.
 			this.ejercicio = Modelo.Factorias.Servicios.ServicioComun.buscarEjercici(instancia, numEmpresa, ejercicio);

@@ -189,7 +189,7 @@ namespace Comun.Fichas.Formularios
             //
             lblTitulo2.BackColor = System.Drawing.Color.White;
             lblTitulo2.campoTipoFicherocli = null;
-            lblTitulo2.Estilo = Controles.LabelMN.EEstiloLabel.etiquetaTitulo01;
+            lblTitulo2.Estilo = Controles.LabelMN.EEstiloLabel.Normal;
             lblTitulo2.Font = new System.Drawing.Font("Microsoft Sans Serif", 11F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel);
             lblTitulo2.ForeColor = System.Drawing.Color.FromArgb(135, 135, 135);
             lblTitulo2.LlaveEtiexcel = null;
@@ -207,7 +207,7 @@ namespace Comun.Fichas.Formularios
             //
             lblTitulo1.BackColor = System.Drawing.Color.White;
             lblTitulo1.campoTipoFicherocli = null;
-            lblTitulo1.Estilo = Controles.LabelMN.EEstiloLabel.etiquetaTitulo01;
+            lblTitulo1.Estilo = Controles.LabelMN.EEstiloLabel.Normal;
             lblTitulo1.Font = new System.Drawing.Font("Microsoft Sans Serif", 11F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel);
             lblTitulo1.ForeColor = System.Drawing.Color.FromArgb(135, 135, 135);
             lblTitulo1.LlaveEtiexcel = null;
@@ -266,7 +266,7 @@ namespace Comun.Fichas.Formularios
             //
             lblCuenta.BackColor = System.Drawing.Color.White;
             lblCuenta.campoTipoFicherocli = null;
-            lblCuenta.Estilo = Controles.LabelMN.EEstiloLabel.etiquetaTitulo01;
+            lblCuenta.Estilo = Controles.LabelMN.EEstiloLabel.Normal;
             lblCuenta.Font = new System.Drawing.Font("Microsoft Sans Serif", 11F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel);
             lblCuenta.ForeColor = System.Drawing.Color.FromArgb(135, 135, 135);
             lblCuenta.LlaveEtiexcel = null;

@@ -508,7 +508,7 @@ namespace Comun.Fichas.Formularios
 			// 
 			this.lblInfo3.AutoSize = true;
 			this.lblInfo3.campoTipoFicherocli = null;
-			this.lblInfo3.Estilo = LabelMN.EEstiloLabel.Informacion;
+			this.lblInfo3.Estilo = LabelMN.EEstiloLabel.Normal;
 			this.lblInfo3.ForeColor = Color.FromArgb(135, 135, 135);
 			this.lblInfo3.LlaveEtiexcel = null;
 			this.lblInfo3.LlaveIni = null;
@@ -524,7 +524,7 @@ namespace Comun.Fichas.Formularios
 			// 
 			this.lblInfo2.AutoSize = true;
 			this.lblInfo2.campoTipoFicherocli = null;
-			this.lblInfo2.Estilo = LabelMN.EEstiloLabel.Informacion;
+			this.lblInfo2.Estilo = LabelMN.EEstiloLabel.Normal;
 			this.lblInfo2.ForeColor = Color.FromArgb(135, 135, 135);
 			this.lblInfo2.LlaveEtiexcel = null;
 			this.lblInfo2.LlaveIni = null;
@@ -540,7 +540,7 @@ namespace Comun.Fichas.Formularios
 			// 
 			this.lblInfo.AutoSize = true;
 			this.lblInfo.campoTipoFicherocli = null;
-			this.lblInfo.Estilo = LabelMN.EEstiloLabel.Informacion;
+			this.lblInfo.Estilo = LabelMN.EEstiloLabel.Normal;
 			this.lblInfo.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
 			this.lblInfo.ForeColor = Color.FromArgb(135, 135, 135);
 			this.lblInfo.LlaveEtiexcel = null;

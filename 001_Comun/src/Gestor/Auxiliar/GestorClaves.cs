@@ -48,7 +48,7 @@ namespace Comun.Gestor.Auxiliar
                         data = kpeh.KeysPlantillas;
                     }
                     break;
-                case ModulosControl.HISTORIAL:
+                case ModulosControl.Historial:
                 case ModulosControl.ENVIO_NOTIFICACION:
                     // May replace data as a whole, which is why it is passed by ref.
                     auxAñadirKeyHistorial(instancia, numEmpresa, destinatario, ref data, row);
@@ -58,7 +58,7 @@ namespace Comun.Gestor.Auxiliar
                     if (row.Table.Columns.Contains("id") && row["id"] != DBNull.Value)
                     {
                         int id = (int)row["id"];
-                        data.Add(EntidadPlantilla.CLIENTEOBLIGDETALLE, new Key<clientesobligdetalles>(id).ConvertToKey());
+                        data.Add(EntidadPlantilla.Obligacion, new Key<clientesobligdetalles>(id).ConvertToKey());
                         AuxPlantillasCorreo.AnhadirKeyClientes(data, row);
                     }
                     break;
@@ -67,7 +67,7 @@ namespace Comun.Gestor.Auxiliar
                     if (row.Table.Columns.Contains("id") && row["id"] != DBNull.Value)
                     {
                         int id = (int)row["id"];
-                        data.Add(EntidadPlantilla.CLIENTEVENC, new Key<clivencimientos>(id).ConvertToKey());
+                        data.Add(EntidadPlantilla.Vencimiento, new Key<clivencimientos>(id).ConvertToKey());
                         AuxPlantillasCorreo.AnhadirKeyClientes(data, row);
                     }
                     break;
@@ -75,9 +75,9 @@ namespace Comun.Gestor.Auxiliar
                     if (row.Table.Columns.Contains("id") && row["id"] != DBNull.Value)
                     {
                         int id = (int)row["id"];
-                        data.Add(EntidadPlantilla.PREVISIONCOBRO, new Key<prevcobros>(id).ConvertToKey());
+                        data.Add(EntidadPlantilla.Cobro, new Key<prevcobros>(id).ConvertToKey());
                         // Both entities share the same prevcobros id.
-                        data.Add(EntidadPlantilla.CLIENTES_PREVISION_COBRO, new Key<prevcobros>(id).ConvertToKey());
+                        data.Add(EntidadPlantilla.Cobro, new Key<prevcobros>(id).ConvertToKey());
                         AuxPlantillasCorreo.AnhadirKeyClientes(data, row);
                     }
                     break;
@@ -85,11 +85,11 @@ namespace Comun.Gestor.Auxiliar
                     if (row.Table.Columns.Contains("id") && row["id"] != DBNull.Value)
                     {
                         int id = (int)row["id"];
-                        data.Add(EntidadPlantilla.BONO, new Key<bonos>(id).ConvertToKey());
+                        data.Add(EntidadPlantilla.Bono, new Key<bonos>(id).ConvertToKey());
                         AuxPlantillasCorreo.AnhadirKeyClientes(data, row);
                     }
                     break;
-                case ModulosControl.OPORTUNIDADES:
+                case ModulosControl.Oportunidades:
                 case ModulosControl.OPORTUNIDADES_HIST:
                 case ModulosControl.DESPACHO_OPORTUNIDADES:
                     if (row.Table.Columns.Contains("icodopor") && row["icodopor"] != DBNull.Value)
@@ -99,7 +99,7 @@ namespace Comun.Gestor.Auxiliar
                         AuxPlantillasCorreo.AnhadirKeyClientes(data, row);
                     }
                     break;
-                case ModulosControl.FACTURAS:
+                case ModulosControl.Facturas:
                     if (row.Table.Columns.Contains("inumfactura") && row["inumfactura"] != DBNull.Value && row.Table.Columns.Contains("yearfact") && row["yearfact"] != DBNull.Value)
                     {
                         int numfactura = (int)row["inumfactura"];
@@ -112,7 +112,7 @@ namespace Comun.Gestor.Auxiliar
                         AuxPlantillasCorreo.AnhadirKeyClientes(data, row);
                     }
                     break;
-                case ModulosControl.PROFORMAS:
+                case ModulosControl.Proformas:
                     if (row.Table.Columns.Contains("inumfactura") && row["inumfactura"] != DBNull.Value && row.Table.Columns.Contains("yearfact") && row["yearfact"] != DBNull.Value)
                     {
                         int numfactura = (int)row["inumfactura"];
@@ -137,7 +137,7 @@ namespace Comun.Gestor.Auxiliar
                     // Group 87 uses history keys. Task-pool rows jump to the OPORTUNIDADES case
                     // and need icodopor in the row.
                     if(idGrupo == 87) auxAñadirKeyHistorial(instancia, numEmpresa, destinatario, ref data, row);
-                    else if( esBolsaTareas) goto case ModulosControl.OPORTUNIDADES;
+                    else if( esBolsaTareas) goto case ModulosControl.Oportunidades;
                     else
                     {
                         if (destinatario > 0) AuxPlantillasCorreo.AnhadirKeyClientes(data, destinatario);
@@ -155,7 +155,7 @@ namespace Comun.Gestor.Auxiliar
                         && row["iyear"] != DBNull.Value
                         && int.TryParse(row["iyear"]?.ToString(), out anioexped) && anioexped > 0;
                     if (add)
-                        data.Add(EntidadPlantilla.EXPEDIENTE, new Key<expedien>(numexped, anioexped).ConvertToKey());
+                        data.Add(EntidadPlantilla.FichaExpediente, new Key<expedien>(numexped, anioexped).ConvertToKey());
                     break;
                 case ModulosControl.ADJUNTOS_CONSULTA:
                     // All three columns must exist and be non-null here. Convert.ToInt32 throws on
@@ -163,7 +163,7 @@ namespace Comun.Gestor.Auxiliar
                     codcliDestinatario = Convert.ToInt32(row["icodcli"]);
                     var idAdjunto = Convert.ToInt32(row["idAdjunto"]);
                     var idTabla = Convert.ToInt32(row["idTabla"]);
-                    data.Add(EntidadPlantilla.ADJUNTO, new Key<IAdjunto>(codcliDestinatario, idAdjunto, idTabla).ConvertToKey());
+                    data.Add(EntidadPlantilla.Documento, new Key<IAdjunto>(codcliDestinatario, idAdjunto, idTabla).ConvertToKey());
                     break;
             }
 
@@ -251,7 +251,7 @@ namespace Comun.Gestor.Auxiliar
                     nombreSubnodo = "Vencimientos";
                     break;
                 case ModulosControl.ENVIO_NOTIFICACION:
-                case ModulosControl.HISTORIAL:
+                case ModulosControl.Historial:
                     nombreSubnodo = "Historial";
                     break;
                 case ModulosControl.EXPEDIENTES:
@@ -267,13 +267,13 @@ namespace Comun.Gestor.Auxiliar
                 case ModulosControl.PREVCOBROS:
                     nombreSubnodo = "Cobros";
                     break;
-                case ModulosControl.OPORTUNIDADES:
+                case ModulosControl.Oportunidades:
                 case ModulosControl.COL_OPORTUNIDADES:
                 case ModulosControl.OPORTUNIDADES_HIST:
                 case ModulosControl.DESPACHO_OPORTUNIDADES:
                     nombreSubnodo = "Oportunidades";
                     break;
-                case ModulosControl.FACTURAS:
+                case ModulosControl.Facturas:
                     nombreSubnodo = "Facturas";
                     break;
                 case ModulosControl.TIMELINE_ASESOR:
@@ -309,7 +309,7 @@ namespace Comun.Gestor.Auxiliar
                         }
                         break;
                     }
-                case ModulosControl.HISTORIAL:
+                case ModulosControl.Historial:
                 case ModulosControl.ENVIO_NOTIFICACION:
                     {
                         if (row.Table.Columns.Contains(columnaNumexped) && row[columnaNumexped] != DBNull.Value && row.Table.Columns.Contains(columnaAnioexped) && row[columnaAnioexped] != DBNull.Value)
@@ -327,7 +327,7 @@ namespace Comun.Gestor.Auxiliar
                         }
                         break;
                     }
-                case ModulosControl.CONTROLSTOCK:
+                case ModulosControl.ControlStock:
                     {
                         // The column is read without a Contains check, so cliprov must exist
                         // whenever codprove does not apply.
@@ -338,8 +338,8 @@ namespace Comun.Gestor.Auxiliar
                     }
                     break;
 
-                case ModulosControl.PROFORMAS:
-                case ModulosControl.FACTURAS:
+                case ModulosControl.Proformas:
+                case ModulosControl.Facturas:
                     if (row.Table.Columns.Contains("origen"))
                     {
                         // origen must hold a string. A DBNull value makes this cast throw.

@@ -402,7 +402,7 @@ namespace Comun.Gestor.InformesCuadroMandos
                         return true;
                     }
                     break;
-                case TipoEnvio.Dashboard:
+                case TipoEnvio.Dashboards:
                     // A dashboard delivery first builds the indicator workbook, then the dashboard
                     // export, merges both into one workbook, and finally exports that to the
                     // requested document type.

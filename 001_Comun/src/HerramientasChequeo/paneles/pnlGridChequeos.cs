@@ -188,7 +188,7 @@ namespace Comun.HerramientasChequeo.paneles
                 int codsubusu = Convert.ToInt32(fila["codsubusu"]);
                 string serie = Convert.ToString(fila["serie"]);
                 IFactura factura = ServicioFacturacion.obtenerFactura(instancia, numEmpresa, eje, inumfactura, codsubusu, serie, false);
-                Comun.Facturas.frmEditarFactura form = Comun.Facturas.frmEditarFactura.CrearFormEditarFactura(contexto, ejercicio, factura, Modelo.Servicios.ServicioFacturacion.ClaseCuenta.Cliente, true, false);
+                Comun.Facturas.frmEditarFactura form = Comun.Facturas.frmEditarFactura.CrearFormEditarFactura(contexto, ejercicio, factura, Modelo.Servicios.ServicioFacturacion.ClaseCuenta.OFICIAL, true, false);
                 // When several sheets may be open, the edit form hides itself once the invoice is
                 // saved.
                 if (form != null && GestionVentanas.PermitirAbrirMultiplesFichas)

@@ -96,7 +96,7 @@ namespace Comun.HerramientasChequeo.paneles
             int codsubusu = Convert.ToInt32(fila["codsubusu"]);
             string serie = Convert.ToString(fila["serie"]);
             IFactura factura = ServicioFacturacion.obtenerFactura(instancia, numEmpresa, eje, inumfactura, codsubusu, serie, false);
-            Comun.Facturas.frmEditarFactura form = Comun.Facturas.frmEditarFactura.CrearFormEditarFactura(contexto, eje, factura, Modelo.Servicios.ServicioFacturacion.ClaseCuenta.Cliente, true, false);
+            Comun.Facturas.frmEditarFactura form = Comun.Facturas.frmEditarFactura.CrearFormEditarFactura(contexto, eje, factura, Modelo.Servicios.ServicioFacturacion.ClaseCuenta.OFICIAL, true, false);
             if (form != null)
                 GestionVentanas.ObtenerVentanaUnica(form);
         }

@@ -63,7 +63,7 @@ namespace Comun.Historial.Auxiliar
             {
                 switch (informe._tipo)
                 {
-                    case TipoInforme.generarWord:
+                    case TipoInforme.GenerarWord:
                         // A later entry for the same activity replaces the template, so only one
                         // Word template is kept per activity.
                         infoWordGenerar[informe._actuacion] = informe._plantilla;

@@ -381,7 +381,7 @@ namespace Comun.Historial.CitaOnline
 
             while (fechaActual <= fechaFin)
             {
-                if (festivos || !Modelo.Factorias.Servicios.ServicioComun.esFestivoOFinDeSemana(instancia, fechaActual, 0, ServicioComun.TipoFestivo.NACIONAL, sabadoLaborable))
+                if (festivos || !Modelo.Factorias.Servicios.ServicioComun.esFestivoOFinDeSemana(instancia, fechaActual, 0, ServicioComun.TipoFestivo.Nacionales, sabadoLaborable))
                     fechas.Add(fechaActual);
 
                 fechaActual = Auxiliar.CalcularFechasPeriodicas.siguienteDia(instancia, fechaActual, repetir, laborable);
@@ -412,7 +412,7 @@ namespace Comun.Historial.CitaOnline
                 if (fechaActual >= fechaInicio)
                 {
                     if (dias.Contains(fechaActual.DayOfWeek))
-                        if (festivos || !Modelo.Factorias.Servicios.ServicioComun.esFestivoOFinDeSemana(instancia, fechaActual, 0, ServicioComun.TipoFestivo.NACIONAL, sabadoLaborable))
+                        if (festivos || !Modelo.Factorias.Servicios.ServicioComun.esFestivoOFinDeSemana(instancia, fechaActual, 0, ServicioComun.TipoFestivo.Nacionales, sabadoLaborable))
                             fechas.Add(fechaActual);
                 }
 
@@ -442,7 +442,7 @@ namespace Comun.Historial.CitaOnline
             {
                 if (fechaActual >= fechaInicio)
                 {
-                    if (festivos || !Modelo.Factorias.Servicios.ServicioComun.esFestivoOFinDeSemana(instancia, fechaActual, 0, ServicioComun.TipoFestivo.NACIONAL, sabadoLaborable))
+                    if (festivos || !Modelo.Factorias.Servicios.ServicioComun.esFestivoOFinDeSemana(instancia, fechaActual, 0, ServicioComun.TipoFestivo.Nacionales, sabadoLaborable))
                         fechas.Add(fechaActual);
                 }
 
@@ -466,7 +466,7 @@ namespace Comun.Historial.CitaOnline
             {
                 if (fechaActual >= fechaInicio)
                 {
-                    if (festivos || !Modelo.Factorias.Servicios.ServicioComun.esFestivoOFinDeSemana(instancia, fechaActual, 0, ServicioComun.TipoFestivo.NACIONAL, sabadoLaborable))
+                    if (festivos || !Modelo.Factorias.Servicios.ServicioComun.esFestivoOFinDeSemana(instancia, fechaActual, 0, ServicioComun.TipoFestivo.Nacionales, sabadoLaborable))
                         fechas.Add(fechaActual);
                 }
                 fechaActual = fechaActual.AddYears(1);

@@ -194,7 +194,7 @@ namespace Comun.Historial.HistoriaClinica
             DataView dataView = tabla.DefaultView;
             if (dataView.Count == 0) return null;
             Dictionary<int, List<string>> dict = new Dictionary<int, List<string>>();
-            string directorio = ObtenerConfiguracion.directorio(bco.instancia, bco.numEmpresa, ObtenerConfiguracion.tipoDirectorio.ADJUN, ObtenerConfiguracion.TipoRutaDefecto(bco.instancia));
+            string directorio = ObtenerConfiguracion.directorio(bco.instancia, bco.numEmpresa, ObtenerConfiguracion.tipoDirectorio.Adjuntos, ObtenerConfiguracion.TipoRutaDefecto(bco.instancia));
             foreach (DataRowView dataRowView in dataView)
             {
                 DataRow row = dataRowView.Row;

@@ -125,7 +125,7 @@ namespace Comun.Odontograma.Auxiliar
         /// </summary>
         public static Modelo.Servicios.ServicioFacturacion.ModelResult realizarCobroConFactura(List<segodont> listasegodont, string tipo, clientes paciente)
         {
-            var result = Modelo.Servicios.ServicioFacturacion.ModelResult.Ok;
+            var result = Modelo.Servicios.ServicioFacturacion.ModelResult.OK;
             List<cuencli> auxlist = new List<cuencli>();
             foreach (var item in listasegodont)
             {
@@ -147,7 +147,7 @@ namespace Comun.Odontograma.Auxiliar
                 frmNew.CobrarTratamiento = true;
                 frmNew.MostrarDcto = false;
                 if (frmNew.ShowDialog() == DialogResult.Cancel)
-                    result = Modelo.Servicios.ServicioFacturacion.ModelResult.Canceled;
+                    result = Modelo.Servicios.ServicioFacturacion.ModelResult.CANCEL;
 
             }
             else
@@ -165,7 +165,7 @@ namespace Comun.Odontograma.Auxiliar
             int icodmutua;
             if (mutuaPac == null)
             {
-                frmSeleccionarCliente frmMutua = new frmSeleccionarCliente(ServicioClientes.tipoCliente.Mutualista);
+                frmSeleccionarCliente frmMutua = new frmSeleccionarCliente(ServicioClientes.tipoCliente.Mutua);
                 if (!(frmMutua.ShowDialog() == DialogResult.OK)) return null;
                 icodmutua = frmMutua.icodcli;
             }

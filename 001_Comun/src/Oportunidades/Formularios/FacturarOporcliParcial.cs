@@ -175,7 +175,7 @@ namespace Comun.Oportunidades.Formularios
 				return;
 			}
 			string error;
-			ClaseCuenta claseNueva = ClaseCuenta.Albaran;
+			ClaseCuenta claseNueva = ClaseCuenta.ALBARAN;
 			// A blank type field falls back to Albaran.
 			if (!string.IsNullOrWhiteSpace(txtSeleccionar.Text))
 				claseNueva = (ClaseCuenta)txtSeleccionar.CampoCombo.SelectedValue;
@@ -258,7 +258,7 @@ namespace Comun.Oportunidades.Formularios
 			}
 			string error;
 			bool valores = false;
-			ClaseCuenta claseNueva = ClaseCuenta.Albaran;
+			ClaseCuenta claseNueva = ClaseCuenta.ALBARAN;
 			if (!string.IsNullOrWhiteSpace(txtSeleccionar.Text))
 				claseNueva = (ClaseCuenta)txtSeleccionar.CampoCombo.SelectedValue;
 			oporcli op = Modelo.Factorias.Servicios.ServicioOportunidades.buscarOportunidad(instancia, numEmpresa, icodopor, true);
@@ -434,9 +434,9 @@ namespace Comun.Oportunidades.Formularios
 		private void InicializarTipoFactura()
 		{
 			Dictionary<string, object> tipos = new Dictionary<string, object>();
-			tipos.Add(ClaseCuenta.Albaran.ToDescription(), ClaseCuenta.Albaran);
+			tipos.Add(ClaseCuenta.ALBARAN.ToDescription(), ClaseCuenta.ALBARAN);
 			if (configuracion.bverproforma == 1)
-				tipos.Add(ClaseCuenta.Proforma.ToDescription(), ClaseCuenta.Proforma);
+				tipos.Add(ClaseCuenta.PROFORMA.ToDescription(), ClaseCuenta.PROFORMA);
 			if (configuracion.bverAlbaran == 1)
 				tipos.Add(ClaseCuenta.AlbaranTemporal.ToDescription(), ClaseCuenta.AlbaranTemporal);
 			if (configuracion.bverPedido == 1)

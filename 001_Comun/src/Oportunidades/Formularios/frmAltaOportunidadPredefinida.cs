@@ -65,13 +65,13 @@ namespace Comun.Oportunidades.Formularios {
                 case ServicioOportunidades.ServicioOportunidades.TipoOportunidad.Actuacion:
                     Text = string.Format("{0}", titulo) + Comun.AppContext.AppContext.nombreModuloSingular + (Comun.AppContext.AppContext.nombreModuloFem ? " Predefinida" : " Predefinido");
                     break;
-                case ServicioOportunidades.ServicioOportunidades.TipoOportunidad.Compra:
+                case ServicioOportunidades.ServicioOportunidades.TipoOportunidad.Compras:
                     Text = string.Format("{0} Compra Predefinida", titulo);
                     txtReferencia.Enabled = false;
                     cmbFuente.Enabled = false;
                     txtpuntos.Enabled = false;
                     break;
-                case ServicioOportunidades.ServicioOportunidades.TipoOportunidad.Recobro:
+                case ServicioOportunidades.ServicioOportunidades.TipoOportunidad.Recobros:
                     Text = string.Format("{0} Recobro Predefinido", titulo);
                     txtReferencia.Enabled = cmbFuente.Enabled = cmbTipo.Enabled = txtpuntos.Enabled = txtImporte.Enabled = false;
                     break;
@@ -80,12 +80,12 @@ namespace Comun.Oportunidades.Formularios {
             }
 
             // Recobro has no type combo, so its etapa list is never filtered by type.
-            if (_tipoOportunidad != ServicioOportunidades.ServicioOportunidades.TipoOportunidad.Recobro)
+            if (_tipoOportunidad != ServicioOportunidades.ServicioOportunidades.TipoOportunidad.Recobros)
                 cmbTipo.inicializar(_instancia, 0, tablaCV, "tipo");
             // An empty tipo lists every etapa value until a type is chosen.
             CargarComboPorTipo(cmbEtapa, "", "etapa", tablaCV);
 
-            if (_tipoOportunidad != ServicioOportunidades.ServicioOportunidades.TipoOportunidad.Compra && _tipoOportunidad != ServicioOportunidades.ServicioOportunidades.TipoOportunidad.Recobro)
+            if (_tipoOportunidad != ServicioOportunidades.ServicioOportunidades.TipoOportunidad.Compras && _tipoOportunidad != ServicioOportunidades.ServicioOportunidades.TipoOportunidad.Recobros)
                 CargarComboPorTipo(cmbFuente, "", "fuente", tablaCV);
 
             ConfigurarVisibilidad();
@@ -139,7 +139,7 @@ namespace Comun.Oportunidades.Formularios {
 
             // This comes after the configuration flags, so Recobro hides both tabs whatever the
             // settings say.
-            if (_tipoOportunidad == ServicioOportunidades.ServicioOportunidades.TipoOportunidad.Recobro)
+            if (_tipoOportunidad == ServicioOportunidades.ServicioOportunidades.TipoOportunidad.Recobros)
                 tabConceptos.PageVisible = tabActuacionesVinculadas.PageVisible = false;
 
             tabReservaOnlinePredef.PageVisible = false;
@@ -175,12 +175,12 @@ namespace Comun.Oportunidades.Formularios {
             cmbTipo.Text = _oportunidad.tipo;
             cmbFuente.Text = _oportunidad.fuente;
             cmbEtapa.Text = _oportunidad.etapa;
-            Auxiliar.ManualBindings.asignarNota(notas, _oportunidad.notas);
-            Auxiliar.ManualBindings.asignarNota(notas2, _oportunidad.notas2);
-            Auxiliar.ManualBindings.asignarNota(notas3, _oportunidad.notas3);
-            Auxiliar.ManualBindings.asignarNota(notas4, _oportunidad.notas4);
-            Auxiliar.ManualBindings.asignarNota(notas5, _oportunidad.notas5);
-            Auxiliar.ManualBindings.asignarNota(notas6, _oportunidad.notas6);
+            Comun.Auxiliar.ManualBindings.asignarNota(notas, _oportunidad.notas);
+            Comun.Auxiliar.ManualBindings.asignarNota(notas2, _oportunidad.notas2);
+            Comun.Auxiliar.ManualBindings.asignarNota(notas3, _oportunidad.notas3);
+            Comun.Auxiliar.ManualBindings.asignarNota(notas4, _oportunidad.notas4);
+            Comun.Auxiliar.ManualBindings.asignarNota(notas5, _oportunidad.notas5);
+            Comun.Auxiliar.ManualBindings.asignarNota(notas6, _oportunidad.notas6);
             _subusu = _oportunidad.subusu ?? 0;
            
             // A subusu of 0 means no assigned user and is shown as DESPACHO.
@@ -231,12 +231,12 @@ namespace Comun.Oportunidades.Formularios {
             _oportunidad.indice = _indice;
             // Always cleared on save.
             _oportunidad.fpreciotarifa = null;
-            _oportunidad.notas = Auxiliar.ManualBindings.getNota(notas);
-            _oportunidad.notas2 = Auxiliar.ManualBindings.getNota(notas2);
-            _oportunidad.notas3 = Auxiliar.ManualBindings.getNota(notas3);
-            _oportunidad.notas4 = Auxiliar.ManualBindings.getNota(notas4);
-            _oportunidad.notas5 = Auxiliar.ManualBindings.getNota(notas5);
-            _oportunidad.notas6 = Auxiliar.ManualBindings.getNota(notas6);
+            _oportunidad.notas = Comun.Auxiliar.ManualBindings.getNota(notas);
+            _oportunidad.notas2 = Comun.Auxiliar.ManualBindings.getNota(notas2);
+            _oportunidad.notas3 = Comun.Auxiliar.ManualBindings.getNota(notas3);
+            _oportunidad.notas4 = Comun.Auxiliar.ManualBindings.getNota(notas4);
+            _oportunidad.notas5 = Comun.Auxiliar.ManualBindings.getNota(notas5);
+            _oportunidad.notas6 = Comun.Auxiliar.ManualBindings.getNota(notas6);
             _oportunidad.subusu = _subusu;
             // No selection stores null rather than a colour.
             if (cmbColor.CampoColor.SelectedIndex != -1)
@@ -272,7 +272,7 @@ namespace Comun.Oportunidades.Formularios {
         /// </summary>
         private void cmbTipo_TextChanged(object sender, EventArgs e) {
             CargarComboPorTipo(cmbEtapa, cmbTipo.Text, "Etapa", tablaCV);
-            if (_tipoOportunidad != ServicioOportunidades.ServicioOportunidades.TipoOportunidad.Compra)
+            if (_tipoOportunidad != ServicioOportunidades.ServicioOportunidades.TipoOportunidad.Compras)
                 CargarComboPorTipo(cmbFuente, cmbTipo.Text, "Fuente", tablaCV);
         }
         #endregion
@@ -308,11 +308,11 @@ namespace Comun.Oportunidades.Formularios {
         }
 
         private void CargarComboColor() {
-            cmbColor.CampoColor.CargarComboColor(_instancia, Modelo.Conversores.Colores.relacionTiposTabla[Modelo.Conversores.Colores.IdTipos.oportunidades].ToString(), CrearFormColores, false);
+            cmbColor.CampoColor.CargarComboColor(_instancia, Modelo.Conversores.Colores.relacionTiposTabla[Modelo.Conversores.Colores.IdTipos.TABLA_COLORESOPORTUNIDAD].ToString(), CrearFormColores, false);
         }
 
         private Form CrearFormColores(Modelo.Conversores.Colores.IdTipos? tabla = null) {
-            return new Auxiliar.Colores.frmEditarColor(_instancia, Modelo.Conversores.Colores.IdTipos.oportunidades, true);
+            return new Comun.Auxiliar.Colores.frmEditarColor(_instancia, Modelo.Conversores.Colores.IdTipos.TABLA_COLORESOPORTUNIDAD, true);
         }
 
         private void InicializarTiempoYcolor() {
@@ -325,12 +325,12 @@ namespace Comun.Oportunidades.Formularios {
 
             // The colour table follows the record type. crearFormColores reads this field, so it
             // is set before the combo loads.
-            tipoColores = Modelo.Conversores.Colores.IdTipos.oportunidadPredefinida;
+            tipoColores = Modelo.Conversores.Colores.IdTipos.TABLA_COLORESOPORTUNIDAD;
             if (_tipoOportunidad == ServicioOportunidades.ServicioOportunidades.TipoOportunidad.Actuacion)
                 tipoColores = Modelo.Conversores.Colores.IdTipos.actuacionPredefinida;
-            else if (_tipoOportunidad == ServicioOportunidades.ServicioOportunidades.TipoOportunidad.Compra)
+            else if (_tipoOportunidad == ServicioOportunidades.ServicioOportunidades.TipoOportunidad.Compras)
                 tipoColores = Modelo.Conversores.Colores.IdTipos.compraPredefinida;
-            else if (_tipoOportunidad == ServicioOportunidades.ServicioOportunidades.TipoOportunidad.Recobro)
+            else if (_tipoOportunidad == ServicioOportunidades.ServicioOportunidades.TipoOportunidad.Recobros)
                 tipoColores = Modelo.Conversores.Colores.IdTipos.recobroPredefinido;
 
 
@@ -518,7 +518,7 @@ namespace Comun.Oportunidades.Formularios {
             this.mnTiempoPrev.Size = new System.Drawing.Size(132, 46);
             this.mnTiempoPrev.SoloLectura = false;
             this.mnTiempoPrev.TabIndex = 21;
-            this.mnTiempoPrev.Tipo = Modelo.Configuracion.Visualizacion.TipoCampo.TiempoInicial;
+            this.mnTiempoPrev.Tipo = Modelo.Configuracion.Visualizacion.TipoCampo.tiempo;
             this.mnTiempoPrev.Valor = 0;
             // 
             // txtpuntos

@@ -281,13 +281,13 @@ namespace Comun.Oportunidades.Paneles
             // panel.
             string idPanelStr = ((int)tipoOportunidad) + "";
             campos = Modelo.Factorias.Servicios.ServicioVisualizacion.buscarVisualizacion
-                (_instancia, _numEmpresa, Modelo.Configuracion.Visualizacion.IdPaneles.PANEL_DATOS_CLIENTE_OPORTUNIDAD, idPanelStr);
+                (_instancia, _numEmpresa, Modelo.Configuracion.Visualizacion.IdPaneles.camposDatosClienteOportunidad, idPanelStr);
             if (campos.Count == 0)  // Si no hay, tomar la de por defecto.
                 campos = Modelo.Configuracion.Visualizacion.VisualizacionDatosClienteOportunidad.VisualizacionDefecto(_instancia, _numEmpresa, tipoOportunidad);
 
             // Ocultamos expedientes si está desactivada la opción de los expedientes de la configuración.
             if (!Comun.AppContext.AppContext.configuracion.VerExpedientes)
-                campos.RemoveAll(v => v.idPanel == Modelo.Configuracion.Visualizacion.IdPaneles.PANEL_DATOS_CLIENTE_OPORTUNIDAD
+                campos.RemoveAll(v => v.idPanel == Modelo.Configuracion.Visualizacion.IdPaneles.camposDatosClienteOportunidad
                     && (v.idCampo == Modelo.Configuracion.Visualizacion.VisualizacionDatosClienteOportunidad.CamposDatosClienteOportunidad.EXPEDIENTE
                         || v.idCampo == Modelo.Configuracion.Visualizacion.VisualizacionDatosClienteOportunidad.CamposDatosClienteOportunidad.AVISO_EXPEDIENTE));
 
@@ -311,8 +311,8 @@ namespace Comun.Oportunidades.Paneles
             // propiedadesCamposCli starts null and is passed by ref. It has to go through
             // obtenerEtiquetas before it is handed to obtenerValores, so keep these two calls in
             // this order.
-            var etiquetasCampos = Modelo.Configuracion.Visualizacion.VisualizacionDatosClienteOportunidad.obtenerEtiquetas(_instancia, _numEmpresa, idPanelStr, ref propiedadesCamposCli, campos);
-            var valoresCampos = Modelo.Configuracion.Visualizacion.VisualizacionDatosClienteOportunidad.obtenerValores(_instancia, _numEmpresa, _cliente, expediente, propiedadesCamposCli);
+            var etiquetasCampos = Modelo.Configuracion.Visualizacion.VisualizacionDatosClienteOportunidad.obtenerEtiquetas(_instancia, _numEmpresa, idPanelStr);
+            var valoresCampos = Modelo.Configuracion.Visualizacion.VisualizacionDatosClienteOportunidad.obtenerValores(_instancia, _numEmpresa, _cliente);
 
             pnlDatos.Padding = new Padding(5, 0, 0, 0);
 
@@ -337,10 +337,10 @@ namespace Comun.Oportunidades.Paneles
 
                 // La etiqueta
                 Controles.LabelMN label = new Controles.LabelMN();
-                label.Estilo = Controles.LabelMN.EEstiloLabel.Bold;
+                label.Estilo = Controles.LabelMN.EEstiloLabel.Normal;
                 label.Font = new System.Drawing.Font(label.Font.FontFamily, 11, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel);
                 label.AutoSize = true;
-                label.Text = etiquetasCampos[visualizacion.idCampo] + ":";
+                label.Text = etiquetasCampos[(Modelo.Configuracion.Visualizacion.VisualizacionDatosClienteOportunidad.CamposDatosClienteOportunidad)(int)visualizacion.idCampo] + ":";
                 label.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
                 label.AutoEllipsis = true;
                 label.Margin = new Padding(0, 3, 0, 3);
@@ -381,10 +381,10 @@ namespace Comun.Oportunidades.Paneles
                     // Un campo normal
                     Controles.LabelMN labelr = new Controles.LabelMN();
                     if (visualizacion.idCampo == Modelo.Configuracion.Visualizacion.VisualizacionDatosClienteOportunidad.CamposDatosClienteOportunidad.COMENTARIO)
-                        labelr.Text = Modelo.Conversores.RtfToText.convertirRtfToText(valoresCampos[visualizacion.idCampo]);
+                        labelr.Text = Modelo.Conversores.RtfToText.convertirRtfToText(valoresCampos[(Modelo.Configuracion.Visualizacion.VisualizacionDatosClienteOportunidad.CamposDatosClienteOportunidad)(int)visualizacion.idCampo]);
                     else
                     {
-                        string valStr = valoresCampos[visualizacion.idCampo];
+                        string valStr = valoresCampos[(Modelo.Configuracion.Visualizacion.VisualizacionDatosClienteOportunidad.CamposDatosClienteOportunidad)(int)visualizacion.idCampo];
                         DateTime valDT;
                         // Any value DateTime.TryParse accepts under the current culture is shown
                         // as a short date, including text that only resembles one.
@@ -503,7 +503,7 @@ namespace Comun.Oportunidades.Paneles
         private void CargarCombo(Controles.IxraLix.MNComboBox combo)
         {
             combo.DataSource = null;
-            combo.AsignarDataSource(ContactosCliente, "codcontacto", "nombre", "icodcont", "linea");
+            combo.AsignarDataSource(ContactosCliente, "codcontacto", "nombre");
             CambiarAnchoDropDown(combo, ContactosCliente);
         }
 

@@ -1,15 +1,10 @@
 using Entidades = Modelo.Entidades;
-using ControlEntidades = Controles.ControlEntidades;
 
-using Funciones = Modelo.Funciones;
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using Cache = Modelo.Cache;
 using static Modelo.Configuracion.Visualizacion;
-using static Modelo.Properties.Resources;
 using Controles;
-using static Controles.ControlEntidades;
 
 namespace Comun.Oportunidades.Paneles
 {

@@ -30,14 +30,14 @@ namespace Comun.Oportunidades.Paneles
         {
             switch (nombre)
             {
-                case VisualizacionFichaOportunidad.CamposFichaOportunidad.Oportunidad:
+                case VisualizacionFichaOportunidad.CamposFichaOportunidad.oportunidad:
                     campo.CampoAutoCompletado.Click += new System.EventHandler(this.btnSeleccionarPredefinido_Click);
                     campo.CampoAutoCompletado.Enter += new EventHandler(this.txtOportunidad_Enter);
                     campo.CampoAutoCompletado.ElementoSeleccionado += new MNAutoCompleteTextbox.ElementoSeleccionadoHandler(this.txtOportunidad_ElementoSeleccionado);
                     campo.CampoAutoCompletado.AutoCompleteCustomSource = TextosBusquedaDescripcion;
                     campo.MaxLength = 255;
                     break;
-                case VisualizacionFichaOportunidad.CamposFichaOportunidad.Estado:
+                case VisualizacionFichaOportunidad.CamposFichaOportunidad.estado:
                     // The status list is fixed to these two constants. Unlike the other combos, it
                     // has no add handler or context menu, so it cannot be extended.
                     var cbx = new List<string> { ESTADO_DEFECTO, ESTADO_CERRADA };
@@ -46,7 +46,7 @@ namespace Comun.Oportunidades.Paneles
                     // Auto-sizing the drop-down is only turned on when there are items to measure.
                     campo.CampoCombo.AutoDropDownWidth = campo.CampoCombo.Items.Count > 0;
                     break;
-                case VisualizacionFichaOportunidad.CamposFichaOportunidad.Etapa:
+                case VisualizacionFichaOportunidad.CamposFichaOportunidad.etapa:
                     var cb = ObtenerValoresPorTipo(ETAPA_COMBOVALORES);
                     // For a budget, "Presupuesto" must exist as a stage. When it is missing, the
                     // value is stored and the list shrinks to that single entry, so the IndexOf
@@ -76,7 +76,7 @@ namespace Comun.Oportunidades.Paneles
                     campo.crearContextMenu("Modificar Selección", new EventHandler(ComboEtapa_Event));
                     campo.CampoCombo.AutoDropDownWidth = campo.CampoCombo.Items.Count > 0;
                     break;
-                case VisualizacionFichaOportunidad.CamposFichaOportunidad.Tipo:
+                case VisualizacionFichaOportunidad.CamposFichaOportunidad.tipo:
                     // The handler is removed before the list is filled, so AsignarDataSource does
                     // not raise ComboTipo_TextChanged. This also stops a repeated setup from
                     // subscribing it twice. Removal works because delegates built from the same
@@ -119,7 +119,7 @@ namespace Comun.Oportunidades.Paneles
                     // changes the label looked up.
                     ColocarEtiqueta(campo, nombre.ToString());
                     break;
-                case VisualizacionFichaOportunidad.CamposFichaOportunidad.Hora:
+                case VisualizacionFichaOportunidad.CamposFichaOportunidad.hora:
                     ColocarEtiqueta(campo, nombre.ToString());
                     campo.CampoTiempo.MaximoHoras = 24;
                     break;
@@ -163,7 +163,7 @@ namespace Comun.Oportunidades.Paneles
                     campo.CampoNumeroNoEntero.Enter += new EventHandler(Importe_Enter);
                     campo.CampoNumeroNoEntero.Leave += new EventHandler(Importe_Leave);
                     break;
-                case VisualizacionFichaOportunidad.CamposFichaOportunidad.Fuente:
+                case VisualizacionFichaOportunidad.CamposFichaOportunidad.fuente:
                     campo.CampoCombo.AsignarDataSource(ObtenerValoresPorTipo(FUENTE_COMBOVALORES));
                     campo.CampoCombo.OnAnhadirElementoCombo += new EventHandler(ComboFuente_Event);
                     campo.crearContextMenu("Modificar Selección", new EventHandler(ComboFuente_Event));
@@ -184,7 +184,7 @@ namespace Comun.Oportunidades.Paneles
                     campo.CampoCombo.OnAnhadirElementoCombo += new EventHandler(ComboCodigo_Event);
                     campo.crearContextMenu("Modificar Selección", new EventHandler(ComboCodigo_Event));
                     break;
-                case VisualizacionFichaOportunidad.CamposFichaOportunidad.Usuario:
+                case VisualizacionFichaOportunidad.CamposFichaOportunidad.usuario:
                     // The assigned user is locked only if one is already set. The value must be
                     // non-null and non-zero; a null icodusu also passes the != 0 test, so HasValue
                     // is checked as well. Operator code 1 is never locked.
@@ -238,7 +238,7 @@ namespace Comun.Oportunidades.Paneles
                     // the stage colours.
                     this.tipoColores = IdTipos.etapas;
                     if (tipoOportunidad == ServicioOportunidades.TipoOportunidad.Incidencia) this.tipoColores = IdTipos.estadosincidencias;
-                    else if (tipoOportunidad == ServicioOportunidades.TipoOportunidad.Tarea) this.tipoColores = IdTipos.estadostareascomerciales;
+                    else if (tipoOportunidad == ServicioOportunidades.TipoOportunidad.Tarea) this.tipoColores = IdTipos.TABLA_COLORESTAREA;
                     else if (tipoOportunidad == ServicioOportunidades.TipoOportunidad.Produccion) this.tipoColores = IdTipos.estadosproduccion;
                     campo.CampoColor.CargarComboColor(_instancia, Modelo.Conversores.Colores.relacionTiposTabla[tipoColores].ToString(), new FormCreateHandler(this.crearFormColores), false, 0);
                     break;
@@ -346,7 +346,7 @@ namespace Comun.Oportunidades.Paneles
                     break;
                 case VisualizacionFichaOportunidad.CamposFichaOportunidad.BaseImponible2:
                     break;
-                case VisualizacionFichaOportunidad.CamposFichaOportunidad.FechaSeguimiento:
+                case VisualizacionFichaOportunidad.CamposFichaOportunidad.fechaseguimiento:
                     break;
                 case VisualizacionFichaOportunidad.CamposFichaOportunidad.VendedorOrigen:
                     break;

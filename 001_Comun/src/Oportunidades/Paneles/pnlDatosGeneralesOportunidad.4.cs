@@ -195,7 +195,7 @@ namespace Comun.Oportunidades.Paneles {
                                     if(icodcliRelacionado != null)
                                         CubrirRelacionado(Convert.ToInt32(icodcliRelacionado));
                                     else {
-                                        if(tipoOportunidad != Modelo.Servicios.ServicioOportunidades.ServicioOportunidades.TipoOportunidad.Recobro) {
+                                        if(tipoOportunidad != Modelo.Servicios.ServicioOportunidades.ServicioOportunidades.TipoOportunidad.Recobros) {
                                             object inumexp = Oportunidad.GetType().GetProperty("inumexp").GetValue(Oportunidad, null);
                                             object iyear = Oportunidad.GetType().GetProperty("iyear").GetValue(Oportunidad, null);
                                             if(inumexp != null && iyear != null)
@@ -204,7 +204,7 @@ namespace Comun.Oportunidades.Paneles {
                                     }
                                     break;
                                 case "expRecobro":
-                                    if(tipoOportunidad == Modelo.Servicios.ServicioOportunidades.ServicioOportunidades.TipoOportunidad.Recobro) {
+                                    if(tipoOportunidad == Modelo.Servicios.ServicioOportunidades.ServicioOportunidades.TipoOportunidad.Recobros) {
                                         object inumexp = Oportunidad.GetType().GetProperty("inumexp").GetValue(Oportunidad, null);
                                         object iyear = Oportunidad.GetType().GetProperty("iyear").GetValue(Oportunidad, null);
                                         if(inumexp != null && iyear != null)
@@ -344,7 +344,7 @@ namespace Comun.Oportunidades.Paneles {
                             // shows 1234.50, using the current culture's separator.
                             oProp = Convert.ToDecimal(Oportunidad.GetType().GetProperty(campo.ToString()).GetValue(Oportunidad, null));
                             dato.CampoMoney.ValorInterno = (decimal)oProp;
-                            ((LargeTextBox)dato.CampoMoney).Text = string.Format("{0:0.00}", dato.CampoMoney.ValorInterno);
+                            dato.CampoMoney.Text = string.Format("{0:0.00}", dato.CampoMoney.ValorInterno);
                             break;
 
                         case TipoCampo.DecimalNoEntero:
@@ -401,7 +401,7 @@ namespace Comun.Oportunidades.Paneles {
                             if(oProp != null) dato.CampoColor.SelectedValue = Colores.DelphiIntColorToColor((int)oProp);
                             break;
 
-                        case TipoCampo.Integer:
+                        case TipoCampo.numero:
                             string nombrecampoReal = campo.ToString();
                             // The tracking fields read the property named by nombreCampo instead
                             // of the enum name.
@@ -414,7 +414,7 @@ namespace Comun.Oportunidades.Paneles {
                             ((NumericTextBox)dato.CampoNumero).AllowNegativeNumbers = false;
                             break;
 
-                        case TipoCampo.Memo:
+                        case TipoCampo.textoGrande:
                             oProp = Oportunidad.GetType().GetProperty(campo.ToString()).GetValue(Oportunidad, null);
                             dato.CampoTexto.ValorInterno = Convert.ToString(oProp); dato.Valor = oProp;
                             break;
@@ -464,7 +464,7 @@ namespace Comun.Oportunidades.Paneles {
             // -= is a no-op when the handler is not attached, the later += never leaves it
             // attached twice.
             campoTipo.CampoCombo.SelectedIndexChanged -= ComboTipoComision_SelectedIndexChanged;
-            ((CustomizableComboBox)campoTipo.CampoCombo).AsignarDataSource(comisionesTipo.ToDataTable(), "id", "descripcion", null);
+            ((CustomizableComboBox)campoTipo.CampoCombo).AsignarDataSource(comisionesTipo.ToDataTable(), "id", "descripcion");
 
             if(!esInicializacion) {
                 // Outside initialisation, the commission data on the opportunity is recomputed

@@ -60,11 +60,11 @@ namespace Comun.Oportunidades.Paneles
                     if (nuevaEtapa != oportunidad.etapa)
                     {
                         //Creando T.R de 'Cambio de etapa'
-                        camposHistAux.CrearActuacionDesdePredefinida(campoBloque, oportunidad.etapa, nuevaEtapa.ToString(),
-                            oportunidad.icodcli, null, oportunidad.icodopor, AppContext.AppContext.ContextoUsu);
+                        camposHistAux.CrearActuacionDesdePredefinida((IdCampos)(int)campoBloque, oportunidad.etapa, nuevaEtapa.ToString(),
+                            oportunidad.icodcli, null, oportunidad.icodopor);
 
                         //Y T.R de 'Notas Histórico'.
-                        camposHistAux.CrearActuacionHistorialCampo(campoBloque, oportunidad.etapa, nuevaEtapa.ToString(),
+                        camposHistAux.CrearActuacionHistorialCampo((IdCampos)(int)campoBloque, oportunidad.etapa, nuevaEtapa.ToString(),
                             oportunidad.icodcli, null, oportunidad.icodopor);
                     }
                 }
@@ -223,10 +223,10 @@ namespace Comun.Oportunidades.Paneles
                                     break;
                             }
                             break;
-                        case TipoCampo.Autocompletado:
+                        case TipoCampo.autocompletado:
                             oportunidad.GetType().GetProperty(campoBloque.ToString()).SetValue(oportunidad, control.CampoAutoCompletado.Text, null);
                             break;
-                        case TipoCampo.DateTime:
+                        case TipoCampo.fecha:
                             // The in-progress date is not taken from its control.
                             // CambiarEstadoSegunEtapa stamps fechaEnCurso instead.
                             if (campoBloque != VisualizacionFichaOportunidad.CamposFichaOportunidad.txtFechaEnCurso)
@@ -234,7 +234,7 @@ namespace Comun.Oportunidades.Paneles
                                 oportunidad.GetType().GetProperty(campoBloque.ToString()).SetValue(oportunidad, control.CampoFecha.NullableDateTime, null);
                             }
                             break;
-                        case TipoCampo.TimePicker:
+                        case TipoCampo.tiempo:
                             // FechaHora is stored as an integer made from the time text. The other
                             // excluded time fields are not written back at all.
                             if (campoBloque == VisualizacionFichaOportunidad.CamposFichaOportunidad.FechaHora)
@@ -366,7 +366,7 @@ namespace Comun.Oportunidades.Paneles
                                 }
                             }
                             break;
-                        case TipoCampo.CampoColor:
+                        case TipoCampo.color:
                             // The record stores the color as an integer, converted from the
                             // picker's color.
                             oportunidad.backcolor = Colores.ColorToDelphiIntColor(control.CampoColor.SelectedValue);
@@ -391,7 +391,7 @@ namespace Comun.Oportunidades.Paneles
                                     break;
                             }
                             break;
-                        case TipoCampo.MultiComboAutocompletado:
+                        case TipoCampo.ComboseleccionMultiple:
                             var valorMultiCombo = control.CampoTexto.ToString();
                             break;
                         default:
@@ -488,7 +488,7 @@ namespace Comun.Oportunidades.Paneles
         public static string CambiarEstadoSegunEtapa(string instancia, int numEmpresa, string tablaCombovalores, oporcli oportunidad, string nuevaEtapa,
             Modelo.Servicios.ServicioOportunidades.ServicioOportunidades.TipoOportunidad tipoOpor)
         {
-            combovalores comboValores = ServicioComun.buscarCombovalores(instancia,tablaCombovalores, ETAPA_COMBOVALORES, nuevaEtapa, null);
+            combovalores comboValores = ServicioComun.buscarCombovalores(instancia,tablaCombovalores, ETAPA_COMBOVALORES, nuevaEtapa);
             // A stage not found in the value table falls back to ESTADO_DEFECTO.
             string nuevoValorEstado = comboValores != null ? comboValores.estado : ESTADO_DEFECTO;
 

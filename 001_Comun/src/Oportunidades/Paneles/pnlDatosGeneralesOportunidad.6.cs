@@ -117,7 +117,7 @@ namespace Comun.Oportunidades.Paneles
         /// <param name="e">Evento</param>
         private void btnSeleccionarPredefinido_Click(object sender, EventArgs e)
         {
-            frmSeleccionItemPredefinido fSpi = new frmSeleccionItemPredefinido(this.contexto, esfiltroProducto: false, tipoOportunidad, esPrefRapidaVisita: false);
+            frmSeleccionItemPredefinido fSpi = new frmSeleccionItemPredefinido(this.contexto, false, tipoOportunidad);
             if (fSpi.ShowDialog() == DialogResult.OK)
             {
                 // For a task with several products selected, one task is created per product
@@ -697,7 +697,7 @@ namespace Comun.Oportunidades.Paneles
 
             // The selector starts from the typed search and labels itself with the description
             // field's label.
-            frmSeleccionItemPredefinido fSpi = new frmSeleccionItemPredefinido(contexto, 1, esPrefRapidaVisita: false, nombreCampo: etiquetaCampo);
+            frmSeleccionItemPredefinido fSpi = new frmSeleccionItemPredefinido(contexto, 1, false, etiquetaCampo);
             fSpi.FiltroInicial = strBusqueda;
 
             // A cancelled dialog or an empty description clears the field rather than keeping what

@@ -114,11 +114,11 @@ namespace Comun.Oportunidades.Paneles
                     case CamposFichaOportunidad.Descripcion:
                         ((Control)mnCampo.CampoAutoCompletado).Text = pred.nombre;
                         break;
-                    case CamposFichaOportunidad.Fuente:
+                    case CamposFichaOportunidad.fuente:
                         if (!string.IsNullOrEmpty(pred.fuente))
                             ((ComboBox)mnCampo.CampoCombo).SelectedItem = pred.fuente;
                         break;
-                    case CamposFichaOportunidad.Etapa:
+                    case CamposFichaOportunidad.etapa:
                         if (!string.IsNullOrEmpty(pred.etapa))
                             ((ComboBox)mnCampo.CampoCombo).SelectedItem = pred.etapa;
                         break;
@@ -131,7 +131,7 @@ namespace Comun.Oportunidades.Paneles
                         if (mnCampo.CampoNumeroNoEntero.DecimalValue == (decimal)0)
                             mnCampo.CampoNumeroNoEntero.DecimalValue = Convert.ToDecimal(pred.precio);
                         break;
-                    case CamposFichaOportunidad.Usuario:
+                    case CamposFichaOportunidad.usuario:
                         // A product user of null or 0 falls back to the current user. If that is
                         // also 0, the field is left unchanged.
                         if (pred.subusu != null && ((long)pred.subusu) != 0L)
@@ -201,15 +201,15 @@ namespace Comun.Oportunidades.Paneles
             {
                 case CamposFichaOportunidad.Descripcion:
                     return ((Control)mnCampo.CampoAutoCompletado).Text;
-                case CamposFichaOportunidad.Prevision:
+                case CamposFichaOportunidad.prevision:
                 case CamposFichaOportunidad.Previsord:
                     // 2020.10.15 Se cambia el servicio a DecimalValue por precisión, ya que hay usos donde 
                     // se puede lanzar el recalculate() más de una vez y perder precisión.
                     return mnCampo.CampoNumeroNoEntero.DecimalValue;
-                case CamposFichaOportunidad.Unidades:
+                case CamposFichaOportunidad.unidades:
                     return mnCampo.CampoNumeroNoEntero.DoubleValue;
                 case CamposFichaOportunidad.TipoCombo:
-                case CamposFichaOportunidad.Etapa:
+                case CamposFichaOportunidad.etapa:
                     return ((Control)mnCampo.CampoCombo).Text;
             }
             // Fields outside the switch return an empty string, while null means the field has no
@@ -284,7 +284,7 @@ namespace Comun.Oportunidades.Paneles
                 // Seconds since midnight, the unit the Hora field takes. For example, 14:30:15
                 // gives 50400 + 1800 + 15 = 52215.
                 var ahora = DateTime.Now.Hour * 3600 + DateTime.Now.Minute * 60 + DateTime.Now.Second;
-                EstablecerValor(CamposFichaOportunidad.Hora, ahora);
+                EstablecerValor(CamposFichaOportunidad.hora, ahora);
                 EstablecerValor(CamposFichaOportunidad.Fecha, DateTime.Today);
 
                 CubrirCreadoPor();
@@ -335,7 +335,7 @@ namespace Comun.Oportunidades.Paneles
             CubrirEconomico(oportunidad);                          // Previsión
         }
 
-        private void CubrirRelacionado(int icod, int? iyear)
+        private void CubrirRelacionado(int icod, int? iyear = null)
         {
             if (icod > 0)
             {
@@ -360,7 +360,7 @@ namespace Comun.Oportunidades.Paneles
                         campo.Valor = cli.snombrecli;
                         // For sales opportunities, NIF, phone and mobile are copied from the
                         // customer, each only if its control exists.
-                        if (tipoOportunidad == TipoOportunidad.Venta)
+                        if (tipoOportunidad == TipoOportunidad.Ventas)
                         {
                             // En caso de ser una oportunidad de tipo Venta, se rellenan el NIF, el teléfono y el móvil del cliente seleccionado.
                             campo = ObtenerMNCampo(CamposFichaOportunidad.NIF);
@@ -394,7 +394,7 @@ namespace Comun.Oportunidades.Paneles
 
         private void CubrirEstado(oporcli oportunidad)
         {
-            if (!controles.ContainsKey(CamposFichaOportunidad.Estado))   // Si no hay un control visual que rellene el campo Estado
+            if (!controles.ContainsKey(CamposFichaOportunidad.estado))   // Si no hay un control visual que rellene el campo Estado
             {
                 // The panel's state is copied only when no Estado control exists; with the control
                 // on the form, its value is left as is.
@@ -408,7 +408,7 @@ namespace Comun.Oportunidades.Paneles
                 return;
             // Written only when no Usuario control exists; with the control, the user comes from
             // it.
-            if (!controles.ContainsKey(CamposFichaOportunidad.Usuario)) // Si no hay un control visual que rellene el campo IDUsuario
+            if (!controles.ContainsKey(CamposFichaOportunidad.usuario)) // Si no hay un control visual que rellene el campo IDUsuario
                 ((IOpor)oportunidad).icodusu = (int)_usuario;
         }
        
@@ -436,7 +436,7 @@ namespace Comun.Oportunidades.Paneles
                 }
                 else
                 {
-                    var mnFechaCierre = ObtenerMNCampo(CamposFichaOportunidad.FechaCierre);   // Si hay un control visual para Fecha de Cierre
+                    var mnFechaCierre = ObtenerMNCampo(CamposFichaOportunidad.fechacierre);   // Si hay un control visual para Fecha de Cierre
                     var mnHoraCierre = ObtenerMNCampo(CamposFichaOportunidad.HoraCierre);     // Si hay un control visual para Hora de Cierre
                     if (mnFechaCierre != null)
                     {
@@ -472,7 +472,7 @@ namespace Comun.Oportunidades.Paneles
             }
             else
             {
-                var control = ObtenerCampo(CamposFichaOportunidad.CreadoPor);
+                var control = ObtenerCampo(CamposFichaOportunidad.creadopor);
                 if (control != null)
                 {
                     int codusu = (int)ServicioOperador.obtenerCodUsuOperador(_instancia, _operador.CodOpe, _numEmpresa);
@@ -485,10 +485,10 @@ namespace Comun.Oportunidades.Paneles
         {
             if (oportunidad != null)
             {
-                var prevision = (MNCampo)((controles.ContainsKey(CamposFichaOportunidad.Prevision)) ? controles[CamposFichaOportunidad.Prevision] : null);
+                var prevision = (MNCampo)((controles.ContainsKey(CamposFichaOportunidad.prevision)) ? controles[CamposFichaOportunidad.prevision] : null);
                 var previsord = (MNCampo)((controles.ContainsKey(CamposFichaOportunidad.Previsord)) ? controles[CamposFichaOportunidad.Previsord] : null);
-                var importe_cierre = (MNCampo)((controles.ContainsKey(CamposFichaOportunidad.Importecierre)) ? controles[CamposFichaOportunidad.Importecierre] : null);
-                var unidades = (MNCampo)((controles.ContainsKey(CamposFichaOportunidad.Unidades)) ? controles[CamposFichaOportunidad.Unidades] : null);
+                var importe_cierre = (MNCampo)((controles.ContainsKey(CamposFichaOportunidad.importecierre)) ? controles[CamposFichaOportunidad.importecierre] : null);
+                var unidades = (MNCampo)((controles.ContainsKey(CamposFichaOportunidad.unidades)) ? controles[CamposFichaOportunidad.unidades] : null);
 
                 // The stored private values are used only when none of the four economic controls
                 // is on the form. Otherwise the controls carry these values.
@@ -581,7 +581,7 @@ namespace Comun.Oportunidades.Paneles
         {
             _saldosRecobros = null;
 
-            var campo = ObtenerCampo(CamposFichaOportunidad.EntradasRecobro);
+            var campo = ObtenerCampo(CamposFichaOportunidad.entradasRecobros);
             if (campo != null)
             {
                 campo.CampoNumeroNoEntero.DecimalValue = Convert.ToDecimal(SaldosRecobros.totEntradas);
@@ -591,7 +591,7 @@ namespace Comun.Oportunidades.Paneles
                 campo.CampoNumeroNoEntero.DValue = (double)campo.CampoNumeroNoEntero.DecimalValue;
             }
 
-            campo = ObtenerCampo(CamposFichaOportunidad.SalidasRecobro);
+            campo = ObtenerCampo(CamposFichaOportunidad.salidasRecobros);
             if (campo != null)
             {
                 campo.CampoNumeroNoEntero.DecimalValue = Convert.ToDecimal(SaldosRecobros.totSalidas);
@@ -599,7 +599,7 @@ namespace Comun.Oportunidades.Paneles
                 campo.CampoNumeroNoEntero.DValue = (double)campo.CampoNumeroNoEntero.DecimalValue;
             }
 
-            campo = ObtenerCampo(CamposFichaOportunidad.SaldoRecobro);
+            campo = ObtenerCampo(CamposFichaOportunidad.saldoRecobros);
             if (campo != null)
             {
                 campo.CampoNumeroNoEntero.DecimalValue = Convert.ToDecimal(SaldosRecobros.saldo);

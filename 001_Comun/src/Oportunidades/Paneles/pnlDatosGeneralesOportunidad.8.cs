@@ -274,11 +274,11 @@ namespace Comun.Oportunidades.Paneles
             {
                 case Modelo.Servicios.ServicioOportunidades.ServicioOportunidades.TipoOportunidad.Oportunidad:
                     return ObtenerMNCampo(VisualizacionFichaOportunidad.CamposFichaOportunidad.NumOportunidad);
-                case Modelo.Servicios.ServicioOportunidades.ServicioOportunidades.TipoOportunidad.Compra:
+                case Modelo.Servicios.ServicioOportunidades.ServicioOportunidades.TipoOportunidad.Compras:
                     return ObtenerMNCampo(VisualizacionFichaOportunidad.CamposFichaOportunidad.NumCompra);
                 case Modelo.Servicios.ServicioOportunidades.ServicioOportunidades.TipoOportunidad.Servicio:
                     return ObtenerMNCampo(VisualizacionFichaOportunidad.CamposFichaOportunidad.NumServicio);
-                case Modelo.Servicios.ServicioOportunidades.ServicioOportunidades.TipoOportunidad.Venta:
+                case Modelo.Servicios.ServicioOportunidades.ServicioOportunidades.TipoOportunidad.Ventas:
                     return ObtenerMNCampo(VisualizacionFichaOportunidad.CamposFichaOportunidad.NumVenta);
                 default:
                     throw new Exception("Funcionalidad no implementada.");

@@ -272,7 +272,7 @@ namespace Comun.Oportunidades.Paneles
             // Clears pnlDatos before rebuilding, so every control in it is built again from the
             // configuration.
             this.pnlDatos.Controls.Clear();
-            datosGenerales = VisualizacionFichaOportunidad.CargarConfiguracion(_instancia, _numEmpresa, _configuracion, Modelo.Configuracion.Visualizacion.IdPaneles.Oportunidad_Ficha, new Modelo.Visibilidad.visibilidadOpor(), ((int)tipoOportunidad).ToString());
+            datosGenerales = VisualizacionFichaOportunidad.CargarConfiguracion(_instancia, _numEmpresa, _configuracion, Modelo.Configuracion.Visualizacion.IdPaneles.camposFichaOportunidad, new Modelo.Visibilidad.visibilidadOpor(), ((int)tipoOportunidad).ToString());
             // Read after CargarConfiguracion, which stores this cache while loading.
             _cacheetiexcel =
                 VisualizacionFichaOportunidad.cacheetiexcel; //Este cache se almacena cuando se cargar la configuracion
@@ -369,11 +369,11 @@ namespace Comun.Oportunidades.Paneles
                                 pnlEconomico.Width = this.Width;
                                 pnlEconomico.Height = control.Height;
 
-                                CampoFicha campounidad = new CampoFicha("Unidades", TipoCampo.DinNum, (int)(totalTam / tottamcampos), 0, true);
-                                CampoFicha campodto = new CampoFicha("%Dcto", TipoCampo.DinNum, (int)(totalTam / tottamcampos), 1, true);
-                                CampoFicha campoimptarifa = new CampoFicha("Importe Tarifa", TipoCampo.DinNum, (int)totalTam, 2, true);
-                                CampoFicha campoimporte = new CampoFicha("Importe", TipoCampo.DinNum, (int)totalTam, 3, true);
-                                CampoFicha campoiva = new CampoFicha("IVA", TipoCampo.DinCom, (int)(totalTam / tottamcampos), 4, true);
+                                CampoFicha campounidad = new CampoFicha("Unidades", TipoCampo.numeroNoEntero, (int)(totalTam / tottamcampos), 0, true);
+                                CampoFicha campodto = new CampoFicha("%Dcto", TipoCampo.numeroNoEntero, (int)(totalTam / tottamcampos), 1, true);
+                                CampoFicha campoimptarifa = new CampoFicha("Importe Tarifa", TipoCampo.numeroNoEntero, (int)totalTam, 2, true);
+                                CampoFicha campoimporte = new CampoFicha("Importe", TipoCampo.numeroNoEntero, (int)totalTam, 3, true);
+                                CampoFicha campoiva = new CampoFicha("IVA", TipoCampo.combo, (int)(totalTam / tottamcampos), 4, true);
 
                                 MNCampo controlunidad = new MNCampo(campounidad.etiqueta, campounidad.tipo, Modelo.Configuracion.ObtenerConfiguracion.OcultarBordesFicha);
                                 MNCampo controldto = new MNCampo(campodto.etiqueta, campodto.tipo, Modelo.Configuracion.ObtenerConfiguracion.OcultarBordesFicha);

@@ -310,11 +310,11 @@ namespace Comun.Oportunidades.Pestañas
 
             if (id <= 0)
             {
-                Auxiliar.MessageBoxHelper.ShowInfo("No hay elementos seleccionados");
+                Comun.Auxiliar.MessageBoxHelper.ShowInfo("No hay elementos seleccionados");
                 return;
             }
 
-            if (Auxiliar.MessageBoxHelper.ShowQuestion("¿Está seguro de que desea eliminar el elemento seleccionado?") == DialogResult.Yes)
+            if (Comun.Auxiliar.MessageBoxHelper.ShowQuestion("¿Está seguro de que desea eliminar el elemento seleccionado?") == DialogResult.Yes)
             {
                 ServicioOportunidades.eliminarCobro(_instancia, _numEmpresa, id);
                 CargarTabla();
@@ -327,7 +327,7 @@ namespace Comun.Oportunidades.Pestañas
 
             if (idElemento <= 0)
             {
-                Auxiliar.MessageBoxHelper.ShowInfo("No hay elementos seleccionados");
+                Comun.Auxiliar.MessageBoxHelper.ShowInfo("No hay elementos seleccionados");
                 return;
             }
 

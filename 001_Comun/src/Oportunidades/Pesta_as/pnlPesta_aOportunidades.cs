@@ -46,6 +46,10 @@ using static Comun.Oportunidades.Auxiliar;
 using Comun.AppContext;
 using Modelo.Servicios.ServicioOperador;
 using SortOrder = System.Data.SqlClient.SortOrder;
+using Modelo.Servicios.ServicioClientes;
+using Modelo.Servicios.ServicioComun;
+using Modelo.Servicios.ServicioHistorial;
+using KeyManager = Modelo.Entidades.KeyManager;
 
 
 namespace Comun.Oportunidades.Pestañas
@@ -650,7 +654,7 @@ namespace Comun.Oportunidades.Pestañas
                     }
 
                     // Shows the user's name instead of the stored support user code.
-                    var dicApoyo = new ColumnaGridTexto("Apoyo Responsable", "codusuapoyo", 75, dicUsuarios);
+                    var dicApoyo = new ColumnaGridTexto("Apoyo Responsable", "codusuapoyo", 75, dicUsuarios, null);
                     dicApoyo.Visible = false;
                     columnas.Add(dicApoyo);
                     columnas.Add(new ColumnaGridTexto(ObtenerEtiqueta("Campo18", "Creado por" ), "campo18", 75, false));
@@ -767,7 +771,7 @@ namespace Comun.Oportunidades.Pestañas
                             dicUsu.Add(su.icodsubusu, su.nombre);
                     }
 
-                    var dicApoyo = new ColumnaGridTexto("Responsable Venta", "codusuapoyo", 75, dicUsu);
+                    var dicApoyo = new ColumnaGridTexto("Responsable Venta", "codusuapoyo", 75, dicUsu, null);
                     dicApoyo.Visible = false;
                     columnas.Add(dicApoyo);
                     columnas.Add(new ColumnaGridHora("Hora Presupuesto", "horapresupuesto",true));
@@ -881,7 +885,7 @@ namespace Comun.Oportunidades.Pestañas
             // Multiple selection goes through the grid's own filter-and-bind path with grouping
             // allowed. The other views bind the table directly.
             if (_SeleccionMultiple)
-                gridOportunidades.FiltrarYAsignarDataSource(tabla, "", _SeleccionMultiple, rejillaAValidar: null, undoRedoDesapilar: null, undoRedoApilar: null, permitirAgrupar: true);
+                gridOportunidades.FiltrarYAsignarDataSource(tabla, "", _SeleccionMultiple);
             else
                 gridOportunidades.DataSource = tabla;
 
@@ -1152,10 +1156,10 @@ namespace Comun.Oportunidades.Pestañas
                 // attachments included.
                 if (moduloOrigen == ModulosControl.pnAgenda)
                 {
-                    var attachs = ServicioHistorial.obtenerActuacionesPorOportunidad(instancia, numEmpresa, op.icodopor, false, ServicioHistorial.ServicioHistorial.Orden.Ninguno);
-                    var opciones = new ServicioHistorial.opcionesMoverActuacion { Traspasar = true };
+                    var attachs = ServicioHistorial.obtenerActuacionesPorOportunidad(instancia, numEmpresa, op.icodopor, false, Modelo.Servicios.ServicioHistorial.ServicioHistorial.Orden.Ninguno);
+                    var opciones = new opcionesMoverActuacion { Traspasar = true };
                     Historial.Auxiliar.MoverHistorial.CopiarActuaciones(contexto, moduloOrigen, attachs, null, tipoCliente,
-                        opciones: opciones, traspasarAdjuntos: true, codcli: nuevoCliente, esOportunidadCliente: true, graphContext: Comun.AppContext.AppContext.GraphContext);
+                        opciones, dctoDestino: nuevoCliente, origenCliente: true, graphContext: Comun.AppContext.AppContext.GraphContext);
                 }
             }
             else if (frmsel.expedientesSeleccionados != null)
@@ -1200,7 +1204,7 @@ namespace Comun.Oportunidades.Pestañas
                 if (factura != null)
                 {
 
-                    var frm = frmEditarFactura.CrearFormEditarFactura(contexto, ejercicio, factura);
+                    var frm = frmEditarFactura.CrearFormEditarFactura(contexto, ejercicio, factura, Modelo.Servicios.ServicioFacturacion.ClaseCuenta.OFICIAL, false, false);
                     // When several records may be open at once, the invoice form is hidden after
                     // saving rather than left on screen.
                     if (frm != null && GestionVentanas.PermitirAbrirMultiplesFichas)
@@ -1512,7 +1516,7 @@ namespace Comun.Oportunidades.Pestañas
                 listaFieldBuscar.Add(new FiltroDataTable("Deudor", "nombreCliente"));
                 listaFieldBuscar.Add(new FiltroDataTable("Cliente", "nombreClienteRelacionado"));
                 listaFieldBuscar.Add(new FiltroDataTable("Expediente", "descipcionexp"));
-                listaFieldBuscar.Add(new FiltroDataTable("Número", "numopor",ServicioComun.TipoFiltroRapido.NumeroIgual));
+                listaFieldBuscar.Add(new FiltroDataTable("Número", "numopor",ServicioComun.TipoFiltroRapido.Numero));
             }
 
             pnlFiltro.FiltrosBuscar = listaFieldBuscar;
@@ -1582,7 +1586,7 @@ namespace Comun.Oportunidades.Pestañas
                     case ServicioOportunidades.TipoOrigenOportunidad.Recobros:
                     case ServicioOportunidades.TipoOrigenOportunidad.Presupuestos:
                         // A single condition, so the OR operator has no effect on the result.
-                        f = new SqlFilter(OperadorLogico.Or);
+                        f = new SqlFilter(OperadorLogico.OR);
                         f.Add("Etapa", TipoComparacion.Igual, "Presupuesto", DbType.String);
                         break;
                 }
@@ -1694,7 +1698,7 @@ namespace Comun.Oportunidades.Pestañas
 
                 contexto.RecargarContadores();
                 // A missing client is passed as -1.
-                var form = frmEditarOportunidad.CrearFormAltaOportunidad(contexto, ejercicio, icodcli ?? -1, false, _codusu, tipoOportunidad, TipoPestaña, _codigo, _anho, esEditable: false, icodcliRelacionado: icodcliRelacionado, esTipo: tipoOpor);
+                var form = frmEditarOportunidad.CrearFormAltaOportunidad(contexto, ejercicio, icodcli ?? -1, false, _codusu, tipoOportunidad, TipoPestaña, _codigo, _anho, icodcliRelacionado: icodcliRelacionado, tipo: tipoOpor);
                 if (form != null)
                 {
                     form.OportunidadGuardada += (e, o) =>
@@ -1914,7 +1918,7 @@ namespace Comun.Oportunidades.Pestañas
             }
             // Documents are merged only when previewing and more than one was produced.
             if (previsualizar && files.Count > 1)
-                Comun.PlantillasWord.Auxiliar.WordHelper.MergeDocumentosPlantillas(files,convertToPdf);
+                Comun.PlantillasWord.Auxiliar.WordHelper.MergeDocumentosPlantillas(files,convertToPdf, true);
 
 
         }
@@ -2077,10 +2081,10 @@ namespace Comun.Oportunidades.Pestañas
             // profile values and summary, all keyed by the tab's client.
             Dictionary<Modelo.Correo.AuxiliarCorreo.EntidadPlantilla, KeyManager.Key> claves = new Dictionary<Modelo.Correo.AuxiliarCorreo.EntidadPlantilla, KeyManager.Key>()
             {
-                { Modelo.Correo.AuxiliarCorreo.EntidadPlantilla.oporcli, new KeyManager.Key<oporcli>(icodopor).ConvertToKey() },
-                { Modelo.Correo.AuxiliarCorreo.EntidadPlantilla.clientes, new KeyManager.Key<clientes>(icli).ConvertToKey() },
-                { Modelo.Correo.AuxiliarCorreo.EntidadPlantilla.cliValoresPerfil, new KeyManager.Key<cliValoresPerfil>(icli).ConvertToKey() },
-                { Modelo.Correo.AuxiliarCorreo.EntidadPlantilla.clientesresumen, new KeyManager.Key<clientesresumen>(icli).ConvertToKey() }
+                { Modelo.Correo.AuxiliarCorreo.EntidadPlantilla.Oportunidades, new KeyManager.Key<oporcli>(icodopor).ConvertToKey() },
+                { Modelo.Correo.AuxiliarCorreo.EntidadPlantilla.FichaCliente, new KeyManager.Key<clientes>(icli).ConvertToKey() },
+                { Modelo.Correo.AuxiliarCorreo.EntidadPlantilla.ValoresPerfil, new KeyManager.Key<cliValoresPerfil>(icli).ConvertToKey() },
+                { Modelo.Correo.AuxiliarCorreo.EntidadPlantilla.IndicadoresCli, new KeyManager.Key<clientesresumen>(icli).ConvertToKey() }
             };
 
             return claves;
@@ -2095,7 +2099,7 @@ namespace Comun.Oportunidades.Pestañas
 
         public void mensajeInterno()
         {
-            pnlListaActuaciones.EnviarCorreo(isNuevoMensaje: true);
+            pnlListaActuaciones.EnviarCorreo(interno: true);
         }
         public void enviarSms()
         {

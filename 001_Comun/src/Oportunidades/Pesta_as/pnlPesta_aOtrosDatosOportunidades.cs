@@ -814,7 +814,7 @@ namespace Comun.Oportunidades.Pestañas
 		/// </summary>
 		public static string BuscarEtiqueta(DataTable tabla, string campo)
 		{
-			DataRow dataRow = DataTableExtensions.AsEnumerable(tabla).FirstOrDefault((DataRow x) => string.Equals(x.Field<string>("campo"), campo, StringComparison.CurrentCultureIgnoreCase));
+			DataRow dataRow = System.Data.DataTableExtensions.AsEnumerable(tabla).FirstOrDefault((DataRow x) => string.Equals(x.Field<string>("campo"), campo, StringComparison.CurrentCultureIgnoreCase));
 			string text = (dataRow != null) ? dataRow.Field<string>("etiqueta") : null;
 			if (text == null)
 			{
@@ -1110,7 +1110,7 @@ namespace Comun.Oportunidades.Pestañas
 			this.mnCampotxtLargo1.Size = new System.Drawing.Size(1044, 49);
 			this.mnCampotxtLargo1.SoloLectura = false;
 			this.mnCampotxtLargo1.TabIndex = 20;
-			this.mnCampotxtLargo1.Tipo = Modelo.Configuracion.Visualizacion.TipoCampo.TextoLargo;
+			this.mnCampotxtLargo1.Tipo = Modelo.Configuracion.Visualizacion.TipoCampo.textoGrande;
 			this.mnCampotxtLargo1.Valor = "";
 			// 
 			// btnSeleccionCampoLargo

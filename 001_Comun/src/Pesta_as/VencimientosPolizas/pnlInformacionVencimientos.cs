@@ -146,7 +146,7 @@ namespace Comun.Pestañas.VencimientosPolizas
                     // values.
                     if (etiqueta.bdesplegable == 1)
                     {
-                        campo.Tipo = Modelo.Configuracion.Visualizacion.TipoCampo.COMBOEDITABLE;
+                        campo.Tipo = Modelo.Configuracion.Visualizacion.TipoCampo.combo;
                         Comun.Auxiliar.MNComboBoxEditable.crearComboBoxEditable(_instancia, _numEmpresa, campo, idramo, nombreCampo, null, Comun.Auxiliar.TipoComboEditable.ComboValoresRamo, null);
                     }
                     else

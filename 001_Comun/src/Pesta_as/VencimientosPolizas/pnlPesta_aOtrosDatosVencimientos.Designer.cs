@@ -59,7 +59,7 @@ namespace Comun.Pestañas.VencimientosPolizas
             this.mnCampo4.Size = new System.Drawing.Size(205, 46);
             this.mnCampo4.SoloLectura = false;
             this.mnCampo4.TabIndex = 327;
-            this.mnCampo4.Tipo = Modelo.Configuracion.Visualizacion.TipoCampo.ComboBox;
+            this.mnCampo4.Tipo = Modelo.Configuracion.Visualizacion.TipoCampo.combo;
             this.mnCampo4.Valor = "";
             // 
             // mnCampo3
@@ -99,7 +99,7 @@ namespace Comun.Pestañas.VencimientosPolizas
             this.mnCampo2.Size = new System.Drawing.Size(205, 46);
             this.mnCampo2.SoloLectura = false;
             this.mnCampo2.TabIndex = 326;
-            this.mnCampo2.Tipo = Modelo.Configuracion.Visualizacion.TipoCampo.ComboBox;
+            this.mnCampo2.Tipo = Modelo.Configuracion.Visualizacion.TipoCampo.combo;
             this.mnCampo2.Valor = "";
             // 
             // mnCampo1

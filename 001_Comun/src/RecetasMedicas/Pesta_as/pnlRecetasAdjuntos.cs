@@ -88,7 +88,7 @@ namespace Comun.RecetasMedicas.Pestañas
             OnAltaAdjunto?.Invoke(this, null);
 
             if (Receta == null) return;
-            frmSelecPlantilla formulario = new frmSelecPlantilla(_instancia, _numEmpresa, new[] { tipoPlantilla.receta.ToString() });
+            frmSelecPlantilla formulario = new frmSelecPlantilla(_instancia, _numEmpresa, new[] { tipoPlantilla.Recetas.ToString() });
             if (formulario.ShowDialog() != DialogResult.OK) return;
 
             int idPlan = formulario.SelectedId(true);
@@ -111,7 +111,7 @@ namespace Comun.RecetasMedicas.Pestañas
         public void ImprimirPlantilla(int idplantilla, string rutaPlan)
         {
             if (Receta == null) return;
-            WordHelper.imprimirPlantilla(bco, rutaPlan, idplantilla, tipoPlantilla.receta, Receta.icodcli, _codigo,
+            WordHelper.imprimirPlantilla(bco, rutaPlan, idplantilla, tipoPlantilla.Recetas, Receta.icodcli, _codigo,
                 Adjuntos.AdjuntosAuxiliar.TipoAdjunto.Recetas, null, null, -1,
                 ObtenerNombrePlantilla(), false, null, false, WordHelper.accionImprimir.imprimir, null, true, Modelo.PlantillasWord.Auxiliar.AuxDocWord.tipoPestanaImp.Otro);
         }

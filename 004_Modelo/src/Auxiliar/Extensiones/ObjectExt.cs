@@ -10,6 +10,13 @@ namespace Modelo.Auxiliar.Extensiones
     /// </summary>
     public static class ObjectExt
     {
+        public static bool AnyOf<T>(
+            this T self,
+            params T[] valores)
+        {
+            return Array.IndexOf(valores, self) >= 0;
+        }
+
         public static bool HasProp(
             this object self,
             string name)

@@ -96,5 +96,22 @@ namespace Modelo.DAOs.AseguradosDao
             asegurado.notas = FactoriaConexionSqlServer.getNullableString(fila["notas"]);
             return asegurado;
         }
+
+        public DataTable obtenerAsegurados(string instancia, int numEmpresa)
+        {
+            string consulta = " SELECT * FROM [Asegurados] ORDER BY nombre ";
+
+            return FactoriaConexionSqlServer.ejecutarConsultaLectura(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), consulta, new List<Parametro>());
+        }
+
+        public void eliminarAsegurados(string instancia, int numEmpresa, int id)
+        {
+            string consulta = " DELETE FROM [Asegurados] WHERE id = @id ";
+
+            List<Parametro> parametros = new List<Parametro>();
+            parametros.Add(new Parametro(DbType.Int32, "id", id));
+
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), consulta, parametros);
+        }
     }
 }

@@ -98,6 +98,13 @@ namespace Modelo.DAOs.ClientesDao
             FactoriaConexionSqlServer.ejecutarConsultaEscritura(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), sql, crearParametrosCosteTrabajador(icodcli, tarifa, descrip, idTipoTarifaCoste));
         }
 
+        public int CrearCosteTrabajadorId(string instancia, int numEmpresa, int icodcli, decimal tarifa, string descrip, int idTipoTarifaCoste)
+        {
+            string sql = " INSERT INTO [costetrabajador] (icodcli, tarifa, sdescripcion, idTipoTarifa) VALUES (@icodcli, @tarifa, @sdescripcion, @idTipoTarifa) SELECT CAST(SCOPE_IDENTITY() AS int) ";
+
+            return Convert.ToInt32(FactoriaConexionSqlServer.ejecutarConsultaValorUnico(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), sql, crearParametrosCosteTrabajador(icodcli, tarifa, descrip, idTipoTarifaCoste)));
+        }
+
         public void ActualizarCosteTrabajador(string instancia, int numEmpresa, int icodcli, decimal tarifa, string descrip, int idTipoTarifaCoste)
         {
             string sql = " UPDATE [costetrabajador] SET tarifa = @tarifa, sdescripcion = @sdescripcion WHERE icodcli = @icodcli AND idTipoTarifa = @idTipoTarifa ";

@@ -37,6 +37,13 @@ namespace Modelo.DAOs.OrganismosDao
         }
 
 
+        public void eliminarExporganDeOrganismo(string instancia, Int32 numEmpresa, Int32 codorgan)
+        {
+            List<Parametro> parametros = new List<Parametro>();
+            parametros.Add(new Parametro(DbType.Int32, "codorgan", codorgan));
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), "DELETE FROM exporgan WHERE codorgan = @codorgan", parametros);
+        }
+
         public Modelo.Entidades.Generic.organism buscarOrganism(string instancia, Int32 numEmpresa, Int32 codorgan)
         {
             string conexionEmpresa = ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa);

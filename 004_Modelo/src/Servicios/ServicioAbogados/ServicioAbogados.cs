@@ -117,12 +117,13 @@ namespace Modelo.Servicios.ServicioAbogados
         /// Quita el abogado contrario de la línea del expediente y sus relaciones con los contrarios
         /// de ese expediente.
         /// </summary>
-        public void borrarAbogadoContrarioDeExpediente(string instancia, int numEmpresa, int inumexp, int iyear, int linea, int icodabo)
+        public int borrarAbogadoContrarioDeExpediente(string instancia, int numEmpresa, int inumexp, int iyear, int linea, int icodabo)
         {
             try
             {
                 AbogadosDao.borrarAbogadoContrarioDeExpediente(instancia, numEmpresa, inumexp, iyear, linea);
                 AbogadosDao.eliminarRelacionAbogadosConContrarios(instancia, numEmpresa, inumexp, iyear, icodabo);
+                return ActualizarPrincipalTrasBorrar(instancia, numEmpresa, inumexp, iyear, icodabo, false);
             }
             catch (Exception ex)
             {
@@ -151,6 +152,72 @@ namespace Modelo.Servicios.ServicioAbogados
             AbogadosDao.anhadirAbogadoPropioAExpediente(instancia, numEmpresa, expropro);
         }
 
+        /// <summary>
+        /// Añade el abogado propio al expediente; si el expediente no tiene principal pasa a serlo. Devuelve el nuevo principal o -1.
+        /// </summary>
+        public int anhadirAbogadoPropioAExpediente(string instancia, int numEmpresa, int inumexp, int anho, int icodabo, bool evitarDuplicados = false)
+        {
+            if (evitarDuplicados && ExpedientesDao.contieneAbogadoPropio(instancia, numEmpresa, inumexp, anho, icodabo))
+                return -1;
+            AbogadosDao.anhadirAbogadoPropioAExpediente(instancia, numEmpresa, new expropro() { inumexp = inumexp, iyear = anho, icodpro = icodabo });
+            expedien expediente = ExpedientesDao.Find(instancia, numEmpresa, inumexp, anho, true);
+            if (!expediente.codpropro.HasValue || expediente.codpropro == -1)
+            {
+                expediente.codpropro = icodabo;
+                ExpedientesDao.Update(instancia, numEmpresa, expediente);
+                return icodabo;
+            }
+            return -1;
+        }
+
+        /// <summary>
+        /// Añade el abogado contrario al expediente; si el expediente no tiene principal pasa a serlo. Devuelve el nuevo principal o -1.
+        /// </summary>
+        public int anhadirAbogadoContrarioAExpediente(string instancia, int numEmpresa, int inumexp, int anho, int icodabo, bool evitarDuplicados = false)
+        {
+            if (evitarDuplicados && ExpedientesDao.contieneAbogadoContrario(instancia, numEmpresa, inumexp, anho, icodabo))
+                return -1;
+            AbogadosDao.anhadirAbogadoContrarioAExpediente(instancia, numEmpresa, new exabocon() { inumexp = inumexp, iyear = anho, icodabo = icodabo });
+            expedien expediente = ExpedientesDao.Find(instancia, numEmpresa, inumexp, anho, true);
+            if (!expediente.codabocon.HasValue || expediente.codabocon == -1)
+            {
+                expediente.codabocon = icodabo;
+                ExpedientesDao.Update(instancia, numEmpresa, expediente);
+                return icodabo;
+            }
+            return -1;
+        }
+
+        /// <summary>
+        /// Quita el abogado propio de la línea del expediente. Si era el principal, pasa a serlo el primero que quede
+        /// (devuelto), o -2 si no queda ninguno; si no era el principal devuelve -1.
+        /// </summary>
+        public int borrarAbogadoPropioDeExpediente(string instancia, int numEmpresa, int inumexp, int iyear, int linea, int icodabo)
+        {
+            try
+            {
+                AbogadosDao.borrarAbogadoPropioDeExpediente(instancia, numEmpresa, inumexp, iyear, linea);
+                return ActualizarPrincipalTrasBorrar(instancia, numEmpresa, inumexp, iyear, icodabo, true);
+            }
+            catch (Exception ex)
+            {
+                LogManager.RecordMessage(ex.ToString(), LogManager.MessageType.ERROR);
+                throw new Exception("Error al borrar el abogado propio del expediente");
+            }
+        }
+
+        private int ActualizarPrincipalTrasBorrar(string instancia, int numEmpresa, int inumexp, int iyear, int icodabo, bool propio)
+        {
+            expedien expediente = ExpedientesDao.Find(instancia, numEmpresa, inumexp, iyear, true);
+            if ((propio ? expediente.codpropro : expediente.codabocon) != icodabo)
+                return -1;
+            DataTable dt = propio ? obtenerAbogadosPropiosExpediente(instancia, numEmpresa, inumexp, iyear) : obtenerAbogadosContrariosExpediente(instancia, numEmpresa, inumexp, iyear);
+            int? nuevo = dt.Rows.Count != 0 ? Convert.ToInt32(dt.Rows[0][propio ? "icodpro" : "icodabo"]) : (int?)null;
+            if (propio) expediente.codpropro = nuevo; else expediente.codabocon = nuevo;
+            ExpedientesDao.Update(instancia, numEmpresa, expediente);
+            return nuevo ?? -2;
+        }
+
         public Modelo.Entidades.exabocon buscarExabocon(string instancia, int numEmpresa, int inumexp, int iyear, int linea)
         {
             return AbogadosDao.buscarExabocon(instancia, numEmpresa, inumexp, iyear, linea);
@@ -169,6 +236,42 @@ namespace Modelo.Servicios.ServicioAbogados
         public Modelo.Entidades.expropro buscarExproproPorCodAbogado(string instancia, int numEmpresa, int inumexp, int iyear, int codabo)
         {
             return AbogadosDao.buscarExproproPorCodAbogado(instancia, numEmpresa, inumexp, iyear, codabo);
+        }
+
+        public DataTable obtenerListaAbogados(string instancia, int numEmpresa, string filtroAdicional = null)
+        {
+            try
+            {
+                return AbogadosDao.obtenerListaAbogados(instancia, numEmpresa, false, filtroAdicional);
+            }
+            catch (Exception ex)
+            {
+                LogManager.RecordMessage(ex.ToString(), LogManager.MessageType.ERROR);
+                throw new Exception("Error al obtener la lista de abogados");
+            }
+        }
+
+        public void eliminarAbogado(string instancia, int numEmpresa, int icodabo)
+        {
+            try
+            {
+                foreach (DataRow fila in AbogadosDao.obtenerExpedientesAbogadoPropio(instancia, numEmpresa, icodabo).Rows)
+                    AbogadosDao.borrarAbogadoPropioDeExpediente(instancia, numEmpresa, Convert.ToInt32(fila["inumexp"]), Convert.ToInt32(fila["iyear"]), Convert.ToInt32(fila["linea"]));
+
+                foreach (DataRow fila in AbogadosDao.obtenerExpedientesAbogadoContrario(instancia, numEmpresa, icodabo).Rows)
+                {
+                    AbogadosDao.eliminarRelacionAbogadosConContrarios(instancia, numEmpresa, Convert.ToInt32(fila["inumexp"]), Convert.ToInt32(fila["iyear"]), icodabo);
+                    AbogadosDao.borrarAbogadoContrarioDeExpediente(instancia, numEmpresa, Convert.ToInt32(fila["inumexp"]), Convert.ToInt32(fila["iyear"]), Convert.ToInt32(fila["linea"]));
+                }
+
+                AbogadosDao.EliminarDiremailAbogados(instancia, numEmpresa, icodabo);
+                AbogadosDao.eliminarAbogados(instancia, numEmpresa, icodabo);
+            }
+            catch (Exception ex)
+            {
+                LogManager.RecordMessage(ex.ToString(), LogManager.MessageType.ERROR);
+                throw new Exception("Error al eliminar abogado");
+            }
         }
 
         public void eliminarAboTercero(string instancia, int numEmpresa, int icodabo, int icodcli)

@@ -11,7 +11,7 @@ namespace Modelo.Servicios.ServicioArticulos
     /// Service facade over the items DAO. Each method forwards to the DAO, logs any failure and
     /// rethrows it as an exception whose message can be shown to the user.
     /// </summary>
-    public class ServicioArticulos
+    public partial class ServicioArticulos
     {
         /// <summary>
         /// Returns the value produced by the DAO Create call. Any failure is logged and replaced by

@@ -51,5 +51,31 @@ namespace Modelo.Servicios.ServicioAsegurados
                 throw new Exception("Error al buscar asegurado");
             }
         }
+
+        public System.Data.DataTable obtenerAsegurados(string instancia, int numEmpresa)
+        {
+            try
+            {
+                return AseguradosDao.obtenerAsegurados(instancia, numEmpresa);
+            }
+            catch (Exception ex)
+            {
+                LogManager.RecordMessage(ex.ToString(), LogManager.MessageType.ERROR);
+                throw new Exception("Error al obtener asegurados");
+            }
+        }
+
+        public void eliminarAsegurados(string instancia, int numEmpresa, int id)
+        {
+            try
+            {
+                AseguradosDao.eliminarAsegurados(instancia, numEmpresa, id);
+            }
+            catch (Exception ex)
+            {
+                LogManager.RecordMessage(ex.ToString(), LogManager.MessageType.ERROR);
+                throw new Exception("Error al eliminar asegurado");
+            }
+        }
     }
 }

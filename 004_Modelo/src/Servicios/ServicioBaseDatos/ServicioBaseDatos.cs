@@ -22,5 +22,10 @@ namespace Modelo.Servicios.ServicioBaseDatos
         {
             return BaseDatosDao.lecturaTablaEmpresa(instancia, numEmpresa, nomTabla, listaCampos);
         }
+
+        public List<string> obtenerListaCamposTablaEmpresa(string instancia, int numEmpresa, string nomTabla)
+        {
+            return BaseDatosDao.obtenerListaCamposTabla(instancia, numEmpresa, nomTabla);
+        }
     }
 }

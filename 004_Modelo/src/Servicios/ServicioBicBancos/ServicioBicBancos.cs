@@ -27,6 +27,19 @@ namespace Modelo.Servicios.ServicioBicBancos
             }
         }
 
+        public System.Data.DataTable obtenerListaBicBancos(string instancia)
+        {
+            try
+            {
+                return BicBancosDao.obtenerListaBicBancos(instancia);
+            }
+            catch (Exception ex)
+            {
+                LogManager.RecordMessage(ex.ToString(), LogManager.MessageType.ERROR);
+                throw new Exception("Error al obtener la lista de bancos");
+            }
+        }
+
         public bicbancos buscarBicBanco(string instancia, int id)
         {
             try

@@ -1,4 +1,5 @@
 using Modelo.DAOs.BloqueoComunicaciones;
+using Modelo.Entidades.Generic;
 
 namespace Modelo.Servicios.ServicioBloqueoComunicaciones
 {
@@ -13,6 +14,19 @@ namespace Modelo.Servicios.ServicioBloqueoComunicaciones
         {
             if (string.IsNullOrWhiteSpace(valor)) return false;
             return BloqueoComunicacionesDao.BuscarBloqueoComunicaciones(instancia, numEmpresa, (int)tipo, valor.Trim(), null) != null;
+        }
+
+        /// <summary>
+        /// Bloquea (bloquear) o desbloquea las comunicaciones del tipo dado para el valor.
+        /// </summary>
+        public void BloquearValor(string instancia, int numEmpresa, TipoBloqueoComunicaciones tipo, string valor, bool bloquear)
+        {
+            if (string.IsNullOrWhiteSpace(valor)) return;
+            bloqueoComunicaciones bloqueo = BloqueoComunicacionesDao.BuscarBloqueoComunicaciones(instancia, numEmpresa, (int)tipo, valor.Trim(), null);
+            if (bloquear && bloqueo == null)
+                BloqueoComunicacionesDao.crearBloqueoComunicaciones(instancia, numEmpresa, new bloqueoComunicaciones() { tipo = (int)tipo, valor = valor.Trim() });
+            else if (!bloquear && bloqueo != null)
+                BloqueoComunicacionesDao.eliminarBloqueoComunicaciones(instancia, numEmpresa, bloqueo.id);
         }
 
         public string TextoValorBloqueado(TipoBloqueoComunicaciones tipo, string valor, bool plural)

@@ -582,6 +582,24 @@ namespace Modelo.Servicios.ServicioClientes {
                 throw new Exception(msg);
             }
         }
+        public int CrearCosteTrabajadorId(string instancia, int numEmpresa, int icodcli, decimal tarifa, string descrip, int idTipoTarifaCoste) {
+            try {
+                return ClientesDao.CrearCosteTrabajadorId(instancia, numEmpresa, icodcli, tarifa, descrip, idTipoTarifaCoste);
+            } catch (Exception ex) {
+                string msg = "Error al crear la tarifa coste del trabajador";
+                LogManager.RecordError(string.Format("{0}: {1}", msg, ex.ToString()));
+                throw new Exception(msg);
+            }
+        }
+
+        /// <summary>
+        /// Id of the worker's cost record of that rate type, -1 when there is none.
+        /// </summary>
+        public int ObtenerIdTarifaCosteTrabajador(string instancia, int numEmpresa, int icodcli, int idTipoTarifaCoste) {
+            DataTable tabla = ObtenerTarifasCosteTrabajador(instancia, numEmpresa, icodcli, idTipoTarifaCoste);
+            return tabla.Rows.Count > 0 ? Convert.ToInt32(tabla.Rows[0]["id"]) : -1;
+        }
+
         public void ActualizarCosteTrabajador(string instancia, int numEmpresa, int icodcli, decimal tarifa, string descrip, int idTipoTarifaCoste) {
             try {
                 ClientesDao.ActualizarCosteTrabajador(instancia, numEmpresa, icodcli, tarifa, descrip, idTipoTarifaCoste);

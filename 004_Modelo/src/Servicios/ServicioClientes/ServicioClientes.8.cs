@@ -309,7 +309,7 @@ namespace Modelo.Servicios.ServicioClientes
 
         }
 
-        public DataTable obtenerMutuasPaciente(string instancia, int numEmpresa, int icodpaciente, List<int> filtroCentros)
+        public DataTable obtenerMutuasPaciente(string instancia, int numEmpresa, int icodpaciente, List<int> filtroCentros = null)
         {
             try
             {

@@ -401,7 +401,7 @@ namespace Modelo.Servicios.ServicioCobros
         /// discounts gives 121 / 1.21 = 100. When the divisor comes to zero, the total is returned
         /// unchanged, so there is never a division by zero.
         /// </summary>
-        public decimal ObtenerBaseImpPorTotales(decimal ftotal, decimal fporiva, decimal fporirpf, decimal fpordcto, decimal fpordctolinea)
+        public decimal ObtenerBaseImpPorTotales(decimal ftotal, decimal fporiva, decimal fporirpf, decimal fpordcto = 0, decimal fpordctolinea = 0)
         {
                     // With no line discount, (1 - l) is 1 and the divisor reduces to (1 - d)(1 + i
                     // - w). Any change here must be mirrored in the branch below so both cases

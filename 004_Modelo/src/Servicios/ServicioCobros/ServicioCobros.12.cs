@@ -107,7 +107,7 @@ namespace Modelo.Servicios.ServicioCobros
             }
         }
 
-        private void AsociarCobroConExpalumnos(string instancia, int numEmpresa,
+        public void AsociarCobroConExpalumnos(string instancia, int numEmpresa,
             int idprevcobros, int inumexpalum, int iyearexpalum, int ilineaexpalum)
         {
             //Si existe la asociación retornamos

@@ -33,7 +33,7 @@ namespace Modelo.Servicios.ServicioCobros
         /// <param name="numEmpresa">Código de empresa</param>
         /// <param name="factura">Datos de la Factura o proforma</param>
         /// <returns>Lista con los Id de las previsiones de cobro</returns>
-        public List<int> generarPrevisionesCobroNuevaFactura(string instancia, int numEmpresa, IFactura factura)
+        public List<int> generarPrevisionesCobroNuevaFactura(string instancia, int numEmpresa, IFactura factura, int? icodcliRelacionado = null)
         {
             List<int> listaIdPrevisiones = new List<int>();
             config configEmpresa = Factorias.Servicios.ServicioComun.obtenerConfiguracionEmpresa(instancia, numEmpresa);
@@ -49,6 +49,7 @@ namespace Modelo.Servicios.ServicioCobros
 
             //Plazos
             prevcobros cobro = new prevcobros();
+            cobro.icodclirelacionado = icodcliRelacionado;
             cobro.fechaingreso = factura.fecha ?? DateTime.Now.Date;
             cobro.concepto = obtenerConceptoPrevision(configEmpresa, factura);
             cobro.ctacliente = factura.cueconcli;

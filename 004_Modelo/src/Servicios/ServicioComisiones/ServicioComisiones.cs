@@ -99,6 +99,28 @@ namespace Modelo.Servicios.ServicioComisiones
                 .Select(c => new comisionTipoOpor { id = c.id, descripcion = c.valor }).ToList();
         }
 
+        /// <summary>
+        /// El tipo de comisión (combovalores comision/tipo) con ese id; null si no existe.
+        /// </summary>
+        public comisionTipoOpor BuscarComisionPorTipoOportunidad(Modelo.Contexto.ContextoUsu contexto, int id)
+        {
+            Modelo.Entidades.combovalores valor = Modelo.Factorias.Servicios.ServicioComun.buscarCombovalores(contexto.instancia, id);
+            if (valor == null || valor.tabla != TABLA_COMBOVALORES)
+                return null;
+            return new comisionTipoOpor { id = valor.id, descripcion = valor.valor };
+        }
+
+        /// <summary>
+        /// Deja en la oportunidad el tipo de comisión dado (o el que ya tenía) solo si sigue siendo uno
+        /// de los tipos de comisión de la empresa.
+        /// </summary>
+        public void CubrirEnOportunidadDatosComision(string instancia, int numEmpresa, Modelo.Entidades.oporcli oportunidad, int? idTipoComision)
+        {
+            int? id = idTipoComision ?? oportunidad.idTipoComision;
+            List<comisionTipoOpor> tipos = ObtenerComisionesTipoDeTipoElemento(new Modelo.Contexto.ContextoUsu(instancia, numEmpresa), -1, TipoElementoComision.Oportunidad, true);
+            oportunidad.idTipoComision = id != null && tipos.Exists(t => t.id == id.Value) ? id : null;
+        }
+
         public List<string> GetListaEstados()
         {
             List<string> estados = new List<string>();

@@ -2423,6 +2423,44 @@ namespace Modelo.Servicios.ServicioComun
 			}
 		}
 
+		/// <summary>
+		/// Cambia la etiqueta de exportación de un campo de una tabla.
+		/// </summary>
+		public void actualizarValorEtiexcel(string instancia, string tabla, string campo, string etiqueta)
+		{
+			List<Parametro> parametros = new List<Parametro>();
+			parametros.Add(new Parametro(DbType.String, "tabla", tabla));
+			parametros.Add(new Parametro(DbType.String, "campo", campo));
+			parametros.Add(new Parametro(DbType.String, "etiqueta", etiqueta));
+			FactoriaConexionSqlServer.ejecutarConsultaEscritura(Modelo.Configuracion.ObtenerConfiguracion.getConexionTablaComun(instancia),
+				"UPDATE etiexcel SET etiqueta = @etiqueta WHERE tabla = @tabla AND campo = @campo", parametros);
+		}
+
+		/// <summary>
+		/// Cambia el texto con que las plantillas ofrecen el campo, en todos los módulos.
+		/// </summary>
+		public void actualizarEtiquetaEtiexcelVisibilidad(string instancia, string texto, string campo)
+		{
+			List<Parametro> parametros = new List<Parametro>();
+			parametros.Add(new Parametro(DbType.String, "texto", texto));
+			parametros.Add(new Parametro(DbType.String, "campo", campo));
+			FactoriaConexionSqlServer.ejecutarConsultaEscritura(Modelo.Configuracion.ObtenerConfiguracion.getConexionTablaComun(instancia),
+				"UPDATE etiexcelVisibilidad SET texto = @texto WHERE campo = @campo", parametros);
+		}
+
+		/// <summary>
+		/// Las etiquetas de exportación que eran la etiqueta anterior de los usuarios pasan a la nueva.
+		/// </summary>
+		public void actualizarEtiexcelCompletoUsuarios(string instancia, string etiquetaAnterior, string etiquetaNueva)
+		{
+			List<Parametro> parametros = new List<Parametro>();
+			parametros.Add(new Parametro(DbType.String, "anterior", etiquetaAnterior));
+			parametros.Add(new Parametro(DbType.String, "nueva", etiquetaNueva));
+			string conexion = Modelo.Configuracion.ObtenerConfiguracion.getConexionTablaComun(instancia);
+			FactoriaConexionSqlServer.ejecutarConsultaEscritura(conexion, "UPDATE etiexcel SET etiqueta = @nueva WHERE etiqueta = @anterior", parametros);
+			FactoriaConexionSqlServer.ejecutarConsultaEscritura(conexion, "UPDATE etiexcelVisibilidad SET texto = @nueva WHERE texto = @anterior", parametros);
+		}
+
 		public DataTable obtenerCamposEtiquetaExcel(string instancia, string tabla)
 		{
 			try

@@ -19,7 +19,7 @@ using Modelo;
 
 namespace Modelo.Servicios.ServicioContabilidad
 {
-    public class ServicioContabilidad
+    public partial class ServicioContabilidad
     {
         public const string IVAOPINTERIORES = "OP. INT.";
         public const string IVAIMPORTACIONES = "IMP.";

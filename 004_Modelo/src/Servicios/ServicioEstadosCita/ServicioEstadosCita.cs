@@ -21,7 +21,7 @@ namespace Modelo.Servicios.ServicioEstadosCita
         /// Numeric values are stored in the tabla column of both estadosCita and
         /// historialEstadoCita, so they must not be renumbered.
         /// </summary>
-        public enum TipoTablaEstados { segexp = 1, segcli = 2 };
+        public enum TipoTablaEstados { segexp = 1, segcli = 2, oporcli = 3, episodios = 4 };
         /// <summary>
         /// {0} is replaced by the status id; act.id refers to the activity alias in the consuming
         /// report query. With id 7 the column sums every stored tiempo for status 7 of that

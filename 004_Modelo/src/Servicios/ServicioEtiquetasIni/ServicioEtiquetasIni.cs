@@ -82,6 +82,15 @@ namespace Modelo.Servicios.ServicioEtiquetasIni
             }
         }
 
+        /// <summary>
+        /// Cambia la etiqueta con que se nombra a los usuarios en la ficha (CodPerso/cliUsuario).
+        /// </summary>
+        public void actualizarEtiquetasUsuarios(string instancia, string etiquetaAnterior, string etiquetaNueva)
+        {
+            if (string.IsNullOrWhiteSpace(etiquetaNueva) || etiquetaNueva == etiquetaAnterior) return;
+            crearActualizarEtiquetasini(instancia, "CodPerso", "cliUsuario", etiquetaNueva);
+        }
+
         public void actualizarListaEtiquetasini(string instancia, IEnumerable<etiquetasini> listaEtiquetasIni)
         {
             try

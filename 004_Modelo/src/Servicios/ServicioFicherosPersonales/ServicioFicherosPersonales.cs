@@ -147,6 +147,16 @@ namespace Modelo.Servicios.ServicioFicherosPersonales
             FicherosPersonalesDao.borrarFicheroPersonalAContrario(instancia, numEmpresa, rel, numFichero);
         }
 
+        public DataTable obtenerListaContrarios<T>(string instancia, int numEmpresa, int codigo) where T : class, new()
+        {
+            return FicherosPersonalesDao.obtenerListaContrarios<T>(instancia, numEmpresa, codigo);
+        }
+
+        public bool existeContrario<T>(string instancia, int numEmpresa, int codigo, int icodclicon) where T : class, new()
+        {
+            return FicherosPersonalesDao.existeContrario<T>(instancia, numEmpresa, codigo, icodclicon);
+        }
+
         public void borrarPerito(string instancia, int numEmpresa, int codigo)
         {
             FicherosPersonalesDao.borrarPerito(instancia, numEmpresa, codigo);

@@ -238,7 +238,7 @@ namespace Modelo.Servicios.ServicioHistorial
             }
         }
 
-        private bool EsSegcliRelCuencli(string instancia, int numEmpresa, int icodcli, DateTime dfechaact, int linea)
+        public bool EsSegcliRelCuencli(string instancia, int numEmpresa, int icodcli, DateTime dfechaact, int linea)
         {
             try
             {

@@ -38,7 +38,35 @@ namespace Modelo.Servicios.ServicioOportunidades
             Todos = Todas,
             Oportunidad = Oportunidades,
             tipoOportunidad = Oportunidades,
-            TipoOportunidades = Oportunidades
+            TipoOportunidades = Oportunidades,
+            Recobros = 8,
+            Compras = 9,
+            Productos = 10,
+            Servicios = 11,
+            cliprevcobro = 12,
+            OPO_PED_REC = 13,
+            OportunidadPorCliente = 14,
+            Pendientes = 15,
+            Presupuesto = 16,
+            ManualNormal = 17,
+            expediente = 18,
+            Solicitudes = 19,
+            PREDEFINIDOS = 20,
+            Asociada = 21,
+            Actuacion = 22,
+            PresupuestoCliente = 23,
+            OPORTUNIDAD_CRM = 24,
+            MANTENIMIENTO = 25,
+            Directa = 26,
+            Incidencia = 27,
+            Produccion = 28,
+            TareasExpedientes = 29,
+            TareasClientes = 30,
+            Proyecto = 31,
+            General = 32,
+            Servicio = 33,
+            Proveedores = 34,
+            Ventas = 35
         }
 
         /// <summary>
@@ -118,6 +146,11 @@ namespace Modelo.Servicios.ServicioOportunidades
         public void SetColorFondoOportunidad(string instancia, int numEmpresa, int icodopor, int? backcolor)
         {
             OportunidadesDao.SetBackColor(instancia, numEmpresa, icodopor, backcolor);
+        }
+
+        public int ActualizarUsuarioEtapaOrdenTarea(string instancia, int numEmpresa, int icodopor, int? icodusu, string etapa, int? orden)
+        {
+            return OportunidadesDao.ActualizarUsuarioEtapaOrden(instancia, numEmpresa, icodopor, icodusu, etapa, orden);
         }
 
         public void actualizarOportunidad(string instancia, int numEmpresa, oporcli oportunidad, DateTime? old_dfecha)

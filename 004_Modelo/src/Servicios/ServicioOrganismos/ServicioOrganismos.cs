@@ -62,6 +62,20 @@ namespace Modelo.Servicios.ServicioOrganismos
             OrganismosDao.actualizarOrganism(instancia, numEmpresa, organismo);
         }
 
+        public void borrarOrganismo(string instancia, int numEmpresa, int codorgan)
+        {
+            try
+            {
+                OrganismosDao.eliminarExporganDeOrganismo(instancia, numEmpresa, codorgan);
+                OrganismosDao.eliminarOrganism(instancia, numEmpresa, codorgan);
+            }
+            catch (Exception ex)
+            {
+                LogManager.RecordMessage(ex.ToString(), LogManager.MessageType.ERROR);
+                throw new Exception("Error al eliminar organismo");
+            }
+        }
+
         public int anhadirOrganismoAExpediente(string instancia, int numEmpresa, int inumexp, int iyear, int codorgan)
         {
             exporgan exporgan = new exporgan();

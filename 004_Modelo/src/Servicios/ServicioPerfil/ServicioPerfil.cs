@@ -142,6 +142,17 @@ namespace Modelo.Servicios.ServicioPerfil
             return valores.Where(x => camposPerfil.Any(c => c.id == x.Key)).ToDictionary(x => x.Key, x => x.Value);
         }
 
+        /// <summary>
+        /// Porcentaje (0-100) de los campos del perfil que tienen valor. Sin campos, 0.
+        /// </summary>
+        public int calcularPorcentaje(List<campoPerfil> camposPerfil, Dictionary<int, string> valores)
+        {
+            if (camposPerfil == null || camposPerfil.Count == 0)
+                return 0;
+            int cubiertos = camposPerfil.Count(c => valores != null && valores.ContainsKey(c.id) && !string.IsNullOrWhiteSpace(valores[c.id]));
+            return cubiertos * 100 / camposPerfil.Count;
+        }
+
         public bool esCampoFecha(campoPerfil campo)
         {
             return campo != null && campo.Tipo == campoPerfil.TipoCampo.Fecha;

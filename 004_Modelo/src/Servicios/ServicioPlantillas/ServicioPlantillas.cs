@@ -20,7 +20,7 @@ namespace  Modelo.Servicios.ServicioPlantillas
     /// drops the original type and stack from what the caller sees. Others rethrow with throw,
     /// which keeps them.
     /// </summary>
-    public class ServicioPlantillas
+    public partial class ServicioPlantillas
     {
         /// <summary>
         /// This field is taken from the factory when the instance is created. Some methods read

@@ -243,7 +243,7 @@ namespace Comun.Clientes.Pestañas.HorarioLaboral
             // 
             this.labelMN2.AutoSize = true;
             this.labelMN2.campoTipoFicherocli = null;
-            this.labelMN2.Estilo = Controles.LabelMN.EEstiloLabel.Titulo;
+            this.labelMN2.Estilo = Controles.LabelMN.EEstiloLabel.Normal;
             this.labelMN2.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.labelMN2.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(135)))), ((int)(((byte)(135)))), ((int)(((byte)(135)))));
             this.labelMN2.LlaveEtiexcel = null;
@@ -375,7 +375,7 @@ namespace Comun.Clientes.Pestañas.HorarioLaboral
             // 
             this.labelMN1.AutoSize = true;
             this.labelMN1.campoTipoFicherocli = null;
-            this.labelMN1.Estilo = Controles.LabelMN.EEstiloLabel.Titulo;
+            this.labelMN1.Estilo = Controles.LabelMN.EEstiloLabel.Normal;
             this.labelMN1.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.labelMN1.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(135)))), ((int)(((byte)(135)))), ((int)(((byte)(135)))));
             this.labelMN1.LlaveEtiexcel = null;

@@ -213,7 +213,7 @@ namespace Comun.Clientes.Pestañas.HorarioLaboral
                 switch (mnTipoFestivo.CampoCombo.SelectedIndex)
                 {
                     case 1:
-                        tipoFestivo = TipoFestivo.nacional;
+                        tipoFestivo = TipoFestivo.Nacionales;
                         break;
                     case 2:
                         tipoFestivo = TipoFestivo.local;

@@ -262,7 +262,7 @@ namespace Comun.Clientes.Pestañas.HorarioLaboral
 
         protected override void copiar()
         {
-            frmSeleccionarFicha form = new frmSeleccionarFicha(AppContext.AppContext.ContextoUsu, Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.todos, false);
+            frmSeleccionarFicha form = new frmSeleccionarFicha(AppContext.AppContext.ContextoUsu, Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Todos, false);
             form.seleccionMultiple = true;
             if (form.ShowDialog() == DialogResult.OK)
             {

@@ -1,0 +1,168 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Modelo.Contexto;
+using Modelo.Entidades;
+using Modelo.Factorias;
+
+namespace Modelo.Servicios.ServicioHistorial
+{
+    public partial class ServicioHistorial
+    {
+        /// <summary>
+        /// Actualiza la actuación de cliente guardada con la fecha dfechaactAnt (o la suya, si no se da),
+        /// dejándole la fecha nuevaFecha (o la suya, si no se da).
+        /// </summary>
+        public int actualizarActuacionCliente2(string instancia, int numEmpresa, segcli actuacion, DateTime? dfechaactAnt = null, DateTime? nuevaFecha = null, bool office = false, bool cambiarEstadoCita = false, string nombreUsuario = null, ContextoUsu contexto = null)
+        {
+            DateTime fechaActuacion = actuacion.dfechaact;
+            DateTime fechaClave = dfechaactAnt ?? fechaActuacion;
+            DateTime fechaFinal = nuevaFecha ?? fechaActuacion;
+            actuacion.dfechaact = fechaClave;
+            try
+            {
+                return actualizarActuacionCliente(instancia, numEmpresa, actuacion, fechaFinal != fechaClave ? fechaFinal : (DateTime?)null, office, cambiarEstadoCita, nombreUsuario);
+            }
+            finally
+            {
+                actuacion.dfechaact = fechaActuacion;
+            }
+        }
+
+        public int actualizarActuacionExpediente(string instancia, int numEmpresa, segexp actuacion, DateTime? fechaNueva, bool office, bool cambiarEstadoCita, string nombreUsuario, ContextoUsu contexto, DateTime? fechaAnterior)
+        {
+            return actualizarActuacionExpediente(instancia, numEmpresa, actuacion, fechaNueva, office, cambiarEstadoCita, nombreUsuario);
+        }
+
+        public void borrarActuacionCliente(string instancia, int numEmpresa, int icodcli, DateTime dfechaact, int linea, bool borrarEnTablaTemporal, bool borrarInformesAutomaticosAsociados)
+        {
+            if (borrarInformesAutomaticosAsociados)
+            {
+                segcli actuacion = buscarActuacionCliente(instancia, numEmpresa, icodcli, dfechaact, linea, false);
+                if (actuacion != null)
+                    Factorias.Servicios.ServicioRecordatorios.borrarRecordatoriosInformeAutomatico(instancia, numEmpresa, actuacion);
+            }
+            borrarActuacionCliente(instancia, numEmpresa, icodcli, dfechaact, linea);
+        }
+
+        public void borrarActuacionExpediente(string instancia, int numEmpresa, int inumexp, int iyear, DateTime dfechaact, int linea, bool borrarEnTablaTemporal, bool borrarInformesAutomaticosAsociados)
+        {
+            if (borrarInformesAutomaticosAsociados)
+            {
+                segexp actuacion = buscarActuacionExpediente(instancia, numEmpresa, inumexp, iyear, dfechaact, linea, false);
+                if (actuacion != null)
+                    Factorias.Servicios.ServicioRecordatorios.borrarRecordatoriosInformeAutomatico(instancia, numEmpresa, actuacion);
+            }
+            borrarActuacionExpediente(instancia, numEmpresa, inumexp, iyear, dfechaact, linea);
+        }
+
+        /// <summary>
+        /// Marca (o desmarca) la actuación como leída por el usuario en segleido; con sincronizar, actualiza
+        /// después el campo leido de la actuación.
+        /// </summary>
+        public void MarcarComoLeidaActuacion(string instancia, int numEmpresa, IActuacion actuacion, int usuario, bool leida, bool sincronizar)
+        {
+            bool esExpediente = actuacion is segexp;
+            if (leida)
+            {
+                if (HistorialClientesDao.BuscarSegleido(instancia, numEmpresa, actuacion.id, usuario, esExpediente) == null)
+                    HistorialClientesDao.CrearSegleido(instancia, numEmpresa, new segleido { idactuacion = actuacion.id, icodsubusu = usuario, expediente = esExpediente });
+            }
+            else
+                HistorialClientesDao.EliminarSegleido(instancia, numEmpresa, actuacion, usuario);
+
+            if (sincronizar)
+                HistorialClientesDao.SincronizarSegLeido(instancia, numEmpresa, actuacion);
+        }
+
+        /// <summary>
+        /// Pestaña de predefinidas (clase, tipo y grupo, por su posición en el árbol) en la que está la predefinida.
+        /// </summary>
+        private List<actuaciPestana> obtenerRutaGrupoPredefinida(List<actuaciPestana> pestañas, int indice, int tipoactu, int itabClase)
+        {
+            List<actuaciPestana> ruta = new List<actuaciPestana>();
+            actuaciPestana clase = pestañas.Where(p => p.padre == null).ElementAtOrDefault(itabClase);
+            if (clase == null) return ruta;
+            ruta.Add(clase);
+            actuaciPestana tipo = pestañas.Where(p => p.padre == clase.id).ElementAtOrDefault(tipoactu);
+            if (tipo == null) return ruta;
+            ruta.Add(tipo);
+            actuaciPestana grupo = pestañas.Where(p => p.padre == tipo.id).ElementAtOrDefault(indice);
+            if (grupo != null) ruta.Add(grupo);
+            return ruta;
+        }
+
+        public int obtenerIdGrupoPredefinida(string instancia, int numEmpresa, List<actuaciPestana> pestañas, int indice, int tipoactu, int itabClase)
+        {
+            List<actuaciPestana> ruta = obtenerRutaGrupoPredefinida(pestañas, indice, tipoactu, itabClase);
+            return ruta.Count > 0 ? ruta.Last().id : -1;
+        }
+
+        public string obtenerNombreGrupoPredefinida(string instancia, int numEmpresa, List<actuaciPestana> pestañas, int indice, int tipoactu, int itabClase, bool rutaCompleta = true)
+        {
+            List<actuaciPestana> ruta = obtenerRutaGrupoPredefinida(pestañas, indice, tipoactu, itabClase);
+            if (ruta.Count == 0) return "";
+            return rutaCompleta ? string.Join(" - ", ruta.Select(p => p.snombre)) : ruta.Last().snombre;
+        }
+
+        /// <summary>
+        /// Tipo de actuación de las clases (control de asistencia): el primero de la lista "controlasistencia",
+        /// o "Horario de clases" si no hay ninguno.
+        /// </summary>
+        public string ObtenerTipoActuacionDefectoClases(ContextoUsu contexto)
+        {
+            List<string> tiposActuacion = Factorias.Servicios.ServicioComun.obtenerComboValores(contexto.instancia, contexto.numEmpresa, "controlasistencia", "tipoact", false);
+            return tiposActuacion.Count > 0 ? tiposActuacion.First() : "Horario de clases";
+        }
+
+        /// <summary>
+        /// Deja la actuación en la fase idFase: cambia su fase más reciente o, si no tiene ninguna, la asocia.
+        /// </summary>
+        public void actualizarFaseMasRecienteDeActuacion(string instancia, int numEmpresa, int idFase, int inumexp, int iyear, DateTime dfechaact, int linea)
+        {
+            segfase faseActual = obtenerFaseMasRecienteDeActuacion(instancia, numEmpresa, inumexp, iyear, dfechaact, linea);
+            fasesegexp relacion = faseActual != null ? FactoriaDAOs.FasesDAO.buscarFasesegexpPorActuacionYFase(instancia, numEmpresa, faseActual.id, inumexp, iyear, dfechaact, linea) : null;
+            if (relacion != null)
+            {
+                if (relacion.id_segfase == idFase) return;
+                relacion.id_segfase = idFase;
+                Factorias.Servicios.ServicioFases.actualizarFasesegexp(instancia, numEmpresa, relacion);
+            }
+            else
+                Factorias.Servicios.ServicioFases.crearFasesegexp(instancia, numEmpresa, new fasesegexp { id_segfase = idFase, inumexp = inumexp, iyear = iyear, dfechaact = dfechaact, ilinea = linea });
+        }
+
+        /// <summary>
+        /// Si otra actuación (de cliente o de expediente) tiene ya ese número de orden.
+        /// </summary>
+        public bool ExisteNumOrdenSeg(string instancia, int numEmpresa, int? numOrden, IActuacion actuacion, bool esNueva)
+        {
+            if (numOrden == null) return false;
+            if (actuacion is segexp)
+            {
+                segexp exp = (segexp)actuacion;
+                return HistorialClientesDao.ExisteNumOrdenSeg(instancia, numEmpresa, numOrden.Value, exp.inumexp, exp.iyear, exp.dfechaact, exp.linea, esNueva);
+            }
+            segcli cli = (segcli)actuacion;
+            return HistorialClientesDao.ExisteNumOrdenSeg(instancia, numEmpresa, numOrden.Value, cli.icodcli, -1, cli.dfechaact, cli.linea, esNueva);
+        }
+
+        /// <summary>
+        /// Si la actuación pertenece a una serie periódica (tiene los datos de la actuación origen de la serie).
+        /// </summary>
+        public bool esActuacionPeriodica(IActuacion actuacion)
+        {
+            if (actuacion == null || actuacion.dfechaact_per == null || actuacion.linea_per == null) return false;
+            if (actuacion is segexp)
+                return ((segexp)actuacion).inumexp_per != null;
+            return ((segcli)actuacion).icodcli_per != null;
+        }
+        /// <summary>
+        /// Actuaciones del usuario en esa fecha de cualquiera de los tipos dados, una por línea.
+        /// </summary>
+        public string ActuacionesDeTipoEnDia(string instancia, int numEmpresa, int subusu, DateTime fecha, List<string> tiposactu, int? idExcluir = null)
+        {
+            return string.Join(Environment.NewLine, tiposactu.Select(t => ActuacionesDeTipoEnDia(instancia, numEmpresa, subusu, t, fecha, idExcluir)).Where(t => !string.IsNullOrEmpty(t)));
+        }
+    }
+}
