@@ -16,7 +16,7 @@ namespace Comun.Auxiliar
 {
     public class Disenho
     {
-        public enum EstiloBotones { SoloTexto, SoloImagen };
+        public enum EstiloBotones { SoloTexto, SoloImagen, ImagenYTexto };
         public enum ETipoVista { SoloRejilla, RejillaYPestañas, SeleccionMultiple }
         public enum PosicionPnlBotones { Derecha, Inferior };
 

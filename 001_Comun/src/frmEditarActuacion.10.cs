@@ -155,7 +155,7 @@ namespace Comun
         /// </summary>
         public async Task<ErrorMailValoracion> enviarEmailValoracionCliente()
         {
-            ErrorMailValoracion errorEnvioEmailValoracion = ErrorMailValoracion.es_OK;
+            ErrorMailValoracion errorEnvioEmailValoracion = ErrorMailValoracion.NoError;
 
             // Mails go out only when the activity has just been marked done, the ratings module is
             // on and a rating was requested.
@@ -442,7 +442,7 @@ namespace Comun
             bool hayCtaIva = !String.IsNullOrEmpty(ctaiva) && cubrirIva(tablaIva, ctaiva, cuenta);
             bool hayCtaIrpf = !String.IsNullOrEmpty(ctairpf) && cubrirIrpf(tablaIrpf, ctairpf, cuenta);
             // Supplier and outlay entries also need both counterpart accounts filled below.
-            bool vencBancocaja = (tipocuenta == Modelo.Servicios.ServicioFacturacion.TipoCuenta.C_PROVEEDORES || tipocuenta == Modelo.Servicios.ServicioFacturacion.TipoCuenta.C_SUPLIDOS);
+            bool vencBancocaja = (tipocuenta == Modelo.Servicios.ServicioFacturacion.TipoCuenta.C_PROVEEDORES || tipocuenta == Modelo.Servicios.ServicioFacturacion.TipoCuenta.SUPLIDO);
 
             if (!hayCtaIva || !hayCtaIrpf || vencBancocaja)//Es PROVEEDORES o SUPLIDOS
             {

@@ -66,7 +66,7 @@ namespace Comun
                 AuxMNStyle.CrearBotoneraSuperior(this, new Control[] { btnAceptar, btnCancelar, btnGrabarYSeguir, btnAltaPeriodica, btnEncadenadas, this.btnBonoCompartido }, this.pnlbotones, true, this, new Panel[] { this.pnlBotonera, this.pnlSeparador });
             }
 
-            gestorPestañas = new GestorPestañas(tabGrupos, TipoGestorPestaña.TabControl, ModulosControl.Principal, _entidad, actuacion.id);
+            gestorPestañas = new GestorPestañas(tabGrupos, Modelo.Configuracion.Visualizacion.TipoGestorPestaña.Actuaciones, ModulosControl.Principal, _entidad, actuacion.id);
             gestorPestañas.tipoEntidad = this.actuacion.tipo;
             if (!planTrabajo)
             {

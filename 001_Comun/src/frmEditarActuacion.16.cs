@@ -241,7 +241,7 @@ namespace Comun
             string nombreFichero;
 
             if (caso == 0)
-                nombreFichero = Modelo.Configuracion.Parametr.ObtenerNombreDeFichero(Modelo.Configuracion.Parametr.TipoFicheroEnum.tiposactu);
+                nombreFichero = Modelo.Configuracion.Parametr.ObtenerNombreDeFichero(Modelo.Configuracion.Parametr.TipoFicheroEnum.ListaTiposActuacion);
             else
                 nombreFichero = Modelo.Configuracion.Parametr.ObtenerNombreDeFicheroHistorial(caso);
 

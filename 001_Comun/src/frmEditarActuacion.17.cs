@@ -311,22 +311,22 @@ namespace Comun
             if (predef != null)
             {
                 if (!RtfToText.esRtfVacio(predef.notas))
-                    pnlPestañaNotas1.CargarDatos(predef.notas, esPredefinido : true);
+                    pnlPestañaNotas1.CargarDatos(predef.notas);
 
                 if (!RtfToText.esRtfVacio(predef.notas2))
-                    pnlPestañaNotas2.CargarDatos(predef.notas2, esPredefinido: true);
+                    pnlPestañaNotas2.CargarDatos(predef.notas2);
 
                 if (!RtfToText.esRtfVacio(predef.notas3))
-                    pnlPestañaNotas3.CargarDatos(predef.notas3, esPredefinido: true);
+                    pnlPestañaNotas3.CargarDatos(predef.notas3);
 
                 if (!RtfToText.esRtfVacio(predef.notas4))
-                    pnlPestañaNotas4.CargarDatos(predef.notas4, esPredefinido: true);
+                    pnlPestañaNotas4.CargarDatos(predef.notas4);
 
                 if (!RtfToText.esRtfVacio(predef.notas5))
-                    pnlPestañaNotas5.CargarDatos(predef.notas5, esPredefinido: true);
+                    pnlPestañaNotas5.CargarDatos(predef.notas5);
 
                 if (!RtfToText.esRtfVacio(predef.notas6))
-                    pnlPestañaNotas6.CargarDatos(predef.notas6, esPredefinido: true);
+                    pnlPestañaNotas6.CargarDatos(predef.notas6);
             }
             else
             {

@@ -228,7 +228,7 @@ namespace Comun
             this.pnlFechaPlazoSen = new System.Windows.Forms.Panel();
             this.dateFechaPlazoSen = new Controles.MNDateEdit();
             this.lblHoraIniPlazoSen = new System.Windows.Forms.Label();
-            this.txtHoraIniPlazoSen = new Comun.Controles.TimeTextBox();
+            this.txtHoraIniPlazoSen = new Controles.TimeTextBox();
             this.lblFechaPlazoSen = new System.Windows.Forms.Label();
             this.pnlAvisoPlazoSen = new System.Windows.Forms.Panel();
             this.pictureBox6 = new System.Windows.Forms.PictureBox();

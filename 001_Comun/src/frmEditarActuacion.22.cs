@@ -888,7 +888,7 @@ namespace Comun
                             // giving up until it finishes.
                             ErrorMailValoracion resultado = await enviarEmailValoracionCliente();
 
-                            if (resultado != ErrorMailValoracion.Ninguno)
+                            if (resultado != ErrorMailValoracion.NoError)
                             {
                                 string mensajeError = ServicioValoracionesActuacionCliente.mensajeErrorValoracionActuacion(resultado);
 

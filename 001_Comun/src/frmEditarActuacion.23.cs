@@ -132,7 +132,7 @@ namespace Comun
                 reiniciarCachePredefinidas();
                 // The voucher id is passed only outside files, and only when one of the two
                 // voucher settings is on. Otherwise the picker gets null.
-                frmActuacionesPredefinidas frmActuPred = new frmActuacionesPredefinidas(contexto, (esExpediente || !(configuracion.bverbonospestactuauto || configuracion.bveractuautobonofinal) ? null : idBono), true, false, true, TipoListaActuaciones.NoDefinida, "", false);
+                frmActuacionesPredefinidas frmActuPred = new frmActuacionesPredefinidas(contexto, (esExpediente || !(configuracion.bverbonospestactuauto || configuracion.bveractuautobonofinal) ? null : idBono), true, false, true, TipoListaActuaciones.Todas, "", false);
 
                 if (esExpediente && validadorSegexp != null)
                     frmActuPred.FiltroExterno = validadorSegexp.obtenerFiltroActuPredefSeleccionables(instancia, numEmpresa, inumexp, iyear);

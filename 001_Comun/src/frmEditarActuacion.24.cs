@@ -17,7 +17,8 @@ namespace Comun
         {
             GestorConsultas,
             AltaActuacion,
-            Calendario
+            Calendario,
+            Historial
         }
 
         public enum Meses

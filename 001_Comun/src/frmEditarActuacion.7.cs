@@ -366,7 +366,7 @@ namespace Comun
 		{
 			// The case-file table wins over esActuacion. Otherwise it is the activity colours or
 			// the client colours.
-			CargarComboColor(instancia, txt, esExpediente ? Colores.IdTipos.EXPEDIENTES : esActuacion ? Colores.IdTipos.TABLA_COLORES : Colores.IdTipos.COLORESCLIENTE);
+			CargarComboColor(instancia, txt, esExpediente ? Colores.IdTipos.TABLA_COLORES : esActuacion ? Colores.IdTipos.TABLA_COLORES : Colores.IdTipos.TABLA_COLORESBD);
 		}
 
 		public static void CargarComboColor(string instancia, ColorComboBox txt, Colores.IdTipos tabla)

@@ -381,7 +381,7 @@ namespace Comun {
             // The previous target is restored before the transfer is run in revert mode.
             _idctoTraspasar = icodPrevioTraspaso;
             _iyearTraspasar = iyearPrevioTraspaso;
-            traspasarActuacion(revert: true, icodTras: icodTrasTraspaso, iyearTras: iyearTrasTraspaso);
+            traspasarActuacion(true, icodTrasTraspaso, iyearTrasTraspaso);
         }
 
         private void revertirAutoguardado()
@@ -456,7 +456,7 @@ namespace Comun {
                     else if (traspasoCruzado)
                     {
                         // A cross transfer is carried out on close, not undone.
-                        traspasarActuacion();
+                        traspasarActuacion(false);
                     }
                 }
             }

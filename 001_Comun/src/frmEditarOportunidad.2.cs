@@ -438,7 +438,7 @@ namespace Comun
 
             // The tab manager is created here, so every later use of gestorPestañas in this form
             // depends on this method having run.
-            gestorPestañas = new GestorPestañas(tabDatos, Modelo.Configuracion.Visualizacion.TipoGestorPestaña.FichaOportunidad, nekoArt, nekoNum, (long)Oportunidad.icodopor, false, false, tipoOportunidad);
+            gestorPestañas = new GestorPestañas(tabDatos, Modelo.Configuracion.Visualizacion.TipoGestorPestaña.Oportunidades, nekoArt, nekoNum, (long)Oportunidad.icodopor, false, false, tipoOportunidad);
             gestorPestañas.tipoEntidad = Oportunidad.tipo;
             gestorPestañas.RecargarPestañas += new GestorPestañas.RecargarPestañasHandler(RecargarPestañas);
 

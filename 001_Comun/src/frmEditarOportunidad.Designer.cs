@@ -161,7 +161,6 @@ namespace Comun
             this.tabDatos.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tabDatos.Location = new System.Drawing.Point(0, 0);
             this.tabDatos.Name = "tabDatos";
-            this.tabDatos.SelectedTabPage = this.tabConceptos;
             this.tabDatos.Size = new System.Drawing.Size(984, 330);
             this.tabDatos.TabIndex = 0;
             this.tabDatos.TabPages.AddRange(new DevExpress.XtraTab.XtraTabPage[] {
@@ -194,6 +193,7 @@ namespace Comun
             this.tabResumenEconomico,
             this.tabRecursosTarea,
             this.tabOtrosIntervinientes});
+            this.tabDatos.SelectedTabPage = this.tabConceptos;
             this.tabDatos.SelectedPageChanged += new DevExpress.XtraTab.TabPageChangedEventHandler(this.tabDatos_SelectedPageChanged);
             // 
             // tabConceptos

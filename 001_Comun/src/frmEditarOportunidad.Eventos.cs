@@ -245,12 +245,44 @@ namespace Comun
 
         private void ImprimirConPlantillaWord_Click(object sender, EventArgs e)
         {
-            EnviarDatos.ImprimirPlantilla(icodopor, -1);
+            ImprimirConPlantilla(false);
         }
 
         private void ImprimirConPlantillaPDF_Click(object sender, EventArgs e)
         {
-            EnviarDatos.ImprimirPlantilla(icodopor, -1, ruta: "PDF");
+            ImprimirConPlantilla(true);
+        }
+
+        /// <summary>
+        /// Imprime la oportunidad con su plantilla predefinida o, si no hay, con la que se elija.
+        /// </summary>
+        private void ImprimirConPlantilla(bool pdf)
+        {
+            Modelo.Plantillas.tipoPlantillaPredef tipoPlantillaPredef = Modelo.Plantillas.tipoPlantillaPredef.Oportunidades;
+            var plantillaPredef = Comun.PlantillasWord.Auxiliar.AuxPlantillaPredef.imprimirConPlantillaPredefinida(_instancia, _numEmpresa, tipoPlantillaPredef);
+
+            int idPlantilla;
+            string fichero;
+            if (plantillaPredef != null)
+            {
+                idPlantilla = plantillaPredef.id;
+                fichero = plantillaPredef.plantilla;
+            }
+            else
+            {
+                var frmPlantillas = new PantillasWord.frmSelecPlantilla(_instancia, _numEmpresa, new[] { Modelo.Plantillas.tipoPlantilla.Cliente.ToString() }, predef: tipoPlantillaPredef);
+                if (frmPlantillas.ShowDialog() != DialogResult.OK)
+                    return;
+                idPlantilla = frmPlantillas.SelectedId();
+                fichero = frmPlantillas.SelectedFile();
+            }
+
+            if (idPlantilla == -1)
+                return;
+
+            Comun.PlantillasWord.Auxiliar.WordHelper.imprimirPlantilla(contexto, fichero, idPlantilla, Modelo.Plantillas.tipoPlantilla.Oportunidades, Oportunidad.icodcli,
+                icodopor, Comun.Adjuntos.AdjuntosAuxiliar.TipoAdjunto.Oportunidades, null, Oportunidad.dfecha, Oportunidad.linea, "", pdf, null, false,
+                Comun.PlantillasWord.Auxiliar.WordHelper.accionImprimir.imprimir);
         }
 
         private void MetodoNoImplementado_Click(object sender, EventArgs e)
@@ -290,8 +322,8 @@ namespace Comun
             if (MessageBoxHelper.ShowQuestion("¿Quieres traspasar el potencial a cliente?") != DialogResult.Yes)
                 return;
 
-            cliente.tipobd = (int)Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Cliente;
-            Modelo.Factorias.Servicios.ServicioClientes.actualizarCliente(_instancia, _numEmpresa, cliente);
+            Modelo.Factorias.Servicios.ServicioClientes.traspasarCliTipoAaTipoB(_instancia, _numEmpresa, cliente, ejercicio, Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Cliente);
+            cliente = null;
             CargarBotonOpciones();
         }
 

@@ -10,6 +10,14 @@ namespace Controles
     {
         public CalendarColumn() : base(new CalendarCell()) { }
 
+        /// <summary>
+        /// Fecha sin valor: nula o la fecha cero (30/12/1899).
+        /// </summary>
+        public static bool EsFechaVacia(DateTime? fecha)
+        {
+            return Modelo.Conversores.Fechas.esFechaVacia(fecha);
+        }
+
         public override DataGridViewCell CellTemplate
         {
             get { return base.CellTemplate; }

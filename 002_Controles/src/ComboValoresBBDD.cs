@@ -22,6 +22,8 @@ namespace Controles
         public bool TieneCheck;
         public string tipo;
         public List<string> lstValoresPorDefecto;
+        /// <summary> Nombre del campo Combo desde el que se crean los valores, si los valores son de un campo Combo </summary>
+        public string nombreCampo;
 
         /// <summary>
         /// Valores guardados en un fichero.
@@ -48,6 +50,52 @@ namespace Controles
             this.formulario = formulario;
             this.TieneCheck = tieneCheck;
             this.tipo = tipo;
+        }
+
+        /// <summary>
+        /// Valores de la tabla combovalores (sin empresa) para una tabla y campo.
+        /// </summary>
+        public ComboValoresBBDD(string instancia, string tablaBusqueda, string campoBusqueda, bool buscarEnBBDD, FormCreateHandler formulario, bool tieneCheck = false, string tipo = null)
+            : this(instancia, 0, tablaBusqueda, campoBusqueda, buscarEnBBDD, formulario, tieneCheck, tipo)
+        {
+        }
+
+        /// <summary>
+        /// Valores de la tabla combovalores para una tabla y campo, creados desde el campo Combo nombreCampo.
+        /// </summary>
+        public ComboValoresBBDD(string instancia, int numEmpresa, string tablaBusqueda, string campoBusqueda, bool buscarEnBBDD, FormCreateHandler formulario, string nombreCampo, bool tieneCheck)
+            : this(instancia, numEmpresa, tablaBusqueda, campoBusqueda, buscarEnBBDD, formulario, tieneCheck)
+        {
+            this.nombreCampo = nombreCampo;
+        }
+
+        /// <summary>
+        /// Indica si el origen ya tiene valores (sin contar los valores por defecto).
+        /// </summary>
+        public bool ContieneDatos()
+        {
+            List<string> defecto = lstValoresPorDefecto;
+            lstValoresPorDefecto = null;
+            try { return ObtenerValores().Count > 0; }
+            finally { lstValoresPorDefecto = defecto; }
+        }
+
+        /// <summary>
+        /// Crea los valores en la tabla combovalores (sin empresa).
+        /// </summary>
+        public void CrearValores(List<string> valores)
+        {
+            foreach (string valor in valores)
+                Modelo.Factorias.Servicios.ServicioComun.crearComboValores(instancia, tablaBusqueda, campoBusqueda, valor, null, null, null, tipo ?? "");
+        }
+
+        /// <summary>
+        /// Crea los valores de la empresa en la tabla combovaloresusu.
+        /// </summary>
+        public void CrearValoresEmpresa(List<string> valores)
+        {
+            foreach (string valor in valores)
+                Modelo.Factorias.Servicios.ServicioComun.crearComboValoresUsu(instancia, numEmpresa, new Modelo.Entidades.combovaloresusu() { tabla = tablaBusqueda, campo = campoBusqueda, valor = valor, tipo = tipo });
         }
 
         /// <summary>

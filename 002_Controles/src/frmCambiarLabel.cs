@@ -29,6 +29,16 @@ namespace Controles
             txtTexto.MaxLength = maxLongitud;
         }
 
+        /// <summary>
+        /// Sin longitud máxima (null) el texto no se limita.
+        /// </summary>
+        public frmCambiarLabel(string texto, int? maxLongitud)
+            : this(texto)
+        {
+            if (maxLongitud != null)
+                txtTexto.MaxLength = maxLongitud.Value;
+        }
+
         public frmCambiarLabel(string titulo, string etiqueta, string texto)
         {
             InitializeComponent();

@@ -322,7 +322,7 @@ namespace Comun.Acciones_Rápidas
                 AuxCobros auxCobros = new AuxCobros(contexto, false, null);
                 // The factura flag is passed as a bool (1 means true). The returned formacobro
                 // value is not used.
-                auxCobros.Cobrar(prevision, out bool formacobro, ClaseCuenta.NoClasificada, prevision.factura == 1);
+                auxCobros.Cobrar(prevision, out bool formacobro, ClaseCuenta.NoConstar, prevision.factura == 1);
             }
             else
                 MessageBoxHelper.ShowInfo("El estado de este cobro ya es No Cobrado");
@@ -337,7 +337,7 @@ namespace Comun.Acciones_Rápidas
             {
                 //cargamos un cobro
                 AuxCobros auxCobros = new AuxCobros(contexto, false, null);
-                auxCobros.Cobrar(prevision, out bool formacobro, ClaseCuenta.NoClasificada, prevision.factura == 1);
+                auxCobros.Cobrar(prevision, out bool formacobro, ClaseCuenta.NoConstar, prevision.factura == 1);
             }
         }
         private static async Task EstadoImpagado(ContextoUsu contexto, prevcobros prevision)

@@ -477,7 +477,7 @@ namespace Comun.Agenda
                 case TipoVistaAgenda.ListaSelMultiple:
                     this.CargarDatosVistaLista(false);
                     this.FiltrarDatosVistaLista(false);
-                    this.pnlListaActuaciones.TipoVista = tipoVista == TipoVistaAgenda.ListaSelMultiple ? Historial.pnlListaActuaciones.TipoVistaHistorial.ListaSelMultiple : Historial.pnlListaActuaciones.TipoVistaHistorial.Lista;
+                    this.pnlListaActuaciones.TipoVista = tipoVista == TipoVistaAgenda.ListaSelMultiple ? Historial.pnlListaActuaciones.TipoVistaHistorial.SeleccionMultiple : Historial.pnlListaActuaciones.TipoVistaHistorial.SeleccionSimple;
                     break;
                 case TipoVistaAgenda.Disponibilidad:
                     this.CargarHorarioLaboral();
@@ -556,11 +556,11 @@ namespace Comun.Agenda
                 // selected, then reattached at the end.
                 tabPestañas.SelectedPageChanged -= this.tabPestañas_SelectedPageChanged;
 
-                // Tabs are built for client appointments or user appointments, depending on the
-                // scheduler's current citation type.
-                int tipoCita = scpAgenda.EsCitaCliente ? (int)TipoCita.Cliente : (int)TipoCita.Usuario;
+                // Tabs are built for client or case-file actuaciones, depending on the scheduler's
+                // current citation type.
+                int tipoCita = scpAgenda.EsCitaCliente ? (int)Modelo.Servicios.ServicioPerso.ServicioPerso.PersoEntidades.Segcli : (int)Modelo.Servicios.ServicioPerso.ServicioPerso.PersoEntidades.Segexp;
 
-                this.CrearActualizarGestorPestaña(Modelo.Gestor.ModulosControl.Agendacion, TipoGestorPestaña.HistorialPestañaTipoAgenda, (int)tipoCita, "tipo");
+                this.CrearActualizarGestorPestaña(Modelo.Gestor.ModulosControl.Agendacion, TipoGestorPestaña.Actuaciones, (int)tipoCita, "tipo");
 
                 this.AñadirTabs(scpAgenda.EsCitaCliente);
                 this.tabActuacionesAtrasadas.PageVisible = true;

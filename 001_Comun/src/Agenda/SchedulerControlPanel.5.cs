@@ -635,29 +635,50 @@ namespace Comun.Agenda
             if (!TieneCitaSeleccionada) return;
             var datosCita = ObtenerDatosActuacion();
             int numEmpresa = Convert.ToInt32(datosCita["numEmpresa"]);
+            bool esExpediente = datosCita.ContainsKey("iyear");
+
+            bool blinea;
+            var plantilla = Comun.PlantillasWord.Auxiliar.WordHelper.SeleccionarPlantillaWord(Instancia, numEmpresa, out blinea, true, !esExpediente);
+            if (plantilla == null || plantilla.id == -1) return;
+            string ruta = ImprimirPlantillaCita(datosCita, plantilla, blinea, accionImprimir, enPdf);
+
+            if (correoPlantilla && accionImprimir == Comun.PlantillasWord.Auxiliar.WordHelper.accionImprimir.imprimirYCorreoDoc && !string.IsNullOrEmpty(ruta))
+            {
+                int codigo = esExpediente ? Convert.ToInt32(datosCita["inumexp"]) : Convert.ToInt32(datosCita["icodcli"]);
+                int iyear = esExpediente ? Convert.ToInt32(datosCita["iyear"]) : -1;
+                var enviarCorreo = new Comun.EnviarAdjuntosCorreo(Instancia, numEmpresa, codigo, iyear, AppContext.AppContext.operador, esExpediente ? -1 : codigo, false, true,
+                    Convert.ToDateTime(datosCita["dfechaact"]), Convert.ToInt32(datosCita["linea"]), -1);
+                enviarCorreo.SeleccionarAdjuntosActuacion = false;
+                var tipoAdjunto = esExpediente ? Comun.Adjuntos.AdjuntosAuxiliar.TipoAdjunto.ActuacionExpediente : Comun.Adjuntos.AdjuntosAuxiliar.TipoAdjunto.ActuacionCliente;
+                Comun.Auxiliar.AuxCorreos.EnviarCorreo(tipoAdjunto, AppContext.AppContext.operador, new List<string> { ruta }, enviarCorreo, AppContext.AppContext.GetContextoEmpresa(numEmpresa).configuracion);
+            }
+        }
+
+        /// <summary>
+        /// Imprime la plantilla de un atajo RPA con la cita seleccionada y devuelve la ruta del documento.
+        /// </summary>
+        public string ImprimirAtajosRPA(Modelo.Entidades.Plantillas.linedcto plantilla)
+        {
+            if (!TieneCitaSeleccionada || plantilla == null) return null;
+            return ImprimirPlantillaCita(ObtenerDatosActuacion(), plantilla, false, Comun.PlantillasWord.Auxiliar.WordHelper.accionImprimir.imprimir, false);
+        }
+
+        private string ImprimirPlantillaCita(Dictionary<string, object> datosCita, Modelo.Entidades.Plantillas.linedcto plantilla, bool blinea,
+            Comun.PlantillasWord.Auxiliar.WordHelper.accionImprimir accionImprimir, bool enPdf)
+        {
+            int numEmpresa = Convert.ToInt32(datosCita["numEmpresa"]);
             DateTime dfechaact = Convert.ToDateTime(datosCita["dfechaact"]);
             int linea = Convert.ToInt32(datosCita["linea"]);
             bool esExpediente = datosCita.ContainsKey("iyear");
             int codigo = esExpediente ? Convert.ToInt32(datosCita["inumexp"]) : Convert.ToInt32(datosCita["icodcli"]);
             int iyear = esExpediente ? Convert.ToInt32(datosCita["iyear"]) : -1;
 
-            bool blinea;
-            var plantilla = Comun.PlantillasWord.Auxiliar.WordHelper.SeleccionarPlantillaWord(Instancia, numEmpresa, out blinea, true, !esExpediente);
-            if (plantilla == null || plantilla.id == -1) return;
-
             var contexto = AppContext.AppContext.GetContextoEmpresa(numEmpresa);
             var datosImprimir = new List<string>();
             if (blinea) datosImprimir.Add(string.Format("{0},{1},{2},{3}", codigo, iyear, dfechaact, linea));
             var tipoAdjunto = esExpediente ? Comun.Adjuntos.AdjuntosAuxiliar.TipoAdjunto.ActuacionExpediente : Comun.Adjuntos.AdjuntosAuxiliar.TipoAdjunto.ActuacionCliente;
-            string ruta = Comun.PlantillasWord.Auxiliar.WordHelper.imprimirPlantilla(contexto, plantilla.plantilla, plantilla.id, esExpediente ? Modelo.Plantillas.tipoPlantilla.Actuacion : Modelo.Plantillas.tipoPlantilla.Cliente,
+            return Comun.PlantillasWord.Auxiliar.WordHelper.imprimirPlantilla(contexto, plantilla.plantilla, plantilla.id, esExpediente ? Modelo.Plantillas.tipoPlantilla.Actuacion : Modelo.Plantillas.tipoPlantilla.Cliente,
                 codigo, iyear, tipoAdjunto, datosImprimir, dfechaact, linea, "", enPdf || contexto.configuracion.bImpDocpdf == 1, accion: accionImprimir);
-
-            if (correoPlantilla && accionImprimir == Comun.PlantillasWord.Auxiliar.WordHelper.accionImprimir.imprimirYCorreoDoc && !string.IsNullOrEmpty(ruta))
-            {
-                var enviarCorreo = new Comun.EnviarAdjuntosCorreo(Instancia, numEmpresa, codigo, iyear, AppContext.AppContext.operador, esExpediente ? -1 : codigo, false, true, dfechaact, linea, -1);
-                enviarCorreo.SeleccionarAdjuntosActuacion = false;
-                Comun.Auxiliar.AuxCorreos.EnviarCorreo(tipoAdjunto, AppContext.AppContext.operador, new List<string> { ruta }, enviarCorreo, contexto.configuracion);
-            }
         }
 
         /// <summary>
@@ -849,6 +870,71 @@ namespace Comun.Agenda
                 cita.CustomFields["acturealizada"] = actuacion.acturealizada;
             }
             schAgenda.Refresh();
+        }
+
+        /// <summary>
+        /// Traspasa la cita seleccionada a otra ficha, que elige el usuario.
+        /// </summary>
+        public void Traspasar()
+        {
+            if (!TieneCitaSeleccionada) return;
+            DataTable datos = ObtenerDataTableSeleccionados();
+            if (datos.Rows.Count == 0) return;
+            int numEmpresa = Convert.ToInt32(ObtenerDatosActuacion()["numEmpresa"]);
+            var opciones = new Modelo.Servicios.ServicioHistorial.opcionesMoverActuacion() { Traspasar = true };
+            var creados = Comun.Historial.Auxiliar.MoverHistorial.CopiarActuaciones(AppContext.AppContext.GetContextoEmpresa(numEmpresa), Modelo.Gestor.ModulosControl.Agenda,
+                datos, datos.Rows[0], null, opciones, origenCliente: EsCitaCliente, seleccionMultiple: false, esAgenda: true, graphContext: AppContext.AppContext.GraphContext);
+            if (creados.Count > 0) RecargarAgenda?.Invoke(null, null);
+        }
+
+        /// <summary>
+        /// Alta del cobro de la cita seleccionada (de cliente), al cliente a facturar si lo tiene;
+        /// con pendiente, el cobro queda pendiente.
+        /// </summary>
+        public void CobrarAgenda(bool pendiente)
+        {
+            if (!TieneCitaSeleccionada) return;
+            if (!CargarDatosCobros(out segcli actu, out clientes cli, out int iempresa, out bool clifactu, out controlmutua mutua, out DataTable segclidere)) return;
+            var cobro = new Comun.Facturas.Clases.AuxCobros(AppContext.AppContext.GetContextoEmpresa(iempresa)).Alta(cli, null, actuacion: actu, esAgenda: true, clifactu: clifactu, pendiente: pendiente);
+            if (cobro != null) RecargarAgenda?.Invoke(null, null);
+        }
+
+        /// <summary>
+        /// Alta del cobro de la cita seleccionada a la aseguradora del paciente.
+        /// </summary>
+        public void CobraraAseguradora()
+        {
+            if (!TieneCitaSeleccionada) return;
+            if (!CargarDatosCobros(out segcli actu, out clientes cli, out int iempresa, out bool clifactu, out controlmutua mutua, out DataTable segclidere, esAseguradora: true)) return;
+            var cobro = new Comun.Facturas.Clases.AuxCobros(AppContext.AppContext.GetContextoEmpresa(iempresa)).Alta(cli, null, actuacion: actu, esAgenda: true, icodcliAseguradora: cli.icodcli);
+            if (cobro != null) RecargarAgenda?.Invoke(null, null);
+        }
+
+        /// <summary>
+        /// Imprime una plantilla Word con la cita seleccionada: con plantillas .NET, como Imprimir;
+        /// si no, la imprime el programa de escritorio con el origen indicado.
+        /// </summary>
+        public void ImprimirPlantillaWord(bool enPdf = false, bool imprimirEnEmail = false, Comun.Auxiliar.EnviarDatos.origenTipoImpresion origen = Comun.Auxiliar.EnviarDatos.origenTipoImpresion.Ninguno,
+            Comun.PlantillasWord.Auxiliar.WordHelper.accionImprimir accion = Comun.PlantillasWord.Auxiliar.WordHelper.accionImprimir.imprimir, bool lineaSeleccionada = false)
+        {
+            if (!TieneCitaSeleccionada) return;
+            if (Configuracion.busarplantillaswordnet)
+            {
+                Imprimir(false, accion, enPdf);
+                return;
+            }
+            var datosCita = ObtenerDatosActuacion();
+            int numEmpresa = Convert.ToInt32(datosCita["numEmpresa"]);
+            bool esExpediente = datosCita.ContainsKey("iyear");
+            bool blinea;
+            var plantilla = Comun.PlantillasWord.Auxiliar.WordHelper.SeleccionarPlantillaWord(Instancia, numEmpresa, out blinea, true, !esExpediente);
+            if (plantilla == null || plantilla.id == -1) return;
+            int codigo = esExpediente ? Convert.ToInt32(datosCita["inumexp"]) : Convert.ToInt32(datosCita["icodcli"]);
+            int iyear = esExpediente ? Convert.ToInt32(datosCita["iyear"]) : -1;
+            DateTime dfechaact = Convert.ToDateTime(datosCita["dfechaact"]);
+            int linea = Convert.ToInt32(datosCita["linea"]);
+            Comun.Auxiliar.EnviarDatos.ImprimirPlantilla(codigo, plantilla.id, iyear, linea, dfechaact, null, null, null, imprimirEnEmail ? 1 : 0, (blinea || lineaSeleccionada) ? 1 : 0, -1,
+                new List<string> { string.Format("{0},{1},{2},{3}", codigo, iyear, dfechaact, linea) }, origen);
         }
 
         private Dictionary<string, object> ObtenerParametrosPlantilla(Dictionary<string, object> datosCita)

@@ -79,8 +79,8 @@ namespace Comun.Agenda
                 }
                 else
                 {
-                    estados = EstadosCita[ServicioEstadosCita.TipoTablaEstados.Seguimientos];
-                    tablaActual = ServicioEstadosCita.TipoTablaEstados.Seguimientos;
+                    estados = EstadosCita[ServicioEstadosCita.TipoTablaEstados.segexp];
+                    tablaActual = ServicioEstadosCita.TipoTablaEstados.segexp;
                 }
 
                 // An empty or missing status table leaves the buttons and the label visible or

@@ -27,7 +27,6 @@ using Comun.Expedientes;
 using Comun.Expedientes.Pestañas;
 using Comun.Clientes.Pestañas;
 using Comun.Clientes;
-using Comun.LOPD;
 using Modelo.LOPD;
 using Modelo.Facturacion;
 using System.ComponentModel;

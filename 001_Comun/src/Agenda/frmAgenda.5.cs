@@ -2,7 +2,6 @@ using Color = System.Drawing.Color;
 using Comun;
 using Comun.AppContext;
 using Comun.Historial;
-using Comun.LOPD;
 using Controles.IxraLix;
 using DevExpress.XtraScheduler;
 using DevExpress.XtraEditors.Controls;
@@ -615,7 +614,7 @@ namespace Comun.Agenda
         {
             // If a subject template is configured, its value is used for a template mail.
             // Otherwise a plain mail is sent.
-            var plantillaAssEpPost =  Modelo.Factorias.Servicios.ServicioPlantillas.buscarConfigplantillas(Instancia, NumEmpresa, Modelo.Servicios.ServicioPlantillas.ServicioPlantillas.plantillaDef.ASUNTOS_ENVIO_PLANTILLAS.ToString(), 0);
+            var plantillaAssEpPost =  Modelo.Factorias.Servicios.ServicioPlantillas.buscarConfigplantillas(Instancia, NumEmpresa, Modelo.Servicios.ServicioPlantillas.ServicioPlantillas.plantillaDef.ASUNTOS_ENVIO_PLANTILLAS.ToString());
             if (plantillaAssEpPost != null)
             {
                 scpAgenda.EnviarCorreoConPlantilla(false, TipoSeleccionPlantilla.SELECCIONAR_EN_VENTANA, false, plantillaAssEpPost.valor);

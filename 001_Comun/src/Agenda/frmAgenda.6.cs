@@ -163,7 +163,7 @@ namespace Comun.Agenda
         {
             // The Agenda and Pestañas views print the scheduler. Every other view prints the list
             // data with the columns of the grid currently shown.
-            if (TipoVista == TipoVistaAgenda.Agenda || TipoVista == TipoVistaAgenda.Pestañas)
+            if (TipoVista == TipoVistaAgenda.Calendario || TipoVista == TipoVistaAgenda.Pestañas)
             {
                 scpAgenda.ImprimirVistaAgenda();
             }

@@ -307,7 +307,7 @@ namespace Comun.Agenda
             // The online-appointment settings item appears only when online booking is enabled and
             // its origin is Interna.
             Modelo.Cita_Online.ConfigCitaOnline configCitaOnline = new Modelo.Cita_Online.ConfigCitaOnline(Instancia);
-            mnuConfCitaOnline.Visible = configCitaOnline.Habilitar && configCitaOnline.Origen == Modelo.Servicios.ServicioCitaOnline.ServicioCitaOnline.OrigenCita.Interna;
+            mnuConfCitaOnline.Visible = configCitaOnline.Habilitar && configCitaOnline.Origen == Modelo.Cita_Online.ConfigCitaOnline.OrigenCita.Interna;
         }
 
         /// <summary>

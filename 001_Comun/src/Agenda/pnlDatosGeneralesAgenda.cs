@@ -732,7 +732,7 @@ namespace Comun.Agenda
                 CamposAgendaCliente idCampoAgenda = (CamposAgendaCliente)idCampo;
                 switch (idCampoAgenda)
                 {
-                    case CamposAgendaCliente.Imagen:
+                    case CamposAgendaCliente.foto:
                         {
                             // Showing the container also takes its width and one column away from
                             // the ficha layout.
@@ -742,7 +742,7 @@ namespace Comun.Agenda
                             cargado = true;
                             break;
                         }
-                    case CamposAgendaCliente.Mutua:
+                    case CamposAgendaCliente.aseguradora:
                         {
                             if (Cliente.codmutua != null && Cliente.codmutua.Value > 0)
                             {

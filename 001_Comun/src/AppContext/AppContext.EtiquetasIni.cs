@@ -10,6 +10,10 @@ namespace Comun.AppContext
         public static class EtiquetasIni
         {
             public static string BancosNotas { get => global::Modelo.Configuracion.EtiquetasIni.BancosNotas; set => global::Modelo.Configuracion.EtiquetasIni.BancosNotas = value; }
+            public static string ExpIntervinientes { get => global::Modelo.Configuracion.EtiquetasIni.ExpIntervinientes; set => global::Modelo.Configuracion.EtiquetasIni.ExpIntervinientes = value; }
+            public static string ExpPestaña1 { get => global::Modelo.Configuracion.EtiquetasIni.ExpPestaña1; set => global::Modelo.Configuracion.EtiquetasIni.ExpPestaña1 = value; }
+            public static string ExpPestaña2 { get => global::Modelo.Configuracion.EtiquetasIni.ExpPestaña2; set => global::Modelo.Configuracion.EtiquetasIni.ExpPestaña2 = value; }
+            public static string clinombrecomercial => global::Modelo.Configuracion.EtiquetasIni.CliNombreComercial;
             public static string[] CliCampo1 { get => global::Modelo.Configuracion.EtiquetasIni.CliCampo1; set => global::Modelo.Configuracion.EtiquetasIni.CliCampo1 = value; }
             public static string[] CliCampo10 { get => global::Modelo.Configuracion.EtiquetasIni.CliCampo10; set => global::Modelo.Configuracion.EtiquetasIni.CliCampo10 = value; }
             public static string[] CliCampo11 { get => global::Modelo.Configuracion.EtiquetasIni.CliCampo11; set => global::Modelo.Configuracion.EtiquetasIni.CliCampo11 = value; }

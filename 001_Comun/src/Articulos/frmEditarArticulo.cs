@@ -184,7 +184,7 @@ namespace Comun.Articulos
         {
             // The tab manager is keyed by the article id and type. Its events reload the tabs and
             // the type combo.
-            gestorPestanas = new GestorPestañas(tabPrincipal, TipoGestorPestaña.ArticulosFicha, ModulosControl.PRODUCTOS, (int)Consultas.enumTipoConsultas.ArticulosFicha, articulo.id, false, false);
+            gestorPestanas = new GestorPestañas(tabPrincipal, TipoGestorPestaña.ARTICULOS, ModulosControl.PRODUCTOS, (int)Consultas.enumTipoConsultas.ArticulosFicha, articulo.id, false, false);
             gestorPestanas.tipoEntidad = articulo.tipo;
             gestorPestanas.RecargarPestañas += RecargarPestanas;
             gestorPestanas.RecargarComboTipos += RecargarComboTipos;

@@ -1214,18 +1214,18 @@ namespace Comun.Depuracion
             // Extra fields with no labelled column. Performance and usage data are offered only
             // when the CRM option is enabled.
             if (idTipoGestor == 53 && configuracion.bmostrartarifacoste)
-                CamposDepurables.Add(CampoDepurable.Create(CAMPO_TARIFACOSTEHORA, "Tarifa Coste Hora", TipoColumna.Cadena.ToString(), typeof(segexp)));
+                CamposDepurables.Add(CampoDepurable.Create(CAMPO_TARIFACOSTEHORA, "Tarifa Coste Hora", TipoColumna.Text.ToString(), typeof(segexp)));
 
             if (idTipoGestor == 6)
-                CamposDepurables.Add(CampoDepurable.Create("tadeudo", "Tipo Adeudo", TipoColumna.Cadena.ToString(), typeof(recibos)));
+                CamposDepurables.Add(CampoDepurable.Create("tadeudo", "Tipo Adeudo", TipoColumna.Text.ToString(), typeof(recibos)));
             
             if (!ObtenerConfiguracion.WelleToCRM)
                 return;
 
             if (idTipoGestor == 41)
-                CamposDepurables.Add(CampoDepurable.Create(CAMPO_PERFORMANCE, "Performance", TipoColumna.Cadena.ToString(), typeof(clientes)));
+                CamposDepurables.Add(CampoDepurable.Create(CAMPO_PERFORMANCE, "Performance", TipoColumna.Text.ToString(), typeof(clientes)));
             if (idTipoGestor == 31)
-                CamposDepurables.Add(CampoDepurable.Create(CAMPO_DATOSUSO, "Datos de Uso", TipoColumna.Cadena.ToString(), typeof(clientes)));
+                CamposDepurables.Add(CampoDepurable.Create(CAMPO_DATOSUSO, "Datos de Uso", TipoColumna.Text.ToString(), typeof(clientes)));
         }
 
         string GetEtiquetaCampo(DataRow row, string nombreCampo, Type type)

@@ -178,7 +178,7 @@ namespace Comun.Evaluaciones
                 listaFiltros.Add(new FiltroDataTable("Nombre", "snombrecli"));
                 // This must run before cargarClientes, because crearRejillaClientes uses the label
                 // as the header of the snifcli column.
-                _etiqueta_nif = Comun.AppContext.EtiquetasIni.NifCif(instancia, numEmpresa);
+                _etiqueta_nif = Comun.AppContext.AppContext.EtiquetasIni.NifCif(instancia, numEmpresa);
 
                 cargarClientes();
                 pnlControlEvaluaciones.cargarControl(contexto, TipoControlEvaluaciones.Cliente);
@@ -236,7 +236,7 @@ namespace Comun.Evaluaciones
         private void cargarExpedientes()
         {
             crearRejillaExpedientes();
-            tablaSeleccion = ServicioExpedientes.obtenerListaExpedientes(instancia, numEmpresa, null, true, null, null, true);
+            tablaSeleccion = ServicioExpedientes.obtenerListaExpedientes(instancia, numEmpresa, null, null, null, true);
             mnGridSeleccion.DataSource = tablaSeleccion;
         }
         private void cargarClientes()

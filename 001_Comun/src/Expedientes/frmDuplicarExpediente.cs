@@ -128,7 +128,7 @@ namespace Comun.Expedientes
             get
             {
                 if (_visibilidad == null)
-                    _visibilidad = Modelo.Visibilidad.VisibilidadExpedientes.ObtenerVisibilidad(this.contexto);
+                    _visibilidad = Modelo.Visibilidad.VisibilidadExpedientes.ObtenerVisibilidad(instancia, configuracion, operador);
                 return _visibilidad;
             }
             // Any assignment only clears the cache, whatever value is given, and the next read
@@ -288,7 +288,7 @@ namespace Comun.Expedientes
                         if (CreacionEnBloque)
                         {
                             var frmEditarExpediente_ = frmEditarExpediente.CrearFormularioEditarExpediente(contexto,
-                                inumexp_nuevo, iyear_nuevo, internalAdd: true, 
+                                inumexp_nuevo, iyear_nuevo, esNuevo: true, 
                                 icodopor: icodopor, crearTareas: crearTareas);
                             // When no edit form is returned, the run goes on without a related
                             // client.
@@ -964,7 +964,7 @@ namespace Comun.Expedientes
                 else
                 {
                     // Se usa el expediente de destino, conservando su tipo
-                    expedienteNuevo = ServicioExpedientes.buscarExpediente(instancia, numEmpresa, expedientesDestino[indice].Item1, expedientesDestino[indice].Item2, forzarBD: true);
+                    expedienteNuevo = ServicioExpedientes.buscarExpediente(instancia, numEmpresa, expedientesDestino[indice].Item1, expedientesDestino[indice].Item2);
                     // Removing itipoexp keeps the destination's own type. The list is a field, so
                     // the column stays out for every later record of this form, and later removals
                     // find nothing.
@@ -1161,7 +1161,7 @@ namespace Comun.Expedientes
         {
             expedien nuevoExpediente = expedienteNuevo;
             // The source is reloaded with forzarBD on every call, once per new record.
-            expedien expedienteElegido = ServicioExpedientes.buscarExpediente(this.instancia, this.numEmpresa, clave.Item1, clave.Item2, forzarBD: true);
+            expedien expedienteElegido = ServicioExpedientes.buscarExpediente(this.instancia, this.numEmpresa, clave.Item1, clave.Item2);
 
             Type t = expedienteElegido.GetType();
 
@@ -1216,7 +1216,7 @@ namespace Comun.Expedientes
         private void migrarDatosExpedien(Tuple<int, int, int> clave, int inumexp, int iyear)
         {
             // Busca el expediente
-            expedien expedienteNuevo = ServicioExpedientes.buscarExpediente(this.instancia, this.numEmpresa, inumexp, iyear, forzarBD: true);
+            expedien expedienteNuevo = ServicioExpedientes.buscarExpediente(this.instancia, this.numEmpresa, inumexp, iyear);
             // Modifica ciertos campos del objeto Expediente
             expedienteNuevo = RecorrerExpedientePorReflexion(clave, datosExpedienteADuplicar, expedienteNuevo);
 
@@ -1506,7 +1506,7 @@ namespace Comun.Expedientes
 
         private void migrarDocumentacion(Tuple<int, int, int> clave, Tuple<int, int, int> claveNuevoExp)
         {
-            tablaRelaciones = ServicioAdjuntos.obtenerAdjuntosExpedientes(contexto, clave.Item1, clave.Item2);
+            tablaRelaciones = ServicioAdjuntos.obtenerAdjuntosExpedientes(instancia, numEmpresa, clave.Item1, clave.Item2);
             if (tablaRelaciones.Rows.Count > 0)
             {
                 // Only rows whose origen is "Adjunto" are copied.
@@ -1517,7 +1517,7 @@ namespace Comun.Expedientes
                     Expadjun expadjun = ServicioAdjuntos.buscarAdjuntoExpediente(instancia, numEmpresa, clave.Item1,
                         clave.Item2, clavAdjunto.Item2, clavAdjunto.Item1);
                     string path = Modelo.Configuracion.ObtenerConfiguracion.directorio(instancia, numEmpresa,
-                        Modelo.Configuracion.ObtenerConfiguracion.tipoDirectorio.Documentos_Del_CMD, ((propiedadesAdjun)expadjun).tipoRuta);
+                        Modelo.Configuracion.ObtenerConfiguracion.tipoDirectorio.DocumentoMN, ((propiedadesAdjun)expadjun).tipoRuta);
                     // The file path is built from the documents directory for the attachment's
                     // route type plus its Imagen name. The file is imported again into the new
                     // record under the same folder id.

@@ -190,7 +190,7 @@ namespace Comun.Expedientes {
                 itipoexp = expediente.itipoexp ?? 0;
             var lista = servCampos.ObtenerListadoCamposObligatorios(instancia,
                                                                     numEmpresa,
-                                                                    Modelo.Servicios.ServicioCamposObligatorios.ServicioCamposObligatorios.EntidadCampos.expedien,
+                                                                    Modelo.Servicios.ServicioCamposObligatorios.ServicioCamposObligatorios.EntidadCampos.Expediente,
                                                                     itipoexp,
                                                                     true);
 
@@ -341,7 +341,7 @@ namespace Comun.Expedientes {
                 frmActuacionRapida frmAct = new frmActuacionRapida( contexto, inumexp, iyear );
 
                 if(frmAct.ShowDialog() == DialogResult.OK) {
-                    if(frmAct.ActuacionesCreadas != null && frmAct.ActuacionesCreadas.Count > 0 || frmAct.ActuacionCreada != null) {
+                    if(frmAct.ActuacionesCreadas != null && frmAct.ActuacionesCreadas.Count > 0) {
                         if(tabPrincipal.TabPages.Contains( pgHistorialExpediente ) && tabPrincipal.SelectedTabPage == pgHistorialExpediente) pnlListaAtuacionesExpediente.CargarDatos( contexto, inumexp, iyear );
                     }
                 }

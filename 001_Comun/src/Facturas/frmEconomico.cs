@@ -173,7 +173,7 @@ namespace Comun.Facturas {
         {
             if (esExpediente)
                 GestorPestañas = new GestorPestañas(tabPrincipal, TipoGestorPestaña.Clientes, ModulosControl.Expedientes,
-                    TipoTbl: (int)Modelo.Servicios.ServicioPerso.ServicioPerso.TipoTablaPerso.TipoExpedientes, ClaveTbl: Modelo.Servicios.ServicioExpedientes.ServicioExpedientes.getIdExpediente(inumexp, iyear));
+                    entidad: Modelo.Servicios.ServicioPerso.ServicioPerso.DicModuloEntidadGrupo[ModulosControl.Expedientes].Item1[0], codigo: Modelo.Servicios.ServicioExpedientes.ServicioExpedientes.getIdExpediente(inumexp, iyear));
             else
                 GestorPestañas = new GestorPestañas(tabPrincipal, TipoGestorPestaña.Clientes, ServicioPerso.GetModuloTipoBD((Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente)(cliente != null ? (cliente.tipobd + 100) : 0)),
                     cliente != null ? cliente.tipobd + 100 : 100, cliente?.icodcli ?? -1);
@@ -502,7 +502,7 @@ namespace Comun.Facturas {
                             }
                         }
                         if (cuencliOriginal != null)
-                            Modelo.Factorias.Servicios.ServicioFacturacion.actualizarCuentaCliente(instancia, numEmpresa, (cuencli)iCuenta, cuencliOriginal, panel.ModificarDiario, null, false);
+                            Modelo.Factorias.Servicios.ServicioFacturacion.actualizarCuentaCliente(instancia, numEmpresa, (cuencli)iCuenta, cuencliOriginal);
                         concepto.cuencliorigen = (cuencli)iCuenta;
                     }
                 }

@@ -1041,7 +1041,7 @@ namespace Comun.Facturas
                         {
                             // The document is built as NINGUNA and gets its real type through
                             // tipoprof. This is the same type used in the number check above.
-                            f = prof = new proforma(ClaseCuenta.NINGUNA);
+                            f = prof = new proforma(ClaseCuenta.NoConstar);
                             prof.tipoprof = (int)tipoFactura;
                             AsociarFacturayOportunidad(prof);
                         }

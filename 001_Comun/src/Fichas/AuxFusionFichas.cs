@@ -235,12 +235,12 @@ namespace Comun.Fichas
                             {
                                 var adjuntoExp = Modelo.Factorias.Servicios.ServicioAdjuntos.buscarAdjuntoExpediente(contexto.instancia, contexto.numEmpresa, Convert.ToInt32(adjunto["idadjunto"]));
                                 var tipoRuta = propiedadesAdjun.tipoRutaFromDataRow(adjunto);
-                                var serverDir = ObtenerConfiguracion.directorio(contexto.instancia, contexto.numEmpresa, ObtenerConfiguracion.tipoDirectorio.archivos, tipoRuta);
+                                var serverDir = ObtenerConfiguracion.directorio(contexto.instancia, contexto.numEmpresa, ObtenerConfiguracion.tipoDirectorio.Adjuntos, tipoRuta);
                                 // serverDir still points at the folder for the attachment's own
                                 // path type, so the original file can be read from there. The copy
                                 // goes under the configured default path type when one exists.
                                 tipoRuta = Modelo.Factorias.Servicios.ServicioComun.obtenerConfiguracionesGenerales(contexto.instancia)?.tipoRutaDefecto ?? tipoRuta;
-                                var serverDirRowAdjuntos = ObtenerConfiguracion.directorio(contexto.instancia, contexto.numEmpresa, ObtenerConfiguracion.tipoDirectorio.archivos, tipoRuta);
+                                var serverDirRowAdjuntos = ObtenerConfiguracion.directorio(contexto.instancia, contexto.numEmpresa, ObtenerConfiguracion.tipoDirectorio.Adjuntos, tipoRuta);
                                 var dir = System.IO.Path.Combine(serverDirRowAdjuntos, Modelo.Factorias.Servicios.ServicioAdjuntos.obtenerSubdirectorioExpediente(contexto.instancia, contexto.numEmpresa, numExpFusion, numYearFusion));
 
                                 adjuntoExp.INumExp = (int)numExpFusion;
@@ -525,9 +525,9 @@ namespace Comun.Fichas
                         {
                             var adjuntoCli = Modelo.Factorias.Servicios.ServicioAdjuntos.buscarAdjuntoCliente(contexto.instancia, contexto.numEmpresa, Convert.ToInt32(adjunto["idadjunto"]));
                             var tipoRuta = propiedadesAdjun.tipoRutaFromDataRow(adjunto);
-                            var serverDir = ObtenerConfiguracion.directorio(contexto.instancia, contexto.numEmpresa, ObtenerConfiguracion.tipoDirectorio.archivos, tipoRuta);
+                            var serverDir = ObtenerConfiguracion.directorio(contexto.instancia, contexto.numEmpresa, ObtenerConfiguracion.tipoDirectorio.Adjuntos, tipoRuta);
                             tipoRuta = Modelo.Factorias.Servicios.ServicioComun.obtenerConfiguracionesGenerales(contexto.instancia)?.tipoRutaDefecto ?? tipoRuta;
-                            var serverDirRowAdjuntos = ObtenerConfiguracion.directorio(contexto.instancia, contexto.numEmpresa, ObtenerConfiguracion.tipoDirectorio.archivos, tipoRuta);
+                            var serverDirRowAdjuntos = ObtenerConfiguracion.directorio(contexto.instancia, contexto.numEmpresa, ObtenerConfiguracion.tipoDirectorio.Adjuntos, tipoRuta);
                             // The destination folder is the kept client's subfolder under the
                             // default path type.
                             var dir = System.IO.Path.Combine(serverDirRowAdjuntos, Modelo.Factorias.Servicios.ServicioAdjuntos.obtenerSubdirectorioCliente(contexto.instancia, contexto.numEmpresa, icodcliFusion.Value));

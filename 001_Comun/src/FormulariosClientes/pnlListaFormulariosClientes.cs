@@ -321,7 +321,7 @@ namespace Comun.FormulariosClientes
             // set.
             ServicioVisualizacion.eliminarVisualizacionesPanel(_instancia, _numEmpresa, IdPaneles.camposFichaWeb, ServicioClientes.tipoCliente.Alumno, null);
 
-            List<IdCampos> camposPrioritarios = new List<IdCampos>() { IdCampos.Nombre, IdCampos.Ape1, IdCampos.Ape2, IdCampos.Codigo };
+            List<IdCampos> camposPrioritarios = new List<IdCampos>() { IdCampos.cliNombre, IdCampos.Ape1, IdCampos.Ape2, IdCampos.cliCodigo };
             int i = 0;
             foreach (IdCampos idCampo in camposPrioritarios)
             {

@@ -99,7 +99,7 @@ namespace Comun.Historial
 				if (esTipoCliente())
 				{
 					tipoficherocli tipoficherocli = contexto.tipoficherocli((int)tipoCliente);
-					retorno = VisibilidadClientes.ObtenerVisibilidad(contexto, tipoCliente, null).bvercuencli &&
+					retorno = VisibilidadClientes.ObtenerVisibilidad(contexto, tipoCliente).bvercuencli &&
 					VisibilidadClientes.VisibilidadEconomicoParametrizacion(configuracion, tipoCliente, tipoficherocli) &&
 					VisibilidadClientes.VisibilidadEconomicoFicha(configuracion, tipoCliente) &&
 					operador.OperadorTsCliEco;
@@ -214,7 +214,7 @@ namespace Comun.Historial
 			{
 				Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente tipoCliente = Modelo.Factorias.Servicios.ServicioClientes.ObtenerTipoCliente(instancia, numEmpresa, inumexp);
 				etiqueta = AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(tipoCliente, false);
-				articulo = Modelo.Configuracion.EtiquetasIni.GeneroPorTipoCliente(tipoCliente) == Modelo.Configuracion.EtiquetasIni.Generos.Femenino ? "de la" : "del";
+				articulo = Modelo.Configuracion.EtiquetasIni.GeneroPorTipoCliente(tipoCliente) == Modelo.Configuracion.EtiquetasIni.Generos.Fem ? "de la" : "del";
 			}
 			else
 			{

@@ -234,7 +234,7 @@ namespace Comun.Historial
         private void mnuTiposActuaciones_Click(object sender, EventArgs e)
         {
             //FUNCION PARA AÑADIR MODIFICAR LOS TIPOS DE ACTUACIONES UTILIZADOS EN LOS ENLACES
-            string nombreFichero = Parametr.ObtenerNombreDeFichero(Parametr.TipoFicheroEnum.TiposActuaciones);
+            string nombreFichero = Parametr.ObtenerNombreDeFichero(Parametr.TipoFicheroEnum.ListaTiposActuacion);
             const int numTipo = 20;
 
             using (frmSeleccionarComboValores frmEnlaces = new frmSeleccionarComboValores(instancia, numEmpresa, nombreFichero, null, numTipo))

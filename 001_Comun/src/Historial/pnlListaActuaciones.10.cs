@@ -36,10 +36,31 @@ namespace Comun.Historial
             // the end is start plus _intervalo minutes, or equal to the start when it is null.
             // Example: date 10/03, time 09:30, _intervalo 15 gives 09:30 to 09:45.
             var time = new TimeSpan(horaInicio.Hour, horaInicio.Minute, horaInicio.Second);
-            List<IActuacion> actuacionesGuardadas = Auxiliar.AuxActuaciones.CrearActuaciones(this, null, fechaInicio.Add(time), fechaInicio.Add(time).AddMinutes(_intervalo ?? 0),  
+            List<IActuacion> actuacionesGuardadas = Comun.Auxiliar.AuxActuaciones.CrearActuaciones(this, null, fechaInicio.Add(time), fechaInicio.Add(time).AddMinutes(_intervalo ?? 0),  
                   true, usu?.icodsubusu ?? 0, null, null, default, default, default, false, false);
             // The change event is raised only when at least one activity was created.
             if (actuacionesGuardadas != null && actuacionesGuardadas.Count > 0) OnActuacionModificada();
+        }
+
+        /// <summary>
+        /// WhatsApp al cliente de la actuación seleccionada (en expedientes, al cliente del expediente).
+        /// </summary>
+        public void EnviarWhatsApp(bool enviarConPredeterminada = false)
+        {
+            if (!ValidacionPreviaCorreo()) return;
+            int linea = getLineaSeleccionada(-1);
+            DateTime dfechaact = getDfechaactSeleccionada(-1);
+            if (EsCliente)
+                Comun.WhatsApp.WhatsApp.EnviarWhatsApp(instancia, numEmpresa, inumexp, linea, dfechaact, enviarConpredeterminada: enviarConPredeterminada);
+            else if (EsOportunidad)
+                Comun.WhatsApp.WhatsApp.EnviarWhatsApp(instancia, numEmpresa, oportunidad.icodcli, linea, dfechaact, enviarConpredeterminada: enviarConPredeterminada, icodOpor: oportunidad.icodopor);
+            else
+            {
+                int inumexpSel = getValorInumExp(true);
+                int iyearSel = getValorIyear(true);
+                var expediente = ServicioExpedientes.buscarExpediente(instancia, numEmpresa, inumexpSel, iyearSel);
+                Comun.WhatsApp.WhatsApp.EnviarWhatsApp(instancia, numEmpresa, expediente?.codcliente ?? 0, linea, dfechaact, inumexpSel, iyearSel, enviarConpredeterminada: enviarConPredeterminada);
+            }
         }
 
         public void MailAcceptCorreo()
@@ -50,7 +71,7 @@ namespace Comun.Historial
             EnviarAdjuntosCorreo eAdjuntos = new EnviarAdjuntosCorreo(instancia, (int)numEmpresa, Inumexp, Iyear, operador, cliente is null ? -1 : cliente.icodcli, false, true, fechaActu,  linea,
                 portfirma: portfirma);
             eAdjuntos.SeleccionarAdjuntosActuacion = false;
-            AdjuntosAuxiliar.TipoAdjunto tipoAdjunto = EsExpediente ? AdjuntosAuxiliar.TipoAdjunto.Expediente : AdjuntosAuxiliar.TipoAdjunto.ASUNTOS;
+            AdjuntosAuxiliar.TipoAdjunto tipoAdjunto = EsExpediente ? AdjuntosAuxiliar.TipoAdjunto.Expediente : AdjuntosAuxiliar.TipoAdjunto.Expediente;
             AuxCorreos.EnviarCorreo(tipoAdjunto, operador, null, eAdjuntos, AppContext.AppContext.configuracion, portfirma: portfirma);
         }
 

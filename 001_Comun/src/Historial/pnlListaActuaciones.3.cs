@@ -35,7 +35,7 @@ namespace Comun.Historial
                 _columnasEstados.Add(COLUMNA_ID_ESTADO_CITA);
 
             if (configuracion.bVerCampoEstadoCita)
-                AddColumnasEstado(columnas, TipoTablaEstados.Agenda);
+                AddColumnasEstado(columnas, TipoTablaEstados.segcli);
 
             if (configuracion.bVerCampoEstadoCita_Expediente)
                 AddColumnasEstado(columnas, TipoTablaEstados.segexp);
@@ -89,7 +89,7 @@ namespace Comun.Historial
             // returns before loading history.
             var dicHoraInicioEstados = new Dictionary<short, string>();
             if (configuracion.bVerCampoEstadoCita)
-                AddCamposHoraInicioEstado(datos, dicHoraInicioEstados, TipoTablaEstados.Agenda);
+                AddCamposHoraInicioEstado(datos, dicHoraInicioEstados, TipoTablaEstados.segcli);
 
             if (configuracion.bVerCampoEstadoCita_Expediente)
                 AddCamposHoraInicioEstado(datos, dicHoraInicioEstados, TipoTablaEstados.segexp);
@@ -302,7 +302,7 @@ namespace Comun.Historial
             }
             //Portal web.
             if (Comun.AppContext.AppContext.EtiquetasIni.plan_web == "1" && operador.publicacionWeb == 1)
-                columnas.Add(new ColumnaGridImagen("Acc. Cli", "publicar", 50, crearDic2Img((short)1, Properties.Resources.web, Properties.Resources.web_verde)));
+                columnas.Add(new ColumnaGridImagen("Acc. Cli", "publicar", 50, crearDic2Img((short)1, Properties.Resources.web, Properties.Resources.web_verde), null));
 
             columnas.Add(new ColumnaGridFecha("Fecha Aviso", "dfechaavi", false));
 
@@ -443,7 +443,7 @@ namespace Comun.Historial
                 return string.Empty;
             if (origen == (int)TipoTablaEstados.segexp && persoValoresSegexp == null)
                 persoValoresSegexp = CargarPersoValores(origen);
-            if (origen == (int)TipoTablaEstados.Agenda && persoValoresSegcli == null)
+            if (origen == (int)TipoTablaEstados.segcli && persoValoresSegcli == null)
                 persoValoresSegcli = CargarPersoValores(origen);
 
             return origen == (int)TipoTablaEstados.segexp

@@ -79,7 +79,7 @@ namespace Comun.Historial
                 filtros.filtroUsuarios = filtroUsuarios;
                 filtros.filtroCentros = filtroCentros;
 
-                actuaciones = Modelo.Factorias.Servicios.ServicioHistorial.obtenerActuacionesCliente(instancia, numEmpresa, inumexp, filtros, Orden.Asc, configuracion);
+                actuaciones = Modelo.Factorias.Servicios.ServicioHistorial.obtenerActuacionesCliente(instancia, numEmpresa, inumexp, filtros, Orden.Ascendente, configuracion);
             }
             else if (EsCliente || HistorialExpedienteEnCliente)
             {
@@ -206,7 +206,7 @@ namespace Comun.Historial
             if (EsPestanaHistorialTareas)
             {
                 /// que solo recopile tareas
-                actuaciones = Modelo.Factorias.Servicios.ServicioHistorial.obtenerActuacionesOportunidadPorExpRelacionado(instancia, numEmpresa, inumexp, iyear, Orden.Asc, filtroSQLAActuaciones, maxRows, soloAgenda);
+                actuaciones = Modelo.Factorias.Servicios.ServicioHistorial.obtenerActuacionesOportunidadPorExpRelacionado(instancia, numEmpresa, inumexp, iyear, Orden.Ascendente, filtroSQLAActuaciones, maxRows, soloAgenda);
             }
             else
             {
@@ -283,7 +283,7 @@ namespace Comun.Historial
                 // row is selected.
                 var ordenadoActual = CampoOrdenacion;
                 if (ordenadoActual.Item1 == COLUMNA_DFECHAACT  &&
-                    ordenadoActual.Item2 == Orden.Desc)
+                    ordenadoActual.Item2 == Orden.Descendente)
                     getCurrentGrid().SeleccionarUltimaFila();
             }
 

@@ -253,7 +253,7 @@ namespace Comun.Historial
                     else 
                     {
                         var optEdicion = new OpcionesEditarActuacion() { soloRecobros = soloRecobros, desdeAgenda = esTipoAgenda()};
-                        frmedit = AuxActuaciones.CrearFormEditarActu(contexto, datosRegistroSeleccionado, optEdicion);
+                        frmedit = Comun.Auxiliar.AuxActuaciones.CrearFormEditarActu(contexto, datosRegistroSeleccionado, optEdicion);
 
                         // In training sessions the activity type cannot be changed.
                         if (esSesionFormativa && frmedit != null)
@@ -534,7 +534,7 @@ namespace Comun.Historial
                 DateTime fFechaAct = getDfechaactSeleccionada(-1);
 
                 // Any panel that is not a client panel opens links as expediente links.
-                Comun.Links.frmLinksHistorial.TipoLink fTipoLink = (EsCliente ? Comun.Links.frmLinksHistorial.TipoLink.Cliente : Comun.Links.frmLinksHistorial.TipoLink.Expediente);
+                Comun.Links.frmLinksHistorial.TipoLink fTipoLink = (EsCliente ? Comun.Links.frmLinksHistorial.TipoLink.LinksCliente : Comun.Links.frmLinksHistorial.TipoLink.LinksExpediente);
                 Comun.Links.frmLinksHistorial frmLinks = new Comun.Links.frmLinksHistorial(instancia, numEmpresa, fTipoLink, operador, inumexp, iyear, fFechaAct, fLinea);
                 frmLinks.ShowDialog(this);
                 // The list is reloaded only when the links dialog ends with OK.

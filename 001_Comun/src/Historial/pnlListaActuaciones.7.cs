@@ -715,9 +715,9 @@ namespace Comun.Historial
             // Agenda derives the type from the data.
             if (!esTipoAgenda())
             {
-                tipoexport = ExcelExport.TipoExportacion.EXPEDIENTE;
+                tipoexport = ExcelExport.TipoExportacion.SoloExpedientes;
                 if (EsCliente)
-                    tipoexport = ExcelExport.TipoExportacion.CLIENTE;
+                    tipoexport = ExcelExport.TipoExportacion.SoloClientes;
             }
             else
                 tipoexport = AuxExportadorExcel.ObtenerTipoExportacionHistorial(dt);

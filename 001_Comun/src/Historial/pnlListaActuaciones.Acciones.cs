@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Threading.Tasks;
 using System.Windows.Forms;
@@ -17,6 +18,14 @@ namespace Comun.Historial
         }
 
         /// <summary>
+        /// Mensaje interno sobre la actuación seleccionada.
+        /// </summary>
+        public void EnviarMensajeRapido()
+        {
+            EnviarCorreo(true);
+        }
+
+        /// <summary>
         /// Con la botonera abajo, el panel de opciones de la ventana pasa a la derecha de los botones del panel.
         /// </summary>
         public void AñadirOpcionesExternas(Control pnlOpciones)
@@ -28,27 +37,19 @@ namespace Comun.Historial
         }
 
         /// <summary>
-        /// WhatsApp al cliente de la actuación seleccionada: con la plantilla predeterminada o eligiéndola;
-        /// con aceptacion, el de aceptación.
+        /// WhatsApp al cliente de la actuación seleccionada; con aceptacion, el de aceptación (clientes y
+        /// oportunidades).
         /// </summary>
-        public void EnviarWhatsApp(bool enviarConPredeterminada = false, bool aceptacion = false)
+        public void EnviarWhatsApp(bool enviarConPredeterminada, bool aceptacion)
         {
-            if (((DataGridView)getCurrentGrid()).SelectedRows.Count == 0) return;
-            int linea = getLineaSeleccionada();
-            DateTime dfechaact = getDfechaactSeleccionada();
-            if (EsCliente || EsOportunidad)
+            if (!aceptacion || !(EsCliente || EsOportunidad))
             {
-                int icodcli = EsOportunidad ? IcodcliOportunidad : inumexp;
-                if (aceptacion)
-                    Comun.WhatsApp.WhatsApp.EnviarWhatsAppAceptacion(instancia, numEmpresa, icodcli, linea, dfechaact, operador: operador ?? AppContext.AppContext.operador);
-                else
-                    Comun.WhatsApp.WhatsApp.EnviarWhatsApp(instancia, numEmpresa, icodcli, linea, dfechaact, enviarConpredeterminada: enviarConPredeterminada);
+                EnviarWhatsApp(enviarConPredeterminada);
+                return;
             }
-            else
-            {
-                expedien exp = ServicioExpedientes.buscarExpediente(instancia, numEmpresa, inumexp, iyear);
-                Comun.WhatsApp.WhatsApp.EnviarWhatsApp(instancia, numEmpresa, exp?.codcliente ?? 0, linea, dfechaact, inumexp, iyear, enviarConpredeterminada: enviarConPredeterminada);
-            }
+            if (!ValidacionPreviaCorreo()) return;
+            int icodcli = EsOportunidad ? IcodcliOportunidad : inumexp;
+            Comun.WhatsApp.WhatsApp.EnviarWhatsAppAceptacion(instancia, numEmpresa, icodcli, getLineaSeleccionada(-1), getDfechaactSeleccionada(-1), operador: operador ?? AppContext.AppContext.operador);
         }
 
         /// <summary>
@@ -93,6 +94,73 @@ namespace Comun.Historial
             {
                 Application.DoEvents();
                 CargarActuaciones(true, true);
+            }
+        }
+        /// <summary>
+        /// Pasa las actuaciones seleccionadas al usuario que se elija.
+        /// </summary>
+        public void CambiarUsuario()
+        {
+            DataGridView grid = getCurrentGrid();
+            if (grid.SelectedRows.Count == 0) return;
+
+            Dictionary<string, object> usuarios = new Dictionary<string, object>();
+            foreach (DataRow usuario in ServicioUsuarios.obtenerListaNombresUsuarios(instancia, numEmpresa).Rows)
+            {
+                string nombre = usuario["nombre"]?.ToString();
+                if (!string.IsNullOrEmpty(nombre) && !usuarios.ContainsKey(nombre))
+                    usuarios.Add(nombre, Convert.ToInt32(usuario["icodsubusu"]));
+            }
+
+            int subusu;
+            using (var frm = new Seleccion.frmSeleccionarValorEnCombo("Cambiar usuario", "Usuario de las actuaciones seleccionadas:", usuarios))
+            {
+                if (frm.ShowDialog(this) != DialogResult.OK || frm.ValorSeleccionado == null) return;
+                subusu = Convert.ToInt32(frm.ValorSeleccionado);
+            }
+
+            foreach (DataGridViewRow fila in grid.SelectedRows)
+            {
+                int linea = getLineaSeleccionada(fila.Index);
+                DateTime dfechaact = getDfechaactSeleccionada(fila.Index);
+                if (EsCliente || EsOportunidad)
+                {
+                    segcli actuacion = ServicioHistorial.buscarActuacionCliente(instancia, numEmpresa, inumexp, dfechaact, linea, false);
+                    if (actuacion == null) continue;
+                    actuacion.subusu = subusu;
+                    ServicioHistorial.actualizarActuacionCliente(instancia, numEmpresa, actuacion);
+                }
+                else
+                {
+                    segexp actuacion = ServicioHistorial.buscarActuacionExpediente(instancia, numEmpresa, inumexp, iyear, dfechaact, linea, false);
+                    if (actuacion == null) continue;
+                    actuacion.subusu = subusu;
+                    ServicioHistorial.actualizarActuacionExpediente(instancia, numEmpresa, actuacion);
+                }
+            }
+            CargarActuaciones(true, true);
+        }
+        /// <summary>
+        /// Color de fondo de las actuaciones seleccionadas.
+        /// </summary>
+        public void AsignarColor()
+        {
+            DataTable dt = Controles.AuxGrids.FiltrarDatosPorSeleccion(getCurrentGrid());
+            using (var frm = new frmCambiarValorBloque(instancia, numEmpresa, FactoriaCambioBloque.TablaDepuracion.Historial, FactoriaCambioBloque.TipoCambio.Color, dt.DefaultView))
+            {
+                if (frm.ShowDialog() == DialogResult.OK)
+                    CargarActuaciones(true, true);
+            }
+        }
+        /// <summary>
+        /// Columnas que se ven en la rejilla, y su orden, a elección del usuario.
+        /// </summary>
+        public void MostrarFormSeleccionarCampos()
+        {
+            using (var frm = new Controles.Grid.frmConfigColumnas(getCurrentGrid()))
+            {
+                if (frm.ShowDialog(this) == DialogResult.OK)
+                    ReajustarRejilla();
             }
         }
     }

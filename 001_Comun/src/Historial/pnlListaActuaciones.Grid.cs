@@ -167,7 +167,7 @@ namespace Comun.Historial
                             }
 
                             if (grid != gridTratamientos)
-                                columnas.Add(new ColumnaGridImagen("Prd.", "alertas", 35, new Dictionary<object, Image> { { (Int16)1, Resources.prioridad } }, visible: true, funcionLeerValor: null));
+                                columnas.Add(new ColumnaGridImagen("Prd.", "alertas", 35, new Dictionary<object, Image> { { (Int16)1, Resources.prioridad } }, visible: true));
                             // The treatments grid shares this layout but gets its own date
                             // caption. It also skips the priority, action type, TR, notice and
                             // cancellation columns.
@@ -178,12 +178,12 @@ namespace Comun.Historial
                             if (configuracion.vertipoactuseg == 1 && grid != gridTratamientos) columnas.Add(new ColumnaGridTexto("Tipo Actuación", "tipo", 80));
                             // Value 1 shows the done image, and any other value shows the not-done
                             // image.
-                            columnas.Add(new ColumnaGridImagen("Rzd.", COLUMNA_ACTUREALIZADA, 35, new Dictionary<object, Image> { { (Int16)1, Resources.Realizada } }, falso: Resources.NoRealizada, visible: true, funcionLeerValor: null));
+                            columnas.Add(new ColumnaGridImagen("Rzd.", COLUMNA_ACTUREALIZADA, 35, new Dictionary<object, Image> { { (Int16)1, Resources.Realizada } }, imagenDefecto: Resources.NoRealizada, visible: true));
                             if (VerTimeReport && grid != gridTratamientos)
                             {
                                 // Values 1 and 2 both show the same TR image. Other values show
                                 // none.
-                                columnas.Add(new ColumnaGridImagen("TR", "tipohistotr", 35, new Dictionary<object, Image> { { (byte)2, Resources.TRcheck }, { (byte)1, Resources.TRcheck } }, visible: true, funcionLeerValor: null));
+                                columnas.Add(new ColumnaGridImagen("TR", "tipohistotr", 35, new Dictionary<object, Image> { { (byte)2, Resources.TRcheck }, { (byte)1, Resources.TRcheck } }, visible: true));
                             }
                             if (VerCampoTarifa) columnas.Add(new ColumnaGridTexto("Tarifa", "nombreTarifa", 100));
                             ManejarColumnasNotas(grid, false);
@@ -203,7 +203,7 @@ namespace Comun.Historial
                                     return devolverValorGrid ? null : "No";
                                 }));
                             }
-                            columnas.Add(new ColumnaGridImagen("Agenda", "agenda", 50, crearDic2Img((Int16)1, Resources.agenda, Resources.agenda_verde), falso: null, visible: true, funcionLeerValor: null));
+                            columnas.Add(new ColumnaGridImagen("Agenda", "agenda", 50, crearDic2Img((Int16)1, Resources.agenda, Resources.agenda_verde), imagenDefecto: null, visible: true));
 
                             columnas.Add(new ColumnaGridTexto("Tiempo", "tiempo", 80));
                             columnas.Add(new ColumnaGridHora("Hora Inicio", COLUMNA_HORA_INICIO_TRATAMIENTO, true));
@@ -233,7 +233,7 @@ namespace Comun.Historial
                             // operator's web publication permission.
                             if (Comun.AppContext.AppContext.EtiquetasIni.plan_web == "1"
                                 && operador.publicacionWeb == 1)
-                                columnas.Add(new ColumnaGridImagen("Acc. Cli", "publicar", 50, crearDic2Img((Int16)1, Resources.web, Resources.web_verde), falso: null, visible: true, funcionLeerValor: null));
+                                columnas.Add(new ColumnaGridImagen("Acc. Cli", "publicar", 50, crearDic2Img((Int16)1, Resources.web, Resources.web_verde), imagenDefecto: null, visible: true));
 
                             if (linksActivados())
                             {
@@ -351,12 +351,12 @@ namespace Comun.Historial
                             if (configuracion.VerExpedientes && !esTipoCliente() && !esTipoOportunidad())
                             {
                                 if (configuracion.bVerComunicaciones)
-                                    columnas.Add(new ColumnaGridImagen("Comunicado MN", "comunicadoMn", 100, new Dictionary<object, Image> { { (Int16)1, Resources.Realizada } }, falso: null, visible: true, funcionLeerValor: null));
+                                    columnas.Add(new ColumnaGridImagen("Comunicado MN", "comunicadoMn", 100, new Dictionary<object, Image> { { (Int16)1, Resources.Realizada } }, imagenDefecto: null, visible: true));
                             }
 
                             if (configuracion.bversalaespera != 0)
                             {
-                                columnas.Add(new ColumnaGridImagen("Estado Cita", "estadoDescripcion", 150, true, funcionLeerValor: null));
+                                columnas.Add(new ColumnaGridImagen("Estado Cita", "estadoDescripcion", 150, true));
                             }
 
 
@@ -370,7 +370,7 @@ namespace Comun.Historial
                             if (actuacion == Actuaciones.actuTRTiempo) columnas.Add(new ColumnaGridTexto("Tiempo", "tiempo", 80));
                             else columnas.Add(new ColumnaGridMoneda("Precio", "precio", 80));
                             columnas.Add(new ColumnaGridTexto(etiquetaCliente, "usuario", 125));
-                            columnas.Add(new ColumnaGridImagen("Adj.", "ImgAdj", 35, true, funcionLeerValor: null));
+                            columnas.Add(new ColumnaGridImagen("Adj.", "ImgAdj", 35, true));
                             columnas.Add(datosAsociados.ObtenerColumnaImgMail());
                         }
                         else if (esSesionFormativa)
@@ -387,7 +387,7 @@ namespace Comun.Historial
                             columnas.Add(new ColumnaGridImagen("Rzd.", COLUMNA_ACTUREALIZADA, 35, new Dictionary<object, Image>
                                {
                                     { (Int16)1, Resources.Realizada }
-                               }, falso: Resources.NoRealizada, visible: true, funcionLeerValor: null));
+                               }, imagenDefecto: Resources.NoRealizada, visible: true));
 
                             columnas.Add(new ColumnaGridFecha("Fecha Realización", "fecharealizacion"));
                             if (configuracion.bvergestionclases)

@@ -256,13 +256,13 @@ namespace Comun.Juridico
         {
             // With no address table set for this record type, there is nothing to edit.
             if (!tipoTablaDireccion.HasValue) return;
-            using (frmEditarDireccion frm = new frmEditarDireccion(instancia, numEmpresa, icodigo, (DireccionesDao.tipoDireccion)tipoTablaDireccion))
+            using (frmEditarDireccion frm = new frmEditarDireccion(instancia, numEmpresa, icodigo, (Modelo.DAOs.DireccionesDao.tipoDireccion)tipoTablaDireccion))
             {
                 if (frm.ShowDialog() == DialogResult.OK)
                 {
                     // Only opposing parties get their address fields refreshed from the stored
                     // record after the dialog. Other types keep what the form shows.
-                    if (tipoTablaDireccion == DireccionesDao.tipoDireccion.Contrarios)
+                    if (tipoTablaDireccion == Modelo.DAOs.DireccionesDao.tipoDireccion.Contrarios)
                     {
                         cliecont con = Modelo.Factorias.Servicios.ServicioContrarios.buscarContrario(instancia, numEmpresa, icodigo);
                         mnDireccion.CampoTexto.Text = con.domicilio;

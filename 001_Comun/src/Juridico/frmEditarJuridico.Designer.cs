@@ -1065,7 +1065,7 @@ namespace Comun.Juridico
             // pnlPestañaPeritosPersonal
             // 
             this.pnlPestañaPeritosPersonal.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.pnlPestañaPeritosPersonal.EstiloBotonesGrid = Comun.Peritos.pnlPestañaPeritosPersonal.EstiloBotones.SoloImagen;
+            this.pnlPestañaPeritosPersonal.EstiloBotonesGrid = Comun.Auxiliar.Disenho.EstiloBotones.SoloImagen;
             this.pnlPestañaPeritosPersonal.Location = new System.Drawing.Point(0, 0);
             this.pnlPestañaPeritosPersonal.Name = "pnlPestañaPeritosPersonal";
             this.pnlPestañaPeritosPersonal.Padding = new System.Windows.Forms.Padding(3);

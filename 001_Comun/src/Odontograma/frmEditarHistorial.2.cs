@@ -277,7 +277,7 @@ namespace Comun.Odontograma
                 // Budgets skip history sync. fechaAnterior passes the date as it was when loaded.
                 if (!EsPresupuesto)
                 {
-                    var sh = new Modelo.Odontogramas.Auxiliar.Historial(Comun.AppContext.AppContext.ContextoUsu, Codusu, IdOdontograma, IdPaciente, tipoHistorial);
+                    var sh = new Modelo.Odontogramas.Auxiliar.Historial(Comun.AppContext.AppContext.instancia, Comun.AppContext.AppContext.numEmpresa, Codusu, IdOdontograma, IdPaciente, tipoHistorial);
                     sh.sincronizarHistorial(odont, fechaAnterior, (short?)(chkCobrar.Checked ? 1 : 0));
                 }
 

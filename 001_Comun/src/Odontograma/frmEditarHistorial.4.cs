@@ -51,7 +51,7 @@ namespace Comun.Odontograma
         private void btnColor_Click(object sender, EventArgs e)
         {
             using (Comun.Auxiliar.Colores.frmEditarColor frm = new Comun.Auxiliar.Colores.frmEditarColor(instancia,
-                Modelo.Conversores.Colores.IdTipos.COLOR_DE_FONDO, false))
+                Modelo.Conversores.Colores.IdTipos.TABLA_COLORESODONTOGRAMA, false))
             {
                 if (frm.ShowDialog() == DialogResult.OK && frm.SelectedColor != null)
                 {

@@ -451,7 +451,7 @@ namespace Comun.Odontograma
                     idOperador = ServicioComun.obtenerOperadorUsuario(Comun.AppContext.AppContext.instancia,
                         Comun.AppContext.AppContext.numEmpresa, iCodUsu);
                 confagenda confAgenda = ServicioComun.obtenerConfiguracionAgenda(Comun.AppContext.AppContext.instancia,
-                    idOperador, Modelo.Configuracion.ObtenerConfiguracion.version.actual);
+                    idOperador, Modelo.Configuracion.ObtenerConfiguracion.versionPrograma);
                 DateTime horaFinal = mnHoraInicio.CampoTiempo.Value.Value.AddMinutes(
                     Modelo.Configuracion.GestJuri.Get(instancia).timeActu.Hour * 60 +
                     Modelo.Configuracion.GestJuri.Get(instancia).timeActu.Minute);

@@ -197,7 +197,7 @@ namespace Comun.Oportunidades
                                         destinatarios = string.Join(";", dirContacto);
                                 }
                                 //Creación historial
-                                List<InformeAutomatico> informes = await Modelo.Factorias.Servicios.ServicioHistorial.CrearActuacionDesdePredefinida(_instancia,_numEmpresa, _configuracion, ((IOpor)oportunidad).icodcli, -1, DateTime.Now, new List<actuaci> { actuPredef }, ((IOpor)oportunidad)?.icodusu ?? 0, oportunidad.icodopor, _configuracion.bCrearActuacionTareaActuPredefRealiz, false, _operador, destinatarios, 0, _contextoUso);
+                                List<InformeAutomatico> informes = await Modelo.Factorias.Servicios.ServicioHistorial.CrearActuacionDesdePredefinida(_instancia,_numEmpresa, _configuracion, ((IOpor)oportunidad).icodcli, -1, DateTime.Now, new List<actuaci> { actuPredef }, ((IOpor)oportunidad)?.icodusu ?? 0, oportunidad.icodopor, _configuracion.bCrearActuacionTareaActuPredefRealiz, false, _operador, destinatarios, 0);
                                 // Follow-up operations run on the reports returned for the
                                 // activity just created.
                                 ActuacionAuxiliar.RealizarOperacionesAutomaticas(informes, null, "", false, destinatarios, ServicioOportunidades.TipoOportunidad.Asociada);

@@ -60,7 +60,7 @@ namespace Comun.Oportunidades
             // A null list means edit mode. The dialog then only collects stage, status and user,
             // which callers read through etapa, estado and icodusu.
             esModificarDatos = oportunidadesADuplicar == null;
-            this.Text = string.Format("Duplicar {0}", ServicioOportunidades.nombreEntidad(tipo, Modelo.Conversores.Cadenas.GeneroNumero.Plural));
+            this.Text = string.Format("Duplicar {0}", ServicioOportunidades.nombreEntidad(tipo, Modelo.Conversores.Cadenas.GeneroNumero.PLURAL_MINUSCULA));
             if (!operador.PermisoAccionActivado(tipo, OperadorPermisoAccion.PermisoTipoAccion.Modificar))
             {
                 MessageBoxHelper.ShowInfo("No tienes permiso para realizar esta acción");

@@ -438,7 +438,7 @@ namespace Comun.Oportunidades
                 if (insertar)
                 {
                     tuplaRetorno = await Modelo.Factorias.Servicios.ServicioHistorial.CrearActuacionesDesdePredefinidas
-                    (actuacionesCreadas, _instancia, _numEmpresa, _configuracion, _esExpediente ? _inumexp : _icodcli, _esExpediente ? _iyear : -1, fecha, new List<actuaci> { actuPredef }, mnCarruselUsuarios.Codigo, icodopor, realizada, _esExpediente, null, null, AppContext.AppContext.Codusu, false, null, null, AppContext.AppContext.ContextoUsu, actuPredef.backcolor);
+                    (actuacionesCreadas, _instancia, _numEmpresa, _configuracion, _esExpediente ? _inumexp : _icodcli, _esExpediente ? _iyear : -1, fecha, new List<actuaci> { actuPredef }, mnCarruselUsuarios.Codigo, icodopor, realizada, _esExpediente, null, null, AppContext.AppContext.Codusu, false, null, null);
                     tuplaRetornoAnterior = tuplaRetorno;
                 }
                 else
@@ -464,7 +464,7 @@ namespace Comun.Oportunidades
                     // here and only collected. Removing them from actuacionesCreadas inside this
                     // loop over its Keys would throw InvalidOperationException, so removal waits
                     // until after the loop.
-                    if (!autoguardado && !Comun.Historial.Auxiliar.ActuacionAuxiliar.PermitirCrearActuacion(actuacion))
+                    if (!autoguardado && !Comun.Historial.Auxiliar.ActuacionAuxiliar.PermitirCrearActuacion(actuacion, true))
                     {
                         actuacionesEliminadas.Add(actuacion);
                         if (_esExpediente)
@@ -521,7 +521,7 @@ namespace Comun.Oportunidades
                     // Links the actuation to the file's main court. Without one, the first court
                     // listed for the file is used. If the file has no courts, the court fields
                     // stay unset.
-                    Modelo.expjuzga juzgado = Modelo.Factorias.Servicios.ServicioExpedientes.buscarJuzgadoPrincipalExpediente(_instancia, _numEmpresa, _inumexp, _iyear);
+                    Modelo.Entidades.expjuzga juzgado = Modelo.Factorias.Servicios.ServicioExpedientes.buscarJuzgadoPrincipalExpediente(_instancia, _numEmpresa, _inumexp, _iyear);
                     if (juzgado != null)
                     {
                         segexp.codjuzga = juzgado.codjuzga;
@@ -552,7 +552,7 @@ namespace Comun.Oportunidades
                 if (autoguardado & textoAutoguardado && !actuacion.sactuacion.Contains("(Autoguardada)")) actuacion.sactuacion += " (Autoguardada)"; // Para que no se duplique la descripción.
                 // A rejected manual actuation returns null before anything is saved. Neither
                 // ActuacionAgregada nor actuCreada is updated.
-                if (!autoguardado && !Comun.Historial.Auxiliar.ActuacionAuxiliar.PermitirCrearActuacion(actuacion)) return null;
+                if (!autoguardado && !Comun.Historial.Auxiliar.ActuacionAuxiliar.PermitirCrearActuacion(actuacion, true)) return null;
                 
                 if (guardarDatos)
                 {
@@ -614,8 +614,8 @@ namespace Comun.Oportunidades
                 if (actuacion.horainiact != null) actuacion.horafinact = actuacion.horainiact.Value.AddSeconds(actuacion.tiempo);
                 // Cost price is computed before sale price. -1 is passed when no worker cost type
                 // is selected.
-                Modelo.Factorias.Servicios.ServicioHistorial.CalcularPrecioCosteActuacion(_instancia, _numEmpresa, _configuracion, actuacion, mnCarruselUsuarios.Codigo, actuacion.idCosteTrabajador ?? -1);
-                Modelo.Factorias.Servicios.ServicioHistorial.CalcularPrecioActuacion(_instancia, _numEmpresa, _configuracion, actuacion, mnCarruselUsuarios.Codigo);
+                Modelo.Factorias.Servicios.ServicioHistorial.RealizarOperacionesActuCalculadas(_instancia, _numEmpresa, _configuracion, actuacion, mnCarruselUsuarios.Codigo, false, actuacion.idCosteTrabajador ?? -1);
+                Modelo.Factorias.Servicios.ServicioHistorial.RealizarOperacionesActuCalculadas(_instancia, _numEmpresa, _configuracion, actuacion, mnCarruselUsuarios.Codigo, true, actuacion.idCosteTrabajador ?? -1);
                
             }
             if (actuacion.agenda == 1)
@@ -722,8 +722,7 @@ namespace Comun.Oportunidades
             int idplantilla = 0;
             if (conPlantilla)
             {
-                idplantilla = Comun.PlantillasCorreo.Auxiliar.AuxPlantillasCorreo.SeleccionarIdPlantilla(_instancia, _numEmpresa, _operador, nodoPlantilla, _configuracion,
-                    esFactura: false, esCliente: false, definiciongrupo: null, crearEnviarDesdeActu: true);
+                idplantilla = Comun.PlantillasCorreo.Auxiliar.AuxPlantillasCorreo.SeleccionarIdPlantilla(_instancia, _numEmpresa, _operador, nodoPlantilla, _configuracion);
                 // A negative id means no template was chosen; 0 passes through.
                 if (idplantilla < 0)
                 {
@@ -806,7 +805,7 @@ namespace Comun.Oportunidades
         }
         private int ObtenerIdPlantilla(int numEmpresa, bool esCliente)
         {
-            Modelo.configplantillas configPlantillaPredef = esCliente ? Modelo.Factorias.Servicios.ServicioPlantillas.buscarConfigplantillas(_instancia, numEmpresa, ServicioPlantillas.plantillaDef.pObservacionesCorreo.ToString()) : Modelo.Factorias.Servicios.ServicioPlantillas.buscarConfigplantillas(_instancia, numEmpresa, ServicioPlantillas.plantillaDef.pObservacionesCorreoExp.ToString());
+            Modelo.Entidades.Plantillas.configplantillas configPlantillaPredef = esCliente ? Modelo.Factorias.Servicios.ServicioPlantillas.buscarConfigplantillas(_instancia, numEmpresa, ServicioPlantillas.plantillaDef.pObservacionesCorreo.ToString()) : Modelo.Factorias.Servicios.ServicioPlantillas.buscarConfigplantillas(_instancia, numEmpresa, ServicioPlantillas.plantillaDef.pObservacionesCorreoExp.ToString());
             // Returns 0 when no template is configured.
             return configPlantillaPredef?.valor ?? 0;
         }
@@ -921,8 +920,8 @@ namespace Comun.Oportunidades
             try
             {
                 frmActuacionesPredefinidas frm = new frmActuacionesPredefinidas(contexto, usarTipoActuacion: true, permitirSeleccionMultiple: true);
-                if (!_esExpediente && Auxiliar.AuxActuaciones.MostrarSoloPredefinidasMutua(_icodcli)) 
-                    frm.listaPestañasNoDisponibles = Auxiliar.AuxActuaciones.restringirPredefinidasMutuas(_icodcli);
+                if (!_esExpediente && Comun.Auxiliar.AuxActuaciones.MostrarSoloPredefinidasMutua(_icodcli)) 
+                    frm.listaPestañasNoDisponibles = Comun.Auxiliar.AuxActuaciones.restringirPredefinidasMutuas(_icodcli);
                 if (frm.ShowDialog(this) == DialogResult.OK)
                 {
                     List<actuaci> listActuSelec = frm.obtenerActuacionesSeleccionadas();
@@ -939,11 +938,11 @@ namespace Comun.Oportunidades
                         if (_esExpediente)
                             tuplaRetorno = await Modelo.Factorias.Servicios.ServicioHistorial.CrearActuacionesDesdePredefinidas
                             (actuacionesCreadas, _instancia, _numEmpresa, _configuracion, _inumexp, _iyear, mncFechaActuacion.CampoFecha.DateTime.Date,
-                            listActuSelec, Subusu, _icodopor, false, _esExpediente, null, null, 0, chkAgenda.Checked && RespetarSubUsuAgenda, mncHoraIni.CampoTiempo.Value, mncTiempo.CampoTiempo.TotalSeconds, AppContext.AppContext.ContextoUsu);
+                            listActuSelec, Subusu, _icodopor, false, _esExpediente, null, null, 0, chkAgenda.Checked && RespetarSubUsuAgenda, mncHoraIni.CampoTiempo.Value, mncTiempo.CampoTiempo.TotalSeconds);
                         else
                             tuplaRetorno = await Modelo.Factorias.Servicios.ServicioHistorial.CrearActuacionesDesdePredefinidas
                             (actuacionesCreadas, _instancia, _numEmpresa, _configuracion, _icodcli, -1, mncFechaActuacion.CampoFecha.DateTime.Date,
-                            listActuSelec, Subusu, _icodopor, false, false, null, null, 0, chkAgenda.Checked && RespetarSubUsuAgenda, mncHoraIni.CampoTiempo.Value, mncTiempo.CampoTiempo.TotalSeconds, AppContext.AppContext.ContextoUsu);
+                            listActuSelec, Subusu, _icodopor, false, false, null, null, 0, chkAgenda.Checked && RespetarSubUsuAgenda, mncHoraIni.CampoTiempo.Value, mncTiempo.CampoTiempo.TotalSeconds);
                         informes.AddRange(tuplaRetorno.Item1);
                         actuacionesCreadas = tuplaRetorno.Item2;
                         errorAdjuntos = tuplaRetorno.Item3;
@@ -1065,7 +1064,7 @@ namespace Comun.Oportunidades
                 // Without a user, the agenda settings of operator 1 are used.
                 if (Subusu == 0) iopera = 1;
                 else iopera = Modelo.Factorias.Servicios.ServicioComun.obtenerOperadorUsuario(Comun.AppContext.AppContext.instancia, Comun.AppContext.AppContext.numEmpresa, Subusu);
-                confagenda config = Modelo.Factorias.Servicios.ServicioComun.obtenerConfiguracionAgenda(Comun.AppContext.AppContext.instancia, iopera, ObtenerConfiguracion.version.UltimaVersion);
+                confagenda config = Modelo.Factorias.Servicios.ServicioComun.obtenerConfiguracionAgenda(Comun.AppContext.AppContext.instancia, iopera, ObtenerConfiguracion.versionPrograma);
                 // The default duration comes from timeActu; for example, 00:30:00 gives 1800
                 // seconds. The user's agenda setting replaces it when bconfigusuariosagen is on
                 // and the setting is above zero.
@@ -1089,11 +1088,11 @@ namespace Comun.Oportunidades
         {
             if (_DescripcionesAutocompletado == null)
             {
-                bool restringirPredefinidasMutua = !_esExpediente && Auxiliar.AuxActuaciones.MostrarSoloPredefinidasMutua(_icodcli);
+                bool restringirPredefinidasMutua = !_esExpediente && Comun.Auxiliar.AuxActuaciones.MostrarSoloPredefinidasMutua(_icodcli);
 
                 List<int> listaPestañasNoDisponibles = null;
                 if (restringirPredefinidasMutua)
-                    listaPestañasNoDisponibles = Auxiliar.AuxActuaciones.restringirPredefinidasMutuas(_icodcli);
+                    listaPestañasNoDisponibles = Comun.Auxiliar.AuxActuaciones.restringirPredefinidasMutuas(_icodcli);
 
                 //inicializar diccionario de la caché de los campos autocompletables
                 _DescripcionesAutocompletado = new Dictionary<string, actuaci>();
@@ -1131,7 +1130,7 @@ namespace Comun.Oportunidades
                                                                                 actuacionesPestañas, actuPredef.indice,
                                                                                 actuPredef.tipoactu ?? 0, actuPredef.itabClase ?? 0)))
                             continue;                          
-                        string nombreGrupo = Modelo.Factorias.Servicios.ServicioHistorial.obtenerNombreGrupoPredefinida(_instancia, _numEmpresa, actuacionesPestañas, actuPredef.indice, actuPredef.tipoactu ?? 0, actuPredef.itabClase ?? 0, agregarNumActuacion: false);
+                        string nombreGrupo = Modelo.Factorias.Servicios.ServicioHistorial.obtenerNombreGrupoPredefinida(_instancia, _numEmpresa, actuacionesPestañas, actuPredef.indice, actuPredef.tipoactu ?? 0, actuPredef.itabClase ?? 0);
                         // The key has the form "description (group)". When two entries produce the
                         // same key, only the first is kept.
                         string busquedaPredef = string.Format("{0} ({1})", actuPredef.descripcion, nombreGrupo);

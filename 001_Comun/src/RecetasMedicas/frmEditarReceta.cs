@@ -393,7 +393,7 @@ namespace Comun.RecetasMedicas
             frmSeleccionarFicha frmSelec = new frmSeleccionarFicha(contexto, _esClinica ? ServicioClientes.tipoCliente.JURIDICO : ServicioClientes.tipoCliente.FISICO, false, false, false);
             frmSelec.MostrarBotonAltas = true;
             if (frmSelec.ShowDialog() == DialogResult.OK)
-                CargarCliente(frmSelec.Cliente);
+                CargarCliente(svcClientes.buscarCliente(_instancia, _numEmpresa, frmSelec.icodcliSeleccionado, true));
         }
 
         private void cUsuario_Changed(object sender, EventArgs e)

@@ -847,7 +847,7 @@ namespace Comun.Seleccion
 
         private void btnExcel_Click(object sender, EventArgs e)
         {
-            Modelo.Auxiliar.ExcelExport.TipoExportacion tipo = Modelo.Auxiliar.ExcelExport.TipoExportacion.DataGrid;
+            Modelo.Auxiliar.ExcelExport.TipoExportacion tipo = Modelo.Auxiliar.ExcelExport.TipoExportacion.Datos;
 
             DataTable listado = Modelo.Factorias.Servicios.ServicioContactos.obtenerListaContactos(instancia, numEmpresa);
 

@@ -320,6 +320,16 @@ namespace Comun.Seleccion
                     tabla = ServicioFicherosPersonales.obtenerListaFicheroPersonal(instancia, numEmpresa, 4);
                     break;
 
+                case TipoFichero.Inmuebles:
+                case TipoFichero.Inmobiliarias:
+                case TipoFichero.Promotoras:
+                case TipoFichero.FicheroLibre:
+                case TipoFichero.FicheroLibre1:
+                case TipoFichero.FicheroLibre2:
+                case TipoFichero.FicheroLibre3:
+                    tabla = ServicioFicherosPersonales.obtenerListaFicheroPersonal(instancia, numEmpresa, TipoToNumPerso(tipo));
+                    break;
+
                 case TipoFichero.Marcas:
                     tabla = ServicioFicherosPersonales.obtenerListaFicheroPersonal(instancia, numEmpresa, 1);
                     break;

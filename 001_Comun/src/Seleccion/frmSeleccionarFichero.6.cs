@@ -36,7 +36,7 @@ namespace Comun.Seleccion
                             ServicioAsegurados.eliminarAsegurados(instancia, numEmpresa, idKey);
                             break;
 
-                        case TipoFichero.Contraparte:
+                        case TipoFichero.Contrarios:
                             // A record with attachments cannot be deleted. The return leaves the
                             // whole handler, so the table is not reloaded.
                             if (Modelo.Factorias.Servicios.ServicioAdjuntos.ContieneAdjuntos(instancia, numEmpresa, idKey, tipo))
@@ -59,7 +59,7 @@ namespace Comun.Seleccion
                             ServicioJuzgados.borrarJuzgado(instancia, numEmpresa, idKey, false, configuracion.bIntervinientesPorFase);
                             break;
 
-                        case TipoFichero.ControlPoderes:
+                        case TipoFichero.Poderes:
                             if (Modelo.Factorias.Servicios.ServicioAdjuntos.ContieneAdjuntos(instancia, numEmpresa, idKey, tipo))
                             {
                                 MessageBox.Show(Modelo.Servicios.ServicioAdjuntos.ServicioAdjuntos.GetMsgNoBorrarAdjunto(tipo), "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -104,18 +104,18 @@ namespace Comun.Seleccion
                             ServicioColitigantes.eliminarColitiga(instancia, numEmpresa, idKey);
                             break;
 
-                        case TipoFichero.FicheroPersonalizable1:
+                        case TipoFichero.FicheroLibre1:
                             // The personalisable and free registries pass a fixed registry number
                             // to the shared delete routine. Vehicles, properties, agencies and
                             // staff derive it through TipoToNumPerso instead.
                             ServicioFicherosPersonales.borrarFicheroPersonal(instancia, numEmpresa, idKey, 8);
                             break;
 
-                        case TipoFichero.FicheroPersonalizable2:
+                        case TipoFichero.FicheroLibre2:
                             ServicioFicherosPersonales.borrarFicheroPersonal(instancia, numEmpresa, idKey, 9);
                             break;
 
-                        case TipoFichero.FicheroPersonalizable3:
+                        case TipoFichero.FicheroLibre3:
                             ServicioFicherosPersonales.borrarFicheroPersonal(instancia, numEmpresa, idKey, 10);
                             break;
 
@@ -185,13 +185,13 @@ namespace Comun.Seleccion
                 // This branch reads SelectedRows[0], so it needs at least one selected row in the
                 // grid.
                 string strCorreo;
-                if (tipo == TipoFichero.FicheroLibre || tipo == TipoFichero.FicheroPersonalizable1 || tipo == TipoFichero.FicheroPersonalizable2 || tipo == TipoFichero.FicheroPersonalizable3 || tipo == TipoFichero.Notarías || tipo == TipoFichero.Inmobiliarias || tipo == TipoFichero.Inmuebles)
+                if (tipo == TipoFichero.FicheroLibre || tipo == TipoFichero.FicheroLibre1 || tipo == TipoFichero.FicheroLibre2 || tipo == TipoFichero.FicheroLibre3 || tipo == TipoFichero.Notarías || tipo == TipoFichero.Inmobiliarias || tipo == TipoFichero.Inmuebles)
                 {
                     // Free and personalisable registries, notaries, properties and real-estate
                     // agencies keep the e-mail in the "perso14" column instead of "email".
                     strCorreo = (string)((DataRowView)gridFicheros.SelectedRows[0].DataBoundItem).Row["perso14"];
                 }
-                else if (tipo == TipoFichero.Contraparte)
+                else if (tipo == TipoFichero.Contrarios)
                 {
                     int idKYTC = getIDPorTipo();
                     // For opposing parties the principal addresses are looked up first. The row's
@@ -219,12 +219,12 @@ namespace Comun.Seleccion
 
         void btnExcel_Click(object sender, EventArgs e)
         {
-            ExcelExport.TipoExportacion tipoExport = ExcelExport.TipoExportacion.Directa;
+            ExcelExport.TipoExportacion tipoExport = ExcelExport.TipoExportacion.Normal;
             frmExcelplantillas.ModulosPerso modulo;
 
             switch (tipo)
             {
-                case TipoFichero.Contraparte:
+                case TipoFichero.Contrarios:
                     modulo = frmExcelplantillas.ModulosPerso.ControlContrarios;
                     break;
                 case TipoFichero.Abogados:
@@ -249,7 +249,7 @@ namespace Comun.Seleccion
                 case TipoFichero.Notarías:
                     modulo = frmExcelplantillas.ModulosPerso.Notarías;
                     break;
-                case TipoFichero.ControlPoderes:
+                case TipoFichero.Poderes:
                     modulo = frmExcelplantillas.ModulosPerso.ControlPoderes;
                     break;
                 case TipoFichero.Colitigantes:
@@ -261,13 +261,13 @@ namespace Comun.Seleccion
                 case TipoFichero.FicheroLibre:
                     modulo = frmExcelplantillas.ModulosPerso.FicheroLibre;
                     break;
-                case TipoFichero.FicheroPersonalizable1:
+                case TipoFichero.FicheroLibre1:
                     modulo = frmExcelplantillas.ModulosPerso.FicheroLibre1;
                     break;
-                case TipoFichero.FicheroPersonalizable2:
+                case TipoFichero.FicheroLibre2:
                     modulo = frmExcelplantillas.ModulosPerso.FicheroLibre2;
                     break;
-                case TipoFichero.FicheroPersonalizable3:
+                case TipoFichero.FicheroLibre3:
                     modulo = frmExcelplantillas.ModulosPerso.FicheroLibre3;
                     break;
                 case TipoFichero.Talleres:
@@ -329,7 +329,7 @@ namespace Comun.Seleccion
             inicializar();
             // inicializar has to run before the first load. Opening in file mode or for
             // power-of-attorney control passes true to cargarTabla.
-            cargarTabla(modoFichero || tipo == TipoFichero.ControlPoderes);
+            cargarTabla(modoFichero || tipo == TipoFichero.Poderes);
             asignarTextoSinResultado();
             // The closing handler is attached only after a successful load.
             FormClosing += FrmSeleccionarFichero_FormClosing;
@@ -372,7 +372,7 @@ namespace Comun.Seleccion
 
         void menuCopiarFicheroAContrarios_Click(object sender, EventArgs e)
         {
-            Copiar(TipoFichero.Contraparte);
+            Copiar(TipoFichero.Contrarios);
         }
         void menuCopiarFicheroAAbogados_Click(object sender, EventArgs e)
         {

@@ -193,9 +193,9 @@ namespace Comun.Seleccion
         {
             get
             {
-                // Only single selection on NotariosWeb is supported, because that is the only type
+                // Only single selection on Notarías is supported, because that is the only type
                 // with a name column mapped below. Any other combination throws.
-                if (seleccionMultiple || tipo != TipoFichero.NotariosWeb)
+                if (seleccionMultiple || tipo != TipoFichero.Notarías)
                     throw new NotSupportedException();
 
                 // GetFilaSeleccionada returns -1 when no row is selected. In that case the last
@@ -206,7 +206,7 @@ namespace Comun.Seleccion
                     string szColNombreFichero = "";
                     switch (tipo)
                     {
-                        case TipoFichero.NotariosWeb:
+                        case TipoFichero.Notarías:
                             szColNombreFichero = "Perso1";
                             break;
                     }
@@ -291,7 +291,7 @@ namespace Comun.Seleccion
                     _szTipoFicheroTituloSingular = "Organismo";
                     crearRejillaOrganismos();
                     break;
-                case TipoFichero.NotariosWeb:
+                case TipoFichero.Notarías:
                     this.Text = "Notarías";
                     _szTipoFicheroTituloSingular = "Notaría";
                     crearRejillaNotarias();
@@ -304,15 +304,15 @@ namespace Comun.Seleccion
                 // The title of a free-form directory comes from the label settings, indexed by the
                 // number TipoToNumPerso gives for the type. The same text serves as both window
                 // title and singular name.
-                case TipoFichero.Fichero1:
-                case TipoFichero.Fichero2:
-                case TipoFichero.Fichero3:
-                case TipoFichero.Fichero4:
+                case TipoFichero.FicheroLibre:
+                case TipoFichero.FicheroLibre1:
+                case TipoFichero.FicheroLibre2:
+                case TipoFichero.FicheroLibre3:
                     this.Text = AppContext.AppContext.EtiquetasIni.TituloFormPerX[ServicioFicheros.TipoToNumPerso(tipo)];
                     _szTipoFicheroTituloSingular = AppContext.AppContext.EtiquetasIni.TituloFormPerX[ServicioFicheros.TipoToNumPerso(tipo)];
                     crearRejillaFicheroLibre();
                     break;
-                case TipoFichero.Clientes:
+                case TipoFichero.Contactos:
                     this.Text = "Contactos";
                     _szTipoFicheroTituloSingular = "Contacto";
                     CrearRejillaContactos();
@@ -394,16 +394,16 @@ namespace Comun.Seleccion
                 case TipoFichero.Organismo:
                     inicializarPanelFiltrosOrganismos();
                     break;
-                case TipoFichero.NotariosWeb:
+                case TipoFichero.Notarías:
                     inicializarPanelFiltrosNotarias();
                     break;
                 case TipoFichero.Colitigantes:
                     inicializarPanelFiltrosColitigantes();
                     break;
-                case TipoFichero.Fichero1:
-                case TipoFichero.Fichero2:
-                case TipoFichero.Fichero3:
-                case TipoFichero.Fichero4:
+                case TipoFichero.FicheroLibre:
+                case TipoFichero.FicheroLibre1:
+                case TipoFichero.FicheroLibre2:
+                case TipoFichero.FicheroLibre3:
                     inicializarPanelFiltrosFicheroLibre();
                     break;
                 case TipoFichero.Vehiculos:
@@ -418,7 +418,7 @@ namespace Comun.Seleccion
                 case TipoFichero.Promotoras:
                     inicializarPanelFiltrosPromotoras();
                     break;
-                case TipoFichero.Clientes:
+                case TipoFichero.Contactos:
                     break;
                 case TipoFichero.NotariasPoderes:
                     break;

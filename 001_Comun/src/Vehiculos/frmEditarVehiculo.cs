@@ -237,7 +237,7 @@ namespace Comun.Vehiculos
             // Only a record created when the form opened is deleted; existing records are left as
             // they are. btnCancelar is also the form's CancelButton, so pressing Escape runs this
             // handler too.
-            if (!_modoEdicion) ServicioFicherosPersonales.eliminarFicheroPersonal(instancia, numEmpresa, _objVehiculo.Codigo, NUM_FICH_PERSONAL);
+            if (!_modoEdicion) ServicioFicherosPersonales.borrarFicheroPersonal(instancia, numEmpresa, _objVehiculo.Codigo, NUM_FICH_PERSONAL);
         }
         #endregion
         #region Handlers Visibilidad Tabs

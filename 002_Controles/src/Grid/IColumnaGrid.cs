@@ -96,7 +96,7 @@ namespace Controles.Grid
         /// WinForms column.
         /// </summary>
         public ColumnaGridTexto(string cabecera, string campo, int ancho,
-                                Dictionary<object, string> equivalencias, string valorDefecto)
+                                Dictionary<object, string> equivalencias, string valorDefecto = null)
             : this(cabecera, campo, ancho, true, true, null)
         { Equivalencias = equivalencias; ValorDefecto = valorDefecto; }
 

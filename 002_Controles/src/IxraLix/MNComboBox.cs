@@ -95,6 +95,14 @@ namespace Controles.IxraLix
         }
 
         /// <summary>
+        /// Carga como opciones solo los valores dados del enumerado, como AsignarEnum.
+        /// </summary>
+        public void AsignarValores<T>(params T[] valores) where T : struct
+        {
+            DataSource = valores.Select(v => Modelo.Conversores.ExtensionMethods.ToDescription((Enum)(object)v)).ToList();
+        }
+
+        /// <summary>
         /// Opciones con los valores del diccionario; SelectedValue devuelve la clave.
         /// </summary>
         public void AsignarValoresDiccionario<TClave, TValor>(IDictionary<TClave, TValor> valores)

@@ -35,6 +35,16 @@ namespace Controles.PopUp
             }
         }
 
+        /// <summary>
+        /// Elemento elegido.
+        /// </summary>
+        [Browsable(false)]
+        public new ColorInfo SelectedItem
+        {
+            get { return base.SelectedItem as ColorInfo; }
+            set { base.SelectedItem = value; }
+        }
+
         private Color _borderColor = Color.Black;
 
         [Category("Appearance")]

@@ -38,6 +38,7 @@ CREATE TABLE [dbo].[confagenda] (
     [officeUltimaFechaWelleTo] datetime NULL,
     [officeUltimaFechaOutlook] datetime NULL,
     [agruparpor] smallint NULL,
+    [periodopredef] int NOT NULL DEFAULT ((-1)),
     CONSTRAINT [PK_confagenda] PRIMARY KEY CLUSTERED ([codope] ASC)
 )
 GO

@@ -2,6 +2,7 @@
 CREATE TABLE [dbo].[config] (
     [ContadoresAuto] smallint NULL,
     [ContCli] int NULL,
+    [INumPoder] int NULL,
     [bformacobrodefecto] bit NOT NULL DEFAULT ((0)),
     [persohono] nvarchar(255) NULL,
     [persoart] nvarchar(255) NULL,

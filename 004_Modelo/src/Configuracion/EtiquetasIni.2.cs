@@ -92,6 +92,7 @@ namespace Modelo.Configuracion
 		public static String ExpPestaña5 { get; set; }
 		public static String ExpPestaña6 { get; set; }
 		public static String ExpPestaña7 { get; set; }
+		public static String ExpIntervinientes { get; set; }
 		public static String ExpCampo1 { get; set; }
 		public static String ExpCampo2 { get; set; }
 		public static String ExpCampo3 { get; set; }

@@ -317,6 +317,7 @@ namespace Modelo.Configuracion
 			ExpPestaña5 = leerEtiqueta("FormExpPral", "ExpPestaña5", "Pestaña 5");
 			ExpPestaña6 = leerEtiqueta("FormExpPral", "ExpPestaña6", "Pestaña 6");
 			ExpPestaña7 = leerEtiqueta("FormExpPral", "ExpPestaña7", "Pestaña 7");
+			ExpIntervinientes = leerEtiqueta("FormExpPral", "ExpIntervinientes", "");
 			ExpCampo1 = leerEtiqueta("FormExpPral", "ExpCampo1", "Campo 1");
 			ExpCampo2 = leerEtiqueta("FormExpPral", "ExpCampo2", "Campo 2");
 			ExpCampo3 = leerEtiqueta("FormExpPral", "ExpCampo3", "Campo 3");

@@ -12,6 +12,10 @@ namespace Modelo.Configuracion {
     public static partial class Visualizacion {
 
         public partial class VisualizacionFichaExp {
+            public const int idPanelCampos = (int)IdPaneles.camposFichaExp;
+            public const int idPanelIndicadores = (int)IdPaneles.indicadoresFichaExp;
+            public const int idPanelCamposPerso = (int)IdPaneles.camposFichaPersonalizadosExp;
+
             #region Seturp Visibilidad
             /// <summary>
             /// These values are the field ids stored in the saved display settings, so renumbering
@@ -41,6 +45,7 @@ namespace Modelo.Configuracion {
                 srefprocurador=600034,
                 tiempo = 600035,
                 pnlCuantiaTotalReconocida=600038,
+                ValorFechaAsignacion = 600100
             }
 
             /// <summary>

@@ -367,6 +367,10 @@ namespace Modelo.Entidades
             {
                 case Servicios.ServicioOperador.OperadorPermisoAccion.PermisoAccion.DocManagerAbrir:
                     return bcontroldocumentos == 1;
+                case Servicios.ServicioOperador.OperadorPermisoAccion.PermisoAccion.BonosCobrosCrearIrBonos:
+                case Servicios.ServicioOperador.OperadorPermisoAccion.PermisoAccion.BonosCobrosBorrar:
+                case Servicios.ServicioOperador.OperadorPermisoAccion.PermisoAccion.BonosCobrosModificarIrBonos:
+                    return bcobrosper == 1;
                 default:
                     return false;
             }

@@ -17,6 +17,10 @@ namespace Modelo.Entidades
         public bool horasfuerahorario { get; set; }
         public short intervalominutos { get; set; }
         public short dobleclick { get; set; }
+        /// <summary>
+        /// Periodo que la agenda muestra al abrirse (valor de consulta.TipoPeriodo); -1 sin periodo predeterminado.
+        /// </summary>
+        public int periodopredef { get; set; } = -1;
         public string zonaHoraria { get; set; }
         public string syncGoogleCuenta { get; set; }
         /// <summary>

@@ -28,6 +28,11 @@ namespace Modelo.Entidades
 
 		public short? bvercontrolAsistencia { get; set; }
 
+		/// <summary>
+		/// Segundos entre autoguardados de la actuación abierta (con bAutoGuardarActu).
+		/// </summary>
+		public int periodoAutoGuardarActu { get; set; }
+
 		public string bvertextotpv { get; set; }
 
 		public int bvermodeloticket { get; set; }

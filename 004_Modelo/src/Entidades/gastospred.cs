@@ -19,6 +19,7 @@ namespace Modelo.Entidades
         public string ctairpf { get; set; }
         public DateTime? fecha { get; set; }
         public string referencia { get; set; }
+        public string area { get; set; }
         public string tipo { get; set; }
         /// <summary>
         /// The prorrata flag is stored as a nullable short.

@@ -39,6 +39,34 @@ namespace Modelo.Entidades
         }
 
         /// <summary>
+        /// Clave de un concepto de oportunidad: cliente, línea y fecha.
+        /// </summary>
+        public class ClaveOporcuentas
+        {
+            public int icodcli { get; }
+            public int linea { get; }
+            public DateTime dfecha { get; }
+
+            public ClaveOporcuentas(int icodcli, int linea, DateTime dfecha)
+            {
+                this.icodcli = icodcli;
+                this.linea = linea;
+                this.dfecha = dfecha;
+            }
+
+            public override bool Equals(object obj)
+            {
+                ClaveOporcuentas otra = obj as ClaveOporcuentas;
+                return otra != null && otra.icodcli == icodcli && otra.linea == linea && otra.dfecha == dfecha;
+            }
+
+            public override int GetHashCode()
+            {
+                return icodcli.GetHashCode() ^ (linea.GetHashCode() * 397) ^ dfecha.GetHashCode();
+            }
+        }
+
+        /// <summary>
         /// Packs two flags into one number: bmovstock (null read as 0) plus 2 when the account type
         /// is ARTICULOS. For example, bmovstock 1 with an ARTICULOS account gives 3, and null with
         /// another type gives 0.

@@ -17,6 +17,7 @@ namespace Modelo.Entidades
         public int icodcli { get; set; }
         public int? icodcli_per { get; set; }
         public int? icodopor { get; set; }
+        public bool privada { get; set; }
         public int? idbono { get; set; }
         public int? idcontrolmutua { get; set; }
         public int? idprevcobros { get; set; }

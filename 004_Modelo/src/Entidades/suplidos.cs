@@ -11,5 +11,7 @@ namespace Modelo.Entidades
         public decimal? importe { get; set; }
         public string notas { get; set; }
         public string contrapartida { get; set; }
+        public string area { get; set; }
+        public string referencia { get; set; }
     }
 }

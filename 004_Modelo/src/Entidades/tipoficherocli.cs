@@ -9,6 +9,8 @@ namespace Modelo.Entidades
         public short? bnumcli { get; set; }
         public short? busucli { get; set; }
         public short? bverestadocli { get; set; }
+        public short? bvercontactocli { get; set; }
+        public short? bvercontactootros { get; set; }
         public short? bverfechabajacli { get; set; }
         public short? bvernacionalidadcli { get; set; }
         public short? bvernatjuridicacli { get; set; }

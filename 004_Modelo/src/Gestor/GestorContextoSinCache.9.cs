@@ -87,7 +87,15 @@ namespace Modelo.Gestor
             DiasDormidoOportunidad,
             FechasIndicadoresDesde,
             FechasIndicadoresHasta,
-            TiempoEsperaConsulta
+            TiempoEsperaConsulta,
+            NombreComercialPorProvincia,
+            NombreComercialPorGerencia,
+            NombreComercial,
+            Codutco,
+            COMUN_TXT_ETIQUETA_CONTACTOLEGAL_1,
+            COMUN_TXT_ETIQUETA_ALTAEXP_SEGUNDOCONTACTOLEGAL_2,
+            COMUN_TXT_ETIQUETA_CONTACTOCLIENTE,
+            COMUN_TXT_ETIQUETA_ALTAEXP_SEGUNDOCONTACTOCLIENTE
         }
 
         internal enum EEstiloConsultaPerfil

@@ -1382,7 +1382,7 @@ namespace Comun.Clientes.Paneles
             // the text does nothing.
             if (string.IsNullOrEmpty(estado) || estadoAntiguo.Equals(estado))
                 return;
-            string genero = Modelo.Configuracion.EtiquetasIni.GeneroPorTipoCliente(tipoCliente) == Modelo.Configuracion.EtiquetasIni.Generos.Femenino ? "la" : "el";
+            string genero = Modelo.Configuracion.EtiquetasIni.GeneroPorTipoCliente(tipoCliente) == Modelo.Configuracion.EtiquetasIni.Generos.Fem ? "la" : "el";
             string tipoCli = Modelo.Configuracion.EtiquetasIni.GetInstance(instancia).etiquetaPorTipoCliente(tipoCliente);
             if (MessageBoxHelper.Confirm($"¿Deseas traspasar {genero} {tipoCli} al estado {estado}?"))
             {

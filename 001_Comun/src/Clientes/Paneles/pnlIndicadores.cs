@@ -148,7 +148,7 @@ namespace Comun.Clientes.Paneles
             // The two time report figures exclude each other. NumeroHorasTimeReporting shows only
             // when VerTimeReport is false, and NumeroHorasTimeReportingFacturadas only when it is
             // true. Issued invoices return before this rule.
-            return indicador.visible && !(ifp == VisualizacionFicha.IndicadoresFicha.NumeroHorasTimeReporting && this.VerTimeReport)
+            return indicador.visible && !(ifp == VisualizacionFicha.IndicadoresFicha.tiempoAct && this.VerTimeReport)
                 && !(ifp == VisualizacionFicha.IndicadoresFicha.NumeroHorasTimeReportingFacturadas && !this.VerTimeReport);
         }
         MNIndicador obtenerIndicador(int indicador)
@@ -206,7 +206,7 @@ namespace Comun.Clientes.Paneles
             string porGerencia = globales[GestorContextoSinCache.ConfiguracionGlobal.NombreComercialPorGerencia];
             string nomComer = globales[GestorContextoSinCache.ConfiguracionGlobal.NombreComercial];
             string codutco = globales[GestorContextoSinCache.ConfiguracionGlobal.Codutco];
-            string etiquetaEntidad = tipo == TipoIndicadores.cliente ? modulo.TipoClienteToModulo((ServicioClientes.tipoCliente)cliente.tipobd).EtiquetaEntidad(instancia, false) : null;
+            string etiquetaEntidad = tipo == TipoIndicadores.cliente ? modulo.TipoClienteToModulo((ServicioClientes.tipoCliente)cliente.tipobd).EtiquetaEntidad(false) : null;
 
             foreach (int idCampo in indicadores.Keys)
             {

@@ -171,19 +171,19 @@ namespace Comun.Clientes.Pestañas
             {
                 Modelo.Servicios.ServicioExpedientes.ServicioExpedientes.parseIdExpediente(codigo, out codcli, out idoportunidad);
                 if (codcli > 0 && idoportunidad > 0)
-                    Factorias.Servicios.ServicioHistorial.CrearActuacionDesdePredefinida(_instancia, _numEmpresa, configuracion, codcli, idoportunidad, Valor, new List<actuaci> { predefinida }, 0, null, true, true, null, null, 0, Comun.AppContext.AppContext.ContextoUsu);
+                    Factorias.Servicios.ServicioHistorial.CrearActuacionDesdePredefinida(_instancia, _numEmpresa, configuracion, codcli, idoportunidad, Valor, new List<actuaci> { predefinida }, 0, null, true, true, null, null, 0);
             }
             else if (_pestana.entidad == (int)ServicioPerso.PersoEntidades.ENTIDAD_CONTACTO || _pestana.entidad == (int)ServicioPerso.PersoEntidades.ENTIDAD_OPERADOR || _pestana.entidad == (int)ServicioPerso.PersoEntidades.Cliente)
             {
                 // For these entities codigo is looked up as an opportunity, and the customer is
                 // taken from that opportunity's icodcli.
                 codcli = ((IOpor)Factorias.Servicios.ServicioOportunidades.buscarOportunidad(_instancia, _numEmpresa, (int)codigo, true)).icodcli;
-                Factorias.Servicios.ServicioHistorial.CrearActuacionDesdePredefinida(_instancia, _numEmpresa, configuracion, codcli, -1, Valor, new List<actuaci> { predefinida }, idopor: (int)codigo, emisor: Comun.AppContext.AppContext.ContextoUsu);
+                Factorias.Servicios.ServicioHistorial.CrearActuacionDesdePredefinida(_instancia, _numEmpresa, configuracion, codcli, -1, Valor, new List<actuaci> { predefinida }, icodopor: (int)codigo);
 
             }
             else
             { 
-                Factorias.Servicios.ServicioHistorial.CrearActuacionDesdePredefinida(_instancia, _numEmpresa, configuracion, codcli, -1, Valor, new List<actuaci> { predefinida }, emisor: Comun.AppContext.AppContext.ContextoUsu);
+                Factorias.Servicios.ServicioHistorial.CrearActuacionDesdePredefinida(_instancia, _numEmpresa, configuracion, codcli, -1, Valor, new List<actuaci> { predefinida });
             }
         }
 
@@ -701,12 +701,11 @@ namespace Comun.Clientes.Pestañas
                     {
                         // History identifies the field by a dynamic id built from the perso kind,
                         // the module and the field id.
-                        int idCampoDinamico = ServicioGestorConsultas.GetIdCampoDinamico(ServicioGestorConsultas.TipoCampoDinamico.Perso, (int)_modulo + 1, campo.id);
+                        int idCampoDinamico = ServicioGestorConsultas.GetIdCampoDinamico(ServicioGestorConsultas.TipoCampoDinamico.PersoCampo, (int)_modulo + 1, campo.id);
                         camposHistorialAux.CrearActuacionDesdePredefinida(
                             (IdCampos)idCampoDinamico, GetValorAnterior(campo), valor,
                             (codcli > 0 ? codcli : (int)codigo), 
-                            (idoportunidad <= 0 ? null : (int?)idoportunidad),
-                            emisor: AppContext.AppContext.ContextoUsu);
+                            (idoportunidad <= 0 ? null : (int?)idoportunidad));
                         camposHistorialAux.CrearActuacionHistorialCampo(
                             (IdCampos)idCampoDinamico, GetValorAnterior(campo), valor,
                             (codcli > 0 ? codcli : (int)codigo),

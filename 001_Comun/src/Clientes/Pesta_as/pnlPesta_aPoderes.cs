@@ -109,7 +109,7 @@ namespace Comun.Clientes.Pestañas
         private void activarSeleccionMultiple(bool activar)
         {
             _seleccionMultiple = activar;
-            gridDatos.GestionarSeleccionMultiple((activar) ? Controles.IxraLix.GarraNix.ETipoSeleccion.Multiple : Controles.IxraLix.GarraNix.ETipoSeleccion.indice, "");
+            gridDatos.GestionarSeleccionMultiple((activar) ? Controles.IxraLix.GarraNix.ETipoSeleccion.Multiple : Controles.IxraLix.GarraNix.ETipoSeleccion.Simple, "");
         }
 
 

@@ -95,7 +95,7 @@ namespace Comun.Clientes.Pestañas
 
 
             ServicioOportunidades oportunidadSv = new ServicioOportunidades();
-            DataTable oporcliencli = oportunidadSv.obtenerOportunidadesCliente(contexto.instancia, contexto.numEmpresa, icodcli, System.Data.SqlClient.SortOrder.Descending);
+            DataTable oporcliencli = oportunidadSv.obtenerOportunidadesCliente(contexto.instancia, contexto.numEmpresa, icodcli, System.Data.SqlClient.SortOrder.Descending, ServicioOportunidades.TipoOportunidad.Todas, null);
 
             ServicioComun comunSv = new ServicioComun();
             // The "selec" column holds the choices made through btnConfigurar. They are read only
@@ -242,7 +242,7 @@ namespace Comun.Clientes.Pestañas
             // For a case file the invoice list is replaced by the invoices linked to that case.
             // The client-wide list fetched just above is discarded.
             if (esExpediente)
-                oporpfac = facturasSv.ObtenerListaFacturasClienteAsociadasAExpediente(contexto.instancia, contexto.numEmpresa, inumexp, iyear, null, false);
+                oporpfac = facturasSv.ObtenerListaFacturasClienteAsociadasAExpediente(contexto.instancia, contexto.numEmpresa, inumexp, iyear, null, false, null);
             foreach (System.Data.DataRow facturaRow in oporpfac.Rows)
             {
                 // Field<int> throws if yearfact is null, so every invoice row needs a year.
@@ -644,7 +644,7 @@ namespace Comun.Clientes.Pestañas
 
                     // These are the forecasts of this one invoice, keyed by the invoice date's
                     // year, number, user and series.
-                    oporcitodi = cobrosSv.obtenerPrevisionesCobro(contexto.instancia, contexto.numEmpresa, Convert.ToDateTime(f.fecha).Year, f.inumfactura, f.codsubusu, f.serie);
+                    oporcitodi = cobrosSv.obtenerPrevisionesCobro(contexto.instancia, contexto.numEmpresa, Convert.ToDateTime(f.fecha).Year, f.inumfactura, f.codsubusu, f.serie, null);
                     DataTable oenv = new DataTable();
                     DataTable oenv2 = new DataTable();
                     object sumatotalenv = 0;
@@ -687,7 +687,7 @@ namespace Comun.Clientes.Pestañas
 
                     // The same forecasts are fetched again and narrowed to unpaid ones (impagado =
                     // 1) for the unpaid counts.
-                    dtprevi = cobrosSv.obtenerPrevisionesCobro(contexto.instancia, contexto.numEmpresa, Convert.ToDateTime(f.fecha).Year, f.inumfactura, f.codsubusu, f.serie);
+                    dtprevi = cobrosSv.obtenerPrevisionesCobro(contexto.instancia, contexto.numEmpresa, Convert.ToDateTime(f.fecha).Year, f.inumfactura, f.codsubusu, f.serie, null);
                     if (dtprevi.Rows.Count > 0)
                     {
                         DataRow[] filtrarenv3 = dtprevi.Select("impagado = 1");
@@ -786,7 +786,7 @@ namespace Comun.Clientes.Pestañas
                 {
                     // The forecasts are re-read for each invoice to print one summary row per
                     // invoice in the collection column.
-                    oporcitodi = cobrosSv.obtenerPrevisionesCobro(contexto.instancia, contexto.numEmpresa, Convert.ToDateTime(f.fecha).Year, f.inumfactura, f.codsubusu, f.serie);
+                    oporcitodi = cobrosSv.obtenerPrevisionesCobro(contexto.instancia, contexto.numEmpresa, Convert.ToDateTime(f.fecha).Year, f.inumfactura, f.codsubusu, f.serie, null);
                     DataTable oenv = new DataTable();
                     DataTable oenv2 = new DataTable();
                     object sumatotalenv = 0;
@@ -934,7 +934,7 @@ namespace Comun.Clientes.Pestañas
 
                 foreach (facturas f in p.Value.Item2)
                 {
-                    dtprevi = cobrosSv.obtenerPrevisionesCobro(contexto.instancia, contexto.numEmpresa, Convert.ToDateTime(f.fecha).Year, f.inumfactura, f.codsubusu, f.serie);
+                    dtprevi = cobrosSv.obtenerPrevisionesCobro(contexto.instancia, contexto.numEmpresa, Convert.ToDateTime(f.fecha).Year, f.inumfactura, f.codsubusu, f.serie, null);
 
                     if (dtprevi.Rows.Count > 0)
                     {

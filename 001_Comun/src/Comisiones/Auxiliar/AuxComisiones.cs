@@ -8,6 +8,7 @@ using Modelo.Conversores;
 using static Modelo.Correo.AuxiliarCorreo;
 using Modelo.Entidades;
 using Modelo.Entidades.Generic;
+using Modelo.Entidades.Generic.UsuX;
 using Modelo.Entidades.KeyManager;
 using Modelo.Factorias;
 using Modelo.Gestor;
@@ -320,7 +321,7 @@ namespace Comun.Comisiones.Auxiliar {
             if (interno)
                 Comun.Correo.Mensajes_Internos.AuxMensajesInternos.EnviarNuevoMensaje(iyear > 0 ? inumexp : icodcli, iyear);
             else
-                AuxCorreos.EnviarCorreo(_numEmpresa, iCodEmpd: -1, inumexp: inumexp, iyear: iyear, icodpre: icodcli, subusuario: -1);
+                AuxCorreos.EnviarCorreo(_numEmpresa, inumexp: inumexp, iyear: iyear, icodcli: icodcli);
         }
 
         /// <summary>
@@ -356,7 +357,7 @@ namespace Comun.Comisiones.Auxiliar {
                     return;
                 else if (gridDatos.SelectedRows.Count == 1) {
                     row = ((DataRowView)gridDatos.SelectedRows[0].DataBoundItem).Row;
-                    AuxActuaciones.CrearActuacion(sender, row, null);
+                    AuxActuaciones.CrearActuacion(sender, row);
                 }
                 else {
                     List<int> clientes = new List<int>();
@@ -433,7 +434,7 @@ namespace Comun.Comisiones.Auxiliar {
         /// </summary>
         protected void gestionTiposComision(object sender, EventArgs args) {
             var combo = (MNComboBox) sender;
-            frmSeleccionarTipoComision frmST = new frmSeleccionarTipoComision();
+            frmSeleccionarComboValores frmST = new frmSeleccionarComboValores(_instancia, _numEmpresa, ServicioComisiones.TABLA_COMBOVALORES, ServicioComisiones.TIPO_COMISION_COMBOVALORES);
             frmST.ShowDialog();
             combo.Items.Clear();
             CargarTiposComisionDS(combo);

@@ -252,7 +252,7 @@ namespace Comun.Comisiones.Pestañas
             this.pnlFiltro.AutoSize = true;
             this.pnlFiltro.ClaveFiltro = null;
             this.pnlFiltro.ClaveRegistro = null;
-            this.pnlFiltro.Diseño = Comun.pnlFiltroMultiple.EDiseño.Compacto;
+            this.pnlFiltro.Diseño = Comun.pnlFiltro.EDiseño.Compacto;
             this.pnlFiltro.EtiquetaFiltroConsultaAdicional = null;
             this.pnlFiltro.FiltroFechaCampo = null;
             this.pnlFiltro.FiltroFechasFuturas = false;
@@ -273,7 +273,7 @@ namespace Comun.Comisiones.Pestañas
             this.pnlFiltro.Size = new System.Drawing.Size(934, 35);
             this.pnlFiltro.SubClaveFiltro = null;
             this.pnlFiltro.TabIndex = 0;
-            this.pnlFiltro.FiltroCambiado += new Comun.pnlFiltroMultiple.FiltroCambiadoHandler(this.pnlFiltro_FiltroCambiado);
+            this.pnlFiltro.FiltroCambiado += new Comun.pnlFiltro.FiltroCambiadoHandler(this.pnlFiltro_FiltroCambiado);
             // 
             // pnlOpciones
             // 

@@ -18,6 +18,7 @@ using static Comun.Auxiliar.Disenho;
 using Comun.Clientes;
 using Comun.Depuracion;
 using Comun.Seguridad;
+using Comun.VideoConferencia;
 
 namespace Comun.Comisiones.Pestañas
 {
@@ -289,8 +290,8 @@ namespace Comun.Comisiones.Pestañas
 
             using (frmExcelplantillas excelPlantillas = frmExcelplantillas.CrearFormularioExcelPlantillas(
                 (DataTable)gridDatos.DataSource,
-                ModulosControl.mcComisiones, contexto,
-                columnasRejilla: columnasRejilla))
+                ModulosControl.mcComisiones, contexto, Modelo.Auxiliar.ExcelExport.TipoExportacion.Normal,
+                columnasVisibles: columnasRejilla))
             {
                 // A null form is tolerated: using skips Dispose and ?. skips the dialog.
                 excelPlantillas?.ShowDialog();
@@ -341,8 +342,8 @@ namespace Comun.Comisiones.Pestañas
                 _indicadorInicializado = true;
             }
 
-            decimal pagado = Total(ServicioComisiones.Estado.Pagado);
-            decimal anulado = Total(ServicioComisiones.Estado.Anulado);
+            decimal pagado = Total(ServicioComisiones.Estado.Pagada);
+            decimal anulado = Total(ServicioComisiones.Estado.Anulada);
             decimal pendiente = Total(ServicioComisiones.Estado.Pendiente);
             // Only these three states go into the overall total.
             decimal total = pagado + anulado + pendiente;
@@ -371,7 +372,7 @@ namespace Comun.Comisiones.Pestañas
                              CargarDatos();
                      }
                  }
-             }, logIn: true, operador: _operador);
+             }, operadorPrograma: _operador);
         }
 
         void Altas()

@@ -1,6 +1,7 @@
 using Comun.AppContext;
 using Comun.Expedientes;
 using Comun.Properties;
+using Controles;
 using DevExpress.Export;
 using DevExpress.Utils;
 using DevExpress.Utils.Menu;

@@ -230,7 +230,7 @@ namespace Comun.Expedientes.Paneles
                         // The directory and the "imagen" field are joined by plain concatenation,
                         // with no separator added.
                         string ruta = ObtenerConfiguracion.directorio(instancia, numEmpresa,     //directorio local al que añadiremos la parte de onedrive
-                            ObtenerConfiguracion.tipoDirectorio.General, tipoRuta);
+                            ObtenerConfiguracion.tipoDirectorio.Adjuntos, tipoRuta);
 
                         _equivalencias.Add(
                             drAdjuntoPrincipal.Field<int>("icodcli"),   //de momento siempre será un cliente

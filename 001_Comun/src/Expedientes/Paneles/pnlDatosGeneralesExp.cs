@@ -820,8 +820,8 @@ namespace Comun.Expedientes.Paneles
                             // For fields inside a Panel, the history key comes from the panel's
                             // name, not the field's.
                             VisualizacionFichaExp.CamposFichaExp campoID = VisualizacionFichaExp.ParseEnum<VisualizacionFichaExp.CamposFichaExp>(((Control)control).Name);
-                            histCampos.CrearActuacionDesdePredefinida(campoID, propertyInfo.GetValue(expediente)?.ToString(), auxValorA != null ? auxValorA.ToString() : null, expediente.inumexp, expediente.iyear, null, contexto);
-                            histCampos.CrearActuacionHistorialCampo(campoID, propertyInfo.GetValue(expediente)?.ToString(), auxValorA != null ? auxValorA.ToString() : null, expediente.inumexp, expediente.iyear, null);
+                            histCampos.CrearActuacionDesdePredefinida((Modelo.Configuracion.Visualizacion.IdCampos)campoID, propertyInfo.GetValue(expediente)?.ToString(), auxValorA != null ? auxValorA.ToString() : null, expediente.inumexp, expediente.iyear, null);
+                            histCampos.CrearActuacionHistorialCampo((Modelo.Configuracion.Visualizacion.IdCampos)campoID, propertyInfo.GetValue(expediente)?.ToString(), auxValorA != null ? auxValorA.ToString() : null, expediente.inumexp, expediente.iyear, null);
                         }
 
 

@@ -125,7 +125,7 @@ namespace Comun.Expedientes.Paneles {
                 indicador.visible
                 &&
                 //TimeReport indicador
-                (nombre != VisualizacionFichaExp.IndicadoresFichaExp.IE_TIME_REPORT || !VerTimeReport);
+                (nombre != VisualizacionFichaExp.IndicadoresFichaExp.tiempoAct || !VerTimeReport);
         }
 
         private MNIndicador obtenerIndicador(VisualizacionFichaExp.IndicadoresFichaExp indicador) {

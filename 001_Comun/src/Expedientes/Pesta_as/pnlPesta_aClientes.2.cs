@@ -475,8 +475,8 @@ namespace Comun.Expedientes.Pestañas
                             // Each profile field becomes a hidden column named by its id as a
                             // string. Fecha fields get a date column and all other types get a
                             // text column.
-                            List<campoPerfil> listaCamposPerfil = Modelo.Factorias.Servicios.ServicioPerfil.obtenerListaCamposPerfil(instancia, numEmpresa, true, true);
-                            foreach (campoPerfil campo in listaCamposPerfil)
+                            List<Modelo.Entidades.campoPerfil> listaCamposPerfil = Modelo.Factorias.Servicios.ServicioPerfil.obtenerListaCamposPerfil(instancia, numEmpresa, true);
+                            foreach (Modelo.Entidades.campoPerfil campo in listaCamposPerfil)
                             {
                                 if (campo.Tipo == TipoCampo.Fecha)
                                 {

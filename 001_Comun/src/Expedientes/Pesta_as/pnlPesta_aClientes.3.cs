@@ -500,7 +500,7 @@ namespace Comun.Expedientes.Pestañas
 			if (ServicioClientes.TieneTrabajador(instancia, numEmpresa, icodcli, icodclitrabajador))
 			{
 				// "al" or "a la" follows the grammatical gender of the origin type's label.
-				string cambio = Modelo.Configuracion.EtiquetasIni.GeneroPorTipoCliente(tipoClienteOrigen) == Modelo.Configuracion.EtiquetasIni.Generos.Masculino ? "al" : "a la"; //*Doy formato a la etiqueta
+				string cambio = Modelo.Configuracion.EtiquetasIni.GeneroPorTipoCliente(tipoClienteOrigen) == Modelo.Configuracion.EtiquetasIni.Generos.Masc ? "al" : "a la"; //*Doy formato a la etiqueta
 				string msg = $"El trabajador ya esta añadido {cambio} {AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(tipoClienteOrigen, false).ToLower()}";
 				MessageBox.Show(msg, "Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				return;

@@ -28,10 +28,10 @@ namespace Comun.Expedientes.Pestañas
                 // exclipro lookup as expclientes.
                 switch (tipoCliente)
                 {
-                    case tipoCliente.expclientes:
+                    case tipoCliente.Cliente:
                         exc = Modelo.Factorias.Servicios.ServicioExpedientes.buscarExclipro(instancia, numEmpresa, inumexp, iyear, getLineaSeleccionada(row));
                         break;
-                    case tipoCliente.expalumnos:
+                    case tipoCliente.Alumno:
                         int cod = 0;
                         //tratamiento de vacios
                         if (inumexp == 9999 && iyear == 1899)
@@ -42,7 +42,7 @@ namespace Comun.Expedientes.Pestañas
                         else
                             exc = Modelo.Factorias.Servicios.ServicioExpedientes.buscarExpalumnos(instancia, numEmpresa, inumexp, iyear, getLineaSeleccionada(row));
                         break;
-                    case tipoCliente.exppacientes:
+                    case tipoCliente.Paciente:
                         // cod was declared in the previous case, and switch sections share one
                         // scope, so this case only assigns it.
                         cod = 0;
@@ -55,16 +55,16 @@ namespace Comun.Expedientes.Pestañas
                         else
                             exc = Modelo.Factorias.Servicios.ServicioExpedientes.buscarExppacientes(instancia, numEmpresa, inumexp, iyear, getLineaSeleccionada(row));
                         break;
-                    case tipoCliente.expproveedores:
+                    case tipoCliente.Proveedor:
                         exc = Modelo.Factorias.Servicios.ServicioExpedientes.buscarExpproveedor(instancia, numEmpresa, inumexp, iyear, getLineaSeleccionada(row));
                         break;
-                    case tipoCliente.expmutuas:
+                    case tipoCliente.Mutua:
                         exc = Modelo.Factorias.Servicios.ServicioExpedientes.buscarExpmutuas(instancia, numEmpresa, inumexp, iyear, getLineaSeleccionada(row));
                         break;
-                    case tipoCliente.expterceraedad:
+                    case tipoCliente.TerceraEdad:
                         exc = Modelo.Factorias.Servicios.ServicioExpedientes.buscarExpterceraedad(instancia, numEmpresa, inumexp, iyear, getLineaSeleccionada(row));
                         break;
-                    case tipoCliente.expvoluntarios:
+                    case tipoCliente.Voluntario:
                         exc = Modelo.Factorias.Servicios.ServicioExpedientes.buscarExpvoluntarios(instancia, numEmpresa, inumexp, iyear, getLineaSeleccionada(row));
                         break;
                     default:

@@ -309,7 +309,7 @@ namespace Comun.Expedientes.Pestañas {
 
         List<string> valoresEstadoCursoFiltroConsulta;
         if (configuracion.bEstadoCursoPorTipo && itipoexp != null)
-          valoresEstadoCursoFiltroConsulta = ServicioComun.obtenerComboValoresEmpresaPorTipoExp(instancia, numEmpresa, table, "estadocurso", (int) itipoexp);
+          valoresEstadoCursoFiltroConsulta = ServicioComun.obtenerCombovaloresUsu(instancia, numEmpresa, table, "estadocurso").Select(x => x.valor).ToList();
         else
           valoresEstadoCursoFiltroConsulta = ServicioComun.obtenerComboValores(instancia, table, "estadocurso");
 
@@ -339,7 +339,7 @@ namespace Comun.Expedientes.Pestañas {
 
         List<string> valoresEstadoCursoFiltroConsulta;
         if (Comun.AppContext.AppContext.configuracion.bEstadoCursoPorTipo && itipoexp != null)
-          valoresEstadoCursoFiltroConsulta = ServicioComun.obtenerComboValoresEmpresaPorTipoExp(instancia, numEmpresa, table, "estadocurso", (int) itipoexp);
+          valoresEstadoCursoFiltroConsulta = ServicioComun.obtenerCombovaloresUsu(instancia, numEmpresa, table, "estadocurso").Select(x => x.valor).ToList();
         else
           valoresEstadoCursoFiltroConsulta = ServicioComun.obtenerComboValores(instancia, table, "estadocurso");
 

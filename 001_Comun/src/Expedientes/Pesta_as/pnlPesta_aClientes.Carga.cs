@@ -158,6 +158,43 @@ namespace Comun.Expedientes.Pestañas
 
         #endregion
 
+        #region Altas de terceros
+
+        /// <summary>
+        /// Relaciona el cliente con el poder (icodcli es el número del poder), si no lo estaba.
+        /// </summary>
+        private void AltaTercerosPoder(int icodTercero)
+        {
+            if (!Modelo.Factorias.Servicios.ServicioPoderes.existeClientePoder(instancia, numEmpresa, icodcli, icodTercero))
+                Modelo.Factorias.Servicios.ServicioPoderes.anhadirPoderACliente(instancia, numEmpresa, icodcli, icodTercero);
+        }
+
+        /// <summary>
+        /// Relaciona el cliente como tercero del abogado o procurador de la ficha jurídica (icodcli es su código).
+        /// </summary>
+        private void AltaTercerosJuridico(int icodTercero)
+        {
+            switch (tipoFichero)
+            {
+                case ServicioFicheros.TipoFichero.Abogados:
+                    Modelo.Factorias.Servicios.ServicioAbogados.anhadirAboTercero(instancia, numEmpresa, icodcli, icodTercero);
+                    break;
+                case ServicioFicheros.TipoFichero.Procuradores:
+                    Modelo.Factorias.Servicios.ServicioProcuradores.anhadirProTercero(instancia, numEmpresa, icodcli, icodTercero);
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// La mutua principal del paciente pasa a ser la marcada como principal en la rejilla.
+        /// </summary>
+        private void MarcarMutuaPrincipal()
+        {
+            Modelo.Factorias.Servicios.ServicioClientes.AsignarMutuaPrincipal(instancia, numEmpresa, icodcli, icodprincipal > 0 ? (int?)icodprincipal : null);
+        }
+
+        #endregion
+
         #region Eventos
 
         private void btnAltas_Click(object sender, EventArgs e)

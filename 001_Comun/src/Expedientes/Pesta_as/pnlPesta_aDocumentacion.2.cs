@@ -104,7 +104,7 @@ namespace Comun.Expedientes.Pestañas
 
 			// The tree is loaded in registry mode here. Further down it is switched to the
 			// per-record key and its saved node state is read.
-			if (arbolCarpetasVisible) tree.GuardarEstadoNodos = Controles.IxraLix.MNTreeView.eGuardarEstado.Registro;
+			if (arbolCarpetasVisible) tree.GuardarEstadoNodos = Controles.IxraLix.MNTreeView.eGuardarEstado.RegistroWindows;
 
 			switch (tipo)
 			{

@@ -355,7 +355,7 @@ namespace Comun.Expedientes.Pestañas
 
             // A row not bound to a DataRowView passes null to tipoRutaFromDataRow.
             propiedadesAdjun.ETipoRuta tipoRuta = tipo == AdjuntosAuxiliar.TipoAdjunto.FacturaRecibida
-                ? propiedadesAdjun.ETipoRuta.Normal
+                ? propiedadesAdjun.ETipoRuta.Clásica
                 : propiedadesAdjun.tipoRutaFromDataRow((dgvrRow.DataBoundItem as DataRowView)?.Row);
 
             var strPath = ObtenerConfiguracion.directorio(instancia, numEmpresa, tipoDirectorio.Value,

@@ -240,7 +240,7 @@ namespace Comun.Expedientes.Pestañas
         /// </summary>
         private string ObtenerRutaFicha()
         {
-            string rutaFicha = Modelo.Configuracion.ObtenerConfiguracion.directorio(instancia, numEmpresa, ObtenerConfiguracion.tipoDirectorio.DocumentosFichas,  ObtenerConfiguracion.TipoRutaDefecto(instancia));
+            string rutaFicha = Modelo.Configuracion.ObtenerConfiguracion.directorio(instancia, numEmpresa, ObtenerConfiguracion.tipoDirectorio.DocumentoMN,  ObtenerConfiguracion.TipoRutaDefecto(instancia));
             string subdir = "";
             switch (tipo)
             {
@@ -390,7 +390,7 @@ namespace Comun.Expedientes.Pestañas
             // nothing to sync.
             if (!GestorDocs.Existe(rutaOrigen))
                 return;
-            string rutadir = Modelo.Configuracion.ObtenerConfiguracion.directorio(instancia, numEmpresa, ObtenerConfiguracion.tipoDirectorio.DocumentosFichas, ObtenerConfiguracion.TipoRutaDefecto(instancia));
+            string rutadir = Modelo.Configuracion.ObtenerConfiguracion.directorio(instancia, numEmpresa, ObtenerConfiguracion.tipoDirectorio.DocumentoMN, ObtenerConfiguracion.TipoRutaDefecto(instancia));
             // If the record's subfolder name is empty, Path.Combine returns the base folder
             // unchanged. Without this check the shared root of all records would be synced into
             // this one.

@@ -282,7 +282,7 @@ namespace Comun.Expedientes.Pestañas
                         codigo, iyear, dfechaact, linea, -1, true, publicarweb, false);
 
                     AdjuntoHelper.RealizarImportacionEnMemoria(instancia, numEmpresa, frmSeleccionarAdjunto.Tipo.DocumentosActuacionExpediente,
-                        documentos.ToArray(), Modelo.Configuracion.ObtenerConfiguracion.tipoDirectorio.Documentacion, 
+                        documentos.ToArray(), Modelo.Configuracion.ObtenerConfiguracion.tipoDirectorio.DocumentoMN, 
                         codigo, iyear, dfechaact, linea, -1, true, publicarweb, false);
                 }
                 else
@@ -293,7 +293,7 @@ namespace Comun.Expedientes.Pestañas
                         codigo, -1, dfechaact, linea, -1, false, publicarweb, false);
 
                     AdjuntoHelper.RealizarImportacionEnMemoria(instancia, numEmpresa, frmSeleccionarAdjunto.Tipo.DocumentosActuacionCliente,
-                        documentos.ToArray(), Modelo.Configuracion.ObtenerConfiguracion.tipoDirectorio.Documentacion,
+                        documentos.ToArray(), Modelo.Configuracion.ObtenerConfiguracion.tipoDirectorio.DocumentoMN,
                         codigo, -1, dfechaact, linea, -1, false, publicarweb, false);
                 }
             }

@@ -180,7 +180,7 @@ namespace Comun.Expedientes.Pestañas
         private decimal CalcularIngresosRealesBI()
         {
             decimal ingresos = 0;
-            DataTable ingresosReales = ServicioFacturacion.ObtenerListaFacturasClienteAsociadasAExpediente(instancia, numEmpresa, expediente.inumexp, expediente.iyear);
+            DataTable ingresosReales = ServicioFacturacion.ObtenerListaFacturasClienteAsociadasAExpediente(instancia, numEmpresa, expediente.inumexp, expediente.iyear, null, false, null);
             // An empty invoice table sums to 0.
             ingresos = ingresosReales.AsEnumerable().Sum(x => x.Field<decimal>("baseimpeuro"));
 
@@ -738,8 +738,8 @@ namespace Comun.Expedientes.Pestañas
             DateTime inicio = ObtenerFecha(true);
             DateTime fin = ObtenerFecha(false);
             SqlFilter filtro = new SqlFilter(OperadorLogico.AND);
-            filtro.Add(campoFecha, TipoComparacion.Mayor_o_igual_que, inicio, DbType.DateTime);
-            filtro.Add(campoFecha, TipoComparacion.Menor_o_igual_que, fin, DbType.DateTime);
+            filtro.Add(campoFecha, TipoComparacion.GE, inicio, DbType.DateTime);
+            filtro.Add(campoFecha, TipoComparacion.LE, fin, DbType.DateTime);
             return filtro;
         }
         private Modelo.Entidades.subusu Usuario

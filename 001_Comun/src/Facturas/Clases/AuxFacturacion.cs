@@ -311,7 +311,7 @@ namespace Comun.Facturas.Clases
             // -1 stands for no related case file in both the year and the number.
             int inumexprel = nueva.inumexprelacionado ?? -1;
             int iyearrel = nueva.iyearrelacionado ?? -1;
-            List<ICuenta> listacuentas = Factorias.Servicios.ServicioFacturacion.CopiarListaCuentas(contexto.instancia, contexto.numEmpresa, factura, false, true, true);
+            List<ICuenta> listacuentas = Factorias.Servicios.ServicioFacturacion.CopiarListaCuentas(contexto.instancia, contexto.numEmpresa, factura, false);
             // nueva.inumexp.Value throws InvalidOperationException if the duplicated header has no
             // value there.
             using (frmEditarFactura frm = frmEditarFactura.CrearFormAltaFactura(contexto, ejercicio, ClaseCuenta.OFICIAL, false, nueva.inumexp.Value, nombreGestor, true, true, true, nueva, inumexprel, iyearrel)) 
@@ -331,7 +331,7 @@ namespace Comun.Facturas.Clases
                 return false;
             int inumexprel = nueva.inumexprelacionado ?? -1;
             int iyearrel = nueva.iyearrelacionado ?? -1;
-            List<ICuenta> listacuentas = Factorias.Servicios.ServicioFacturacion.CopiarListaCuentas(contexto.instancia, contexto.numEmpresa, proforma, false, true, true);
+            List<ICuenta> listacuentas = Factorias.Servicios.ServicioFacturacion.CopiarListaCuentas(contexto.instancia, contexto.numEmpresa, proforma, false);
             using (frmEditarFactura frm = frmEditarFactura.CrearFormAltaFactura(contexto, ejercicio, tipocuenta, false, nueva.inumexp, nombreGestor, true, true, true, nueva, inumexprel, iyearrel))
             {
                 frm.AñadirCuencli(listacuentas.Cast<ICuenta>().ToList(),false);
@@ -398,7 +398,7 @@ namespace Comun.Facturas.Clases
                 // concepto becomes the saved line.
                 OpcionesDeFacturacionRecibida(contexto.instancia, contexto.numEmpresa, contexto.configuracion, concepto, ejercicio, cc);
                 ICuenta cuent = concepto.ToICuenta(contexto.configuracion,cc, cliente);
-                Factorias.Servicios.ServicioFacturacion.crearCuentaCliente(contexto.instancia, contexto.numEmpresa, cliente.icodcli, ClaseCuenta.OFICIAL, (cuencli)cuent,null);
+                Factorias.Servicios.ServicioFacturacion.crearCuentaCliente(contexto.instancia, contexto.numEmpresa, cliente.icodcli, ClaseCuenta.OFICIAL, (cuencli)cuent);
                 return true;
             }
             return false;
@@ -906,7 +906,7 @@ namespace Comun.Facturas.Clases
                 ejercici ejercicio = Factorias.Servicios.ServicioComun.buscarEjercici(contexto.instancia, contexto.numEmpresa, DateTime.Today.Year);
                 List<ICuenta> listacuentas = Factorias.Servicios.ServicioOportunidades.ListaCuentasDeTarea(contexto.instancia, contexto.numEmpresa, contexto.configuracion, oporcli, ejercicio, out error);
 
-                using (frmEditarFactura frm = frmEditarFactura.CrearFormAltaFactura(contexto, AppContext.AppContext.ejercicio, ClaseCuenta.OFICIAL, false, oporcli.icodcli, nombreGestor, addcuenta: true, mostrarrelacionados: true, seriesNumerados:false, inumexprel:oporcli.inumexp ?? -1, iyearrelados:oporcli.iyear??-1))
+                using (frmEditarFactura frm = frmEditarFactura.CrearFormAltaFactura(contexto, AppContext.AppContext.ejercicio, ClaseCuenta.OFICIAL, false, oporcli.icodcli, nombreGestor, inumexp: oporcli.inumexp ?? -1, iyear: oporcli.iyear??-1))
                 {
                     //Añadir dcto
                     decimal dcto = oporcli.dcto ?? 0;
@@ -986,7 +986,7 @@ namespace Comun.Facturas.Clases
         {
             error = "";
 
-            using (frmEditarFactura frm = frmEditarFactura.CrearFormAltaFactura(contexto, AppContext.AppContext.ejercicio, tipofactura, false, oporcli.icodcli, nombreGestor, addcuenta: true, mostrarrelacionados: true, seriesNumerados: false, inumexprel: oporcli.inumexp ?? -1, iyearrelados: oporcli.iyear ?? -1))
+            using (frmEditarFactura frm = frmEditarFactura.CrearFormAltaFactura(contexto, AppContext.AppContext.ejercicio, tipofactura, false, oporcli.icodcli, nombreGestor, inumexp: oporcli.inumexp ?? -1, iyear: oporcli.iyear ?? -1))
             {
                 
                 // Only budget-type opportunities also pass icodopor when linking.
@@ -1017,7 +1017,7 @@ namespace Comun.Facturas.Clases
         public static bool FacturarTareasPorcentaje(ContextoUsu contexto, ClaseCuenta tipofactura, List<cuencli> listacuentas,clientes cliente, int inumexp,int iyear, out string error)
         {
             error = "";
-            using (frmEditarFactura frm = frmEditarFactura.CrearFormAltaFactura(contexto, AppContext.AppContext.ejercicio, tipofactura, false, cliente.icodcli, "", addcuenta:true, mostrarrelacionados:true, seriesNumerados:false, inumexprel:inumexp, iyearrelados:iyear))
+            using (frmEditarFactura frm = frmEditarFactura.CrearFormAltaFactura(contexto, AppContext.AppContext.ejercicio, tipofactura, false, cliente.icodcli, "", inumexp: inumexp, iyear: iyear))
             {
                 if (listacuentas.Count > 0)
                     frm.AñadirCuencli(listacuentas.Cast<ICuenta>().ToList(),true);

@@ -16,6 +16,11 @@ namespace Comun.Facturas.Forms
         private readonly Button btnAnterior;
         private readonly Button btnSiguiente;
 
+        /// <summary>
+        /// Se lanza cuando cambia el usuario elegido (Codigo).
+        /// </summary>
+        public event EventHandler UsuarioChanged;
+
         private DataTable usuarios;
         private int indice = -1;
         private int codigo;
@@ -28,6 +33,7 @@ namespace Comun.Facturas.Forms
             btnSiguiente = new Button { Text = ">", Size = new Size(24, 23), Location = new Point(128, 18) };
             btnAnterior.Click += (s, e) => Mover(-1);
             btnSiguiente.Click += (s, e) => Mover(1);
+            lblUsuario.DoubleClick += (s, e) => SeleccionarUsuario();
             Controls.Add(lblTitulo);
             Controls.Add(btnAnterior);
             Controls.Add(lblUsuario);
@@ -39,8 +45,27 @@ namespace Comun.Facturas.Forms
         /// </summary>
         public void CargarUsuarios(string instancia, int numEmpresa)
         {
+            _instancia = instancia;
+            _numEmpresa = numEmpresa;
             usuarios = ServicioUsuarios.obtenerListaNombresUsuarios(instancia, numEmpresa);
             Mostrar();
+        }
+
+        private string _instancia;
+        private int _numEmpresa;
+
+        /// <summary>
+        /// Con true, doble clic sobre el usuario abre la lista de usuarios para elegirlo.
+        /// </summary>
+        public bool OnDoubleClickSeleccionarUsuarios { get; set; }
+
+        private void SeleccionarUsuario()
+        {
+            if (!OnDoubleClickSeleccionarUsuarios || _instancia == null)
+                return;
+            using (frmUsuarios frm = new frmUsuarios(_instancia, _numEmpresa))
+                if (frm.ShowDialog(this) == DialogResult.OK)
+                    Codigo = frm.CodigoUsuario;
         }
 
         /// <summary>
@@ -49,8 +74,28 @@ namespace Comun.Facturas.Forms
         public int Codigo
         {
             get { return codigo; }
-            set { codigo = value; Mostrar(); }
+            set
+            {
+                bool cambia = codigo != value;
+                codigo = value;
+                Mostrar();
+                if (cambia) UsuarioChanged?.Invoke(this, EventArgs.Empty);
+            }
         }
+
+        /// <summary>
+        /// Oculta las flechas, de modo que el usuario no se puede cambiar.
+        /// </summary>
+        public bool OcultarSpinYBoton
+        {
+            get { return !btnAnterior.Visible; }
+            set { btnAnterior.Visible = btnSiguiente.Visible = !value; }
+        }
+
+        /// <summary>
+        /// Columnas de la rejilla de campos que ocupa el control (como MNCampo).
+        /// </summary>
+        public int ColumnasQueOcupa { get; set; }
 
         private void Mostrar()
         {
@@ -67,6 +112,7 @@ namespace Comun.Facturas.Forms
             indice = indice < 0 ? 0 : (indice + paso + usuarios.Rows.Count) % usuarios.Rows.Count;
             codigo = Convert.ToInt32(usuarios.Rows[indice]["icodsubusu"]);
             lblUsuario.Text = Convert.ToString(usuarios.Rows[indice]["nombre"]);
+            UsuarioChanged?.Invoke(this, EventArgs.Empty);
         }
 
         protected override void OnResize(EventArgs e)

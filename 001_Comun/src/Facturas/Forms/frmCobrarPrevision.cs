@@ -103,7 +103,7 @@ namespace Comun.Facturas.Forms
             {
                 txtImporte.Text = prevision.total.redondearEuros().ToString();
 
-                txtConcepto.Text = ServicioCobros.ObtenerConceptoCobroImpagadoPrevision(instancia, numEmpresa, prevision, impagado, _esRetrocedido);
+                txtConcepto.Text = ServicioCobros.ObtenerConceptoCobroImpagadoPrevision(instancia, numEmpresa, prevision, impagado);
 
                 // A normal collection always posts the full rounded total, so the amount is
                 // locked. An unpaid amount can be edited.
@@ -309,7 +309,7 @@ namespace Comun.Facturas.Forms
                         prevision.importeimpdef = Convert.ToDouble(impagadorealizado.importeimpagado);
                     }
 
-                    ServicioCobros.ImpagadoPrevision(instancia, numEmpresa, configuracion, prevision, impagadorealizado, _esRetrocedido);
+                    ServicioCobros.ImpagadoPrevision(instancia, numEmpresa, configuracion, prevision, impagadorealizado);
                 }
             }
 

@@ -646,7 +646,7 @@ namespace Comun.Facturas.Forms
                     mnTabControl1.TabPages.Remove(tbConceptos);
             }
             
-            gestorPestañas = new GestorPestañas(mnTabControl1, TipoGestorPestaña.FormAltaPrevCobros, ModulosControl.FormAltaPrevCobros, 7, prevcobro?.id ?? -1);
+            gestorPestañas = new GestorPestañas(mnTabControl1, TipoGestorPestaña.PrevCobros, ModulosControl.FormAltaPrevCobros, 7, prevcobro?.id ?? -1);
             // Entity type defaults to "cli" when the prevision has no origin.
             gestorPestañas.tipoEntidad = Cadenas.strVacio(prevcobro?.origen) ? "cli" : prevcobro.origen;
             // Print is offered only for agenda and odontogram payments.

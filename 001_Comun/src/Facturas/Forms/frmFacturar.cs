@@ -234,7 +234,7 @@ namespace Comun.Facturas.Forms
         {
             // In batch mode no series is loaded and the number field is hidden.
             pnlNumeroFactura.Inicializar(instancia, numEmpresa, operador, configuracion, tipoFactura, false, true);
-            pnlNumeroFactura.CargarNumeroFactura(null);
+            pnlNumeroFactura.CargarNumeroFactura((string)null);
             pnlNumeroFactura.MostrarNumero = Comun.Facturas.Paneles.pnlNumeroFactura.EMostrarCampo.NoMostrar;
             pnlTipologias.Inicializar(instancia, configuracion);
         }
@@ -332,7 +332,8 @@ namespace Comun.Facturas.Forms
             string error;
             if (!esFacturarOportunidadesBloque && !esFacturaabono && !esPrevCobros && !esCuentas && !esPrevCobrosBloqueCli)
             {
-                if (Modelo.Factorias.Servicios.ServicioOportunidades.facturarOportunidad(instancia, numEmpresa, configuracion, oportunidad, NumFactura, SerieFactura, FechaFactura, FechaContabilidad, pnlTipologias.Tipologia1, pnlTipologias.Tipologia2, pnlTipologias.Tipologia3, out error, AppContext.AppContext.Codusu, tipoFactura, false))
+                Modelo.Factorias.Servicios.ServicioOportunidades.facturarOportunidad(instancia, numEmpresa, configuracion, oportunidad, NumFactura, SerieFactura, FechaFactura, FechaContabilidad, pnlTipologias.Tipologia1, pnlTipologias.Tipologia2, pnlTipologias.Tipologia3, out error, AppContext.AppContext.Codusu, tipoFactura);
+                if (string.IsNullOrEmpty(error))
                 {
                     MessageBoxHelper.ShowInfo("Oportunidad Facturada.");
                     DialogResult = System.Windows.Forms.DialogResult.OK;

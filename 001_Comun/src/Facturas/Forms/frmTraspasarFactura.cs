@@ -119,7 +119,7 @@ namespace Comun.Facturas.Forms
         {
             // Carga panel formaCobro
             pnlFormaCobro.Tipo = Pestañas.pnlFormaCobro.ETipo.TraspasarFactura;
-            pnlFormaCobro.Inicializar(contexto, pnlFormaCobro.Origen.Entidad);
+            pnlFormaCobro.Inicializar(contexto, Pestañas.pnlFormaCobro.Origen.Entidad);
 
             // Carga panel pnlFacturar
             ClaseCuenta tipo = (ClaseCuenta)proforma.tipoprof;
@@ -327,7 +327,7 @@ namespace Comun.Facturas.Forms
         /// <param name="tipo"></param>
         void pnlFacturar_CheckCambiado(object sender, ClaseCuenta tipo)
         {
-            pnlNumeroFactura.MostrarFechaContabilidad = tipo == ClaseCuenta.OFICIAL ? pnlNumeroFactura.EMostrarCampo.Mostrar : pnlNumeroFactura.EMostrarCampo.Ocultar;
+            pnlNumeroFactura.MostrarFechaContabilidad = tipo == ClaseCuenta.OFICIAL ? pnlNumeroFactura.EMostrarCampo.Mostrar : pnlNumeroFactura.EMostrarCampo.NoMostrar;
 
             if (tipo == ClaseCuenta.presupesores)
             {

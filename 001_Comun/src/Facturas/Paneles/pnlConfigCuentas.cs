@@ -6,6 +6,7 @@ using Modelo.Entidades;
 using Modelo.Servicios.ServicioClientes;
 using Modelo.Servicios.ServicioFacturacion;
 using static Modelo.Configuracion.Visualizacion;
+using Comun.Cuentas.Auxiliar;
 
 namespace Comun.Facturas.Paneles {
     using static Modelo.Factorias.Servicios;
@@ -90,7 +91,7 @@ namespace Comun.Facturas.Paneles {
             ctaCobroFact.Etiqueta = "Cuenta Contable Cobro";
 
             // Tax accounts cannot be edited once the fiscal year is closed.
-            cbCuentaIVA.SoloLectura = cbCuentaIRPF.SoloLectura = esEjercicioCerrado(_instancia, _numEmpresa, _ejercicio);
+            cbCuentaIVA.SoloLectura = cbCuentaIRPF.SoloLectura = ServicioComun.esEjercicioCerrado(_instancia, _numEmpresa, _ejercicio);
         }
 
         public void CargarDatos(clientes cliente) {
@@ -223,10 +224,10 @@ namespace Comun.Facturas.Paneles {
             cbCuentaIVA.CampoCombo.DisplayMember = cbCuentaIRPF.CampoCombo.ValueMember = cbCuentaIRPF.CampoCombo.DisplayMember = cbCuentaIVA.CampoCombo.ValueMember = "numcta";
             // Purchase ledgers list the purchase VAT types; every other type lists the default
             // set.
-            if (_tipo == ServicioClientes.tipoCliente.Compras) tiposiva = obtenerTiposIva(_instancia, _numEmpresa, _ejercicio, Modelo.Servicios.ServicioFacturacion.ServicioFacturacion.TiposIVA.Compras);
-            else tiposiva = obtenerTiposIva(_instancia, _numEmpresa, _ejercicio);
+            if (_tipo == ServicioClientes.tipoCliente.Compras) tiposiva = ServicioFacturacion.obtenerTiposIva(_instancia, _numEmpresa, _ejercicio, Modelo.Servicios.ServicioFacturacion.ServicioFacturacion.TiposIVA.Compras);
+            else tiposiva = ServicioFacturacion.obtenerTiposIva(_instancia, _numEmpresa, _ejercicio);
             cbCuentaIVA.CampoCombo.DataSource = tiposiva;
-            tiposirpf = obtenerTiposIrpf(_instancia, _numEmpresa, _ejercicio);
+            tiposirpf = ServicioFacturacion.obtenerTiposIrpf(_instancia, _numEmpresa, _ejercicio);
             cbCuentaIRPF.CampoCombo.DataSource = tiposirpf;
         }
 

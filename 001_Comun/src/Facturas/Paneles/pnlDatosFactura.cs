@@ -234,7 +234,7 @@ namespace Comun.Facturas.Paneles
             pnlNumero.Inicializar(instancia, numEmpresa, contexto.operador, contexto.configuracion, tipoFactura, esRecibida);
             pnlEstado.Inicializar(instancia, numEmpresa, contexto.configuracion, tipoFactura, esRecibida);
             carruselUsuarios.CargarUsuarios(instancia, numEmpresa);
-            Usuario = actuacion != null ? actuacion.subusu : AppContext.AppContext.Codusu;
+            Usuario = actuacion != null ? actuacion.subusu : AppContext.AppContext.CodSubUsuario;
             if (backColor.HasValue) BackColor = Color.FromArgb(backColor.Value);
 
             CargarVistaControles();

@@ -132,7 +132,7 @@ namespace Comun.Facturas.Paneles
         /// <param name="instancia">nombre de la instancia .db3</param>
         /// <param name="operador">operador que realiza la operación</param>
         /// <param name="tipoFactura">tipo de la factura dependiendo de la clase de cuenta</param>
-        public void Inicializar(string instancia, int numEmpresa, Operador operador, config configuracion, ClaseCuenta tipoFactura, bool esRecibida = false, bool sincronizarFechas = false)
+        public void Inicializar(string instancia, int numEmpresa, Operador operador, config configuracion, ClaseCuenta tipoFactura = ClaseCuenta.OFICIAL, bool esRecibida = false, bool sincronizarFechas = false)
         {
             this.instancia = instancia;
             this.numEmpresa = numEmpresa;

@@ -46,7 +46,7 @@ namespace Comun.Facturas.Paneles
             columnas.Add(new ColumnaGridFecha("Fecha Mandato", "fmandato"));
             columnas.Add(new ColumnaGridTexto("Tipo Adeudo", "tadeudo", 40));
 
-            CrearRejilla(columnas, nombreRejilla, desplegableColumna: "nombre");
+            CrearRejilla(columnas, nombreRejilla, "nombre");
         }
 
         protected override DataTable CargarDatos()

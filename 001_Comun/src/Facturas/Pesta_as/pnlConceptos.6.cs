@@ -581,7 +581,7 @@ namespace Comun.Facturas.Pestañas
             this.anho = anho;
             modificable = true;
             pnlIndicadoresPie._OrientacionHorizontal = false;
-            string filtro = (configuracion.bverprovsup == 1) ? null : string.Format("stipo NOT LIKE '{0}' AND (stipo NOT LIKE '{1}' OR isubtipo <> {2})", "PROVISION", "VARIOS", Modelo.Servicios.ServicioFacturacion.ServicioFacturacion.IDX_PROV_RECIBIDA);//al traer el concepto "honorario con provision" sin cuenta el filtro tipo 'PROVISION' no vale
+            string filtro = (configuracion.bverprovsup == 1) ? null : string.Format("stipo NOT LIKE '{0}' AND (stipo NOT LIKE '{1}' OR isubtipo <> {2})", "PROVISION", "VARIOS", Modelo.Servicios.ServicioFacturacion.ServicioFacturacion.IDX_PROV_SOLICITADA);//al traer el concepto "honorario con provision" sin cuenta el filtro tipo 'PROVISION' no vale
 
             // In expediente mode cod and anho are passed as expediente number and year and the
             // client is null. Otherwise cod is the client.

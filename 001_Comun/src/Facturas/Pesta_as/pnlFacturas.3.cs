@@ -273,7 +273,7 @@ namespace Comun.Facturas.Pestañas
         {
             var modulo = this.getModuloControlEquivalente();
             using (Comun.Auxiliar.frmExcelplantillas f = Comun.Auxiliar.frmExcelplantillas.CrearFormularioExcelPlantillas(tabla,
-                modulo, contexto, ExcelExport.TipoExportacion.Rejilla, Comun.Auxiliar.frmExcelplantillas.ObtenerColumnasRejilla(grid),
+                modulo, contexto, ExcelExport.TipoExportacion.Datos, Comun.Auxiliar.frmExcelplantillas.ObtenerColumnasRejilla(grid),
                 null, false, default(OrigenListado), true, 0))
             {
                 if (f != null)
@@ -540,7 +540,7 @@ namespace Comun.Facturas.Pestañas
                 if (grid.SelectedRows.Count == 1)
                 {
                     drFila = ((DataRowView)grid.SelectedRows[0].DataBoundItem).Row;
-                    AuxActuaciones.CrearActuacion(this, drFila, null, null, false, null, null, null, null, null);
+                    AuxActuaciones.CrearActuacion(this, drFila);
                 }
                 else
                 {
@@ -570,8 +570,7 @@ namespace Comun.Facturas.Pestañas
                 // The quick activity works only on exactly one selected row.
                 if (grid.SelectedRows.Count != 1) return;
                 DataRow drFila = ((DataRowView)grid.SelectedRows[0].DataBoundItem).Row;
-                AuxActuaciones.CrearActuacionRapida(this, drFila, numEmpresa, null, null, false, false, null,
-                    Comun.Oportunidades.pnlActuacionRapida.TipoAlta.Normal, true, false, false, false, false, null);
+                AuxActuaciones.CrearActuacionRapida(this, drFila, numEmpresa);
             }
 
         }

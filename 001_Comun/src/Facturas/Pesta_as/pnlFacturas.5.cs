@@ -238,7 +238,7 @@ namespace Comun.Facturas.Pestañas
 
                 int iUsuario = ServicioOperador.obtenerCodUsuOperador(instancia, operador.CodOpe, numEmpresa);
 
-                proforma proformaBase = new proforma(ClaseCuenta.SINDEFINIR);
+                proforma proformaBase = new proforma(ClaseCuenta.NoConstar);
                 proformaBase.tipoprof = tipoprof;
                 proformaBase.inumexp = inumexp;
                 //Se setea el origen a cli en lugar de exp para que en la nueva pantalla 

@@ -291,11 +291,11 @@ namespace Comun.Facturas.Pestañas
 
             if (!indicadoresInicializados)
             {
-                pnlIndicadoresPie.AñadirIndicador("1", "Número", Unidades.Informe, MNIndicador.Signo.INVALID, ver_Num_Prev_Cli);
-                pnlIndicadoresPie.AñadirIndicador("2", "Total Previsto", Unidades.Informe, MNIndicador.Signo.INVALID, ver_Num_Prev_Cli);
-                pnlIndicadoresPie.AñadirIndicador("3", "Total Cobrado", Unidades.Informe, MNIndicador.Signo.INVALID, ver_Num_Prev_Cli);
-                pnlIndicadoresPie.AñadirIndicador("4", "Total Pendiente", Unidades.Informe, MNIndicador.Signo.INVALID, ver_Num_Prev_Cli);
-                pnlIndicadoresPie.AñadirIndicador("5", "Total Impagado", Unidades.Informe, MNIndicador.Signo.INVALID, ver_Num_Prev_Cli);
+                pnlIndicadoresPie.AñadirIndicador("1", "Número", Unidades.Numero, MNIndicador.Signo.INVALID, ver_Num_Prev_Cli);
+                pnlIndicadoresPie.AñadirIndicador("2", "Total Previsto", Unidades.Numero, MNIndicador.Signo.INVALID, ver_Num_Prev_Cli);
+                pnlIndicadoresPie.AñadirIndicador("3", "Total Cobrado", Unidades.Numero, MNIndicador.Signo.INVALID, ver_Num_Prev_Cli);
+                pnlIndicadoresPie.AñadirIndicador("4", "Total Pendiente", Unidades.Numero, MNIndicador.Signo.INVALID, ver_Num_Prev_Cli);
+                pnlIndicadoresPie.AñadirIndicador("5", "Total Impagado", Unidades.Numero, MNIndicador.Signo.INVALID, ver_Num_Prev_Cli);
 
                 indicadoresInicializados = true;
             }

@@ -73,7 +73,7 @@ namespace Comun.Facturas.Pestañas
             // ClaseCuenta.NoActualizar. The grid reloads only when the chosen call returns true.
             bool resultado = impagado
                  ? auxCobros.Impagado(prevision, factura, configuracion, AppContext.AppContext.Codusu) :
-                 auxCobros.Cobrar(prevision, out formaCobroCambiada, ClaseCuenta.NoActualizar);
+                 auxCobros.Cobrar(prevision, out formaCobroCambiada, ClaseCuenta.NoConstar);
             if (resultado)
                 CargarPrevisiones(-1);
         }
@@ -270,7 +270,7 @@ namespace Comun.Facturas.Pestañas
         {
             ModulosControl codigo = Modelo.Gestor.ModulosControl.TablaSeis;
             using (var frm = Auxiliar.frmExcelplantillas.CrearFormularioExcelPlantillas(
-                previsiones, codigo, contexto, Modelo.Auxiliar.ExcelExport.TipoExportacion.Rejilla,
+                previsiones, codigo, contexto, Modelo.Auxiliar.ExcelExport.TipoExportacion.Datos,
                 Auxiliar.frmExcelplantillas.ObtenerColumnasRejilla(this.gridDatos),
                 origen: OrigenListado.Listado))
             {

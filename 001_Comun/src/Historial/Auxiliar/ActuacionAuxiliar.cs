@@ -143,7 +143,7 @@ namespace Comun.Historial.Auxiliar
                     }
                     else
                     {
-                        Comun.Auxiliar.EnviarDatos.LlamadaPlajuInformeAutomatico(tuple.Item1, parActuacion.Item1, parActuacion.Item2, actuacion.linea, actuacion.dfechaact, tuple.Item2);
+                        Comun.Auxiliar.EnviarDatos.LlamadaPlajuInformeAutomatico(tuple.Item1, parActuacion.Item1, parActuacion.Item2 ?? -1, actuacion.linea, actuacion.dfechaact, tuple.Item2);
                         // The non-.NET report path waits 15 s instead of timeSleep between calls.
                         if ((infoInformeAutomatico.Count > 1 || infoInformeAutomatico[actuacion].Count > 1) || existeInformesWord) Thread.Sleep(15000);
                     }
@@ -237,7 +237,7 @@ namespace Comun.Historial.Auxiliar
                 codigoSubUsu = ((segcli)actuacion).icodopor;
 
             ServicioHistorial.CargarActuacionesEnlazadas(instancia, numEmpresa, configuracion, esExpediente, predefinida.actuenlace.Value,
-                parActuacion.Item1, parActuacion.Item2, fechaActMasDias, actEnlazadas, codigoSubUsu);
+                parActuacion.Item1, parActuacion.Item2 ?? -1, fechaActMasDias, actEnlazadas, codigoSubUsu);
         }
 
         public static List<InformeAutomatico> GuardarActuacionesEnlazadas(ref List<int> actuacionesCreadas, ref string errorAdjuntos, actuaci predefinida, List<IActuacion> actEnlazadas, bool esRealizada, DateTime dfechaalta, bool esNueva = true, DateTime? horaInicio = null, int? codsubusu = null, DateTime? fecharealizada = null)
@@ -576,7 +576,7 @@ namespace Comun.Historial.Auxiliar
             var parActuacion = IActuacion.getParCodigoIyear(actuacion);
             if (actuacion is segexp)
             {
-                var exp = ServicioExpedientes.buscarExpediente(instancia, numEmpresa, parActuacion.Item1, parActuacion.Item2);
+                var exp = ServicioExpedientes.buscarExpediente(instancia, numEmpresa, parActuacion.Item1, parActuacion.Item2 ?? -1);
                 // A case with no client gives an empty address, which EnviarEmail then skips.
                 if ((exp?.codcliente ?? 0) > 0) return EnviarDatos.ObtenerDireccionCorreoCliente(instancia, numEmpresa, exp.codcliente.Value);
                 else return string.Empty;

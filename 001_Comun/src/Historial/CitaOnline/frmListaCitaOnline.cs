@@ -403,7 +403,7 @@ namespace Comun.Historial.CitaOnline
 
             // Exports the whole table bound to the grid, not only the selected rows. When the
             // factory returns null, no dialog is shown.
-            using (Comun.Auxiliar.frmExcelplantillas frm = Comun.Auxiliar.frmExcelplantillas.CrearFormularioExcelPlantillas((System.Data.DataTable)gridCitas.DataSource, moduloorigen, contexto, TipoExportacion.ExportadoDesdeDataSource, ColumnasRejilla, frmExcelplantillas.ObtenerColumnasCellFormatting(gridCitas), false, OrigenListado.Ninguno))
+            using (Comun.Auxiliar.frmExcelplantillas frm = Comun.Auxiliar.frmExcelplantillas.CrearFormularioExcelPlantillas((System.Data.DataTable)gridCitas.DataSource, moduloorigen, contexto, TipoExportacion.Datos, ColumnasRejilla, frmExcelplantillas.ObtenerColumnasCellFormatting(gridCitas), false, OrigenListado.Ninguno))
             {
                 if (frm != null)
                     frm.ShowDialog();

@@ -555,7 +555,7 @@ namespace Comun.Odontograma.Auxiliar
                 // invoice.
                 l.factura = null;
                 int idlineaNueva = Modelo.Factorias.Servicios.ServicioCobros.actualizarLineaPrevConCalculosPorTotales(AppContext.AppContext.instancia, AppContext.AppContext.numEmpresa, l,
-                    importeConciliado);
+                    importeConciliado, false);
                 //Crear nuevo TratamientosCobros 
                 TratamientosCobros t = Modelo.Factorias.Servicios.ServicioCobrosTratamientos.cobrarTratamiento(AppContext.AppContext.instancia, AppContext.AppContext.numEmpresa,
                     dont, idlineaNueva);

@@ -372,34 +372,34 @@ namespace Comun.Oportunidades.Formularios
 				columnas.Add(new ColumnaGridTexto("", "icodcli", 30, false));
 				columnas.Add(new ColumnaGridTexto("", "linea", 50, false));
 			}
-			columnas.Add(new ColumnaGridCheckBox("Sel.", "mnsel", 30));
+			columnas.Add(new ColumnaGridCheckBox("Sel.", "mnsel", 30, true));
 			if (!esTarea)
 				columnas.Add(new ColumnaGridFecha("Fecha", "dfecha"));
 			if (esTarea && esUnidades)
 				columnas.Add(new ColumnaGridTexto("Uds. a Facturar", COLUMNA_EDITABLE, 50, false));
 			else
 				columnas.Add(new ColumnaGridTexto("% a Facturar", COLUMNA_EDITABLE, 50, false));
-			columnas.Add(new ColumnaGridTexto("Descripción", "oportunidad"));
+			columnas.Add(new ColumnaGridTexto("Descripción", "oportunidad", 150));
 			if (esTarea)
             {
-				columnas.Add(new ColumnaGridTexto("Tipo", "tipo"));
-				columnas.Add(new ColumnaGridTexto("Etapa", "etapa"));
-				columnas.Add(new ColumnaGridMoneda("Importe", "importecierre", columnReadOnly: true));
+				columnas.Add(new ColumnaGridTexto("Tipo", "tipo", 75));
+				columnas.Add(new ColumnaGridTexto("Etapa", "etapa", 75));
+				columnas.Add(new ColumnaGridMoneda("Importe", "importecierre"));
 			}
 			else
 			{
-				columnas.Add(new ColumnaGridMoneda("Unidades", "unidades", columnReadOnly: true));
-				columnas.Add(new ColumnaGridMoneda("Importe", "prevision", columnReadOnly: true));
+				columnas.Add(new ColumnaGridMoneda("Unidades", "unidades"));
+				columnas.Add(new ColumnaGridMoneda("Importe", "prevision"));
 			}
 			if (esTarea && esUnidades)
 			{
-				columnas.Add(new ColumnaGridNumero("Unidades", "unidades", columnReadOnly: true));
-				columnas.Add(new ColumnaGridNumero("Uds. Facturadas", "unidadesFacturado", columnReadOnly: true));
+				columnas.Add(new ColumnaGridNumero("Unidades", "unidades"));
+				columnas.Add(new ColumnaGridNumero("Uds. Facturadas", "unidadesFacturado"));
 			}
 			else
-				columnas.Add(new ColumnaGridPorcentaje("% Facturado", "porcentajeFacturado", columnReadOnly: true));
-			columnas.Add(new ColumnaGridMoneda("Facturado", "facturado", columnReadOnly: true));
-			columnas.Add(new ColumnaGridMoneda("Pdte. Facturar", COLUMNA_PENDIENTE, columnReadOnly: true));
+				columnas.Add(new ColumnaGridPorcentaje("% Facturado", "porcentajeFacturado", 75));
+			columnas.Add(new ColumnaGridMoneda("Facturado", "facturado"));
+			columnas.Add(new ColumnaGridMoneda("Pdte. Facturar", COLUMNA_PENDIENTE));
 			if (esTarea)
 				columnas.Add(new ColumnaGridTexto("Clase", "clase", 100, false));
 			columnas.Add(new ColumnaGridTexto("Usuario", "usuario", 100, false));

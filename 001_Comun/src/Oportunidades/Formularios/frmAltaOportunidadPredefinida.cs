@@ -302,7 +302,7 @@ namespace Comun.Oportunidades.Formularios {
 
             }
 
-            combo.inicializar(_instancia, -1, tabla, campo, listaFiltro: _filtrados, obtenerDatos: true, diccionarioDatos: diccionarioDatos, tipo: cmbTipo.Text);
+            combo.inicializar(_instancia, -1, tabla, campo, valores: _filtrados, mostrarFiltroTipo: true, lstTipos: diccionarioDatos, textoFiltroTipo: cmbTipo.Text);
             // Re-applies the text captured before the reload.
             combo.Text = seleccionado;
         }
@@ -327,7 +327,7 @@ namespace Comun.Oportunidades.Formularios {
             // is set before the combo loads.
             tipoColores = Modelo.Conversores.Colores.IdTipos.TABLA_COLORESOPORTUNIDAD;
             if (_tipoOportunidad == ServicioOportunidades.ServicioOportunidades.TipoOportunidad.Actuacion)
-                tipoColores = Modelo.Conversores.Colores.IdTipos.actuacionPredefinida;
+                tipoColores = Modelo.Conversores.Colores.IdTipos.TABLA_COLORES;
             else if (_tipoOportunidad == ServicioOportunidades.ServicioOportunidades.TipoOportunidad.Compras)
                 tipoColores = Modelo.Conversores.Colores.IdTipos.compraPredefinida;
             else if (_tipoOportunidad == ServicioOportunidades.ServicioOportunidades.TipoOportunidad.Recobros)

@@ -288,14 +288,14 @@ namespace Comun.Oportunidades.Paneles
             // Ocultamos expedientes si está desactivada la opción de los expedientes de la configuración.
             if (!Comun.AppContext.AppContext.configuracion.VerExpedientes)
                 campos.RemoveAll(v => v.idPanel == Modelo.Configuracion.Visualizacion.IdPaneles.camposDatosClienteOportunidad
-                    && (v.idCampo == Modelo.Configuracion.Visualizacion.VisualizacionDatosClienteOportunidad.CamposDatosClienteOportunidad.EXPEDIENTE
-                        || v.idCampo == Modelo.Configuracion.Visualizacion.VisualizacionDatosClienteOportunidad.CamposDatosClienteOportunidad.AVISO_EXPEDIENTE));
+                    && (v.idCampo == (Modelo.Configuracion.Visualizacion.IdCampos)Modelo.Configuracion.Visualizacion.VisualizacionDatosClienteOportunidad.CamposDatosClienteOportunidad.EXPEDIENTE
+                        || v.idCampo == (Modelo.Configuracion.Visualizacion.IdCampos)Modelo.Configuracion.Visualizacion.VisualizacionDatosClienteOportunidad.CamposDatosClienteOportunidad.AVISO_EXPEDIENTE));
 
 
             // Se oculta el campo del comentario si el cliente no tiene la alerta activada.
             Modelo.Entidades.visualizacion campoComentario =
                 campos.Find(p => p.idCampo ==
-                Modelo.Configuracion.Visualizacion.VisualizacionDatosClienteOportunidad.CamposDatosClienteOportunidad.COMENTARIO);
+                (Modelo.Configuracion.Visualizacion.IdCampos)Modelo.Configuracion.Visualizacion.VisualizacionDatosClienteOportunidad.CamposDatosClienteOportunidad.COMENTARIO);
             // The comment row is kept only when the customer's balerta is 1. The flag is set on
             // the loaded entry, which the loop below then skips.
             if (campoComentario != null && _cliente.balerta != 1)
@@ -349,7 +349,7 @@ namespace Comun.Oportunidades.Paneles
 
                 // Comprobación si 'visualizacion' se trata de la etiqueta de contacto
                 if (visualizacion.idCampo ==
-                    Modelo.Configuracion.Visualizacion.VisualizacionDatosClienteOportunidad.CamposDatosClienteOportunidad.CONTACTO)
+                    (Modelo.Configuracion.Visualizacion.IdCampos)Modelo.Configuracion.Visualizacion.VisualizacionDatosClienteOportunidad.CamposDatosClienteOportunidad.CONTACTO)
                 {
                     // Crear el combo con los contactos del cliente, y la opción de añadir contacto.
                     Controles.IxraLix.MNComboBox combo = new Controles.IxraLix.MNComboBox();
@@ -380,7 +380,7 @@ namespace Comun.Oportunidades.Paneles
                 {
                     // Un campo normal
                     Controles.LabelMN labelr = new Controles.LabelMN();
-                    if (visualizacion.idCampo == Modelo.Configuracion.Visualizacion.VisualizacionDatosClienteOportunidad.CamposDatosClienteOportunidad.COMENTARIO)
+                    if (visualizacion.idCampo == (Modelo.Configuracion.Visualizacion.IdCampos)Modelo.Configuracion.Visualizacion.VisualizacionDatosClienteOportunidad.CamposDatosClienteOportunidad.COMENTARIO)
                         labelr.Text = Modelo.Conversores.RtfToText.convertirRtfToText(valoresCampos[(Modelo.Configuracion.Visualizacion.VisualizacionDatosClienteOportunidad.CamposDatosClienteOportunidad)(int)visualizacion.idCampo]);
                     else
                     {

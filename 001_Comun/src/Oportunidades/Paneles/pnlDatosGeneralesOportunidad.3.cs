@@ -414,7 +414,7 @@ namespace Comun.Oportunidades.Paneles
                 string campo = eti.valor;
                 ServicioEtiquetasIni.actualizarEtiquetasUsuarios(_instancia, campo, frm.Texto);
                 ServicioComun.actualizarEtiexcelCompletoUsuarios(_instancia, campo, frm.Texto);
-                Visualizacion.actualizarEtiquetasUsuario(_instancia);
+                Modelo.Configuracion.Visualizacion.actualizarEtiquetasUsuario(_instancia);
                 if (campoUsuario != null)
                     campoUsuario.Etiqueta = frm.Texto;
             }

@@ -989,7 +989,7 @@ namespace Comun.Oportunidades.Pestañas
             }
             else
             {
-                if (icodopor <= 0 || MessageBox.Show($"¿Quieres duplicar las {ServicioOportunidades.nombreEntidad(tipoOportunidad, GeneroNumero.Plural)} seleccionadas?", "Aviso", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes) return;
+                if (icodopor <= 0 || MessageBox.Show($"¿Quieres duplicar las {ServicioOportunidades.nombreEntidad(tipoOportunidad, GeneroNumero.PLURAL_MINUSCULA)} seleccionadas?", "Aviso", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes) return;
                 List<int> idOportunidades = new List<int>();
                 foreach (DataGridViewRow row in gridOportunidades.SelectedRows)
                 {
@@ -1115,7 +1115,7 @@ namespace Comun.Oportunidades.Pestañas
             // Transfers started from the agenda module skip the transferability check.
             if (moduloOrigen != ModulosControl.pnAgenda && !ServicioOportunidades.SePuedeTraspasarOportunidad(instancia, numEmpresa, op, out mensaje))
             {
-                MessageBoxHelper.ShowInfo($"No se pueden traspasar {ServicioOportunidades.nombreEntidad(tipoOportunidad, GeneroNumero.Plural)} con {mensaje}");
+                MessageBoxHelper.ShowInfo($"No se pueden traspasar {ServicioOportunidades.nombreEntidad(tipoOportunidad, GeneroNumero.PLURAL_MINUSCULA)} con {mensaje}");
                 return;
             }
 
@@ -1587,7 +1587,7 @@ namespace Comun.Oportunidades.Pestañas
                     case ServicioOportunidades.TipoOrigenOportunidad.Presupuestos:
                         // A single condition, so the OR operator has no effect on the result.
                         f = new SqlFilter(OperadorLogico.OR);
-                        f.Add("Etapa", TipoComparacion.Igual, "Presupuesto", DbType.String);
+                        f.Add("Etapa", TipoComparacion.EQ, "Presupuesto", DbType.String);
                         break;
                 }
                 return f;
@@ -1750,13 +1750,8 @@ namespace Comun.Oportunidades.Pestañas
             if (gridOportunidades.SelectedRows.Count == 1)
                 dr = ((DataRowView) gridOportunidades.SelectedRows[0].DataBoundItem).Row;
 
-            var actuacion = AuxActuaciones.CrearActuacionRapida(
-                this, dr, numEmpresa, null, null, false);
-
-            if (actuacion != null)
-            {
-                CargarTabla(true, true);
-            }
+            AuxActuaciones.CrearActuacionRapida(this, dr, numEmpresa);
+            CargarTabla(true, true);
         }
 
         public void crearActuacionCompleta()
@@ -1769,7 +1764,7 @@ namespace Comun.Oportunidades.Pestañas
                 return;
             dr = ((DataRowView) gridOportunidades.SelectedRows[0].DataBoundItem).Row;
 
-            actuacionCreada = AuxActuaciones.CrearActuacion(this, dr);
+            AuxActuaciones.CrearActuacion(this, dr);
             // The reload runs only if an action was created.
             foreach (DataGridViewRow row in gridOportunidades.SelectedRows)
             {

@@ -197,16 +197,27 @@ namespace Comun.Pestañas.VencimientosPolizas
             this.ResumeLayout(false);
         }
 
+        private int posicionCampo = 0;
+
+        /// <summary>
+        /// Two fields per row (label and control); a field wider than one column starts its own row.
+        /// </summary>
         private void AñadirCampo(string etiqueta, Control control, int columnas = 1)
         {
+            if (columnas > 1 && posicionCampo % 2 != 0)
+                posicionCampo++;
+            int fila = posicionCampo / 2;
+            int columna = (posicionCampo % 2) * 2;
+            posicionCampo += columnas > 1 ? 2 : 1;
+
             Label lbl = new Label();
             lbl.Text = etiqueta;
             lbl.AutoSize = false;
             lbl.Dock = DockStyle.Fill;
             lbl.TextAlign = ContentAlignment.MiddleLeft;
             control.Dock = DockStyle.Fill;
-            this.pnlDatos.Controls.Add(lbl);
-            this.pnlDatos.Controls.Add(control);
+            this.pnlDatos.Controls.Add(lbl, columna, fila);
+            this.pnlDatos.Controls.Add(control, columna + 1, fila);
             if (columnas > 1)
                 this.pnlDatos.SetColumnSpan(control, columnas);
         }

@@ -62,10 +62,10 @@ namespace Comun.RecetasMedicas.Pestañas
         private List<IColumnaGrid> CrearColumnas()
         {
             List<IColumnaGrid> columnas = new List<IColumnaGrid>();
-            columnas.Add(new ColumnaGridTexto("", nameof(recetasadjuntos.id), 5, false));
-            columnas.Add(new ColumnaGridFecha("Fecha", nameof(recetasadjuntos.fecha)));
-            columnas.Add(new ColumnaGridTexto("Nombre", nameof(recetasadjuntos.adjunto), 50));
-            columnas.Add(new ColumnaGridTexto("Descripción", nameof(recetasadjuntos.descripcion), 75));
+            columnas.Add(new ColumnaGridTexto("", nameof(recetasAdjuntos.id), 5, false));
+            columnas.Add(new ColumnaGridFecha("Fecha", nameof(recetasAdjuntos.fecha)));
+            columnas.Add(new ColumnaGridTexto("Nombre", nameof(recetasAdjuntos.adjunto), 50));
+            columnas.Add(new ColumnaGridTexto("Descripción", nameof(recetasAdjuntos.descripcion), 75));
 
             return columnas;
         }
@@ -118,14 +118,14 @@ namespace Comun.RecetasMedicas.Pestañas
 
         protected override void EliminarElemento()
         {
-            ServicioAdjuntos.eliminarRecetasadjuntos(_instancia, _numEmpresa, getElementoGrid(nameof(recetasadjuntos.id), -1));
+            ServicioAdjuntos.eliminarRecetasadjuntos(_instancia, _numEmpresa, getElementoGrid(nameof(recetasAdjuntos.id), -1));
             CargarTabla(true);
         }
 
         protected override void ModificarElemento()
         {
             frmEditarReceta formulario = new frmEditarReceta(_codigo);
-            formulario.idReceta = getElementoGrid(nameof(recetasadjuntos.id), -1);
+            formulario.idReceta = getElementoGrid(nameof(recetasAdjuntos.id), -1);
             // The grid is reloaded only when the dialog confirms.
             if (formulario.ShowDialog() == DialogResult.OK)
             {

@@ -280,6 +280,17 @@ namespace Modelo.DAOs.AbogadosDao
 		/// <param name="numEmpresa">El número de la empresa para el que se desea consultar</param>
 		/// <param name="icodabo">El codigo del abogado para el que queremos eliminar clitercero</param>
 		/// <param name="icodcli">El codigo del cliente para el que queremos elminar clitercero</param>
+		public void anhadirAboTercero(string instancia, int numEmpresa, int icodabo, int icodcli)
+		{
+			string conexion = Modelo.Configuracion.ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa);
+			List<Parametro> listaParametros = new List<Parametro>();
+			listaParametros.Add(new Parametro(System.Data.DbType.Int32, "icodabo", icodabo));
+			listaParametros.Add(new Parametro(System.Data.DbType.Int32, "icodcli", icodcli));
+			DataTable existe = FactoriaConexionSqlServer.ejecutarConsultaLectura(conexion, "SELECT icodcli FROM [cliabogados] WHERE icodabogado = @icodabo AND icodcli = @icodcli", listaParametros);
+			if (existe.Rows.Count == 0)
+				FactoriaConexionSqlServer.ejecutarConsultaEscritura(conexion, " INSERT INTO [cliabogados] (icodcli, icodabogado) VALUES (@icodcli, @icodabo) ", listaParametros);
+		}
+
 		public void eliminarAboTercero(string instancia, int numEmpresa, int icodabo, int icodcli)
 		{
 			string sSql = " DELETE [cliabogados]  WHERE      icodabogado = @icodabo and icodcli = @icodcli";

@@ -19,7 +19,7 @@ namespace Modelo.DAOs.AgendaDao
 	/// Data access for agenda events, tasks, reminders, online-booking slots and calendar links.
 	/// Each call opens the company database given by instancia and numEmpresa.
 	/// </summary>
-	public class AgendaDaoSqlServer
+	public partial class AgendaDaoSqlServer
 	{
 		private const string asuntoHuecoCitaOnline = "Reserva Cita Online";
 

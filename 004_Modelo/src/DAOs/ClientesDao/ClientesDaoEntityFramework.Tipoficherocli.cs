@@ -150,6 +150,8 @@ namespace Modelo.DAOs.ClientesDao
             if (fila.Table.Columns.Contains("bnumcli")) tipoficherocli.bnumcli = FactoriaConexionSqlServer.getNullableShort(fila["bnumcli"]);
             if (fila.Table.Columns.Contains("busucli")) tipoficherocli.busucli = FactoriaConexionSqlServer.getNullableShort(fila["busucli"]);
             if (fila.Table.Columns.Contains("bverestadocli")) tipoficherocli.bverestadocli = FactoriaConexionSqlServer.getNullableShort(fila["bverestadocli"]);
+            if (fila.Table.Columns.Contains("bvercontactocli")) tipoficherocli.bvercontactocli = FactoriaConexionSqlServer.getNullableShort(fila["bvercontactocli"]);
+            if (fila.Table.Columns.Contains("bvercontactootros")) tipoficherocli.bvercontactootros = FactoriaConexionSqlServer.getNullableShort(fila["bvercontactootros"]);
             if (fila.Table.Columns.Contains("bverfechabajacli")) tipoficherocli.bverfechabajacli = FactoriaConexionSqlServer.getNullableShort(fila["bverfechabajacli"]);
             if (fila.Table.Columns.Contains("bvernacionalidadcli")) tipoficherocli.bvernacionalidadcli = FactoriaConexionSqlServer.getNullableShort(fila["bvernacionalidadcli"]);
             if (fila.Table.Columns.Contains("bvernatjuridicacli")) tipoficherocli.bvernatjuridicacli = FactoriaConexionSqlServer.getNullableShort(fila["bvernatjuridicacli"]);

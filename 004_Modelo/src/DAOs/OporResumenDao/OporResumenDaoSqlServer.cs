@@ -14,7 +14,7 @@ namespace Modelo.DAOs.OporResumenDao
     /// Keeps the oporResumen table in step with oporcli: one summary row per opportunity, refreshed
     /// by the recalculation methods.
     /// </summary>
-    public class OporResumenDaoSqlServer
+    public partial class OporResumenDaoSqlServer
     {
         #region Métodos básicos
 

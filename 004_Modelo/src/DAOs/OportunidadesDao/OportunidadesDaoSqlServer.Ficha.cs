@@ -32,6 +32,51 @@ namespace Modelo.DAOs.OportunidadesDao
         }
 
         /// <summary>
+        /// Códigos de las oportunidades abiertas de esos tipos con fecha anterior a limite.
+        /// </summary>
+        public List<int> obtenerOportunidadesAbiertasAntiguas(string instancia, int numEmpresa, List<string> tipos, DateTime limite)
+        {
+            List<int> resultado = new List<int>();
+            if (tipos.Count == 0)
+                return resultado;
+
+            List<Parametro> parametros = new List<Parametro>();
+            List<string> nombres = new List<string>();
+            for (int i = 0; i < tipos.Count; i++)
+            {
+                nombres.Add("@tipo" + i);
+                parametros.Add(new Parametro(DbType.String, "tipo" + i, tipos[i]));
+            }
+            parametros.Add(new Parametro(DbType.DateTime, "limite", limite));
+
+            string consulta = "SELECT icodopor FROM oporcli WHERE tipo IN (" + string.Join(", ", nombres) + ") " +
+                              "AND ISNULL(estado, '') <> 'Cerrada' AND dfecha < @limite";
+
+            foreach (DataRow fila in FactoriaConexionSqlServer.ejecutarConsultaLectura(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), consulta, parametros).Rows)
+                resultado.Add(Convert.ToInt32(fila["icodopor"]));
+            return resultado;
+        }
+
+        /// <summary>
+        /// Conceptos de la oportunidad con lo ya facturado de cada uno (facturado: importe de las
+        /// cuentas del cliente enlazadas al concepto). Con soloPendientes, los que no están facturados del todo.
+        /// </summary>
+        public DataTable obtenerConceptosOportunidadFacturado(string instancia, int numEmpresa, int icodopor, bool soloPendientes)
+        {
+            string consulta = @"SELECT * FROM (SELECT oporcuentas.*, subusu.nombre AS usuario,
+                                    (SELECT SUM(ISNULL(c.fentradaseuro, 0)) FROM cuencli c
+                                     WHERE c.icodclioporcuen = oporcuentas.icodcli AND c.dfechaoporcuen = oporcuentas.dfecha AND c.lineaoporcuen = oporcuentas.linea) AS facturado
+                                FROM oporcuentas
+                                LEFT JOIN subusu ON subusu.icodsubusu = oporcuentas.icodusu
+                                WHERE oporcuentas.icodopor = @icodopor) conceptos" +
+                                (soloPendientes ? " WHERE ISNULL(facturado, 0) < ISNULL(prevision, 0)" : "");
+
+            List<Parametro> parametros = new List<Parametro>();
+            parametros.Add(new Parametro(DbType.Int32, "icodopor", icodopor));
+            return FactoriaConexionSqlServer.ejecutarConsultaLectura(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), consulta, parametros);
+        }
+
+        /// <summary>
         /// Suma de un campo de las actuaciones del historial vinculadas a la oportunidad; 0 si no hay.
         /// </summary>
         public decimal sumarHistorialOportunidad(string instancia, int numEmpresa, int icodopor, string campo)

@@ -13,7 +13,7 @@ namespace Modelo.DAOs.ProductosDao
     /// resolves its connection from the instance name and company number, so the same id can refer
     /// to different rows in different companies.
     /// </summary>
-    public class ProductosDaoSqlServer
+    public partial class ProductosDaoSqlServer
     {
         /// <summary>
         /// Inserts the product and writes the new identity back into producto.icodproducto. Returns

@@ -30,6 +30,24 @@ namespace Modelo.DAOs.SuplidosDao
             return filasAfectadas;
         }
         
+        public void actualizar(string instancia, int numEmpresa, string descripcionAnterior, suplidos suplido)
+        {
+            string sql = "UPDATE suplidos SET descripcion = @descripcion, cuenta = @cuenta, importe = @importe, notas = @notas, contrapartida = @contrapartida " +
+                         " WHERE descripcion = @descripcionAnterior";
+
+            List<Parametro> parametros = new List<Parametro>();
+            parametros.Add(new Parametro(DbType.String, "descripcion", suplido.descripcion));
+            parametros.Add(new Parametro(DbType.String, "cuenta", suplido.cuenta));
+            parametros.Add(new Parametro(DbType.Decimal, "importe", suplido.importe));
+            parametros.Add(new Parametro(DbType.String, "notas", suplido.notas));
+            parametros.Add(new Parametro(DbType.String, "contrapartida", suplido.contrapartida));
+            parametros.Add(new Parametro(DbType.String, "descripcionAnterior", descripcionAnterior));
+
+            int filasAfectadas = FactoriaConexionSqlServer.ejecutarConsultaEscritura(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), sql, parametros);
+            if (filasAfectadas == 0)
+                throw new InstanceNotFoundException(descripcionAnterior + " suplidos");
+        }
+
         public void eliminar(string instancia, int numEmpresa, string descripcion)
         {
             string sql = "DELETE [suplidos] " +

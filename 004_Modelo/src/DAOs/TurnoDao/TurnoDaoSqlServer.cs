@@ -153,6 +153,21 @@ namespace Modelo.DAOs.TurnoDao
             FactoriaConexionSqlServer.ejecutarConsultaEscritura(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), sql, crearParametrosTurno(turno));
         }
 
+        /// <summary>
+        /// Como actualizarSerie, pero solo los turnos de la serie con fecha entre desde y hasta (incluidas).
+        /// </summary>
+        public void actualizarSerie(string instancia, int numEmpresa, Turno turno, DateTime desde, DateTime hasta)
+        {
+            string sql = "UPDATE Turno SET icodCli = @icodCli, descripcion = @descripcion, referencia = @referencia, " +
+                " horaIni = @horaIni, horaFin = @horaFin, tiempo = @tiempo, tipoTurno = @tipoTurno, disponibilidad = @disponibilidad, " +
+                " notas = @notas, idCentros = @idCentros " +
+                " WHERE id = @id OR (idPeriodica = @idPeriodica AND idPeriodica <> -1 AND fecha >= @desde AND fecha <= @hasta)";
+            List<Parametro> parametros = crearParametrosTurno(turno);
+            parametros.Add(new Parametro(DbType.DateTime, "desde", desde.Date));
+            parametros.Add(new Parametro(DbType.DateTime, "hasta", hasta.Date));
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), sql, parametros);
+        }
+
         public void eliminar(string instancia, int numEmpresa, int id)
         {
             string sql = "DELETE Turno WHERE id = @id";

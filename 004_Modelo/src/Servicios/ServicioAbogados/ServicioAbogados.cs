@@ -274,6 +274,14 @@ namespace Modelo.Servicios.ServicioAbogados
             }
         }
 
+        /// <summary>
+        /// Relaciona el cliente con el abogado como tercero, si no lo estaba ya.
+        /// </summary>
+        public void anhadirAboTercero(string instancia, int numEmpresa, int icodabo, int icodcli)
+        {
+            AbogadosDao.anhadirAboTercero(instancia, numEmpresa, icodabo, icodcli);
+        }
+
         public void eliminarAboTercero(string instancia, int numEmpresa, int icodabo, int icodcli)
         {
             AbogadosDao.eliminarAboTercero(instancia, numEmpresa, icodabo, icodcli);

@@ -18,7 +18,7 @@ using Modelo.Servicios.ServicioComun;
 
 namespace Modelo.Servicios.ServicioAgenda
 {
-    public class ServicioAgenda
+    public partial class ServicioAgenda
     {
         /// <summary>
         /// Two color values that esColorEquivalente treats as the same color. colorVacio is also

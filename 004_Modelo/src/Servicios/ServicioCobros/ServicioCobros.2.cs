@@ -295,7 +295,7 @@ namespace Modelo.Servicios.ServicioCobros
         /// <param name="serie"></param>
         /// <param name="tipoProforma">0: Sólo facturas; 1: Sólo proformas; default: Todos</param>
         /// <returns></returns>
-        public DataTable obtenerPrevisionesCobro(string instancia, int numEmpresa, int yearfact, int inumfactura, int codsubusu, string serie, int? tipoProforma)
+        public DataTable obtenerPrevisionesCobro(string instancia, int numEmpresa, int yearfact, int inumfactura, int codsubusu, string serie, int? tipoProforma = null)
         {
             try
             {

@@ -108,5 +108,43 @@ namespace Modelo.Servicios.ServicioCobros
             }
             return prevision;
         }
+
+        /// <summary>
+        /// Base imponible de una previsión de factura o proforma: la parte de su total que guarda
+        /// la misma proporción base/total que el documento.
+        /// </summary>
+        public decimal obtenerBasimpPrevisionFacturada(prevcobros prevision, IFactura factura)
+        {
+            decimal totalFactura = factura.TotalEuro ?? 0;
+            if (totalFactura == 0) return prevision.total ?? 0;
+            decimal baseFactura = (factura.totalderechoseuro ?? 0) - (factura.TotalDctoEuro ?? 0);
+            return Conversores.Contabilidad.redondearEuros((prevision.total ?? 0) * baseFactura / totalFactura);
+        }
+
+        /// <summary>
+        /// Añade a la previsión una línea de descuento (importe ya negativo) contra la cuenta de
+        /// derechos del ejercicio, relacionada con la línea de alumno del expediente dada.
+        /// </summary>
+        public int AltaLineDctoPrevCobros(string instancia, int numEmpresa, int ejercicio, int idprevcobros, DateTime fecha, string concepto, decimal importe, int inumexpalum, int iyearexpalum, int ilineaexpalum)
+        {
+            cueconta cuentas = Factorias.Servicios.ServicioFacturacion.obtenerConfiguracionCuentasContables(instancia, numEmpresa, ejercicio);
+            lineprevcobros linea = new lineprevcobros();
+            linea.idprevcobros = idprevcobros;
+            linea.fecha = fecha;
+            linea.concepto = concepto;
+            linea.ctaingreso = cuentas?.derechos;
+            linea.unidades = 1;
+            linea.fpreciounitario = importe;
+            linea.baseimp = importe;
+            linea.total = importe;
+            linea.tipo = "DESCUENTO";
+            if (inumexpalum > 0 && iyearexpalum > 0)
+            {
+                linea.inumexpalum = inumexpalum;
+                linea.iyearexpalum = iyearexpalum;
+                linea.ilineaexpalum = ilineaexpalum;
+            }
+            return crearLineaPrevisionCobro(instancia, numEmpresa, linea);
+        }
     }
 }

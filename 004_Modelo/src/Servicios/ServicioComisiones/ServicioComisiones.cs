@@ -121,6 +121,39 @@ namespace Modelo.Servicios.ServicioComisiones
             oportunidad.idTipoComision = id != null && tipos.Exists(t => t.id == id.Value) ? id : null;
         }
 
+        /// <summary>
+        /// Copia el reparto de comisionistas dado (el de un cliente) al expediente. Devuelve false si
+        /// alguno no se ha podido copiar.
+        /// </summary>
+        public bool TraspasarComisionistasAFicha(string instancia, int numEmpresa, int inumexp, int iyear, List<comisionista> comisionistas)
+        {
+            bool correcto = true;
+            foreach (comisionista origen in comisionistas)
+            {
+                try
+                {
+                    CrearComisionista(instancia, numEmpresa, new comisionista
+                    {
+                        concepto = origen.concepto,
+                        icodcli = origen.icodcli,
+                        importe = origen.importe,
+                        inumexp = inumexp,
+                        iyear = iyear,
+                        tipocomision = origen.tipocomision,
+                        orden = origen.orden,
+                        restoprevias = origen.restoprevias,
+                        TipoImporte = origen.TipoImporte,
+                        TipoLiquidacion = origen.TipoLiquidacion
+                    });
+                }
+                catch (Exception)
+                {
+                    correcto = false;
+                }
+            }
+            return correcto;
+        }
+
         public List<string> GetListaEstados()
         {
             List<string> estados = new List<string>();

@@ -95,6 +95,21 @@ namespace Modelo.Servicios.ServicioContabilidad
             }
         }
 
+        /// <summary>
+        /// Pone el NIF y el nombre (descripción) a la cuenta numcta del ejercicio, si existe.
+        /// </summary>
+        public void actualizarCuentaContable(string instancia, int numEmpresa, string numcta, string nif, string nombre, int ejercicio)
+        {
+            if (string.IsNullOrEmpty(numcta))
+                return;
+            cuentas cuenta = Factorias.FactoriaDAOs.CuentasContables.Find(instancia, numEmpresa, numcta, ejercicio);
+            if (cuenta == null)
+                return;
+            cuenta.nif = nif;
+            cuenta.descripcion = nombre;
+            actualizarCuentaContable(instancia, numEmpresa, cuenta, ejercicio);
+        }
+
         public void eliminarCuentaContable(string instancia, int numEmpresa, string numcta, int ejercicio)
         {
             try

@@ -421,6 +421,22 @@ namespace Modelo.Servicios.ServicioControlHorario
             }
         }
 
+        /// <summary>
+        /// Actuación de inicio de jornada del trabajador en la fecha del turno; con horaIni, solo si su hora de
+        /// entrada es la de inicio del turno. Null si no la hay.
+        /// </summary>
+        public segcli ObtenerActuacionAsociadaATurno(string instancia, int numEmpresa, int icodcli, DateTime? fecha, DateTime? horaIni)
+        {
+            if (fecha == null)
+                return null;
+            segcli actuacion = HistorialClientesDao.ObtenerActuacionControlHorario(instancia, numEmpresa, icodcli, tRegistroHorario.InicioJornada, fecha.Value.Date);
+            if (actuacion == null)
+                return null;
+            if (horaIni != null && actuacion.horaEntrada != null && actuacion.horaEntrada.Value.TimeOfDay != horaIni.Value.TimeOfDay)
+                return null;
+            return actuacion;
+        }
+
         public bool EsActuacionRegistroHorario(string instancia, int numEmpresa, int icodcli, DateTime dfechaact, int linea)
         {
             var actuacion = svcHistorial.buscarActuacionCliente(instancia, numEmpresa, icodcli, dfechaact, linea);

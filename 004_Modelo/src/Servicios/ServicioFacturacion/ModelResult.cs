@@ -12,6 +12,7 @@ namespace Modelo.Servicios.ServicioFacturacion
         DAO_UPDATE_FACTURAS = 11, DAO_INSERT_CUENCLI = 12, DAO_INSERT_LINEFACT_FROM_CUENCLI = 13,
         DAO_UPDATE_CUENCLI = 14, DAO_UPDATE_CUENEXPE = 15, CONCEPTO_FACTURA_TYPE_MISMATCH =16,
         EXPEDIENTE_FACTURA_MAL_DEFINIDO = 17, NOT_IMPLEMENTED = 18, CANCEL = 19, ASIENTO_NO_CREADO = 20,
+        SELECT_SERIE = 21, MAX_FACT_SERIE = 22, InvoiceNumberAlreadyExists = 23, Empty = 24,
         /// <summary>
         /// Other names of OK used by some callers.
         /// </summary>

@@ -29,6 +29,11 @@ namespace Modelo.Servicios.ServicioFicherosPersonales
             }
         }
 
+        public T buscarFicheroPersonal<T>(string instancia, int numEmpresa, int codigo, int numFichero) where T : persoX, new()
+        {
+            return FicherosPersonalesDao.buscarFicheroPersonal<T>(instancia, numEmpresa, codigo, numFichero);
+        }
+
         public persoX buscarFicheroPersonal(string instancia, int numEmpresa, int codigo, int numFichero)
         {
             try
@@ -155,6 +160,24 @@ namespace Modelo.Servicios.ServicioFicherosPersonales
         public bool existeContrario<T>(string instancia, int numEmpresa, int codigo, int icodclicon) where T : class, new()
         {
             return FicherosPersonalesDao.existeContrario<T>(instancia, numEmpresa, codigo, icodclicon);
+        }
+
+        /// <summary>
+        /// Quita la relación (expperDn) de la línea del expediente con el fichero personal.
+        /// </summary>
+        public int borrarEnlaceFicheroPersonalExpediente(string instancia, int numEmpresa, int inumexp, int iyear, int linea, int numFichero, int codigo)
+        {
+            return FicherosPersonalesDao.borrarExpperDX(instancia, numEmpresa, inumexp, iyear, linea, numFichero, codigo);
+        }
+
+        /// <summary>
+        /// Guarda la relación (expperDn) del expediente con el fichero personal: la actualiza si ya existe su línea y si no la crea.
+        /// </summary>
+        public int anhadirActualizarFicheroPersonalAExpediente(string instancia, int numEmpresa, expperDX relacion, int numFichero)
+        {
+            if (FicherosPersonalesDao.obtenerExpperDX(instancia, numEmpresa, relacion.INumExp, relacion.IYear, relacion.Linea, numFichero) != null)
+                return FicherosPersonalesDao.actualizarExpperDX(instancia, numEmpresa, relacion, numFichero);
+            return FicherosPersonalesDao.crearExpperDX(instancia, numEmpresa, relacion, numFichero);
         }
 
         public void borrarPerito(string instancia, int numEmpresa, int codigo)

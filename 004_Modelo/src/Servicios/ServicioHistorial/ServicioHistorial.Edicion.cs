@@ -4,6 +4,7 @@ using System.Linq;
 using Modelo.Contexto;
 using Modelo.Entidades;
 using Modelo.Factorias;
+using Modelo.Plantillas;
 
 namespace Modelo.Servicios.ServicioHistorial
 {
@@ -163,6 +164,46 @@ namespace Modelo.Servicios.ServicioHistorial
         public string ActuacionesDeTipoEnDia(string instancia, int numEmpresa, int subusu, DateTime fecha, List<string> tiposactu, int? idExcluir = null)
         {
             return string.Join(Environment.NewLine, tiposactu.Select(t => ActuacionesDeTipoEnDia(instancia, numEmpresa, subusu, t, fecha, idExcluir)).Where(t => !string.IsNullOrEmpty(t)));
+        }
+        /// <summary>
+        /// Si el usuario tiene ya alguna actuación ese día que se solape con ese horario (sin horario, no).
+        /// </summary>
+        public bool hayActuacionesEnIntervalo(string instancia, int numEmpresa, int subusu, DateTime fecha, DateTime? horaIni, DateTime? horaFin)
+        {
+            if (horaIni == null || horaFin == null) return false;
+            return HistorialExpedientesDao.hayActuacionesEnIntervalo(instancia, numEmpresa, subusu, fecha, horaIni.Value, horaFin.Value);
+        }
+        public List<InformeAutomatico> ObtenerInformesAutomaticos(string instancia, int numEmpresa, IActuacion actuacion, bool esRealizada, bool esNueva, bool esExpediente)
+        {
+            return ObtenerInformesAutomaticos(instancia, numEmpresa, actuacion, esRealizada, esNueva);
+        }
+
+        /// <summary>
+        /// Las enlazadas que se guardan al realizar la actuación se fechan a partir de la fecha de realización.
+        /// </summary>
+        public List<InformeAutomatico> GuardarActuacionesEnlazadas(ref List<int> actuacionesCreadas, ref String errorAdjuntos, string instancia, int numEmpresa, List<IActuacion> actuacionesEnlazadas, DateTime dfechaact, DateTime? horaInicio, int? codsubusu, actuaci predefinida, DateTime? fecharealizada, bool esRealizada)
+        {
+            DateTime fechaBase = esRealizada && fecharealizada.HasValue ? fecharealizada.Value : dfechaact;
+            return GuardarActuacionesEnlazadas(ref actuacionesCreadas, ref errorAdjuntos, instancia, numEmpresa, actuacionesEnlazadas, fechaBase, horaInicio, codsubusu);
+        }
+        /// <summary>
+        /// Fases del expediente (columnas de segfase, entre ellas id y fase).
+        /// </summary>
+        public System.Data.DataTable obtenerFasesExpedientes(string instancia, int numEmpresa, int inumexp, int iyear)
+        {
+            return FactoriaDAOs.FasesDAO.obtenerFasesExpediente(instancia, numEmpresa, new List<Tuple<int, int>> { new Tuple<int, int>(inumexp, iyear) });
+        }
+        /// <summary>
+        /// Título de la ventana del historial de un expediente, como el de los clientes:
+        /// "Historial (etiqueta de expediente: número - descripción)".
+        /// </summary>
+        public string obtenerTituloListaActuaciones(Configuracion.ObtenerConfiguracion.version version, string instancia, int numEmpresa, expedien expediente)
+        {
+            string etiqueta = Configuracion.EtiquetasIni.EtiqExpedientes(false);
+            if (expediente == null)
+                return string.Format("Historial ({0})", etiqueta);
+            string numero = expediente.expediente?.ToString() ?? string.Format("{0}/{1}", expediente.inumexp, expediente.iyear);
+            return string.Format("Historial ({0}: {1} - {2})", etiqueta, numero, expediente.descripcion);
         }
     }
 }

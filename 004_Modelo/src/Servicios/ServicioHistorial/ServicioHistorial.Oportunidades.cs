@@ -6,6 +6,18 @@ namespace Modelo.Servicios.ServicioHistorial
     public partial class ServicioHistorial
     {
         /// <summary>
+        /// Grupos de primer nivel de las actuaciones predefinidas (id, nombre).
+        /// </summary>
+        public System.Collections.Generic.Dictionary<int, string> ObtenerDicGruposActuacionPredefinida(string instancia, int numEmpresa)
+        {
+            System.Collections.Generic.Dictionary<int, string> grupos = new System.Collections.Generic.Dictionary<int, string>();
+            foreach (actuaciPestana pestaña in obtenerListaTiposActuacionPredefinida(instancia, numEmpresa, 0))
+                if (!grupos.ContainsKey(pestaña.id))
+                    grupos.Add(pestaña.id, pestaña.snombre);
+            return grupos;
+        }
+
+        /// <summary>
         /// Deja en el historial de la tarea, realizada, el cambio de trabajador asignado. Con
         /// usuarioAnterior -1 no se nombra al anterior.
         /// </summary>

@@ -14,7 +14,7 @@ namespace Modelo.Servicios.ServicioHistorialEtapa
     /// in each one (historialEtapa) and the report-field script built from the stages that measure
     /// time, in the same way as the appointment statuses (ServicioEstadosCita).
     /// </summary>
-    public class ServicioHistorialEtapa
+    public partial class ServicioHistorialEtapa
     {
         public const string TABLA_ETAPAS = "oporcliserv";
         public const string CAMPO_ETAPA = "etapa";

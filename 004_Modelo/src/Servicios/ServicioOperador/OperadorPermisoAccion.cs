@@ -4,7 +4,11 @@ namespace Modelo.Servicios.ServicioOperador
     {
         public enum PermisoAccion
         {
-            DocManagerAbrir
+            DocManagerAbrir,
+            BonosCobrosCrearIrBonos,
+            BonosCobrosBorrar,
+            BonosCobrosModificarIrBonos,
+            EditRPA = 78
         }
 
         public enum PermisoTipoAccion

@@ -11,7 +11,7 @@ namespace Modelo.Servicios.ServicioOporResumen
     /// <summary>
     /// Servicio de los resúmenes de oportunidades.
     /// </summary>
-    public class ServicioOporResumen
+    public partial class ServicioOporResumen
     {
         OporResumenDaoSqlServer OporResumenDao = FactoriaDAOs.OporResumenDAO;
 

@@ -325,6 +325,264 @@ namespace Modelo.Servicios.ServicioOportunidades
             OportunidadesDao.actualizarCobro(instancia, numEmpresa, cobro);
         }
 
+        /// <summary>
+        /// Tareas abiertas de los tipos dados (lista entre comillas simples separada por comas) que
+        /// llevan más de dias días sin cerrarse.
+        /// </summary>
+        public List<int> obtenerOportunidadesAPerder(string instancia, int numEmpresa, string tipos, int dias)
+        {
+            List<string> listaTipos = new List<string>();
+            foreach (string tipo in tipos.Split(','))
+            {
+                string valor = tipo.Trim().Trim('\'').Trim();
+                if (valor.Length > 0)
+                    listaTipos.Add(valor);
+            }
+            return OportunidadesDao.obtenerOportunidadesAbiertasAntiguas(instancia, numEmpresa, listaTipos, DateTime.Today.AddDays(-dias));
+        }
+
+        /// <summary>
+        /// Pone la etapa y el estado dados a la tarea (se usa al darla por perdida).
+        /// </summary>
+        public void actualizarEtapaPerdida(string instancia, int numEmpresa, int icodopor, string etapa, string estado)
+        {
+            oporcli oportunidad = OportunidadesDao.buscar(instancia, numEmpresa, icodopor);
+            oportunidad.etapa = etapa;
+            oportunidad.estado = estado;
+            OportunidadesDao.actualizar(instancia, numEmpresa, oportunidad, oportunidad.dfecha);
+        }
+
+        /// <summary>
+        /// Fichas del tipo dado relacionadas con cualquiera de las oportunidades (icodcli, snombrecli...),
+        /// sin repetir.
+        /// </summary>
+        public DataTable ObtenerIcodcliRelacionados(Modelo.Contexto.ContextoUsu contexto, IEnumerable<object> icodopors, Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente tipo)
+        {
+            DataTable resultado = null;
+            HashSet<int> vistos = new HashSet<int>();
+            foreach (object valor in icodopors)
+            {
+                int icodopor;
+                if (valor == null || !int.TryParse(Convert.ToString(valor), out icodopor))
+                    continue;
+
+                DataTable relacionados = OportunidadesDao.obtenerClientesRelacionados(contexto.instancia, contexto.numEmpresa, icodopor, tipo);
+                if (resultado == null)
+                    resultado = relacionados.Clone();
+                foreach (DataRow fila in relacionados.Rows)
+                {
+                    int icodcli = relacionados.Columns.Contains("icodcli") && fila["icodcli"] != DBNull.Value ? Convert.ToInt32(fila["icodcli"]) : -1;
+                    if (vistos.Add(icodcli))
+                        resultado.ImportRow(fila);
+                }
+            }
+            return resultado ?? new DataTable();
+        }
+
+        public DataTable obtenerConceptosOportunidadesDatosFacturadas(string instancia, int numEmpresa, int icodopor)
+        {
+            return OportunidadesDao.obtenerConceptosOportunidadFacturado(instancia, numEmpresa, icodopor, false);
+        }
+
+        public DataTable obtenerConceptosOportunidadesSinFacturar(string instancia, int numEmpresa, int icodopor)
+        {
+            return OportunidadesDao.obtenerConceptosOportunidadFacturado(instancia, numEmpresa, icodopor, true);
+        }
+
+        /// <summary>
+        /// Cliente al que se facturan las tareas: el cliente principal del expediente dcto/iyear o,
+        /// sin año, el cliente dcto.
+        /// </summary>
+        public clientes BuscarClienteParaFacturarTareas(Modelo.Contexto.ContextoUsu contexto, int dcto, int iyear, out string error)
+        {
+            error = "";
+            int icodcli = dcto;
+            if (iyear > 0)
+            {
+                expedien expediente = Modelo.Factorias.Servicios.ServicioExpedientes.buscarExpediente(contexto.instancia, contexto.numEmpresa, dcto, iyear, false);
+                if (expediente == null || expediente.codcliente == null)
+                {
+                    error = "El expediente no tiene cliente principal";
+                    return null;
+                }
+                icodcli = expediente.codcliente.Value;
+            }
+            return Modelo.Factorias.Servicios.ServicioClientes.buscarCliente(contexto.instancia, contexto.numEmpresa, icodcli, false);
+        }
+
+        /// <summary>
+        /// Una cuenta del cliente por cada tarea (icodopor), con el importe dado o, con esUnidades,
+        /// esas unidades al precio de la tarea. Cada cuenta va con el código de su tarea.
+        /// </summary>
+        public Dictionary<cuencli, int> ObtenerListaCuentas(Modelo.Contexto.ContextoUsu contexto, Dictionary<int, decimal> tareas, object filtro, int codusu, clientes cliente, bool facturar, bool esUnidades)
+        {
+            Dictionary<cuencli, int> cuentas = new Dictionary<cuencli, int>();
+            foreach (KeyValuePair<int, decimal> tarea in tareas)
+            {
+                oporcli oportunidad = OportunidadesDao.buscar(contexto.instancia, contexto.numEmpresa, tarea.Key, false);
+                if (oportunidad == null)
+                    continue;
+
+                decimal precio = esUnidades ? (oportunidad.precio ?? 0m) : tarea.Value;
+                decimal unidades = esUnidades ? tarea.Value : 1m;
+                cuentas.Add(new cuencli
+                {
+                    icodcli = cliente.icodcli,
+                    dfecha = DateTime.Today,
+                    sdescripcion = oportunidad.oportunidad,
+                    stipo = "HONORARIO",
+                    unidades = Convert.ToDouble(unidades),
+                    fpreciounitario = precio,
+                    fentradaseuro = Math.Round(precio * unidades, 2),
+                    subusu = codusu,
+                    facturar = (short)(facturar ? 1 : 0)
+                }, tarea.Key);
+            }
+            return cuentas;
+        }
+
+        /// <summary>
+        /// Una cuenta por cada concepto de la oportunidad con el importe dado (su parte a facturar),
+        /// enlazada al concepto para llevar la cuenta de lo facturado.
+        /// </summary>
+        public List<ICuenta> ObtenerConceptosOportunidadesPorcentaje(Modelo.Contexto.ContextoUsu contexto, int codusu, oporcli oportunidad,
+            Dictionary<oporcuentas.ClaveOporcuentas, decimal> importes, out string error, Modelo.Servicios.ServicioFacturacion.ClaseCuenta clase)
+        {
+            error = "";
+            List<ICuenta> cuentas = new List<ICuenta>();
+            foreach (KeyValuePair<oporcuentas.ClaveOporcuentas, decimal> importe in importes)
+            {
+                oporcuentas concepto = OportunidadesDao.buscarConcepto(contexto.instancia, contexto.numEmpresa, importe.Key.icodcli, importe.Key.dfecha, importe.Key.linea, oportunidad.icodopor);
+                if (concepto == null)
+                {
+                    error = "No se localiza el concepto de la oportunidad";
+                    return null;
+                }
+                cuentas.Add(new cuencli
+                {
+                    icodcli = oportunidad.icodcli,
+                    dfecha = DateTime.Today,
+                    sdescripcion = concepto.oportunidad,
+                    stipo = string.IsNullOrEmpty(concepto.tipocuenta) ? "HONORARIO" : concepto.tipocuenta,
+                    unidades = 1,
+                    fpreciounitario = Math.Round(importe.Value, 2),
+                    fentradaseuro = Math.Round(importe.Value, 2),
+                    subusu = codusu,
+                    facturar = 1,
+                    clasecuenta = (int)clase,
+                    icodclioporcuen = concepto.icodcli,
+                    dfechaoporcuen = concepto.dfecha,
+                    lineaoporcuen = concepto.linea
+                });
+            }
+            return cuentas;
+        }
+
+        /// <summary>
+        /// Factura (oficial) los conceptos de la oportunidad con el número, serie y fechas dados. Los
+        /// problemas de negocio (número repetido, sin conceptos, otro tipo de documento) vuelven en
+        /// mensajeError y no se factura nada.
+        /// </summary>
+        public void facturarOportunidad(string instancia, int numEmpresa, config configuracion, oporcli oportunidad, int numFactura, string serie,
+            DateTime fechaFactura, DateTime fechaContabilidad, string tipologia1, string tipologia2, string tipologia3, out string mensajeError,
+            int codsubusu, Modelo.Servicios.ServicioFacturacion.ClaseCuenta tipoFactura)
+        {
+            mensajeError = null;
+            ServicioFacturacion.ServicioFacturacion svcFacturacion = Modelo.Factorias.Servicios.ServicioFacturacion;
+
+            if (tipoFactura != Modelo.Servicios.ServicioFacturacion.ClaseCuenta.OFICIAL)
+            {
+                mensajeError = "Solo se pueden facturar en bloque facturas oficiales.";
+                return;
+            }
+            if (svcFacturacion.existeNúmeroFactura(instancia, numEmpresa, fechaFactura.Year, numFactura, codsubusu, serie, configuracion.bAltaFactUsu))
+            {
+                mensajeError = "Ya existe una Factura con ese número.";
+                return;
+            }
+
+            List<oporcuentas> conceptos = OportunidadesDao.buscarConceptosOportunidad(instancia, numEmpresa, oportunidad.icodopor);
+            if (conceptos == null || conceptos.Count == 0)
+            {
+                mensajeError = "La oportunidad no tiene conceptos que facturar.";
+                return;
+            }
+
+            clientes cliente = Modelo.Factorias.Servicios.ServicioClientes.buscarCliente(instancia, numEmpresa, oportunidad.icodcli, true);
+            List<cuencli> cuentas = new List<cuencli>();
+            foreach (oporcuentas concepto in conceptos)
+            {
+                if (concepto.facturar == 0)
+                    continue;
+                decimal unidades = concepto.unidades ?? 1m;
+                decimal importe = concepto.importecierre ?? Convert.ToDecimal(concepto.prevision ?? 0d);
+                cuentas.Add(new cuencli
+                {
+                    icodcli = oportunidad.icodcli,
+                    dfecha = fechaFactura.Date,
+                    sdescripcion = concepto.oportunidad,
+                    stipo = string.IsNullOrEmpty(concepto.tipocuenta) ? "HONORARIO" : concepto.tipocuenta,
+                    unidades = Convert.ToDouble(unidades),
+                    fpreciounitario = concepto.precio ?? (unidades != 0 ? importe / unidades : importe),
+                    fentradaseuro = importe,
+                    subusu = codsubusu,
+                    facturar = 1,
+                    clasecuenta = (int)tipoFactura,
+                    icodclioporcuen = concepto.icodcli,
+                    dfechaoporcuen = concepto.dfecha,
+                    lineaoporcuen = concepto.linea
+                });
+            }
+            if (cuentas.Count == 0)
+            {
+                mensajeError = "La oportunidad no tiene conceptos que facturar.";
+                return;
+            }
+
+            facturas factura = new facturas()
+            {
+                fechaconta = fechaContabilidad,
+                inumfactura = numFactura,
+                fecha = fechaFactura,
+                serie = serie,
+                yearfact = fechaFactura.Year,
+                codsubusu = codsubusu,
+                inumexp = oportunidad.icodcli,
+                iyear = 0,
+                icodcliopor = oportunidad.icodcli,
+                dfechaopor = oportunidad.dfecha,
+                lineaopor = oportunidad.linea,
+                descripOpor = oportunidad.oportunidad,
+                tipologia1 = tipologia1,
+                tipologia2 = tipologia2,
+                tipologia3 = tipologia3,
+                nombrecli = cliente.snombrecli,
+                nifcli = cliente.snifcli,
+                domiciliocli = cliente.sdomiciliocli,
+                poblacioncli = cliente.spoblacioncli,
+                provinciacli = cliente.sprovinciacli,
+                codpostalcli = cliente.scodpostalcli,
+                IBAN = cliente.IBAN,
+                BicSwift = cliente.BicSwift,
+                ctaiva = string.IsNullOrEmpty(oportunidad.ctaiva) ? cliente.ctaiva : oportunidad.ctaiva,
+                ctairpf = string.IsNullOrEmpty(oportunidad.ctairpf) ? cliente.ctairpf : oportunidad.ctairpf,
+                formapago = oportunidad.formapago
+            };
+            svcFacturacion.CubrirCtasContablesFactura(instancia, numEmpresa, factura, cliente, true);
+            svcFacturacion.CubrirFormaCobroFactura(factura, cliente);
+
+            Modelo.Servicios.ServicioFacturacion.ModelResult resultado = svcFacturacion.crearFacturaCliente(instancia, numEmpresa, factura, cuentas, true, false, -1, -1, (int?)null, false, oportunidad.icodopor);
+            if (resultado != Modelo.Servicios.ServicioFacturacion.ModelResult.OK)
+            {
+                mensajeError = "No se ha podido crear la factura de " + oportunidad.oportunidad + ".";
+                return;
+            }
+
+            svcFacturacion.actualizarContadorFactura(instancia, numEmpresa, tipoFactura, serie, numFactura + 1);
+            oportunidad.facturado = 1;
+            OportunidadesDao.actualizar(instancia, numEmpresa, oportunidad, oportunidad.dfecha);
+        }
+
         public string EtiquetaOportunidad(string instancia, TipoOportunidad tipo, bool minuscula)
         {
             return nombreEntidad(tipo, minuscula ? Cadenas.GeneroNumero.SINGULAR_MINUSCULA : Cadenas.GeneroNumero.SINGULAR_TITULO);

@@ -20,6 +20,34 @@ namespace Modelo.Servicios.ServicioProductos
             return producto;
         }
 
+        public void eliminarOportunidad(string instancia, int numEmpresa, int icodproducto)
+        {
+            FactoriaDAOs.ProductosDAO.eliminar(instancia, numEmpresa, icodproducto);
+        }
+
+        /// <summary>
+        /// Actuaciones predefinidas vinculadas a la oportunidad predefinida, con sus datos (actuaci).
+        /// </summary>
+        public DataTable obtenerActuacionesVinculadas(string instancia, int numEmpresa, int icodproducto)
+        {
+            return FactoriaDAOs.HistorialClientesDAO.obtenerActuacionesOporPredef(instancia, numEmpresa, icodproducto);
+        }
+
+        public void CrearActuacionVinculada(string instancia, int numEmpresa, int icodproducto, int icodactu)
+        {
+            FactoriaDAOs.ProductosDAO.crearActuacionVinculada(instancia, numEmpresa, icodproducto, icodactu);
+        }
+
+        public void EliminarActuacionVinculada(string instancia, int numEmpresa, int icodproducto, int icodactu)
+        {
+            FactoriaDAOs.ProductosDAO.eliminarActuacionesVinculadas(instancia, numEmpresa, icodproducto, icodactu);
+        }
+
+        public void EliminarActuacionesVinculadas(string instancia, int numEmpresa, int icodproducto)
+        {
+            FactoriaDAOs.ProductosDAO.eliminarActuacionesVinculadas(instancia, numEmpresa, icodproducto);
+        }
+
         public DataTable obtenerTodosLosProductosHabilitados(string instancia, int numEmpresa, int? tipooportunidad)
         {
             return FactoriaDAOs.ProductosDAO.obtenerTodosLosProductos(instancia, numEmpresa, tipooportunidad, true);

@@ -17,6 +17,16 @@ namespace Modelo.Servicios.ServicioSuplidos
             return SuplidosDao.buscarSuplido(instancia, numEmpresa, descripcion, throwIfNotExists);
         }
 
+        public int crearSuplido(string instancia, int numEmpresa, suplidos suplido)
+        {
+            return SuplidosDao.crear(instancia, numEmpresa, suplido);
+        }
+
+        public void actualizarSuplido(string instancia, int numEmpresa, string descripcionAnterior, suplidos suplido)
+        {
+            SuplidosDao.actualizar(instancia, numEmpresa, descripcionAnterior, suplido);
+        }
+
         public DataTable obtenerSuplidos(string instancia, int numEmpresa)
         {
             return SuplidosDao.obtenerSuplidos(instancia, numEmpresa);

@@ -378,6 +378,77 @@ namespace Modelo.Servicios.ServicioTurnos
             }
         }
 
+        /// <summary>
+        /// Actualiza los turnos de la serie con fecha entre desde y hasta; sin alguna de las dos fechas, toda la serie.
+        /// </summary>
+        public void actualizarSerie(string instancia, int numEmpresa, Turno turno, DateTime? desde, DateTime? hasta)
+        {
+            if (desde == null || hasta == null)
+            {
+                actualizarSerie(instancia, numEmpresa, turno);
+                return;
+            }
+            ComprobarTurnosSolapados(instancia, numEmpresa, turno.fecha.Value, turno.fecha.Value, turno);
+            try
+            {
+                turnoDAO.actualizarSerie(instancia, numEmpresa, turno, desde.Value, hasta.Value);
+            }
+            catch (Exception e)
+            {
+                LogManager.RecordMessage(e.ToString(), LogManager.MessageType.ERROR);
+                throw new Exception("Error al actualizar el turno");
+            }
+        }
+
+        /// <summary>
+        /// Turnos del trabajador que forman la serie idPeriodica.
+        /// </summary>
+        public List<Turno> obtenerTurnosSerie(string instancia, int numEmpresa, int idPeriodica, int icodCli)
+        {
+            return obtenerTurnos(instancia, numEmpresa, icodCli).Where(t => t.idPeriodica == idPeriodica).ToList();
+        }
+
+        /// <summary>
+        /// Indica si el trabajador tiene algún turno entre las dos fechas, ambas incluidas.
+        /// </summary>
+        public bool tieneTurnos(string instancia, int numEmpresa, DateTime fechaInicio, DateTime fechaFin, int icodCli)
+        {
+            return turnoDAO.obtener(instancia, numEmpresa, fechaInicio, fechaFin, icodCli).Count > 0;
+        }
+
+        /// <summary>
+        /// Copia al trabajador icodCli los turnos de la tabla (columna id). Los turnos de una serie forman
+        /// en el destino una serie nueva, cuyo idPeriodica es el id de su primer turno copiado.
+        /// </summary>
+        public void copiarTurnos(string instancia, int numEmpresa, DataTable turnos, int icodCli)
+        {
+            Dictionary<int, int> seriesNuevas = new Dictionary<int, int>();
+            foreach (DataRow fila in turnos.Rows)
+            {
+                Turno turno = obtener(instancia, numEmpresa, Convert.ToInt32(fila["id"]));
+                if (turno == null) continue;
+                int serieOrigen = turno.idPeriodica ?? -1;
+                turno.icodCli = icodCli;
+                if (serieOrigen == -1)
+                {
+                    turnoDAO.crear(instancia, numEmpresa, turno);
+                }
+                else if (seriesNuevas.ContainsKey(serieOrigen))
+                {
+                    turno.idPeriodica = seriesNuevas[serieOrigen];
+                    turnoDAO.crear(instancia, numEmpresa, turno);
+                }
+                else
+                {
+                    turno.idPeriodica = -1;
+                    turno.id = turnoDAO.crear(instancia, numEmpresa, turno);
+                    turno.idPeriodica = turno.id;
+                    turnoDAO.actualizar(instancia, numEmpresa, turno);
+                    seriesNuevas.Add(serieOrigen, turno.id);
+                }
+            }
+        }
+
         public void eliminar(string instancia, int numEmpresa, int id)
         {
             try

@@ -216,7 +216,7 @@ namespace Comun.Clientes.Pestañas.HorarioLaboral
                         tipoFestivo = TipoFestivo.Nacionales;
                         break;
                     case 2:
-                        tipoFestivo = TipoFestivo.local;
+                        tipoFestivo = TipoFestivo.Poblacion;
                         break;
                     default:
                         tipoFestivo = TipoFestivo.autonomico;
@@ -279,7 +279,7 @@ namespace Comun.Clientes.Pestañas.HorarioLaboral
                             if (actuacion != null)
                             {
                                 actuacion.horaEntrada = _turno.horaIni;
-                                actuacion.horafin = _turno.horaFin;
+                                actuacion.horafinact = _turno.horaFin;
                                 
                                 ServicioHistorial.actualizarActuacionCliente(_instancia, _numEmpresa, actuacion);
                             }
@@ -298,7 +298,7 @@ namespace Comun.Clientes.Pestañas.HorarioLaboral
                         if (actuacion != null)
                         {
                             actuacion.horaEntrada = _turno.horaIni;
-                            actuacion.horafin = _turno.horaFin;
+                            actuacion.horafinact = _turno.horaFin;
 
                             ServicioHistorial.actualizarActuacionCliente(_instancia, _numEmpresa, actuacion);
                         }

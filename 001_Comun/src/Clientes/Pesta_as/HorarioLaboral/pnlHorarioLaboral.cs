@@ -46,10 +46,6 @@ namespace Comun.Clientes.Pestañas.HorarioLaboral
             if (_configuracion.bverhorariolab)
             {
                 HabilitarPanelTopAlternativo = true; // Verá un panel Top distinto
-                btnTopAlternativo4.Visible = false;
-                btnTopAlternativo1.Visible = false;
-                btnTopAlternativo2.Visible = false;
-                btnTopAlternativo3.Visible = false;
                 MostrarFiltros = MNElementList.EMostrarFiltros.Nunca; // Si estamos en Top alternativo, ocultar filtros
                 VerAdjuntos = false; // Si estamos en Top alternativo, ocultar adjuntos
                 pnlTopExtra.Visible = true;
@@ -78,11 +74,11 @@ namespace Comun.Clientes.Pestañas.HorarioLaboral
             List<IColumnaGrid> columnas = new List<IColumnaGrid>();
 
             // Kept hidden in both modes because PK_UNO points to it.
-            columnas.Add(new ColumnaGridTexto("", "id", tamCol: 5, visible: false));
+            columnas.Add(new ColumnaGridTexto("", "id", ancho: 5, visible: false));
 
             if (_configuracion.bverhorariolab)
             {
-                columnas.Add(new ColumnaGridTexto("", "dia", tamCol: 5, visible: false));
+                columnas.Add(new ColumnaGridTexto("", "dia", ancho: 5, visible: false));
                 columnas.Add(new ColumnaGridTexto("Día de la Semana", "diaSemana", 100, true, true));
                 columnas.Add(new ColumnaGridHora("Hora Inicio", "horaini1"));
                 columnas.Add(new ColumnaGridHora("Hora Fin", "horafin1"));
@@ -91,18 +87,18 @@ namespace Comun.Clientes.Pestañas.HorarioLaboral
             }
             else
             {
-                columnas.Add(new ColumnaGridTexto("Ref.", "referencia", tamCol: 60));
-                columnas.Add(new ColumnaGridTexto("Descripción", "descripcion", tamCol: 60));
+                columnas.Add(new ColumnaGridTexto("Ref.", "referencia", ancho: 60));
+                columnas.Add(new ColumnaGridTexto("Descripción", "descripcion", ancho: 60));
                 columnas.Add(new ColumnaGridFecha("Fecha", "fecha"));
                 columnas.Add(new ColumnaGridHora("Hora Inicio", "horaini"));
                 columnas.Add(new ColumnaGridHora("Hora Fin", "horafin"));
                 columnas.Add(new ColumnaGridTiempo("Tiempo Total", "tiempo"));
-                columnas.Add(new ColumnaGridTexto("Día de la Semana", "DiaSemana", tamCol: 60));
-                columnas.Add(new ColumnaGridTexto("Tipo de Turno", "tipoturno", tamCol: 60));
-                columnas.Add(new ColumnaGridTexto("Periodicidad", "Periodicidad", tamCol: 60));
-                columnas.Add(new ColumnaGridTexto("Disponibilidad", "TipoDisponibilidad", tamCol: 60));
-                if (_configuracion.bvercentros == 1) columnas.Add(new ColumnaGridTexto("Centro", "centro", tamCol: 60));
-                columnas.Add(new ColumnaGridTexto("Notas", "notascortas", tamCol: 60));
+                columnas.Add(new ColumnaGridTexto("Día de la Semana", "DiaSemana", ancho: 60));
+                columnas.Add(new ColumnaGridTexto("Tipo de Turno", "tipoturno", ancho: 60));
+                columnas.Add(new ColumnaGridTexto("Periodicidad", "Periodicidad", ancho: 60));
+                columnas.Add(new ColumnaGridTexto("Disponibilidad", "TipoDisponibilidad", ancho: 60));
+                if (_configuracion.bvercentros == 1) columnas.Add(new ColumnaGridTexto("Centro", "centro", ancho: 60));
+                columnas.Add(new ColumnaGridTexto("Notas", "notascortas", ancho: 60));
                 // Marks "notascortas" as the notes column of the grid.
                 ColumnaNotas.Add("notascortas");
             }

@@ -74,19 +74,19 @@ namespace Comun.Expedientes.Pestañas.Alumnos
 			switch (this.tipo)
 			{
 			case ServicioClientes.tipoCliente.Cliente:
-				foreach (string text in ServicioExpedientes.ESTADOS_CURSO_CLIENTE(this.instancia, false, iEmpresa, this.itipoexp))
+				foreach (string text in ServicioExpedientes.ESTADOS_CURSO_CLIENTE(this.instancia, false, iEmpresa))
 				{
 					this.cmbEstado.Items.Add(text);
 				}
 				break;
 			case ServicioClientes.tipoCliente.Alumno:
-				foreach (string item in ServicioExpedientes.ESTADOS_CURSO_ALUMNO(this.instancia, false, iEmpresa, this.itipoexp))
+				foreach (string item in ServicioExpedientes.ESTADOS_CURSO_ALUMNO(this.instancia, false, iEmpresa))
 				{
 					this.cmbEstado.Items.Add(item);
 				}
 				break;
 			case ServicioClientes.tipoCliente.Paciente:
-				foreach (string text2 in ServicioExpedientes.ESTADOS_CURSO_PACIENTES(this.instancia, false, iEmpresa, this.itipoexp))
+				foreach (string text2 in ServicioExpedientes.ESTADOS_CURSO_PACIENTES(this.instancia, false, iEmpresa))
 				{
 					this.cmbEstado.Items.Add(text2);
 				}

@@ -45,13 +45,13 @@ namespace Comun.Expedientes.Pestañas.Alumnos
             switch(tipoCliente)
             {
                 case ServicioClientes.tipoCliente.Cliente:
-                    foreach (string sEstado in Modelo.Factorias.Servicios.ServicioExpedientes.ESTADOS_CURSO_CLIENTE(instancia, false, iEmpresa,itipoexp)) cmbEstado.Items.Add(sEstado);
+                    foreach (string sEstado in Modelo.Factorias.Servicios.ServicioExpedientes.ESTADOS_CURSO_CLIENTE(instancia, false, iEmpresa)) cmbEstado.Items.Add(sEstado);
                     break;
                 case ServicioClientes.tipoCliente.Alumno:
-                    foreach (string sEstado in Modelo.Factorias.Servicios.ServicioExpedientes.ESTADOS_CURSO_ALUMNO(instancia, false, iEmpresa, itipoexp)) cmbEstado.Items.Add(sEstado);
+                    foreach (string sEstado in Modelo.Factorias.Servicios.ServicioExpedientes.ESTADOS_CURSO_ALUMNO(instancia, false, iEmpresa)) cmbEstado.Items.Add(sEstado);
                     break;
                 case ServicioClientes.tipoCliente.Paciente:
-                    foreach (string sEstado in Modelo.Factorias.Servicios.ServicioExpedientes.ESTADOS_CURSO_PACIENTES(instancia, false, iEmpresa, itipoexp)) cmbEstado.Items.Add(sEstado);
+                    foreach (string sEstado in Modelo.Factorias.Servicios.ServicioExpedientes.ESTADOS_CURSO_PACIENTES(instancia, false, iEmpresa)) cmbEstado.Items.Add(sEstado);
                     break;
                 default:
                     break;

@@ -25,5 +25,17 @@ namespace Modelo.Entidades.Generic.UsuX
         public decimal? totalirpf { get; set; }
         public decimal? totaliva { get; set; }
         public int? yearfactrelacionado { get; set; }
+        public int? estado { get; set; }
+        [DAOs.Attributes.Campo(Ignore = true)]
+        public Servicios.ServicioComisiones.ServicioComisiones.Estado Estado
+        {
+            get { return (Servicios.ServicioComisiones.ServicioComisiones.Estado)(estado ?? 0); }
+            set { estado = (int)value; }
+        }
+        public DateTime? fechaliquidacion { get; set; }
+        public string formapago { get; set; }
+        public string ctacajban { get; set; }
+        public string ctaiva { get; set; }
+        public string ctairpf { get; set; }
     }
 }
