@@ -484,11 +484,11 @@ namespace Comun
                 // Reads the user number straight from the text box. Convert.ToInt32 throws
                 // FormatException for empty or non-numeric text and OverflowException for values
                 // outside the int range.
-                return Convert.ToInt32(((TextBoxNumericoSencillo)mnTxtNumUsuario.CampoNumero).Text);
+                return Convert.ToInt32(mnTxtNumUsuario.CampoNumero.Text);
             }
             set
             {
-                ((TextBoxNumericoSencillo)mnTxtNumUsuario.CampoNumero).Text = value.ToString();
+                mnTxtNumUsuario.CampoNumero.Text = value.ToString();
             }
         }
 

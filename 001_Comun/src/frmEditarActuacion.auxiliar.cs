@@ -616,7 +616,7 @@ namespace Comun {
                     if (!Cadenas.strVacio(aula))
                     {
                         // If the room is not allowed, the method returns and the form stays open.
-                        if (!ActuacionAuxiliar.PermitirActuacionEnAula(instancia, numEmpresa, configuracion, aula, frmSel.Fechas, frmSel.HoraIni.Value, frmSel.HoraFin.Value))
+                        if (!ActuacionAuxiliar.PermitirActuacionEnAula(instancia, numEmpresa, configuracion, aula, frmSel.Fechas, frmSel.HoraIni.Value, frmSel.HoraFin.Value, esExpediente ? codigosExp[0][0] : FirstCodigoCliente, esExpediente ? codigosExp[0][1] : 0))
                             return;
                     }
 

@@ -276,7 +276,7 @@ namespace Comun
                     // Each attachment path joins the edition directory for the row's path type
                     // with its file name from nombrecarta.
                     var adjs = dtAdjuntos.AsEnumerable().Select(a =>
-                        Modelo.Conversores.Ficheros.PathCombine(Modelo.Configuracion.ObtenerConfiguracion.directorio(_instancia, _numEmpresa, Modelo.Configuracion.ObtenerConfiguracion.tipoDirectorio.directorioEdicion, propiedadesAdjun.tipoRutaFromDataRow(a)),
+                        Modelo.Conversores.Ficheros.PathCombine(Modelo.Configuracion.ObtenerConfiguracion.directorio(_instancia, _numEmpresa, Modelo.Configuracion.ObtenerConfiguracion.tipoDirectorio.Adjuntos, propiedadesAdjun.tipoRutaFromDataRow(a)),
                                                                    a.Field<string>("nombrecarta"), true)).ToArray();
 
                     // The documentation panel is pointed at this record before the files are

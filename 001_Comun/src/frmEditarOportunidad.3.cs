@@ -221,7 +221,7 @@ namespace Comun
                 case pestañas.Terceros:
                     {
                         this.pnlPestañaTerceros.HabilitarEdicion = true;
-                        this.pnlPestañaTerceros.CargarDatosOpor(this.contexto, this.icodopor, Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Litigo, false);
+                        this.pnlPestañaTerceros.CargarDatosOpor(this.contexto, this.icodopor, Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Tercero, false);
 
                         break;
                     }

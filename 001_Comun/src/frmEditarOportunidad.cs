@@ -321,7 +321,7 @@ namespace Comun
                     _pnlOtrosIntervinientes.Name = "pnlOtrosIntervinientes";
                     _pnlOtrosIntervinientes.Size = new Size(958, 223);
                     _pnlOtrosIntervinientes.TabIndex = 0;
-                    _pnlOtrosIntervinientes.TipoRelacion = ServicioIntervinientes.RelacionInterviniente.Recursos;
+                    _pnlOtrosIntervinientes.TipoRelacion = Modelo.Servicios.ServicioIntervinientes.ServicioIntervinientes.RelacionInterviniente.Oportunidad;
                 }
 
                 return _pnlOtrosIntervinientes;

@@ -105,7 +105,7 @@ namespace Comun
             {
                 List<DataRow> filas = new List<DataRow>();
 
-                if (dgvPredefinidas.TipoSeleccion != GarraNix.ETipoSeleccion.Hacer_seleccion)
+                if (dgvPredefinidas.TipoSeleccion != GarraNix.ETipoSeleccion.Simple)
                 {
                     foreach (DataGridViewRow row in dgvPredefinidas.SelectedRows)
                     {
@@ -1375,7 +1375,7 @@ namespace Comun
         {
             // In row-selection mode only the selected rows count; otherwise every row in the grid
             // counts.
-            int Count = dgvPredefinidas.TipoSeleccion == GarraNix.ETipoSeleccion.Hacer_seleccion ? dgvPredefinidas.SelectedRows.Count : dgvPredefinidas.Rows.Count;
+            int Count = dgvPredefinidas.TipoSeleccion == GarraNix.ETipoSeleccion.Simple ? dgvPredefinidas.SelectedRows.Count : dgvPredefinidas.Rows.Count;
             int contActualizados = 0;
             decimal valor = 0;
             decimal porcentaje = 0;
@@ -1400,7 +1400,7 @@ namespace Comun
                 // A cancelled dialog leaves both values at 0, and nothing is changed.
                 if (valor > 0 || porcentaje > 0)
                 {
-                    if (dgvPredefinidas.TipoSeleccion != GarraNix.ETipoSeleccion.Hacer_seleccion)
+                    if (dgvPredefinidas.TipoSeleccion != GarraNix.ETipoSeleccion.Simple)
                     {
                         foreach (DataGridViewRow row in dgvPredefinidas.Rows)
                         {
@@ -1483,7 +1483,7 @@ namespace Comun
             }
             else if (TipoItem == TipoPredefinido.Productos && _tipoOpor == TipoOportunidad.Solicitudes)
             {
-                Modelo.Auxiliar.ExportadorExcel.Exportar(dgvPredefinidas, dgvPredefinidas.TipoSeleccion == GarraNix.ETipoSeleccion.Hacer_seleccion, false, "mnsel");
+                Modelo.Auxiliar.ExportadorExcel.Exportar(dgvPredefinidas, dgvPredefinidas.TipoSeleccion == GarraNix.ETipoSeleccion.Simple, false, "mnsel");
             }
             else if (TipoItem == TipoPredefinido.Gastos && tabCategorias.SelectedTabPageIndex >= 0)
             {

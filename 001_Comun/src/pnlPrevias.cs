@@ -703,7 +703,7 @@ namespace Comun
             var tipoClienteParaPlantilla = (Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente)(iyear <= 0 ? cliente?.tipobd ?? 0 : 0);
             var tipoPlantilla = iyear>0?Modelo.Plantillas.tipoPlantilla.Expedientes:Modelo.Plantillas.tipoPlantilla.Potenciales;
 
-            var tipoAdjunto = iyear > 0 ? AdjuntosAuxiliar.TipoAdjunto.Predias : AdjuntosAuxiliar.TipoAdjunto.PreviasC;
+            var tipoAdjunto = iyear > 0 ? AdjuntosAuxiliar.TipoAdjunto.PreviasExp : AdjuntosAuxiliar.TipoAdjunto.PreviasCli;
 
             var linePlantillaPredt = WordHelper.SeleccionarPlantillaWord(instancia, numEmpresa, out tienePlantillaEmail, false, false, tipoClienteParaPlantilla, tipoPlantilla);
 
@@ -820,7 +820,7 @@ namespace Comun
                 else
                     filtroDoc.Add("icodcli", (int)fila["icodcli"]);
 
-                AuxActuaciones.IrAHistorial(filtroDoc, filtroConsulta);
+                AuxActuaciones.IrAHistorial(filtroDoc, filtroConsulta, null);
             }
         }
 

@@ -531,7 +531,7 @@ namespace Comun.Agenda
                 VisualizacionAgenda.CargarDiccionarioPersoCampos(Instancia, NumEmpresa, TipoEntidadAgenda.Expedientes);
 
             if (this.TieneBaseDatosActivada())
-                VisualizacionAgenda.CargarDiccionarioPersoCampos(Instancia, NumEmpresa, TipoEntidadAgenda.BaseDatos);
+                VisualizacionAgenda.CargarDiccionarioPersoCampos(Instancia, NumEmpresa, TipoEntidadAgenda.Clientes);
         }
 
         /// <summary>

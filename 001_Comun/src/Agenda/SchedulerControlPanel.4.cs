@@ -327,17 +327,17 @@ namespace Comun.Agenda
             int empresa = Convert.ToInt32(((IPersistentObject)cita).CustomFields["empresaBD"]);
             // An empresaBD of 0 means the appointment's company is the current one.
             if (empresa == 0) empresa = Comun.AppContext.AppContext.numEmpresa;
-            TipoCopiaActuacion tipoCopia = TipoCopiaActuacion.Cliente;
+            TipoCopiaActuacion tipoCopia = TipoCopiaActuacion.ClienteACliente;
             if (esCliente)
             {
                 idRegistro = Convert.ToInt32(((IPersistentObject)cita).CustomFields["icodcli"]);
-                tipoCopia = TipoCopiaActuacion.Cliente;
+                tipoCopia = TipoCopiaActuacion.ClienteACliente;
             }
             else
             {
                 idRegistro = Convert.ToInt32(((IPersistentObject)cita).CustomFields["inumexp"]);
                 anyo = Convert.ToInt32(((IPersistentObject)cita).CustomFields["iyear"]);
-                tipoCopia = TipoCopiaActuacion.Expediente;
+                tipoCopia = TipoCopiaActuacion.ExpedienteAExpediente;
             }
             // The copy starts at the selected cell and keeps the original duration. A 09:00-10:30
             // appointment dropped at 16:00 becomes 16:00-17:30.

@@ -937,6 +937,49 @@ namespace Comun.Agenda
                 new List<string> { string.Format("{0},{1},{2},{3}", codigo, iyear, dfechaact, linea) }, origen);
         }
 
+        /// <summary>
+        /// Videoconferencia Zoom con el cliente de la cita seleccionada (en expedientes, el cliente del
+        /// expediente; -1 sin cliente).
+        /// </summary>
+        public void CrearConferenciaZoom()
+        {
+            if (!TieneCitaSeleccionada) return;
+            var datosCita = ObtenerDatosActuacion();
+            int numEmpresa = Convert.ToInt32(datosCita["numEmpresa"]);
+            int icodcli = -1;
+            if (datosCita.ContainsKey("iyear"))
+                icodcli = ServicioExpedientes.buscarExpediente(Instancia, numEmpresa, Convert.ToInt32(datosCita["inumexp"]), Convert.ToInt32(datosCita["iyear"]))?.codcliente ?? -1;
+            else
+                icodcli = Convert.ToInt32(datosCita["icodcli"]);
+            Comun.VideoConferencia.FactoriaConferencias.CrearConferencia(Comun.VideoConferencia.FactoriaConferencias.TipoConferencia.Zoom, numEmpresa, icodcli);
+        }
+
+        /// <summary>
+        /// Cobro de los tratamientos del último odontograma del paciente de la cita seleccionada.
+        /// </summary>
+        public void CobrarTratamientos()
+        {
+            if (!TieneCitaSeleccionada || !EsCitaCliente) return;
+            var datosCita = ObtenerDatosActuacion();
+            int numEmpresa = Convert.ToInt32(datosCita["numEmpresa"]);
+            Comun.Facturas.Clases.AuxCobros.CobrarTratamientos(AppContext.AppContext.GetContextoEmpresa(numEmpresa), numEmpresa, Convert.ToInt32(datosCita["icodcli"]));
+        }
+
+        /// <summary>
+        /// Alta de la factura de la cita seleccionada (de cliente), al cliente a facturar si lo tiene,
+        /// con la opción de cobrarla.
+        /// </summary>
+        public void CobrarConFactura()
+        {
+            if (!TieneCitaSeleccionada) return;
+            if (!CargarDatosCobros(out segcli actu, out clientes cli, out int iempresa, out bool clifactu, out controlmutua mutua, out DataTable segclidere)) return;
+            using (var frm = Comun.Facturas.frmEditarFactura.CrearFormAltaFactura(AppContext.AppContext.GetContextoEmpresa(iempresa), AppContext.AppContext.ejercicio,
+                Modelo.Servicios.ServicioFacturacion.ClaseCuenta.OFICIAL, false, cli.icodcli, "", icodcliActuacion: actu.icodcli, verCheckCobrar: true, actuacion: actu))
+            {
+                if (frm.ShowDialog(this) == DialogResult.OK) RecargarAgenda?.Invoke(null, null);
+            }
+        }
+
         private Dictionary<string, object> ObtenerParametrosPlantilla(Dictionary<string, object> datosCita)
         {
             DateTime dfechaact = Convert.ToDateTime(datosCita["dfechaact"]);

@@ -489,7 +489,7 @@ namespace Comun.Agenda
 
         private void mnuPersonalizarExpedientes_Click(object sender, EventArgs e)
         {
-            var frm = new Comun.Visualizacion.frmConfigCampos(Comun.Configuracion.IfrmConfig.TipoConfig.Campos, contexto, Modelo.Configuracion.Visualizacion.IdPaneles.camposAgenda, ServicioClientes.tipoCliente.ninguno, Modelo.Configuracion.Visualizacion.VisualizacionAgenda.ObtenerListaNombreCamposExpediente(Instancia, NumEmpresa, Operador, Configuracion), Modelo.Configuracion.Visualizacion.TipoEntidadAgenda.Actuacion.ToString());
+            var frm = new Comun.Visualizacion.frmConfigCampos(Comun.Configuracion.IfrmConfig.TipoConfig.Campos, contexto, Modelo.Configuracion.Visualizacion.IdPaneles.camposAgenda, ServicioClientes.tipoCliente.ninguno, Modelo.Configuracion.Visualizacion.VisualizacionAgenda.ObtenerListaNombreCamposExpediente(Instancia, NumEmpresa, Operador, Configuracion), Modelo.Configuracion.Visualizacion.TipoEntidadAgenda.Expedientes.ToString());
             frm.OcultarBotonesTodos = true;
             try
             {
@@ -505,7 +505,7 @@ namespace Comun.Agenda
 
         private void mnuPersonalizarBases_Click(object sender, EventArgs e)
         {
-            var frm = new Comun.Visualizacion.frmConfigCampos(Comun.Configuracion.IfrmConfig.TipoConfig.Campos, contexto, Modelo.Configuracion.Visualizacion.IdPaneles.camposAgenda, ServicioClientes.tipoCliente.ninguno, Modelo.Configuracion.Visualizacion.VisualizacionAgenda.ObtenerListaNombreCamposCliente(contexto.instancia, contexto.numEmpresa, contexto.operador, contexto.configuracion), Modelo.Configuracion.Visualizacion.TipoEntidadAgenda.CuentaCliente.ToString());
+            var frm = new Comun.Visualizacion.frmConfigCampos(Comun.Configuracion.IfrmConfig.TipoConfig.Campos, contexto, Modelo.Configuracion.Visualizacion.IdPaneles.camposAgenda, ServicioClientes.tipoCliente.ninguno, Modelo.Configuracion.Visualizacion.VisualizacionAgenda.ObtenerListaNombreCamposCliente(contexto.instancia, contexto.numEmpresa, contexto.operador, contexto.configuracion), Modelo.Configuracion.Visualizacion.TipoEntidadAgenda.Clientes.ToString());
             frm.OcultarBotonesTodos = true;
             try
             {

@@ -139,7 +139,7 @@ namespace Comun.Aranceles
             if (!yaComprobado)
             {
                 // En el primer uso del día damos los valores de los artículos a día de hoy.
-                if (Configuracion.ComprobarConfiguracion(AppContext.AppContext.instancia))
+                if (Auxiliar.Configuracion.ComprobarConfiguracion(AppContext.AppContext.instancia))
                 	yaComprobado = true;
             }
 
@@ -199,7 +199,7 @@ namespace Comun.Aranceles
                     dicDescripciones.Add(desc, Convert.ToInt32(row["Id"]));
             }
 
-            mnDescripcion.Sugerencia = Controles.IxraLix.MNAutoCompleteTextbox.ETipo.Normal;
+            mnDescripcion.Sugerencia = Controles.IxraLix.MNAutoCompleteTextbox.ETipo.Empieza;
             mnDescripcion.AutoCompleteCustomSource = lista;
             mnDescripcion.Font = new System.Drawing.Font(
                 "Microsoft Sans Serift", 14F,

@@ -184,7 +184,7 @@ namespace Comun.Articulos
         {
             // The tab manager is keyed by the article id and type. Its events reload the tabs and
             // the type combo.
-            gestorPestanas = new GestorPestañas(tabPrincipal, TipoGestorPestaña.ARTICULOS, ModulosControl.PRODUCTOS, (int)Consultas.enumTipoConsultas.ArticulosFicha, articulo.id, false, false);
+            gestorPestanas = new GestorPestañas(tabPrincipal, TipoGestorPestaña.ARTICULOS, ModulosControl.PRODUCTOS, (int)Modelo.Servicios.ServicioPerso.ServicioPerso.PersoEntidades.Ninguno, articulo.id, false, false);
             gestorPestanas.tipoEntidad = articulo.tipo;
             gestorPestanas.RecargarPestañas += RecargarPestanas;
             gestorPestanas.RecargarComboTipos += RecargarComboTipos;
@@ -428,19 +428,19 @@ namespace Comun.Articulos
         private bool ComprobarDatos()
         {
             // A blank description blocks saving outright, while a duplicate only asks.
-            if (Cadenas.strVacio(pnlDatosGenerales.ValorCampoFicha(CamposArticulo.CAMPO_DESCRIPCION)))
+            if (Cadenas.strVacio(pnlDatosGenerales.ValorCampoFicha(Modelo.Configuracion.VisualizacionArticulo.CamposArticulo.descripcion)))
             {
                 MessageBoxHelper.ShowInfo("No se puede dejar la descripción del artículo en blanco");
                 return false;
             }
             else
             {
-                bool comprobar = ComprobarCampoArticulo(CamposArticulo.CAMPO_DESCRIPCION, "descripcion", "Descripción");
+                bool comprobar = ComprobarCampoArticulo(Modelo.Configuracion.VisualizacionArticulo.CamposArticulo.descripcion, "descripcion", "Descripción");
                 return comprobar;
             }
         }
 
-        private bool ComprobarCampoArticulo(CamposArticulo campo, string campoBD, string descripcion)
+        private bool ComprobarCampoArticulo(Modelo.Configuracion.VisualizacionArticulo.CamposArticulo campo, string campoBD, string descripcion)
         {
             // Comprobar que no esté repetido el campo
             string valorCampo = pnlDatosGenerales.ValorCampoFicha(campo);

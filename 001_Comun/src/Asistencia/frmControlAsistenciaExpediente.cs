@@ -493,7 +493,7 @@ namespace Comun.Asistencia
 
                 clientes = Modelo.Factorias.Servicios.ServicioHistorial.obtenerActuacionesAsistenciaExpedientesCliente
                     (instancia, numEmpresa, expediente.inumexp, expediente.iyear, df, d, ActuacionPredef, filtroEstados,
-                    Config.bveralumno == 1, Config.bverpaciente == 1, Config.bVerBaseDatosClientes && Config.bVerCursosPorClientes, !Config.bvergestionclases, Config.bEstadoCursoPorTipo, tipoExp);
+                    Config.bveralumno == 1, Config.bverpaciente == 1, Config.bVerBaseDatosClientes && Config.bVerCursosPorClientes, !Config.bvergestionclases);
             }
             else
             {

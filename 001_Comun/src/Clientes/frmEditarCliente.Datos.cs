@@ -44,9 +44,6 @@ namespace Comun.Clientes
             MostrarOcultarBotones();
             CrearMenuAtajosRpa();
 
-            esEditable = !EsBaja() || operador.bmodifCliBaja;
-            esHistoEditable = !EsBaja() || operador.bmodifHistCliBaja;
-
             inicializado = true;
 
             if (Comun.AppContext.AppContext.BotoneraArriba)
@@ -194,6 +191,8 @@ namespace Comun.Clientes
             this.Text = string.Format("{0} {1}", Comun.AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(_tipoOrigen, false), cliente.codigo);
 
             pnlDatosGenerales.CargarDatos(cliente, false);
+            esEditable = !EsBaja() || operador.bmodifCliBaja;
+            esHistoEditable = !EsBaja() || operador.bmodifHistCliBaja;
 
             if (pnlIndicadores.Visible)
                 pnlIndicadores.CargarDatos(cliente, visibilidadcli);

@@ -121,7 +121,7 @@ namespace Comun.Comisiones
                         // For a new commission this is -1 until a commission agent is picked.
                         // ComprobarDatos then rejects it.
                         _comision.icodcli = _cliComisionista?.icodcli ?? -1;
-                        _comision.TipoLiquidacion = ServicioComisiones.TipoLiquidacion.FacturaPorLiquidacion;
+                        _comision.TipoLiquidacion = ServicioComisiones.TipoLiquidacion.Manual;
                         if (esAltaDesdeModulo && Expediente != null)
                         {
                             _comision.inumexp = Expediente.inumexp;
@@ -232,7 +232,7 @@ namespace Comun.Comisiones
             if (esAltaDesdeModulo && ((esExpediente && !(Expediente?.inumexp > 0)) || (!esExpediente && !(ClienteOrigen?.icodcli > 0)))) msgError = String.Format("El campo \"{0}\" no es válido", txtAsociar.Etiqueta);
             if (!(ClienteComisionista?.icodcli > 0)) msgError = String.Format("El campo \"{0}\" no es válido", txtComisionista.Etiqueta);
             else if (!dtFecha.CampoFecha.NullableDateTime.HasValue) msgError = String.Format("El campo \"{0}\" no es válido", dtFecha.Etiqueta);
-            else if (Estado == ServicioComisiones.Estado.Efectiva && !dtLiquidacion.CampoFecha.NullableDateTime.HasValue) msgError = String.Format("El campo \"{0}\" no es válido", dtLiquidacion.Etiqueta);
+            else if (Estado == ServicioComisiones.Estado.Pagada && !dtLiquidacion.CampoFecha.NullableDateTime.HasValue) msgError = String.Format("El campo \"{0}\" no es válido", dtLiquidacion.Etiqueta);
             else if (Total <= 0 && MessageBoxHelper.ShowQuestion("El total del importe es 0. ¿Estás seguro de que quieres guardar los cambios en la comisión?") == DialogResult.No) return false;
             
             if (!String.IsNullOrWhiteSpace(msgError))
@@ -515,7 +515,7 @@ namespace Comun.Comisiones
 
         private void cbEstado_CheckedChanged(object sender, EventArgs e)
         {
-            bool val = Estado == ServicioComisiones.Estado.Efectiva;
+            bool val = Estado == ServicioComisiones.Estado.Pagada;
             // Efectiva requires a liquidation date, so an empty one defaults to today. Any other
             // status clears and disables it.
             if (val) { if(!dtLiquidacion.CampoFecha.NullableDateTime.HasValue) dtLiquidacion.CampoFecha.DateTime = DateTime.Today; }

@@ -651,7 +651,7 @@ namespace Comun.Contactos
             // txtNotas1
             // 
             this.txtNotas1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.txtNotas1.estilo = Controles.RichHtmlEditor.Estilo.HtmlWnd;
+            this.txtNotas1.estilo = Controles.RichHtmlEditor.Estilo.Original;
             this.txtNotas1.INDENT = 10;
             this.txtNotas1.Location = new System.Drawing.Point(0, 0);
             this.txtNotas1.Name = "txtNotas1";

@@ -218,7 +218,7 @@ namespace Comun.Evaluaciones
                 // Predefined assessments have no dedicated editor. The description is requested
                 // here and the record is created directly, with no check for duplicates or empty
                 // text.
-                frmNombre frm = new frmNombre(etiquetaPruebaEvaluable == null ? "Añadir prueba evaluable predefinida":"Añadir " +  etiquetaPruebaEvaluable.valor + " predefinida", "Descripción");
+                frmNombre frm = new frmNombre(etiquetaPruebaEvaluable == null ? "Añadir prueba evaluable predefinida":"Añadir " +  etiquetaPruebaEvaluable.valor + " predefinida", "Descripción", "");
                 if (frm.ShowDialog() == DialogResult.OK)
                 {
                     string sDescripcion = "";

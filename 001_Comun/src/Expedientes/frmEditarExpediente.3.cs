@@ -606,7 +606,7 @@ namespace Comun.Expedientes
           _pnlOtrosIntervinientes.TabIndex = 0;
           // The other-parties panel is bound to the expediente relation, so it lists parties
           // attached to this case.
-          _pnlOtrosIntervinientes.TipoRelacion = ServicioIntervinientes.RelacionInterviniente.expediente;
+          _pnlOtrosIntervinientes.TipoRelacion = Modelo.Servicios.ServicioIntervinientes.ServicioIntervinientes.RelacionInterviniente.Expediente;
         }        
         return _pnlOtrosIntervinientes;
       }

@@ -315,7 +315,7 @@ namespace Comun.Facturas
                 if (sePuedeBorrar(out mensaje))
                 {
                     if (claseCuenta == ClaseCuenta.OFICIAL)
-                        ServicioFacturacion.eliminarFactura(instancia, numEmpresa, inumfactura, yearfact, codsubusu, serie, chkConcepto.Checked, chkCobro.Checked, chkAsiento.Checked, chkCobroImpagado.Checked);
+                        ServicioFacturacion.eliminarFactura(instancia, numEmpresa, inumfactura, yearfact, codsubusu, serie, chkConcepto.Checked, chkCobro.Checked, chkAsiento.Checked);
                     else
                         ServicioFacturacion.eliminarProforma(instancia, numEmpresa, inumfactura, yearfact, codsubusu, (int)claseCuenta, chkConcepto.Checked, chkCobro.Checked);
                 }

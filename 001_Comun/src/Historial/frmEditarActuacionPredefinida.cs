@@ -422,14 +422,14 @@ namespace Comun.Historial
             pnlRecordatorios.GuardarDatos(predefinida);
             solicitudValoracionesActuacionCliente.pasarDatosAActuacion(predefinida);
             pnlOpcionesAutomaticas.GuardarDatos(predefinida);
-            pnlInformesAutomaticos.GuardarDatos(predefinida);
+            pnlInformesAutomaticos.GuardarDatos(predefinida, false);
             pnlCostes.GuardarDatos(predefinida);
 
             if (esNueva)
             {
                 // Attachments held in memory are written after the create call, keyed by
                 // predefinida.codigo.
-                Modelo.Factorias.Servicios.ServicioHistorial.crearActuacionPredefinida(instancia, numEmpresa, predefinida, false);
+                Modelo.Factorias.Servicios.ServicioHistorial.crearActuacionPredefinida(instancia, numEmpresa, predefinida);
                 pnlPestañaDocumentacion.grabarAdjuntosEnMemoria(predefinida.codigo, -1, new DateTime().Date, -1, null, false, true);
             }
             else

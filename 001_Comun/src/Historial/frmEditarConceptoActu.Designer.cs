@@ -1052,7 +1052,7 @@ namespace Comun.Historial
             // 
             this.txtNotas.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
             this.txtNotas.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.txtNotas.estilo = Controles.RichHtmlEditor.Estilo.Oculto;
+            this.txtNotas.estilo = Controles.RichHtmlEditor.Estilo.Minimalista;
             this.txtNotas.HabilitarHtml = false;
             this.txtNotas.INDENT = 10;
             this.txtNotas.Location = new System.Drawing.Point(0, 0);

@@ -569,7 +569,7 @@ namespace Comun.Historial
             else if (EsOportunidad)
             {
                 if (oportunidad != null)
-                    actuacion = ServicioHistorial.buscarActuacionCliente(instancia, numEmpresa, ((IOpor)oportunidad).icodcli, dfechaact, linea, bCheckFilas: false);
+                    actuacion = ServicioHistorial.buscarActuacionCliente(instancia, numEmpresa, ((IOpor)oportunidad).icodcli, dfechaact, linea, throwIfNotExists: false);
             }
             else
             {

@@ -124,7 +124,7 @@ namespace Comun.Historial
 
             // A missing configuration, or a null valor, gives 0. That makes EnviarActuacion fall
             // back to the plain mail without a template.
-            return plantilla != null ? plantilla.valor ?? 0 : 0;
+            return plantilla != null ? plantilla.valor : 0;
         }
 
 
@@ -377,7 +377,7 @@ namespace Comun.Historial
 
             // && binds tighter than ||, so the flag is EsCliente || (!EsExpediente &&
             // !HistorialExpedienteEnCliente). dt.Rows[0] requires at least one row.
-            var creados = MoverHistorial.CopiarActuaciones(contexto, modulo, dt, dt.Rows[0], tipoCliente, opciones, -1, -1, true, EsCliente || !EsExpediente && !HistorialExpedienteEnCliente, ficherosGraph: AppContext.AppContext.GraphContext);
+            var creados = MoverHistorial.CopiarActuaciones(contexto, modulo, dt, dt.Rows[0], tipoCliente, opciones, -1, -1, true, EsCliente || !EsExpediente && !HistorialExpedienteEnCliente, graphContext: AppContext.AppContext.GraphContext);
             // The list is reloaded only when at least one entry was created.
             if (creados.Count > 0) CargarActuaciones(true, false, false);
         }

@@ -364,7 +364,7 @@ namespace Comun.Historial
 
                     // Attachments go to the activity attachments on a case file and to the
                     // appointment attachments otherwise.
-                    var tipoAdjunto = EsExpediente ? Comun.Adjuntos.AdjuntosAuxiliar.TipoAdjunto.AdjuntosActuaciones : Comun.Adjuntos.AdjuntosAuxiliar.TipoAdjunto.AdjuntosCitas;
+                    var tipoAdjunto = EsExpediente ? Comun.Adjuntos.AdjuntosAuxiliar.TipoAdjunto.ActuacionExpediente : Comun.Adjuntos.AdjuntosAuxiliar.TipoAdjunto.ActuacionCliente;
 
                     // -1 is passed as the client code when no client is loaded.
                     var enviarCorreo = new Comun.EnviarAdjuntosCorreo(instancia, numEmpresa, inumexp, iyear, operador, cliente?.icodcli ?? -1, false, true, getDfechaactSeleccionada(), getLineaSeleccionada(), -1);
@@ -414,7 +414,7 @@ namespace Comun.Historial
             IrADocManager();
         }
 
-    public Modelo.Entidades.Plantillas.linedcto SeleccionarPlantillaWord(out bool blineaSelec) => WordHelper.SeleccionarPlantillaWord(instancia, numEmpresa, out blineaSelec, true, EsCliente, tipoCliente, desdePanelConsulta:false);
+    public Modelo.Entidades.Plantillas.linedcto SeleccionarPlantillaWord(out bool blineaSelec) => WordHelper.SeleccionarPlantillaWord(instancia, numEmpresa, out blineaSelec, true, EsCliente, tipoCliente);
 
         public void ImprimirSeguimientoProcesal()
         {

@@ -163,5 +163,91 @@ namespace Comun.Historial
                     ReajustarRejilla();
             }
         }
+        /// <summary>
+        /// Marca para time report las actuaciones seleccionadas que no lo están (gasto o tiempo según el tipo,
+        /// como en la edición) y desmarca las que sí.
+        /// </summary>
+        public void MarcarDesmarcarTR()
+        {
+            DataGridView grid = getCurrentGrid();
+            foreach (DataGridViewRow fila in grid.SelectedRows)
+            {
+                int linea = getLineaSeleccionada(fila.Index);
+                DateTime dfechaact = getDfechaactSeleccionada(fila.Index);
+                IActuacion actuacion = EsCliente || EsOportunidad
+                    ? (IActuacion)ServicioHistorial.buscarActuacionCliente(instancia, numEmpresa, inumexp, dfechaact, linea, false)
+                    : ServicioHistorial.buscarActuacionExpediente(instancia, numEmpresa, inumexp, iyear, dfechaact, linea, false);
+                if (actuacion == null) continue;
+                actuacion.tipohistotr = actuacion.EsActuacionTR ? (short?)null : (short)(IActuacion.EsDescripcionGastoTR(actuacion.tipo) ? 2 : 1);
+                if (actuacion is segcli)
+                    ServicioHistorial.actualizarActuacionCliente(instancia, numEmpresa, (segcli)actuacion);
+                else
+                    ServicioHistorial.actualizarActuacionExpediente(instancia, numEmpresa, (segexp)actuacion);
+            }
+            CargarActuaciones(true, true);
+        }
+        /// <summary>
+        /// Caché de los expedientes de la ficha: el del historial, si es de un expediente.
+        /// </summary>
+        private void CargarExpedientes()
+        {
+            _cacheExpedientes = new List<expedien>();
+            if (expediente != null) _cacheExpedientes.Add(expediente);
+        }
+
+        /// <summary>
+        /// Caché de los clientes de la ficha: el del historial, si es de un cliente.
+        /// </summary>
+        private void CargarClientes()
+        {
+            _cacheClientes = new List<clientes>();
+            if (cliente != null) _cacheClientes.Add(cliente);
+        }
+        /// <summary>
+        /// Asocia un bono a la actuación de cliente seleccionada, o se lo quita si ya tenía uno.
+        /// </summary>
+        public void AsociarDesasociarBono()
+        {
+            DataGridView grid = getCurrentGrid();
+            if (!(EsCliente || EsOportunidad) || grid.SelectedRows.Count != 1) return;
+
+            int icodcli = EsOportunidad ? IcodcliOportunidad : inumexp;
+            int linea = getLineaSeleccionada();
+            DateTime dfechaact = getDfechaactSeleccionada();
+            DataRowView fila = grid.SelectedRows[0].DataBoundItem as DataRowView;
+            int? idbono = fila != null && fila.Row.Table.Columns.Contains("idbono") && fila["idbono"] != DBNull.Value ? Convert.ToInt32(fila["idbono"]) : (int?)null;
+
+            if (idbono != null && idbono.Value > 0)
+                Comun.Auxiliar.AuxActuaciones.DesasociarBono(icodcli, dfechaact, linea, idbono, numEmpresa);
+            else
+                Comun.Auxiliar.AuxActuaciones.AsociarBono(icodcli, dfechaact, linea, null, numEmpresa);
+            CargarActuaciones(true, true);
+        }
+        /// <summary>
+        /// Historial de estados de cita de las actuaciones con esos ids, para las columnas de hora de inicio
+        /// de cada estado.
+        /// </summary>
+        private void CargarDatosHistorialEstado(int[] ids)
+        {
+            foreach (int id in ids)
+                tablasHistorial[id] = ServicioEstadosCita.ObtenerHistorialActuacion(instancia, numEmpresa, id, Modelo.Servicios.ServicioEstadosCita.ServicioEstadosCita.TipoTablaEstados.segcli).Select();
+        }
+
+        /// <summary>
+        /// Hora en que la actuación pasó por primera vez al estado; null si no lo ha tenido.
+        /// </summary>
+        private DateTime? ObtenerHoraInicioEstado(short estado, int id, Modelo.Servicios.ServicioEstadosCita.ServicioEstadosCita.TipoTablaEstados origen)
+        {
+            DataRow[] historial;
+            if (!tablasHistorial.TryGetValue(id, out historial)) return null;
+            DateTime? inicio = null;
+            foreach (DataRow fila in historial)
+            {
+                if (Convert.ToInt16(fila["idEstado"]) != estado || fila["fInicio"] == DBNull.Value) continue;
+                DateTime fecha = Convert.ToDateTime(fila["fInicio"]);
+                if (inicio == null || fecha < inicio) inicio = fecha;
+            }
+            return inicio;
+        }
     }
 }

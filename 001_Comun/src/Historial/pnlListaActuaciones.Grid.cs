@@ -167,7 +167,7 @@ namespace Comun.Historial
                             }
 
                             if (grid != gridTratamientos)
-                                columnas.Add(new ColumnaGridImagen("Prd.", "alertas", 35, new Dictionary<object, Image> { { (Int16)1, Resources.prioridad } }, visible: true));
+                                columnas.Add(new ColumnaGridImagen("Prd.", "alertas", 35, new Dictionary<object, Image> { { (Int16)1, Resources.prioridad } }, null, visible: true));
                             // The treatments grid shares this layout but gets its own date
                             // caption. It also skips the priority, action type, TR, notice and
                             // cancellation columns.
@@ -183,7 +183,7 @@ namespace Comun.Historial
                             {
                                 // Values 1 and 2 both show the same TR image. Other values show
                                 // none.
-                                columnas.Add(new ColumnaGridImagen("TR", "tipohistotr", 35, new Dictionary<object, Image> { { (byte)2, Resources.TRcheck }, { (byte)1, Resources.TRcheck } }, visible: true));
+                                columnas.Add(new ColumnaGridImagen("TR", "tipohistotr", 35, new Dictionary<object, Image> { { (byte)2, Resources.TRcheck }, { (byte)1, Resources.TRcheck } }, null, visible: true));
                             }
                             if (VerCampoTarifa) columnas.Add(new ColumnaGridTexto("Tarifa", "nombreTarifa", 100));
                             ManejarColumnasNotas(grid, false);

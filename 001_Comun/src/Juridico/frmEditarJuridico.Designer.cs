@@ -964,7 +964,7 @@ namespace Comun.Juridico
             // txtNotas1
             // 
             this.txtNotas1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.txtNotas1.estilo = Controles.RichHtmlEditor.Estilo.General;
+            this.txtNotas1.estilo = Controles.RichHtmlEditor.Estilo.Original;
             this.txtNotas1.INDENT = 10;
             this.txtNotas1.Location = new System.Drawing.Point(0, 0);
             this.txtNotas1.Name = "txtNotas1";

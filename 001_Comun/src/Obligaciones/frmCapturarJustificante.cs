@@ -196,7 +196,7 @@ namespace Comun.Obligaciones
         private void crearAdjuntoObligacion(int idClientesobligDetalles, DateTime fecha, string path, int icodcli)
         {
             ETipoRuta tipoRuta = ObtenerConfiguracion.TipoRutaDefecto(instancia);
-            string rutaBase = ObtenerConfiguracion.directorio(instancia, numEmpresa, ObtenerConfiguracion.tipoDirectorio.GestionCobro, tipoRuta);
+            string rutaBase = ObtenerConfiguracion.directorio(instancia, numEmpresa, ObtenerConfiguracion.tipoDirectorio.AdjuntosCobros, tipoRuta);
             string subdir = ServicioAdjuntos.obtenerSubdirectorioCliente(instancia, numEmpresa, icodcli);
             string rutaActual = Path.Combine(rutaBase, subdir);
 

@@ -41,7 +41,7 @@ namespace Comun.Odontograma
 			{
 				return true;
 			}
-			DataTable dt = Factorias.Servicios.ServicioAgenda.obtenerEventosUsuario(instancia, numEmpresa,
+			DataTable dt = Modelo.Factorias.Servicios.ServicioAgenda.obtenerEventosUsuario(instancia, numEmpresa,
 				horaInicio, horaFinal, odont.codusu.ToString());
 			// Any event row for this user in the range counts as a clash.
 			if (dt.Rows.Count > 0)
@@ -69,7 +69,7 @@ namespace Comun.Odontograma
 					preciocoste = Contabilidad.redondearEuros((configuracion.costehora ?? 0) * (int)mnTiempo.Valor / 3600);
 				else
 				{
-					Modelo.Entidades.subusu usu = Factorias.Servicios.ServicioUsuarios.obtenerUsuario(instancia, numEmpresa, mnCarruselUsuarios.Codigo);
+					Modelo.Entidades.subusu usu = Modelo.Factorias.Servicios.ServicioUsuarios.obtenerUsuario(instancia, numEmpresa, mnCarruselUsuarios.Codigo);
 					// If the user is not found, preciocoste keeps its previous value.
 					if (usu != null)
 						preciocoste = Contabilidad.redondearEuros((usu.costehora ?? 0) * (int)mnTiempo.Valor / 3600);
@@ -128,20 +128,20 @@ namespace Comun.Odontograma
 
 		private void ponerEtiquetas()
 		{
-			lblCosteMateriales.Text = Modelo.Auxiliar.Metadatos.obtenerEtiqueta(instancia, numEmpresa, "segcli", "fcostemateriales", TipoCadena.nomCorto);
-			lblCosteAmortizacion.Text = Modelo.Auxiliar.Metadatos.obtenerEtiqueta(instancia, numEmpresa, "segcli", "fcosteamortizacion", TipoCadena.nomCorto);
-			lblCosteTerceros.Text = Modelo.Auxiliar.Metadatos.obtenerEtiqueta(instancia, numEmpresa, "segcli", "fcosteterceros", TipoCadena.nomCorto);
-			lblCosteLibre6.Text = Modelo.Auxiliar.Metadatos.obtenerEtiqueta(instancia, numEmpresa, "segcli", "fcampolibre6", TipoCadena.nomCorto);
-			lblCosteLibre7.Text = Modelo.Auxiliar.Metadatos.obtenerEtiqueta(instancia, numEmpresa, "segcli", "fcampolibre7", TipoCadena.nomCorto);
-			lblCosteLibre8.Text = Modelo.Auxiliar.Metadatos.obtenerEtiqueta(instancia, numEmpresa, "segcli", "fcampolibre8", TipoCadena.nomCorto);
-			lblCosteLibre9.Text = Modelo.Auxiliar.Metadatos.obtenerEtiqueta(instancia, numEmpresa, "segcli", "fcampolibre9", TipoCadena.nomCorto);
-			lblCosteLibre10.Text = Modelo.Auxiliar.Metadatos.obtenerEtiqueta(instancia, numEmpresa, "segcli", "fcampolibre10", TipoCadena.nomCorto);
-			lblCosteTotalPrecio.Text = Modelo.Auxiliar.Metadatos.obtenerEtiqueta(instancia, numEmpresa, "segcli", "fcostetotalprecio", TipoCadena.nomCorto);
-			lblCosteTotalCoste.Text = Modelo.Auxiliar.Metadatos.obtenerEtiqueta(instancia, numEmpresa, "segcli", "fcostetotalcoste", TipoCadena.nomCorto);
-			lblCosteTotalBeneficio.Text = Modelo.Auxiliar.Metadatos.obtenerEtiqueta(instancia, numEmpresa, "segcli", "fcostetotalbeneficio", TipoCadena.nomCorto);
-			lblCostePorBeneficio.Text = Modelo.Auxiliar.Metadatos.obtenerEtiqueta(instancia, numEmpresa, "segcli", "fcosteporbeneficio", TipoCadena.nomCorto);
-			lblAplicarCoste.Text = Modelo.Auxiliar.Metadatos.obtenerEtiqueta(instancia, numEmpresa, "segcli", "aplicarcoste", TipoCadena.nomCorto);
-			lblCosteOtros.Text = Modelo.Auxiliar.Metadatos.obtenerEtiqueta(instancia, numEmpresa, "segcli", "fcosteotros", TipoCadena.nomCorto);
+			lblCosteMateriales.Text = Modelo.Auxiliar.Metadatos.obtenerEtiqueta(instancia, numEmpresa, "segcli", "fcostemateriales", 2);
+			lblCosteAmortizacion.Text = Modelo.Auxiliar.Metadatos.obtenerEtiqueta(instancia, numEmpresa, "segcli", "fcosteamortizacion", 2);
+			lblCosteTerceros.Text = Modelo.Auxiliar.Metadatos.obtenerEtiqueta(instancia, numEmpresa, "segcli", "fcosteterceros", 2);
+			lblCosteLibre6.Text = Modelo.Auxiliar.Metadatos.obtenerEtiqueta(instancia, numEmpresa, "segcli", "fcampolibre6", 2);
+			lblCosteLibre7.Text = Modelo.Auxiliar.Metadatos.obtenerEtiqueta(instancia, numEmpresa, "segcli", "fcampolibre7", 2);
+			lblCosteLibre8.Text = Modelo.Auxiliar.Metadatos.obtenerEtiqueta(instancia, numEmpresa, "segcli", "fcampolibre8", 2);
+			lblCosteLibre9.Text = Modelo.Auxiliar.Metadatos.obtenerEtiqueta(instancia, numEmpresa, "segcli", "fcampolibre9", 2);
+			lblCosteLibre10.Text = Modelo.Auxiliar.Metadatos.obtenerEtiqueta(instancia, numEmpresa, "segcli", "fcampolibre10", 2);
+			lblCosteTotalPrecio.Text = Modelo.Auxiliar.Metadatos.obtenerEtiqueta(instancia, numEmpresa, "segcli", "fcostetotalprecio", 2);
+			lblCosteTotalCoste.Text = Modelo.Auxiliar.Metadatos.obtenerEtiqueta(instancia, numEmpresa, "segcli", "fcostetotalcoste", 2);
+			lblCosteTotalBeneficio.Text = Modelo.Auxiliar.Metadatos.obtenerEtiqueta(instancia, numEmpresa, "segcli", "fcostetotalbeneficio", 2);
+			lblCostePorBeneficio.Text = Modelo.Auxiliar.Metadatos.obtenerEtiqueta(instancia, numEmpresa, "segcli", "fcosteporbeneficio", 2);
+			lblAplicarCoste.Text = Modelo.Auxiliar.Metadatos.obtenerEtiqueta(instancia, numEmpresa, "segcli", "aplicarcoste", 2);
+			lblCosteOtros.Text = Modelo.Auxiliar.Metadatos.obtenerEtiqueta(instancia, numEmpresa, "segcli", "fcosteotros", 2);
 			inicializarTabCostes();
 		}
 
@@ -209,9 +209,9 @@ namespace Comun.Odontograma
 			{
 				pago.idsegodont = odont.id;
 				if (insertar)
-					Factorias.Servicios.ServicioOdontogramas.crearActuEntrada(AppContext.AppContext.ContextoUsu, pago, odont);
+					Modelo.Factorias.Servicios.ServicioOdontogramas.crearActuEntrada(AppContext.AppContext.ContextoUsu, pago, odont);
 				else
-					Factorias.Servicios.ServicioOdontogramas.actualizarActuEntrada(instancia, numEmpresa, pago);
+					Modelo.Factorias.Servicios.ServicioOdontogramas.actualizarActuEntrada(instancia, numEmpresa, pago);
 			}
 			// Only new payments are appended. An edited one is changed in place through its grid
 			// row.
@@ -565,7 +565,7 @@ namespace Comun.Odontograma
 			//Se han guardado en tablas separadas y en un futuro
 			//podrían sufrir cambios independientes
 			List<predodontconcepto> conceptosPred = new List<predodontconcepto>();
-			conceptosPred = Factorias.Servicios.ServicioOdontogramas.obtenerConceptosPredefinidos(instancia, numEmpresa, predefinida.id);
+			conceptosPred = Modelo.Factorias.Servicios.ServicioOdontogramas.obtenerConceptosPredefinidos(instancia, numEmpresa, predefinida.id);
 
 			// Without predefined concepts, the current conceptos list is left unchanged.
 			if (conceptosPred.Count > 0)

@@ -221,7 +221,7 @@ namespace Comun.Oportunidades
             // 
             this.txtNotas.CausesValidation = false;
             this.txtNotas.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.txtNotas.estilo = Controles.RichHtmlEditor.Estilo.Simple;
+            this.txtNotas.estilo = Controles.RichHtmlEditor.Estilo.Minimalista;
             this.txtNotas.INDENT = 10;
             this.txtNotas.Location = new System.Drawing.Point(0, 0);
             this.txtNotas.Name = "txtNotas";

@@ -323,7 +323,7 @@ namespace Comun.Oportunidades
             // save time read different rows.
             string tipoEntidad = "oporcli";
             //SI SE CAMBIA EL CODIGO OBTENER AÑADIR UN IF
-            if (_tipo == TipoEntidadAltaRapida.Servicio) tipoEntidad = "oporcliserv";
+            if (_tipo == TipoEntidadAltaRapida.Tarea) tipoEntidad = "oporcliserv";
 
             // A null type becomes empty, which lets every stage row through the filter.
             string tipo = Oportunidad.tipo ?? "";
@@ -409,7 +409,7 @@ namespace Comun.Oportunidades
             string tipoEntidad = "oporcli";
             // This must match ObtenerEtapaPorTipo so buscarCombovalores finds the stage that was
             // offered in the list.
-            if (_tipo == TipoEntidadAltaRapida.Servicio) tipoEntidad = "oporcliserv";
+            if (_tipo == TipoEntidadAltaRapida.Tarea) tipoEntidad = "oporcliserv";
 
             if (_controles.Where(c => c.Value.Visible).Count() > 0)
             {
@@ -615,7 +615,7 @@ namespace Comun.Oportunidades
                     break;
                 case campoPerfil.TipoCampo.SeleccionMultiple:
                     MnCampo.Tipo = TipoCampo.ComboseleccionMultiple;
-                    MnCampo.tipoToolTip = MNCampo.TipoToolTip.lista;
+                    MnCampo.tipoToolTip = MNCampo.TipoToolTip.valorCampo;
                     MnCampo.crearContextMenu("Modificar Selección", (sender, args) =>
                     {
                         //Asignamos el valor (No lo guardamos ya que el cancelar no devuelve valor y si se le cancela a una se cancelan todas)

@@ -36,7 +36,7 @@ namespace Comun.Seleccion
 			this.gridIntervinientes = new Controles.IxraLix.GarraNix();
 			this.pnlFiltros = new System.Windows.Forms.Panel();
 			this.pictureBox1 = new System.Windows.Forms.PictureBox();
-			this.pnlFiltro = new Controles.Auxiliar.pnlFiltro();
+			this.pnlFiltro = new Comun.pnlFiltro();
 			this.pnlFiltroTipo = new System.Windows.Forms.Panel();
 			this.lblTipo = new System.Windows.Forms.Label();
 			this.cmbTipoInterviniente = new Controles.MNCampo();
@@ -314,7 +314,7 @@ namespace Comun.Seleccion
 		private System.Windows.Forms.FlowLayoutPanel flowBotonesIzq;
 		private System.Windows.Forms.FlowLayoutPanel flowBotonesDer;
 		private System.Windows.Forms.Panel pnlFiltros;
-		private Controles.Auxiliar.pnlFiltro pnlFiltro;
+		private Comun.pnlFiltro pnlFiltro;
 		private System.Windows.Forms.Panel pnlFiltroTipo;
 		private System.Windows.Forms.Label lblTipo;
 		public Controles.MNCampo cmbTipoInterviniente;

@@ -445,5 +445,44 @@ namespace Modelo.Conversores
 
         public static DateTime fechaCeroDelphi = new DateTime(1899, 12, 30);
         public static TimeSpan timeSpanDefecto = new TimeSpan(8, 0, 0);
+
+        /// <summary>
+        /// Lunes de la semana en curso (hoy si es lunes), a las 00:00.
+        /// </summary>
+        public static DateTime GetLunesSemanaActual()
+        {
+            return GetPreviousWeekday(DateTime.Today, DayOfWeek.Monday, true);
+        }
+
+        /// <summary>
+        /// Texto de una antigüedad dada en días, en años, meses y días de calendario contados hacia
+        /// atrás desde hoy, p. ej. 400 → "1 año, 1 mes y 4 días". Con abreviado: "1a 1m 4d".
+        /// Las partes a cero se omiten; 0 o negativo da "0 días" ("0d").
+        /// </summary>
+        public static string añosMesesDias(int dias, bool abreviado)
+        {
+            if (dias <= 0) return abreviado ? "0d" : "0 días";
+            DateTime hoy = DateTime.Today;
+            DateTime inicio = hoy.AddDays(-dias);
+            int meses = (hoy.Year - inicio.Year) * 12 + hoy.Month - inicio.Month;
+            if (inicio.AddMonths(meses) > hoy) meses--;
+            int resto = (hoy - inicio.AddMonths(meses)).Days;
+            int años = meses / 12;
+            meses %= 12;
+
+            List<string> partes = new List<string>();
+            if (abreviado)
+            {
+                if (años > 0) partes.Add(años + "a");
+                if (meses > 0) partes.Add(meses + "m");
+                if (resto > 0) partes.Add(resto + "d");
+                return string.Join(" ", partes);
+            }
+            if (años > 0) partes.Add(años + (años == 1 ? " año" : " años"));
+            if (meses > 0) partes.Add(meses + (meses == 1 ? " mes" : " meses"));
+            if (resto > 0) partes.Add(resto + (resto == 1 ? " día" : " días"));
+            if (partes.Count == 1) return partes[0];
+            return string.Join(", ", partes.Take(partes.Count - 1)) + " y " + partes[partes.Count - 1];
+        }
     }
 }

@@ -98,5 +98,7 @@ namespace Modelo.Entidades
         public DateTime? propfecha4 { get; set; }
         public string tipodosis { get; set; }
         public string vendidoen { get; set; }
+        public int? idfamilia { get; set; }
+        public int? idsubfamilia { get; set; }
     }
 }

@@ -5,6 +5,8 @@ namespace Modelo.Entidades
     public class expModalidadesCobro
     {
         public int id { get; set; }
+        public int itipoexp { get; set; }
+        public string nombre { get; set; }
         public int Periodicidad { get; set; }
         public int PeriodicidadMeses { get; set; }
         public int? NumPlazos { get; set; }

@@ -10,6 +10,25 @@ namespace Modelo.GestionFormativa
     public static class GestionFormativa
     {
         /// <summary>
+        /// Tabla de la relación del curso con las fichas del tipo (la de sus estados de curso): exclipro, expalumnos o exppacientes;
+        /// null para otros tipos.
+        /// </summary>
+        public static string ObtenerTablaPorTipoCliente(Servicios.ServicioClientes.ServicioClientes.tipoCliente tipo)
+        {
+            switch (tipo)
+            {
+                case Servicios.ServicioClientes.ServicioClientes.tipoCliente.Cliente:
+                    return "exclipro";
+                case Servicios.ServicioClientes.ServicioClientes.tipoCliente.Alumno:
+                    return "expalumnos";
+                case Servicios.ServicioClientes.ServicioClientes.tipoCliente.Paciente:
+                    return "exppacientes";
+                default:
+                    return null;
+            }
+        }
+
+        /// <summary>
         /// Gives the company its own copy of the common values of tabla.campo (the enrolment
         /// states of a course), so they can be changed for that company. The states the common
         /// table marks with selec2 &gt; 0 (those counted as enrolled) are copied as bloqueado.

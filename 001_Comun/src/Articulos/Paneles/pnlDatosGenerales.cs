@@ -35,7 +35,7 @@ namespace Comun.Articulos.Paneles
         {
             get
             {
-                Control campo = ObtenerCampo(VisualizacionArticulo.CamposArticulo.nombre2);
+                Control campo = ObtenerCampo(VisualizacionArticulo.CamposArticulo.descripcion);
                 return campo?.Text;
             }
         }
@@ -44,7 +44,7 @@ namespace Comun.Articulos.Paneles
         {
             set
             {
-                MNCampo campo = ObtenerCampo(VisualizacionArticulo.CamposArticulo.piva);
+                MNCampo campo = ObtenerCampo(VisualizacionArticulo.CamposArticulo.iva);
                 if (campo != null) campo.Valor = value;
                 // A null rate is passed to the calculator as 0 while the field keeps null.
                 // CargarDatos must run first, because calculoPrecio is created there.
@@ -132,7 +132,7 @@ namespace Comun.Articulos.Paneles
                 if (valores.ContainsKey(campo.Name) && mantenerDatos) campo.Valor = valores[campo.Name];
 
                 // Si es un nuevo artículo y vengo de escaneo de código de barras, añado al campo el código
-                if (cod == VisualizacionArticulo.CamposArticulo.barrasfabricante && esAlta && codigoBarrasAlta != null) campo.Valor = codigoBarrasAlta;
+                if (cod == VisualizacionArticulo.CamposArticulo.codigobarras && esAlta && codigoBarrasAlta != null) campo.Valor = codigoBarrasAlta;
             }
 
             pnlImagen.Inicializar(contextoUsu, articulo.id);
@@ -251,8 +251,6 @@ namespace Comun.Articulos.Paneles
             foreach (VisualizacionArticulo.CamposArticulo campoCod in datosGenerales.Keys)
             {
                 CampoFicha campoConfig = datosGenerales[campoCod];
-                // DocsPdf fields get no control, so ObtenerCampo returns null for them.
-                if (campoConfig.tipo == PopulateCampoFicha.TipoCampo.DocsPdf) continue;
                 string name = campoCod.ToString();
                 if (controles.ContainsKey(campoCod) && this.Controls.ContainsKey(name))
                 {
@@ -308,7 +306,7 @@ namespace Comun.Articulos.Paneles
                 case VisualizacionArticulo.CamposArticulo.referencia:
                     campo.MaxLength = 50;
                     break;
-                case VisualizacionArticulo.CamposArticulo.nombre2:
+                case VisualizacionArticulo.CamposArticulo.descripcion:
                     campo.MaxLength = 255;
                     break;
                 case VisualizacionArticulo.CamposArticulo.nomfamilia:
@@ -319,7 +317,7 @@ namespace Comun.Articulos.Paneles
                     // or null.
                     campo.Tag = new ComboFichaHandler(InicializarCombos);
                     break;
-                case VisualizacionArticulo.CamposArticulo.barrasfabricante:
+                case VisualizacionArticulo.CamposArticulo.codigobarras:
                     //Si es un nuevo artículo y vengo de escaneo de código de barras, impido modificar el campo
                     //para evitar problemas con el código (letras, etc)
                     if (esAlta && codigoBarrasAlta != null)
@@ -329,7 +327,7 @@ namespace Comun.Articulos.Paneles
                     }
                     break;
                 case VisualizacionArticulo.CamposArticulo.nombreproveedor:
-                case VisualizacionArticulo.CamposArticulo.piva:
+                case VisualizacionArticulo.CamposArticulo.iva:
                     campo.SoloLectura = true;
                     campo.TabStop = false;
                     break;

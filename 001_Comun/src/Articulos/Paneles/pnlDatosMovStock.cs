@@ -1,3 +1,4 @@
+extern alias ModeloAsm;
 using Comun.Auxiliar;
 using Modelo;
 using Modelo.Contexto;
@@ -7,6 +8,7 @@ using static Modelo.Configuracion.Visualizacion;
 using System;
 using System.Collections.Generic;
 using System.Management.Instrumentation;
+using InstanceNotFoundException = ModeloAsm::System.Management.Instrumentation.InstanceNotFoundException;
 using System.Windows.Forms;
 using tipoCliente = Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente;
 
@@ -170,7 +172,7 @@ namespace Comun.Articulos.Paneles
 				try
 				{
 					movimiento = ServicioMovimientosStock.buscarMovimiento(contexto.instancia, contexto.numEmpresa,
-						idArticulo.Value, fecha.Value, linea.Value, cargarMovAsociados: true);
+						idArticulo.Value, fecha.Value, linea.Value);
 					this.idArticulo = idArticulo;
 				}
 				catch (InstanceNotFoundException)
@@ -234,9 +236,9 @@ namespace Comun.Articulos.Paneles
 			if (icodcli.HasValue)
 				cliente = ServicioClientes.buscarCliente(contexto.instancia, contexto.numEmpresa, icodcli.Value);
 
-			// With soloProveedor, only a contact whose tipobd is exactly prov|noprospectos is
+			// With soloProveedor, only a contact whose tipobd is Proveedor is
 			// kept. Anything else, including no contact, is cleared as a change.
-			if (soloProveedor && (cliente?.tipobd ?? 0) != (int)(tipoCliente.prov | tipoCliente.noprospectos))
+			if (soloProveedor && (cliente?.tipobd ?? 0) != (int)tipoCliente.Proveedor)
 			{
 				cliente = null;
 				esCambio = true;
@@ -300,7 +302,7 @@ namespace Comun.Articulos.Paneles
 		private void SeleccionarProveedor(object sender, EventArgs e)
 		{
 			// Outgoing movements pick from customers, incoming ones from suppliers.
-			var tipo = EsMovSalida ? tipoCliente.cli : tipoCliente.prov | tipoCliente.noprospectos;
+			var tipo = EsMovSalida ? tipoCliente.Cliente : tipoCliente.Proveedor;
 
 			using (var frmSelFicha = new frmSeleccionarFicha(contexto, tipo))
 			{

@@ -390,7 +390,7 @@ namespace Comun.Expedientes.Paneles
             if (ObtenerConfiguracion.versionPrograma == ObtenerConfiguracion.version.Admin_12)
             {
                 // tipobd stays 0 unless this branch runs. Nothing else in the panel assigns it.
-                tipobd = (int)ListaBaseDatos.Basindex;
+                tipobd = (int)Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Alumno;
             }
 
             btnRefrescar.Image = Comun.Properties.Resources.refrescar;
@@ -744,12 +744,12 @@ namespace Comun.Expedientes.Paneles
             // When tipobd matches neither case, tabla stays "".
             switch (tipobd)
             {
-                case (int)ListaBaseDatos.Prodat:
+                case (int)Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Cliente:
                     // Prodat reads states from "exclipro".
                     tabla = "exclipro";
                     break;
 
-                case (int)ListaBaseDatos.Basindex:
+                case (int)Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Alumno:
                     // Basindex reads states from "expalumnos".
                     tabla = "expalumnos";
                     break;
@@ -1137,10 +1137,10 @@ namespace Comun.Expedientes.Paneles
             DateTime now = DateTime.Now;
 
             // The grade is read back after saving to build the text, so it must already exist.
-            EvaluacionesAlumnos evaluacionActualizada = ServicioEvaluaciones.buscarEvaluacionesAlumnos(instancia, numEmpresa, codigoExpCli, iyear, icodcli, idPrueba, idobjetivo: idobjetivo);
+            EvaluacionesAlumnos evaluacionActualizada = ServicioEvaluaciones.buscarEvaluacionesAlumnos(instancia, numEmpresa, codigoExpCli, iyear, icodcli, idPrueba, tipoprueba: null, idobjetivo: idobjetivo);
 
             // The action is dated today, with the same start and end time.
-            actuacion.fechaaltar = actuacion.fecharealizacion = actuacion.dfechanotificacion = now.Date;
+            actuacion.fecharealizacion = actuacion.dfechanotificacion = actuacion.fechaaltar = now.Date;
             actuacion.dfechaact = now.Date;
             // Start and end hour are the same moment.
             actuacion.horainiact = actuacion.horafinact = Fechas.obtenerHoraEnDateTime(now);
@@ -1196,18 +1196,18 @@ namespace Comun.Expedientes.Paneles
                 // The record and year come from expediente, not from codigoExpCli and iyear.
                 dtCalificaciones = ServicioEvaluaciones.obtenerEvaluacionesAlumnos(instancia, numEmpresa, expediente.inumexp,
                     expediente.iyear, null, null, 1, null,
-                    Fechaini: chkFiltrarFechas.CampoCheck.Checked ? this.dtFechaInicio.DateTime : default(DateTime?),
-                    Fechafin: chkFiltrarFechas.CampoCheck.Checked ? this.dtFechaFin.DateTime : default(DateTime?),
-                    filtroEstados: this.filtroEstados, tipobd: this.tipobd);
+                    fechaini: chkFiltrarFechas.CampoCheck.Checked ? this.dtFechaInicio.DateTime : default(DateTime?),
+                    fechafin: chkFiltrarFechas.CampoCheck.Checked ? this.dtFechaFin.DateTime : default(DateTime?),
+                    filtroEstado: this.filtroEstados, tipobd: this.tipobd);
             }
             else
             {
                 // The chosen test id replaces the null of the "0" branch.
                 dtCalificaciones = ServicioEvaluaciones.obtenerEvaluacionesAlumnos(instancia, numEmpresa, expediente.inumexp,
                     expediente.iyear, null, Convert.ToInt32(prueba), null, null,
-                    Fechaini: chkFiltrarFechas.CampoCheck.Checked ? this.dtFechaInicio.DateTime : default(DateTime?),
-                    Fechafin: chkFiltrarFechas.CampoCheck.Checked ? this.dtFechaFin.DateTime : default(DateTime?),
-                    filtroEstados: this.filtroEstados, tipobd: this.tipobd);
+                    fechaini: chkFiltrarFechas.CampoCheck.Checked ? this.dtFechaInicio.DateTime : default(DateTime?),
+                    fechafin: chkFiltrarFechas.CampoCheck.Checked ? this.dtFechaFin.DateTime : default(DateTime?),
+                    filtroEstado: this.filtroEstados, tipobd: this.tipobd);
             }
 
             // The on-screen search filter is reused with its column renamed to match the report
@@ -1274,9 +1274,9 @@ namespace Comun.Expedientes.Paneles
                         // The row code is the student passed as client.
                         dtCalificaciones = ServicioEvaluaciones.obtenerEvaluacionesAlumnos(instancia, numEmpresa,
                             codigoExpCli, iyear, Convert.ToInt32(drv.Row[this.columnaCodigoFila]), null, 1, null,
-                            Fechaini: chkFiltrarFechas.CampoCheck.Checked ? this.dtFechaInicio.DateTime : default(DateTime?),
-                            Fechafin: chkFiltrarFechas.CampoCheck.Checked ? this.dtFechaFin.DateTime : default(DateTime?),
-                            filtroEstados: this.filtroEstados, tipobd: this.tipobd);
+                            fechaini: chkFiltrarFechas.CampoCheck.Checked ? this.dtFechaInicio.DateTime : default(DateTime?),
+                            fechafin: chkFiltrarFechas.CampoCheck.Checked ? this.dtFechaFin.DateTime : default(DateTime?),
+                            filtroEstado: this.filtroEstados, tipobd: this.tipobd);
                     }
                     else
                     {
@@ -1284,9 +1284,9 @@ namespace Comun.Expedientes.Paneles
                         dtCalificaciones = ServicioEvaluaciones.obtenerEvaluacionesAlumnos(instancia, numEmpresa,
                             codigoExpCli, iyear, Convert.ToInt32(drv.Row[this.columnaCodigoFila]),
                             Convert.ToInt32(prueba), null, null,
-                            Fechaini: chkFiltrarFechas.CampoCheck.Checked ? this.dtFechaInicio.DateTime : default(DateTime?),
-                            Fechafin: chkFiltrarFechas.CampoCheck.Checked ? this.dtFechaFin.DateTime : default(DateTime?),
-                            filtroEstados: this.filtroEstados, tipobd: this.tipobd);
+                            fechaini: chkFiltrarFechas.CampoCheck.Checked ? this.dtFechaInicio.DateTime : default(DateTime?),
+                            fechafin: chkFiltrarFechas.CampoCheck.Checked ? this.dtFechaFin.DateTime : default(DateTime?),
+                            filtroEstado: this.filtroEstados, tipobd: this.tipobd);
 
                     }
                     // Students with no grades add no pages.
@@ -1335,18 +1335,18 @@ namespace Comun.Expedientes.Paneles
                 // "0" passes 1 and a null test id.
                 dtCalificaciones = ServicioEvaluaciones.obtenerEvaluacionesAlumnos(instancia, numEmpresa, null,
                     idObjetivo, codigoExpCli, null, 1, null,
-                    Fechaini: chkFiltrarFechas.CampoCheck.Checked ? this.dtFechaInicio.DateTime : default(DateTime?),
-                    Fechafin: chkFiltrarFechas.CampoCheck.Checked ? this.dtFechaFin.DateTime : default(DateTime?),
-                    filtroEstados: this.filtroEstados, tipobd: this.tipobd);
+                    fechaini: chkFiltrarFechas.CampoCheck.Checked ? this.dtFechaInicio.DateTime : default(DateTime?),
+                    fechafin: chkFiltrarFechas.CampoCheck.Checked ? this.dtFechaFin.DateTime : default(DateTime?),
+                    filtroEstado: this.filtroEstados, tipobd: this.tipobd);
             }
             else
             {
                 // The chosen test id replaces the null of the "0" branch.
                 dtCalificaciones = ServicioEvaluaciones.obtenerEvaluacionesAlumnos(instancia, numEmpresa, null,
                     idObjetivo, codigoExpCli, Convert.ToInt32(prueba), null, null,
-                    Fechaini: chkFiltrarFechas.CampoCheck.Checked ? this.dtFechaInicio.DateTime : default(DateTime?),
-                    Fechafin: chkFiltrarFechas.CampoCheck.Checked ? this.dtFechaFin.DateTime : default(DateTime?),
-                    filtroEstados: this.filtroEstados, tipobd: this.tipobd);
+                    fechaini: chkFiltrarFechas.CampoCheck.Checked ? this.dtFechaInicio.DateTime : default(DateTime?),
+                    fechafin: chkFiltrarFechas.CampoCheck.Checked ? this.dtFechaFin.DateTime : default(DateTime?),
+                    filtroEstado: this.filtroEstados, tipobd: this.tipobd);
 
             }
 
@@ -1406,9 +1406,9 @@ namespace Comun.Expedientes.Paneles
                         dtCalificaciones = ServicioEvaluaciones.obtenerEvaluacionesAlumnos(instancia, numEmpresa,
                             codigoExpCli, -1, codigoExpCli,
                             null, 1, Convert.ToInt32(drv.Row[this.columnaCodigoFila]),
-                            Fechaini: chkFiltrarFechas.CampoCheck.Checked ? this.dtFechaInicio.DateTime : default(DateTime?),
-                            Fechafin: chkFiltrarFechas.CampoCheck.Checked ? this.dtFechaFin.DateTime : default(DateTime?),
-                            filtroEstados: this.filtroEstados, tipobd: this.tipobd);
+                            fechaini: chkFiltrarFechas.CampoCheck.Checked ? this.dtFechaInicio.DateTime : default(DateTime?),
+                            fechafin: chkFiltrarFechas.CampoCheck.Checked ? this.dtFechaFin.DateTime : default(DateTime?),
+                            filtroEstado: this.filtroEstados, tipobd: this.tipobd);
                     }
                     else
                     {
@@ -1416,9 +1416,9 @@ namespace Comun.Expedientes.Paneles
                         dtCalificaciones = ServicioEvaluaciones.obtenerEvaluacionesAlumnos(instancia, numEmpresa,
                             codigoExpCli, -1, codigoExpCli,
                             Convert.ToInt32(prueba), null, Convert.ToInt32(drv.Row[this.columnaCodigoFila]),
-                            Fechaini: chkFiltrarFechas.CampoCheck.Checked ? this.dtFechaInicio.DateTime : default(DateTime?),
-                            Fechafin: chkFiltrarFechas.CampoCheck.Checked ? this.dtFechaFin.DateTime : default(DateTime?),
-                            filtroEstados: this.filtroEstados, tipobd: this.tipobd);
+                            fechaini: chkFiltrarFechas.CampoCheck.Checked ? this.dtFechaInicio.DateTime : default(DateTime?),
+                            fechafin: chkFiltrarFechas.CampoCheck.Checked ? this.dtFechaFin.DateTime : default(DateTime?),
+                            filtroEstado: this.filtroEstados, tipobd: this.tipobd);
 
                     }
                     // Objectives with no grades add no pages.
@@ -1459,7 +1459,7 @@ namespace Comun.Expedientes.Paneles
             int codPlantilla;
             // A template stored under "plantillaCalificacion" is used without asking. Otherwise
             // the user picks one, and cancelling stops the print.
-            configplantillas configPlantilla = ServicioPlantillas.buscarConfigplantillas(instancia, this.numEmpresa, "plantillaCalificacion");
+            Modelo.Entidades.Plantillas.configplantillas configPlantilla = ServicioPlantillas.buscarConfigplantillas(instancia, this.numEmpresa, "plantillaCalificacion");
             if (configPlantilla == null)
             {
                 // The template list is limited to ListadoCalificación.
@@ -1525,7 +1525,7 @@ namespace Comun.Expedientes.Paneles
             string[] tiposPlantilla;
             // The template type depends on tipobd and, for Prodat, on the program version.
             // Admin_03 uses ToDescription where the others use ToString.
-            if (tipobd == (int)ListaBaseDatos.Prodat)
+            if (tipobd == (int)Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Cliente)
             {
                 if (ObtenerConfiguracion.versionPrograma == ObtenerConfiguracion.version.Admin_03)
                 {

@@ -26,7 +26,7 @@ namespace Comun.Expedientes.Pestañas
             parametros.icodcli = getIcodcliSeleccionado();
             parametros.Instancia = instancia;
             parametros.NumEmpresa = numEmpresa;
-            AuxDashboardCliente.AbrirDashboardCliente(parametros);
+            DashboardCliente.AuxDashboardCliente.AbrirDashboardCliente(parametros);
         }
 
         #region "Altas"

@@ -1,5 +1,8 @@
 using System;
+using System.Data;
+using System.Linq;
 using System.Windows.Forms;
+using Modelo.Entidades;
 using Comun.Auxiliar;
 using static Comun.Auxiliar.Disenho;
 using Modelo.Contexto;
@@ -149,6 +152,17 @@ namespace Comun.Expedientes.Pestañas
             aplicarFiltro();
         }
 
+        private void OpcionesVisualizacion()
+        {
+            if (!MostrarBotonesGrid)
+            {
+                pnlBotonera.Visible = false;
+                return;
+            }
+
+            Disenho.AjustarPanelBotones(_estiloBotonesGrid, pnlBotonera, pnlBotonesGrid, pnlBotonesGridImagen.Width);
+        }
+
         private void aplicarFiltro()
         {
             if (tabla == null)
@@ -167,6 +181,14 @@ namespace Comun.Expedientes.Pestañas
         {
             if (!Modelo.Factorias.Servicios.ServicioPoderes.existeClientePoder(instancia, numEmpresa, icodcli, icodTercero))
                 Modelo.Factorias.Servicios.ServicioPoderes.anhadirPoderACliente(instancia, numEmpresa, icodcli, icodTercero);
+        }
+
+        /// <summary>
+        /// Relaciona la ficha seleccionada con la oportunidad/tarea del panel (icodcli es su icodopor).
+        /// </summary>
+        private void AltaClientesOpor(int icodClienteRelacionado)
+        {
+            Modelo.Factorias.Servicios.ServicioOportunidades.anhadirClienteRelacionadoOportunidad(instancia, numEmpresa, icodcli, icodClienteRelacionado, tipoCliente);
         }
 
         /// <summary>
@@ -191,6 +213,90 @@ namespace Comun.Expedientes.Pestañas
         private void MarcarMutuaPrincipal()
         {
             Modelo.Factorias.Servicios.ServicioClientes.AsignarMutuaPrincipal(instancia, numEmpresa, icodcli, icodprincipal > 0 ? (int?)icodprincipal : null);
+        }
+
+        #endregion
+
+        #region Terceros de una actuación de cliente
+
+        /// <summary>
+        /// Terceros de la actuación; sin actuación guardada, la tabla vacía. Los cambios quedan en la tabla
+        /// hasta grabarISegcliClientes.
+        /// </summary>
+        private DataTable CargarTablaISegCliClientes()
+        {
+            return Modelo.Factorias.Servicios.ServicioHistorial.obtenerTercerosActuacion(instancia, numEmpresa, icodcli, dfechaact, linea);
+        }
+
+        private void AltaTercerosActuacion(int icodTercero)
+        {
+            if (tabla == null || tabla.Rows.Find(icodTercero) != null)
+                return;
+            clientes tercero = Modelo.Factorias.Servicios.ServicioClientes.buscarCliente(instancia, numEmpresa, icodTercero, false);
+            DataRow fila = tabla.NewRow();
+            fila["icodtercero"] = icodTercero;
+            fila["icodcli"] = icodcli;
+            fila["snombrecli"] = tercero?.snombrecli;
+            fila["stelefonocli"] = tercero?.stelefonocli;
+            fila["smovilcli"] = tercero?.smovilcli;
+            // El primer tercero de la actuación es el principal.
+            fila["principal"] = tabla.AsEnumerable().Any(r => r.RowState != DataRowState.Deleted) ? 0 : 1;
+            tabla.Rows.Add(fila);
+        }
+
+        private void BajaTercerosActuacion(int id)
+        {
+            DataRow fila = id > 0
+                ? tabla?.AsEnumerable().FirstOrDefault(r => r.RowState != DataRowState.Deleted && Convert.ToString(r["id"]) == id.ToString())
+                : (grid.SelectedRows.Count > 0 ? ((DataRowView)grid.SelectedRows[0].DataBoundItem)?.Row : null);
+            fila?.Delete();
+        }
+
+        private void MarcarTerceroComoPrincipal(int id)
+        {
+            if (tabla == null || grid.SelectedRows.Count == 0)
+                return;
+            DataRow seleccionada = ((DataRowView)grid.SelectedRows[0].DataBoundItem)?.Row;
+            foreach (DataRow fila in tabla.Rows)
+            {
+                if (fila.RowState == DataRowState.Deleted) continue;
+                fila["principal"] = fila == seleccionada ? 1 : 0;
+            }
+        }
+
+        /// <summary>
+        /// Guarda en la actuación (dfechaact, linea) del cliente las altas, bajas y cambios de principal
+        /// hechos en la rejilla de terceros.
+        /// </summary>
+        public void grabarISegcliClientes(string instancia, int numEmpresa, DateTime dfechaact, int linea)
+        {
+            if (tabla == null)
+                return;
+            foreach (DataRow fila in tabla.Rows)
+            {
+                switch (fila.RowState)
+                {
+                    case DataRowState.Added:
+                        Modelo.Factorias.Servicios.ServicioHistorial.crearTerceroActuacion(instancia, numEmpresa, new segcliTerceros()
+                        {
+                            icodcli = icodcli,
+                            dfechaact = dfechaact,
+                            linea = linea,
+                            icodtercero = Convert.ToInt32(fila["icodtercero"]),
+                            principal = Convert.ToInt32(fila["principal"])
+                        });
+                        break;
+                    case DataRowState.Deleted:
+                        Modelo.Factorias.Servicios.ServicioHistorial.eliminarTerceroActuacion(instancia, numEmpresa, Convert.ToInt32(fila["id", DataRowVersion.Original]));
+                        break;
+                    case DataRowState.Modified:
+                        Modelo.Factorias.Servicios.ServicioHistorial.actualizarPrincipalTerceroActuacion(instancia, numEmpresa, Convert.ToInt32(fila["id"]), Convert.ToInt32(fila["principal"]) == 1);
+                        break;
+                }
+            }
+            this.dfechaact = dfechaact;
+            this.linea = linea;
+            CargarTabla(true);
         }
 
         #endregion

@@ -274,19 +274,18 @@ namespace Comun.Expedientes.Pestañas
             switch (tipointervSeleccionado)
             {
                 case TipoInterviniente.Cliente:
-                case TipoInterviniente.InterlocutorCliente:
-                case TipoInterviniente.ProveedorComisionista:
-                case TipoInterviniente.ProveedorTasador:
-                case TipoInterviniente.ProveedorCerrajero:
-                case TipoInterviniente.ProveedorReformador:
-                case TipoInterviniente.ProveedorNovacion:
-                case TipoInterviniente.ProveedorPerito:
-                case TipoInterviniente.ProveedorSubsanacion:
-                case TipoInterviniente.ProveedorNotaSimple:
-                case TipoInterviniente.ProveedorObra:
-                case TipoInterviniente.ProveedorOtros:
-                case TipoInterviniente.ProveedorGestoria:
-                    // Client and supplier kinds all open the client record. The callback reloads
+                case TipoInterviniente.Trabajador:
+                case TipoInterviniente.Potencial:
+                case TipoInterviniente.Tercero:
+                case TipoInterviniente.Paciente:
+                case TipoInterviniente.Alumno:
+                case TipoInterviniente.Compania:
+                case TipoInterviniente.Mascota:
+                case TipoInterviniente.Mutua:
+                case TipoInterviniente.Proveedor:
+                case TipoInterviniente.Voluntario:
+                case TipoInterviniente.Financiera:
+                    // Client kinds all open the client record. The callback reloads
                     // the grid so edited contact data shows.
                     Comun.Auxiliar.AbrirFichasNet.abrirFichaCliente(bco, id, null, null, (object s, clientes cliente) => CargarTabla(true));
                     break;
@@ -295,12 +294,12 @@ namespace Comun.Expedientes.Pestañas
                     // it.
                     TipoFichero tipofic = devolverEquivalenciaTipoFic(tipointervSeleccionado);
 
-                    if ((int)tipointervSeleccionado == (int)TipoInterviniente.Vehiculo)
+                    if ((int)tipointervSeleccionado == (int)TipoInterviniente.FicheroPersonalizado4)
                     {
                         frmEditarVehiculo frm = new frmEditarVehiculo(bco, id);
                         frm.ShowDialog(this);
                     }
-                    else if ((int)tipointervSeleccionado == (int)TipoInterviniente.Contacto)
+                    else if ((int)tipointervSeleccionado == (int)TipoInterviniente.FicheroContabilidad)
                     {
                         Modelo.Entidades.contacto con = Modelo.Factorias.Servicios.ServicioContactos.buscarContacto(_instancia, _numEmpresa, id, true);
                         frmEditarContacto frm = new frmEditarContacto(bco, con);
@@ -319,75 +318,8 @@ namespace Comun.Expedientes.Pestañas
 
         private TipoFichero devolverEquivalenciaTipoFic(TipoInterviniente tipointerv)
         {
-            // Kinds not listed below fall back to Fisico.
-            TipoFichero equiv = TipoFichero.Fisico;
-
-            switch (tipointerv)
-            {
-                case TipoInterviniente.FisicoInterlocutor:
-                case TipoInterviniente.JuridicoInterlocutor:
-                    equiv = TipoFichero.Interlocutor;
-                    break;
-
-                case TipoInterviniente.FisicoTitular:
-                    equiv = TipoFichero.Fisico;
-                    break;
-
-                case TipoInterviniente.JuridicoTitular:
-                case TipoInterviniente.JuridicoBien:
-                    equiv = TipoFichero.Juridico;
-                    break;
-
-                case TipoInterviniente.Contacto:
-                    equiv = TipoFichero.ContactoEmpresa;
-                    break;
-
-                case TipoInterviniente.FicheroCliente:
-                    equiv = TipoFichero.ClienteEmpresa;
-                    break; // Incluído tipo CLIENTE
-
-                case TipoInterviniente.FicheroProveedorComisionista:
-                    equiv = TipoFichero.ProveedorComisionista;
-                    break;
-
-                case TipoInterviniente.FicheroProveedorTasador:
-                    equiv = TipoFichero.ProveedorTasador;
-                    break;
-
-                case TipoInterviniente.FicheroProveedorCerrajero:
-                    equiv = TipoFichero.ProveedorCerrajero;
-                    break;
-
-                case TipoInterviniente.FicheroProveedorReformador:
-                    equiv = TipoFichero.ProveedorReformador;
-                    break;
-
-                case TipoInterviniente.FicheroProveedorPerito:
-                    equiv = TipoFichero.ProveedorPerito;
-                    break;
-
-                case TipoInterviniente.FicheroProveedorNovacion:
-                    equiv = TipoFichero.ProveedorNovacion;
-                    break;
-
-                case TipoInterviniente.FicheroProveedorSubsanacion:
-                    equiv = TipoFichero.ProveedorSubsanacion;
-                    break;
-
-                case TipoInterviniente.FicheroProveedorNotaSimple:
-                    equiv = TipoFichero.ProveedorNotaSimple;
-                    break;
-
-                case TipoInterviniente.FicheroProveedorObra:
-                    equiv = TipoFichero.ProveedorObra;
-                    break;
-
-                case TipoInterviniente.Vehiculo:
-                    equiv = TipoFichero.Vehiculos;
-                    break;
-            }
-
-            return equiv;
+            // Kinds with no file type fall back to Fisico.
+            return Modelo.Servicios.ServicioIntervinientes.ServicioIntervinientes.TipoFicheroPorTipoInterviniente(tipointerv) ?? TipoFichero.Fisico;
         }
 
         protected override void GridCellEndEdit(object sender, DataGridViewCellEventArgs e)

@@ -140,7 +140,7 @@ namespace Comun.Odontograma.Auxiliar
                 Modelo.Servicios.ServicioFacturacion.ClaseCuenta claseCuenta = 0;
                 var frmNew = Facturas.frmEditarFactura.CrearFormAltaFactura(
                 AppContext.AppContext.ContextoUsu, AppContext.AppContext.ejercicio,
-                claseCuenta, false, paciente.icodcli, tipoCuentaContable: null, seTrataDePresupuesto: false, actualizarUltimoRegistro: false, bProformaSinImportes: false);
+                claseCuenta, false, paciente.icodcli, null);
                 frmNew.AñadirCuencli(auxlist.Cast<ICuenta>().ToList(), false);
 
                 frmNew.mostrarBotonesImpresion = true;
@@ -165,9 +165,9 @@ namespace Comun.Odontograma.Auxiliar
             int icodmutua;
             if (mutuaPac == null)
             {
-                frmSeleccionarCliente frmMutua = new frmSeleccionarCliente(ServicioClientes.tipoCliente.Mutua);
+                frmSeleccionarFicha frmMutua = new frmSeleccionarFicha(AppContext.AppContext.ContextoUsu, ServicioClientes.tipoCliente.Mutua);
                 if (!(frmMutua.ShowDialog() == DialogResult.OK)) return null;
-                icodmutua = frmMutua.icodcli;
+                icodmutua = frmMutua.icodcliSeleccionado;
             }
             else
                 icodmutua = mutuaPac.icodmutua;

@@ -329,9 +329,9 @@ namespace Comun.Oportunidades.Formularios {
             if (_tipoOportunidad == ServicioOportunidades.ServicioOportunidades.TipoOportunidad.Actuacion)
                 tipoColores = Modelo.Conversores.Colores.IdTipos.TABLA_COLORES;
             else if (_tipoOportunidad == ServicioOportunidades.ServicioOportunidades.TipoOportunidad.Compras)
-                tipoColores = Modelo.Conversores.Colores.IdTipos.compraPredefinida;
+                tipoColores = Modelo.Conversores.Colores.IdTipos.TABLA_COLORESOPORTUNIDAD;
             else if (_tipoOportunidad == ServicioOportunidades.ServicioOportunidades.TipoOportunidad.Recobros)
-                tipoColores = Modelo.Conversores.Colores.IdTipos.recobroPredefinido;
+                tipoColores = Modelo.Conversores.Colores.IdTipos.TABLA_COLORESOPORTUNIDAD;
 
 
             cmbColor.CampoColor.CargarComboColor(_instancia, Modelo.Conversores.Colores.relacionTiposTabla[tipoColores].ToString(), crearFormColores, false);

@@ -236,10 +236,10 @@ namespace Comun.Oportunidades.Paneles
                 case VisualizacionFichaOportunidad.CamposFichaOportunidad.Color:
                     // Picks the colour list from the opportunity type; any type not listed uses
                     // the stage colours.
-                    this.tipoColores = IdTipos.etapas;
-                    if (tipoOportunidad == ServicioOportunidades.TipoOportunidad.Incidencia) this.tipoColores = IdTipos.estadosincidencias;
+                    this.tipoColores = IdTipos.TABLA_COLORESOPORTUNIDAD;
+                    if (tipoOportunidad == ServicioOportunidades.TipoOportunidad.Incidencia) this.tipoColores = IdTipos.TABLA_COLORESOPORTUNIDAD;
                     else if (tipoOportunidad == ServicioOportunidades.TipoOportunidad.Tarea) this.tipoColores = IdTipos.TABLA_COLORESTAREA;
-                    else if (tipoOportunidad == ServicioOportunidades.TipoOportunidad.Produccion) this.tipoColores = IdTipos.estadosproduccion;
+                    else if (tipoOportunidad == ServicioOportunidades.TipoOportunidad.Produccion) this.tipoColores = IdTipos.TABLA_COLORESOPORTUNIDAD;
                     campo.CampoColor.CargarComboColor(_instancia, Modelo.Conversores.Colores.relacionTiposTabla[tipoColores].ToString(), new FormCreateHandler(this.crearFormColores), false, 0);
                     break;
                 case VisualizacionFichaOportunidad.CamposFichaOportunidad.duracion:

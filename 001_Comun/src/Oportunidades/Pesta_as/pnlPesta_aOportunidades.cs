@@ -1156,7 +1156,7 @@ namespace Comun.Oportunidades.Pestañas
                 // attachments included.
                 if (moduloOrigen == ModulosControl.pnAgenda)
                 {
-                    var attachs = ServicioHistorial.obtenerActuacionesPorOportunidad(instancia, numEmpresa, op.icodopor, false, Modelo.Servicios.ServicioHistorial.ServicioHistorial.Orden.Ninguno);
+                    var attachs = ServicioHistorial.obtenerActuacionesPorOportunidad(instancia, numEmpresa, op.icodopor, false, Modelo.Servicios.ServicioHistorial.ServicioHistorial.Orden.Descendente);
                     var opciones = new opcionesMoverActuacion { Traspasar = true };
                     Historial.Auxiliar.MoverHistorial.CopiarActuaciones(contexto, moduloOrigen, attachs, null, tipoCliente,
                         opciones, dctoDestino: nuevoCliente, origenCliente: true, graphContext: Comun.AppContext.AppContext.GraphContext);

@@ -21,5 +21,15 @@ namespace Modelo.Entidades.Aranceles
         public double? Porcentaje { get; set; }
         public double? MinPorcentaje { get; set; }
         public double? MaxPorcentaje { get; set; }
+
+        /// <summary>
+        /// Arancel sin regla de importe (ni fijo, ni tabla, ni porcentajes, incrementos, reducciones
+        /// o límites): solo informa, no da importe.
+        /// </summary>
+        public bool EsInformativo()
+        {
+            return Fijo == null && Tabla == null && Porcentaje == null && Incremento == null && Reduccion == null
+                && IncrementoEuros == null && ReduccionEuros == null && MinLibre == null && MaxLibre == null;
+        }
     }
 }

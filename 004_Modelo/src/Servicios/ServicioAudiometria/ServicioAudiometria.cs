@@ -20,7 +20,7 @@ namespace Modelo.Servicios.ServicioAudiometria
         /// </summary>
         public string[] frecuencias = { "125", "250", "500", "1000", "2000", "3000", "4000", "6000", "8000" };
 
-        public enum tipoPruebas { RINNE, WEBER, ENMASC }
+        public enum tipoPruebas { RINNE, WEBER, ENMASC, LRET, VaD, Imp }
 
         /// <summary>
         /// Air and bone conduction zones for the right and left ears, in the order TextoOidoMedidas

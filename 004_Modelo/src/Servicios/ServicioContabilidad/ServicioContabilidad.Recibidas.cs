@@ -1,3 +1,4 @@
+using System;
 using Modelo.Entidades;
 
 namespace Modelo.Servicios.ServicioContabilidad
@@ -19,10 +20,11 @@ namespace Modelo.Servicios.ServicioContabilidad
         public bool EsDiarioFacturaCobrosImpModificable(string instancia, int numEmpresa, int yearfact, int inumfactura, int codsubusu, string serie, out string mensaje)
         {
             mensaje = string.Empty;
-            System.Data.DataTable previsiones = Modelo.Factorias.Servicios.ServicioCobros.obtenerPrevisionesCobro(instancia, numEmpresa, yearfact, inumfactura, codsubusu, serie);
+            System.Data.DataTable previsiones = Modelo.Factorias.Servicios.ServicioCobros.obtenerPrevisionesCobro(instancia, numEmpresa, yearfact, inumfactura, codsubusu, serie, 0);
             foreach (System.Data.DataRow fila in previsiones.Rows)
             {
-                prevcobros prevision = prevcobros.getPrevcobrosFromDataRow(fila, true);
+                prevcobros prevision = Modelo.Factorias.Servicios.ServicioCobros.buscarPrevisionCobro(instancia, numEmpresa, Convert.ToInt32(fila["id"]), false);
+                if (prevision == null) continue;
                 if (prevision.cobrado == 1 && prevision.diariocobro == "S" && prevision.fechacobro.HasValue &&
                     !EsDiarioModificable(instancia, numEmpresa, prevision.yearcontacobro ?? prevision.fechacobro.Value.Year, prevision.fechacobro.Value, out mensaje))
                     return false;

@@ -170,6 +170,22 @@ namespace Modelo.Servicios.ServicioDatosSociales
 
         #region Libros
 
+        /// <summary>
+        /// Libros de contabilidad de la sociedad (icodcli, fecha, linea, libro, año, tipolibro).
+        /// </summary>
+        public System.Data.DataTable obtenerLibros(string instancia, int numEmpresa, int icodcli, bool contrario)
+        {
+            return Dao.obtenerLibros(instancia, numEmpresa, icodcli, contrario);
+        }
+
+        /// <summary>
+        /// Borra el libro de contabilidad; su clave es cliente, línea y fecha.
+        /// </summary>
+        public void borrarLibro(string instancia, int numEmpresa, int icodcli, DateTime fecha, int linea, bool contrario)
+        {
+            Dao.borrarElemento(instancia, numEmpresa, icodcli, linea, contrario, DatosSocialesDaoSqlServer.Tipo.LibroCont, fecha);
+        }
+
         public socielib buscarLibro(string instancia, int numEmpresa, int icodcli, DateTime fecha, int linea, bool contrario)
         {
             return Dao.buscarLibro(instancia, numEmpresa, icodcli, fecha, linea, contrario);

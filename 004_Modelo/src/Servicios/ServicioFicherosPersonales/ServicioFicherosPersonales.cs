@@ -254,5 +254,29 @@ namespace Modelo.Servicios.ServicioFicherosPersonales
         {
             return FicherosPersonalesDao.anhadirTallerAExpediente(instancia, numEmpresa, inumexp, iyear, codigo, null);
         }
+
+        /// <summary>
+        /// Terceros (fichas de clientes) relacionados con el registro codigo del fichero personal cuya
+        /// tabla de relación es T (por ejemplo clipersod1). Devuelve null si no tiene ninguno.
+        /// </summary>
+        public DataTable obtenerListaTerceros<T>(string instancia, int numEmpresa, int codigo) where T : class, new()
+        {
+            return FicherosPersonalesDao.obtenerListaTerceros<T>(instancia, numEmpresa, codigo);
+        }
+
+        public void anhadirTercero<T>(string instancia, int numEmpresa, T relacion) where T : IGenericEntity, new()
+        {
+            FicherosPersonalesDao.anhadirTercero<T>(instancia, numEmpresa, relacion);
+        }
+
+        public void eliminarTercero<T>(string instancia, int numEmpresa, int codigo, int icodcli) where T : IGenericEntity, new()
+        {
+            FicherosPersonalesDao.eliminarTercero<T>(instancia, numEmpresa, codigo, icodcli);
+        }
+
+        public T buscarTercero<T>(string instancia, int numEmpresa, int codigo, int icodcli) where T : class, IGenericEntity, new()
+        {
+            return FicherosPersonalesDao.buscarTercero<T>(instancia, numEmpresa, codigo, icodcli);
+        }
     }
 }

@@ -11,6 +11,12 @@ namespace Modelo.Servicios.ServicioHistorial
     public partial class ServicioHistorial
     {
         /// <summary>
+        /// Avisos al operador sin permiso de borrar (siBorHist) o de modificar (siModHist) actuaciones.
+        /// </summary>
+        public string OPE_NO_BORRAR { get { return "No tienes permiso para dar de baja actuaciones."; } }
+        public string OPE_NO_MODIF { get { return "No tienes permiso para modificar actuaciones."; } }
+
+        /// <summary>
         /// Actualiza la actuación de cliente guardada con la fecha dfechaactAnt (o la suya, si no se da),
         /// dejándole la fecha nuevaFecha (o la suya, si no se da).
         /// </summary>
@@ -204,6 +210,13 @@ namespace Modelo.Servicios.ServicioHistorial
                 return string.Format("Historial ({0})", etiqueta);
             string numero = expediente.expediente?.ToString() ?? string.Format("{0}/{1}", expediente.inumexp, expediente.iyear);
             return string.Format("Historial ({0}: {1} - {2})", etiqueta, numero, expediente.descripcion);
+        }
+        /// <summary>
+        /// Si el tipo de actuación es el de las órdenes de trabajo ("Orden de Trabajo"), que llevan número de orden propio.
+        /// </summary>
+        public bool esActuacionOrdenTrabajo(string tipoActuacion)
+        {
+            return string.Equals(tipoActuacion?.Trim(), "Orden de Trabajo", StringComparison.OrdinalIgnoreCase);
         }
     }
 }

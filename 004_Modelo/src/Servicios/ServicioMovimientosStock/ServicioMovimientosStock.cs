@@ -13,7 +13,7 @@ namespace Modelo.Servicios.ServicioMovimientosStock
     /// Este servicio define las operaciones disponibles para manejar
     /// los movimientos de stock de los artículos y sus lotes.
     /// </summary>
-    public class ServicioMovimientosStock
+    public partial class ServicioMovimientosStock
     {
         // Enlace al DAO de movimientos de stock
         public MovimientosStockDaoSqlServer movstockDao = FactoriaDAOs.MovimientosStockDAO;

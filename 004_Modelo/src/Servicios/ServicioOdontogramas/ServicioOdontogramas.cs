@@ -2399,5 +2399,31 @@ namespace Modelo.Servicios.ServicioOdontogramas
             }
         }
         #endregion
+
+        /// <summary>
+        /// Códigos de pieza que no son un diente sino una zona de la boca: los cuatro cuadrantes
+        /// (1C..4C), la arcada inferior (IN) y la superior (SU). Son los que añade
+        /// Etiquetas.obtenerEtiquetasDientes con incluirCuadrantes.
+        /// </summary>
+        private static readonly string[] PiezasCuadrante = { "1C", "2C", "3C", "4C", "IN", "SU" };
+
+        /// <summary>
+        /// Indica si la pieza seleccionada es un cuadrante o arcada en lugar de un diente.
+        /// </summary>
+        public bool EsPiezaCuadrante(string pieza)
+        {
+            if (string.IsNullOrWhiteSpace(pieza)) return false;
+            string codigo = pieza.Trim();
+            return PiezasCuadrante.Any(c => string.Equals(c, codigo, StringComparison.OrdinalIgnoreCase));
+        }
+
+        /// <summary>
+        /// Indica si la entrada del historial odontológico es de un cuadrante o arcada: no tiene
+        /// diente y su info guarda el código de la zona.
+        /// </summary>
+        public bool EsPiezaCuadrante(segodont odont)
+        {
+            return odont != null && odont.diente == 0 && EsPiezaCuadrante(odont.info);
+        }
     }
 }

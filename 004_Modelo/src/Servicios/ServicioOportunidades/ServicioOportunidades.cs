@@ -335,6 +335,16 @@ namespace Modelo.Servicios.ServicioOportunidades
         }
 
         /// <summary>
+        /// Como la siguiente, con las limiteActuaciones primeras actuaciones (todas si no es positivo).
+        /// </summary>
+        public string CargarNotasHistorial(string instancia, config configuracion, List<ActuacionVistaNotas> actuaciones, bool esTimeReport, bool enRtf, bool conExpediente, int limiteActuaciones)
+        {
+            if (limiteActuaciones > 0 && actuaciones.Count > limiteActuaciones)
+                actuaciones = actuaciones.GetRange(0, limiteActuaciones);
+            return CargarNotasHistorial(configuracion, actuaciones, esTimeReport, enRtf, conExpediente);
+        }
+
+        /// <summary>
         /// Texto de las notas del historial de una oportunidad: fecha, usuario y actuación de cada
         /// línea seguidos de sus notas (y del tiempo en time report).
         /// </summary>

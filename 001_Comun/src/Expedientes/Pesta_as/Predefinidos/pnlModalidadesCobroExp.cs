@@ -29,7 +29,7 @@ namespace Comun.Expedientes.Pestañas.Predefinidos
 
             // Keys are boxed short values, so a periodicity stored as another numeric type will
             // not match them. Enum members sharing one value would make Add throw.
-            foreach (PeriodicidadesCobros val in Enum.GetValues(typeof(PeriodicidadesCobros)))
+            foreach (Modelo.Entidades.expModalidadesCobro.PeriodicidadesCobros val in Enum.GetValues(typeof(Modelo.Entidades.expModalidadesCobro.PeriodicidadesCobros)))
                 dicPerio.Add(((short)val), val.ToString());
 
             List<IColumnaGrid> grid = new List<IColumnaGrid>()
