@@ -453,7 +453,7 @@ namespace Comun
 
 		private void txtTarifa_event(object sender, EventArgs e)
 		{
-			frmTarifas frm = null;
+			Comun.Facturas.Forms.frmTarifas frm = null;
 			if (!(sender is MNTextEdit)) return;
 			MNTextEdit txt = (MNTextEdit)sender;
 			if (e.GetType() == typeof(KeyPressEventArgs))
@@ -470,13 +470,13 @@ namespace Comun
 				}
 				else if (!Char.IsControl(ex.KeyChar))
 				{
-					frm = new frmTarifas(contexto, true);
+					frm = new Comun.Facturas.Forms.frmTarifas(contexto, true);
 				}
 				else return;
 			}
 			else
 			{
-				frm = new frmTarifas(contexto, true);
+				frm = new Comun.Facturas.Forms.frmTarifas(contexto, true);
 			}
 			if (frm.ShowDialog(this) == DialogResult.OK)
 			{

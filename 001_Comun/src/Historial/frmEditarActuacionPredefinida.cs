@@ -593,7 +593,7 @@ namespace Comun.Historial
 
         private void txtTarifa_event(object sender, EventArgs e)
         {
-            frmTarifas frmTarifasSeleccion = null;
+            Comun.Facturas.Forms.frmTarifas frmTarifasSeleccion = null;
 
             if (!(sender is MNTextEdit)) return;
             MNTextEdit textEdit = (MNTextEdit)sender;
@@ -611,7 +611,7 @@ namespace Comun.Historial
                 }
                 else if (!char.IsControl(kpArgs.KeyChar))
                 {
-                    frmTarifasSeleccion = new Comun.Historial.Predefinidas.frmTarifas(contexto,false);
+                    frmTarifasSeleccion = new Comun.Facturas.Forms.frmTarifas(contexto,false);
                 }
                 else
                 {
@@ -620,7 +620,7 @@ namespace Comun.Historial
             }
             else
             {
-                frmTarifasSeleccion = new Comun.Historial.Predefinidas.frmTarifas(contexto,false);
+                frmTarifasSeleccion = new Comun.Facturas.Forms.frmTarifas(contexto,false);
             }
 
             if (frmTarifasSeleccion.ShowDialog(this) == DialogResult.OK)

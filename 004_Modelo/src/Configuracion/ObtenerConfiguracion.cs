@@ -455,6 +455,8 @@ namespace Modelo.Configuracion
         public static bool BELRATOR { get; set; }
         public static bool BrabeRio { get => EtiquetasIni.BrabeRio == "1"; }
         public static bool DORNETEC { get; set; }
+        public static bool DIKEI { get; set; }
+        public static bool PREVENCIO_QUATRE_ILLES { get; set; }
         public static bool MELVOLIO { get; set; }
         public static bool WELLANIA { get; set; }
         public static bool SYRAVO { get => ConfigurationManager.AppSettings["firmaConNaturalsign"] == "1"; }

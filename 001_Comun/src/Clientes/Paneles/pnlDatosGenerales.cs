@@ -902,7 +902,7 @@ namespace Comun.Clientes.Paneles
                     break;
                 case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.gestorcuadRendimiento:
                     // Inicialización del combo
-                    _perfilesRendimiento = Modelo.Factorias.Servicios.ServicioGestorConsultas.obtenerListaCuadroMando(instancia, 1, Modelo.Entidades.gestorcuadro.TipoCuadro.GraficasTotal);
+                    _perfilesRendimiento = Modelo.Factorias.Servicios.ServicioGestorConsultas.obtenerListaCuadroMando(instancia, 1);
                     ((CustomizableComboBox)campo.CampoCombo).AsignarDataSource(_perfilesRendimiento.ToDataTable(), "id", "nombre");
                     campo.CampoCombo.SelectedValue = param ?? (-1);
                     break;

@@ -1025,7 +1025,7 @@ namespace Comun.Expedientes.Paneles
                 string valorAnt = vEtiqUsuarioVigente.valor;
                 Modelo.Factorias.Servicios.ServicioEtiquetasIni.actualizarEtiquetasUsuarios(instancia, valorAnt, frmCambiarLabel.Texto);
                 Modelo.Factorias.Servicios.ServicioComun.actualizarEtiexcelCompletoUsuarios(instancia, valorAnt, frmCambiarLabel.Texto);
-                VisualizacionFichaExp.actualizarEtiquetasUsuario(instancia);
+                Modelo.Configuracion.Visualizacion.actualizarEtiquetasUsuario(instancia);
 
                 if (campoUsuario != null)
                     campoUsuario.Etiqueta = frmCambiarLabel.Texto;

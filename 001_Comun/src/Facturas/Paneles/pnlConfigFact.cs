@@ -7,6 +7,7 @@ using Modelo.Entidades;
 using Comun.Clientes.Formularios;
 using Comun.AppContext;
 using Modelo.Entidades.Generic.UsuX;
+using Comun.Facturas.Forms;
 
 namespace Comun.Facturas.Paneles
 {

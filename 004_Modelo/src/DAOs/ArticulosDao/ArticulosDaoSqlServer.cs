@@ -391,8 +391,25 @@ namespace Modelo.DAOs.ArticulosDao
             // persisted by this class.
             articuloRecuperado.tipodosis = FactoriaConexionSqlServer.getNullableString(fila["tipodosis"]);
             articuloRecuperado.vendidoen = FactoriaConexionSqlServer.getNullableString(fila["vendidoen"]);
+            if (fila.Table.Columns.Contains("idfamilia"))
+                articuloRecuperado.idfamilia = FactoriaConexionSqlServer.getNullableInt(fila["idfamilia"]);
+            if (fila.Table.Columns.Contains("idsubfamilia"))
+                articuloRecuperado.idsubfamilia = FactoriaConexionSqlServer.getNullableInt(fila["idsubfamilia"]);
             
             return articuloRecuperado;
+        }
+
+        /// <summary>
+        /// Guarda la familia y la subfamilia del artículo (no van en Update).
+        /// </summary>
+        public void ActualizarFamiliaArticulo(string instancia, int numEmpresa, articulos articulo)
+        {
+            List<Parametro> parametrosConsulta = new List<Parametro>();
+            parametrosConsulta.Add(new Parametro(DbType.Int32, "id", articulo.id));
+            parametrosConsulta.Add(new Parametro(DbType.Int32, "idfamilia", articulo.idfamilia));
+            parametrosConsulta.Add(new Parametro(DbType.Int32, "idsubfamilia", articulo.idsubfamilia));
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa),
+                "UPDATE articulos SET idfamilia = @idfamilia, idsubfamilia = @idsubfamilia WHERE id = @id", parametrosConsulta);
         }
 
         /// <summary>

@@ -1,3 +1,5 @@
+using System;
+using System.Data;
 using System.Management.Instrumentation;
 
 namespace Modelo.Servicios.ServicioArticulos
@@ -14,6 +16,23 @@ namespace Modelo.Servicios.ServicioArticulos
             if (articulo == null && lanzarExcepcion)
                 throw new InstanceNotFoundException(codbarras + " articulos");
             return articulo;
+        }
+
+        /// <summary>
+        /// Artículos de la pestaña; con soloCatalogados quedan fuera los descatalogados (descatalogado
+        /// distinto de NULL y de 0), como en obtenerArticulosCatalogados.
+        /// </summary>
+        public DataTable obtenerArticulosPorPestaña(string instancia, int numEmpresa, int idPestana, bool soloCatalogados)
+        {
+            DataTable tabla = obtenerArticulosPorPestaña(instancia, numEmpresa, idPestana);
+            if (!soloCatalogados || !tabla.Columns.Contains("descatalogado")) return tabla;
+            foreach (DataRow fila in tabla.Select())
+            {
+                if (fila["descatalogado"] != DBNull.Value && Convert.ToInt32(fila["descatalogado"]) != 0)
+                    fila.Delete();
+            }
+            tabla.AcceptChanges();
+            return tabla;
         }
     }
 }

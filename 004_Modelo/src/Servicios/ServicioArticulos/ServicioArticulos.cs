@@ -191,6 +191,7 @@ namespace Modelo.Servicios.ServicioArticulos
             try
             {
                 Factorias.FactoriaDAOs.ArticulosDAO.Update(instancia, numEmpresa, articulo);
+                Factorias.FactoriaDAOs.ArticulosDAO.ActualizarFamiliaArticulo(instancia, numEmpresa, articulo);
             }
             catch (Exception e)
             {

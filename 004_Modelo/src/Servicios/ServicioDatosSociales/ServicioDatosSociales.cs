@@ -186,6 +186,84 @@ namespace Modelo.Servicios.ServicioDatosSociales
             Dao.borrarElemento(instancia, numEmpresa, icodcli, linea, contrario, DatosSocialesDaoSqlServer.Tipo.LibroCont, fecha);
         }
 
+        #region Cuentas anuales y retenciones
+
+        /// <summary>
+        /// Cuentas anuales de la sociedad (icodcli, fecha, linea, cuentas, presentado).
+        /// </summary>
+        public System.Data.DataTable obtenerCuentas(string instancia, int numEmpresa, int icodcli, bool contrario)
+        {
+            return Dao.obtenerCuentas(instancia, numEmpresa, icodcli, contrario);
+        }
+
+        public sociecue buscarCuenta(string instancia, int numEmpresa, int icodcli, DateTime fecha, int linea, bool contrario)
+        {
+            return Dao.buscarCuenta(instancia, numEmpresa, icodcli, fecha, linea, contrario);
+        }
+
+        public void crearCuenta(string instancia, int numEmpresa, sociecue cuenta, bool contrario)
+        {
+            Dao.crearCuenta(instancia, numEmpresa, cuenta, contrario);
+        }
+
+        /// <summary>
+        /// La fecha forma parte de la clave: si cambia, se borra la de la fecha anterior y se crea de nuevo.
+        /// </summary>
+        public void actualizarCuenta(string instancia, int numEmpresa, DateTime fechaAnterior, sociecue cuenta, bool contrario)
+        {
+            if (fechaAnterior == cuenta.fecha)
+            {
+                Dao.actualizarCuenta(instancia, numEmpresa, cuenta, contrario);
+                return;
+            }
+            Dao.borrarElemento(instancia, numEmpresa, cuenta.icodcli, cuenta.linea, contrario, DatosSocialesDaoSqlServer.Tipo.Cuentas, fechaAnterior);
+            Dao.crearCuenta(instancia, numEmpresa, cuenta, contrario);
+        }
+
+        public void borrarCuenta(string instancia, int numEmpresa, int icodcli, DateTime fecha, int linea, bool contrario)
+        {
+            Dao.borrarElemento(instancia, numEmpresa, icodcli, linea, contrario, DatosSocialesDaoSqlServer.Tipo.Cuentas, fecha);
+        }
+
+        /// <summary>
+        /// Retenciones de la sociedad (icodcli, fecha, linea, descripcion).
+        /// </summary>
+        public System.Data.DataTable obtenerRetenciones(string instancia, int numEmpresa, int icodcli, bool contrario)
+        {
+            return Dao.obtenerRetenciones(instancia, numEmpresa, icodcli, contrario);
+        }
+
+        public sociereten buscarRetencion(string instancia, int numEmpresa, int icodcli, DateTime fecha, int linea, bool contrario)
+        {
+            return Dao.buscarRetencion(instancia, numEmpresa, icodcli, fecha, linea, contrario);
+        }
+
+        public void crearRetencion(string instancia, int numEmpresa, sociereten retencion, bool contrario)
+        {
+            Dao.crearRetencion(instancia, numEmpresa, retencion, contrario);
+        }
+
+        /// <summary>
+        /// La fecha forma parte de la clave: si cambia, se borra la de la fecha anterior y se crea de nuevo.
+        /// </summary>
+        public void actualizarRetencion(string instancia, int numEmpresa, DateTime fechaAnterior, sociereten retencion, bool contrario)
+        {
+            if (fechaAnterior == retencion.fecha)
+            {
+                Dao.actualizarRetencion(instancia, numEmpresa, retencion, contrario);
+                return;
+            }
+            Dao.borrarElemento(instancia, numEmpresa, retencion.icodcli, retencion.linea, contrario, DatosSocialesDaoSqlServer.Tipo.Retenciones, fechaAnterior);
+            Dao.crearRetencion(instancia, numEmpresa, retencion, contrario);
+        }
+
+        public void borrarRetencion(string instancia, int numEmpresa, int icodcli, DateTime fecha, int linea, bool contrario)
+        {
+            Dao.borrarElemento(instancia, numEmpresa, icodcli, linea, contrario, DatosSocialesDaoSqlServer.Tipo.Retenciones, fecha);
+        }
+
+        #endregion
+
         public socielib buscarLibro(string instancia, int numEmpresa, int icodcli, DateTime fecha, int linea, bool contrario)
         {
             return Dao.buscarLibro(instancia, numEmpresa, icodcli, fecha, linea, contrario);

@@ -218,5 +218,130 @@ namespace Modelo.Servicios.ServicioHistorial
         {
             return string.Equals(tipoActuacion?.Trim(), "Orden de Trabajo", StringComparison.OrdinalIgnoreCase);
         }
+        /// <summary>
+        /// Filas (dfechaact, linea) de la tabla que son de esa actuación.
+        /// </summary>
+        private static System.Data.DataTable FiltrarPorActuacion(System.Data.DataTable tabla, DateTime dfechaact, int linea)
+        {
+            System.Data.DataTable resultado = tabla.Clone();
+            foreach (System.Data.DataRow fila in tabla.Rows)
+                if (fila["dfechaact"] != DBNull.Value && Convert.ToDateTime(fila["dfechaact"]).Date == dfechaact.Date
+                    && fila["linea"] != DBNull.Value && Convert.ToInt32(fila["linea"]) == linea)
+                    resultado.ImportRow(fila);
+            return resultado;
+        }
+
+        /// <summary>
+        /// Correos asociados a la actuación, como filas de obtenerIdsCorreosExpediente.
+        /// </summary>
+        public System.Data.DataTable actuacionExpedienteTieneCorreos(string instancia, int numEmpresa, int inumexp, int iyear, DateTime fechaActuacion, int linea, bool comoTabla)
+        {
+            return FiltrarPorActuacion(obtenerIdsCorreosExpediente(instancia, numEmpresa, inumexp, iyear), fechaActuacion, linea);
+        }
+
+        public System.Data.DataTable actuacionClienteTieneCorreos(string instancia, int numEmpresa, int icodcli, DateTime fechaActuacion, int linea, bool comoTabla)
+        {
+            return FiltrarPorActuacion(obtenerIdsCorreosCliente(instancia, numEmpresa, icodcli), fechaActuacion, linea);
+        }
+
+        /// <summary>
+        /// Mensajes internos asociados a la actuación, como filas de ObtenerIdsMensajesInternos*.
+        /// </summary>
+        public System.Data.DataTable actuacionExpedienteTieneMensajesInternos(string instancia, int numEmpresa, int inumexp, int iyear, DateTime fechaActuacion, int linea, bool comoTabla)
+        {
+            return FiltrarPorActuacion(ObtenerIdsMensajesInternosExpediente(instancia, numEmpresa, inumexp, iyear), fechaActuacion, linea);
+        }
+
+        public System.Data.DataTable actuacionClienteTieneMensajesInternos(string instancia, int numEmpresa, int icodcli, DateTime fechaActuacion, int linea, bool comoTabla)
+        {
+            return FiltrarPorActuacion(ObtenerIdsMensajesInternosCliente(instancia, numEmpresa, icodcli), fechaActuacion, linea);
+        }
+        private static void AñadirFilas(ref System.Data.DataTable resultado, System.Data.DataTable tabla)
+        {
+            if (tabla == null) return;
+            if (resultado == null) resultado = tabla.Copy();
+            else resultado.Merge(tabla);
+        }
+
+        /// <summary>
+        /// Expedientes dados como "inumexp-iyear".
+        /// </summary>
+        private static IEnumerable<int[]> ClavesExpedientes(string[] expedientes)
+        {
+            foreach (string expediente in expedientes)
+            {
+                string[] partes = expediente.Split('-');
+                yield return new int[] { Convert.ToInt32(partes[0]), Convert.ToInt32(partes[1]) };
+            }
+        }
+
+        /// <summary>
+        /// Correos (y, con conInternos, mensajes internos) de las actuaciones de varios clientes.
+        /// </summary>
+        public System.Data.DataTable ObtenerIdsCorreosEInternos(string instancia, int numEmpresa, int[] icodclis, bool conInternos)
+        {
+            System.Data.DataTable resultado = null;
+            foreach (int icodcli in icodclis)
+            {
+                AñadirFilas(ref resultado, obtenerIdsCorreosCliente(instancia, numEmpresa, icodcli));
+                if (conInternos) AñadirFilas(ref resultado, ObtenerIdsMensajesInternosCliente(instancia, numEmpresa, icodcli));
+            }
+            return resultado ?? new System.Data.DataTable();
+        }
+
+        public System.Data.DataTable ObtenerIdsCorreosEInternos(string instancia, int numEmpresa, string[] expedientes, bool conInternos)
+        {
+            System.Data.DataTable resultado = null;
+            foreach (int[] clave in ClavesExpedientes(expedientes))
+            {
+                AñadirFilas(ref resultado, obtenerIdsCorreosExpediente(instancia, numEmpresa, clave[0], clave[1]));
+                if (conInternos) AñadirFilas(ref resultado, ObtenerIdsMensajesInternosExpediente(instancia, numEmpresa, clave[0], clave[1]));
+            }
+            return resultado ?? new System.Data.DataTable();
+        }
+
+        /// <summary>
+        /// Adjuntos (y, con conDocumentos, documentos) de las actuaciones de varios clientes.
+        /// </summary>
+        public System.Data.DataTable ObtenerIdsAdjuntosYDocumentos(string instancia, int numEmpresa, int[] icodclis, bool conDocumentos)
+        {
+            System.Data.DataTable resultado = null;
+            foreach (int icodcli in icodclis)
+            {
+                AñadirFilas(ref resultado, obtenerIdsAdjuntosCliente(instancia, numEmpresa, icodcli));
+                if (conDocumentos) AñadirFilas(ref resultado, obtenerIdsDocumentosCliente(instancia, numEmpresa, icodcli));
+            }
+            return resultado ?? new System.Data.DataTable();
+        }
+
+        public System.Data.DataTable ObtenerIdsAdjuntosYDocumentos(string instancia, int numEmpresa, string[] expedientes, bool conDocumentos)
+        {
+            System.Data.DataTable resultado = null;
+            foreach (int[] clave in ClavesExpedientes(expedientes))
+            {
+                AñadirFilas(ref resultado, obtenerIdsAdjuntosExpediente(instancia, numEmpresa, clave[0], clave[1]));
+                if (conDocumentos) AñadirFilas(ref resultado, obtenerIdsDocumentosExpediente(instancia, numEmpresa, clave[0], clave[1]));
+            }
+            return resultado ?? new System.Data.DataTable();
+        }
+
+        /// <summary>
+        /// Documentos de las actuaciones de varios clientes o expedientes.
+        /// </summary>
+        public System.Data.DataTable ObtenerIdsDocumentos(string instancia, int numEmpresa, int[] icodclis)
+        {
+            System.Data.DataTable resultado = null;
+            foreach (int icodcli in icodclis)
+                AñadirFilas(ref resultado, obtenerIdsDocumentosCliente(instancia, numEmpresa, icodcli));
+            return resultado ?? new System.Data.DataTable();
+        }
+
+        public System.Data.DataTable ObtenerIdsDocumentos(string instancia, int numEmpresa, string[] expedientes)
+        {
+            System.Data.DataTable resultado = null;
+            foreach (int[] clave in ClavesExpedientes(expedientes))
+                AñadirFilas(ref resultado, obtenerIdsDocumentosExpediente(instancia, numEmpresa, clave[0], clave[1]));
+            return resultado ?? new System.Data.DataTable();
+        }
     }
 }

@@ -12,6 +12,22 @@ namespace Modelo.Servicios.ServicioProductos
         /// <summary>
         /// La oportunidad predefinida (producto) con ese código; null si no existe y no se pide excepción.
         /// </summary>
+        /// <summary> Enlaza el ítem (tarea predefinida) con el tipo de expediente, si no lo estaba (tabla tareastipoexp) </summary>
+        public void añadirProductoATipoExpediente(string instancia, int numEmpresa, int icodproducto, int itipoexp)
+        {
+            System.Collections.Generic.List<DAOs.Factorias.Parametro> parametros = new System.Collections.Generic.List<DAOs.Factorias.Parametro> { new DAOs.Factorias.Parametro(System.Data.DbType.Int32, "icodproducto", icodproducto), new DAOs.Factorias.Parametro(System.Data.DbType.Int32, "itipoexp", itipoexp) };
+            string conexion = Configuracion.ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa);
+            if (System.Convert.ToInt32(DAOs.Factorias.FactoriaConexionSqlServer.ejecutarConsultaValorUnico(conexion, "SELECT COUNT(*) FROM tareastipoexp WHERE itipoexp = @itipoexp AND icodproducto = @icodproducto", parametros)) == 0)
+                DAOs.Factorias.FactoriaConexionSqlServer.ejecutarConsultaEscritura(conexion, "INSERT INTO tareastipoexp (itipoexp, icodproducto) VALUES (@itipoexp, @icodproducto)", parametros);
+        }
+
+        public void eliminarProductoATipoExpediente(string instancia, int numEmpresa, int icodproducto, int itipoexp)
+        {
+            System.Collections.Generic.List<DAOs.Factorias.Parametro> parametros = new System.Collections.Generic.List<DAOs.Factorias.Parametro> { new DAOs.Factorias.Parametro(System.Data.DbType.Int32, "icodproducto", icodproducto), new DAOs.Factorias.Parametro(System.Data.DbType.Int32, "itipoexp", itipoexp) };
+            DAOs.Factorias.FactoriaConexionSqlServer.ejecutarConsultaEscritura(Configuracion.ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa),
+                "DELETE FROM tareastipoexp WHERE itipoexp = @itipoexp AND icodproducto = @icodproducto", parametros);
+        }
+
         public productos buscarProducto(string instancia, int numEmpresa, int icodproducto, bool throwIfNotExists = false)
         {
             productos producto = FactoriaDAOs.ProductosDAO.buscarProducto(instancia, numEmpresa, icodproducto);
