@@ -323,20 +323,10 @@ namespace Comun
                 // validated and saved.
                 this.accion.GetInvocationList().First().DynamicInvoke();
             }
-            if(!ValidarDatosActuacion()) return;
-            this.DialogResult = DialogResult.OK;
-            await GuardarActuacion();
+            if (!await Aceptar(autoguardado)) return;
             // The snapshot is refreshed after every save, manual or automatic, so later change
             // checks compare against what was last stored.
             actuOriginal = (IActuacion)this.actuacion.Clone();
-            // When the repetition period has changed, the stored state, privacy level and period
-            // are reset to the saved values so the next save compares against them.
-            if (periodo != this.tiempoRepeticion)
-            {
-                indiceEstado = this.estadoProceso;
-                indiceNivel = this.nivelPrivacidad;
-                periodo = this.tiempoRepeticion;
-            }
         }
 
         private void finalizarAutoguardado(object sender, EventArgs e)
@@ -370,28 +360,12 @@ namespace Comun
             DateTime dtIniEvento = DateTime.Now;
             if(autoGuardadoActivo) this.esperaAutoguardado();
             this.cancelar = false;
-            if (!ValidarDatosActuacion()) return;
-            this.DialogResult = DialogResult.OK; 
-            await GuardarActuacion();
-            actuOriginal = (IActuacion)this.actuacion.Clone();
-            if (periodo != this.tiempoRepeticion)
-            {
-                indiceEstado = this.estadoProceso;
-                indiceNivel = this.nivelPrivacidad;
-                periodo = this.tiempoRepeticion;
-            }
+            // The form closes with grabarYSeguir set; the caller then opens the next one
+            // (CrearFrmEditarActuacionDevolviendoActu).
+            grabarYSeguir = true;
+            if (!await Aceptar()) return;
             DateTime dtFinEvento = DateTime.Now;
-            this.DialogResult = DialogResult.None;
-            // A fresh form is opened on the same case, year and activity date. The start time is
-            // handed over for the timing log below.
-            frmEditarActuacion _frmEditar = new frmEditarActuacion(contexto, false, (int)codigo, (int)iyear, null, (int)actuacion.id, false, "Actuaciones", operador, configuracion, false, modulo, null, false, esExpediente, "", -1, -1, configuracion.bDarDeBajaActuConservaFichero, false, actuacion.dfechaact.GetValueOrDefault().Date, "", false, "", "", 0, 0, "", "",
-                false, false, false, false, false, null, false, false, true, null, null, -1, null, null, false, null, null, null, null, null, null, null, null, null, null, null, null, false, fechaActuacion: actuacion.dfechaact, Licencia: Licencias.IdLicencia, mostrarAnimacionCarga: true);
-            _frmEditar.dtIniEvento = dtIniEvento; // Guardamos la fecha inicio del evento para pasarla por parámetro a ServicioReflexion
-            Close();
-            _frmEditar.Show();
-            _frmEditar.Focus();
-            RecordarPosicionIniMaximizadoDespues = false;
-            DebugMNLog.LogDebug($"Actuación Guardada (4). Grabar y Seguir: {(dtFinEvento - dtIniEvento).TotalMilliseconds}ms");
+            Modelo.Logs.LogManager.Debug($"Actuación Guardada (4). Grabar y Seguir: {(dtFinEvento - dtIniEvento).TotalMilliseconds}ms");
         }
 
         private void chkEmergente_CheckedChanged(object sender, EventArgs e)
@@ -471,7 +445,7 @@ namespace Comun
 
             if (frmPred.ShowDialog(this) == DialogResult.OK && frmPred.ActuacionSeleccionada != null)
             {
-                this.seleccionarPredefinida(frmPred.ActuacionSeleccionada);
+                this.seleccionarPredefinida(frmPred.EntidadActuacionSeleccionada);
                 this.DialogResult = DialogResult.None;
             }
         }

@@ -540,8 +540,8 @@ namespace Comun
             }
             else
             {
-                // No selected client types means an expediente was chosen.
-                if (frm.tiposClienteSeleccionados.Count == 0)
+                // No selected client means an expediente was chosen.
+                if (frm.icodcliSeleccionado == -1)
                 {
                     // Traspaso a un expediente
                     _tipoClienteTraspasar = null;
@@ -572,7 +572,7 @@ namespace Comun
                 else
                 {
                     // Traspaso a un cliente
-                    _tipoClienteTraspasar = frm.tiposClienteSeleccionados[0];
+                    _tipoClienteTraspasar = Modelo.Factorias.Servicios.ServicioClientes.obtenerTipoCliente(instancia, numEmpresa, frm.icodcliSeleccionado);
                     _idctoTraspasar = frm.icodcliSeleccionado;
                     _iyearTraspasar = -1;
 

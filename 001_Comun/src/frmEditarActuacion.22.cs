@@ -447,7 +447,7 @@ namespace Comun
 
                                         // A new billable treatment (facturable == 1) is left out
                                         // of the balance when bNoContarSaldoTratamientos is set.
-                                        if (crearNueva && clonSeg.esTratamiento == segcli.TipoTratamiento.Tratamiento)
+                                        if (crearNueva && clonSeg.esTratamiento)
                                         {
                                             if (this.configuracion.bNoContarSaldoTratamientos && clonSeg.facturable == 1)
                                                 clonSeg.saldotratamiento = false;
@@ -533,7 +533,7 @@ namespace Comun
                                         else
                                             clonSeg.saldotratamiento = true;
 
-                                        if (crearNueva && clonSeg.esTratamiento == segcli.TipoTratamiento.Tratamiento)
+                                        if (crearNueva && clonSeg.esTratamiento)
                                         {
                                             if (this.configuracion.bNoContarSaldoTratamientos && clonSeg.facturable == 1)
                                                 clonSeg.saldotratamiento = false;
@@ -709,7 +709,7 @@ namespace Comun
                                 // the default set just above. A new entry counts when facturable >
                                 // 0. An existing one counts only when it is also marked done
                                 // (acturealizada == 1).
-                                if (actuaSeg.esTratamiento == segcli.TipoTratamiento.Tratamiento)
+                                if (actuaSeg.esTratamiento)
                                 {
                                     if (this.configuracion.bNoContarSaldoTratamientos)
                                     {

@@ -164,7 +164,7 @@ namespace Comun
                             {
                                 for (int i = listaUsuarios.Count - 1; i >= 0; i--)
                                 {
-                                    var resCrear = await Modelo.Factorias.Servicios.ServicioHistorial.CrearActuacionesDesdePredefinidas(this.actuacionesCreadas, instancia, numEmpresa, this.configuracion, codigo[0], codigo[1], mnDtAlta.CampoFecha.DateTime.Date, actuacioneS, listaUsuarios[i], this.icodopor, false, true, null, null, 0, mnChkAgenda.CampoCheck.Checked && UsuarioAgenda.HasValue, mnTxtHoraInicio.CampoTiempo.Value, mnTxtTiempo.CampoTiempo.TotalSeconds, contexto);
+                                    var resCrear = await Modelo.Factorias.Servicios.ServicioHistorial.CrearActuacionesDesdePredefinidas(this.actuacionesCreadas, instancia, numEmpresa, this.configuracion, codigo[0], codigo[1], mnDtAlta.CampoFecha.DateTime.Date, actuacioneS, listaUsuarios[i], this.icodopor, false, true, null, null, 0, mnChkAgenda.CampoCheck.Checked && UsuarioAgenda.HasValue, mnTxtHoraInicio.CampoTiempo.Value, mnTxtTiempo.CampoTiempo.TotalSeconds);
                                     informes.AddRange(resCrear.Item1);
                                     // The dictionary is passed into each call and replaced by the
                                     // one returned. informes keeps growing across all calls.
@@ -184,7 +184,7 @@ namespace Comun
                                 {
                                     for (int i = listaUsuarios.Count - 1; i >= 0; i--)
                                     {
-                                        var resCrear = await Modelo.Factorias.Servicios.ServicioHistorial.CrearActuacionesDesdePredefinidas(actuacionesCreadas, instancia, numEmpresa, configuracion, codigo.Item2, -1, mnDtAlta.CampoFecha.DateTime.Date, actuacioneS, listaUsuarios[i], icodopor, false, false, null, null, 0, mnChkAgenda.CampoCheck.Checked && UsuarioAgenda.HasValue, mnTxtHoraInicio.CampoTiempo.Value, mnTxtTiempo.CampoTiempo.TotalSeconds, contexto);
+                                        var resCrear = await Modelo.Factorias.Servicios.ServicioHistorial.CrearActuacionesDesdePredefinidas(actuacionesCreadas, instancia, numEmpresa, configuracion, codigo.Item2, -1, mnDtAlta.CampoFecha.DateTime.Date, actuacioneS, listaUsuarios[i], icodopor, false, false, null, null, 0, mnChkAgenda.CampoCheck.Checked && UsuarioAgenda.HasValue, mnTxtHoraInicio.CampoTiempo.Value, mnTxtTiempo.CampoTiempo.TotalSeconds);
                                         informes.AddRange(resCrear.Item1);
                                         this.actuacionesCreadas = resCrear.Item2;
                                         errorAdjuntos = resCrear.Item3;
@@ -198,7 +198,7 @@ namespace Comun
                                         {
                                             for (int i = listaUsuarios.Count - 1; i >= 0; i--)
                                             {
-                                                var resCrear = await Modelo.Factorias.Servicios.ServicioHistorial.CrearActuacionesDesdePredefinidas(actuacionesCreadas, instancia, numEmpresa, configuracion, codigoCliente, -1, mnDtAlta.CampoFecha.DateTime.Date, actuacioneS, listaUsuarios[i], icodopor, false, false, null, null, 0, mnChkAgenda.CampoCheck.Checked && UsuarioAgenda.HasValue, mnTxtHoraInicio.CampoTiempo.Value, mnTxtTiempo.CampoTiempo.TotalSeconds, contexto);
+                                                var resCrear = await Modelo.Factorias.Servicios.ServicioHistorial.CrearActuacionesDesdePredefinidas(actuacionesCreadas, instancia, numEmpresa, configuracion, codigoCliente, -1, mnDtAlta.CampoFecha.DateTime.Date, actuacioneS, listaUsuarios[i], icodopor, false, false, null, null, 0, mnChkAgenda.CampoCheck.Checked && UsuarioAgenda.HasValue, mnTxtHoraInicio.CampoTiempo.Value, mnTxtTiempo.CampoTiempo.TotalSeconds);
                                                 informes.AddRange(resCrear.Item1);
                                                 this.actuacionesCreadas = resCrear.Item2;
                                                 errorAdjuntos = resCrear.Item3;

@@ -705,7 +705,7 @@ namespace Comun
         {
             if (_tipoPredefinido == null) return;
 
-            List<Modelo.Entidades.pestanasPredefinidas> pestañas = Modelo.Factorias.Servicios.ServicioOportunidades.obtenerPestañasPredefinidasOportunidades(instancia, numEmpresa, eTipoPredefinido.Oportunidades);
+            List<Modelo.Entidades.pestanasPredefinidas> pestañas = Modelo.Factorias.Servicios.ServicioPredefinidos.obtenerListaPestanasPredefinidas(instancia, numEmpresa, eTipoPredefinido.Oportunidades);
 
             if (_pestañaTodos && pestañas.Count > 0)
             {
@@ -730,7 +730,7 @@ namespace Comun
         {
             if (_tipoPredefinido == null) return;
 
-            List<Modelo.Entidades.pestanasPredefinidas> pestañas = Modelo.Factorias.Servicios.ServicioOportunidades.obtenerPestañasPredefinidasOportunidades(instancia, numEmpresa, (eTipoPredefinido)_tipoPredefinido);
+            List<Modelo.Entidades.pestanasPredefinidas> pestañas = Modelo.Factorias.Servicios.ServicioPredefinidos.obtenerListaPestanasPredefinidas(instancia, numEmpresa, (eTipoPredefinido)_tipoPredefinido);
 
             if (_pestañaTodos && pestañas.Count > 0)
             {
@@ -1473,7 +1473,7 @@ namespace Comun
             // mode is on and the mnsel column.
             if (TipoItem == TipoPredefinido.Honorarios && tabCategorias.SelectedTabPageIndex >= 0)
             {
-                DataTable derechos = Modelo.Factorias.Servicios.ServicioDerechos.obtenerTodosLosDerechosParaHonorarios(instancia, numEmpresa);
+                DataTable derechos = Modelo.Factorias.Servicios.ServicioDerechos.obtenerTodosLosDerechos(instancia, numEmpresa);
                 Modelo.Auxiliar.ExportadorExcel.Exportar(derechos);
             }
             else if (TipoItem == TipoPredefinido.Suplido)

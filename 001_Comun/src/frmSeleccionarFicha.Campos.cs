@@ -104,7 +104,7 @@ namespace Comun
         private bool cargaAlumnos;
         private bool aplicarFiltros;
         private int icodpac;
-        private int icodclialumno;
+        public int icodclialumno;
         private int? codigoTipoClienteOrigen;
         private bool esCargaDatosExternos;
         private string condicionClientes;

@@ -125,6 +125,68 @@ namespace Comun.Auxiliar
         }
 
         /// <summary>
+        /// Alta rápida de actuaciones de agenda entre inicio y fin para el usuario codusu, en la ficha
+        /// de la fila (sin fila, del despacho), con el tipo de alta indicado. Una clase (tipoClase) va
+        /// por el alta completa, que guarda el tipo de clase. Devuelve las actuaciones creadas;
+        /// cargaractuacion se llama con cada una.
+        /// </summary>
+        public static List<IActuacion> CrearActuacionesRapida(Control sender, DataRow fila, int numEmpresa, DateTime? inicio, DateTime? fin, bool esTarea, bool agenda,
+            int codusu, Oportunidades.pnlActuacionRapida.TipoAlta tipoAlta, bool opcion1, bool opcion2, bool opcion3, string strCodAula = null, string tipoClase = null,
+            bool esGrabarYSeguir = false, bool crearyactualmostarAppointment = false, Action<IActuacion> cargaractuacion = null)
+        {
+            List<IActuacion> creadas = new List<IActuacion>();
+            if (!string.IsNullOrEmpty(tipoClase))
+            {
+                IActuacion clase = CrearActuacion(sender, fila, inicio, fin, esGrabarYSeguir, codusu, null, null, false, tipoClase);
+                if (clase != null)
+                {
+                    creadas.Add(clase);
+                    cargaractuacion?.Invoke(clase);
+                }
+                return creadas;
+            }
+
+            ContextoUsu contexto = AppContext.AppContext.GetContextoEmpresa(numEmpresa);
+            Dictionary<string, object> llaves = LlavesDeFila(fila);
+            DateTime desde = inicio ?? DateTime.Now;
+            DateTime hasta = fin ?? desde;
+            Oportunidades.pnlActuacionRapida panel = new Oportunidades.pnlActuacionRapida();
+            if (EsExpediente(llaves))
+                panel.Inicializar(contexto, Convert.ToInt32(llaves["inumexp"]), Convert.ToInt32(llaves["iyear"]));
+            else
+                panel.Inicializar(llaves.ContainsKey("icodcli") ? Convert.ToInt32(llaves["icodcli"]) : 0, -1, contexto);
+            panel.tipoAlta = tipoAlta;
+            panel.FechaActuacion = desde.Date;
+            panel.HoraIniAct = desde;
+            panel.TiempoSegundos = (int)(hasta > desde ? (hasta - desde).TotalSeconds : 0);
+            panel.ForzarMarcaAgenda = agenda;
+            panel.Aula = strCodAula;
+            if (codusu > 0)
+            {
+                panel.Subusu = codusu;
+                panel.RespetarSubUsuAgenda = true;
+            }
+
+            using (Form ventana = new Form())
+            {
+                ventana.Text = "Actuación rápida";
+                ventana.StartPosition = FormStartPosition.CenterParent;
+                ventana.ShowInTaskbar = false;
+                ventana.ClientSize = panel.Size;
+                panel.Dock = DockStyle.Fill;
+                ventana.Controls.Add(panel);
+                panel.ActuacionAgregada += s => { if (!esGrabarYSeguir) ventana.DialogResult = DialogResult.OK; };
+                ventana.ShowDialog(sender?.FindForm());
+            }
+
+            if (panel.actuacionesCreadas.Count > 0) creadas.AddRange(panel.actuacionesCreadas.Keys);
+            else if (panel.actuCreada != null) creadas.Add(panel.actuCreada);
+            if (cargaractuacion != null)
+                foreach (IActuacion actuacion in creadas) cargaractuacion(actuacion);
+            return creadas;
+        }
+
+        /// <summary>
         /// Abre la ficha (cliente o expediente) de las claves, situada en la actuación si las claves la indican.
         /// </summary>
         public static void IrAFicha(Dictionary<string, object> llaves, int numEmpresa)

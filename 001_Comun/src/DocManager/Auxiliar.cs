@@ -24,6 +24,14 @@ namespace Comun.DocManager
             }
         }
 
+        /// <summary> Ficheros de la carpeta (sin subcarpetas) que se importan: todos menos los temporales que crea Office al abrir un fichero </summary>
+        public static string[] ObtenerFicherosImportables(string carpeta)
+        {
+            return System.IO.Directory.GetFiles(carpeta)
+                .Where(f => { string nombre = System.IO.Path.GetFileName(f); return !(nombre.StartsWith("~$") || (nombre.StartsWith("~") && nombre.EndsWith(".tmp"))); })
+                .ToArray();
+        }
+
         /// <summary> Rutas de los ficheros copiados al portapapeles (vacío si no hay) </summary>
         public static string[] ObtenerFicherosDesdeElClipboard()
         {

@@ -514,7 +514,7 @@ namespace Comun.Historial
         public frmEditarConceptoActu(Modelo.Contexto.ContextoUsu contexto, int? codusu, int icodcli, int icodopor, decimal dcto, bool esModuloVentas)
         {
             EVisualizacion evisu = EVisualizacion.Oportunidad;
-            crearFormulario(contexto, inicializarOporcuentas(icodcli, icodopor, codusu, dcto), evisu);
+            crearFormulario(contexto, inicializarOporcuentas(icodcli, icodopor, codusu, dcto, null), evisu);
         }
 
         // Llamada Oportunidades Modificar Cuenta

@@ -126,7 +126,7 @@ namespace Comun.Historial
 		private void CrearMenuAtajosRpa()
 		{
 			// Silent printing without a QR code, for use from RPA shortcuts.
-			Func<linedcto, string> imprimirSilencioso = (plantilla) => Imprimir(plantilla, imprimirConQR: false, imprimirAuto: false, accionImprimir: WordHelper.accionImprimir.imprimirSilencioso);
+			Func<linedcto, string> imprimirSilencioso = (plantilla) => Imprimir(plantilla, false, false, WordHelper.accionImprimir.imprimirSilencioso);
 			Action<int?, string, int> syncEnvioCorreo = (idPlantillaCorreo, nombreAdjunto, tipoenvioadjuntos) =>
 			{
 				// With a template id the mail goes through that template; without one a plain mail

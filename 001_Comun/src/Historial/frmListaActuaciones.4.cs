@@ -275,7 +275,7 @@ namespace Comun.Historial
 
         private void mnuPlantillasWhatsapp_Click(object sender, EventArgs e)
         {
-            using (frmPlantillasAgenda form = new frmPlantillasAgenda(instancia, numEmpresa, TipoRecordatorio.Recordatorio, true, false))
+            using (Comun.PlantillasAgenda.frmPlantillasAgenda form = new Comun.PlantillasAgenda.frmPlantillasAgenda(instancia, numEmpresa, Comun.PlantillasAgenda.TipoRecordatorio.Recordatorio, true, false))
             {
                 form.ShowDialog();
             }
@@ -301,7 +301,7 @@ namespace Comun.Historial
         private void mnuVideoZoom_Click(object sender, EventArgs e)
         {
             // Nothing happens when no client is loaded.
-            if (cliente != null) FactoriaConferencias.CrearConferencia(FactoriaConferencias.TipoConferencia.Zoom, numEmpresa, cliente.icodcli);
+            if (cliente != null) Comun.VideoConferencia.FactoriaConferencias.CrearConferencia(Comun.VideoConferencia.FactoriaConferencias.TipoConferencia.Zoom, numEmpresa, cliente.icodcli);
         }
 
         private void mnuCorreoAdjuntosNuevo_Click(object sender, EventArgs e)
@@ -326,7 +326,7 @@ namespace Comun.Historial
 
         private void btnEnviarCorreo_Click(object sender, EventArgs e)
         {
-            var configplantilla = Modelo.Factorias.Servicios.ServicioPlantillas.buscarConfigplantillas(instancia, numEmpresa, Modelo.Servicios.ServicioPlantillas.ServicioPlantillas.plantillaDef.DefPlantillaCorreoEnvioOV.ToString(), 0);
+            var configplantilla = Modelo.Factorias.Servicios.ServicioPlantillas.buscarConfigplantillas(instancia, numEmpresa, Modelo.Servicios.ServicioPlantillas.ServicioPlantillas.plantillaDef.DefPlantillaCorreoEnvioOV.ToString());
             // If a specific template for this send is configured, it is used. Otherwise an
             // ordinary mail is composed.
             if (configplantilla != null) this.pnlListaActuaciones.EnviarP(Modelo.Correo.AuxiliarCorreo.TipoSeleccionPlantilla.PlantillaEspecifica, configplantilla.valor); else this.pnlListaActuaciones.EnviarCorreo();

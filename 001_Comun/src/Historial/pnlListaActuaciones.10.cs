@@ -69,10 +69,10 @@ namespace Comun.Historial
 
             // With no client, -1 is passed as the client code.
             EnviarAdjuntosCorreo eAdjuntos = new EnviarAdjuntosCorreo(instancia, (int)numEmpresa, Inumexp, Iyear, operador, cliente is null ? -1 : cliente.icodcli, false, true, fechaActu,  linea,
-                portfirma: portfirma);
+                tipoAccept: portfirma);
             eAdjuntos.SeleccionarAdjuntosActuacion = false;
             AdjuntosAuxiliar.TipoAdjunto tipoAdjunto = EsExpediente ? AdjuntosAuxiliar.TipoAdjunto.Expediente : AdjuntosAuxiliar.TipoAdjunto.Expediente;
-            AuxCorreos.EnviarCorreo(tipoAdjunto, operador, null, eAdjuntos, AppContext.AppContext.configuracion, portfirma: portfirma);
+            AuxCorreos.EnviarCorreo(tipoAdjunto, operador, null, eAdjuntos, AppContext.AppContext.configuracion, tipoAccept: portfirma);
         }
 
         /// <summary>

@@ -75,11 +75,10 @@ namespace Comun.Historial
             else if (esHistoriaClinica)
             {
                 filtroActuaciones filtros = new filtroActuaciones();
-                filtros.TiposTratamiento = new List<segcli.TipoTratamiento> { segcli.TipoTratamiento.Sesion };
                 filtros.filtroUsuarios = filtroUsuarios;
                 filtros.filtroCentros = filtroCentros;
 
-                actuaciones = Modelo.Factorias.Servicios.ServicioHistorial.obtenerActuacionesCliente(instancia, numEmpresa, inumexp, filtros, Orden.Ascendente, configuracion);
+                actuaciones = Modelo.Factorias.Servicios.ServicioHistorial.obtenerActuacionesCliente(instancia, numEmpresa, inumexp, filtros, Orden.Ascendente);
             }
             else if (EsCliente || HistorialExpedienteEnCliente)
             {
@@ -181,9 +180,9 @@ namespace Comun.Historial
             // 101 rows; a limit of 0 or less passes 0. The same rule is used in
             // obtenerActuacionesExpediente.
             if (HistorialExpedienteEnCliente)
-                actuaciones = Modelo.Factorias.Servicios.ServicioHistorial.obtenerActuacionesExpedienteDeCliente(instancia, numEmpresa, inumexp, filtroUsuarios, false, planIndividual, filtroCentros, ActuacionPredef, "1", OrdenDfechaactDatosCargados, filtroSQLAActuaciones, LimiteActuacionesMostrar > 0 ? LimiteActuacionesMostrar + 1 : 0, configuracion, soloAgenda);
+                actuaciones = Modelo.Factorias.Servicios.ServicioHistorial.obtenerActuacionesExpedientesCliente(instancia, numEmpresa, false, false, Modelo.Servicios.ServicioComun.LoginResult.tipoRol.Cliente, inumexp);
             else
-                actuaciones = Modelo.Factorias.Servicios.ServicioHistorial.obtenerActuacionesCliente(instancia, numEmpresa, inumexp, soloRecobros, filtroUsuarios, false, false, planIndividual, filtroCentros, OrdenDfechaactDatosCargados, false, filtroSQLAActuaciones, LimiteActuacionesMostrar > 0 ? LimiteActuacionesMostrar + 1 : 0, configuracion, soloAtrasadas, soloAgenda);
+                actuaciones = Modelo.Factorias.Servicios.ServicioHistorial.obtenerActuacionesCliente(instancia, numEmpresa, inumexp, new filtroActuaciones { soloRecobros = soloRecobros, filtroUsuarios = filtroUsuarios, planTrabajo = planIndividual, filtroCentros = filtroCentros, filtroSQL = filtroSQLAActuaciones, rowLimit = LimiteActuacionesMostrar > 0 ? LimiteActuacionesMostrar + 1 : 0, soloAgenda = soloAgenda }, OrdenDfechaactDatosCargados);
 
             // Set only after the query returns, so the next call compares against the filter that
             // produced the rows now held in actuaciones.
@@ -206,7 +205,7 @@ namespace Comun.Historial
             if (EsPestanaHistorialTareas)
             {
                 /// que solo recopile tareas
-                actuaciones = Modelo.Factorias.Servicios.ServicioHistorial.obtenerActuacionesOportunidadPorExpRelacionado(instancia, numEmpresa, inumexp, iyear, Orden.Ascendente, filtroSQLAActuaciones, maxRows, soloAgenda);
+                actuaciones = Modelo.Factorias.Servicios.ServicioHistorial.obtenerActuacionesOportunidadPorExpRelacionado(instancia, numEmpresa, inumexp, iyear, Orden.Ascendente);
             }
             else
             {
@@ -216,13 +215,12 @@ namespace Comun.Historial
                     // este es para la vista principal de Historial
                     actuaciones = Modelo.Factorias.Servicios.ServicioHistorial.obtenerActuacionesExpedienteCompletas(instancia, numEmpresa, inumexp,
                         iyear, filtroUsuarios, false, false, filtroCentros, ActuacionPredef, "1",
-                        OrdenDfechaactDatosCargados, filtroSQLAActuaciones,
-                        LimiteActuacionesMostrar > 0 ? LimiteActuacionesMostrar + 1 : 0, configuracion, soloAtrasadas, soloAgenda);
+                        OrdenDfechaactDatosCargados, filtroSQLAActuaciones, soloAgenda);
                 }
                 else
                 {
-                    actuaciones = Modelo.Factorias.Servicios.ServicioHistorial.obtenerActuacionesExpedienteCompletas(instancia, numEmpresa, inumexp, iyear, filtroUsuarios, false, false, filtroCentros, OrdenDfechaactDatosCargados, filtroSQLAActuaciones,
-                           LimiteActuacionesMostrar > 0 ? LimiteActuacionesMostrar + 1 : 0, configuracion, soloAtrasadas, soloAgenda);
+                    actuaciones = Modelo.Factorias.Servicios.ServicioHistorial.obtenerActuacionesExpedienteCompletas(instancia, numEmpresa, inumexp, iyear, filtroUsuarios, false, false, filtroCentros, null, null,
+                           OrdenDfechaactDatosCargados, filtroSQLAActuaciones, soloAgenda);
                 }
             }
             FiltroBusquedaAnterior = filtroSQLAActuaciones;

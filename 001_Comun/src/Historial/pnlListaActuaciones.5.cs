@@ -193,7 +193,7 @@ namespace Comun.Historial
 
                 mnuCorreoPlantillaAdj.Visible = conPlantillaYAdjuntosToolStripMenuItem.Visible = true;
 
-                AuxiliarDisenho.AjustarPanelBotones(this.EstiloBotonesGrid, this.pnlScroll, this.pnlBotonesGrid, pnlBotonesGridImagen.Width);
+                Comun.Auxiliar.Disenho.AjustarPanelBotones(this.EstiloBotonesGrid, this.pnlScroll, this.pnlBotonesGrid, pnlBotonesGridImagen.Width);
 
                 botonesInicializados = true;
             }
@@ -614,7 +614,7 @@ namespace Comun.Historial
 
             // -1 means the case has no odontogram yet, so one is created before the editor opens.
             if (idOdontograma == -1)
-                idOdontograma = ServicioOdontogramas.CrearNuevoOdontograma(contexto, inumexp);
+                idOdontograma = ServicioOdontogramas.crearNuevoOdontograma(instancia, numEmpresa, inumexp);
 
             using (frmEditarHistorial edHistorial = new frmEditarHistorial(contexto, idOdontograma, false, false, false, Modelo.Servicios.ServicioOdontogramas.TipoHistorialOdont.Nuevo))
             {

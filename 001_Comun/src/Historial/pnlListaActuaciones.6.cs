@@ -73,7 +73,7 @@ namespace Comun.Historial
                         sDepurarCatch = String.Format("icodcli: {0}, iyear: {1}, dfecha: {2}, linea: {3}, empresa: {4}",
                             inumexp.ToString(), iyear.ToString(), dfechaact.ToString(), linea.ToString(), numEmpresa.ToString());
 
-                        if (ServicioHistorial.sePuedeBorrarSegcli(instancia, numEmpresa, inumexp, dfechaact, linea, out mensajeDependenciasActuacion, true, true))
+                        if (ServicioHistorial.sePuedeBorrarSegcli(instancia, numEmpresa, inumexp, dfechaact, linea, out mensajeDependenciasActuacion, true))
                             ServicioHistorial.borrarActuacionCliente(instancia, numEmpresa, inumexp, dfechaact, linea, true, true);
                     }
                     else
@@ -81,7 +81,7 @@ namespace Comun.Historial
                         sDepurarCatch = String.Format("inumexp: {0}, iyear: {1}, dfecha: {2}, linea: {3}, empresa: {4}",
                             inumexp.ToString(), iyear.ToString(), dfechaact.ToString(), linea.ToString(), numEmpresa.ToString());
 
-                        if (ServicioHistorial.sePuedeBorrarSegexp(instancia, numEmpresa, inumexp, iyear, dfechaact, linea, out mensajeDependenciasActuacion, true, true))
+                        if (ServicioHistorial.sePuedeBorrarSegexp(instancia, numEmpresa, inumexp, iyear, dfechaact, linea, out mensajeDependenciasActuacion, true))
                             ServicioHistorial.borrarActuacionExpediente(instancia, numEmpresa, inumexp, iyear, dfechaact, linea, true, true);
                     }
 

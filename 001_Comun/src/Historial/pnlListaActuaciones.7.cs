@@ -461,7 +461,10 @@ namespace Comun.Historial
                         // counted as moved, which triggers the warning below.
                         try
                         {
-                            Modelo.Factorias.Servicios.ServicioHistorial.moverSeriePeriodica(instancia, numEmpresa, actuaLoc, numDias);
+                            if (actuaLoc is Modelo.Entidades.segcli)
+                                Modelo.Factorias.Servicios.ServicioHistorial.actualizarActuacionCliente(instancia, numEmpresa, (Modelo.Entidades.segcli)actuaLoc, actuaLoc.dfechaact.AddDays(numDias));
+                            else
+                                Modelo.Factorias.Servicios.ServicioHistorial.actualizarActuacionExpediente(instancia, numEmpresa, (Modelo.Entidades.segexp)actuaLoc, actuaLoc.dfechaact.AddDays(numDias));
                             periodicasModificadas++;
                         }
                         catch (System.IO.IOException)
@@ -650,7 +653,7 @@ namespace Comun.Historial
                 // "ISNULL(inivelprivacidad, 0) IN (2,5,0)". Adding 0 also keeps the IN list valid
                 // when GetNiveles returns nothing.
                 niveles.Add(0);
-                filtros.Add(string.Format("ISNULL(inivelprivacidad, 0) IN ({0})", string.Join(",", niveles)));
+                filtros.Add(string.Format("ISNULL({0}inivelprivacidad, 0) IN ({1})", PrefijoTablaQuery, string.Join(",", niveles)));
             }
 
             // With no tab filter, no search filter and no privacy restriction, this returns an

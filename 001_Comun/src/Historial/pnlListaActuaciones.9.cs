@@ -369,7 +369,7 @@ namespace Comun.Historial
                     // -1 is passed as the client code when no client is loaded.
                     var enviarCorreo = new Comun.EnviarAdjuntosCorreo(instancia, numEmpresa, inumexp, iyear, operador, cliente?.icodcli ?? -1, false, true, getDfechaactSeleccionada(), getLineaSeleccionada(), -1);
                     enviarCorreo.SeleccionarAdjuntosActuacion = false;
-                    AuxCorreos.EnviarCorreo(tipoAdjunto, operador, adjs, enviarCorreo, configuracion, idSesion: -1, tipo: Modelo.DocSign.Entidades.configDocSign.tipoElementoFirmado.Ninguno, preguntarPorEnviarElSigueinte:true);
+                    AuxCorreos.EnviarCorreo(tipoAdjunto, operador, adjs, enviarCorreo, configuracion, tipoAccept: Modelo.DocSign.Entidades.configDocSign.tipoElementoFirmado.ninguno);
                 }
             }
         }

@@ -249,5 +249,62 @@ namespace Comun.Historial
             }
             return inicio;
         }
+
+        /// <summary>
+        /// En la agenda, toma la ficha de la fila (expediente con año, si no cliente) como la del panel
+        /// y la de los datos asociados.
+        /// </summary>
+        private void CargarInfoFila(DataRow fila)
+        {
+            if (fila == null) return;
+            DataColumnCollection columnas = fila.Table.Columns;
+            bool esExpediente = columnas.Contains("iyear") && fila["iyear"] != DBNull.Value && Convert.ToInt32(fila["iyear"]) > 0;
+            if (esExpediente)
+            {
+                inumexp = Convert.ToInt32(fila["inumexp"]);
+                iyear = Convert.ToInt32(fila["iyear"]);
+            }
+            else if (columnas.Contains("icodcli") && fila["icodcli"] != DBNull.Value)
+            {
+                inumexp = Convert.ToInt32(fila["icodcli"]);
+                iyear = -1;
+            }
+            datosAsociados?.CambiarFicha(inumexp, iyear);
+        }
+
+        /// <summary>
+        /// Asocia los correos arrastrados a la actuación seleccionada (la fila bajo el cursor al soltar).
+        /// </summary>
+        private async Task AsociarCorreos(Controles.DragDrop.DragDropCorreos datos)
+        {
+            int linea = getLineaSeleccionada();
+            if (datos == null || linea < 0) return;
+            DateTime dfechaact = getDfechaactSeleccionada();
+            int origen = Iyear == -1 ? (int)Modelo.Servicios.ServicioCorreo.ServicioCorreo.OrigenAsociacion.Cliente : (int)Modelo.Servicios.ServicioCorreo.ServicioCorreo.OrigenAsociacion.Expediente;
+
+            Modelo.Correo.CorreosImap correosImap = null;
+            if (datos.EsImap && datos.LineaCuenta != null)
+            {
+                cuencorreo cuenta = ServicioCorreo.buscarCuentaCorreo(instancia, operador.CodOpe, datos.LineaCuenta.Value);
+                correosImap = new Modelo.Correo.CorreosImap(instancia, cuenta);
+            }
+
+            foreach (string idCorreo in datos.IdsCorreo)
+            {
+                mail correo = await Comun.Auxiliar.AuxCorreos.ObtenerCorreo(instancia, operador, datos, false, correosImap, idCorreo);
+                ServicioCorreo.asociarMensajeAActuacion(instancia, numEmpresa, correo.id, origen, Inumexp, Iyear, dfechaact, linea);
+            }
+        }
+
+        /// <summary>
+        /// Importa los correos de Outlook soltados como adjuntos de la actuación seleccionada.
+        /// </summary>
+        private void AsociarCorreoComoAdjunto(List<string> ficheros, DateTime fechaCorreo)
+        {
+            int linea = getLineaSeleccionada();
+            if (ficheros == null || linea < 0) return;
+            Comun.Auxiliar.DragDrop.AuxDragDrop.RealizarImportacionFicheros(frmSeleccionarFicha.panelAsociarOpcion.asociarExistente, ficheros, Inumexp, Iyear,
+                getDfechaactSeleccionada(), linea);
+        }
     }
 }

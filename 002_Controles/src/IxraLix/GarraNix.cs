@@ -258,6 +258,21 @@ namespace Controles.IxraLix
         }
 
         /// <summary>
+        /// Nombre del valor del registro bajo ClaveRegistro que guarda el orden de filas.
+        /// </summary>
+        public const string CLAVE_ORDEN_FILA = "OrdenFilas";
+
+        /// <summary>
+        /// Guarda bajo ClaveRegistro el orden de filas por la columna indicada, cuando la ordenación se hace fuera de la rejilla.
+        /// </summary>
+        public void guardarOrdenFilasPorColRegistro(DataGridViewColumn columna, SortOrder orden)
+        {
+            if (string.IsNullOrEmpty(ClaveRegistro) || columna == null)
+                return;
+            Modelo.Configuracion.Registro.modificarClave(ClaveRegistro, CLAVE_ORDEN_FILA, columna.Name + ";" + (orden == SortOrder.Descending ? "DESC" : "ASC"));
+        }
+
+        /// <summary>
         /// Se lanza cuando una columna se muestra u oculta.
         /// </summary>
         public event System.EventHandler OnChangeVisibilidadColumnas;

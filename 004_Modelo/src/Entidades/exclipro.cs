@@ -54,6 +54,9 @@ namespace Modelo.Entidades
                 new Parametro(DbType.String, "tipoactividadbonif", this.tipoactividadbonif));
             parametros.Add(
                 new Parametro(DbType.String, "tipotutoriabonif", this.tipotutoriabonif));
+            if (this.precioalum != null)
+                parametros.Add(
+                    new Parametro(DbType.Decimal, "precioalum", this.precioalum));
 
             return parametros;
         }
@@ -75,6 +78,7 @@ namespace Modelo.Entidades
             entity.numreferencia = FactoriaConexionSqlServer.getNullableString(fila["numreferencia"]);
             entity.otrosgastosprevistos = FactoriaConexionSqlServer.getNullableDecimal(fila["otrosgastosprevistos"]);
             entity.tiempoprevistoTR = FactoriaConexionSqlServer.getNullableInt(fila["tiempoprevistoTR"]);
+            if (fila.Table.Columns.Contains("precioalum")) entity.precioalum = FactoriaConexionSqlServer.getNullableDecimal(fila["precioalum"]);
 
             return entity;
         }

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Data;
 
@@ -10,13 +11,21 @@ namespace Modelo.Entidades
     /// </summary>
     public class expalumnos : Modelo.Entidades.IExcliproalumpac
     {
+        public string bonificado { get; set; }
+        public DateTime? dfechainiconexion { get; set; }
+        public DateTime? dfechafinconexion { get; set; }
+
         /// <summary>
-        /// Adds no parameters of its own and returns the base list as it is.
+        /// Adds the bonificada fields (connection dates, and bonificado when it was read) to the base list.
         /// </summary>
         public override List<Parametro> GetParametros()
         {
 
             var parametros = base.GetParametros();
+            if (bonificado != null)
+                parametros.Add(new Parametro(DbType.String, "bonificado", bonificado));
+            parametros.Add(new Parametro(DbType.DateTime, "dfechainiconexion", dfechainiconexion));
+            parametros.Add(new Parametro(DbType.DateTime, "dfechafinconexion", dfechafinconexion));
             return parametros;
         }
         /// <summary>
@@ -26,6 +35,9 @@ namespace Modelo.Entidades
         {
             expalumnos entidad = new expalumnos();
             expalumnos.FillEntityWithDataRow(entidad, fila);
+            if (fila.Table.Columns.Contains("bonificado")) entidad.bonificado = FactoriaConexionSqlServer.getNullableString(fila["bonificado"]);
+            entidad.dfechainiconexion = FactoriaConexionSqlServer.getNullableDateTime(fila["dfechainiconexion"]);
+            entidad.dfechafinconexion = FactoriaConexionSqlServer.getNullableDateTime(fila["dfechafinconexion"]);
 
             return entidad;
         }

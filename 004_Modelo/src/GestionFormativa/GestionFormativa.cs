@@ -67,5 +67,19 @@ namespace Modelo.GestionFormativa
             actuacion.agenda = (short)(bAgenda ? 1 : 0);
             return Factorias.Servicios.ServicioHistorial.crearActuacionExpediente(instancia, numEmpresa, actuacion);
         }
+
+        /// <summary>
+        /// Recalcula los indicadores de ocupación del curso en su resumen: plazas ocupadas (las personas del
+        /// curso en un estado que cuenta como plaza) y plazas disponibles (el máximo del curso, campotipo1,
+        /// menos las ocupadas; vacío si el curso no tiene máximo).
+        /// </summary>
+        public static void RecalcularIndicadoresOcupacionCursos(string instancia, int numEmpresa, int inumexp, int iyear)
+        {
+            int ocupadas = Factorias.Servicios.ServicioExpedientes.PlazasOcupadasCurso(instancia, numEmpresa, inumexp, iyear);
+            object maximo = Factorias.Servicios.ServicioExpedientes.obtenerExpedienteCampo(instancia, numEmpresa, inumexp, iyear, "campotipo1");
+            int plazas;
+            int? disponibles = maximo != null && int.TryParse(maximo.ToString(), out plazas) ? plazas - ocupadas : (int?)null;
+            Factorias.Servicios.ServicioExpedientesResumen.ActualizarIndicadoresOcupacion(instancia, numEmpresa, inumexp, iyear, ocupadas, disponibles);
+        }
     }
 }

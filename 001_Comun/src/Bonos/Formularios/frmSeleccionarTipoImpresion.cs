@@ -247,7 +247,7 @@ namespace Comun.Bonos.Formularios
             {
                 // With the top toolbar, the buttons move out of pnlBotones, and the upper panel
                 // takes the inner panel's colour.
-                this.CrearBotoneraSuperior(new Control[] { btnAceptar, btnCancelar }, null, true, null, new Panel[] { pnlBotones});
+                AuxMNStyle.CrearBotoneraSuperior(this, new Control[] { btnAceptar, btnCancelar }, null, true, null, new Panel[] { pnlBotones});
                 pnlSuperior.BackColor = mnPanel1.BackColor;
             }
         }

@@ -129,10 +129,9 @@ namespace Comun.Expedientes.Pestañas
                             columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.CliRefCli, "numreferencia", 120));
                     }
 
-                    // The NIF/CIF header comes from the labels for this instance and company. The
-                    // column is hidden when the record being edited is an Empresa.
+                    // The NIF/CIF header comes from the labels for this instance and company.
                     if (!EsISegexpClientes)
-                        columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.NifCif(instancia, numEmpresa), "snifcli", 75, tipoClienteOrigen != Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Empresa));
+                        columnas.Add(new Controles.Grid.ColumnaGridTexto(Comun.AppContext.AppContext.EtiquetasIni.NifCif(instancia, numEmpresa), "snifcli", 75));
 
                     if (!EsISegexpClientes)
                         columnas.Add(new Controles.Grid.ColumnaGridTexto("Correo Electrónico", "email", 125));
@@ -240,21 +239,12 @@ namespace Comun.Expedientes.Pestañas
                         // can add its own tipofichero column without duplicating this one.
                         if (!(EsISegCliClientes || tipoCliente == Proveedor) || tipoClienteOrigen == Proveedor)
                         {
-                            bool tipoVisible = false;
-                            // The type only matters when linking companies to clients, or clients
-                            // to companies. Only then is the column visible, and its header names
-                            // the destination type.
-                            if ((tipoCliente == Empresa && tipoClienteOrigen == Cliente) || (tipoCliente == Cliente && tipoClienteOrigen == Empresa))
-                            {
-                                cabTipo = "Tipo " + etqTipoClienteDest;
-                                tipoVisible = true;
-                            }
-                            columnas.Add(new Controles.Grid.ColumnaGridTexto(cabTipo, "tipofichero", 125, tipoVisible));
+                            columnas.Add(new Controles.Grid.ColumnaGridTexto(cabTipo, "tipofichero", 125, false));
                         }
 
                         // Client records listing providers or students. Providers also get the
                         // type and the extra phones here. The origin is Cliente, so the Proveedor
-                        // and Empresa phone branches further down never add them a second time.
+                        // phone branch further down never adds them a second time.
                         if (!EsISegCliClientes && tipoClienteOrigen == Cliente && (tipoCliente == Proveedor || tipoCliente == Alumno))
                         {
                             if (tipoCliente == Proveedor)
@@ -307,15 +297,7 @@ namespace Comun.Expedientes.Pestañas
                             if (configuracion.bverBonificacion == 1 && tipoCliente == Cliente)
                                 cabEstado1 = "Jornada Laboral";
 
-                            // Only Colaborador reads its estado1 values from gridestado1.dat.
-                            // Every other type gets a fixed SI/NO list.
-                            if (tipoCliente == Colaborador)
-                            {
-                                Auxiliar.FormulariosValoresCombo cbo1 = new Auxiliar.FormulariosValoresCombo(instancia, numEmpresa, "gridestado1.dat");
-                                columnas.Add(new Controles.Grid.ColumnaGridComboBox(cabEstado1, "estado1", 100, false, 0, parametrosBBDD: cbo1.parametrosBBDD));
-                            }
-                            else
-                                columnas.Add(new Controles.Grid.ColumnaGridComboBox(cabEstado1, "estado1", 100, true, new List<string> { "SI", "NO" }, 50, false));
+                            columnas.Add(new Controles.Grid.ColumnaGridComboBox(cabEstado1, "estado1", 100, true, new List<string> { "SI", "NO" }, 50, false));
 
                             if (configuracion.bverBonificacion == 1 && (tipoCliente == Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Trabajador || tipoCliente == Cliente))
                             {
@@ -385,28 +367,17 @@ namespace Comun.Expedientes.Pestañas
 
                     if ((!EsISegCliClientes && !EsISegexpClientes) || (tipoClienteOrigen == Proveedor))
                     {
-                        // For example, a client listing its companies gets the header "Nº de "
-                        // followed by the company label. Every other combination gets "Número".
-                        string cabcodigo = (tipoCliente == Cliente && tipoClienteOrigen == Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Empresa) ||
-                                                ((tipoCliente == Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Empresa) && tipoClienteOrigen == Cliente) ?
-                                                    "Nº de " + etqTipoClienteDest : "Número";
-                        columnas.Add(new Controles.Grid.ColumnaGridTexto(cabcodigo, "codigo", 125, false));
+                        columnas.Add(new Controles.Grid.ColumnaGridTexto("Número", "codigo", 125, false));
                     }
 
                     columnas.Add(new Controles.Grid.ColumnaGridTexto("", "icodcli", 50, false));
                     columnas.Add(new Controles.Grid.ColumnaGridTexto("", "linea", 50, false));
 
-                    // A Proveedor origin shows the extra phones. An Empresa origin adds them
-                    // hidden.
+                    // A Proveedor origin shows the extra phones.
                     if ((tipoClienteOrigen == Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Proveedor))
                     {
                         columnas.Add(new Controles.Grid.ColumnaGridTexto("Teléfono 2", "telefono2", 75));
                         columnas.Add(new Controles.Grid.ColumnaGridTexto("Teléfono 3", "telefono3", 75));
-                    }
-                    else if (tipoClienteOrigen == Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Empresa)
-                    {
-                        columnas.Add(new Controles.Grid.ColumnaGridTexto("Teléfono 2", "telefono2", 75, false));
-                        columnas.Add(new Controles.Grid.ColumnaGridTexto("Teléfono 3", "telefono3", 75, false));
                     }
 
                     // The hidden id column appears once at most. It is left out of case files, and
@@ -497,10 +468,8 @@ namespace Comun.Expedientes.Pestañas
                         columnas.Add(new Controles.Grid.ColumnaGridTexto("", "icodtercero", 50, false));
                     }
 
-                    // The address block appears in case files and in company/client cross links.
-                    // País is added only in case files.
-                    if (EsExpediente || ((tipoCliente == Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Empresa && tipoClienteOrigen == Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Cliente) ||
-                        ((tipoCliente == Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Cliente) && tipoClienteOrigen == Empresa)))
+                    // The address block appears in case files. País is added only in case files.
+                    if (EsExpediente)
                     {
                         columnas.Add(new Controles.Grid.ColumnaGridTexto("Dirección", "sdomiciliocli", 180));
                         columnas.Add(new Controles.Grid.ColumnaGridTexto("Código Postal", "scodpostalcli", 80));
@@ -529,15 +498,12 @@ namespace Comun.Expedientes.Pestañas
                         columnas.Add(new Controles.Grid.ColumnaGridTexto("Edad", "edad", 75, false));
                 }
 
-                // Cliente, Trabajador, Colaborador and Contrario are checked for visibility by
-                // their enum value. Every other type is checked with its record from
-                // tipoficherocli.
+                // Cliente and Trabajador are checked for visibility by their enum value. Every
+                // other type is checked with its record from tipoficherocli.
                 object tipoClienteParam = null;
 
                 if (tipoCliente == Cliente ||
-                Trabajador == tipoCliente ||
-                Colaborador == tipoCliente ||
-                Contrario == tipoCliente)
+                Trabajador == tipoCliente)
                 {
                     tipoClienteParam = tipoCliente;
                 }

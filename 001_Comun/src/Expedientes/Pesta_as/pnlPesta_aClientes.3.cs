@@ -413,7 +413,7 @@ namespace Comun.Expedientes.Pestañas
 						numerr = ServicioExpedientes.anhadirPacienteAExpediente(instancia, numEmpresa, exppac, configuracion,true, esTraspaso);
 					break;
 				case ServicioClientes.tipoCliente.Compañía:
-					// Compañías, voluntarios, financiadores, mascotas and recursos already linked
+					// Compañías, voluntarios, financiadores and mascotas already linked
 					// are silently skipped.
 					if (!(ServicioExpedientes.expedienteContieneCliente(instancia, numEmpresa, inumexp, iyear, icodcli, ServicioClientes.tipoCliente.Compañía)))
 						ServicioExpedientes.anhadirCompaniaAExpediente(instancia, numEmpresa, inumexp, iyear, icodcli);
@@ -430,10 +430,6 @@ namespace Comun.Expedientes.Pestañas
 						if (!(ServicioExpedientes.expedienteContieneCliente(instancia, numEmpresa, inumexp, iyear, icodcli, ServicioClientes.tipoCliente.MascotaTutor)))
 							ServicioExpedientes.anhadirMascotaAExpediente(instancia, numEmpresa, inumexp, iyear, icodcli);
 					break;
-					case ServicioClientes.tipoCliente.Recurso:
-						if (!(ServicioExpedientes.expedienteContieneCliente(instancia, numEmpresa, inumexp, iyear, icodcli, ServicioClientes.tipoCliente.Recurso)))
-							ServicioExpedientes.AnhadirRecursoAExpediente(instancia, numEmpresa, inumexp, iyear, icodcli);
-							break;
 					default:
 					// The type is the same for every id, so an unsupported type returns on the
 					// first id before anything is added.

@@ -323,9 +323,6 @@ namespace Comun.Expedientes.Pestañas
                             case ServicioClientes.ServicioClientes.tipoCliente.MascotaTutor:
                                 Factorias.Servicios.ServicioExpedientes.borrarMascotaDeExpediente(instancia, numEmpresa, inumexp, iyear, linea, icodClienteRelacionado);
                                 break;
-                            case ServicioClientes.ServicioClientes.tipoCliente.RECURSO:
-                                Factorias.Servicios.ServicioExpedientes.BorrarRecursoDeExpediente(instancia, numEmpresa, inumexp, iyear, icodcli);
-                                break;
                             default:
                                 icodprincipalEmpresa = Factorias.Servicios.ServicioExpedientes.borrarClienteDeExpediente(instancia, numEmpresa, inumexp, iyear, linea, icodClienteRelacionado, tipoCliente);
                                 break;
@@ -360,7 +357,7 @@ namespace Comun.Expedientes.Pestañas
                         // Opportunity relations are removed by the row id, not by the client code.
                         int codigo = getIdSeleccionado();
 
-                        if (tipoCliente == ServicioClientes.ServicioClientes.tipoCliente.OPERADOR)
+                        if (tipoCliente == ServicioClientes.ServicioClientes.tipoCliente.Tercero)
                             Factorias.Servicios.ServicioOportunidades.eliminarTerceroOportunidad(instancia, numEmpresa, codigo);
                         else
                             Factorias.Servicios.ServicioOportunidades.eliminarOporrelcli(instancia, numEmpresa, codigo);
@@ -658,7 +655,7 @@ namespace Comun.Expedientes.Pestañas
                 case ServicioClientes.ServicioClientes.tipoCliente.Compañía:
                     expediente.codcompania = codSeleccionado;
                     break;
-                case ServicioClientes.ServicioClientes.tipoCliente.OTRO:
+                case ServicioClientes.ServicioClientes.tipoCliente.Tercero:
                     expediente.codcliotro = codSeleccionado;
                     break;
                     //Para los Clientes Ignora tipoClientes tratados por Explorador
@@ -695,7 +692,7 @@ namespace Comun.Expedientes.Pestañas
                 case ServicioClientes.ServicioClientes.tipoCliente.Paciente:
                     codigo = expediente.codpaciente;
                     break;
-                case ServicioClientes.ServicioClientes.tipoCliente.OTRO:
+                case ServicioClientes.ServicioClientes.tipoCliente.Tercero:
                     codigo = expediente.codcliotro;
                     break;
                 case ServicioClientes.ServicioClientes.tipoCliente.Compañía:

@@ -48,11 +48,8 @@ namespace Comun.Expedientes.Pestañas {
         if (!string.IsNullOrEmpty(estadoViejo)) {
           actualizado = frmGestionMatriculas.GuardarDatosCurso(instancia, numEmpresa, configuracion, estadoViejo, expalumnos.estadocurso, expalumnos.dfmatricula, expalumnos.dfechabaja, tipoCliente, expalumnos, esTraspaso);
         }
-        else {
-          // The flag is true only when both key values match these exact numbers. It is passed
-          // unchanged to the update.
-          bool primera = expalumnos.inumexp == 9999 && expalumnos.iyear == 1899;
-          ServicioExpedientes.actualizarExpalumnos(instancia, numEmpresa, expalumnos, primera); }
+        else
+          ServicioExpedientes.actualizarExpalumnos(instancia, numEmpresa, expalumnos);
       }
       // A payment is created only when the modality changed and the new one is not null. Clearing
       // the modality creates nothing. This runs even when GuardarDatosCurso returned false.
@@ -375,7 +372,7 @@ namespace Comun.Expedientes.Pestañas {
       form.seleccionMultiple = ModoSeleccion();
       form.MostrarCambioVista = true;
 
-      List<int> registrosAMostrar = Modelo.GestionFormativa.GestionFormativa.ObtenerListaClientesASeleccionar(instancia, numEmpresa, inumexp, iyear, tipoCliente);
+      List<int> registrosAMostrar = ServicioExpedientes.obtenerClientesExpediente(instancia, numEmpresa, inumexp, iyear, tipoCliente).AsEnumerable().Select(r => Convert.ToInt32(r["icodcli"])).ToList();
 
       pnlSoloExpedienteSeleccionado panelSoloExpedienteSeleccionado = new pnlSoloExpedienteSeleccionado();
       // Each toggle resets which records the selector shows and stores the choice.
@@ -393,7 +390,7 @@ namespace Comun.Expedientes.Pestañas {
         form.AñadirPanelOpcionesAdicionales(panelSoloExpedienteSeleccionado, DockStyle.Left);
 
       if (form.ShowDialog() == DialogResult.OK) {
-        listaAlumnosNoMatriculados = Modelo.GestionFormativa.GestionFormativa.ObtenerListaAlumnosNoMatriculados(instancia, numEmpresa, inumexp, iyear, tipoCliente, form.clientesSeleccionados, ref listaAlumnosEstadoExpediente);
+        ObtenerListaAlumnosNoMatriculados(form.clientesSeleccionados);
 
         #region Estado de los clientes seleccionados
         Modelo.GestionFormativa.GestionFormativa.EstadoCurso eleccionEstadoAltas = Modelo.GestionFormativa.GestionFormativa.EstadoCurso.MATRICULADO;

@@ -111,26 +111,26 @@ namespace Comun.Expedientes.Pestañas
 				case AdjuntosAuxiliar.TipoAdjunto.Banco:
 				// When there is no code, tabla is left as it was, so the previous data stays
 				// bound.
-				if (icod > 0) tabla = ServicioAdjuntos.obtenerAdjuntosBanco(instancia, numEmpresa, icod, true, true, TiposPermitidos);
+				if (icod > 0) tabla = ServicioAdjuntos.FiltrarTiposPermitidos(ServicioAdjuntos.obtenerAdjuntosBanco(instancia, numEmpresa, icod, true, true), TiposPermitidos);
 				break;
 
 				case AdjuntosAuxiliar.TipoAdjunto.Contacto:
-				if (icod > 0) tabla = ServicioAdjuntos.obtenerAdjuntosContacto(instancia, numEmpresa, icod, true, false, TiposPermitidos);
+				if (icod > 0) tabla = ServicioAdjuntos.FiltrarTiposPermitidos(ServicioAdjuntos.obtenerAdjuntosContacto(instancia, numEmpresa, icod, true, false), TiposPermitidos);
 				break;
 
 				case AdjuntosAuxiliar.TipoAdjunto.Cliente:
 				
 				if (arbolCarpetasVisible && cargarArbol) Comun.Adjuntos.AuxCarpetasDoc.CargarArbol(instancia, numEmpresa, icod, 0, tree, false, true);
-				tabla = ServicioAdjuntos.obtenerAdjuntosClientes(contexto, icod, true, false, operador, TiposPermitidos);
+				tabla = ServicioAdjuntos.FiltrarTiposPermitidos(ServicioAdjuntos.obtenerAdjuntosClientes(contexto.instancia, contexto.numEmpresa, icod, true, false, operador), TiposPermitidos);
 				
 				break;
 
 				case Comun.Adjuntos.AdjuntosAuxiliar.TipoAdjunto.Colaborador:
-				if (icod > 0) tabla = ServicioAdjuntos.obtenerAdjuntosColaborador(instancia, numEmpresa, icod, true, false, TiposPermitidos);
+				if (icod > 0) tabla = ServicioAdjuntos.FiltrarTiposPermitidos(ServicioAdjuntos.obtenerAdjuntosColaborador(instancia, numEmpresa, icod, true, false), TiposPermitidos);
 				break;
 
 				case AdjuntosAuxiliar.TipoAdjunto.Contrario:
-				if (icod > 0) tabla = ServicioAdjuntos.obtenerAdjuntosContrario(instancia, numEmpresa, icod, true, true, TiposPermitidos);
+				if (icod > 0) tabla = ServicioAdjuntos.FiltrarTiposPermitidos(ServicioAdjuntos.obtenerAdjuntosContrario(instancia, numEmpresa, icod, true, true), TiposPermitidos);
 				break;
 
 				case AdjuntosAuxiliar.TipoAdjunto.Expediente:
@@ -139,52 +139,52 @@ namespace Comun.Expedientes.Pestañas
 				// With a phase set, only that phase's attachments are listed.
 				if (idfaseseg.HasValue)
 				{
-					tabla = ServicioAdjuntos.ObtenerAdjuntosFase(instancia, numEmpresa, inumexp, iyear, idfaseseg.Value, true, TiposPermitidos);
+					tabla = ServicioAdjuntos.FiltrarTiposPermitidos(ServicioAdjuntos.ObtenerAdjuntosFase(instancia, numEmpresa, inumexp, iyear, idfaseseg.Value, true), TiposPermitidos);
 				}
 				else
 				{
-					tabla = ServicioAdjuntos.obtenerAdjuntosExpedientes(contexto, inumexp, iyear, idfaseseg, true, operador, TiposPermitidos);
+					tabla = ServicioAdjuntos.FiltrarTiposPermitidos(ServicioAdjuntos.obtenerAdjuntosExpedientes(contexto.instancia, contexto.numEmpresa, inumexp, iyear, idfaseseg, true, operador), TiposPermitidos);
 				}
 				break;
 
 				case AdjuntosAuxiliar.TipoAdjunto.Poder:
-				if (icod > 0) tabla = ServicioPoderes.obtenerAdjuntosPoder(instancia, numEmpresa, icod, true, false, TiposPermitidos);
+				if (icod > 0) tabla = ServicioAdjuntos.FiltrarTiposPermitidos(ServicioPoderes.obtenerAdjuntosPoder(instancia, numEmpresa, icod, true, false), TiposPermitidos);
 				break;
 
 				case AdjuntosAuxiliar.TipoAdjunto.ActuacionCliente:
-				tabla = ServicioAdjuntos.obtenerDocumentacionHistorialClientes(instancia, numEmpresa, icod, fechaAct, linea, configuracion.bVerDocsMnTodos, true, false, false, operador, TiposPermitidos);
+				tabla = ServicioAdjuntos.FiltrarTiposPermitidos(ServicioAdjuntos.obtenerDocumentacionHistorialClientes(instancia, numEmpresa, icod, fechaAct, linea, configuracion.bVerDocsMnTodos, true, false, false, operador), TiposPermitidos);
 				break;
 
 				case AdjuntosAuxiliar.TipoAdjunto.ActuacionExpediente:
-				tabla = ServicioAdjuntos.obtenerDocumentacionHistorialExpedientes(contexto, inumexp, iyear, fechaAct, linea, configuracion.bVerDocsMnTodos, true, false, operador, TiposPermitidos);
+				tabla = ServicioAdjuntos.FiltrarTiposPermitidos(ServicioAdjuntos.obtenerDocumentacionHistorialExpedientes(contexto.instancia, contexto.numEmpresa, inumexp, iyear, fechaAct, linea, configuracion.bVerDocsMnTodos, true, false, operador), TiposPermitidos);
 				break;
 
 				case AdjuntosAuxiliar.TipoAdjunto.Notaria:
-				tabla = ServicioAdjuntos.obtenerAdjuntosFicheroPersonal(instancia, numEmpresa, icod, 2, true, false, TiposPermitidos);
+				tabla = ServicioAdjuntos.FiltrarTiposPermitidos(ServicioAdjuntos.obtenerAdjuntosFicheroPersonal(instancia, numEmpresa, icod, 2, true, false), TiposPermitidos);
 				break;
 
 				case AdjuntosAuxiliar.TipoAdjunto.OporPredef:
-				tabla = ServicioAdjuntos.obtenerAdjuntosOporPredef(instancia, numEmpresa, icod, true, false, TiposPermitidos);
+				tabla = ServicioAdjuntos.FiltrarTiposPermitidos(ServicioAdjuntos.obtenerAdjuntosOporPredef(instancia, numEmpresa, icod, true, false), TiposPermitidos);
 				break;
 
 				case AdjuntosAuxiliar.TipoAdjunto.Organismo:
-				tabla = ServicioAdjuntos.obtenerAdjuntosOrganismo(instancia, numEmpresa, icod, true, false, TiposPermitidos);
+				tabla = ServicioAdjuntos.FiltrarTiposPermitidos(ServicioAdjuntos.obtenerAdjuntosOrganismo(instancia, numEmpresa, icod, true, false), TiposPermitidos);
 				break;
 
 				case AdjuntosAuxiliar.TipoAdjunto.Promotoras:
-				tabla = ServicioAdjuntos.obtenerAdjuntosFicheroPersonal(instancia, numEmpresa, icod, 3, true, false, TiposPermitidos);
+				tabla = ServicioAdjuntos.FiltrarTiposPermitidos(ServicioAdjuntos.obtenerAdjuntosFicheroPersonal(instancia, numEmpresa, icod, 3, true, false), TiposPermitidos);
 				break;
 
 				case AdjuntosAuxiliar.TipoAdjunto.Vehiculos:
-				tabla = ServicioAdjuntos.obtenerAdjuntosFicheroPersonal(instancia, numEmpresa, icod, 4, true, false, TiposPermitidos);
+				tabla = ServicioAdjuntos.FiltrarTiposPermitidos(ServicioAdjuntos.obtenerAdjuntosFicheroPersonal(instancia, numEmpresa, icod, 4, true, false), TiposPermitidos);
 				break;
 
 				case AdjuntosAuxiliar.TipoAdjunto.Inmuebles:
-				tabla = ServicioAdjuntos.obtenerAdjuntosFicheroPersonal(instancia, numEmpresa, icod, 1, true, false, TiposPermitidos);
+				tabla = ServicioAdjuntos.FiltrarTiposPermitidos(ServicioAdjuntos.obtenerAdjuntosFicheroPersonal(instancia, numEmpresa, icod, 1, true, false), TiposPermitidos);
 				break;
 
 				case Comun.Adjuntos.AdjuntosAuxiliar.TipoAdjunto.Inmobiliarias:
-				tabla = ServicioAdjuntos.obtenerAdjuntosFicheroPersonal(instancia, numEmpresa, icod, 5, true, false, TiposPermitidos);
+				tabla = ServicioAdjuntos.FiltrarTiposPermitidos(ServicioAdjuntos.obtenerAdjuntosFicheroPersonal(instancia, numEmpresa, icod, 5, true, false), TiposPermitidos);
 				break;
 
 				case Comun.Adjuntos.AdjuntosAuxiliar.TipoAdjunto.Articulo:
@@ -201,7 +201,7 @@ namespace Comun.Expedientes.Pestañas
 
 				case Comun.Adjuntos.AdjuntosAuxiliar.TipoAdjunto.Facturas:
 				bool facturasConResguardo = true;
-				if (icod > 0) tabla = ServicioFacturacion.obtenerAdjuntosFactura(instancia, numEmpresa, numfact, yearfact, subusu, serie, facturasConResguardo, true, false, tipoprof, TiposPermitidos);
+				if (icod > 0) tabla = ServicioAdjuntos.FiltrarTiposPermitidos(ServicioFacturacion.obtenerAdjuntosFactura(instancia, numEmpresa, numfact, yearfact, subusu, serie, facturasConResguardo, true, false, tipoprof), TiposPermitidos);
 				break;
 
 				case Comun.Adjuntos.AdjuntosAuxiliar.TipoAdjunto.FacturaRecibida:
@@ -214,11 +214,11 @@ namespace Comun.Expedientes.Pestañas
 				case Comun.Adjuntos.AdjuntosAuxiliar.TipoAdjunto.Albaranes:
 				case Comun.Adjuntos.AdjuntosAuxiliar.TipoAdjunto.Pedidos:
 				case Comun.Adjuntos.AdjuntosAuxiliar.TipoAdjunto.ParteTrabajo:
-				tabla = ServicioFacturacion.obtenerAdjuntosProforma(instancia, numEmpresa, numfact, yearfact, subusu, tipoprof, true, true, false, null);
+				tabla = ServicioFacturacion.obtenerAdjuntosProforma(instancia, numEmpresa, numfact, yearfact, subusu, tipoprof, true, true, false);
 				break;
 
 				case Comun.Adjuntos.AdjuntosAuxiliar.TipoAdjunto.Cobros:
-				if (idprev > 0) tabla = ServicioAdjuntos.obtenerAdjuntosPrevisionCobros(instancia, numEmpresa, idprev, true, true, false, null);
+				if (idprev > 0) tabla = ServicioAdjuntos.obtenerAdjuntosPrevisionCobros(instancia, numEmpresa, idprev, true, true, false);
 				break;
 
 				case Comun.Adjuntos.AdjuntosAuxiliar.TipoAdjunto.Oportunidades:
@@ -237,7 +237,7 @@ namespace Comun.Expedientes.Pestañas
 				break;
 
 				case Comun.Adjuntos.AdjuntosAuxiliar.TipoAdjunto.Cuentas:
-				tabla = ServicioAdjuntos.ObtenerAdjuntosCuentas(instancia, numEmpresa, icod, linea, fecha, true, true, TiposPermitidos);
+				tabla = ServicioAdjuntos.FiltrarTiposPermitidos(ServicioAdjuntos.ObtenerAdjuntosCuentas(instancia, numEmpresa, icod, linea, fecha, true, true), TiposPermitidos);
 				break;
 			}
 			// This adds the Existe column when the table lacks it. A null table is skipped,

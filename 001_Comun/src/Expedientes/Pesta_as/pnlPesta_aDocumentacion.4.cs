@@ -70,24 +70,24 @@ namespace Comun.Expedientes.Pestañas
                     // relative path is recorded nor the grid reloaded.
                     AdjuntoHelper.RealizarImportacionFicha(
                         contexto, inumexp, iyear, Ficheros,
-                        adjuntoCreado: recargarRejilla ? (sender, args) =>
+                        OnImported: recargarRejilla ? (sender, args) =>
                         {
                             obtenerRutaRelativaUltimoAdjunto(args.rutasrelativas);
                             CargarTabla();
                         } : (AdjuntoHelper.AdjuntoCreadoHandler)null,
-                        tipoOrigen: tipoORIGINAL, false, idcarpeta, mostrarCarpeta: configuracion.bimpdocmuestracarpeta, eliminarFichero: verEliminarOrigen, idfaseseg: idfaseseg,
-                        addRegAdj: false, archivosYaEnRutaDestino: archivosYaEnRutaDestino, silent: silent, timeout: (int?)null);
+                        tipo: tipoORIGINAL, false, idcarpeta, preguntarDirectorio: configuracion.bimpdocmuestracarpeta, verEliminarOrigen: verEliminarOrigen, idFase: idfaseseg,
+                        archivosYaEnRutaDestino: archivosYaEnRutaDestino, silent: silent);
                     break;
                 case TipoAdjunto.Cliente:
                     AdjuntoHelper.RealizarImportacion(
                         contexto, icod, Ficheros,
-                        adjuntoCreado: recargarRejilla ? (sender, args) =>
+                        OnImported: recargarRejilla ? (sender, args) =>
                         {
                             obtenerRutaRelativaUltimoAdjunto(args.rutasrelativas);
                             CargarTabla();
                         } : (AdjuntoHelper.AdjuntoCreadoHandler)null,
-                        tipoOrigen: tipoORIGINAL, codigoLinea: idcarpeta, mostrarCarpeta: configuracion.bimpdocmuestracarpeta, codClienteVidaLaboral: null,
-                        eliminarFichero: verEliminarOrigen, archivosYaEnRutaDestino: archivosYaEnRutaDestino, timeout: (int?)null, silent: silent);
+                        tipo: tipoORIGINAL, idcarpeta: idcarpeta, preguntarDirectorio: configuracion.bimpdocmuestracarpeta, codCliSubDirectorio: null,
+                        verEliminarOrigen: verEliminarOrigen, archivosYaEnRutaDestino: archivosYaEnRutaDestino, silent: silent);
                     break;
                 case TipoAdjunto.Facturas:
                     // In the per-type branches the relative path callback is always passed. The
@@ -96,8 +96,8 @@ namespace Comun.Expedientes.Pestañas
                         AdjuntoHelper.convertirAdjuntoClase(Ficheros, origen, instancia, numEmpresa), Modelo.Configuracion.ObtenerConfiguracion.tipoDirectorio.AdjuntosFactura, false, icod, -1, fechaAct, linea,
                         -1, subusu, yearfact, numfact, serie, -1, false, configuracion.bimpdocmuestracarpeta,
                         (sender, args) => { obtenerRutaRelativaUltimoAdjunto(args.rutasrelativas); },
-                        verEliminarOrigen, configuracion.altaDocWeb, origenAdjunto: TipoAdjunto.Facturas,
-                        addRegAdj: false, silent: silent) && recargarRejilla)
+                        verEliminarOrigen, configuracion.altaDocWeb, origen: TipoAdjunto.Facturas,
+                        silent: silent) && recargarRejilla)
                     {
                         CargarTabla();
                     }
@@ -111,28 +111,28 @@ namespace Comun.Expedientes.Pestañas
                         AdjuntoHelper.convertirAdjuntoClase(Ficheros, origen, instancia, numEmpresa), Modelo.Configuracion.ObtenerConfiguracion.tipoDirectorio.AdjuntosProforma, false, icod, -1, fechaAct, linea,
                         -1, subusu, yearfact, numfact, serie, tipoprof, false, configuracion.bimpdocmuestracarpeta,
                         (sender, args) => { obtenerRutaRelativaUltimoAdjunto(args.rutasrelativas); },
-                        verEliminarOrigen, configuracion.altaDocWeb, origenAdjunto: TipoAdjunto.Proformas,
-                        addRegAdj: false, silent: silent) && recargarRejilla)
+                        verEliminarOrigen, configuracion.altaDocWeb, origen: TipoAdjunto.Proformas,
+                        silent: silent) && recargarRejilla)
                     {
                         CargarTabla();
                     }
                     break;
                 case TipoAdjunto.Articulo:
                     AdjuntoHelper.RealizarImportacionArticulo(contexto, icod, Ficheros,
-                      adjuntoCreado: recargarRejilla ? (sender, args) =>
+                      OnImported: recargarRejilla ? (sender, args) =>
                       {
                           obtenerRutaRelativaUltimoAdjunto(args.rutasrelativas);
                           CargarTabla();
                       } : (AdjuntoHelper.AdjuntoCreadoHandler)null,
-                      mostrarCarpeta: configuracion.bimpdocmuestracarpeta, eliminarFichero: verEliminarOrigen, esDocumento: false, silent);
+                      preguntarDirectorio: configuracion.bimpdocmuestracarpeta, verEliminarOrigen: verEliminarOrigen, silent: silent);
                     break;
                 case TipoAdjunto.ActuacionCliente:
                     if (AdjuntoHelper.RealizarImportacionPorTipo(contexto, frmSeleccionarAdjunto.Tipo.Cliente,
                         AdjuntoHelper.convertirAdjuntoClase(Ficheros, origen, instancia, numEmpresa), Modelo.Configuracion.ObtenerConfiguracion.tipoDirectorio.AdjuntosHistorial, false, icod, -1, fechaActORIGINAL, lineaORIGINAL,
                         -1, -1, -1, -1, null, -1, false, configuracion.bimpdocmuestracarpeta,
                         (sender, args) => { obtenerRutaRelativaUltimoAdjunto(args.rutasrelativas); },
-                        verEliminarOrigen, configuracion.altaDocWeb, origenAdjunto: origen,
-                        addRegAdj: false, silent: silent) && recargarRejilla)
+                        verEliminarOrigen, configuracion.altaDocWeb, origen: origen,
+                        silent: silent) && recargarRejilla)
                     {
                         CargarTabla();
                     }
@@ -142,8 +142,8 @@ namespace Comun.Expedientes.Pestañas
                         AdjuntoHelper.convertirAdjuntoClase(Ficheros, origen, instancia, numEmpresa), Modelo.Configuracion.ObtenerConfiguracion.tipoDirectorio.AdjuntosHistorial, false, inumexp, iyear, fechaActORIGINAL, lineaORIGINAL,
                         -1, -1, -1, -1, null, -1, true, configuracion.bimpdocmuestracarpeta,
                         (sender, args) => { obtenerRutaRelativaUltimoAdjunto(args.rutasrelativas); },
-                        verEliminarOrigen, configuracion.altaDocWeb, origenAdjunto: TipoAdjunto.Ninguno,
-                        addRegAdj: false, silent: silent) && recargarRejilla)
+                        verEliminarOrigen, configuracion.altaDocWeb, origen: TipoAdjunto.Ninguno,
+                        silent: silent) && recargarRejilla)
                     {
                         CargarTabla();
                     }
@@ -152,8 +152,8 @@ namespace Comun.Expedientes.Pestañas
                     if (AdjuntoHelper.RealizarImportacionPorTipo(contexto, frmSeleccionarAdjunto.Tipo.Cuenta,
                         AdjuntoHelper.convertirAdjuntoClase(Ficheros, TipoAdjunto.Cuentas, instancia, numEmpresa), Modelo.Configuracion.ObtenerConfiguracion.tipoDirectorio.CUENTAS, false, icod, -1, 
                         fechaAct == DateTime.MinValue ? fecha : fechaAct, lineaORIGINAL, -1, -1, -1, -1, null, -1, false, false, (sender, args) => { obtenerRutaRelativaUltimoAdjunto(args.rutasrelativas); },
-                        verEliminarOrigen, configuracion.altaDocWeb, origenAdjunto: TipoAdjunto.Cuentas,
-                        addRegAdj: false, silent: silent) && recargarRejilla)
+                        verEliminarOrigen, configuracion.altaDocWeb, origen: TipoAdjunto.Cuentas,
+                        silent: silent) && recargarRejilla)
                     {
                         CargarTabla();
                     }
@@ -164,8 +164,8 @@ namespace Comun.Expedientes.Pestañas
                             AdjuntoHelper.convertirAdjuntoClase(Ficheros, TipoAdjunto.Ninguno), Modelo.Configuracion.ObtenerConfiguracion.tipoDirectorio.PLANTILLAS, false, icod, -1, fechaAct, -1,
                             -1, -1, -1, -1, null, -1, false, configuracion.bimpdocmuestracarpeta,
                             (sender, args) => { obtenerRutaRelativaUltimoAdjunto(args.rutasrelativas); },
-                            verEliminarOrigen, configuracion.altaDocWeb, origenAdjunto: TipoAdjunto.Ninguno,
-                            addRegAdj: false, silent: silent) && recargarRejilla)
+                            verEliminarOrigen, configuracion.altaDocWeb, origen: TipoAdjunto.Ninguno,
+                            silent: silent) && recargarRejilla)
                     {
                         CargarTabla();
                     }
@@ -177,8 +177,8 @@ namespace Comun.Expedientes.Pestañas
                         AdjuntoHelper.convertirAdjuntoClase(Ficheros, origen, instancia, numEmpresa), Modelo.Configuracion.ObtenerConfiguracion.tipoDirectorio.AdjuntosCobros, false, icod, -1, null, -1,
                         idprev, -1, -1, -1, null, -1, false, configuracion.bimpdocmuestracarpeta,
                         (sender, args) => { obtenerRutaRelativaUltimoAdjunto(args.rutasrelativas); },
-                        verEliminarOrigen, configuracion.altaDocWeb, origenAdjunto: TipoAdjunto.Cobros,
-                        addRegAdj: false, silent: silent) && recargarRejilla)
+                        verEliminarOrigen, configuracion.altaDocWeb, origen: TipoAdjunto.Cobros,
+                        silent: silent) && recargarRejilla)
                     {
                         CargarTabla();
                     }
@@ -281,7 +281,7 @@ namespace Comun.Expedientes.Pestañas
                         AdjuntoHelper.convertirAdjuntoClase(Ficheros, TipoAdjunto.Ninguno, null, -1, false, false), Modelo.Configuracion.ObtenerConfiguracion.tipoDirectorio.DocumentoMN, false, icod, -1, fechaAct, linea,
                         (int)idsegodont, -1, -1, -1, null, -1, false, configuracion.bimpdocmuestracarpeta,
                         (sender, args) => { obtenerRutaRelativaUltimoAdjunto(args.rutasrelativas); },
-                        verEliminarOrigen, configuracion.altaDocWeb, addRegAdj: false,
+                        verEliminarOrigen, configuracion.altaDocWeb, 
                         silent: silent) && recargarRejilla)
                     {
                         CargarTabla();
@@ -294,7 +294,7 @@ namespace Comun.Expedientes.Pestañas
                     if (AdjuntoHelper.RealizarImportacionPorTipo(contexto, this.ObtenerTipoAdjuntoFromOrigen((int)origenPrevia), AdjuntoHelper.convertirAdjuntoClase(Ficheros, origen, instancia, numEmpresa), this.ObtenerTipoDirectorioPrevias((TipoPrevia)tipoPrevia), false, icod, -1, fecha, linea,
                         -1, -1, -1, -1, null, -1, false, configuracion.bimpdocmuestracarpeta,
                         (sender, args) => { obtenerRutaRelativaUltimoAdjunto(args.rutasrelativas); },
-                        verEliminarOrigen, configuracion.altaDocWeb, origenAdjunto: tipo, addRegAdj: false,
+                        verEliminarOrigen, configuracion.altaDocWeb, origen: tipo, 
                         silent: silent) && recargarRejilla)
                     {
                         CargarTabla();
@@ -304,13 +304,13 @@ namespace Comun.Expedientes.Pestañas
                     // The fallback ignores any resolved folder (codigoLinea is null) and always
                     // treats the files as not yet in their destination.
                     AdjuntoHelper.RealizarImportacion(contexto, icod, Ficheros,
-                        adjuntoCreado: recargarRejilla ? (sender, args) =>
+                        OnImported: recargarRejilla ? (sender, args) =>
                         {
                             obtenerRutaRelativaUltimoAdjunto(args.rutasrelativas);
                             CargarTabla();
                         } : (AdjuntoHelper.AdjuntoCreadoHandler)null,
-                        tipoOrigen: tipo, codigoLinea: null, mostrarCarpeta: configuracion.bimpdocmuestracarpeta, codClienteVidaLaboral: codCliSubDirectorio,
-                        eliminarFichero: verEliminarOrigen, archivosYaEnRutaDestino: false, silent: silent);
+                        tipo: tipo, idcarpeta: null, preguntarDirectorio: configuracion.bimpdocmuestracarpeta, codCliSubDirectorio: codCliSubDirectorio,
+                        verEliminarOrigen: verEliminarOrigen, archivosYaEnRutaDestino: false, silent: silent);
                     break;
             }
         }

@@ -438,7 +438,7 @@ namespace Comun.Expedientes.Pestañas
         }
         private void abrirUbicacion()
         {
-            string ruta = getRutaFicheroSeleccionado(folder:true);
+            string ruta = getRutaFicheroSeleccionado(soloCarpeta: true);
             // Directory.Exists(null) is false, so a null path from an empty selection reaches the
             // second branch.
             if (Directory.Exists(ruta))
@@ -597,7 +597,7 @@ namespace Comun.Expedientes.Pestañas
 
         public void CargarDatosExpediente(ContextoUsu contexto, int inumexp, int iyear, bool abriendoFicha = false)
         {
-            CargarDatos(contexto, inumexp, iyear);
+            CargarDatos(contexto, inumexp, iyear, null);
             if (abriendoFicha && tipo == AdjuntosAuxiliar.TipoAdjunto.Expediente && configuracion.bSincronizarAdjuntosCarpeta)
                 SincronizarAdjuntosCarpeta(false);
             fichaAbierta = abriendoFicha;

@@ -133,7 +133,7 @@ namespace Comun.Expedientes.Pestañas
         /// <param name="marcarCheckPlantilla">Marca el asociar plantilla (realmente es para poder crear un pdf sin asociar plantilla)</param>
         public void CrearNuevoDocumento(bool marcarCheckPlantilla = false)
         {
-            NuevoDocumento(visor: null, marcarCheckPlantilla: marcarCheckPlantilla);
+            NuevoDocumento(null, nuevoConPlantilla: marcarCheckPlantilla);
         }
 
         /// <summary>
@@ -445,7 +445,7 @@ namespace Comun.Expedientes.Pestañas
 
             }
             // This runs even when the folder dialog is cancelled.
-            visibilidadArbolDocumentacion(muestraarborl: true);
+            visibilidadArbolDocumentacion(cargarDatos: true);
         }
 
         public void Escanear()
@@ -473,7 +473,7 @@ namespace Comun.Expedientes.Pestañas
             foreach (DataGridViewRow fila in grid.SelectedRows)
             {
                 string ruta = getRutaFicheroSeleccionado(fila, false);
-                if ((Comun.AppContext.AppContext.GestorDocumentacion.Existe(ruta, soloLocal: true, esCarpeta: false)))
+                if (File.Exists(ruta))
                     ids.Add(ruta);
             }
 
@@ -499,7 +499,7 @@ namespace Comun.Expedientes.Pestañas
             foreach (DataGridViewRow fila in grid.SelectedRows)
             {
                 string ruta = getRutaFicheroSeleccionado(fila, false);
-                if ((Comun.AppContext.AppContext.GestorDocumentacion.Existe(ruta, soloLocal: true, esCarpeta: false)))
+                if (File.Exists(ruta))
                     rutasValidas.Add(ruta);
             }
 
@@ -511,7 +511,7 @@ namespace Comun.Expedientes.Pestañas
         /// </summary>
         public void MarcarFavoritos()
         {
-            MarcarAdjuntosSeleccionados(esAccesoWeb: false, esFavorito: true);
+            MarcarAdjuntosSeleccionados(marcarAccesoCliente: false, marcarFavorito: true);
         }
 
         /// <summary>
@@ -519,7 +519,7 @@ namespace Comun.Expedientes.Pestañas
         /// </summary>
         public void MarcarAccesoCliente()
         {
-            MarcarAdjuntosSeleccionados(esAccesoWeb: true, esFavorito: false);
+            MarcarAdjuntosSeleccionados(marcarAccesoCliente: true, marcarFavorito: false);
         }
 
         /// <summary>

@@ -21,7 +21,7 @@ namespace Comun.Expedientes.Pestañas
 	{
 		public void EnviarImpresora()
 		{
-			List<string> Rutas = this.ObtenerRutasFicherosSeleccionados();
+			List<string> Rutas = this.ObtenerRutasSeleccionFicheros();
 			if (Rutas.Count == 0) return;
 
 			// The flag is set once for the whole batch before printing starts: true only when more
@@ -122,7 +122,7 @@ namespace Comun.Expedientes.Pestañas
 			if (filenames == null) return;
 
 			AceptarImportacion(false, true, AdjuntosAuxiliar.TipoAdjunto.Ninguno, false, false, null, true,
-				ficherosOrigen: filenames);
+				Ficheros: filenames);
 		}
 
 		private void btnFiltrar_Click(object sender, EventArgs e)
@@ -372,8 +372,8 @@ namespace Comun.Expedientes.Pestañas
 				if (MessageBox.Show("Los documentos asociados a esta carpeta se podrán ver en Todos\n¿Desea continuar?", "Confirme que desea eliminar",
 					MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 				{
-					FactoriaDAOs.carpetasDocDao.eliminarCarpetasdochijo(instancia, numEmpresa, ((carpetasDoc)tree.SelectedNode.Tag).idcarpeta);
-					FactoriaDAOs.carpetasDocDao.eliminarCarpetasdoc(instancia, numEmpresa, ((carpetasDoc)tree.SelectedNode.Tag).idcarpeta);
+					servicioCarpetasDoc.eliminarCarpetasDocHijo(instancia, numEmpresa, ((carpetasDoc)tree.SelectedNode.Tag).idcarpeta);
+					servicioCarpetasDoc.EliminarCarpetasDoc(instancia, numEmpresa, ((carpetasDoc)tree.SelectedNode.Tag).idcarpeta);
 					tree.SelectedNode.Remove();
 				}
 		}
@@ -402,7 +402,7 @@ namespace Comun.Expedientes.Pestañas
 		private void DocumentoEscaneado(object sender, string ruta)
 		{
 			AceptarImportacion(false, true, AdjuntosAuxiliar.TipoAdjunto.Ninguno, false, false, null, true,
-				ficherosOrigen: new[] { ruta });
+				Ficheros: new[] { ruta });
 		}
 
 		private void btnPropiedades_Click(object sender, EventArgs e)

@@ -512,7 +512,7 @@ namespace Comun.Facturas.Clases
         }
 
         /// <summary>
-        /// Marks a list of remitted receipts as definitively lost on the date chosen in frmCobros.
+        /// Marks a list of remitted receipts as definitively lost on the date chosen in frmCobrarPrevision.
         /// Returns true only when at least one row was processed.
         /// </summary>
         public bool RetrocederEnBloque(List<DataRow> filas, config configuracion = null, int? codsubusu = null)
@@ -520,13 +520,13 @@ namespace Comun.Facturas.Clases
             int numRetroceder = filas.Count;
             int retrocedidas = 0;
 
-            using (Cobros.Formularios.frmCobros form = new Cobros.Formularios.frmCobros(_instancia, _numEmpresa, true))
+            using (frmCobrarPrevision form = new frmCobrarPrevision(_instancia, _numEmpresa, _operador, configuracion ?? contexto.configuracion, ClaseCuenta.NoConstar, null, false, true, false, true))
             {
                 form.ShowDialog();
                 if (form.DialogResult != DialogResult.OK)
                     return false;
 
-                DateTime fecha = form.obtenerFecha();
+                DateTime fecha = form.getFecha();
 
                 string textoBase = ("Generando cobros." + System.Environment.NewLine + "Espere por favor ...");
                 using (ProgressForm pform = new ProgressForm(string.Empty))

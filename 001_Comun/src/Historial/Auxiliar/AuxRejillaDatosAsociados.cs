@@ -223,6 +223,13 @@ namespace Comun.Historial.Auxiliar
         /// <param name="CargarInfoFila">Accion que se realiza para cargar los datos de la fila. Necesario si esTipoAgenda es true</param>
         /// <param name="getCurrentGrid">Función que obtiene la grid actual, por si cambia entre la rejilla de la agenda o del historial</param>
         /// <param name="RecargarActuaciones">Recargar actuaciones después de editar una actuacion</param>
+        public void CambiarFicha(int inumexp, int iyear)
+        {
+            this.inumexp = inumexp;
+            this.iyear = iyear;
+            this.EsCliente = iyear <= 0;
+        }
+
         public void InicializarDatosAsociados(Control parentControl, ContextoUsu contexto, int inumexp, int iyear, Func<GarraNix> getCurrentGrid, int IcodcliOportunidad = -1, Func<oporcli> GetOportunidad = null,
             DataTable _datosAgenda = null, bool esTipoAgenda = false, bool EsOportunidad = false, bool EsCliente = true, Action<DataRow> CargarInfoFila = null, Action RecargarActuaciones = null)
         {

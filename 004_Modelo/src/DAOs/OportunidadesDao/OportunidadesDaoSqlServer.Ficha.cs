@@ -64,7 +64,7 @@ namespace Modelo.DAOs.OportunidadesDao
         public DataTable obtenerConceptosOportunidadFacturado(string instancia, int numEmpresa, int icodopor, bool soloPendientes)
         {
             string consulta = @"SELECT * FROM (SELECT oporcuentas.*, subusu.nombre AS usuario,
-                                    (SELECT SUM(ISNULL(c.fentradaseuro, 0)) FROM cuencli c
+                                    (SELECT SUM(ISNULL(c.fsalidaseuro, 0)) FROM cuencli c
                                      WHERE c.icodclioporcuen = oporcuentas.icodcli AND c.dfechaoporcuen = oporcuentas.dfecha AND c.lineaoporcuen = oporcuentas.linea) AS facturado
                                 FROM oporcuentas
                                 LEFT JOIN subusu ON subusu.icodsubusu = oporcuentas.icodusu

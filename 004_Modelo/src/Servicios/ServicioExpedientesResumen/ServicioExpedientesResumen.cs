@@ -64,5 +64,22 @@ namespace Modelo.Servicios.ServicioExpedientesResumen
             };
             FactoriaConexionSqlServer.ejecutarConsultaEscritura(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), consulta, parametros);
         }
+
+        /// <summary>
+        /// Guarda los indicadores de ocupación del curso (plazas ocupadas y disponibles) en el resumen del expediente.
+        /// </summary>
+        public void ActualizarIndicadoresOcupacion(string instancia, int numEmpresa, int inumexp, int iyear, int plazasOcupadas, int? plazasDisponibles)
+        {
+            string consulta = "UPDATE expedienteresumen SET plazasOcupadas = @plazasOcupadas, plazasDisponibles = @plazasDisponibles " +
+                "WHERE inumexp = @inumexp AND iyear = @iyear";
+            List<Parametro> parametros = new List<Parametro>
+            {
+                new Parametro(DbType.Int32, "inumexp", inumexp),
+                new Parametro(DbType.Int32, "iyear", iyear),
+                new Parametro(DbType.Int32, "plazasOcupadas", plazasOcupadas),
+                new Parametro(DbType.Int32, "plazasDisponibles", plazasDisponibles)
+            };
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), consulta, parametros);
+        }
     }
 }

@@ -201,7 +201,7 @@ namespace Modelo.Servicios.ServicioFacturacion
         /// user. numeroTraspasadas grows by one for each document actually created. With
         /// traspasarTodas it converts in bulk, and only into official invoices.
         /// </summary>
-        public string traspasarProformaAIFactura(string instancia, int numEmpresa, proforma proforma, IFactura factura, bool bTraspasarFormaDePago, bool traspasarTodas, bool beliminar, config configuracion, int ejercicio, ref int numeroTraspasadas, bool expediente = false)
+        public string traspasarProformaAIFactura(string instancia, int numEmpresa, proforma proforma, IFactura factura, bool bTraspasarFormaDePago, bool traspasarTodas, bool beliminar, config configuracion, int ejercicio, ref int numeroTraspasadas, bool expediente = false, datoscontables datosIva = null)
         {
             try
             {
@@ -291,6 +291,8 @@ namespace Modelo.Servicios.ServicioFacturacion
                                         // Counted only after traspasarUnaProforma finishes without
                                         // throwing.
                                         numeroTraspasadas++;
+                                        if (bIsFactura && datosIva != null)
+                                            this.aplicarDatosIvaFactura(instancia, numEmpresa, newFac, datosIva);
                                     }
                                 }
                                 else

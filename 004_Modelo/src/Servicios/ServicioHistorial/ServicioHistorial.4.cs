@@ -28,6 +28,8 @@ namespace Modelo.Servicios.ServicioHistorial
             public List<int> filtroCentros { get; set; }
             public List<int> filtroUsuarios { get; set; }
             public int rowLimit { get; set; }
+            public bool soloAgenda { get; set; }
+            public string filtroSQL { get; set; }
 
             public string ToWhere(string tabla)
             {
@@ -44,6 +46,10 @@ namespace Modelo.Servicios.ServicioHistorial
                 if (filtroUsuarios != null && filtroUsuarios.Count > 0)
                     where += string.Format(" AND {0}.subusu IN ({1}) ", tabla, string.Join(",", filtroUsuarios));
                 where += Factorias.FactoriaDAOs.CentrosDao.getWhereCentros("AND", "trabajador.idcentros", filtroCentros);
+                if (soloAgenda)
+                    where += string.Format(" AND {0}.agenda = 1 ", tabla);
+                if (!string.IsNullOrEmpty(filtroSQL))
+                    where += " AND (" + filtroSQL.Replace("{0}", tabla + ".") + ") ";
                 return where;
             }
         }

@@ -330,6 +330,22 @@ namespace Modelo.Servicios.ServicioHistorial
         }
 
         /// <summary>
+        /// The activities of the opportunities related to case file inumexp/iyear, sorted by date.
+        /// </summary>
+        public DataTable obtenerActuacionesOportunidadPorExpRelacionado(string instancia, int numEmpresa, int inumexp, int iyear, Orden orden = Orden.Descendente)
+        {
+            try
+            {
+                return HistorialClientesDao.obtenerActuacionesOportunidadPorExpRelacionado(instancia, numEmpresa, inumexp, iyear, orden);
+            }
+            catch (Exception e)
+            {
+                LogManager.RecordMessage(e.ToString(), LogManager.MessageType.ERROR, instancia, "");
+                throw new Exception("Error al obtener las actuaciones de la oportunidad");
+            }
+        }
+
+        /// <summary>
         /// The case activity billed through the client account cuenta, or null when there is none
         /// (or no account).
         /// </summary>
@@ -703,7 +719,7 @@ namespace Modelo.Servicios.ServicioHistorial
         /// <param name="tipoactu">Tipo de actuación</param>
         /// <returns> DataTable </returns>
         /// <exception cref="System.Exception">En caso de error al obtener las actuaciones</exception>
-        public DataTable obtenerActuacionesExpedienteCompletas(string instancia, int numEmpresa, int codExpediente, int iyear, List<int> filtroUsuarios, bool soloWeb, bool planTrabajo, List<int> filtroCentros, string tipoactu, string max, Orden orden = Orden.Descendente)
+        public DataTable obtenerActuacionesExpedienteCompletas(string instancia, int numEmpresa, int codExpediente, int iyear, List<int> filtroUsuarios, bool soloWeb, bool planTrabajo, List<int> filtroCentros, string tipoactu, string max, Orden orden = Orden.Descendente, string filtroSQL = null, bool soloAgenda = false)
         {
             try
             {
@@ -721,6 +737,10 @@ namespace Modelo.Servicios.ServicioHistorial
 
                 where += FactoriaDAOs.CentrosDao.getWhereCentros(string.IsNullOrEmpty(where) ? "" : "and", "trabajador.idcentros", filtroCentros);
                 where += FactoriaDAOs.OperadorDAO.getWhereUsuariosHistorial(string.IsNullOrEmpty(where) ? "" : "and", "subusu", filtroUsuarios);
+                if (soloAgenda)
+                    where += " and segexp.agenda = 1 ";
+                if (!string.IsNullOrEmpty(filtroSQL))
+                    where += " and (" + filtroSQL.Replace("{0}", "segexp.") + ") ";
 
                 return HistorialExpedientesDao.obtenerActuacionesExpediente(instancia, numEmpresa, codExpediente, iyear, where, tipoactu, max, orden);
             }

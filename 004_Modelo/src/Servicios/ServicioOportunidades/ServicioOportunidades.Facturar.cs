@@ -88,5 +88,41 @@ namespace Modelo.Servicios.ServicioOportunidades
             Factorias.Servicios.ServicioFacturacion.CubrirCuentasContablesDeCuencli(instancia, numEmpresa, cliente, cuenta, ejercicio?.Ejercici ?? DateTime.Today.Year);
             return cuenta;
         }
+
+        /// <summary>
+        /// Una tarea por cada línea del presupuesto (salvo provisiones), con su importe como importe
+        /// de cierre y el presupuesto como origen, para llevar lo facturado de cada tarea.
+        /// </summary>
+        public void enviarProformaATareas(string instancia, int numEmpresa, int yearfact, int inumfactura, int codsubusu, int tipoprof, int icodcli, int? inumexp, int? iyear)
+        {
+            proforma presupuesto = Factorias.Servicios.ServicioFacturacion.obtenerProforma(instancia, numEmpresa, yearfact, inumfactura, codsubusu, tipoprof);
+            if (presupuesto == null)
+                return;
+            foreach (ICuenta cuenta in Factorias.Servicios.ServicioFacturacion.obtenerListaCuentas(instancia, numEmpresa, presupuesto))
+            {
+                if (cuenta.stipo == ServicioFacturacion.ServicioFacturacion.PROVISION)
+                    continue;
+                oporcli tarea = new oporcli
+                {
+                    icodcli = icodcli,
+                    dfecha = DateTime.Today,
+                    fechacreacion = DateTime.Now,
+                    oportunidad = cuenta.sdescripcion,
+                    tipooportunidad = (int)TipoOportunidad.Tareas,
+                    inumexp = inumexp,
+                    iyear = iyear,
+                    icodusu = cuenta.subusu,
+                    unidades = cuenta.unidades.HasValue ? Convert.ToDecimal(cuenta.unidades.Value) : (decimal?)null,
+                    precio = cuenta.fpreciounitario,
+                    importecierre = cuenta.fsalidaseuro ?? 0,
+                    numtarea = obtenerContadorOporTarea(instancia, numEmpresa, TipoOportunidad.Tareas, null, null),
+                    yearfactOrigen = yearfact,
+                    inumfacturaOrigen = inumfactura,
+                    codsubusuOrigen = codsubusu,
+                    tipoprofOrigen = tipoprof
+                };
+                crearOportunidad(instancia, numEmpresa, tarea, false, null);
+            }
+        }
     }
 }

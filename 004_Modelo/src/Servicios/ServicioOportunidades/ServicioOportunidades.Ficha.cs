@@ -433,7 +433,7 @@ namespace Modelo.Servicios.ServicioOportunidades
                     stipo = "HONORARIO",
                     unidades = Convert.ToDouble(unidades),
                     fpreciounitario = precio,
-                    fentradaseuro = Math.Round(precio * unidades, 2),
+                    fsalidaseuro = Math.Round(precio * unidades, 2),
                     subusu = codusu,
                     facturar = (short)(facturar ? 1 : 0)
                 }, tarea.Key);
@@ -466,7 +466,7 @@ namespace Modelo.Servicios.ServicioOportunidades
                     stipo = string.IsNullOrEmpty(concepto.tipocuenta) ? "HONORARIO" : concepto.tipocuenta,
                     unidades = 1,
                     fpreciounitario = Math.Round(importe.Value, 2),
-                    fentradaseuro = Math.Round(importe.Value, 2),
+                    fsalidaseuro = Math.Round(importe.Value, 2),
                     subusu = codusu,
                     facturar = 1,
                     clasecuenta = (int)clase,
@@ -524,7 +524,7 @@ namespace Modelo.Servicios.ServicioOportunidades
                     stipo = string.IsNullOrEmpty(concepto.tipocuenta) ? "HONORARIO" : concepto.tipocuenta,
                     unidades = Convert.ToDouble(unidades),
                     fpreciounitario = concepto.precio ?? (unidades != 0 ? importe / unidades : importe),
-                    fentradaseuro = importe,
+                    fsalidaseuro = importe,
                     subusu = codsubusu,
                     facturar = 1,
                     clasecuenta = (int)tipoFactura,

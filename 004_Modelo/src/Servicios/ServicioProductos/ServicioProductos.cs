@@ -64,6 +64,22 @@ namespace Modelo.Servicios.ServicioProductos
             FactoriaDAOs.ProductosDAO.eliminarActuacionesVinculadas(instancia, numEmpresa, icodproducto);
         }
 
+        /// <summary>
+        /// Los productos de la pestaña indice para el tipo de oportunidad.
+        /// </summary>
+        public DataTable obtenerProductos(string instancia, int numEmpresa, int indice, int? tipooportunidad)
+        {
+            return FactoriaDAOs.ProductosDAO.obtenerProductos(instancia, numEmpresa, indice, tipooportunidad);
+        }
+
+        /// <summary>
+        /// Baja en uno la pestaña de los productos del tipo de oportunidad con pestaña mayor que indice.
+        /// </summary>
+        public void ReducirIndiceProductos(string instancia, int numEmpresa, int indice, int? tipooportunidad)
+        {
+            FactoriaDAOs.ProductosDAO.ReducirIndiceProductos(instancia, numEmpresa, indice, tipooportunidad);
+        }
+
         public DataTable obtenerTodosLosProductosHabilitados(string instancia, int numEmpresa, int? tipooportunidad)
         {
             return FactoriaDAOs.ProductosDAO.obtenerTodosLosProductos(instancia, numEmpresa, tipooportunidad, true);

@@ -31,5 +31,10 @@ namespace Modelo.Servicios.ServicioSuplidos
         {
             return SuplidosDao.obtenerSuplidos(instancia, numEmpresa);
         }
+
+        public void eliminarSuplido(string instancia, int numEmpresa, string descripcion)
+        {
+            SuplidosDao.eliminar(instancia, numEmpresa, descripcion);
+        }
     }
 }
