@@ -463,19 +463,19 @@ namespace Comun
 
         /// <summary>
         /// Type checks run in order and the first match wins. Text and checkbox columns map to
-        /// Unknow.
+        /// None.
         /// </summary>
         private Modelo.Auxiliar.ExcelExport.Columna ObtenerColumnaExcel(IColumnaGrid columna)
         {
-            Modelo.Entidades.TipoColumna tipo = Modelo.Entidades.TipoColumna.Unknow;
+            Modelo.Auxiliar.ExportadorExcel.TipoColumna tipo = Modelo.Auxiliar.ExportadorExcel.TipoColumna.None;
             if (columna is ColumnaGridFecha)
-                tipo = Modelo.Entidades.TipoColumna.Fecha;
+                tipo = Modelo.Auxiliar.ExportadorExcel.TipoColumna.Fecha;
             else if (columna is ColumnaGridImagen)
-                tipo = Modelo.Entidades.TipoColumna.Imagen;
+                tipo = Modelo.Auxiliar.ExportadorExcel.TipoColumna.Imagen;
             else if (columna is ColumnaGridNumero)
-                tipo = Modelo.Entidades.TipoColumna.Numero;
+                tipo = Modelo.Auxiliar.ExportadorExcel.TipoColumna.Numero;
             else if (columna is ColumnaGridMoneda)
-                tipo = Modelo.Entidades.TipoColumna.Moneda;
+                tipo = Modelo.Auxiliar.ExportadorExcel.TipoColumna.Moneda;
             Modelo.Auxiliar.ExcelExport.Columna col = new Modelo.Auxiliar.ExcelExport.Columna(columna.Campo, columna.Cabecera + "", "descripcion", tipo);
             col.Visible = columna.Visible;
             return col;
@@ -539,7 +539,7 @@ namespace Comun
         private void menuVideoZoom_Click(object sender, EventArgs e)
         {
             // -1 is passed when no client can be resolved.
-            FactoriaConferencias.CrearConferencia(FactoriaConferencias.TipoConferencia.Zoom, numEmpresa, Cliente?.icodcli ?? -1);
+            VideoConferencia.FactoriaConferencias.CrearConferencia(VideoConferencia.FactoriaConferencias.TipoConferencia.Zoom, numEmpresa, Cliente?.icodcli ?? -1);
         }
 
         #endregion
@@ -623,7 +623,7 @@ namespace Comun
             catch { }
 
             if(interno)
-                AuxMensajesInternos.EnviarNuevoMensaje(icodcli, iEjercicio, -1, iIndice, ifecha);
+                Correo.Mensajes_Internos.AuxMensajesInternos.EnviarNuevoMensaje(icodcli, iEjercicio, -1, iIndice, ifecha);
             else
                 Auxiliar.AuxCorreos.EnviarCorreo(numEmpresa, iIndice, ifecha, iNumCD, iEjercicio, icodcli);
         }
@@ -1144,8 +1144,8 @@ namespace Comun
         }
 
         /// <summary>
-        /// Builds a new entry of the target type from the row. Null amounts, user, realized flag
-        /// and follow-up line become 0, while date, line and client are kept.
+        /// Builds a new entry of the target type from the row. Null amounts, user, and realized
+        /// flag become 0, while date, line and client are kept.
         /// </summary>
         private Iprevicli CopiarTraspasar(DataRow fila, TipoPrevia tipoPrevia)
         {
@@ -1160,7 +1160,6 @@ namespace Comun
             previ.Observaciones = Convert.ToString(fila["observaciones"]);
             previ.subusu = FactoriaConexionSqlServer.getNullableInt(fila["subusu"]) ?? 0;
             previ.previrealizada = FactoriaConexionSqlServer.getNullableShort(fila["previrealizada"]) ?? 0;
-            previ.LineaSeg = FactoriaConexionSqlServer.getNullableInt(fila["LineaSeg"]) ?? 0;
             
             previ.iyearrelacionado= fila.Field<Int32?>("iyearrelacionado");
             previ.inumexprelacionado = fila.Field<Int32?>("inumexprelacionado");

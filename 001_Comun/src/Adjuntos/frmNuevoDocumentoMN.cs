@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Comun.Auxiliar;
+using Comun.Seleccion;
 using Controles.IxraLix;
 using DevExpress.XtraRichEdit;
 using Modelo.Configuracion;
@@ -23,6 +24,11 @@ namespace Comun.Adjuntos
         private readonly int year;
         private readonly AdjuntosAuxiliar.TipoAdjunto tipo;
         private readonly string nombreFicha;
+        private readonly DateTime? fecha;
+        private readonly int linea = -1;
+        private readonly int icodentidad = -1;
+        private readonly int? origenPrevia;
+        private readonly string savepath;
 
         private readonly TextBox txtNombre = new TextBox();
         private readonly ComboBox cmbTipo = new ComboBox();
@@ -59,6 +65,24 @@ namespace Comun.Adjuntos
         public string NombreOriginal { get; private set; }
         /// <summary> Ruta del documento creado </summary>
         public string RutaAbsoluta { get; private set; }
+        /// <summary> Tratamiento al que se asocia el documento </summary>
+        public int? idsegodont { get; set; }
+        /// <summary> Carpeta temporal de la lista de adjuntos en memoria </summary>
+        public int idImprimirCarpetaTemporal { get; set; }
+        /// <summary> El documento se deja en la carpeta temporal sin importarlo; lo recoge la lista en memoria </summary>
+        public bool TrabajarEnCarpetaTemporal { get; set; }
+
+        /// <summary> Alta de un documento en una actuación (o ficha con fecha y línea: oportunidad, cobro, cuenta, previa, tratamiento) </summary>
+        public frmNuevoDocumentoMN(ContextoUsu contexto, int codigo, int year, DateTime fecha, int linea, int codusu, AdjuntosAuxiliar.TipoAdjunto tipo, bool importarCarpetas,
+            int icodentidad, int numfact, string serie, int yearfact, int tipoprof, int inumexp, int? origenPrevia = null, string savepath = null)
+            : this(contexto, codigo, year, codusu, tipo, importarCarpetas, numfact, serie, yearfact, tipoprof, inumexp)
+        {
+            this.fecha = fecha;
+            this.linea = linea;
+            this.icodentidad = icodentidad;
+            this.origenPrevia = origenPrevia;
+            this.savepath = savepath;
+        }
 
         public frmNuevoDocumentoMN(ContextoUsu contexto, int codigo, int year, int codusu, AdjuntosAuxiliar.TipoAdjunto tipo, bool importarCarpetas,
             int numfact = -1, string serie = null, int yearfact = -1, int tipoprof = -1, int inumexp = -1, string nombreFicha = null)
@@ -145,23 +169,76 @@ namespace Comun.Adjuntos
             }
 
             NombreOriginal = nombre + Extension;
-            string temporal = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            string temporal = TrabajarEnCarpetaTemporal
+                ? Path.Combine(Path.GetTempPath(), idImprimirCarpetaTemporal.ToString())
+                : Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(temporal);
             string fichero = Path.Combine(temporal, NombreOriginal);
             CrearDocumento(fichero);
+            if (TrabajarEnCarpetaTemporal)
+            {
+                RutaAbsoluta = fichero;
+                DialogResult = DialogResult.OK;
+                Close();
+                return;
+            }
 
             string rutaRelativa = null;
-            AdjuntoHelper.RealizarImportacionFicha(contexto, codigo, year, new[] { fichero },
-                delegate (object sender, AdjuntoHelper.AdjuntoCreadoParams args) { rutaRelativa = args?.rutasrelativas?.FirstOrDefault(); },
-                tipo, idcarpeta: IdCarpeta, verEliminarOrigen: false, silent: true);
+            AdjuntoHelper.AdjuntoCreadoHandler onImported =
+                delegate (object sender, AdjuntoHelper.AdjuntoCreadoParams args) { rutaRelativa = args?.rutasrelativas?.FirstOrDefault(); };
+            ObtenerConfiguracion.tipoDirectorio tipoDirectorio = fecha.HasValue ? ImportarEnActuacion(fichero, onImported) : ObtenerConfiguracion.tipoDirectorio.Adjuntos;
+            if (!fecha.HasValue)
+                AdjuntoHelper.RealizarImportacionFicha(contexto, codigo, year, new[] { fichero }, onImported,
+                    tipo, idcarpeta: IdCarpeta, verEliminarOrigen: false, silent: true);
             try { Directory.Delete(temporal, true); } catch (IOException) { } catch (UnauthorizedAccessException) { }
             if (rutaRelativa == null) return;
 
-            string rutaBase = ObtenerConfiguracion.directorio(contexto.instancia, contexto.numEmpresa, ObtenerConfiguracion.tipoDirectorio.Adjuntos,
+            string rutaBase = ObtenerConfiguracion.directorio(contexto.instancia, contexto.numEmpresa, tipoDirectorio,
                 ObtenerConfiguracion.TipoRutaDefecto(contexto.instancia));
             RutaAbsoluta = Modelo.Conversores.Ficheros.PathCombine(rutaBase, rutaRelativa, true);
             DialogResult = DialogResult.OK;
             Close();
+        }
+
+        /// <summary> Importa el documento en la actuación (o ficha con fecha y línea) como lo hace la pestaña de documentación; devuelve su directorio </summary>
+        private ObtenerConfiguracion.tipoDirectorio ImportarEnActuacion(string fichero, AdjuntoHelper.AdjuntoCreadoHandler onImported)
+        {
+            string[] ficheros = { fichero };
+            switch (tipo)
+            {
+                case AdjuntosAuxiliar.TipoAdjunto.ActuacionCliente:
+                case AdjuntosAuxiliar.TipoAdjunto.ActuacionExpediente:
+                    bool esExpediente = tipo == AdjuntosAuxiliar.TipoAdjunto.ActuacionExpediente;
+                    AdjuntoHelper.RealizarImportacionPorTipo(contexto, esExpediente ? frmSeleccionarAdjunto.Tipo.Expediente : frmSeleccionarAdjunto.Tipo.Cliente,
+                        AdjuntoHelper.convertirAdjuntoClase(ficheros, AdjuntosAuxiliar.TipoAdjunto.Ninguno, contexto.instancia, contexto.numEmpresa), ObtenerConfiguracion.tipoDirectorio.AdjuntosHistorial, false,
+                        codigo, year, fecha, linea, esExpediente: esExpediente, OnImported: onImported, verEliminarOrigen: false, idcarpetaYaSeleccionada: IdCarpeta, savepath: savepath, silent: true);
+                    return ObtenerConfiguracion.tipoDirectorio.AdjuntosHistorial;
+                case AdjuntosAuxiliar.TipoAdjunto.Tratamiento:
+                    AdjuntoHelper.RealizarImportacionPorTipo(contexto, frmSeleccionarAdjunto.Tipo.Tratamiento,
+                        AdjuntoHelper.convertirAdjuntoClase(ficheros, AdjuntosAuxiliar.TipoAdjunto.Ninguno, null, -1, false, false), ObtenerConfiguracion.tipoDirectorio.DocumentoMN, false,
+                        codigo, -1, fecha, linea, idsegodont ?? -1, OnImported: onImported, verEliminarOrigen: false, idcarpetaYaSeleccionada: IdCarpeta, savepath: savepath, silent: true);
+                    return ObtenerConfiguracion.tipoDirectorio.DocumentoMN;
+                case AdjuntosAuxiliar.TipoAdjunto.Cobros:
+                    AdjuntoHelper.RealizarImportacionPorTipo(contexto, frmSeleccionarAdjunto.Tipo.Cobros,
+                        AdjuntoHelper.convertirAdjuntoClase(ficheros, tipo, contexto.instancia, contexto.numEmpresa), ObtenerConfiguracion.tipoDirectorio.AdjuntosCobros, false,
+                        codigo, -1, null, -1, icodentidad, OnImported: onImported, verEliminarOrigen: false, origen: tipo, idcarpetaYaSeleccionada: IdCarpeta, savepath: savepath, silent: true);
+                    return ObtenerConfiguracion.tipoDirectorio.AdjuntosCobros;
+                case AdjuntosAuxiliar.TipoAdjunto.PreviasCli:
+                case AdjuntosAuxiliar.TipoAdjunto.PreviasExp:
+                    // origenPrevia 2-5: Previas, Previas1, Previas2, Previas3 (la numeración de la pestaña de documentación)
+                    int n = origenPrevia.HasValue && origenPrevia.Value >= 2 && origenPrevia.Value <= 5 ? origenPrevia.Value - 2 : 0;
+                    frmSeleccionarAdjunto.Tipo[] tiposPrevia = { frmSeleccionarAdjunto.Tipo.AdjuntosPreviasCli, frmSeleccionarAdjunto.Tipo.AdjuntosPreviasCli1, frmSeleccionarAdjunto.Tipo.AdjuntosPreviasCli2, frmSeleccionarAdjunto.Tipo.AdjuntosPreviasCli3 };
+                    ObtenerConfiguracion.tipoDirectorio[] dirsPrevia = { ObtenerConfiguracion.tipoDirectorio.AdjuntosPrevias, ObtenerConfiguracion.tipoDirectorio.AdjuntosPrevias1, ObtenerConfiguracion.tipoDirectorio.AdjuntosPrevias2, ObtenerConfiguracion.tipoDirectorio.AdjuntosPrevias3 };
+                    AdjuntoHelper.RealizarImportacionPorTipo(contexto, tiposPrevia[n],
+                        AdjuntoHelper.convertirAdjuntoClase(ficheros, tipo, contexto.instancia, contexto.numEmpresa), dirsPrevia[n], false,
+                        codigo, -1, fecha, linea, OnImported: onImported, verEliminarOrigen: false, origen: tipo, idcarpetaYaSeleccionada: IdCarpeta, savepath: savepath, silent: true);
+                    return dirsPrevia[n];
+                default:
+                    // Oportunidades (codigo es el cliente de su carpeta e icodentidad la oportunidad) y el resto, como la importación por defecto de la pestaña
+                    AdjuntoHelper.RealizarImportacion(contexto, icodentidad != -1 ? icodentidad : codigo, ficheros, onImported, tipo,
+                        idcarpeta: IdCarpeta, codCliSubDirectorio: icodentidad != -1 ? codigo : (int?)null, verEliminarOrigen: false, silent: true);
+                    return ObtenerConfiguracion.tipoDirectorio.Adjuntos;
+            }
         }
 
         /// <summary> El documento nuevo: copia de la plantilla, la del "Nuevo" del explorador, o vacío en el formato de su extensión </summary>

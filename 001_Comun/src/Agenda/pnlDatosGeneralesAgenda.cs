@@ -561,7 +561,7 @@ namespace Comun.Agenda
         }
 
         /// <summary>
-        /// Usuario, Cliente and Parte always produce a label, empty if nothing is found. Juzgado
+        /// Usuario always produces a label, empty if nothing is found. Juzgado
         /// does so only when the actuation has a court code. Any other field does so only when the
         /// actuation has a property named nombreCampo, even if its value is null.
         /// </summary>
@@ -571,13 +571,13 @@ namespace Comun.Agenda
             string valor = null;
             if (VisualizacionAgenda.DatosGeneralesHistorial.ContainsKey((CamposHistorial)idCampo))
             {
-                if (idCampo == IdCampos.Usuario)
+                if (idCampo == (IdCampos)CamposHistorial.subusu)
                 {
                     valor = ObtenerUsuario();
                     AñadirLabelInformacion(campo.etiqueta, valor, panelPadre);
                     cargado = true;
                 }
-                else if (idCampo == IdCampos.Juzgado)
+                else if (idCampo == (IdCampos)CamposHistorial.codjuzga)
                 {
                     int? codJuzgado = ((segexp)Actuacion).codjuzga;
                     if (codJuzgado != null)
@@ -587,85 +587,6 @@ namespace Comun.Agenda
                         AñadirLabelInformacion(campo.etiqueta, valor, panelPadre);
                         cargado = true;
                     }
-                }
-                else if (idCampo == IdCampos.Cliente) 
-                {
-                    DataTable tablaCliente = null;
-                    valor = "";
-                    // Expediente appointments call this without iTipoCliente, so their Cliente
-                    // field is always empty.
-                    if (!iTipoCliente.HasValue){
-                        valor = "";
-                    }else{
-                        switch ((tipoCliente)iTipoCliente.Value){
-                            case tipoCliente.Cliente:
-                                tablaCliente = ServicioClientes.obtenerClientesRelacionados(_instancia, _numEmpresa, _icodcli, null);
-                                // Only the first related record is shown.
-                                if(tablaCliente.Rows.Count > 0 ) valor = tablaCliente.Rows[0]["snombrecli"].ToString();
-                            break;
-                           case tipoCliente.Alumno:
-                                tablaCliente = ServicioClientes.obtenerClientesAlumno(_instancia, _numEmpresa, _icodcli, null);
-                                if(tablaCliente.Rows.Count > 0 ) valor = tablaCliente.Rows[0]["snombrecli"].ToString();
-                                break;
-                            case tipoCliente.Contrario: case tipoCliente.Abogado: case tipoCliente.Procurador:
-                                tablaCliente = ServicioClientes.obtenerClientesDeTercero(_instancia, _numEmpresa, _icodcli, null);
-                                if(tablaCliente.Rows.Count > 0 ) valor = tablaCliente.Rows[0]["snombrecli"].ToString();
-                                break;
-                            case tipoCliente.MascotaTutor:
-                                tablaCliente = ServicioClientes.obtenerClientesMascota(_instancia, _numEmpresa, _icodcli, null);
-                                if(tablaCliente.Rows.Count > 0 ) valor = tablaCliente.Rows[0]["snombrecli"].ToString();
-                                break;
-                            case tipoCliente.Paciente:
-                                tablaCliente = ServicioClientes.obtenerClientesPaciente(_instancia, _numEmpresa, _icodcli, null);
-                                if(tablaCliente.Rows.Count > 0 ) valor = tablaCliente.Rows[0]["snombrecli"].ToString();
-                                break;
-                            case  tipoCliente.Voluntario:
-                                tablaCliente = ServicioClientes.obtenerClientesVoluntario(_instancia, _numEmpresa, _icodcli, null);
-                                if(tablaCliente.Rows.Count > 0 ) valor = tablaCliente.Rows[0]["snombrecli"].ToString();
-                                break;
-                            case tipoCliente.Potencial: case tipoCliente.Responsable:
-                                tablaCliente = ServicioClientes.obtenerClientesPotencial(_instancia, _numEmpresa, _icodcli, null);
-                                if(tablaCliente.Rows.Count > 0 ) valor = tablaCliente.Rows[0]["snombrecli"].ToString();
-                                break;
-                            case tipoCliente.Financiador:
-                                tablaCliente = ServicioClientes.ObtenerClientesFinanciador(_instancia, _numEmpresa, _icodcli, null);
-                                if(tablaCliente.Rows.Count > 0 ) valor = tablaCliente.Rows[0]["snombrecli"].ToString();
-                                break;
-                        }
-                    }
-                    AñadirLabelInformacion(campo.etiqueta, valor, panelPadre);
-                    cargado = true;                   
-                }
-                else if (idCampo == IdCampos.Parte)
-                {
-                   
-                    DataTable tablaParte = null;
-                    valor = "";
-                    if (!iTipoCliente.HasValue){
-                        valor = "";
-                    }else{
-                        switch ((tipoCliente)iTipoCliente.Value){
-                            case tipoCliente.Cliente:case tipoCliente.Paciente: case tipoCliente.Responsable:
-                            case tipoCliente.MascotaTutor: case tipoCliente.Financiador:
-                                tablaParte = ServicioClientes.obtenerTercerosDeCliente(_instancia, _numEmpresa, _icodcli, null);
-                                if(tablaParte.Rows.Count > 0 ) valor = tablaParte.Rows[0]["snombrecli"].ToString();
-                                break;
-                            case tipoCliente.Potencial:
-                                tablaParte = ServicioClientes.obtenerTercerosDePotencial(_instancia, _numEmpresa, _icodcli, null);
-                                if (tablaParte.Rows.Count > 0) valor = tablaParte.Rows[0]["snombrecli"].ToString();
-                                break;
-                            // Contrario, Abogado and Alumno keep the empty value, as does any type
-                            // not listed, but the label is still added.
-                            case tipoCliente.Contrario:
-                                break;
-                            case tipoCliente.Abogado:
-                                break;
-                            case tipoCliente.Alumno:
-                                break;
-                        }
-                    }
-                    AñadirLabelInformacion(campo.etiqueta, valor, panelPadre);
-                    cargado = true;
                 }
                 else if (!string.IsNullOrEmpty(campo.nombreCampo))
                 {

@@ -15,10 +15,8 @@ using DevExpress.Utils;
 using DevExpress.XtraPrinting;
 using Modelo.Auxiliar;
 using static Modelo.Servicios.ServicioPlantillas.ServicioPlantillas;
-using static Modelo.Plantillas;
-using static Comun.Pantillas;
+using Modelo.Plantillas;
 using static Comun.Seleccion.frmSeleccionarAdjunto;
-using static Comun.Documentos.Auxiliar.FormatosDocumentos;
 using Comun.Auxiliar;
 using Controles.IxraLix;
 using static Modelo.Servicios.ServicioClientes.ServicioClientes;
@@ -50,7 +48,7 @@ namespace Comun.Asistencia
         private int numEmpresa => contexto.numEmpresa;
         private Modelo.Entidades.Operador operador => contexto.operador;
         private Modelo.Entidades.config Config => contexto.configuracion;
-        internal Modelo.configplantillas configPlantNotifAusencia
+        internal Modelo.Entidades.Plantillas.configplantillas configPlantNotifAusencia
         {
             get
             {
@@ -58,7 +56,7 @@ namespace Comun.Asistencia
                 // again on every access.
                 if (_configPlantNotifAusencia == null)
                     _configPlantNotifAusencia = Modelo.Factorias.Servicios.ServicioPlantillas.buscarConfigplantillas(
-                        instancia, numEmpresa, ((plantillaDef)ePlantilla.NotifAusenciaCurso).ToString());
+                        instancia, numEmpresa, plantillaDef.notifausencia.ToString());
 
                 return _configPlantNotifAusencia;
             }
@@ -129,7 +127,7 @@ namespace Comun.Asistencia
         private bool primerControl;
 
         //Cache:
-        private Modelo.configplantillas _configPlantNotifAusencia = null;
+        private Modelo.Entidades.Plantillas.configplantillas _configPlantNotifAusencia = null;
         private List<CeldasValores> _valoresCabeceraInforme = null;
         Dictionary<object, string> _equivalencias = null;
         #endregion Variables
@@ -1266,7 +1264,7 @@ namespace Comun.Asistencia
 
         private Modelo.Entidades.Plantillas.linedcto cargarPlantillaDefectoWord()
         {
-            Modelo.configplantillas plant = Modelo.Factorias.Servicios.ServicioPlantillas.buscarConfigplantillas(instancia, numEmpresa, ((plantillaDef)ePlantilla.ControlAsistenciaWord).ToString());
+            Modelo.Entidades.Plantillas.configplantillas plant = Modelo.Factorias.Servicios.ServicioPlantillas.buscarConfigplantillas(instancia, numEmpresa, plantillaDef.plantillaCtrlAsistencia.ToString());
             // A default template is used only when it is configured with a positive id. Otherwise
             // the user picks one, and cancelling stops printing.
             if (plant != null && plant.valor > 0)

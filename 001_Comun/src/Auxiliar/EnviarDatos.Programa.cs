@@ -115,6 +115,14 @@ namespace Comun.Auxiliar
             EnviarOrdenPrograma("AltaActuacion", inumexp, iyear, linea, fecha);
         }
 
+        /// <summary> El aviso de agenda a los usuarios del recordatorio de la actuación lo envía el programa de escritorio </summary>
+        public static void EnviarCorreoAvisoAgenda(string instancia, int numEmpresa, Operador operador, int codigo, int? iyear, List<segtrab> usuarios, IActuacion actuacion)
+        {
+            string codigosUsuarios = string.Join(";", (usuarios ?? new List<segtrab>()).Where(u => u.codsubusu != null).Select(u => u.codsubusu.Value));
+            if (codigosUsuarios.Length == 0) return;
+            EnviarOrdenPrograma("AvisoAgenda", operador?.CodOpe, numEmpresa, codigo, iyear ?? -1, actuacion.linea, actuacion.dfechaact, codigosUsuarios);
+        }
+
         #endregion
 
         #region Módulos

@@ -131,16 +131,7 @@ namespace Comun.Historial
 					}
 					if (esArticulos)
 					{
-						// This is true only when the column exists and holds true; a missing
-						// column or a null value counts as false.
-						esArticuloDineroCIE = titem.Table.Columns.Contains("dinerocie") && FactoriaConexionSqlServer.getNullableBool(titem["dinerocie"]) == true;
-
-						// For money articles, PrecioCieComoDefecto chooses between preciocie and
-						// preciovenSI. Other articles always use preciovenSI.
-						if (esArticuloDineroCIE)
-							precio = PrecioCieComoDefecto ? FactoriaConexionSqlServer.getNullableDecimal(titem["preciocie"]) : FactoriaConexionSqlServer.getNullableDecimal(titem["preciovenSI"]);
-						else 
-							precio = FactoriaConexionSqlServer.getNullableDecimal(titem["preciovenSI"]);
+						precio = FactoriaConexionSqlServer.getNullableDecimal(titem["preciovenSI"]);
 
 						concepto.idarticulo = pnlLote.idarticulo = Convert.ToInt32(titem["id"]);
 						concepto.bhonoarticulo = 1;
@@ -154,12 +145,6 @@ namespace Comun.Historial
 
 
 						pnlLote.idalmacen = FactoriaConexionSqlServer.getNullableInt(titem["idalmacen"]);
-                        esInventariable = titem.Table.Columns.Contains("inventariable") && FactoriaConexionSqlServer.getNullableBool(titem["inventariable"]) == true;
-                        if(titem.Table.Columns.Contains("stockAlmacen"))
-                            StockAlmacen = FactoriaConexionSqlServer.getNullableDouble(titem["stockAlmacen"]);
-
-						if (titem.Table.Columns.Contains("infolote") && FactoriaConexionSqlServer.getNullableBool(titem["infolote"]) == true)
-							this.asignarInfoLote(titem);
 					}
 					else if (esHonorario || esDerecho || esGasto)
 					{
@@ -218,11 +203,7 @@ namespace Comun.Historial
 							Concepto concepto = new Concepto();
 							if (esArticulos)
 							{
-                                //Obtenemos el precio del articulo (Tiene en cuenta si seleccionamos un artículo de dinero sin lote y con precios no 
-                                //obligatorios)
-                                this.ObtenerPrecioArtSeleccionado(titem, pnlLote.esLoteNoObligatorio, pnlLote.RowLoteSeleccionado);
-                                if (titem.Table.Columns.Contains("infolote") && FactoriaConexionSqlServer.getNullableBool(titem["infolote"]) == true)
-									this.asignarInfoLote(titem);
+                                concepto.baseImponible = FactoriaConexionSqlServer.getNullableDouble(titem["preciovenSI"]) ?? 0;
 							}
 							else
 								concepto.baseImponible = FactoriaConexionSqlServer.getNullableDouble(titem["importe"]) ?? 0;
@@ -285,11 +266,7 @@ namespace Comun.Historial
 
 									if (esArticulos)
 									{
-                                        // Articles become ARTICULO in payment forecasts and
-                                        // COMPRA_ARTICULO everywhere else.
-                                        if (TipoVentana == EVisualizacion.PrevisionCobros)
-                                            concepto.tipoFinal = ARTICULO;
-                                        else concepto.tipoFinal = COMPRA_ARTICULO;
+                                        concepto.tipoFinal = ARTICULO;
                                     }
 									else if (esGasto)
 										concepto.tipoFinal = GASTO;
@@ -316,7 +293,7 @@ namespace Comun.Historial
 							concepto.preciounitario = Convert.ToDecimal(concepto.baseImponible);
 
 							if (esArticulos)
-								asignarLote();        //Asigna los datos del lote a Concepto
+								asignarLote(concepto, titem);        //Asigna los datos del lote a Concepto
 
 
 							_Conceptos.Add(concepto);
@@ -620,6 +597,16 @@ namespace Comun.Historial
         private void ctaIRPF_CuentaModificada(object sender, EventArgs e)
         {
             calcularImporte(false);
+        }
+
+        private void asignarLote(Concepto concepto, DataRow fila)
+        {
+            concepto.idarticulo = Convert.ToInt32(fila["id"]);
+            concepto.bhonoarticulo = 1;
+            concepto.bselloteauto = pnlLote.bselloteauto;
+            concepto.lote = pnlLote.lote;
+            concepto.bmovstock = pnlLote.bmovstock;
+            concepto.idalmacen = FactoriaConexionSqlServer.getNullableInt(fila["idalmacen"]) ?? pnlLote.idalmacen;
         }
 
         #endregion

@@ -258,21 +258,7 @@ namespace Comun.Juridico
             if (!tipoTablaDireccion.HasValue) return;
             using (frmEditarDireccion frm = new frmEditarDireccion(instancia, numEmpresa, icodigo, (Modelo.DAOs.DireccionesDao.tipoDireccion)tipoTablaDireccion))
             {
-                if (frm.ShowDialog() == DialogResult.OK)
-                {
-                    // Only opposing parties get their address fields refreshed from the stored
-                    // record after the dialog. Other types keep what the form shows.
-                    if (tipoTablaDireccion == Modelo.DAOs.DireccionesDao.tipoDireccion.Contrarios)
-                    {
-                        cliecont con = Modelo.Factorias.Servicios.ServicioContrarios.buscarContrario(instancia, numEmpresa, icodigo);
-                        mnDireccion.CampoTexto.Text = con.domicilio;
-                        mnPais.CampoCombo.Text = con.sNombrePais;
-                        mnProvincia.CampoCombo.Text = con.provincia;
-                        mnPoblacion.CampoCombo.Text = con.poblacion;
-                        mnCodPostal.CampoTexto.Text = con.codpostal;
-                    }
-
-                }
+                frm.ShowDialog();
             }
         }
 

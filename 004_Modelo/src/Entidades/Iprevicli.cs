@@ -28,5 +28,10 @@ namespace Modelo.Entidades
         {
             return (Iprevicli)MemberwiseClone();
         }
+
+        public static Iprevicli CreateIntance(Servicios.ServicioFacturacion.TipoPrevia tipoPrevia)
+        {
+            return (Iprevicli)Activator.CreateInstance(typeof(Iprevicli).Assembly.GetType("Modelo.Entidades." + Conversores.ExtensionMethods.ToDescription(tipoPrevia)));
+        }
     }
 }

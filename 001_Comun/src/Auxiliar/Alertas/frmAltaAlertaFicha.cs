@@ -7,7 +7,7 @@ using ServicioClientes = Modelo.Servicios.ServicioClientes.ServicioClientes;
 namespace Comun.Auxiliar
 {
     /// <summary>
-    /// Activa o quita la alerta de una ficha de cliente o de un expediente (balerta, textoalerta) y la guarda.
+    /// Activa o quita la alerta de una ficha de cliente, de un expediente o de un fichero (abogado, procurador, contrario, colaborador) (balerta, textoalerta) y la guarda.
     /// </summary>
     public class frmAltaAlertaFicha : Controles.IxraLix.LorreVik
     {
@@ -16,6 +16,7 @@ namespace Comun.Auxiliar
         private readonly config configuracion;
         private readonly clientes cliente;
         private readonly expedien expediente;
+        private readonly object fichero;
 
         private CheckBox chkAlerta;
         private TextBox txtAlerta;
@@ -40,6 +41,39 @@ namespace Comun.Auxiliar
             txtAlerta.Text = expediente.textoalerta;
         }
 
+        public frmAltaAlertaFicha(string instancia, int numEmpresa, config configuracion, Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero tipoFichero, int icodigo)
+            : this(instancia, numEmpresa, configuracion)
+        {
+            Text = "Alerta de " + Modelo.Configuracion.EtiquetasIni.EtiquetaPorTipoFichero(tipoFichero, false);
+            switch (tipoFichero)
+            {
+                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Abogados:
+                    Modelo.abogados abogado = Modelo.Factorias.Servicios.ServicioAbogados.buscarAbogado(instancia, numEmpresa, icodigo);
+                    fichero = abogado;
+                    chkAlerta.Checked = abogado.balerta == 1;
+                    txtAlerta.Text = abogado.textoalerta;
+                    break;
+                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Procuradores:
+                    Modelo.procurad procurador = Modelo.Factorias.Servicios.ServicioProcuradores.buscarProcurador(instancia, numEmpresa, icodigo);
+                    fichero = procurador;
+                    chkAlerta.Checked = procurador.balerta == 1;
+                    txtAlerta.Text = procurador.textoalerta;
+                    break;
+                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Contrarios:
+                    Modelo.cliecont contrario = Modelo.Factorias.Servicios.ServicioContrarios.buscarContrario(instancia, numEmpresa, icodigo);
+                    fichero = contrario;
+                    chkAlerta.Checked = contrario.balerta == 1;
+                    txtAlerta.Text = contrario.textoalerta;
+                    break;
+                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Colaboradores:
+                    colabora colaborador = Modelo.Factorias.Servicios.ServicioColaboradores.buscarColaborador(instancia, numEmpresa, icodigo);
+                    fichero = colaborador;
+                    chkAlerta.Checked = colaborador.balerta == 1;
+                    txtAlerta.Text = colaborador.textoalerta;
+                    break;
+            }
+        }
+
         private frmAltaAlertaFicha(string instancia, int numEmpresa, config configuracion)
         {
             this.instancia = instancia;
@@ -62,6 +96,30 @@ namespace Comun.Auxiliar
                 expediente.balerta = balerta;
                 expediente.textoalerta = txtAlerta.Text;
                 Modelo.Factorias.Servicios.ServicioExpedientes.actualizarExpediente(instancia, numEmpresa, expediente);
+            }
+            else if (fichero is Modelo.abogados abogado)
+            {
+                abogado.balerta = balerta;
+                abogado.textoalerta = txtAlerta.Text;
+                Modelo.Factorias.Servicios.ServicioAbogados.actualizarAbogado(instancia, numEmpresa, abogado);
+            }
+            else if (fichero is Modelo.procurad procurador)
+            {
+                procurador.balerta = balerta;
+                procurador.textoalerta = txtAlerta.Text;
+                Modelo.Factorias.Servicios.ServicioProcuradores.actualizarProcurador(instancia, numEmpresa, procurador);
+            }
+            else if (fichero is Modelo.cliecont contrario)
+            {
+                contrario.balerta = balerta;
+                contrario.textoalerta = txtAlerta.Text;
+                Modelo.Factorias.Servicios.ServicioContrarios.actualizarContrario(instancia, numEmpresa, contrario);
+            }
+            else if (fichero is colabora colaborador)
+            {
+                colaborador.balerta = balerta;
+                colaborador.textoalerta = txtAlerta.Text;
+                Modelo.Factorias.Servicios.ServicioColaboradores.actualizarColaborador(instancia, numEmpresa, colaborador);
             }
             DialogResult = DialogResult.OK;
             Close();

@@ -115,7 +115,7 @@ namespace Comun.Clientes.Pestañas
 
             btnOpciones.Image = Comun.Properties.Resources.configuración;
             // The key-date options button is shown only on editable dynamic tabs.
-            flowOpciones.Visible = _tipoPestaña == ServicioPerso.TipoPestañaPerso.dinamica && !ReadOnly;
+            flowOpciones.Visible = _tipoPestaña == ServicioPerso.TipoPestañaPerso.FechasClaves && !ReadOnly;
         }
         
         public void ActualizarEdadesConFechasOpor(object sender, EventArgs e, string campo, string valor)
@@ -173,7 +173,7 @@ namespace Comun.Clientes.Pestañas
                 if (codcli > 0 && idoportunidad > 0)
                     Factorias.Servicios.ServicioHistorial.CrearActuacionDesdePredefinida(_instancia, _numEmpresa, configuracion, codcli, idoportunidad, Valor, new List<actuaci> { predefinida }, 0, null, true, true, null, null, 0);
             }
-            else if (_pestana.entidad == (int)ServicioPerso.PersoEntidades.ENTIDAD_CONTACTO || _pestana.entidad == (int)ServicioPerso.PersoEntidades.ENTIDAD_OPERADOR || _pestana.entidad == (int)ServicioPerso.PersoEntidades.Cliente)
+            else if (_pestana.entidad == (int)ServicioPerso.PersoEntidades.Cliente)
             {
                 // For these entities codigo is looked up as an opportunity, and the customer is
                 // taken from that opportunity's icodcli.
@@ -390,11 +390,11 @@ namespace Comun.Clientes.Pestañas
 
             campoPerso.Tag = campo.columna;
 
-            // In read-only mode every type except descripcion is shown as plain text, so combos,
+            // In read-only mode every type except Notas is shown as plain text, so combos,
             // dates and checkboxes get no editors, menus or handlers.
             if (ReadOnly)
             {
-                if(campo.Tipo != ServicioPerso.TipoPersoCampo.descripcion)
+                if(campo.Tipo != ServicioPerso.TipoPersoCampo.Notas)
                     campoPerso.Tipo = TipoCampo.Texto;
                 else
                 {
@@ -425,7 +425,7 @@ namespace Comun.Clientes.Pestañas
                     case ServicioPerso.TipoPersoCampo.Multiple:
                         campoPerso.Tipo = TipoCampo.ComboseleccionMultiple;
                         campoPerso.MNToolTip = toolTip1;
-                        campoPerso.tipoToolTip = MNCampo.TipoToolTip.Modificable;
+                        campoPerso.tipoToolTip = MNCampo.TipoToolTip.valorCampo;
                         if (_operador.PuedeModificarCombosPerso)
                         {
                             campoPerso.crearContextMenu("Modificar Selección", (object sender, EventArgs args) =>
@@ -447,13 +447,10 @@ namespace Comun.Clientes.Pestañas
 
                         IniciarlizarComboMultiple(campoPerso, persoCampos.TABLA_COMBOVALORES, campo.Nombre);
                         break;
-                    case ServicioPerso.TipoPersoCampo.descripcion:
+                    case ServicioPerso.TipoPersoCampo.Notas:
                         campoPerso.Tipo = TipoCampo.textoGrande;
                         campoPerso.Height = 146;
                         campoPerso.Width = 180;
-                        break;
-                    case ServicioPerso.TipoPersoCampo.checkbox:
-                        campoPerso.Tipo = TipoCampo.check;
                         break;
                 }
             }
@@ -466,7 +463,7 @@ namespace Comun.Clientes.Pestañas
             // Dynamic tabs fix the column roles: column 0 holds dates that trigger activities, and
             // columns 1 and 2 hold ages and counters whose definitions in info are registered for
             // recalculation.
-            if (_tipoPestaña == ServicioPerso.TipoPestañaPerso.dinamica)
+            if (_tipoPestaña == ServicioPerso.TipoPestañaPerso.FechasClaves)
             {
                 if (campo.columna == 0 && campoPerso.CampoFecha != null)
                 {
@@ -569,7 +566,7 @@ namespace Comun.Clientes.Pestañas
             bool mostrarEtiquetas = (_pestana.verEtiqColumnas ?? 0) == 1;
             titulosColumnas = Factorias.Servicios.ServicioPerso.ObtenerEtiquetasColumnasPestana(_instancia, _pestana, _pestana.columnas);
 
-            if (_tipoPestaña == ServicioPerso.TipoPestañaPerso.dinamica)
+            if (_tipoPestaña == ServicioPerso.TipoPestañaPerso.FechasClaves)
             {
                 // Dynamic tabs override the configured titles for indexes 0 to 2, so they need at
                 // least three columns.
@@ -614,13 +611,13 @@ namespace Comun.Clientes.Pestañas
 
             // Contract/task tabs with no stored list values fall back to the enum values for the
             // fixed cycle and billing-frequency fields.
-            if (_pestana.tipoPestaña == (int)ServicioPerso.TipoPestañaPerso.contratos_tareas && valores.Count == 0)
+            if (_pestana.tipoPestaña == (int)ServicioPerso.TipoPestañaPerso.Contratos && valores.Count == 0)
                 switch (campo.EsCampoFijo)
                 {
-                    case persoCampos.TipoCampoFijo.ciclocontratos:
+                    case persoCampos.TipoCampoFijo.CONTRATOS_PERIOCIDAD_RENOVACION:
                         AuxCombos.rellenarComboConEnumerado<ServicioPerso.TipoPeriocidadRenovacionContrato>(mnCampo.CampoCombo, false);
                         break;
-                    case persoCampos.TipoCampoFijo.freccobrocontratos:
+                    case persoCampos.TipoCampoFijo.CONTRATOS_PERIOCIDAD_COBRO:
                         AuxCombos.rellenarComboConEnumerado<ServicioPerso.TipoPeriocidadCobroContrato>(mnCampo.CampoCombo, false);
                         break;
                 }
@@ -628,10 +625,7 @@ namespace Comun.Clientes.Pestañas
                 mnCampo.CampoCombo.AsignarDataSource(valores);
 
             //añadir menú contextual
-            if ((campo.EsCampoFijo == persoCampos.TipoCampoFijo.nulo || 
-                    campo.EsCampoFijo == persoCampos.TipoCampoFijo.selectorsimple || 
-                    campo.EsCampoFijo == persoCampos.TipoCampoFijo.selectormultiple) 
-                && _operador.PuedeModificarCombosPerso)
+            if (campo.EsCampoFijo == persoCampos.TipoCampoFijo.NO_FIJO && _operador.PuedeModificarCombosPerso)
             {
                 mnCampo.CampoCombo.OnAnhadirElementoCombo += CampoCombo_OnAnhadirElementoCombo;
                 mnCampo.crearContextMenu("Modificar Selección", new EventHandler(CampoCombo_OnAnhadirElementoCombo));
@@ -657,7 +651,7 @@ namespace Comun.Clientes.Pestañas
 
             // Runs after every control exists, because the recalculation writes into the controls
             // registered during creation.
-            if (_tipoPestaña == ServicioPerso.TipoPestañaPerso.dinamica) RecalcularIndicadores();
+            if (_tipoPestaña == ServicioPerso.TipoPestañaPerso.FechasClaves) RecalcularIndicadores();
     }
         #endregion
 
@@ -745,7 +739,7 @@ namespace Comun.Clientes.Pestañas
             {                
                 // SQL is regenerated only when the configuration changed, but the tab is always
                 // rebuilt after OK.
-                if (frmConfig.modificado) Factorias.Servicios.ServicioPerso.GenerarPersoCamposSQL(_instancia, _numEmpresa, _modulo, (ServicioPerso.PersoEntidades)_pestana.entidad, ServicioPerso.TipoPestañaPerso.dinamica);
+                if (frmConfig.modificado) Factorias.Servicios.ServicioPerso.GenerarPersoCamposSQL(_instancia, _numEmpresa, _modulo, (ServicioPerso.PersoEntidades)_pestana.entidad, ServicioPerso.TipoPestañaPerso.FechasClaves);
 
                 // The registry is cleared first so indicators bound to the discarded controls are
                 // not recalculated.

@@ -70,7 +70,7 @@ namespace Comun.Clientes.Pestañas
             columnas.Add(new ColumnaGridTexto("Forma Cobro", "formapago", 75));
             columnas.Add(new ColumnaGridTexto("Frecuencia", "periodo", 20));
             columnas.Add(new ColumnaGridTexto("Fecha Próx. Vencimiento", "fechavencimiento", 50));
-            bct.NombreColumnaPrincipal = "descripcion";
+            grid.NombreColumnaPrincipal = "descripcion";
             CrearRejilla(columnas, REG_KEY, "lote");
         }
 
@@ -162,7 +162,7 @@ namespace Comun.Clientes.Pestañas
 
         protected override void GridCellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
         {
-            if (e.ColumnIndex == bct.GetColumnIndex("periodo"))
+            if (e.ColumnIndex == grid.GetColumnIndex("periodo"))
             {
                 // The cell value must be a boxed Int16 or null. Any other type throws
                 // InvalidCastException.

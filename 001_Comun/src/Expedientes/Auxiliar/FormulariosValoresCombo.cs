@@ -138,16 +138,16 @@ namespace Comun.Expedientes.Auxiliar
                 {
                     // This branch ignores CursosPorTipoExp. It always passes false and the fixed
                     // label "Tipo", and it adds nombreCampo.
-                    dialogoCombo = new frmSeleccionarComboValores(parametrosBBDD.instancia, parametrosBBDD.numEmpresa, parametrosBBDD.tablaBusqueda, parametrosBBDD.campoBusqueda, null, null, false, false, parametrosBBDD.nombreCampo, "", TipoCampo.Tipo1, TipoCampo.Tipo1, false, "", "Nuevo Valor", null, false, false, null, "", "Tipo", false, null, "", true, false, false, false);
+                    dialogoCombo = new frmSeleccionarComboValores(parametrosBBDD.instancia, parametrosBBDD.numEmpresa, parametrosBBDD.tablaBusqueda, parametrosBBDD.campoBusqueda, null, null, false, false, parametrosBBDD.nombreCampo, "", TipoCampo.texto, TipoCampo.texto, false, "", "Nuevo Valor", null, false, false, null, "", "Tipo", false, null, "", true, false, false, false);
                 }
                 else
                 {
-                    dialogoCombo = new frmSeleccionarComboValores(parametrosBBDD.instancia, parametrosBBDD.numEmpresa, parametrosBBDD.tablaBusqueda, parametrosBBDD.campoBusqueda, null, null, empresaInternoCurso, false, "", "", TipoCampo.Tipo1, TipoCampo.Tipo1, false, "", "Nuevo Valor", null, false, soloNiveles,null,"",tipoInterno,false,null,"",true,false,false,false);
+                    dialogoCombo = new frmSeleccionarComboValores(parametrosBBDD.instancia, parametrosBBDD.numEmpresa, parametrosBBDD.tablaBusqueda, parametrosBBDD.campoBusqueda, null, null, empresaInternoCurso, false, "", "", TipoCampo.texto, TipoCampo.texto, false, "", "Nuevo Valor", null, false, soloNiveles,null,"",tipoInterno,false,null,"",true,false,false,false);
                 }
             }
             else
             {
-                dialogoCombo = new frmSeleccionarComboValores(parametrosBBDD.instancia, parametrosBBDD.numEmpresa, parametrosBBDD.tablaBusqueda, parametrosBBDD.campoBusqueda, parametrosBBDD.lstValoresPorDefecto, null, empresaInternoCurso, false, "", "", TipoCampo.Tipo1, TipoCampo.Tipo1, false, "", "Nuevo Valor",null, false, soloNiveles, null, "",tipoInterno,false,null,"",true,false,false,false);
+                dialogoCombo = new frmSeleccionarComboValores(parametrosBBDD.instancia, parametrosBBDD.numEmpresa, parametrosBBDD.tablaBusqueda, parametrosBBDD.campoBusqueda, parametrosBBDD.lstValoresPorDefecto, null, empresaInternoCurso, false, "", "", TipoCampo.texto, TipoCampo.texto, false, "", "Nuevo Valor",null, false, soloNiveles, null, "",tipoInterno,false,null,"",true,false,false,false);
             }
             
             return dialogoCombo;
@@ -163,11 +163,11 @@ namespace Comun.Expedientes.Auxiliar
             {
                 // Here TieneCheck fills the argument slot that the company variant fills with
                 // empresaInternoCurso. The type label is always "Tipo".
-                dialogoCombo = new frmSeleccionarComboValores(parametrosBBDD.instancia, 0, parametrosBBDD.tablaBusqueda, parametrosBBDD.campoBusqueda, null,null, parametrosBBDD.TieneCheck,false, "", "", TipoCampo.Tipo1, TipoCampo.Tipo1, false, "", "Nuevo Valor",null, false, false, null, "", "Tipo", false, null, "", true, false, false, false);
+                dialogoCombo = new frmSeleccionarComboValores(parametrosBBDD.instancia, 0, parametrosBBDD.tablaBusqueda, parametrosBBDD.campoBusqueda, null,null, parametrosBBDD.TieneCheck,false, "", "", TipoCampo.texto, TipoCampo.texto, false, "", "Nuevo Valor",null, false, false, null, "", "Tipo", false, null, "", true, false, false, false);
             }
             else
             {
-                dialogoCombo = new frmSeleccionarComboValores(parametrosBBDD.instancia, 0, parametrosBBDD.tablaBusqueda, parametrosBBDD.campoBusqueda, parametrosBBDD.lstValoresPorDefecto, null, parametrosBBDD.TieneCheck, false, "", "", TipoCampo.Tipo1, TipoCampo.Tipo1, false, "", "Nuevo Valor", null, false, false, null, "", "Tipo", false, null, "", true, false, false, false);
+                dialogoCombo = new frmSeleccionarComboValores(parametrosBBDD.instancia, 0, parametrosBBDD.tablaBusqueda, parametrosBBDD.campoBusqueda, parametrosBBDD.lstValoresPorDefecto, null, parametrosBBDD.TieneCheck, false, "", "", TipoCampo.texto, TipoCampo.texto, false, "", "Nuevo Valor", null, false, false, null, "", "Tipo", false, null, "", true, false, false, false);
             }
             return dialogoCombo;
         }

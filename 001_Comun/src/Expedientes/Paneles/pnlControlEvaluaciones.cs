@@ -838,7 +838,7 @@ namespace Comun.Expedientes.Paneles
                     FiltroDataTable filtro = (FiltroDataTable)cmbTipoFiltro.SelectedItem;
                     string To = FiltroDataTable.generarStringFiltro(filtro, txtBuscar.Text);
 
-                    filtroSQL = FiltroDataTable.generarStringFiltro("", TipoFiltroRapido.No, filtro.Campos,
+                    filtroSQL = FiltroDataTable.generarStringFiltro("", TipoFiltroRapido.Texto, filtro.Campos,
                         this.txtBuscar.Text, FiltroDataTable.eFiltro.SqlLike, eModoFiltro.Contiene);
                     // Only the first field of the filter gets the alias.
                     filtroSQL = PonerAliasFiltroConsulta(filtroSQL, filtro.Campos[0], "O");
@@ -1030,7 +1030,7 @@ namespace Comun.Expedientes.Paneles
                     {
                         frmEdicion = new frmPruebaEvaluable(instancia, numEmpresa, codigoExpCli, iyear);
                     }
-                    else if (frmTipoPruebaEvaluable.tipoSeleccionado() == TipoPruebaEvaluable.PersonalObjetivo)
+                    else if (frmTipoPruebaEvaluable.tipoSeleccionado() == TipoPruebaEvaluable.Objetivo)
                     {
                         // Objetivo mode's personal objectives use their own form.
                         frmEdicion = new frmObjetivosPersonales(instancia, numEmpresa, codigoExpCli, -1);
@@ -1466,7 +1466,7 @@ namespace Comun.Expedientes.Paneles
                 frmSelecPlantilla frmSelecPlantilla = null;
 
                 frmSelecPlantilla = new frmSelecPlantilla(instancia, numEmpresa
-                    , new string[] { tipoPlantilla.ListadoCalificación.ToString()},
+                    , new string[] { tipoPlantilla.calificacion.ToString()},
                     
                    false);
 
@@ -2133,16 +2133,6 @@ namespace Comun.Expedientes.Paneles
                     {
                         e.Value = aValorObservacion[0];
                     }
-                }
-
-                // Bold depends only on the column type, not on the value.
-                TipoPruebaEvaluable tipo = ServicioEvaluaciones.devuelveTipoPruebaEvaluable(nombreColumna);
-                // RegistroPersonal and Caracteristica columns are drawn in bold to set them apart
-                // from graded tests.
-                if (tipo == TipoPruebaEvaluable.RegistroPersonal || tipo == TipoPruebaEvaluable.Caracteristica)
-                {
-                    // Bold is applied per cell on every formatting pass.
-                    e.CellStyle.Font = new Font(e.CellStyle.Font, FontStyle.Bold);
                 }
             }
         }

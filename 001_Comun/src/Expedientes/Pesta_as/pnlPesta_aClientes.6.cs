@@ -531,6 +531,22 @@ namespace Comun.Expedientes.Pestañas {
       // value compare as "1".
       return tabla.AsEnumerable().Where(x => x["confirmado"].ToString() == "1" && !((int) x[COLUMNACONTROL] == 2)).ToList().Count;
     }
+
+    private int obtenerMatriculadosPendientesDeAltaEnRejilla() {
+      if (tabla == null)
+        return 0;
+      string matriculado = Modelo.GestionFormativa.GestionFormativa.EstadoCurso.MATRICULADO.ToDescription();
+      return tabla.AsEnumerable().Count(x => (int) x[COLUMNACONTROL] == -1 && x["estadocurso"].ToString() == matriculado);
+    }
+
+    private Modelo.GestionFormativa.GestionFormativa.EstadoCurso seleccionEstadoAltaAlumnosNoMatriculados(int numClientes, string nombresNoMatriculados) {
+      var etiquetas = Comun.AppContext.AppContext.EtiquetasIni.PalabrasPorGeneroPorTipoCliente(tipoCliente);
+      string mensaje = string.Format("{0} siguientes {1} no están matriculad{2}s en el curso:{3}\n\n¿Deseas matricularl{2}s? (No: {4})",
+                                     etiquetas["Los"], etiquetas["clientes"], etiquetas["o"], nombresNoMatriculados,
+                                     Modelo.GestionFormativa.GestionFormativa.EstadoCurso.TRAMITADO.ToDescription());
+      return MessageBoxHelper.ShowQuestion(mensaje) == DialogResult.Yes ? Modelo.GestionFormativa.GestionFormativa.EstadoCurso.MATRICULADO
+                                                                         : Modelo.GestionFormativa.GestionFormativa.EstadoCurso.TRAMITADO;
+    }
     /// <summary>
     /// This returns 0 with a message when there is no expediente or campotipo1 is empty or not an
     /// integer. Otherwise the message is empty.

@@ -145,10 +145,8 @@ namespace Comun.Expedientes.Pestañas
         private Dictionary<object, Image> diccionarioLineasPrevCobroGeneradas;
 
         private ServicioClientes.tipoCliente[] tiposContempladosAltaPlaJuSql = new ServicioClientes.tipoCliente[] {
-            ServicioClientes.tipoCliente.Centro,
-            ServicioClientes.tipoCliente.empresa,
-            ServicioClientes.tipoCliente.Trabajador,
-            ServicioClientes.tipoCliente.particular, ServicioClientes.tipoCliente.Formador};
+            ServicioClientes.tipoCliente.Alumno,
+            ServicioClientes.tipoCliente.Cliente, ServicioClientes.tipoCliente.Paciente};
         PersoCamposManager persoCamposManager;
         int altoold;
 
@@ -224,15 +222,14 @@ namespace Comun.Expedientes.Pestañas
             btnGestionMatricula.Visible = btnGestionMatricula2.Visible = false;
 
             // Reads FiltroEstatico, so that property must be set before Inicializar runs.
-            btnBuscar.Visible = btnBuscar2.Visible = (EsExpediente && !EsJuridico && !EsPoder && (tipoCliente == ServicioClientes.tipoCliente.Trabajador
-                || (tipoCliente == ServicioClientes.tipoCliente.Formador && GestionClases)
-                || (ObtenerConfiguracion.versionPrograma == ObtenerConfiguracion.version.mediagua && tipoCliente == ServicioClientes.tipoCliente.particular)
+            btnBuscar.Visible = btnBuscar2.Visible = (EsExpediente && !EsJuridico && !EsPoder && (tipoCliente == ServicioClientes.tipoCliente.Alumno
+                || (tipoCliente == ServicioClientes.tipoCliente.Paciente && GestionClases)
+                || (ObtenerConfiguracion.versionPrograma == ObtenerConfiguracion.version.mediagua && tipoCliente == ServicioClientes.tipoCliente.Cliente)
                 ) && !FiltroEstatico);
 
             // This is the same rule as AñadirColumnaPrincipal but also requires !EsJuridico, so
-            // the two must change together. Representante always shows the button unless the case
-            // is juridical.
-            mnuPrincipal.Visible = btnPrincipal.Visible = btnPrincipal2.Visible = !EsJuridico && (!((!EsExpediente || tipoCliente == ServicioClientes.tipoCliente.Trabajador || tipoCliente == ServicioClientes.tipoCliente.Formador || tipoCliente == ServicioClientes.tipoCliente.contacto || tipoCliente == ServicioClientes.tipoCliente.Cursado || tipoCliente == ServicioClientes.tipoCliente.MascotaTutor || tipoClienteOrigen == ServicioClientes.tipoCliente.Cursado || (ObtenerConfiguracion.versionPrograma == ObtenerConfiguracion.version.mediagua && tipoCliente == ServicioClientes.tipoCliente.particular)) && (!EsISegCliClientes && !EsPoder)) || tipoCliente == ServicioClientes.tipoCliente.Representante);
+            // the two must change together.
+            mnuPrincipal.Visible = btnPrincipal.Visible = btnPrincipal2.Visible = !EsJuridico && (!((!EsExpediente || tipoCliente == ServicioClientes.tipoCliente.Alumno || tipoCliente == ServicioClientes.tipoCliente.Paciente || tipoCliente == ServicioClientes.tipoCliente.MascotaTutor || (ObtenerConfiguracion.versionPrograma == ObtenerConfiguracion.version.mediagua && tipoCliente == ServicioClientes.tipoCliente.Cliente)) && (!EsISegCliClientes && !EsPoder)));
             toolStripSeparator2.Visible = mnuPrincipal.Visible;
 
             mnuBuscar.Checked = pnlFiltro.Visible;
@@ -245,26 +242,25 @@ namespace Comun.Expedientes.Pestañas
             }
 
             //Ocultar/Mostrar Diploma
-            separadorImprimir.Visible = mnuImprimir.Visible = btnImpDiploma.Visible = btnImpDiploma2.Visible = (EsExpediente && !EsJuridico && !EsPoder && tipoCliente == ServicioClientes.tipoCliente.Trabajador);
+            separadorImprimir.Visible = mnuImprimir.Visible = btnImpDiploma.Visible = btnImpDiploma2.Visible = (EsExpediente && !EsJuridico && !EsPoder && tipoCliente == ServicioClientes.tipoCliente.Alumno);
 
             //TRaspaso
-            separadorTraspasar.Visible = mnuTraspasar.Visible = btnTraspasar.Visible = btnTraspasar2.Visible = (configuracion.bVerBtnTraspasarAlum && EsExpediente && !EsJuridico && !EsPoder && tipoCliente == ServicioClientes.tipoCliente.Trabajador);
+            separadorTraspasar.Visible = mnuTraspasar.Visible = btnTraspasar.Visible = btnTraspasar2.Visible = (configuracion.bVerBtnTraspasarAlum && EsExpediente && !EsJuridico && !EsPoder && tipoCliente == ServicioClientes.tipoCliente.Alumno);
 
-            // Shown only under ixverix, outside an expedient, for a particular reached from a
-            // trabajador.
-            btnAltaCobroPerCurso.Visible = btnAltaCobroPerCurso2.Visible = (!EsExpediente && tipoClienteOrigen == ServicioClientes.tipoCliente.Trabajador && tipoCliente == ServicioClientes.tipoCliente.particular
+            // Shown only under ixverix, outside an expedient, for a client reached from a
+            // student.
+            btnAltaCobroPerCurso.Visible = btnAltaCobroPerCurso2.Visible = (!EsExpediente && tipoClienteOrigen == ServicioClientes.tipoCliente.Alumno && tipoCliente == ServicioClientes.tipoCliente.Cliente
                 && Modelo.Configuracion.ObtenerConfiguracion.versionPrograma == Modelo.Configuracion.ObtenerConfiguracion.version.ixverix
                 && !FiltroEstatico);
 
 
             // The configuration flag must equal exactly 1.
-            btnPoderes.Visible = btnPoderes2.Visible = (configuracion.bverficpode == 1 && tipoCliente != ServicioClientes.tipoCliente.contacto
-                && tipoCliente != ServicioClientes.tipoCliente.Cursado
+            btnPoderes.Visible = btnPoderes2.Visible = (configuracion.bverficpode == 1
                 && tipoCliente != ServicioClientes.tipoCliente.MascotaTutor
-                && (ObtenerConfiguracion.versionPrograma != ObtenerConfiguracion.version.mediagua || tipoCliente != ServicioClientes.tipoCliente.particular)
+                && (ObtenerConfiguracion.versionPrograma != ObtenerConfiguracion.version.mediagua || tipoCliente != ServicioClientes.tipoCliente.Cliente)
                 && tipoFichero != ServicioFicheros.TipoFichero.apuntes && !FiltroEstatico);
 
-            if (tipoCliente == ServicioClientes.tipoCliente.Trabajador || tipoCliente == ServicioClientes.tipoCliente.Formador || (tipoCliente == ServicioClientes.tipoCliente.particular && configuracion.bVerCursosPorClientes))
+            if (tipoCliente == ServicioClientes.tipoCliente.Alumno || tipoCliente == ServicioClientes.tipoCliente.Paciente || (tipoCliente == ServicioClientes.tipoCliente.Cliente && configuracion.bVerCursosPorClientes))
             {
                 // The filter shows for these client types. Seat counters appear only on the
                 // ISegexp tab, and the footer stays hidden unless MostrarIndicadoresCurso turns it
@@ -404,13 +400,10 @@ namespace Comun.Expedientes.Pestañas
         {
             get
             {
-                // && binds tighter than ||, so "mediagua && particular" is a single term.
-                // Representante always returns true.
-                return !((!EsExpediente || tipoCliente == ServicioClientes.tipoCliente.Trabajador || tipoCliente == ServicioClientes.tipoCliente.Formador
-                    || tipoCliente == ServicioClientes.tipoCliente.contacto || tipoCliente == ServicioClientes.tipoCliente.Cursado || tipoCliente == ServicioClientes.tipoCliente.MascotaTutor
-                    || Modelo.Configuracion.ObtenerConfiguracion.versionPrograma == Modelo.Configuracion.ObtenerConfiguracion.version.mediagua && tipoCliente == ServicioClientes.tipoCliente.particular) && (!EsISegCliClientes && !EsPoder))
-
-                    || tipoCliente == ServicioClientes.tipoCliente.Representante;
+                // && binds tighter than ||, so "mediagua && Cliente" is a single term.
+                return !((!EsExpediente || tipoCliente == ServicioClientes.tipoCliente.Alumno || tipoCliente == ServicioClientes.tipoCliente.Paciente
+                    || tipoCliente == ServicioClientes.tipoCliente.MascotaTutor
+                    || Modelo.Configuracion.ObtenerConfiguracion.versionPrograma == Modelo.Configuracion.ObtenerConfiguracion.version.mediagua && tipoCliente == ServicioClientes.tipoCliente.Cliente) && (!EsISegCliClientes && !EsPoder));
             }
         }
 
@@ -418,11 +411,11 @@ namespace Comun.Expedientes.Pestañas
         {
             get
             {
-                // Only for a particular linked from trabajador or Formador outside an expedient,
+                // Only for a client linked from a student or patient outside an expedient,
                 // with bmarcarfactacli on.
                 return configuracion.bmarcarfactacli && !EsExpediente &&
-                    (tipoClienteOrigen == ServicioClientes.tipoCliente.Trabajador && tipoCliente == ServicioClientes.tipoCliente.particular
-                    || tipoClienteOrigen == ServicioClientes.tipoCliente.Formador && tipoCliente == ServicioClientes.tipoCliente.particular);
+                    (tipoClienteOrigen == ServicioClientes.tipoCliente.Alumno && tipoCliente == ServicioClientes.tipoCliente.Cliente
+                    || tipoClienteOrigen == ServicioClientes.tipoCliente.Paciente && tipoCliente == ServicioClientes.tipoCliente.Cliente);
             }
         }
 
@@ -436,8 +429,8 @@ namespace Comun.Expedientes.Pestañas
                 }
                 else
                 {
-                    List<ServicioClientes.tipoCliente> tiposEstado = new List<ServicioClientes.tipoCliente>() { ServicioClientes.tipoCliente.Formador, ServicioClientes.tipoCliente.Trabajador, ServicioClientes.tipoCliente.Cursado, ServicioClientes.tipoCliente.MascotaTutor, ServicioClientes.tipoCliente.contacto };
-                    return tipoCliente == ServicioClientes.tipoCliente.particular && tiposEstado.Contains(tipoClienteOrigen) && tipoClienteOrigen != ServicioClientes.tipoCliente.Formador;
+                    List<ServicioClientes.tipoCliente> tiposEstado = new List<ServicioClientes.tipoCliente>() { ServicioClientes.tipoCliente.Paciente, ServicioClientes.tipoCliente.Alumno, ServicioClientes.tipoCliente.MascotaTutor };
+                    return tipoCliente == ServicioClientes.tipoCliente.Cliente && tiposEstado.Contains(tipoClienteOrigen) && tipoClienteOrigen != ServicioClientes.tipoCliente.Paciente;
                 }
             }
         }
@@ -447,8 +440,8 @@ namespace Comun.Expedientes.Pestañas
             {
                 // This matches GestionClases except for the flag it checks; the client types are
                 // the same.
-                return (EsExpediente || EsISegexpClientes) && configuracion.bcontrolcursos && (tipoCliente == ServicioClientes.tipoCliente.Trabajador ||
-                    tipoCliente == ServicioClientes.tipoCliente.Formador || (tipoCliente == ServicioClientes.tipoCliente.particular && configuracion.bVerCursosPorClientes));
+                return (EsExpediente || EsISegexpClientes) && configuracion.bcontrolcursos && (tipoCliente == ServicioClientes.tipoCliente.Alumno ||
+                    tipoCliente == ServicioClientes.tipoCliente.Paciente || (tipoCliente == ServicioClientes.tipoCliente.Cliente && configuracion.bVerCursosPorClientes));
             }
         }
 
@@ -456,8 +449,8 @@ namespace Comun.Expedientes.Pestañas
         {
             get
             {
-                return (EsExpediente || EsISegexpClientes) && configuracion.bvergestionclases && (tipoCliente == ServicioClientes.tipoCliente.Trabajador ||
-                    tipoCliente == ServicioClientes.tipoCliente.Formador || (tipoCliente == ServicioClientes.tipoCliente.particular && configuracion.bVerCursosPorClientes));
+                return (EsExpediente || EsISegexpClientes) && configuracion.bvergestionclases && (tipoCliente == ServicioClientes.tipoCliente.Alumno ||
+                    tipoCliente == ServicioClientes.tipoCliente.Paciente || (tipoCliente == ServicioClientes.tipoCliente.Cliente && configuracion.bVerCursosPorClientes));
             }
         }
 
@@ -465,9 +458,9 @@ namespace Comun.Expedientes.Pestañas
         {
             get
             {
-                // Unlike the two properties above, trabajador is not included here.
-                return (EsExpediente || EsISegexpClientes) && (tipoCliente == ServicioClientes.tipoCliente.Formador
-                    || (tipoCliente == ServicioClientes.tipoCliente.particular && configuracion.bVerCursosPorClientes))
+                // Unlike the two properties above, Alumno is not included here.
+                return (EsExpediente || EsISegexpClientes) && (tipoCliente == ServicioClientes.tipoCliente.Paciente
+                    || (tipoCliente == ServicioClientes.tipoCliente.Cliente && configuracion.bVerCursosPorClientes))
                     && configuracion.bcontrolcursocompleto;
             }
         }
@@ -478,7 +471,7 @@ namespace Comun.Expedientes.Pestañas
             {
                 // With null configuracion this returns false before the second access. If the flag
                 // is true, configuracion is not null, so reading bVerCursosPorClientes is fine.
-                return (configuracion?.bvergestionclases ?? false) && (tipoCliente == ServicioClientes.tipoCliente.Trabajador || tipoCliente == ServicioClientes.tipoCliente.Formador || (tipoCliente == ServicioClientes.tipoCliente.particular && configuracion.bVerCursosPorClientes));
+                return (configuracion?.bvergestionclases ?? false) && (tipoCliente == ServicioClientes.tipoCliente.Alumno || tipoCliente == ServicioClientes.tipoCliente.Paciente || (tipoCliente == ServicioClientes.tipoCliente.Cliente && configuracion.bVerCursosPorClientes));
             }
         }
 

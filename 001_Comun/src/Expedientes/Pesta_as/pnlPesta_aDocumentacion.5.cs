@@ -51,7 +51,7 @@ namespace Comun.Expedientes.Pestañas
                     nuevoDoc = new frmNuevoDocumentoMN(contexto, inumexp, iyear, subusuario, tipo, false, -1, null, -1, -1, -1);
                     break;
                 case AdjuntosAuxiliar.TipoAdjunto.ActuacionCliente:
-                    nuevoDoc = new frmNuevoDocumentoMN(contexto, icod, -1, fechaAct, linea, subusuario, tipo, false, -1, -1, null, -1, -1, -1, null, null, ActuacionCli);
+                    nuevoDoc = new frmNuevoDocumentoMN(contexto, icod, -1, fechaAct, linea, subusuario, tipo, false, -1, -1, null, -1, -1, -1, null, null);
                     break;
                 case AdjuntosAuxiliar.TipoAdjunto.Contrario:
                     nuevoDoc = new frmNuevoDocumentoMN(contexto, icod, -1, subusuario, tipo, false, -1, null, -1, -1, -1);
@@ -65,7 +65,7 @@ namespace Comun.Expedientes.Pestañas
                     nuevoDoc = new frmNuevoDocumentoMN(contexto, icod, iyear, subusu, tipo, false, numfact, serie, yearfact, tipoprof, inumexp);
                     break;
                 case AdjuntosAuxiliar.TipoAdjunto.ActuacionExpediente:
-                    nuevoDoc = new frmNuevoDocumentoMN(contexto, inumexp, iyear, fechaAct, linea, subusuario, tipo, false, -1, -1, null, -1, -1, -1, null, null, ActuacionExp);
+                    nuevoDoc = new frmNuevoDocumentoMN(contexto, inumexp, iyear, fechaAct, linea, subusuario, tipo, false, -1, -1, null, -1, -1, -1, null, null);
                     break;
                 case AdjuntosAuxiliar.TipoAdjunto.ListaAdjuntosEnMemoria:
                     // copiaraTmp stays false after an accepted dialog and goes back to true only

@@ -187,8 +187,8 @@ namespace Comun.Expedientes.Pestañas
 
 			if (tree.SelectedNode.Tag is carpetasDoc)
 			{
-				if (nodoMaster != null && nodoMaster.Tag is excepcionesAdjun)
-					tiposExcepciones = ((excepcionesAdjun)nodoMaster.Tag).TiposAdjunto;
+				if (nodoMaster != null && nodoMaster.Tag is List<int>)
+					tiposExcepciones = (List<int>)nodoMaster.Tag;
 
 				carpetasDoc c = (carpetasDoc)tree.SelectedNode.Tag;
 				// idmaster 1 means no folder restriction. idmaster 2 matches documents without a
@@ -210,12 +210,10 @@ namespace Comun.Expedientes.Pestañas
 						+ string.Format(@"((tipoAdjun IS NULL) OR (tipoAdjun NOT IN ({0})) {1})",
 							string.Join(", ", tiposExcepciones), FiltroCarpetaTipoSinExcepcion());
 			}
-			else if (nodoMaster != null && (tree.SelectedNode.Tag is List<int> || tree.SelectedNode.Tag is excepcionesAdjun))
+			else if (nodoMaster != null && tree.SelectedNode.Tag is List<int>)
 			{
-				// A type node's Tag is either a plain List<int> or an excepcionesAdjun.
-				tiposExcepciones = tree.SelectedNode.Tag is List<int> lTipos
-					? (List<int>)tree.SelectedNode.Tag
-					: ((excepcionesAdjun)tree.SelectedNode.Tag).TiposAdjunto;
+				// A type node's Tag is a plain List<int>.
+				tiposExcepciones = (List<int>)tree.SelectedNode.Tag;
 
 				// An empty type list filters on tipoAdjun = -1 instead of building an empty IN ()
 				// list.

@@ -22,6 +22,10 @@ namespace Comun.Expedientes.Pestañas
     {
         private bool? _dirFichRecur;
         private List<tiposAdjun> _cacheTiposAdj;
+        /// <summary>
+        /// Prefijo de nombre de documento por tipo de adjunto exceptuado de la carpeta; las carpetas de esta versión no guardan excepciones, queda vacía.
+        /// </summary>
+        private readonly Dictionary<int, string> CacheExcepcionesTipo = new Dictionary<int, string>();
 
         /// <summary>
         /// El árbol de carpetas sólo existe para clientes y expedientes.

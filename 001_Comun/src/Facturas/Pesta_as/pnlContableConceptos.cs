@@ -113,7 +113,7 @@ namespace Comun.Facturas.Pestañas
         /// <summary>
         /// Accede a la propiedad Servicio Factura.
         /// </summary>
-        private ServicioFacturacion ServicioFacturacion { get => Factorias.Servicios.ServicioFacturacion; }
+        private ServicioFacturacion ServicioFacturacion { get => Modelo.Factorias.Servicios.ServicioFacturacion; }
 
         public pnlContableConceptos()
         {
@@ -196,7 +196,7 @@ namespace Comun.Facturas.Pestañas
             cbTipoOpeIva.CampoCombo.Items.Clear();
             cbTipoOpeIva.CampoCombo.SelectedIndexChanged += this.cbTipoOpeIva_SelectedIndexChanged;
 
-            tiposOperacionIva = Factorias.Servicios.ServicioTiposIva.ObtenerClaseIva(_instancia, _numEmpresa, !_esRecibida);
+            tiposOperacionIva = Modelo.Factorias.Servicios.ServicioTiposIva.ObtenerClaseIva(_instancia, _numEmpresa, !_esRecibida);
 
             if ( tiposOperacionIva?.Rows.Count > 0)
             {

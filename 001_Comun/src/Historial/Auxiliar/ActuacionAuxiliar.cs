@@ -68,23 +68,23 @@ namespace Comun.Historial.Auxiliar
                         // Word template is kept per activity.
                         infoWordGenerar[informe._actuacion] = informe._plantilla;
                         break;
-                    case TipoInforme.enviarCorreo:
-                        // SelloUsuario sends to the e-mail of the activity's user. Otherwise a
+                    case TipoInforme.EnviarEmailConPlantillaCorreo:
+                        // Usuario sends to the e-mail of the activity's user. Otherwise a
                         // non-blank emailDestinatario takes the place of the client's address.
-                        string destinatario = informe._tipoDes == TipoDestinatario.SelloUsuario ? ObtenerEmailUsuarioActuacion(informe._actuacion) : (string.IsNullOrWhiteSpace(emailDestinatario) ? ObtenerEmailClienteActuacion(informe._actuacion) : emailDestinatario);
+                        string destinatario = informe._tipoDes == TipoDestinatario.Usuario ? ObtenerEmailUsuarioActuacion(informe._actuacion) : (string.IsNullOrWhiteSpace(emailDestinatario) ? ObtenerEmailClienteActuacion(informe._actuacion) : emailDestinatario);
                         // Parsing the template id happens in this first loop, before anything is
                         // sent. A non-numeric template throws FormatException and stops the whole
                         // run, so no reminder, e-mail or report goes out.
                         if (infoEmails.ContainsKey(informe._actuacion)) infoEmails[informe._actuacion].Add(new Tuple<string, int>(destinatario, Convert.ToInt32(informe._plantilla)));
                         else infoEmails[informe._actuacion] = new List<Tuple<string, int>> { new Tuple<string, int>(destinatario, Convert.ToInt32(informe._plantilla)) };
                         break;
-                    case TipoInforme.recordatorioInterno:
+                    case TipoInforme.Notificacion:
                         // Repeated reminder entries for one activity reload the same user list, so
                         // only one reminder is sent per activity.
                         infoRecordatorios[informe._actuacion] = UsuariosSeleccionadosEnRecordatorio(informe._actuacion);
                         break;
-                    case TipoInforme.informeAutomatico:
-                        valor = informe._tipoDes == TipoDestinatario.SelloUsuario ? ValoresInfo.CorreoUsuariosWord : ValoresInfo.EnviarCorreoWord;
+                    case TipoInforme.EnviarEmailConPlantillaWord:
+                        valor = informe._tipoDes == TipoDestinatario.Usuario ? ValoresInfo.CorreoUsuariosWord : ValoresInfo.EnviarCorreoWord;
                        if (infoInformeAutomatico.ContainsKey(informe._actuacion)) infoInformeAutomatico[informe._actuacion].Add(new Tuple<ValoresInfo, string>(valor, informe._plantilla)); 
                         else infoInformeAutomatico[informe._actuacion] = new List<System.Tuple<ValoresInfo, string>>{new Tuple<ValoresInfo, string>(valor, informe._plantilla)};                        
                         break;
@@ -594,8 +594,8 @@ namespace Comun.Historial.Auxiliar
         {
             if (actuacion.subusu > 0)
             {
-                var tablaUsuarios = ServicioClientes.obtenerListaClientesPorUsuario(instancia, numEmpresa, actuacion.subusu, Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.activos);
-                // Only the first active client row is used.
+                var tablaUsuarios = ServicioClientes.obtenerListaClientesPorUsuario(instancia, numEmpresa, actuacion.subusu, Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Trabajador);
+                // Only the first worker record of the user is used.
                 if (tablaUsuarios.Rows.Count > 0) return (string)tablaUsuarios.Rows[0]["email"];
             }
 
@@ -614,7 +614,7 @@ namespace Comun.Historial.Auxiliar
             var tipoUsuario = Modelo.Entidades.actuoperadores.TipoUsu.usuario;
             var correosUsuarios = new List<string>();
             // A predefined template is checked before IActuacion. Users without CodSubUsu or
-            // without an active client row are left out.
+            // without a worker record are left out.
             if (actuaciInfAutomatico is actuaci)
             {
                 var lActuoperadores = ServicioRecordatorios.obtenerRecordatorioUsuarioActuaci(instancia, numEmpresa, actuaciInfAutomatico.infAutomaticoActuacionID, new List<Modelo.Entidades.actuoperadores.TipoUsu> { tipoUsuario });
@@ -622,7 +622,7 @@ namespace Comun.Historial.Auxiliar
                 {
                     if (actuoperador.CodSubUsu.HasValue) 
                     { 
-                        var tablaUsuarios = ServicioClientes.obtenerListaClientesPorUsuario(instancia, numEmpresa, actuoperador.CodSubUsu.Value, Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.activos);
+                        var tablaUsuarios = ServicioClientes.obtenerListaClientesPorUsuario(instancia, numEmpresa, actuoperador.CodSubUsu.Value, Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Trabajador);
                         if (tablaUsuarios.Rows.Count > 0) correosUsuarios.Add((string)tablaUsuarios.Rows[0]["email"]);
                     }
                 }
@@ -636,7 +636,7 @@ namespace Comun.Historial.Auxiliar
                 {
                     if (recordatorio.codsubusu.HasValue)
                     {
-                        var tablaUsuarios = ServicioClientes.obtenerListaClientesPorUsuario(instancia, numEmpresa, recordatorio.codsubusu.Value, Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.activos);
+                        var tablaUsuarios = ServicioClientes.obtenerListaClientesPorUsuario(instancia, numEmpresa, recordatorio.codsubusu.Value, Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Trabajador);
                         if (tablaUsuarios.Rows.Count > 0) correosUsuarios.Add((string)tablaUsuarios.Rows[0]["email"]);
                     }
                 }

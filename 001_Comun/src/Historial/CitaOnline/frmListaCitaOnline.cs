@@ -5,6 +5,7 @@ using Controles.IxraLix;
 using Modelo;
 using static Modelo.Auxiliar.ExcelExport;
 using Modelo.Cita_Online;
+using ModeloCloudClienteServidor.CitaOnline;
 using Modelo.Contexto;
 using Modelo.Conversores;
 using Modelo.Entidades;
@@ -35,7 +36,7 @@ namespace Comun.Historial.CitaOnline
         private Modelo.Servicios.ServicioOportunidades.ServicioOportunidades SvcTareas { get { return Modelo.Factorias.Servicios.ServicioOportunidades; } }
 
         // Entidades de aplicación
-        private ServicioCitaOnline.OrigenCita _origen
+        private ConfigCitaOnline.OrigenCita _origen
         {
             // Not cached. Each read calls GetConfig() again, so origin, company, context and
             // instance always reflect the current config.
@@ -189,7 +190,7 @@ namespace Comun.Historial.CitaOnline
             _columnas.Add(new ColumnaGridHora("Hora Inicio", ServicioCitaOnline.CampoHora(_origen)));
             // For Tareas the header is "Tiempo Previsto". Otherwise it is "Tiempo " with a
             // trailing space.
-            _columnas.Add(new ColumnaGridTiempo("Tiempo " + (_origen == ServicioCitaOnline.OrigenCita.Tareas ? "Previsto" : ""), ServicioCitaOnline.CampoTiempo(_origen)));
+            _columnas.Add(new ColumnaGridTiempo("Tiempo " + (_origen == ConfigCitaOnline.OrigenCita.Tarea ? "Previsto" : ""), ServicioCitaOnline.CampoTiempo(_origen)));
 
             gridCitas.AutoAdjustColumnsWidthToGridWidth = true;
             gridCitas.AutoGenerateColumns = false;
@@ -268,7 +269,7 @@ namespace Comun.Historial.CitaOnline
                 return;
 
             Form frmEditarAlta = null;
-            if (_origen == ServicioCitaOnline.OrigenCita.Historial) // HISTORIAL
+            if (_origen == ConfigCitaOnline.OrigenCita.Actuacion) // HISTORIAL
             {
                 // The new activity starts and ends at the current time with a duration of
                 // "00:00:00".
@@ -318,7 +319,7 @@ namespace Comun.Historial.CitaOnline
             }
 
             Form frmEditarMod;
-            if (_origen == ServicioCitaOnline.OrigenCita.Historial)
+            if (_origen == ConfigCitaOnline.OrigenCita.Actuacion)
             {
                 // The Historial editor is keyed by client, line and date rather than by id, so the
                 // activity is looked up first to get those three values.
@@ -380,7 +381,7 @@ namespace Comun.Historial.CitaOnline
         {
             // A Historial id that no longer resolves to an activity is skipped silently. Tareas
             // are deleted directly by id.
-            if (_origen == ServicioCitaOnline.OrigenCita.Historial)
+            if (_origen == ConfigCitaOnline.OrigenCita.Actuacion)
             {
                 var actuacion = SvcHistorial.buscarActuacionCliente(_instancia, _numEmpresa, id, true);
                 if (actuacion != null)
@@ -397,9 +398,9 @@ namespace Comun.Historial.CitaOnline
 
         private void ExportarExcel()
         {
-            ServicioCitaOnline.OrigenCita Origen = GestorCitas.GetConfig().Origen;
+            ConfigCitaOnline.OrigenCita Origen = GestorCitas.GetConfig().Origen;
             var ColumnasRejilla = frmExcelplantillas.ObtenerColumnasRejilla(gridCitas);
-            ModulosControl moduloorigen = GestorCitas.GetConfig().Origen == ServicioCitaOnline.OrigenCita.Tareas ? ModulosControl.ControlTareas : ModulosControl.ControlHistorial;
+            ModulosControl moduloorigen = GestorCitas.GetConfig().Origen == ConfigCitaOnline.OrigenCita.Tarea ? ModulosControl.ControlTareas : ModulosControl.ControlHistorial;
 
             // Exports the whole table bound to the grid, not only the selected rows. When the
             // factory returns null, no dialog is shown.
@@ -428,7 +429,7 @@ namespace Comun.Historial.CitaOnline
             frmDepurarCampo.TablaDepuracion tabla;
             ModulosControl analiticaComercial;
             string claveArchivo;
-            if (GestorCitas.GetConfig().Origen == ServicioCitaOnline.OrigenCita.Historial)
+            if (GestorCitas.GetConfig().Origen == ConfigCitaOnline.OrigenCita.Actuacion)
             {
                 tabla = frmDepurarCampo.TablaDepuracion.SegCli;
                 analiticaComercial = ModulosControl.ControlHistorial;
@@ -468,7 +469,7 @@ namespace Comun.Historial.CitaOnline
         {
             FactoriaCambioBloque.TablaDepuracion tabla;
             ModulosControl analiticaComercial;
-            if (GestorCitas.GetConfig().Origen == ServicioCitaOnline.OrigenCita.Historial)
+            if (GestorCitas.GetConfig().Origen == ConfigCitaOnline.OrigenCita.Actuacion)
             {
                 tabla = FactoriaCambioBloque.TablaDepuracion.Historial;
                 analiticaComercial = ModulosControl.ControlHistorial;

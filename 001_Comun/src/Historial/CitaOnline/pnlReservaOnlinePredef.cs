@@ -6,6 +6,7 @@ using Comun.AppContext;
 using Comun.Documentacion;
 using Modelo.Contexto;
 using Modelo.Entidades.Generic.UsuX;
+using ModeloCloudClienteServidor.CitaOnline;
 
 namespace Comun.Historial.CitaOnline {
     using static Modelo.Factorias.Servicios;

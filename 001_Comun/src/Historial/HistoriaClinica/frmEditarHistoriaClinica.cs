@@ -331,7 +331,7 @@ namespace Comun.Historial.HistoriaClinica
                 if (_idPruebaPredefinida.HasValue)
                     _gestor.CargarValorControles(Modelo.Servicios.ServicioPruebasForms.ServicioPruebasForms.TipoEntidad.Historia, _actuacion.id, this.pnlControles.Controls.Cast<Control>().ToList());
             }
-            else _actuacion = new segcli() { esTratamiento = segcli.TipoTratamiento.No };
+            else _actuacion = new segcli() { esTratamiento = false };
 
             // The window title shows the client's name.
             Text = Convert.ToString(ServicioClientes.ObtenerCampoCliente(_contexto.instancia, _contexto.numEmpresa, _icodcli, "snombrecli"));
@@ -387,7 +387,7 @@ namespace Comun.Historial.HistoriaClinica
             // marked as done.
             _actuacion.dfechaact = mnDtActuacion.CampoFecha.DateTime.Date;
             _actuacion.fecharealizacion = _actuacion.dfechaact;
-            _actuacion.acturealizada = (short?)segcli.TipoActuacionRealizada.Si;
+            _actuacion.acturealizada = 1;
 
             _actuacion.sactuacion = mnTxtDescripcion.Text;
             if (mnTxtHoraInicio.CampoTiempo.Text != "")
@@ -395,7 +395,7 @@ namespace Comun.Historial.HistoriaClinica
             _actuacion.subusu = Convert.ToInt32(mnTxtNumUsuario.CampoNumero.Text);
 
             _actuacion.tipo = mnCbxTipoActuacion.CampoCombo.Text;
-            _actuacion.esTratamiento = segcli.TipoTratamiento.No;
+            _actuacion.esTratamiento = false;
             _actuacion.icodcli = _icodcli;
 
             _actuacion.codpruebapredef = _idPruebaPredefinida;

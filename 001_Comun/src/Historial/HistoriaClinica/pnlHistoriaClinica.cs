@@ -86,7 +86,7 @@ namespace Comun.Historial.HistoriaClinica
             PK_UNO = COLUMNA_LINEA;
             // The helper is kept across forced reloads and only re-initialised.
             if (datosAsociados == null) datosAsociados = new AuxRejillaDatosAsociados();
-            datosAsociados.InicializarDatosAsociados(this, contexto, icodcli, -1, () => bct, -1, null, null, false, false, true, null, () => CargarTabla(true));
+            datosAsociados.InicializarDatosAsociados(this, contexto, icodcli, -1, () => grid, -1, null, null, false, false, true, null, () => CargarTabla(true));
             pnlNotas.PopupMenuShowing += pnlNotas_PopupMenuShowing;
             inicializada = true;
             CargarDatosSegunVista();
@@ -155,10 +155,10 @@ namespace Comun.Historial.HistoriaClinica
                 DataRow dataRow = null;
                 // In ListadoNotas the report gets a one-row table holding only the selected entry;
                 // with no selection it renders the whole history.
-                if (EsVistaListadoNotas && bct.SelectedRows.Count > 0)
+                if (EsVistaListadoNotas && grid.SelectedRows.Count > 0)
                 {
-                    idActuacion = Convert.ToInt32(bct.SelectedRows[0].Cells[COLUMNA_IDACT].Value);
-                    dataRow = ((DataRowView)bct.SelectedRows[0].DataBoundItem).Row;
+                    idActuacion = Convert.ToInt32(grid.SelectedRows[0].Cells[COLUMNA_IDACT].Value);
+                    dataRow = ((DataRowView)grid.SelectedRows[0].DataBoundItem).Row;
                     // Clone copies only the schema, and the values are copied through ItemArray,
                     // because a DataRow can belong to only one table; the grid's row stays where
                     // it is.
@@ -269,14 +269,14 @@ namespace Comun.Historial.HistoriaClinica
             // Notas mode reloads the full history from the service. The other modes print the
             // grid's bound table, so its DataSource must be a DataTable.
             if (ModoVista == AuxRejillaGestionVista.EModoVista.Notas) return CargarDatos();
-            return (DataTable)bct.DataSource;
+            return (DataTable)grid.DataSource;
         }
         protected override DataTable CargarDatos()
         {
             datosAsociados.Reiniciar();
             Modelo.Servicios.ServicioHistorial.ServicioHistorial.filtroActuaciones filtro = new Modelo.Servicios.ServicioHistorial.ServicioHistorial.filtroActuaciones();
-            // Only entries of the Observacion treatment type are loaded.
-            filtro.TiposTratamiento = new List<segcli.TipoTratamiento> { segcli.TipoTratamiento.Observacion };
+            // Only entries that are not treatments are loaded, as the editor saves them.
+            filtro.filtroSQL = "ISNULL({0}esTratamiento, 0) = 0";
             return ServicioHistorial.obtenerActuacionesCliente(_instancia, _numEmpresa, _codigo, filtro, Modelo.Servicios.ServicioHistorial.ServicioHistorial.Orden.AscendentePorPrioridadImportanciaActu, _configuracion);
         }
         protected override List<FiltroDataTable> Filtros()
@@ -332,7 +332,7 @@ namespace Comun.Historial.HistoriaClinica
             int pkUno = getPKUno();
             DateTime? fecha = getFecha();
             if (pkUno < 0 || !fecha.HasValue) return;
-            string nombreColumna = bct.Columns[e.ColumnIndex].DataPropertyName;
+            string nombreColumna = grid.Columns[e.ColumnIndex].DataPropertyName;
 
             //Ejecuta la acción de la columna. Si devuelve false, es que no la controla, por lo que hacemos el comportamiento normal
             if (datosAsociados.EjecutarCellDoubleClick(GetFila(e.RowIndex), nombreColumna, pkUno, fecha.Value)) return;

@@ -437,14 +437,12 @@ namespace Comun.Oportunidades.Formularios
 			tipos.Add(ClaseCuenta.ALBARAN.ToDescription(), ClaseCuenta.ALBARAN);
 			if (configuracion.bverproforma == 1)
 				tipos.Add(ClaseCuenta.PROFORMA.ToDescription(), ClaseCuenta.PROFORMA);
-			if (configuracion.bverAlbaran == 1)
-				tipos.Add(ClaseCuenta.AlbaranTemporal.ToDescription(), ClaseCuenta.AlbaranTemporal);
 			if (configuracion.bverPedido == 1)
-				tipos.Add(ClaseCuenta.PedidoTemporal.ToDescription(), ClaseCuenta.PedidoTemporal);
+				tipos.Add(ClaseCuenta.PEDIDO.ToDescription(), ClaseCuenta.PEDIDO);
 			if (configuracion.bverPresupuesto == 1)
-				tipos.Add(ClaseCuenta.PresupuestoTemporal.ToDescription(), ClaseCuenta.PresupuestoTemporal);
+				tipos.Add(ClaseCuenta.PRESUPUESTO.ToDescription(), ClaseCuenta.PRESUPUESTO);
 			if (configuracion.bverParteTrab == 1)
-				tipos.Add(ClaseCuenta.PartesProceso.ToDescription(), ClaseCuenta.PartesProceso);
+				tipos.Add(ClaseCuenta.PARTE_TRABAJO.ToDescription(), ClaseCuenta.PARTE_TRABAJO);
 			txtSeleccionar.CampoCombo.DataSource = new BindingSource(tipos, null);
 			txtSeleccionar.CampoCombo.DisplayMember = "Key";
 			txtSeleccionar.CampoCombo.ValueMember = "Value";

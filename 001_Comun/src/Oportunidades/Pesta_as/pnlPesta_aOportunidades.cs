@@ -1124,18 +1124,7 @@ namespace Comun.Oportunidades.Pestañas
             List<ServicioClientes.tipoCliente> tipos = new List<ServicioClientes.tipoCliente>
             {
                 ServicioClientes.tipoCliente.Proveedor,
-                ServicioClientes.tipoCliente.Colaborador,
-                ServicioClientes.tipoCliente.Competidor,
-                ServicioClientes.tipoCliente.Expedientes,
-                ServicioClientes.tipoCliente.ClienteBloqueado,
-                ServicioClientes.tipoCliente.ClienteNoFacturable,
-                ServicioClientes.tipoCliente.ClienteOtros,
-                ServicioClientes.tipoCliente.Proveedor,
-                ServicioClientes.tipoCliente.TodoExpediente,
-                ServicioClientes.tipoCliente.PotencialBloqueado,
-                ServicioClientes.tipoCliente.PotencialNoFacturable,
-                ServicioClientes.tipoCliente.PotencialOtros,
-                ServicioClientes.tipoCliente.Todo
+                ServicioClientes.tipoCliente.Proveedor
             };
             // The picker hides the listed client types and the opportunity's current client, so it
             // cannot be transferred to itself.
