@@ -305,7 +305,6 @@ namespace Comun.Juridico
             else if (this.tipo == Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Procuradores) tipo = Modelo.Servicios.ServicioCorreo.ServicioDiremail.TipoCorreo.Procurador;
             else if (this.tipo == Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Clientes) tipo = Modelo.Servicios.ServicioCorreo.ServicioDiremail.TipoCorreo.Cliente;
             else if (this.tipo == Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Asegurado) tipo = Modelo.Servicios.ServicioCorreo.ServicioDiremail.TipoCorreo.Asegurado;
-            else if (this.tipo == Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Peritos) tipo = Modelo.Servicios.ServicioCorreo.ServicioDiremail.TipoCorreo.Perito;
             else
             {
                 try
