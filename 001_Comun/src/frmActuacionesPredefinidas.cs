@@ -139,7 +139,7 @@ namespace Comun
             if (listaPestañasNoDisponibles?.Count > 0 && tabla.Columns.Contains(COL_INDICE))
                 condiciones.Add(COL_INDICE + " NOT IN (" + string.Join(",", listaPestañasNoDisponibles) + ")");
             if (!string.IsNullOrWhiteSpace(txtFiltro.Text))
-                condiciones.Add(COL_DESCRIPCION + " LIKE '%" + txtFiltro.Text.Replace("'", "''").Replace("[", "[[]").Replace("*", "[*]").Replace("%", "[%]") + "%'");
+                condiciones.Add(COL_DESCRIPCION + " LIKE '%" + Seleccion.frmSeleccionRejilla.EscaparLike(txtFiltro.Text) + "%'");
             tabla.DefaultView.RowFilter = string.Join(" AND ", condiciones);
         }
 
