@@ -395,22 +395,17 @@ namespace Comun
 
             cuenta.facturar = 1;
 
-            Modelo.Servicios.ServicioFacturacion.TipoCuenta tipocuenta = Modelo.Servicios.ServicioFacturacion.TipoCuenta.C_AUTOMATICA;
+            Modelo.Servicios.ServicioFacturacion.TipoCuenta tipocuenta = Modelo.Servicios.ServicioFacturacion.TipoCuenta.HONORARIO;
 
             string s_tipoCuenta = actuacion.tipocuenta;
             short? honoGasto = actuacion.honogasto;
-            // The type stays C_AUTOMATICA unless the activity has a tipocuenta or honogasto.
+            // The type stays HONORARIO unless the activity has a tipocuenta or honogasto.
             if (!String.IsNullOrEmpty(s_tipoCuenta) || honoGasto != null)
                 tipocuenta = Modelo.Factorias.Servicios.ServicioFacturacion.getTipoCuenta(s_tipoCuenta, 0, honoGasto);
 
             Modelo.Factorias.Servicios.ServicioFacturacion.setTipoCuenta(tipocuenta, cuenta);
 
-            // Supplier entries record precio as money in; every other type records it as money
-            // out.
-            if (tipocuenta == Modelo.Servicios.ServicioFacturacion.TipoCuenta.C_PROVEEDORES)
-                cuenta.fentradaseuro = actuacion.precio;
-            else
-                cuenta.fsalidaseuro = actuacion.precio;
+            cuenta.fsalidaseuro = actuacion.precio;
 
             //Configuración contable
             Modelo.Entidades.cueconta configuracionContable = null;
@@ -441,8 +436,8 @@ namespace Comun
             // with no default.
             bool hayCtaIva = !String.IsNullOrEmpty(ctaiva) && cubrirIva(tablaIva, ctaiva, cuenta);
             bool hayCtaIrpf = !String.IsNullOrEmpty(ctairpf) && cubrirIrpf(tablaIrpf, ctairpf, cuenta);
-            // Supplier and outlay entries also need both counterpart accounts filled below.
-            bool vencBancocaja = (tipocuenta == Modelo.Servicios.ServicioFacturacion.TipoCuenta.C_PROVEEDORES || tipocuenta == Modelo.Servicios.ServicioFacturacion.TipoCuenta.SUPLIDO);
+            // Outlay entries also need both counterpart accounts filled below.
+            bool vencBancocaja = (tipocuenta == Modelo.Servicios.ServicioFacturacion.TipoCuenta.SUPLIDO);
 
             if (!hayCtaIva || !hayCtaIrpf || vencBancocaja)//Es PROVEEDORES o SUPLIDOS
             {
@@ -556,16 +551,16 @@ namespace Comun
         {
             // VAT and IRPF tables are loaded once and reused for every entry this form creates.
             if (this.cuentasIVA == null)
-                this.cuentasIVA = Modelo.Factorias.Servicios.ServicioFacturacion.obtenerTiposIva(this.instancia, this.numEmpresa, this.obtenerEjercicioContable(), Modelo.Servicios.ServicioFacturacion.ServicioFacturacion.TiposIVA.TODOS);
+                this.cuentasIVA = Modelo.Factorias.Servicios.ServicioFacturacion.obtenerTiposIva(this.instancia, this.numEmpresa, this.obtenerEjercicioContable(), Modelo.Servicios.ServicioFacturacion.ServicioFacturacion.TiposIVA.Normal);
             if (this.cuentasIRPF == null)
                 this.cuentasIRPF = Modelo.Factorias.Servicios.ServicioFacturacion.obtenerTiposIrpf(this.instancia, this.numEmpresa, this.obtenerEjercicioContable(), "");
             Modelo.Entidades.ICuenta cuenta = crearCuentaHonorario(actuacion, this.cuentasIVA, this.cuentasIRPF);
 
-            Modelo.Servicios.ServicioFacturacion.ClaseCuenta claseCuenta = Modelo.Servicios.ServicioFacturacion.ClaseCuenta.PENDIENTE;
-            // Operators with bverpresupuesto equal to 1 create the entry as PPDTE_ENTRADA instead
-            // of PENDIENTE.
+            Modelo.Servicios.ServicioFacturacion.ClaseCuenta claseCuenta = Modelo.Servicios.ServicioFacturacion.ClaseCuenta.OFICIAL;
+            // Operators with bverpresupuesto equal to 1 create the entry as PRESUPUESTO instead
+            // of OFICIAL.
             if (operador.bverpresupuesto != null && operador.bverpresupuesto == 1)
-                claseCuenta = Modelo.Servicios.ServicioFacturacion.ClaseCuenta.PPDTE_ENTRADA;
+                claseCuenta = Modelo.Servicios.ServicioFacturacion.ClaseCuenta.PRESUPUESTO;
 
             if (actuacion.GetType() == typeof(Modelo.Entidades.segcli))
             {

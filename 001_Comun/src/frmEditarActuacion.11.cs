@@ -50,7 +50,7 @@ namespace Comun
                     actuacionPredefinida = actuPredef;
                 }
 
-                List<AdjuntosGeneral> lAdjuntos = FactoriaServicios.ServicioAdjuntos.ObtenerListaAdjuntosActuPredef(instancia, numEmpresa, actuPredef.codigo, AdjuntosGeneral.TipoEntidad.ACTUACION);
+                List<AdjuntosGeneral> lAdjuntos = FactoriaServicios.ServicioAdjuntos.ObtenerListaAdjuntosActuPredef(instancia, numEmpresa, actuPredef.codigo, AdjuntosGeneral.TipoEntidad.ActuacionesPredefinidas);
                 bool bImportarAdjuntos = true;
                 // historialPredefinidas holds the template codes already chosen in this form. A
                 // code's first selection imports its attachments without asking. Later selections
@@ -415,10 +415,10 @@ namespace Comun
                     return;
                 }
                 tipoCliente = FactoriaServicios.ServicioClientes.obtenerTipoCliente(cliente);
-                // A client without a type is treated as COMUNIDADES for both the template type and
+                // A client without a type is treated as Cliente for both the template type and
                 // the label.
-                tipoPlantilla = FactoriaServicios.ServicioPlantillas.GetTipoplantillaFromTipocliente(tipoCliente.HasValue ? tipoCliente.Value : ServicioClientes.tipoCliente.COMUNIDADES);
-                mnTxtDueño.Etiqueta = AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(tipoCliente.HasValue ? tipoCliente.Value : ServicioClientes.tipoCliente.COMUNIDADES, false);
+                tipoPlantilla = FactoriaServicios.ServicioPlantillas.GetTipoplantillaFromTipocliente(tipoCliente.HasValue ? tipoCliente.Value : ServicioClientes.tipoCliente.Cliente);
+                mnTxtDueño.Etiqueta = AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(tipoCliente.HasValue ? tipoCliente.Value : ServicioClientes.tipoCliente.Cliente, false);
                 mnTxtDueño.Text = cliente.snombrecli;
                 // The alert text is replaced only when the alert flag is set and the text is not
                 // empty. Otherwise any previous text is kept.

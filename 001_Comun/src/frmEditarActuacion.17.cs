@@ -194,7 +194,7 @@ namespace Comun
                 case DragAndDropMnEventArgs.TipoDragAndDrop.Documentos:
                     msg = "adjuntos";
                     break;
-                case DragAndDropMnEventArgs.TipoDragAndDrop.CorreosRemotos:
+                case DragAndDropMnEventArgs.TipoDragAndDrop.Correos:
                     msg = "correos";
                     break;
                 case DragAndDropMnEventArgs.TipoDragAndDrop.CorreosOutlook:
@@ -225,7 +225,7 @@ namespace Comun
                                         
                     importado = AuxDragDrop.RealizarImportacionFicheros(frmSeleccionarFicha.panelAsociarOpcion.crearNueva, ficheros, codigo, ano, dfechaact, linea);
                     break;
-                case DragAndDropMnEventArgs.TipoDragAndDrop.CorreosRemotos:
+                case DragAndDropMnEventArgs.TipoDragAndDrop.Correos:
 
                     await AsociarCorreoArrastrado(e.DatosCorreos);
                     break;

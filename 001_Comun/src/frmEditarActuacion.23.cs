@@ -243,25 +243,8 @@ namespace Comun
         {
             try
             {
-                // The chained activity is offered only when Aceptar reports a successful save.
                 if (ActiveControl == null || !(ActiveControl is RichHtmlEditor))
-                    if (await Aceptar())
-                    {
-                        // The chained form starts from the saved activity's date and text.
-                        frmActuEncadenadas frmAuxiliar = new frmActuEncadenadas(contexto, codigo, iyear, codusuFicha, this, Icodopor) { FechaIncial = actuacion.dfechaact, Textoactuacion = actuacion.sactuacion };
-                        if (frmAuxiliar.ShowDialog() == DialogResult.OK)
-                        {
-                            cancelar = false;//Se cierra el formulario y el pop-up tb
-                            Close();
-                        }
-                        else
-                        {
-                            // If chaining is cancelled, DialogResult None keeps this form open
-                            // with cancelar cleared.
-                            cancelar = false;
-                            DialogResult = DialogResult.None;
-                        }
-                    }
+                    await Aceptar();
             }
             catch (Exception ex)
             {

@@ -73,9 +73,8 @@ namespace Comun
 
             mnCbxTipoActuacion.CampoCombo.Text = actuacion.tipo;
 
-            // && binds tighter than ||, so "Control Horario" always locks the type. Otherwise the
-            // type is locked only for non-supervisors on performance activities.
-            if (actuacion.tipo == "Control Horario" || !operador.EsSupervisor && actuacion != null && actuacion.esRendimiento)
+            // "Control Horario" activities keep their type.
+            if (actuacion.tipo == "Control Horario")
                 mnCbxTipoActuacion.Enabled = false;
 
             mnChkAgenda.CampoCheck.Checked = (actuacion.agenda != null && actuacion.agenda.Value == 1);

@@ -489,20 +489,17 @@ namespace Comun {
                     switch (tipoc) {
                         case Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Trabajador:
                             verContactos = configuracion.bvercontactotrab == 1; break;
-                        case Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.persona:
+                        case Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Cliente:
                             verContactos = configuracion.bvercontactocli == 1; break;
-                        case Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.otros:
+                        case Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Tercero:
                             verContactos = configuracion.bvercontactootros == 1; break;
-                        case Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.personaotros:
+                        case Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Potencial:
                             verContactos = configuracion.bvercontactoclipot == 1; break;
                         default:
-                            // Any other type reads its flags from the file-type record for that
-                            // type number. The client-supplier type uses the "others" flag, and
-                            // all other types use the client flag.
+                            // Any other type reads the client flag from the file-type record for
+                            // that type number.
                             Modelo.Entidades.tipoficherocli tipoficherocli = contexto.tipoficherocli((int)tipoc);
-                            if (tipoc != Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.cliprov)
-                                verContactos = tipoficherocli.bvercontactocli == 1;
-                            else verContactos = tipoficherocli.bvercontactootros == 1; break;
+                            verContactos = tipoficherocli.bvercontactocli == 1; break;
                     }
                 }
             }

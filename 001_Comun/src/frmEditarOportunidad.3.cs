@@ -245,7 +245,7 @@ namespace Comun
                 case pestañas.Recursos:
                     {
                         this.pnlPestanaRecursos.HabilitarEdicion = true;
-                        this.pnlPestanaRecursos.CargarDatosOpor(this.contexto, this.icodopor, Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Recursos, false);
+                        this.pnlPestanaRecursos.CargarDatosOpor(this.contexto, this.icodopor, Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Trabajador, false);
                         break;
                     }
                     

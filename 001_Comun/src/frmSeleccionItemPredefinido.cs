@@ -659,7 +659,7 @@ namespace Comun
                     // The tab loader returns early when no type could be derived. The fallback
                     // keeps _tipoPredefinido non-null after loading, which btnAlta_Click relies on
                     // when it casts the value to int.
-                    if (_tipoPredefinido == null) _tipoPredefinido = eTipoPredefinido.Recobros;
+                    if (_tipoPredefinido == null) _tipoPredefinido = eTipoPredefinido.ConceptosOpor1;
                     _modoPredefinidas = true;
                     // Return, not break: the tabs were already built with ids in Tag. The generic
                     // block below would add tabs from _categorias without any Tag.
@@ -705,7 +705,7 @@ namespace Comun
         {
             if (_tipoPredefinido == null) return;
 
-            List<Modelo.Entidades.pestanasPredefinidas> pestañas = Modelo.Factorias.Servicios.ServicioPredefinidos.obtenerListaPestanasPredefinidas(instancia, numEmpresa, eTipoPredefinido.Oportunidades);
+            List<Modelo.Entidades.pestanasPredefinidas> pestañas = Modelo.Factorias.Servicios.ServicioPredefinidos.obtenerListaPestanasPredefinidas(instancia, numEmpresa, (eTipoPredefinido)_tipoPredefinido);
 
             if (_pestañaTodos && pestañas.Count > 0)
             {
@@ -1016,7 +1016,7 @@ namespace Comun
                 case TipoPredefinido.Conceptos:
                     #region conceptosOportunidad
                     // _tipoPredefinido is non-null here once CargarCategorias has run for
-                    // Conceptos, because of the Recobros fallback there.
+                    // Conceptos, because of the ConceptosOpor1 fallback there.
                     frmAltaConceptosOportunidad frmOport = new frmAltaConceptosOportunidad(instancia, numEmpresa, idPestanaSel, (int)_tipoPredefinido, TipoItem);
 
                     if (frmOport.ShowDialog() == DialogResult.OK)

@@ -332,6 +332,8 @@ namespace DevExpress.XtraReports.UI
             WriteMoreLines(PrintingSystem.Lines);
         }
 
+        public void CreateDocument(bool buildPagesInBackground) => CreateDocument();
+
         internal virtual void WriteMoreLines(List<string> lines) { }
 
         private static void WriteLines(XRControl control, List<string> lines)
@@ -366,6 +368,18 @@ namespace DevExpress.XtraReports.UI
         {
             CreateDocument();
             PrintingSystem.ExportToRtf(stream);
+        }
+
+        public void ExportToHtml(System.IO.Stream stream)
+        {
+            CreateDocument();
+            PrintingSystem.ExportToHtml(stream);
+        }
+
+        public void ExportToXlsx(string fileName)
+        {
+            CreateDocument();
+            PrintingSystem.ExportToXls(fileName, new XlsExportOptions());
         }
     }
 }
@@ -424,6 +438,8 @@ namespace DevExpress.XtraReports.UI
             Report.CreateDocument();
             PreviewForm.ShowDialog();
         }
+
+        public void Print() => Report.CreateDocument();
 
         public void Dispose() => PreviewForm.Dispose();
     }

@@ -1,6 +1,10 @@
 using System;
+using System.Collections.Generic;
+using System.Data;
 using System.Windows.Forms;
 using Comun.DocManager;
+using Modelo.Configuracion;
+using Modelo.DAOs.Factorias;
 using Modelo.Tests;
 using Xunit;
 
@@ -16,6 +20,11 @@ namespace Comun.Tests
         public VentanaPrincipalTests(ServidorSqlFixture servidor)
         {
             LoginTests.Preparar(servidor);
+            // The main window opened with no case file shows the practice's own record, client 0.
+            string empresa = ObtenerConfiguracion.getConexionEmpresa(null, 1);
+            if (Modelo.Factorias.Servicios.ServicioClientes.buscarCliente(null, 1, 0, false) == null)
+                FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "INSERT INTO clientes (icodcli, snombrecli, tipobd) VALUES (@icodcli, @snombrecli, @tipobd)",
+                    new List<Parametro> { new Parametro(DbType.Int32, "icodcli", 0), new Parametro(DbType.String, "snombrecli", "Despacho"), new Parametro(DbType.Int32, "tipobd", 0) });
         }
 
         [Fact]
@@ -39,7 +48,9 @@ namespace Comun.Tests
                 }
             });
 
-            Assert.Empty(conductor.Errores);
+            // Under Mono the capture folder's default, the Windows Pictures known folder, is asked of Shell32,
+            // which Linux lacks: that one Windows-only call fails, and nothing else.
+            Assert.All(conductor.Errores, e => Assert.Contains("Shell32", Assert.IsType<DllNotFoundException>(e).Message));
             Assert.Empty(conductor.Mensajes);
             Assert.False(conductor.Agotado);
             Assert.NotNull(principal);

@@ -68,5 +68,15 @@ namespace Modelo.Tests
             SqlException indice = Assert.Throws<SqlException>(() => FactoriaConexionSqlServer.ejecutarConsultaEscritura(cadena, "INSERT INTO operador (operador) VALUES (@operador)", operador));
             Assert.Equal(FactoriaConexionSqlServer.PRIMARY_KEY_CODE, indice.Number);
         }
+
+        [Fact]
+        public void FicheroDeConfiguracionSeReescribeEnUnaTransaccion()
+        {
+            Assert.True(Configuracion.Parametr.escribirContenidoFichero(null, "PruebaTransaccion.dat", new List<string> { "uno", "dos" }));
+            Assert.True(Configuracion.Parametr.escribirContenidoFichero(null, "PruebaTransaccion.dat", new List<string> { "tres" }));
+
+            Assert.Null(TransactionUtils.Current);
+            Assert.Equal(new[] { "tres" }, Configuracion.Parametr.obtenerContenidoFichero(null, "PruebaTransaccion.dat", ignorarCache: true));
+        }
     }
 }

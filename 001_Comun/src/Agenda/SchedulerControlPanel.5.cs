@@ -52,7 +52,7 @@ namespace Comun.Agenda
 
                     if (actuacion is segexp actuacionClase)
                     {
-                        var asistenciasActuacion = ServicioHistorial.ObtenerAsistenciaActuacion(Instancia, numEmpresa, actuacion.id, Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Sesiones, null);
+                        var asistenciasActuacion = ServicioHistorial.ObtenerAsistenciaActuacion(Instancia, numEmpresa, actuacion.id, Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Alumno, null);
                         // Attendance as attendees over places, for example "7/10". It is only
                         // added when the actuation is a segexp.
                         datos.Add($"{asistenciasActuacion.Count}/{actuacionClase.numPlazas}");

@@ -465,7 +465,6 @@ namespace Comun.Agenda
                     break;
                 case Modelo.Entidades.consulta.TipoPeriodo.EstaSemana:
                 case Modelo.Entidades.consulta.TipoPeriodo.Fin_semana:
-                case Modelo.Entidades.consulta.TipoPeriodo.Semana_actual:
                     scpAgenda.ViewType = DevExpress.XtraScheduler.SchedulerViewType.Day;
                     scpAgenda.DayCount = 7;
                     break;

@@ -251,16 +251,14 @@ namespace Comun.Agenda
 
         private void CargarPestañaPerfil()
         {
-            // The profile page is shown only for client appointments whose profile visibility
-            // entry exists and is visible for that client type. In every other case it is removed.
+            // The profile page is shown only for client appointments whose client type sees the
+            // profile tab on the client card. In every other case it is removed.
             var visualizarPerfil = false;
             if (scpAgenda.EsCitaCliente && scpAgenda.TieneCitaSeleccionada)
             {
                 Dictionary<string, object> datosActuacion = scpAgenda.ObtenerDatosActuacion();
-                int numEmpresa = Convert.ToInt32(datosActuacion["numEmpresa"]);
                 ServicioClientes.tipoCliente tipoCliente = (ServicioClientes.tipoCliente)Convert.ToInt32(datosActuacion["tipobd"]);
-                visualizacion vis = Modelo.Factorias.Servicios.ServicioVisualizacion.buscarVisualizacionPestaña(Instancia, numEmpresa, IdCampos.C_PER_PERFIL, IdPaneles.P_PEST_CLI_PERFIL, null, tipoCliente, false);
-                visualizarPerfil = scpAgenda.EsCitaCliente && vis != null ? vis.visible : false;
+                visualizarPerfil = Modelo.Visibilidad.VisibilidadClientes.ObtenerVisibilidad(contexto, tipoCliente).verPerfil;
                 if (visualizarPerfil)
                 {
                     int icodcli = Convert.ToInt32(scpAgenda.ObtenerDatosActuacion()["icodcli"]);

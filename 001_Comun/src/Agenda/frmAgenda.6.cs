@@ -392,32 +392,6 @@ namespace Comun.Agenda
             MarcarAccionDobleClick();
         }
 
-        private void mnuConfigNiveles_Click(object sender, EventArgs e)
-        {
-            frmLoginWelleTo.MostrarLogin(contexto.instancia, contexto.numEmpresa, (send, args) => {
-                using (frmNivelPermisos frm = new frmNivelPermisos(contexto))
-                {
-                    if (frm.ShowDialog() == DialogResult.OK)
-                    {
-                        Modelo.Servicios.ServicioComun.ServicioComun.limpiarCacheConfiguracion();
-                        AppContext.AppContext.ContextoUsu.ForzarRecargaConfig();
-                        Actualizar(null);
-                    }
-                }
-            }, true /* Autologon (True cuando tienes cuentas y empleados vinculados o has hecho un login en la misma sesión). */,
-            contexto.operador, null/*null es lo mismo que false, así no lo bloquea, en caso de que haya usuarios propietarios el que se conecte siempre será como operador y nunaca como usuario*/);
-        }
-
-        private void mnuConfigSyncGoogleCalendar_Click(object sender, EventArgs e)
-        {
-            Forms.frmConfigGoogleCalendar f = new Forms.frmConfigGoogleCalendar();
-
-            if (f.ShowDialog() == DialogResult.OK)
-            {
-                Actualizar(null);
-            }
-        }
-
         private void officeOutlookToolStripMenuItem_Click(object sender, EventArgs e)
         {
             EnviarDatos.AbrirNetApp(Operador, "ConfigOneDrive.exe", "Configuración OneDrive", 30, true, "Calendario");

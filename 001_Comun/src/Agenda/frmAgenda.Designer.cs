@@ -1698,13 +1698,13 @@ namespace Comun.Agenda
             this.mnuNivelesPrivacidad.Name = "mnuNivelesPrivacidad";
             this.mnuNivelesPrivacidad.Size = new System.Drawing.Size(267, 22);
             this.mnuNivelesPrivacidad.Text = "Niveles de Seguridad";
+            this.mnuNivelesPrivacidad.Visible = false;
             // 
             // mnuConfigNiveles
             // 
             this.mnuConfigNiveles.Name = "mnuConfigNiveles";
             this.mnuConfigNiveles.Size = new System.Drawing.Size(181, 22);
             this.mnuConfigNiveles.Text = "Configuración";
-            this.mnuConfigNiveles.Click += new System.EventHandler(this.mnuConfigNiveles_Click);
             // 
             // mnuCobrarConFactura
             // 
@@ -1758,7 +1758,7 @@ namespace Comun.Agenda
             this.mnuConfigSyncGoogleCalendar.Name = "mnuConfigSyncGoogleCalendar";
             this.mnuConfigSyncGoogleCalendar.Size = new System.Drawing.Size(222, 22);
             this.mnuConfigSyncGoogleCalendar.Text = "Google Calendar";
-            this.mnuConfigSyncGoogleCalendar.Click += new System.EventHandler(this.mnuConfigSyncGoogleCalendar_Click);
+            this.mnuConfigSyncGoogleCalendar.Visible = false;
             // 
             // officeOutlookToolStripMenuItem
             // 

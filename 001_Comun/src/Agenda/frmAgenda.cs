@@ -305,9 +305,9 @@ namespace Comun.Agenda
             mnuAgruparAula.Visible = Configuracion.bPermitirAgruparPorAula;
             mnuAgruparAula.Text = Modelo.Configuracion.EtiquetasIni.EtiqAula(false);
             // The online-appointment settings item appears only when online booking is enabled and
-            // its origin is Interna.
+            // its origin is Actuacion (history actions).
             Modelo.Cita_Online.ConfigCitaOnline configCitaOnline = new Modelo.Cita_Online.ConfigCitaOnline(Instancia);
-            mnuConfCitaOnline.Visible = configCitaOnline.Habilitar && configCitaOnline.Origen == Modelo.Cita_Online.ConfigCitaOnline.OrigenCita.Interna;
+            mnuConfCitaOnline.Visible = configCitaOnline.Habilitar && configCitaOnline.Origen == Modelo.Cita_Online.ConfigCitaOnline.OrigenCita.Actuacion;
         }
 
         /// <summary>

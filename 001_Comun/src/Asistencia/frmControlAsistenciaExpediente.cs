@@ -88,7 +88,7 @@ namespace Comun.Asistencia
                     foreach (DataRow row in adjuntos.Rows)
                     {
                         propiedadesAdjun.ETipoRuta tipoRuta = propiedadesAdjun.tipoRutaFromDataRow(row);
-                        var ruta = Modelo.Configuracion.ObtenerConfiguracion.directorio(instancia, numEmpresa, Modelo.Configuracion.ObtenerConfiguracion.tipoDirectorio.Gerdoc, tipoRuta);
+                        var ruta = Modelo.Configuracion.ObtenerConfiguracion.directorio(instancia, numEmpresa, Modelo.Configuracion.ObtenerConfiguracion.tipoDirectorio.Adjuntos, tipoRuta);
                         _equivalencias.Add(row.Field<int>("icodcli"), ruta + row["imagen"].ToString());
                     }
                 }
@@ -358,10 +358,9 @@ namespace Comun.Asistencia
 
                 foreach (combovaloresusu estadoPosible in estadosPosibles)
                 {
-                    // With bfiltrarestadoalum, the user-selected states (selec = 1) form the
-                    // filter. Otherwise the blocked states do.
-                    if (estadoPosible.selec is { } selec && selec == 1 && Config.bfiltrarestadoalum ||
-                        estadoPosible.bloqueado is { } bloqueado && bloqueado == true && !Config.bfiltrarestadoalum)
+                    // The company's own states carry no user selection: without bfiltrarestadoalum
+                    // the blocked states form the filter; with it, there is no state filter.
+                    if (estadoPosible.bloqueado is { } bloqueado && bloqueado == true && !Config.bfiltrarestadoalum)
                     {
                         if (filtroEstados == "")
                         {
@@ -677,7 +676,7 @@ namespace Comun.Asistencia
                 listaAdjuntos.Add(ac);
                 // The file is imported as an attachment of the new action and then removed from
                 // the temporary folder.
-                Comun.Auxiliar.AdjuntoHelper.RealizarImportacionPorTipo(contexto, Tipo.AdjuntosActuacionExpediente, Comun.Auxiliar.AdjuntoHelper.convertirAdjuntoClase(pdfGenerado), Modelo.Configuracion.ObtenerConfiguracion.tipoDirectorio.Temporales, false, expediente.inumexp, expediente.iyear
+                Comun.Auxiliar.AdjuntoHelper.RealizarImportacionPorTipo(contexto, Tipo.AdjuntosActuacionExpediente, Comun.Auxiliar.AdjuntoHelper.convertirAdjuntoClase(pdfGenerado), Modelo.Configuracion.ObtenerConfiguracion.tipoDirectorio.AdjuntosHistorial, false, expediente.inumexp, expediente.iyear
                         , actuacion.dfechaact, actuacion.linea);
                 Comun.Auxiliar.AdjuntoHelper.eliminarArchivos(Comun.Auxiliar.AdjuntoHelper.convertirAdjuntoClase(pdfGenerado));
             }        
@@ -764,8 +763,7 @@ namespace Comun.Asistencia
             if (!abrirWord)
             {
                 //Guardamos el control de asistencia en la dirección de ficheros temporales
-                var tipoRuta = ObtenerConfiguracion.TipoRutaDefecto(instancia);
-                 var rutaTemporales = ObtenerConfiguracion.directorio(instancia, numEmpresa, ObtenerConfiguracion.tipoDirectorio.Temporales, tipoRuta);
+                var rutaTemporales = Path.GetTempPath();
 
                 ruta = $"{rutaTemporales}ControlAsistencia{DateTime.Now.ToString("ddMMyyyy HHmmss")}.doc";
             }
@@ -783,15 +781,9 @@ namespace Comun.Asistencia
             PaddingInfo padding = new PaddingInfo(3, 0, 10, 0);
 
             listaValoresCeldas.Add(new CeldasValores(1, 1, "Curso", TextAlignment.MiddleLeft, padding));
-            listaValoresCeldas.Add(new CeldasValores(1, 2, "Centro", TextAlignment.MiddleLeft, padding));
             listaValoresCeldas.Add(new CeldasValores(1, 3, "Horario", TextAlignment.MiddleLeft, padding));
 
             listaValoresCeldas.Add(new CeldasValores(2, 1, expediente.descripcion, TextAlignment.MiddleCenter, padding));
-            if (expediente.idcentros != null)
-            {
-                string centro = Modelo.Factorias.Servicios.ServicioCentros.buscarCentro(instancia, numEmpresa, (int)expediente.idcentros).sdescripcion;
-                listaValoresCeldas.Add(new CeldasValores(2, 2, centro, TextAlignment.MiddleCenter, padding));
-            }
             listaValoresCeldas.Add(new CeldasValores(2, 3, expediente.campotipo3, TextAlignment.MiddleCenter, padding));
 
             listaValoresCeldas.Add(new CeldasValores(3, 1, "Cliente", TextAlignment.MiddleLeft, padding));
@@ -1295,7 +1287,7 @@ namespace Comun.Asistencia
             }
             else
             {
-                PantillasWord.frmSelecPlantilla fselec = new PantillasWord.frmSelecPlantilla(instancia, numEmpresa, new string[] { tipoPlantilla.PlantillaControlAsistencia.ToString() });
+                PantillasWord.frmSelecPlantilla fselec = new PantillasWord.frmSelecPlantilla(instancia, numEmpresa, new string[] { tipoPlantilla.Expedientes.ToString() });
                 if (fselec.ShowDialog() != DialogResult.OK) return;
                 id = fselec.SelectedId(true);
                 sruta = fselec.SelectedFile();

@@ -44,7 +44,7 @@ namespace Comun.Auxiliar
         #endregion
 
         #region Constructor
-        public frmIncluirAlumnoEnClases(String titulo, String mensaje, MessageBoxButtons botones, DataTable actuaciones, int inumexp, int iyear, List<int> listaIcodcli, ServicioClientes.tipoCliente tipoCliente = ServicioClientes.tipoCliente.auxiliar)
+        public frmIncluirAlumnoEnClases(String titulo, String mensaje, MessageBoxButtons botones, DataTable actuaciones, int inumexp, int iyear, List<int> listaIcodcli, ServicioClientes.tipoCliente tipoCliente = ServicioClientes.tipoCliente.Alumno)
         {
             InitializeComponent();
             // Asignamos las variables que llegan
@@ -207,7 +207,7 @@ namespace Comun.Auxiliar
                         // today at 00:00. Each session is written once per client, for every
                         // client in the list.
                         if( fechas[i]>=fechaDesde)
-                            GestionFormativa.GrabarISegexpClientes(instancia, numEmpresa, _inumexp, _iyear, fechas[i], liniasact[i], codigo, tipoCliente, 0, "", true, 0, config);
+                            GestionFormativa.GrabarISegexpClientes(instancia, numEmpresa, _inumexp, _iyear, fechas[i], liniasact[i], codigo, tipoCliente, config);
                     }
                     i++;
                 }

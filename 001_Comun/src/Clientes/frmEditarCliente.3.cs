@@ -552,31 +552,6 @@ namespace Comun.Clientes
         /// </summary>
         public bool ConfigFichaCambiada { get; private set; }
 
-        pnlPestañaServicios _pnlPestañaServicios = null;
-        private pnlPestañaServicios pnlPestañaServicios
-        {
-            get
-            {
-                if (_pnlPestañaServicios == null)
-                {
-                    _pnlPestañaServicios = new pnlPestañaServicios();
-
-                    tabServiciosCliente.Controls.Add(_pnlPestañaServicios);
-                    _pnlPestañaServicios.Dock = System.Windows.Forms.DockStyle.Fill;
-                    // Starts with empty filters and no refresh in progress, like the prescriptions
-                    // panel.
-                    _pnlPestañaServicios.filtroBase = "";
-                    _pnlPestañaServicios.filtroRapido = "";
-                    _pnlPestañaServicios.GridRefreshing = false;
-                    _pnlPestañaServicios.GridStandardTab = true;
-                    _pnlPestañaServicios.Location = new Point(0, 0);
-                    _pnlPestañaServicios.Name = "pnlPestañaServicios";
-                    _pnlPestañaServicios.Size = new Size(973, 298);
-                    _pnlPestañaServicios.TabIndex = 0;
-                }
-                return _pnlPestañaServicios;
-            }
-        }
         pnlPestañaProductosContratados _pnlPestañaProductosContratados = null;
         private pnlPestañaProductosContratados pnlPestañaProductosContratados
         {

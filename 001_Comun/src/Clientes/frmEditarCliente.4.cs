@@ -287,11 +287,6 @@ namespace Comun.Clientes
                     económicoToolStripMenuItem.Checked = configuracion.bVerEconomico_Ase;
                     break;
 
-                // The economic view is always unchecked for this type, whatever the stored value.
-                case tipoCliente.Represan:
-                    historialToolStripMenuItem.Checked = configuracion.bVerHistorial_Rec;
-                    económicoToolStripMenuItem.Checked = false;
-                    break;
 
             }
         }
@@ -359,12 +354,6 @@ namespace Comun.Clientes
                     nombreEco = "bVerEconomico_Ase";
                     break;
 
-                // The economic view of this type always loads unchecked, yet whatever the menu
-                // shows is still saved under bVerEconomico_Rec.
-                case tipoCliente.Represan:
-                    nombre = "bVerHistorial_Rec";
-                    nombreEco = "bVerEconomico_Rec";
-                    break;
                 default:
                     break;
             }
@@ -552,22 +541,22 @@ namespace Comun.Clientes
         }
 
         /// <summary>
-        /// Types other than Alumnos, Pacientes and Trabajador fall back to Importe. This follows
+        /// Types other than Alumnos, Pacientes and Trabajador fall back to Clientes. This follows
         /// _tipoOrigen, not the loaded record's tipobd.
         /// </summary>
         private tipoPlantillaPredef obtenerTipoPlantillaPredef()
         {
-            tipoPlantillaPredef tipo = tipoPlantillaPredef.Importe;
+            tipoPlantillaPredef tipo = tipoPlantillaPredef.Clientes;
             switch (this._tipoOrigen)
             {
                 case tipoCliente.Alumno:
-                    tipo = tipoPlantillaPredef.FichaAsociado;
+                    tipo = tipoPlantillaPredef.Alumnos;
                     break;
                 case tipoCliente.Paciente:
-                    tipo = tipoPlantillaPredef.FichaPaciente;
+                    tipo = tipoPlantillaPredef.Pacientes;
                     break;
                 case tipoCliente.Trabajador:
-                    tipo = tipoPlantillaPredef.CuestionEsencial;
+                    tipo = tipoPlantillaPredef.Trabajador;
                     break;
                 default:
                     break;

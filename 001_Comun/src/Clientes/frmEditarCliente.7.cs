@@ -32,8 +32,6 @@ namespace Comun.Clientes
             DevExpress.XtraEditors.Controls.EditorButtonImageOptions editorButtonImageOptions4 = new DevExpress.XtraEditors.Controls.EditorButtonImageOptions();
             DevExpress.Utils.SerializableAppearanceObject serializableAppearanceObject4 = new DevExpress.Utils.SerializableAppearanceObject();
             DevExpress.Utils.SerializableAppearanceObject serializableAppearanceObject5 = new DevExpress.Utils.SerializableAppearanceObject();
-            DevExpress.XtraEditors.Controls.EditorButtonImageOptions editorButtonImageOptions5 = new DevExpress.XtraEditors.Controls.EditorButtonImageOptions();
-            DevExpress.Utils.SerializableAppearanceObject serializableAppearanceObject6 = new DevExpress.Utils.SerializableAppearanceObject();
             this.pnlInferior = new System.Windows.Forms.Panel();
             this.pnlBtnIzq = new System.Windows.Forms.FlowLayoutPanel();
             this.btnGuardar = new Controles.IxraLix.DaltaVia_WinForms();
@@ -144,7 +142,6 @@ namespace Comun.Clientes
             this.tabClases = new XtraTabWithButtons.XtraTabPageDescendant();
             this.tabPadres = new XtraTabWithButtons.XtraTabPageDescendant();
             this.tabHistorialExpedienteCliente = new XtraTabWithButtons.XtraTabPageDescendant();
-            this.tabServiciosCliente = new XtraTabWithButtons.XtraTabPageDescendant();
             this.pnlDatosCliente = new System.Windows.Forms.Panel();
             this.pnlLlamando = new DevExpress.Utils.FlyoutPanel();
             this.pnlLlamandoInterno = new DevExpress.Utils.FlyoutPanelControl();
@@ -948,7 +945,6 @@ namespace Comun.Clientes
             this.tabClases,
             this.tabPadres,
             this.tabHistorialExpedienteCliente,
-            this.tabServiciosCliente,
             this.tabProductosContratados});
             this.tabPrincipal.Tag = "";
             this.tabPrincipal.SelectedPageChanged += new DevExpress.XtraTab.TabPageChangedEventHandler(this.tabPrincipal_SelectedPageChanged);
@@ -1347,18 +1343,6 @@ namespace Comun.Clientes
             this.tabHistorialExpedienteCliente.Tag = "53";
             this.tabHistorialExpedienteCliente.Text = "Historial Expedientes";
             this.tabHistorialExpedienteCliente.Tooltip = "Arrastra para cambiar el orden de las pestañas";
-            // 
-            // tabServiciosCliente
-            // 
-            editorButtonImageOptions5.Image = global::Comun.Properties.Resources.opciones3;
-            this.tabServiciosCliente.CustomButtons.AddRange(new DevExpress.XtraTab.Buttons.CustomHeaderButton[] {
-            new DevExpress.XtraTab.Buttons.CustomHeaderButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Glyph, "", 8, true, false, editorButtonImageOptions5, serializableAppearanceObject6, "", null, null)});
-            this.tabServiciosCliente.Name = "tabServiciosCliente";
-            this.tabServiciosCliente.PageVisible = false;
-            this.tabServiciosCliente.Size = new System.Drawing.Size(973, 298);
-            this.tabServiciosCliente.Tag = "55";
-            this.tabServiciosCliente.Text = "Servicios";
-            this.tabServiciosCliente.Tooltip = "Arrastra para cambiar el orden de las pestañas";
             // 
             // pnlDatosCliente
             // 

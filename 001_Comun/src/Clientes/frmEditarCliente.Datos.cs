@@ -382,9 +382,6 @@ namespace Comun.Clientes
                 case pestañas.HistoriaClinica:
                     pnlHistoriaClinica.Inicializar(contexto, icodcli, true);
                     return;
-                case pestañas.ServiciosCliente:
-                    pnlPestañaServicios.Inicializar(contexto, icodcli);
-                    return;
                 case pestañas.ProductosContratados:
                     pnlPestañaProductosContratados.Inicializar(contexto, icodcli, true);
                     return;

@@ -163,7 +163,6 @@ namespace Comun.Clientes
         private XtraTabWithButtons.XtraTabPageDescendant tabPadres;
         private XtraTabWithButtons.XtraTabPageDescendant tabHistorialExpedienteCliente;
         private XtraTabWithButtons.XtraTabPageDescendant tabHistoriaClinica;
-        private XtraTabWithButtons.XtraTabPageDescendant tabServiciosCliente;
         private ToolStripMenuItem mnuEnviarCorreo;
         private ToolStripMenuItem mnuEnviarCorreoPlantilla;
         private ToolStripSeparator separadorCorreoAdjuntos;

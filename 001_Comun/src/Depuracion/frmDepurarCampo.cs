@@ -579,7 +579,7 @@ namespace Comun.Depuracion
             {
                 case "ctaiva":
 
-                    dtAuxiliar = ServicioFacturacion.obtenerTiposIva(instancia, numEmpresa, anyoEjercicio, ServicioFacturacion.TiposIVA.IVADirecto);
+                    dtAuxiliar = ServicioFacturacion.obtenerTiposIva(instancia, numEmpresa, anyoEjercicio, ServicioFacturacion.TiposIVA.Normal);
 
                     mnCampo.CampoCombo.AsignarDataSource(dtAuxiliar, "numcta", "cuentaConIva");
                     // The VAT account comes with an auxiliary iva field on the client, which is
@@ -687,7 +687,7 @@ namespace Comun.Depuracion
                 if (campo.Tipo == ServicioPerso.TipoPersoCampo.Multiple)
                 {
                     mnCampo.MNToolTip = toolTip1;
-                    mnCampo.tipoToolTip = MNCampo.TipoToolTip.emergente;
+                    mnCampo.tipoToolTip = MNCampo.TipoToolTip.valorCampo;
                     IniciarlizarComboMultiple(mnCampo, persoCampos.TABLA_COMBOVALORES, campo.Nombre);
                 }
                 else mnCampo.CampoCombo.AsignarDataSource(ServicioComun.obtenerComboValores(instancia, numEmpresa, persoCampos.TABLA_COMBOVALORES, campo.id.ToString(), false));                
@@ -1871,14 +1871,14 @@ namespace Comun.Depuracion
                     case "tipo":
                         auxShort = actuacion.tipohistotr;
                         // tipohistotr is only reclassified when it already has a value: expense
-                        // descriptions exclude hours and every other description resets it. A null
-                        // tipohistotr stays null.
+                        // descriptions make it an expense and every other description a time entry.
+                        // A null tipohistotr stays null.
                         if (auxShort != null)
                         {
                             if (IActuacion.EsDescripcionGastoTR(String.Concat(valor)))
-                                actuacion.tipohistotr = (short)IActuacion.TipoHistoTR.ExcluirHora;
+                                actuacion.tipohistotr = (short)IActuacion.TipoHistoTR.GastoTR;
                             else
-                                actuacion.tipohistotr = (short)IActuacion.TipoHistoTR.Ninguno;
+                                actuacion.tipohistotr = (short)IActuacion.TipoHistoTR.TiempoTR;
                         }
 
                         actuacion.tipo = String.Concat(valor);                                  

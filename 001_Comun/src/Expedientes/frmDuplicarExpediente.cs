@@ -430,7 +430,7 @@ namespace Comun.Expedientes
                 new MigrarDatos("dpe", "Datos Principales del Expediente", true, migrarDatosPrincipales),
                 new MigrarDatos("fdp", "Ficha de Datos Personalizados", obtenerVisibilidadFichaDatosPersonalizados(), this.migrarDatosPersonalizados),
                 new MigrarDatos("fdc", "Ficha de Datos Combinados", configuracion.bverfichacampocombinado, this.migrarDatosCombinados),
-                new MigrarDatos("od", "Otros Datos", obtenerVisibilidadPestañas(this.visibilidad.verOtrosDatos, Modelo.Configuracion.Visualizacion.IdPestañaExpedientes.OtrosDatos), this.migrarOtrosDatos),
+                new MigrarDatos("od", "Otros Datos", obtenerVisibilidadPestañas(this.visibilidad.verOtrosDatos, Modelo.Configuracion.Visualizacion.IdPestañaExpedientes.Ampliada), this.migrarOtrosDatos),
 
                 // Datos de clientes
                 new MigrarDatos("cli", EtiquetasIni.etiquetaPorTipoCliente(Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Cliente, true), obtenerVisibilidadPestañas(this.visibilidad.verClientes, Modelo.Configuracion.Visualizacion.IdPestañaExpedientes.CLIEPROP), this.migrarClientes),
@@ -1735,27 +1735,15 @@ namespace Comun.Expedientes
             long claveOrigen = clave.Item1 * 10000 + clave.Item2;
             long claveDestino = claveNuevoExp.Item1 * 10000 + claveNuevoExp.Item2;
 
-            // Obtener campos
-            List<persoCampos> campos = ServicioPerso.ObtenerCamposFromModulo(
-                instancia, numEmpresa, 32, true, false, null);
-
             // Obtim tots els valors personalitzats
             List<persoValores> listValors = ServicioPerso.ObtenerPersoValores(instancia, numEmpresa, claveOrigen);
 
-            // Every idCampo among the values must exist in campos. Otherwise FirstOrDefault
-            // returns null, and reading Tipo throws NullReferenceException.
             foreach (var persoValor in listValors)
             {
                 // Each value is moved to the new record's key and created as a new value.
                 persoValor.codigo = claveDestino;
 
-                // En el caso de ser tipus SI/NO (check), els camps que agafem de la query podem tenir
-                // probablement el camp numerico i no el correcte. Per tant a continuació forcem que si 
-                // el tipus de camp objectiu és un check aquest camp ha de ser si o no.
-
-                bool esCheck = campos.FirstOrDefault(x => x.id == persoValor.idCampo).Tipo == Modelo.Servicios.ServicioPerso.ServicioPerso.TipoPersoCampo.Checkbox;
-
-                ServicioPerso.CrearValor(instancia, numEmpresa, persoValor, esCheck);
+                ServicioPerso.CrearValor(instancia, numEmpresa, persoValor);
             }
         }
 

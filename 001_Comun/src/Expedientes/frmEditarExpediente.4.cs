@@ -439,7 +439,7 @@ namespace Comun.Expedientes
                 if (cliente.balerta == 1) textoalerta = cliente.textoalerta;
                 break;
               case "1003":
-                mensaje += " " + Comun.AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.clienteVeterinario, false) + " " + (interviniente.IsNull("nombre") ? "" : interviniente["nombre"].ToString() + "\n"); //Cliente Veterinario
+                mensaje += " " + Comun.AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(ServicioClientes.tipoCliente.MascotaTutor, false) + " " + (interviniente.IsNull("nombre") ? "" : interviniente["nombre"].ToString() + "\n"); //Cliente Veterinario
                 Modelo.Entidades.clientes clienteVeterinario = servicioClientes.buscarCliente(this.instancia, this.numEmpresa, Convert.ToInt32(interviniente["id"]), true);
                 if (clienteVeterinario.balerta == 1) textoalerta = clienteVeterinario.textoalerta;
                 break;

@@ -476,8 +476,7 @@ namespace Comun.Expedientes
                                                                     string.Empty,
                                                                     null)
                 {
-                    OcultarBotonesTodos = true,
-                    CampoFijoEnUltimaPosicion = IdCampos.EDITAR_DATOS_JUZGADO
+                    OcultarBotonesTodos = true
                 };
 
                 if (frmConfCampos.ShowDialog() == DialogResult.OK)

@@ -129,8 +129,7 @@ namespace Comun.Facturas
                 return (
                     tipoFactura == ClaseCuenta.ALBARAN ||
                     tipoFactura == ClaseCuenta.PRESUPUESTO ||
-                    tipoFactura == ClaseCuenta.PEDIDO ||
-                    tipoFactura == ClaseCuenta.DOCUMENTO
+                    tipoFactura == ClaseCuenta.PEDIDO
                 );
             }
         }
@@ -467,7 +466,7 @@ namespace Comun.Facturas
 
             // Se quitan pestaña y controles dependiendo del tipo de factura
             if (tipoFactura == ClaseCuenta.PEDIDO || 
-                tipoFactura == ClaseCuenta.ALBARAN || tipoFactura == ClaseCuenta.DOCUMENTO)
+                tipoFactura == ClaseCuenta.ALBARAN)
                 tabPestañas.TabPages.Remove(tabPrevCobro);
 
             pnlDatosFactura.ParentResizing = ParentResizing;
@@ -747,7 +746,6 @@ namespace Comun.Facturas
                                              (inumexp > 0 && iyear > 0);
             switch (tipoFactura)
             {
-                case ClaseCuenta.DOCUMENTO:
                 case ClaseCuenta.ALBARAN:
                 case ClaseCuenta.PEDIDO:
                     tabPestañas.TabPages.Remove(tabFormaCobro);
@@ -1283,7 +1281,7 @@ namespace Comun.Facturas
                                 instancia, numEmpresa, prof, conceptosNuevos, tipoFactura, esDuplicada, true,
                                 inumexp, iyear);
 
-                        Servicios.ServicioFacturacion.actualizarContadorFactura(instancia, numEmpresa, tipoFactura, null, ((IFactura)prof).inumfactura + 1, EContadorSeleccionado.PROFORMA);
+                        Servicios.ServicioFacturacion.actualizarContadorFactura(instancia, numEmpresa, tipoFactura, null, ((IFactura)prof).inumfactura + 1);
                         
 
                         if (resultadocreacion != ModelResult.OK)
@@ -1373,16 +1371,11 @@ namespace Comun.Facturas
         }
 
         /// <summary>
-        /// Returns the actuación client only when it differs from the invoice client, the invoice
-        /// client is of type Cliente and the actuación client is of type Contrario. In every other
-        /// case, including null, forecasts carry no related client.
+        /// Opposing parties are kept apart from clients (cliecont), so an actuación client is never
+        /// one and forecasts carry no related client.
         /// </summary>
         private int? ObtenerIcodcliRelacionadoPrevision(clientes clientefactura, int? icodclirelacionadoprev)
         {
-            if (icodclirelacionadoprev != null && clientefactura.icodcli != icodclirelacionadoprev &&
-                Servicios.ServicioClientes.obtenerTipoCliente(clientefactura) == Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Cliente &&
-                Servicios.ServicioClientes.ObtenerTipoCliente(instancia, numEmpresa, (int)icodclirelacionadoprev) == Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Contrario)
-                return (int)icodclirelacionadoprev;
             return null;
         }
 

@@ -232,7 +232,7 @@ namespace Comun.Historial
 
             string aliastabla;
             if (codigoFicheroPortal == 0)
-                aliastabla = Parametr.ObtenerNombreDeFichero(Parametr.TipoFicheroEnum.TIPOS_ACTUACION_INDICE3);
+                aliastabla = Parametr.ObtenerNombreDeFichero(Parametr.TipoFicheroEnum.ListaTiposActuacion);
             else
                 aliastabla = Parametr.ObtenerNombreDeFicheroHistorial(codigoFicheroPortal);
 

@@ -123,7 +123,6 @@ namespace Comun.Historial
             this.chkGenerarAsientoSupProv = new System.Windows.Forms.CheckBox();
             this.chkGenerarFactRecProv = new System.Windows.Forms.CheckBox();
             this.tabContabilidad = new XtraTabWithButtons.XtraTabPageDescendant();
-            this.pnlContabilidad = new Comun.Facturas.Pestañas.pnlContableConceptos();
             this.pnlBotones = new System.Windows.Forms.Panel();
             this.btnAranceles = new DevExpress.XtraEditors.SimpleButton();
             this.btnGrabarySeguir = new DevExpress.XtraEditors.SimpleButton();
@@ -1645,22 +1644,10 @@ namespace Comun.Historial
             // 
             // tabContabilidad
             // 
-            this.tabContabilidad.Controls.Add(this.pnlContabilidad);
             this.tabContabilidad.Name = "tabContabilidad";
             this.tabContabilidad.Size = new System.Drawing.Size(803, 156);
             this.tabContabilidad.Text = "Contable/Fiscal";
             this.tabContabilidad.Tooltip = "Arrastra para cambiar el orden de las pestañas";
-            // 
-            // pnlContabilidad
-            // 
-            this.pnlContabilidad.AutoScroll = true;
-            this.pnlContabilidad.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.pnlContabilidad.EditarIRPF = true;
-            this.pnlContabilidad.EditarIVA = true;
-            this.pnlContabilidad.Location = new System.Drawing.Point(0, 0);
-            this.pnlContabilidad.Name = "pnlContabilidad";
-            this.pnlContabilidad.Size = new System.Drawing.Size(803, 156);
-            this.pnlContabilidad.TabIndex = 0;
             // 
             // pnlBotones
             // 

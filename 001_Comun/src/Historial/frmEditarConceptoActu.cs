@@ -447,7 +447,6 @@ namespace Comun.Historial
         private System.Windows.Forms.ToolStripMenuItem mnuVerCampoCapituloConcepto;
         private System.Windows.Forms.CheckBox chkGenerarAsientoGasto;
         private XtraTabWithButtons.XtraTabPageDescendant tabContabilidad;
-        private Comun.Facturas.Pestañas.pnlContableConceptos pnlContabilidad;
         private System.Windows.Forms.ToolStripMenuItem mnuVerCampoSubcapitulo;
         private System.Windows.Forms.Panel pnlSubcapitulo;
         private Controles.MNCampo cbSubCapituloConcepto;

@@ -98,9 +98,7 @@ namespace Comun.Historial
 			{
 				if (esTipoCliente())
 				{
-					tipoficherocli tipoficherocli = contexto.tipoficherocli((int)tipoCliente);
 					retorno = VisibilidadClientes.ObtenerVisibilidad(contexto, tipoCliente).bvercuencli &&
-					VisibilidadClientes.VisibilidadEconomicoParametrizacion(configuracion, tipoCliente, tipoficherocli) &&
 					VisibilidadClientes.VisibilidadEconomicoFicha(configuracion, tipoCliente) &&
 					operador.OperadorTsCliEco;
 				}

@@ -384,7 +384,7 @@ namespace Comun.Historial
                 {
                     case Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Potencial:
                         return configuracion.bverlinksclipot == 1;
-                    case Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.otros:
+                    case Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Tercero:
                         return configuracion.bverlinksotros == 1;
                     case Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Trabajador:
                         return configuracion.bverlinkstrab == 1;

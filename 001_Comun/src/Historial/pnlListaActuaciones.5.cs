@@ -365,11 +365,7 @@ namespace Comun.Historial
 
                 form = null;
 
-                if (esSesionFormativa)
-                {
-                    form = new frmAltaActuacionPeriodica(instancia, numEmpresa, operador, configuracion, expediente, "Curso");
-                }
-                else if (esHistoriaClinica)
+                if (esHistoriaClinica)
                 {
                     form = new frmEditarHistoriaClinica(contexto, inumexp);
                 }
@@ -426,8 +422,7 @@ namespace Comun.Historial
                     // Without an operator the user code stays 0.
                     int icoduse = 0;
                     if (operador != null) icoduse = ServicioOperador.obtenerCodUsuarioDelOperador(instancia, numEmpresa, operador.CodOpe);
-                    if (ObtenerConfiguracion.AyG) form = new frmActuacionTimeReportAG(contexto, icoduse);
-                    else form = new frmActuacionTimeReport(contexto, icoduse);
+                    form = new frmActuacionTimeReport(contexto, icoduse);
                 }
                 else
                 {
@@ -616,7 +611,7 @@ namespace Comun.Historial
             if (idOdontograma == -1)
                 idOdontograma = ServicioOdontogramas.crearNuevoOdontograma(instancia, numEmpresa, inumexp);
 
-            using (frmEditarHistorial edHistorial = new frmEditarHistorial(contexto, idOdontograma, false, false, false, Modelo.Servicios.ServicioOdontogramas.TipoHistorialOdont.Nuevo))
+            using (frmEditarHistorial edHistorial = new frmEditarHistorial(contexto, idOdontograma, false, false, false, Modelo.Servicios.ServicioOdontogramas.TipoHistorialOdont.Tratamiento))
             {
                 if (edHistorial.ShowDialog(this) == DialogResult.OK) CargarActuaciones(true);
             }
@@ -630,8 +625,8 @@ namespace Comun.Historial
         {
 
             // mostramos solo los que estan pendientes o hay que renovar (los que esten en estado PARCIAL contienen el consumido del renovado)
-            DataTable dtBonos = ServicioBonos.obtenerBonosCliente(instancia, numEmpresa, inumexp, new string[] { Modelo.Servicios.ServicioBonos.ServicioBonos.EstadoBono.PENDIENTE.ToString(), Modelo.Servicios.ServicioBonos.ServicioBonos.EstadoBono.PARCIAL.ToString() });
-            // Only vouchers in the PENDIENTE or PARCIAL state count as available.
+            DataTable dtBonos = ServicioBonos.obtenerBonosCliente(instancia, numEmpresa, inumexp, new string[] { Modelo.Servicios.ServicioBonos.ServicioBonos.EstadoBono.Editable.ToString(), Modelo.Servicios.ServicioBonos.ServicioBonos.EstadoBono.Completado.ToString() });
+            // Vouchers in the Editable or Completado state are left out, as AuxiliarBonos does.
             if (dtBonos.Rows.Count > 0)
             {
                 frmSeleccionarBono form = new frmSeleccionarBono(contexto, inumexp);

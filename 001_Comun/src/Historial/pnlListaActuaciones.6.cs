@@ -233,15 +233,9 @@ namespace Comun.Historial
                     if (esTimeReport)
                     {
                         var actu = ServicioHistorial.buscarActuacionExpediente(instancia, numEmpresa, inumexp, iyear, dfechaact, linea);
+                        // If the activity is not found, no form opens.
                         if (actu != null)
-                        {
-                            // The AyG setting picks which TimeReport form variant is used. If the
-                            // activity is not found, no form opens.
-                            if (Modelo.Configuracion.ObtenerConfiguracion.AyG)
-                                frmedit = new Historial.TimeReport.frmActuacionTimeReportAG(contexto, Modelo.Gestor.ModulosControl.TimeReport, actu);
-                            else
-                                frmedit = new Historial.TimeReport.frmActuacionTimeReport(contexto, Modelo.Gestor.ModulosControl.TimeReport, actu);
-                        }
+                            frmedit = new Historial.TimeReport.frmActuacionTimeReport(contexto, Modelo.Gestor.ModulosControl.TimeReport, actu);
                         else
                             MessageBox.Show("No se ha podido recuperar la actuacion de TimeReport.", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     }

@@ -247,7 +247,7 @@ namespace Comun.Historial
             menuTraspasarActuCompania.Text =
                 menuCopiarActuCompania.Text = " a " +
                                               AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(
-                                                  ServicioClientes.tipoCliente.tCentroSalud, true);
+                                                  ServicioClientes.tipoCliente.Compañía, true);
             menuTraspasarActuFinanciador.Text =
                 menuCopiarActuFinanciador.Text = " a " +
                                                  AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(
@@ -489,12 +489,6 @@ namespace Comun.Historial
 
         private void btnRecomendadorHorario_Click(object sender, EventArgs e)
         {
-            var frmH = new frmRecomendadorHorario(instancia, numEmpresa, operador, configuracion, inumexp, iyear);
-            // The list is reloaded only when the recommender closes with OK.
-            if (frmH.ShowDialog() == DialogResult.OK)
-            {
-                CargarActuaciones(true, false, false);
-            }
         }
 
         private void mnuActualizarUsuario_Click(object sender, EventArgs e)

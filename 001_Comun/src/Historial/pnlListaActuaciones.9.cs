@@ -421,7 +421,7 @@ namespace Comun.Historial
             // Procedural tracking applies only to case files. It prints the current view of the
             // activities, with its filter and sort, and not the full table.
             if (EsCliente || EsOportunidad) return;
-            GestorConsultas.Auxiliar.ExportTool.ImprimirReporte(new SeguimientoHisto(instancia, numEmpresa, inumexp, iyear, actuaciones.DefaultView.ToTable()));
+            GestorConsultas.Auxiliar.ExportTool.ImprimirReporte(new SeguimientoHisto(instancia, numEmpresa, inumexp, iyear, actuaciones.DefaultView.ToTable()), false, "");
         }
 
         public void AjustarModoVista(bool ForzarRecarga)

@@ -155,7 +155,7 @@ namespace Comun.Historial
                         // Only the full history outside opportunities gets the rich column set.
                         // The other actuacion values fall through to the time report, training
                         // session or opportunity layouts, or to no extra columns at all.
-                        if ((int)actuacion == (int)Actuaciones.actuTodas && !EsOportunidad)
+                        if ((int)actuacion == (int)Actuaciones.actu && !EsOportunidad)
                         {
                             // Introducimos una columna más del Tipo de Tarea. Y la marcamos para saber si la tenemos 
                             // que quitar cuando cambiemos de pestaña.

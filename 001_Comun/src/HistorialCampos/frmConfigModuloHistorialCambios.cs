@@ -274,7 +274,7 @@ namespace Comun.HistorialCampos
         /// </summary>
         private void btnConfigActuaciClientes_Click(object sender, EventArgs e)
         {
-            using (frmConfigHistorialCampos frm = new frmConfigHistorialCampos(ModulosControl.Clientes))
+            using (frmConfigHistorialCampos frm = new frmConfigHistorialCampos(ModulosControl.ControlClientes))
             {
                 frm.ShowDialog(this);
             }
@@ -282,7 +282,7 @@ namespace Comun.HistorialCampos
 
         private void btnConfigActuaciExpedientes_Click(object sender, EventArgs e)
         {
-            using (frmConfigHistorialCampos frm = new frmConfigHistorialCampos(ModulosControl.Expedientes))
+            using (frmConfigHistorialCampos frm = new frmConfigHistorialCampos(ModulosControl.ControlExpedientes))
             {
                 frm.ShowDialog(this);
             }

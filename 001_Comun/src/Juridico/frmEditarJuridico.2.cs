@@ -45,23 +45,6 @@ namespace Comun.Juridico
             }
 
 
-            // TABLA DE DIRECCIONES
-            if (configuracion.usarTablaDireccion)
-            {
-                // With the address table enabled, the address is chosen through the double-click
-                // and key-press handlers instead of being typed. The country, province, town and
-                // postcode boxes are disabled, so none of them can be edited directly here.
-                tipoTablaDireccion = Modelo.DAOs.DireccionesDao.tipoDireccion.cliecont;
-                mnDireccion.CampoTexto.ReadOnly = true;
-                mnDireccion.CampoTexto.DoubleClick += campoDireccion_DoubleClick;
-                mnDireccion.CampoTexto.KeyPress += campoDireccion_KeyPress;
-
-                mnPais.CampoCombo.Enabled = false;
-                mnProvincia.CampoCombo.Enabled = false;
-                mnPoblacion.CampoCombo.Enabled = false;
-                mnCodPostal.CampoTexto.Enabled = false;
-            }
-
             cambiarEtiquetasForm(cliente.snombreclicon, true);
 
             // Only the contrario and asegurado loaders fill the Otros tab.

@@ -561,9 +561,6 @@ namespace Comun.Juridico
             {
                 datos.notas = txtNotas1.TextoPlano;
             }
-            // The legal-information tab writes its fields into the same record before saving, so
-            // they go out with the create or update.
-            pnlPestañaInformacionLegal.GuardarDatos(datos);
             if (guardar)
             {
                     if (icodigo == -1)
@@ -643,7 +640,7 @@ namespace Comun.Juridico
         }
 
         /// <summary>
-        /// The address manager opens only for the five types below. Any other type returns false
+        /// The address manager opens only for the two types below. Any other type returns false
         /// without a dialog and leaves mnMail unchanged. keyPress is preloaded as the text already
         /// typed.
         /// </summary>
@@ -654,12 +651,6 @@ namespace Comun.Juridico
                 tipoUtilizado = Modelo.Servicios.ServicioCorreo.ServicioDiremail.TipoCorreo.Abogado;
             else if (tipo == ServicioFicheros.TipoFichero.Procuradores)
                 tipoUtilizado = Modelo.Servicios.ServicioCorreo.ServicioDiremail.TipoCorreo.Procurador;
-            else if (tipo == ServicioFicheros.TipoFichero.Juzgados)
-                tipoUtilizado = Modelo.Servicios.ServicioCorreo.ServicioDiremail.TipoCorreo.juzgado;
-            else if (tipo == ServicioFicheros.TipoFichero.Inmuebles)
-                tipoUtilizado = Modelo.Servicios.ServicioCorreo.ServicioDiremail.TipoCorreo.inmuebleAuxiliar;
-            else if (tipo == ServicioFicheros.TipoFichero.ingeniero)
-                tipoUtilizado = Modelo.Servicios.ServicioCorreo.ServicioDiremail.TipoCorreo.ingeniero;
             else
                 return false;
 

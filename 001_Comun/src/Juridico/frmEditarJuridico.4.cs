@@ -387,10 +387,10 @@ namespace Comun.Juridico
 
             resizePanel();
 
-            // pgInformacionLegal and pgContrarios stay only for CiaEspecialidad.
+            // pgContrarios stays only for CiaEspecialidad.
+            mostrarPestaña(pgInformacionLegal, false);
             if (tipo != TipoFichero.CiaEspecialidad)
             {
-                mostrarPestaña(pgInformacionLegal, false);
                 mostrarPestaña(pgContrarios, false);
             }
             // For Clientes, pgOtrosDatos is removed when bverotrosdatoscontrarios is false.

@@ -234,10 +234,10 @@ namespace Comun.Juridico
             {
                 
                 case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Abogados:
-                    frm = new frmBuscarDestinatario((buscarDestinatario)frmBuscarDestinatario.Comportamiento.especifico, CatalogosLexnet.TipoMensaje.Notificacion);
+                    frm = new frmBuscarDestinatario(frmBuscarDestinatario.Comportamiento.especifico, Modelo.Lexnet.Datos.CatalogosLexnet.TipoMensaje.Notificacion);
                     break;
                 case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Procuradores:
-                    frm = new frmBuscarDestinatario((buscarDestinatario)frmBuscarDestinatario.Comportamiento.procurador, CatalogosLexnet.TipoMensaje.Notificacion);
+                    frm = new frmBuscarDestinatario(frmBuscarDestinatario.Comportamiento.procurador, Modelo.Lexnet.Datos.CatalogosLexnet.TipoMensaje.Notificacion);
                     break;
                 default:
                     throw new Exception("Este tipo de fichero no se puede enlazar con Lexnet");
@@ -299,7 +299,7 @@ namespace Comun.Juridico
             string correo = "";
             // This local tipo hides the field, so the form's record type is read as this.tipo
             // below.
-            Modelo.Servicios.ServicioCorreo.ServicioDiremail.TipoCorreo tipo = Modelo.Servicios.ServicioCorreo.ServicioDiremail.TipoCorreo.Otro;
+            Modelo.Servicios.ServicioCorreo.ServicioDiremail.TipoCorreo? tipo = null;
 
             if (this.tipo == Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Contrarios) tipo = Modelo.Servicios.ServicioCorreo.ServicioDiremail.TipoCorreo.Contrario;
             else if (this.tipo == Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Procuradores) tipo = Modelo.Servicios.ServicioCorreo.ServicioDiremail.TipoCorreo.Procurador;
@@ -322,9 +322,9 @@ namespace Comun.Juridico
             if (correo == "")
             {
 
-                // For types outside the list, tipo stays Otro when the lookup is made.
-                DataTable correos = Modelo.Factorias.Servicios.ServicioDiremail.ObtenerListaDiremailPrincipal(instancia, numEmpresa, (int)tipo, icodigo);
-                if (correos.Rows.Count == 0)
+                // Types outside the list keep no stored addresses.
+                DataTable correos = tipo.HasValue ? Modelo.Factorias.Servicios.ServicioDiremail.ObtenerListaDiremailPrincipal(instancia, numEmpresa, (int)tipo, icodigo) : null;
+                if (correos == null || correos.Rows.Count == 0)
                 {
                     Auxiliar.MessageBoxHelper.ShowInfo("Para enviar un correo debe estar cubierto en la ficha el campo email.");
                     return;

@@ -70,7 +70,6 @@ namespace Comun.Juridico
             this.pgPartidosJudiciales = new DevExpress.XtraTab.XtraTabPage();
             this.pnlPestañaPartidosJudiciales1 = new Comun.Pestañas.pnlPestañaPartidosJudiciales();
             this.pgInformacionLegal = new DevExpress.XtraTab.XtraTabPage();
-            this.pnlPestañaInformacionLegal = new Comun.Inmuebles.pnlPestañaInformacionLegal();
             this.pgContrarios = new DevExpress.XtraTab.XtraTabPage();
             this.pnlPestañaContrarios = new Comun.Expedientes.Pestañas.pnlPestañaContrarios();
             this.panel3 = new System.Windows.Forms.Panel();
@@ -1124,20 +1123,10 @@ namespace Comun.Juridico
             // 
             // pgInformacionLegal
             // 
-            this.pgInformacionLegal.Controls.Add(this.pnlPestañaInformacionLegal);
             this.pgInformacionLegal.Name = "pgInformacionLegal";
             this.pgInformacionLegal.Size = new System.Drawing.Size(890, 142);
             this.pgInformacionLegal.Tag = "8";
             this.pgInformacionLegal.Text = "Información Legal";
-            // 
-            // pnlPestañaInformacionLegal
-            // 
-            this.pnlPestañaInformacionLegal.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.pnlPestañaInformacionLegal.Location = new System.Drawing.Point(0, 0);
-            this.pnlPestañaInformacionLegal.Name = "pnlPestañaInformacionLegal";
-            this.pnlPestañaInformacionLegal.Padding = new System.Windows.Forms.Padding(3);
-            this.pnlPestañaInformacionLegal.Size = new System.Drawing.Size(890, 142);
-            this.pnlPestañaInformacionLegal.TabIndex = 0;
             // 
             // pgContrarios
             // 

@@ -210,7 +210,6 @@ namespace Comun.Juridico
         private Controles.MNCampo mnNumInm;
         private Controles.MNCampo mnFechaAlta;
         private DevExpress.XtraTab.XtraTabPage pgInformacionLegal;
-        private Comun.Inmuebles.pnlPestañaInformacionLegal pnlPestañaInformacionLegal;
         private DevExpress.XtraTab.XtraTabPage pgContrarios;
         private Comun.Expedientes.Pestañas.pnlPestañaContrarios pnlPestañaContrarios;
         private System.Windows.Forms.ContextMenuStrip mnu;
@@ -309,14 +308,6 @@ namespace Comun.Juridico
             // The power button is only offered for lawyers and court agents.
             btnPoder.Visible = this.tipo == ServicioFicheros.TipoFichero.Abogados || this.tipo == ServicioFicheros.TipoFichero.Procuradores;
 
-            // These handlers are attached after CargarDatos, so loading the values does not fire
-            // them. Only user edits of Num1 and Num2 refresh the legal-info tab.
-            if (tipo == ServicioFicheros.TipoFichero.Inmuebles)
-            {
-                mnNum1.CampoNumero.TextChanged += actualizarPestañaInfoLegal;
-                mnNum2.CampoNumero.TextChanged += actualizarPestañaInfoLegal;
-            }
-
             switch (tipo)
             {
 
@@ -341,13 +332,6 @@ namespace Comun.Juridico
             }
         }
 
-        private void actualizarPestañaInfoLegal(object sender, EventArgs e)
-        {
-            // Valor must be a boxed double or null. Unboxing any other numeric type to Double?
-            // throws InvalidCastException.
-            pnlPestañaInformacionLegal.recibirNotificacionActu((Double?)this.mnNum1.Valor, (Double?)this.mnNum2.Valor);
-        }
-        
         private void CargaEventos()
         {
             if (EsFicheroConVariosCorreos)
@@ -467,7 +451,7 @@ namespace Comun.Juridico
                     // Only a property keeps the third-party grid buttons. guardarRelacionEnTabla
                     // makes the panel store links in the relation table.
                     if (tipo != ServicioFicheros.TipoFichero.Inmuebles) pnlPestañaTerceros.MostrarBotonesGrid = false;
-                    pnlPestañaTerceros.CargarDatosJuridicos(contexto, icodigo, Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Juridicos,tipo, guardarRelacionEnTabla:true);
+                    pnlPestañaTerceros.CargarDatosJuridicos(contexto, icodigo, Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Tercero,tipo, guardarRelacionEnTabla:true);
                     break;
                 case frmEditarJuridico.pestañas.Contactos:
                     // The first argument tells the panel whether the record is new (icodigo is
@@ -479,11 +463,6 @@ namespace Comun.Juridico
                     break;
                 case frmEditarJuridico.pestañas.PartidosJudiciales:
                     pnlPestañaPartidosJudiciales1.Inicializar(contexto, icodigo);
-                    break;
-                case frmEditarJuridico.pestañas.InformacionLegal:
-                    // This is only meaningful for Inmueble. For other types DataObject is null,
-                    // and null is what gets passed.
-                    pnlPestañaInformacionLegal.CargarDatos(instancia, numEmpresa,(Modelo.Entidades.PersoX.inmueble)DataObject);
                     break;
                 case frmEditarJuridico.pestañas.Contrarios:
                     pnlPestañaContrarios.CargarDatos(contexto, tipo, icodigo, false);
@@ -547,11 +526,8 @@ namespace Comun.Juridico
                     CargarDatosTaller(Modelo.Factorias.Servicios.ServicioFicherosPersonales.buscarTaller(instancia, numEmpresa, icodigo));
                     break;
                 case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Inmuebles:
-                    // The property comes from the cached DataObject. The legal-info tab is filled
-                    // right away, not when its tab is selected.
                     var inmueble = (Modelo.Entidades.PersoX.inmueble)DataObject;
                     CargarDatosInmuebles(inmueble);
-                    pnlPestañaInformacionLegal.CargarDatos(instancia, numEmpresa, inmueble);
                     break;
                 case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Inmobiliarias:
                     var inmobiliaria = (Modelo.Entidades.PersoX.perso5)DataObject;

@@ -53,10 +53,7 @@ namespace Comun.Kanban
 
         
 
-        List<consulta.TipoPeriodo> _listaPeriodosPasado = new List<consulta.TipoPeriodo>
-        {
-            TipoPeriodo.NINGUNO, TipoPeriodo.DIA, TipoPeriodo.MES, TipoPeriodo.ANNO, TipoPeriodo.TRIMESTRE
-        };
+        List<consulta.TipoPeriodo> _listaPeriodosPasado = new List<consulta.TipoPeriodo>();
         public static Dictionary<int, string> Porcentajes = new Dictionary<int, string>
         {
             { 0, "0" },

@@ -9,7 +9,6 @@ using Modelo.Odontogramas.Auxiliar;
 using Modelo.Entidades;
 using Microsoft.Win32;
 using Microsoft.VisualBasic;
-using Microsoft.VisualBasic.PowerPacks;
 using Modelo.Entidades.Generic;
 using Modelo.Entidades.Generic.UsuX;
 using Modelo.Servicios;
@@ -56,7 +55,6 @@ namespace Comun.Odontograma
             
             // This value replaces the one assigned above. Zero or negative units are stored as 1.
             odont.unidades = ((int)mnUnidades.Valor) > 0 ? (int)mnUnidades.Valor : 1;
-            odont.costeMaterial = Modelo.DAOs.Factorias.FactoriaConexionSqlServer.getNullableDecimal(mnCosteMaterial.Valor);
             odont.agenda = (short)(chkAgenda.Checked ? 1 : 0);
             odont.realizado = chkRealizada.Checked;
             odont.fechaRealizado = (DateTime?)mnFechaRealizacion.Valor;
@@ -67,9 +65,9 @@ namespace Comun.Odontograma
             odont.tiempoPrevisto = ((int)mnTiempoPrevisto.Valor);
             odont.codusu = mnCarruselUsuarios.Codigo;
            
-            // NoComprobar is stored as null and any other action as its integer text. On reload an
+            // Ninguna is stored as null and any other action as its integer text. On reload an
             // empty code becomes Accion.Ninguna.
-            odont.codGrafico = AccionSeleccionada != Accion.NoComprobar ? ((int)AccionSeleccionada).ToString() : null;
+            odont.codGrafico = AccionSeleccionada != Accion.Ninguna ? ((int)AccionSeleccionada).ToString() : null;
 
             // An empty selection keeps the colour already stored.
             if (colorSeleccionado != "")
@@ -243,7 +241,7 @@ namespace Comun.Odontograma
                 if (crear)
                 {
                     if (altabloque) odont.diente = diente;
-                    int idresultado = Modelo.Factorias.Servicios.ServicioOdontogramas.crearHistorialOdontograma(contexto, odont, out sError);
+                    int idresultado = Modelo.Factorias.Servicios.ServicioOdontogramas.crearHistorialOdontograma(instancia, numEmpresa, odont, out sError);
                     // The new id is written back so payments, concepts and attachments point to
                     // it.
                     odont.id = idresultado;
@@ -262,12 +260,12 @@ namespace Comun.Odontograma
                         // each new record.
                         if (pago.identrada == 0)
                             pago.identrada = Modelo.Factorias.Servicios.ServicioOdontogramas.crearEntrada(instancia, numEmpresa, en);
-                        Modelo.Factorias.Servicios.ServicioOdontogramas.crearActuEntrada(Comun.AppContext.AppContext.ContextoUsu, pago, odont);
+                        Modelo.Factorias.Servicios.ServicioOdontogramas.crearActuEntrada(instancia, numEmpresa, pago, odont);
                     }
                 }
                 else
                 {                    
-                    Modelo.Factorias.Servicios.ServicioOdontogramas.actualizarHistorialOdontograma(Comun.AppContext.AppContext.ContextoUsu, odont, out sError);
+                    Modelo.Factorias.Servicios.ServicioOdontogramas.actualizarHistorialOdontograma(instancia, numEmpresa, odont, out sError);
                 }
 
                 // After the first pass, new concepts already carry an id, so later passes update
@@ -363,7 +361,7 @@ namespace Comun.Odontograma
                 {
                     Modelo.Factorias.Servicios.ServicioOdontogramas.actualizarConcepto(instancia, numEmpresa, concepto);
                     if (EsPresupuesto)
-                        error = Modelo.Odontogramas.Auxiliar.Cobros.actualizarLineprofDelConcepto(instancia, numEmpresa, this.Odontograma, odont, concepto, contexto);
+                        error = Modelo.Odontogramas.Auxiliar.Cobros.actualizarLineprofDelConcepto(instancia, numEmpresa, this.Odontograma, odont, concepto);
                     conceptosPrevios.Remove(concepto.idconcepto);
                 }
                 else
@@ -371,7 +369,7 @@ namespace Comun.Odontograma
                     concepto.idsegodont = odont.id;
                     concepto.idconcepto = Modelo.Factorias.Servicios.ServicioOdontogramas.crearConcepto(instancia, numEmpresa, concepto);
                     if (EsPresupuesto)
-                        error = Modelo.Odontogramas.Auxiliar.Cobros.crearLineprofDelConcepto(instancia, numEmpresa, this.Odontograma, odont, concepto, contexto);
+                        error = Modelo.Odontogramas.Auxiliar.Cobros.crearLineprofDelConcepto(instancia, numEmpresa, this.Odontograma, odont, concepto);
                 }
 
                 // The first error stops the method. Concepts already saved stay saved, and no
@@ -606,7 +604,6 @@ namespace Comun.Odontograma
             mnDescuento.Valor = odont.descuento ?? 0;
             mnImporte.Valor = odont.importe ?? 0;
             mnUnidades.Valor = odont.unidades ?? 1;
-            mnCosteMaterial.Valor = odont.costeMaterial ?? 0;
 
             CubrirDatosComisionTratamiento();
 
@@ -640,7 +637,8 @@ namespace Comun.Odontograma
             comision comision = Modelo.Factorias.Servicios.ServicioComisiones.BuscarComision(instancia, numEmpresa, odont.idcomision.Value);
             if (comision != null)
             {
-                mnPorComision.Valor = comision.porcenaplicado;
+                comisionista comisionista = Modelo.Factorias.Servicios.ServicioComisiones.BuscarComisionista(instancia, numEmpresa, comision.idcomisionista);
+                mnPorComision.Valor = comisionista?.TipoImporte == Modelo.Servicios.ServicioComisiones.ServicioComisiones.TipoImporte.Porcentaje ? comisionista.importe : (decimal?)null;
                 mnTotalComision.Valor = comision.baseimponible;
                 pnlComision.Visible = true;
             }

@@ -15,7 +15,6 @@ using System.Data;
 using DevExpress.XtraEditors;
 using Modelo.Auxiliar;
 using Comun.Expedientes.Pestañas;
-using ModeloCloud.Capturas;
 using Modelo.Conversores;
 using static Modelo.Configuracion.Visualizacion;
 using Modelo.Gestor;
@@ -209,7 +208,7 @@ namespace Comun.Odontograma
 			{
 				pago.idsegodont = odont.id;
 				if (insertar)
-					Modelo.Factorias.Servicios.ServicioOdontogramas.crearActuEntrada(AppContext.AppContext.ContextoUsu, pago, odont);
+					Modelo.Factorias.Servicios.ServicioOdontogramas.crearActuEntrada(instancia, numEmpresa, pago, odont);
 				else
 					Modelo.Factorias.Servicios.ServicioOdontogramas.actualizarActuEntrada(instancia, numEmpresa, pago);
 			}
@@ -314,7 +313,7 @@ namespace Comun.Odontograma
 		}
 		private void cbxZonaSetEnabled()
 		{
-			bool activar = (TipoZona != Tipozona.NoZona);
+			bool activar = (TipoZona != Modelo.Odontogramas.TipoZonaTratamiento.SinZona);
 			cbxZona.Enabled = activar;
 			btnZona.Cursor = (activar) ? Cursors.Hand : Cursors.Arrow;
 		}
@@ -369,17 +368,14 @@ namespace Comun.Odontograma
 			panelCobrar.Visible = !EsPresupuesto;
 			if (crear)
 				Text = "Nuevo Tratamiento";
-			if (tipoHistorial == Modelo.Servicios.ServicioOdontogramas.TipoHistorialOdont.PruebaFija)
-				OcultarCamposEstadoAnterior();
 			mnTipoOdontograma.Visible = ConfigOdont.MostrarTipoOdontograma;
-			mnCosteMaterial.Visible = panelFila4.Visible = ConfigOdont.MostrarCosteMaterial;
 
 			if (ConfigOdont.MostrarCampoDiente)
 			{
 				label5.Text = "Diente";
 			}
 
-			gestorPestañas = new GestorPestañas(tabGrupos, TipoGestorPestaña.Odontograma, ModulosControl.frmEditarHistorial, 9, (long)IdSegodont);
+			gestorPestañas = new GestorPestañas(tabGrupos, TipoGestorPestaña.Tratamientos, ModulosControl.frmEditarHistorial, 9, (long)IdSegodont);
 
 			//Cargar pestañas personalizadas
 			gestorPestañas.persoPesManager.CargarPestañasPersonalizadas(IdSegodont, true);
@@ -509,10 +505,9 @@ namespace Comun.Odontograma
 			mnConcepto.Valor = predefinida.concepto;
 			mnReferencia.Text = predefinida.referencia;
 			idpredodont = predefinida.id;
-			txtNotas.asignarNota(predefinida.notas);
+			ManualBindings.asignarNota(txtNotas, predefinida.notas);
 			unidades = 1;
 			mnPrecio.Valor = ((predefinida.importe == null) ? (decimal?)null : Math.Round(predefinida.importefinal.Value, 2));
-			mnCosteMaterial.Valor = ((predefinida.costeMaterial == null) ? (decimal?)null : Math.Round(predefinida.costeMaterial.Value, 2));
 			if (predefinida.tiempoPrevisto != null)
 			{
 				mnTiempoPrevisto.Valor = predefinida.tiempoPrevisto;

@@ -33,9 +33,9 @@ namespace Comun.Odontograma
 
             //si no tiene color aplicado se aplica uno automáticamente según sea pendiente o realizada
             mnFechaRealizacion.Valor = chkRealizada.Checked ? DateTime.Today : (DateTime?)null;
-            // An automatic color is only applied to visits with no user color; once btnColor sets
+            // An automatic color is only applied to treatments with no user color; once btnColor sets
             // colorSeleccionado, toggling done never overwrites it.
-            if (colorSeleccionado == "" && tipoHistorial == Modelo.Servicios.ServicioOdontogramas.TipoHistorialOdont.Visita)
+            if (colorSeleccionado == "" && tipoHistorial == Modelo.Servicios.ServicioOdontogramas.TipoHistorialOdont.Tratamiento)
             {
                 Config configOdont = Metadatos.ConfigOdontograma(instancia, numEmpresa, Codusu);
 
@@ -230,7 +230,7 @@ namespace Comun.Odontograma
 
         private void btnAddConcepto_Click(object sender, EventArgs e)
         {
-            using (frmAltaConcepto frm = new frmAltaConcepto(instancia, numEmpresa, sesion, false))
+            using (frmAltaConcepto frm = new frmAltaConcepto(instancia, numEmpresa, sesion))
             {
                 if (frm.ShowDialog() == DialogResult.OK)
                 {
@@ -400,9 +400,9 @@ namespace Comun.Odontograma
             else
             {
                 int index = cbxZona.SelectedIndex;
-                // For zone-type treatments, combo indexes below 1000 are shifted down by one, e.g.
-                // index 3 becomes zone 2; other indexes pass unchanged.
-                if (TipoZona == TipoZonaTratamiento.Zona && index < 1000)
+                // For face treatments the first entry is the visual definition, so combo indexes
+                // below 1000 are shifted down by one, e.g. index 3 becomes face 2.
+                if (TipoZona == TipoZonaTratamiento.Cara && index < 1000)
                     index--;
                 ZonaSeleccionada = index;
             }
@@ -510,8 +510,8 @@ namespace Comun.Odontograma
 
             // The same text is saved for both "segcli" and "segexp" so both screens share the
             // label.
-            Modelo.Gestor.Etiquetas.GuardarEtiquetas(instancia, 0, "segcli", llave, (int)Modelo.Factorias.Servicios.ServicioComun.TipoEtiquetaCampo.Label, valor);
-            Modelo.Gestor.Etiquetas.GuardarEtiquetas(instancia, 0, "segexp", llave, (int)Modelo.Factorias.Servicios.ServicioComun.TipoEtiquetaCampo.Label, valor);
+            Modelo.Gestor.Etiquetas.GuardarEtiquetas(instancia, 0, "segcli", llave, (int)Modelo.Gestor.TipoEtiqueta.campoLibre, valor);
+            Modelo.Gestor.Etiquetas.GuardarEtiquetas(instancia, 0, "segexp", llave, (int)Modelo.Gestor.TipoEtiqueta.campoLibre, valor);
         }
 
         private bool verFormularioEditarEtiqueta(ref string texto)

@@ -58,19 +58,10 @@ namespace Comun.Odontograma
                             "El tratamiento tenía una raíz no valida, por defecto se ha seleccionado la raíz Mesial.");
                         v = 0;
                     }
-                    else if ((TipoZona == TipoZonaTratamiento.Cara) && (value >= 0))
-                    {
-                        TipoZona = TipoZonaTratamiento.DefinicionVisualCaras;
-                        v = (int) value;
-                    }
                     else
                         v = (int) value;
                     if (v < 1000)
-                        cbxZona.SelectedIndex = v + ((TipoZona == TipoZonaTratamiento.DefinicionVisualCaras) ? 1 : 0);
-                    else if (Globales.SeleccionVisualMesial(v))
-                        cbxZona.SelectedIndex = 1;
-                    else if (Globales.SeleccionVisualDistal(v))
-                        cbxZona.SelectedIndex = 2;
+                        cbxZona.SelectedIndex = v + ((TipoZona == TipoZonaTratamiento.Cara) ? 1 : 0);
                     else
                         cbxZona.SelectedIndex = 0;
                     _zonaSeleccionada = v;
@@ -92,7 +83,7 @@ namespace Comun.Odontograma
                 if (_tipoZona == value)
                     return;
                 //Modificamos cbxZona según definición visual
-                if (value == Modelo.Odontogramas.TipoZonaTratamiento.DefinicionVisualCaras)
+                if (value == Modelo.Odontogramas.TipoZonaTratamiento.Cara)
                 {
                     lblZona.Text = "Cara";
                     cbxZona.Items.Clear();
@@ -120,7 +111,7 @@ namespace Comun.Odontograma
             }
         }
 
-        private Modelo.Odontogramas.Accion _accionSeleccionada = Modelo.Odontogramas.Accion.Observaciones;
+        private Modelo.Odontogramas.Accion _accionSeleccionada = Modelo.Odontogramas.Accion.Ninguna;
         private Modelo.Odontogramas.Accion AccionSeleccionada
         {
             get { return _accionSeleccionada; }
@@ -130,7 +121,7 @@ namespace Comun.Odontograma
                     return;
 
                 _accionSeleccionada = value;
-                if (value == Modelo.Odontogramas.Accion.Observaciones)
+                if (value == Modelo.Odontogramas.Accion.Ninguna)
                 {
                     Text = "Editar Tratamiento";
                     picAccion.BackgroundImage = null;
@@ -201,7 +192,7 @@ namespace Comun.Odontograma
             set
             {
                 _esPresupuesto = value;
-                panelAgenda.Visible = (!_esPresupuesto && (tipoHistorial == TipoHistorialOdont.Normal));
+                panelAgenda.Visible = (!_esPresupuesto && (tipoHistorial == TipoHistorialOdont.Tratamiento));
                 mnFechaRealizacion.Visible = !_esPresupuesto;
                 if (tabGrupos.Contains(tabPagos))
                     tabGrupos.TabPages.Remove(tabPagos);
@@ -386,7 +377,7 @@ namespace Comun.Odontograma
         private System.Windows.Forms.Panel pnlDescripcion;
         private Controles.MNCampo mnDescripcion;
         private Controles.MNCampo mnTipoOdontograma;
-        private MNCarruselUsuarios mnCarruselUsuarios;
+        private Facturas.Forms.MNCarruselUsuarios mnCarruselUsuarios;
         private System.Windows.Forms.ComboBox cbxDiente;
         private System.Windows.Forms.Label label5;
         private Controles.MNCampo mnHoraInicio;
@@ -430,8 +421,8 @@ namespace Comun.Odontograma
             this.iCodUsu = iCodUsu;
             odont = new segodont();
             odont.tipoHistorial = (int) tipoHistorial;
-            odont.codGrafico = ((int) Modelo.Odontogramas.Accion.MarcarPieza).ToString();
-            AccionSeleccionada = Modelo.Odontogramas.Accion.MarcarPieza;
+            odont.codGrafico = ((int) Modelo.Odontogramas.Accion.TratamientoLibre).ToString();
+            AccionSeleccionada = Modelo.Odontogramas.Accion.TratamientoLibre;
             pnlPestañaDocumentacion.CargarDatos(contexto, Odontograma?.idPaciente ?? -1,
                 Adjuntos.AdjuntosAuxiliar.TipoAdjunto.ListaAdjuntosEnMemoria);
             pnlPestañaDocumentacion.UnificarAdjuntos = true;
@@ -533,7 +524,7 @@ namespace Comun.Odontograma
             dgvPagosParciales.AutoGenerateColumns = false;
             pagos = ServicioOdontogramas.obtenerListaActuEntradas(instancia, numEmpresa, odont.id);
             sesion = new Comun.Odontograma.Auxiliar.SesionOdontograma(configuracion, operador, configOdont, modulo,
-                idOdontograma, IdPaciente, TipoHistorialOdont.Normal, Codusu, false);
+                idOdontograma, IdPaciente, TipoHistorialOdont.Tratamiento, Codusu, false);
         }
 
         private void funcionComunConstructores()
@@ -555,7 +546,7 @@ namespace Comun.Odontograma
             recordatoriosAutomaticos1.RecordatorioPacientes = true;
             pnlDisponibilidad.Visible = false;
             panelAgenda.Visible = panelRealizado.Visible =
-                (!EsPresupuesto && (tipoHistorial == TipoHistorialOdont.Normal));
+                (!EsPresupuesto && (tipoHistorial == TipoHistorialOdont.Tratamiento));
 
             mnPrecio.Valor = 0m;
             cargarPagos();

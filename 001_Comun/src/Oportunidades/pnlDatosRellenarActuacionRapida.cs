@@ -285,8 +285,6 @@ namespace Comun.Oportunidades
                     case VisualizacionCamposAltaRapida.CamposAltaRapida.Progreso:
                         if (Oportunidad.porprogreso.HasValue) campo.Valor = Oportunidad.porprogreso;
                         break;
-                    case VisualizacionCamposAltaRapida.CamposAltaRapida.OporOtraEntidad:
-                        break;
                 }
             }
         }
@@ -602,9 +600,6 @@ namespace Comun.Oportunidades
 
             switch (campo.Tipo)
             {
-                case campoPerfil.TipoCampo.entero:
-                    MnCampo.Tipo = TipoCampo.numero;
-                    break;
                 case campoPerfil.TipoCampo.Desplegable:
                     MnCampo.Tipo = TipoCampo.combo;
                     MnCampo.CampoCombo.Name = campo.CampoComboValores;

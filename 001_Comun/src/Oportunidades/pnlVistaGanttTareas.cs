@@ -262,7 +262,7 @@ namespace Comun.Oportunidades
                         // The distinct values of this column are what get passed to
                         // ObtenerIcodcliRelacionados.
                         var icodopors = this.ExtraerValoresColumna(ColumnaRecurso);
-                        var recursos = Modelo.Factorias.Servicios.ServicioOportunidades.ObtenerIcodcliRelacionados(AppContext.AppContext.ContextoUsu, icodopors, Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.PARTICIPANTE);
+                        var recursos = Modelo.Factorias.Servicios.ServicioOportunidades.ObtenerIcodcliRelacionados(AppContext.AppContext.ContextoUsu, icodopors, Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Trabajador);
                         foreach(DataRow r in recursos.Rows)
                         {
                             var nomRecurso = Convert.ToString(r["snombrecli"]);

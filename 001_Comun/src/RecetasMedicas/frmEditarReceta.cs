@@ -100,7 +100,7 @@ namespace Comun.RecetasMedicas
         /// </summary>
         private void OpcionesVisualizacion()
         {
-            ServicioClientes.tipoCliente tipo = _esClinica ? ServicioClientes.tipoCliente.JURIDICO : ServicioClientes.tipoCliente.FISICO;
+            ServicioClientes.tipoCliente tipo = _esClinica ? ServicioClientes.tipoCliente.Paciente : ServicioClientes.tipoCliente.Cliente;
             cPaciente.Etiqueta = AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(tipo);
             cPaciente.Enabled = _esAlta;
             if (_esAlta)
@@ -215,7 +215,7 @@ namespace Comun.RecetasMedicas
             var usr = Modelo.Factorias.Servicios.ServicioClientes.buscarCliente(_instancia, _numEmpresa, new Dictionary<string, object>()
                 {
                     {"CodSubUSu", cUsuario.Codigo }
-                }, new List<ServicioClientes.tipoCliente>() { ServicioClientes.tipoCliente.USUARIO });
+                }, new List<ServicioClientes.tipoCliente>() { ServicioClientes.tipoCliente.Trabajador });
 
             if (usr != null)
             {
@@ -390,7 +390,7 @@ namespace Comun.RecetasMedicas
 
         private void cPaciente_Click(object sender, EventArgs e)
         {
-            frmSeleccionarFicha frmSelec = new frmSeleccionarFicha(contexto, _esClinica ? ServicioClientes.tipoCliente.JURIDICO : ServicioClientes.tipoCliente.FISICO, false, false, false);
+            frmSeleccionarFicha frmSelec = new frmSeleccionarFicha(contexto, _esClinica ? ServicioClientes.tipoCliente.Paciente : ServicioClientes.tipoCliente.Cliente, false, false, false);
             frmSelec.MostrarBotonAltas = true;
             if (frmSelec.ShowDialog() == DialogResult.OK)
                 CargarCliente(svcClientes.buscarCliente(_instancia, _numEmpresa, frmSelec.icodcliSeleccionado, true));

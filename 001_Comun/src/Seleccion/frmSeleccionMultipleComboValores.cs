@@ -84,11 +84,7 @@ namespace Comun.Seleccion
         {
             try
             {
-                // Only a positive idTipoExp loads the per-type values for numEmpresa. Null, 0 and
-                // the default -1 all load the company-wide list, which ignores numEmpresa.
-                if (idTipoExp > 0)
-                    datos = Modelo.Factorias.Servicios.ServicioComun.obtenerDatosComboValoresUsuPorTipo(instancia, numEmpresa, tabla, campo, idTipoExp.Value);
-                else datos = Modelo.Factorias.Servicios.ServicioComun.obtenerDatosComboValores(instancia, tabla, campo);
+                datos = Modelo.Factorias.Servicios.ServicioComun.obtenerDatosComboValores(instancia, tabla, campo);
             }
             catch (Exception ex)
             {
@@ -125,11 +121,8 @@ namespace Comun.Seleccion
             {
                 DataRow filaDatos = ((DataRowView)garraNixDatos.Rows[fila.Index].DataBoundItem).Row;
 
-                // This uses the same idTipoExp test as CargarDatos, so each row is saved to the
-                // table it was loaded from. Every bound row is written back, checked or not.
-                if (idTipoExp > 0)
-                    actuComboUsu(filaDatos);
-                else actuComboComun(filaDatos);
+                // Every bound row is written back, checked or not.
+                actuComboComun(filaDatos);
             }
             DialogResult = DialogResult.OK;
             Hide();
@@ -153,25 +146,6 @@ namespace Comun.Seleccion
             // with a non-nullable T throws on DBNull.
             cv.pestañaDinamica = Convert.ToInt16(filaDatos.Field<Int16>("pestañadinamica"));
             Modelo.Factorias.Servicios.ServicioComun.actualizarCombovalores(instancia, cv);
-        }
-        /// <summary>
-        /// Método para actualizar info en tabla usu de multiempresa
-        /// </summary>
-        /// <param name="filaDatos"></param>
-        private void actuComboUsu(DataRow filaDatos)
-        {
-            Modelo.Entidades.combovaloresusu cv = new Modelo.Entidades.combovaloresusu();
-            cv.id = filaDatos.Field<int>("id");
-            cv.selec = filaDatos.Field<int?>("selec");
-            cv.tabla = tabla;
-            cv.campo = campo;
-            cv.valor = filaDatos.Field<string>("valor");
-            cv.bloqueado = filaDatos.Field<bool?>("bloqueado");
-            // The id and orden columns must be non-null in each row for the same reason. selec and
-            // bloqueado may be null.
-            cv.orden = filaDatos.Field<int>("orden");
-            cv.tipo = filaDatos.Field<string>("tipo");
-            Modelo.Factorias.Servicios.ServicioComun.actualizarCombovaloresUsu(instancia, numEmpresa, cv);
         }
 
 

@@ -16,7 +16,11 @@ namespace Controles.IxraLix
         {
             Clasico,
             DataGridView,
-            grande
+            grande,
+            /// <summary>
+            /// Estilo definido por la propia rejilla (diseñador); no se aplica SetIxraLix.
+            /// </summary>
+            Definida
         }
 
         public enum ETipoSeleccion
@@ -120,7 +124,8 @@ namespace Controles.IxraLix
             set
             {
                 tipoGrid = value;
-                SetIxraLix(value);
+                if (value != ETipoGrid.Definida)
+                    SetIxraLix(value);
             }
         }
 

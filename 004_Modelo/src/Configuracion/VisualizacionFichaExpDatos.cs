@@ -78,6 +78,42 @@ namespace Modelo.Configuracion
                 return cargarConfiguracion(contexto.configuracion, contexto.instancia, contexto.numEmpresa, idPanel, tipobd, null, null, null);
             }
 
+            /// <summary>
+            /// Indicadores de la ficha del cliente que se muestran en el panel: la visualización guardada del usuario o, si no hay,
+            /// los visibles por defecto de la versión. Solo quedan los que el operador puede ver para el tipo de cliente.
+            /// </summary>
+            public static Dictionary<IndicadoresFicha, IndicadorFicha> cargarConfiguracionInd(string instancia, int numEmpresa, IdPaneles idPanel, Servicios.ServicioClientes.ServicioClientes.tipoCliente tipobd, Operador operador, Visibilidad.visibilidadcli visibilidadFichaCli)
+            {
+                Dictionary<IndicadoresFicha, IndicadorFicha> indicadoresFicha = new Dictionary<IndicadoresFicha, IndicadorFicha>();
+                Dictionary<IndicadoresFicha, IndicadorFicha> disponibles = indicadores
+                    .Where(i => i.Value.version == null || i.Value.version == ObtenerConfiguracion.versionPrograma)
+                    .ToDictionary(i => i.Key, i => i.Value);
+
+                List<visualizacion> visualizacion = Factorias.Servicios.ServicioVisualizacion.buscarVisualizacion(instancia, numEmpresa, idPanel, tipobd, true, "");
+
+                if (visualizacion != null && visualizacion.Count > 0)
+                {
+                    visualizacion = SincronizarVisualizacion(instancia, numEmpresa, idPanel, visualizacion, tipobd);
+                    foreach (var campo in visualizacion)
+                    {
+                        IndicadoresFicha idCampo = (IndicadoresFicha)campo.idCampo;
+                        if (!campo.visible || !disponibles.ContainsKey(idCampo) || indicadoresFicha.ContainsKey(idCampo))
+                            continue;
+
+                        indicadoresFicha.Add(idCampo, disponibles[idCampo]);
+                        indicadoresFicha[idCampo].visible = campo.visible;
+                        indicadoresFicha[idCampo].orden = campo.orden;
+                    }
+                }
+                else
+                {
+                    foreach (var indicador in disponibles.Where(i => i.Value.visible).OrderBy(i => i.Value.orden))
+                        indicadoresFicha.Add(indicador.Key, indicador.Value);
+                }
+
+                return eliminarIndicadoresPorOperador(indicadoresFicha, operador, tipobd, visibilidadFichaCli);
+            }
+
             public static Dictionary<IdCampos, string> obtenerListaNombreCampos(Dictionary<CamposFicha, CampoFicha> campos, Contexto.ContextoUsu contexto, Servicios.ServicioClientes.ServicioClientes.tipoCliente tipobd)
             {
                 return obtenerListaNombreCampos(campos, contexto.configuracion, contexto.instancia, contexto.numEmpresa, tipobd);

@@ -22,7 +22,6 @@ namespace Modelo.Entidades
         public bool bVerHistorial_Pro { get; internal set; } = true;
         public bool bVerHistorial_Tra { get; internal set; } = true;
         public bool bVerHistorial_Ase { get; internal set; } = true;
-        public bool bVerHistorial_Rec { get; internal set; } = true;
 
         /// <summary>
         /// These flags follow the same defaults and access rule as the history flags, with one flag
@@ -41,7 +40,6 @@ namespace Modelo.Entidades
         public bool bVerEconomico_Pro { get; internal set; } = true;
         public bool bVerEconomico_Tra { get; internal set; } = true;
         public bool bVerEconomico_Ase { get; internal set; } = true;
-        public bool bVerEconomico_Rec { get; internal set; } = true;
 
         /// <summary>
         /// validacion 

@@ -7,7 +7,7 @@ namespace Modelo.GestionFormativa
     /// <summary>
     /// Training management (courses and their enrolments).
     /// </summary>
-    public static class GestionFormativa
+    public static partial class GestionFormativa
     {
         /// <summary>
         /// Nombre de columna con los caracteres que las consultas de evaluaciones y control de asistencia escapan ([ ] ; *) devueltos a su forma.
@@ -190,6 +190,36 @@ namespace Modelo.GestionFormativa
             if (maxAlumnos > 0 && tipoCambio == TipoCambioEstado.AltaMasiva && servicio.PlazasOcupadasCurso(instancia, numEmpresa, enlace.inumexp, enlace.iyear) > maxAlumnos)
                 text = string.Format("Se ha superado el número máximo de plazas del curso ({0})", maxAlumnos);
             return true;
+        }
+
+        /// <summary>
+        /// Apunta a la ficha icodcli (cliente, alumno o paciente según tipo) como asistente confirmado de la actuación
+        /// dfechaact/linea del curso, si no lo está ya.
+        /// </summary>
+        public static void GrabarISegexpClientes(string instancia, int numEmpresa, int inumexp, int iyear, System.DateTime dfechaact, int linea, int icodcli,
+            Servicios.ServicioClientes.ServicioClientes.tipoCliente tipo, config config)
+        {
+            if (Factorias.FactoriaDAOs.SegexpAlumnosDaoSqlServer.buscarISegexpclientesPorClave(instancia, numEmpresa, icodcli, inumexp, iyear, dfechaact, linea, tipo) != null)
+                return;
+            ISegexpClientes asistente;
+            switch (tipo)
+            {
+                case Servicios.ServicioClientes.ServicioClientes.tipoCliente.Alumno:
+                    asistente = new segexpAlumnos() { icodalum = icodcli };
+                    break;
+                case Servicios.ServicioClientes.ServicioClientes.tipoCliente.Paciente:
+                    asistente = new segexpPacientes() { icodpac = icodcli };
+                    break;
+                default:
+                    asistente = new segexpClientes() { icodcli = icodcli };
+                    break;
+            }
+            asistente.inumexp = inumexp;
+            asistente.iyear = iyear;
+            asistente.dfechaact = dfechaact;
+            asistente.linea = linea;
+            asistente.confirmado = 1;
+            Factorias.Servicios.ServicioHistorial.crearISegexpclientes(instancia, numEmpresa, asistente);
         }
 
         public static void GestionarClientesenClases(string instancia, int numEmpresa, config config, IExcliproalumpac enlace, Servicios.ServicioClientes.ServicioClientes.tipoCliente tipo,

@@ -216,6 +216,15 @@ namespace Modelo.Notas
             return true;
         }
 
+        public static bool GuardaTituloNotaFicheros(string instancia, string tituloAnterior, string tituloNuevo, Servicios.ServicioFicheros.ServicioFicheros.TipoFichero tipoFichero)
+        {
+            if (!TituloValido(tituloAnterior, tituloNuevo)) return false;
+            if (tipoFichero != Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Bancos) return false;
+            EtiquetasIni.cambiarValor("FormBancos", "BancosNotas", tituloNuevo);
+            EtiquetasIni.BancosNotas = tituloNuevo;
+            return true;
+        }
+
         #endregion
 
         public static void guardarNotasMN(object item, List<NotaMN> notas)

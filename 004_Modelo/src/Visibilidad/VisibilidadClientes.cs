@@ -122,5 +122,29 @@ namespace Modelo.Visibilidad
                 default: return true;
             }
         }
+
+        /// <summary>
+        /// Economic flag of each client type (the card's "Económico" option); types without their
+        /// own flag show it.
+        /// </summary>
+        public static bool VisibilidadEconomicoFicha(config configuracion, tipoCliente tipo)
+        {
+            switch (tipo)
+            {
+                case tipoCliente.Cliente: return configuracion.bVerEconomico_Cli;
+                case tipoCliente.Trabajador: return configuracion.bVerEconomico_Tra;
+                case tipoCliente.Potencial: return configuracion.bVerEconomico_Pot;
+                case tipoCliente.Tercero: return configuracion.bVerEconomico_Ter;
+                case tipoCliente.Paciente: return configuracion.bVerEconomico_Pac;
+                case tipoCliente.Alumno: return configuracion.bVerEconomico_Alu;
+                case tipoCliente.Compañía: return configuracion.bVerEconomico_Com;
+                case tipoCliente.MascotaTutor: return configuracion.bVerEconomico_Tut;
+                case tipoCliente.Mutua: return configuracion.bVerEconomico_Ase;
+                case tipoCliente.Proveedor: return configuracion.bVerEconomico_Pro;
+                case tipoCliente.Voluntario: return configuracion.bVerEconomico_Vol;
+                case tipoCliente.Financiador: return configuracion.bVerEconomico_Fin;
+                default: return true;
+            }
+        }
     }
 }

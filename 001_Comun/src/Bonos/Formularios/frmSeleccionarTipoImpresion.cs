@@ -62,7 +62,7 @@ namespace Comun.Bonos.Formularios
 
         private void ImprimirPlantillaWord()
         {
-            string[] tipoEntradaPlantilla = new string[] { Modelo.Plantillas.tipoPlantilla.ImpresionBonos.ToString() };
+            string[] tipoEntradaPlantilla = new string[] { Modelo.Plantillas.tipoPlantilla.Bonos.ToString() };
             Comun.PantillasWord.frmSelecPlantilla frmPlan = new PantillasWord.frmSelecPlantilla(this._instancia, this._numEmpresa, tipoEntradaPlantilla, false);
             if (frmPlan.ShowDialog() == DialogResult.OK)
             {
@@ -80,7 +80,7 @@ namespace Comun.Bonos.Formularios
                     // false sends the template to the older printing path.
                     if (contexto.configuracion.busarplantillaswordnet)
                     {
-                        PlantillasWord.Auxiliar.WordHelper.imprimirPlantilla(contexto, fichero, idDoc, Modelo.Plantillas.tipoPlantilla.ImpresionBonos, this._icodcli, this._idBono, Comun.Adjuntos.AdjuntosAuxiliar.TipoAdjunto.Cliente, null);
+                        PlantillasWord.Auxiliar.WordHelper.imprimirPlantilla(contexto, fichero, idDoc, Modelo.Plantillas.tipoPlantilla.Bonos, this._icodcli, this._idBono, Comun.Adjuntos.AdjuntosAuxiliar.TipoAdjunto.Cliente, null);
                     }
                     else
                     {

@@ -290,10 +290,6 @@ namespace Comun.Clientes.Paneles
                     // to true.
                     valor = devolverhonorario(true, false);
                 }
-                else if (Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliDepartamento == nombre)
-                {
-                    valor = GetDepartamentosCliente();
-                }
                 else
                 {
                     PropertyInfo datoCliente = cliente.GetType().GetProperty(nombre.ToString());
@@ -505,12 +501,6 @@ namespace Comun.Clientes.Paneles
                 }
                 else
                 {
-                    // Guardar departamentos del cliente
-                    if (nombre == Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliDepartamento)
-                    {
-                       GuardarDepartamentosCliente(campo);
-                    }
-
                     PropertyInfo datosCliente = cliente.GetType().GetProperty(nombre.ToString());
                     if (datosCliente != null)
                     {
@@ -654,7 +644,7 @@ namespace Comun.Clientes.Paneles
         {
 
             frmEditarDireccion frm = new frmEditarDireccion(instancia, numEmpresa, cliente.icodcli,
-            Modelo.DAOs.DireccionesDao.tipoDireccion.fiscal);
+            Modelo.DAOs.DireccionesDao.tipoDireccion.Cliente);
 
             if (frm.ShowDialog() == DialogResult.OK)
             {
@@ -696,25 +686,6 @@ namespace Comun.Clientes.Paneles
                 }
             }
             return null;
-        }
-        private string GetDepartamentosCliente()
-        {
-            DataTable dt = Modelo.Factorias.Servicios.ServicioClientes.GetDepartamentosCliente(instancia, numEmpresa, cliente.icodcli);
-            string valor = string.Empty;
-            if (dt != null)
-            {
-                foreach (DataRow rw in dt.Rows)
-                {
-                    if (!string.IsNullOrEmpty(valor))
-                        valor += "; ";
-                    valor += rw["dpto"];
-                }
-            }
-            return valor;
-        }
-        private void GuardarDepartamentosCliente(MNCampo control)
-        {
-            Modelo.Factorias.Servicios.ServicioClientes.ActualizarDepartamentosCliente(instancia, numEmpresa, cliente.icodcli, (string)control.Valor);
         }
 
         /// <summary>
@@ -906,12 +877,6 @@ namespace Comun.Clientes.Paneles
                     ((CustomizableComboBox)campo.CampoCombo).AsignarDataSource(_perfilesRendimiento.ToDataTable(), "id", "nombre");
                     campo.CampoCombo.SelectedValue = param ?? (-1);
                     break;
-                case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.indicaalsaTraDeuso:
-                    DataTable dt = Modelo.Factorias.Servicios.ServicioDatosUso.obtenerPredefinidos(instancia,numEmpresa);
-                    ((CustomizableComboBox)campo.CampoCombo).AsignarDataSource(dt, "id", "descripcion");
-                    campo.CampoCombo.DropDownStyle = ComboBoxStyle.DropDownList;
-                    campo.CampoCombo.SelectedValue = param ?? (-1);
-                    break;
                 case Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.cliDocPdteFirma:
                     List<string> datos = new List<string>() { "Sí", "No" };
                     ((CustomizableComboBox)campo.CampoCombo).AsignarDataSource(datos);
@@ -1021,9 +986,9 @@ namespace Comun.Clientes.Paneles
                     }
                     else
                     { 
-                        // For GENERAL records the code is read-only when the clie_subcli label is
+                        // For Cliente records the code is read-only when the clie_subcli label is
                         // "1".
-                        if (tipoCliente == ServicioClientes.tipoCliente.GENERAL && AppContext.AppContext.EtiquetasIni.clie_subcli == "1") campo.SoloLectura = true; 
+                        if (tipoCliente == ServicioClientes.tipoCliente.Cliente && AppContext.AppContext.EtiquetasIni.clie_subcli == "1") campo.SoloLectura = true; 
                     }
                     campo.MaxLength = 100;
                     break;
@@ -1731,18 +1696,13 @@ namespace Comun.Clientes.Paneles
 
         protected void gestionDeEstados(object sender, EventArgs args)
         {
-            frmGestionEstados frm = new frmGestionEstados(this.instancia, this.numEmpresa, "Clientes");
-            var resultado = frm.ShowDialog();
+            using (frmSeleccionarComboValores frm = new frmSeleccionarComboValores(this.instancia, this.numEmpresa, "Clientes", "estado"))
+                frm.ShowDialog();
 
-            if (resultado == DialogResult.OK)
-            {
-
-                MNComboBox combo = obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.estadoCli).CampoCombo;
-                // States are reloaded before forcing the rebind, and the current text is kept.
-                cargarEstados();
-                CambiarEstadoSinEvento(combo, combo.Text, true);
-
-            }
+            MNComboBox combo = obtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.estadoCli).CampoCombo;
+            // States are reloaded before forcing the rebind, and the current text is kept.
+            cargarEstados();
+            CambiarEstadoSinEvento(combo, combo.Text, true);
         }
 
 

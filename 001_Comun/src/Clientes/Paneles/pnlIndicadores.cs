@@ -199,13 +199,13 @@ namespace Comun.Clientes.Paneles
             // Invoices use a fixed panel id.
             var globales = GestorContextoSinCache.ObtenerConfiguracionesGlobales(
                    this.instancia,
-                   tipo == TipoIndicadores.cliente ? (int)modulo.TipoClienteToModulo((ServicioClientes.tipoCliente)cliente.tipobd) + 1 : (int)ServicioExportador.IdPaneles.Entidades_FacturacionIndicadoresNuevoPUL
+                   tipo == TipoIndicadores.cliente ? (int)modulo.TipoClienteToModulo((ServicioClientes.tipoCliente)cliente.tipobd) + 1 : (int)ModulosControl.Facturas + 1
                );
 
-            string porProvincia = globales[GestorContextoSinCache.ConfiguracionGlobal.NombreComercialPorProvincia];
-            string porGerencia = globales[GestorContextoSinCache.ConfiguracionGlobal.NombreComercialPorGerencia];
-            string nomComer = globales[GestorContextoSinCache.ConfiguracionGlobal.NombreComercial];
-            string codutco = globales[GestorContextoSinCache.ConfiguracionGlobal.Codutco];
+            string fechaDesde = globales[GestorContextoSinCache.ConfiguracionGlobal.FechasIndicadoresDesde];
+            string fechaHasta = globales[GestorContextoSinCache.ConfiguracionGlobal.FechasIndicadoresHasta];
+            string diasEco = globales[GestorContextoSinCache.ConfiguracionGlobal.DiasDormidoEconomico];
+            string diasHisto = globales[GestorContextoSinCache.ConfiguracionGlobal.DiasDormidoHistorial];
             string etiquetaEntidad = tipo == TipoIndicadores.cliente ? modulo.TipoClienteToModulo((ServicioClientes.tipoCliente)cliente.tipobd).EtiquetaEntidad(false) : null;
 
             foreach (int idCampo in indicadores.Keys)
@@ -231,7 +231,7 @@ namespace Comun.Clientes.Paneles
                     control.unidades = indicador.unidades;
                     control.Name = idc.ToString();
                     control.Visible = indicador.visible;
-                    control.ToolTip = IndicadorFicha.ParsearToolTip(instancia, indicador.ToolTip, porProvincia, porGerencia, etiquetaEntidad?.ToLower(), nomComer, codutco, usarCodUtcoProvisional: true);
+                    control.ToolTip = IndicadorFicha.ParsearToolTip(indicador.ToolTip, fechaDesde, fechaHasta, etiquetaEntidad?.ToLower(), diasEco, diasHisto);
                     this.controles[i] = control;
                     this.flpIndicadores.Controls.Add(control);
                     // Keeps each new control after the ones already added, so the flow follows the

@@ -218,7 +218,6 @@ namespace Comun.Clientes.Pestañas
             this.btnAltaCloud2.ToolTip = "Alta Cloud Web";
             this.btnAltaCloud2.UseVisualStyleBackColor = false;
             this.btnAltaCloud2.Visible = false;
-            this.btnAltaCloud2.Click += new System.EventHandler(this.btnAltaCloud_Click);
             // 
             // btnOpcionesActualizacion
             // 
@@ -240,7 +239,6 @@ namespace Comun.Clientes.Pestañas
             this.btnOpcionesActualizacion.ToolTip = "Opciones Actualización";
             this.btnOpcionesActualizacion.UseVisualStyleBackColor = false;
             this.btnOpcionesActualizacion.Visible = false;
-            this.btnOpcionesActualizacion.Click += new System.EventHandler(this.btnOpcionesActualizacion_Click);
             // 
             // btnEscritorioCloud2
             // 
@@ -262,7 +260,6 @@ namespace Comun.Clientes.Pestañas
             this.btnEscritorioCloud2.ToolTip = "Cloud";
             this.btnEscritorioCloud2.UseVisualStyleBackColor = false;
             this.btnEscritorioCloud2.Visible = false;
-            this.btnEscritorioCloud2.Click += new System.EventHandler(this.btnEscritorioCloud_Click);
             // 
             // pnlBotonesGrid
             // 
@@ -355,7 +352,6 @@ namespace Comun.Clientes.Pestañas
             this.btnAltaCloud.Text = "Crear Cuenta Cloud";
             this.btnAltaCloud.UseVisualStyleBackColor = true;
             this.btnAltaCloud.Visible = false;
-            this.btnAltaCloud.Click += new System.EventHandler(this.btnAltaCloud_Click);
             // 
             // btnAltaAnalytics
             // 
@@ -375,7 +371,6 @@ namespace Comun.Clientes.Pestañas
             this.btnAltaAnalytics.Text = "Crear Cuenta MN Analytics";
             this.btnAltaAnalytics.UseVisualStyleBackColor = true;
             this.btnAltaAnalytics.Visible = false;
-            this.btnAltaAnalytics.Click += new System.EventHandler(this.btnAltaAnalytics_Click);
             // 
             // btnEscritorioCloud
             // 
@@ -395,7 +390,6 @@ namespace Comun.Clientes.Pestañas
             this.btnEscritorioCloud.Text = "Escritorio Cloud";
             this.btnEscritorioCloud.UseVisualStyleBackColor = true;
             this.btnEscritorioCloud.Visible = false;
-            this.btnEscritorioCloud.Click += new System.EventHandler(this.btnEscritorioCloud_Click);
             // 
             // PnlPestañaClipersX
             // 

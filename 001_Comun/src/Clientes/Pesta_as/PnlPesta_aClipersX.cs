@@ -86,12 +86,6 @@ namespace Comun.Clientes.Pestañas
 
         public bool DatosCargados { get; set; }
 
-        /// <summary>
-        /// Cloud accounts, the cloud company list and update options are offered only on tab 5, and
-        /// only when the WelleToCRM setting is on.
-        /// </summary>
-        private bool esPestañaClavesMN { get => ObtenerConfiguracion.WelleToCRM && numCliPers == 5; }
-
         private bool _MsgBoxBajaConCheck = false;
         [DefaultValue(false)]
         [Description("Muestra el mensaje de confirmación de baja con un check")]
@@ -106,15 +100,6 @@ namespace Comun.Clientes.Pestañas
         
         private void Inicializar()
         {
-            if (esPestañaClavesMN) {
-                btnAltaAnalytics.Visible = false;
-                btnAltaCloud2.Visible = btnAltaCloud.Visible = true;
-                // One statement sets both the image button's tooltip and the text button's caption
-                // to "Cloud".
-                btnEscritorioCloud2.ToolTip = btnEscritorioCloud.Text = "Cloud";
-                btnEscritorioCloud2.Visible = btnEscritorioCloud.Visible = true;
-                btnOpcionesActualizacion.Visible = true;
-            }
             CrearRejilla();
             CargarTabla(RecargarSiempre);
             OpcionesVisualizacion();
@@ -235,8 +220,8 @@ namespace Comun.Clientes.Pestañas
         #region Public Methods
 
         /// <summary>
-        /// The fields must be set before Inicializar, because esPestañaClavesMN and CrearRejilla
-        /// both read numCliPers. Call this before any button is used, since contexto is null until
+        /// The fields must be set before Inicializar, because CrearRejilla
+        /// reads numCliPers. Call this before any button is used, since contexto is null until
         /// then.
         /// </summary>
         public void CargarDatos(ContextoUsu contexto, int icodcli, int numCliPers)
@@ -354,29 +339,6 @@ namespace Comun.Clientes.Pestañas
             EditarDatos();
         }
 
-        private void btnAltaCloud_Click(object sender, EventArgs e)
-        {
-            var instancia = contexto.instancia;
-            var numEmpresa = contexto.numEmpresa;
-            // A null subususeg is passed on as -1.
-            frmCrearCuentaCloud w = new frmCrearCuentaCloud(instancia, numEmpresa, contexto.operador.subususeg ?? -1, icodcli);
-            if (w.ShowDialog() == DialogResult.OK)
-                CargarTabla(true);
-        }
-
-        private void btnAltaAnalytics_Click(object sender, EventArgs e)
-        {
-            var cuentaExistente = false;
-            // Whether an Analytics account already exists is tracked only by the button text.
-            // After a successful create the text changes, so the next click opens the dialog in
-            // edit mode.
-            if (btnAltaAnalytics.Text == "Editar Cuenta Analytics") cuentaExistente = true;
-            frmCrearCuentaAnalytics w = new frmCrearCuentaAnalytics(contexto.instancia, contexto.numEmpresa, icodcli, cuentaExistente);
-            if (w.ShowDialog() == DialogResult.OK) {
-                CargarTabla(true);
-                btnAltaAnalytics.Text = "Editar Cuenta Analytics";
-            }
-        }
         #endregion Eventos de Botones
 
         private void grid_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
@@ -387,29 +349,11 @@ namespace Comun.Clientes.Pestañas
             EditarDatos();
         }
 
-        private void btnEscritorioCloud_Click(object sender, EventArgs e)
-        {
-            // The company list is opened inside ejecutarEnDominios with DominiosCloud.Defecto
-            // rather than called directly.
-            DominiosCloud.ejecutarEnDominios(DominiosCloud.Defecto, () => {
-                using (frmListadoEmpresas w = new frmListadoEmpresas(contexto, icodcli))
-                {
-                    DialogResult res = w.ShowDialog();
-                }
-            });
-        }
-
         /// <summary>
         /// Resizing repeats the same strip adjustment as OpcionesVisualizacion.
         /// </summary>
         private void pnlPestañaClipersX_Resize(object sender, EventArgs e) {
             AjustarPanelBotones(_estiloBotonesGrid, pnlBotonera, pnlBotonesGrid, pnlBotonesGridImagen.Width);
-        }
-
-        private void btnOpcionesActualizacion_Click(object sender, EventArgs e) {
-            using (frmOpcionesActualizacion w = new frmOpcionesActualizacion(icodcli)) {
-                DialogResult res = w.ShowDialog();
-            }
         }
     }
 }

@@ -17,7 +17,6 @@ using Modelo.Servicios.ServicioBonos;
 using Modelo.Servicios.ServicioComun;
 using Modelo.Servicios.ServicioContabilidad;
 using static Modelo.Servicios.ServicioOperador.OperadorPermisoAccion;
-using static Comun.Cobros.Formularios.frmCobros;
 using static Comun.Auxiliar.Disenho;
 
 namespace Comun.Clientes.Pestañas
@@ -259,10 +258,6 @@ namespace Comun.Clientes.Pestañas
             {
                 MessageBox.Show("No se puede dar de baja porque tiene previsiones de cobro cobradas y/o impagadas.", "WelleTo", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
-            else if (ServicioBonos.BonoConControlMutua(instancia, numEmpresa, idBono))
-            {
-                MessageBox.Show("No se puede dar de baja porque tiene cobros a aseguradora asociados.", "WelleTo", MessageBoxButtons.OK, MessageBoxIcon.Information);
-            }
             else
             {
                 // MsgBoxBajaConCheck picks the checkbox confirmation instead of the plain Yes/No
@@ -325,43 +320,33 @@ namespace Comun.Clientes.Pestañas
 
             idBono = getIdBonoSeleccionado();
 
-            // When the bono cannot be charged this way, the message depends on the mode: insurer
-            // or customer.
-            if (ServicioBonos.siSePuedeCobrarBono(instancia, numEmpresa, idBono, esAseguradora))
+            DataTable dt = ServicioBonos.obtenerBonoDesdeVista(instancia, numEmpresa, idBono);
+
+            // Expects the view to return a row for the selected id; an empty table throws
+            // here.
+            DataRow dr = dt.Rows[0];
+            decimal? total = FactoriaConexionSqlServer.getNullableDecimal(dr["total"]);
+            decimal? importeCobrado = FactoriaConexionSqlServer.getNullableDecimal(dr["ImporteCobrado"]);
+
+            // If total or importeCobrado is null the lifted subtraction yields null and
+            // Convert.ToDecimal turns it into 0, so the pending amount here is never null.
+            // With total 100 and importeCobrado 40 it is 60.
+            decimal? pendientDeCobrar = Convert.ToDecimal(total - importeCobrado);
+
+            // A zero-total bono returns silently with no message. A null total continues.
+            if (total == 0 && total != null) return;
+
+            // Fully charged when importeCobrado reaches total, e.g. 100 of 100.
+            if (importeCobrado >= total && importeCobrado != null && total != null)
             {
-                DataTable dt = ServicioBonos.obtenerBonoDesdeVista(instancia, numEmpresa, idBono);
-
-                // Expects the view to return a row for the selected id; an empty table throws
-                // here.
-                DataRow dr = dt.Rows[0];
-                decimal? total = FactoriaConexionSqlServer.getNullableDecimal(dr["total"]);
-                decimal? importeCobrado = FactoriaConexionSqlServer.getNullableDecimal(dr["ImporteCobrado"]);
-
-                // If total or importeCobrado is null the lifted subtraction yields null and
-                // Convert.ToDecimal turns it into 0, so the pending amount here is never null.
-                // With total 100 and importeCobrado 40 it is 60.
-                decimal? pendientDeCobrar = Convert.ToDecimal(total - importeCobrado);
-
-                // A zero-total bono returns silently with no message. A null total continues.
-                if (total == 0 && total != null) return;
-
-                // Fully charged when importeCobrado reaches total, e.g. 100 of 100.
-                if (importeCobrado >= total && importeCobrado != null && total != null)
-                {
-                    MessageBox.Show("El bono ya ha sido cobrado.", "WelleTo", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                }
-                else
-                {
-                    bonos bono = ServicioBonos.buscarBonoCliente(instancia, numEmpresa, getIdBonoSeleccionado());
-
-                    if (esAseguradora) CobrarBonoAseguradora(pendientDeCobrar, bono);
-                    else CobrarBonoPrevisionCobro(pendientDeCobrar, bono);
-                }
+                MessageBox.Show("El bono ya ha sido cobrado.", "WelleTo", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             else
             {
-                if (esAseguradora) MessageBox.Show("Este bono no se puede cobrar a aseguradora.", "WelleTo", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                else MessageBox.Show("Este bono sólo se puede cobrar a aseguradora.", "WelleTo", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                bonos bono = ServicioBonos.buscarBonoCliente(instancia, numEmpresa, getIdBonoSeleccionado());
+
+                if (esAseguradora) CobrarBonoAseguradora(pendientDeCobrar, bono);
+                else CobrarBonoPrevisionCobro(pendientDeCobrar, bono);
             }
 
             #endregion
@@ -389,6 +374,7 @@ namespace Comun.Clientes.Pestañas
                     if (prevcobro.total - datosCobro.importe > 0 && !esFormaCobroRecibo)
                         ServicioCobros.crearCobroParcial(instancia, numEmpresa, bono, prevcobro, datosCobro.importe, (int)ejercicio);
 
+                    prevcobros prevcobroOld = ServicioCobros.buscarPrevisionCobro(instancia, numEmpresa, prevcobro.id);
                     // Actualizamos el cobro
                     prevcobro.total = datosCobro.importe;
                     // Receipt payment forms only get a due date and stay uncharged; every other
@@ -405,7 +391,7 @@ namespace Comun.Clientes.Pestañas
                     prevcobro.facturar = 1;
                     prevcobro.ctacobrado = datosCobro.cuentacontable;
                     prevcobro.formapago = datosCobro.formacobro;
-                    ServicioCobros.actualizarPrevisionCobro(instancia, numEmpresa, prevcobro, facturaDocumentos: false, generarCuentasCobro: true, generarBancos: true);
+                    ServicioCobros.actualizarPrevisionCobro(instancia, numEmpresa, prevcobro, prevcobroOld);
 
 
                     MessageBox.Show("El bono ha sido cobrado correctamente.", "WelleTo", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -418,27 +404,27 @@ namespace Comun.Clientes.Pestañas
 
         private datosbonocobro mostrarFormularioCobrar(decimal? pendientDeCobrar, bonos bono, int icodcliCobro, prevcobros prevcobro, bool esAseguradora)
         {
-            // An ejercicio must be available: .Value here and the (int) casts throw
-            // InvalidOperationException when none was found.
-            Comun.Cobros.Formularios.frmCobros frmCobros = new Comun.Cobros.Formularios.frmCobros(instancia, numEmpresa, ejercicio.Value, esAseguradora);
-            if (prevcobro != null) frmCobros.cargarDatos(icodcliCobro, (int)ejercicio, prevcobro, true);
-            else frmCobros.cargarDatos(icodcliCobro, (int)ejercicio, pendientDeCobrar, bono);
-            if (frmCobros.ShowDialog() == DialogResult.Cancel) return null;
-
-            Resultado envio = frmCobros.obtenerDatos();
-
-            // The entered amount may not exceed the pending amount rounded to 2 decimals. With
-            // 59.994 pending the limit is 59.99, so 60.00 is rejected and no charge is made.
-            if (envio.importe > decimal.Round(pendientDeCobrar ?? bono.ImporteReal, 2))
+            using (Comun.Facturas.Forms.frmFormaCobro frmCobro = new Comun.Facturas.Forms.frmFormaCobro(instancia, numEmpresa, icodcliCobro, AppContext.AppContext.Codusu))
             {
-                MessageBox.Show("Ha especificado un importe superior al importe del cobro", "WelleTo",
-                    MessageBoxButtons.OK, MessageBoxIcon.Information);
-                return null;
-            }
+                if (esAseguradora) frmCobro.Text = "Cobrar Bono a Aseguradora";
+                frmCobro.ocultarConceptoCobro();
+                frmCobro.importeVisible = decimal.Round(pendientDeCobrar ?? bono.ImporteReal, 2);
+                if (!String.IsNullOrEmpty(prevcobro?.formapago)) frmCobro.FormaCobro = prevcobro.formapago;
+                if (frmCobro.ShowDialog() != DialogResult.OK) return null;
 
-            datosbonocobro datosCobro = new datosbonocobro(envio.fecha, envio.importe,
-                envio.cuentacontable, envio.formacobro);
-            return datosCobro;
+                // The entered amount may not exceed the pending amount rounded to 2 decimals. With
+                // 59.994 pending the limit is 59.99, so 60.00 is rejected and no charge is made.
+                if (frmCobro.importeVisible > decimal.Round(pendientDeCobrar ?? bono.ImporteReal, 2))
+                {
+                    MessageBox.Show("Ha especificado un importe superior al importe del cobro", "WelleTo",
+                        MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    return null;
+                }
+
+                datosbonocobro datosCobro = new datosbonocobro(frmCobro.fechaCobro, frmCobro.importeVisible,
+                    frmCobro.Cuenta, frmCobro.FormaCobro);
+                return datosCobro;
+            }
         }
 
         private void CobrarBonoAseguradora(decimal? pendientDeCobrar, bonos bono)

@@ -157,7 +157,7 @@ namespace Comun.Clientes.Pestañas
 
             int idPlantilla = -1;
             string fichero = "";
-            tipoPlantilla tipoPantilla = tipoPlantilla.CLICONF;
+            tipoPlantilla tipoPantilla = tipoPlantilla.Clientes;
             tipoPlantillaPredef tipoPantillaPredef = tipoPlantillaPredef.Ninguno;
             string tablaImp = "";
 

@@ -194,7 +194,7 @@ namespace Comun.Clientes.Pestañas
                     case campoPerfil.TipoCampo.SeleccionMultiple:
                         ctrl.Tipo = Modelo.Configuracion.Visualizacion.TipoCampo.ComboseleccionMultiple;
                         ctrl.MNToolTip = toolTip1;
-                        ctrl.tipoToolTip = MNCampo.TipoToolTip.Estilo;
+                        ctrl.tipoToolTip = MNCampo.TipoToolTip.valorCampo;
                         ctrl.crearContextMenu("Modificar Selección", (sender, args) =>
                         {
                             string columna = ctrl.Valor.ToString(); //Cojo el valor original

@@ -112,10 +112,9 @@ namespace Comun.Clientes.Pestañas
             if (idSel < 1)
                 return;
 
-            // Templates offered are those for a normal client's type plus the predefined Recetas
-            // ones.
+            // Templates offered are those for a normal client's type.
             Modelo.Plantillas.tipoPlantilla tipoDoc = Modelo.Factorias.Servicios.ServicioPlantillas.GetTipoplantillaFromTipocliente(ServicioClientes.tipoCliente.Cliente);
-            Modelo.Plantillas.tipoPlantillaPredef tipoPredef = Modelo.Plantillas.tipoPlantillaPredef.Recetas;
+            Modelo.Plantillas.tipoPlantillaPredef tipoPredef = Modelo.Plantillas.tipoPlantillaPredef.Ninguno;
             PantillasWord.frmSelecPlantilla frmSelPlantilla = new PantillasWord.frmSelecPlantilla(_instancia, _numEmpresa, new string[] { tipoDoc.ToDescription() }, false, 0,
                                                                                                    tipoPredef);
             if (frmSelPlantilla.ShowDialog() != DialogResult.OK)

@@ -89,14 +89,12 @@ namespace Comun.Comisiones.Auxiliar {
         /// </summary>
         /// <returns></returns>
         public static List<tipoCliente> ClientesPermitidosComisiones {
-            // Every tipoCliente value except the three listed, so a new enum member is included
+            // Every tipoCliente value except Proveedor, so a new enum member is included
             // automatically.
             get {
                 return ((tipoCliente[]) Enum.GetValues(typeof(tipoCliente))) //Todos los tipos de clientes posibles. No introducir particulares ni empresas ni proveedores
                         .Except(new List<tipoCliente>()
                                             {
-                                                tipoCliente.Empresa,
-                                                tipoCliente.Part_Empresa,
                                                 tipoCliente.Proveedor
                                             })
                         .ToList();

@@ -372,7 +372,7 @@ namespace Comun.Expedientes.Formularios
         {
             // The tab configuration uses the first group registered for the new case-file type
             // module.
-            var gp = new GestorPestañas(TipoGestorPestaña.Enlaces,
+            var gp = new GestorPestañas(TipoGestorPestaña.Expedientes,
                                         ModulosControl.TipoExpNuevo,
                                         Modelo.Servicios.ServicioPerso.ServicioPerso.DicModuloEntidadGrupo[ModulosControl.TipoExpNuevo].Item1[0],
                                         false);

@@ -27,6 +27,7 @@ using System.Globalization;
 using Control = System.Windows.Forms.Control;
 using Label = System.Windows.Forms.Label;
 using Comun.PantillasWord;
+using GestorConsultas.Auxiliar;
 
 namespace Comun.Expedientes.Paneles
 {
@@ -1220,7 +1221,7 @@ namespace Comun.Expedientes.Paneles
                 instancia, numEmpresa,dtCalificaciones.DefaultView.ToTable(), expediente,
                 false, ConfigGenerales.logoEmpresa);
             // The report gets the filtered copy, not dtCalificaciones itself.
-            ExportTool.ImprimirReporte(report);
+            ExportTool.ImprimirReporte(report, true, "");
         }
 
         /// <summary>
@@ -1309,7 +1310,7 @@ namespace Comun.Expedientes.Paneles
                 }
             }
             // Students filtered out or without grades are simply absent from the combined report.
-            ExportTool.ImprimirReporte(reportFinal);
+            ExportTool.ImprimirReporte(reportFinal, true, "");
         }
 
         /// <summary>
@@ -1372,7 +1373,7 @@ namespace Comun.Expedientes.Paneles
             }
 
             // reportFinal is printed even when no page was added.
-            ExportTool.ImprimirReporte(reportFinal);
+            ExportTool.ImprimirReporte(reportFinal, true, "");
         }
 
         /// <summary>
@@ -1440,7 +1441,7 @@ namespace Comun.Expedientes.Paneles
                 }
             }
             // The objective is the row code, so each objective prints on its own pages.
-            ExportTool.ImprimirReporte(reportFinal);
+            ExportTool.ImprimirReporte(reportFinal, true, "");
         }
 
         /// <summary>
@@ -1522,28 +1523,8 @@ namespace Comun.Expedientes.Paneles
                 return;
             }
 
-            string[] tiposPlantilla;
-            // The template type depends on tipobd and, for Prodat, on the program version.
-            // Admin_03 uses ToDescription where the others use ToString.
-            if (tipobd == (int)Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Cliente)
-            {
-                if (ObtenerConfiguracion.versionPrograma == ObtenerConfiguracion.version.Admin_03)
-                {
-                    // Admin_03 is the only version that uses ToDescription for the template type.
-                    tiposPlantilla = new string[] {
-                        tipoPlantilla.ObjetivosClienteAdmin03.ToDescription() };
-                }
-                else
-                {
-                    tiposPlantilla = new string[] {
-                       tipoPlantilla.ObjetivosCliente.ToString() };
-                }
-            }
-            else
-            {
-                // Basindex uses ObjetivosAlumno templates.
-                tiposPlantilla = new string[] { tipoPlantilla.ObjetivosAlumno.ToString() };
-            }
+            // Objectives print with the grades templates.
+            string[] tiposPlantilla = new string[] { tipoPlantilla.calificacion.ToString() };
 
             int codPlantilla = -1;
             // -1 means no template was given, so the user is asked.

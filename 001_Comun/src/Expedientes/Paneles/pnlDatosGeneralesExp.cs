@@ -1215,9 +1215,9 @@ namespace Comun.Expedientes.Paneles
         #endregion
         protected void gestionDeEstados(object sender, EventArgs args)
         {
-            using (Comun.Fichas.frmGestionEstados frmGestionEstados = new frmGestionEstados(instancia, numEmpresa, "Expedientes"))
+            using (frmSeleccionarComboValores frm = new frmSeleccionarComboValores(instancia, numEmpresa, "Expedientes", "estado"))
             {
-                frmGestionEstados.ShowDialog();
+                frm.ShowDialog();
             }
             // Reloads the state list, which the dialog may have changed.
             rellenarCombos();

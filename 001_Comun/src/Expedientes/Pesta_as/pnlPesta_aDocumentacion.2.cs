@@ -196,7 +196,7 @@ namespace Comun.Expedientes.Pestañas
 				break;
 
 				case Comun.Adjuntos.AdjuntosAuxiliar.TipoAdjunto.ActuacionPredef:
-				tabla = ServicioAdjuntos.ObtenerAdjuntosActuPredef(instancia, numEmpresa, icod, AdjuntosGeneral.TipoEntidad.ficheros_predef);
+				tabla = ServicioAdjuntos.ObtenerAdjuntosActuPredef(instancia, numEmpresa, icod, AdjuntosGeneral.TipoEntidad.ActuacionesPredefinidas);
 				break;
 
 				case Comun.Adjuntos.AdjuntosAuxiliar.TipoAdjunto.Facturas:
@@ -264,7 +264,7 @@ namespace Comun.Expedientes.Pestañas
 				// Node state is stored per record under the grid's key, e.g. client 42 uses the
 				// key ending nodosArbol\CLI-42.
 				tree.ClaveRegistro = grid.ClaveRegistro + "\\nodosArbol\\" + clave;
-				tree.GuardarEstadoNodos = MNTreeView.eGuardarEstado.VersionNueva;
+				tree.GuardarEstadoNodos = MNTreeView.eGuardarEstado.RegistroWindows;
 				tree.CargarDesdeRegistro(true);
 			}
 			// A file that was just added takes the place of the saved selection. It is only

@@ -150,7 +150,7 @@ namespace Comun.Expedientes.Pestañas
                     break;
                 case TipoAdjunto.Cuentas:
                     if (AdjuntoHelper.RealizarImportacionPorTipo(contexto, frmSeleccionarAdjunto.Tipo.Cuenta,
-                        AdjuntoHelper.convertirAdjuntoClase(Ficheros, TipoAdjunto.Cuentas, instancia, numEmpresa), Modelo.Configuracion.ObtenerConfiguracion.tipoDirectorio.CUENTAS, false, icod, -1, 
+                        AdjuntoHelper.convertirAdjuntoClase(Ficheros, TipoAdjunto.Cuentas, instancia, numEmpresa), Modelo.Configuracion.ObtenerConfiguracion.tipoDirectorio.Adjuntos, false, icod, -1, 
                         fechaAct == DateTime.MinValue ? fecha : fechaAct, lineaORIGINAL, -1, -1, -1, -1, null, -1, false, false, (sender, args) => { obtenerRutaRelativaUltimoAdjunto(args.rutasrelativas); },
                         verEliminarOrigen, configuracion.altaDocWeb, origen: TipoAdjunto.Cuentas,
                         silent: silent) && recargarRejilla)
@@ -161,7 +161,7 @@ namespace Comun.Expedientes.Pestañas
                 case TipoAdjunto.ActuacionPredef:
                     // Predefined actuaciones are not tied to a line, so -1 is passed.
                     if (AdjuntoHelper.RealizarImportacionPorTipo(contexto, frmSeleccionarAdjunto.Tipo.PredefinicionActuacion,
-                            AdjuntoHelper.convertirAdjuntoClase(Ficheros, TipoAdjunto.Ninguno), Modelo.Configuracion.ObtenerConfiguracion.tipoDirectorio.PLANTILLAS, false, icod, -1, fechaAct, -1,
+                            AdjuntoHelper.convertirAdjuntoClase(Ficheros, TipoAdjunto.Ninguno), Modelo.Configuracion.ObtenerConfiguracion.tipoDirectorio.AdjuntosActuPredef, false, icod, -1, fechaAct, -1,
                             -1, -1, -1, -1, null, -1, false, configuracion.bimpdocmuestracarpeta,
                             (sender, args) => { obtenerRutaRelativaUltimoAdjunto(args.rutasrelativas); },
                             verEliminarOrigen, configuracion.altaDocWeb, origen: TipoAdjunto.Ninguno,
@@ -193,7 +193,7 @@ namespace Comun.Expedientes.Pestañas
 
                     if (_esActuPredef)
                         tipoDirectorio = Modelo.Configuracion.ObtenerConfiguracion.tipoDirectorio.AdjuntosActuPredef;
-                    else tipoDirectorio = (esTipoDocumento) ? Modelo.Configuracion.ObtenerConfiguracion.tipoDirectorio.DocumentoMN : Modelo.Configuracion.ObtenerConfiguracion.tipoDirectorio.IMAGENES;
+                    else tipoDirectorio = (esTipoDocumento) ? Modelo.Configuracion.ObtenerConfiguracion.tipoDirectorio.DocumentoMN : Modelo.Configuracion.ObtenerConfiguracion.tipoDirectorio.Adjuntos;
 
                     propiedadesAdjun.ETipoRuta ETRuta = Modelo.Configuracion.ObtenerConfiguracion.TipoRutaDefecto(instancia);
 
@@ -227,11 +227,12 @@ namespace Comun.Expedientes.Pestañas
                     {
                         DataRow drCorreo = tabla.NewRow();
                         string s = string.Empty;
-                        // Files from a predefined actuación are names relative to the templates
-                        // directory. Other files are used with the path as given.
+                        // Files from a predefined actuación are names relative to the predefined
+                        // actuaciones' attachments directory. Other files are used with the path
+                        // as given.
                         if (origen == TipoAdjunto.ActuacionPredef)
                         {
-                            s = Modelo.Configuracion.ObtenerConfiguracion.directorio(instancia, numEmpresa, Modelo.Configuracion.ObtenerConfiguracion.tipoDirectorio.PLANTILLAS, ETRuta);
+                            s = Modelo.Configuracion.ObtenerConfiguracion.directorio(instancia, numEmpresa, Modelo.Configuracion.ObtenerConfiguracion.tipoDirectorio.AdjuntosActuPredef, ETRuta);
                         }
                         String FicheroCorreo = Path.Combine(s, Fichero);
                         AdjuntoClase adjCorreos = new AdjuntoClase(FicheroCorreo);

@@ -247,22 +247,16 @@ namespace Comun.Expedientes.Pestañas
                     bool eliminado = true;
                     switch (tipoDir)
                     {
-                        case ObtenerConfiguracion.tipoDirectorio.CorreoCarpetas:
-                        case ObtenerConfiguracion.tipoDirectorio.CorreoCarpetasTemporales:
-                        case ObtenerConfiguracion.tipoDirectorio.MailCertificado:
-                        case ObtenerConfiguracion.tipoDirectorio.MailCertificadoTemporal:
+                        case ObtenerConfiguracion.tipoDirectorio.AdjuntosCorreo:
                             eliminado = false;
                             break;
-                        case ObtenerConfiguracion.tipoDirectorio.CorreoCarpetasGuardar:
+                        case ObtenerConfiguracion.tipoDirectorio.AdjuntosHistorial:
                             eliminarAdjuntosHistorial(idadjun);
                             break;
-                        case ObtenerConfiguracion.tipoDirectorio.DocumentoMN:
-                            eliminarAdjuntosHistorial(idadjun);
-                            break;
-                        case ObtenerConfiguracion.tipoDirectorio.Adjuntos:
+                        case ObtenerConfiguracion.tipoDirectorio.DocumentosHistorial:
                             eliminarAdjuntosDocumentos(idadjun);
                             break;
-                        case ObtenerConfiguracion.tipoDirectorio.AdjuntoVisor:
+                        case ObtenerConfiguracion.tipoDirectorio.DocumentoMN:
                             eliminarAdjuntosDocMN(idadjun);
                             break;
                         case ObtenerConfiguracion.tipoDirectorio.AdjuntosFactura:

@@ -451,10 +451,10 @@ namespace Comun.Expedientes.Pestañas
 					case tablaOrigenAdjun.expimage:
 						adj = ServicioAdjuntos.buscarAdjuntoHistorialExpediente(instancia, numEmpresa, id);
 						break;
-					case tablaOrigenAdjun.documentohistorial:
+					case tablaOrigenAdjun.expedcto:
 						adj = ServicioAdjuntos.buscarDocumentoHistorialExpediente(instancia, numEmpresa, id);
 						break;
-					case tablaOrigenAdjun.documento:
+					case tablaOrigenAdjun.docs:
 						adj = ServicioDocumentos.buscarDocumento(instancia, numEmpresa, id);
 						break;
 					case tablaOrigenAdjun.cliadjun:

@@ -251,7 +251,7 @@ namespace Comun.Facturas.Clases
         {
             // This stores the next number for the series as this invoice's number + 1. The cast
             // means only facturas can be passed; a proforma throws InvalidCastException.
-            Factorias.Servicios.ServicioFacturacion.actualizarContadorFactura(instancia, numEmpresa, ClaseCuenta.OFICIAL, ((facturas)factu).serie, factu.inumfactura + 1, EContadorSeleccionado.Facturas);
+            Factorias.Servicios.ServicioFacturacion.actualizarContadorFactura(instancia, numEmpresa, ClaseCuenta.OFICIAL, ((facturas)factu).serie, factu.inumfactura + 1, EContadorSeleccionado.ContadorFacturas1);
             Factorias.Servicios.ServicioCobros.generarPrevisionesCobroNuevaFactura(instancia, numEmpresa, factu);
 
             // The journal entry is sent only when PGC accounting is shown and automatic entries
@@ -1115,8 +1115,6 @@ namespace Comun.Facturas.Clases
                     //OK Traspasar a otro cliente
 
                     frmSeleccionarFicha frm = new frmSeleccionarFicha(contexto, frmSeleccionarFicha.tipoSeleccion.SoloClientes, false, false) { tipoCliente = ServicioClientes.tipoCliente.Todos };
-                    // Interlocutors are left out of the client list.
-                    frm.tiposClienteAOcultar = new List<ServicioClientes.tipoCliente>() {ServicioClientes.tipoCliente.Interlocutor }; //oculto los interlocutores
 
                     using (frm)
                     {

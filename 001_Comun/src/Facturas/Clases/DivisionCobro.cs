@@ -470,17 +470,6 @@ namespace Comun.Facturas.Clases
             }
 
             ServicioFacturacion.crearCuentaExpediente(instancia, numEmpresa, nuevaCuenexpe.inumexp, nuevaCuenexpe.iyear, nuevaCuenexpe);
-            // Se actualiza el expediente
-            expedien nuevoexpedien = ServicioExpedientes.buscarExpediente(instancia, numEmpresa, nuevaCuenexpe.inumexp, nuevaCuenexpe.iyear);
-            // When the file is not found, only the account entry is written. The collected totals
-            // accumulate on top of the existing values.
-            if (nuevoexpedien != null)
-            {
-                nuevoexpedien.ftotalcobro = (nuevoexpedien.ftotalcobro ?? 0) + datos.importeCobro;
-                nuevoexpedien.ftotalcobroext = (nuevoexpedien.ftotalcobroext ?? 0) + datos.fcambio;
-                nuevoexpedien.fsaldofinalext = (nuevoexpedien.ftotaleuroext ?? 0) + (nuevoexpedien.ftotalcobroext ?? 0) + datos.fcambio;
-                ServicioExpedientes.actualizarExpediente(instancia, numEmpresa, nuevoexpedien);
-            }
         }
 
         private void CrearCuencli(string clave, facturas factura, fracobro fracobro, DatosDivisionCobro datos, Dictionary<string, decimal> TotalProvEuro,

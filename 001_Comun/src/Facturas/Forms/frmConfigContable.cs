@@ -116,11 +116,9 @@ namespace Comun.Facturas.Forms
             }
             else
             {                
-                // A null customer or null tipobd maps to type 0.
-                Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente tipoCliente = (Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente)(_cliente?.tipobd ?? 0);
-                // The series panel is initialized only when the configuration enables it and the
-                // customer type is not one of these three. Otherwise it is hidden.
-                if (_configuracion.bverseriecli && tipoCliente != Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.ObrasDH && tipoCliente != Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Alimentacion && tipoCliente != Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Constru)
+                // The series panel is initialized only when the configuration enables it.
+                // Otherwise it is hidden.
+                if (_configuracion.bverseriecli)
                     pnlConfigSerie.Inicializar(_instancia, _numEmpresa, _configuracion, _cliente);
                 else
                 {

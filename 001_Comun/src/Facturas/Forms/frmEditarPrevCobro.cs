@@ -471,7 +471,7 @@ namespace Comun.Facturas.Forms
                     else if (EsCobroEnBloqueDeFichasCli)
                         pnlConceptos1.Inicializar(contexto, this.ejercicio, pnlConceptos.ETipo.Prevcobros, - 1, -1, -1, false, esPeriodica, true);
                     else
-                        pnlConceptos1.Inicializar(contexto, this.ejercicio, pnlConceptos.ETipo.Prevcobros, cliente.icodcli, -1, tipocliente != null ? tipocliente.icodcli : -1, clifactu, esPeriodica, false, ClaseCuenta.P, inumexprelacionado, iyearrelacionado, ilinearelacionada);
+                        pnlConceptos1.Inicializar(contexto, this.ejercicio, pnlConceptos.ETipo.Prevcobros, cliente.icodcli, -1, tipocliente != null ? tipocliente.icodcli : -1, clifactu, esPeriodica, false, ClaseCuenta.Todas, inumexprelacionado, iyearrelacionado, ilinearelacionada);
                     pnlConceptos1.OcultarNotas();
                 }
 
@@ -1782,7 +1782,7 @@ namespace Comun.Facturas.Forms
             if (MessageBox.Show("Se va a crear el cobro. ¿Desea continuar?", "Imprimir cobro", MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.No)
                 return;
 
-            if (!Guardar(esTicket ? WordHelper.TipoImpresionCobro.TICKET : WordHelper.TipoImpresionCobro.RECIBO))
+            if (!Guardar(esTicket ? WordHelper.TipoImpresionCobro.TICKET : WordHelper.TipoImpresionCobro.PLANTILLA))
             {
                 MessageBox.Show("Se ha producido un error al crear el cobro", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 // None keeps the dialog open after a failed save.
@@ -2209,35 +2209,13 @@ namespace Comun.Facturas.Forms
         }
 
         /// <summary>
-        /// Adds fixed discount lines to an already stored prevision, then rereads its total and
-        /// updates the header and its receipt to match.
+        /// Rereads the total of an already stored prevision with its discounts and updates the
+        /// header and its receipt to match.
         /// </summary>
         private void RecalcularTotalesPrevConDcto(prevcobros prevcobroAux, recibos recibo, int inumexpRel, int iyearRel, int lineaRel)
         {
-            // Fixed discounts are stored as negative lines. Example: impdcto 15 with description
-            // "X" gives a line "Descuento X" of -15.
-            int signoconcepto = -1; // Lo ponemos a negativo para evitar confusiones y crear las líneas de descuento
             decimal porIva = 0; decimal porRecequ = 0; decimal porIrpf = 0;
             decimal iva = 0; decimal irpf = 0; decimal baseimp = 0;
-            if (pnlDatosPrevCobro.bdctofijo == true)
-            {
-                var auxsegclides = Modelo.Factorias.Servicios.ServicioCliDescuentos.
-                    getDctoImporteFijo(instancia, numEmpresa, (int)prevcobroAux.inumexp);
-                if (auxsegclides != null && auxsegclides.Rows.Count > 0)
-                {
-                    foreach (DataRow dr in auxsegclides.Rows)
-                    {
-                        // A null discount amount counts as 0.
-                        decimal? importeDctoInput = FactoriaConexionSqlServer.getNullableDecimal(dr["impdcto"]) ?? 0;
-
-                        decimal? importeLinea = importeDctoInput * signoconcepto;
-                        string concepto = "Descuento " + Convert.ToString(dr["sdescripcion"]);
-                        //Creacion de lineprevcobros de descuento
-                        ServicioCobros.AltaLineDctoPrevCobros(instancia, numEmpresa, ejercicio, prevcobroAux.id, DateTime.Now, concepto, importeLinea.Value, inumexpRel, iyearRel, lineaRel);
-
-                    }
-                }
-            }
             if (pnlDatosPrevCobro.bDctoDefecto == true || pnlDatosPrevCobro.bdctofijo == true)
             {
 

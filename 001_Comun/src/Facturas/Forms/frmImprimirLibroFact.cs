@@ -1,4 +1,5 @@
 using Comun.Facturas.Clases;
+using Comun.Facturas.Forms.Libros;
 using DevExpress.XtraEditors;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
@@ -7,6 +8,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Windows.Forms;
+using GestorConsultas.Auxiliar;
 
 namespace Comun.Facturas.Forms
 {
@@ -232,7 +234,7 @@ namespace Comun.Facturas.Forms
                         libroFac = new LibroProvSup(listadoFacturas, _nomEmpresa, mnDtDesde.CampoFecha.DateTime, mnDtHasta.CampoFecha.DateTime);
                     break;
                 case AuxFacturacion.TipoLibroFact.Ingresos:
-                    listadoFacturas = ServicioFacturacion.obtenerLibroIngresos(_instancia, _numEmpresa, mnDtDesde.CampoFecha.DateTime, mnDtHasta.CampoFecha.DateTime, subusu, chkOrdenFecha.Checked ? 1 : 0);
+                    listadoFacturas = ServicioFacturacion.obtenerLibroIngresos(_instancia, _numEmpresa, AppContext.AppContext.ejercicio, false, mnDtDesde.CampoFecha.DateTime, mnDtHasta.CampoFecha.DateTime, subusu, chkOrdenFecha.Checked ? 1 : 0);
                     if (!comprobarDatos(listadoFacturas)) return;
                     libroFac = new LibroIngresos(listadoFacturas, _nomEmpresa, mnDtDesde.CampoFecha.DateTime, mnDtHasta.CampoFecha.DateTime);
                     break;

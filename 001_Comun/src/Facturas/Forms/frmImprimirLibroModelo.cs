@@ -4,8 +4,10 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using Comun.AppContext;
+using Comun.Facturas.Forms.Libros;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
+using GestorConsultas.Auxiliar;
 
 namespace Comun.Facturas.Forms
 {

@@ -149,25 +149,12 @@ namespace Comun.Facturas.Forms
             }
             else
             {
-                if (tipo == ClaseCuenta.facturap)
-                {
-                    // Carga panel tComprobante
-                    MostrarTraspasarTodasYFPago(false);
-
-                    pnlFormaCobro.RellenarFormasCobro(null);
-                }
-                else if (tipo == ClaseCuenta.ALBARAN)
+                if (tipo == ClaseCuenta.ALBARAN)
                 {
                     // Delivery notes hide the pro-forma choice and keep the payment-terms choice,
                     // preloaded from the source.
                     OcultarGroupBoxFacturar();
                     RellenarDatosFPago();
-                }
-                else if (tipo == ClaseCuenta.presupesores || tipo == ClaseCuenta.pedidores)
-                {
-                    // Carga panel tPresupuesto
-                    MostrarTraspasarTodasYFPago(false);
-                    pnlFormaCobro.RellenarFormasCobro(null);
                 }
                 else if (tipo == ClaseCuenta.PROFORMA)
                 {
@@ -217,10 +204,9 @@ namespace Comun.Facturas.Forms
                 }
             }
 
-            // True only when the source is not a facturap, pedidores or presupesores and the user
-            // chose to carry the payment terms over. In that case the terms panel is not saved
-            // into the new document below.
-            bool bsoloprimerafp = proforma.tipoprof != (int)ClaseCuenta.facturap && proforma.tipoprof != (int)ClaseCuenta.pedidores && proforma.tipoprof != (int)ClaseCuenta.presupesores && radFPagoOn.Checked;
+            // True when the user chose to carry the payment terms over. In that case the terms
+            // panel is not saved into the new document below.
+            bool bsoloprimerafp = radFPagoOn.Checked;
             // Billing all of a customer's pro-formas applies only to proforma sources. For any
             // other type the radio is ignored even if it is checked.
             bool facturarporcliente = proforma.tipoprof == (int)ClaseCuenta.PROFORMA && radAllProf.Checked;
@@ -329,18 +315,8 @@ namespace Comun.Facturas.Forms
         {
             pnlNumeroFactura.MostrarFechaContabilidad = tipo == ClaseCuenta.OFICIAL ? pnlNumeroFactura.EMostrarCampo.Mostrar : pnlNumeroFactura.EMostrarCampo.NoMostrar;
 
-            if (tipo == ClaseCuenta.presupesores)
-            {
-                pnlAvanzado.Visible = false;
-                // For presupesores the form shrinks by the advanced panel's height. Any other type
-                // restores the fixed 520 height.
-                this.Height -= pnlAvanzado.Size.Height;
-            }
-            else
-            {
-                pnlAvanzado.Visible = true;
-                this.Height = 520;
-            }
+            pnlAvanzado.Visible = true;
+            this.Height = 520;
                 
 
             CargarPanelNumFactura(tipo);

@@ -72,8 +72,7 @@ namespace Comun.Facturas.Paneles {
         }
 
         void OpcionesVisualizacion() {
-            // The Acreedores description is replaced by the singular label.
-            string descripTipo = _tipo != ServicioClientes.tipoCliente.Acreedores ? _tipo.ToDescription() : "Acreedor";
+            string descripTipo = _tipo.ToDescription();
 
             ctaCliente.Etiqueta = $"Cuenta Contable {descripTipo}";
             ctaCliente.Visible = !esExpediente;
@@ -84,7 +83,7 @@ namespace Comun.Facturas.Paneles {
 
             // Suppliers have neither a sales account nor a bank/cash account.
             ctaVentas.Visible = !(_tipo == ServicioClientes.tipoCliente.Proveedor);
-            ctaVentas.Etiqueta = $"Cuenta Contable {(_tipo == ServicioClientes.tipoCliente.Compras ? "Compras" : "Ventas (Honorarios)")}";
+            ctaVentas.Etiqueta = "Cuenta Contable Ventas (Honorarios)";
 
             ctaBancoCaja.Visible = !(_tipo == ServicioClientes.tipoCliente.Proveedor);
 
@@ -137,30 +136,17 @@ namespace Comun.Facturas.Paneles {
             } else {
                 switch (_tipo) {
                     case ServicioClientes.tipoCliente.Cliente:
-                    case ServicioClientes.tipoCliente.Acreedores:
-                    case ServicioClientes.tipoCliente.Arrendatarios:
-                    case ServicioClientes.tipoCliente.EntidadColaboradora:
-                    case ServicioClientes.tipoCliente.Contratistas:
-                    case ServicioClientes.tipoCliente.ProvInversiones:
-                    case ServicioClientes.tipoCliente.DeudoresDiversos:
-                    case ServicioClientes.tipoCliente.Compras:
-                    case ServicioClientes.tipoCliente.Directores:
-                    case ServicioClientes.tipoCliente.CtaPuente:
-                    case ServicioClientes.tipoCliente.CtaCerrarEjercicio:
-                    case ServicioClientes.tipoCliente.CtaBalance:
                         ctaCliente.Prefijo = "430";
-                        // Only Clientes gets fixed prefixes for the unpaid (436) and provisions
-                        // (561) accounts. The other types in this group only fix the party account
-                        // to 430.
+                        // Clientes also gets fixed prefixes for the unpaid (436) and provisions
+                        // (561) accounts.
                         if (_tipo == ServicioClientes.tipoCliente.Cliente) {
                             ctaImpagados.Prefijo = "436";
                             ctaProvGastos.Prefijo = "561";
                         }
                         break;
                     case ServicioClientes.tipoCliente.Proveedor:
-                    case ServicioClientes.tipoCliente.Comunidades:
-                        // Suppliers and communities get a range between 400 and 411 instead of a
-                        // single fixed prefix.
+                        // Suppliers get a range between 400 and 411 instead of a single fixed
+                        // prefix.
                         ctaCliente.PrefijoMenor = "400";
                         ctaCliente.PrefijoMayor = "411";
                         break;
@@ -222,10 +208,7 @@ namespace Comun.Facturas.Paneles {
             // Both value and display use "numcta". This lets SelectedValue match the stored
             // ctaiva/ctairpf, and lets GuardarDatos save the combo Text as the account number.
             cbCuentaIVA.CampoCombo.DisplayMember = cbCuentaIRPF.CampoCombo.ValueMember = cbCuentaIRPF.CampoCombo.DisplayMember = cbCuentaIVA.CampoCombo.ValueMember = "numcta";
-            // Purchase ledgers list the purchase VAT types; every other type lists the default
-            // set.
-            if (_tipo == ServicioClientes.tipoCliente.Compras) tiposiva = ServicioFacturacion.obtenerTiposIva(_instancia, _numEmpresa, _ejercicio, Modelo.Servicios.ServicioFacturacion.ServicioFacturacion.TiposIVA.Compras);
-            else tiposiva = ServicioFacturacion.obtenerTiposIva(_instancia, _numEmpresa, _ejercicio);
+            tiposiva = ServicioFacturacion.obtenerTiposIva(_instancia, _numEmpresa, _ejercicio);
             cbCuentaIVA.CampoCombo.DataSource = tiposiva;
             tiposirpf = ServicioFacturacion.obtenerTiposIrpf(_instancia, _numEmpresa, _ejercicio);
             cbCuentaIRPF.CampoCombo.DataSource = tiposirpf;

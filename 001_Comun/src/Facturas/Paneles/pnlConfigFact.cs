@@ -41,7 +41,7 @@ namespace Comun.Facturas.Paneles
             get
             {
                 // Proveedor counts as Otros for labels.
-                return _tipo == ServicioClientes.tipoCliente.Otros || _tipo == ServicioClientes.tipoCliente.Proveedor;
+                return _tipo == ServicioClientes.tipoCliente.Tercero || _tipo == ServicioClientes.tipoCliente.Proveedor;
             }
         }
         #endregion
@@ -64,7 +64,7 @@ namespace Comun.Facturas.Paneles
 
             // && binds tighter than ||, so MostrarGestionTarifas alone shows the rate field for
             // every client type.
-            if (_configuracion.bvergesttarfodont == 1 && _tipo != Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Otros || _configuracion.MostrarGestionTarifas)
+            if (_configuracion.bvergesttarfodont == 1 && _tipo != Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Tercero || _configuracion.MostrarGestionTarifas)
                 txtTipoTarifa.Visible = true;
             else
                 txtTipoTarifa.Visible = false;
@@ -73,11 +73,11 @@ namespace Comun.Facturas.Paneles
             txtTipoTarifa.CampoTexto.EditValueChanged += CampoTexto_Modificado;
             // This overrides the esOtros visibility set in InicializarCampos, so Proveedor clients
             // keep the Proveedor labels but the extra discount fields stay hidden.
-            txtDcto2.Visible = _tipo == ServicioClientes.tipoCliente.Otros;
-            txtDctoOdont.Visible = _tipo == ServicioClientes.tipoCliente.Otros;
+            txtDcto2.Visible = _tipo == ServicioClientes.tipoCliente.Tercero;
+            txtDctoOdont.Visible = _tipo == ServicioClientes.tipoCliente.Tercero;
             // Moving txtDctoCobro from index 2 to index 4 places it after txtDcto2 and
             // txtDctoOdont in the flow layout.
-            if (_tipo == ServicioClientes.tipoCliente.Otros)
+            if (_tipo == ServicioClientes.tipoCliente.Tercero)
                 pnlOpcFact.Controls.SetChildIndex(txtDctoCobro, 4);
 
             CargarDatos(cliente);
@@ -97,7 +97,7 @@ namespace Comun.Facturas.Paneles
             txtDctoFact.CampoNumeroNoEntero.DoubleValueNullable = cliente.DctoDefecto;
             txtDctoCobro.CampoNumeroNoEntero.DoubleValueNullable = cliente.DctoDefectoCobro;
 
-            if (_tipo == ServicioClientes.tipoCliente.Otros)
+            if (_tipo == ServicioClientes.tipoCliente.Tercero)
             {
                 txtDctoOdont.CampoNumeroNoEntero.DoubleValueNullable = cliente.DctoRappels;
                 txtDcto2.CampoNumeroNoEntero.DoubleValueNullable = cliente.DctoPP;
@@ -141,7 +141,7 @@ namespace Comun.Facturas.Paneles
 
             // Rappels and PP are written only for Otros, so Proveedor records keep their stored
             // values.
-            if (_tipo == ServicioClientes.tipoCliente.Otros)
+            if (_tipo == ServicioClientes.tipoCliente.Tercero)
             {
                 cliente.DctoRappels = (decimal?)txtDctoOdont.CampoNumeroNoEntero.DecimalValueNullable;
                 cliente.DctoPP = (decimal?)txtDcto2.CampoNumeroNoEntero.DecimalValueNullable;

@@ -123,13 +123,13 @@ namespace Comun.Facturas.Paneles
                 if (esFormacion)
                 {
                     // In this branch icodclirelacionado is null, so iCliPaciente is always -1
-                    // here. Mediator clients never show the student panel.
+                    // here.
                     if (pac == null && !clifactu && iCliPaciente == -1) // Si no hay paciente y no es la ficha seleccionada o no hay cliente, ocultamos el panel
                     {
                         pnlAlumno.Visible = false;
                     }
                     else
-                        pnlAlumno.Visible = (Modelo.Factorias.Servicios.ServicioClientes.ObtenerTipoCliente(instancia, numEmpresa, cliente.icodcli) != Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.mediador);
+                        pnlAlumno.Visible = true;
                 }
             }
         }
@@ -482,7 +482,7 @@ namespace Comun.Facturas.Paneles
                     {
                         switch (Modelo.Conversores.Contabilidad.ValidarIBAN(cliente.IBAN))
                         {
-                            case Modelo.Conversores.Contabilidad.EstadoIBAN.sincontrol:
+                            case Modelo.Conversores.Contabilidad.EstadoIBAN.IBANVacio:
                                 error = "Debes introducir el código de cuenta IBAN";
                                 return false;
                             case Modelo.Conversores.Contabilidad.EstadoIBAN.IBANCorrecto:

@@ -436,7 +436,7 @@ namespace Comun.Facturas.Paneles
 
         private void btnSeleccionCliente_Click(object sender, EventArgs e)
         {
-            using (frmSeleccionarFicha frmSelCli = new frmSeleccionarFicha(contexto, Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.ClienteGenerico, false, false, false))
+            using (frmSeleccionarFicha frmSelCli = new frmSeleccionarFicha(contexto, Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Cliente, false, false, false))
             {
                 if (frmSelCli.ShowDialog() == DialogResult.OK)
                 {
@@ -463,7 +463,7 @@ namespace Comun.Facturas.Paneles
 
         private void btnConcepto_Click(object sender, EventArgs e)
         {
-            TipoPredefinido tipopred = esArticulos ? TipoPredefinido.Articulo : TipoPredefinido.Servicio;
+            TipoPredefinido tipopred = esArticulos ? TipoPredefinido.Articulos : TipoPredefinido.Honorarios;
             using (frmSeleccionItemPredefinido frmServicios = new frmSeleccionItemPredefinido(contexto, tipopred, true))
             {
                 if (frmServicios.ShowDialog() == DialogResult.OK)

@@ -43,7 +43,7 @@ namespace Comun.Facturas.Pestañas
         {
             int idPlantilla = -1;
             string plantilla = "";
-            Modelo.Plantillas.tipoPlantilla tipopl = esExpediente ? Modelo.Plantillas.tipoPlantilla.CUENTASEXPEDIENTE : Modelo.Plantillas.tipoPlantilla.CUENTASCLIENTE;
+            Modelo.Plantillas.tipoPlantilla tipopl = esExpediente ? Modelo.Plantillas.tipoPlantilla.HistorialExpediente : Modelo.Plantillas.tipoPlantilla.HistorialCliente;
             bool soloMaster = false;
             var pl = Comun.PlantillasWord.Auxiliar.WordHelper.SeleccionarPlantillaWord(instancia, numEmpresa, out soloMaster, true, true, tipoPlant: tipopl);
             if (pl != null)

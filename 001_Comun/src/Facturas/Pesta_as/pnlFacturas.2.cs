@@ -96,11 +96,11 @@ namespace Comun.Facturas.Pestañas
             Columnas.Add(new Controles.Grid.ColumnaGridTexto("Nombre", "nombrecli", 150, !economicoFicha));
             // The tax id label depends on the instance and company.
             Columnas.Add(new Controles.Grid.ColumnaGridTexto(AppContext.AppContext.EtiquetasIni.NifCif(instancia, numEmpresa), "nifcli", 75, !economicoFicha));
-            if (tipo == ClaseCuenta.Prevision) 
+            if (tipo == ClaseCuenta.PROFORMA) 
                 Columnas.Add(new Controles.Grid.ColumnaGridTexto("Núm. Doc.", "inumfacturada", 80, false));
             else if (tipo == ClaseCuenta.OFICIAL) 
                 Columnas.Add(new Controles.Grid.ColumnaGridTexto("Núm. Doc.", "inumprof", 80, false));
-            if ((tipo == ClaseCuenta.Prevision || tipo == ClaseCuenta.PRESUPUESTO || tipo == ClaseCuenta.ALBARAN
+            if ((tipo == ClaseCuenta.PROFORMA || tipo == ClaseCuenta.PRESUPUESTO || tipo == ClaseCuenta.ALBARAN
                  || tipo == ClaseCuenta.PEDIDO) || tipo == ClaseCuenta.PARTE_TRABAJO)
             {
                 Columnas.Add(new Controles.Grid.ColumnaGridTexto("Traspasado a", "traspasadaa", 80, false));
@@ -334,9 +334,9 @@ namespace Comun.Facturas.Pestañas
             // Transfer only applies to non-invoice documents listed from a client or a case file.
             bool visible = (this.origen == EOrigen.Cliente || this.origen == EOrigen.Expediente) && tipo != ClaseCuenta.OFICIAL;
             btnTraspasar.Visible = visible;
-            // Proformatipo3 and forecasts become invoices, so the button says Facturar; other
+            // Albaranes and proformas become invoices, so the button says Facturar; other
             // types are transferred.
-            btnTraspasar.Text = (this.tipo == ClaseCuenta.ALBARAN || this.tipo == ClaseCuenta.Prevision) ? "&Facturar" : "&Traspasar";
+            btnTraspasar.Text = (this.tipo == ClaseCuenta.ALBARAN || this.tipo == ClaseCuenta.PROFORMA) ? "&Facturar" : "&Traspasar";
             // Adding a control that is already a child moves it to the end of the collection.
             // After this loop the collection therefore follows TabIndex order, and the buttons are
             // laid out in that order.
@@ -357,9 +357,9 @@ namespace Comun.Facturas.Pestañas
             btnCorreo.Visible = economicoFicha;
             btnWhatsapp.Visible = economicoFicha;
             btnActuacion.Visible = economicoFicha;
-            // Collection is offered only for invoices, forecasts and Proformatipo3, since other
-            // proformas carry no collection.
-            btnCobrar.Visible = economicoFicha && (tipo == ClaseCuenta.OFICIAL || tipo == ClaseCuenta.Prevision || tipo == ClaseCuenta.ALBARAN);
+            // Collection is offered only for invoices, proformas and albaranes, since other
+            // documents carry no collection.
+            btnCobrar.Visible = economicoFicha && (tipo == ClaseCuenta.OFICIAL || tipo == ClaseCuenta.PROFORMA || tipo == ClaseCuenta.ALBARAN);
             menuCorreoSep.Visible = menuCorreoValoracion.Visible = configuracion.VerValoracionesServicio(operador);
             menuCorreoSep3.Visible = menuCorreoInterno.Visible = configuracion.bVerMensajesInternos;
             // Recalculating indicators is offered only outside the economic view.

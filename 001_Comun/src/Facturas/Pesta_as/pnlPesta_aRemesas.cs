@@ -174,10 +174,10 @@ namespace Comun.Facturas.Pestañas
                 if (MessageBoxHelper.Confirm("La remesa ya está cobrada. ¿Deseas eliminar la marca de cobro?"))
                 {
                     // Each receipt forecast linked to the remittance is unmarked one by one, and
-                    // its journal entries are deleted in the same call (BORRAR).
+                    // its journal entries are deleted in the same call (Diario).
                     List<int> aux = ObtenerIDsCobros(idRemesa);
                     foreach (int idprevcobro in aux)
-                        ServicioCobros.quitarMarcaDeCobroAPrevisionDeCobro(instancia, numEmpresa, idprevcobro, Modelo.Servicios.ServicioContabilidad.ServicioContabilidad.ModificarDiario.BORRAR);
+                        ServicioCobros.quitarMarcaDeCobroAPrevisionDeCobro(instancia, numEmpresa, idprevcobro, Modelo.Servicios.ServicioContabilidad.ServicioContabilidad.ModificarDiario.Diario);
 
                     // Listeners are told about the remittance so its detail reloads after the
                     // change.
@@ -349,7 +349,7 @@ namespace Comun.Facturas.Pestañas
 
             Modelo.Gestor.Informes.ListadoRemesas report;
             report = new Modelo.Gestor.Informes.ListadoRemesas(currRow, instancia, numEmpresa);
-            ExportTool.ImprimirReporte(report, true, RutaFichero);
+            GestorConsultas.Auxiliar.ExportTool.ImprimirReporte(report, true, RutaFichero);
         }
 
         internal void RecibosRemesar()
@@ -363,7 +363,7 @@ namespace Comun.Facturas.Pestañas
             if (consulta == null)
             {
                 consulta = new consulta();
-                consulta.idconsulta = ServicioGestorConsultas.buscarUltimaConsulta(_instancia) + 1;
+                consulta.idconsulta = ServicioGestorConsultas.buscarUltimaConsulta(_instancia, codusu, tipoGestor.idtipogestor) + 1;
                 consulta.nombre = "Recibos para Remesar";
                 consulta.Codusu = codusu;
                 consulta.tipoconsulta = 1001;

@@ -473,7 +473,7 @@ namespace Comun.Facturas.Pestañas
                 out bCancel, false,
                 this.origen == OrigenDatos.Cliente,
                 (ServicioClientes.tipoCliente)(this.cliente?.tipobd ?? 0),
-                tipoPlantilla.Migr);
+                tipoPlantilla.Cobros);
 
             // An id of -1 means no template was chosen.
             if (e.id == -1) return; // Si no hay plantilla seleccionada

@@ -201,7 +201,7 @@ namespace Comun.Gestor.Auxiliar
                 // stays -1. If icodcli is also absent, that slot is -1 too.
                 var kpeh = new Comun.PlantillasCorreo.Auxiliar.KeysPlantillasCorreo(instancia, numEmpresa, esExpedientePresente ? numexped : codcli, anioexped, destinatario, linea, dfechaact)
                 {
-                    OrigenPlantilla = esExpedientePresente ? Comun.PlantillasCorreo.Auxiliar.KeysPlantillasCorreo.OrigenPlantillaCorreo.Historial : Comun.PlantillasCorreo.Auxiliar.KeysPlantillasCorreo.OrigenPlantillaCorreo.Clientes
+                    OrigenPlantilla = esExpedientePresente ? Comun.PlantillasCorreo.Auxiliar.KeysPlantillasCorreo.OrigenPlantillaCorreo.Expedientes : Comun.PlantillasCorreo.Auxiliar.KeysPlantillasCorreo.OrigenPlantillaCorreo.Clientes
                 };
                 kpeh.ObtenerKeysOrigenCorreo();
                 data = kpeh.KeysPlantillas;

@@ -64,7 +64,7 @@ namespace Comun.Historial.Auxiliar
         {
             switch (tipoBd)
             {
-                case ServicioClientes.tipoCliente.odontologos:
+                case ServicioClientes.tipoCliente.Paciente:
                     return columnasTratamientos ? ConfigRejillaTratamientosPacientesOdontologos : ConfigRejillaHistoPacientesOdontologos;
             }
 
@@ -76,7 +76,7 @@ namespace Comun.Historial.Auxiliar
         {
             switch (tipoBd)
             {
-                case ServicioClientes.tipoCliente.formacion:
+                case ServicioClientes.tipoCliente.Alumno:
                     return ConfigRejillaTratamientosAlumnosFormacion;
             }
 

@@ -107,7 +107,7 @@ namespace Comun.Historial.HistoriaClinica
             PermiteModificar = EditarHistoria;
             MostrarBotonModificar = EditarHistoria;
             MostrarBotonImprimir = true;
-            MostrarFiltros = EditarHistoria ? EMostrarFiltros.BotonFiltrar : EMostrarFiltros.CasillaBusqueda;
+            MostrarFiltros = EditarHistoria ? EMostrarFiltros.BotonFiltrar : EMostrarFiltros.Siempre;
             MostrarBotonBaja = EditarHistoria;
             // The grid is always rebuilt, even in the notes modes, because ListadoNotas reads the
             // selected grid row and the image lookup reads its table.
@@ -277,7 +277,7 @@ namespace Comun.Historial.HistoriaClinica
             Modelo.Servicios.ServicioHistorial.ServicioHistorial.filtroActuaciones filtro = new Modelo.Servicios.ServicioHistorial.ServicioHistorial.filtroActuaciones();
             // Only entries that are not treatments are loaded, as the editor saves them.
             filtro.filtroSQL = "ISNULL({0}esTratamiento, 0) = 0";
-            return ServicioHistorial.obtenerActuacionesCliente(_instancia, _numEmpresa, _codigo, filtro, Modelo.Servicios.ServicioHistorial.ServicioHistorial.Orden.AscendentePorPrioridadImportanciaActu, _configuracion);
+            return ServicioHistorial.obtenerActuacionesCliente(_instancia, _numEmpresa, _codigo, filtro, Modelo.Servicios.ServicioHistorial.ServicioHistorial.Orden.Ascendente);
         }
         protected override List<FiltroDataTable> Filtros()
         {
@@ -359,7 +359,7 @@ namespace Comun.Historial.HistoriaClinica
             // A GUID file name keeps separate prints from overwriting each other in the temp
             // folder.
             string path = System.IO.Path.GetTempPath() + Guid.NewGuid().ToString() + ".doc";
-            ExportTool.ImprimirReporte(report, false, ExportFormat.Rtf, path, true, false);
+            GestorConsultas.Auxiliar.ExportTool.ImprimirReporte(report, false, ExportFormat.Rtf, path, true, false);
         }
 
         protected override void GridSelectionChanged(object sender, EventArgs e)

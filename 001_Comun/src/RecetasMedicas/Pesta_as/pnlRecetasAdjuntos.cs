@@ -142,7 +142,7 @@ namespace Comun.RecetasMedicas.Pestañas
             string docname = getElementoGrid<string>("adjunto", -1) ?? "";
             if (string.IsNullOrWhiteSpace(docname)) return null;
             return Path.Combine(ObtenerConfiguracion.directorio(_instancia, _numEmpresa,
-                ObtenerConfiguracion.tipoDirectorio.ruta_ficheros, propiedadesAdjun.ETipoRuta.AdjuntosRecetas), docname);
+                ObtenerConfiguracion.tipoDirectorio.Adjuntos, ObtenerConfiguracion.TipoRutaDefecto(_instancia)), docname);
         }
         protected override void GridCellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {

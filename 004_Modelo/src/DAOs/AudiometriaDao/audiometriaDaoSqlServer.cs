@@ -41,7 +41,7 @@ namespace Modelo.DAOs.AudiometriaDao
         public DataTable BuscarAudiometriaCli(string instancia, int numEmpresa, int idCodcli)
         {
             SqlFilter filter = new SqlFilter(DAOs.Factorias.OperadorLogico.AND);
-            filter.Add("icodcli", TipoComparacion.EQ, idCodcli, DbType.Int32);
+            filter.Add("idCodcli", TipoComparacion.EQ, idCodcli, DbType.Int32);
             return GenericDao.GetDataTable<audioMetria>(Configuracion.ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), filter);
         }
     }

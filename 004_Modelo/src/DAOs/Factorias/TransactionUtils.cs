@@ -36,6 +36,7 @@ namespace Modelo.DAOs.Factorias
     public class MNTransactionScope : IDisposable
     {
         private readonly TransactionScope scope;
+        private bool completado;
 
         public TuplaBD bd { get; private set; }
 
@@ -53,12 +54,21 @@ namespace Modelo.DAOs.Factorias
         public void Complete()
         {
             scope.Complete();
+            completado = true;
         }
 
         public void Dispose()
         {
             TransactionUtils.Terminar(this);
-            scope.Dispose();
+            try
+            {
+                scope.Dispose();
+            }
+            catch (TransactionAbortedException ex) when (completado && ex.InnerException is ObjectDisposedException)
+            {
+                // Mono's SqlClient, once the single-phase commit has run, rolls its delegated transaction back again
+                // on the connection it has just released: the commit stands and only that second rollback fails.
+            }
         }
     }
 }

@@ -116,6 +116,15 @@ namespace Modelo.DAOs.GestorConsultasDao
                                          new Parametro(DbType.Int32, "idtipogestor", idTipoGestor));
         }
 
+        public Entidades.consulta BuscarConsultaPorNombre(string instancia, string nombre, int codusu, int idTipoGestor)
+        {
+            return ObtenerListaConsultas(instancia,
+                                         consultaSinUsuario,
+                                         new Parametro(DbType.String, "nombre", nombre),
+                                         new Parametro(DbType.Int32, "Codusu", codusu),
+                                         new Parametro(DbType.Int32, "idtipogestor", idTipoGestor)).FirstOrDefault();
+        }
+
         public List<Entidades.consulta> ObtenerConsultasSugerencia(string instancia, int idTipoGestor)
         {
             // This filters by tipoconsulta equal to TIPO_ALERTA together with the manager type,

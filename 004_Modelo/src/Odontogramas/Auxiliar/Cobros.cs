@@ -161,6 +161,28 @@ namespace Modelo.Odontogramas.Auxiliar
         }
 
         /// <summary>
+        /// Elimina la línea del presupuesto enlazada con el concepto guardado con ese id, si la tiene.
+        /// </summary>
+        public static string eliminarLineprofDelConcepto(string instancia, int numEmpresa, odontograma presupuesto, segodont tratamiento, int idconcepto)
+        {
+            segodontconcepto concepto = Factorias.Servicios.ServicioOdontogramas.buscarConcepto(instancia, numEmpresa, idconcepto);
+            if (concepto == null)
+                return "";
+            return eliminarLineprofDelConcepto(instancia, numEmpresa, presupuesto, tratamiento, concepto);
+        }
+
+        /// <summary>
+        /// Vuelve a crear la línea del presupuesto del concepto con sus datos actuales.
+        /// </summary>
+        public static string actualizarLineprofDelConcepto(string instancia, int numEmpresa, odontograma presupuesto, segodont tratamiento, segodontconcepto concepto)
+        {
+            string resultado = eliminarLineprofDelConcepto(instancia, numEmpresa, presupuesto, tratamiento, concepto);
+            if (resultado != "")
+                return resultado;
+            return crearLineprofDelConcepto(instancia, numEmpresa, presupuesto, tratamiento, concepto);
+        }
+
+        /// <summary>
         /// Crea en el presupuesto del odontograma un honorario del paciente con la línea que le corresponde. El precio es el
         /// de la unidad, sin el descuento, que va como descuento de línea.
         /// </summary>

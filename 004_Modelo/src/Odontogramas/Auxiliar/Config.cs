@@ -44,6 +44,7 @@ namespace Modelo.Odontogramas.Auxiliar
         private const String BVERTIPOODONTOGRAMA = "bverTipoOdontograma";
         private const String BVERPESTIMPLANTOLOGIA = "bverpestimplantologia";
         private const String BVERPESTCIRUGIA = "bverpestcirugia";
+        private const String BVERPESTCOMPROBADAS = "bverpestcomprobadas";
         private const String LLAVE_DIVIDIR_CONCILIAR = "dividirconciliar";
         private const String LLAVE_DCTO_CAMPO_DESCUENTO = "bdescuentopresupuesto";
         private const string BVERDASHBOARD = "bverDashboard";
@@ -1182,6 +1183,27 @@ namespace Modelo.Odontogramas.Auxiliar
             set
             {
                 salvarValor(TABLA_CONFIG_GENERAL, BVERPESTCIRUGIA, value.ToString());
+            }
+        }
+
+        /// <summary>
+        /// True once the Implantología and Cirugía values of segodont.tipoOdontograma have been created.
+        /// </summary>
+        public Boolean MostrarPestComprobadas
+        {
+            get
+            {
+                String valor = obtenerValor(TABLA_CONFIG_GENERAL, BVERPESTCOMPROBADAS);
+
+                if (String.IsNullOrEmpty(valor))
+                    return false;
+                else
+                    return bool.Parse(valor);
+            }
+
+            set
+            {
+                salvarValor(TABLA_CONFIG_GENERAL, BVERPESTCOMPROBADAS, value.ToString());
             }
         }
 

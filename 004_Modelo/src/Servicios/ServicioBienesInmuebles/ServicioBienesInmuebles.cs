@@ -3,7 +3,7 @@ namespace Modelo.Servicios.ServicioBienesInmuebles
     /// <summary>
     /// Servicio de bienes inmuebles.
     /// </summary>
-    public class ServicioBienesInmuebles
+    public partial class ServicioBienesInmuebles
     {
     }
 }

@@ -1608,6 +1608,20 @@ namespace Modelo.Servicios.ServicioGestorConsultas
             }
         }
 
+        public consulta BuscarConsultaPorNombre(string instancia, string nombre, int codusu, int idTipoGestor)
+        {
+            try
+            {
+                return GestorConsultasDao.BuscarConsultaPorNombre(instancia, nombre, codusu, idTipoGestor);
+            }
+            catch (Exception ex)
+            {
+                LogManager.RecordMessage("Excepción no contemplada: " + ex.ToString(),
+                    LogManager.MessageType.ERROR);
+                throw;
+            }
+        }
+
         public List<consulta> obtenerConsultas(string instancia, int idTipoGestor)
         {
 

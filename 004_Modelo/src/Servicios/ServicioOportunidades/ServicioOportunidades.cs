@@ -209,6 +209,39 @@ namespace Modelo.Servicios.ServicioOportunidades
             }
         }
 
+        /// <summary>
+        /// Tipo de los conceptos predefinidos de la lista de conceptos campoConcepto de la oportunidad (1 a 3:
+        /// ConceptosOpor1 a ConceptosOpor3); 0, los honorarios. Cualquier otro, null.
+        /// </summary>
+        public Modelo.Servicios.ServicioPredefinidos.ServicioPredefinidos.eTipoPredefinido? ObtenerTipoPredefinido(int campoConcepto)
+        {
+            switch (campoConcepto)
+            {
+                case 0: return Modelo.Servicios.ServicioPredefinidos.ServicioPredefinidos.eTipoPredefinido.Honorarios;
+                case 1: return Modelo.Servicios.ServicioPredefinidos.ServicioPredefinidos.eTipoPredefinido.ConceptosOpor1;
+                case 2: return Modelo.Servicios.ServicioPredefinidos.ServicioPredefinidos.eTipoPredefinido.ConceptosOpor2;
+                case 3: return Modelo.Servicios.ServicioPredefinidos.ServicioPredefinidos.eTipoPredefinido.ConceptosOpor3;
+                default: return null;
+            }
+        }
+
+        /// <summary>
+        /// Alta de un concepto predefinido de la lista campo en la pestaña indice, al final de su orden.
+        /// </summary>
+        public void crearConceptoPredefinido(string instancia, int numEmpresa, int indice, int campo, string descripcion)
+        {
+            try
+            {
+                int orden = OportunidadesDao.obtenerOrdenSiguienteConceptosPredefinidos(instancia, numEmpresa, indice);
+                OportunidadesDao.crearConceptosPredefinidos(instancia, numEmpresa, indice, orden, campo, descripcion);
+            }
+            catch (Exception ex)
+            {
+                LogManager.RecordMessage(ex.ToString(), LogManager.MessageType.ERROR);
+                throw new Exception("Error al crear el concepto predefinido");
+            }
+        }
+
         public DataTable obtenerConceptosPredefinidos(string instancia, int numEmpresa, int indice, int campo)
         {
             try

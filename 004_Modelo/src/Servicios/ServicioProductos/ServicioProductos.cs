@@ -84,5 +84,56 @@ namespace Modelo.Servicios.ServicioProductos
         {
             return FactoriaDAOs.ProductosDAO.obtenerTodosLosProductos(instancia, numEmpresa, tipooportunidad, true);
         }
+
+        /// <summary>
+        /// Los productos del tipo de oportunidad; con filtroProductos (expresión de filtro de DataTable sobre sus
+        /// columnas, p. ej. "icodproducto IN (1, 2)"), sólo los que la cumplen.
+        /// </summary>
+        public DataTable obtenerTodosLosProductos(string instancia, int numEmpresa, int? tipooportunidad, string filtroProductos = null)
+        {
+            return FiltrarProductos(FactoriaDAOs.ProductosDAO.obtenerTodosLosProductos(instancia, numEmpresa, tipooportunidad), filtroProductos);
+        }
+
+        /// <summary>
+        /// Los productos de la pestaña indice para el tipo de oportunidad, filtrados como en obtenerTodosLosProductos.
+        /// </summary>
+        public DataTable obtenerProductos(string instancia, int numEmpresa, int indice, int? tipooportunidad, string filtroProductos)
+        {
+            return FiltrarProductos(obtenerProductos(instancia, numEmpresa, indice, tipooportunidad), filtroProductos);
+        }
+
+        private static DataTable FiltrarProductos(DataTable productos, string filtroProductos)
+        {
+            if (string.IsNullOrEmpty(filtroProductos) || productos == null) return productos;
+            DataTable filtrados = productos.Clone();
+            foreach (DataRow fila in productos.Select(filtroProductos))
+                filtrados.ImportRow(fila);
+            return filtrados;
+        }
+
+        /// <summary>
+        /// Fichero (Parametr) con los nombres de las pestañas de productos del tipo de oportunidad: pedidos en
+        /// Pedidos.dat, tareas (oportunidades de servicio) en OportunidadesServicio.dat y el resto en Oportunidades.dat.
+        /// </summary>
+        public string obtenerNombreFichero(Servicios.ServicioOportunidades.ServicioOportunidades.TipoOportunidad tipoOportunidad)
+        {
+            switch (tipoOportunidad)
+            {
+                case Servicios.ServicioOportunidades.ServicioOportunidades.TipoOportunidad.Pedidos:
+                    return Configuracion.Parametr.ObtenerNombreDeFichero(Configuracion.Parametr.TipoFicheroEnum.GruposPedidos);
+                case Servicios.ServicioOportunidades.ServicioOportunidades.TipoOportunidad.Tareas:
+                    return Configuracion.Parametr.ObtenerNombreDeFichero(Configuracion.Parametr.TipoFicheroEnum.GruposOportunidadesServicio);
+                default:
+                    return Configuracion.Parametr.ObtenerNombreDeFichero(Configuracion.Parametr.TipoFicheroEnum.GruposOportunidades);
+            }
+        }
+
+        /// <summary>
+        /// Nombres de las pestañas de productos del tipo de oportunidad, leídos de su fichero; forzarRecarga no usa la caché.
+        /// </summary>
+        public System.Collections.Generic.List<string> obtenerListaTiposProductos(string instancia, bool forzarRecarga, Servicios.ServicioOportunidades.ServicioOportunidades.TipoOportunidad tipoOportunidad)
+        {
+            return Configuracion.Parametr.obtenerContenidoFichero(instancia, obtenerNombreFichero(tipoOportunidad), forzarRecarga);
+        }
     }
 }

@@ -372,5 +372,29 @@ namespace Modelo.Servicios.ServicioRemesas
         {
             return RemesasDao.obtenerListaRemesas(instancia, numEmpresa);
         }
+
+        /// <summary>
+        /// Borra la remesa con sus agrupaciones y sus líneas; sus recibos vuelven a quedar sin remesar.
+        /// </summary>
+        public void eliminarRemesa(string instancia, int numEmpresa, int idremesa)
+        {
+            try
+            {
+                using (var transaction = Modelo.DAOs.Factorias.TransactionUtils.Create(new Modelo.Tuplas.TuplaBD(instancia, numEmpresa)))
+                {
+                    List<linereme> lineas = RemesasDao.buscarLineremesDeRemesa(instancia, numEmpresa, null, null, idremesa) ?? new List<linereme>();
+                    foreach (linereme linea in lineas)
+                        RemesasDao.eliminarLinereme(instancia, numEmpresa, linea.fecha, linea.linea, linea.fechaven, linea.nrecibo, linea.yearfact);
+                    RemesasDao.eliminarAgrLineremePorIdRemesa(instancia, numEmpresa, idremesa);
+                    RemesasDao.eliminarRemesas(instancia, numEmpresa, idremesa);
+                    transaction.Complete();
+                }
+            }
+            catch (Exception ex)
+            {
+                LogManager.RecordMessage(ex.ToString(), LogManager.MessageType.ERROR);
+                throw new Exception("Error al eliminar la remesa");
+            }
+        }
     }
 }

@@ -208,8 +208,8 @@ namespace Comun.Clientes.Pestañas.HorarioLaboral
             var codigo_pos = string.Empty;
             if (chkFestivos.Checked)
             {
-                // Index 1 is national and 2 is local; anything else, including 0, is autonómico.
-                // When only autonómico is offered, index 0 falls into the default.
+                // Index 1 is national and 2 is local; anything else, including 0, is all holidays.
+                // When only that choice is offered, index 0 falls into the default.
                 switch (mnTipoFestivo.CampoCombo.SelectedIndex)
                 {
                     case 1:
@@ -219,7 +219,7 @@ namespace Comun.Clientes.Pestañas.HorarioLaboral
                         tipoFestivo = TipoFestivo.Poblacion;
                         break;
                     default:
-                        tipoFestivo = TipoFestivo.autonomico;
+                        tipoFestivo = TipoFestivo.Todos;
                         break;
                 }
                 // The postal code stays empty when holidays are not checked or no población is
@@ -349,7 +349,7 @@ namespace Comun.Clientes.Pestañas.HorarioLaboral
             if (_configuracion.bdiashabilesjuzga)
                 mnTipoFestivo.CampoCombo.AsignarEnum<TipoFestivo>();
             else
-                mnTipoFestivo.CampoCombo.AsignarValores(TipoFestivo.autonomico);
+                mnTipoFestivo.CampoCombo.AsignarValores(TipoFestivo.Todos);
 
             // The handler is attached before the initial selection so that selection can set the
             // enabled state of Población and Provincia.

@@ -118,11 +118,11 @@ namespace Comun.Expedientes.Pestañas.Bienes
             foreach (Control control in pnlDatos.Controls)
             {
                 if (control is MNCampo campo)
-                    campo.Width = Disenho.CalcularTamañoCampo(campo.ColumnasQueOcupa, NUM_COLUMNAS, pnlDatos.Width);
+                    campo.Width = Disenho.CalcularTamañoCampo(campo.ColumnasQueOcupa, NUM_COLUMNAS, pnlDatos.Width, 56);
                 else if (control is Panel panel)
                 {
                     // Panels always take one of the three columns.
-                    panel.Width = Disenho.CalcularTamañoCampo(1, NUM_COLUMNAS, pnlDatos.Width);
+                    panel.Width = Disenho.CalcularTamañoCampo(1, NUM_COLUMNAS, pnlDatos.Width, 56);
                 }
 
                 control.Invalidate();
@@ -237,8 +237,8 @@ namespace Comun.Expedientes.Pestañas.Bienes
         
         private void CargarComboColor()
         {
-            frmEditarActuacion.CargarComboColor(AppContext.AppContext.instancia, cmbColor, Colores.IdTipos.Agenda);
-            cmbColor.SelectedValue = Colores.DelphiIntColorToColor();
+            frmEditarActuacion.CargarComboColor(AppContext.AppContext.instancia, cmbColor, Colores.IdTipos.TABLA_COLORES);
+            cmbColor.SelectedValue = Colores.DelphiIntColorToColor(null, true, true);
             // Falls back to the first colour when the default matches no item.
             if (cmbColor.Items.Count > 0 && cmbColor.SelectedIndex == -1) cmbColor.SelectedIndex = 0;
         }

@@ -274,7 +274,7 @@ namespace Comun.Expedientes.Pestañas.Bienes
 
         private void CargarComboColor()
         {
-            frmEditarActuacion.CargarComboColor(AppContext.AppContext.instancia,  cmbColor, Modelo.Conversores.Colores.IdTipos.GeneralAlpha);
+            frmEditarActuacion.CargarComboColor(AppContext.AppContext.instancia,  cmbColor, Modelo.Conversores.Colores.IdTipos.TABLA_COLORES);
 
             // The combo starts on the default colour. If that colour is not in the list, the first
             // entry is selected.

@@ -477,7 +477,6 @@ namespace Comun.Facturas.Forms.Conceptos
             this.lblctairpf = new System.Windows.Forms.Label();
             this.lblctaiva = new System.Windows.Forms.Label();
             this.tabContabilidad = new XtraTabWithButtons.XtraTabPageDescendant();
-            this.pnlContabilidad = new Comun.Facturas.Pestañas.pnlContableConceptos();
             this.pnlContenido = new System.Windows.Forms.Panel();
             this.mnSubcapitulo = new Controles.MNCampo();
             this.panel_botones.SuspendLayout();
@@ -1020,22 +1019,10 @@ namespace Comun.Facturas.Forms.Conceptos
             // tabContabilidad
             // 
             this.tabContabilidad.AutoScroll = true;
-            this.tabContabilidad.Controls.Add(this.pnlContabilidad);
             this.tabContabilidad.Name = "tabContabilidad";
             this.tabContabilidad.Size = new System.Drawing.Size(699, 220);
             this.tabContabilidad.Text = "Contable/Fiscal";
             this.tabContabilidad.Tooltip = "Arrastra para cambiar el orden de las pestañas";
-            // 
-            // pnlContabilidad
-            // 
-            this.pnlContabilidad.AutoScroll = true;
-            this.pnlContabilidad.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.pnlContabilidad.EditarIRPF = true;
-            this.pnlContabilidad.EditarIVA = true;
-            this.pnlContabilidad.Location = new System.Drawing.Point(0, 0);
-            this.pnlContabilidad.Name = "pnlContabilidad";
-            this.pnlContabilidad.Size = new System.Drawing.Size(699, 220);
-            this.pnlContabilidad.TabIndex = 0;
             // 
             // pnlContenido
             // 
@@ -1142,7 +1129,6 @@ namespace Comun.Facturas.Forms.Conceptos
         private System.Windows.Forms.Panel pnlContenido;
         private Controles.MNCampo cbArea;
         private XtraTabWithButtons.XtraTabPageDescendant tabContabilidad;
-        private Comun.Facturas.Pestañas.pnlContableConceptos pnlContabilidad;
         private Controles.MNCampo mnCapitulo;
         private Controles.MNCampo mnSubcapitulo;
 
