@@ -43,7 +43,7 @@ namespace Comun.Agenda
             _codope = codope;
 
             cboPeriodo.Items.Add(new ElementoPeriodo() { Valor = -1, Texto = SIN_PERIODO });
-            foreach (TipoPeriodo periodo in Enum.GetValues(typeof(TipoPeriodo)).Cast<TipoPeriodo>().Distinct())
+            foreach (TipoPeriodo periodo in Modelo.Entidades.consulta.ListaPeriodoOrdenada)
                 cboPeriodo.Items.Add(new ElementoPeriodo() { Valor = (int)periodo, Texto = periodo.ToDescription() });
 
             confagenda conf = ServicioComun.obtenerConfiguracionAgenda(_instancia, _codope);

@@ -235,7 +235,7 @@ namespace Comun.Auxiliar
             string argumentos = string.Format("\"Usu#{0}\" \"{1}\" \"{2}\"", parametros.NumEmpresa, parametros.Inumexp, parametros.Iyear);
             if (parametros.FiltroInicialCorreos)
                 argumentos = string.Concat(argumentos, " \"Correos\"");
-            AbrirNetApp(operador, "DocManager.exe", "DocManager", 30, true, argumentos);
+            AbrirNetApp(operador, "Documentacion.exe", "DocManager", 30, true, argumentos);
         }
 
         private static IntPtr VentanaPlaju()
