@@ -9,15 +9,16 @@ using System.Windows.Forms;
 namespace Comun.Expedientes.Pestañas.Bienes
 {
     /// <summary>
-    /// Embargos de un bien (bienesembargos), editados con frmEditarEmbargo.
+    /// Embargos de un bien (bienesembargos), editados con frmEditarEmbargo. pnlPestañaProrrogasEmbargo lista
+    /// con este mismo panel las prórrogas de un embargo.
     /// </summary>
     public partial class pnlPestañaEmbargosBien : UserControl
     {
         #region CAMPOS
-        private string _instancia;
-        private int _numEmpresa;
-        private int _idBien;
-        private string _tipoBien;
+        protected string _instancia;
+        protected int _numEmpresa;
+        protected int _idBien;
+        protected string _tipoBien;
         private DataTable _tabla;
         private bool _rejillaInicializada = false;
         #endregion
@@ -92,14 +93,11 @@ namespace Comun.Expedientes.Pestañas.Bienes
         private void CrearRejilla()
         {
             if (_rejillaInicializada) return;
-            grid.ClaveRegistro = @"Comun\Expedientes\EditarEmbargos\Embargos\grid";
+            grid.ClaveRegistro = ClaveRegistro;
 
             List<Controles.Grid.IColumnaGrid> columnas = new List<Controles.Grid.IColumnaGrid>();
             columnas.Add(new Controles.Grid.ColumnaGridNumero("", "id", 50, false));
-            columnas.Add(new Controles.Grid.ColumnaGridImagen("Embargado", "embargado", 35,
-                new Dictionary<object, Image>() { { true, Properties.Resources.Realizada } },
-                Properties.Resources.NoRealizada, true));
-            columnas.Add(new Controles.Grid.ColumnaGridFecha("Fecha Embargo", "fecha", 90, true));
+            AñadirColumnasEmbargo(columnas);
             columnas.Add(new Controles.Grid.ColumnaGridTexto("Letra", "letra", 150));
             columnas.Add(new Controles.Grid.ColumnaGridFecha("Fecha Anotación", "fechaAnotacion", 90, true));
             columnas.Add(new Controles.Grid.ColumnaGridFecha("Fecha Caducidad", "fechaCaducidad", 90, true));
@@ -111,15 +109,40 @@ namespace Comun.Expedientes.Pestañas.Bienes
             _rejillaInicializada = true;
         }
 
+        protected virtual string ClaveRegistro => @"Comun\Expedientes\EditarEmbargos\Embargos\grid";
+
+        protected virtual void AñadirColumnasEmbargo(List<Controles.Grid.IColumnaGrid> columnas)
+        {
+            columnas.Add(new Controles.Grid.ColumnaGridImagen("Embargado", "embargado", 35,
+                new Dictionary<object, Image>() { { true, Properties.Resources.Realizada } },
+                Properties.Resources.NoRealizada, true));
+            columnas.Add(new Controles.Grid.ColumnaGridFecha("Fecha Embargo", "fecha", 90, true));
+        }
+
+        protected virtual DataTable ObtenerTabla()
+        {
+            return Modelo.Factorias.Servicios.ServicioBienesInmuebles.ObtenerBienesembargos(_instancia, _numEmpresa, _idBien);
+        }
+
+        protected virtual void Eliminar(int id)
+        {
+            Modelo.Factorias.Servicios.ServicioBienesInmuebles.EliminarBienesembargos(_instancia, _numEmpresa, id);
+        }
+
+        protected virtual Form CrearFormulario(int? id)
+        {
+            return new frmEditarEmbargo(_instancia, _numEmpresa, _idBien, _tipoBien, id);
+        }
+
         private void CargarTabla()
         {
-            _tabla = Modelo.Factorias.Servicios.ServicioBienesInmuebles.ObtenerBienesembargos(_instancia, _numEmpresa, _idBien);
+            _tabla = ObtenerTabla();
             grid.DataSource = _tabla;
         }
 
         private void Altas()
         {
-            frmEditarEmbargo formulario = new frmEditarEmbargo(_instancia, _numEmpresa, _idBien, _tipoBien);
+            Form formulario = CrearFormulario(null);
             if (formulario.ShowDialog() == DialogResult.OK)
                 CargarTabla();
         }
@@ -136,7 +159,7 @@ namespace Comun.Expedientes.Pestañas.Bienes
             if (MessageBoxHelper.ShowQuestion("¿Está seguro de que desea eliminar el elemento seleccionado?") != DialogResult.Yes)
                 return;
 
-            Modelo.Factorias.Servicios.ServicioBienesInmuebles.EliminarBienesembargos(_instancia, _numEmpresa, idSeleccionado);
+            Eliminar(idSeleccionado);
             CargarTabla();
         }
 
@@ -148,7 +171,7 @@ namespace Comun.Expedientes.Pestañas.Bienes
                 MessageBoxHelper.ShowInfo("No hay elementos seleccionados");
                 return;
             }
-            frmEditarEmbargo formulario = new frmEditarEmbargo(_instancia, _numEmpresa, _idBien, _tipoBien, idSeleccionado);
+            Form formulario = CrearFormulario(idSeleccionado);
             if (formulario.ShowDialog() == DialogResult.OK)
                 CargarTabla();
         }
