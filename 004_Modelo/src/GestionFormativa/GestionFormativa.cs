@@ -268,25 +268,7 @@ namespace Modelo.GestionFormativa
                         completa = true;
                         continue;
                     }
-                    ISegexpClientes asistente;
-                    switch (tipo)
-                    {
-                        case Servicios.ServicioClientes.ServicioClientes.tipoCliente.Alumno:
-                            asistente = new segexpAlumnos() { icodalum = icod };
-                            break;
-                        case Servicios.ServicioClientes.ServicioClientes.tipoCliente.Paciente:
-                            asistente = new segexpPacientes() { icodpac = icod };
-                            break;
-                        default:
-                            asistente = new segexpClientes() { icodcli = icod };
-                            break;
-                    }
-                    asistente.inumexp = inumexp;
-                    asistente.iyear = iyear;
-                    asistente.dfechaact = dfechaact;
-                    asistente.linea = linea;
-                    asistente.confirmado = 1;
-                    Factorias.Servicios.ServicioHistorial.crearISegexpclientes(instancia, numEmpresa, asistente);
+                    GrabarISegexpClientes(instancia, numEmpresa, inumexp, iyear, dfechaact, linea, icod, tipo, config);
                     ocupadas++;
                 }
                 if (completa)
