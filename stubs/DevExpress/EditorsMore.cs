@@ -84,9 +84,12 @@ namespace DevExpress.XtraEditors
         public void EndInit() { }
     }
 
-    public class SeparatorControl : Control
+    public class SeparatorControl : Control, ISupportInitialize
     {
         public SeparatorControl() { Height = 10; }
+
+        public void BeginInit() { }
+        public void EndInit() { }
 
         public Orientation LineOrientation { get; set; } = Orientation.Horizontal;
         public Color LineColor { get; set; } = SystemColors.ControlDark;

@@ -577,8 +577,55 @@ namespace SqlServerStandIn
             { "SELECT", 0xC1 }, { "INSERT", 0xC3 }, { "DELETE", 0xC4 }, { "UPDATE", 0xC5 }
         };
 
+        private object conexionAdjuntas;
+        private readonly HashSet<string> adjuntas = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+
+        /// <summary>
+        /// A table of another database, [advabousu1].dbo.segexp (or advabousu1..segexp), is read from that database's
+        /// file, attached to the connection under the database's name: the name becomes advabousu1.segexp.
+        /// </summary>
+        private List<Token> AdjuntarBasesDatos(List<Token> tokens)
+        {
+            List<Token> t = tokens;
+            for (int i = 0; i + 3 < t.Count; i++)
+            {
+                if (!t[i].EsNombre || (i > 0 && t[i - 1].EsSimbolo(".")) || !t[i + 1].EsSimbolo(".") || string.Equals(t[i].Texto, BaseDatos, StringComparison.OrdinalIgnoreCase))
+                    continue;
+                int quitar = t[i + 2].EsSimbolo(".") && t[i + 3].EsNombre ? 1
+                    : i + 4 < t.Count && t[i + 2].EsNombre && t[i + 2].Texto.Equals("dbo", StringComparison.OrdinalIgnoreCase) && t[i + 3].EsSimbolo(".") && t[i + 4].EsNombre ? 2 : 0;
+                if (quitar == 0)
+                    continue;
+                if (conexionAdjuntas != Conexion)
+                {
+                    adjuntas.Clear();
+                    conexionAdjuntas = Conexion;
+                }
+                string baseDatos = t[i].Texto;
+                string existente = System.IO.Directory.GetFiles(servidor.CarpetaDatos, "*.sqlite")
+                    .FirstOrDefault(f => string.Equals(System.IO.Path.GetFileName(f), Servidor.NombreFichero(baseDatos), StringComparison.OrdinalIgnoreCase));
+                if (existente != null)
+                    baseDatos = System.IO.Path.GetFileNameWithoutExtension(existente);
+                if (!adjuntas.Contains(baseDatos))
+                {
+                    servidor.Abrir(baseDatos, out Esquema _).Dispose();
+                    using (var c = Conexion.CreateCommand())
+                    {
+                        c.CommandText = "ATTACH DATABASE $ruta AS \"" + baseDatos.Replace("\"", "\"\"") + "\"";
+                        c.Parameters.AddWithValue("$ruta", System.IO.Path.Combine(servidor.CarpetaDatos, Servidor.NombreFichero(baseDatos)));
+                        c.ExecuteNonQuery();
+                    }
+                    adjuntas.Add(baseDatos);
+                }
+                if (t == tokens)
+                    t = new List<Token>(tokens);
+                t.RemoveRange(i + 2, quitar);
+            }
+            return t;
+        }
+
         private void EjecutarSql(List<Token> tokens)
         {
+            tokens = AdjuntarBasesDatos(tokens);
             string tsql = string.Join(" ", tokens.Select(x => x.ToString()));
             Traduccion tr;
             try

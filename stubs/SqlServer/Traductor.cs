@@ -437,6 +437,81 @@ namespace SqlServerStandIn
 
         // ------------------------------------------------------------------ the select list
 
+        // A UNION's column takes the type of highest precedence among its members' items (SQL Server): a string
+        // literal of the first member, '01/01/1900' AS fechaactuacion, becomes datetime where a later member has a
+        // datetime column there. Each later member's names are looked up among its own tables.
+        private void TiparLiteralesCompuesta(List<Token> t, int inicio, List<ColumnaPista> columnas)
+        {
+            bool EsOperacion(Token x) => x.Es("UNION") || x.Es("EXCEPT") || x.Es("INTERSECT");
+            int FinExpresion(int a, int b) => b - a >= 3 && t[b - 2].Es("AS") ? b - 2
+                : b - a >= 2 && EsNombreLibre(t[b - 1]) && !t[b - 2].EsSimbolo(".") && EsFinOperando(t[b - 2]) ? b - 1 : b;
+            List<(int, int)> Lista(int desde, int hasta)
+            {
+                int fin = BuscarNivel0(t, desde, hasta, x => x.Es("FROM") || x.Es("WHERE") || x.Es("GROUP") || x.Es("HAVING"));
+                return PartirPorComas(t, desde, fin < 0 ? hasta : fin);
+            }
+            int siguiente = BuscarNivel0(t, inicio, t.Count, x => EsOperacion(x) || x.Es("ORDER") || x.EsSimbolo(";"));
+            if (siguiente < 0 || !EsOperacion(t[siguiente]))
+                return;
+            var primera = Lista(inicio, siguiente);
+            if (primera.Count != columnas.Count)
+                return;
+            var literales = Enumerable.Range(0, primera.Count).Where(i => columnas[i] != null && t[primera[i].Item1].Clase == ClaseToken.Cadena
+                && FinExpresion(primera[i].Item1, primera[i].Item2) == primera[i].Item1 + 1).ToList();
+            while (literales.Count > 0 && siguiente >= 0 && EsOperacion(t[siguiente]))
+            {
+                int select = BuscarNivel0(t, siguiente, t.Count, x => x.Es("SELECT"));
+                if (select < 0)
+                    return;
+                int desde = select + 1;
+                if (desde < t.Count && (t[desde].Es("DISTINCT") || t[desde].Es("ALL"))) desde++;
+                siguiente = BuscarNivel0(t, desde, t.Count, x => EsOperacion(x) || x.Es("ORDER") || x.EsSimbolo(";"));
+                int hasta = siguiente < 0 ? t.Count : siguiente;
+                var partes = Lista(desde, hasta);
+                if (partes.Count != columnas.Count)
+                    continue;
+                var tablasMiembro = TablasReferidas(t.GetRange(select, hasta - select));
+                foreach (int i in literales)
+                    columnas[i].Tipo = Mayor(columnas[i].Tipo, InferirTipo(t, partes[i].Item1, FinExpresion(partes[i].Item1, partes[i].Item2), tablasMiembro));
+            }
+        }
+
+        // alias.* of a derived table, FROM (SELECT ...) alias: the columns of that query's select list, with their
+        // types (a CAST there has no declared type in SQLite); null when it is no derived table or a column is unknown.
+        private List<ColumnaPista> ColumnasDerivada(List<Token> t, int desde, string alias)
+        {
+            int nivel = 0;
+            for (int i = BuscarNivel0(t, desde, t.Count, x => x.Es("FROM")); i >= 0 && i < t.Count; i++)
+            {
+                if (t[i].EsSimbolo("("))
+                {
+                    if (nivel == 0 && i + 1 < t.Count && t[i + 1].Es("SELECT"))
+                    {
+                        int cierre = Cierre(t, i);
+                        int k = cierre + 1;
+                        if (k < t.Count && t[k].Es("AS")) k++;
+                        if (k < t.Count && EsNombreLibre(t[k]) && t[k].Texto.Equals(alias, StringComparison.OrdinalIgnoreCase))
+                        {
+                            var consulta = t.GetRange(i + 1, cierre - i - 1);
+                            var derivada = new Traduccion();
+                            AnalizarListaSelect(consulta, derivada, TablasReferidas(consulta));
+                            return derivada.Columnas == null || derivada.Columnas.Contains(null) ? null : derivada.Columnas;
+                        }
+                        i = cierre;
+                        continue;
+                    }
+                    nivel++;
+                }
+                else if (t[i].EsSimbolo(")"))
+                {
+                    if (--nivel < 0) return null;
+                }
+                else if (nivel == 0 && (t[i].Es("UNION") || t[i].Es("EXCEPT") || t[i].Es("INTERSECT") || t[i].Es("WHERE") || t[i].Es("GROUP") || t[i].Es("ORDER")))
+                    return null;
+            }
+            return null;
+        }
+
         private void AnalizarListaSelect(List<Token> t, Traduccion traduccion, Dictionary<string, string> tablas)
         {
             int select = BuscarNivel0(t, 0, t.Count, x => x.Es("SELECT"));
@@ -482,7 +557,11 @@ namespace SqlServerStandIn
                 }
                 if (t[b - 1].EsSimbolo("*"))
                 {
-                    columnas.Insert(0, null);
+                    List<ColumnaPista> derivada = b - a == 3 && t[a].EsNombre ? ColumnasDerivada(t, b, t[a].Texto) : null;
+                    if (derivada != null)
+                        columnas.InsertRange(0, derivada);
+                    else
+                        columnas.Insert(0, null);
                     continue;
                 }
                 string nombre = null;
@@ -510,6 +589,7 @@ namespace SqlServerStandIn
             }
             if (asignaciones.Count > 0)
                 traduccion.Asignaciones = asignaciones;
+            TiparLiteralesCompuesta(t, inicio, columnas);
             traduccion.Columnas = columnas;
             CalificarOrderBy(t, inicio);
         }
@@ -519,8 +599,13 @@ namespace SqlServerStandIn
         private static void CalificarOrderBy(List<Token> t, int inicio)
         {
             int orden = BuscarNivel0(t, inicio, t.Count, x => x.Es("ORDER"));
-            if (orden < 0 || orden + 1 >= t.Count || !t[orden + 1].Es("BY") || BuscarNivel0(t, inicio, orden, x => x.Es("UNION") || x.Es("EXCEPT") || x.Es("INTERSECT")) >= 0)
+            if (orden < 0 || orden + 1 >= t.Count || !t[orden + 1].Es("BY"))
                 return;
+            if (BuscarNivel0(t, inicio, orden, x => x.Es("UNION") || x.Es("EXCEPT") || x.Es("INTERSECT")) >= 0)
+            {
+                NombrarOrderByCompuesto(t, inicio, orden);
+                return;
+            }
             int fin = BuscarNivel0(t, inicio, orden, x => x.Es("FROM") || x.Es("INTO") || x.Es("WHERE") || x.Es("GROUP") || x.Es("HAVING"));
             var calificados = new Dictionary<string, Token>(StringComparer.OrdinalIgnoreCase);
             var nombres = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
@@ -541,6 +626,27 @@ namespace SqlServerStandIn
                     && !nombres.Contains(t[a].Texto) && calificados.TryGetValue(t[a].Texto, out Token tabla))
                     t.InsertRange(a, new[] { tabla, Simbolo(".") });
             }
+        }
+
+        // ORDER BY name after a UNION: SQL Server takes the first member's item of that name (act.fecha), SQLite only
+        // an alias; the first qualified, unaliased item of that name in the first member gets it as its alias.
+        private static void NombrarOrderByCompuesto(List<Token> t, int inicio, int orden)
+        {
+            var pedidos = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+            foreach (var (a, b) in PartirPorComas(t, orden + 2, t.Count))
+                if (b > a && t[a].EsNombre && (b - a == 1 || t[a + 1].Es("ASC") || t[a + 1].Es("DESC")))
+                    pedidos.Add(t[a].Texto);
+            int fin = BuscarNivel0(t, inicio, orden, x => x.Es("FROM") || x.Es("UNION") || x.Es("EXCEPT") || x.Es("INTERSECT"));
+            var partes = PartirPorComas(t, inicio, fin < 0 ? orden : fin);
+            foreach (var (a, b) in partes)
+                if (b - a >= 2 && t[b - 2].Es("AS") || b - a == 1 && t[a].EsNombre)
+                    pedidos.Remove(t[b - 1].Texto);
+            var nombrar = new List<int>();
+            foreach (var (a, b) in partes)
+                if (b - a == 3 && t[a].EsNombre && t[a + 1].EsSimbolo(".") && t[a + 2].EsNombre && pedidos.Remove(t[a + 2].Texto))
+                    nombrar.Add(b);
+            for (int i = nombrar.Count - 1; i >= 0; i--)
+                t.InsertRange(nombrar[i], new[] { Palabra("AS"), t[nombrar[i] - 1] });
         }
 
         // ------------------------------------------------------------------ functions

@@ -100,21 +100,25 @@ namespace Comun.Auxiliar
             DateTime desde = inicio ?? DateTime.Now;
             DateTime hasta = fin ?? desde;
             Oportunidades.pnlActuacionRapida panel = new Oportunidades.pnlActuacionRapida();
+            Form ventana = new Form();
+            ventana.Controls.Add(panel);
             panel.Inicializar(trabajador.icodcli, -1, contexto);
             panel.FechaActuacion = desde.Date;
             panel.HoraIniAct = desde;
-            panel.TiempoSegundos = (int)(hasta > desde ? (hasta - desde).TotalSeconds : 0);
-            panel.ForzarMarcaAgenda = agenda;
+            ventana.Shown += (s, e) =>
+            {
+                panel.ForzarMarcaAgenda = agenda;
+                panel.TiempoSegundos = (int)(hasta > desde ? (hasta - desde).TotalSeconds : 0);
+            };
             panel.Aula = strCodAula;
 
-            using (Form ventana = new Form())
+            using (ventana)
             {
                 ventana.Text = "Actuación propia";
                 ventana.StartPosition = FormStartPosition.CenterParent;
                 ventana.ShowInTaskbar = false;
                 ventana.ClientSize = panel.Size;
                 panel.Dock = DockStyle.Fill;
-                ventana.Controls.Add(panel);
                 panel.ActuacionAgregada += s => ventana.DialogResult = DialogResult.OK;
                 if (ventana.ShowDialog(sender?.FindForm()) != DialogResult.OK) return creadas;
             }
@@ -151,6 +155,8 @@ namespace Comun.Auxiliar
             DateTime desde = inicio ?? DateTime.Now;
             DateTime hasta = fin ?? desde;
             Oportunidades.pnlActuacionRapida panel = new Oportunidades.pnlActuacionRapida();
+            Form ventana = new Form();
+            ventana.Controls.Add(panel);
             if (EsExpediente(llaves))
                 panel.Inicializar(contexto, Convert.ToInt32(llaves["inumexp"]), Convert.ToInt32(llaves["iyear"]));
             else
@@ -158,8 +164,11 @@ namespace Comun.Auxiliar
             panel.tipoAlta = tipoAlta;
             panel.FechaActuacion = desde.Date;
             panel.HoraIniAct = desde;
-            panel.TiempoSegundos = (int)(hasta > desde ? (hasta - desde).TotalSeconds : 0);
-            panel.ForzarMarcaAgenda = agenda;
+            ventana.Shown += (s, e) =>
+            {
+                panel.ForzarMarcaAgenda = agenda;
+                panel.TiempoSegundos = (int)(hasta > desde ? (hasta - desde).TotalSeconds : 0);
+            };
             panel.Aula = strCodAula;
             if (codusu > 0)
             {
@@ -167,14 +176,13 @@ namespace Comun.Auxiliar
                 panel.RespetarSubUsuAgenda = true;
             }
 
-            using (Form ventana = new Form())
+            using (ventana)
             {
                 ventana.Text = "Actuación rápida";
                 ventana.StartPosition = FormStartPosition.CenterParent;
                 ventana.ShowInTaskbar = false;
                 ventana.ClientSize = panel.Size;
                 panel.Dock = DockStyle.Fill;
-                ventana.Controls.Add(panel);
                 panel.ActuacionAgregada += s => { if (!esGrabarYSeguir) ventana.DialogResult = DialogResult.OK; };
                 ventana.ShowDialog(sender?.FindForm());
             }

@@ -189,6 +189,14 @@ namespace Comun.Auxiliar
         public static void TraerVentanaAlFrente(IntPtr hWnd, bool restaurar)
         {
             if (hWnd == IntPtr.Zero) return;
+            // A window of this process is brought forward by WinForms itself; another process's through user32.
+            if (System.Windows.Forms.Control.FromHandle(hWnd) is System.Windows.Forms.Form ventana)
+            {
+                if (restaurar && ventana.WindowState == System.Windows.Forms.FormWindowState.Minimized)
+                    ventana.WindowState = System.Windows.Forms.FormWindowState.Normal;
+                ventana.Activate();
+                return;
+            }
             if (restaurar && Win32API.IsIconic(hWnd) != IntPtr.Zero)
                 Win32API.ShowWindow(hWnd, SW_RESTORE);
             SetForegroundWindow(hWnd);

@@ -410,8 +410,8 @@ namespace Comun.Expedientes {
 
             // Takes the first group registered for the module, so the dictionary needs an entry
             // for it with at least one group.
-            gestorPestañas = new GestorPestañas( tabPrincipal, Modelo.Configuracion.Visualizacion.TipoGestorPestaña.Expedientes, Modelo.Gestor.ModulosControl.Expedientes,
-                                                        Modelo.Servicios.ServicioPerso.ServicioPerso.DicModuloEntidadGrupo[Modelo.Gestor.ModulosControl.Expedientes].Item1[0],
+            gestorPestañas = new GestorPestañas( tabPrincipal, Modelo.Configuracion.Visualizacion.TipoGestorPestaña.Expedientes, Modelo.Gestor.ModulosControl.ControlExpedientes,
+                                                        Modelo.Servicios.ServicioPerso.ServicioPerso.DicModuloEntidadGrupo[Modelo.Gestor.ModulosControl.ControlExpedientes].Item1[0],
                                                         Modelo.Servicios.ServicioExpedientes.ServicioExpedientes.getIdExpediente( inumexp, iyear ), false, false, default );
             gestorPestañas.tipoExp = tipoexpediente;
 

@@ -755,7 +755,7 @@ namespace Comun.Historial
             this.txtDescripcion.Size = new System.Drawing.Size(131, 52);
             this.txtDescripcion.SoloLectura = false;
             this.txtDescripcion.TabIndex = 0;
-            this.txtDescripcion.Tipo = Modelo.Configuracion.Visualizacion.TipoCampo.texto;
+            this.txtDescripcion.Tipo = Modelo.Configuracion.Visualizacion.TipoCampo.AutoCompletado;
             this.txtDescripcion.Valor = "";
             // 
             // pnlArea

@@ -1,12 +1,30 @@
 -- advAboUsu: the ledger accounts of the 2024 fiscal year; an account may carry a VAT type (tipoiva).
 CREATE TABLE [dbo].[2024cuentas] (
     [numcta] nvarchar(20) NOT NULL,
+    [descripcion] nvarchar(255) NULL,
+    [nif] nvarchar(255) NULL,
+    [numerolargo] nvarchar(255) NULL,
+    [domicilio] nvarchar(255) NULL,
+    [poblacion] nvarchar(255) NULL,
+    [provincia] nvarchar(255) NULL,
+    [codpostal] nvarchar(255) NULL,
+    [nacionalidad] nvarchar(255) NULL,
+    [telefono1] nvarchar(255) NULL,
+    [telefono2] nvarchar(255) NULL,
+    [telefono3] nvarchar(255) NULL,
+    [fax] nvarchar(255) NULL,
+    [movil] nvarchar(255) NULL,
+    [email] nvarchar(255) NULL,
+    [pagweb] nvarchar(255) NULL,
+    [cuentabanco] nvarchar(255) NULL,
+    [notas] nvarchar(255) NULL,
     [idiva] int NULL,
     [recargo] bit NULL,
     [igic] bit NULL,
     [idirpf] int NULL,
     [tipoirpf] smallint NULL,
     [claseiva] int NULL,
+    [IBAN] nvarchar(255) NULL,
     CONSTRAINT [PK_2024cuentas] PRIMARY KEY CLUSTERED ([numcta] ASC)
 )
 GO

@@ -226,6 +226,7 @@ CREATE TABLE [dbo].[clientes] (
     [irecnosms] smallint NULL,
     [irecnomail] smallint NULL,
     [usuario_cloud_auto] bit NULL,
+    [referencia] nvarchar(255) NULL,
     CONSTRAINT [PK_clientes] PRIMARY KEY CLUSTERED ([icodcli] ASC)
 )
 GO

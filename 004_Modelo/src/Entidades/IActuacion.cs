@@ -86,10 +86,10 @@ namespace Modelo.Entidades
         public DateTime? dfechaact_per { get; set; }
         public DateTime? dfechaavi { get; set; }
         public DateTime? dfechanotificacion { get; set; }
-        public DateTime dfecharec { get; set; }
+        public DateTime? dfecharec { get; set; }
         public DateTime? dfecharesolucion { get; set; }
-        public DateTime dfechase { get; set; }
-        public DateTime dfechaven { get; set; }
+        public DateTime? dfechase { get; set; }
+        public DateTime? dfechaven { get; set; }
         public string diagnostico { get; set; }
         public short? diashabiles { get; set; }
         public int? diasnotificacion { get; set; }
@@ -127,20 +127,20 @@ namespace Modelo.Entidades
         public decimal? fcosteterceros { get; set; }
         public decimal? fcostetotalbeneficio { get; set; }
         public decimal? fcostetotalcoste { get; set; }
-        public DateTime fechaaltar { get; set; }
-        public DateTime fechaCancelacion { get; set; }
-        public DateTime fechaConfirmacion { get; set; }
+        public DateTime? fechaaltar { get; set; }
+        public DateTime? fechaCancelacion { get; set; }
+        public DateTime? fechaConfirmacion { get; set; }
         public DateTime? fechacuentas { get; set; }
         public DateTime? fecharealizacion { get; set; }
-        public DateTime fechatareaini { get; set; }
-        public DateTime fechatareaven { get; set; }
+        public DateTime? fechatareaini { get; set; }
+        public DateTime? fechatareaven { get; set; }
         public double? fraccion { get; set; }
         public DateTime? googleDate { get; set; }
         public string googleID { get; set; }
         public string googleLoc { get; set; }
         public short? honogasto { get; set; }
-        public DateTime horaaltar { get; set; }
-        public DateTime horafin { get; set; }
+        public DateTime? horaaltar { get; set; }
+        public DateTime? horafin { get; set; }
         public DateTime? horafinact { get; set; }
         public DateTime? horainiact { get; set; }
         public DateTime? horainicio { get; set; }

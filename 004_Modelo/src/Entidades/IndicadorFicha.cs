@@ -38,7 +38,7 @@ namespace Modelo.Entidades
             this.visible = visible;
             this.version = version;
             this.unidades = unidades;
-            ToolTip = toolTip;
+            ToolTip = toolTip ?? titulo;
         }
 
         /// <summary>

@@ -217,8 +217,6 @@ namespace Modelo.Gestor
 
         EClientes = 76,
 
-        Clientes = 77,
-
         fichaCliente = 78,
 
         ModuloClientesPerso = 79,

@@ -418,7 +418,7 @@ namespace Comun.Clientes.Paneles
 
         public void GuardarDatos(clientes cliente)
         {
-            Modelo.Auxiliar.HistorialCampos.CamposHistorialAux ca = new Modelo.Auxiliar.HistorialCampos.CamposHistorialAux(instancia, numEmpresa, AppContext.AppContext.configuracion, AppContext.AppContext.Codusu, Modelo.Gestor.ModulosControl.Clientes);
+            Modelo.Auxiliar.HistorialCampos.CamposHistorialAux ca = new Modelo.Auxiliar.HistorialCampos.CamposHistorialAux(instancia, numEmpresa, AppContext.AppContext.configuracion, AppContext.AppContext.Codusu, Modelo.Gestor.ModulosControl.ControlClientes);
 
             //Guarda los datos de la ficha en el objeto cliente
             foreach (Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha nombre in datosGenerales.Keys)

@@ -317,7 +317,7 @@ namespace Comun.Clientes.Pestañas
 
         public void GuardarDatos()
         {
-            CamposHistorialAux actHistorialCampos = new CamposHistorialAux(instancia, numEmpresa, Comun.AppContext.AppContext.configuracion, Comun.AppContext.AppContext.Codusu, ModulosControl.Clientes);
+            CamposHistorialAux actHistorialCampos = new CamposHistorialAux(instancia, numEmpresa, Comun.AppContext.AppContext.configuracion, Comun.AppContext.AppContext.Codusu, ModulosControl.ControlClientes);
             foreach (campoPerfil campo in camposPerfil)
             {
                 MNCampo ctrl = getControl(campo.id);

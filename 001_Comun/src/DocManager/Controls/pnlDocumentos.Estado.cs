@@ -184,11 +184,12 @@ namespace Comun.DocManager.Controls
         {
             InicializarGrids();
             DataTable documentos = esExpediente
-                ? ServicioAdjuntos.obtenerAdjuntosExpedientesAndHistorial(_instancia, _numEmpresa, _inumexp, _iyear)
-                : ServicioAdjuntos.obtenerAdjuntosClientesAndHistorial(_instancia, _numEmpresa, _icodcli);
+                ? ServicioPropiedadesAdjun.obtenerAdjuntosPropiedadesAdjunExpediente(_instancia, _numEmpresa, _inumexp, _iyear, mostrarMensajeCorreo, mostrarCorreo, true, mostrarImagenCorreo)
+                : ServicioPropiedadesAdjun.obtenerAdjuntosPropiedadesAdjunCliente(_instancia, _numEmpresa, _icodcli, mostrarMensajeCorreo, mostrarCorreo, false, true, mostrarImagenCorreo);
             _correosFichaCargados = false;
             FiltrarDatosPorOrigen(documentos ?? new DataTable());
             ActualizarRowFilterDatos(null);
+            AplicarFiltroRapido();
             MostrarMsgVacio(true);
         }
 

@@ -741,7 +741,7 @@ namespace Comun.Expedientes.Paneles
 
         public void GuardarDatos(Modelo.Entidades.expedien expediente)
         {
-            var histCampos = new CamposHistorialAux(instancia, numEmpresa, AppContext.AppContext.configuracion, AppContext.AppContext.Codusu, Modelo.Gestor.ModulosControl.Expedientes);
+            var histCampos = new CamposHistorialAux(instancia, numEmpresa, AppContext.AppContext.configuracion, AppContext.AppContext.Codusu, Modelo.Gestor.ModulosControl.ControlExpedientes);
 
             foreach (var control in pnlFilasDatos.Controls)
             {

@@ -106,7 +106,8 @@ namespace Comun.Facturas.Pestañas
         private MNCampo CrearCampo(string etiqueta, TipoCampo tipo)
         {
             MNCampo campo = new MNCampo();
-            campo.Tipo = tipo;
+            campo.BotonSeleccion = tipo == TipoCampo.boton;
+            campo.Tipo = campo.BotonSeleccion ? TipoCampo.texto : tipo;
             campo.Etiqueta = etiqueta;
             campo.Dock = DockStyle.Top;
             campo.MinimumSize = new System.Drawing.Size(0, 43);

@@ -13,7 +13,7 @@ namespace Modelo.DAOs.AdjuntosClientesDao
         /// idAdjunto e idTabla son las que usa propiedadesAdjun.SQLBuildPropAdj para unir PropiedadesAdjun.
         /// </summary>
         private static readonly string[] CAMPOS_ADJUNTOS = { "icodcli", "inumexp", "iyear", "fechaactuacion", "linea", "fechadcto", "lineadcto",
-            "titulo", "nombrecarta", "origen", "sactuacion", "icodopor", "id", "idAdjunto", "idTabla", "tabla" };
+            "titulo", "nombrecarta", "origen", "sactuacion", "icodopor", "id", "idAdjunto", "idTabla", "tabla", "subidoftp" };
 
         private const string NULO_INT = "CAST(NULL AS int)";
         private const string NULO_FECHA = "CAST(NULL AS datetime)";
@@ -132,7 +132,7 @@ namespace Modelo.DAOs.AdjuntosClientesDao
                     estandar[0] = icodcli;
                     return estandar;
                 }
-                return new[] { icodcli, "inumexp", "iyear", fechaactuacion, linea, fechadcto, lineadcto, "titulo", nombrecarta, "origen", "sactuacion", "icodopor", "id", idAdjunto, "idTabla", "tabla" };
+                return new[] { icodcli, "inumexp", "iyear", fechaactuacion, linea, fechadcto, lineadcto, "titulo", nombrecarta, "origen", "sactuacion", "icodopor", "id", idAdjunto, "idTabla", "tabla", "subidoftp" };
             }
 
             private string[] nombresPorDefecto()
@@ -223,7 +223,7 @@ namespace Modelo.DAOs.AdjuntosClientesDao
             private string adjuntosCliente()
             {
                 string[] valores = { "C.icodcli", NULO_INT, NULO_INT, NULO_FECHA, CERO, "C.fecha", "C.linea", "C.descripcion", "C.imagen",
-                    OrigenesAdjuntos.BuildSQLOrigen("C"), NULO_TEXTO, NULO_INT, CERO, "C.idAdjun", "5", "'cliadjun'" };
+                    OrigenesAdjuntos.BuildSQLOrigen("C"), NULO_TEXTO, NULO_INT, CERO, "C.idAdjun", "CAST(5 AS smallint)", "'cliadjun'", "C.subidoftp" };
                 string[] campos = nombres(AliasCamposConsultaAdjuntos.FECHAACTUACION, AliasCamposConsultaAdjuntos.LINEA, alias.cliadjun_fechadcto,
                     AliasCamposConsultaAdjuntos.LINEADCTO, AliasCamposConsultaAdjuntos.NOMBRECARTA);
 
@@ -246,7 +246,7 @@ namespace Modelo.DAOs.AdjuntosClientesDao
             private string historialClienteAdjuntos()
             {
                 string[] valores = { "c.icodcli", NULO_INT, NULO_INT, "c.dfechaactuacion", "c.lineaactu", "c.fecha", "c.linea", "c.descripcion", "c.imagen",
-                    "'" + OrigenesAdjuntos.AdjuntoHistorial + "'", "s.sactuacion", "s.icodopor", CERO, "c.idAdjun", "6", "'cliimage'" };
+                    "'" + OrigenesAdjuntos.AdjuntoHistorial + "'", "s.sactuacion", "s.icodopor", CERO, "c.idAdjun", "CAST(6 AS smallint)", "'cliimage'", "c.subidoftp" };
                 string[] campos = nombres(alias.cliimagedcto_fechaactuacion, alias.cliimagedcto_lineaactu, alias.cliimagedcto_fechadcto,
                     alias.cliimagedcto_lineadcto, AliasCamposConsultaAdjuntos.NOMBRECARTA);
                 List<string> donde = condiciones(clienteSiProcede("c.icodcli"),
@@ -259,7 +259,7 @@ namespace Modelo.DAOs.AdjuntosClientesDao
             private string historialClienteDocumentos()
             {
                 string[] valores = { "c.icodcli", NULO_INT, NULO_INT, "c.fechaactuacion", "c.linea", "c.fechadcto", "c.lineadcto", "c.titulo", "c.nombrecarta",
-                    "'" + OrigenesAdjuntos.DocumentoHistorial + "'", "s.sactuacion", "s.icodopor", CERO, "c.idAdjun", "7", "'clidcto'" };
+                    "'" + OrigenesAdjuntos.DocumentoHistorial + "'", "s.sactuacion", "s.icodopor", CERO, "c.idAdjun", "CAST(7 AS smallint)", "'clidcto'", "c.subidoftp" };
                 string[] campos = nombres(alias.cliimagedcto_fechaactuacion, alias.cliimagedcto_lineaactu, alias.cliimagedcto_fechadcto,
                     alias.cliimagedcto_lineadcto, AliasCamposConsultaAdjuntos.NOMBRECARTA);
                 List<string> donde = condiciones(clienteSiProcede("c.icodcli"),
@@ -277,7 +277,7 @@ namespace Modelo.DAOs.AdjuntosClientesDao
             private string oportunidadesAdjuntos()
             {
                 string[] valores = { "O.icodcli", NULO_INT, NULO_INT, NULO_FECHA, CERO, "O.fecha", "O.linea", "O.descripcion", "O.imagen",
-                    "'" + OrigenesAdjuntos.AdjuntoOportunidad + "'", NULO_TEXTO, "O.icodopor", "O.id", "O.id", "8", "'oporadjun'" };
+                    "'" + OrigenesAdjuntos.AdjuntoOportunidad + "'", NULO_TEXTO, "O.icodopor", "O.id", "O.id", "CAST(8 AS smallint)", "'oporadjun'", "O.subidoftp" };
                 string[] campos = nombres(alias.opor_fechaactuacion, alias.opor_linea, alias.opor_fechadcto, alias.opor_lineadcto, alias.opor_nombrecarta);
                 return rama(valores, campos, "oporadjun O", condiciones(condicionOportunidad()), null);
             }
@@ -285,7 +285,7 @@ namespace Modelo.DAOs.AdjuntosClientesDao
             private string oportunidadesDocumentos()
             {
                 string[] valores = { "O.icodcli", NULO_INT, NULO_INT, "O.fechaoportunidad", "O.linea", "O.fechadcto", "O.lineadcto", "O.titulo", "O.nombrecarta",
-                    "'" + OrigenesAdjuntos.DocumentoOportunidad + "'", NULO_TEXTO, "O.icodopor", "O.id", "O.id", "9", "'opordcto'" };
+                    "'" + OrigenesAdjuntos.DocumentoOportunidad + "'", NULO_TEXTO, "O.icodopor", "O.id", "O.id", "CAST(9 AS smallint)", "'opordcto'", "O.subidoftp" };
                 string[] campos = nombres(alias.opor_fechaactuacion, alias.opor_linea, alias.opor_fechadcto, alias.opor_lineadcto, alias.opor_nombrecarta);
                 return rama(valores, campos, "opordcto O", condiciones(condicionOportunidad()), null);
             }
@@ -293,7 +293,7 @@ namespace Modelo.DAOs.AdjuntosClientesDao
             private string adjuntosObligaciones()
             {
                 string[] valores = { "D.icodcli", NULO_INT, NULO_INT, NULO_FECHA, CERO, "A.fecha", "A.id", "A.descripcion", "A.adjunto",
-                    "'" + OrigenesAdjuntos.AdjuntoObligaciones + "'", NULO_TEXTO, NULO_INT, "A.id", "A.id", "12", "'cliobligdetailadj'" };
+                    "'" + OrigenesAdjuntos.AdjuntoObligaciones + "'", NULO_TEXTO, NULO_INT, "A.id", "A.id", "CAST(12 AS smallint)", "'cliobligdetailadj'", "A.subidoftp" };
                 string[] campos = nombres(alias.clioblig_fechaactuacion, alias.clioblig_linea, alias.clioblig_fechadcto, alias.clioblig_lineadcto, alias.clioblig_nombrecarta);
                 string condicion = filtros.filtrarPorObligacion ? "A.id_cliobligdetail = " + par(p.ICodOblig) : clienteSiProcede("D.icodcli");
                 return rama(valores, campos, "cliobligdetailadj A LEFT JOIN clientesobligdetalles D ON D.id = A.id_cliobligdetail", condiciones(condicion), null);
@@ -302,7 +302,7 @@ namespace Modelo.DAOs.AdjuntosClientesDao
             private string adjuntosVencimientos()
             {
                 string[] valores = { "B.icodcli", NULO_INT, NULO_INT, NULO_FECHA, CERO, "A.fecha", "A.id", "A.descripcion", "A.adjunto",
-                    "'" + OrigenesAdjuntos.AdjuntoVencimiento + "'", NULO_TEXTO, NULO_INT, "A.id", "A.id", "13", "'cliVenAdj'" };
+                    "'" + OrigenesAdjuntos.AdjuntoVencimiento + "'", NULO_TEXTO, NULO_INT, "A.id", "A.id", "CAST(13 AS smallint)", "'cliVenAdj'", "A.subidoftp" };
                 string[] campos = nombres(AliasCamposConsultaAdjuntos.FECHAACTUACION, AliasCamposConsultaAdjuntos.LINEA, alias.clivto_fechadcto, alias.clivto_idadjunto, alias.clivto_nombrecarta);
                 string condicion = filtros.filtrarPorVencimiento ? "A.idcliven = " + par(p.iCodVto) : clienteSiProcede("B.icodcli");
                 return rama(valores, campos, "cliVenAdj A LEFT JOIN clivencimientos B ON B.id = A.idcliven", condiciones(condicion), null);
@@ -311,7 +311,7 @@ namespace Modelo.DAOs.AdjuntosClientesDao
             private string adjuntosSocial()
             {
                 string[] valores = { "A.icodcli", NULO_INT, NULO_INT, NULO_FECHA, "A.linea", "A.fecha", "A.id", "A.titulo", "A.ruta",
-                    "'" + OrigenesAdjuntos.AdjuntoSocial + "'", NULO_TEXTO, NULO_INT, "A.id", "A.id", "21", "'socieAdjuntos'" };
+                    "'" + OrigenesAdjuntos.AdjuntoSocial + "'", NULO_TEXTO, NULO_INT, "A.id", "A.id", "CAST(21 AS smallint)", "'socieAdjuntos'", "A.subidoftp" };
                 string[] campos = nombres(AliasCamposConsultaAdjuntos.FECHAACTUACION, AliasCamposConsultaAdjuntos.LINEA, alias.socieadjunto_fecha,
                     AliasCamposConsultaAdjuntos.LINEADCTO, alias.socieadjunto_nombrecarta);
                 List<string> donde = condiciones(clienteSiProcede("A.icodcli"),
@@ -322,7 +322,7 @@ namespace Modelo.DAOs.AdjuntosClientesDao
             private string adjuntosPoderes()
             {
                 string[] valores = { "P.icodcli", NULO_INT, NULO_INT, NULO_FECHA, CERO, "A.fecha", "A.linea", "A.descripcion", "A.Imagen",
-                    "'" + OrigenesAdjuntos.AdjuntoPoderes + "'", NULO_TEXTO, NULO_INT, "A.inumpoder", "A.idAdjun", "24", "'podeadj'" };
+                    "'" + OrigenesAdjuntos.AdjuntoPoderes + "'", NULO_TEXTO, NULO_INT, "A.inumpoder", "A.idAdjun", "CAST(24 AS smallint)", "'podeadj'", "A.subidoftp" };
                 string condicion = filtros.filtrarPorPoder ? "A.inumpoder = " + par(p.iNumPoder) : clienteSiProcede("P.icodcli");
                 return rama(valores, nombresPorDefecto(), "podeadj A LEFT JOIN poderes P ON P.inumpoder = A.inumpoder", condiciones(condicion), null);
             }
@@ -330,21 +330,21 @@ namespace Modelo.DAOs.AdjuntosClientesDao
             private string adjuntosContrario()
             {
                 string[] valores = { "A.icodclicon", NULO_INT, NULO_INT, NULO_FECHA, CERO, "A.fecha", "A.linea", "A.descripcion", "A.imagen",
-                    "'" + OrigenesAdjuntos.Adjunto + "'", NULO_TEXTO, NULO_INT, CERO, "A.idAdjun", "23", "'contadjun'" };
+                    "'" + OrigenesAdjuntos.Adjunto + "'", NULO_TEXTO, NULO_INT, CERO, "A.idAdjun", "CAST(23 AS smallint)", "'contadjun'", "A.subidoftp" };
                 return rama(valores, nombresPorDefecto(), "contadjun A", condiciones(clienteSiProcede("A.icodclicon")), null);
             }
 
             private string adjuntosArticulos()
             {
                 string[] valores = { NULO_INT, NULO_INT, NULO_INT, NULO_FECHA, CERO, "A.fecha", "A.linea", "A.descripcion", "A.imagen",
-                    "'" + OrigenesAdjuntos.Adjunto + "'", NULO_TEXTO, NULO_INT, "A.id", "A.idAdjun", "25", "'artadjun'" };
+                    "'" + OrigenesAdjuntos.Adjunto + "'", NULO_TEXTO, NULO_INT, "A.id", "A.idAdjun", "CAST(25 AS smallint)", "'artadjun'", "A.subidoftp" };
                 return rama(valores, nombresPorDefecto(), "artadjun A", condiciones(todo ? null : "A.id = " + par(p.IdArticulo)), null);
             }
 
             private string adjuntosFicheroPerso()
             {
                 string[] valores = { "A.codcolab", NULO_INT, NULO_INT, NULO_FECHA, "A.linea", "A.fecha", "A.linea", "A.descripcion", "A.imagen",
-                    "'" + OrigenesAdjuntos.Adjunto + "'", NULO_TEXTO, NULO_INT, CERO, "A.idAdjun", "22", "'attach'" };
+                    "'" + OrigenesAdjuntos.Adjunto + "'", NULO_TEXTO, NULO_INT, CERO, "A.idAdjun", "CAST(22 AS smallint)", "'attach'", "A.subidoftp" };
                 string[] campos = nombres(AliasCamposConsultaAdjuntos.FECHAACTUACION, "linea", AliasCamposConsultaAdjuntos.FECHADCTO,
                     AliasCamposConsultaAdjuntos.LINEADCTO, AliasCamposConsultaAdjuntos.NOMBRECARTA, icodcli: "codcolab");
                 List<string> donde = condiciones(todo ? null : "A.codcolab = " + par(p.iCodCli) + " AND A.tipo = " + par(p.Tipo));
@@ -354,7 +354,7 @@ namespace Modelo.DAOs.AdjuntosClientesDao
             private string adjuntosExpedientes()
             {
                 string[] valores = { NULO_INT, "E.inumexp", "E.iyear", NULO_FECHA, CERO, "E.fecha", "E.linea", "E.descripcion", "E.imagen",
-                    OrigenesAdjuntos.BuildSQLOrigen("E"), NULO_TEXTO, NULO_INT, CERO, "E.idAdjun", "1", "'expadjun'" };
+                    OrigenesAdjuntos.BuildSQLOrigen("E"), NULO_TEXTO, NULO_INT, CERO, "E.idAdjun", "CAST(1 AS smallint)", "'expadjun'", "E.subidoftp" };
                 string[] campos = nombres(alias.expadjun_fechaactuacion, alias.expadjun_lineaactu, alias.expadjun_fechadcto,
                     alias.expadjun_lineadcto, AliasCamposConsultaAdjuntos.NOMBRECARTA, alias.expadjun_idadjun);
 
@@ -375,7 +375,7 @@ namespace Modelo.DAOs.AdjuntosClientesDao
             private string historialExpedienteAdjuntos(bool porFase)
             {
                 string[] valores = { NULO_INT, "e.inumexp", "e.iyear", "e.dfechaactuacion", "e.lineaactu", "e.fecha", "e.linea", "e.descripcion", "e.imagen",
-                    "'" + OrigenesAdjuntos.AdjuntoHistorial + "'", "s.sactuacion", NULO_INT, CERO, "e.idAdjun", "2", "'expimage'" };
+                    "'" + OrigenesAdjuntos.AdjuntoHistorial + "'", "s.sactuacion", NULO_INT, CERO, "e.idAdjun", "CAST(2 AS smallint)", "'expimage'", "e.subidoftp" };
                 string[] campos = nombres(alias.expimagedcto_fechaactuacion, alias.expimagedcto_linea, alias.expimagedcto_fechadcto,
                     alias.expimagedcto_lineadcto, AliasCamposConsultaAdjuntos.NOMBRECARTA);
                 List<string> donde = condiciones(condicionExpediente("e"),
@@ -389,7 +389,7 @@ namespace Modelo.DAOs.AdjuntosClientesDao
             private string historialExpedienteDocumentos()
             {
                 string[] valores = { NULO_INT, "e.inumexp", "e.iyear", "e.fechaactuacion", "e.linea", "e.fechadcto", "e.lineadcto", "e.titulo", "e.nombrecarta",
-                    "'" + OrigenesAdjuntos.DocumentoHistorial + "'", "s.sactuacion", NULO_INT, CERO, "e.idAdjun", "3", "'expedcto'" };
+                    "'" + OrigenesAdjuntos.DocumentoHistorial + "'", "s.sactuacion", NULO_INT, CERO, "e.idAdjun", "CAST(3 AS smallint)", "'expedcto'", "e.subidoftp" };
                 string[] campos = nombres(alias.expimagedcto_fechaactuacion, alias.expimagedcto_linea, alias.expimagedcto_fechadcto,
                     alias.expimagedcto_lineadcto, AliasCamposConsultaAdjuntos.NOMBRECARTA);
                 List<string> donde = condiciones(condicionExpediente("e"),
@@ -402,7 +402,7 @@ namespace Modelo.DAOs.AdjuntosClientesDao
             private string[] valoresDocs(string origen)
             {
                 return new[] { "D.icodcli", "D.inumexp", "D.iyear", "D.fecha", "D.linea", "D.fechaAlta", "D.id", "D.titulo", "D.ruta",
-                    origen, NULO_TEXTO, NULO_INT, "D.id", "D.id", "4", "'docs'" };
+                    origen, NULO_TEXTO, NULO_INT, "D.id", "D.id", "CAST(4 AS smallint)", "'docs'", "D.subidoftp" };
             }
 
             private string[] camposDocs()

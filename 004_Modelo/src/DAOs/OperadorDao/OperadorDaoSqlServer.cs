@@ -355,7 +355,7 @@ namespace Modelo.DAOs.OperadorDao
 
             DataTable tabla = FactoriaConexionSqlServer.ejecutarConsultaLectura(ObtenerConfiguracion.getConexionTablaComun(instancia), sql, parametros);
             if (tabla.Rows.Count > 0)
-                return parsearFilaOperador(tabla.Rows[0]);
+                return parsearFilaOperadorLogin(tabla.Rows[0]);
             return null;
         }
 
@@ -367,7 +367,7 @@ namespace Modelo.DAOs.OperadorDao
 
             DataTable tabla = FactoriaConexionSqlServer.ejecutarConsultaLectura(ObtenerConfiguracion.getConexionTablaComun(instancia), sql, parametros);
             if (tabla.Rows.Count > 0)
-                return parsearFilaOperador(tabla.Rows[0]);
+                return parsearFilaOperadorLogin(tabla.Rows[0]);
             return null;
         }
 
