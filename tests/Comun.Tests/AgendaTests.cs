@@ -33,9 +33,6 @@ namespace Comun.Tests
             codope = ServicioOperador.buscarOperador(null, LoginTests.OPERADOR, false).CodOpe;
             string empresa = ObtenerConfiguracion.getConexionEmpresa(null, 1);
             // With no client or case file chosen, the appointment goes to the practice's own record, client 0, for the operator's user.
-            if (ServicioClientes.buscarCliente(null, 1, 0, false) == null)
-                FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "INSERT INTO clientes (icodcli, snombrecli, tipobd) VALUES (@icodcli, @snombrecli, @tipobd)",
-                    new List<Parametro> { new Parametro(DbType.Int32, "icodcli", 0), new Parametro(DbType.String, "snombrecli", "Despacho"), new Parametro(DbType.Int32, "tipobd", 0) });
             if (FactoriaConexionSqlServer.ejecutarConsultaLectura(empresa, "SELECT icodsubusu FROM subusu WHERE icodsubusu = @icodsubusu",
                     new List<Parametro> { new Parametro(DbType.Int32, "icodsubusu", codope) }, null).Rows.Count == 0)
                 FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "INSERT INTO subusu (icodsubusu, nombre) VALUES (@icodsubusu, @nombre)",

@@ -26,10 +26,6 @@ namespace Comun.Tests
         public ClientesTests(ServidorSqlFixture servidor)
         {
             LoginTests.Preparar(servidor);
-            string empresa = ObtenerConfiguracion.getConexionEmpresa(null, 1);
-            if (Modelo.Factorias.Servicios.ServicioClientes.buscarCliente(null, 1, 0, false) == null)
-                FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "INSERT INTO clientes (icodcli, snombrecli, tipobd) VALUES (@icodcli, @snombrecli, @tipobd)",
-                    new List<Parametro> { new Parametro(DbType.Int32, "icodcli", 0), new Parametro(DbType.String, "snombrecli", "Despacho"), new Parametro(DbType.Int32, "tipobd", 0) });
         }
 
         [Fact]

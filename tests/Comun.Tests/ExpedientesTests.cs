@@ -31,10 +31,9 @@ namespace Comun.Tests
         {
             LoginTests.Preparar(servidor);
             string empresa = ObtenerConfiguracion.getConexionEmpresa(null, 1);
-            foreach (int icodcli in new[] { 0, ICODCLI })
-                if (Modelo.Factorias.Servicios.ServicioClientes.buscarCliente(null, 1, icodcli, false) == null)
-                    FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "INSERT INTO clientes (icodcli, snombrecli, tipobd) VALUES (@icodcli, @snombrecli, @tipobd)",
-                        new List<Parametro> { new Parametro(DbType.Int32, "icodcli", icodcli), new Parametro(DbType.String, "snombrecli", icodcli == 0 ? "Despacho" : "Marta Sanz"), new Parametro(DbType.Int32, "tipobd", 0) });
+            if (Modelo.Factorias.Servicios.ServicioClientes.buscarCliente(null, 1, ICODCLI, false) == null)
+                FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "INSERT INTO clientes (icodcli, snombrecli, tipobd) VALUES (@icodcli, @snombrecli, @tipobd)",
+                    new List<Parametro> { new Parametro(DbType.Int32, "icodcli", ICODCLI), new Parametro(DbType.String, "snombrecli", "Marta Sanz"), new Parametro(DbType.Int32, "tipobd", 0) });
             FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "DELETE FROM expedien WHERE inumexp = @inumexp AND iyear = @iyear",
                 new List<Parametro> { new Parametro(DbType.Int32, "inumexp", INUMEXP), new Parametro(DbType.Int32, "iyear", IYEAR) });
             FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "INSERT INTO expedien (inumexp, iyear, expediente, descripcion, codcliente, dfechaalta) VALUES (@inumexp, @iyear, @expediente, @descripcion, @codcliente, @dfechaalta)",

@@ -33,6 +33,11 @@ namespace Comun.Tests
             if (ServicioOperador.buscarOperador(null, OPERADOR, false) == null)
                 FactoriaConexionSqlServer.ejecutarConsultaEscritura(servidor.CadenaConexion, "INSERT INTO operador (operador, Clave) VALUES (@operador, @Clave)",
                     new List<Parametro> { new Parametro(DbType.String, "operador", OPERADOR), new Parametro(DbType.String, "Clave", PasswordEncrypter.Crypt(CLAVE)) });
+            // The practice's own record, client 0: the main window opened with no case file shows it, and an
+            // appointment with no client goes to it.
+            if (ServicioClientes.buscarCliente(null, 1, 0, false) == null)
+                FactoriaConexionSqlServer.ejecutarConsultaEscritura(Modelo.Configuracion.ObtenerConfiguracion.getConexionEmpresa(null, 1), "INSERT INTO clientes (icodcli, snombrecli, tipobd) VALUES (@icodcli, @snombrecli, @tipobd)",
+                    new List<Parametro> { new Parametro(DbType.Int32, "icodcli", 0), new Parametro(DbType.String, "snombrecli", "Despacho"), new Parametro(DbType.Int32, "tipobd", 0) });
             AppContext.AppContext.context = new ApplicationContext();
         }
 

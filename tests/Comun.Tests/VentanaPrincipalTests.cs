@@ -1,10 +1,6 @@
 using System;
-using System.Collections.Generic;
-using System.Data;
 using System.Windows.Forms;
 using Comun.DocManager;
-using Modelo.Configuracion;
-using Modelo.DAOs.Factorias;
 using Modelo.Tests;
 using Xunit;
 
@@ -20,11 +16,6 @@ namespace Comun.Tests
         public VentanaPrincipalTests(ServidorSqlFixture servidor)
         {
             LoginTests.Preparar(servidor);
-            // The main window opened with no case file shows the practice's own record, client 0.
-            string empresa = ObtenerConfiguracion.getConexionEmpresa(null, 1);
-            if (Modelo.Factorias.Servicios.ServicioClientes.buscarCliente(null, 1, 0, false) == null)
-                FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "INSERT INTO clientes (icodcli, snombrecli, tipobd) VALUES (@icodcli, @snombrecli, @tipobd)",
-                    new List<Parametro> { new Parametro(DbType.Int32, "icodcli", 0), new Parametro(DbType.String, "snombrecli", "Despacho"), new Parametro(DbType.Int32, "tipobd", 0) });
         }
 
         [Fact]
