@@ -49,13 +49,6 @@ namespace Comun.Expedientes.Pestañas.Bienes
 
         private void btnAceptar_Click(object sender, EventArgs e)
         {
-            if (string.IsNullOrWhiteSpace((string)nombre.Valor))
-            {
-                MessageBoxHelper.ShowInfo("Debe indicar el nombre del propietario");
-                DialogResult = DialogResult.None;
-                return;
-            }
-
             BienesPropietarios propietario = ObtenerPropietario();
             propietario.nombre = (string)nombre.Valor;
             propietario.porcentaje = porcentaje.Valor == null ? (decimal?)null : Convert.ToDecimal(porcentaje.Valor);
