@@ -26,11 +26,6 @@ namespace Comun
 
         private void btnAceptar_Click(object sender, EventArgs e)
         {
-            if (string.IsNullOrWhiteSpace(txtDescripcion.Text))
-            {
-                MessageBoxHelper.ShowInfo("Escribe la descripción del concepto");
-                return;
-            }
             Modelo.Factorias.Servicios.ServicioOportunidades.crearConceptoPredefinido(instancia, numEmpresa, indice, campo, txtDescripcion.Text.Trim());
             DialogResult = DialogResult.OK;
             Close();
