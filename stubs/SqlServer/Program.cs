@@ -171,7 +171,7 @@ namespace SqlServerStandIn
                 }
             }
             if (temporal)
-                servidor.CarpetaDatos = Path.Combine(Path.GetTempPath(), "sqlserver-standin-" + Environment.ProcessId);
+                servidor.CarpetaDatos = Path.Combine(Path.GetTempPath(), "sqlserver-standin-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(servidor.CarpetaDatos);
             try
             {
