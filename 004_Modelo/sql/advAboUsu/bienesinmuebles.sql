@@ -1,0 +1,33 @@
+-- advAboUsu: a case file's properties (Bienes tab): registry, valuation and auction data.
+CREATE TABLE [dbo].[bienesinmuebles] (
+    [id] int IDENTITY(1,1) NOT NULL,
+    [inumexp] int NOT NULL,
+    [iyear] int NOT NULL,
+    [tipo] nvarchar(255) NULL,
+    [descripcion] nvarchar(255) NULL,
+    [direccion] nvarchar(255) NULL,
+    [codpostal] nvarchar(255) NULL,
+    [poblacion] nvarchar(255) NULL,
+    [provincia] nvarchar(255) NULL,
+    [numFinca] nvarchar(255) NULL,
+    [fechaCargas] datetime NULL,
+    [registro] nvarchar(255) NULL,
+    [numRegistro] nvarchar(255) NULL,
+    [localidadRegistral] nvarchar(255) NULL,
+    [ocupantes] nvarchar(255) NULL,
+    [porConstruccion] decimal(18, 4) NULL,
+    [superficie] nvarchar(255) NULL,
+    [nombrePerito] nvarchar(255) NULL,
+    [fechaNombramiento] datetime NULL,
+    [fechaAceptacion] datetime NULL,
+    [valorPericial] decimal(18, 4) NULL,
+    [fechaValorPericial] datetime NULL,
+    [fechaSubasta] datetime NULL,
+    [entidad] nvarchar(255) NULL,
+    [resultado] nvarchar(255) NULL,
+    [valorSubasta] decimal(18, 4) NULL,
+    [fechaValorSubasta] datetime NULL,
+    [notas] nvarchar(max) NULL,
+    CONSTRAINT [PK_bienesinmuebles] PRIMARY KEY CLUSTERED ([id] ASC)
+)
+GO
