@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using Controles.Grid;
-using Modelo.Contexto;
 
 namespace Comun.Clientes.Pestañas.DatosSociales.CuentasAnuales
 {
@@ -12,73 +11,38 @@ namespace Comun.Clientes.Pestañas.DatosSociales.CuentasAnuales
     /// <summary>
     /// Cuentas anuales de la sociedad (pestaña "Cuentas anuales" de los datos sociales). La clave de cada registro es línea y fecha (TieneDosPK).
     /// </summary>
-    public partial class pnlCuentasAnuales : Comun.Auxiliar.MNElementList
+    public class pnlCuentasAnuales : pnlListaDatoSocial
     {
-        public pnlCuentasAnuales() : base()
+        protected override string ClaveRegistro { get { return @"Comun\DatosSociales\cuentasanuales"; } }
+
+        protected override List<IColumnaGrid> ColumnasDatos()
         {
-            InitializeComponent();
+            return new List<IColumnaGrid>
+            {
+                new ColumnaGridTexto("Cuentas", "cuentas", 250),
+                new ColumnaGridTexto("Presentado", "presentado", 100)
+            };
         }
 
-        public void Inicializar(ContextoUsu contexto, int icodcli)
-        {
-            bco = contexto;
-            _instancia = ((ContextoCom)contexto).instancia;
-            _numEmpresa = contexto.numEmpresa;
-            _codigo = icodcli;
-
-            CrearRejilla(CrearColumnas(), @"Comun\DatosSociales\cuentasanuales", "Fecha", true);
-        }
-
-        private List<IColumnaGrid> CrearColumnas()
-        {
-            List<IColumnaGrid> columnas = new List<IColumnaGrid>();
-            // linea y fecha forman la clave: deben seguir en la lista aunque linea no se vea.
-            columnas.Add(new ColumnaGridTexto("", "linea", 5, false));
-            columnas.Add(new ColumnaGridFecha("Fecha", "fecha"));
-            columnas.Add(new ColumnaGridTexto("Cuentas", "cuentas", 250));
-            columnas.Add(new ColumnaGridTexto("Presentado", "presentado", 100));
-            return columnas;
-        }
-
-        protected override DataTable CargarDatos()
+        protected override DataTable Obtener()
         {
             return ServicioDatosSociales.obtenerCuentas(_instancia, _numEmpresa, _codigo, Contrario);
         }
 
-        protected override void Altas()
+        protected override void Borrar(DateTime fecha, int linea)
         {
-            using (frmModificarCuentasAnuales f = new frmModificarCuentasAnuales(_instancia, _numEmpresa, _codigo, null, null, Contrario))
-            {
-                if (f.ShowDialog() == DialogResult.OK)
-                {
-                    PrimaryKeys[PK_UNO] = f.Elemento.linea;
-                    PrimaryKeys[PK_DOS] = f.Elemento.fecha;
-                    CargarTabla(true);
-                }
-            }
+            ServicioDatosSociales.borrarCuenta(_instancia, _numEmpresa, _codigo, fecha, linea, Contrario);
         }
 
-        protected override void EliminarElemento()
+        protected override Form CrearFormulario(int? linea, DateTime? fecha)
         {
-            int linea = getElementoGrid<int>("linea", -1);
-            DateTime? fecha = getElementoGrid<DateTime?>("fecha", -1);
-            if (linea < 0 || !fecha.HasValue) return;
-            ServicioDatosSociales.borrarCuenta(_instancia, _numEmpresa, _codigo, getFecha().Value, getPKUno(), Contrario);
+            return new frmModificarCuentasAnuales(_instancia, _numEmpresa, _codigo, linea, fecha, Contrario);
         }
 
-        protected override void ModificarElemento()
+        protected override void LeerClave(Form formulario, out int linea, out DateTime fecha)
         {
-            int linea = getElementoGrid<int>("linea", -1);
-            DateTime? fecha = getElementoGrid<DateTime?>("fecha", -1);
-            if (linea < 0 || !fecha.HasValue) return;
-            using (frmModificarCuentasAnuales f = new frmModificarCuentasAnuales(_instancia, _numEmpresa, _codigo, getPKUno(), getFecha().Value, Contrario))
-            {
-                if (f.ShowDialog() == DialogResult.OK)
-                {
-                    PrimaryKeys[PK_DOS] = f.Elemento.fecha;
-                    CargarTabla(true);
-                }
-            }
+            linea = ((frmModificarCuentasAnuales)formulario).Elemento.linea;
+            fecha = ((frmModificarCuentasAnuales)formulario).Elemento.fecha;
         }
     }
 }
