@@ -45,8 +45,8 @@ namespace Modelo.Correo
             // mono, old .NETs
             FieldInfo field = typeof(System.Net.Mail.SmtpClient).GetField("clientDomain", BindingFlags.NonPublic | BindingFlags.Instance);
 
-            // If neither name exists the result is null, and Initialize will then throw on
-            // SetValue.
+            // If neither name exists (Mono's SmtpClient has neither) the result is null, and
+            // Initialize then keeps the base class value.
             if (null == field)
             {
                 // .NET 4.5 with new localhostname field
@@ -68,7 +68,7 @@ namespace Modelo.Correo
             {
                 // This writes the private field through reflection, so it must run after the base
                 // constructor has set its own value.
-                localHostName.SetValue(this, fixedHostname.HostName + "." + fixedHostname.DomainName);
+                localHostName?.SetValue(this, fixedHostname.HostName + "." + fixedHostname.DomainName);
             }
         }
     }
