@@ -150,13 +150,13 @@ namespace Modelo.Correo {
                             else
                                 inline = new Attachment(new MemoryStream(adj.contenido), nombre);
 
-                            inline.Name = nombre;
                             inline.NameEncoding = System.Text.Encoding.UTF8;
                             inline.ContentId = adj.ContentID;
 
                             string tipo = ObtenerTipoPorExtension(adj.nombre);
                             if (!string.IsNullOrEmpty(tipo))
                                 inline.ContentType = new System.Net.Mime.ContentType(tipo);
+                            inline.Name = nombre;
 
                             mensaje.Attachments.Add(inline);
                         }
@@ -178,11 +178,11 @@ namespace Modelo.Correo {
                             {
                             }
 
-                            att.Name = adj.ContentID;
-
                             string tipo = ObtenerTipoPorExtension(adj.nombre);
                             if (!string.IsNullOrEmpty(tipo))
                                 att.ContentType = new System.Net.Mime.ContentType(tipo);
+
+                            att.Name = adj.ContentID;
 
                             att.ContentDisposition.DispositionType = "attachment";
 
