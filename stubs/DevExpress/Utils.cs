@@ -117,9 +117,11 @@ namespace DevExpress.Utils
         public bool CloseOnOuterClick { get; set; } = true;
     }
 
-    /// <summary>A panel shown beside its owner control on demand.</summary>
+    /// <summary>A panel shown beside its owner control on demand: hidden until shown, as the control starts.</summary>
     public class FlyoutPanel : XtraEditors.PanelControl
     {
+        public FlyoutPanel() => Visible = false;
+
         public Control OwnerControl { get; set; }
         public FlyoutPanelOptions Options { get; } = new FlyoutPanelOptions();
         public FlyoutPanelBeakPanelOptions OptionsBeakPanel { get; } = new FlyoutPanelBeakPanelOptions();
