@@ -191,6 +191,7 @@ namespace Comun.Clientes
             this.Text = string.Format("{0} {1}", Comun.AppContext.AppContext.EtiquetasIni.etiquetaPorTipoCliente(_tipoOrigen, false), cliente.codigo);
 
             pnlDatosGenerales.CargarDatos(cliente, false);
+            pnlDatosGenerales.Visible = true;
             esEditable = !EsBaja() || operador.bmodifCliBaja;
             esHistoEditable = !EsBaja() || operador.bmodifHistCliBaja;
 
@@ -445,6 +446,8 @@ namespace Comun.Clientes
         {
             if (string.IsNullOrWhiteSpace(pnlDatosGenerales.nombreFicha))
             {
+                // btnGuardar's DialogResult (OK) would close the form and keep the new record: a refused save leaves it open.
+                DialogResult = DialogResult.None;
                 MessageBoxHelper.ShowInfo("Para poder guardar la ficha debes cubrir el nombre.");
                 return false;
             }
