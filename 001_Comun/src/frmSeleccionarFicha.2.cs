@@ -382,7 +382,11 @@ namespace Comun
                                 switch (string.Concat(cmbFiltroExp.SelectedValue))
                                 {
                                     case "expediente":
-                                        expedientes.DefaultView.RowFilter = cmbFiltroExp.SelectedValue + " = " + filtro.Replace("*", "");
+                                        // A number column: a text that is no number matches no case file, as in ObtenerFiltroDeExpedientes.
+                                        if (int.TryParse(txtFiltroExp.Text, out int numero))
+                                            expedientes.DefaultView.RowFilter = cmbFiltroExp.SelectedValue + " = " + filtro.Replace("*", "");
+                                        else
+                                            expedientes.DefaultView.RowFilter = cmbFiltroExp.SelectedValue + " = -1";
                                         break;
                                     case "":
                                         break;

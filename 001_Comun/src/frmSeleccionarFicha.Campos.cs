@@ -275,8 +275,11 @@ namespace Comun
             MoverPanelTipoBD(tabTipos.SelectedIndex);
         }
 
+        /// <summary>
+        /// La selección general de fichas (clientes y expedientes), con Altas para crear la que aún no existe.
+        /// </summary>
         public frmSeleccionarFicha(ContextoUsu contexto)
-            : this(contexto, tipoSeleccion.Todos)
+            : this(contexto, tipoSeleccion.Todos, true, false)
         {
         }
 

@@ -526,7 +526,10 @@ namespace Modelo.Entidades
 
         #endregion
 
-        public bool VerExpedientes { get; internal set; }
+        /// <summary>
+        /// The case-file module, on where the configuration holds it: etiquetas.ini, [Modulos] ver_exp=1.
+        /// </summary>
+        public bool VerExpedientes { get { return Configuracion.EtiquetasIni.ver_exp == "1"; } }
         public bool moduloValoracionesServicio { get; internal set; }
         public bool bVerComisiones { get; internal set; }
         public bool bVerModuloCompra { get; internal set; }
