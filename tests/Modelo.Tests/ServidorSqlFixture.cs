@@ -16,7 +16,7 @@ namespace Modelo.Tests
 {
     /// <summary>
     /// Starts the SQL Server stand-in with the shipped schema on a free port, points a copy of the shipped
-    /// settings (dbconfig.ini, App.config) at it and reads them with the program's own ObtenerConfiguracion.
+    /// settings (dbconfig.ini, etiquetas.ini, App.config) at it and reads them with the program's own ObtenerConfiguracion.
     /// </summary>
     public sealed class ServidorSqlFixture : IDisposable
     {
@@ -51,6 +51,7 @@ namespace Modelo.Tests
             Directory.CreateDirectory(plan);
             File.WriteAllLines(Path.Combine(plan, "dbconfig.ini"),
                 File.ReadAllLines(Path.Combine(configuracion, "dbconfig.ini")).Select(l => l.StartsWith("IP=") ? "IP=127.0.0.1," + puerto : l));
+            File.Copy(Path.Combine(configuracion, "etiquetas.ini"), Path.Combine(plan, "etiquetas.ini"));
 
             proceso = Process.Start(new ProcessStartInfo("dotnet", $"\"{servidor}\" {puerto} \"{Path.GetFullPath(Metadato("EsquemaSql"))}\" --data \"{Path.Combine(carpeta, "datos")}\"")
             {
