@@ -154,6 +154,12 @@ namespace Comun.Expedientes
         // TengoPermiso fills this variable through its out parameter. It is only used after that
         // call returns true.
         Modelo.Entidades.expedien expediente;
+        // A case file that is not there opens nothing, as a client's record that is not there.
+        if (Modelo.Factorias.Servicios.ServicioExpedientes.buscarExpediente(contexto.instancia, contexto.numEmpresa, inumexp, iyear, false) == null)
+        {
+          MessageBoxHelper.ShowWarning("No se encuentra la ficha.");
+          return null;
+        }
         //Controlamos seguridad de acceso al expediente
         if (!Comun.Seguridad.AuxNivelesPrivacidad.TengoPermiso(contexto.instancia, contexto.numEmpresa, contexto.operador, inumexp, iyear, out expediente, true))
           return null;

@@ -147,7 +147,8 @@ namespace Modelo.Servicios.ServicioExpedientes
 
                 if (usarValoresDefecto)
                 {
-                    tipoexp tipo = obtenerTipoExpediente(instancia, numEmpresa, expediente.itipoexp.Value);
+                    // A type that does not exist (a company with no case types yet) has no defaults to give.
+                    tipoexp tipo = obtenerTipoExpediente(instancia, numEmpresa, expediente.itipoexp.Value) ?? new tipoexp();
 
                     // These four fields are filled only if still null. Values the caller supplied
                     // are kept.
