@@ -3,6 +3,9 @@ CREATE TABLE [dbo].[ejercici] (
     [icodprocu] int NOT NULL,
     [ejercici] int NOT NULL,
     [fchBloqHasta] datetime NULL,
+    [cerrado] int NULL,
+    [iprorrata] int NULL,
+    [criteriocaja] bit NULL,
     CONSTRAINT [PK_ejercici] PRIMARY KEY CLUSTERED ([icodprocu] ASC, [ejercici] ASC)
 )
 GO

@@ -227,6 +227,20 @@ CREATE TABLE [dbo].[clientes] (
     [irecnomail] smallint NULL,
     [usuario_cloud_auto] bit NULL,
     [referencia] nvarchar(255) NULL,
+    [niss] nvarchar(255) NULL,
+    [ctacotizacion] nvarchar(255) NULL,
+    [discapacidad] nvarchar(255) NULL,
+    [victimaterrorismo] nvarchar(255) NULL,
+    [victimaviolencia] nvarchar(255) NULL,
+    [nivelestudios] nvarchar(255) NULL,
+    [categoriaprofesional] nvarchar(255) NULL,
+    [grupocotizacion] nvarchar(255) NULL,
+    [codigoSage] nvarchar(255) NULL,
+    [idUser] int NULL,
+    [nivelesDesbloqueados] nvarchar(255) NULL,
+    [notificarexpedientes] bit NULL,
+    [totalhistorial] decimal(18, 4) NULL,
+    [imagen] varbinary(max) NULL,
     CONSTRAINT [PK_clientes] PRIMARY KEY CLUSTERED ([icodcli] ASC)
 )
 GO

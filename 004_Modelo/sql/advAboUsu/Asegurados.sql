@@ -1,0 +1,32 @@
+-- advAboUsu: the insured persons that can be named on a client's policy due dates (CliVencimientosAsegurados); id is the identity.
+CREATE TABLE [dbo].[Asegurados] (
+    [id] int IDENTITY(1,1) NOT NULL,
+    [nombre] nvarchar(255) NULL,
+    [nif] nvarchar(255) NULL,
+    [direccion] nvarchar(255) NULL,
+    [poblacion] nvarchar(255) NULL,
+    [provincia] nvarchar(255) NULL,
+    [codpostal] nvarchar(255) NULL,
+    [nacionalidad] nvarchar(255) NULL,
+    [telefono] nvarchar(255) NULL,
+    [telefono2] nvarchar(255) NULL,
+    [telefono3] nvarchar(255) NULL,
+    [movil] nvarchar(255) NULL,
+    [fax] nvarchar(255) NULL,
+    [email] nvarchar(255) NULL,
+    [pagweb] nvarchar(255) NULL,
+    [notas] nvarchar(max) NULL,
+    [pais] nvarchar(255) NULL,
+    [tipo] nvarchar(255) NULL,
+    [campo1] nvarchar(255) NULL,
+    [campo2] nvarchar(255) NULL,
+    [campo3] nvarchar(255) NULL,
+    [campo4] nvarchar(255) NULL,
+    [campo5] nvarchar(255) NULL,
+    [campo6] nvarchar(255) NULL,
+    [campofecha1] datetime NULL,
+    [campofecha2] datetime NULL,
+    [campofecha3] datetime NULL,
+    CONSTRAINT [PK_Asegurados] PRIMARY KEY CLUSTERED ([id] ASC)
+)
+GO

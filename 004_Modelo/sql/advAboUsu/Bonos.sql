@@ -1,0 +1,33 @@
+-- advAboUsu: the prepaid vouchers (bonos) of each client (icodcliClientes), optionally made from a predefined voucher (idBonosPredef); id is the identity.
+CREATE TABLE [dbo].[Bonos] (
+    [id] int IDENTITY(1,1) NOT NULL,
+    [icodcliClientes] int NOT NULL,
+    [idBonosPredef] int NULL,
+    [TipoBono] int NOT NULL,
+    [Descripcion] nvarchar(255) NULL,
+    [Importe] decimal(18, 4) NULL,
+    [NumBono] int NOT NULL,
+    [Realizado] bit NOT NULL,
+    [FechaAlta] datetime NOT NULL,
+    [FechaCaducidad] datetime NULL,
+    [estado] nvarchar(255) NULL,
+    [duracion] int NULL,
+    [unidades] int NULL,
+    [saldo] decimal(18, 4) NULL,
+    [descuento] decimal(18, 4) NULL,
+    [total] decimal(18, 4) NULL,
+    [notas] nvarchar(max) NULL,
+    [notas2] nvarchar(max) NULL,
+    [notas3] nvarchar(max) NULL,
+    [notas4] nvarchar(max) NULL,
+    [notas5] nvarchar(max) NULL,
+    [notas6] nvarchar(max) NULL,
+    [recargable] bit NOT NULL,
+    [unidadesRecarga] int NULL,
+    [duracionRecarga] int NULL,
+    [saldoRecarga] decimal(18, 4) NULL,
+    [comision] decimal(18, 4) NULL,
+    [descatalogado] bit NOT NULL,
+    CONSTRAINT [PK_Bonos] PRIMARY KEY CLUSTERED ([id] ASC)
+)
+GO

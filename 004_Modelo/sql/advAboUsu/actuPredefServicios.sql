@@ -1,0 +1,30 @@
+-- advAboUsu: the service lines of a predefined activity (icodActu), copied into segclider when the activity is used; id is the identity.
+CREATE TABLE [dbo].[actuPredefServicios] (
+    [id] int IDENTITY(1,1) NOT NULL,
+    [icodActu] int NULL,
+    [unidades] decimal(18, 4) NULL,
+    [descripcion] nvarchar(255) NULL,
+    [tipounidad] nvarchar(255) NULL,
+    [preciounidad] float NULL,
+    [dcto] float NULL,
+    [notas] nvarchar(255) NULL,
+    [campo1] nvarchar(255) NULL,
+    [campo2] nvarchar(255) NULL,
+    [campo3] nvarchar(255) NULL,
+    [campo4] nvarchar(255) NULL,
+    [campo5] datetime NULL,
+    [campo6] datetime NULL,
+    [referencia] nvarchar(255) NULL,
+    [facturar] bit NULL,
+    [ctaingreso] nvarchar(255) NULL,
+    [ctaiva] nvarchar(255) NULL,
+    [ctairpf] nvarchar(255) NULL,
+    [fimporte] float NULL,
+    [indicehono] int NULL,
+    [ordenhono] int NULL,
+    [descriphono] nvarchar(255) NULL,
+    [bhonoarticulo] smallint NULL,
+    [idArticulo] int NULL,
+    CONSTRAINT [PK_actuPredefServicios] PRIMARY KEY CLUSTERED ([id] ASC)
+)
+GO

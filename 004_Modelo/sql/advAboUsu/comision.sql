@@ -1,0 +1,31 @@
+-- advAboUsu: the commissions owed to a commission agent (idcomisionista, icodcli) for a case's collections (inumexp, iyear, idprevcobros), with their tax and settlement state; id is the identity.
+CREATE TABLE [dbo].[comision] (
+    [id] int IDENTITY(1,1) NOT NULL,
+    [baseimponible] decimal(18, 4) NULL,
+    [concepto] nvarchar(255) NULL,
+    [fecha] datetime NULL,
+    [icodcli] int NULL,
+    [idcomisionista] int NULL,
+    [idprevcobros] int NULL,
+    [inumexp] int NULL,
+    [inumfacturarelacionado] int NULL,
+    [iyear] int NULL,
+    [porirpf] decimal(18, 4) NULL,
+    [poriva] decimal(18, 4) NULL,
+    [serierelacionado] nvarchar(255) NULL,
+    [subusufactrelacionado] int NULL,
+    [tipocomision] nvarchar(255) NULL,
+    [TipoLiquidacion] int NULL,
+    [totalirpf] decimal(18, 4) NULL,
+    [totaliva] decimal(18, 4) NULL,
+    [yearfactrelacionado] int NULL,
+    [estado] int NULL,
+    [fechaliquidacion] datetime NULL,
+    [formapago] nvarchar(255) NULL,
+    [ctacajban] nvarchar(255) NULL,
+    [ctaiva] nvarchar(255) NULL,
+    [ctairpf] nvarchar(255) NULL,
+    [backcolor] int NULL,
+    CONSTRAINT [PK_comision] PRIMARY KEY CLUSTERED ([id] ASC)
+)
+GO

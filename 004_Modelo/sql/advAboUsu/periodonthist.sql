@@ -1,0 +1,13 @@
+-- advAboUsu: the undo history of tooth positions on a periodontogram (idPeriodontograma, pieza); activo = 0 marks undone steps; id is the identity.
+CREATE TABLE [dbo].[periodonthist] (
+    [id] int IDENTITY(1,1) NOT NULL,
+    [idPeriodontograma] int NOT NULL,
+    [pieza] int NOT NULL,
+    [movX] int NOT NULL,
+    [movY] int NOT NULL,
+    [angulo] int NOT NULL,
+    [fecha] datetime NOT NULL,
+    [activo] bit NULL,
+    CONSTRAINT [PK_periodonthist] PRIMARY KEY CLUSTERED ([id] ASC)
+)
+GO

@@ -1,0 +1,25 @@
+-- advAboUsu: the staff of each expert (codper = peritos.codigo); codigo is the identity.
+CREATE TABLE [dbo].[peritospersonal] (
+    [codigo] int IDENTITY(1,1) NOT NULL,
+    [codper] int NOT NULL,
+    [nombre] nvarchar(255) NULL,
+    [domicilio] nvarchar(255) NULL,
+    [poblacion] nvarchar(255) NULL,
+    [provincia] nvarchar(255) NULL,
+    [codpostal] nvarchar(255) NULL,
+    [nif] nvarchar(255) NULL,
+    [telefono1] nvarchar(255) NULL,
+    [fax] nvarchar(255) NULL,
+    [movil] nvarchar(255) NULL,
+    [email] nvarchar(255) NULL,
+    [pagweb] nvarchar(255) NULL,
+    [telefono2] nvarchar(255) NULL,
+    [telefono3] nvarchar(255) NULL,
+    [notas] nvarchar(max) NULL,
+    [nacionalidad] nvarchar(255) NULL,
+    [cuentabanco] nvarchar(255) NULL,
+    [especialidad] nvarchar(255) NULL,
+    [estado] nvarchar(255) NULL,
+    CONSTRAINT [PK_peritospersonal] PRIMARY KEY CLUSTERED ([codigo] ASC)
+)
+GO

@@ -1,0 +1,30 @@
+-- advAboUsu: the predefined periodontal treatments, grouped by indice and ordered by orden, with price, costs and the article they use; id is the identity.
+CREATE TABLE [dbo].[predperiodont] (
+    [id] int IDENTITY(1,1) NOT NULL,
+    [indice] int NOT NULL,
+    [orden] int NOT NULL,
+    [descripcion] nvarchar(255) NULL,
+    [concepto] nvarchar(255) NULL,
+    [importe] decimal(18, 4) NULL,
+    [notas] nvarchar(max) NULL,
+    [tiempoPrevisto] int NULL,
+    [codigo] nvarchar(255) NULL,
+    [referencia] nvarchar(255) NULL,
+    [diente] int NULL,
+    [cara] int NULL,
+    [idArticulo] int NULL,
+    [agenda] smallint NULL,
+    [fcostemateriales] decimal(18, 4) NULL,
+    [fcosteamortizacion] decimal(18, 4) NULL,
+    [fcosteterceros] decimal(18, 4) NULL,
+    [fcosteotros] decimal(18, 4) NULL,
+    [fcampolibre6] decimal(18, 4) NULL,
+    [fcampolibre7] decimal(18, 4) NULL,
+    [fcampolibre8] decimal(18, 4) NULL,
+    [fcampolibre9] decimal(18, 4) NULL,
+    [fcampolibre10] decimal(18, 4) NULL,
+    [aplicarcoste] nvarchar(255) NULL,
+    [preciocoste] decimal(18, 4) NULL,
+    CONSTRAINT [PK_predperiodont] PRIMARY KEY CLUSTERED ([id] ASC)
+)
+GO

@@ -1,0 +1,33 @@
+-- advAboUsu: the cases related (inumexprel, iyearrel) to each case history entry (segexp: inumexp, iyear, dfechaact, linea), with seven spare numbers, texts and dates; id is the identity.
+CREATE TABLE [dbo].[segexprelexp] (
+    [id] int IDENTITY(1,1) NOT NULL,
+    [inumexp] int NOT NULL,
+    [iyear] int NOT NULL,
+    [dfechaact] datetime NOT NULL,
+    [linea] int NOT NULL,
+    [inumexprel] int NOT NULL,
+    [iyearrel] int NOT NULL,
+    [otrosnum1] decimal(18, 4) NULL,
+    [otrosnum2] decimal(18, 4) NULL,
+    [otrosnum3] decimal(18, 4) NULL,
+    [otrosnum4] decimal(18, 4) NULL,
+    [otrosnum5] decimal(18, 4) NULL,
+    [otrosnum6] decimal(18, 4) NULL,
+    [otrosnum7] decimal(18, 4) NULL,
+    [otrostexto1] nvarchar(255) NULL,
+    [otrostexto2] nvarchar(255) NULL,
+    [otrostexto3] nvarchar(255) NULL,
+    [otrostexto4] nvarchar(255) NULL,
+    [otrostexto5] nvarchar(255) NULL,
+    [otrostexto6] nvarchar(255) NULL,
+    [otrostexto7] nvarchar(255) NULL,
+    [otrosfecha1] datetime NULL,
+    [otrosfecha2] datetime NULL,
+    [otrosfecha3] datetime NULL,
+    [otrosfecha4] datetime NULL,
+    [otrosfecha5] datetime NULL,
+    [otrosfecha6] datetime NULL,
+    [otrosfecha7] datetime NULL,
+    CONSTRAINT [PK_segexprelexp] PRIMARY KEY CLUSTERED ([id] ASC)
+)
+GO
