@@ -47,6 +47,7 @@ CREATE TABLE [dbo].[cuencorreo] (
     [ServerSentToImapPort] int NULL,
     [ImapSeparator] nvarchar(255) NULL,
     [fechaAsocImap] datetime NULL,
+    [SubscribeOnlyImap] bit NULL,
     CONSTRAINT [PK_cuencorreo] PRIMARY KEY CLUSTERED ([iCodOpe] ASC, [iLinea] ASC)
 )
 GO

@@ -119,6 +119,15 @@ CREATE TABLE [dbo].[cuencli] (
     [fechaPrevPain] datetime NULL,
     [lineaPrevPain] int NULL,
     [numero] int NULL,
+    [area] nvarchar(255) NULL,
+    [capituloconcepto] nvarchar(255) NULL,
+    [subcapitulo] nvarchar(255) NULL,
+    [idTareaMem] int NULL,
+    [idSegCliDer] int NULL,
+    [codigoActu] int NULL,
+    [iyearActu] int NULL,
+    [dfechaactActu] datetime NULL,
+    [lineaActu] int NULL,
     CONSTRAINT [PK_cuencli] PRIMARY KEY CLUSTERED ([icodcli] ASC, [dfecha] ASC, [linea] ASC)
 )
 GO

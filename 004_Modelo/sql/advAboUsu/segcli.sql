@@ -280,6 +280,7 @@ CREATE TABLE [dbo].[segcli] (
     [li] nvarchar(255) NULL,
     [public] nvarchar(255) NULL,
     [tip] nvarchar(255) NULL,
+    [privada] bit NULL,
     CONSTRAINT [PK_segcli] PRIMARY KEY CLUSTERED ([icodcli] ASC, [dfechaact] ASC, [linea] ASC)
 )
 GO
