@@ -2,6 +2,7 @@
 CREATE TABLE [dbo].[ConfigVisualizacion] (
     [nombre] nvarchar(255) NOT NULL,
     [valor] nvarchar(255) NULL,
+    [id] int IDENTITY(1,1) NOT NULL,
     CONSTRAINT [PK_ConfigVisualizacion] PRIMARY KEY CLUSTERED ([nombre] ASC)
 )
 GO

@@ -54,6 +54,22 @@ CREATE TABLE [dbo].[contacto] (
     [empresa] nvarchar(255) NULL,
     [cargo] nvarchar(255) NULL,
     [estado] nvarchar(255) NULL,
+    [campo1] nvarchar(255) NULL,
+    [campo2] nvarchar(255) NULL,
+    [campo3] nvarchar(255) NULL,
+    [campo4] nvarchar(255) NULL,
+    [campo5] nvarchar(255) NULL,
+    [campo8] nvarchar(255) NULL,
+    [campo9] nvarchar(255) NULL,
+    [campo10] nvarchar(255) NULL,
+    [campo11] nvarchar(255) NULL,
+    [campo12] nvarchar(255) NULL,
+    [campo15] datetime NULL,
+    [campo16] datetime NULL,
+    [campo17] datetime NULL,
+    [campo18] datetime NULL,
+    [campo19] datetime NULL,
+    [modified_on] datetime NULL,
     CONSTRAINT [PK_contacto] PRIMARY KEY CLUSTERED ([codcontacto] ASC)
 )
 GO

@@ -2,6 +2,8 @@
 CREATE TABLE [dbo].[procedi] (
     [codproce] int NOT NULL,
     [procedimiento] nvarchar(255) NULL,
+    [orden] int NULL,
+    [indice] int NULL,
     CONSTRAINT [PK_procedi] PRIMARY KEY CLUSTERED ([codproce] ASC)
 )
 GO
