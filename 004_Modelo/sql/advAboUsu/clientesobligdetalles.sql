@@ -15,6 +15,21 @@ CREATE TABLE [dbo].[clientesobligdetalles] (
     [cobrada] smallint NULL,
     [codsubusu] int NULL,
     [notas] nvarchar(255) NULL,
+    [obligacion] nvarchar(255) NULL,
+    [tipo] nvarchar(255) NULL,
+    [presentado] nvarchar(255) NULL,
+    [pago] nvarchar(255) NULL,
+    [modelo] nvarchar(255) NULL,
+    [dni] nvarchar(255) NULL,
+    [codigo] nvarchar(255) NULL,
+    [campo1] nvarchar(255) NULL,
+    [campo2] nvarchar(255) NULL,
+    [campo3] nvarchar(255) NULL,
+    [campo4] nvarchar(255) NULL,
+    [campo5] nvarchar(255) NULL,
+    [campo6] nvarchar(255) NULL,
+    [ModOblig] nvarchar(255) NULL,
+    [etapa] nvarchar(255) NULL,
     CONSTRAINT [PK_clientesobligdetalles] PRIMARY KEY CLUSTERED ([id] ASC)
 )
 GO
