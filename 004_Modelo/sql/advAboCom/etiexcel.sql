@@ -4,6 +4,7 @@ CREATE TABLE [dbo].[etiexcel] (
     [campo] nvarchar(255) NOT NULL,
     [etiqueta] nvarchar(255) NULL,
     [bocultar] smallint NULL,
+    [bverword] smallint NULL,
     [orden] int NULL,
     [formato] nvarchar(50) NULL,
     CONSTRAINT [PK_etiexcel] PRIMARY KEY CLUSTERED ([tabla] ASC, [campo] ASC)

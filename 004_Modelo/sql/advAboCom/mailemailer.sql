@@ -20,6 +20,9 @@ CREATE TABLE [dbo].[mailemailer] (
     [remitente] nvarchar(255) NULL,
     [texto] nvarchar(max) NULL,
     [tipo] int NULL,
-    [usuario] int NULL
+    [usuario] int NULL,
+    [fechadescarga] datetime NULL,
+    [prioridad] nvarchar(255) NULL,
+    [mensajeid] nvarchar(255) NULL
 )
 GO

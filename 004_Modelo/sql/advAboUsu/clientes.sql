@@ -241,6 +241,7 @@ CREATE TABLE [dbo].[clientes] (
     [notificarexpedientes] bit NULL,
     [totalhistorial] decimal(18, 4) NULL,
     [imagen] varbinary(max) NULL,
+    [idtarifaperiodonto] int NULL,
     CONSTRAINT [PK_clientes] PRIMARY KEY CLUSTERED ([icodcli] ASC)
 )
 GO

@@ -13,6 +13,7 @@ CREATE TABLE [dbo].[cliprallink] (
     [idraizpadre] int NULL,
     [beslinkcarpeta] smallint NULL,
     [sincronizar] smallint NULL,
+    [codigodocsage] nvarchar(255) NULL,
     CONSTRAINT [PK_cliprallink] PRIMARY KEY CLUSTERED ([icodcli] ASC, [fechaLink] ASC, [lineaLink] ASC)
 )
 GO

@@ -169,6 +169,7 @@ CREATE TABLE [dbo].[expedien] (
     [PersoNum17] float NULL,
     [totprovisiones] decimal(18, 4) NULL,
     [totsuplidos] decimal(18, 4) NULL,
+    [exppoten] smallint NULL,
     CONSTRAINT [PK_expedien] PRIMARY KEY CLUSTERED ([inumexp] ASC, [iyear] ASC)
 )
 GO

@@ -121,6 +121,8 @@ CREATE TABLE [dbo].[facturas] (
     [idtipofact] int NULL,
     [idtiporect] int NULL,
     [backcolor] int NULL,
+    [fechaEnvio] datetime NULL,
+    [descripOpor] nvarchar(255) NULL,
     CONSTRAINT [PK_facturas] PRIMARY KEY CLUSTERED ([yearfact] ASC, [inumfactura] ASC, [codsubusu] ASC, [serie] ASC)
 )
 GO

@@ -58,6 +58,10 @@ CREATE TABLE [dbo].[linefact] (
     [pedidor] int NULL,
     [numero] int NULL,
     [dctolinea2] decimal(18, 4) NULL,
+    [entradaext] decimal(18, 4) NULL,
+    [salidaext] decimal(18, 4) NULL,
+    [totalivaext] decimal(18, 4) NULL,
+    [totalirpfext] decimal(18, 4) NULL,
     CONSTRAINT [PK_linefact] PRIMARY KEY CLUSTERED ([yearfact] ASC, [inumfactura] ASC, [codsubusu] ASC, [serie] ASC, [fechaconcep] ASC, [linea] ASC)
 )
 GO

@@ -124,6 +124,7 @@ CREATE TABLE [dbo].[proforma] (
     [serie] nvarchar(255) NULL,
     [subusufact] int NULL,
     [relacionClienteFirma] nvarchar(255) NULL,
+    [idPrestashop] bigint NULL,
     CONSTRAINT [PK_proforma] PRIMARY KEY CLUSTERED ([yearfact] ASC, [inumfactura] ASC, [codsubusu] ASC, [tipoprof] ASC)
 )
 GO

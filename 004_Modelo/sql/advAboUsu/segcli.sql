@@ -281,6 +281,7 @@ CREATE TABLE [dbo].[segcli] (
     [public] nvarchar(255) NULL,
     [tip] nvarchar(255) NULL,
     [privada] bit NULL,
+    [idpeticion] int NULL,
     CONSTRAINT [PK_segcli] PRIMARY KEY CLUSTERED ([icodcli] ASC, [dfechaact] ASC, [linea] ASC)
 )
 GO

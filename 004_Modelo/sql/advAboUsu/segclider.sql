@@ -39,6 +39,9 @@ CREATE TABLE [dbo].[segclider] (
     [idarticulo] int NULL,
     [bhonoarticulo] smallint NULL,
     [idartstock] int NULL,
+    [indicehono] int NULL,
+    [ordenhono] int NULL,
+    [descriphono] nvarchar(255) NULL,
     CONSTRAINT [PK_segclider] PRIMARY KEY CLUSTERED ([id] ASC)
 )
 GO

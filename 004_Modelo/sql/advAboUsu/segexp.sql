@@ -279,6 +279,11 @@ CREATE TABLE [dbo].[segexp] (
     [campofecha9] datetime NULL,
     [idfaseseg] int NULL,
     [leido] smallint NULL,
+    [idcomision] int NULL,
+    [idTipoComision] int NULL,
+    [idEstadoCitaPrevio] int NULL,
+    [modoComision] smallint NULL,
+    [porretencion] decimal(18, 4) NULL,
     CONSTRAINT [PK_segexp] PRIMARY KEY CLUSTERED ([inumexp] ASC, [iyear] ASC, [dfechaact] ASC, [linea] ASC)
 )
 GO

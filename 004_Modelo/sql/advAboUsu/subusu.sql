@@ -22,8 +22,6 @@ CREATE TABLE [dbo].[subusu] (
     [nombre] nvarchar(255) NULL,
     [pordesviacion] int NULL,
     [anotarTiempoActuacion] nvarchar(255) NULL,
-    [dfechaact] datetime NULL,
-    [icods] int NULL,
     CONSTRAINT [PK_subusu] PRIMARY KEY CLUSTERED ([icodsubusu] ASC)
 )
 GO
