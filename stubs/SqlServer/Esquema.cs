@@ -1,5 +1,5 @@
-// Stands in for SQL Server: reads the T-SQL schema (CREATE TABLE, CREATE INDEX) into a catalogue of
-// tables, columns, keys and identities, and writes the matching SQLite DDL.
+// Stands in for SQL Server: reads the T-SQL schema (CREATE TABLE, CREATE INDEX, CREATE VIEW) into a catalogue of
+// tables, columns, keys and identities, and writes the matching SQLite DDL (a view's query translated as a query is).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -29,6 +29,7 @@ namespace SqlServerStandIn
     public sealed class TablaEsquema
     {
         public string Nombre;
+        public bool Vista;
         public List<ColumnaEsquema> Columnas = new List<ColumnaEsquema>();
         public List<Restriccion> Unicas = new List<Restriccion>();
         public ColumnaEsquema Identidad => Columnas.FirstOrDefault(c => c.Identidad);
@@ -79,6 +80,8 @@ namespace SqlServerStandIn
                 Traductor.QuitarPrefijos(s);
                 if (s[0].Es("CREATE") && s.Count > 1 && s[1].Es("TABLE"))
                     salida.AddRange(CrearTabla(s));
+                else if (s[0].Es("CREATE") && s.Count > 4 && s[1].Es("VIEW") && s[3].Es("AS"))
+                    salida.Add(CrearVista(s));
                 else if (s[0].Es("CREATE") && s.Any(x => x.Es("INDEX")))
                     salida.AddRange(CrearIndice(s));
                 else if (s[0].Es("ALTER") && s.Count > 3 && s[1].Es("TABLE"))
@@ -308,6 +311,19 @@ namespace SqlServerStandIn
             if (claves.Any(k => k.EsClavePrimaria && k.Columnas.Contains(c.Nombre, StringComparer.OrdinalIgnoreCase)))
                 c.NoNulo = true;
             return c;
+        }
+
+        // CREATE VIEW v AS SELECT ...: the query translated as a query is; the view's columns, with the types its select
+        // list gives, go into the catalogue, so that queries over the view learn them (SQLite declares none for expressions).
+        private string CrearVista(List<Token> t)
+        {
+            var traduccion = new Traductor(null, this).Traducir(t.GetRange(4, t.Count - 4));
+            var vista = new TablaEsquema { Nombre = t[2].Texto, Vista = true };
+            foreach (var c in traduccion.Columnas ?? new List<ColumnaPista>())
+                if (!string.IsNullOrEmpty(c?.Nombre))
+                    vista.Columnas.Add(new ColumnaEsquema { Nombre = c.Nombre, Tipo = c.Tipo });
+            Tablas[vista.Nombre] = vista;
+            return "CREATE VIEW " + Q(vista.Nombre) + " AS " + traduccion.Sql;
         }
 
         private List<string> CrearIndice(List<Token> t)

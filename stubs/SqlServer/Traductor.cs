@@ -425,7 +425,7 @@ namespace SqlServerStandIn
                     case "RAND": case "POWER": case "SQRT": case "LOG": case "EXP": return TipoSql.Float;
                     case "UPPER": case "LOWER": case "LTRIM": case "RTRIM": case "TRIM": case "SUBSTRING": case "LEFT": case "RIGHT": case "REPLACE":
                     case "STUFF": case "CONCAT": case "SPACE": case "REPLICATE": case "STR": case "FORMAT": case "DATENAME": case "DB_NAME": case "REVERSE":
-                    case "SUSER_SNAME": case "HOST_NAME": case "APP_NAME": case "USER_NAME": case "CHAR": case "NCHAR":
+                    case "SUSER_SNAME": case "HOST_NAME": case "APP_NAME": case "USER_NAME": case "CHAR": case "NCHAR": case "OBTENERHORA":
                         return TipoSql.NVarchar;
                 }
                 return null;
@@ -512,6 +512,16 @@ namespace SqlServerStandIn
             return null;
         }
 
+        // * over a view alone: the view's columns, with the types of its select list (an expression has no declared type in
+        // SQLite); null when the query reads anything else.
+        private List<ColumnaPista> ColumnasVista(Dictionary<string, string> tablas)
+        {
+            var nombres = tablas.Values.Distinct(StringComparer.OrdinalIgnoreCase).ToList();
+            if (nombres.Count != 1 || !esquema.Tablas.TryGetValue(nombres[0], out TablaEsquema vista) || !vista.Vista)
+                return null;
+            return vista.Columnas.Select(c => new ColumnaPista { Nombre = c.Nombre, Tipo = c.Tipo }).ToList();
+        }
+
         private void AnalizarListaSelect(List<Token> t, Traduccion traduccion, Dictionary<string, string> tablas)
         {
             int select = BuscarNivel0(t, 0, t.Count, x => x.Es("SELECT"));
@@ -557,7 +567,7 @@ namespace SqlServerStandIn
                 }
                 if (t[b - 1].EsSimbolo("*"))
                 {
-                    List<ColumnaPista> derivada = b - a == 3 && t[a].EsNombre ? ColumnasDerivada(t, b, t[a].Texto) : null;
+                    List<ColumnaPista> derivada = b - a == 3 && t[a].EsNombre ? ColumnasDerivada(t, b, t[a].Texto) : b - a == 1 ? ColumnasVista(tablas) : null;
                     if (derivada != null)
                         columnas.InsertRange(0, derivada);
                     else
@@ -1060,10 +1070,11 @@ namespace SqlServerStandIn
             var condiciones = new List<Token>();
             var resto = new List<Token>();
             int j = finPrimero;
-            // first join: [INNER] JOIN x [alias] ON cond  -> FROM x [alias], cond goes to WHERE
-            if (j < finFrom && (t[j].Es("INNER") || t[j].Es("JOIN")))
+            // first join: [INNER | RIGHT [OUTER]] JOIN x [alias] ON cond  -> FROM x [alias], cond goes to WHERE (a right join
+            // updates only the target rows it matches, as an inner join does)
+            if (j < finFrom && (t[j].Es("INNER") || t[j].Es("RIGHT") || t[j].Es("JOIN")))
             {
-                if (t[j].Es("INNER")) j++;
+                while (!t[j].Es("JOIN")) j++;
                 j++;
                 int on = BuscarNivel0(t, j, finFrom, x => x.Es("ON"));
                 if (on < 0) return;
@@ -1262,6 +1273,15 @@ namespace SqlServerStandIn
                                 t.RemoveRange(m - 1, 2);
                                 m--;
                             }
+                    }
+                    else if (k + 2 < t.Count && (t[k + 2].Es("SELECT") || t[k + 2].Es("VALUES")) && esquema.Tablas.TryGetValue(traduccion.TablaDestino, out TablaEsquema destino) && destino.Identidad != null)
+                    {
+                        // INSERT INTO t SELECT|VALUES ... with no column list fills the columns after the identity, as SQL Server does
+                        var lista = new List<Token> { Simbolo("(") };
+                        foreach (var c in destino.Columnas.Where(c => !c.Identidad))
+                            lista.AddRange(new[] { new Token(ClaseToken.Identificador, c.Nombre), Simbolo(",") });
+                        lista[lista.Count - 1] = Simbolo(")");
+                        t.InsertRange(k + 2, lista);
                     }
                     TraducirOutput(t);
                     break;
