@@ -335,6 +335,7 @@ namespace Modelo.DAOs.HistorialClientesDao
             listaParametros.Add(new Parametro(DbType.Int32, "subusucre", actuacion.subusucre));
 
             listaParametros.Add(new Parametro(DbType.Boolean, "esTratamiento", actuacion.esTratamiento));
+            listaParametros.Add(new Parametro(DbType.Int32, "codpruebapredef", actuacion.codpruebapredef));
 
             listaParametros.Add(new Parametro(DbType.Int32, "idEstadoActuacion", actuacion.idEstadoActuacion));
 
