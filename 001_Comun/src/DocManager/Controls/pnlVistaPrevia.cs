@@ -7,7 +7,8 @@ namespace Comun.DocManager.Controls
 {
     /// <summary>
     /// Vista previa del documento seleccionado. Los visores ya cargados se guardan en documentos, con la ruta y el visor de PDF
-    /// como clave ("Mail:id" para los correos), y se reutilizan al volver a un documento.
+    /// como clave ("Mail:id" para los correos), y se reutilizan al volver a un documento. Sin ruta (ningún documento
+    /// seleccionado) no muestra nada.
     /// </summary>
     public class pnlVistaPrevia : UserControl
     {
@@ -17,6 +18,12 @@ namespace Comun.DocManager.Controls
 
         public void CargarDocumento(string ruta)
         {
+            if (ruta == null)
+            {
+                Controls.Clear();
+                return;
+            }
+
             string clave = ruta.Contains("Mail:") ? ruta : ruta + tipoVisorPdf;
 
             IVisor visor;
