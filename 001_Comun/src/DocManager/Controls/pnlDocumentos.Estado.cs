@@ -25,7 +25,7 @@ namespace Comun.DocManager.Controls
         #region Columnas
         public const string ORIGEN = "origen";
         public const string IDTABLA = "idTabla";
-        public const string IDADJUN = "idPropAdjun";
+        public const string IDADJUN = "idAdjun";
         public const string ID_ADJUNTO_ORIGEN = "idAdjunto";
         public const string COL_NOMBRE_DOCUMENTO = "nombrecarta";
         public const string COLOR = "color";
