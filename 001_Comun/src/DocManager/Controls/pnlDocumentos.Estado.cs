@@ -30,7 +30,7 @@ namespace Comun.DocManager.Controls
         public const string COL_NOMBRE_DOCUMENTO = "nombrecarta";
         public const string COLOR = "color";
         public const string SELECCIONADO = "seleccionado";
-        public const string FECHA = "fecha";
+        public const string FECHA = "fechadcto";
         public const string FECHA_CORREO = "fechacorreo";
         public const string FECHAHORADOCMANAGER = "fechaHora";
         public const string LINEA = "linea";
