@@ -16,3 +16,17 @@ CREATE TABLE [dbo].[GestorFiltrosRapidos] (
     CONSTRAINT [PK_GestorFiltrosRapidos] PRIMARY KEY CLUSTERED ([id] ASC)
 )
 GO
+-- The document manager's quick search (DocManager): the names, titles and actions of its list; origin, file type and
+-- folder, which the manager replaces with its own lists (the folder one only where folders are imported).
+INSERT INTO [GestorFiltrosRapidos] ([claveFiltro], [nombre], [campo], [orden], [etiquetasini], [tipofiltro], [Visible]) VALUES (N'DocManager', N'Nombre Adjunto', N'nombreReal', 1, 0, 0, 1)
+GO
+INSERT INTO [GestorFiltrosRapidos] ([claveFiltro], [nombre], [campo], [orden], [etiquetasini], [tipofiltro], [Visible]) VALUES (N'DocManager', N'Título Adjunto', N'titulo', 2, 0, 0, 1)
+GO
+INSERT INTO [GestorFiltrosRapidos] ([claveFiltro], [nombre], [campo], [orden], [etiquetasini], [tipofiltro], [Visible]) VALUES (N'DocManager', N'Actuación', N'sactuacion', 3, 0, 0, 1)
+GO
+INSERT INTO [GestorFiltrosRapidos] ([claveFiltro], [nombre], [campo], [orden], [etiquetasini], [tipofiltro], [Visible]) VALUES (N'DocManager', N'Origen', N'origen', 4, 0, 0, 1)
+GO
+INSERT INTO [GestorFiltrosRapidos] ([claveFiltro], [nombre], [campo], [orden], [etiquetasini], [tipofiltro], [Visible]) VALUES (N'DocManager', N'Tipo Adjunto', N'nombrecarta', 5, 0, 12, 1)
+GO
+INSERT INTO [GestorFiltrosRapidos] ([claveFiltro], [nombre], [campo], [orden], [etiquetasini], [tipofiltro], [Visible]) VALUES (N'DocManager', N'Carpetas', N'idcarpeta', 6, 0, 14, 1)
+GO
