@@ -1,10 +1,12 @@
-// Stand-in for DevExpress: DevExpress.Pdf (a processor that holds the PDF files it is given, reads their plain text and writes them back).
+// Stand-in for DevExpress: DevExpress.Pdf (a processor that holds the PDF files it is given, reads their plain text and writes them back;
+// documents appended to one another are written as one document holding all their pages, handed on to PDFsharp).
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
+using PdfSharp.Pdf.IO;
 
 namespace DevExpress.Pdf
 {
@@ -59,8 +61,8 @@ namespace DevExpress.Pdf
         public void CreateEmptyDocument(string fileName, PdfCreationOptions options)
         {
             sources.Clear();
-            using (var fs = File.Create(fileName))
-                XtraPrinting.Native.SimplePdf.Write(fs, new string[0]);
+            // An empty document has no pages, so appending it adds none.
+            File.WriteAllBytes(fileName, DocumentoSinPaginas());
         }
 
         public void CloseDocument() => sources.Clear();
@@ -82,7 +84,32 @@ namespace DevExpress.Pdf
             if (sources.Count == 1)
                 stream.Write(sources[0], 0, sources[0].Length);
             else
-                XtraPrinting.Native.SimplePdf.Write(stream, sources.Select(TextOf));
+            {
+                // The pages of each document in turn, as AppendDocument appends them.
+                using (var documento = new PdfSharp.Pdf.PdfDocument())
+                {
+                    foreach (byte[] pdf in sources)
+                        using (var origen = PdfReader.Open(new MemoryStream(pdf), PdfDocumentOpenMode.Import))
+                            foreach (PdfSharp.Pdf.PdfPage pagina in origen.Pages)
+                                documento.AddPage(pagina);
+                    documento.Save(stream, false);
+                }
+            }
+        }
+
+        private static byte[] DocumentoSinPaginas()
+        {
+            var pdf = new StringBuilder("%PDF-1.4\n");
+            var posiciones = new List<int> { pdf.Length };
+            pdf.Append("1 0 obj\n<< /Type /Catalog /Pages 2 0 R >>\nendobj\n");
+            posiciones.Add(pdf.Length);
+            pdf.Append("2 0 obj\n<< /Type /Pages /Kids [] /Count 0 >>\nendobj\n");
+            int xref = pdf.Length;
+            pdf.Append("xref\n0 3\n0000000000 65535 f \n");
+            foreach (int posicion in posiciones)
+                pdf.Append(posicion.ToString("D10")).Append(" 00000 n \n");
+            pdf.Append("trailer\n<< /Size 3 /Root 1 0 R >>\nstartxref\n").Append(xref).Append("\n%%EOF\n");
+            return Encoding.ASCII.GetBytes(pdf.ToString());
         }
 
         private static string TextOf(byte[] pdf)

@@ -277,20 +277,20 @@ namespace Comun.DocManager.Controls
                     // CopiarADocMN decides between a client history document and an attachment on
                     // the target action.
                     if (CopiarADocMN) CrearDocHistorialCliente(_icodcli, f, titulo, (ActuacionDestino as segcli)); //Solo se usa en el caso de que una ventana sea exportadora (portes, pedidos, etc)
-                    else AdjuntoHelper.crearAdjuntoBDFicha(_instancia, _numEmpresa, _inumexp, _iyear, f, titulo, TipoAdjunto.ActuacionCliente, null, -1, false, null, ActuacionDestino);
+                    else AdjuntoHelper.crearAdjuntoBDFicha(_instancia, _numEmpresa, _inumexp, _iyear, rutaAdjDialogNew, titulo, TipoAdjunto.ActuacionCliente, null, -1, false, null, ActuacionDestino);
                     
                 }
                 else if (ActuacionDestino is segexp)
                 {
 
                     if (CopiarADocMN) CrearDocHistorialExpediente(_inumexp, _iyear, f, titulo, (ActuacionDestino as segexp)); //Solo se usa en el caso de que una ventana sea exportadora (portes, pedidos, etc)
-                    else AdjuntoHelper.crearAdjuntoBDFicha(_instancia, _numEmpresa, _inumexp, _iyear, f, titulo,TipoAdjunto.ActuacionExpediente, null, -1, false,null,ActuacionDestino);
+                    else AdjuntoHelper.crearAdjuntoBDFicha(_instancia, _numEmpresa, _inumexp, _iyear, rutaAdjDialogNew, titulo,TipoAdjunto.ActuacionExpediente, null, -1, false,null,ActuacionDestino);
 
                 }
                 else if (esExpediente)
-                    AdjuntoHelper.crearAdjuntoBDFicha(_instancia, _numEmpresa, _inumexp, _iyear, f, titulo, TipoAdjunto.Expediente, null);
+                    AdjuntoHelper.crearAdjuntoBDFicha(_instancia, _numEmpresa, _inumexp, _iyear, rutaAdjDialogNew, titulo, TipoAdjunto.Expediente, null);
                 else
-                    AdjuntoHelper.crearAdjuntoBDFicha(_instancia, _numEmpresa, _icodcli, _iyear, f, titulo, TipoAdjunto.Cliente, null);
+                    AdjuntoHelper.crearAdjuntoBDFicha(_instancia, _numEmpresa, _icodcli, _iyear, rutaAdjDialogNew, titulo, TipoAdjunto.Cliente, null);
             }
             return nuevosArchivos;
         }
