@@ -3,11 +3,14 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Comun.DocManager;
 using Modelo.Configuracion;
 using Modelo.DAOs.Factorias;
 using Modelo.Tests;
+using PdfSharp.Pdf;
+using PdfSharp.Pdf.IO;
 using Xunit;
 
 namespace Comun.Tests
@@ -28,6 +31,7 @@ namespace Comun.Tests
         private const int IYEAR = 2025;
         private const int ICODCLI = 7401;
         private const string TIPO_DIALOGO = "System.Windows.Forms.CommonDialog+DialogForm";
+        private const string TIPO_MENSAJE = "System.Windows.Forms.MessageBox+MessageBoxForm";
 
         private readonly string empresa;
         private readonly string carpeta = Path.Combine(Path.GetTempPath(), "documentos_tests_" + Guid.NewGuid().ToString("N"));
@@ -122,6 +126,196 @@ namespace Comun.Tests
             string documentos = ObtenerConfiguracion.directorio(null, 1, ObtenerConfiguracion.tipoDirectorio.Comunes, ObtenerConfiguracion.TipoRutaDefecto(null));
             Assert.Equal(CONTENIDO, File.ReadAllText(documentos + imagen));
             Assert.Contains("Contrato de arrendamiento", listados);
+        }
+
+        /// <summary>
+        /// A document of the case file as the program keeps one: the file in the case file's folder under the documents
+        /// folder, and its Expadjun row with the path relative to the documents folder. Gives the file's full path.
+        /// </summary>
+        private string Adjuntar(string nombre, int linea, Action<string> escribir)
+        {
+            string documentos = ObtenerConfiguracion.directorio(null, 1, ObtenerConfiguracion.tipoDirectorio.Comunes, ObtenerConfiguracion.TipoRutaDefecto(null));
+            string imagen = Modelo.Factorias.Servicios.ServicioAdjuntos.obtenerSubdirectorioExpediente(null, 1, INUMEXP, IYEAR) + nombre;
+            Directory.CreateDirectory(Path.GetDirectoryName(documentos + imagen));
+            escribir(documentos + imagen);
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "INSERT INTO Expadjun (INumExp, IYear, Fecha, Linea, Imagen, Descripcion) VALUES (@inumexp, @iyear, @fecha, @linea, @imagen, @descripcion)",
+                new List<Parametro>
+                {
+                    new Parametro(DbType.Int32, "inumexp", INUMEXP), new Parametro(DbType.Int32, "iyear", IYEAR), new Parametro(DbType.DateTime, "fecha", DateTime.Today),
+                    new Parametro(DbType.Int32, "linea", linea), new Parametro(DbType.String, "imagen", imagen), new Parametro(DbType.String, "descripcion", Path.GetFileNameWithoutExtension(nombre))
+                });
+            return documentos + imagen;
+        }
+
+        private static List<string> Nombres(frmPrincipal ventana)
+        {
+            return Conductor.Control<DataGridView>(ventana, "gridTodos").Rows.Cast<DataGridViewRow>()
+                .Select(r => r.DataBoundItem).OfType<DataRowView>().Select(r => r["nombreReal"] as string).ToList();
+        }
+
+        /// <summary>The user picks the listed documents in the manager's list, the first one as the current row.</summary>
+        private static void Seleccionar(frmPrincipal ventana)
+        {
+            DataGridView rejilla = Conductor.Control<DataGridView>(ventana, "gridTodos");
+            rejilla.CurrentCell = rejilla.Rows[0].Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+            foreach (DataGridViewRow fila in rejilla.Rows)
+                fila.Selected = true;
+        }
+
+        /// <summary>What the user does from the message loop; what it throws is kept (Mono keeps it from ThreadException).</summary>
+        private static void Hacer(Conductor conductor, Action accion, Action despues = null)
+        {
+            try
+            {
+                accion();
+            }
+            catch (Exception e)
+            {
+                conductor.Errores.Add(e);
+            }
+            despues?.Invoke();
+        }
+
+        private static bool Libre(Form ventana)
+        {
+            return ventana.Enabled && !Application.OpenForms.Cast<Form>().Any(o => o.Modal);
+        }
+
+        /// <summary>
+        /// The manager opened on the case file lists its document by name; the user picks it, presses Baja and answers
+        /// Yes: the row leaves the list and Expadjun, and the file is deleted.
+        /// </summary>
+        [Fact]
+        public void LaBajaQuitaElDocumentoDeLaListaYSuFichero()
+        {
+            string fichero = Adjuntar("Requerimiento de pago.txt", 1, r => File.WriteAllText(r, "Requerimiento de pago de las rentas de marzo"));
+            var conductor = new Conductor();
+            bool enviado = false, pedido = false, dadoDeBaja = false, cerrado = false;
+            string pregunta = null;
+            List<string> antes = null, despues = null;
+
+            conductor.Ejecutar(() => AppContext.AppContext.login(() => new frmPrincipal(INUMEXP, IYEAR)), f =>
+            {
+                if (f is frmLoginWelleTo login && !enviado)
+                {
+                    enviado = true;
+                    LoginTests.Entrar(conductor, login, LoginTests.OPERADOR, LoginTests.CLAVE);
+                }
+                else if (f is frmPrincipal ventana && !pedido && Libre(f))
+                {
+                    pedido = true;
+                    antes = Nombres(ventana);
+                    ventana.BeginInvoke(new Action(() => Hacer(conductor, () =>
+                    {
+                        Seleccionar(ventana);
+                        // The program asks before removing; the user answers Yes (the conductor answers every other
+                        // message with OK). Posted before the click, this runs at the question's first message.
+                        ventana.BeginInvoke(new Action(() => Hacer(conductor, () =>
+                        {
+                            Form mensaje = Application.OpenForms.Cast<Form>().Single(o => o.GetType().FullName == TIPO_MENSAJE && o.Visible);
+                            pregunta = (string)mensaje.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(mensaje);
+                            mensaje.DialogResult = DialogResult.Yes;
+                        })));
+                        Conductor.Control<Button>(ventana, "btnBajas").PerformClick();
+                    }, () => dadoDeBaja = true)));
+                }
+                else if (f is frmPrincipal principal && dadoDeBaja && !cerrado && Libre(f))
+                {
+                    cerrado = true;
+                    despues = Nombres(principal);
+                    f.BeginInvoke(new Action(f.Close));
+                }
+            }, 120);
+
+            Assert.All(conductor.Errores, e => Assert.Contains("Shell32", Assert.IsType<DllNotFoundException>(e).Message));
+            Assert.Empty(conductor.Mensajes);
+            Assert.False(conductor.Agotado);
+            Assert.True(cerrado);
+            Assert.Equal("¿Estás seguro de que deseas eliminar los elementos seleccionados?", pregunta);
+            Assert.Equal(new[] { "Requerimiento de pago" }, antes);
+            Assert.Empty(despues);
+            Assert.False(File.Exists(fichero));
+            Assert.Empty(FactoriaConexionSqlServer.ejecutarConsultaLectura(empresa, "SELECT Imagen FROM Expadjun WHERE INumExp = @inumexp AND IYear = @iyear",
+                new List<Parametro> { new Parametro(DbType.Int32, "inumexp", INUMEXP), new Parametro(DbType.Int32, "iyear", IYEAR) }).Rows);
+        }
+
+        /// <summary>
+        /// Two PDFs of the case file (3 and 2 pages) picked, Herramientas PDF > Unificar, the order kept and the name
+        /// given: a new PDF holding the 5 pages is stored in the case file's folder, recorded by its relative path and listed.
+        /// </summary>
+        [Fact]
+        public void UnificarDosPdfsAnadeUnPdfConTodasSusPaginas()
+        {
+            Action<string> pdf(int paginas) => r =>
+            {
+                using (var documento = new PdfDocument())
+                {
+                    for (int i = 0; i < paginas; i++)
+                        documento.AddPage();
+                    documento.Save(r);
+                }
+            };
+            Adjuntar("Demanda.pdf", 1, pdf(3));
+            Adjuntar("Poder general.pdf", 2, pdf(2));
+            var conductor = new Conductor();
+            bool enviado = false, pedido = false, ordenado = false, nombrado = false, unificado = false, cerrado = false;
+            List<string> listados = null;
+
+            conductor.Ejecutar(() => AppContext.AppContext.login(() => new frmPrincipal(INUMEXP, IYEAR)), f =>
+            {
+                if (f is frmLoginWelleTo login && !enviado)
+                {
+                    enviado = true;
+                    LoginTests.Entrar(conductor, login, LoginTests.OPERADOR, LoginTests.CLAVE);
+                }
+                else if (f is frmPrincipal ventana && !pedido && Libre(f))
+                {
+                    // Both documents picked, then Herramientas PDF > Unificar.
+                    pedido = true;
+                    ToolStripItem unificar = Conductor.Control<Button>(ventana, "btnHerramientasPdf").ContextMenuStrip.Items.Find("mnuUnificar", true).Single();
+                    ventana.BeginInvoke(new Action(() => Hacer(conductor, () =>
+                    {
+                        Seleccionar(ventana);
+                        unificar.PerformClick();
+                    }, () => unificado = true)));
+                }
+                else if (f is Seleccion.frmOrdenSeleccion<string> && !ordenado)
+                {
+                    // The order asked for is kept.
+                    ordenado = true;
+                    conductor.Pulsar(f, "btnAceptar");
+                }
+                else if (f is Correo.Forms.Principal.frmPopUpSeleccionarTexto && !nombrado)
+                {
+                    nombrado = true;
+                    f.Controls.OfType<TextBox>().Single().Text = "Escritos unidos";
+                    f.BeginInvoke(new Action(((Button)f.AcceptButton).PerformClick));
+                }
+                else if (f is frmPrincipal principal && unificado && !cerrado && Libre(f))
+                {
+                    cerrado = true;
+                    listados = Nombres(principal);
+                    f.BeginInvoke(new Action(f.Close));
+                }
+            }, 120);
+
+            Assert.All(conductor.Errores, e => Assert.Contains("Shell32", Assert.IsType<DllNotFoundException>(e).Message));
+            // Previewing a PDF, the program asks for Adobe Reader, which this machine lacks.
+            Assert.All(conductor.Mensajes, m => Assert.StartsWith("Adobe Acrobat Reader no está instalado", m));
+            Assert.False(conductor.Agotado);
+            Assert.True(ordenado && nombrado && cerrado);
+            DataTable adjuntos = FactoriaConexionSqlServer.ejecutarConsultaLectura(empresa, "SELECT Imagen FROM Expadjun WHERE INumExp = @inumexp AND IYear = @iyear",
+                new List<Parametro> { new Parametro(DbType.Int32, "inumexp", INUMEXP), new Parametro(DbType.Int32, "iyear", IYEAR) });
+            string subdirectorio = Modelo.Factorias.Servicios.ServicioAdjuntos.obtenerSubdirectorioExpediente(null, 1, INUMEXP, IYEAR);
+            string imagen = Assert.Single(adjuntos.Rows.Cast<DataRow>().Select(r => (string)r["Imagen"]),
+                i => i != subdirectorio + "Demanda.pdf" && i != subdirectorio + "Poder general.pdf");
+            // Stored as the other documents are, by its path in the case file's folder.
+            Assert.StartsWith(subdirectorio + "Escritos unidos", imagen);
+            Assert.EndsWith(".pdf", imagen);
+            string documentos = ObtenerConfiguracion.directorio(null, 1, ObtenerConfiguracion.tipoDirectorio.Comunes, ObtenerConfiguracion.TipoRutaDefecto(null));
+            using (PdfDocument unido = PdfReader.Open(documentos + imagen, PdfDocumentOpenMode.Import))
+                Assert.Equal(5, unido.PageCount);
+            Assert.Equal(new[] { "Demanda", Path.GetFileNameWithoutExtension(imagen), "Poder general" }.OrderBy(n => n), listados.OrderBy(n => n));
         }
     }
 }
