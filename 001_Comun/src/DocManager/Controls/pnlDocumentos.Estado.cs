@@ -25,12 +25,12 @@ namespace Comun.DocManager.Controls
         #region Columnas
         public const string ORIGEN = "origen";
         public const string IDTABLA = "idTabla";
-        public const string IDADJUN = "idPropAdjun";
+        public const string IDADJUN = "idAdjun";
         public const string ID_ADJUNTO_ORIGEN = "idAdjunto";
         public const string COL_NOMBRE_DOCUMENTO = "nombrecarta";
         public const string COLOR = "color";
         public const string SELECCIONADO = "seleccionado";
-        public const string FECHA = "fecha";
+        public const string FECHA = "fechadcto";
         public const string FECHA_CORREO = "fechacorreo";
         public const string FECHAHORADOCMANAGER = "fechaHora";
         public const string LINEA = "linea";
