@@ -54,6 +54,7 @@ namespace Modelo.DAOs.AdjuntosClientesDao
             };
             string consulta = FactoriaDAOs.AdjuntosClientesDAO.obtenerConsultaSQLAdjuntos(incluyeAdjuntos, filtros,
                 false, true);
+            consulta = ConNombreReal(consulta);
 
             // The ORDER BY is chosen here but appended only after the portal filter, because a
             // WHERE or JOIN added after ORDER BY would make the SQL invalid.
@@ -205,6 +206,16 @@ namespace Modelo.DAOs.AdjuntosClientesDao
 
             return FactoriaConexionSqlServer.ejecutarConsultaLectura(ObtenerConfiguracion.getConexionEmpresa(instancia,
                 numEmpresa), consulta, parametros, ordenarCampos);
+        }
+
+        /// <summary>
+        /// The attachments query with nombreReal, the name the document lists show: the file name in nombrecarta
+        /// without its folder or extension, made as obtenerTodosLosAdjuntos makes it.
+        /// </summary>
+        internal static string ConNombreReal(string consulta)
+        {
+            return string.Format(@"SELECT REVERSE(SUBSTRING(REVERSE(CASE WHEN adjuntos.nombrecarta IS NOT NULL OR adjuntos.nombrecarta <> '' THEN (RIGHT(adjuntos.nombrecarta, CASE WHEN CHARINDEX('\', REVERSE(adjuntos.nombrecarta)) > 0 THEN CHARINDEX('\', REVERSE(adjuntos.nombrecarta)) - 1 ELSE 0 END )) ELSE '' END ),  CHARINDEX('.', REVERSE(CASE WHEN adjuntos.nombrecarta IS NOT NULL OR adjuntos.nombrecarta <> '' THEN (RIGHT(adjuntos.nombrecarta, CASE WHEN CHARINDEX('\', REVERSE(adjuntos.nombrecarta)) > 0 THEN CHARINDEX('\', REVERSE(adjuntos.nombrecarta)) - 1 ELSE 0 END )) ELSE '' END )) + 1, 999)) as [nombreReal], adjuntos.*
+								FROM ({0}) as adjuntos", consulta);
         }
 
         /// <summary>

@@ -398,10 +398,7 @@ namespace Modelo.DAOs.AdjuntosExpedientesDao
             };
 
             sSQL = FactoriaDAOs.AdjuntosClientesDAO.obtenerConsultaSQLAdjuntos(incluye, filtros, false, true, null, false, false, null);
-            // nombreReal, the name the document lists show: the file name in nombrecarta without its folder or extension,
-            // made as obtenerTodosLosAdjuntos makes it.
-            sSQL = string.Format(@"SELECT REVERSE(SUBSTRING(REVERSE(CASE WHEN adjuntos.nombrecarta IS NOT NULL OR adjuntos.nombrecarta <> '' THEN (RIGHT(adjuntos.nombrecarta, CASE WHEN CHARINDEX('\', REVERSE(adjuntos.nombrecarta)) > 0 THEN CHARINDEX('\', REVERSE(adjuntos.nombrecarta)) - 1 ELSE 0 END )) ELSE '' END ),  CHARINDEX('.', REVERSE(CASE WHEN adjuntos.nombrecarta IS NOT NULL OR adjuntos.nombrecarta <> '' THEN (RIGHT(adjuntos.nombrecarta, CASE WHEN CHARINDEX('\', REVERSE(adjuntos.nombrecarta)) > 0 THEN CHARINDEX('\', REVERSE(adjuntos.nombrecarta)) - 1 ELSE 0 END )) ELSE '' END )) + 1, 999)) as [nombreReal], adjuntos.*
-								FROM ({0}) as adjuntos", sSQL);
+            sSQL = AdjuntosClientesDao.AdjuntosClientesDaoSqlServer.ConNombreReal(sSQL);
             if (tienePropAdj)
             {
                 sSQL = Entidades.propiedadesAdjun.SQLBuildPropAdj(sSQL, true, "fechadcto", "idAdjunto", "propiedadesAdjun", true, "@icodcli");
