@@ -81,3 +81,6 @@ CREATE TABLE [dbo].[tipoficherocli] (
     CONSTRAINT [PK_tipoficherocli] PRIMARY KEY CLUSTERED ([icod] ASC)
 )
 GO
+-- The patients' file type, whose settings a patient's record reads as it opens.
+INSERT INTO [tipoficherocli] ([icod], [tipobd], [tipofichero]) VALUES (4, 4, 'Pacientes')
+GO
