@@ -446,7 +446,7 @@ namespace Comun.Clientes
         {
             if (string.IsNullOrWhiteSpace(pnlDatosGenerales.nombreFicha))
             {
-                // btnGuardar's DialogResult (OK) would close the form and keep the new record: a refused save leaves it open.
+                // A refused save leaves the form open (an OK already set, as the save message 0x187A5 sets it, would close it).
                 DialogResult = DialogResult.None;
                 MessageBoxHelper.ShowInfo("Para poder guardar la ficha debes cubrir el nombre.");
                 return false;
