@@ -189,14 +189,14 @@ namespace Comun.Expedientes.Pestañas {
         }
 
         /// <summary>
-        /// When the case has a type and the configuration does not apply to all cases, the key is
+        /// When the case's type is found and the configuration does not apply to all cases, the key is
         /// used as a property name on tipoexp via reflection. Every key in estaVisibleExpediente
         /// must therefore name a property of tipoexp, or GetProperty returns null and GetValue
         /// throws. Only a value whose text is "1" counts as visible. Otherwise the stored metadata
         /// decides.
         /// </summary>
         private bool ComprubaVisibilidadTipoExpediente(string campo) {
-            if (expediente.itipoexp != null && configuracion.baplicatodosexp != 1) {
+            if (tipoexpediente != null && configuracion.baplicatodosexp != 1) {
                 PropertyInfo myPropInfo = typeof(tipoexp).GetProperty(campo);
                 var valor = myPropInfo.GetValue(tipoexpediente, null);
                 if (valor != null && valor.ToString() == "1")
