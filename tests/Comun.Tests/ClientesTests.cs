@@ -6,8 +6,6 @@ using Comun.Auxiliar;
 using Comun.Clientes;
 using Comun.DocManager;
 using Controles;
-using Modelo.Configuracion;
-using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
 using Modelo.Servicios.ServicioClientes;
 using Modelo.Tests;
@@ -16,9 +14,10 @@ using Xunit;
 namespace Comun.Tests
 {
     /// <summary>
-    /// A new client: the operator logs in, the main window opens, the program's own
-    /// AbrirFichasNet.crearNuevaFichaCliente opens the new client's form, the name and tax id are typed in
-    /// their fields and the form's Guardar stores the record under the code handed back.
+    /// A new client and a new patient: the operator logs in, the main window opens, the program's own
+    /// AbrirFichasNet.crearNuevaFichaCliente opens the new record's form; Guardar with no name is refused and
+    /// leaves the form open, then the name and tax id are typed in the visible fields of the general-data panel
+    /// and Guardar stores the record under the code handed back.
     /// </summary>
     [Collection("SqlServer")]
     public class ClientesTests
@@ -28,14 +27,20 @@ namespace Comun.Tests
             LoginTests.Preparar(servidor);
         }
 
+        private static void Escribir(frmEditarCliente ficha, string campo, string texto)
+        {
+            MNCampo control = Conductor.Control<MNCampo>(ficha, campo);
+            Assert.True(control.Visible, campo + " no se ve");
+            control.CampoTexto.Text = texto;
+        }
+
         [Fact]
-        public void ElClienteNuevoRellenadoEnLaFichaSeGuarda()
+        public void ElClienteYElPacienteNuevosEscritosEnLaFichaSeGuardan()
         {
             var conductor = new Conductor();
-            bool enviado = false, abierto = false, guardado = false;
-            DialogResult resultado = DialogResult.None;
-            int icodcli = -1;
-            DateTime? vuelta = null;
+            bool enviado = false, abierto = false, rechazado = false;
+            var fichas = new List<frmEditarCliente>();
+            var altas = new List<(DialogResult resultado, int icodcli)>();
 
             conductor.Ejecutar(() => AppContext.AppContext.login(() => new frmPrincipal()), f =>
             {
@@ -49,38 +54,53 @@ namespace Comun.Tests
                     abierto = true;
                     f.BeginInvoke(new Action(() =>
                     {
-                        resultado = AbrirFichasNet.crearNuevaFichaCliente(AppContext.AppContext.ContextoUsu, ServicioClientes.tipoCliente.Cliente, out icodcli);
-                        vuelta = DateTime.Now;
+                        foreach (var tipo in new[] { ServicioClientes.tipoCliente.Cliente, ServicioClientes.tipoCliente.Paciente })
+                        {
+                            DialogResult resultado = AbrirFichasNet.crearNuevaFichaCliente(AppContext.AppContext.ContextoUsu, tipo, out int icodcli);
+                            altas.Add((resultado, icodcli));
+                        }
+                        f.Close();
                     }));
                 }
-                // Guardar closes the form at once and stores the record in a background task: the main window is closed
-                // once the record is stored (or after ten seconds, for the assertions to tell what is missing).
-                else if (f is frmPrincipal && vuelta != null
-                    && (!string.IsNullOrEmpty(Modelo.Factorias.Servicios.ServicioClientes.buscarCliente(null, 1, icodcli, false)?.snombrecli) || DateTime.Now > vuelta.Value.AddSeconds(10)))
+                else if (f is frmEditarCliente ficha && ficha.Initialized() && ficha.Enabled && !fichas.Contains(ficha))
                 {
-                    vuelta = null;
-                    f.BeginInvoke(new Action(f.Close));
-                }
-                else if (f is frmEditarCliente ficha && !guardado)
-                {
-                    guardado = true;
-                    Conductor.Control<MNCampo>(ficha, "snombrecli").Valor = "Julia Ferrer Oliva";
-                    Conductor.Control<MNCampo>(ficha, "snifcli").Valor = "53214876K";
-                    conductor.Pulsar(ficha, "btnGuardar");
+                    if (fichas.Count == 0 && !rechazado)
+                    {
+                        // Guardar with the name still empty: the program refuses it with its message.
+                        rechazado = true;
+                        conductor.Pulsar(ficha, "btnGuardar");
+                    }
+                    else if (fichas.Count == 0)
+                    {
+                        fichas.Add(ficha);
+                        Escribir(ficha, "snombrecli", "Julia Ferrer Oliva");
+                        Escribir(ficha, "snifcli", "53214876K");
+                        conductor.Pulsar(ficha, "btnGuardar");
+                    }
+                    else
+                    {
+                        fichas.Add(ficha);
+                        Escribir(ficha, "snombrecli", "Tomás Rey Blanco");
+                        conductor.Pulsar(ficha, "btnGuardar");
+                    }
                 }
             }, 180);
 
             // Under Mono the capture folder's default, the Windows Pictures known folder, is asked of Shell32,
             // which Linux lacks: that one Windows-only call fails, and nothing else.
             Assert.All(conductor.Errores, e => Assert.Contains("Shell32", Assert.IsType<DllNotFoundException>(e).Message));
-            Assert.Empty(conductor.Mensajes);
+            Assert.Equal(new[] { "Para poder guardar la ficha debes cubrir el nombre." }, conductor.Mensajes);
             Assert.False(conductor.Agotado);
-            Assert.True(guardado);
-            Assert.Equal(DialogResult.OK, resultado);
-            clientes cliente = Modelo.Factorias.Servicios.ServicioClientes.buscarCliente(null, 1, icodcli, false);
+            Assert.Equal(2, altas.Count);
+            Assert.All(altas, a => Assert.Equal(DialogResult.OK, a.resultado));
+
+            clientes cliente = Modelo.Factorias.Servicios.ServicioClientes.buscarCliente(null, 1, altas[0].icodcli, false);
             Assert.Equal("Julia Ferrer Oliva", cliente.snombrecli);
             Assert.Equal("53214876K", cliente.snifcli);
             Assert.Equal((int)ServicioClientes.tipoCliente.Cliente, cliente.tipobd);
+            clientes paciente = Modelo.Factorias.Servicios.ServicioClientes.buscarCliente(null, 1, altas[1].icodcli, false);
+            Assert.Equal("Tomás Rey Blanco", paciente.snombrecli);
+            Assert.Equal((int)ServicioClientes.tipoCliente.Paciente, paciente.tipobd);
         }
     }
 }

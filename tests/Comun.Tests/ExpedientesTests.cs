@@ -2,10 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Comun.Auxiliar;
 using Comun.DocManager;
 using Comun.Expedientes;
+using Comun.Clientes;
+using Comun.Expedientes.Formularios;
 using Controles;
 using Modelo.Configuracion;
 using Modelo.DAOs.Factorias;
@@ -18,7 +21,9 @@ namespace Comun.Tests
     /// <summary>
     /// A case file edited and saved: the operator logs in, the main window opens, the program's own
     /// AbrirFichasNet.abrirFichaExpediente opens the seeded case file, its description is changed in the field
-    /// and the form's Guardar stores it.
+    /// and the form's Guardar stores it. A new case file with a second client as a party: the main window's
+    /// selector makes it (Altas) for a client picked in its own selector, the case file's Clientes tab adds the
+    /// second client, and each client's Expedientes tab then lists the case file.
     /// </summary>
     [Collection("SqlServer")]
     public class ExpedientesTests
@@ -26,6 +31,7 @@ namespace Comun.Tests
         private const int INUMEXP = 7301;
         private const int IYEAR = 2025;
         private const int ICODCLI = 7301;
+        private const int ICODCLI_PARTE = 7302;
 
         public ExpedientesTests(ServidorSqlFixture servidor)
         {
@@ -34,6 +40,9 @@ namespace Comun.Tests
             if (Modelo.Factorias.Servicios.ServicioClientes.buscarCliente(null, 1, ICODCLI, false) == null)
                 FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "INSERT INTO clientes (icodcli, snombrecli, tipobd) VALUES (@icodcli, @snombrecli, @tipobd)",
                     new List<Parametro> { new Parametro(DbType.Int32, "icodcli", ICODCLI), new Parametro(DbType.String, "snombrecli", "Marta Sanz"), new Parametro(DbType.Int32, "tipobd", 0) });
+            if (Modelo.Factorias.Servicios.ServicioClientes.buscarCliente(null, 1, ICODCLI_PARTE, false) == null)
+                FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "INSERT INTO clientes (icodcli, snombrecli, tipobd) VALUES (@icodcli, @snombrecli, @tipobd)",
+                    new List<Parametro> { new Parametro(DbType.Int32, "icodcli", ICODCLI_PARTE), new Parametro(DbType.String, "snombrecli", "Jorge Peña Ruiz"), new Parametro(DbType.Int32, "tipobd", 0) });
             FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "DELETE FROM expedien WHERE inumexp = @inumexp AND iyear = @iyear",
                 new List<Parametro> { new Parametro(DbType.Int32, "inumexp", INUMEXP), new Parametro(DbType.Int32, "iyear", IYEAR) });
             FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "INSERT INTO expedien (inumexp, iyear, expediente, descripcion, codcliente, dfechaalta) VALUES (@inumexp, @iyear, @expediente, @descripcion, @codcliente, @dfechaalta)",
@@ -96,6 +105,154 @@ namespace Comun.Tests
             expedien expediente = Modelo.Factorias.Servicios.ServicioExpedientes.buscarExpediente(null, 1, INUMEXP, IYEAR);
             Assert.Equal("Reclamación de cantidad y costas", expediente.descripcion);
             Assert.Equal(ICODCLI, expediente.codcliente);
+        }
+
+        /// <summary>Clicks a field, as the user does (the case file's client field opens its selector on a click).</summary>
+        private static void Clic(Conductor conductor, Control control)
+        {
+            control.BeginInvoke(new Action(() =>
+            {
+                try
+                {
+                    typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty });
+                }
+                catch (Exception e)
+                {
+                    conductor.Errores.Add(e);
+                }
+            }));
+        }
+
+        /// <summary>The names or case files that a grid of a form's tab page lists.</summary>
+        private static List<string> Filas(Control pagina, string columna)
+        {
+            DataGridView grid = pagina.Controls.Find("grid", true).OfType<DataGridView>().First(g => g.Columns.Contains(columna));
+            return grid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => Convert.ToString(r.Cells[columna].Value)).ToList();
+        }
+
+        private static void Pestaña(Form ficha, string pagina)
+        {
+            var tab = (DevExpress.XtraTab.XtraTabControl)ficha.Controls.Find("tabPrincipal", true).Single();
+            tab.SelectedTabPage = tab.TabPages.Cast<DevExpress.XtraTab.XtraTabPage>().Single(p => p.Name == pagina);
+        }
+
+        [Fact]
+        public void UnExpedienteNuevoConOtroClienteComoParteSeVeEnLasFichasDeAmbos()
+        {
+            // The operator may make case files.
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(ObtenerConfiguracion.getConexionTablaComun(null), "UPDATE operador SET AltaExp = 1 WHERE operador = @operador",
+                new List<Parametro> { new Parametro(DbType.String, "operador", LoginTests.OPERADOR) });
+            var conductor = new Conductor();
+            bool enviado = false, abierto = false;
+            int paso = 0;
+            frmSeleccionarFicha general = null;
+            List<string> partes = null;
+            var expedientesDe = new Dictionary<int, List<string>>();
+            int numero = 0;
+
+            conductor.Ejecutar(() => AppContext.AppContext.login(() => new frmPrincipal()), f =>
+            {
+                if (f is frmLoginWelleTo login && !enviado)
+                {
+                    enviado = true;
+                    LoginTests.Entrar(conductor, login, LoginTests.OPERADOR, LoginTests.CLAVE);
+                    return;
+                }
+                if (f is frmPrincipal principal && !abierto)
+                {
+                    abierto = true;
+                    SeleccionTests.AbrirSeleccion(conductor, principal);
+                    return;
+                }
+                if (!f.Enabled)
+                    return;
+                var seleccion = f as frmSeleccionarFicha;
+                DataGridView clientes = seleccion != null && seleccion != general ? Conductor.Control<DataGridView>(seleccion, "gridClientes") : null;
+                switch (paso)
+                {
+                    // The general selector: case files in its type combo, then Altas.
+                    case 0 when seleccion != null:
+                        general = seleccion;
+                        SeleccionTests.Elegir(Conductor.Control<ComboBox>(seleccion, "cmbTipoBD"), "Expedientes");
+                        conductor.Pulsar(seleccion, "btnAltas");
+                        paso++;
+                        break;
+                    // The new case file's client: its field opens the client selector.
+                    case 1 when f is frmAltaExpediente alta:
+                        Clic(conductor, Conductor.Control<MNCampo>(alta, "txtCliente").CampoTexto);
+                        paso++;
+                        break;
+                    case 2 when clientes != null:
+                        SeleccionTests.FiltrarPorNombre(seleccion, "Marta Sanz");
+                        paso++;
+                        break;
+                    case 3 when clientes != null && SeleccionTests.SoloQueda(clientes, "Marta Sanz"):
+                        conductor.Pulsar(seleccion, "btnSeleccionar");
+                        paso++;
+                        break;
+                    case 4 when f is frmAltaExpediente alta && !string.IsNullOrEmpty(Conductor.Control<MNCampo>(alta, "txtCliente").CampoTexto.Text):
+                        numero = Convert.ToInt32(Conductor.Control<MNCampo>(alta, "expediente").Valor);
+                        conductor.Pulsar(alta, "btnGuardar");
+                        paso++;
+                        break;
+                    // The new case file opens: its Clientes tab adds the second client as a party.
+                    case 5 when f is frmEditarExpediente ficha && ficha.Initialized():
+                        Pestaña(ficha, "pgClientes");
+                        Control pestaña = ficha.Controls.Find("pnlPestañaClientes", true).Single();
+                        Button altas = pestaña.Controls.Find("btnAltas", true).Concat(pestaña.Controls.Find("btnAltas2", true)).OfType<Button>().Single(b => b.Visible);
+                        ficha.BeginInvoke(new Action(altas.PerformClick));
+                        paso++;
+                        break;
+                    case 6 when clientes != null:
+                        SeleccionTests.FiltrarPorNombre(seleccion, "Peña");
+                        paso++;
+                        break;
+                    case 7 when clientes != null && SeleccionTests.SoloQueda(clientes, "Jorge Peña Ruiz"):
+                        conductor.Pulsar(seleccion, "btnSeleccionar");
+                        paso++;
+                        break;
+                    case 8 when f is frmEditarExpediente ficha:
+                        partes = Filas(ficha.Controls.Find("pnlPestañaClientes", true).Single(), "snombrecli");
+                        conductor.Pulsar(ficha, "btnGuardar");
+                        paso++;
+                        break;
+                    case 9 when seleccion == general:
+                        f.BeginInvoke(new Action(f.Close));
+                        paso++;
+                        break;
+                    // Each client's record, on its Expedientes tab.
+                    case 10 when f is frmPrincipal && !Application.OpenForms.OfType<frmSeleccionarFicha>().Any():
+                    case 12 when f is frmPrincipal && !Application.OpenForms.OfType<frmEditarCliente>().Any():
+                        int icodcli = paso == 10 ? ICODCLI : ICODCLI_PARTE;
+                        f.BeginInvoke(new Action(() => AbrirFichasNet.abrirFichaCliente(AppContext.AppContext.ContextoUsu, icodcli)));
+                        paso++;
+                        break;
+                    case 11 when f is frmEditarCliente cliente && cliente.Initialized():
+                    case 13 when f is frmEditarCliente cliente2 && cliente2.Initialized():
+                        var ficha2 = (frmEditarCliente)f;
+                        Pestaña(ficha2, "pgExpedientes");
+                        expedientesDe[ficha2.icodcli] = Filas(ficha2.Controls.Find("pgExpedientes", true).Single(), "expediente");
+                        conductor.Pulsar(ficha2, "btnCancelar");
+                        paso++;
+                        break;
+                    case 14 when f is frmPrincipal && !Application.OpenForms.OfType<frmEditarCliente>().Any():
+                        f.BeginInvoke(new Action(f.Close));
+                        paso++;
+                        break;
+                }
+            }, 180);
+
+            // Under Mono the capture folder's default, the Windows Pictures known folder, is asked of Shell32,
+            // which Linux lacks: that one Windows-only call fails, and nothing else.
+            Assert.All(conductor.Errores, e => Assert.Contains("Shell32", Assert.IsType<DllNotFoundException>(e).Message));
+            // Under Mono a modal form's DialogResult, set by its Guardar button, raises the form's closing at once,
+            // before the button's own save: the new case file asks whether to leave unsaved, the answer keeps it
+            // open, and the save then closes it.
+            Assert.Equal(new[] { "No se guardarán los cambios realizados. ¿Desea salir? " }, conductor.Mensajes);
+            Assert.False(conductor.Agotado);
+            Assert.Equal(new[] { "Marta Sanz", "Jorge Peña Ruiz" }, partes);
+            Assert.Contains(numero.ToString(), expedientesDe[ICODCLI]);
+            Assert.Contains(numero.ToString(), expedientesDe[ICODCLI_PARTE]);
         }
     }
 }
