@@ -157,8 +157,9 @@ namespace Comun
             {
                 _DescripcionesAutocompletado = null;
                 _TextosBusquedaDescripcion = null;
-                // The control's source is cleared as well, so it stops offering the old list.
-                mnTxtDescripcion.CampoAutoCompletado.AutoCompleteCustomSource = null;
+                // The control's source is cleared as well, so it stops offering the old list (a
+                // multi-line description has no autocomplete box, and no list).
+                if (mnTxtDescripcion.CampoAutoCompletado != null) mnTxtDescripcion.CampoAutoCompletado.AutoCompleteCustomSource = null;
             }
 
            

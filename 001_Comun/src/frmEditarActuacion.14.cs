@@ -185,7 +185,7 @@ namespace Comun
 
                     if (!string.IsNullOrEmpty(descripcion))
                     {
-                        this.mnTxtDescripcion.CampoAutoCompletado.SelectAll();
+                        this.mnTxtDescripcion.CampoTextoGrande.SelectAll();
                         this.ActiveControl = this.mnTxtDescripcion;
                     }
                 }

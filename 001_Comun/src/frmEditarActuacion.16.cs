@@ -183,6 +183,9 @@ namespace Comun
 
         private void txtDescripcion_Enter(object sender, EventArgs e)
         {
+            // The form builds the description multi-line, a text area with no autocomplete box:
+            // the predefined descriptions are offered only where the field is an autocomplete box.
+            if (mnTxtDescripcion.CampoAutoCompletado == null) return;
             // The source is only reassigned when it differs, so the handler is not rewired on
             // every focus.
             if (mnTxtDescripcion.CampoAutoCompletado.AutoCompleteCustomSource != TextosBusquedaDescripcion)
