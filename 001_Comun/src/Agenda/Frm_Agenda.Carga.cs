@@ -347,6 +347,10 @@ namespace Comun.Agenda
             if (_aulasOrdenadas == null)
             {
                 _aulasOrdenadas = ServicioComun.obtenerDatosComboValores(Instancia, "segexp", "aula");
+                // The combo values come keyed by id, and the SIN_AULA row has none: the list of rooms
+                // drops the key (and its not-null rule) before taking that row.
+                _aulasOrdenadas.PrimaryKey = null;
+                _aulasOrdenadas.Columns["id"].AllowDBNull = true;
 
                 DataRow fila = _aulasOrdenadas.NewRow();
                 fila["valor"] = Modelo.Servicios.ServicioHistorial.ServicioHistorial.SIN_AULA;

@@ -52,7 +52,9 @@ namespace Modelo.Servicios.ServicioHistorial
 
         /// <summary>
         /// Añade a cada cita la fecha de aviso guardada de su recordatorio (pospuesto; sin ella, la
-        /// agenda calcula el aviso desde indexalven) y la marca privada de su evento de agenda.
+        /// agenda calcula el aviso desde indexalven) y la marca privada de su evento de agenda; y las
+        /// columnas icodclicon y tipoClase, que la agenda enlaza con sus citas y la consulta no lee
+        /// (vacías: nada las lee en esta versión, y la cita nueva las llena desde su actuación).
         /// </summary>
         private DataTable CompletarDatosAgenda(string instancia, DataTable datos, DateTime fechaInicio, DateTime fechaFin)
         {
@@ -61,6 +63,10 @@ namespace Modelo.Servicios.ServicioHistorial
                 datos.Columns.Add("fechaReminder", typeof(DateTime));
             if (!datos.Columns.Contains("privada"))
                 datos.Columns.Add("privada", typeof(bool));
+            if (!datos.Columns.Contains("icodclicon"))
+                datos.Columns.Add("icodclicon", typeof(int));
+            if (!datos.Columns.Contains("tipoClase"))
+                datos.Columns.Add("tipoClase", typeof(string));
 
             foreach (var filasEmpresa in datos.AsEnumerable().GroupBy(f => Convert.ToInt32(f["empresaBD"])))
             {
