@@ -79,6 +79,13 @@ namespace DevExpress.XtraScheduler
             Control.SelectedAppointments.Add(appointment);
         }
 
+        /// <summary>Selects the cells of the interval (in the resource's column, when given), as the user does with the mouse.</summary>
+        public void SetSelection(TimeInterval interval, Resource resource)
+        {
+            if (Control == null) return;
+            Control.SelectCells(interval, resource);
+        }
+
         public void SetVisibleIntervals(TimeIntervalCollection intervals)
         {
             if (Control != null && intervals.Count > 0) Control.Start = intervals.Start;
@@ -242,13 +249,16 @@ namespace DevExpress.XtraScheduler
         public new void Clear() { base.Clear(); Raise(null, CollectionChangedAction.Clear); }
     }
 
-    /// <summary>Lists the appointments of the visible days; a double click raises the form event of the focused one.</summary>
+    /// <summary>Lists the appointments of the visible days; a double click raises the form event of the focused one. The
+    /// selected cells are an interval set through the view's SetSelection; with none selected, or once the visible days move
+    /// away from it, the selection is the first visible day.</summary>
     public class SchedulerControl : Control, ISupportInitialize
     {
         private readonly ListView list = new ListView { Dock = DockStyle.Fill, View = View.Details, FullRowSelect = true, HideSelection = false };
         private SchedulerDataStorage storage;
         private DateTime start = DateTime.Today;
         private SchedulerViewType activeViewType = SchedulerViewType.Day;
+        private TimeInterval selectedInterval;
 
         public SchedulerControl()
         {
@@ -323,7 +333,13 @@ namespace DevExpress.XtraScheduler
         public DateTime Start
         {
             get => start;
-            set { start = value; Refill(this, EventArgs.Empty); VisibleIntervalChanged?.Invoke(this, EventArgs.Empty); }
+            set
+            {
+                start = value;
+                if (selectedInterval != null && !VisibleInterval.Contains(selectedInterval)) selectedInterval = null;
+                Refill(this, EventArgs.Empty);
+                VisibleIntervalChanged?.Invoke(this, EventArgs.Empty);
+            }
         }
 
         public SchedulerViewType ActiveViewType
@@ -334,7 +350,15 @@ namespace DevExpress.XtraScheduler
 
         public SchedulerViewBase ActiveView => Views.All.First(v => v.Type == activeViewType);
 
-        public TimeInterval SelectedInterval => new TimeInterval(start.Date, TimeSpan.FromDays(1));
+        public TimeInterval SelectedInterval => selectedInterval ?? new TimeInterval(start.Date, TimeSpan.FromDays(1));
+
+        private TimeInterval VisibleInterval => new TimeInterval(start.Date, TimeSpan.FromDays(Math.Max(1, ActiveView.DayCount)));
+
+        internal void SelectCells(TimeInterval interval, Resource resource)
+        {
+            selectedInterval = new TimeInterval(interval.Start, interval.End);
+            if (resource != null) SelectedResource = resource;
+        }
 
         public event AppointmentViewInfoCustomizingEventHandler AppointmentViewInfoCustomizing;
         public event AppointmentDragEventHandler AppointmentDrop;
@@ -374,7 +398,10 @@ namespace DevExpress.XtraScheduler
 
         public void RefreshData() => Refill(this, EventArgs.Empty);
         public void BeginUpdate() => list.BeginUpdate();
-        public void EndUpdate() { list.EndUpdate(); Refill(this, EventArgs.Empty); }
+        public void EndUpdate() { list.EndUpdate(); Refill(this, EventArgs.Empty); Updated?.Invoke(this, EventArgs.Empty); }
+
+        /// <summary>Raised when an update of the control ends (its data loaded again).</summary>
+        internal event EventHandler Updated;
         public object GetService(Type serviceType) => serviceType == typeof(Services.IResourceNavigationService) ? Services.ResourceNavigation : null;
         public T GetService<T>() where T : class => GetService(typeof(T)) as T;
 
@@ -529,11 +556,26 @@ namespace DevExpress.XtraScheduler
 
     public delegate void DateNavigatorQueryActiveViewTypeHandler(object sender, DateNavigatorQueryActiveViewTypeEventArgs e);
 
-    /// <summary>A month calendar that moves its scheduler control to the chosen day.</summary>
+    /// <summary>A month calendar that moves its scheduler control to the chosen day, however it is chosen, and raises its
+    /// selection's change again when that scheduler is loaded again.</summary>
     public class DateNavigator : MonthCalendar, ISupportInitialize
     {
         public new DayOfWeek FirstDayOfWeek { get => (DayOfWeek)(((int)base.FirstDayOfWeek + 1) % 7); set => base.FirstDayOfWeek = (Day)(((int)value + 6) % 7); }
-        public SchedulerControl SchedulerControl { get; set; }
+        private SchedulerControl scheduler;
+
+        public SchedulerControl SchedulerControl
+        {
+            get => scheduler;
+            set
+            {
+                if (scheduler != null) scheduler.Updated -= SchedulerUpdated;
+                scheduler = value;
+                if (scheduler != null) scheduler.Updated += SchedulerUpdated;
+            }
+        }
+
+        /// <summary>Its scheduler loaded again: the navigator takes up its selection again and says so.</summary>
+        private void SchedulerUpdated(object sender, EventArgs e) => SelectionChanged?.Invoke(this, EventArgs.Empty);
         public XtraEditors.Repository.RepositoryItemTimeEdit CalendarTimeProperties { get; } = new XtraEditors.Repository.RepositoryItemTimeEdit();
         public XtraEditors.Controls.ICalendarCellStyleProvider CellStyleProvider { get; set; }
         public XtraEditors.Controls.CalendarSelectionBehavior SelectionBehavior { get; set; }
@@ -551,13 +593,16 @@ namespace DevExpress.XtraScheduler
         public event EventHandler SelectionChanged;
 
         public DateTime GetStartDate() => SelectionStart;
-        public DateTime GetEndDate() => SelectionEnd;
+        public DateTime GetEndDate() => base.SelectionEnd;
+
+        /// <summary>The day after the last selected day, as DevExpress' (a selected range ends where the next day starts).</summary>
+        public new DateTime SelectionEnd => base.SelectionEnd.Date.AddDays(1);
 
         public void SetSelection(DateTime start, DateTime end)
         {
             SelectedRanges.Clear();
             SelectedRanges.Add(new XtraEditors.Controls.DateRange(start, end));
-            SetSelectionRange(start, end < start ? start : end);
+            SetSelectionRange(start, end > start ? end.AddDays(-1) : start);
         }
 
         public void AddSelection(DateTime start, DateTime end) => SelectedRanges.Add(new XtraEditors.Controls.DateRange(start, end));
@@ -566,14 +611,9 @@ namespace DevExpress.XtraScheduler
         {
             base.OnDateChanged(drevent);
             SelectedRanges.Clear();
-            SelectedRanges.Add(new XtraEditors.Controls.DateRange(drevent.Start, drevent.End));
-            SelectionChanged?.Invoke(this, EventArgs.Empty);
-        }
-
-        protected override void OnDateSelected(DateRangeEventArgs drevent)
-        {
-            base.OnDateSelected(drevent);
+            SelectedRanges.Add(new XtraEditors.Controls.DateRange(drevent.Start, drevent.End.Date.AddDays(1)));
             if (SchedulerControl != null) SchedulerControl.Start = drevent.Start;
+            SelectionChanged?.Invoke(this, EventArgs.Empty);
         }
 
         public void BeginInit() { }
