@@ -3,6 +3,9 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
+using Comun.Auxiliar;
+using Comun.Expedientes;
+using Comun.Historial;
 using Controles;
 using Modelo.Configuracion;
 using Modelo.DAOs.Factorias;
@@ -15,9 +18,10 @@ namespace Comun.Tests
     using static Modelo.Factorias.Servicios;
 
     /// <summary>
-    /// A new action in a case file's history: after the program's own login, the editor is built as the case
-    /// file's action list builds it for "Alta" (pnlListaActuaciones.Nueva, case-file branch), the user fills it
-    /// and accepts, and the action is stored in the case file's history.
+    /// A case file's history: after the program's own login, AbrirFichasNet.abrirFichaExpediente opens the case file and
+    /// its "Historial" button the action list (frmListaActuaciones); the list's own buttons add an action (Alta, the
+    /// action editor), edit it (Modificar) and remove one (Bajas, frmEliminarActuacion). The practice shows the history
+    /// button in its case files, and the operator has a user for his actions and may edit and remove them.
     /// </summary>
     [Collection("SqlServer")]
     public class ActuacionesTests
@@ -27,68 +31,224 @@ namespace Comun.Tests
 
         private readonly string empresa = ObtenerConfiguracion.getConexionEmpresa(null, Empresa);
         private readonly int inumexp;
+        private readonly int codope;
 
         public ActuacionesTests(ServidorSqlFixture servidor)
         {
             LoginTests.Preparar(servidor);
+            codope = ServicioOperador.buscarOperador(null, LoginTests.OPERADOR, false).CodOpe;
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(servidor.CadenaConexion, "UPDATE operador SET subususeg = @codope, siModHist = 1, siBorHist = 1 WHERE CodOpe = @codope",
+                new List<Parametro> { new Parametro(DbType.Int32, "codope", codope) });
+            if (FactoriaConexionSqlServer.ejecutarConsultaLectura(empresa, "SELECT icodsubusu FROM subusu WHERE icodsubusu = @icodsubusu",
+                    new List<Parametro> { new Parametro(DbType.Int32, "icodsubusu", codope) }, null).Rows.Count == 0)
+                FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "INSERT INTO subusu (icodsubusu, nombre) VALUES (@icodsubusu, @nombre)",
+                    new List<Parametro> { new Parametro(DbType.Int32, "icodsubusu", codope), new Parametro(DbType.String, "nombre", LoginTests.OPERADOR) });
+            // The case file's "Historial" button: the company's setting and the display option the program keeps in ConfigVisualizacion.
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "UPDATE config SET bbtnhistoexp = 1", new List<Parametro>());
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "DELETE FROM ConfigVisualizacion WHERE nombre = @nombre",
+                new List<Parametro> { new Parametro(DbType.String, "nombre", "bVerHistorial_Exp") });
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "INSERT INTO ConfigVisualizacion (nombre, valor) VALUES (@nombre, @valor)",
+                new List<Parametro> { new Parametro(DbType.String, "nombre", "bVerHistorial_Exp"), new Parametro(DbType.String, "valor", "True") });
             inumexp = Convert.ToInt32(FactoriaConexionSqlServer.ejecutarConsultaValorUnico(empresa, "SELECT ISNULL(MAX(inumexp), 0) + 1 FROM expedien WHERE iyear = @iyear",
                 new List<Parametro> { new Parametro(DbType.Int32, "iyear", Year) }));
-            FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "INSERT INTO expedien (inumexp, iyear, descripcion) VALUES (@inumexp, @iyear, @descripcion)",
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "INSERT INTO expedien (inumexp, iyear, expediente, descripcion, codcliente) VALUES (@inumexp, @iyear, @inumexp, @descripcion, 0)",
                 new List<Parametro> { new Parametro(DbType.Int32, "inumexp", inumexp), new Parametro(DbType.Int32, "iyear", Year), new Parametro(DbType.String, "descripcion", "Reclamación de cantidad") });
         }
 
-        private frmEditarActuacion AbrirComoLaLista()
-        {
-            frmEditarActuacion editor = frmEditarActuacion.CrearFrmEditarActuacionExpediente(AppContext.AppContext.ContextoUsu,
-                new List<int[]> { new int[] { inumexp, Year } }, frmEditarActuacion.módulo.GestorConsultas, true);
-            editor.MostrarAlerta = false;
-            editor.FicherosAAñadir = null;
-            editor.ShowIcon = editor.MinimizeBox = editor.ShowInTaskbar = true;
-            editor.StartPosition = FormStartPosition.CenterParent;
-            return editor;
-        }
-
-        [Fact]
-        public void UnaActuacionNuevaDelExpedienteSeGuardaEnSuHistorial()
+        /// <summary>Goes through the login, the case file and its Historial button; then hands the action list and the other windows to paso.</summary>
+        private Conductor Recorrer(Func<Conductor, Form, bool> paso)
         {
             var conductor = new Conductor();
-            bool enviado = false;
-            bool aceptado = false;
-            frmEditarActuacion editor = null;
-            var fecha = new DateTime(2025, 6, 12);
+            bool enviado = false, abierta = false, historial = false, terminado = false;
+            Form principal = null;
 
-            conductor.Ejecutar(() => AppContext.AppContext.login(() => editor = AbrirComoLaLista()), f =>
+            conductor.Ejecutar(() => AppContext.AppContext.login(() => principal = new Form { Text = "Programa" }), f =>
             {
                 if (f is frmLoginWelleTo login && !enviado)
                 {
                     enviado = true;
                     LoginTests.Entrar(conductor, login, LoginTests.OPERADOR, LoginTests.CLAVE);
                 }
-                else if (f == editor && !aceptado)
+                else if (f == principal && !abierta)
                 {
-                    aceptado = true;
-                    Conductor.Control<MNCampo>(editor, "mnDtActuacion").Valor = fecha;
-                    Conductor.Control<MNCampo>(editor, "mnTxtDescripcion").Valor = "Presentación de la demanda";
-                    Conductor.Control<MNCampo>(editor, "mnCbxTipoActuacion").CampoCombo.Text = "Escrito";
-                    Conductor.Control<MNCampo>(editor, "mnTxtTiempo").CampoTiempo.Text = "01:30";
-                    conductor.Pulsar(editor, "btnAceptar");
+                    abierta = true;
+                    f.BeginInvoke(new Action(() =>
+                    {
+                        try
+                        {
+                            AbrirFichasNet.abrirFichaExpediente(AppContext.AppContext.ContextoUsu, inumexp, Year);
+                        }
+                        catch (Exception e)
+                        {
+                            conductor.Errores.Add(e);
+                        }
+                    }));
                 }
+                else if (f is frmEditarExpediente ficha && ficha.Initialized() && !historial)
+                {
+                    historial = true;
+                    conductor.Pulsar(ficha, "btnHistorial");
+                }
+                else if (f != principal && !(f is frmEditarExpediente) && !terminado && paso(conductor, f))
+                {
+                    terminado = true;
+                    foreach (Form abierto in Application.OpenForms.Cast<Form>().Reverse().ToList())
+                        abierto.BeginInvoke(new Action(abierto.Close));
+                }
+            });
+            return conductor;
+        }
+
+        /// <summary>Clicks one of the list window's own buttons (the panel inside has buttons of the same names).</summary>
+        private static void PulsarEnLista(Conductor conductor, frmListaActuaciones lista, string boton)
+        {
+            Button pulsado = (Button)lista.Controls.Find(boton, true).Single(b => b.Parent.Name == "flowBotones");
+            lista.BeginInvoke(new Action(() =>
+            {
+                try
+                {
+                    pulsado.PerformClick();
+                }
+                catch (Exception e)
+                {
+                    conductor.Errores.Add(e);
+                }
+            }));
+        }
+
+        private List<segexp> Guardadas() =>
+            FactoriaConexionSqlServer.ejecutarConsultaLectura(empresa, "SELECT id FROM segexp WHERE inumexp = @inumexp AND iyear = @iyear",
+                new List<Parametro> { new Parametro(DbType.Int32, "inumexp", inumexp), new Parametro(DbType.Int32, "iyear", Year) }).Rows.Cast<DataRow>()
+                .Select(r => ServicioHistorial.buscarActuacionExpediente(null, Empresa, Convert.ToInt32(r["id"]))).ToList();
+
+        private static DataGridView Rejilla(frmListaActuaciones lista) => Conductor.Control<DataGridView>(lista, "gridActuaciones");
+
+        private static string Celda(DataGridViewRow fila, string campo) =>
+            Convert.ToString(fila.Cells.Cast<DataGridViewCell>().Single(c => c.OwningColumn.DataPropertyName == campo).FormattedValue);
+
+        /// <summary>Types into a field as the user does: it gets the focus, takes the text and loses the focus to the next field.</summary>
+        private static void Escribir(Form editor, Control campo, string texto, Control siguiente)
+        {
+            editor.ActiveControl = campo;
+            campo.Text = texto;
+            editor.ActiveControl = siguiente;
+        }
+
+        [Fact]
+        public void UnaActuacionDadaDeAltaEnLaListaSeMuestraConFechaUsuarioYDuracionYSeModifica()
+        {
+            bool alta = false, rellenada = false, modificar = false, cambiada = false;
+            List<string> mostrada = null, modificada = null;
+            frmEditarActuacion nueva = null;
+
+            Conductor conductor = Recorrer((c, f) =>
+            {
+                if (f is frmListaActuaciones lista && !Application.OpenForms.OfType<frmEditarActuacion>().Any())
+                {
+                    DataGridView rejilla = Rejilla(lista);
+                    if (!alta)
+                    {
+                        alta = true;
+                        PulsarEnLista(c, lista, "btnAltas");
+                    }
+                    else if (rellenada && !modificar && rejilla.Rows.Count == 1)
+                    {
+                        modificar = true;
+                        DataGridViewRow fila = rejilla.Rows[0];
+                        mostrada = new List<string> { Celda(fila, "dfechaact"), Celda(fila, "sactuacion"), Celda(fila, "usuario"), Celda(fila, "tiempo"), Celda(fila, "horainiact"), Celda(fila, "horafinact") };
+                        rejilla.ClearSelection();
+                        fila.Selected = true;
+                        PulsarEnLista(c, lista, "btnModificar");
+                    }
+                    else if (cambiada && rejilla.Rows.Count == 1 && Celda(rejilla.Rows[0], "sactuacion") != mostrada[1])
+                    {
+                        modificada = new List<string> { Celda(rejilla.Rows[0], "sactuacion"), Celda(rejilla.Rows[0], "tiempo") };
+                        return true;
+                    }
+                }
+                else if (f is frmEditarActuacion editor && !rellenada)
+                {
+                    rellenada = true;
+                    nueva = editor;
+                    MNCampo descripcion = Conductor.Control<MNCampo>(editor, "mnTxtDescripcion");
+                    MNCampo tipo = Conductor.Control<MNCampo>(editor, "mnCbxTipoActuacion");
+                    Conductor.Control<MNCampo>(editor, "mnDtActuacion").Valor = new DateTime(2025, 6, 12);
+                    Escribir(editor, descripcion.CampoTextoGrande, "Presentación de la demanda", tipo.CampoCombo);
+                    tipo.CampoCombo.Text = "Escrito";
+                    Escribir(editor, Conductor.Control<MNCampo>(editor, "mnTxtHoraInicio").CampoTiempo, "10:00:00", tipo.CampoCombo);
+                    Escribir(editor, Conductor.Control<MNCampo>(editor, "mnTxtTiempo").CampoTiempo, "01:30", tipo.CampoCombo);
+                    c.Pulsar(editor, "btnAceptar");
+                }
+                else if (f is frmEditarActuacion editada && editada != nueva && !cambiada)
+                {
+                    cambiada = true;
+                    MNCampo descripcion = Conductor.Control<MNCampo>(editada, "mnTxtDescripcion");
+                    Escribir(editada, descripcion.CampoTextoGrande, "Presentación de la demanda y de los documentos", Conductor.Control<MNCampo>(editada, "mnCbxTipoActuacion").CampoCombo);
+                    c.Pulsar(editada, "btnAceptar");
+                }
+                return false;
             });
 
             Assert.Empty(conductor.Errores);
             Assert.Empty(conductor.Mensajes);
             Assert.False(conductor.Agotado);
-            Assert.True(aceptado);
-            Assert.Equal(DialogResult.OK, editor.DialogResult);
+            Assert.Equal(new[] { "12/06/2025", "Presentación de la demanda", LoginTests.OPERADOR, "5400", "10:00", "11:30" }, mostrada);
+            Assert.Equal(new[] { "Presentación de la demanda y de los documentos", "5400" }, modificada);
 
-            int id = Convert.ToInt32(Assert.Single(FactoriaConexionSqlServer.ejecutarConsultaLectura(empresa, "SELECT id FROM segexp WHERE inumexp = @inumexp AND iyear = @iyear",
-                new List<Parametro> { new Parametro(DbType.Int32, "inumexp", inumexp), new Parametro(DbType.Int32, "iyear", Year) }).Rows.Cast<DataRow>())["id"]);
-            segexp guardada = ServicioHistorial.buscarActuacionExpediente(null, Empresa, id);
-            Assert.Equal("Presentación de la demanda", guardada.sactuacion);
-            Assert.Equal(fecha, guardada.dfechaact);
+            segexp guardada = Assert.Single(Guardadas());
+            Assert.Equal("Presentación de la demanda y de los documentos", guardada.sactuacion);
+            Assert.Equal(new DateTime(2025, 6, 12), guardada.dfechaact);
             Assert.Equal("Escrito", guardada.tipo);
+            Assert.Equal(codope, guardada.subusu);
             Assert.Equal(5400, guardada.tiempo);
-            Assert.Equal(editor.linea, guardada.linea);
+            Assert.Equal(new TimeSpan(10, 0, 0), guardada.horainiact.Value.TimeOfDay);
+            Assert.Equal(new TimeSpan(11, 30, 0), guardada.horafinact.Value.TimeOfDay);
+        }
+
+        [Fact]
+        public void UnaActuacionSeEliminaDesdeLaLista()
+        {
+            foreach (var (fecha, descripcion) in new[] { (new DateTime(2025, 6, 12), "Presentación de la demanda"), (new DateTime(2025, 9, 20), "Vista oral en el juzgado 3") })
+                FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "INSERT INTO segexp (inumexp, iyear, dfechaact, linea, sactuacion, tipo, subusu, tiempo) VALUES (@inumexp, @iyear, @dfechaact, 1, @sactuacion, 'Escrito', @subusu, 3600)",
+                    new List<Parametro>
+                    {
+                        new Parametro(DbType.Int32, "inumexp", inumexp), new Parametro(DbType.Int32, "iyear", Year), new Parametro(DbType.DateTime, "dfechaact", fecha),
+                        new Parametro(DbType.String, "sactuacion", descripcion), new Parametro(DbType.Int32, "subusu", codope)
+                    });
+            bool baja = false, confirmada = false;
+            List<string> quedan = null;
+
+            Conductor conductor = Recorrer((c, f) =>
+            {
+                if (f is frmListaActuaciones lista && !Application.OpenForms.OfType<frmEliminarActuacion>().Any())
+                {
+                    DataGridView rejilla = Rejilla(lista);
+                    if (!baja && rejilla.Rows.Count == 2)
+                    {
+                        baja = true;
+                        rejilla.ClearSelection();
+                        rejilla.Rows.Cast<DataGridViewRow>().Single(r => Celda(r, "sactuacion") == "Vista oral en el juzgado 3").Selected = true;
+                        PulsarEnLista(c, lista, "btnBajas");
+                    }
+                    else if (confirmada && rejilla.Rows.Count == 1)
+                    {
+                        quedan = rejilla.Rows.Cast<DataGridViewRow>().Select(r => Celda(r, "sactuacion")).ToList();
+                        return true;
+                    }
+                }
+                else if (f is frmEliminarActuacion eliminar && !confirmada)
+                {
+                    confirmada = true;
+                    c.Pulsar(eliminar, "btnAceptar");
+                }
+                return false;
+            });
+
+            Assert.Empty(conductor.Errores);
+            Assert.Empty(conductor.Mensajes);
+            Assert.False(conductor.Agotado);
+            Assert.Equal(new[] { "Presentación de la demanda" }, quedan);
+            Assert.Equal("Presentación de la demanda", Assert.Single(Guardadas()).sactuacion);
         }
     }
 }

@@ -3,9 +3,10 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using Comun.Auxiliar;
-using Comun.Oportunidades;
+using Comun.Agenda;
+using Comun.Historial;
 using Controles;
+using DevExpress.XtraScheduler;
 using Modelo.Configuracion;
 using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
@@ -17,20 +18,27 @@ namespace Comun.Tests
     using static Modelo.Factorias.Servicios;
 
     /// <summary>
-    /// A new appointment made in the agenda: after the program's own login, the agenda's new-appointment handler
-    /// (SchedulerControlPanel.CrearCita, quick entry by default) opens the quick-entry window for the selected slot
-    /// and user; the user writes the description and presses Alta; the agenda's own load finds the appointment.
+    /// An appointment in the agenda window (frmAgenda, the main window after the program's own login): the user picks the
+    /// day in its calendar, selects a slot of the scheduler and presses Alta (quick entry by default); the appointment is
+    /// stored with the slot's start and end for the operator's user, and the agenda shows it. Selected in the agenda, it is
+    /// edited (Modificar, the action editor) and removed (Baja, frmEliminarActuacion), as the operator may.
     /// </summary>
     [Collection("SqlServer")]
     public class AgendaTests
     {
         private const string DESCRIPCION = "Reunión con NURIA BLANCO";
+        private const string CAMBIADA = "Reunión con NURIA BLANCO y su gestor";
+        private static readonly DateTime Inicio = new DateTime(2025, 3, 11, 10, 0, 0);
+        private static readonly DateTime Fin = Inicio.AddMinutes(45);
         private readonly int codope;
 
         public AgendaTests(ServidorSqlFixture servidor)
         {
             LoginTests.Preparar(servidor);
             codope = ServicioOperador.buscarOperador(null, LoginTests.OPERADOR, false).CodOpe;
+            // The operator may modify and remove actions.
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(servidor.CadenaConexion, "UPDATE operador SET siModHist = 1, siBorHist = 1 WHERE CodOpe = @codope",
+                new List<Parametro> { new Parametro(DbType.Int32, "codope", codope) });
             string empresa = ObtenerConfiguracion.getConexionEmpresa(null, 1);
             // With no client or case file chosen, the appointment goes to the practice's own record, client 0, for the operator's user.
             if (FactoriaConexionSqlServer.ejecutarConsultaLectura(empresa, "SELECT icodsubusu FROM subusu WHERE icodsubusu = @icodsubusu",
@@ -39,42 +47,52 @@ namespace Comun.Tests
                     new List<Parametro> { new Parametro(DbType.Int32, "icodsubusu", codope), new Parametro(DbType.String, "nombre", LoginTests.OPERADOR) });
         }
 
+        private List<DataRow> Citas() =>
+            ServicioHistorial.ObtenerActuacionesAgendadas(null, 1, new[] { codope }, Inicio.Date, Inicio.Date).Rows.Cast<DataRow>().ToList();
+
+        /// <summary>The scheduler's line of the appointment with that description, if the agenda shows it.</summary>
+        private static ListViewItem Linea(SchedulerControl agenda, string descripcion) =>
+            agenda.Controls.OfType<ListView>().Single().Items.Cast<ListViewItem>().SingleOrDefault(i => Equals(((Appointment)i.Tag).CustomFields["sactuacion"], descripcion));
+
+        private static void PulsarEnAgenda(Conductor conductor, frmAgenda agenda, string boton)
+        {
+            Button pulsado = (Button)agenda.Controls.Find(boton, true).Single(b => b.Parent.Name == "flpBotones");
+            agenda.BeginInvoke(new Action(() =>
+            {
+                try
+                {
+                    pulsado.PerformClick();
+                }
+                catch (Exception e)
+                {
+                    conductor.Errores.Add(e);
+                }
+            }));
+        }
+
         [Fact]
-        public void UnaCitaNuevaDeLaAgendaSeGuardaYLaAgendaLaCarga()
+        public void UnaCitaDeUnHuecoDeLaAgendaSeGuardaConSusHorasSeModificaYSeElimina()
         {
             var conductor = new Conductor();
-            var inicio = new DateTime(2025, 3, 4, 10, 0, 0);
-            bool enviado = false;
-            bool abierta = false;
-            bool rellenada = false;
-            Form agenda = null;
-            List<IActuacion> creadas = null;
+            bool enviado = false, alta = false, rellenada = false, modificar = false, cambiada = false, baja = false, confirmada = false;
+            frmAgenda agenda = null;
+            List<DataRow> creadas = null, modificadas = null;
 
-            conductor.Ejecutar(() => AppContext.AppContext.login(() => agenda = new Form { Text = "Agenda" }), f =>
+            conductor.Ejecutar(() => AppContext.AppContext.login(() => agenda = new frmAgenda()), f =>
             {
+                bool sola = Application.OpenForms.Cast<Form>().Count(v => v.Visible) == 1;
+                SchedulerControl planificador = agenda?.Controls.Find("scpAgenda", true).OfType<SchedulerControlPanel>().Single().SchedulerControl;
                 if (f is frmLoginWelleTo login && !enviado)
                 {
                     enviado = true;
                     LoginTests.Entrar(conductor, login, LoginTests.OPERADOR, LoginTests.CLAVE);
                 }
-                else if (f == agenda && !abierta)
+                else if (f == agenda && sola && !alta)
                 {
-                    abierta = true;
-                    // As SchedulerControlPanel.CrearCita calls it for a quick entry in the selected slot and user column.
-                    f.BeginInvoke(new Action(() =>
-                    {
-                        // What the call throws is kept: under Mono an exception of a BeginInvoke callback reaches no handler.
-                        try
-                        {
-                            creadas = AuxActuaciones.CrearActuacionesRapida(f, null, AppContext.AppContext.numEmpresa, inicio, inicio.AddMinutes(45), false, true,
-                                AppContext.AppContext.Codusu, pnlActuacionRapida.TipoAlta.Normal, false, false, false, null, null, false, crearyactualmostarAppointment: true);
-                        }
-                        catch (Exception e)
-                        {
-                            conductor.Errores.Add(e);
-                        }
-                        f.Close();
-                    }));
+                    alta = true;
+                    Conductor.Control<DateNavigator>(agenda, "dateNavigator").DateTime = Inicio.Date;
+                    planificador.ActiveView.SetSelection(new TimeInterval(Inicio, Fin), null);
+                    PulsarEnAgenda(conductor, agenda, "btnAlta");
                 }
                 else if (f.Text == "Actuación rápida" && !rellenada)
                 {
@@ -82,25 +100,57 @@ namespace Comun.Tests
                     Conductor.Control<MNCampo>(f, "mncDescripcion").Valor = DESCRIPCION;
                     conductor.Pulsar(f, "btnAlta");
                 }
+                else if (f == agenda && sola && rellenada && !modificar && Linea(planificador, DESCRIPCION) != null)
+                {
+                    modificar = true;
+                    creadas = Citas();
+                    Linea(planificador, DESCRIPCION).Selected = true;
+                    PulsarEnAgenda(conductor, agenda, "btnModificar");
+                }
+                else if (f is frmEditarActuacion editor && !cambiada)
+                {
+                    cambiada = true;
+                    MNCampo descripcion = Conductor.Control<MNCampo>(editor, "mnTxtDescripcion");
+                    editor.ActiveControl = descripcion.CampoTextoGrande;
+                    descripcion.CampoTextoGrande.Text = CAMBIADA;
+                    editor.ActiveControl = Conductor.Control<MNCampo>(editor, "mnCbxTipoActuacion").CampoCombo;
+                    conductor.Pulsar(editor, "btnAceptar");
+                }
+                else if (f == agenda && sola && cambiada && !baja && Linea(planificador, CAMBIADA) != null)
+                {
+                    baja = true;
+                    modificadas = Citas();
+                    Linea(planificador, CAMBIADA).Selected = true;
+                    PulsarEnAgenda(conductor, agenda, "btnBaja");
+                }
+                else if (f is frmEliminarActuacion eliminar && !confirmada)
+                {
+                    confirmada = true;
+                    conductor.Pulsar(eliminar, "btnAceptar");
+                }
+                else if (f == agenda && sola && confirmada && Linea(planificador, CAMBIADA) == null)
+                    f.BeginInvoke(new Action(f.Close));
             });
 
             Assert.Empty(conductor.Errores);
             Assert.Empty(conductor.Mensajes);
             Assert.False(conductor.Agotado);
-            segcli cita = Assert.IsType<segcli>(Assert.Single(creadas));
 
-            segcli guardada = ServicioHistorial.buscarActuacionCliente(null, 1, 0, cita.dfechaact, cita.linea, false);
-            Assert.Equal(DESCRIPCION, guardada.sactuacion);
-            Assert.Equal(inicio.Date, guardada.dfechaact);
-            Assert.Equal((short)1, guardada.agenda);
-            Assert.Equal((short)0, guardada.acturealizada);
-            Assert.Equal(codope, guardada.subusu);
-            Assert.Equal(45 * 60, guardada.tiempo);
+            DataRow creada = Assert.Single(creadas);
+            Assert.Equal(DESCRIPCION, creada["sactuacion"]);
+            Assert.Equal(Inicio.Date, Convert.ToDateTime(creada["dfechaact"]));
+            Assert.Equal(Inicio.TimeOfDay, Convert.ToDateTime(creada["horainiact"]).TimeOfDay);
+            Assert.Equal(Fin.TimeOfDay, Convert.ToDateTime(creada["horafinact"]).TimeOfDay);
+            Assert.Equal(45 * 60, Convert.ToInt32(creada["tiempo"]));
+            Assert.Equal(codope, Convert.ToInt32(creada["subusu"]));
+            Assert.Equal(0, Convert.ToInt32(creada["icodcli"]));
 
-            DataRow fila = Assert.Single(ServicioHistorial.ObtenerActuacionesAgendadas(null, 1, new[] { codope }, inicio.Date, inicio.Date).Rows.Cast<DataRow>());
-            Assert.Equal(DESCRIPCION, fila["sactuacion"]);
-            Assert.Equal(inicio.TimeOfDay, Convert.ToDateTime(fila["horainiact"]).TimeOfDay);
-            Assert.Equal(inicio.AddMinutes(45).TimeOfDay, Convert.ToDateTime(fila["horafinact"]).TimeOfDay);
+            DataRow modificada = Assert.Single(modificadas);
+            Assert.Equal(CAMBIADA, modificada["sactuacion"]);
+            Assert.Equal(creada["id"], modificada["id"]);
+            Assert.Equal(Inicio.TimeOfDay, Convert.ToDateTime(modificada["horainiact"]).TimeOfDay);
+
+            Assert.Empty(Citas());
         }
     }
 }
