@@ -170,6 +170,11 @@ CREATE TABLE [dbo].[expedien] (
     [totprovisiones] decimal(18, 4) NULL,
     [totsuplidos] decimal(18, 4) NULL,
     [exppoten] smallint NULL,
+    [backcolor] int NULL,
+    [fpreciopresupuesto] float NULL,
+    [itiempopresupuesto] int NULL,
+    [sciaseguros] nvarchar(255) NULL,
+    [fechasiniestro] datetime NULL,
     CONSTRAINT [PK_expedien] PRIMARY KEY CLUSTERED ([inumexp] ASC, [iyear] ASC)
 )
 GO
