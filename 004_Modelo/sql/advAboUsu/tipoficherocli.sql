@@ -78,6 +78,87 @@ CREATE TABLE [dbo].[tipoficherocli] (
     [bverotrosdatostarjetaresidencia] smallint NULL,
     [bverotrosdatoszona] smallint NULL,
     [verfichaampliada] int NULL,
+    [etiotrodatospasaporte] nvarchar(255) NULL,
+    [etiotrodatosnie] nvarchar(255) NULL,
+    [etiotrodatostarjetaresidencia] nvarchar(255) NULL,
+    [etiotrodatoscampo21] nvarchar(255) NULL,
+    [etiotrodatoscampo22] nvarchar(255) NULL,
+    [etiotrodatoscampo23] nvarchar(255) NULL,
+    [etiotrodatoscampo24] nvarchar(255) NULL,
+    [etiotrodatosorigen] nvarchar(255) NULL,
+    [etiotrodatoszona] nvarchar(255) NULL,
+    [etiotrodatossector] nvarchar(255) NULL,
+    [etiotrodatosempresa] nvarchar(255) NULL,
+    [etiotrodatosdepartamento] nvarchar(255) NULL,
+    [etiotrodatoscargo] nvarchar(255) NULL,
+    [etiotrodatosnumempleados] nvarchar(255) NULL,
+    [etiotrodatosfechapermiso] nvarchar(255) NULL,
+    [etiotrodatosfecha9] nvarchar(255) NULL,
+    [etiotrodatosfecha10] nvarchar(255) NULL,
+    [etiotrodatosfecha11] nvarchar(255) NULL,
+    [etiotrodatosfecha12] nvarchar(255) NULL,
+    [etiotrodatosfecha13] nvarchar(255) NULL,
+    [etiotrodatoscampo1] nvarchar(255) NULL,
+    [etiotrodatoscampo2] nvarchar(255) NULL,
+    [etiotrodatoscampo3] nvarchar(255) NULL,
+    [etiotrodatoscampo4] nvarchar(255) NULL,
+    [etiotrodatoscampo7] nvarchar(255) NULL,
+    [etiotrodatoscampo8] nvarchar(255) NULL,
+    [etiotrodatoscampo9] nvarchar(255) NULL,
+    [etiotrodatoscampo10] nvarchar(255) NULL,
+    [etiotrodatoscampo6] nvarchar(255) NULL,
+    [etiotrodatoscampo5] nvarchar(255) NULL,
+    [etiotrodatosperso88] nvarchar(255) NULL,
+    [etiotrodatosperso85] nvarchar(255) NULL,
+    [etiotrodatosperso86] nvarchar(255) NULL,
+    [etiotrodatosperso87] nvarchar(255) NULL,
+    [etiotrodatosperso83] nvarchar(255) NULL,
+    [etiotrodatosperso84] nvarchar(255) NULL,
+    [etiotrodatoscampofecha1] nvarchar(255) NULL,
+    [etiotrodatoscampofecha2] nvarchar(255) NULL,
+    [etiotrodatoscampofecha3] nvarchar(255) NULL,
+    [etiotrodatoscampofecha4] nvarchar(255) NULL,
+    [etiotrodatoscampopersofecha2] nvarchar(255) NULL,
+    [etiotrodatoscampopersofecha3] nvarchar(255) NULL,
+    [etiotrodatoscampopersofecha4] nvarchar(255) NULL,
+    [etiotrodatoscampopersofecha5] nvarchar(255) NULL,
+    [etiotrodatoscampo19] nvarchar(255) NULL,
+    [etiotrodatoscampo20] nvarchar(255) NULL,
+    [etiotrodatosperso74] nvarchar(255) NULL,
+    [etiotrodatosperso75] nvarchar(255) NULL,
+    [etiotrodatosperso76] nvarchar(255) NULL,
+    [etiotrodatosperso77] nvarchar(255) NULL,
+    [etiotrodatosperso78] nvarchar(255) NULL,
+    [etiotrodatosperso79] nvarchar(255) NULL,
+    [etiotrodatoscampo11] nvarchar(255) NULL,
+    [etiotrodatoscampo12] nvarchar(255) NULL,
+    [etiotrodatoscampo13] nvarchar(255) NULL,
+    [etiotrodatoscampo14] nvarchar(255) NULL,
+    [etiotrodatoscampo15] nvarchar(255) NULL,
+    [etiotrodatoscampo16] nvarchar(255) NULL,
+    [etiotrodatoscampo17] nvarchar(255) NULL,
+    [etiotrodatoscampo18] nvarchar(255) NULL,
+    [etiotrodatoscampofecha5] nvarchar(255) NULL,
+    [etiotrodatoscampofecha6] nvarchar(255) NULL,
+    [etiotrodatoscampofecha7] nvarchar(255) NULL,
+    [etiotrodatoscampofecha8] nvarchar(255) NULL,
+    [etiotrodatospersofecha6] nvarchar(255) NULL,
+    [etiotrodatospersofecha7] nvarchar(255) NULL,
+    [etiotrodatospersofecha8] nvarchar(255) NULL,
+    [etiotrodatospersofecha9] nvarchar(255) NULL,
     CONSTRAINT [PK_tipoficherocli] PRIMARY KEY CLUSTERED ([icod] ASC)
 )
 GO
+INSERT INTO [tipoficherocli] ([icod], [tipobd], [tipofichero]) VALUES (1, 0, N'Cliente')
+INSERT INTO [tipoficherocli] ([icod], [tipobd], [tipofichero]) VALUES (2, 1, N'Trabajador')
+INSERT INTO [tipoficherocli] ([icod], [tipobd], [tipofichero]) VALUES (3, 2, N'Potencial')
+INSERT INTO [tipoficherocli] ([icod], [tipobd], [tipofichero]) VALUES (4, 3, N'Tercero')
+INSERT INTO [tipoficherocli] ([icod], [tipobd], [tipofichero]) VALUES (5, 4, N'Paciente')
+INSERT INTO [tipoficherocli] ([icod], [tipobd], [tipofichero]) VALUES (6, 5, N'Alumno')
+INSERT INTO [tipoficherocli] ([icod], [tipobd], [tipofichero]) VALUES (7, 6, N'Compañía')
+INSERT INTO [tipoficherocli] ([icod], [tipobd], [tipofichero]) VALUES (8, 7, N'MascotaTutor')
+INSERT INTO [tipoficherocli] ([icod], [tipobd], [tipofichero]) VALUES (9, 8, N'Mutua')
+INSERT INTO [tipoficherocli] ([icod], [tipobd], [tipofichero]) VALUES (10, 9, N'Proveedor')
+INSERT INTO [tipoficherocli] ([icod], [tipobd], [tipofichero]) VALUES (11, 10, N'Voluntario')
+INSERT INTO [tipoficherocli] ([icod], [tipobd], [tipofichero]) VALUES (12, 11, N'Financiador')
+INSERT INTO [tipoficherocli] ([icod], [tipobd], [tipofichero]) VALUES (13, 12, N'TerceraEdad')
