@@ -149,16 +149,31 @@ CREATE TABLE [dbo].[tipoficherocli] (
     CONSTRAINT [PK_tipoficherocli] PRIMARY KEY CLUSTERED ([icod] ASC)
 )
 GO
-INSERT INTO [tipoficherocli] ([icod], [tipobd], [tipofichero]) VALUES (1, 0, N'Cliente')
-INSERT INTO [tipoficherocli] ([icod], [tipobd], [tipofichero]) VALUES (2, 1, N'Trabajador')
-INSERT INTO [tipoficherocli] ([icod], [tipobd], [tipofichero]) VALUES (3, 2, N'Potencial')
-INSERT INTO [tipoficherocli] ([icod], [tipobd], [tipofichero]) VALUES (4, 3, N'Tercero')
-INSERT INTO [tipoficherocli] ([icod], [tipobd], [tipofichero]) VALUES (5, 4, N'Paciente')
-INSERT INTO [tipoficherocli] ([icod], [tipobd], [tipofichero]) VALUES (6, 5, N'Alumno')
-INSERT INTO [tipoficherocli] ([icod], [tipobd], [tipofichero]) VALUES (7, 6, N'Compañía')
-INSERT INTO [tipoficherocli] ([icod], [tipobd], [tipofichero]) VALUES (8, 7, N'MascotaTutor')
-INSERT INTO [tipoficherocli] ([icod], [tipobd], [tipofichero]) VALUES (9, 8, N'Mutua')
-INSERT INTO [tipoficherocli] ([icod], [tipobd], [tipofichero]) VALUES (10, 9, N'Proveedor')
-INSERT INTO [tipoficherocli] ([icod], [tipobd], [tipofichero]) VALUES (11, 10, N'Voluntario')
-INSERT INTO [tipoficherocli] ([icod], [tipobd], [tipofichero]) VALUES (12, 11, N'Financiador')
-INSERT INTO [tipoficherocli] ([icod], [tipobd], [tipofichero]) VALUES (13, 12, N'TerceraEdad')
+-- One row per client kind (icod = tipobd), whose settings a record of that kind reads as it opens.
+INSERT INTO [tipoficherocli] ([icod], [tipobd], [tipofichero]) VALUES (0, 0, N'Clientes')
+GO
+INSERT INTO [tipoficherocli] ([icod], [tipobd], [tipofichero]) VALUES (1, 1, N'Trabajadores')
+GO
+INSERT INTO [tipoficherocli] ([icod], [tipobd], [tipofichero]) VALUES (2, 2, N'Potenciales')
+GO
+INSERT INTO [tipoficherocli] ([icod], [tipobd], [tipofichero]) VALUES (3, 3, N'Terceros')
+GO
+-- The patients' file type, whose settings a patient's record reads as it opens.
+INSERT INTO [tipoficherocli] ([icod], [tipobd], [tipofichero]) VALUES (4, 4, 'Pacientes')
+GO
+INSERT INTO [tipoficherocli] ([icod], [tipobd], [tipofichero]) VALUES (5, 5, N'Alumnos')
+GO
+INSERT INTO [tipoficherocli] ([icod], [tipobd], [tipofichero]) VALUES (6, 6, N'Compañías')
+GO
+INSERT INTO [tipoficherocli] ([icod], [tipobd], [tipofichero]) VALUES (7, 7, N'Mascotas')
+GO
+INSERT INTO [tipoficherocli] ([icod], [tipobd], [tipofichero]) VALUES (8, 8, N'Mutuas')
+GO
+INSERT INTO [tipoficherocli] ([icod], [tipobd], [tipofichero]) VALUES (9, 9, N'Proveedores')
+GO
+INSERT INTO [tipoficherocli] ([icod], [tipobd], [tipofichero]) VALUES (10, 10, N'Voluntarios')
+GO
+INSERT INTO [tipoficherocli] ([icod], [tipobd], [tipofichero]) VALUES (11, 11, N'Financiadores')
+GO
+INSERT INTO [tipoficherocli] ([icod], [tipobd], [tipofichero]) VALUES (12, 12, N'Tercera Edad')
+GO

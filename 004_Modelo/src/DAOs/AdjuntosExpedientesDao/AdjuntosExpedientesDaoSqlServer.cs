@@ -398,6 +398,7 @@ namespace Modelo.DAOs.AdjuntosExpedientesDao
             };
 
             sSQL = FactoriaDAOs.AdjuntosClientesDAO.obtenerConsultaSQLAdjuntos(incluye, filtros, false, true, null, false, false, null);
+            sSQL = AdjuntosClientesDao.AdjuntosClientesDaoSqlServer.ConNombreReal(sSQL);
             if (tienePropAdj)
             {
                 sSQL = Entidades.propiedadesAdjun.SQLBuildPropAdj(sSQL, true, "fechadcto", "idAdjunto", "propiedadesAdjun", true, "@icodcli");
