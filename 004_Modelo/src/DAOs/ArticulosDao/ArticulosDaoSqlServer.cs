@@ -986,11 +986,11 @@ namespace Modelo.DAOs.ArticulosDao
             string query = FactoriaDAOs.AdjuntosClientesDAO.obtenerConsultaSQLAdjuntos(queMasSelect,estandarizarCampos:estandarizarCampos);
 
             // With properties included, the query is rebuilt around the properties join and
-            // ordered by fechaadcto. Otherwise it is ordered by the attachment date, newest first.
+            // ordered by fechadcto. Otherwise it is ordered by the attachment date, newest first.
             if (tienePropAdj)
             {
                 query = Entidades.propiedadesAdjun.SQLBuildPropAdj(query, true, "fechadcto", "idAdjunto");
-                query += " ORDER BY fechaadcto DESC";
+                query += " ORDER BY fechadcto DESC";
             }
             else
                 query += " ORDER BY fecha DESC";

@@ -176,7 +176,7 @@ namespace Modelo.DAOs.DocumentosDao
                 // tienePropAdj, the row order is whatever the builder's SQL produces.
                 if (tienePropAdj) {
                     consulta = Entidades.propiedadesAdjun.SQLBuildPropAdj(consulta, false, Aliasadj.documentos_fechadcto, "idAdjunto", "propiedadesAdjun", true, "@icodcli");
-                    consulta += " ORDER BY fechaadcto DESC";
+                    consulta += " ORDER BY fechadcto DESC";
                 }
             }
             else
@@ -211,7 +211,7 @@ namespace Modelo.DAOs.DocumentosDao
                 // obtenerDocumentosCliente.
                 if (tienePropAdj) {
                     consulta = Entidades.propiedadesAdjun.SQLBuildPropAdj(consulta, false, Aliasadj.documentos_fechadcto, "idAdjunto", "propiedadesAdjun", true, "@icodcli");
-                    consulta += " ORDER BY fechaadcto DESC";
+                    consulta += " ORDER BY fechadcto DESC";
                 }
             }
             else
