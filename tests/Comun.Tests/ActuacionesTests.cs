@@ -43,12 +43,8 @@ namespace Comun.Tests
                     new List<Parametro> { new Parametro(DbType.Int32, "icodsubusu", codope) }, null).Rows.Count == 0)
                 FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "INSERT INTO subusu (icodsubusu, nombre) VALUES (@icodsubusu, @nombre)",
                     new List<Parametro> { new Parametro(DbType.Int32, "icodsubusu", codope), new Parametro(DbType.String, "nombre", LoginTests.OPERADOR) });
-            // The case file's "Historial" button: the company's setting and the display option the program keeps in ConfigVisualizacion.
+            // The company shows the "Historial" button in its case files.
             FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "UPDATE config SET bbtnhistoexp = 1", new List<Parametro>());
-            FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "DELETE FROM ConfigVisualizacion WHERE nombre = @nombre",
-                new List<Parametro> { new Parametro(DbType.String, "nombre", "bVerHistorial_Exp") });
-            FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "INSERT INTO ConfigVisualizacion (nombre, valor) VALUES (@nombre, @valor)",
-                new List<Parametro> { new Parametro(DbType.String, "nombre", "bVerHistorial_Exp"), new Parametro(DbType.String, "valor", "True") });
             inumexp = Convert.ToInt32(FactoriaConexionSqlServer.ejecutarConsultaValorUnico(empresa, "SELECT ISNULL(MAX(inumexp), 0) + 1 FROM expedien WHERE iyear = @iyear",
                 new List<Parametro> { new Parametro(DbType.Int32, "iyear", Year) }));
             FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "INSERT INTO expedien (inumexp, iyear, expediente, descripcion, codcliente) VALUES (@inumexp, @iyear, @inumexp, @descripcion, 0)",
