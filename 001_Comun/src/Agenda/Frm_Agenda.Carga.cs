@@ -547,7 +547,9 @@ namespace Comun.Agenda
             dfechaini = new DateTime(fechaActuacion.Year, fechaActuacion.Month, fechaActuacion.Day, horaInicio.Value.Hour, horaInicio.Value.Minute, horaInicio.Value.Second);
             dfechafin = new DateTime(fechaActuacion.Year, fechaActuacion.Month, fechaActuacion.Day, horaFin.Value.Hour, horaFin.Value.Minute, horaFin.Value.Second);
             //Controlamos que si la hora de fin es menor (Salta de un día a otro) se le añade un día.
-            if (horaFin < horaInicio)
+            // The hours are compared as times of day: an end worked out as start plus duration can
+            // fall on the day after the hours' base date (11:00 plus 23:30 is 10:30 of 31/12/1899).
+            if (horaFin.Value.TimeOfDay < horaInicio.Value.TimeOfDay)
                 dfechafin = dfechafin.AddDays(1);
             return new DateTime[2] { dfechaini, dfechafin };
 
