@@ -78,9 +78,102 @@ CREATE TABLE [dbo].[tipoficherocli] (
     [bverotrosdatostarjetaresidencia] smallint NULL,
     [bverotrosdatoszona] smallint NULL,
     [verfichaampliada] int NULL,
+    [etiotrodatospasaporte] nvarchar(255) NULL,
+    [etiotrodatosnie] nvarchar(255) NULL,
+    [etiotrodatostarjetaresidencia] nvarchar(255) NULL,
+    [etiotrodatoscampo21] nvarchar(255) NULL,
+    [etiotrodatoscampo22] nvarchar(255) NULL,
+    [etiotrodatoscampo23] nvarchar(255) NULL,
+    [etiotrodatoscampo24] nvarchar(255) NULL,
+    [etiotrodatosorigen] nvarchar(255) NULL,
+    [etiotrodatoszona] nvarchar(255) NULL,
+    [etiotrodatossector] nvarchar(255) NULL,
+    [etiotrodatosempresa] nvarchar(255) NULL,
+    [etiotrodatosdepartamento] nvarchar(255) NULL,
+    [etiotrodatoscargo] nvarchar(255) NULL,
+    [etiotrodatosnumempleados] nvarchar(255) NULL,
+    [etiotrodatosfechapermiso] nvarchar(255) NULL,
+    [etiotrodatosfecha9] nvarchar(255) NULL,
+    [etiotrodatosfecha10] nvarchar(255) NULL,
+    [etiotrodatosfecha11] nvarchar(255) NULL,
+    [etiotrodatosfecha12] nvarchar(255) NULL,
+    [etiotrodatosfecha13] nvarchar(255) NULL,
+    [etiotrodatoscampo1] nvarchar(255) NULL,
+    [etiotrodatoscampo2] nvarchar(255) NULL,
+    [etiotrodatoscampo3] nvarchar(255) NULL,
+    [etiotrodatoscampo4] nvarchar(255) NULL,
+    [etiotrodatoscampo7] nvarchar(255) NULL,
+    [etiotrodatoscampo8] nvarchar(255) NULL,
+    [etiotrodatoscampo9] nvarchar(255) NULL,
+    [etiotrodatoscampo10] nvarchar(255) NULL,
+    [etiotrodatoscampo6] nvarchar(255) NULL,
+    [etiotrodatoscampo5] nvarchar(255) NULL,
+    [etiotrodatosperso88] nvarchar(255) NULL,
+    [etiotrodatosperso85] nvarchar(255) NULL,
+    [etiotrodatosperso86] nvarchar(255) NULL,
+    [etiotrodatosperso87] nvarchar(255) NULL,
+    [etiotrodatosperso83] nvarchar(255) NULL,
+    [etiotrodatosperso84] nvarchar(255) NULL,
+    [etiotrodatoscampofecha1] nvarchar(255) NULL,
+    [etiotrodatoscampofecha2] nvarchar(255) NULL,
+    [etiotrodatoscampofecha3] nvarchar(255) NULL,
+    [etiotrodatoscampofecha4] nvarchar(255) NULL,
+    [etiotrodatoscampopersofecha2] nvarchar(255) NULL,
+    [etiotrodatoscampopersofecha3] nvarchar(255) NULL,
+    [etiotrodatoscampopersofecha4] nvarchar(255) NULL,
+    [etiotrodatoscampopersofecha5] nvarchar(255) NULL,
+    [etiotrodatoscampo19] nvarchar(255) NULL,
+    [etiotrodatoscampo20] nvarchar(255) NULL,
+    [etiotrodatosperso74] nvarchar(255) NULL,
+    [etiotrodatosperso75] nvarchar(255) NULL,
+    [etiotrodatosperso76] nvarchar(255) NULL,
+    [etiotrodatosperso77] nvarchar(255) NULL,
+    [etiotrodatosperso78] nvarchar(255) NULL,
+    [etiotrodatosperso79] nvarchar(255) NULL,
+    [etiotrodatoscampo11] nvarchar(255) NULL,
+    [etiotrodatoscampo12] nvarchar(255) NULL,
+    [etiotrodatoscampo13] nvarchar(255) NULL,
+    [etiotrodatoscampo14] nvarchar(255) NULL,
+    [etiotrodatoscampo15] nvarchar(255) NULL,
+    [etiotrodatoscampo16] nvarchar(255) NULL,
+    [etiotrodatoscampo17] nvarchar(255) NULL,
+    [etiotrodatoscampo18] nvarchar(255) NULL,
+    [etiotrodatoscampofecha5] nvarchar(255) NULL,
+    [etiotrodatoscampofecha6] nvarchar(255) NULL,
+    [etiotrodatoscampofecha7] nvarchar(255) NULL,
+    [etiotrodatoscampofecha8] nvarchar(255) NULL,
+    [etiotrodatospersofecha6] nvarchar(255) NULL,
+    [etiotrodatospersofecha7] nvarchar(255) NULL,
+    [etiotrodatospersofecha8] nvarchar(255) NULL,
+    [etiotrodatospersofecha9] nvarchar(255) NULL,
     CONSTRAINT [PK_tipoficherocli] PRIMARY KEY CLUSTERED ([icod] ASC)
 )
 GO
+-- One row per client kind (icod = tipobd), whose settings a record of that kind reads as it opens.
+INSERT INTO [tipoficherocli] ([icod], [tipobd], [tipofichero]) VALUES (0, 0, N'Clientes')
+GO
+INSERT INTO [tipoficherocli] ([icod], [tipobd], [tipofichero]) VALUES (1, 1, N'Trabajadores')
+GO
+INSERT INTO [tipoficherocli] ([icod], [tipobd], [tipofichero]) VALUES (2, 2, N'Potenciales')
+GO
+INSERT INTO [tipoficherocli] ([icod], [tipobd], [tipofichero]) VALUES (3, 3, N'Terceros')
+GO
 -- The patients' file type, whose settings a patient's record reads as it opens.
 INSERT INTO [tipoficherocli] ([icod], [tipobd], [tipofichero]) VALUES (4, 4, 'Pacientes')
+GO
+INSERT INTO [tipoficherocli] ([icod], [tipobd], [tipofichero]) VALUES (5, 5, N'Alumnos')
+GO
+INSERT INTO [tipoficherocli] ([icod], [tipobd], [tipofichero]) VALUES (6, 6, N'Compañías')
+GO
+INSERT INTO [tipoficherocli] ([icod], [tipobd], [tipofichero]) VALUES (7, 7, N'Mascotas')
+GO
+INSERT INTO [tipoficherocli] ([icod], [tipobd], [tipofichero]) VALUES (8, 8, N'Mutuas')
+GO
+INSERT INTO [tipoficherocli] ([icod], [tipobd], [tipofichero]) VALUES (9, 9, N'Proveedores')
+GO
+INSERT INTO [tipoficherocli] ([icod], [tipobd], [tipofichero]) VALUES (10, 10, N'Voluntarios')
+GO
+INSERT INTO [tipoficherocli] ([icod], [tipobd], [tipofichero]) VALUES (11, 11, N'Financiadores')
+GO
+INSERT INTO [tipoficherocli] ([icod], [tipobd], [tipofichero]) VALUES (12, 12, N'Tercera Edad')
 GO
