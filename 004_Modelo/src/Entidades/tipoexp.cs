@@ -83,5 +83,46 @@ namespace Modelo.Entidades
         public string etiotrodatosfecha17 { get; set; }
         public string etiotrodatosfecha18 { get; set; }
         public string etiotrodatosfecha19 { get; set; }
+        public short? bverotrosdatoscampo1 { get; set; }
+        public short? bverotrosdatoscampo2 { get; set; }
+        public short? bverotrosdatoscampo3 { get; set; }
+        public short? bverotrosdatoscampo4 { get; set; }
+        public short? bverotrosdatoscampo5 { get; set; }
+        public short? bverotrosdatoscampo6 { get; set; }
+        public short? bverotrosdatoscampo7 { get; set; }
+        public short? bverotrosdatoscampo8 { get; set; }
+        public short? bverotrosdatoscampo9 { get; set; }
+        public short? bverotrosdatoscampo10 { get; set; }
+        public short? bverotrosdatoscampo11 { get; set; }
+        public short? bverotrosdatoscampo12 { get; set; }
+        public short? bverotrosdatoscampo13 { get; set; }
+        public short? bverotrosdatoscampo14 { get; set; }
+        public short? bverotrosdatoscampo15 { get; set; }
+        public short? bverotrosdatoscampo16 { get; set; }
+        public short? bverotrosdatoscampo17 { get; set; }
+        public short? bverotrosdatoscampo18 { get; set; }
+        public short? bverotrosdatoscampo19 { get; set; }
+        public short? bverotrosdatoscampo20 { get; set; }
+        public short? bverotrosdatoscampo21 { get; set; }
+        public short? bverotrosdatoscampo22 { get; set; }
+        public short? bverotrosdatoscampo23 { get; set; }
+        public short? bverotrosdatoscampo24 { get; set; }
+        public short? bverotrosdatoscampo25 { get; set; }
+        public short? bverotrosdatoscampo26 { get; set; }
+        public short? bverotrosdatoscampo27 { get; set; }
+        public short? bverotrosdatoscampo28 { get; set; }
+        public short? bverotrosdatoscampo29 { get; set; }
+        public short? bverotrosdatoscampo30 { get; set; }
+        public short? bverotrosdatoscampo31 { get; set; }
+        public short? bverotrosdatoscampo32 { get; set; }
+        public short? bverotrosdatoscampo33 { get; set; }
+        public short? bverotrosdatoscampo34 { get; set; }
+        public short? bverotrosdatosfecha13 { get; set; }
+        public short? bverotrosdatosfecha14 { get; set; }
+        public short? bverotrosdatosfecha15 { get; set; }
+        public short? bverotrosdatosfecha16 { get; set; }
+        public short? bverotrosdatosfecha17 { get; set; }
+        public short? bverotrosdatosfecha18 { get; set; }
+        public short? bverotrosdatosfecha19 { get; set; }
     }
 }

@@ -132,6 +132,9 @@ namespace Modelo.DAOs.ExpedientesDao
             if (fila.Table.Columns.Contains("url")) tipoexp.url = FactoriaConexionSqlServer.getNullableString(fila["url"]);
             if (fila.Table.Columns.Contains("usuario")) tipoexp.usuario = FactoriaConexionSqlServer.getNullableString(fila["usuario"]);
 
+            // The per-type visibility of the Otros Datos fields, which that tab reads by name.
+            foreach (var propiedad in typeof(tipoexp).GetProperties().Where(p => p.Name.StartsWith("bverotrosdatos") && fila.Table.Columns.Contains(p.Name)))
+                propiedad.SetValue(tipoexp, FactoriaConexionSqlServer.getNullableShort(fila[propiedad.Name]));
             return tipoexp;
         }
 
