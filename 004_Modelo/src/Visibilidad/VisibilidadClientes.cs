@@ -79,6 +79,7 @@ namespace Modelo.Visibilidad
             retorno.verMedicacion = servPermisos.esVisible(dicPermisos, TipoPermisoConst.PERMPES_MEDICACION_VER, PERM_DEFAULT_VALUE);
             retorno.verDiagnosticos = servPermisos.esVisible(dicPermisos, TipoPermisoConst.PERMPES_DIAGNOSTICOS_VER, configuracion.bVerDiagnosticos);
             retorno.verAtencionCliente = configuracion.bVerAtencionCliente;
+            retorno.verOportunidades = configuracion.bveroportunidades;
             retorno.bvercontroloportunidad = configuracion.bvercontroloportunidad;
             return retorno;
         }

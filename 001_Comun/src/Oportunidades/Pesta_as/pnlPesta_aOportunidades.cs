@@ -167,7 +167,7 @@ namespace Comun.Oportunidades.Pestañas
         /// </summary>
 
         [DefaultValue(ServicioOportunidades.TipoOrigenOportunidad.Cliente)]
-        public ServicioOportunidades.TipoOrigenOportunidad TipoPestaña { get; set; }
+        public ServicioOportunidades.TipoOrigenOportunidad TipoPestaña { get; set; } = ServicioOportunidades.TipoOrigenOportunidad.Cliente;
 
         /// <summary>
         /// Always SoloExpedientes, so altaExpediente's picker offers only expedientes.

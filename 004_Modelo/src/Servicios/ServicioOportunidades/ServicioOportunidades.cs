@@ -44,7 +44,7 @@ namespace Modelo.Servicios.ServicioOportunidades
             Productos = 10,
             Servicios = 11,
             cliprevcobro = 12,
-            OPO_PED_REC = 13,
+            OPO_PED_REC = Oportunidades,
             OportunidadPorCliente = 14,
             Pendientes = 15,
             Presupuesto = 16,
