@@ -310,9 +310,9 @@ namespace Comun.Oportunidades.Paneles {
                         case TipoCampo.Combo:
                             if(tipo == "economico") {
                                 Type test = Oportunidad.GetType();
-                                var campoPorc = VisualizacionFichaOportunidad.CamposFichaOportunidad.iva;
+                                var campoPorc = VisualizacionFichaOportunidad.CamposFichaOportunidad.poriva;
                                 // The VAT combo is chosen from the opportunity's account, or else
-                                // from the class found in its iva property.
+                                // from the VAT rate in its poriva property, as the save stores it.
                                 SeleccionarPorcentajeIva(Convert.ToString(test.GetProperty(campoPorc.ToString()).GetValue(Oportunidad, null)));
                             } else if(tipo == TIPO_COMBOVALORES && !String.IsNullOrEmpty(tipoDefecto)) {
                                 // A non-empty tipoDefecto overrides whatever the record holds.
@@ -339,7 +339,7 @@ namespace Comun.Oportunidades.Paneles {
                             }
                             break;
 
-                        case TipoCampo.Decimal:
+                        case TipoCampo.money:
                             // Convert.ToDecimal turns a null property into 0. With 1234.5 the box
                             // shows 1234.50, using the current culture's separator.
                             oProp = Convert.ToDecimal(Oportunidad.GetType().GetProperty(campo.ToString()).GetValue(Oportunidad, null));
@@ -347,7 +347,7 @@ namespace Comun.Oportunidades.Paneles {
                             dato.CampoMoney.Text = string.Format("{0:0.00}", dato.CampoMoney.ValorInterno);
                             break;
 
-                        case TipoCampo.DecimalNoEntero:
+                        case TipoCampo.NumeroNoEntero:
                             if(campo.ToString() == "economico") {
                                 switch(nuevocampo) {
                                     case VisualizacionFichaOportunidad.CamposFichaOportunidad.unidades:

@@ -27,13 +27,13 @@ namespace Comun.Oportunidades.Paneles
             // The state is captured before any field is written, so the check at the end can tell
             // whether this save moved the record from another state into the closed one.
             var estadoOriginal = oportunidad.estado;
-            var mod = ModulosControl.modoOportunidades;
-            // tipooportunidad 1 selects the task module and 2 the order module; any other value
-            // keeps the opportunity module, which decides the history settings used below.
+            var mod = ModulosControl.Oportunidades;
+            // tipooportunidad 1 selects the task module (AtencionCliente) and 2 the purchases module;
+            // any other value keeps the opportunity module, which decides the history settings used below.
             if (oportunidad.tipooportunidad == 1)
-                mod = ModulosControl.modoTareas;
+                mod = ModulosControl.AtencionCliente;
             else if (oportunidad.tipooportunidad == 2)
-                mod = ModulosControl.modoPedidos;
+                mod = ModulosControl.Compras;
             
 
             CamposHistorialAux camposHistAux = new CamposHistorialAux(_instancia, _numEmpresa, AppContext.AppContext.configuracion, AppContext.AppContext.Codusu, mod);
@@ -228,18 +228,27 @@ namespace Comun.Oportunidades.Paneles
                             break;
                         case TipoCampo.fecha:
                             // The in-progress date is not taken from its control.
-                            // CambiarEstadoSegunEtapa stamps fechaEnCurso instead.
-                            if (campoBloque != VisualizacionFichaOportunidad.CamposFichaOportunidad.txtFechaEnCurso)
+                            // CambiarEstadoSegunEtapa stamps fechaEnCurso instead. The next action's date only
+                            // shows the opportunity's next action (CubrirFechaHoraProximaActuacion).
+                            if (campoBloque != VisualizacionFichaOportunidad.CamposFichaOportunidad.txtFechaEnCurso &&
+                                campoBloque != VisualizacionFichaOportunidad.CamposFichaOportunidad.fechaproximaactu)
                             {
                                 oportunidad.GetType().GetProperty(campoBloque.ToString()).SetValue(oportunidad, control.CampoFecha.NullableDateTime, null);
                             }
                             break;
                         case TipoCampo.tiempo:
-                            // FechaHora is stored as an integer made from the time text. The other
-                            // excluded time fields are not written back at all.
+                            // FechaHora is stored as an integer made from the time text, and the planned time
+                            // in seconds, as the card loads it. The other excluded time fields (the next
+                            // action's time and the TR times the card works out) are not written back at all.
                             if (campoBloque == VisualizacionFichaOportunidad.CamposFichaOportunidad.FechaHora)
                                 oportunidad.GetType().GetProperty(campoBloque.ToString()).SetValue(oportunidad, Fechas.timeToInt(control.CampoTiempo.Text), null);
-                            else if (campoBloque != VisualizacionFichaOportunidad.CamposFichaOportunidad.txtHoraInicio &&
+                            else if (campoBloque == VisualizacionFichaOportunidad.CamposFichaOportunidad.tiempoprev)
+                                oportunidad.tiempoprev = control.CampoTiempo.TotalSeconds;
+                            else if (campoBloque != VisualizacionFichaOportunidad.CamposFichaOportunidad.horaproximaactu &&
+                                    campoBloque != VisualizacionFichaOportunidad.CamposFichaOportunidad.sumtiempotr &&
+                                    campoBloque != VisualizacionFichaOportunidad.CamposFichaOportunidad.desviaciontiempo &&
+                                    campoBloque != VisualizacionFichaOportunidad.CamposFichaOportunidad.tiempopendiente &&
+                                    campoBloque != VisualizacionFichaOportunidad.CamposFichaOportunidad.txtHoraInicio &&
                                     campoBloque != VisualizacionFichaOportunidad.CamposFichaOportunidad.txtFechaHoraFin &&
                                     campoBloque != VisualizacionFichaOportunidad.CamposFichaOportunidad.txtHoraPrioridad &&
                                     campoBloque != VisualizacionFichaOportunidad.CamposFichaOportunidad.txtTiempoPrioridad &&
@@ -300,6 +309,14 @@ namespace Comun.Oportunidades.Paneles
                                 case "totaltarifa":
                                     var totaltarifa = Convert.ToDouble(control.CampoTexto.ValorInterno);
                                     oportunidad.GetType().GetProperty(campoBloque.ToString()).SetValue(oportunidad, totaltarifa, null);
+                                    break;
+                                // The card's whole-number fields hold their value in the number box, as the
+                                // card loads them.
+                                case "numopor":
+                                case "numtarea":
+                                case "ordenprioridad":
+                                case "porprogreso":
+                                    oportunidad.GetType().GetProperty(campoBloque.ToString()).SetValue(oportunidad, control.CampoNumero.IntValueNullable, null);
                                     break;
                                 default:
                                     var valor = Convert.ToDecimal(control.CampoTexto.ValorInterno);
