@@ -1,0 +1,188 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using Comun.Auxiliar;
+using Comun.Clientes;
+using Comun.DocManager;
+using Comun.Historial;
+using Comun.Oportunidades.Pestañas;
+using Controles;
+using Modelo.Auxiliar;
+using Modelo.Configuracion;
+using Modelo.DAOs.Factorias;
+using Modelo.Tests;
+using Xunit;
+
+namespace Comun.Tests
+{
+    /// <summary>
+    /// A new opportunity from the client's file: an operator with the rights to create and modify logs in, the
+    /// client's file opens on its opportunities tab and the tab's own Alta opens the new opportunity's form
+    /// (frmEditarOportunidad.CrearFormAltaOportunidad, GestionVentanas.AbrirVentanaUnica); the description is typed,
+    /// two concept lines are added through the concepts' own Alta and concept editor, and Aceptar stores the
+    /// opportunity with its total. The tab lists it, and its Modificar opens it again to change the description.
+    /// </summary>
+    [Collection("SqlServer")]
+    public class OportunidadesTests : IDisposable
+    {
+        private const string OPERADOR = "ANA ROCA";
+        private readonly string empresa = ObtenerConfiguracion.getConexionEmpresa(null, 1);
+        private readonly int icodcli;
+
+        public OportunidadesTests(ServidorSqlFixture servidor)
+        {
+            LoginTests.Preparar(servidor);
+            if (Modelo.Factorias.Servicios.ServicioOperador.buscarOperador(null, OPERADOR, false) == null)
+                FactoriaConexionSqlServer.ejecutarConsultaEscritura(servidor.CadenaConexion, "INSERT INTO operador (operador, Clave, AltaPer, modifcli) VALUES (@operador, @Clave, 1, 1)",
+                    new List<Parametro> { new Parametro(DbType.String, "operador", OPERADOR), new Parametro(DbType.String, "Clave", PasswordEncrypter.Crypt(LoginTests.CLAVE)) });
+            // The company shows the opportunities tab in its clients' files, and the description and stage on the card;
+            // the installation names the module.
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "UPDATE config SET bveroportunidades = 1, bverdesopor = 1, bveretapaopor = 1", new List<Parametro>());
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(servidor.CadenaConexion, "UPDATE configgenerales SET nombreModuloOporSingular = @singular, nombreModuloOporPlural = @plural, nombreModuloOporFem = 1",
+                new List<Parametro> { new Parametro(DbType.String, "singular", "Oportunidad"), new Parametro(DbType.String, "plural", "Oportunidades") });
+            // The company's 45 client-profile fields, which the card's client panel lists (none shown).
+            if (FactoriaConexionSqlServer.ejecutarConsultaLectura(empresa, "SELECT id FROM etiquetasPerfil").Rows.Count == 0)
+                for (int id = 1; id <= 45; id++)
+                    FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "INSERT INTO etiquetasPerfil (id, columna, tipoCampo, nombre, etiqueta, visualizar, usarEnCalculo) VALUES (@id, @id, @tipoCampo, @nombre, @etiqueta, 0, 0)",
+                        new List<Parametro> { new Parametro(DbType.Int32, "id", id), new Parametro(DbType.String, "tipoCampo", "Texto"), new Parametro(DbType.String, "nombre", "campo" + id), new Parametro(DbType.String, "etiqueta", "Campo " + id) });
+            icodcli = Convert.ToInt32(FactoriaConexionSqlServer.ejecutarConsultaValorUnico(empresa, "SELECT ISNULL(MAX(icodcli), 0) + 1 FROM clientes"));
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "INSERT INTO clientes (icodcli, snombrecli, tipobd) VALUES (@icodcli, @snombrecli, @tipobd)",
+                new List<Parametro> { new Parametro(DbType.Int32, "icodcli", icodcli), new Parametro(DbType.String, "snombrecli", "PABLO ROIG"), new Parametro(DbType.Int32, "tipobd", 0) });
+        }
+
+        public void Dispose()
+        {
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "UPDATE config SET bveroportunidades = 0, bverdesopor = NULL, bveretapaopor = NULL", new List<Parametro>());
+        }
+
+        /// <summary>Clicks the panel's shown button of that name from the message loop; what it throws is kept.</summary>
+        private static void Pulsar(Conductor conductor, Control panel, string boton)
+        {
+            Button pulsado = (Button)panel.Controls.Find(boton, true).First(b => b.Visible);
+            panel.BeginInvoke(new Action(() =>
+            {
+                try
+                {
+                    pulsado.PerformClick();
+                }
+                catch (Exception e)
+                {
+                    conductor.Errores.Add(e);
+                }
+            }));
+        }
+
+        [Fact]
+        public void UnaOportunidadConDosConceptosSeGuardaConSuTotalYSeModificaDesdeLaFichaDelCliente()
+        {
+            var conductor = new Conductor();
+            bool enviado = false, abierto = false, alta = false, modificada = false;
+            int altas = 0, conceptos = 0;
+            frmEditarOportunidad nueva = null, editada = null;
+            pnlPestañaOportunidades pestaña = null;
+            DataGridView lista = null;
+            var listadas = new List<string>();
+            bool Abierto<T>() where T : Form => Application.OpenForms.OfType<T>().Any(x => x.Visible);
+
+            conductor.Ejecutar(() => AppContext.AppContext.login(() => new frmPrincipal()), f =>
+            {
+                if (f is frmLoginWelleTo login && !enviado)
+                {
+                    enviado = true;
+                    LoginTests.Entrar(conductor, login, OPERADOR, LoginTests.CLAVE);
+                }
+                else if (f is frmPrincipal && !abierto)
+                {
+                    abierto = true;
+                    f.BeginInvoke(new Action(() => AbrirFichasNet.abrirFichaCliente(AppContext.AppContext.ContextoUsu, icodcli)));
+                }
+                else if (f is frmPrincipal && modificada && !Abierto<frmEditarCliente>())
+                    f.BeginInvoke(new Action(f.Close));
+                else if (f is frmEditarCliente ficha && ficha.Initialized() && f.Enabled)
+                {
+                    if (!alta)
+                    {
+                        alta = true;
+                        var pagina = (TabPage)ficha.Controls.Find("tabOportunidades", true).Single();
+                        Conductor.Control<TabControl>(ficha, "tabPrincipal").SelectedTab = pagina;
+                        pestaña = pagina.Controls.OfType<pnlPestañaOportunidades>().Single();
+                        lista = (DataGridView)pestaña.Controls.Find("gridOportunidades", true).Single();
+                        Pulsar(conductor, pestaña, "btnAltas");
+                    }
+                    else if (nueva != null && nueva.IsDisposed && editada == null && listadas.Count == 0)
+                    {
+                        listadas.AddRange(lista.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["oportunidad"].Value));
+                        lista.Rows[0].Selected = true;
+                        Pulsar(conductor, pestaña, "btnModificar");
+                    }
+                    else if (editada != null && editada.IsDisposed && !modificada)
+                    {
+                        modificada = true;
+                        listadas.AddRange(lista.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["oportunidad"].Value));
+                        f.BeginInvoke(new Action(f.Close));
+                    }
+                }
+                else if (f is frmEditarConceptoActu concepto && !"rellenado".Equals(concepto.Tag))
+                {
+                    concepto.Tag = "rellenado";
+                    conceptos++;
+                    ((MNCampo)Conductor.Control<Control>(concepto, "pnlDes").Controls["txtDescripcion"]).CampoAutoCompletado.Text = conceptos == 1 ? "Revisión de instalaciones" : "Desplazamiento";
+                    Conductor.Control<MNCampo>(concepto, "txtUnidad").CampoNumero.Text = conceptos == 1 ? "2" : "1";
+                    Conductor.Control<MNCampo>(concepto, "txtPrecioUnidad").CampoNumeroNoEntero.Text = conceptos == 1 ? "150" : "40";
+                    conductor.Pulsar(concepto, "btnAceptar");
+                }
+                else if (f is frmEditarOportunidad op && f.Enabled && !Abierto<frmEditarConceptoActu>() && !"aceptada".Equals(op.Tag))
+                {
+                    var datos = (Comun.Oportunidades.Paneles.pnlDatosGeneralesOportunidad)op.Controls.Find("pnlDatosGeneralesOportunidad", true).Single();
+                    var descripcion = datos.ObtenerCampo(Modelo.Configuracion.Visualizacion.VisualizacionFichaOportunidad.CamposFichaOportunidad.oportunidad).CampoAutoCompletado;
+                    if (nueva == null)
+                    {
+                        nueva = op;
+                        descripcion.Text = "Mantenimiento anual";
+                    }
+                    if (nueva == op && altas == conceptos)
+                    {
+                        // The concepts' Alta opens the concept editor; each accepted line is stored at once.
+                        if (altas < 2)
+                        {
+                            altas++;
+                            Pulsar(conductor, op.Controls.Find("panelConceptos1", true).Single(), "btnAltas");
+                        }
+                        else
+                        {
+                            op.Tag = "aceptada";
+                            conductor.Pulsar(op, "btnAceptar");
+                        }
+                    }
+                    else if (nueva != op)
+                    {
+                        editada = op;
+                        op.Tag = "aceptada";
+                        descripcion.Text = "Mantenimiento anual y revisión";
+                        conductor.Pulsar(op, "btnAceptar");
+                    }
+                }
+            }, 120);
+
+            // Under Mono the capture folder's default, the Windows Pictures known folder, is asked of Shell32,
+            // which Linux lacks: that one Windows-only call fails, and nothing else.
+            Assert.All(conductor.Errores, e => Assert.Contains("Shell32", Assert.IsType<DllNotFoundException>(e).Message));
+            Assert.Empty(conductor.Mensajes);
+            Assert.False(conductor.Agotado);
+            Assert.Equal(new[] { "Mantenimiento anual", "Mantenimiento anual y revisión" }, listadas);
+            var parametros = new List<Parametro> { new Parametro(DbType.Int32, "icodcli", icodcli) };
+            DataRow oportunidad = Assert.Single(FactoriaConexionSqlServer.ejecutarConsultaLectura(empresa,
+                "SELECT icodopor, oportunidad, tipooportunidad, unidades, importecierre, ftotalventa FROM oporcli WHERE icodcli = @icodcli", parametros).Rows.Cast<DataRow>());
+            Assert.Equal("Mantenimiento anual y revisión", oportunidad["oportunidad"]);
+            Assert.Equal(0, Convert.ToInt32(oportunidad["tipooportunidad"]));
+            Assert.Equal(3m, Convert.ToDecimal(oportunidad["unidades"]));
+            Assert.Equal(340m, Convert.ToDecimal(oportunidad["importecierre"]));
+            Assert.Equal(340m, Convert.ToDecimal(oportunidad["ftotalventa"]));
+            var lineas = FactoriaConexionSqlServer.ejecutarConsultaLectura(empresa, "SELECT icodopor, oportunidad, unidades, precio, importecierre FROM oporcuentas WHERE icodcli = @icodcli ORDER BY linea", parametros)
+                .Rows.Cast<DataRow>().Select(l => $"{l["icodopor"]} {l["oportunidad"]} {Convert.ToDecimal(l["unidades"]):0} x {Convert.ToDecimal(l["precio"]):0} = {Convert.ToDecimal(l["importecierre"]):0}");
+            Assert.Equal(new[] { $"{oportunidad["icodopor"]} Revisión de instalaciones 2 x 150 = 300", $"{oportunidad["icodopor"]} Desplazamiento 1 x 40 = 40" }, lineas);
+        }
+    }
+}
