@@ -12,6 +12,7 @@ using Controles;
 using Modelo.Auxiliar;
 using Modelo.Configuracion;
 using Modelo.DAOs.Factorias;
+using Modelo.Entidades;
 using Modelo.Tests;
 using Xunit;
 
@@ -42,6 +43,11 @@ namespace Comun.Tests
             FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "UPDATE config SET bveroportunidades = 1, bverdesopor = 1, bveretapaopor = 1", new List<Parametro>());
             FactoriaConexionSqlServer.ejecutarConsultaEscritura(servidor.CadenaConexion, "UPDATE configgenerales SET nombreModuloOporSingular = @singular, nombreModuloOporPlural = @plural, nombreModuloOporFem = 1",
                 new List<Parametro> { new Parametro(DbType.String, "singular", "Oportunidad"), new Parametro(DbType.String, "plural", "Oportunidades") });
+            // The program reads the installation's settings once per process: one read before this test gets the names too.
+            configgenerales general = ObtenerConfiguracion.getConfiggenerales(null);
+            general.nombreModuloOporSingular = "Oportunidad";
+            general.nombreModuloOporPlural = "Oportunidades";
+            general.nombreModuloOporFem = true;
             // The company's 45 client-profile fields, which the card's client panel lists (none shown).
             if (FactoriaConexionSqlServer.ejecutarConsultaLectura(empresa, "SELECT id FROM etiquetasPerfil").Rows.Count == 0)
                 for (int id = 1; id <= 45; id++)
