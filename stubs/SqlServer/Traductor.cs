@@ -1036,7 +1036,7 @@ namespace SqlServerStandIn
             int where = BuscarNivel0(t, set + 1, t.Count, x => x.Es("WHERE"));
             int finSet = from >= 0 ? from : where >= 0 ? where : t.Count;
             // SET a.col = ... -> SET col = ...
-            foreach (var (a, b) in PartirPorComas(t, set + 1, finSet))
+            foreach (var (a, b) in Enumerable.Reverse(PartirPorComas(t, set + 1, finSet)))
             {
                 if (b - a >= 4 && t[a].EsNombre && t[a + 1].EsSimbolo(".") && t[a + 2].EsNombre)
                     t.RemoveRange(a, 2);
@@ -1065,14 +1065,41 @@ namespace SqlServerStandIn
                     finPrimero = m;
                 }
             }
-            if (tabla == null)
-                return;
             var condiciones = new List<Token>();
             var resto = new List<Token>();
+            if (tabla == null)
+            {
+                // the target joined after other items: FROM x ... [INNER] JOIN target [alias] ON cond
+                // -> FROM x ..., cond goes to WHERE
+                for (int u = BuscarNivel0(t, from + 1, finFrom, x => x.Es("JOIN")); u >= 0 && tabla == null; u = BuscarNivel0(t, u + 1, finFrom, x => x.Es("JOIN")))
+                {
+                    if (u + 1 >= finFrom || !t[u + 1].EsNombre) continue;
+                    int m = u + 2;
+                    string aliasUnido = null;
+                    if (m < finFrom && t[m].Es("AS")) m++;
+                    if (m < finFrom && EsNombreLibre(t[m])) { aliasUnido = t[m].Texto; m++; }
+                    if (!(t[u + 1].Texto.Equals(objetivo, StringComparison.OrdinalIgnoreCase) || (aliasUnido != null && aliasUnido.Equals(objetivo, StringComparison.OrdinalIgnoreCase))) || m >= finFrom || !t[m].Es("ON"))
+                        continue;
+                    int finOn = BuscarNivel0(t, m + 1, finFrom, x => x.Es("JOIN") || x.Es("INNER") || x.Es("LEFT") || x.Es("RIGHT") || x.Es("CROSS") || x.Es("FULL"));
+                    if (finOn < 0) finOn = finFrom;
+                    int inicioUnion = u > from + 1 && t[u - 1].Es("INNER") ? u - 1 : u;
+                    tabla = t[u + 1].Texto;
+                    alias = aliasUnido;
+                    resto.AddRange(t.GetRange(from + 1, inicioUnion - from - 1));
+                    resto.AddRange(t.GetRange(finOn, finFrom - finOn));
+                    condiciones.Add(Simbolo("("));
+                    condiciones.AddRange(t.GetRange(m + 1, finOn - m - 1));
+                    condiciones.Add(Simbolo(")"));
+                    finPrimero = finFrom;
+                }
+                if (tabla == null)
+                    return;
+            }
             int j = finPrimero;
-            // first join: [INNER | RIGHT [OUTER]] JOIN x [alias] ON cond  -> FROM x [alias], cond goes to WHERE (a right join
-            // updates only the target rows it matches, as an inner join does)
-            if (j < finFrom && (t[j].Es("INNER") || t[j].Es("RIGHT") || t[j].Es("JOIN")))
+            // first join: [INNER | RIGHT | LEFT [OUTER]] JOIN x [alias] ON cond  -> FROM x [alias], cond goes to WHERE (a right join
+            // updates only the target rows it matches, as an inner join does; a left join's unmatched target rows are left as
+            // they are here, where SQL Server would set them from NULLs)
+            if (j < finFrom && (t[j].Es("INNER") || t[j].Es("RIGHT") || t[j].Es("LEFT") || t[j].Es("JOIN")))
             {
                 while (!t[j].Es("JOIN")) j++;
                 j++;

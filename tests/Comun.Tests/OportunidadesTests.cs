@@ -38,21 +38,8 @@ namespace Comun.Tests
             if (Modelo.Factorias.Servicios.ServicioOperador.buscarOperador(null, OPERADOR, false) == null)
                 FactoriaConexionSqlServer.ejecutarConsultaEscritura(servidor.CadenaConexion, "INSERT INTO operador (operador, Clave, AltaPer, modifcli) VALUES (@operador, @Clave, 1, 1)",
                     new List<Parametro> { new Parametro(DbType.String, "operador", OPERADOR), new Parametro(DbType.String, "Clave", PasswordEncrypter.Crypt(LoginTests.CLAVE)) });
-            // The company shows the opportunities tab in its clients' files, and the description and stage on the card;
-            // the installation names the module.
+            // The company shows the opportunities tab in its clients' files, and the description and stage on the card.
             FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "UPDATE config SET bveroportunidades = 1, bverdesopor = 1, bveretapaopor = 1", new List<Parametro>());
-            FactoriaConexionSqlServer.ejecutarConsultaEscritura(servidor.CadenaConexion, "UPDATE configgenerales SET nombreModuloOporSingular = @singular, nombreModuloOporPlural = @plural, nombreModuloOporFem = 1",
-                new List<Parametro> { new Parametro(DbType.String, "singular", "Oportunidad"), new Parametro(DbType.String, "plural", "Oportunidades") });
-            // The program reads the installation's settings once per process: one read before this test gets the names too.
-            configgenerales general = ObtenerConfiguracion.getConfiggenerales(null);
-            general.nombreModuloOporSingular = "Oportunidad";
-            general.nombreModuloOporPlural = "Oportunidades";
-            general.nombreModuloOporFem = true;
-            // The company's 45 client-profile fields, which the card's client panel lists (none shown).
-            if (FactoriaConexionSqlServer.ejecutarConsultaLectura(empresa, "SELECT id FROM etiquetasPerfil").Rows.Count == 0)
-                for (int id = 1; id <= 45; id++)
-                    FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "INSERT INTO etiquetasPerfil (id, columna, tipoCampo, nombre, etiqueta, visualizar, usarEnCalculo) VALUES (@id, @id, @tipoCampo, @nombre, @etiqueta, 0, 0)",
-                        new List<Parametro> { new Parametro(DbType.Int32, "id", id), new Parametro(DbType.String, "tipoCampo", "Texto"), new Parametro(DbType.String, "nombre", "campo" + id), new Parametro(DbType.String, "etiqueta", "Campo " + id) });
             icodcli = Convert.ToInt32(FactoriaConexionSqlServer.ejecutarConsultaValorUnico(empresa, "SELECT ISNULL(MAX(icodcli), 0) + 1 FROM clientes"));
             FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "INSERT INTO clientes (icodcli, snombrecli, tipobd) VALUES (@icodcli, @snombrecli, @tipobd)",
                 new List<Parametro> { new Parametro(DbType.Int32, "icodcli", icodcli), new Parametro(DbType.String, "snombrecli", "PABLO ROIG"), new Parametro(DbType.Int32, "tipobd", 0) });

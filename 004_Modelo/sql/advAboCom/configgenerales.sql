@@ -31,5 +31,5 @@ CREATE TABLE [dbo].[configgenerales] (
     CONSTRAINT [PK_configgenerales] PRIMARY KEY CLUSTERED ([id] ASC)
 )
 GO
-INSERT INTO [configgenerales] ([tipoRutaDefecto]) VALUES (0)
+INSERT INTO [configgenerales] ([tipoRutaDefecto], [nombreModuloOporSingular], [nombreModuloOporPlural], [nombreModuloOporFem]) VALUES (0, 'Oportunidad', 'Oportunidades', 1)
 GO

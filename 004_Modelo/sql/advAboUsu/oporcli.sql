@@ -128,7 +128,7 @@ CREATE TABLE [dbo].[oporcli] (
     [sesionespdt] int NULL,
     [sprint] nvarchar(255) NULL,
     [subcategoria] nvarchar(255) NULL,
-    [tiempo] int NULL,
+    [tiempo] int NOT NULL DEFAULT ((0)),
     [tiempoconsumidobono] int NULL,
     [tiempocontratado] int NULL,
     [tiempoMaxBono] int NULL,
