@@ -41,7 +41,6 @@ namespace Comun.Clientes
 
             PonerEtiquetas();
             EventosPestañaNotas();
-            MostrarOcultarBotones();
             CrearMenuAtajosRpa();
 
             inicializado = true;
@@ -92,7 +91,7 @@ namespace Comun.Clientes
             QuitarTabPage(tabDatosFis, !visibilidadcli.verDatosFis);
             QuitarTabPage(tabVenPolizas, !visibilidadcli.verVenPolizas);
             QuitarTabPage(pgDirecciones, !visibilidadcli.verDirecciones);
-            QuitarTabPage(pgBonos, !visibilidadcli.verBonos);
+            QuitarTabPage(pgBonos, !ServicioBonos.BonosActivadosTipoCliente(_tipoOrigen, configuracion));
             QuitarTabPage(tabFormacionBonificada, !visibilidadcli.verFormacionBonificada);
             QuitarTabPage(tabSubClientes, !visibilidadcli.verSubClientes);
             QuitarTabPage(tabMedicacion, !visibilidadcli.verMedicacion);
@@ -199,6 +198,7 @@ namespace Comun.Clientes
 
             CargarDatosNotas();
             CargarDatosConfigBotones();
+            MostrarOcultarBotones();
             CargarDatosAccesoCloud(cliente);
             noRecordarPorSMSToolStripMenuItem.Checked = cliente.irecnosms == 1;
             noRecordarPorCorreoToolStripMenuItem.Checked = cliente.irecnomail == 1;
