@@ -54,11 +54,14 @@ namespace Comun.Facturas.Paneles
 
         /// <summary>
         /// Totales a partir de las líneas: los gastos son suplidos, las provisiones restan por su
-        /// entrada, y los descuentos y anticipos se acumulan aparte como en la factura.
+        /// entrada, y los descuentos y anticipos se acumulan aparte como en la factura. Los importes
+        /// de IVA, IRPF y descuento de cada línea son los que guarda su línea de factura
+        /// (cubrirLinefactConDatosDeCuenta); IVA e IRPF se redondean por cuenta, como en la cabecera.
         /// </summary>
         public void CargarDatos(List<ICuenta> conceptos)
         {
             decimal suplidos = 0, derechos = 0, anticipos = 0, dcto = 0, iva = 0, irpf = 0, provisiones = 0;
+            Dictionary<string, decimal> ivas = new Dictionary<string, decimal>(), irpfs = new Dictionary<string, decimal>();
             if (conceptos != null)
             {
                 foreach (ICuenta cuenta in conceptos)
@@ -73,16 +76,26 @@ namespace Comun.Facturas.Paneles
                         suplidos += cuenta.fsalidaseuro ?? 0;
                     else
                     {
+                        linefact linea = new linefact();
+                        ILinefact.cubrirLinefactConDatosDeCuenta(linea, cuenta);
                         derechos += cuenta.fsalidaseuro ?? 0;
-                        iva += cuenta.iva ?? 0;
-                        irpf += cuenta.irpf ?? 0;
-                        dcto += cuenta.TotalDctoEuro ?? 0;
+                        Acumular(ivas, linea.ctaiva, linea.TotalIvaEuro);
+                        Acumular(irpfs, linea.ctairpf, linea.TotalIrpfEuro);
+                        dcto += linea.TotalDctoEuro ?? 0;
                         if (tipo == TipoCuenta.ANTICIPO) anticipos += cuenta.fsalidaseuro ?? 0;
                         else if (tipo == TipoCuenta.DESCUENTO) dcto += cuenta.fsalidaseuro ?? 0;
                     }
                 }
             }
-            CargarDatos(suplidos, derechos, anticipos, dcto, iva, irpf, provisiones);
+            foreach (decimal importe in ivas.Values) iva += Contabilidad.redondearEuros(importe);
+            foreach (decimal importe in irpfs.Values) irpf += Contabilidad.redondearEuros(importe);
+            CargarDatos(suplidos, derechos, anticipos, Contabilidad.redondearEuros(dcto), iva, irpf, provisiones);
+        }
+
+        private static void Acumular(Dictionary<string, decimal> porCuenta, string cuenta, decimal? importe)
+        {
+            string clave = cuenta ?? string.Empty;
+            porCuenta[clave] = (porCuenta.TryGetValue(clave, out decimal suma) ? suma : 0) + (importe ?? 0);
         }
 
         public void CargarDatos(decimal suplidos, decimal derechos, decimal anticipos, decimal dcto, decimal iva, decimal irpf, decimal provisiones)
