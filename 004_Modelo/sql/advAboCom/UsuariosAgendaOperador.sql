@@ -1,4 +1,4 @@
--- advAboUsu: the users (icodsubusu) of each company (iempresa) whose agenda each operator (icodope) sees.
+-- advAboCom: the users (icodsubusu) of each company (iempresa) whose agenda each operator (icodope) sees.
 CREATE TABLE [dbo].[UsuariosAgendaOperador] (
     [icodope] int NULL,
     [icodsubusu] int NULL,
