@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Configuration;
+using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using Comun.Auxiliar;
@@ -46,7 +47,7 @@ namespace Comun.Clientes
             inicializado = true;
 
             if (Comun.AppContext.AppContext.BotoneraArriba)
-                Controles.IxraLix.AuxMNStyle.CrearBotoneraSuperior(pnlContenido, new Control[] { btnGuardar, btnCancelar, btnSliptCorreo, btnSplitWhatsApp, btnSplitActuacion, btnAdjuntos, btnSplitImprimir, btnHistorial, btnCuentas }, pnlBotones, true, this, new[] { pnlInferior, pnlSeparador });
+                Controles.IxraLix.AuxMNStyle.CrearBotoneraSuperior(pnlContenido, pnlBtnIzq.Controls.Cast<Control>().ToArray(), pnlBotones, true, this, new[] { pnlInferior, pnlSeparador });
         }
 
         private void CrearBloqueoFicha()
