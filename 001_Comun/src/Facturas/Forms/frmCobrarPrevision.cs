@@ -409,7 +409,7 @@ namespace Comun.Facturas.Forms
             this.txtImporte.Size = new System.Drawing.Size(135, 46);
             this.txtImporte.SoloLectura = false;
             this.txtImporte.TabIndex = 1;
-            this.txtImporte.Tipo = Modelo.Configuracion.Visualizacion.TipoCampo.Numerico;
+            this.txtImporte.Tipo = Modelo.Configuracion.Visualizacion.TipoCampo.NumeroNoEntero;
             this.txtImporte.Valor = "";
             // 
             // dtFechaCobro

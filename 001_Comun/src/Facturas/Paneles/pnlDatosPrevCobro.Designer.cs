@@ -963,7 +963,7 @@ namespace Comun.Facturas.Paneles
             this.txtTotal.Size = new System.Drawing.Size(108, 50);
             this.txtTotal.SoloLectura = false;
             this.txtTotal.TabIndex = 1;
-            this.txtTotal.Tipo = Modelo.Configuracion.Visualizacion.TipoCampo.Moneda;
+            this.txtTotal.Tipo = Modelo.Configuracion.Visualizacion.TipoCampo.NumeroNoEntero;
             this.txtTotal.Valor = null;
             this.txtTotal.EnabledChanged += new System.EventHandler(this.txtTotal_EnabledChanged);
             // 
@@ -1010,7 +1010,7 @@ namespace Comun.Facturas.Paneles
             this.txtCurImporte.Size = new System.Drawing.Size(124, 50);
             this.txtCurImporte.SoloLectura = false;
             this.txtCurImporte.TabIndex = 3;
-            this.txtCurImporte.Tipo = Modelo.Configuracion.Visualizacion.TipoCampo.Moneda;
+            this.txtCurImporte.Tipo = Modelo.Configuracion.Visualizacion.TipoCampo.NumeroNoEntero;
             this.txtCurImporte.Valor = null;
             // 
             // txtCurUnidad
@@ -1030,7 +1030,7 @@ namespace Comun.Facturas.Paneles
             this.txtCurUnidad.Size = new System.Drawing.Size(50, 50);
             this.txtCurUnidad.SoloLectura = false;
             this.txtCurUnidad.TabIndex = 2;
-            this.txtCurUnidad.Tipo = Modelo.Configuracion.Visualizacion.TipoCampo.Moneda;
+            this.txtCurUnidad.Tipo = Modelo.Configuracion.Visualizacion.TipoCampo.NumeroNoEntero;
             this.txtCurUnidad.Valor = null;
             // 
             // txtCurPrecioUnidad
@@ -1050,7 +1050,7 @@ namespace Comun.Facturas.Paneles
             this.txtCurPrecioUnidad.Size = new System.Drawing.Size(57, 50);
             this.txtCurPrecioUnidad.SoloLectura = false;
             this.txtCurPrecioUnidad.TabIndex = 1;
-            this.txtCurPrecioUnidad.Tipo = Modelo.Configuracion.Visualizacion.TipoCampo.Moneda;
+            this.txtCurPrecioUnidad.Tipo = Modelo.Configuracion.Visualizacion.TipoCampo.NumeroNoEntero;
             this.txtCurPrecioUnidad.Valor = null;
             // 
             // pnlCtaCobro
