@@ -5,28 +5,35 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using Comun.Auxiliar;
+using Comun.Clientes;
 using Comun.Facturas;
+using Comun.Facturas.Forms;
 using Comun.Facturas.Pestañas;
 using Comun.Historial;
 using Controles;
 using Modelo.Configuracion;
 using Modelo.DAOs.Factorias;
+using Modelo.Entidades;
 using Modelo.Tests;
 using Xunit;
-using ClaseCuenta = Modelo.Servicios.ServicioFacturacion.ClaseCuenta;
+using ServicioFacturacion = Modelo.Servicios.ServicioFacturacion.ServicioFacturacion;
 
 namespace Comun.Tests
 {
     /// <summary>
-    /// A new invoice for a client, as the client's invoice list opens it (pnlFacturas.Altas): the operator logs in,
-    /// the invoice form opens for the client, a concept line is added through the lines' own Alta and concept
-    /// editor, and the form's Aceptar stores the invoice with its total.
+    /// Invoices as a user reaches them behind the licence check: the operator logs in, opens the client's file
+    /// (AbrirFichasNet.abrirFichaCliente), presses its Económico button and goes to the economic window's invoices
+    /// tab (pnlFacturas). From there a new invoice is made, listed and removed, and a collection is recorded.
     /// </summary>
     [Collection("SqlServer")]
     public class FacturasTests
     {
         private readonly string empresa = ObtenerConfiguracion.getConexionEmpresa(null, 1);
         private readonly int icodcli;
+        private readonly Conductor conductor = new Conductor();
+        private readonly Form principal = new Form();
+        private int paso;
 
         public FacturasTests(ServidorSqlFixture servidor)
         {
@@ -44,87 +51,258 @@ namespace Comun.Tests
                     new List<Parametro> { new Parametro(DbType.String, "name", año + "cueconta") }).Rows.Count == 0)
                 foreach (string tabla in new[] { "cueconta", "cuentas" })
                     FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, File.ReadAllText(Path.Combine(esquema, "advAboUsu", "2024" + tabla + ".sql")).Replace("2024", año));
+
+            // The company's VAT accounts, 21 % and 10 %, which a concept line offers by their rate.
+            foreach (string ejercicio in new[] { "2024", año }.Distinct())
+                foreach (var (cuenta, iva) in new[] { ("47700021", 21), ("47700010", 10) })
+                    if (FactoriaConexionSqlServer.ejecutarConsultaLectura(empresa, $"SELECT numcta FROM [{ejercicio}cuentas] WHERE numcta = @numcta",
+                            new List<Parametro> { new Parametro(DbType.String, "numcta", cuenta) }).Rows.Count == 0)
+                    {
+                        FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "INSERT INTO tipoiva (iva, descripcion, recequ) VALUES (@iva, @descripcion, 0)",
+                            new List<Parametro> { new Parametro(DbType.Double, "iva", (double)iva), new Parametro(DbType.String, "descripcion", "IVA " + iva) });
+                        FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, $"INSERT INTO [{ejercicio}cuentas] (numcta, descripcion, idiva, recargo, igic) VALUES (@numcta, @descripcion, (SELECT MAX(idiva) FROM tipoiva), 0, 0)",
+                            new List<Parametro> { new Parametro(DbType.String, "numcta", cuenta), new Parametro(DbType.String, "descripcion", "H.P. IVA repercutido " + iva + " %") });
+                    }
+
+            // The practice's payment methods (combovalores, formacobro), from which a collection forecast takes its own.
+            if (FactoriaConexionSqlServer.ejecutarConsultaLectura(servidor.CadenaConexion, "SELECT id FROM combovalores WHERE tabla = 'formacobro' AND valor = @valor",
+                    new List<Parametro> { new Parametro(DbType.String, "valor", "EFECTIVO") }).Rows.Count == 0)
+                FactoriaConexionSqlServer.ejecutarConsultaEscritura(servidor.CadenaConexion, "INSERT INTO combovalores (tabla, campo, valor) VALUES ('formacobro', 'formacobro', @valor)",
+                    new List<Parametro> { new Parametro(DbType.String, "valor", "EFECTIVO") });
+        }
+
+        /// <summary>
+        /// The route of both tests, one step a call: login, the client's file, its Económico button and the economic
+        /// window's invoices tab. Hands back the invoices panel once it is on screen.
+        /// </summary>
+        private pnlFacturas IrAFacturas(Form f)
+        {
+            if (f is frmLoginWelleTo login && paso == 0)
+            {
+                paso = 1;
+                LoginTests.Entrar(conductor, login, LoginTests.OPERADOR, LoginTests.CLAVE);
+            }
+            else if (f == principal && paso == 1)
+            {
+                paso = 2;
+                f.BeginInvoke(new Action(() => AbrirFichasNet.abrirFichaCliente(AppContext.AppContext.ContextoUsu, icodcli)));
+            }
+            else if (f is frmEditarCliente ficha && paso == 2 && Conductor.Control<Button>(ficha, "btnCuentas").Visible)
+            {
+                paso = 3;
+                conductor.Pulsar(ficha, "btnCuentas");
+            }
+            else if (f is frmEconomico economico && f.Enabled && paso >= 3)
+            {
+                var facturas = (pnlFacturas)Conductor.Control<Control>(economico, "tabFacturas").Controls["pnlFacturas"];
+                if (paso > 3)
+                    return facturas;
+                paso = 4;
+                var pestaña = (DevExpress.XtraTab.XtraTabPage)facturas.Parent;
+                economico.BeginInvoke(new Action(() => ((DevExpress.XtraTab.XtraTabControl)pestaña.Parent).SelectedTabPage = pestaña));
+            }
+            return null;
+        }
+
+        /// <summary>The panel's own button of that name (its button bar is also copied to the top bar): the visible one.</summary>
+        private void Pulsar(Control panel, string boton, DataGridView rejilla = null)
+        {
+            Button pulsado = panel.Controls.Find(boton, true).OfType<Button>().Single(b => b.Visible);
+            panel.BeginInvoke(new Action(() =>
+            {
+                try
+                {
+                    if (rejilla != null)
+                        rejilla.Rows[0].Selected = true;
+                    pulsado.PerformClick();
+                }
+                catch (Exception e)
+                {
+                    conductor.Errores.Add(e);
+                }
+            }));
+        }
+
+        private static DataGridView Rejilla(pnlFacturas facturas) => facturas.Controls.Find("grid", true).OfType<DataGridView>().Single(g => g.Visible);
+
+        /// <summary>The user closes the economic window and the client's file, then the program.</summary>
+        private void Cerrar()
+        {
+            foreach (Form abierto in Application.OpenForms.Cast<Form>().Where(a => a != principal).Reverse().Concat(new[] { principal }).ToList())
+                abierto.BeginInvoke(new Action(abierto.Close));
+        }
+
+        private DataTable Facturas() => FactoriaConexionSqlServer.ejecutarConsultaLectura(empresa, "SELECT * FROM facturas WHERE inumexp = @inumexp",
+            new List<Parametro> { new Parametro(DbType.Int32, "inumexp", icodcli) });
+
+        [Fact]
+        public void UnaFacturaNuevaDelEconomicoDelClienteSeListaConElPieDeLoGuardadoYSeDaDeBaja()
+        {
+            // The company picks each line's VAT by its rate (no ledger accounting in the concept lines).
+            object pgc = FactoriaConexionSqlServer.ejecutarConsultaValorUnico(empresa, "SELECT bverContPGC FROM config");
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "UPDATE config SET bverContPGC = 0");
+            int lineas = 0, conceptos = 0, listadas = -1;
+            bool alta = false, aceptada = false, baja = false, eliminada = false, cerrada = false;
+            Dictionary<string, string> pie = null;
+            DataRow guardada = null;
+
+            try
+            {
+                conductor.Ejecutar(() => AppContext.AppContext.login(() => principal), f =>
+                {
+                    pnlFacturas facturas = IrAFacturas(f);
+                    if (facturas != null)
+                    {
+                        if (!alta)
+                        {
+                            alta = true;
+                            Pulsar(facturas, "btnAltas");
+                        }
+                        else if (aceptada && !baja && Rejilla(facturas).Rows.Count > 0)
+                        {
+                            baja = true;
+                            listadas = Rejilla(facturas).Rows.Count;
+                            guardada = Facturas().Rows.Cast<DataRow>().Single();
+                            Pulsar(facturas, "btnBajas", Rejilla(facturas));
+                        }
+                        else if (eliminada && !cerrada && Rejilla(facturas).Rows.Count == 0)
+                        {
+                            cerrada = true;
+                            Cerrar();
+                        }
+                    }
+                    else if (f is frmEditarFactura factura && f.Enabled)
+                    {
+                        if (lineas < 2 && conceptos == lineas)
+                        {
+                            // On an invoice the lines' Alta is the form's Alt+Ins (frmEditarFactura_KeyDown); under Xvfb with
+                            // no window manager Mono has no active window to send keys to, so the step calls what that key calls.
+                            lineas++;
+                            pnlConceptos lista = Conductor.Control<pnlConceptos>(factura, "pnlConceptos");
+                            factura.BeginInvoke(new Action(() =>
+                            {
+                                try
+                                {
+                                    lista.Altas(null);
+                                }
+                                catch (Exception e)
+                                {
+                                    conductor.Errores.Add(e);
+                                }
+                            }));
+                        }
+                        else if (conceptos == 2 && !aceptada)
+                        {
+                            aceptada = true;
+                            pie = Conductor.Control<Control>(factura, "pnlValores").Controls.Cast<Control>().ToDictionary(c => c.Name.Substring(3), c => c.Controls[0].Text);
+                            conductor.Pulsar(factura, "btnAceptar");
+                        }
+                    }
+                    else if (f is frmEditarConceptoActu linea && conceptos == lineas - 1)
+                    {
+                        // 2 × 150 € at 21 %, then 3 × 40 € at 10 % with a 10 % line discount.
+                        conceptos++;
+                        ((MNCampo)Conductor.Control<Control>(linea, "pnlDes").Controls["txtDescripcion"]).CampoAutoCompletado.Text = conceptos == 1 ? "Honorarios" : "Consulta";
+                        Conductor.Control<MNCampo>(linea, "txtUnidad").CampoNumero.Text = conceptos == 1 ? "2" : "3";
+                        Conductor.Control<MNCampo>(linea, "txtPrecioUnidad").CampoNumeroNoEntero.Text = conceptos == 1 ? "150" : "40";
+                        Conductor.Control<MNCampo>(linea, "cmbPorIva").CampoCombo.SelectedValue = conceptos == 1 ? 47700021L : 47700010L;
+                        if (conceptos == 2)
+                            Conductor.Control<MNCampo>(linea, "txtDcto").CampoNumeroNoEntero.Text = "10";
+                        conductor.Pulsar(linea, "btnAceptar");
+                    }
+                    else if (f is frmEliminarFactura eliminar && baja && !eliminada)
+                    {
+                        eliminada = true;
+                        conductor.Pulsar(eliminar, "btnAceptar");
+                    }
+                });
+            }
+            finally
+            {
+                FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "UPDATE config SET bverContPGC = @valor", new List<Parametro> { new Parametro(DbType.Int16, "valor", pgc) });
+            }
+
+            Assert.Empty(conductor.Errores);
+            Assert.Empty(conductor.Mensajes);
+            Assert.False(conductor.Agotado);
+            Assert.Equal(1, listadas);
+            Assert.Equal(new Dictionary<string, string>
+            {
+                ["Suplidos"] = "0,00", ["Base Imponible"] = "420,00", ["Anticipos"] = "0,00", ["Descuento"] = "12,00", ["I.V.A."] = "73,80",
+                ["I.R.P.F."] = "0,00", ["Provisiones"] = "0,00", ["Total"] = "481,80"
+            }, pie);
+            foreach (var (rotulo, columna) in new[] { ("Base Imponible", "totalderechoseuro"), ("Descuento", "TotalDctoEuro"), ("I.V.A.", "TotalIvaEuro"), ("I.R.P.F.", "TotalIrpfeuro"), ("Total", "TotalEuro") })
+                Assert.Equal(Convert.ToDecimal(guardada[columna]).ToString("N2"), pie[rotulo]);
+            Assert.Empty(Facturas().Rows);
         }
 
         [Fact]
-        public void UnaFacturaNuevaDeUnClienteConUnConceptoSeGuardaConSuTotal()
+        public void UnCobroSeRegistraContraLaFacturaDesdeElEconomico()
         {
-            var conductor = new Conductor();
-            var principal = new Form();
-            bool enviado = false, abierta = false, alta = false, concepto = false, aceptada = false;
-            DialogResult resultado = DialogResult.None;
+            var factura = new facturas { inumexp = icodcli, iyear = 0, yearfact = DateTime.Today.Year, codsubusu = 1, serie = "", fecha = DateTime.Today, nombrecli = "MARTA GIL", formapago = "EFECTIVO" };
+            var linea = new cuencli { icodcli = icodcli, dfecha = DateTime.Today, stipo = ServicioFacturacion.HONORARIO, sdescripcion = "Consulta", fsalidaseuro = 100m, fsalidas = 16638.6m, unidades = 1 };
+            Assert.Equal(Modelo.Servicios.ServicioFacturacion.ModelResult.OK, Modelo.Factorias.Servicios.ServicioFacturacion.crearFacturaCliente(null, 1, factura, new List<cuencli> { linea }, true));
+            bool cobrar = false, prevision = false, cobro = false, cobrada = false, cerrada = false;
 
             conductor.Ejecutar(() => AppContext.AppContext.login(() => principal), f =>
             {
-                if (f is frmLoginWelleTo login && !enviado)
+                pnlFacturas facturas = IrAFacturas(f);
+                if (facturas != null && !cobrar && Rejilla(facturas).Rows.Count == 1)
                 {
-                    enviado = true;
-                    LoginTests.Entrar(conductor, login, LoginTests.OPERADOR, LoginTests.CLAVE);
+                    cobrar = true;
+                    Pulsar(facturas, "btnCobrar", Rejilla(facturas));
                 }
-                else if (f == principal && !abierta)
+                else if (facturas != null && cerrada)
                 {
-                    abierta = true;
-                    f.BeginInvoke(new Action(() =>
+                    cerrada = false;
+                    Cerrar();
+                }
+                else if (f is frmCobros cobros && f.Enabled)
+                {
+                    // The invoice has no payment terms, so it has no forecast yet: the user adds one, then collects it.
+                    Control panel = Conductor.Control<Control>(cobros, "pnlPrevCobro");
+                    DataGridView previsiones = Conductor.Control<DataGridView>(cobros, "gridDatos");
+                    if (!prevision)
                     {
-                        try
-                        {
-                            using (var factura = frmEditarFactura.CrearFormAltaFactura(AppContext.AppContext.ContextoUsu, AppContext.AppContext.ejercicio, ClaseCuenta.OFICIAL, false,
-                                icodcli, string.Empty, true, true, false, null, -1, -1, null, false, null))
-                                resultado = factura.ShowDialog();
-                        }
-                        catch (Exception e)
-                        {
-                            conductor.Errores.Add(e);
-                        }
-                        f.Close();
-                    }));
-                }
-                else if (f is frmEditarConceptoActu linea && !concepto)
-                {
-                    concepto = true;
-                    ((MNCampo)Conductor.Control<Control>(linea, "pnlDes").Controls["txtDescripcion"]).CampoAutoCompletado.Text = "Honorarios";
-                    Conductor.Control<MNCampo>(linea, "txtImporte").CampoNumeroNoEntero.Text = "100";
-                    conductor.Pulsar(linea, "btnAceptar");
-                }
-                else if (f is frmEditarFactura factura && f.Enabled)
-                {
-                    if (!alta)
-                    {
-                        alta = true;
-                        // On an invoice the lines' Alta is the form's Alt+Ins (frmEditarFactura_KeyDown); under Xvfb with no
-                        // window manager Mono has no active window to send keys to, so the step calls what that key calls.
-                        // Mono drops what a BeginInvoke callback throws, so it is kept here.
-                        pnlConceptos lineas = Conductor.Control<pnlConceptos>(factura, "pnlConceptos");
-                        factura.BeginInvoke(new Action(() =>
-                        {
-                            try
-                            {
-                                lineas.Altas(null);
-                            }
-                            catch (Exception e)
-                            {
-                                conductor.Errores.Add(e);
-                            }
-                        }));
+                        prevision = true;
+                        Pulsar(panel, "btnAltas");
                     }
-                    else if (concepto && !aceptada)
+                    else if (!cobro && previsiones.Rows.Count == 1)
                     {
-                        aceptada = true;
-                        ((DateTimePicker)Conductor.Control<Control>(factura, "pnlDatosFactura").Controls.Find("txtFecha", true).Single()).Value = new DateTime(2024, 6, 3);
-                        conductor.Pulsar(factura, "btnAceptar");
+                        cobro = true;
+                        Pulsar(panel, "btnCobrar", previsiones);
                     }
+                    else if (cobrada && !cerrada)
+                    {
+                        cerrada = true;
+                        cobros.BeginInvoke(new Action(cobros.Close));
+                    }
+                }
+                else if (f is frmEditarPrevCobro nueva && f.Enabled && !cobro)
+                {
+                    Conductor.Control<MNCampo>(nueva, "txtConcepto").Valor = "Factura " + factura.inumfactura;
+                    Conductor.Control<MNCampo>(nueva, "cbxFormaCobro").CampoCombo.SelectedItem = "EFECTIVO";
+                    conductor.Pulsar(nueva, "btnAceptar");
+                }
+                else if (f is frmCobrarPrevision cobrarPrevision && f.Enabled && !cobrada)
+                {
+                    cobrada = true;
+                    conductor.Pulsar(cobrarPrevision, "btnAceptar");
                 }
             });
 
             Assert.Empty(conductor.Errores);
             Assert.Empty(conductor.Mensajes);
             Assert.False(conductor.Agotado);
-            Assert.Equal(DialogResult.OK, resultado);
-            DataRow guardada = Assert.Single(FactoriaConexionSqlServer.ejecutarConsultaLectura(empresa, "SELECT nombrecli, nifcli, TotalEuro FROM facturas WHERE inumexp = @inumexp",
+            DataRow cobroGuardado = Assert.Single(FactoriaConexionSqlServer.ejecutarConsultaLectura(empresa, "SELECT importecobro FROM fracobro WHERE yearfact = @yearfact AND inumfactura = @inumfactura",
+                new List<Parametro> { new Parametro(DbType.Int32, "yearfact", factura.yearfact), new Parametro(DbType.Int32, "inumfactura", factura.inumfactura) }).Rows.Cast<DataRow>());
+            Assert.Equal(100m, cobroGuardado["importecobro"]);
+            DataRow previsionGuardada = Assert.Single(FactoriaConexionSqlServer.ejecutarConsultaLectura(empresa, "SELECT cobrado, total FROM prevcobros WHERE inumexp = @inumexp",
                 new List<Parametro> { new Parametro(DbType.Int32, "inumexp", icodcli) }).Rows.Cast<DataRow>());
-            Assert.Equal("MARTA GIL", guardada["nombrecli"]);
-            Assert.Equal("12345678Z", guardada["nifcli"]);
-            Assert.Equal(100m, guardada["TotalEuro"]);
+            Assert.Equal(1, Convert.ToInt32(previsionGuardada["cobrado"]));
+            DataRow cobradaGuardada = Facturas().Rows.Cast<DataRow>().Single();
+            Assert.Equal(100m, cobradaGuardada["totalcobros"]);
+            Assert.Equal(1, Convert.ToInt32(cobradaGuardada["fracobrada"]));
         }
     }
 }
