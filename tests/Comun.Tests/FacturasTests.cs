@@ -132,6 +132,19 @@ namespace Comun.Tests
                 abierto.BeginInvoke(new Action(abierto.Close));
         }
 
+        /// <summary>
+        /// After an error or a message the user closes the windows from the top one down and the program last, so
+        /// that a failed step leaves no window open for the tests that follow.
+        /// </summary>
+        private bool Abandonar(Form f)
+        {
+            if (conductor.Errores.Count == 0 && conductor.Mensajes.Count == 0)
+                return false;
+            if (f.Enabled && (f != principal || Application.OpenForms.Cast<Form>().All(a => a == principal || !a.Visible)))
+                f.BeginInvoke(new Action(f.Close));
+            return true;
+        }
+
         private DataTable Facturas() => FactoriaConexionSqlServer.ejecutarConsultaLectura(empresa, "SELECT * FROM facturas WHERE inumexp = @inumexp",
             new List<Parametro> { new Parametro(DbType.Int32, "inumexp", icodcli) });
 
@@ -150,6 +163,8 @@ namespace Comun.Tests
             {
                 conductor.Ejecutar(() => AppContext.AppContext.login(() => principal), f =>
                 {
+                    if (Abandonar(f))
+                        return;
                     pnlFacturas facturas = IrAFacturas(f);
                     if (facturas != null)
                     {
@@ -246,6 +261,8 @@ namespace Comun.Tests
 
             conductor.Ejecutar(() => AppContext.AppContext.login(() => principal), f =>
             {
+                if (Abandonar(f))
+                    return;
                 pnlFacturas facturas = IrAFacturas(f);
                 if (facturas != null && !cobrar && Rejilla(facturas).Rows.Count == 1)
                 {
