@@ -139,16 +139,23 @@ namespace Controles.IxraLix
         public bool AutoAdjustColumnsWidthToGridWidth
         {
             get { return AutoSizeColumnsMode == DataGridViewAutoSizeColumnsMode.Fill; }
-            set { AutoSizeColumnsMode = value ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None; }
+            set
+            {
+                // A hidden frozen column takes no part in filling; Mono refuses Fill while one inherits it.
+                if (value)
+                    foreach (DataGridViewColumn columna in Columns)
+                        if (columna.Frozen && !columna.Visible && columna.AutoSizeMode == DataGridViewAutoSizeColumnMode.NotSet)
+                            columna.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
+                AutoSizeColumnsMode = value ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
+            }
         }
 
         /// <summary>
-        /// Sustituye las columnas de la rejilla por las indicadas.
+        /// Añade a la rejilla las columnas indicadas, tras las que ya tenga (del diseñador o creadas antes).
         /// </summary>
         public void añadirColumnas(List<IColumnaGrid> columnas)
         {
             AutoGenerateColumns = false;
-            Columns.Clear();
             Columnas = columnas;
             if (columnas == null) return;
             foreach (IColumnaGrid columna in columnas)

@@ -50,8 +50,35 @@ namespace Modelo.Configuracion
             // Values longer than 254 characters are cut off by the 255-character buffer.
             StringBuilder temp = new StringBuilder(255);
             // The empty default makes a missing section or key come back as "".
-            int i = GetPrivateProfileString(Section, Key, "", temp, 255, this.path);
+            try
+            {
+                int i = GetPrivateProfileString(Section, Key, "", temp, 255, this.path);
+            }
+            catch (DllNotFoundException)
+            {
+                // Mono has no kernel32: the file is read as GetPrivateProfileString reads it.
+                return LeerValorSeccion(Section, Key);
+            }
             return temp.ToString();
+        }
+
+        /// <summary>
+        /// Value of the key in the section (headings and keys ignoring case, blanks around the value
+        /// trimmed), or "" when the file, section or key is missing.
+        /// </summary>
+        private string LeerValorSeccion(string Section, string Key)
+        {
+            if (!File.Exists(this.path)) return "";
+            bool enSeccion = false;
+            foreach (string linea in File.ReadAllLines(this.path, Encoding.Default))
+            {
+                string l = linea.Trim();
+                if (l.StartsWith("["))
+                    enSeccion = l.Equals("[" + Section + "]", StringComparison.OrdinalIgnoreCase);
+                else if (enSeccion && l.IndexOf('=') > 0 && l.Substring(0, l.IndexOf('=')).Trim().Equals(Key, StringComparison.OrdinalIgnoreCase))
+                    return l.Substring(l.IndexOf('=') + 1).Trim();
+            }
+            return "";
         }
         
         /// <summary>

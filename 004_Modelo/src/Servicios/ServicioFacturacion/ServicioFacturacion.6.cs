@@ -452,7 +452,7 @@ namespace Modelo.Servicios.ServicioFacturacion
                     Logs.LogManager.RecordMessage("Excepción no contemplada: " + ex.ToString(), Logs.LogManager.MessageType.ERROR);
                     throw new Exception("Error al actualizar la factura");
                 }
-                scope.Complete();
+                scope?.Complete();
             }
         }
 
