@@ -151,91 +151,81 @@ namespace Comun.Tests
         [Fact]
         public void UnaFacturaNuevaDelEconomicoDelClienteSeListaConElPieDeLoGuardadoYSeDaDeBaja()
         {
-            // The company picks each line's VAT by its rate (no ledger accounting in the concept lines).
-            object pgc = FactoriaConexionSqlServer.ejecutarConsultaValorUnico(empresa, "SELECT bverContPGC FROM config");
-            FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "UPDATE config SET bverContPGC = 0");
             int lineas = 0, conceptos = 0, listadas = -1;
             bool alta = false, aceptada = false, baja = false, eliminada = false, cerrada = false;
             Dictionary<string, string> pie = null;
             DataRow guardada = null;
 
-            try
+            conductor.Ejecutar(() => AppContext.AppContext.login(() => principal), f =>
             {
-                conductor.Ejecutar(() => AppContext.AppContext.login(() => principal), f =>
+                if (Abandonar(f))
+                    return;
+                pnlFacturas facturas = IrAFacturas(f);
+                if (facturas != null)
                 {
-                    if (Abandonar(f))
-                        return;
-                    pnlFacturas facturas = IrAFacturas(f);
-                    if (facturas != null)
+                    if (!alta)
                     {
-                        if (!alta)
-                        {
-                            alta = true;
-                            Pulsar(facturas, "btnAltas");
-                        }
-                        else if (aceptada && !baja && Rejilla(facturas).Rows.Count > 0)
-                        {
-                            baja = true;
-                            listadas = Rejilla(facturas).Rows.Count;
-                            guardada = Facturas().Rows.Cast<DataRow>().Single();
-                            Pulsar(facturas, "btnBajas", Rejilla(facturas));
-                        }
-                        else if (eliminada && !cerrada && Rejilla(facturas).Rows.Count == 0)
-                        {
-                            cerrada = true;
-                            Cerrar();
-                        }
+                        alta = true;
+                        Pulsar(facturas, "btnAltas");
                     }
-                    else if (f is frmEditarFactura factura && f.Enabled)
+                    else if (aceptada && !baja && Rejilla(facturas).Rows.Count > 0)
                     {
-                        if (lineas < 2 && conceptos == lineas)
+                        baja = true;
+                        listadas = Rejilla(facturas).Rows.Count;
+                        guardada = Facturas().Rows.Cast<DataRow>().Single();
+                        Pulsar(facturas, "btnBajas", Rejilla(facturas));
+                    }
+                    else if (eliminada && !cerrada && Rejilla(facturas).Rows.Count == 0)
+                    {
+                        cerrada = true;
+                        Cerrar();
+                    }
+                }
+                else if (f is frmEditarFactura factura && f.Enabled)
+                {
+                    if (lineas < 2 && conceptos == lineas)
+                    {
+                        // On an invoice the lines' Alta is the form's Alt+Ins (frmEditarFactura_KeyDown); under Xvfb with
+                        // no window manager Mono has no active window to send keys to, so the step calls what that key calls.
+                        lineas++;
+                        pnlConceptos lista = Conductor.Control<pnlConceptos>(factura, "pnlConceptos");
+                        factura.BeginInvoke(new Action(() =>
                         {
-                            // On an invoice the lines' Alta is the form's Alt+Ins (frmEditarFactura_KeyDown); under Xvfb with
-                            // no window manager Mono has no active window to send keys to, so the step calls what that key calls.
-                            lineas++;
-                            pnlConceptos lista = Conductor.Control<pnlConceptos>(factura, "pnlConceptos");
-                            factura.BeginInvoke(new Action(() =>
+                            try
                             {
-                                try
-                                {
-                                    lista.Altas(null);
-                                }
-                                catch (Exception e)
-                                {
-                                    conductor.Errores.Add(e);
-                                }
-                            }));
-                        }
-                        else if (conceptos == 2 && !aceptada)
-                        {
-                            aceptada = true;
-                            pie = Conductor.Control<Control>(factura, "pnlValores").Controls.Cast<Control>().ToDictionary(c => c.Name.Substring(3), c => c.Controls[0].Text);
-                            conductor.Pulsar(factura, "btnAceptar");
-                        }
+                                lista.Altas(null);
+                            }
+                            catch (Exception e)
+                            {
+                                conductor.Errores.Add(e);
+                            }
+                        }));
                     }
-                    else if (f is frmEditarConceptoActu linea && conceptos == lineas - 1)
+                    else if (conceptos == 2 && !aceptada)
                     {
-                        // 2 × 150 € at 21 %, then 3 × 40 € at 10 % with a 10 % line discount.
-                        conceptos++;
-                        ((MNCampo)Conductor.Control<Control>(linea, "pnlDes").Controls["txtDescripcion"]).CampoAutoCompletado.Text = conceptos == 1 ? "Honorarios" : "Consulta";
-                        Conductor.Control<MNCampo>(linea, "txtUnidad").CampoNumero.Text = conceptos == 1 ? "2" : "3";
-                        Conductor.Control<MNCampo>(linea, "txtPrecioUnidad").CampoNumeroNoEntero.Text = conceptos == 1 ? "150" : "40";
-                        Conductor.Control<MNCampo>(linea, "cmbPorIva").CampoCombo.SelectedValue = conceptos == 1 ? 47700021L : 47700010L;
-                        if (conceptos == 2)
-                            Conductor.Control<MNCampo>(linea, "txtDcto").CampoNumeroNoEntero.Text = "10";
-                        conductor.Pulsar(linea, "btnAceptar");
+                        aceptada = true;
+                        pie = Conductor.Control<Control>(factura, "pnlValores").Controls.Cast<Control>().ToDictionary(c => c.Name.Substring(3), c => c.Controls[0].Text);
+                        conductor.Pulsar(factura, "btnAceptar");
                     }
-                    else if (f is frmEliminarFactura eliminar && baja && !eliminada)
-                    {
-                        eliminada = true;
-                        conductor.Pulsar(eliminar, "btnAceptar");
-                    }
-                });
-            }
-            finally
-            {
-                FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "UPDATE config SET bverContPGC = @valor", new List<Parametro> { new Parametro(DbType.Int16, "valor", pgc) });
-            }
+                }
+                else if (f is frmEditarConceptoActu linea && conceptos == lineas - 1)
+                {
+                    // 2 × 150 € at 21 %, then 3 × 40 € at 10 % with a 10 % line discount.
+                    conceptos++;
+                    ((MNCampo)Conductor.Control<Control>(linea, "pnlDes").Controls["txtDescripcion"]).CampoAutoCompletado.Text = conceptos == 1 ? "Honorarios" : "Consulta";
+                    Conductor.Control<MNCampo>(linea, "txtUnidad").CampoNumero.Text = conceptos == 1 ? "2" : "3";
+                    Conductor.Control<MNCampo>(linea, "txtPrecioUnidad").CampoNumeroNoEntero.Text = conceptos == 1 ? "150" : "40";
+                    Conductor.Control<MNCampo>(linea, "cmbPorIva").CampoCombo.SelectedValue = conceptos == 1 ? 47700021L : 47700010L;
+                    if (conceptos == 2)
+                        Conductor.Control<MNCampo>(linea, "txtDcto").CampoNumeroNoEntero.Text = "10";
+                    conductor.Pulsar(linea, "btnAceptar");
+                }
+                else if (f is frmEliminarFactura eliminar && baja && !eliminada)
+                {
+                    eliminada = true;
+                    conductor.Pulsar(eliminar, "btnAceptar");
+                }
+            });
 
             Assert.Empty(conductor.Errores);
             Assert.Empty(conductor.Mensajes);

@@ -1732,7 +1732,7 @@ CREATE TABLE [dbo].[config] (
     [bverrescuen] smallint NULL,
     [bverressaldcuen] smallint NULL,
     [bverresprovsupl] smallint NULL,
-    [bverContPGC] smallint NULL,
+    [bverContPGC] smallint NULL DEFAULT ((0)),
     [bverContAut] smallint NULL,
     [bGenAsientosAuto] smallint NULL,
     [INumPresupuesto] int NULL,
