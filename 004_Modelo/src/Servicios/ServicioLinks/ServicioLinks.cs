@@ -860,7 +860,9 @@ namespace Modelo.Servicios.ServicioLinks
                 // node.
                 arbol.BeginUpdate();
                 arbol.Nodes.Clear();
-                arbol.Nodes.Insert(1, "Todos");
+                // .NET adds a node inserted past the end at the end; Mono refuses the index, so it
+                // is bounded by Count.
+                arbol.Nodes.Insert(Math.Min(1, arbol.Nodes.Count), "Todos");
 
                 foreach (DataRow row in dt.Rows)
                 {
@@ -916,7 +918,8 @@ namespace Modelo.Servicios.ServicioLinks
             else
             {
                 arbol.Nodes.Clear();
-                arbol.Nodes.Insert(1, "Todos");
+                // As above: Mono, unlike .NET, refuses an index past the end.
+                arbol.Nodes.Insert(Math.Min(1, arbol.Nodes.Count), "Todos");
             }
         }
 
