@@ -322,8 +322,9 @@ namespace Comun.Clientes
                     this._pnlPestanaOporcli.Name = "pnlPestanaOporcli";
                     this._pnlPestanaOporcli.Size = new System.Drawing.Size(967, 257);
                     this._pnlPestanaOporcli.TabIndex = 0;
-                    // OPO restricts this panel to customer service tasks.
-                    _pnlPestanaOporcli.tipoOportunidad = Modelo.Servicios.ServicioOportunidades.ServicioOportunidades.TipoOportunidad.Oportunidades;
+                    // OPO restricts this panel to customer service tasks (the Tareas-Plazos module), as
+                    // the same panel on the opportunity's tabAtencionCliente.
+                    _pnlPestanaOporcli.tipoOportunidad = Modelo.Servicios.ServicioOportunidades.ServicioOportunidades.TipoOportunidad.Tareas;
                     _pnlPestanaOporcli.MostrarFiltros = pnlPestañaOportunidades.EMostrarFiltros.BotonFiltrar;
                     _pnlPestanaOporcli.MostrarBotonAltas = true;
                     _pnlPestanaOporcli.MostrarBotonDuplicar = false;

@@ -80,6 +80,7 @@ namespace Modelo.Visibilidad
             retorno.verDiagnosticos = servPermisos.esVisible(dicPermisos, TipoPermisoConst.PERMPES_DIAGNOSTICOS_VER, configuracion.bVerDiagnosticos);
             retorno.verAtencionCliente = configuracion.bVerAtencionCliente;
             retorno.verOportunidades = configuracion.bveroportunidades;
+            retorno.verRecobros = configuracion.bVerModuloRecobros;
             retorno.bvercontroloportunidad = configuracion.bvercontroloportunidad;
             return retorno;
         }

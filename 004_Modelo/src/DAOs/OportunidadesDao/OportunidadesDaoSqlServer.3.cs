@@ -208,6 +208,7 @@ namespace Modelo.DAOs.OportunidadesDao
 				case ServicioOportunidades.TipoOportunidad.Oportunidades:
 				case ServicioOportunidades.TipoOportunidad.Tareas:
 				case ServicioOportunidades.TipoOportunidad.Pedidos:
+				case ServicioOportunidades.TipoOportunidad.Recobros:
 					// A null tipoOportunidad is treated as 0, so rows without a type match
 					// whichever enum member has the value 0.
 					strWhereAux += $" ISNULL(oporcli.tipoOportunidad, 0) = {(int)tipoOportunidad} ";
