@@ -45,7 +45,7 @@ namespace Modelo.Servicios.ServicioOportunidades
             Servicios = 11,
             cliprevcobro = 12,
             OPO_PED_REC = Oportunidades,
-            OportunidadPorCliente = 14,
+            OportunidadPorCliente = Tareas,
             Pendientes = 15,
             Presupuesto = 16,
             ManualNormal = 17,
