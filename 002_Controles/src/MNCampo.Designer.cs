@@ -28,7 +28,7 @@ namespace Controles
 			this.lblCampo.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(135)))), ((int)(((byte)(135)))), ((int)(((byte)(135)))));
 			this.lblCampo.Location = new System.Drawing.Point(3, 0);
 			this.lblCampo.Margin = new System.Windows.Forms.Padding(3, 0, 3, 10);
-			this.lblCampo.MinimumSize = new System.Drawing.Size(5, 15);
+			this.lblCampo.MinimumSize = new System.Drawing.Size(0, 15);
 			this.lblCampo.Name = "lblCampo";
 			this.lblCampo.Size = new System.Drawing.Size(85, 15);
 			this.lblCampo.TabIndex = 0;
