@@ -180,7 +180,7 @@ namespace Comun.Historial
             // 101 rows; a limit of 0 or less passes 0. The same rule is used in
             // obtenerActuacionesExpediente.
             if (HistorialExpedienteEnCliente)
-                actuaciones = Modelo.Factorias.Servicios.ServicioHistorial.obtenerActuacionesExpedientesCliente(instancia, numEmpresa, false, false, Modelo.Servicios.ServicioComun.LoginResult.tipoRol.Cliente, inumexp);
+                actuaciones = Modelo.Factorias.Servicios.ServicioHistorial.obtenerActuacionesExpedienteDeCliente(instancia, numEmpresa, inumexp, filtroUsuarios, false, planIndividual, filtroCentros, ActuacionPredef, "1", OrdenDfechaactDatosCargados, filtroSQLAActuaciones, LimiteActuacionesMostrar > 0 ? LimiteActuacionesMostrar + 1 : 0, configuracion, soloAgenda);
             else
                 actuaciones = Modelo.Factorias.Servicios.ServicioHistorial.obtenerActuacionesCliente(instancia, numEmpresa, inumexp, new filtroActuaciones { soloRecobros = soloRecobros, filtroUsuarios = filtroUsuarios, planTrabajo = planIndividual, filtroCentros = filtroCentros, filtroSQL = filtroSQLAActuaciones, rowLimit = LimiteActuacionesMostrar > 0 ? LimiteActuacionesMostrar + 1 : 0, soloAgenda = soloAgenda }, OrdenDfechaactDatosCargados);
 

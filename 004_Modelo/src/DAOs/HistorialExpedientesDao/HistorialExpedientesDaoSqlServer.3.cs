@@ -237,10 +237,43 @@ namespace Modelo.DAOs.HistorialExpedientesDao
         public DataTable obtenerActuacionesExpediente(string instancia, int numEmpresa, int codExpediente, int iyear, string filtro, string tipoactu, string max,
             Servicios.ServicioHistorial.ServicioHistorial.Orden orden = Servicios.ServicioHistorial.ServicioHistorial.Orden.Descendente)
         {
-            Entidades.config v_conf = Modelo.Factorias.Servicios.ServicioComun.obtenerConfiguracionEmpresa(instancia, numEmpresa);
+            List<Parametro> parametros = new List<Parametro>();
+            parametros.Add(new Parametro(DbType.Int32, "inumexp", codExpediente));
+            parametros.Add(new Parametro(DbType.Int32, "iyear", iyear));
+            return obtenerActuacionesExpediente(instancia, numEmpresa, Modelo.Factorias.Servicios.ServicioComun.obtenerConfiguracionEmpresa(instancia, numEmpresa),
+                "segexp.inumexp = @inumexp AND segexp.iyear = @iyear ", parametros, filtro, tipoactu, max, orden, 0, "", "");
+        }
+
+        /// <summary>
+        /// Las actuaciones de todos los expedientes del cliente, con las columnas de obtenerActuacionesExpediente
+        /// más las del expediente de cada una (expediente, tipoexp, descripcionexp, srefabogado, snumasunto) y en
+        /// codigo el inumexp de su expediente. Los expedientes del cliente son los que lo tienen en exclipro: al
+        /// añadir un cliente a un expediente se crea su fila de exclipro (también la del principal, que además queda
+        /// en expedien.codcliente), y por exclipro.icodcli van el historial de expedientes del rol Cliente
+        /// (ServicioHistorial.obtenerActuacionesExpedientesCliente) y el número de expedientes del resumen del cliente.
+        /// Con rowLimit > 0 devuelve como mucho esas filas (TOP).
+        /// </summary>
+        public DataTable obtenerActuacionesExpedientesDeCliente(string instancia, int numEmpresa, int icodcli, string filtro, string tipoactu, string max,
+            Servicios.ServicioHistorial.ServicioHistorial.Orden orden, int rowLimit, Entidades.config v_conf)
+        {
+            List<Parametro> parametros = new List<Parametro>();
+            parametros.Add(new Parametro(DbType.Int32, "icodcli", icodcli));
+            return obtenerActuacionesExpediente(instancia, numEmpresa, v_conf,
+                "EXISTS (select 1 from exclipro where exclipro.inumexp = segexp.inumexp and exclipro.iyear = segexp.iyear and exclipro.icodcli = @icodcli) ", parametros, filtro, tipoactu, max, orden, rowLimit,
+                ", expedien.expediente, tipoexp.tipoexp, expedien.descripcion as descripcionexp, expedien.srefabogado, expedien.snumasunto ",
+                "left join expedien on expedien.inumexp = segexp.inumexp and expedien.iyear = segexp.iyear left join tipoexp on tipoexp.codigo = expedien.itipoexp ");
+        }
+
+        /// <summary>
+        /// La consulta de las actuaciones de expediente: las de condicion (con sus parámetros), filtradas por filtro, con
+        /// camposExpediente y joinsExpediente añadidos y, si rowLimit > 0, como mucho rowLimit filas.
+        /// </summary>
+        private DataTable obtenerActuacionesExpediente(string instancia, int numEmpresa, Entidades.config v_conf, string condicion, List<Parametro> parametros,
+            string filtro, string tipoactu, string max, Servicios.ServicioHistorial.ServicioHistorial.Orden orden, int rowLimit, string camposExpediente, string joinsExpediente)
+        {
             String ordenStr = orden.ToDescription();
 
-            string consulta = "select segexp.inumexp as codigo, segexp.iyear, segexp.dfechaact, segexp.dfechanotificacion, segexp.subusu,segexp.icodcli,segexp.inumexp,segexp.linea, segexp.sactuacion, segexp.sdescripcion2, segexp.fecharealizacion, segexp.tiempo,segexp.tiempoprevisto, segexp.precio, segexp.horainiact, segexp.horafinact, segexp.tipoactu, segexp.tipo, segexp.tipohisto, segexp.tipohistotr, segexp.dfechaavi, segexp.preciocoste, segexp.acturealizada, segexp.notas, segexp.notas2, segexp.notas3, segexp.notas4, segexp.notas5, segexp.notas6, segexp.alertas, segexp.facturable, segexp.agenda, segexp.publicar, segexp.numfactura, segexp.yearfact, subusu.nombre as usuario, segexp.tipoplantrabajo, segexp.estado, segexp.estado2, segexp.estado3, segexp.estado4, segexp.estado5, segexp.estado6, segexp.estado7, segexp.estado8, segexp.estado9, segexp.estado10, segexp.estado11, segexp.estado12, segexp.fcostetotalcoste, "  
+            string consulta = "select " + (rowLimit > 0 ? "TOP " + rowLimit + " " : "") + "segexp.inumexp as codigo, segexp.iyear, segexp.dfechaact, segexp.dfechanotificacion, segexp.subusu,segexp.icodcli,segexp.inumexp,segexp.linea, segexp.sactuacion, segexp.sdescripcion2, segexp.fecharealizacion, segexp.tiempo,segexp.tiempoprevisto, segexp.precio, segexp.horainiact, segexp.horafinact, segexp.tipoactu, segexp.tipo, segexp.tipohisto, segexp.tipohistotr, segexp.dfechaavi, segexp.preciocoste, segexp.acturealizada, segexp.notas, segexp.notas2, segexp.notas3, segexp.notas4, segexp.notas5, segexp.notas6, segexp.alertas, segexp.facturable, segexp.agenda, segexp.publicar, segexp.numfactura, segexp.yearfact, subusu.nombre as usuario, segexp.tipoplantrabajo, segexp.estado, segexp.estado2, segexp.estado3, segexp.estado4, segexp.estado5, segexp.estado6, segexp.estado7, segexp.estado8, segexp.estado9, segexp.estado10, segexp.estado11, segexp.estado12, segexp.fcostetotalcoste, "  
                 + (v_conf.verrefseg == 1 ? "actuaci.referencia, " : "")
             + "null as oportunidad, segexp.linea_per, SF.fase, segexp.backcolor, segexp.cancelada, segexp.motivocancelacion, segexp.facturado, segexp.idlineprevcobros, segexp.idEstadoActuacion, segexp.fechaConfirmacion, segexp.fechaCancelacion, segexp.incluiractufechatipo, segexp.emailCliRealizarActuacion, segexp.emailCliRealizarActuacionPlantillaID, segexp.infEmailUsu, segexp.InfIdPlantillaEmailUsu, segexp.infPlantillaEmailUsu, segexp.infEmailUsuRealizarActu, segexp.InfConEmailCli, segexp.InfIdPlantillaEmailCli, segexp.InfPlantillaEmailCli, segexp.InfEmailCorreoenaltas "
             + ((v_conf.bverusucreadoractu) ? " , case when segexp.subusucre = 0 then 'DESPACHO' else sbcre.nombre end as nomsubusucre " : " ")
@@ -253,6 +286,7 @@ namespace Modelo.DAOs.HistorialExpedientesDao
             + ", segexp.aula, segexp.id, DATENAME(weekday, segexp.dfechaact) AS diaSemana, segexp.id, segexp.dfecharesolucion, segexp.estadoFirma, segexp.inivelprivacidad, segexp.comunicadoMn, segexp.estadocomunicacion --[camposperso] "
             + (v_conf.moduloValoracionesServicio ? ", val.puntuacion, val.comentario " : "")
             + (Configuracion.EtiquetasIni.expe_con == "1" ? ", contacto.nombre as nomContacto " : "")
+            + camposExpediente
             + ",costetrabajador.sdescripcion as descriptarifa, segexp.leido from segexp left join subusu on segexp.subusu = subusu.icodsubusu " +
                 "LEFT JOIN fasesegexp FS ON segexp.inumexp = FS.inumexp AND segexp.iyear = FS.iyear AND segexp.dfechaact = FS.dfechaact AND segexp.linea = FS.ilinea " +
                 "LEFT JOIN segfase SF ON FS.id_segfase = SF.id "
@@ -264,14 +298,11 @@ namespace Modelo.DAOs.HistorialExpedientesDao
             + "--[leftjoinperso] "
             + (v_conf.moduloValoracionesServicio ? " left join ValoracionActuacionCliente val on val.actuacion = segexp.id and val.tipoActuacion = 1 " : "")
             + (Configuracion.EtiquetasIni.expe_con == "1" ? " left join contacto on segexp.icodContacto = contacto.codcontacto " : "")
-            + "left join costetrabajador on segexp.idcostetrabajador=costetrabajador.id where segexp.inumexp = @inumexp AND segexp.iyear = @iyear " + filtro
+            + joinsExpediente
+            + "left join costetrabajador on segexp.idcostetrabajador=costetrabajador.id where " + condicion + filtro
             + string.Format("order by segexp.dfechaact {0}, segexp.horainiact {1}, segexp.linea {2}", ordenStr, ordenStr, ordenStr);
 
             consulta = Modelo.Factorias.Servicios.ServicioPerso.IncluirConsultaPerso(instancia,numEmpresa, consulta, 2);
-           
-            List<Parametro> parametros = new List<Parametro>();
-            parametros.Add(new Parametro(DbType.Int32, "inumexp", codExpediente));
-            parametros.Add(new Parametro(DbType.Int32, "iyear", iyear));
 
             if (tipoactu != null && max !=null)
             {

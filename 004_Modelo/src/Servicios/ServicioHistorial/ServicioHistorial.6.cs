@@ -723,26 +723,7 @@ namespace Modelo.Servicios.ServicioHistorial
         {
             try
             {
-                // The WHERE fragment always starts with "and", so the DAO must append it after a
-                // condition of its own. It is never empty, so the centre and user filters always
-                // get "and" as well.
-                string where = " ";
-                if (soloWeb)
-                    where = " and segexp.publicar = 1 ";
-
-                where += $" and ISNULL(segexp.tipoactu, ' ') {(planTrabajo ? "like" : "not like")} 'Plan Individual' ";
-
-                where +=
-                    $" and ISNULL(segexp.tipoactu, ' ') != 'Aviso' ";
-
-                where += FactoriaDAOs.CentrosDao.getWhereCentros(string.IsNullOrEmpty(where) ? "" : "and", "trabajador.idcentros", filtroCentros);
-                where += FactoriaDAOs.OperadorDAO.getWhereUsuariosHistorial(string.IsNullOrEmpty(where) ? "" : "and", "subusu", filtroUsuarios);
-                if (soloAgenda)
-                    where += " and segexp.agenda = 1 ";
-                if (!string.IsNullOrEmpty(filtroSQL))
-                    where += " and (" + filtroSQL.Replace("{0}", "segexp.") + ") ";
-
-                return HistorialExpedientesDao.obtenerActuacionesExpediente(instancia, numEmpresa, codExpediente, iyear, where, tipoactu, max, orden);
+                return HistorialExpedientesDao.obtenerActuacionesExpediente(instancia, numEmpresa, codExpediente, iyear, whereActuacionesExpediente(filtroUsuarios, soloWeb, planTrabajo, filtroCentros, filtroSQL, soloAgenda), tipoactu, max, orden);
             }
             catch (Exception ex)
             {
@@ -751,6 +732,48 @@ namespace Modelo.Servicios.ServicioHistorial
                 // is kept only in the log.
                 throw new Exception("Error al obtener las actuaciones del expediente");
             }
+        }
+
+        /// <summary>
+        /// Las actuaciones de todos los expedientes del cliente icodcli (los que lo tienen en exclipro, véase
+        /// HistorialExpedientesDao.obtenerActuacionesExpedientesDeCliente), con las columnas y los filtros de
+        /// obtenerActuacionesExpedienteCompletas, más los datos del expediente de cada una; rowLimit > 0 limita las filas.
+        /// </summary>
+        public DataTable obtenerActuacionesExpedienteDeCliente(string instancia, int numEmpresa, int icodcli, List<int> filtroUsuarios, bool soloWeb, bool planTrabajo, List<int> filtroCentros, string tipoactu, string max, Orden orden, string filtroSQL, int rowLimit, config configuracion, bool soloAgenda)
+        {
+            try
+            {
+                return HistorialExpedientesDao.obtenerActuacionesExpedientesDeCliente(instancia, numEmpresa, icodcli, whereActuacionesExpediente(filtroUsuarios, soloWeb, planTrabajo, filtroCentros, filtroSQL, soloAgenda), tipoactu, max, orden, rowLimit, configuracion);
+            }
+            catch (Exception ex)
+            {
+                LogManager.RecordMessage("Excepción no contemplada: " + ex.ToString(), LogManager.MessageType.ERROR, instancia, "");
+                throw new Exception("Error al obtener las actuaciones de los expedientes del cliente");
+            }
+        }
+
+        private string whereActuacionesExpediente(List<int> filtroUsuarios, bool soloWeb, bool planTrabajo, List<int> filtroCentros, string filtroSQL, bool soloAgenda)
+        {
+            // The WHERE fragment always starts with "and", so the DAO must append it after a
+            // condition of its own. It is never empty, so the centre and user filters always
+            // get "and" as well.
+            string where = " ";
+            if (soloWeb)
+                where = " and segexp.publicar = 1 ";
+
+            where += $" and ISNULL(segexp.tipoactu, ' ') {(planTrabajo ? "like" : "not like")} 'Plan Individual' ";
+
+            where +=
+                $" and ISNULL(segexp.tipoactu, ' ') != 'Aviso' ";
+
+            where += FactoriaDAOs.CentrosDao.getWhereCentros(string.IsNullOrEmpty(where) ? "" : "and", "trabajador.idcentros", filtroCentros);
+            where += FactoriaDAOs.OperadorDAO.getWhereUsuariosHistorial(string.IsNullOrEmpty(where) ? "" : "and", "subusu", filtroUsuarios);
+            if (soloAgenda)
+                where += " and segexp.agenda = 1 ";
+            if (!string.IsNullOrEmpty(filtroSQL))
+                where += " and (" + filtroSQL.Replace("{0}", "segexp.") + ") ";
+
+            return where;
         }
 
         public DataTable obtenerActuacionesExpedienteAgendaAbogados(string instancia, int numEmpresa, int codAbogado, DateTime fechaDesde, DateTime fechaHasta)
