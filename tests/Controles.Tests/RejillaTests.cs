@@ -162,6 +162,21 @@ namespace Controles.Tests
         }
 
         [Fact]
+        public void AñadirColumnasConservaLaColumnaDeSeleccionYLaRejillaLlenaSuAncho()
+        {
+            // As the invoice lines' grid: its hidden frozen selection column first, then the listed columns.
+            var grid = EnVentana(new GarraNix());
+            AuxGrids.crearColumnaCheckBox(grid, "", "mnsel", true, Frozen: true, visible: false);
+            grid.añadirColumnas(new List<IColumnaGrid> { new ColumnaGridTexto("Nombre", "nombre", 100), new ColumnaGridTexto("Estado", "estado", 60) });
+            grid.AutoAdjustColumnsWidthToGridWidth = true;
+            grid.DataSource = Clientes("Ana");
+
+            Assert.Equal(new[] { "mnsel", "nombre", "estado" }, grid.Columns.Cast<DataGridViewColumn>().Select(c => c.Name));
+            Assert.True(grid.AutoAdjustColumnsWidthToGridWidth);
+            Assert.Equal("Ana", Celda(grid, 0, "nombre"));
+        }
+
+        [Fact]
         public void ElDialogoDeColumnasOrdenaYMuestraLasNoFijas()
         {
             var grid = EnVentana(new GarraNix { AutoGenerateColumns = false });
