@@ -1,4 +1,7 @@
 using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
 using Modelo.Entidades;
 using Xunit;
 
@@ -25,6 +28,28 @@ namespace Modelo.Tests
             Assert.Equal(new DateTime(2024, 3, 5), guardada.dfechaact);
             Assert.Equal(1, guardada.linea);
             Assert.Equal(5400, guardada.tiempo);
+        }
+
+        /// <summary>
+        /// The client file's history of its case files: the actions of the case files that have the client among
+        /// their clients (exclipro), with their notes and each one's case file; another client's case file stays out.
+        /// </summary>
+        [Fact]
+        public void ElHistorialDeExpedientesDelClienteTraeLasActuacionesDeSusExpedientes()
+        {
+            int icodcli = ClientesTests.CrearCliente("IRENE SOLER");
+            int suyo = ExpedientesTests.CrearExpediente(icodcli, 61);
+            ServicioExpedientes.anhadirClienteAExpediente(null, Empresa, new exclipro { inumexp = suyo, iyear = 2024, icodcli = icodcli });
+            int ajeno = ExpedientesTests.CrearExpediente(ClientesTests.CrearCliente("OTRO CLIENTE"), 62);
+            ServicioHistorial.crearActuacionExpediente(null, Empresa, new segexp { inumexp = suyo, iyear = 2024, dfechaact = new DateTime(2024, 4, 2), sactuacion = "Vista", notas = "Sala 3" }, false);
+            ServicioHistorial.crearActuacionExpediente(null, Empresa, new segexp { inumexp = ajeno, iyear = 2024, dfechaact = new DateTime(2024, 4, 3), sactuacion = "Ajena" }, false);
+
+            DataRow actuacion = Assert.Single(ServicioHistorial.obtenerActuacionesExpedienteDeCliente(null, Empresa, icodcli, new List<int>(), false, false, new List<int>(), null, null,
+                Modelo.Servicios.ServicioHistorial.ServicioHistorial.Orden.Descendente, "", 0, ServicioComun.obtenerConfiguracionEmpresa(null, Empresa), false).Rows.Cast<DataRow>());
+            Assert.Equal("Vista", actuacion["sactuacion"]);
+            Assert.Equal("Sala 3", actuacion["notas"]);
+            Assert.Equal(suyo, Convert.ToInt32(actuacion["codigo"]));
+            Assert.Equal(61, Convert.ToInt32(actuacion["expediente"]));
         }
     }
 }
