@@ -1187,7 +1187,7 @@ namespace Modelo.DAOs.CuentasDao
                 {
                     string where = f.CreateWhere();
                     // When a parameter name is already in use, it is renamed with an _idx suffix,
-                    // and every occurrence in that filter's text is replaced. For example, a
+                    // and every @name in that filter's text is replaced. For example, a
                     // second filter using @fecha becomes @fecha_1 when idx is 1. idx grows per
                     // parameter, not per filter.
                     f.CreateParams().ForEach(p =>
@@ -1196,7 +1196,7 @@ namespace Modelo.DAOs.CuentasDao
                         if (parametros.Count(x => x.nombre == p.nombre) > 0)
                         {
                             var nombreParametro = $"{p.nombre}_{idx}";
-                            where = where.Replace(p.nombre, nombreParametro);
+                            where = where.Replace("@" + p.nombre, "@" + nombreParametro);
                             p.nombre = nombreParametro;
                         }
 
