@@ -210,12 +210,11 @@ namespace Modelo.DAOs.AdjuntosClientesDao
 
         /// <summary>
         /// The attachments query with nombreReal, the name the document lists show: the file name in nombrecarta
-        /// without its folder or extension, made as obtenerTodosLosAdjuntos makes it.
+        /// without its folder or extension, as PropiedadesAdjunDaoSqlServer.GetNombreReal builds it.
         /// </summary>
         internal static string ConNombreReal(string consulta)
         {
-            return string.Format(@"SELECT REVERSE(SUBSTRING(REVERSE(CASE WHEN adjuntos.nombrecarta IS NOT NULL OR adjuntos.nombrecarta <> '' THEN (RIGHT(adjuntos.nombrecarta, CASE WHEN CHARINDEX('\', REVERSE(adjuntos.nombrecarta)) > 0 THEN CHARINDEX('\', REVERSE(adjuntos.nombrecarta)) - 1 ELSE 0 END )) ELSE '' END ),  CHARINDEX('.', REVERSE(CASE WHEN adjuntos.nombrecarta IS NOT NULL OR adjuntos.nombrecarta <> '' THEN (RIGHT(adjuntos.nombrecarta, CASE WHEN CHARINDEX('\', REVERSE(adjuntos.nombrecarta)) > 0 THEN CHARINDEX('\', REVERSE(adjuntos.nombrecarta)) - 1 ELSE 0 END )) ELSE '' END )) + 1, 999)) as [nombreReal], adjuntos.*
-								FROM ({0}) as adjuntos", consulta);
+            return "SELECT" + PropiedadesAdjunDao.PropiedadesAdjunDaoSqlServer.GetNombreReal("adjuntos.nombrecarta") + ", adjuntos.* FROM (" + consulta + ") as adjuntos";
         }
 
         /// <summary>

@@ -590,7 +590,7 @@ namespace Modelo.DAOs.PropiedadesAdjunDao
             return FactoriaConexionSqlServer.ejecutarConsultaLectura(Configuracion.ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), select1, parametros);
         }
 
-        private string GetNombreReal(string campo)
+        internal static string GetNombreReal(string campo)
         {
             string nombre = string.Format("CASE WHEN {0} IS NOT NULL OR {1} <> '' THEN (RIGHT({2}, CASE WHEN CHARINDEX('\\', REVERSE({3})) > 0 THEN CHARINDEX('\\', REVERSE({4})) - 1 ELSE 0 END )) ELSE '' END ", campo, campo, campo, campo, campo);
             return string.Format(" REVERSE(SUBSTRING(REVERSE({0}),  CHARINDEX('.', REVERSE({1})) + 1, 999)) as [nombreReal] ", nombre, nombre);
