@@ -73,10 +73,11 @@ namespace Modelo.Configuracion
             foreach (string linea in File.ReadAllLines(this.path, Encoding.Default))
             {
                 string l = linea.Trim();
+                int igual = l.IndexOf('=');
                 if (l.StartsWith("["))
                     enSeccion = l.Equals("[" + Section + "]", StringComparison.OrdinalIgnoreCase);
-                else if (enSeccion && l.IndexOf('=') > 0 && l.Substring(0, l.IndexOf('=')).Trim().Equals(Key, StringComparison.OrdinalIgnoreCase))
-                    return l.Substring(l.IndexOf('=') + 1).Trim();
+                else if (enSeccion && igual > 0 && l.Substring(0, igual).Trim().Equals(Key, StringComparison.OrdinalIgnoreCase))
+                    return l.Substring(igual + 1).Trim();
             }
             return "";
         }
