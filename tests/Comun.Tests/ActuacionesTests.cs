@@ -98,18 +98,7 @@ namespace Comun.Tests
         /// <summary>Clicks one of the list window's own buttons (the panel inside has buttons of the same names).</summary>
         private static void PulsarEnLista(Conductor conductor, frmListaActuaciones lista, string boton)
         {
-            Button pulsado = (Button)lista.Controls.Find(boton, true).Single(b => b.Parent.Name == "flowBotones");
-            lista.BeginInvoke(new Action(() =>
-            {
-                try
-                {
-                    pulsado.PerformClick();
-                }
-                catch (Exception e)
-                {
-                    conductor.Errores.Add(e);
-                }
-            }));
+            conductor.Pulsar((Button)lista.Controls.Find(boton, true).Single(b => b.Parent.Name == "flowBotones"));
         }
 
         private List<segexp> Guardadas() =>

@@ -56,18 +56,7 @@ namespace Comun.Tests
 
         private static void PulsarEnAgenda(Conductor conductor, frmAgenda agenda, string boton)
         {
-            Button pulsado = (Button)agenda.Controls.Find(boton, true).Single(b => b.Parent.Name == "flpBotones");
-            agenda.BeginInvoke(new Action(() =>
-            {
-                try
-                {
-                    pulsado.PerformClick();
-                }
-                catch (Exception e)
-                {
-                    conductor.Errores.Add(e);
-                }
-            }));
+            conductor.Pulsar((Button)agenda.Controls.Find(boton, true).Single(b => b.Parent.Name == "flpBotones"));
         }
 
         [Fact]

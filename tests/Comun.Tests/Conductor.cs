@@ -94,11 +94,20 @@ namespace Comun.Tests
         /// <summary>Clicks the form's button from the message loop, as the user would; what it throws is kept.</summary>
         public void Pulsar(Form formulario, string boton)
         {
-            Button pulsado = Control<Button>(formulario, boton);
-            formulario.BeginInvoke(new Action(() =>
+            Pulsar(Control<Button>(formulario, boton));
+        }
+
+        /// <summary>
+        /// Clicks the button from its window's message loop, as the user would, after antes (such as the row the user
+        /// selects first); what it throws is kept.
+        /// </summary>
+        public void Pulsar(Button pulsado, Action antes = null)
+        {
+            pulsado.FindForm().BeginInvoke(new Action(() =>
             {
                 try
                 {
+                    antes?.Invoke();
                     pulsado.PerformClick();
                 }
                 catch (Exception e)

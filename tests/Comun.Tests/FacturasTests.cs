@@ -104,23 +104,14 @@ namespace Comun.Tests
             return null;
         }
 
-        /// <summary>The panel's own button of that name (its button bar is also copied to the top bar): the visible one.</summary>
+        /// <summary>The panel's own button of that name (its button bar is also copied to the top bar): the visible one, pressed with the grid's first row selected.</summary>
         private void Pulsar(Control panel, string boton, DataGridView rejilla = null)
         {
-            Button pulsado = panel.Controls.Find(boton, true).OfType<Button>().Single(b => b.Visible);
-            panel.BeginInvoke(new Action(() =>
+            conductor.Pulsar(panel.Controls.Find(boton, true).OfType<Button>().Single(b => b.Visible), () =>
             {
-                try
-                {
-                    if (rejilla != null)
-                        rejilla.Rows[0].Selected = true;
-                    pulsado.PerformClick();
-                }
-                catch (Exception e)
-                {
-                    conductor.Errores.Add(e);
-                }
-            }));
+                if (rejilla != null)
+                    rejilla.Rows[0].Selected = true;
+            });
         }
 
         private static DataGridView Rejilla(pnlFacturas facturas) => facturas.Controls.Find("grid", true).OfType<DataGridView>().Single(g => g.Visible);

@@ -50,21 +50,10 @@ namespace Comun.Tests
             FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "UPDATE config SET bveroportunidades = 0, bverdesopor = NULL, bveretapaopor = NULL", new List<Parametro>());
         }
 
-        /// <summary>Clicks the panel's shown button of that name from the message loop; what it throws is kept.</summary>
+        /// <summary>Clicks the panel's shown button of that name (Conductor.Pulsar).</summary>
         private static void Pulsar(Conductor conductor, Control panel, string boton)
         {
-            Button pulsado = (Button)panel.Controls.Find(boton, true).First(b => b.Visible);
-            panel.BeginInvoke(new Action(() =>
-            {
-                try
-                {
-                    pulsado.PerformClick();
-                }
-                catch (Exception e)
-                {
-                    conductor.Errores.Add(e);
-                }
-            }));
+            conductor.Pulsar((Button)panel.Controls.Find(boton, true).First(b => b.Visible));
         }
 
         [Fact]
