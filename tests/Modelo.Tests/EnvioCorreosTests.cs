@@ -1,10 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading.Tasks;
+using MimeKit;
 using Modelo.Correo;
 using Modelo.Entidades;
 using Modelo.Servicios.ServicioComun;
@@ -14,8 +16,10 @@ namespace Modelo.Tests
 {
     public class EnvioCorreosTests
     {
-        [Fact]
-        public async Task CorreoConAdjuntoLlegaAlServidorSmtpConAsuntoCuerpoYNombreDelFichero()
+        [Theory]
+        [InlineData((short)1)]
+        [InlineData((short)0)]
+        public async Task CorreoConAdjuntoLlegaAlServidorSmtpConAsuntoCuerpoYNombreDelFichero(short html)
         {
             var servidor = new TcpListener(IPAddress.Loopback, 0);
             servidor.Start();
@@ -25,15 +29,18 @@ namespace Modelo.Tests
             var cuenta = new cuencorreo { NombreMail = "Despacho", CuentaMail = "despacho@ejemplo.es", SmtpMail = "127.0.0.1", PuertoSmtpMail = ((IPEndPoint)servidor.LocalEndpoint).Port };
             // As InterAplicacion.EnviarCorreo sends it, with the attachment as AuxDocSign adds one.
             var envio = new EnvioCorreos(cuenta);
-            var correo = new mail { asunto = "Citacion del juzgado", destinatario = "cliente@ejemplo.es", fecha = DateTime.Now, texto = "<p>Adjuntamos la citacion</p>", html = 1 };
+            var correo = new mail { asunto = "Citacion del juzgado", destinatario = "cliente@ejemplo.es", fecha = DateTime.Now, texto = html == 1 ? "<p>Adjuntamos la citacion</p>" : "Adjuntamos la citacion", html = html };
             var adjuntos = new List<adjuntoCorreo> { new adjuntoCorreo { ContentID = "citacion.pdf", nombre = "citacion.pdf", contenido = Encoding.ASCII.GetBytes("%PDF-1.4") } };
             await envio.enviarCorreo(correo, adjuntos);
 
             string datos = await recibido;
             servidor.Stop();
-            Assert.Contains("Subject: Citacion del juzgado", datos);
-            Assert.Contains("Adjuntamos la citacion", datos);
-            Assert.Matches("(?i)\\bname=\"?citacion\\.pdf", datos);
+            // Read as a mail reader reads it: the text (and the HTML) as the body, the attachment by its name.
+            MimeMessage leido = MimeMessage.Load(new MemoryStream(Encoding.ASCII.GetBytes(datos)));
+            Assert.Equal("Citacion del juzgado", leido.Subject);
+            Assert.Equal("Adjuntamos la citacion", leido.TextBody?.Trim());
+            Assert.Equal(html == 1 ? "<p>Adjuntamos la citacion</p>" : null, leido.HtmlBody?.Trim());
+            Assert.Equal("citacion.pdf", leido.Attachments.OfType<MimePart>().Single().FileName);
         }
 
         private static async Task<string> RecibirUnCorreo(TcpListener servidor)

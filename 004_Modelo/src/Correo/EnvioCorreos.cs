@@ -218,6 +218,13 @@ namespace Modelo.Correo {
                     AlternateView temp = AlternateView.CreateAlternateViewFromString(texto, System.Text.Encoding.UTF8, "text/plain");
                     mensaje.AlternateViews.Add(temp);
                 }
+                // Mono's SmtpClient, with attachments, writes the alternate views with no multipart/alternative part of their own unless the mail has a Body: there the plain view goes as the Body
+                if (mensaje.Attachments.Count > 0 && Type.GetType("Mono.Runtime") != null)
+                {
+                    mensaje.BodyEncoding = new UTF8Encoding(false);
+                    mensaje.Body = new StreamReader(mensaje.AlternateViews[0].ContentStream).ReadToEnd();
+                    mensaje.AlternateViews.RemoveAt(0);
+                }
                 if (!string.IsNullOrEmpty(correo.confirmar)) mensaje.Headers.Add("Disposition-Notification-To", correo.confirmar);
                 if (!String.IsNullOrEmpty(correo.IdinReplyTo)) mensaje.Headers.Add("In-Reply-To", correo.IdinReplyTo);
 
