@@ -39,13 +39,17 @@ namespace Modelo.Tests
             return puerto;
         }
 
-        public ServidorSqlFixture()
+        public ServidorSqlFixture() : this(PuertoLibre(), null)
+        {
+        }
+
+        /// <summary>With a login (user:password) the stand-in serves code with its own connection string on that port; the settings are left as they are.</summary>
+        internal ServidorSqlFixture(int puerto, string login)
         {
             string servidor = Path.GetFullPath(Metadato("SqlServerDll"));
             if (!File.Exists(servidor))
                 throw new FileNotFoundException("Build stubs/SqlServer first (the SQL Server stand-in)", servidor);
             string configuracion = Metadato("Configuracion");
-            int puerto = PuertoLibre();
 
             string plan = Path.Combine(carpeta, "plan");
             Directory.CreateDirectory(plan);
@@ -53,7 +57,7 @@ namespace Modelo.Tests
                 File.ReadAllLines(Path.Combine(configuracion, "dbconfig.ini")).Select(l => l.StartsWith("IP=") ? "IP=127.0.0.1," + puerto : l));
             File.Copy(Path.Combine(configuracion, "etiquetas.ini"), Path.Combine(plan, "etiquetas.ini"));
 
-            proceso = Process.Start(new ProcessStartInfo("dotnet", $"\"{servidor}\" {puerto} \"{Path.GetFullPath(Metadato("EsquemaSql"))}\" --data \"{Path.Combine(carpeta, "datos")}\"")
+            proceso = Process.Start(new ProcessStartInfo("dotnet", $"\"{servidor}\" {puerto} \"{Path.GetFullPath(Metadato("EsquemaSql"))}\" --data \"{Path.Combine(carpeta, "datos")}\"" + (login == null ? "" : $" --login \"{login}\""))
             {
                 UseShellExecute = false,
                 RedirectStandardOutput = true,
@@ -64,6 +68,8 @@ namespace Modelo.Tests
             proceso.BeginOutputReadLine();
             proceso.BeginErrorReadLine();
             EsperarPuerto(puerto);
+            if (login != null)
+                return;
 
             ObtenerConfiguracion.leerConfiguracion(new ProveedorFichero(Path.Combine(configuracion, "App.config")), plan, false);
             CadenaConexion = ObtenerConfiguracion.getConexionTablaComun(null);
