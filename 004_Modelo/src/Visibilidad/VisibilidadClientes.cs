@@ -64,6 +64,7 @@ namespace Modelo.Visibilidad
             retorno.bvercuencli = (esPot ? configuracion.bcuenclipot : esTrab ? configuracion.bcuentrab : esOtros ? configuracion.bcuenotros : configuracion.bcuencli) == 1;
             retorno.verColab = servPermisos.esVisible(dicPermisos, TipoPermisoConst.PERMPES_COLABORADORES_VER, configuracion.bverficcolab == 1);
             retorno.verDirecciones = servPermisos.esVisible(dicPermisos, TipoPermisoConst.PERMPES_DIRECCIONES_VER, PERM_DEFAULT_VALUE);
+            retorno.verCentros = configuracion.bvercentros == 1;
             retorno.verCli = servPermisos.esVisible(dicPermisos, TipoPermisoConst.PERMPES_CLIENTES_VER, configuracion.bVerBaseDatosClientes);
             retorno.verPotenciales = configuracion.bverpotenciales;
             retorno.verVenPolizas = servPermisos.esVisible(dicPermisos, TipoPermisoConst.PERMPES_VENCIMIENTO_VER, true, configuracion.bverficvencimientos);
