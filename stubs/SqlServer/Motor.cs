@@ -476,6 +476,14 @@ namespace SqlServerStandIn
                     int i = 1;
                     if (i + 1 < ejecutar.Tokens.Count && ejecutar.Tokens[i].Clase == ClaseToken.Variable && ejecutar.Tokens[i + 1].EsSimbolo("=")) i += 2;
                     string nombre = ejecutar.Tokens.Count > i ? ejecutar.Tokens[i].Texto : "";
+                    if (ejecutar.Tokens.Count > 2 && ejecutar.Tokens[1].EsSimbolo("(") && ejecutar.Tokens[ejecutar.Tokens.Count - 1].EsSimbolo(")"))
+                    {
+                        // EXECUTE (string expression): the batch that the expression gives; NULL runs nothing
+                        string texto = (string)Evaluar(ejecutar.Tokens.GetRange(2, ejecutar.Tokens.Count - 3), TipoSql.NVarcharMax);
+                        foreach (var x in new AnalizadorLote(Lexico.Dividir(texto ?? "")).Lote())
+                            Ejecutar(x);
+                        break;
+                    }
                     if (nombre.Equals("sp_executesql", StringComparison.OrdinalIgnoreCase) && ejecutar.Tokens.Count > i + 1 && ejecutar.Tokens[i + 1].Clase == ClaseToken.Cadena)
                     {
                         foreach (var x in new AnalizadorLote(Lexico.Dividir(ejecutar.Tokens[i + 1].Texto)).Lote())

@@ -342,6 +342,9 @@ namespace SqlServerStandIn
                 EjecutarSimple("ROLLBACK");
                 NivelTransaccion = 0;
             }
+            // a reset connection keeps none of the session's temporary tables (#name)
+            foreach (object[] temporal in Consultar("SELECT name FROM temp.sqlite_master WHERE type = 'table'").Filas)
+                EjecutarSimple("DROP TABLE temp.\"" + ((string)temporal[0]).Replace("\"", "\"\"") + "\"");
             if (!string.Equals(BaseDatos, baseDatosLogin, StringComparison.OrdinalIgnoreCase))
                 AbrirBaseDatos(baseDatosLogin);
             EnvChange(18, new byte[0], new byte[0]);

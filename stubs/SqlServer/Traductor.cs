@@ -1,7 +1,7 @@
 // Stands in for SQL Server: carries the T-SQL forms that the project's SQL uses over to SQLite
 // (dbo. prefixes, [names], N'..', TOP, OFFSET/FETCH, GETDATE, ISNULL, CONVERT/CAST, string +,
 // DELETE without FROM, UPDATE ... FROM, SCOPE_IDENTITY, table hints, OBJECT_ID, sys.objects, sys.columns,
-// INFORMATION_SCHEMA.TABLES/COLUMNS ...).
+// INFORMATION_SCHEMA.TABLES/COLUMNS, SELECT ... INTO #temporary, PIVOT ...).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -1210,6 +1210,92 @@ namespace SqlServerStandIn
             }
         }
 
+        // ------------------------------------------------------------------ #temporary tables, SELECT ... INTO #t, PIVOT
+
+        /// <summary>#name and ##name are a session's temporary tables: quoted names, which SQLite looks up in its
+        /// connection's temp schema first.</summary>
+        private static void NombresTemporales(List<Token> t)
+        {
+            for (int i = 0; i < t.Count; i++)
+                if (t[i].Clase == ClaseToken.Palabra && t[i].Texto.Length > 1 && t[i].Texto[0] == '#')
+                    t[i] = new Token(ClaseToken.Identificador, t[i].Texto);
+        }
+
+        /// <summary>SELECT list INTO #t FROM ... -> CREATE TEMP TABLE #t AS SELECT list FROM ...</summary>
+        private static void TraducirSelectInto(List<Token> t)
+        {
+            int into = BuscarNivel0(t, 1, t.Count, x => x.Es("INTO") || x.Es("FROM"));
+            if (into < 0 || !t[into].Es("INTO") || into + 1 >= t.Count || !t[into + 1].Texto.StartsWith("#"))
+                return;
+            Token tabla = t[into + 1];
+            t.RemoveRange(into, 2);
+            t.InsertRange(0, new[] { Palabra("CREATE"), Palabra("TEMP"), Palabra("TABLE"), tabla, Palabra("AS") });
+        }
+
+        /// <summary>
+        /// source [alias] PIVOT (AGG(value) FOR column IN ([a], [b] ...)) alias -> (SELECT the source's other columns,
+        /// AGG(CASE WHEN column = 'a' THEN value END) AS [a], ... FROM source [alias] GROUP BY the other columns) alias.
+        /// The source's columns are asked of SQLite, so this needs the session.
+        /// </summary>
+        private void TraducirPivot(List<Token> t)
+        {
+            for (int i = 1; i + 1 < t.Count; i++)
+            {
+                if (!t[i].Es("PIVOT") || !t[i + 1].EsSimbolo("(") || sesion == null)
+                    continue;
+                int cierre = Cierre(t, i + 1);
+                int para = BuscarNivel0(t, i + 2, cierre, x => x.Es("FOR"));
+                if (para < 0 || !t[i + 2].EsNombre || !t[i + 3].EsSimbolo("(") || para + 3 >= cierre || !t[para + 2].Es("IN") || !t[para + 3].EsSimbolo("("))
+                    continue;
+                var valor = t.GetRange(i + 4, Cierre(t, i + 3) - i - 4);
+                Token columna = t[para + 1];
+                var valores = PartirPorComas(t, para + 4, Cierre(t, para + 3)).Select(v => t[v.Item1].Texto).ToList();
+                int fin = cierre + 1;
+                if (fin < t.Count && t[fin].Es("AS")) fin++;
+                var alias = fin < t.Count && EsNombreLibre(t[fin]) ? new List<Token> { t[fin++] } : new List<Token>();
+                int inicio = i;
+                if (i >= 2 && EsNombreLibre(t[i - 1]) && (t[i - 2].EsSimbolo(")") || EsNombreLibre(t[i - 2]) || t[i - 2].Es("AS")))
+                    inicio = t[i - 2].Es("AS") ? i - 2 : i - 1;
+                inicio = t[inicio - 1].EsSimbolo(")") ? Apertura(t, inicio - 1) : inicio - 1;
+                while (inicio >= 2 && t[inicio - 1].EsSimbolo(".") && t[inicio - 2].EsNombre) inicio -= 2;
+                var fuente = t.GetRange(inicio, i - inicio);
+
+                // tokens are copied where they are used again: the translation rewrites some in place
+                IEnumerable<Token> Copia(IEnumerable<Token> x) => x.Select(k => new Token(k.Clase, k.Texto) { Unicode = k.Unicode }).ToList();
+                var prueba = new List<Token> { Palabra("SELECT"), Simbolo("*"), Palabra("FROM") };
+                prueba.AddRange(Copia(fuente));
+                string sql = new Traductor(sesion, esquema).Traducir(prueba).Sql;
+                var usadas = new HashSet<string>(valor.Where(k => k.EsNombre).Select(k => k.Texto), StringComparer.OrdinalIgnoreCase) { columna.Texto };
+                var grupo = sesion.Consultar("SELECT * FROM (" + sql + ") LIMIT 0").Nombres.Where(n => !usadas.Contains(n))
+                    .Select(n => new Token(ClaseToken.Identificador, n)).ToList();
+
+                var nuevos = new List<Token> { Simbolo("("), Palabra("SELECT") };
+                foreach (Token g in grupo)
+                    nuevos.AddRange(new[] { g, Simbolo(",") });
+                foreach (string v in valores)
+                {
+                    nuevos.AddRange(Copia(new[] { t[i + 2], Simbolo("("), Palabra("CASE"), Palabra("WHEN"), columna, Simbolo("="), Cadena(v), Palabra("THEN") }));
+                    nuevos.AddRange(Copia(valor));
+                    nuevos.AddRange(new[] { Palabra("END"), Simbolo(")"), Palabra("AS"), new Token(ClaseToken.Identificador, v), Simbolo(",") });
+                }
+                nuevos.RemoveAt(nuevos.Count - 1);
+                nuevos.Add(Palabra("FROM"));
+                nuevos.AddRange(fuente);
+                if (grupo.Count > 0)
+                {
+                    nuevos.AddRange(new[] { Palabra("GROUP"), Palabra("BY") });
+                    foreach (Token g in Copia(grupo))
+                        nuevos.AddRange(new[] { g, Simbolo(",") });
+                    nuevos.RemoveAt(nuevos.Count - 1);
+                }
+                nuevos.Add(Simbolo(")"));
+                nuevos.AddRange(alias);
+                t.RemoveRange(inicio, fin - inicio);
+                t.InsertRange(inicio, nuevos);
+                i = inicio + nuevos.Count - 1;
+            }
+        }
+
         // ------------------------------------------------------------------ catalogue views
 
         private static void TraducirCatalogo(List<Token> t)
@@ -1265,7 +1351,9 @@ namespace SqlServerStandIn
             while (t.Count > 0 && t[t.Count - 1].EsSimbolo(";"))
                 t.RemoveAt(t.Count - 1);
             QuitarPrefijos(t);
+            NombresTemporales(t);
             QuitarParentesisCompuestas(t);
+            TraducirPivot(t);
             TraducirForXml(t);
             var traduccion = new Traduccion { Clase = "OTRA" };
             Token primero = t[0];
@@ -1343,6 +1431,8 @@ namespace SqlServerStandIn
             TraducirOffset(t);
             TraducirSumas(t);
             TraducirCatalogo(t);
+            if (traduccion.Clase == "SELECT" && cuerpo == 0)
+                TraducirSelectInto(t);
             traduccion.Sql = Lexico.Unir(t);
             return traduccion;
         }
