@@ -36,7 +36,15 @@ namespace Modelo.Configuracion
         /// <param name="Value">Valor que se escribira</param>
         public void IniWriteValue(string Section, string Key, string Value)
         {
-            WritePrivateProfileString(Section, Key, Value, this.path);
+            try
+            {
+                WritePrivateProfileString(Section, Key, Value, this.path);
+            }
+            catch (DllNotFoundException)
+            {
+                // Mono has no kernel32: the file is written by hand.
+                IniWriteRawValue(Section, Key, Value);
+            }
         }
 
         /// <summary>
