@@ -21,7 +21,7 @@ namespace Comun.Tests
     /// Two prescriptions for a patient: the operator logs in, the main window opens, the program's own
     /// AbrirFichasNet.abrirFichaCliente opens the patient's file, and on its Recetas tab the list's Alta opens
     /// frmEditarReceta, which takes the prescriber's next official prescription (recetasXML), gets the medicine
-    /// typed in and is stored by Guardar; twice, and the tab lists both.
+    /// typed in and is stored by Guardar; twice, and the tab lists both, numbered 1 and 2.
     /// </summary>
     [Collection("SqlServer")]
     public class RecetasTests
@@ -133,6 +133,8 @@ namespace Comun.Tests
             Assert.Equal(medicamentos, listadas.OrderBy(m => m));
             DataTable guardadasCliente = Modelo.Factorias.Servicios.ServicioRecetasMedicas.obtenerRecetasMedicasCliente(null, 1, icodcli);
             Assert.Equal(medicamentos, guardadasCliente.Rows.Cast<DataRow>().Select(r => (string)r["denominacion"]).OrderBy(m => m));
+            // A new company numbers its prescriptions from the shipped counter on: 1, then 2.
+            Assert.Equal(new int?[] { 1, 2 }, guardadasCliente.Rows.Cast<DataRow>().Select(r => r["numero"] as int?).OrderBy(n => n));
             // Each took an official prescription of its own, which is now used.
             List<int> oficiales = guardadasCliente.Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r["id_recetaXML"])).Distinct().ToList();
             Assert.Equal(2, oficiales.Count);

@@ -1792,5 +1792,5 @@ CREATE TABLE [dbo].[config] (
     [verNumerosLineas] bit NOT NULL DEFAULT ((0))
 )
 GO
-INSERT INTO [config] ([ContadoresAuto]) VALUES (1)
+INSERT INTO [config] ([ContadoresAuto], [contReceta]) VALUES (1, 1)
 GO
