@@ -1,11 +1,16 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Comun.Auxiliar;
 using Comun.Clientes;
+using Comun.Configuracion;
 using Comun.DocManager;
 using Controles;
+using Modelo.Auxiliar;
+using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
 using Modelo.Servicios.ServicioClientes;
 using Modelo.Tests;
@@ -17,7 +22,8 @@ namespace Comun.Tests
     /// A new client and a new patient: the operator logs in, the main window opens, the program's own
     /// AbrirFichasNet.crearNuevaFichaCliente opens the new record's form; Guardar with no name is refused and
     /// leaves the form open, then the name and tax id are typed in the visible fields of the general-data panel
-    /// and Guardar stores the record under the code handed back.
+    /// and Guardar stores the record under the code handed back. The file's settings menu (Personalizar fichas, which
+    /// asks for a supervisor: the practice's supervisor logs in) sets its required fields.
     /// </summary>
     [Collection("SqlServer")]
     public class ClientesTests
@@ -25,6 +31,46 @@ namespace Comun.Tests
         public ClientesTests(ServidorSqlFixture servidor)
         {
             LoginTests.Preparar(servidor);
+        }
+
+        private const string SUPERVISOR = "ANA GIL";
+
+        /// <summary>The practice's supervisor and a client stored with its name and tax id.</summary>
+        private static int Cliente(string nombre, string nif)
+        {
+            if (Modelo.Factorias.Servicios.ServicioOperador.buscarOperador(null, SUPERVISOR, false) == null)
+                FactoriaConexionSqlServer.ejecutarConsultaEscritura(Modelo.Configuracion.ObtenerConfiguracion.getConexionTablaComun(null), "INSERT INTO operador (operador, Clave, EsSupervisor) VALUES (@operador, @Clave, 1)",
+                    new List<Parametro> { new Parametro(DbType.String, "operador", SUPERVISOR), new Parametro(DbType.String, "Clave", PasswordEncrypter.Crypt(LoginTests.CLAVE)) });
+            string empresa = Modelo.Configuracion.ObtenerConfiguracion.getConexionEmpresa(null, 1);
+            int icodcli = Convert.ToInt32(FactoriaConexionSqlServer.ejecutarConsultaValorUnico(empresa, "SELECT ISNULL(MAX(icodcli), 0) + 1 FROM clientes"));
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "INSERT INTO clientes (icodcli, snombrecli, snifcli, tipobd) VALUES (@icodcli, @snombrecli, @snifcli, 0)",
+                new List<Parametro> { new Parametro(DbType.Int32, "icodcli", icodcli), new Parametro(DbType.String, "snombrecli", nombre), new Parametro(DbType.String, "snifcli", nif) });
+            return icodcli;
+        }
+
+        /// <summary>The supervisor logs in and the main window opens the client's file; false once both are done.</summary>
+        private static bool Entrar(Conductor conductor, Form f, int icodcli, ref bool enviado, ref bool abierto)
+        {
+            if (f is frmLoginWelleTo login && !enviado)
+            {
+                enviado = true;
+                LoginTests.Entrar(conductor, login, SUPERVISOR, LoginTests.CLAVE);
+            }
+            else if (f is frmPrincipal && !abierto)
+            {
+                abierto = true;
+                f.BeginInvoke(new Action(() => AbrirFichasNet.abrirFichaCliente(AppContext.AppContext.ContextoUsu, icodcli)));
+            }
+            else
+                return false;
+            return true;
+        }
+
+        /// <summary>Clicks an item of the file's settings menu (the button Configuración shows it).</summary>
+        private static void Menu(frmEditarCliente ficha, string item)
+        {
+            var menu = (ToolStripMenuItem)typeof(frmEditarCliente).GetField(item, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(ficha);
+            ficha.BeginInvoke(new Action(menu.PerformClick));
         }
 
         private static void Escribir(frmEditarCliente ficha, string campo, string texto)
@@ -101,6 +147,57 @@ namespace Comun.Tests
             clientes paciente = Modelo.Factorias.Servicios.ServicioClientes.buscarCliente(null, 1, altas[1].icodcli, false);
             Assert.Equal("Tomás Rey Blanco", paciente.snombrecli);
             Assert.Equal((int)ServicioClientes.tipoCliente.Paciente, paciente.tipobd);
+        }
+
+        [Fact]
+        public void UnNifObligatorioVacioNoSeGuardaYLaFichaSigueAbierta()
+        {
+            int icodcli = Cliente("Marta Vidal Soto", "47852136B");
+            var conductor = new Conductor();
+            bool enviado = false, abierto = false, configurado = false, obligatorio = false, vaciado = false, cerrada = false, abiertaTrasGuardar = false;
+
+            conductor.Ejecutar(() => AppContext.AppContext.login(() => new frmPrincipal()), f =>
+            {
+                bool sinConfiguracion = !Application.OpenForms.OfType<frmConfigCamposObligatorios>().Any();
+                if (Entrar(conductor, f, icodcli, ref enviado, ref abierto))
+                    return;
+                if (f is frmEditarCliente ficha && ficha.Initialized() && !configurado)
+                {
+                    configurado = true;
+                    Menu(ficha, "mnuCamposObligatorios");
+                }
+                else if (f is frmConfigCamposObligatorios obligatorios && !obligatorio)
+                {
+                    // NIF made required: from the available fields to the required ones, then Aceptar.
+                    obligatorio = true;
+                    var disponibles = Conductor.Control<ListBox>(obligatorios, "lbxDisponibles");
+                    conductor.Pulsar(Conductor.Control<Button>(obligatorios, "btnDer"),
+                        () => disponibles.SelectedItem = disponibles.Items.Cast<Modelo.CamposObligatorios>().Single(c => c.nombre == "snifcli"));
+                    conductor.Pulsar(obligatorios, "btnAceptar");
+                }
+                else if (f is frmEditarCliente ficha2 && obligatorio && sinConfiguracion && !vaciado)
+                {
+                    // The NIF emptied and Guardar.
+                    vaciado = true;
+                    Escribir(ficha2, "snifcli", "");
+                    conductor.Pulsar(ficha2, "btnGuardar");
+                }
+                else if (f is frmEditarCliente ficha3 && conductor.Mensajes.Count == 1 && !cerrada)
+                {
+                    cerrada = true;
+                    abiertaTrasGuardar = !ficha3.IsDisposed && ficha3.Visible;
+                    f.BeginInvoke(new Action(f.Close));
+                }
+                else if (f is frmPrincipal && cerrada && !Application.OpenForms.OfType<frmEditarCliente>().Any())
+                    f.BeginInvoke(new Action(f.Close));
+            });
+
+            Assert.All(conductor.Errores, e => Assert.Contains("Shell32", Assert.IsType<DllNotFoundException>(e).Message));
+            Assert.False(conductor.Agotado);
+            // The validator's message, then closing asks whether to save the change (answered no).
+            Assert.Equal("No se pueden dejar sin cubrir los campos:" + Environment.NewLine + "-NIF/CIF", conductor.Mensajes.First());
+            Assert.True(abiertaTrasGuardar);
+            Assert.Equal("47852136B", Modelo.Factorias.Servicios.ServicioClientes.buscarCliente(null, 1, icodcli, false).snifcli);
         }
     }
 }

@@ -474,6 +474,15 @@ namespace Comun.Clientes
                 _pnlPestañaFBonificadaAlum.GuardarDatos(cliente);
             if (_pnlDatosBancarios != null)
                 _pnlDatosBancarios.GuardarDatos(cliente);
+
+            // The required fields set in Campos Obligatorios: a field left empty refuses the save and leaves the form open.
+            if (!Modelo.Validacion.ValidadorCliente.ValidarDatosCliente(instancia, numEmpresa, cliente, out string errores))
+            {
+                DialogResult = DialogResult.None;
+                MessageBoxHelper.ShowInfo(errores);
+                return false;
+            }
+
             if (_pnlPestañaPerfil != null)
                 _pnlPestañaPerfil.GuardarDatos();
 
