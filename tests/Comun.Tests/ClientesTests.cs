@@ -8,6 +8,7 @@ using Comun.Auxiliar;
 using Comun.Clientes;
 using Comun.Configuracion;
 using Comun.DocManager;
+using Comun.Visualizacion;
 using Controles;
 using Modelo.Auxiliar;
 using Modelo.DAOs.Factorias;
@@ -23,7 +24,7 @@ namespace Comun.Tests
     /// AbrirFichasNet.crearNuevaFichaCliente opens the new record's form; Guardar with no name is refused and
     /// leaves the form open, then the name and tax id are typed in the visible fields of the general-data panel
     /// and Guardar stores the record under the code handed back. The file's settings menu (Personalizar fichas, which
-    /// asks for a supervisor: the practice's supervisor logs in) sets its required fields.
+    /// asks for a supervisor: the practice's supervisor logs in) sets its required fields and its shown fields.
     /// </summary>
     [Collection("SqlServer")]
     public class ClientesTests
@@ -198,6 +199,59 @@ namespace Comun.Tests
             Assert.Equal("No se pueden dejar sin cubrir los campos:" + Environment.NewLine + "-NIF/CIF", conductor.Mensajes.First());
             Assert.True(abiertaTrasGuardar);
             Assert.Equal("47852136B", Modelo.Factorias.Servicios.ServicioClientes.buscarCliente(null, 1, icodcli, false).snifcli);
+        }
+
+        [Fact]
+        public void UnCampoOcultoEnCamposNoSeVeEnLaFichaYSePuedeVolverAMostrar()
+        {
+            int icodcli = Cliente("Pablo Nieto Gil", "50321478Z");
+            const string FAX = "sfaxcli";
+            var conductor = new Conductor();
+            bool enviado = false, abierto = false, cerrada = false;
+            int paso = 0;
+            var vistos = new List<bool>();
+            List<string> mostradas = null, seleccionadas = null;
+
+            conductor.Ejecutar(() => AppContext.AppContext.login(() => new frmPrincipal()), f =>
+            {
+                bool sinCampos = !Application.OpenForms.OfType<frmConfigCampos>().Any();
+                if (Entrar(conductor, f, icodcli, ref enviado, ref abierto))
+                    return;
+                if (f is frmEditarCliente ficha && ficha.Initialized() && sinCampos && paso % 2 == 0 && paso < 4)
+                {
+                    // The fields the file shows, then the settings: Campos.
+                    var campos = ficha.Controls.Find("pnlDatosGenerales", true).Single().Controls.Find(FAX, true);
+                    vistos.Add(campos.Any(c => c.Visible));
+                    mostradas = mostradas ?? Conductor.Control<Comun.Clientes.Paneles.pnlDatosGenerales>(ficha, "pnlDatosGenerales").datosGenerales.Values.Select(c => c.etiqueta).ToList();
+                    paso++;
+                    Menu(ficha, "mnuConfCampos");
+                }
+                else if (f is frmConfigCampos config && (paso == 1 || paso == 3))
+                {
+                    // First the fax is hidden (to the available fields), then shown again.
+                    var desde = Conductor.Control<ListBox>(config, paso == 1 ? "lbxSeleccionadas" : "lbxDisponibles");
+                    seleccionadas = seleccionadas ?? Conductor.Control<ListBox>(config, "lbxSeleccionadas").Items.Cast<visualizacion>().Select(v => v.descripcion).ToList();
+                    conductor.Pulsar(Conductor.Control<Button>(config, paso == 1 ? "btnIzq" : "btnDer"),
+                        () => desde.SelectedItem = desde.Items.Cast<visualizacion>().Single(v => (int)v.idCampo == (int)Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.sfaxcli));
+                    conductor.Pulsar(config, "btnAceptar");
+                    paso++;
+                }
+                else if (f is frmEditarCliente ficha2 && sinCampos && paso == 4 && !cerrada)
+                {
+                    cerrada = true;
+                    vistos.Add(ficha2.Controls.Find("pnlDatosGenerales", true).Single().Controls.Find(FAX, true).Any(c => c.Visible));
+                    f.BeginInvoke(new Action(f.Close));
+                }
+                else if (f is frmPrincipal && cerrada && !Application.OpenForms.OfType<frmEditarCliente>().Any())
+                    f.BeginInvoke(new Action(f.Close));
+            });
+
+            Assert.All(conductor.Errores, e => Assert.Contains("Shell32", Assert.IsType<DllNotFoundException>(e).Message));
+            Assert.Empty(conductor.Mensajes);
+            Assert.False(conductor.Agotado);
+            // The settings first list as shown the fields the file shows; the fax, shown, hidden, shown again.
+            Assert.Equal(mostradas.OrderBy(e => e), seleccionadas.OrderBy(e => e));
+            Assert.Equal(new[] { true, false, true }, vistos);
         }
     }
 }

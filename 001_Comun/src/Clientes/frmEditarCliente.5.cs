@@ -51,7 +51,12 @@ namespace Comun.Clientes
             frmLoginWelleTo.MostrarLogin(instancia, numEmpresa, delegate (object send, LoggedInEventArgs args) {
                 Modelo.Configuracion.Visualizacion.IdPaneles idPanelFicha = Modelo.Configuracion.Visualizacion.IdPaneles.camposficha;
                 ServicioClientes.ServicioClientes.tipoCliente tipoCliente = (ServicioClientes.ServicioClientes.tipoCliente)cliente.tipobd;
-                var listaCampos = Modelo.Configuracion.Visualizacion.VisualizacionFicha.obtenerListaNombreCampos(pnlDatosGenerales.datosGenerales, contexto, tipoCliente);
+                // Every field of the type, the hidden ones too, so that a hidden field can be shown again.
+                var listaCampos = Modelo.Configuracion.Visualizacion.VisualizacionFicha.obtenerListaNombreCampos(null, contexto, tipoCliente);
+                // With nothing stored the file shows the default fields: they are stored first (as the file stores a
+                // field missing from a stored list), so the settings list them as the file shows them.
+                Modelo.Configuracion.Visualizacion.SincronizarVisualizacion(instancia, numEmpresa, idPanelFicha,
+                    Modelo.Factorias.Servicios.ServicioVisualizacion.buscarVisualizacion(instancia, numEmpresa, idPanelFicha, tipoCliente, true), tipoCliente);
 
                 Comun.Visualizacion.frmConfigCampos frm = new Comun.Visualizacion.frmConfigCampos(Comun.Configuracion.IfrmConfig.TipoConfig.Campos,
                                                                                                 contexto, idPanelFicha, tipoCliente, listaCampos);

@@ -35,7 +35,7 @@ namespace Comun.Clientes
             gestorPestañas.AplicarVisualizacion(true);
             VisibilidadPestañas();
 
-            pnlDatosGenerales.Inicializar(contexto, _tipoOrigen, EsAlta);
+            pnlDatosGenerales.Inicializar(contexto, _tipoOrigen, EsAlta, Modelo.Configuracion.Visualizacion.IdPaneles.camposficha);
             pnlIndicadores.Visible = !operador.bOcultarIndicadoresEconom || !operador.bOcultarIndicadoresHisto;
             if (pnlIndicadores.Visible)
                 pnlIndicadores.Inicializar(instancia, numEmpresa, operador, configuracion, cliente, Modelo.Configuracion.Visualizacion.IdPaneles.indicadoresFicha);
