@@ -303,9 +303,8 @@ namespace Modelo.Configuracion
 
         public void ActualizarConfiguracionCliente(bool porTipo)
         {
-            string nombre = NombreConfiguracionPorTipo();
-            _contexto.configuracion.setValorConfigVisualizacion(nombre, porTipo);
-            Factorias.Servicios.ServicioComun.actualizarConfigVisualizacion(_contexto.instancia, _contexto.numEmpresa, porTipo, nombre);
+            // SetConfigVisualizacion inserts the option's row when the company has none yet (an UPDATE alone changed nothing).
+            Factorias.Servicios.ServicioComun.SetConfigVisualizacion(_contexto.instancia, _contexto.numEmpresa, _contexto.configuracion, NombreConfiguracionPorTipo(), porTipo);
         }
     }
 
