@@ -108,12 +108,12 @@ namespace Comun.Clientes
             QuitarTabPage(tabPedidos, !visibilidadcli.verPedidos);
             QuitarTabPage(tabRecobros, !visibilidadcli.verRecobros);
 
-            // Las notas 2 a 6 sólo se muestran si tienen texto.
-            QuitarTabPage(pgNotas2, string.IsNullOrEmpty(cliente.notas2));
-            QuitarTabPage(pgNotas3, string.IsNullOrEmpty(cliente.notas3));
-            QuitarTabPage(pgNotas4, string.IsNullOrEmpty(cliente.notas4));
-            QuitarTabPage(pgNotas5, string.IsNullOrEmpty(cliente.notas5));
-            QuitarTabPage(pgNotas6, string.IsNullOrEmpty(cliente.notas6));
+            // Las notas 2 a 6 sólo se muestran si tienen texto (guardadas desde la ficha, una nota vacía es un RTF sin texto).
+            QuitarTabPage(pgNotas2, Modelo.Conversores.RtfToText.esRtfVacio(cliente.notas2));
+            QuitarTabPage(pgNotas3, Modelo.Conversores.RtfToText.esRtfVacio(cliente.notas3));
+            QuitarTabPage(pgNotas4, Modelo.Conversores.RtfToText.esRtfVacio(cliente.notas4));
+            QuitarTabPage(pgNotas5, Modelo.Conversores.RtfToText.esRtfVacio(cliente.notas5));
+            QuitarTabPage(pgNotas6, Modelo.Conversores.RtfToText.esRtfVacio(cliente.notas6));
         }
 
         private bool QuitarTabPage(DevExpress.XtraTab.XtraTabPage pagina, bool condicion)
