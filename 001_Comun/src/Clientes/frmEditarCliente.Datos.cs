@@ -32,6 +32,8 @@ namespace Comun.Clientes
                                                 cliente.tipobd + 100, icodcli);
             gestorPestañas.RecargarPestañas += new GestorPestañas.RecargarPestañasHandler(RecargarPestañas);
             gestorPestañas.RecargarComboTipos += new GestorPestañas.RecargarComboHandler(RecargarComboTipos);
+            // The client's type (tipofichero) is the type the tab settings are kept by.
+            gestorPestañas.tipoEntidad = cliente.tipofichero ?? string.Empty;
             gestorPestañas.AplicarVisualizacion(true);
             VisibilidadPestañas();
 
