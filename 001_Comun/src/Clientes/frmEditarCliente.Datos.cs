@@ -32,10 +32,12 @@ namespace Comun.Clientes
                                                 cliente.tipobd + 100, icodcli);
             gestorPestañas.RecargarPestañas += new GestorPestañas.RecargarPestañasHandler(RecargarPestañas);
             gestorPestañas.RecargarComboTipos += new GestorPestañas.RecargarComboHandler(RecargarComboTipos);
+            // The client's type (tipofichero) is the type the tab settings are kept by.
+            gestorPestañas.tipoEntidad = cliente.tipofichero ?? string.Empty;
             gestorPestañas.AplicarVisualizacion(true);
             VisibilidadPestañas();
 
-            pnlDatosGenerales.Inicializar(contexto, _tipoOrigen, EsAlta);
+            pnlDatosGenerales.Inicializar(contexto, _tipoOrigen, EsAlta, Modelo.Configuracion.Visualizacion.IdPaneles.camposficha);
             pnlIndicadores.Visible = !operador.bOcultarIndicadoresEconom || !operador.bOcultarIndicadoresHisto;
             if (pnlIndicadores.Visible)
                 pnlIndicadores.Inicializar(instancia, numEmpresa, operador, configuracion, cliente, Modelo.Configuracion.Visualizacion.IdPaneles.indicadoresFicha);
@@ -108,12 +110,12 @@ namespace Comun.Clientes
             QuitarTabPage(tabPedidos, !visibilidadcli.verPedidos);
             QuitarTabPage(tabRecobros, !visibilidadcli.verRecobros);
 
-            // Las notas 2 a 6 sólo se muestran si tienen texto.
-            QuitarTabPage(pgNotas2, string.IsNullOrEmpty(cliente.notas2));
-            QuitarTabPage(pgNotas3, string.IsNullOrEmpty(cliente.notas3));
-            QuitarTabPage(pgNotas4, string.IsNullOrEmpty(cliente.notas4));
-            QuitarTabPage(pgNotas5, string.IsNullOrEmpty(cliente.notas5));
-            QuitarTabPage(pgNotas6, string.IsNullOrEmpty(cliente.notas6));
+            // Las notas 2 a 6 sólo se muestran si tienen texto (guardadas desde la ficha, una nota vacía es un RTF sin texto).
+            QuitarTabPage(pgNotas2, Modelo.Conversores.RtfToText.esRtfVacio(cliente.notas2));
+            QuitarTabPage(pgNotas3, Modelo.Conversores.RtfToText.esRtfVacio(cliente.notas3));
+            QuitarTabPage(pgNotas4, Modelo.Conversores.RtfToText.esRtfVacio(cliente.notas4));
+            QuitarTabPage(pgNotas5, Modelo.Conversores.RtfToText.esRtfVacio(cliente.notas5));
+            QuitarTabPage(pgNotas6, Modelo.Conversores.RtfToText.esRtfVacio(cliente.notas6));
         }
 
         private bool QuitarTabPage(DevExpress.XtraTab.XtraTabPage pagina, bool condicion)
@@ -474,6 +476,15 @@ namespace Comun.Clientes
                 _pnlPestañaFBonificadaAlum.GuardarDatos(cliente);
             if (_pnlDatosBancarios != null)
                 _pnlDatosBancarios.GuardarDatos(cliente);
+
+            // The required fields set in Campos Obligatorios: a field left empty refuses the save and leaves the form open.
+            if (!Modelo.Validacion.ValidadorCliente.ValidarDatosCliente(instancia, numEmpresa, cliente, out string errores))
+            {
+                DialogResult = DialogResult.None;
+                MessageBoxHelper.ShowInfo(errores);
+                return false;
+            }
+
             if (_pnlPestañaPerfil != null)
                 _pnlPestañaPerfil.GuardarDatos();
 
