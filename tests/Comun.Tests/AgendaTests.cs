@@ -141,5 +141,80 @@ namespace Comun.Tests
 
             Assert.Empty(Citas());
         }
+
+        /// <summary>
+        /// Alta > Completa on a slot opens the full action editor; the user picks the client with its "..." button (the
+        /// record selector), types the description and his user, and Aceptar stores the appointment for that client at the
+        /// slot's day and hour; the agenda shows it.
+        /// </summary>
+        [Fact]
+        public void UnaCitaDeAltaCompletaSeGuardaEnLaFichaElegidaYSeMuestra()
+        {
+            const int ICODCLI = 7352;
+            const string VISITA = "Visita de ANDRÉS GIL";
+            DateTime hueco = new DateTime(2025, 3, 6, 16, 0, 0);
+            if (ServicioClientes.buscarCliente(null, 1, ICODCLI, false) == null)
+                FactoriaConexionSqlServer.ejecutarConsultaEscritura(ObtenerConfiguracion.getConexionEmpresa(null, 1), "INSERT INTO clientes (icodcli, snombrecli, tipobd) VALUES (@icodcli, @snombrecli, 0)",
+                    new List<Parametro> { new Parametro(DbType.Int32, "icodcli", ICODCLI), new Parametro(DbType.String, "snombrecli", "ANDRÉS GIL") });
+            var conductor = new Conductor();
+            bool enviado = false, alta = false, elegir = false, filtrado = false, elegida = false, aceptada = false;
+            frmAgenda agenda = null;
+            SchedulerControl planificador = null;
+
+            conductor.Ejecutar(() => AppContext.AppContext.login(() => agenda = new frmAgenda()), f =>
+            {
+                bool sola = Application.OpenForms.Cast<Form>().Count(v => v.Visible) == 1;
+                if (f is frmLoginWelleTo login && !enviado)
+                {
+                    enviado = true;
+                    LoginTests.Entrar(conductor, login, LoginTests.OPERADOR, LoginTests.CLAVE);
+                }
+                else if (f == agenda && sola && !alta)
+                {
+                    alta = true;
+                    planificador = agenda.Controls.Find("scpAgenda", true).OfType<SchedulerControlPanel>().Single().SchedulerControl;
+                    Conductor.Control<DateNavigator>(agenda, "dateNavigator").DateTime = hueco.Date;
+                    planificador.ActiveView.SetSelection(new TimeInterval(hueco, hueco.AddMinutes(30)), null);
+                    ToolStripItem completa = Conductor.Control<Controles.IxraLix.MNSplitButton>(agenda, "btnAlta").SplitMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == "Completa");
+                    agenda.BeginInvoke(new Action(completa.PerformClick));
+                }
+                else if (f is frmEditarActuacion editor && f.Enabled && !elegir)
+                {
+                    elegir = true;
+                    conductor.Pulsar(editor, "btnSeleccionarDueño");
+                }
+                else if (f is frmSeleccionarFicha seleccion && f.Enabled && !filtrado)
+                {
+                    filtrado = true;
+                    SeleccionTests.Elegir(Conductor.Control<ComboBox>(seleccion, "cmbTipoBD"), AppContext.AppContext.EtiquetasIni.EtiqClientes(true));
+                    SeleccionTests.FiltrarPorNombre(seleccion, "ANDRÉS");
+                }
+                else if (f is frmSeleccionarFicha elige && !elegida && SeleccionTests.SoloQueda(Conductor.Control<DataGridView>(elige, "gridClientes"), "ANDRÉS GIL"))
+                {
+                    elegida = true;
+                    conductor.Pulsar(elige, "btnSeleccionar");
+                }
+                else if (f is frmEditarActuacion elegido && f.Enabled && elegida && !aceptada)
+                {
+                    aceptada = true;
+                    MNCampo descripcion = Conductor.Control<MNCampo>(elegido, "mnTxtDescripcion");
+                    elegido.ActiveControl = descripcion.CampoTextoGrande;
+                    descripcion.CampoTextoGrande.Text = VISITA;
+                    Conductor.Control<MNCampo>(elegido, "mnTxtNumUsuario").CampoNumero.Text = codope.ToString();
+                    elegido.ActiveControl = Conductor.Control<MNCampo>(elegido, "mnCbxTipoActuacion").CampoCombo;
+                    conductor.Pulsar(elegido, "btnAceptar");
+                }
+                else if (f == agenda && sola && aceptada && Linea(planificador, VISITA) != null)
+                    f.BeginInvoke(new Action(f.Close));
+            });
+
+            Assert.Empty(conductor.Errores);
+            Assert.Empty(conductor.Mensajes);
+            Assert.False(conductor.Agotado);
+            DataRow cita = Assert.Single(ServicioHistorial.ObtenerActuacionesAgendadas(null, 1, new[] { codope }, hueco.Date, hueco.Date).Rows.Cast<DataRow>());
+            Assert.Equal(VISITA, cita["sactuacion"]);
+            Assert.Equal(ICODCLI, Convert.ToInt32(cita["icodcli"]));
+            Assert.Equal(hueco.TimeOfDay, Convert.ToDateTime(cita["horainiact"]).TimeOfDay);
+        }
     }
 }

@@ -18,7 +18,7 @@ namespace Comun.Auxiliar
     {
         /// <summary>
         /// Alta de actuaciones de agenda entre inicio y fin para el usuario codusu, de la ficha de la
-        /// fila (sin fila, del despacho). Devuelve las actuaciones guardadas; cargaractuacion se llama
+        /// fila (sin fila, la que se elija en la ventana). Devuelve las actuaciones guardadas; cargaractuacion se llama
         /// con cada una. Con esnormal el alta es modal; si no, la ventana queda abierta y solo avisa
         /// por cargaractuacion.
         /// </summary>
@@ -32,7 +32,8 @@ namespace Comun.Auxiliar
             bool esExpediente = EsExpediente(llaves);
             int inumexp = esExpediente ? Convert.ToInt32(llaves["inumexp"]) : -1;
             int iyear = esExpediente ? Convert.ToInt32(llaves["iyear"]) : -1;
-            int icodcli = !esExpediente && llaves.ContainsKey("icodcli") ? Convert.ToInt32(llaves["icodcli"]) : 0;
+            // Without a row no record is chosen (-1): the editor asks for one ("Seleccione una ficha"), as it stores no actuación for a code of 0.
+            int icodcli = !esExpediente && llaves.ContainsKey("icodcli") ? Convert.ToInt32(llaves["icodcli"]) : -1;
 
             DateTime desde = inicio ?? DateTime.Now;
             DateTime hasta = fin ?? desde;
