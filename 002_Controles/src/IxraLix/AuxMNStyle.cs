@@ -78,6 +78,9 @@ namespace Controles.IxraLix
             }
             if (flowBotones != null && flowBotones.Parent != pnlBotoneraSuperior)
             {
+                // An empty flow panel the bar already holds (docked at its top, as high as the bar) would leave the buttons below the bar.
+                foreach (FlowLayoutPanel vacio in pnlBotoneraSuperior.Controls.OfType<FlowLayoutPanel>().Where(p => p.Controls.Count == 0))
+                    vacio.Visible = false;
                 flowBotones.Parent?.Controls.Remove(flowBotones);
                 flowBotones.Dock = DockStyle.Fill;
                 pnlBotoneraSuperior.Controls.Add(flowBotones);
