@@ -354,6 +354,19 @@ namespace DevExpress.XtraScheduler
 
         private TimeInterval VisibleInterval => new TimeInterval(start.Date, TimeSpan.FromDays(Math.Max(1, ActiveView.DayCount)));
 
+        /// <summary>Shows the days that the bound DateNavigator selected, as DevExpress does: up to a week in the day view, a
+        /// column a day, more in the month view; DateNavigatorQueryActiveViewType may choose another view.</summary>
+        internal void ShowSelectedDays(DateTime first, DateTime last)
+        {
+            var days = new TimeIntervalCollection();
+            for (var day = first.Date; day <= last.Date; day = day.AddDays(1)) days.Add(new TimeInterval(day, TimeSpan.FromDays(1)));
+            var e = new DateNavigatorQueryActiveViewTypeEventArgs(days, days.Count <= 7 ? SchedulerViewType.Day : SchedulerViewType.Month);
+            DateNavigatorQueryActiveViewType?.Invoke(this, e);
+            if (e.NewViewType == SchedulerViewType.Day) DayView.DayCount = days.Count;
+            if (activeViewType != e.NewViewType) ActiveViewType = e.NewViewType;
+            Start = first.Date;
+        }
+
         internal void SelectCells(TimeInterval interval, Resource resource)
         {
             selectedInterval = new TimeInterval(interval.Start, interval.End);
@@ -556,7 +569,7 @@ namespace DevExpress.XtraScheduler
 
     public delegate void DateNavigatorQueryActiveViewTypeHandler(object sender, DateNavigatorQueryActiveViewTypeEventArgs e);
 
-    /// <summary>A month calendar that moves its scheduler control to the chosen day, however it is chosen, and raises its
+    /// <summary>A month calendar that shows its scheduler control the chosen days, however they are chosen, and raises its
     /// selection's change again when that scheduler is loaded again.</summary>
     public class DateNavigator : MonthCalendar, ISupportInitialize
     {
@@ -612,7 +625,7 @@ namespace DevExpress.XtraScheduler
             base.OnDateChanged(drevent);
             SelectedRanges.Clear();
             SelectedRanges.Add(new XtraEditors.Controls.DateRange(drevent.Start, drevent.End.Date.AddDays(1)));
-            if (SchedulerControl != null) SchedulerControl.Start = drevent.Start;
+            SchedulerControl?.ShowSelectedDays(drevent.Start, drevent.End);
             SelectionChanged?.Invoke(this, EventArgs.Empty);
         }
 
