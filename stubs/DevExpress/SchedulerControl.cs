@@ -576,6 +576,14 @@ namespace DevExpress.XtraScheduler
         public new DayOfWeek FirstDayOfWeek { get => (DayOfWeek)(((int)base.FirstDayOfWeek + 1) % 7); set => base.FirstDayOfWeek = (Day)(((int)value + 6) % 7); }
         private SchedulerControl scheduler;
 
+        public DateNavigator()
+        {
+            // Mono's calendar writes its day names and days with a format that drops a line taller than its cell (LineLimit), as
+            // the default font's lines are here, so it drew no day grid: the days are written without that limit.
+            if (typeof(MonthCalendar).GetField("centered_format", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)?.GetValue(this) is StringFormat formato)
+                formato.FormatFlags &= ~StringFormatFlags.LineLimit;
+        }
+
         public SchedulerControl SchedulerControl
         {
             get => scheduler;
