@@ -213,14 +213,14 @@ namespace Modelo.Plantillas
         }
 
         /// <summary>
-        /// The country prefix 34 is always added. A number that was already stored with 34 will
-        /// therefore appear as 3434... in the link.
+        /// The country prefix 34 is added to a 9-digit number; one that FormatearTelefono accepted with its 34 (11 digits)
+        /// keeps it as it is.
         /// </summary>
         public static string GenerarURLAPIWhatsapp(plantillasmailagenda plantilla, clientes cliente, string telf)
         {
             if (telf == null)
                 return null;
-            string res="https://web.whatsapp.com/send?phone=34" + telf;
+            string res="https://web.whatsapp.com/send?phone=" + (telf.Length == 11 ? telf : "34" + telf);
             if (plantilla.texto.Contains("&"))
             {
                 // UrlPathEncode does not escape "&", so it is escaped by hand first. Otherwise the
