@@ -152,8 +152,9 @@ namespace Comun {
             {
                 if (panel.GetType() == typeof(pnlMedidasAudiometria) || panel.GetType() == typeof(Comun.Audiometria.pnlPruebasAudiometria))
                 {
-                    // Each panel keeps its fields inside its first child control.
-                    foreach (var item in ((UserControl)panel).Controls[0].Controls)
+                    // A measurement panel keeps its fields inside its first child control; the tests panel holds its own
+                    // (as CargarCamposAudiometForm reads them).
+                    foreach (var item in panel is Comun.Audiometria.pnlPruebasAudiometria pruebas ? pruebas.Controls : ((UserControl)panel).Controls[0].Controls)
                     {
                         if (typeof(MNCampo) == item.GetType())
                         {
