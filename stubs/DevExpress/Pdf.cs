@@ -1,5 +1,6 @@
 // Stand-in for DevExpress: DevExpress.Pdf (a processor that holds the PDF files it is given, reads their plain text and writes them back;
-// documents appended to one another are written as one document holding all their pages, handed on to PDFsharp).
+// documents appended to one another are written as one document holding all their pages, and a document saved with encryption
+// options is written encrypted with their passwords, algorithm and permissions, both handed on to PDFsharp).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -76,25 +77,49 @@ namespace DevExpress.Pdf
         public void SaveDocument(string fileName, PdfSaveOptions options)
         {
             using (var fs = File.Create(fileName))
-                SaveDocument(fs);
+                SaveDocument(fs, options?.EncryptionOptions);
         }
 
-        public void SaveDocument(Stream stream)
+        public void SaveDocument(Stream stream) => SaveDocument(stream, null);
+
+        private void SaveDocument(Stream stream, PdfEncryptionOptions cifrado)
         {
-            if (sources.Count == 1)
+            if (sources.Count == 1 && cifrado == null)
                 stream.Write(sources[0], 0, sources[0].Length);
             else
             {
-                // The pages of each document in turn, as AppendDocument appends them.
-                using (var documento = new PdfSharp.Pdf.PdfDocument())
+                // One document is written as it is (encrypted); several, the pages of each in turn, as AppendDocument appends them.
+                using (var documento = sources.Count == 1 ? PdfReader.Open(new MemoryStream(sources[0]), PdfDocumentOpenMode.Modify) : new PdfSharp.Pdf.PdfDocument())
                 {
-                    foreach (byte[] pdf in sources)
-                        using (var origen = PdfReader.Open(new MemoryStream(pdf), PdfDocumentOpenMode.Import))
-                            foreach (PdfSharp.Pdf.PdfPage pagina in origen.Pages)
-                                documento.AddPage(pagina);
+                    if (sources.Count != 1)
+                        foreach (byte[] pdf in sources)
+                            using (var origen = PdfReader.Open(new MemoryStream(pdf), PdfDocumentOpenMode.Import))
+                                foreach (PdfSharp.Pdf.PdfPage pagina in origen.Pages)
+                                    documento.AddPage(pagina);
+                    if (cifrado != null)
+                        Cifrar(documento, cifrado);
                     documento.Save(stream, false);
                 }
             }
+        }
+
+        /// <summary>The passwords, algorithm and permissions of the options, as PDFsharp's standard security handler writes them.</summary>
+        private static void Cifrar(PdfSharp.Pdf.PdfDocument documento, PdfEncryptionOptions cifrado)
+        {
+            var seguridad = documento.SecuritySettings;
+            seguridad.UserPassword = cifrado.UserPasswordString;
+            seguridad.OwnerPassword = cifrado.OwnerPasswordString;
+            if (cifrado.Algorithm == PdfEncryptionAlgorithm.RC4)
+                documento.SecurityHandler.SetEncryptionToV2With128Bits();
+            else if (cifrado.Algorithm == PdfEncryptionAlgorithm.AES128)
+                documento.SecurityHandler.SetEncryptionToV4UsingAES();
+            else
+                documento.SecurityHandler.SetEncryptionToV5();
+            seguridad.PermitPrint = cifrado.PrintingPermissions != PdfDocumentPrintingPermissions.NotAllowed;
+            seguridad.PermitFullQualityPrint = cifrado.PrintingPermissions == PdfDocumentPrintingPermissions.Allowed;
+            seguridad.PermitAssembleDocument = cifrado.ModificationPermissions != PdfDocumentModificationPermissions.NotAllowed;
+            seguridad.PermitModifyDocument = cifrado.ModificationPermissions == PdfDocumentModificationPermissions.Allowed;
+            seguridad.PermitAnnotations = seguridad.PermitFormsFill = cifrado.InteractivityPermissions == PdfDocumentInteractivityPermissions.Allowed;
         }
 
         private static byte[] DocumentoSinPaginas()

@@ -317,5 +317,63 @@ namespace Comun.Tests
                 Assert.Equal(5, unido.PageCount);
             Assert.Equal(new[] { "Demanda", Path.GetFileNameWithoutExtension(imagen), "Poder general" }.OrderBy(n => n), listados.OrderBy(n => n));
         }
+
+        /// <summary>
+        /// A PDF of the case file picked, Herramientas PDF > Cifrar Adjunto > Cifrar con Nueva Contraseña and a password
+        /// given: the program reports it encrypted, and the file can't be opened without the password and opens with it.
+        /// </summary>
+        [Fact]
+        public void CifrarConNuevaContrasenaCifraElPdf()
+        {
+            string fichero = Adjuntar("Demanda.pdf", 1, r =>
+            {
+                using (var documento = new PdfDocument())
+                {
+                    documento.AddPage();
+                    documento.Save(r);
+                }
+            });
+            var conductor = new Conductor();
+            bool enviado = false, pedido = false, escrita = false, cifrado = false, cerrado = false;
+
+            conductor.Ejecutar(() => AppContext.AppContext.login(() => new frmPrincipal(INUMEXP, IYEAR)), f =>
+            {
+                if (f is frmLoginWelleTo login && !enviado)
+                {
+                    enviado = true;
+                    LoginTests.Entrar(conductor, login, LoginTests.OPERADOR, LoginTests.CLAVE);
+                }
+                else if (f is frmPrincipal ventana && !pedido && Libre(f))
+                {
+                    pedido = true;
+                    var menu = (ToolStripMenuItem)Conductor.Control<Button>(ventana, "btnHerramientasPdf").ContextMenuStrip.Items["mnuCifrar"];
+                    ToolStripItem cifrar = menu.DropDownItems["mnuCifradoPass"];
+                    ventana.BeginInvoke(new Action(() => Hacer(conductor, () =>
+                    {
+                        Seleccionar(ventana);
+                        cifrar.PerformClick();
+                    }, () => cifrado = true)));
+                }
+                else if (f is Correo.Forms.Principal.frmPopUpSeleccionarTexto && !escrita)
+                {
+                    escrita = true;
+                    f.Controls.OfType<TextBox>().Single().Text = "Clave-2026";
+                    f.BeginInvoke(new Action(((Button)f.AcceptButton).PerformClick));
+                }
+                else if (f is frmPrincipal principal && cifrado && !cerrado && Libre(f))
+                {
+                    cerrado = true;
+                    f.BeginInvoke(new Action(f.Close));
+                }
+            }, 120);
+
+            Assert.All(conductor.Errores, e => Assert.Contains("Shell32", Assert.IsType<DllNotFoundException>(e).Message));
+            Assert.False(conductor.Agotado);
+            Assert.True(escrita && cerrado);
+            Assert.Contains("Fichero Demanda cifrado con éxito", conductor.Mensajes);
+            Assert.Throws<PdfReaderException>(() => PdfReader.Open(fichero, PdfDocumentOpenMode.Import).Dispose());
+            using (PdfDocument abierto = PdfReader.Open(fichero, "Clave-2026", PdfDocumentOpenMode.Import))
+                Assert.Equal(1, abierto.PageCount);
+        }
     }
 }
