@@ -1228,7 +1228,8 @@ namespace Comun.DocManager
 					Comun.Auxiliar.MessageBoxHelper.ShowInfo("Algunos adjuntos no son validos para cifrar");
 			}
 
-			Comun.Adjuntos.Cifrado cifrado = new Adjuntos.Cifrado(_instancia, _numEmpresa, this.codigoDelCliente, opcion);
+			// A case file's documents are encrypted with its client's tax id (its constructor leaves codigoDelCliente unset).
+			Comun.Adjuntos.Cifrado cifrado = new Adjuntos.Cifrado(_instancia, _numEmpresa, EsExpediente ? Expediente?.codcliente : this.codigoDelCliente, opcion);
 			cifrado.CifrarAdjunto(lista);
 			if (cifrado.ListaFicheros.Count > 0)
 			{
