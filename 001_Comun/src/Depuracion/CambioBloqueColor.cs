@@ -189,8 +189,9 @@ namespace Comun.Depuracion
 
         private void ActualizarColorDocumentacion(DataRow fila, int? backcolor)
         {
-            // Uses NumEmpresa rather than the row's company, and updates neither counter.
+            // Uses NumEmpresa rather than the row's company.
             pnlDocumentos.modificarPropiedadAdjun(fila, Instancia, NumEmpresa, backcolor);
+            NumElementosCambiados++;
         }
     }
 }
