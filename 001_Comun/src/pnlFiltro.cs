@@ -796,26 +796,30 @@ namespace Comun
                     CamposFiltroSeleccionado.AddRange(filtro.Campos);
                 }
                 // Si el filtro es por tipo clave-valor.
-                else if (filtro.Tipo == TipoFiltroRapido.VALORCLAVE || filtro.Tipo == TipoFiltroRapido.VALORCLAVE_PASARID)
+                else if (EsFiltroClaveValor(filtro))
                 {
                     // This is skipped when called from a thread other than the one that owns the
                     // combo, or when no value is selected. In those cases the search part adds
-                    // nothing.
+                    // nothing. The selected key is compared with the fields as a number or as
+                    // text (in the filter's mode); the empty key ("Todos") adds nothing.
                     if (!cmbFiltroClaveValor.InvokeRequired && ((ComboBox)cmbFiltroClaveValor.CampoCombo).SelectedIndex > -1)
                     {
                         object item = ComboFiltroValor();
-                        sFiltro = FiltroDataTable.generarStringFiltro(sFiltro, filtro, item);
+                        sFiltro = FiltroDataTable.generarStringFiltro(sFiltro, item is int ? TipoFiltroRapido.Numero : TipoFiltroRapido.CadenaCaracteres,
+                            filtro.Campos, item, filtro.TipoConsulta, filtro.ModoFiltro);
                         CamposFiltroSeleccionado.AddRange(filtro.Campos);
                     }
                 }
-                else if (filtro.Tipo == TipoFiltroRapido.VALORCLAVEMULTIPLE)
+                else if (EsFiltroClaveValorMultiple(filtro))
                 {
-                    if (!cmbFiltroClaveValor.InvokeRequired && ((ComboBox)cmbFiltroClaveValor.CampoCombo).SelectedIndex > -1)
+                    // An entry with no values ("Todos") adds nothing.
+                    if (!cmbFiltroClaveValor.InvokeRequired && ((ComboBox)cmbFiltroClaveValor.CampoCombo).SelectedIndex > -1 && ComboFiltroValorMultiple().Value?.Count > 0)
                     {
                         KeyValuePair<bool, List<object>> item = ComboFiltroValorMultiple();
                         // The multiple-value condition is wrapped in parentheses so that later "
-                        // AND ..." parts apply to all of it.
-                        sFiltro = "(" + FiltroDataTable.generarStringFiltro(sFiltro, filtro, item) + ")";
+                        // AND ..." parts apply to all of it: each value of the entry is matched
+                        // at the end of the fields (DiccionarioMultiple).
+                        sFiltro = "(" + FiltroDataTable.generarStringFiltro(sFiltro, TipoFiltroRapido.DiccionarioMultiple, filtro.Campos, item, filtro.TipoConsulta, filtro.ModoFiltro) + ")";
                         CamposFiltroSeleccionado.AddRange(filtro.Campos);
                     }
                 }
@@ -933,6 +937,24 @@ namespace Comun
         /// The key-value combo items are KeyValuePair&lt;object, string&gt;, and the key is the
         /// filter value.
         /// </summary>
+        /// <summary>
+        /// Filters whose value is one key of their list (DiccionarioClaveValor): the key-value
+        /// ones and the lists (Lista), such as the document manager's origins and folders.
+        /// </summary>
+        private static bool EsFiltroClaveValor(FiltroDataTable filtro)
+        {
+            return filtro.Tipo == TipoFiltroRapido.VALORCLAVE || filtro.Tipo == TipoFiltroRapido.VALORCLAVE_PASARID || filtro.Tipo == TipoFiltroRapido.Lista;
+        }
+
+        /// <summary>
+        /// Filters whose value is one entry of their list of several values each
+        /// (DiccionarioClaveValorMultiple), such as the file types (each type its extensions).
+        /// </summary>
+        private static bool EsFiltroClaveValorMultiple(FiltroDataTable filtro)
+        {
+            return filtro.Tipo == TipoFiltroRapido.VALORCLAVEMULTIPLE || filtro.Tipo == TipoFiltroRapido.ListaTipoArchivo;
+        }
+
         private object ComboFiltroValor()
         {
             if (((ComboBox)cmbFiltroClaveValor.CampoCombo).SelectedIndex > -1)
@@ -1003,8 +1025,7 @@ namespace Comun
                     // Text filters store "ID;text" and remove the active key, so that loading
                     // scans every option. Key-value filters store "ID;key" and record their own
                     // subkey as the one to restore first.
-                    if (itemFiltroRegistro.Tipo != TipoFiltroRapido.VALORCLAVE &&
-                        itemFiltroRegistro.Tipo != TipoFiltroRapido.VALORCLAVE_PASARID)
+                    if (!EsFiltroClaveValor(itemFiltroRegistro))
                     {
                         Registro.modificarClave(ClaveRegistro, CLAVE_BUSCAR + itemFiltroRegistro.SubclaveRegistro,
                             string.Format("{0};{1}",
@@ -1539,7 +1560,7 @@ namespace Comun
 
             // Obtengo el FiltroDataTable seleccionado.
             FiltroDataTable filtro = (FiltroDataTable)_itemFiltroSeleccionado;
-            if (filtro.Tipo == TipoFiltroRapido.VALORCLAVE || filtro.Tipo == TipoFiltroRapido.VALORCLAVE_PASARID)
+            if (EsFiltroClaveValor(filtro))
             {
                 // Si el filtro es por tipo clave-valor.
                 FiltroPrincipalPorComboBox_aux = true;
@@ -1560,7 +1581,7 @@ namespace Comun
                     ((ComboBox)cmbFiltroClaveValor.CampoCombo).SelectedIndex = 0;
                 }
             }
-            else if (filtro.Tipo == TipoFiltroRapido.VALORCLAVEMULTIPLE)
+            else if (EsFiltroClaveValorMultiple(filtro))
             {
                 // Si el filtro es por tipo clave-valor múltiple.
                 FiltroPrincipalMultiplePorComboBox_aux = true;
@@ -1632,15 +1653,14 @@ namespace Comun
             // next branches check the other modes, and if nothing changed the choice is only
             // saved.
             if (FiltroPrincipalPorComboBox_aux != _fEsFiltroPrincipalPorComboBox || 
-                filtro.Tipo != TipoFiltroRapido.VALORCLAVE && 
-                filtro.Tipo != TipoFiltroRapido.VALORCLAVE_PASARID && 
+                !EsFiltroClaveValor(filtro) && 
                 !string.IsNullOrEmpty(txtFiltro.Text))
             {
                 _fEsFiltroPrincipalPorComboBox = FiltroPrincipalPorComboBox_aux;
                 LanzarEventoFiltroCambiado();
             }
             else if (FiltroPrincipalMultiplePorComboBox_aux != _fEsFiltroPrincipalPorComboBoxMultiple || 
-                filtro.Tipo != TipoFiltroRapido.VALORCLAVEMULTIPLE && 
+                !EsFiltroClaveValorMultiple(filtro) && 
                 !string.IsNullOrEmpty(txtFiltro.Text))
             {
                 _fEsFiltroPrincipalPorComboBoxMultiple = FiltroPrincipalMultiplePorComboBox_aux;
@@ -1715,7 +1735,7 @@ namespace Comun
             if (BusquedaLanzada != null)
             {
                 // Key-value filters send the selected key, and all others send the typed text.
-                if (filtro.Tipo != TipoFiltroRapido.VALORCLAVE && filtro.Tipo != TipoFiltroRapido.VALORCLAVE_PASARID)
+                if (!EsFiltroClaveValor(filtro))
                 {
                     BusquedaLanzada(this, new BusquedaEventArgs(txtFiltro.Text, filtro.ID));
                 }

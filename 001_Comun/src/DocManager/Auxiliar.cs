@@ -49,13 +49,30 @@ namespace Comun.DocManager
 
         /// <summary>
         /// Filtro por tipo (extensión) del fichero del campo indicado; camposExtra se añaden a los campos filtrados.
+        /// Cada tipo de la lista es el final (extensiones) del campo; con incluirTipoAdjunto, también los tipos de
+        /// adjunto que no son ficheros (correos y links, por el final de su origen, si está entre los campos).
         /// </summary>
         public static FiltroDataTable ObtenerFiltroDataTablePorTipoArchivo(string campo, bool incluirTipoAdjunto = false, bool soloFicheros = false,
             string texto = "Tipo Archivo", List<string> camposExtra = null)
         {
             List<string> campos = new List<string> { campo };
             if (camposExtra != null) campos.AddRange(camposExtra);
-            return new FiltroDataTable(texto, campos, TipoFiltroRapido.ListaTipoArchivo);
+            var tipos = new Dictionary<KeyValuePair<bool, List<object>>, string>();
+            void Tipo(string nombre, params object[] finales) => tipos.Add(new KeyValuePair<bool, List<object>>(true, finales.ToList()), nombre);
+            Tipo("Todos");
+            Tipo("PDF", ".pdf");
+            Tipo("Word", ".doc", ".docx", ".rtf", ".odt");
+            Tipo("Excel", ".xls", ".xlsx", ".csv", ".ods");
+            Tipo("Imagen", ".jpg", ".jpeg", ".png", ".gif", ".bmp", ".tif", ".tiff");
+            Tipo("Texto", ".txt");
+            Tipo("Correo", ".msg", ".eml");
+            Tipo("Comprimido", ".zip", ".rar", ".7z");
+            if (incluirTipoAdjunto)
+            {
+                Tipo("Correos", "Correo");
+                Tipo("Links", "Link", "Link del Historial");
+            }
+            return new FiltroDataTable(texto, campos, tipos, TipoFiltroRapido.ListaTipoArchivo);
         }
     }
 }
