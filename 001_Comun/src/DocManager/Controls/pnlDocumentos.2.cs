@@ -583,6 +583,9 @@ namespace Comun.DocManager.Controls
         private void ColorearFila(GarraNix grid, int rowIndex)
         {
             DataGridViewRow row = grid.Rows[rowIndex];
+            // Mono paints the rows it still holds when a filter has just shortened the list: past its end a row is bound to nothing.
+            if (row.DataBoundItem == null)
+                return;
             string rutaCompleta = ObtenerRuta(((DataRowView)row.DataBoundItem).Row);
 
             DataRow dataRow = ((DataRowView)grid.Rows[rowIndex].DataBoundItem).Row;
