@@ -500,7 +500,7 @@ namespace Comun.Auxiliar
 
         /// <summary>
         /// An idCarpeta of 0 means "use the record's catch-all folder", or 0 if it has none. A
-        /// negative result from BuscarCarpeta means not found, and the folder is then created.
+        /// result of 0 from BuscarCarpeta means not found, and the folder is then created.
         /// </summary>
         private static int ObtenerIdCarpetaRaiz(string instancia, int numEmpresa, int idCarpeta, string nombreCarpeta, int inumexp, int iyear)
         {
@@ -512,7 +512,7 @@ namespace Comun.Auxiliar
 
 
             var idCarpetaBuscado = servicioCarpetasDoc.BuscarCarpeta(instancia, numEmpresa, idCarpeta, nombreCarpeta);
-            if (idCarpetaBuscado < 0)
+            if (idCarpetaBuscado <= 0)
                 idCarpetaBuscado = servicioCarpetasDoc.CrearCarpeta(instancia, numEmpresa, idCarpeta, nombreCarpeta, inumexp, iyear).idcarpeta;
 
             return idCarpetaBuscado;
