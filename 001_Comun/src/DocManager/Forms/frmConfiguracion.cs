@@ -413,6 +413,8 @@ namespace Comun.DocManager.Forms
             mostrarMensajeCorreo = true;
 
             guardarConfiguracion();
+            // The defaults are stored before any viewer was chosen: no change of viewer.
+            visorPredetCambiado = false;
 
         }
 
