@@ -23,6 +23,8 @@ namespace Comun.Tests
         public List<string> Mensajes { get; } = new List<string>();
         public List<Exception> Errores { get; } = new List<Exception>();
         public bool Agotado { get; private set; }
+        /// <summary>The button a message box is answered with, by its text: OK unless the test says otherwise.</summary>
+        public Func<string, DialogResult> Respuesta { get; set; } = texto => DialogResult.OK;
 
         private readonly HashSet<Form> respondidos = new HashSet<Form>();
         private readonly HashSet<Form> vigilados = new HashSet<Form>();
@@ -62,7 +64,8 @@ namespace Comun.Tests
                     if (respondidos.Add(mensaje))
                     {
                         Mensajes.Add((string)mensaje.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(mensaje));
-                        mensaje.BeginInvoke(new Action(() => mensaje.DialogResult = DialogResult.OK));
+                        DialogResult respuesta = Respuesta(Mensajes.Last());
+                        mensaje.BeginInvoke(new Action(() => mensaje.DialogResult = respuesta));
                     }
                     return;
                 }

@@ -127,13 +127,22 @@ namespace Comun.Tests
         /// After an error or a message the user closes the windows from the top one down and the program last, so
         /// that a failed step leaves no window open for the tests that follow.
         /// </summary>
-        private bool Abandonar(Form f)
+        private bool Abandonar(Form f, int mensajes = 0)
         {
-            if (conductor.Errores.Count == 0 && conductor.Mensajes.Count == 0)
+            if (conductor.Errores.Count == 0 && conductor.Mensajes.Count <= mensajes)
                 return false;
             if (f.Enabled && (f != principal || Application.OpenForms.Cast<Form>().All(a => a == principal || !a.Visible)))
                 f.BeginInvoke(new Action(f.Close));
             return true;
+        }
+
+        /// <summary>An invoice of the client made by the program's own service: one line of 100 € with no VAT.</summary>
+        private facturas Facturar()
+        {
+            var factura = new facturas { inumexp = icodcli, iyear = 0, yearfact = DateTime.Today.Year, codsubusu = 1, serie = "", fecha = DateTime.Today, nombrecli = "MARTA GIL", formapago = "EFECTIVO" };
+            var linea = new cuencli { icodcli = icodcli, dfecha = DateTime.Today, stipo = ServicioFacturacion.HONORARIO, sdescripcion = "Consulta", fsalidaseuro = 100m, fsalidas = 16638.6m, unidades = 1, fpreciounitario = 100m };
+            Assert.Equal(Modelo.Servicios.ServicioFacturacion.ModelResult.OK, Modelo.Factorias.Servicios.ServicioFacturacion.crearFacturaCliente(null, 1, factura, new List<cuencli> { linea }, true));
+            return factura;
         }
 
         private DataTable Facturas() => FactoriaConexionSqlServer.ejecutarConsultaLectura(empresa, "SELECT * FROM facturas WHERE inumexp = @inumexp",
@@ -235,9 +244,7 @@ namespace Comun.Tests
         [Fact]
         public void UnCobroSeRegistraContraLaFacturaDesdeElEconomico()
         {
-            var factura = new facturas { inumexp = icodcli, iyear = 0, yearfact = DateTime.Today.Year, codsubusu = 1, serie = "", fecha = DateTime.Today, nombrecli = "MARTA GIL", formapago = "EFECTIVO" };
-            var linea = new cuencli { icodcli = icodcli, dfecha = DateTime.Today, stipo = ServicioFacturacion.HONORARIO, sdescripcion = "Consulta", fsalidaseuro = 100m, fsalidas = 16638.6m, unidades = 1 };
-            Assert.Equal(Modelo.Servicios.ServicioFacturacion.ModelResult.OK, Modelo.Factorias.Servicios.ServicioFacturacion.crearFacturaCliente(null, 1, factura, new List<cuencli> { linea }, true));
+            facturas factura = Facturar();
             bool cobrar = false, prevision = false, cobro = false, cobrada = false, cerrada = false;
 
             conductor.Ejecutar(() => AppContext.AppContext.login(() => principal), f =>
@@ -301,6 +308,125 @@ namespace Comun.Tests
             DataRow cobradaGuardada = Facturas().Rows.Cast<DataRow>().Single();
             Assert.Equal(100m, cobradaGuardada["totalcobros"]);
             Assert.Equal(1, Convert.ToInt32(cobradaGuardada["fracobrada"]));
+        }
+
+        [Fact]
+        public void UnaFacturaSeModificaDesdeElEconomicoYGuardaLosTotalesDeSuLineaCambiada()
+        {
+            // The operator may change an invoice's lines.
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(ObtenerConfiguracion.getConexionTablaComun(null), "UPDATE operador SET siModCue = 1 WHERE operador = @operador",
+                new List<Parametro> { new Parametro(DbType.String, "operador", LoginTests.OPERADOR) });
+            facturas factura = Facturar();
+            bool modificar = false, doble = false, cambiada = false, aceptada = false, cerrada = false;
+            Dictionary<string, string> pie = null;
+            // The invoice has no collection forecasts yet: the program asks whether to fix them now, and the user
+            // answers Cancelar, to do it later.
+            const string AVISO_COBROS = "El total de la factura no coincide con el total de las previsiones de cobro y recibos. Pulse Aceptar si desea modificarlo ahora, Cancelar si desea hacerlo más tarde.";
+            conductor.Respuesta = texto => texto == AVISO_COBROS ? DialogResult.Cancel : DialogResult.OK;
+
+            conductor.Ejecutar(() => AppContext.AppContext.login(() => principal), f =>
+            {
+                if (Abandonar(f, 1))
+                    return;
+                pnlFacturas facturas = IrAFacturas(f);
+                if (facturas != null && !modificar && Rejilla(facturas).Rows.Count == 1)
+                {
+                    modificar = true;
+                    Pulsar(facturas, "btnModificar", Rejilla(facturas));
+                }
+                else if (facturas != null && aceptada && !cerrada && !Application.OpenForms.OfType<frmEditarFactura>().Any())
+                {
+                    cerrada = true;
+                    Cerrar();
+                }
+                else if (f is frmEditarFactura editor && f.Enabled)
+                {
+                    var lineas = (DataGridView)editor.Controls.Find("pnlConceptos", true).Single(p => p.Visible).Controls.Find("grid", true).Single();
+                    if (!doble && lineas.Rows.Count == 1)
+                    {
+                        // The user double-clicks the invoice's line.
+                        doble = true;
+                        editor.BeginInvoke(new Action(() => typeof(DataGridView).GetMethod("OnCellDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                            .Invoke(lineas, new object[] { new DataGridViewCellEventArgs(1, 0) })));
+                    }
+                    else if (cambiada && !aceptada)
+                    {
+                        aceptada = true;
+                        pie = Conductor.Control<Control>(editor, "pnlValores").Controls.Cast<Control>().ToDictionary(c => c.Name.Substring(3), c => c.Controls[0].Text);
+                        conductor.Pulsar(editor, "btnAceptar");
+                    }
+                }
+                else if (f is frmEditarConceptoActu linea && !cambiada)
+                {
+                    // 1 × 100 € with no VAT becomes 3 × 100 € at 21 %.
+                    cambiada = true;
+                    Conductor.Control<MNCampo>(linea, "txtUnidad").CampoNumero.Text = "3";
+                    Conductor.Control<MNCampo>(linea, "cmbPorIva").CampoCombo.SelectedValue = 47700021L;
+                    conductor.Pulsar(linea, "btnAceptar");
+                }
+            });
+
+            Assert.Empty(conductor.Errores);
+            Assert.Equal(new[] { AVISO_COBROS }, conductor.Mensajes);
+            Assert.False(conductor.Agotado);
+            Assert.True(cerrada);
+            Assert.Equal("363,00", pie["Total"]);
+            DataRow guardada = Facturas().Rows.Cast<DataRow>().Single();
+            Assert.Equal(factura.inumfactura, Convert.ToInt32(guardada["inumfactura"]));
+            Assert.Equal(300m, Convert.ToDecimal(guardada["totalderechoseuro"]));
+            Assert.Equal(63m, Convert.ToDecimal(guardada["TotalIvaEuro"]));
+            Assert.Equal(363m, Convert.ToDecimal(guardada["TotalEuro"]));
+        }
+
+        [Fact]
+        public void UnaFacturaDeAbonoSeHaceDesdeElEconomicoYSeAbreConSusTiposDeFacturaYDeRectificacion()
+        {
+            facturas factura = Facturar();
+            bool abono = false, facturar = false, cerrada = false;
+            string tipo = null, rectificacion = null;
+
+            conductor.Ejecutar(() => AppContext.AppContext.login(() => principal), f =>
+            {
+                if (Abandonar(f))
+                    return;
+                pnlFacturas facturas = IrAFacturas(f);
+                if (facturas != null && !abono && Rejilla(facturas).Rows.Count == 1)
+                {
+                    // Opciones > Factura de Abono on the selected invoice.
+                    abono = true;
+                    var menu = (ToolStripMenuItem)typeof(pnlFacturas).GetField("mnuOpcionesFacturaDeAbono", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(facturas);
+                    facturas.BeginInvoke(new Action(() =>
+                    {
+                        Rejilla(facturas).Rows[0].Selected = true;
+                        menu.PerformClick();
+                    }));
+                }
+                else if (f is frmFacturar numero && f.Enabled && !facturar)
+                {
+                    facturar = true;
+                    conductor.Pulsar(numero, "btnAceptar");
+                }
+                else if (f is frmEditarFactura editor && f.Enabled && !cerrada)
+                {
+                    // The accounting tab (the company keeps no PGC ledger, so the editor leaves that tab out) and its
+                    // invoice and rectification types.
+                    cerrada = true;
+                    var contable = (pnlContable)typeof(frmEditarFactura).GetField("pnlContable", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(editor);
+                    tipo = ((MNCampo)contable.Controls.Find("txtTipoFactura", true).Single()).CampoCombo.Text;
+                    rectificacion = ((MNCampo)contable.Controls.Find("txtTipoRectificacion", true).Single()).CampoCombo.Text;
+                    Cerrar();
+                }
+            });
+
+            Assert.Empty(conductor.Errores);
+            Assert.Empty(conductor.Mensajes);
+            Assert.False(conductor.Agotado);
+            Assert.Equal("Factura rectificativa (R4)", tipo);
+            Assert.Equal("Por sustitución", rectificacion);
+            DataRow guardada = Facturas().Rows.Cast<DataRow>().Single(r => r["inumfactabonada"] != DBNull.Value);
+            Assert.Equal(factura.inumfactura, Convert.ToInt32(guardada["inumfactabonada"]));
+            Assert.Equal(FactoriaConexionSqlServer.ejecutarConsultaValorUnico(empresa, "SELECT id FROM tiposfactura WHERE codigo = 'R4'"), guardada["idtipofact"]);
+            Assert.Equal(FactoriaConexionSqlServer.ejecutarConsultaValorUnico(empresa, "SELECT id FROM tiposrectificacion WHERE codigo = 'S'"), guardada["idtiporect"]);
         }
     }
 }
