@@ -48,12 +48,12 @@ namespace Modelo.Configuracion
                 { CamposArticulo.descatalogado, new CampoFicha("descatalogado", "Estado", TipoCampo.combo, 1, orden++) },
                 { CamposArticulo.unidad, new CampoFicha("unidad", "Unidad", TipoCampo.texto, 1, orden++) },
                 { CamposArticulo.ubicacion, new CampoFicha("ubicacion", "Ubicación", TipoCampo.texto, 1, orden++) },
-                { CamposArticulo.preciocoste, new CampoFicha("preciocoste", "Precio de coste", TipoCampo.texto, 1, orden++) },
+                { CamposArticulo.preciocoste, new CampoFicha("preciocoste", "Precio de coste", TipoCampo.money, 1, orden++) },
                 { CamposArticulo.tipomargen, new CampoFicha("tipomargen", "Tipo de margen", TipoCampo.combo, 1, orden++) },
                 { CamposArticulo.pormargen, new CampoFicha("pormargen", "% Margen", TipoCampo.numeroNoEntero, 1, orden++) },
                 { CamposArticulo.iva, new CampoFicha("iva", "% IVA", TipoCampo.numeroNoEntero, 1, orden++) },
-                { CamposArticulo.preciovenSI, new CampoFicha("preciovenSI", "Precio sin IVA", TipoCampo.texto, 1, orden++) },
-                { CamposArticulo.preciovenI, new CampoFicha("preciovenI", "Precio con IVA", TipoCampo.texto, 1, orden++) },
+                { CamposArticulo.preciovenSI, new CampoFicha("preciovenSI", "Precio sin IVA", TipoCampo.money, 1, orden++) },
+                { CamposArticulo.preciovenI, new CampoFicha("preciovenI", "Precio con IVA", TipoCampo.money, 1, orden++) },
             };
         }
 
