@@ -68,8 +68,8 @@ namespace Comun.Articulos.Pestañas
 
         public void GuardarDatos() {
             articulo.ubicacion = Convert.ToString(cboAlmacen.Valor);
-            articulo.stockM = FactoriaConexionSqlServer.getNullableDouble(mnStockMin.CampoNumeroNoEntero.DecimalValueNullable);
-            articulo.stockMax = FactoriaConexionSqlServer.getNullableDouble(mnStockMax.CampoNumeroNoEntero.DecimalValueNullable);
+            articulo.stockM = FactoriaConexionSqlServer.getNullableDouble(mnStockMin.CampoNumeroNoEntero.DoubleValueNullable);
+            articulo.stockMax = FactoriaConexionSqlServer.getNullableDouble(mnStockMax.CampoNumeroNoEntero.DoubleValueNullable);
         }
     }
 }
