@@ -283,7 +283,8 @@ namespace Controles.IxraLix
         {
             establecerColorVariable();
 
-            if (new List<Modelo.Configuracion.Visualizacion.Unidades> { Modelo.Configuracion.Visualizacion.Unidades.BooleanoSiNo, Modelo.Configuracion.Visualizacion.Unidades.SiNo, Modelo.Configuracion.Visualizacion.Unidades.Fecha }.Contains(unidades) == false)
+            // Dinero shows the text as the caller formatted it (an amount with its currency, or a count).
+            if (new List<Modelo.Configuracion.Visualizacion.Unidades> { Modelo.Configuracion.Visualizacion.Unidades.BooleanoSiNo, Modelo.Configuracion.Visualizacion.Unidades.SiNo, Modelo.Configuracion.Visualizacion.Unidades.Fecha, Modelo.Configuracion.Visualizacion.Unidades.Dinero }.Contains(unidades) == false)
                 redondearDecimal();
 
             switch (unidades)

@@ -55,9 +55,9 @@ namespace Modelo.Configuracion
             Numero,
             BooleanoSiNo,
             Porcentual,
+            Dinero,
             Tiempo = Horas,
             numero = Numero,
-            Dinero = Euros,
             Moneda = Euros,
             Entero = Numero
         }
