@@ -412,15 +412,18 @@ namespace Comun.Articulos
         }
 
         /// <summary>
-        /// btnGuardar carries DialogResult.OK, so a click would close the form by itself. When
-        /// saving is refused, DialogResult goes back to None and the window stays open. Only a
-        /// successful save closes it, and it closes with OK, so FormClosing keeps a new record.
+        /// btnGuardar sets no DialogResult of its own (under Mono setting it closes a modal form at
+        /// once, before the save). When saving is refused the window stays open. Only a successful
+        /// save closes it, and it closes with OK, so FormClosing keeps a new record.
         /// </summary>
         private async Task GuardarDatos()
         {
             bool guardar = await GuardarDatosFicha();
             if (guardar)
+            {
+                this.DialogResult = DialogResult.OK;
                 this.Close();
+            }
             else
                 this.DialogResult = DialogResult.None;
         }
