@@ -61,6 +61,9 @@ namespace Controles.IxraLix
                         Panel2Collapsed = true;
                         break;
                     case EPosicionPanel2.Expandido:
+                        Panel1Collapsed = false;
+                        Panel2Collapsed = false;
+                        break;
                     case EPosicionPanel2.Panel2:
                         Panel1Collapsed = true;
                         break;
