@@ -475,6 +475,7 @@ namespace Controles
 						((MNAutoCompleteTextbox)Controls[1]).MaxLength = _maxLength;
 						break;
 					case Modelo.Configuracion.Visualizacion.TipoCampo.Etiqueta_Texto:
+					case Modelo.Configuracion.Visualizacion.TipoCampo.IBAN:
 						((ColorMaskedTextBox)Controls[1]).MaxLength = _maxLength;
 						break;
 					case Modelo.Configuracion.Visualizacion.TipoCampo.Numero_entero:
@@ -533,6 +534,7 @@ namespace Controles
 					case Modelo.Configuracion.Visualizacion.TipoCampo.TextoGrande:
 						return CampoTextoGrande.Text;
 					case Modelo.Configuracion.Visualizacion.TipoCampo.Etiqueta_Texto:
+					case Modelo.Configuracion.Visualizacion.TipoCampo.IBAN:
 						return CampoMask.Text;
 					case Modelo.Configuracion.Visualizacion.TipoCampo.ComboSeleccionMultiple:
 						return CampoComboSeleccionMultiple.Text;
@@ -584,6 +586,7 @@ namespace Controles
 						CampoTextoGrande.Text = (value ?? string.Empty).ToString();
 						break;
 					case Modelo.Configuracion.Visualizacion.TipoCampo.Etiqueta_Texto:
+					case Modelo.Configuracion.Visualizacion.TipoCampo.IBAN:
 						CampoMask.Text = (value ?? string.Empty).ToString();
 						break;
 					case Modelo.Configuracion.Visualizacion.TipoCampo.ComboSeleccionMultiple:
@@ -746,6 +749,7 @@ namespace Controles
 						CampoTextoGrande.BackColor = this.BackColor;
 						break;
 					case Modelo.Configuracion.Visualizacion.TipoCampo.Etiqueta_Texto:
+					case Modelo.Configuracion.Visualizacion.TipoCampo.IBAN:
 						CampoMask.ReadOnly = value;
 						CampoMask.BackColor = this.BackColor;
 						break;
@@ -1027,6 +1031,7 @@ namespace Controles
 					ctrl = textbox;
 					break;
 				case Modelo.Configuracion.Visualizacion.TipoCampo.Etiqueta_Texto:
+				case Modelo.Configuracion.Visualizacion.TipoCampo.IBAN:
 					ColorMaskedTextBox maskedtextbox = new ColorMaskedTextBox()
 					{
 						BorderColor = Color.LightGray,
@@ -1190,6 +1195,7 @@ namespace Controles
 					CampoTextoGrande.BorderStyle = enEdicion ? BorderStyle.FixedSingle : BorderStyle.None;
 					break;
 				case Modelo.Configuracion.Visualizacion.TipoCampo.Etiqueta_Texto:
+				case Modelo.Configuracion.Visualizacion.TipoCampo.IBAN:
 					CampoMask.BorderColor = Color.Transparent;
 					CampoMask.BorderStyle = enEdicion ? BorderStyle.FixedSingle : BorderStyle.None;
 					break;
@@ -1237,6 +1243,7 @@ namespace Controles
 					CampoTextoGrande.BackColor = sombreado;
 					break;
 				case Modelo.Configuracion.Visualizacion.TipoCampo.Etiqueta_Texto:
+				case Modelo.Configuracion.Visualizacion.TipoCampo.IBAN:
 					CampoMask.BackColor = sombreado;
 					break;
 				case Modelo.Configuracion.Visualizacion.TipoCampo.Numero_entero:
@@ -1274,6 +1281,7 @@ namespace Controles
 					CampoFecha.Properties.PasswordChar = 'x';
 					break;
 				case Modelo.Configuracion.Visualizacion.TipoCampo.Etiqueta_Texto:
+				case Modelo.Configuracion.Visualizacion.TipoCampo.IBAN:
 					CampoMask.PasswordChar = 'x';
 					break;
 				case Modelo.Configuracion.Visualizacion.TipoCampo.Numero_entero:

@@ -350,7 +350,7 @@ namespace Comun.Juridico
             this.mnCCCuentaBancaria.Size = new System.Drawing.Size(298, 46);
             this.mnCCCuentaBancaria.SoloLectura = false;
             this.mnCCCuentaBancaria.TabIndex = 8;
-            this.mnCCCuentaBancaria.Tipo = Modelo.Configuracion.Visualizacion.TipoCampo.texto;
+            this.mnCCCuentaBancaria.Tipo = Modelo.Configuracion.Visualizacion.TipoCampo.IBAN;
             this.mnCCCuentaBancaria.Valor = "";
             // 
             // mnColegiado
@@ -804,7 +804,7 @@ namespace Comun.Juridico
             this.mnCCCInm.Size = new System.Drawing.Size(279, 46);
             this.mnCCCInm.SoloLectura = false;
             this.mnCCCInm.TabIndex = 10;
-            this.mnCCCInm.Tipo = Modelo.Configuracion.Visualizacion.TipoCampo.texto;
+            this.mnCCCInm.Tipo = Modelo.Configuracion.Visualizacion.TipoCampo.IBAN;
             this.mnCCCInm.Valor = "";
             this.mnCCCInm.Visible = false;
             // 

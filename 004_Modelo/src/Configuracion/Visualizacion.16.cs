@@ -101,6 +101,7 @@ namespace Modelo.Configuracion
             Separador = 19,
             DecimalNoEntero = 20,
             EnteroPositivo = 21,
+            IBAN = 22,
             Texto = texto,
             Cryptochars = contrasena,
             URL = url,
