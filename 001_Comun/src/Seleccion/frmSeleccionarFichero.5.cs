@@ -57,10 +57,10 @@ namespace Comun.Seleccion
 
             if ((seleccionMultiple && listaSeleccionados.Count > 0) || (!seleccionMultiple && gridFicheros.SelectedRows.Count >= 1))
             {
-                this.DialogResult = System.Windows.Forms.DialogResult.OK;
                 // The returned ID comes from the highlighted row, not from the checked list, even
                 // in multiple selection.
                 idSeleccionado = Convert.ToInt32(gridFicheros.SelectedRows[0].Cells[clave].Value);
+                this.DialogResult = System.Windows.Forms.DialogResult.OK;
                 this.Close();
             }
 
