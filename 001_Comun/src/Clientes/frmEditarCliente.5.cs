@@ -169,10 +169,10 @@ namespace Comun.Clientes
         private void btnPoder_Click(object sender, EventArgs e)
         {
             Comun.Seleccion.frmSeleccionarFichero frm = new Comun.Seleccion.frmSeleccionarFichero(contexto,
-                Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Clientes,
+                Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Poderes,
                 false, icodcli);
             frm.tipoVista = Juridico.AuxiliarJuridico.TipoVista.SoloRejilla;
-            frm.TipoFicheroQueHaceLaPeticion = Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Poderes;
+            frm.TipoFicheroQueHaceLaPeticion = Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Clientes;
             frm.ShowDialog();
 
             // The documentation grid is only reloaded if that tab is the one currently shown.

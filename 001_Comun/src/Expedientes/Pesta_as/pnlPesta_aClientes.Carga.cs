@@ -368,9 +368,9 @@ namespace Comun.Expedientes.Pestañas
         {
             int icod = getIcodcliSeleccionado();
             if (icod < 0) return;
-            Comun.Seleccion.frmSeleccionarFichero frm = new Comun.Seleccion.frmSeleccionarFichero(contexto, ServicioFicheros.TipoFichero.Clientes, false, icod);
+            Comun.Seleccion.frmSeleccionarFichero frm = new Comun.Seleccion.frmSeleccionarFichero(contexto, ServicioFicheros.TipoFichero.Poderes, false, icod);
             frm.tipoVista = Juridico.AuxiliarJuridico.TipoVista.SoloRejilla;
-            frm.TipoFicheroQueHaceLaPeticion = ServicioFicheros.TipoFichero.Poderes;
+            frm.TipoFicheroQueHaceLaPeticion = ServicioFicheros.TipoFichero.Clientes;
             frm.ShowDialog();
         }
 
