@@ -248,9 +248,8 @@ namespace Comun.Expedientes.Formularios
                 }
             }
 
-            // Guardar has DialogResult.OK, so the dialog closes after a click unless Alta sets
-            // DialogResult back to None; every path that leaves creo false keeps the form open for
-            // correction.
+            // Guardar sets no DialogResult of its own: the dialog closes with OK once the case is
+            // made; every path that leaves creo false keeps the form open for correction.
             if (creo)
             {
                 if(GuardarDatos){
@@ -291,6 +290,7 @@ namespace Comun.Expedientes.Formularios
                 numexpedien = (int) expediente.expediente;
                 numtipoexp = expediente.itipoexp;
                 dfechaaltaexp = expediente.dfechaalta;
+                DialogResult = DialogResult.OK;
             }
             else DialogResult = DialogResult.None;
         }
