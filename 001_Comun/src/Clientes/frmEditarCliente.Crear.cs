@@ -23,6 +23,9 @@ namespace Comun.Clientes
                 MessageBoxHelper.ShowWarning("No se encuentra la ficha.");
                 return null;
             }
+            // Controlamos seguridad de acceso al cliente, como al abrir un expediente
+            if (!Comun.Seguridad.AuxNivelesPrivacidad.TengoPermiso(contexto.instancia, contexto.numEmpresa, contexto.operador, cliente, true))
+                return null;
 
             return new frmEditarCliente(contexto, cliente);
         }
