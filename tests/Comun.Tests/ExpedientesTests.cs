@@ -9,6 +9,9 @@ using Comun.DocManager;
 using Comun.Expedientes;
 using Comun.Clientes;
 using Comun.Expedientes.Formularios;
+using Comun.Juridico;
+using Comun.Poderes;
+using Comun.Seleccion;
 using Controles;
 using Modelo.Configuracion;
 using Modelo.DAOs.Factorias;
@@ -23,7 +26,9 @@ namespace Comun.Tests
     /// AbrirFichasNet.abrirFichaExpediente opens the seeded case file, its description is changed in the field
     /// and the form's Guardar stores it. A new case file with a second client as a party: the main window's
     /// selector makes it (Altas) for a client picked in its own selector, the case file's Clientes tab adds the
-    /// second client, and each client's Expedientes tab then lists the case file.
+    /// second client, and each client's Expedientes tab then lists the case file. A court made from the case
+    /// file's Juzgados tab (the courts' selector, its Alta) and chosen in that selector; a power of attorney made
+    /// from the client's file (Poderes, its Alta).
     /// </summary>
     [Collection("SqlServer")]
     public class ExpedientesTests
@@ -253,6 +258,163 @@ namespace Comun.Tests
             Assert.Equal(new[] { "Marta Sanz", "Jorge Peña Ruiz" }, partes);
             Assert.Contains(numero.ToString(), expedientesDe[ICODCLI]);
             Assert.Contains(numero.ToString(), expedientesDe[ICODCLI_PARTE]);
+        }
+
+        [Fact]
+        public void UnJuzgadoHechoEnSuFichaSeEligeEnElSelectorYSeListaEnElExpediente()
+        {
+            const string NOMBRE = "Juzgado de Primera Instancia nº 3 de Vigo", IBAN = "ES9121000418450200051332";
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(ObtenerConfiguracion.getConexionEmpresa(null, 1), "DELETE FROM expjuzga WHERE numexp = @inumexp AND iyear = @iyear",
+                new List<Parametro> { new Parametro(DbType.Int32, "inumexp", INUMEXP), new Parametro(DbType.Int32, "iyear", IYEAR) });
+            var conductor = new Conductor();
+            bool enviado = false, abierto = false, camposVisibles = false;
+            int paso = 0;
+            List<string> listados = null;
+
+            conductor.Ejecutar(() => AppContext.AppContext.login(() => new frmPrincipal()), f =>
+            {
+                if (f is frmLoginWelleTo login && !enviado)
+                {
+                    enviado = true;
+                    LoginTests.Entrar(conductor, login, LoginTests.OPERADOR, LoginTests.CLAVE);
+                    return;
+                }
+                if (f is frmPrincipal && !abierto)
+                {
+                    abierto = true;
+                    f.BeginInvoke(new Action(() => AbrirFichasNet.abrirFichaExpediente(AppContext.AppContext.ContextoUsu, INUMEXP, IYEAR)));
+                    return;
+                }
+                if (!f.Enabled)
+                    return;
+                var juzgado = f as frmEditarJuridico;
+                switch (paso)
+                {
+                    // The case file's Juzgados tab: Altas opens the courts' selector, whose Alta opens the court's form.
+                    case 0 when f is frmEditarExpediente ficha && ficha.Initialized():
+                        Pestaña(ficha, "pgJuzgados");
+                        Control pestaña = ficha.Controls.Find("pnlPestañaJuzgados", true).Single();
+                        conductor.Pulsar(pestaña.Controls.Find("btnAltas", true).Concat(pestaña.Controls.Find("btnAltas2", true)).OfType<Button>().Single(b => b.Visible));
+                        paso++;
+                        break;
+                    case 1 when f is frmSeleccionarFichero seleccion:
+                        conductor.Pulsar(seleccion, "btnAlta");
+                        paso++;
+                        break;
+                    // A code that is no number is refused and the form stays open; with a number the court is stored.
+                    case 2 when juzgado != null:
+                        camposVisibles = Conductor.Control<MNCampo>(juzgado, "mnNombre").Visible;
+                        Conductor.Control<MNCampo>(juzgado, "mnNombre").Valor = NOMBRE;
+                        Conductor.Control<MNCampo>(juzgado, "mnNIF").Valor = "12a";
+                        Conductor.Control<MNCampo>(juzgado, "mnTlf1").Valor = "986817800";
+                        Conductor.Control<MNCampo>(juzgado, "mnCCCuentaBancaria").Valor = IBAN;
+                        conductor.Pulsar(juzgado, "btnAceptar");
+                        paso++;
+                        break;
+                    case 3 when juzgado != null && conductor.Mensajes.Count == 1:
+                        Conductor.Control<MNCampo>(juzgado, "mnNIF").Valor = "12";
+                        conductor.Pulsar(juzgado, "btnAceptar");
+                        paso++;
+                        break;
+                    // Back in the selector, on the new court: Seleccionar links it to the case file.
+                    case 4 when f is frmSeleccionarFichero seleccion:
+                        conductor.Pulsar(seleccion, "btnAceptar");
+                        paso++;
+                        break;
+                    case 5 when f is frmEditarExpediente ficha && !Application.OpenForms.OfType<frmSeleccionarFichero>().Any():
+                        listados = Filas(ficha.Controls.Find("pnlPestañaJuzgados", true).Single(), "juzgado");
+                        conductor.Pulsar(ficha, "btnCancelar");
+                        paso++;
+                        break;
+                    case 6 when f is frmPrincipal && !Application.OpenForms.OfType<frmEditarExpediente>().Any():
+                        f.BeginInvoke(new Action(f.Close));
+                        paso++;
+                        break;
+                }
+            });
+
+            Assert.All(conductor.Errores, e => Assert.Contains("Shell32", Assert.IsType<DllNotFoundException>(e).Message));
+            Assert.Equal(new[] { "El código del juzgado no tiene un número válido" }, conductor.Mensajes);
+            Assert.False(conductor.Agotado);
+            Assert.True(camposVisibles);
+            Assert.Equal(new[] { NOMBRE }, listados);
+            DataTable vinculados = Modelo.Factorias.Servicios.ServicioJuzgados.obtenerJuzgadosExpediente(null, 1, INUMEXP, IYEAR);
+            Modelo.Entidades.juzgado guardado = Modelo.Factorias.Servicios.ServicioJuzgados.buscarJuzgado(null, 1, Convert.ToInt32(vinculados.Rows.Cast<DataRow>().Single()["codjuzga"]));
+            Assert.Equal(NOMBRE, guardado.juzgado1);
+            Assert.Equal(12, guardado.codigo);
+            Assert.Equal("986817800", guardado.telefono);
+            Assert.Equal(IBAN, guardado.cuentabanco);
+        }
+
+        [Fact]
+        public void UnPoderDadoDeAltaDesdeLaFichaDelClienteSeGuardaYSeLista()
+        {
+            var conductor = new Conductor();
+            bool enviado = false, abierto = false;
+            int paso = 0;
+            List<string> listados = null;
+
+            conductor.Ejecutar(() => AppContext.AppContext.login(() => new frmPrincipal()), f =>
+            {
+                if (f is frmLoginWelleTo login && !enviado)
+                {
+                    enviado = true;
+                    LoginTests.Entrar(conductor, login, LoginTests.OPERADOR, LoginTests.CLAVE);
+                    return;
+                }
+                if (f is frmPrincipal && !abierto)
+                {
+                    abierto = true;
+                    f.BeginInvoke(new Action(() => AbrirFichasNet.abrirFichaCliente(AppContext.AppContext.ContextoUsu, ICODCLI)));
+                    return;
+                }
+                if (!f.Enabled)
+                    return;
+                switch (paso)
+                {
+                    // The client's Poderes lists the client's powers; Alta numbers a new one and opens it.
+                    case 0 when f is frmEditarCliente cliente && cliente.Initialized():
+                        conductor.Pulsar(cliente, "btnPoder");
+                        paso++;
+                        break;
+                    case 1 when f is frmSeleccionarFichero seleccion:
+                        conductor.Pulsar(seleccion, "btnAlta");
+                        paso++;
+                        break;
+                    case 2 when f is frmAltaPoder alta:
+                        conductor.Pulsar(alta, "btnAceptar");
+                        paso++;
+                        break;
+                    case 3 when f is frmEditarPoder poder && poder.Initialized():
+                        Conductor.Control<MNCampo>(poder, "mnNotario").Valor = "Notaría Castro Ledo";
+                        Conductor.Control<MNCampo>(poder, "mnProtocolo").Valor = 845;
+                        conductor.Pulsar(poder, "btnAceptar");
+                        paso++;
+                        break;
+                    case 4 when f is frmSeleccionarFichero seleccion:
+                        listados = Conductor.Control<DataGridView>(seleccion, "gridFicheros").Rows.Cast<DataGridViewRow>()
+                            .Select(r => r.Cells["codigo"].Value + " " + r.Cells["cliente"].Value + " " + r.Cells["snotario"].Value).ToList();
+                        conductor.Pulsar(seleccion, "btnSalir");
+                        paso++;
+                        break;
+                    case 5 when f is frmEditarCliente cliente:
+                        conductor.Pulsar(cliente, "btnCancelar");
+                        paso++;
+                        break;
+                    case 6 when f is frmPrincipal && !Application.OpenForms.OfType<frmEditarCliente>().Any():
+                        f.BeginInvoke(new Action(f.Close));
+                        paso++;
+                        break;
+                }
+            });
+
+            Assert.All(conductor.Errores, e => Assert.Contains("Shell32", Assert.IsType<DllNotFoundException>(e).Message));
+            Assert.Empty(conductor.Mensajes);
+            Assert.False(conductor.Agotado);
+            DataRow poderGuardado = Modelo.Factorias.Servicios.ServicioPoderes.obtenerPoderesDeUnCliente(null, 1, ICODCLI).Rows.Cast<DataRow>().Single();
+            Assert.Equal("Notaría Castro Ledo", poderGuardado["snotario"]);
+            Assert.Equal(845, Convert.ToInt32(poderGuardado["numproto"]));
+            Assert.Equal(new[] { poderGuardado["codigo"] + " Marta Sanz Notaría Castro Ledo" }, listados);
         }
     }
 }
