@@ -250,10 +250,8 @@ namespace Comun.Tests
             // Under Mono the capture folder's default, the Windows Pictures known folder, is asked of Shell32,
             // which Linux lacks: that one Windows-only call fails, and nothing else.
             Assert.All(conductor.Errores, e => Assert.Contains("Shell32", Assert.IsType<DllNotFoundException>(e).Message));
-            // Under Mono a modal form's DialogResult, set by its Guardar button, raises the form's closing at once,
-            // before the button's own save: the new case file asks whether to leave unsaved, the answer keeps it
-            // open, and the save then closes it.
-            Assert.Equal(new[] { "No se guardarán los cambios realizados. ¿Desea salir? " }, conductor.Mensajes);
+            // Guardar saves and closes the new case file without asking whether to leave unsaved.
+            Assert.Empty(conductor.Mensajes);
             Assert.False(conductor.Agotado);
             Assert.Equal(new[] { "Marta Sanz", "Jorge Peña Ruiz" }, partes);
             Assert.Contains(numero.ToString(), expedientesDe[ICODCLI]);

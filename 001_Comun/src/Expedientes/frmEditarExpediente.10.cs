@@ -174,9 +174,13 @@ namespace Comun.Expedientes
                 }
                 ControlarCierreExpedientePorValorPerso(expediente);
 
-                // With cerrarventana false, the window stays open after a successful save.
+                // With cerrarventana false, the window stays open after a successful save. Guardar sets no
+                // DialogResult of its own (under Mono it closes a modal form at once, before the save): OK is set here.
                 if (cerrarventana)
+                {
+                    DialogResult = DialogResult.OK;
                     Close();
+                }
             }
 
         }
