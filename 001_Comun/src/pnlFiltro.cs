@@ -813,9 +813,9 @@ namespace Comun
                 else if (EsFiltroClaveValorMultiple(filtro))
                 {
                     // An entry with no values ("Todos") adds nothing.
-                    if (!cmbFiltroClaveValor.InvokeRequired && ((ComboBox)cmbFiltroClaveValor.CampoCombo).SelectedIndex > -1 && ComboFiltroValorMultiple().Value?.Count > 0)
+                    KeyValuePair<bool, List<object>> item;
+                    if (!cmbFiltroClaveValor.InvokeRequired && ((ComboBox)cmbFiltroClaveValor.CampoCombo).SelectedIndex > -1 && (item = ComboFiltroValorMultiple()).Value?.Count > 0)
                     {
-                        KeyValuePair<bool, List<object>> item = ComboFiltroValorMultiple();
                         // The multiple-value condition is wrapped in parentheses so that later "
                         // AND ..." parts apply to all of it: each value of the entry is matched
                         // at the end of the fields (DiccionarioMultiple).
@@ -934,10 +934,6 @@ namespace Comun
         }
 
         /// <summary>
-        /// The key-value combo items are KeyValuePair&lt;object, string&gt;, and the key is the
-        /// filter value.
-        /// </summary>
-        /// <summary>
         /// Filters whose value is one key of their list (DiccionarioClaveValor): the key-value
         /// ones and the lists (Lista), such as the document manager's origins and folders.
         /// </summary>
@@ -955,6 +951,10 @@ namespace Comun
             return filtro.Tipo == TipoFiltroRapido.VALORCLAVEMULTIPLE || filtro.Tipo == TipoFiltroRapido.ListaTipoArchivo;
         }
 
+        /// <summary>
+        /// The key-value combo items are KeyValuePair&lt;object, string&gt;, and the key is the
+        /// filter value.
+        /// </summary>
         private object ComboFiltroValor()
         {
             if (((ComboBox)cmbFiltroClaveValor.CampoCombo).SelectedIndex > -1)
