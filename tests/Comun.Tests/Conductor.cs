@@ -51,11 +51,17 @@ namespace Comun.Tests
                 List<Form> abiertos = Application.OpenForms.Cast<Form>().ToList();
                 if (DateTime.Now > limite)
                 {
+                    // Past the limit the loops are ended from the innermost out, whatever the forms do. Close does not serve: Mono
+                    // ignores it on a form that a modal dialog disables, a closing handler may cancel it, and the ApplicationContext's
+                    // ExitThread posts no quit from inside a modal loop. A modal form hidden ends its loop (its closing events come
+                    // after, and a message box that they show is hidden on a later tick); with no modal form left the forms are
+                    // disposed, which ends Application.Run's loop as the main form's close does.
                     Agotado = true;
-                    reloj.Stop();
-                    foreach (Form f in abiertos)
-                        f.BeginInvoke(new Action(f.Close));
-                    Comun.AppContext.AppContext.context?.ExitThread();
+                    Form modal = abiertos.LastOrDefault(f => f.Modal && f.Visible);
+                    if (modal != null)
+                        modal.Hide();
+                    else
+                        abiertos.ForEach(f => f.Dispose());
                     return;
                 }
                 Form mensaje = abiertos.FirstOrDefault(f => f.GetType().FullName == TIPO_MENSAJE && f.Visible);
