@@ -157,7 +157,7 @@ namespace Comun.Tests
                 FactoriaConexionSqlServer.ejecutarConsultaEscritura(ObtenerConfiguracion.getConexionEmpresa(null, 1), "INSERT INTO clientes (icodcli, snombrecli, tipobd) VALUES (@icodcli, @snombrecli, 0)",
                     new List<Parametro> { new Parametro(DbType.Int32, "icodcli", ICODCLI), new Parametro(DbType.String, "snombrecli", "ANDRÉS GIL") });
             var conductor = new Conductor();
-            bool enviado = false, alta = false, elegir = false, filtrado = false, elegida = false, aceptada = false;
+            bool enviado = false, alta = false, filtrado = false, elegida = false, aceptada = false;
             frmAgenda agenda = null;
             SchedulerControl planificador = null;
 
@@ -178,11 +178,9 @@ namespace Comun.Tests
                     ToolStripItem completa = Conductor.Control<Controles.IxraLix.MNSplitButton>(agenda, "btnAlta").SplitMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == "Completa");
                     agenda.BeginInvoke(new Action(completa.PerformClick));
                 }
-                else if (f is frmEditarActuacion editor && f.Enabled && !elegir)
-                {
-                    elegir = true;
+                // A click that the editor takes before it is ready is lost: "..." is clicked again on each tick until the selector opens.
+                else if (f is frmEditarActuacion editor && f.Enabled && !filtrado)
                     conductor.Pulsar(editor, "btnSeleccionarDueño");
-                }
                 else if (f is frmSeleccionarFicha seleccion && f.Enabled && !filtrado)
                 {
                     filtrado = true;
