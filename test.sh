@@ -10,8 +10,11 @@ out=$(mktemp -d)
 for dll in tests/*/bin/Debug/net48/*.Tests.dll; do
   name=$(basename "$dll" .dll)
   # Xvfb now and then refuses the first connection ("Could not open display"): run that project again.
+  # A project that has not finished in 30 minutes (Comun.Tests takes about 4) is ended, Xvfb and all, and leaves no
+  # result file, so it counts as failed.
   for try in 1 2; do
-    LANG=es_ES.ISO-8859-1 xvfb-run -a mono "$runner" "$dll" -noappdomain -parallel none -xml "$out/$name.xml" 2>&1 | tee "$out/$name.log"
+    LANG=es_ES.ISO-8859-1 timeout -k 60 1800 xvfb-run -a mono "$runner" "$dll" -noappdomain -parallel none -xml "$out/$name.xml" 2>&1 | tee "$out/$name.log"
+    case ${PIPESTATUS[0]} in 124 | 137) echo "$name did not finish within 30 minutes" ;; esac
     grep -q "Could not open display" "$out/$name.log" || break
   done
 done
