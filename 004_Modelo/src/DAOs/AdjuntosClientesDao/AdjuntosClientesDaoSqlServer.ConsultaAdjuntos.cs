@@ -23,7 +23,7 @@ namespace Modelo.DAOs.AdjuntosClientesDao
         /// <summary>
         /// Consulta (sin parámetros propios) con los adjuntos de los orígenes indicados unidos por UNION ALL.
         /// Los valores van como parámetros con los nombres de nombreParametros; con estandarizarCampos las
-        /// columnas son CAMPOS_ADJUNTOS, si no las fechas, líneas y nombre toman los nombres de aliasCampos.
+        /// columnas son CAMPOS_ADJUNTOS, si no las fechas, líneas y nombre toman los nombres de aliasCampos; tras ellas, idcarpeta y nombreCarpeta.
         /// Todo incluye todos los orígenes sin filtrar por cliente ni expediente. obtenerEsSQLite, reservado1
         /// y reservado2 no cambian la consulta.
         /// </summary>
@@ -141,9 +141,14 @@ namespace Modelo.DAOs.AdjuntosClientesDao
                     AliasCamposConsultaAdjuntos.LINEADCTO, AliasCamposConsultaAdjuntos.NOMBRECARTA);
             }
 
-            private static string rama(string[] valores, string[] nombres, string desde, List<string> condiciones, string filtrosTexto)
+            /// <summary>
+            /// Tras los campos van la carpeta del documento (idcarpeta, la columna de su tabla o NULL) y su nombre
+            /// (nombreCarpeta, 'Sin Archivar' sin carpeta), que leen la columna Carpeta y la búsqueda Carpetas del manager.
+            /// </summary>
+            private static string rama(string[] valores, string[] nombres, string desde, List<string> condiciones, string filtrosTexto, string idcarpeta = NULO_INT)
             {
-                string campos = string.Join(", ", valores.Select((v, i) => v.TrimEnd().EndsWith(" as origen") ? v.Trim() : v + " AS [" + nombres[i] + "]"));
+                string campos = string.Join(", ", valores.Select((v, i) => v.TrimEnd().EndsWith(" as origen") ? v.Trim() : v + " AS [" + nombres[i] + "]"))
+                    + ", " + idcarpeta + " AS [idcarpeta], ISNULL((SELECT K.nombre FROM carpetasDoc K WHERE K.idcarpeta = " + idcarpeta + "), 'Sin Archivar') AS [nombreCarpeta]";
                 string sql = "SELECT " + campos;
                 if (desde != null)
                     sql += " FROM " + desde;
@@ -240,7 +245,7 @@ namespace Modelo.DAOs.AdjuntosClientesDao
                     donde = condiciones(clienteSiProcede("C.icodcli"));
 
                 string texto = formatear(filtros.filtroAdjuntosClientes, "C") + " " + (filtros.filtroSubidoPorCliente ?? string.Empty) + formatear(filtros.filtroCliPublicado, "C");
-                return rama(valores, campos, "cliadjun C", donde, texto.Trim());
+                return rama(valores, campos, "cliadjun C", donde, texto.Trim(), "C.idcarpeta");
             }
 
             private string historialClienteAdjuntos()
@@ -253,7 +258,7 @@ namespace Modelo.DAOs.AdjuntosClientesDao
                     filtros.filtrarPorActuacion ? "c.dfechaactuacion = " + par(p.FechaActuacion) + " AND c.lineaactu = " + par(p.Linea) : null,
                     condicionUsuarios("s"));
                 return rama(valores, campos, "cliimage c LEFT JOIN segcli s ON s.icodcli = c.icodcli AND s.dfechaact = c.dfechaactuacion AND s.linea = c.lineaactu",
-                    donde, formatear(filtros.filtroCliPublicado, "c"));
+                    donde, formatear(filtros.filtroCliPublicado, "c"), "c.idcarpeta");
             }
 
             private string historialClienteDocumentos()
@@ -266,7 +271,7 @@ namespace Modelo.DAOs.AdjuntosClientesDao
                     filtros.filtrarPorActuacion ? "c.fechaactuacion = " + par(p.FechaActuacion) + " AND c.linea = " + par(p.Linea) : null,
                     condicionUsuarios("s"));
                 return rama(valores, campos, "clidcto c LEFT JOIN segcli s ON s.icodcli = c.icodcli AND s.dfechaact = c.fechaactuacion AND s.linea = c.linea",
-                    donde, formatear(filtros.filtroCliPublicado, "c"));
+                    donde, formatear(filtros.filtroCliPublicado, "c"), "c.idcarpeta");
             }
 
             private string condicionOportunidad()
@@ -369,7 +374,7 @@ namespace Modelo.DAOs.AdjuntosClientesDao
                     donde = condiciones(condicionExpediente("E"), filtros.filtrarPorFase ? "E.idfaseseg = " + par(p.IdFaseSeg) : null);
 
                 string texto = formatear(filtros.filtroAdjuntosExp, "E") + formatear(filtros.filtroExpPublicado, "E", "X");
-                return rama(valores, campos, desdeExpediente("expadjun", "E", null), donde, texto);
+                return rama(valores, campos, desdeExpediente("expadjun", "E", null), donde, texto, "E.idcarpeta");
             }
 
             private string historialExpedienteAdjuntos(bool porFase)
@@ -383,7 +388,7 @@ namespace Modelo.DAOs.AdjuntosClientesDao
                     !porFase && filtros.filtrarPorActuacion ? "e.dfechaactuacion = " + par(p.FechaActuacion) + " AND e.lineaactu = " + par(p.Linea) : null,
                     condicionUsuarios("s"));
                 string joins = " LEFT JOIN segexp s ON s.inumexp = e.inumexp AND s.iyear = e.iyear AND s.dfechaact = e.dfechaactuacion AND s.linea = e.lineaactu";
-                return rama(valores, campos, desdeExpediente("expimage", "e", joins), donde, formatear(filtros.filtroExpPublicado, "e", "X"));
+                return rama(valores, campos, desdeExpediente("expimage", "e", joins), donde, formatear(filtros.filtroExpPublicado, "e", "X"), "e.idcarpeta");
             }
 
             private string historialExpedienteDocumentos()
@@ -396,7 +401,7 @@ namespace Modelo.DAOs.AdjuntosClientesDao
                     filtros.filtrarPorActuacion ? "e.fechaactuacion = " + par(p.FechaActuacion) + " AND e.linea = " + par(p.Linea) : null,
                     condicionUsuarios("s"));
                 string joins = " LEFT JOIN segexp s ON s.inumexp = e.inumexp AND s.iyear = e.iyear AND s.dfechaact = e.fechaactuacion AND s.linea = e.linea";
-                return rama(valores, campos, desdeExpediente("expedcto", "e", joins), donde, formatear(filtros.filtroExpPublicado, "e", "X"));
+                return rama(valores, campos, desdeExpediente("expedcto", "e", joins), donde, formatear(filtros.filtroExpPublicado, "e", "X"), "e.idcarpeta");
             }
 
             private string[] valoresDocs(string origen)
@@ -420,7 +425,7 @@ namespace Modelo.DAOs.AdjuntosClientesDao
                         : string.Format("D.inumexp = {0} AND D.iyear = {1}", par(p.iNumExp), par(p.iYear));
                 List<string> donde = condiciones(filtros.filtrarDocPorCliente ? "D.icodcli = " + par(p.iCodCli) : null, porExpediente,
                     filtros.filtrarDocPorTipoEntidad ? "D.tipoEntidad LIKE " + par(p.TipoEntidadDoc) : null);
-                return rama(valoresDocs("CASE WHEN D.tipoEntidad LIKE 'clientes' THEN 'Adj.' ELSE 'Doc.' END"), camposDocs(), "docs D", donde, null);
+                return rama(valoresDocs("CASE WHEN D.tipoEntidad LIKE 'clientes' THEN 'Adj.' ELSE 'Doc.' END"), camposDocs(), "docs D", donde, null, "D.idcarpeta");
             }
 
             private string docsMN()
@@ -432,7 +437,7 @@ namespace Modelo.DAOs.AdjuntosClientesDao
                     condicion = condicionExpediente("D");
                 else
                     condicion = clienteSiProcede("D.icodcli");
-                return rama(valoresDocs("'" + OrigenesAdjuntos.DocumentoMN + "'"), camposDocs(), "docs D", condiciones(condicion), null);
+                return rama(valoresDocs("'" + OrigenesAdjuntos.DocumentoMN + "'"), camposDocs(), "docs D", condiciones(condicion), null, "D.idcarpeta");
             }
         }
     }
