@@ -499,21 +499,24 @@ namespace Comun.Auxiliar
 
 
         /// <summary>
-        /// An idCarpeta of 0 means "use the record's catch-all folder", or 0 if it has none. A
-        /// result of 0 from BuscarCarpeta means not found, and the folder is then created.
+        /// An idCarpeta of 0 means the record's master folder ("Todos"), made first when the record
+        /// has none yet (as AuxCarpetasDoc.ObtenerIDCarpeta makes it): a folder made at the root would
+        /// itself be taken as the master. A result of 0 from BuscarCarpeta means not found, and the
+        /// folder is then created.
         /// </summary>
         private static int ObtenerIdCarpetaRaiz(string instancia, int numEmpresa, int idCarpeta, string nombreCarpeta, int inumexp, int iyear)
         {
-            // Client records have a negative iyear, and the lookup receives year 0 for them.
+            // Client records have a negative iyear; their folders are kept and looked up with year 0.
             var year = iyear >= 0 ? iyear : 0;
 
             if (idCarpeta == 0)
-                idCarpeta = servicioCarpetasDoc.devolverCarpetaTodos(instancia, numEmpresa, inumexp, year) ?? 0;
+                idCarpeta = servicioCarpetasDoc.devolverCarpetaTodos(instancia, numEmpresa, inumexp, year)
+                    ?? servicioCarpetasDoc.CrearCarpeta(instancia, numEmpresa, 0, "Todos", inumexp, year).idcarpeta;
 
 
             var idCarpetaBuscado = servicioCarpetasDoc.BuscarCarpeta(instancia, numEmpresa, idCarpeta, nombreCarpeta);
             if (idCarpetaBuscado <= 0)
-                idCarpetaBuscado = servicioCarpetasDoc.CrearCarpeta(instancia, numEmpresa, idCarpeta, nombreCarpeta, inumexp, iyear).idcarpeta;
+                idCarpetaBuscado = servicioCarpetasDoc.CrearCarpeta(instancia, numEmpresa, idCarpeta, nombreCarpeta, inumexp, year).idcarpeta;
 
             return idCarpetaBuscado;
         }

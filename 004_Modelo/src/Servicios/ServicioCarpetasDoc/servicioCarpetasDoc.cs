@@ -212,7 +212,8 @@ namespace Modelo.Servicios.ServicioCarpetasDoc
         }
 
         /// <summary>
-        /// Crea la subcarpeta con ese nombre (de la ficha o del árbol predefinido) y la devuelve con su id.
+        /// Crea la subcarpeta con ese nombre (de la ficha o del árbol predefinido) y la devuelve con su id; con idpadre 0
+        /// es la carpeta Master ("Todos") de la ficha, su única raíz, de la que cuelgan las demás.
         /// </summary>
         public carpetasDoc CrearCarpeta(string instancia, int numEmpresa, int idpadre, string nombre, int? inumexp, int? iyear, int? idArbolPredef = null)
         {
