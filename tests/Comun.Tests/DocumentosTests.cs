@@ -43,6 +43,12 @@ namespace Comun.Tests
             if (Modelo.Factorias.Servicios.ServicioClientes.buscarCliente(null, 1, ICODCLI, false) == null)
                 FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "INSERT INTO clientes (icodcli, snombrecli, tipobd) VALUES (@icodcli, @snombrecli, @tipobd)",
                     new List<Parametro> { new Parametro(DbType.Int32, "icodcli", ICODCLI), new Parametro(DbType.String, "snombrecli", "Pilar Roca"), new Parametro(DbType.Int32, "tipobd", 0) });
+            // The stand-in gives the next document a deleted one's idAdjun: the properties of the case file's documents
+            // go with them, and so do its folders.
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "DELETE FROM propiedadesAdjun WHERE idTablaOrigen = 1 AND idAdjunOrigen IN (SELECT idAdjun FROM Expadjun WHERE INumExp = @inumexp AND IYear = @iyear)",
+                new List<Parametro> { new Parametro(DbType.Int32, "inumexp", INUMEXP), new Parametro(DbType.Int32, "iyear", IYEAR) });
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "DELETE FROM carpetasDoc WHERE inumexp = @inumexp AND iyear = @iyear",
+                new List<Parametro> { new Parametro(DbType.Int32, "inumexp", INUMEXP), new Parametro(DbType.Int32, "iyear", IYEAR) });
             FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "DELETE FROM Expadjun WHERE INumExp = @inumexp AND IYear = @iyear",
                 new List<Parametro> { new Parametro(DbType.Int32, "inumexp", INUMEXP), new Parametro(DbType.Int32, "iyear", IYEAR) });
             FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "DELETE FROM expedien WHERE inumexp = @inumexp AND iyear = @iyear",
@@ -54,11 +60,14 @@ namespace Comun.Tests
                     new Parametro(DbType.String, "descripcion", "Desahucio por impago"), new Parametro(DbType.Int32, "codcliente", ICODCLI),
                     new Parametro(DbType.DateTime, "dfechaalta", new DateTime(2025, 5, 6))
                 });
+            // The company imports folders (Altas > Importar Carpeta): the manager shows the Carpeta column and the Carpetas search.
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "UPDATE config SET bimportarcarpetas = 1", new List<Parametro>());
             Directory.CreateDirectory(carpeta);
         }
 
         public void Dispose()
         {
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "UPDATE config SET bimportarcarpetas = 0", new List<Parametro>());
             try
             {
                 Directory.Delete(carpeta, true);
@@ -68,15 +77,33 @@ namespace Comun.Tests
             }
         }
 
+        /// <summary>
+        /// With folders imported (config's bimportarcarpetas), a file imported with Altas > Importar Adjuntos, then two
+        /// folders with Altas > Importar Carpeta, the first with two files and a subfolder with one file: each document
+        /// lists its folder in the Carpeta column; after Refrescar the Carpetas search offers the folders and each one
+        /// leaves only its own documents; both folders stand under the case file's master folder ("Todos").
+        /// </summary>
         [Fact]
         public void ElFicheroImportadoQuedaEntreLosDocumentosDelExpediente()
         {
             const string CONTENIDO = "Contrato de arrendamiento de la vivienda de la calle Mayor, 3";
             string fichero = Path.Combine(carpeta, "Contrato de arrendamiento.txt");
             File.WriteAllText(fichero, CONTENIDO);
+            string pericial = Path.Combine(carpeta, "Pericial Ribera"), recurso = Path.Combine(carpeta, "Recurso");
+            Directory.CreateDirectory(Path.Combine(pericial, "Contrato obra"));
+            Directory.CreateDirectory(recurso);
+            File.WriteAllText(Path.Combine(pericial, "Informe pericial.txt"), "Informe");
+            File.WriteAllText(Path.Combine(pericial, "Presupuesto de reparacion.txt"), "Presupuesto");
+            File.WriteAllText(Path.Combine(pericial, "Contrato obra", "Contrato de obra.txt"), "Contrato");
+            File.WriteAllText(Path.Combine(recurso, "Escrito de recurso.txt"), "Recurso");
+            string[] carpetas = { pericial, recurso };
             var conductor = new Conductor();
-            bool enviado = false, pedido = false, elegido = false, cerrado = false;
+            bool enviado = false, pedido = false, elegido = false, recargar = false, refrescado = false, cerrado = false;
+            int pedidas = 0, elegidas = 0, importadas = 0;
+            var aceptadas = new HashSet<Form>();
             List<string> listados = null;
+            Dictionary<string, string> carpetaDe = null;
+            var buscados = new Dictionary<string, List<string>>();
 
             conductor.Ejecutar(() => AppContext.AppContext.login(() => new frmPrincipal(INUMEXP, IYEAR)), f =>
             {
@@ -91,19 +118,58 @@ namespace Comun.Tests
                     ToolStripItem importar = Conductor.Control<Button>(ventana, "btnAltas").ContextMenuStrip.Items.Find("mnuImportar", true).Single();
                     ventana.BeginInvoke(new Action(importar.PerformClick));
                 }
-                else if (f.GetType().FullName == TIPO_DIALOGO && !elegido)
+                else if (f.GetType().FullName == TIPO_DIALOGO && !f.Controls.OfType<TreeView>().Any() && !elegido)
                 {
                     // The open dialog's file name box: the file is typed there and the dialog's Open pressed.
                     elegido = true;
                     f.Controls.OfType<ComboBox>().Single(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = fichero;
                     f.BeginInvoke(new Action(((Button)f.AcceptButton).PerformClick));
                 }
-                else if (f is frmPrincipal principal && elegido && !cerrado && f.Enabled && !Application.OpenForms.Cast<Form>().Any(o => o.Modal))
+                else if (f is frmPrincipal siguiente && elegido && pedidas == importadas && pedidas < carpetas.Length && Libre(f))
                 {
-                    // The manager's own list of the case file's documents, as its grid shows it.
+                    pedidas++;
+                    ToolStripItem importar = Conductor.Control<Button>(siguiente, "btnAltas").ContextMenuStrip.Items.Find("mnuImportarCarpeta", true).Single();
+                    siguiente.BeginInvoke(new Action(() => Hacer(conductor, importar.PerformClick, () => importadas++)));
+                }
+                else if (f.GetType().FullName == TIPO_DIALOGO && f.Controls.OfType<TreeView>().Any() && elegidas < pedidas)
+                    ElegirCarpeta(f, carpetas[elegidas++]);
+                else if (f is Expedientes.Pestañas.frmSeleccionCarpeta && aceptadas.Add(f))
+                    // The case file's folder, offered, is kept.
+                    conductor.Pulsar(f, "btnAceptar");
+                else if (f is frmPrincipal recargada && importadas == carpetas.Length && !recargar && Libre(f))
+                {
+                    // Refrescar (a picture clicked) builds the quick search's lists again.
+                    recargar = true;
+                    PictureBox refrescar = Conductor.Control<PictureBox>(recargada, "btnRecargar");
+                    f.BeginInvoke(new Action(() => Hacer(conductor,
+                        () => typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(refrescar, new object[] { EventArgs.Empty }),
+                        () => refrescado = true)));
+                }
+                else if (f is frmPrincipal principal && refrescado && !cerrado && Libre(f))
+                {
+                    // The manager's own list of the case file's documents, as its grid shows it, and its Carpetas search.
                     cerrado = true;
-                    listados = Conductor.Control<DataGridView>(principal, "gridTodos").Rows.Cast<DataGridViewRow>()
-                        .Select(r => r.DataBoundItem).OfType<DataRowView>().Select(r => r["titulo"] as string).ToList();
+                    Hacer(conductor, () =>
+                    {
+                        listados = Nombres(principal, "titulo");
+                        DataGridView rejilla = Conductor.Control<DataGridView>(principal, "gridTodos");
+                        DataGridViewColumn columna = rejilla.Columns.Cast<DataGridViewColumn>().Single(c => c.HeaderText == "Carpeta" && c.Visible);
+                        carpetaDe = rejilla.Rows.Cast<DataGridViewRow>().Where(r => r.DataBoundItem is DataRowView)
+                            .ToDictionary(r => (string)((DataRowView)r.DataBoundItem)["nombreReal"], r => r.Cells[columna.Index].Value as string);
+                        pnlFiltro filtro = principal.Controls.Find("pnlFiltro", true).OfType<pnlFiltro>().First(p => p.Visible);
+                        var nombres = (ComboBox)((Controles.MNCampo)filtro.Controls.Find("cmbFiltro", true).Single()).CampoCombo;
+                        var valores = (ComboBox)((Controles.MNCampo)filtro.Controls.Find("cmbFiltroClaveValor", true).Single()).CampoCombo;
+                        int anterior = nombres.SelectedIndex;
+                        nombres.SelectedItem = nombres.Items.Cast<Comun.Auxiliar.FiltroDataTable>().Single(i => i.Texto == "Carpetas");
+                        foreach (KeyValuePair<object, string> valor in valores.Items.Cast<KeyValuePair<object, string>>().ToList())
+                        {
+                            valores.SelectedItem = valor;
+                            buscados[valor.Value] = Nombres(principal, "nombreReal");
+                        }
+                        // The search as it was, for the next opening.
+                        valores.SelectedIndex = 0;
+                        nombres.SelectedIndex = anterior;
+                    });
                     f.BeginInvoke(new Action(f.Close));
                 }
             }, 120);
@@ -116,8 +182,7 @@ namespace Comun.Tests
             Assert.True(cerrado);
             DataTable adjuntos = FactoriaConexionSqlServer.ejecutarConsultaLectura(empresa, "SELECT Fecha, Imagen, Descripcion FROM Expadjun WHERE INumExp = @inumexp AND IYear = @iyear",
                 new List<Parametro> { new Parametro(DbType.Int32, "inumexp", INUMEXP), new Parametro(DbType.Int32, "iyear", IYEAR) });
-            DataRow adjunto = Assert.Single(adjuntos.Rows.Cast<DataRow>());
-            Assert.Equal("Contrato de arrendamiento", adjunto["Descripcion"]);
+            DataRow adjunto = Assert.Single(adjuntos.Rows.Cast<DataRow>(), r => (string)r["Descripcion"] == "Contrato de arrendamiento");
             Assert.Equal(DateTime.Today, adjunto["Fecha"]);
             string imagen = (string)adjunto["Imagen"];
             string subdirectorio = Modelo.Factorias.Servicios.ServicioAdjuntos.obtenerSubdirectorioExpediente(null, 1, INUMEXP, IYEAR);
@@ -126,6 +191,44 @@ namespace Comun.Tests
             string documentos = ObtenerConfiguracion.directorio(null, 1, ObtenerConfiguracion.tipoDirectorio.Comunes, ObtenerConfiguracion.TipoRutaDefecto(null));
             Assert.Equal(CONTENIDO, File.ReadAllText(documentos + imagen));
             Assert.Contains("Contrato de arrendamiento", listados);
+            Assert.Equal(5, adjuntos.Rows.Count);
+            Assert.Equal(new Dictionary<string, string>
+            {
+                { "Contrato de arrendamiento", "Sin Archivar" }, { "Informe pericial", "Pericial Ribera" }, { "Presupuesto de reparacion", "Pericial Ribera" },
+                { "Contrato de obra", "Contrato obra" }, { "Escrito de recurso", "Recurso" }
+            }, carpetaDe);
+            Assert.Equal(new[] { "Todas", "Todos\\Pericial Ribera", "Pericial Ribera\\Contrato obra", "Todos\\Recurso" }.OrderBy(n => n), buscados.Keys.OrderBy(n => n));
+            Assert.Equal(5, buscados["Todas"].Count);
+            Assert.Equal(new[] { "Informe pericial", "Presupuesto de reparacion" }, buscados["Todos\\Pericial Ribera"].OrderBy(n => n));
+            Assert.Equal(new[] { "Contrato de obra" }, buscados["Pericial Ribera\\Contrato obra"]);
+            Assert.Equal(new[] { "Escrito de recurso" }, buscados["Todos\\Recurso"]);
+        }
+
+        /// <summary>
+        /// In the folder dialog (Mono's: Desktop > My Computer > the disk > its folders) the user opens the folders down
+        /// to the given one, picks it and presses OK.
+        /// </summary>
+        private static void ElegirCarpeta(Form dialogo, string ruta)
+        {
+            TreeView arbol = dialogo.Controls.OfType<TreeView>().Single();
+            string[] partes = ruta.Split(new[] { Path.DirectorySeparatorChar }, StringSplitOptions.RemoveEmptyEntries);
+            TreeNode nodo = arbol.Nodes[0];
+            nodo.Expand();
+            nodo = nodo.Nodes.Cast<TreeNode>().Single(n => n.Text == "My Computer");
+            nodo.Expand();
+            // The disk that holds the file system's root, whatever its name.
+            nodo = nodo.Nodes.Cast<TreeNode>().First(n =>
+            {
+                n.Expand();
+                return n.Nodes.Cast<TreeNode>().Any(h => h.Text == partes[0]);
+            });
+            foreach (string parte in partes)
+            {
+                nodo.Expand();
+                nodo = nodo.Nodes.Cast<TreeNode>().Single(n => n.Text == parte);
+            }
+            arbol.SelectedNode = nodo;
+            dialogo.BeginInvoke(new Action(((Button)dialogo.AcceptButton).PerformClick));
         }
 
         /// <summary>
@@ -147,10 +250,10 @@ namespace Comun.Tests
             return documentos + imagen;
         }
 
-        private static List<string> Nombres(frmPrincipal ventana)
+        private static List<string> Nombres(frmPrincipal ventana, string columna = "nombreReal")
         {
             return Conductor.Control<DataGridView>(ventana, "gridTodos").Rows.Cast<DataGridViewRow>()
-                .Select(r => r.DataBoundItem).OfType<DataRowView>().Select(r => r["nombreReal"] as string).ToList();
+                .Select(r => r.DataBoundItem).OfType<DataRowView>().Select(r => r[columna] as string).ToList();
         }
 
         /// <summary>The user picks the listed documents in the manager's list, the first one as the current row.</summary>
