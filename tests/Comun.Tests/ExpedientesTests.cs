@@ -27,8 +27,8 @@ namespace Comun.Tests
     /// and the form's Guardar stores it. A new case file with a second client as a party: the main window's
     /// selector makes it (Altas) for a client picked in its own selector, the case file's Clientes tab adds the
     /// second client, and each client's Expedientes tab then lists the case file. A court made from the case
-    /// file's Juzgados tab (the courts' selector, its Alta) and chosen in that selector; a power of attorney made
-    /// from the client's file (Poderes, its Alta).
+    /// file's Juzgados tab (the courts' selector, its Alta; a wrong IBAN declined, then corrected) and chosen in that
+    /// selector; a power of attorney made from the client's file (Poderes, its Alta).
     /// </summary>
     [Collection("SqlServer")]
     public class ExpedientesTests
@@ -261,10 +261,11 @@ namespace Comun.Tests
         [Fact]
         public void UnJuzgadoHechoEnSuFichaSeEligeEnElSelectorYSeListaEnElExpediente()
         {
-            const string NOMBRE = "Juzgado de Primera Instancia nº 3 de Vigo", IBAN = "ES9121000418450200051332";
+            const string NOMBRE = "Juzgado de Primera Instancia nº 3 de Vigo", IBAN_ERRONEO = "ES0021000418450200051332", IBAN = "ES7620770024003102575766";
             FactoriaConexionSqlServer.ejecutarConsultaEscritura(ObtenerConfiguracion.getConexionEmpresa(null, 1), "DELETE FROM expjuzga WHERE numexp = @inumexp AND iyear = @iyear",
                 new List<Parametro> { new Parametro(DbType.Int32, "inumexp", INUMEXP), new Parametro(DbType.Int32, "iyear", IYEAR) });
-            var conductor = new Conductor();
+            // The wrong IBAN's questions (rebuild it? go on with it?) are both answered No.
+            var conductor = new Conductor { Respuesta = texto => texto.Contains("IBAN") ? DialogResult.No : DialogResult.OK };
             bool enviado = false, abierto = false, camposVisibles = false;
             int paso = 0;
             List<string> listados = null;
@@ -299,13 +300,14 @@ namespace Comun.Tests
                         conductor.Pulsar(seleccion, "btnAlta");
                         paso++;
                         break;
-                    // A code that is no number is refused and the form stays open; with a number the court is stored.
+                    // A code that is no number is refused and the form stays open; with a number, the wrong IBAN is declined
+                    // and the form stays open; with the IBAN corrected the court is stored.
                     case 2 when juzgado != null:
                         camposVisibles = Conductor.Control<MNCampo>(juzgado, "mnNombre").Visible;
                         Conductor.Control<MNCampo>(juzgado, "mnNombre").Valor = NOMBRE;
                         Conductor.Control<MNCampo>(juzgado, "mnNIF").Valor = "12a";
                         Conductor.Control<MNCampo>(juzgado, "mnTlf1").Valor = "986817800";
-                        Conductor.Control<MNCampo>(juzgado, "mnCCCuentaBancaria").Valor = IBAN;
+                        Conductor.Control<MNCampo>(juzgado, "mnCCCuentaBancaria").Valor = IBAN_ERRONEO;
                         conductor.Pulsar(juzgado, "btnAceptar");
                         paso++;
                         break;
@@ -314,17 +316,22 @@ namespace Comun.Tests
                         conductor.Pulsar(juzgado, "btnAceptar");
                         paso++;
                         break;
+                    case 4 when juzgado != null && conductor.Mensajes.Count == 3:
+                        Conductor.Control<MNCampo>(juzgado, "mnCCCuentaBancaria").Valor = IBAN;
+                        conductor.Pulsar(juzgado, "btnAceptar");
+                        paso++;
+                        break;
                     // Back in the selector, on the new court: Seleccionar links it to the case file.
-                    case 4 when f is frmSeleccionarFichero seleccion:
+                    case 5 when f is frmSeleccionarFichero seleccion:
                         conductor.Pulsar(seleccion, "btnAceptar");
                         paso++;
                         break;
-                    case 5 when f is frmEditarExpediente ficha && !Application.OpenForms.OfType<frmSeleccionarFichero>().Any():
+                    case 6 when f is frmEditarExpediente ficha && !Application.OpenForms.OfType<frmSeleccionarFichero>().Any():
                         listados = Filas(ficha.Controls.Find("pnlPestañaJuzgados", true).Single(), "juzgado");
                         conductor.Pulsar(ficha, "btnCancelar");
                         paso++;
                         break;
-                    case 6 when f is frmPrincipal && !Application.OpenForms.OfType<frmEditarExpediente>().Any():
+                    case 7 when f is frmPrincipal && !Application.OpenForms.OfType<frmEditarExpediente>().Any():
                         f.BeginInvoke(new Action(f.Close));
                         paso++;
                         break;
@@ -332,7 +339,9 @@ namespace Comun.Tests
             });
 
             Assert.All(conductor.Errores, e => Assert.Contains("Shell32", Assert.IsType<DllNotFoundException>(e).Message));
-            Assert.Equal(new[] { "El código del juzgado no tiene un número válido" }, conductor.Mensajes);
+            string ibanIncorrecto = "El código del IBAN no es correcto, " + Environment.NewLine + Environment.NewLine;
+            Assert.Equal(new[] { "El código del juzgado no tiene un número válido", ibanIncorrecto + "¿Deseas generarlo automáticamente?", ibanIncorrecto + "¿Deseas continuar?" },
+                conductor.Mensajes);
             Assert.False(conductor.Agotado);
             Assert.True(camposVisibles);
             Assert.Equal(new[] { NOMBRE }, listados);

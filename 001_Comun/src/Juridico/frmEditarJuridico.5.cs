@@ -265,8 +265,10 @@ namespace Comun.Juridico
         private void btnAceptar_Click(object sender, EventArgs e)
         {
             // guardarDatos runs first and guardar is read only afterwards. When guardar is false
-            // the form stays open with no message. A non-empty error is shown and also keeps the
-            // form open.
+            // (the IBAN was declined) the form stays open with no message. A non-empty error is
+            // shown and also keeps the form open. guardar is set again first, so each Guardar
+            // judges the IBAN it is given afresh.
+            guardar = true;
             string error = guardarDatos();
             if (guardar)
             {
