@@ -110,7 +110,7 @@ namespace Modelo.DAOs.AdjuntosClientesDao
                 if (ramas.Count == 0)
                     ramas.Add(rama(Enumerable.Repeat(NULO_INT, CAMPOS_ADJUNTOS.Length).ToArray(), CAMPOS_ADJUNTOS, null, new List<string> { "1 = 0" }, null));
 
-                return string.Join(" UNION ALL ", ramas.Select(r => "(" + r + ")"));
+                return ramas.Count == 1 ? ramas[0] : string.Join(" UNION ALL ", ramas.Select(r => "(" + r + ")"));
             }
 
             private static void añadir(List<string> ramas, HashSet<string> tablas, string clave, Func<string> rama)
