@@ -15,7 +15,7 @@ namespace Modelo.Entidades
         public int AgendaPer { get; set; }
         public int alertas { get; set; }
         public int AltaExh { get; set; }
-        public int AltaExp { get; set; }
+        public int? AltaExp { get; set; }
         public int AltaPer { get; set; }
         public bool AlumnosPer { get; set; }
         public int AutoguardarCorreoCada { get; set; }

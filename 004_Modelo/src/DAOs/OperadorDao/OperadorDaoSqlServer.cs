@@ -37,7 +37,7 @@ namespace Modelo.DAOs.OperadorDao
             parametros.Add(new Parametro(DbType.Int32, "AgendaPer", operador.AgendaPer));
             parametros.Add(new Parametro(DbType.Int32, "alertas", operador.alertas));
             parametros.Add(new Parametro(DbType.Int32, "AltaExh", operador.AltaExh));
-            parametros.Add(new Parametro(DbType.Int32, "AltaExp", operador.AltaExp));
+            parametros.Add(new Parametro(DbType.Int32, "AltaExp", (object)operador.AltaExp ?? DBNull.Value));
             parametros.Add(new Parametro(DbType.Int32, "AltaPer", operador.AltaPer));
             parametros.Add(new Parametro(DbType.Boolean, "AlumnosPer", operador.AlumnosPer));
             parametros.Add(new Parametro(DbType.Int32, "AutoguardarCorreoCada", operador.AutoguardarCorreoCada));
