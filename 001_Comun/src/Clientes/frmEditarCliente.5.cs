@@ -670,8 +670,12 @@ namespace Comun.Clientes
             {
                 case "trabajadores":
                     // Only CodSubUSu is refreshed, from a fresh lookup of the same client. Any
-                    // other update type is ignored.
+                    // other update type but "centros" is ignored.
                     cliente.CodSubUSu = Modelo.Factorias.Servicios.ServicioClientes.buscarCliente(instancia, numEmpresa, cliente.icodcli, true).CodSubUSu;
+                    break;
+                case "centros":
+                    // The Centros tab stores the main centre itself; Guardar then writes it, not the one read at opening.
+                    cliente.idcentros = Modelo.Factorias.Servicios.ServicioClientes.buscarCliente(instancia, numEmpresa, cliente.icodcli, true).idcentros;
                     break;
                 default:
                     break;
