@@ -145,7 +145,7 @@ namespace Comun.Tests
         public void UnExpedienteNuevoConOtroClienteComoParteSeVeEnLasFichasDeAmbos()
         {
             // The operator may make case files.
-            FactoriaConexionSqlServer.ejecutarConsultaEscritura(ObtenerConfiguracion.getConexionTablaComun(null), "UPDATE operador SET AltaExp = 1 WHERE operador = @operador",
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(ObtenerConfiguracion.getConexionTablaComun(null), "UPDATE operador SET AltaExp = NULL WHERE operador = @operador",
                 new List<Parametro> { new Parametro(DbType.String, "operador", LoginTests.OPERADOR) });
             var conductor = new Conductor();
             bool enviado = false, abierto = false;
