@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -81,6 +82,10 @@ namespace Comun.Tests
                         if (!f.Enabled)
                             f.BeginInvoke(new Action(VigilarModales));
                     };
+                // A tick inside a form's Load (a loading notice's loop there) waits: the form has not appeared to the user yet, and
+                // what the step did to it, such as a filter typed in the record selector, the rest of its Load would undo.
+                if (new StackTrace().GetFrames().Any(m => m.GetMethod().Name == "OnLoad" && typeof(Form).IsAssignableFrom(m.GetMethod().DeclaringType)))
+                    return;
                 foreach (Form f in abiertos.Where(f => f.Visible))
                     paso(f);
             };
