@@ -144,7 +144,7 @@ namespace Comun.Tests
         [Fact]
         public void UnExpedienteNuevoConOtroClienteComoParteSeVeEnLasFichasDeAmbos()
         {
-            // The operator may make case files.
+            // The operator has no AltaExp stored (NULL, the column has no default): only an explicit 0 refuses a new case file.
             FactoriaConexionSqlServer.ejecutarConsultaEscritura(ObtenerConfiguracion.getConexionTablaComun(null), "UPDATE operador SET AltaExp = NULL WHERE operador = @operador",
                 new List<Parametro> { new Parametro(DbType.String, "operador", LoginTests.OPERADOR) });
             var conductor = new Conductor();
