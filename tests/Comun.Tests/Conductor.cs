@@ -56,13 +56,16 @@ namespace Comun.Tests
                     // ignores it on a form that a modal dialog disables, a closing handler may cancel it, and the ApplicationContext's
                     // ExitThread posts no quit from inside a modal loop. A modal form hidden ends its loop (its closing events come
                     // after, and a message box that they show is hidden on a later tick); with no modal form left the forms are
-                    // disposed, which ends Application.Run's loop as the main form's close does.
+                    // disposed, which ends Application.Run's loop as the main form's close does; a loop left running with no form is ended by
+                    // ExitThread.
                     Agotado = true;
                     Form modal = abiertos.LastOrDefault(f => f.Modal && f.Visible);
                     if (modal != null)
                         modal.Hide();
-                    else
+                    else if (abiertos.Count > 0)
                         abiertos.ForEach(f => f.Dispose());
+                    else
+                        Application.ExitThread();
                     return;
                 }
                 Form mensaje = abiertos.FirstOrDefault(f => f.GetType().FullName == TIPO_MENSAJE && f.Visible);
@@ -84,7 +87,13 @@ namespace Comun.Tests
                     };
                 // A tick inside a form's Load (a loading notice's loop there) waits: the form has not appeared to the user yet, and
                 // what the step did to it, such as a filter typed in the record selector, the rest of its Load would undo.
-                if (new StackTrace().GetFrames().Any(m => m.GetMethod().Name == "OnLoad" && typeof(Form).IsAssignableFrom(m.GetMethod().DeclaringType)))
+                StackFrame[] pila = new StackTrace().GetFrames();
+                if (pila.Any(m => m.GetMethod().Name == "OnLoad" && typeof(Form).IsAssignableFrom(m.GetMethod().DeclaringType)))
+                    return;
+                // So does a tick while a modal loop unwinds: its form is gone but the code after its ShowDialog has not run yet (the
+                // agenda reloads after its editor closes). A click then comes during that reload and is lost, and a Close that ends
+                // the main form there leaves Application.Run waiting, with the reload's timer restarted on the closed form.
+                if (pila.Count(m => m.GetMethod().Name == "RunLoop" && m.GetMethod().DeclaringType == typeof(Application)) > 1 + abiertos.Count(f => f.Modal && f.Visible))
                     return;
                 foreach (Form f in abiertos.Where(f => f.Visible))
                     paso(f);
