@@ -56,8 +56,8 @@ namespace Comun.Tests
                     // ignores it on a form that a modal dialog disables, a closing handler may cancel it, and the ApplicationContext's
                     // ExitThread posts no quit from inside a modal loop. A modal form hidden ends its loop (its closing events come
                     // after, and a message box that they show is hidden on a later tick); with no modal form left the forms are
-                    // disposed, which ends Application.Run's loop as the main form's close does; a loop left running with no form is ended by
-                    // ExitThread.
+                    // disposed, which ends Application.Run's loop as the main form's close does, and a loop left with no form at all
+                    // is ended by ExitThread.
                     Agotado = true;
                     Form modal = abiertos.LastOrDefault(f => f.Modal && f.Visible);
                     if (modal != null)
