@@ -536,6 +536,7 @@ namespace Comun
                 {
                     seleccionarCliente(frm.icodcliSeleccionado);
                     codigosCliente = frm.clientesSeleccionados;
+                    pnlPestañaDocumentacion.EstablecerConfiguraciones(contexto, FirstCodigoCliente, Comun.Adjuntos.AdjuntosAuxiliar.TipoAdjunto.ListaAdjuntosEnMemoria);
                 }
             }
             else

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Comun.Auxiliar;
@@ -20,7 +21,7 @@ namespace Comun.Tests
     /// <summary>
     /// A case file's history: after the program's own login, AbrirFichasNet.abrirFichaExpediente opens the case file and
     /// its "Historial" button the action list (frmListaActuaciones); the list's own buttons add an action (Alta, the
-    /// action editor), edit it (Modificar) and remove one (Bajas, frmEliminarActuacion). The practice shows the history
+    /// action editor), edit it (Modificar, a file imported in its Adjuntos tab) and remove one (Bajas, frmEliminarActuacion). The practice shows the history
     /// button in its case files, and the operator has a user for his actions and may edit and remove them.
     /// </summary>
     [Collection("SqlServer")]
@@ -122,9 +123,12 @@ namespace Comun.Tests
         [Fact]
         public void UnaActuacionDadaDeAltaEnLaListaSeMuestraConFechaUsuarioYDuracionYSeModifica()
         {
-            bool alta = false, rellenada = false, modificar = false, cambiada = false;
+            bool alta = false, rellenada = false, modificar = false, importar = false, elegido = false, cambiada = false;
             List<string> mostrada = null, modificada = null;
             frmEditarActuacion nueva = null;
+            string fichero = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), "Borrador de la demanda.txt");
+            Directory.CreateDirectory(Path.GetDirectoryName(fichero));
+            File.WriteAllText(fichero, "Borrador");
 
             Conductor conductor = Recorrer((c, f) =>
             {
@@ -164,8 +168,25 @@ namespace Comun.Tests
                     Escribir(editor, Conductor.Control<MNCampo>(editor, "mnTxtTiempo").CampoTiempo, "01:30", tipo.CampoCombo);
                     c.Pulsar(editor, "btnAceptar");
                 }
-                else if (f is frmEditarActuacion editada && editada != nueva && !cambiada)
+                else if (f is frmEditarActuacion abierta && abierta != nueva && !importar)
                 {
+                    // The action's Adjuntos tab: Importar asks for the file.
+                    importar = true;
+                    var pestañas = Conductor.Control<TabControl>(abierta, "tabGrupos");
+                    pestañas.SelectedTab = pestañas.TabPages.Cast<TabPage>().Single(t => t.Name == "tabAdjuntos");
+                    Control adjuntos = Conductor.Control<Control>(abierta, "pnlPestañaDocumentacion");
+                    c.Pulsar(adjuntos.Controls.Find("btnImportar", true).Concat(adjuntos.Controls.Find("btnImportar2", true)).OfType<Button>().First(b => b.Visible));
+                }
+                else if (f.GetType().FullName == "System.Windows.Forms.CommonDialog+DialogForm" && importar && !elegido)
+                {
+                    elegido = true;
+                    f.Controls.OfType<ComboBox>().Single(b => b.DropDownStyle == ComboBoxStyle.DropDown).Text = fichero;
+                    f.BeginInvoke(new Action(((Button)f.AcceptButton).PerformClick));
+                }
+                else if (f is frmEditarActuacion editada && editada != nueva && !cambiada && elegido
+                    && ((DataGridView)editada.Controls.Find("pnlPestañaDocumentacion", true).Single().Controls.Find("grid", true).Single()).Rows.Count == 1)
+                {
+                    // The imported file listed in the tab.
                     cambiada = true;
                     MNCampo descripcion = Conductor.Control<MNCampo>(editada, "mnTxtDescripcion");
                     Escribir(editada, descripcion.CampoTextoGrande, "Presentación de la demanda y de los documentos", Conductor.Control<MNCampo>(editada, "mnCbxTipoActuacion").CampoCombo);
@@ -188,6 +209,13 @@ namespace Comun.Tests
             Assert.Equal(5400, guardada.tiempo);
             Assert.Equal(new TimeSpan(10, 0, 0), guardada.horainiact.Value.TimeOfDay);
             Assert.Equal(new TimeSpan(11, 30, 0), guardada.horafinact.Value.TimeOfDay);
+            // The file imported in the Adjuntos tab of the action being modified is the action's attachment.
+            DataRow adjunto = Assert.Single(FactoriaConexionSqlServer.ejecutarConsultaLectura(empresa, "SELECT descripcion, dfechaactuacion, lineaactu, imagen FROM expimage WHERE inumexp = @inumexp AND iyear = @iyear",
+                new List<Parametro> { new Parametro(DbType.Int32, "inumexp", inumexp), new Parametro(DbType.Int32, "iyear", Year) }).Rows.Cast<DataRow>());
+            Assert.Equal("Borrador de la demanda", adjunto["descripcion"]);
+            Assert.Equal(guardada.dfechaact, adjunto["dfechaactuacion"]);
+            Assert.Equal(guardada.linea, adjunto["lineaactu"]);
+            Assert.EndsWith("Borrador de la demanda.txt", (string)adjunto["imagen"]);
         }
 
         [Fact]

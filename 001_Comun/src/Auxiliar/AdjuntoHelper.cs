@@ -1659,6 +1659,7 @@ namespace Comun.Auxiliar
                     return dato5;
 
                 case frmSeleccionarAdjunto.Tipo.AdjuntosActuacionExpediente:
+                case frmSeleccionarAdjunto.Tipo.Expediente:
                 case frmSeleccionarAdjunto.Tipo.DocUnificadaActuacionExpediente:
 
                     expimage cap;
@@ -1685,6 +1686,7 @@ namespace Comun.Auxiliar
                     return cap;
 
                 case frmSeleccionarAdjunto.Tipo.AdjuntosActuacionCliente:
+                case frmSeleccionarAdjunto.Tipo.Cliente:
                         case frmSeleccionarAdjunto.Tipo.DocUnificadaActuacionCliente:
 
                     cliimage capCliente;

@@ -140,14 +140,12 @@ namespace Comun.Seleccion
             switch (tipo)
             {
                 case Tipo.AdjuntosCliente:
-                case Tipo.Cliente:
                     return ServicioAdjuntos.obtenerAdjuntosClientes(instancia, numEmpresa, icodficha);
                 case Tipo.ImagenesCliente:
                     return ServicioAdjuntos.obtenerAdjuntosImagnesCliente(instancia, numEmpresa, icodficha);
                 case Tipo.AdjuntosExpediente:
                 case Tipo.AdjuntoExp:
                 case Tipo.AdjuntoExpPdf:
-                case Tipo.Expediente:
                     return ServicioAdjuntos.obtenerAdjuntosExpedientes(instancia, numEmpresa, icodficha, year);
                 case Tipo.LinksCliente:
                     return ServicioAdjuntos.obtenerLinksCliente(instancia, numEmpresa, icodficha);
@@ -158,11 +156,13 @@ namespace Comun.Seleccion
                 case Tipo.LinksActuacionExpediente:
                     return ServicioAdjuntos.obtenerLinksActuacionExpediente(instancia, numEmpresa, icodficha, year, fecha, linea);
                 case Tipo.AdjuntosActuacionCliente:
+                case Tipo.Cliente:
                 case Tipo.AdjActuacionCliente:
                 case Tipo.AdjuntoCarpetaActuacion:
                 case Tipo.AdjuntoCarpetaActuacionPdf:
                     return ServicioAdjuntos.obtenerAdjuntosHistorialClientes(instancia, numEmpresa, icodficha, fecha, linea);
                 case Tipo.AdjuntosActuacionExpediente:
+                case Tipo.Expediente:
                 case Tipo.AdjActuacionExpediente:
                     return ServicioAdjuntos.obtenerAdjuntosHistorialExpedientes(instancia, numEmpresa, icodficha, year, fecha, linea);
                 case Tipo.DocActuacionCliente:
