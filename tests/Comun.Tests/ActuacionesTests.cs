@@ -184,7 +184,7 @@ namespace Comun.Tests
                     f.BeginInvoke(new Action(((Button)f.AcceptButton).PerformClick));
                 }
                 else if (f is frmEditarActuacion editada && editada != nueva && !cambiada && elegido
-                    && ((DataGridView)editada.Controls.Find("pnlPestañaDocumentacion", true).Single().Controls.Find("grid", true).Single()).Rows.Count == 1)
+                    && ((DataGridView)Conductor.Control<Control>(editada, "pnlPestañaDocumentacion").Controls.Find("grid", true).Single()).Rows.Count == 1)
                 {
                     // The imported file listed in the tab.
                     cambiada = true;
