@@ -18,11 +18,14 @@ namespace Modelo.Tests
         public void ActuacionDeUnExpedienteSeGuardaEnSuDiaYLinea()
         {
             int inumexp = ExpedientesTests.CrearExpediente(ClientesTests.CrearCliente("FÉLIX ROCA"), 58);
+            ServicioHistorial.crearActuacionExpediente(null, Empresa, new segexp { inumexp = inumexp, iyear = 2024, dfechaact = new DateTime(2024, 3, 1), sactuacion = "Encargo" }, false);
             var actuacion = new segexp { inumexp = inumexp, iyear = 2024, dfechaact = new DateTime(2024, 3, 5, 17, 30, 0), sactuacion = "Presentación de la demanda", tiempo = 5400 };
 
-            int id = ServicioHistorial.crearActuacionExpediente(null, Empresa, actuacion, false);
+            int linea = ServicioHistorial.crearActuacionExpediente(null, Empresa, actuacion, false);
 
-            segexp guardada = ServicioHistorial.buscarActuacionExpediente(null, Empresa, id);
+            Assert.Equal(1, linea);
+            Assert.NotEqual(1, actuacion.id);
+            segexp guardada = ServicioHistorial.buscarActuacionExpediente(null, Empresa, actuacion.id);
             Assert.Equal("Presentación de la demanda", guardada.sactuacion);
             Assert.Equal(inumexp, guardada.inumexp);
             Assert.Equal(new DateTime(2024, 3, 5), guardada.dfechaact);

@@ -30,7 +30,7 @@ namespace Modelo.DAOs.HistorialClientesDao
 
         /// <summary>
         /// Stores a new activity. A line of 0 or less is replaced by the next free line of that
-        /// client and day. The new id is set on the activity and returned.
+        /// client and day. The new id is set on the activity; its line is returned.
         /// </summary>
         public int crear(string instancia, int numEmpresa, segcli actuacion)
         {
@@ -52,7 +52,7 @@ namespace Modelo.DAOs.HistorialClientesDao
 
             FactoriaConexionSqlServer.ejecutarConsultaEscritura(conexion, consulta, parametros, idRetorno);
             actuacion.id = Convert.ToInt32(idRetorno.Value);
-            return actuacion.id;
+            return actuacion.linea;
         }
 
         /// <summary>

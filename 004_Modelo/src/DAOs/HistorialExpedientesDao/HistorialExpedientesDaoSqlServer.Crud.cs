@@ -74,7 +74,7 @@ namespace Modelo.DAOs.HistorialExpedientesDao
 
         /// <summary>
         /// Stores a new case activity. A line of 0 or less is replaced by the next free line of
-        /// that case and day. The new id is set on the activity and returned.
+        /// that case and day. The new id is set on the activity; its line is returned.
         /// </summary>
         public int crear(string instancia, int numEmpresa, segexp actuacion)
         {
@@ -94,7 +94,7 @@ namespace Modelo.DAOs.HistorialExpedientesDao
 
             FactoriaConexionSqlServer.ejecutarConsultaEscritura(conexion, consulta, parametros, idRetorno);
             actuacion.id = Convert.ToInt32(idRetorno.Value);
-            return actuacion.id;
+            return actuacion.linea;
         }
 
         /// <summary>

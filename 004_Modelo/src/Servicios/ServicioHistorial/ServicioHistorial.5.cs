@@ -528,8 +528,7 @@ namespace Modelo.Servicios.ServicioHistorial
                     var exp = ExpedientesDao.Find(instancia, numEmpresa, actuacion.inumexp, actuacion.iyear, true);
                     exp.ultActuFechaAct = actuacion.dfechaact;
                     exp.ultactu = actuacion.sactuacion;
-                    // The case keeps the identifier returned by the insert as its last-entry line.
-                    // The calendar events further down are still passed actuacion.linea, not id.
+                    // The case keeps the line returned by the insert as its last-entry line.
                     exp.ultActuLinea = id;
 
                     ExpedientesDao.Update(instancia, numEmpresa, exp);

@@ -32,9 +32,9 @@ namespace Modelo.Servicios.ServicioHistorial
                 if (primera != null) AsignarClavesSerie(copia, primera);
 
                 if (copia is segexp)
-                    copia.id = crearActuacionExpediente(instancia, numEmpresa, (segexp)copia);
+                    crearActuacionExpediente(instancia, numEmpresa, (segexp)copia);
                 else
-                    copia.id = crearActuacionCliente(instancia, numEmpresa, (segcli)copia);
+                    crearActuacionCliente(instancia, numEmpresa, (segcli)copia);
 
                 if (primera == null)
                 {
