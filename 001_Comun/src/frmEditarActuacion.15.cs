@@ -536,7 +536,7 @@ namespace Comun
                 {
                     seleccionarCliente(frm.icodcliSeleccionado);
                     codigosCliente = frm.clientesSeleccionados;
-                    pnlPestañaDocumentacion.EstablecerConfiguraciones(contexto, FirstCodigoCliente, Comun.Adjuntos.AdjuntosAuxiliar.TipoAdjunto.ListaAdjuntosEnMemoria);
+                    pnlPestañaDocumentacion.EstablecerConfiguraciones(contexto, frm.icodcliSeleccionado, Comun.Adjuntos.AdjuntosAuxiliar.TipoAdjunto.ListaAdjuntosEnMemoria);
                 }
             }
             else
