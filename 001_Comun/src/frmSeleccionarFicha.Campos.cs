@@ -213,7 +213,7 @@ namespace Comun
         private bool esPropioTrabajador => cmbTipoBD.SelectedIndex >= 0 && Convert.ToString(cmbTipoBD.Items[cmbTipoBD.SelectedIndex]) == FiltroPropio;
 
         /// <summary>
-        /// Clientes marcados en la selección múltiple, o el de la fila seleccionada en la simple.
+        /// Clientes marcados en la selección múltiple, o el elegido en la simple (ninguno si se eligió un expediente).
         /// </summary>
         public List<int> clientesSeleccionados
         {
@@ -225,14 +225,14 @@ namespace Comun
                     if (clientes != null)
                         lista.AddRange(clientes.Rows.Cast<DataRow>().Where(esColumnaSelMarcada).Select(r => Convert.ToInt32(r["icodcli"])));
                 }
-                else if (gridClientes.SelectedRows.Count > 0)
-                    lista.Add(Convert.ToInt32(gridClientes.SelectedRows[0].Cells["icodcli"].Value));
+                else if (icodcliSeleccionado != -1)
+                    lista.Add(icodcliSeleccionado);
                 return lista;
             }
         }
 
         /// <summary>
-        /// Expedientes marcados (número y año) en la selección múltiple, o el de la fila seleccionada en la simple.
+        /// Expedientes marcados (número y año) en la selección múltiple, o el elegido en la simple (ninguno si se eligió un cliente).
         /// </summary>
         public List<int[]> expedientesSeleccionados
         {
@@ -244,8 +244,8 @@ namespace Comun
                     if (expedientes != null)
                         lista.AddRange(expedientes.Rows.Cast<DataRow>().Where(esColumnaSelMarcada).Select(r => new[] { Convert.ToInt32(r["inumexp"]), Convert.ToInt32(r["iyear"]) }));
                 }
-                else if (gridExpedientes.SelectedRows.Count > 0)
-                    lista.Add(new[] { Convert.ToInt32(gridExpedientes.SelectedRows[0].Cells["inumexp"].Value), Convert.ToInt32(gridExpedientes.SelectedRows[0].Cells["iyear"].Value) });
+                else if (inumexpSeleccionado != -1)
+                    lista.Add(new[] { inumexpSeleccionado, iyearSeleccionado });
                 return lista;
             }
         }
