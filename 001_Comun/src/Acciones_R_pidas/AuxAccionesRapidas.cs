@@ -342,6 +342,12 @@ namespace Comun.Acciones_Rápidas
         }
         private static async Task EstadoImpagado(ContextoUsu contexto, prevcobros prevision)
         {
+            if (prevision.impagado == 1)
+            {
+                MessageBoxHelper.ShowInfo("El estado de este cobro ya es Impagado");
+                return;
+            }
+
             //cargamos un impago
             AuxCobros auxCobros = new AuxCobros(contexto, false, null);
             auxCobros.Impagado(prevision, null, contexto.configuracion, AppContext.AppContext.Codusu);
