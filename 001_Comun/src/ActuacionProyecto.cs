@@ -58,20 +58,20 @@ namespace Comun
                 // Comprobar si ya es RTF, si no lo convierte a RTF y lo devuelve
                 try
                 {
-                    var texto = new System.Windows.Forms.RichTextBox
+                    using (var texto = new System.Windows.Forms.RichTextBox())
                     {
-                        Rtf = notas
-                    };
+                        texto.Rtf = notas;
+                    }
                 }
                 catch (Exception)
                 {
                     // Plain text is loaded through Text so the control wraps it in an RTF
                     // document.
-                    var texto = new System.Windows.Forms.RichTextBox
+                    using (var texto = new System.Windows.Forms.RichTextBox())
                     {
-                        Text = notas
-                    };
-                    rtf = texto.Rtf;
+                        texto.Text = notas;
+                        rtf = texto.Rtf;
+                    }
                 }
 
                 return rtf;
