@@ -247,9 +247,9 @@ namespace Comun.Adjuntos
             if (!string.IsNullOrWhiteSpace(nuevoArchivo))
             {
                 // Assumes the computed name starts with rutaBase; cutting off its length gives the
-                // stored relative path. E.g. "C:\Adj\TipoB\doc.pdf" with rutaBase "C:\Adj" →
-                // "\TipoB\doc.pdf".
-                nuevoArchivoCorto = nuevoArchivo.Substring(rutaBase.Length);
+                // stored relative path, without a leading separator. E.g. "C:\Adj\TipoB\doc.pdf"
+                // with rutaBase "C:\Adj" → "TipoB\doc.pdf".
+                nuevoArchivoCorto = nuevoArchivo.Substring(rutaBase.Length).TrimStart('\\');
                 // If the source file is missing, nothing is moved and the old ruta is returned.
                 if (gestor.Existe(archivoOrigen))
                 {
