@@ -181,9 +181,9 @@ namespace Comun.Adjuntos
             {
                 raiz.Nodes.Add(CrearNodoCarpetaSinEspecificar(
                     carpetaRaiz.idcarpeta, 
-                    new int?(carpetaRaiz.idArbolPredef.Value), 
                     null, 
-                    null));
+                    null, 
+                    new int?(carpetaRaiz.idArbolPredef.Value)));
             }
 
             arbol.SelectedNode = raiz;
