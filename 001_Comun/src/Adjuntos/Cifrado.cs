@@ -277,8 +277,9 @@ namespace Comun.Adjuntos
         }
 
         /// <summary>
-        /// On failure, an existing output file is deleted. On success, the backup is removed only
-        /// when eliminar is set, which CifrarAdjunto passes for .pdf and .rar.
+        /// On failure, an existing output file is deleted unless it is the source file itself. On
+        /// success, the backup is removed only when eliminar is set, which CifrarAdjunto passes
+        /// for .pdf and .rar.
         /// </summary>
         private void ComprobarErrores(bool eliminar, bool exito, string ruta, string ficheroDestino, string fName, string backupArchivo, string error)
         {
@@ -288,7 +289,7 @@ namespace Comun.Adjuntos
                 ListaErrores.Add(ruta);
                 LogManager.RecordError($"Error de Cifrado de archivo {fName}. {error}");
 
-                if (!string.IsNullOrEmpty(ficheroDestino) && File.Exists(ficheroDestino))
+                if (!string.IsNullOrEmpty(ficheroDestino) && ficheroDestino != ruta && File.Exists(ficheroDestino))
                     File.Delete(ficheroDestino);
             }
             else
