@@ -154,6 +154,8 @@ namespace Comun.Adjuntos
         private string GetTamanho(string rutaFichero)
         {
             FileInfo info = GetFileInfo(rutaFichero);
+            if (info == null || !info.Exists)
+                return String.Empty;
             int nTam = (int)info.Length;
 
             return FileHelper.DevuelveTamaño(nTam, 2);
@@ -274,8 +276,9 @@ namespace Comun.Adjuntos
 
         public async void CheckPropiedades(GarraNix grid)
         {
-            if (!_cargando)
-                _cargando = true;
+            if (_cargando)
+                return;
+            _cargando = true;
 
             if (_timeStart.CompareTo(DateTime.MinValue) == 0)
                 _timeStart = DateTime.Now;
