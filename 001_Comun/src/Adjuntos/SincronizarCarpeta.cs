@@ -219,16 +219,15 @@ namespace Comun.Adjuntos
                     retorno.Add(temp);
             }
 
+            // As in the cloud pass, this is raised once per folder with only that folder's new
+            // files, before descending.
+            if (retorno.Count > 0)
+                OnFileSync?.Invoke(new List<ImportarDTO>(retorno), _rutaBase, recursivo, reload, silent, nodo);
             if (recursivo)
             {
                 foreach (string directorio in Directory.GetDirectories(ruta))
                     retorno.AddRange(ObtenerListaArchivos(directorio, recursivo, reload, silent, nodo));
             }
-            // Unlike the cloud pass, this is raised after descending, with this folder's files
-            // plus those of every descendant. A file in a subfolder therefore reaches the handler
-            // once for its own level and again for each level above it.
-            if (retorno.Count > 0)
-                OnFileSync?.Invoke(retorno, _rutaBase, recursivo, reload, silent, nodo);
             return retorno;
         }
 
