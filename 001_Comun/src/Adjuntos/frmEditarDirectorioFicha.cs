@@ -109,7 +109,7 @@ namespace Comun.Adjuntos {
             }
             // This runs after any unlinking, and the old folder is removed only if it holds no
             // files.
-            BorrarSiVacia(rutaInicial);
+            if(this.rutaInicial != this.directorio.directorio) BorrarSiVacia(rutaInicial);
 
             error = "";
             return true;
