@@ -561,6 +561,7 @@ namespace Comun.Adjuntos
         }
         private void ModificarExcepcion()
         {
+            if (this.gridReqAdjuntosExc.SelectedRows.Count == 0) return;
             Comun.Adjuntos.Configuracion.frmEditarExcepcionAdjun frm = new Comun.Adjuntos.Configuracion.frmEditarExcepcionAdjun(Comun.Adjuntos.Configuracion.frmEditarExcepcionAdjun.Accion.EditarExcepcion);
             frm.Inicializar((DataTable)this.gridReqAdjuntosExc.DataSource, ((DataRowView)(this.gridReqAdjuntosExc.SelectedRows[0].DataBoundItem)).Row, this.txtReqRutaPersonalizada.Text);
             if (frm.ShowDialog() == DialogResult.OK) this.CargarTabla();
@@ -588,6 +589,7 @@ namespace Comun.Adjuntos
         }
         private void ModificarPermiso()
         {
+            if (this.gridAdvPermisos.SelectedRows.Count == 0) return;
             Comun.Adjuntos.Configuracion.frmEditarExcepcionAdjun frm = new Comun.Adjuntos.Configuracion.frmEditarExcepcionAdjun(Comun.Adjuntos.Configuracion.frmEditarExcepcionAdjun.Accion.EditarTipoAdjun);
             frm.Inicializar((DataTable)this.gridAdvPermisos.DataSource, ((DataRowView)(this.gridAdvPermisos.SelectedRows[0].DataBoundItem)).Row,null);
             frm.MostrarRutaTipo = false;
