@@ -44,6 +44,7 @@ namespace Comun.Agenda.Forms
         Operador _operador = AppContext.AppContext.operador;
         private string tipoCambio;
         private object Valor;
+        private bool _configuracionValida = true;
 
         /// <summary>
         /// Every read makes a live GetCalendars call. Only GoogleApiRequestException counts as not
@@ -135,8 +136,10 @@ namespace Comun.Agenda.Forms
             if (mostrarErrores && !pnlConfigGoogleCalendar.GuardarConfiguracion(out errores))
             {
                 MessageBoxHelper.ShowInfo($"Se han detectado errores en la configuración de Google Calendar:{Environment.NewLine}{errores}");
+                _configuracionValida = false;
                 return;
             }
+            _configuracionValida = true;
             ComprobarCuenta();
         }
 
@@ -151,6 +154,7 @@ namespace Comun.Agenda.Forms
                 return;
             }
             GuardarConfiguracion();
+            if (!_configuracionValida) return;
             // This reads CuentaConfigurada again, which is a second live call after the one inside
             // GuardarConfiguracion.
             if (CuentaConfigurada && MessageBoxHelper.Confirm("Se guardará la configuración y se iniciará la sincronización con Google Calendar. ¿Deseas continuar?"))
