@@ -208,7 +208,7 @@ namespace Comun.Agenda
                     // One resource equals one LargeChange, so a page is LargeChange times
                     // ResourcePerPage. With 10 and 3 that is 30. ScrollBar.Value rejects results
                     // outside Minimum..Maximum.
-                    hScrollBar1.Value = hScrollBar1.Value - (hScrollBar1.LargeChange * ResourceNavigator.ResourcePerPage);
+                    hScrollBar1.Value = Math.Max(hScrollBar1.Value - (hScrollBar1.LargeChange * ResourceNavigator.ResourcePerPage), hScrollBar1.Minimum);
                     // The position is clamped at 0 so paging back from near the start lands on the
                     // first resource.
                     dataNavigator1.Position = Math.Max(dataNavigator1.Position - ResourceNavigator.ResourcePerPage, 0);                   
@@ -225,7 +225,7 @@ namespace Comun.Agenda
                     ResourceNavigator.NavigateForward();
                     break;
                 case NavigatorButtonType.NextPage:
-                    hScrollBar1.Value = hScrollBar1.Value + (hScrollBar1.LargeChange * ResourceNavigator.ResourcePerPage);
+                    hScrollBar1.Value = Math.Min(hScrollBar1.Value + (hScrollBar1.LargeChange * ResourceNavigator.ResourcePerPage), hScrollBar1.Maximum);
                     // The position is clamped at the number of selected resources.
                     dataNavigator1.Position = Math.Min(dataNavigator1.Position + ResourceNavigator.ResourcePerPage, ListaRecursosSeleccionados.Count);
                     ResourceNavigator.NavigatePageForward();
@@ -460,7 +460,7 @@ namespace Comun.Agenda
 
             // TryParse leaves 0 when the value is not a number, so only an exact 1 opens the
             // odontogram history editor.
-            byte.TryParse(cita.CustomFields["estratamiento"].ToString(), out byte estratamiento);
+            byte.TryParse(cita.CustomFields["estratamiento"]?.ToString(), out byte estratamiento);
             var esOdontogramaCabina = cita.CustomFields["estratamiento"] != null && estratamiento == 1;
             if (esOdontogramaCabina)
             {
