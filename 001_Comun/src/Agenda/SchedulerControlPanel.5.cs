@@ -225,6 +225,7 @@ namespace Comun.Agenda
             // does nothing, so the host stays empty.
             if (MostrarPanelInformativo && _posicionPanelInformativo != EnumPosicionPanel.Emergente)
             {
+                _pnlInformativo?.Dispose();
                 if (TienePermisosCita) _pnlInformativo = new pnlDatosGeneralesAgenda(CitaSeleccionada, Convert.ToInt32(CitaSeleccionada.CustomFields["subusu"]), schAgenda.Width, MenuConfigPanel, 4, true, VistaControlClases);
                 else _pnlInformativo = null;
             }
