@@ -370,6 +370,9 @@ namespace Comun.Agenda
                 // for this one.
                 _allowDrop = false;
                 MessageBoxHelper.ShowInfo("Las citas de día completo solo se pueden arrastrar entre areas de día completo");
+                e.Allow = false;
+                _selectedDropAppointments--;
+                return;
             }
 
             // Only a real change of start, end or resource goes to MoverCita. A drop back onto the
@@ -385,7 +388,7 @@ namespace Comun.Agenda
 
                 if(_allowDrop)
                     e.Allow = MoverCita(e.EditedAppointment, e.EditedAppointment.Start, e.EditedAppointment.End, e.EditedAppointment.ResourceId);
-                else if(Configuracion.avisoarrastraragenda)
+                else
                     e.Allow = false;
             }
 
