@@ -284,6 +284,7 @@ namespace Comun.Agenda
             // Placed one below the first grid row's orden, e.g. 0 becomes -1, so values can go
             // negative. Only the selected state is written.
             seleccionadaEntity.orden = (short)(primeraEmpEntity.orden - 1);
+            seleccionado["orden"] = seleccionadaEntity.orden;
             ServicioEstadosCita.ActualizarEstadosCita(AppContext.AppContext.instancia, AppContext.AppContext.numEmpresa, seleccionadaEntity);
             this.CargarDatos();
             gridEstados.SeleccionarFila("id", seleccionadaEntity.id);
@@ -299,6 +300,7 @@ namespace Comun.Agenda
             // Placed one above the last grid row's orden, e.g. 5 becomes 6. Only the selected
             // state is written.
             seleccionadaEntity.orden = (short)(ultimoEmpEntity.orden + 1);
+            seleccionado["orden"] = seleccionadaEntity.orden;
             ServicioEstadosCita.ActualizarEstadosCita(AppContext.AppContext.instancia, AppContext.AppContext.numEmpresa, seleccionadaEntity);
             this.CargarDatos();
             gridEstados.SeleccionarFila("id", seleccionadaEntity.id);
@@ -331,6 +333,8 @@ namespace Comun.Agenda
             short ordenTemporal = entityA.orden;
             entityA.orden = entityB.orden;
             entityB.orden = ordenTemporal;
+            rowA["orden"] = entityA.orden;
+            rowB["orden"] = entityB.orden;
 
             ServicioEstadosCita.ActualizarEstadosCita(AppContext.AppContext.instancia, AppContext.AppContext.numEmpresa, entityA);
             ServicioEstadosCita.ActualizarEstadosCita(AppContext.AppContext.instancia, AppContext.AppContext.numEmpresa, entityB);
