@@ -61,6 +61,7 @@ namespace Comun.Agenda
         /// <param name="e"></param>
         protected override void OnLoad(EventArgs e)
         {
+            base.OnLoad(e);
             // The selection is restored on load, after the constructor has bound the grid.
             CargarValoresSeleccionados();
         }
@@ -196,7 +197,7 @@ namespace Comun.Agenda
 
         void dgvDatos_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (e.ColumnIndex == dgvDatos.Columns["sel"].Index)
+            if (e.RowIndex >= 0 && e.ColumnIndex == dgvDatos.Columns["sel"].Index)
             {
                 var row = dgvDatos.Rows[e.RowIndex];
                 // EditedFormattedValue gives the checkbox state after the click, before the edit
