@@ -37,6 +37,7 @@ namespace Comun.Agenda
         {
             InitializeComponent();
             cargarCombos(false);
+            cmbEmpresas.CampoCombo.SelectionChangeCommitted += (s, e) => CargarUsuarios(true);
         }
 
         /// <summary>
@@ -203,7 +204,10 @@ namespace Comun.Agenda
             };
             
             // rellenamos combo de usuarios con los vinculados a la empresa
-            var datos = ServicioUsuarios.obtenerListaUsuariosConEstado(AppContext.AppContext.instancia, AppContext.AppContext.numEmpresa);
+            var empresa = cmbEmpresas.CampoCombo.SelectedValue == null
+                ? AppContext.AppContext.numEmpresa
+                : Convert.ToInt32(cmbEmpresas.CampoCombo.SelectedValue.ToString());
+            var datos = ServicioUsuarios.obtenerListaUsuariosConEstado(AppContext.AppContext.instancia, empresa);
 
             string campoClave = "icodsubusu";
 
