@@ -503,7 +503,7 @@ namespace Comun.Agenda
                         // datos generales
                         if (!cargado && VisualizacionFicha.datosGenerales.ContainsKey(idControl))
                         {
-                            cargado = CargarDatosExpediente(campo, pnlDatosFicha);
+                            cargado = CargarDatosCliente(campo, pnlDatosFicha);
                             if (!cargado)
                             {
                                 var campos = DatosGeneralesCli.Controls.Find(idControl.ToString(), true);
@@ -522,6 +522,22 @@ namespace Comun.Agenda
                 }
             }
         }        
+
+        private bool CargarDatosCliente(CampoFicha campo, Control panelPadre)
+        {
+            bool cargado = false;
+            if (campo.nombreCampo != null)
+            {
+                PropertyInfo property = Cliente.GetType().GetProperty(campo.nombreCampo);
+                if (property != null)
+                {
+                    object valor = property.GetValue(Cliente, null);
+                    AñadirLabelInformacion(campo.etiqueta, valor?.ToString(), panelPadre);
+                    cargado = true;
+                }
+            }
+            return cargado;
+        }
 
         private bool CargarDatosPerfil(IdCampos idCampo, CampoFicha campo, Control panelPadre)
         {
@@ -1019,7 +1035,7 @@ namespace Comun.Agenda
         {
             // The menu is anchored at the button's bottom-right corner and opens below-left, so it
             // lines up with the button's right edge.
-            btnOpciones.ContextMenuStrip.Show(btnOpciones, new Point(btnOpciones.Width, btnOpciones.Height), ToolStripDropDownDirection.BelowLeft);
+            btnOpciones.ContextMenuStrip?.Show(btnOpciones, new Point(btnOpciones.Width, btnOpciones.Height), ToolStripDropDownDirection.BelowLeft);
         }
 
         private void grvHistorial_SelectionChanged(object sender, EventArgs e)
