@@ -133,6 +133,8 @@ namespace Comun.AppContext
                     _TiempoActualizarAgenda = null;
                     _gestorDocumentacion = null;
                     _EstadoCitaRealizada = null;
+                    _DesviacionKanban = null;
+                    _OperadoresConCierreDeModulos = null;
                 }
             }
         }
@@ -256,7 +258,9 @@ namespace Comun.AppContext
         {
             AppContext.instancia = instancia;
             AppContext.numEmpresa = numEmpresa;
-            return Initialize(iconoDefecto, permitirVariasEjecuciones, false, true, true);
+            bool resultado = Initialize(iconoDefecto, permitirVariasEjecuciones, false, true, true);
+            AppContext.instancia = instancia;
+            return resultado;
         }
         public static bool Initialize(Icon iconoDefecto, bool permitirVariasEjecuciones, bool soloSupervisor = false, bool comprobarLicencia = true, bool CallSetVisualStyles = true)
         {
