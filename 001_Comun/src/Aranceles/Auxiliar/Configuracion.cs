@@ -40,6 +40,7 @@ namespace Comun.Aranceles.Auxiliar
                 LogManager.RecordError("Aranceles.Configuracion: " + ex.ToString());
                 MessageBoxHelper.ShowError(
                     "Se ha producido un error al comprobar los datos del módulo de Aranceles.");
+                return false;
             }
             return true;
         }
