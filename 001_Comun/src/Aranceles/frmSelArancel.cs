@@ -231,7 +231,7 @@ namespace Comun.Aranceles
             // Without arguments no cuantía is preloaded.
             if (args == null) return;
 
-            if (args.Length > 2)
+            if (args.Length > 3)
             {
                 decimal idExpediente;
 
