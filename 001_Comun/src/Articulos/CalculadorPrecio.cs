@@ -206,6 +206,8 @@ namespace Comun.Articulos
             }
             else
                 porMargen = margen = 0;
+            if (precioSI == 0)
+                precioIva = 0;
             CalcularPrecioVentaIva();
             PrecioRecalculado?.Invoke();
         }
