@@ -387,6 +387,9 @@ namespace Comun.Articulos.Paneles
                     break;
                 case VisualizacionArticulo.CamposArticulo.nomsubfamilia:
                     //Leemos en CargarValoresSubfamilia
+                    MNCampo campoFamilia = ObtenerCampo(VisualizacionArticulo.CamposArticulo.nomfamilia);
+                    if (campoFamilia != null) CargarValoresSubfamilia(campoFamilia, campo);
+                    c.SelectedValue = articulo.idsubfamilia ?? -1;
                     c.OnAnhadirElementoCombo += EditarSubfamilias;
                     campo.crearContextMenu("Modificar Selección", EditarSubfamilias);
                     break;
@@ -514,10 +517,10 @@ namespace Comun.Articulos.Paneles
                 {
                     // Recargamos el combo y cargamos el recargado
                     DataTable dt = ServicioArticulos.ObtenerFamiliasArticulos(contextoUsu);
-                    familia.CampoCombo.AsignarDataSource(dt, "id", "nombre");
-                    // Detached while restoring the previous family, so re-selecting it does not
+                    // Detached while rebinding and restoring the previous family, so this does not
                     // reload the subfamily list and lose its selection.
                     familia.CampoCombo.SelectedIndexChanged -= CambiarFamilia;
+                    familia.CampoCombo.AsignarDataSource(dt, "id", "nombre");
                     familia.CampoCombo.SelectedValue = codFamilia;
                     familia.CampoCombo.SelectedIndexChanged += CambiarFamilia;
                 }
@@ -544,7 +547,7 @@ namespace Comun.Articulos.Paneles
                 if (ff.modificado)
                 {
                     // Recargamos el combo y cargamos el recargado
-                    cacheSubFamilias.Remove(codFamilia);
+                    cacheSubFamilias?.Remove(codFamilia);
                     CargarValoresSubfamilia(familia, subfamilia);
 
                     //Indicamos de nuevo el valor de subfamilia seleccionado
