@@ -174,6 +174,7 @@ namespace Comun.Articulos.Paneles
 					movimiento = ServicioMovimientosStock.buscarMovimiento(contexto.instancia, contexto.numEmpresa,
 						idArticulo.Value, fecha.Value, linea.Value);
 					this.idArticulo = idArticulo;
+					EsAlta = false;
 				}
 				catch (InstanceNotFoundException)
 				{
@@ -339,9 +340,15 @@ namespace Comun.Articulos.Paneles
 			ClienteSeleccionado(icodcliProveedor, !esSalida);
 
 			if (!esSalida)
+			{
+				mnProveedor.CampoCombo.SelectedIndexChanged -= mnProveedor_SelectedIndexChanged;
 				mnProveedor.CampoCombo.SelectedIndexChanged += mnProveedor_SelectedIndexChanged;
+			}
 			else
+			{
+				mnProveedor.CampoBoton.Click -= SeleccionarProveedor;
 				mnProveedor.CampoBoton.Click += SeleccionarProveedor;
+			}
 		}
 
 		private void mnProveedor_SelectedIndexChanged(object sender, EventArgs e)
