@@ -71,6 +71,10 @@ namespace Comun.Articulos.Paneles
                         imgFicha.Image = null;
                     }
                 }
+                else
+                {
+                    imgFicha.Image = null;
+                }
             }
             catch (System.Exception e)
             {
@@ -115,6 +119,7 @@ namespace Comun.Articulos.Paneles
             if (!Auxiliar.MessageBoxHelper.Confirm("¿Estás seguro de querer quitar la imagen?")) return;
 
             Modelo.Factorias.Servicios.ServicioAdjuntos.DesmarcarImagenPrincipalArticulo(contextoUsu, idarticulo);
+            CargarFotoArticulo();
         }
 
         private void btnImagen_Click(object sender, System.EventArgs e)
