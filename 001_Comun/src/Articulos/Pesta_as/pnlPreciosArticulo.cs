@@ -50,6 +50,7 @@ namespace Comun.Articulos.Pestañas
 
             CrearRejilla();
             iniciado = true;
+            CargarTabla(true);
         }
 
         private void CrearRejilla()
