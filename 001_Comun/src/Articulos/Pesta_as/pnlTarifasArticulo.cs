@@ -55,7 +55,10 @@ namespace Comun.Articulos.Pestañas {
         private void CrearRejilla() {
             // Columns are built only on the first call, and later calls for another article reuse
             // them.
-            if (iniciado) return;
+            if (iniciado) {
+                CargarTabla(true);
+                return;
+            }
 
             List<Controles.Grid.IColumnaGrid> lista = new List<Controles.Grid.IColumnaGrid>();
             lista.Add(new Controles.Grid.ColumnaGridTexto("", campoClave, 10, false));
