@@ -232,15 +232,15 @@ namespace Comun.Asistencia
             {
                 if ((bool)item.Cells[COLUMNA_SELECCION_MULTIPLE].Value == true) // Hacemos lo que sea con las filas seleccionadas
                 {
-                    if (item.Cells["cobrosGenerados"].Value != null && (int)item.Cells["cobrosGenerados"].Value == 0)
+                    if (item.Cells["cobrosGenerados"].Value != null && item.Cells["cobrosGenerados"].Value != DBNull.Value && (int)item.Cells["cobrosGenerados"].Value == 0)
                     {
-                        if (item.Cells["id"].Value != null && (int)item.Cells["id"].Value != 0)
+                        if (item.Cells["id"].Value != null && item.Cells["id"].Value != DBNull.Value && (int)item.Cells["id"].Value != 0)
                         {
                             prevcobros nuevoCobro = new prevcobros();
                             nuevoCobro.concepto = actuacion.sactuacion;
                             // Price is 0 when precioReal is null.
                             decimal precio = 0;
-                            if (item.Cells["precioReal"].Value != null)
+                            if (item.Cells["precioReal"].Value != null && item.Cells["precioReal"].Value != DBNull.Value)
                             {
                                 precio = (decimal)item.Cells["precioReal"].Value;
                             }
