@@ -301,7 +301,7 @@ namespace Comun.Asistencia
                     // Index 1 is Semanal because Diario was added first. The week runs from Monday
                     // to the following Sunday.
                     cmbVista.SelectedIndex = 1;
-                    dtFechaInicio.DateTime = Modelo.Conversores.Fechas.GetLunesSemanaActual();
+                    dtFechaInicio.DateTime = dfechaact != null ? fecha : Modelo.Conversores.Fechas.GetLunesSemanaActual();
                     dtFechaFin.DateTime = dtFechaInicio.DateTime.AddDays(6);
                 }
                 else
@@ -581,6 +581,7 @@ namespace Comun.Asistencia
             // This is reloaded here because this path can run without frmControlAsistencia_Load,
             // which otherwise sets it through inicializar.
             ActuacionPredef = Modelo.GestionFormativa.GestionFormativa.obtenerActuacionPredefinida(instancia, numEmpresa);
+            filtroEstados = getFiltroEstados();
 
             cargarTabla();
         }
@@ -636,7 +637,7 @@ namespace Comun.Asistencia
                                 compartir.Add("linea", alumno.lineaCli);
                                 compartir.Add("fecha", alumno.dfechaact);
                             }
-                            if (alumno.lineaCli != null)
+                            if (alumno.lineaCli != null && configPlantNotifAusencia != null)
                                 Comun.Auxiliar.EnviarDatos.EnviarCorreoConPlantilla(this.numEmpresa, operador.CodOpe, dc[0]["email"].ToString(), configPlantNotifAusencia.valor, compartir, TipoEnvioPlantillaCorreo.Otros,
                                 numexp: alumno.inumexp, anyoexp: alumno.iyear, autoSend: false);
                         }
@@ -743,7 +744,7 @@ namespace Comun.Asistencia
                         XtraReport subReport = Modelo.GestionFormativa.GestionFormativa.CrearReport(instancia, numEmpresa, ConfigGenerales.logoEmpresa, expediente,
                                 fontEntidad);
 
-                        int columnaInicio = 2;
+                        int columnaInicio = desplazamiento;
                         if ((numColumnas - sobrantes) != 0)
                         {
                             columnaInicio += (numColumnas - sobrantes);
