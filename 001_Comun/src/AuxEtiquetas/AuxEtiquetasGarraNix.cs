@@ -59,6 +59,7 @@ namespace Comun.AuxEtiquetas
                 clavesGrid = new Dictionary<string, string>();
             if (!clavesGrid.ContainsKey(grid.ClaveRegistro))
                 clavesGrid.Add(grid.ClaveRegistro, claveGrid);
+            grid.ColumnHeaderMouseDoubleClick -= HeaderDobleClick;
             grid.ColumnHeaderMouseDoubleClick += HeaderDobleClick;
         }
 
