@@ -335,10 +335,12 @@ namespace Comun.Auxiliar
             var adjuntosAux = convertirAdjuntoClase(Ficheros);
 
             // adjuntos is left null in this callback, and receivers have to allow for that.
-            if (FinalizarImportacion(helper, ruta, adjuntosAux, silent))
+            bool acabarImportacion = FinalizarImportacion(helper, ruta, adjuntosAux, silent);
+            if (acabarImportacion)
                 OnImported?.Invoke(null, new AdjuntoCreadoParams() { rutasrelativas = rutasrelativas });
-            // Sources are deleted only when the user was asked for a folder and ticked the option.
-            if (preguntarDirectorio && eliminarOrigen)
+            // Sources are deleted only after the import has succeeded, when the user was asked for
+            // a folder and ticked the option.
+            if (acabarImportacion && preguntarDirectorio && eliminarOrigen)
                 eliminarArchivos(adjuntosAux);
 
         }
@@ -759,12 +761,13 @@ namespace Comun.Auxiliar
                     asignarNombrePorDefecto(contexto.instancia, contexto.numEmpresa, aux, tipo, inumexp, iyear);
             }
 
-            if (FinalizarImportacion(helper, ruta, adjuntosAux, silent))
+            bool acabarImportacion = FinalizarImportacion(helper, ruta, adjuntosAux, silent);
+            if (acabarImportacion)
                 OnImported?.Invoke(null, new AdjuntoCreadoParams() { rutasrelativas = rutasrelativas, adjuntos = adjuntos });
 
-            // Deletion only applies to copied files, and only when the user chose it in the
-            // dialog.
-            if (!archivosYaEnRutaDestino && preguntarDirectorio && eliminarOrigen)
+            // Deletion only applies to copied files, only after the import has succeeded, and only
+            // when the user chose it in the dialog.
+            if (acabarImportacion && !archivosYaEnRutaDestino && preguntarDirectorio && eliminarOrigen)
                 eliminarArchivos(adjuntosAux);
 
         }
@@ -915,6 +918,7 @@ namespace Comun.Auxiliar
                         };
 
                 ServicioAdjuntos.crearAdjuntoContrario(instancia, numEmpresa, adjunto);
+                return adjunto;
             }
             else if (tipo == Comun.Adjuntos.AdjuntosAuxiliar.TipoAdjunto.Poder)
             {
@@ -1396,9 +1400,9 @@ namespace Comun.Auxiliar
             if (acabarImportacion)
                 OnImported?.Invoke(null, new AdjuntoCreadoParams() { rutasrelativas = rutasrelativas, adjuntos = adjuntos });
 
-            // Sources are deleted only for copies, either when the caller asked for it or when the
-            // user chose it in the dialog.
-            if (!esTipoLink && eliminarOrigen)
+            // Sources are deleted only for copies, after the import has succeeded, either when the
+            // caller asked for it or when the user chose it in the dialog.
+            if (acabarImportacion && !esTipoLink && eliminarOrigen)
                 eliminarArchivos(Ficheros);
 
             return acabarImportacion;
@@ -1434,8 +1438,9 @@ namespace Comun.Auxiliar
             // the event arguments into the record.
             bool acabarImportacion = FinalizarImportacion(helper, "", Ficheros);
 
-            // Only sources flagged for deletion are removed, after the import has run.
-            eliminarArchivosConValidacion(Ficheros);
+            // Only sources flagged for deletion are removed, after the import has succeeded.
+            if (acabarImportacion)
+                eliminarArchivosConValidacion(Ficheros);
 
         }
 
@@ -1931,7 +1936,7 @@ namespace Comun.Auxiliar
 
                     break;
                 case 6:
-                    tipo = Comun.Adjuntos.AdjuntosAuxiliar.TipoAdjunto.Expediente;
+                    tipo = Comun.Adjuntos.AdjuntosAuxiliar.TipoAdjunto.Cliente;
                     var cliimage = (cliimage)adjunto;
                     n = cliimage.icodcli;
                     lineaExp = cliimage.linea;
