@@ -32,6 +32,8 @@ namespace Comun.Auxiliar.Async
         private BackgroundWorker _bW;
         private Tipo _tipo;
         private string _nombre;
+        private readonly object _lock = new object();
+        private bool _relanzar;
 
 #endregion
 
@@ -102,6 +104,7 @@ namespace Comun.Auxiliar.Async
             _tipo = tipo;            
             _bW = new BackgroundWorker();
             _bW.DoWork += new DoWorkEventHandler(bW_DoWork);
+            _bW.RunWorkerCompleted += bW_RunWorkerCompleted;
             _bW.WorkerReportsProgress = true;            
             Debug(string.Format("Creación asíncrono de tipo {0} {1}", tipo, nombre));
         }
@@ -110,28 +113,49 @@ namespace Comun.Auxiliar.Async
         /// </summary> 
         public void AnhadirTarea(T tarea, bool doWork = true)
         {
-            // In UNIQUE mode an idle worker drops whatever is still queued, so only tasks added
-            // while running build up behind the current one.
-            if (_tipo == Tipo.UNIQUE)
+            lock (_lock)
             {
-                if (!this.enProgreso)
-                    _tareas.Clear();
+                // In UNIQUE mode an idle worker drops whatever is still queued, so only tasks added
+                // while running build up behind the current one.
+                if (_tipo == Tipo.UNIQUE)
+                {
+                    if (!this.enProgreso)
+                        _tareas.Clear();
+                }
+                // With no OnEquals handler the check yields false, so every task is added and nothing
+                // is de-duplicated.
+                if (!_tareas.Any(x => OnEquals?.Invoke(x, tarea) ?? false))
+                {
+                    _tareas.Add(tarea);                
+                    Debug("Se añade tarea.");
+
+                    // With doWork false the task only waits in the queue until a later call starts the
+                    // worker. A worker still finishing its last run is started again on completion.
+                    if (!enProgreso && doWork)
+                    {
+                        if (_bW.IsBusy)
+                            _relanzar = true;
+                        else
+                            _bW.RunWorkerAsync(this.Args);
+                    }
+                }
+                else
+                    Debug("Se ignora tarea. Ya existe.");
             }
-            // With no OnEquals handler the check yields false, so every task is added and nothing
-            // is de-duplicated.
-            if (!_tareas.Any(x => OnEquals?.Invoke(x, tarea) ?? false))
+
+        }
+
+        private bool HayTareas()
+        {
+            lock (_lock)
             {
-                _tareas.Add(tarea);                
-                Debug("Se añade tarea.");
-
-                // With doWork false the task only waits in the queue until a later call starts the
-                // worker.
-                if (!enProgreso && !_bW.IsBusy && doWork)
-                    _bW.RunWorkerAsync(this.Args);
+                // The loop takes whatever is queued now, so no restart is needed for it.
+                _relanzar = false;
+                if (_tareas.Count > 0 && Indice > -1)
+                    return true;
+                enProgreso = false;
+                return false;
             }
-            else
-                Debug("Se ignora tarea. Ya existe.");
-
         }
         T t;
         /// <summary>
@@ -150,7 +174,8 @@ namespace Comun.Auxiliar.Async
         public void EliminarTareas()
         {
             // Uses T.Equals, not OnEquals, and keeps every item equal to the task being processed.
-            _tareas.RemoveAll(x => !x.Equals(t));
+            lock (_lock)
+                _tareas.RemoveAll(x => !x.Equals(t));
         }
 
         void Debug(string mensaje)
@@ -186,6 +211,16 @@ namespace Comun.Auxiliar.Async
             }
         }
 
+        void bW_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            lock (_lock)
+            {
+                if (_relanzar && !_bW.IsBusy)
+                    _bW.RunWorkerAsync(this.Args);
+                _relanzar = false;
+            }
+        }
+
         void bW_DoWork(object sender, DoWorkEventArgs e)
         {
             try
@@ -193,7 +228,7 @@ namespace Comun.Auxiliar.Async
                 Debug("Ejecutando cola de trabajo");
                 // Stops a second run from processing the same queue.
                 if (enProgreso) return;
-                while (_tareas.Count > 0 && Indice > -1)
+                while (HayTareas())
                 {                    
                     enProgreso = true;
                     Debug(string.Format("Procesando tarea {0}", Indice));
@@ -201,11 +236,13 @@ namespace Comun.Auxiliar.Async
                     // 0.
                     _bW.ReportProgress(_tareas.Count * Indice / 100);
 
-                    t = _tareas[Indice];
+                    lock (_lock)
+                        t = _tareas[Indice];
                     OnDoWork?.Invoke(sender, e.Argument, t);
                     // The task leaves the queue only after its handler returns, so duplicate
                     // checks still see it while it runs.
-                    _tareas.Remove(t);                  
+                    lock (_lock)
+                        _tareas.Remove(t);                  
                 }
                 // Cleared so TareaActual returns default once the queue is drained.
                 t = default(T);                                
