@@ -353,6 +353,9 @@ namespace Comun.Auxiliar
             {
                 mail correo = await ObtenerCorreo(instancia, operador, datos, yaAsociado, correosImap, idCorreo, true);
 
+                if (correo == null)
+                    continue;
+
                 if (frm.OpcionSeleccionada == frmSeleccionarFicha.panelAsociarOpcion.asociarExistente)
                 {
                     // With no activity date or line given, these fall back to DateTime.MinValue
