@@ -17,6 +17,10 @@ namespace Comun.Auxiliar.DirectorioActivo
     {
         public static bool ValidarUsuario(string login, string pwd)
         {
+            if (string.IsNullOrEmpty(pwd))
+            {
+                return false;
+            }
             // A null name with ContextType.Domain binds to the domain of the user the thread runs
             // as.
             using (PrincipalContext context = new PrincipalContext(ContextType.Domain, null))
