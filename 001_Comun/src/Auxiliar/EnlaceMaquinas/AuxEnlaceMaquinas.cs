@@ -42,7 +42,8 @@ namespace Comun.Auxiliar.EnlaceMaquinas
             //Comprobar última operación realizada:
             bool migrada = dInfoAlt.GetFiles().Any(x => x.Extension == ".rvg");
             // Only an old folder that still holds .rvg files is migrated. Once it has been renamed
-            // to _kodak_ it no longer exists here, so nothing repeats.
+            // to _kodak_ (or _kodak_1, _kodak_2... when taken) it no longer exists here, so nothing
+            // repeats.
             if (!migrada) return;
 
             dInfoNew = new DirectoryInfo(directorioActual);
@@ -95,8 +96,11 @@ namespace Comun.Auxiliar.EnlaceMaquinas
             // "X:\radio\srv\_kodak_".
             string m_strLinux = dInfoAlt.FullName.Substring(0, dInfoAlt.FullName.TrimEnd('\\').LastIndexOf("\\")) + "\\" + m_textLinux;
             //Comprobar si existe ya el directorio destino:
-            if (!Directory.Exists(m_strLinux))
-                Directory.Move(dInfoAlt.FullName, m_strLinux);
+            string destino = m_strLinux;
+            int n = 1;
+            while (Directory.Exists(destino) || File.Exists(destino))
+                destino = m_strLinux + n++;
+            Directory.Move(dInfoAlt.FullName, destino);
             return true;
         }
 
