@@ -120,8 +120,8 @@ namespace Comun.Auxiliar
             
 
             // With ANSI strings the struct marshals to 292 bytes (24 + 1 + 11 + 255, padded to 4),
-            // which fits in 1000.
-            int uiBuffSize = 1000; //1Kb
+            // which fits in the Kb100 block that recibirEnviarEscrito maps.
+            int uiBuffSize = (int)AuxEnvioDatos.Maximo.Kb100;
             string sfecha = dfechaact.ToShortDateString();
 
             EnviarEscrito escritoaeviar = new EnviarEscrito
