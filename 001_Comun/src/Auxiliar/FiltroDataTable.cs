@@ -239,7 +239,7 @@ namespace Comun.Auxiliar
                     else
                     {
                         // When no caption matches, the column is compared against -1.
-                        patron += " ISNULL([{0}], " + valorFiltro + ") = -1";
+                        patron += " ISNULL([{0}], " + (DiccionarioClaveValor.Keys.FirstOrDefault() is int ? "0" : "''") + ") = -1";
                     }
                     break;
 
