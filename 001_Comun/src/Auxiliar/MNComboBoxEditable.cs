@@ -265,8 +265,8 @@ namespace Comun.Auxiliar
             int clave = -1;
                       
             // This only applies when profile personalisation is on and the field name, lowercased
-            // with "combo" removed, is a number.
-            if (AccionesPerfilPerso.habilitar && int.TryParse(fuente.campo.ToLower().Replace("combo", ""), out clave))
+            // with "combomulti" and then "combo" removed, is a number.
+            if (AccionesPerfilPerso.habilitar && int.TryParse(fuente.campo.ToLower().Replace("combomulti", "").Replace("combo", ""), out clave))
             {
                 // If the profile field is not found, codcampo is -1 and no dialog opens.
                 campoPerfil campo = ServicioPerfil.buscarCampoPerfil(fuente.instancia, fuente.numEmpresa, clave);
