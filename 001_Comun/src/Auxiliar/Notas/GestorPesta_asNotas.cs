@@ -378,6 +378,7 @@ namespace Comun.Auxiliar.Notas
                 // "tabNota0" key would give -1, which the next line clamps to 0.
                 int indiceNota = Convert.ToInt32(key.Replace(C_NOMBRE_BASE_PESTAÑA, string.Empty)) - 1;
                 if (indiceNota < 0) indiceNota = 0;
+                if (indiceNota >= Notas.Count) continue;
                 
                 // Notas is indexed by tab number, so the list order must match the tab numbering.
                 pag.Text = Notas[indiceNota].Etiqueta;
@@ -394,12 +395,13 @@ namespace Comun.Auxiliar.Notas
 
         private static void AsignarDetallesAPestañas(string instancia, bool obtenerDetalleDeFila)
         {
-            for (int i = 0; i < pestañasNotasActuales.Count; i++)
+            for (int i = 0; i < Detalles.Count; i++)
             {
-                // Assumes keys run consecutively from "tabNota1" and line up with Detalles by
-                // position. A missing key makes the dictionary indexer throw KeyNotFoundException.
+                // Keys "tabNota1", "tabNota2"… line up with Detalles by position. A detail with
+                // no tab is skipped.
                 string key = C_NOMBRE_BASE_PESTAÑA + (i + 1).ToString();
-                XtraTabPage page = pestañasNotasActuales[key];
+                XtraTabPage page;
+                if (!pestañasNotasActuales.TryGetValue(key, out page)) continue;
                 page.Text = Detalles[i].texto;
 
                 if (Modulo == ModulosControl.Oportunidades || Modulo == ModulosControl.AtencionCliente)
