@@ -28,7 +28,10 @@ namespace Comun.Auxiliar
 
         public FlowLayoutPanel recuperarOrdenControles(FlowLayoutPanel panelFlowLayout)
         {
-            foreach(Control ctrl in panelFlowLayout.Controls)
+            Control[] controles = new Control[panelFlowLayout.Controls.Count];
+            panelFlowLayout.Controls.CopyTo(controles, 0);
+            Array.Sort(controles, (a, b) => dicOrdenControles[a.Text].CompareTo(dicOrdenControles[b.Text]));
+            foreach(Control ctrl in controles)
             {
                 string aux = ctrl.Text;
                 // Every control's Text must have been recorded by the last save, or the indexer
@@ -55,7 +58,10 @@ namespace Comun.Auxiliar
 
         public FlowLayoutPanel recuperarOrdenControlesArray(FlowLayoutPanel panelFlowLayout, Dictionary<string,int> OrdenControles)
         {
-            foreach (Control ctrl in panelFlowLayout.Controls)
+            Control[] controles = new Control[panelFlowLayout.Controls.Count];
+            panelFlowLayout.Controls.CopyTo(controles, 0);
+            Array.Sort(controles, (a, b) => OrdenControles[a.Text].CompareTo(OrdenControles[b.Text]));
+            foreach (Control ctrl in controles)
             {
                 string aux = ctrl.Text;
                 // As in recuperarOrdenControles, every control's Text must be a key of
