@@ -30,11 +30,13 @@ namespace Comun.Auxiliar
                     valor += "|" + row["valor"] + "{=}" + row["valor"];
                 else
                 {
+                    consultacombo[campo_tabla] = valor;
                     campo_tabla = row["campo"].ToString();
                     valor = "{$}:string|Todos{=}";
                     valor += "|" + row["valor"] + "{=}" + row["valor"];
                 }
             }
+            if (campo_tabla != null) consultacombo[campo_tabla] = valor;
             return consultacombo;
         }
     }
