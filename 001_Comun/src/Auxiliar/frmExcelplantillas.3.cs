@@ -46,16 +46,15 @@ namespace Comun.Auxiliar
 
         private string ObtenerConsultaPersoClientes(int idGestor, string fromTabla, string fromTablaAlias, string aliasTabla, string aliasCampo, string aliasEtiqueta)
         {
-            string datosPerso = string.Empty;
+            string datosPerso = $" FROM {fromTabla} {fromTablaAlias} JOIN Clientes C ON {fromTablaAlias}.icodcli = C.icodcli ";
             var camposStr = new List<int>();
             bool hayCamposMulti = false;
             var lista = ServicioPerso.ObtenerCamposFromModulo(instancia, numEmpresa, idGestor, true, false, null);
-            // With no custom fields this returns an empty string, and the caller assigns it as the
-            // whole ParteFrom for that table.
+            // With no custom fields this returns only the FROM and the Clientes join, and the
+            // caller assigns it as the whole ParteFrom for that table.
             if (lista.Count > 0)
             {
-                datosPerso = $" FROM {fromTabla} {fromTablaAlias} JOIN Clientes C ON {fromTablaAlias}.icodcli = C.icodcli " +
-                    $"LEFT JOIN (select codigoPerso ";
+                datosPerso += $"LEFT JOIN (select codigoPerso ";
                 foreach (var campo in lista)
                 {
                     if (campo.Tipo == Modelo.Servicios.ServicioPerso.ServicioPerso.TipoPersoCampo.Multiple)
@@ -311,7 +310,7 @@ namespace Comun.Auxiliar
                             if(key != null) claves.Add("'" + key.Replace("'", "''") + "'");
                         }
 
-                        Where = $"{campoClaveRelacion} IN ({string.Join(",", claves.ToArray())})";
+                        Where = claves.Count > 0 ? $"{campoClaveRelacion} IN ({string.Join(",", claves.ToArray())})" : "1 = 0";
                     }
                     else
                     {
@@ -321,7 +320,7 @@ namespace Comun.Auxiliar
                             if (key.HasValue) claves.Add(key.Value + "");
                         }
 
-                        Where = $"{campoClaveRelacion} IN ({string.Join(",", claves.ToArray())})";
+                        Where = claves.Count > 0 ? $"{campoClaveRelacion} IN ({string.Join(",", claves.ToArray())})" : "1 = 0";
                     }
                 }
             }
