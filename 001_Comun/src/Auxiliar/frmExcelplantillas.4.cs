@@ -128,7 +128,7 @@ namespace Comun.Auxiliar
             }
           }
 
-          relacionIN2 = string.Format("{0} IN ({1})", campoClaveClientes, string.Join(",", hashSet.ToArray()));
+          relacionIN2 = string.Format("{0} IN ({1})", campoClaveClientes, hashSet.Count > 0 ? string.Join(",", hashSet.ToArray()) : "0");
         }
       }
 
