@@ -217,12 +217,12 @@ namespace Comun.Auxiliar
                         {
                             ConsultaSqlDatos relacionada = InfoTablaRelacionada(columna.Tabla);
                             // In the commercial module, a client column on a row with a non-empty
-                            // iyear takes its relation from "expedien", and case-file columns take
-                            // theirs from "clientes".
+                            // iyear takes its relation from "expedien", and a case-file column on a
+                            // row without one takes its relation from "clientes".
                             if(tipoExportacion == TipoExportacion.VariasTablas)
                                 if(tieneDuplicados && columna.Tabla == "clientes")
                                     relacionada = InfoTablaRelacionada("expedien");
-                                else if(columna.Tabla == "expedientes")
+                                else if(!tieneDuplicados && columna.Tabla == "expedien")
                                     relacionada = InfoTablaRelacionada("clientes");
 
                             // Obtenemos los datos relacionados de una tabla
