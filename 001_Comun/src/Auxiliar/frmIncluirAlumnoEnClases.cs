@@ -127,8 +127,8 @@ namespace Comun.Auxiliar
                     nomDefecto = lco[0].valor;
                 // Mostramos en los checkbox las actuaciones de tipo "horario de clase"
                 var listado = _actuaciones.AsEnumerable().Where(r => r["tipo"].ToString().ToLower() == nomDefecto.ToLower()).Select(r => r["sactuacion"].ToString()).Distinct().ToList();
-                // Only the first six names get a checkbox; any later names stay in the selection
-                // with no way to untick them.
+                // Only the first six names get a checkbox; any later names are left out of the
+                // selection.
                 foreach (var item in listado)
                 {
                     switch (numCheck)
@@ -166,9 +166,9 @@ namespace Comun.Auxiliar
                     }
                     numCheck++;
                 }
-                // The designer creates every checkbox as checked, so every listed name starts as
+                // The designer creates every checkbox as checked, so every shown name starts as
                 // selected.
-                actuacionesSeleccionadas = listado;//marcamos todas las actuaciones, como si estuvieran seleccionadas
+                actuacionesSeleccionadas = listado.Take(6).ToList();//marcamos todas las actuaciones, como si estuvieran seleccionadas
                 
             }
             
