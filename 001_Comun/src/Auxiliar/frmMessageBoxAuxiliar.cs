@@ -70,6 +70,8 @@ namespace Comun.Auxiliar
                     this.Height += pnlCheck.Height;
 
                     pnlCheck.Visible = true;
+                    if (_DeshabilitarAceptarSinCheckSeleccionado)
+                        HabilitarDeshabilitarAceptar();
                 }
                 else
                     pnlCheck.Visible = false;
