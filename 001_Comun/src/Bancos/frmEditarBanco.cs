@@ -304,9 +304,14 @@ namespace Comun.Bancos
 
         private void btnCancelar_Click(object sender, EventArgs e)
         {
-            // Removes the row CrearFicha inserted. Because the form's CancelButton is this button,
-            // Escape also runs this handler.
-            if (!_modoEdicion)
+            // The row CrearFicha inserted is removed in OnFormClosed, which also covers Escape and
+            // the title-bar close box.
+        }
+
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            base.OnFormClosed(e);
+            if (!_modoEdicion && DialogResult != DialogResult.OK)
                 ServicioBancos.eliminarBancos(instancia, numEmpresa, _objBanco.id);
         }
 
