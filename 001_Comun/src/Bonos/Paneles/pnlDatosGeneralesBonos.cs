@@ -14,11 +14,11 @@ namespace Comun.Bonos.Paneles
     public partial class pnlDatosGeneralesBonos : UserControl
     {
         /// <summary>
-        /// Shared by every instance of the panel and filled only once, so the instancia and
-        /// numEmpresa of the first load decide the predefined vouchers offered to all later panels.
+        /// Filled once per panel, so the instancia and numEmpresa of this panel decide the
+        /// predefined vouchers it offers.
         /// </summary>
-        private static Dictionary<string, bonopredef> _DescripcionesAutocompletado = null;
-        private static AutoCompleteStringCollection _TextosBusquedaDescripcion = null;
+        private Dictionary<string, bonopredef> _DescripcionesAutocompletado = null;
+        private AutoCompleteStringCollection _TextosBusquedaDescripcion = null;
         public delegate void recalcularComisionHandler(object sender, decimal nuevaComision);
         public event recalcularComisionHandler recalcularComision;
         public delegate void visualizarSesionesHandler(object sender, int indexTipoBono);
@@ -308,7 +308,7 @@ namespace Comun.Bonos.Paneles
             if (EsNuevoBono)
             {
                 Descripcion.CampoAutoCompletado.Enter += new EventHandler(txtDescripcion_Enter);
-                // Fills the static cache now instead of on the first Enter.
+                // Fills this panel's cache now instead of on the first Enter.
                 this.CargarActuacionesPredefinidasAutocompletado();
                 btnBonoPredef.Click += selecPredefinida;
             }
@@ -330,6 +330,7 @@ namespace Comun.Bonos.Paneles
         public void CargarDatos(bonos bono)
         {
             this.bono = bono;
+            camposNoCargados.Clear();
 
             // Loaded so its Referencia can be shown once the fields are filled.
             if(this.bono.idBonosPredef.HasValue)
@@ -388,7 +389,7 @@ namespace Comun.Bonos.Paneles
                 foreach (var campo in listaCampos)
                 {
                     // Fields that are not visible are neither set up nor filled from the voucher.
-                    if (!campo.Visible) continue;
+                    if (!campo.Visible) { camposNoCargados.Add(campo.Name); continue; }
 
                     // The control Name is the binding key to the bono property, and the match is
                     // case-sensitive.
@@ -415,6 +416,7 @@ namespace Comun.Bonos.Paneles
         }
 
         private bool camposinicializados = false;
+        private HashSet<string> camposNoCargados = new HashSet<string>();
 
         private void cargarComboTipoBono()
         {
@@ -424,7 +426,7 @@ namespace Comun.Bonos.Paneles
         }
         public void GuardarDatos(bonos bono)
         {
-            // Unlike loading, every matching field is written back, visible or not.
+            // Fields that were not filled at load and are still hidden are not written back.
             foreach(Control c in pnlDatos.Controls)
             {
                 List<MNCampo> listaCampos = new List<MNCampo>();
@@ -443,6 +445,8 @@ namespace Comun.Bonos.Paneles
                 {
                     PropertyInfo p = bono.GetType().GetProperty(campo.Name);
                     if(p == null)
+                        continue;
+                    if (!campo.Visible && camposNoCargados.Contains(campo.Name))
                         continue;
 
                     // Nullable types are unwrapped because Convert.ChangeType cannot target
