@@ -176,7 +176,7 @@ namespace Comun.Bonos
                 // The counter is written only when the number equals the one recorded in
                 // CargarDatos. For example, if 120 is kept, the counter becomes 121. If the user
                 // typed 500, the counter is not touched.
-                if (numBonoContador == this.bono.NumBono)
+                if (esNuevoBono() && numBonoContador == this.bono.NumBono)
                     Servicios.ServicioConfigContadores.ActualizarContadorConfigContadores(this.instancia, numEmpresa, "NumBono", this.bono.NumBono + 1);
 
                 // The warning applies only to existing vouchers whose total changed and which have
@@ -201,12 +201,12 @@ namespace Comun.Bonos
 
         void EventosPestañaNotas()
         {
-            pnlPestañaNotas1.Maximizar += new EventHandler(MaximizarNota);
-            pnlPestañaNotas2.Maximizar += new EventHandler(MaximizarNota);
-            pnlPestañaNotas3.Maximizar += new EventHandler(MaximizarNota);
-            pnlPestañaNotas4.Maximizar += new EventHandler(MaximizarNota);
-            pnlPestañaNotas5.Maximizar += new EventHandler(MaximizarNota);
-            pnlPestañaNotas6.Maximizar += new EventHandler(MaximizarNota);
+            pnlPestañaNotas1.Maximizar -= new EventHandler(MaximizarNota); pnlPestañaNotas1.Maximizar += new EventHandler(MaximizarNota);
+            pnlPestañaNotas2.Maximizar -= new EventHandler(MaximizarNota); pnlPestañaNotas2.Maximizar += new EventHandler(MaximizarNota);
+            pnlPestañaNotas3.Maximizar -= new EventHandler(MaximizarNota); pnlPestañaNotas3.Maximizar += new EventHandler(MaximizarNota);
+            pnlPestañaNotas4.Maximizar -= new EventHandler(MaximizarNota); pnlPestañaNotas4.Maximizar += new EventHandler(MaximizarNota);
+            pnlPestañaNotas5.Maximizar -= new EventHandler(MaximizarNota); pnlPestañaNotas5.Maximizar += new EventHandler(MaximizarNota);
+            pnlPestañaNotas6.Maximizar -= new EventHandler(MaximizarNota); pnlPestañaNotas6.Maximizar += new EventHandler(MaximizarNota);
         }
 
         void MaximizarNota(object sender, EventArgs e)
