@@ -345,7 +345,7 @@ namespace Comun.Bonos
 				ServicioBonos.actualizarBonos(instancia, numEmpresa, bono);
 				int usuario = ServicioBonos.obtenerUsuarioBono(instancia, numEmpresa, bono.id);
 				// Read before duracionRecarga is overwritten with the new amount below.
-				int cantidad1 = bono.duracionRecarga ?? 0;
+				int cantidad1 = bono.duracionRecarga > 0 ? bono.duracionRecarga.Value : bono.duracion ?? 0;
 				int cantidad2 = tiempoconsumido - (bono.duracion ?? (0 - largatiempo)) ;
 				idbonoviejo = bono.id;
 				bono.estado = "Abierto";
@@ -539,6 +539,7 @@ namespace Comun.Bonos
             baseImp = porBI ? precio : ServicioFacturacion.ObtenerBaseImpPorTotales(precio, (decimal)porRecargo, (decimal)porIRPF);
             linea.ctaiva = ctaIVA;
             linea.ctairpf = ctaIRPF;
+            linea.porirpf = porIRPF;
             linea.porrecargo = porRecargo;
             linea.poriva = porIVA;
             linea.inumexp = cliente.icodcli;
