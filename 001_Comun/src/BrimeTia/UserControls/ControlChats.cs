@@ -114,13 +114,13 @@ namespace Comun.BrimeTia.UserControls
             _table.Rows.Add(msgClient);
             try
             {
-                msgClient.IdMensaje = msg.Id;
                 DatosChat.UltimoMensaje = msg;
                 gridMensajes.RefreshDataSource();
 
                 // If this throws, no recipient is notified and the message goes to the pending
                 // list.
                 ServicioBrimeTia.CrearChatmensajes(Instancia,msg);
+                msgClient.IdMensaje = msg.Id;
 
                 notificarAvisoActualizacion();
 
@@ -251,6 +251,10 @@ namespace Comun.BrimeTia.UserControls
             if (!int.TryParse(e.IdConversacion, out idConv) || !int.TryParse(e.IdUltimoMensaje,out idMensaje))
                 return;
 
+            // Events for other conversations are ignored.
+            if (idConv != IdConversacion)
+                return;
+
             // Groups reload the whole conversation. One-to-one chats fetch the read message and
             // mark each message read when its id is at or below the last-read id, or none when
             // that id is null.
@@ -363,6 +367,10 @@ namespace Comun.BrimeTia.UserControls
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing && Conexion != null)
+            {
+                Conexion.MensajeLeido -= ConexionOnMensajeLeido;
+            }
             if (disposing && components != null)
             {
                 components.Dispose();
