@@ -70,8 +70,7 @@ namespace Comun.BrimeTia
             if (_conversaciones.Any(item => item.IdConversacion == idConversacion)) return _conversaciones.First(item => item.IdConversacion == idConversacion);
 
             var conversacion = ServicioBrimeTia.CrearConversacionClient(Instancia, NumEmpresa,Operador, idConversacion);
-            _conversaciones.Add(conversacion);
-            gridChats.RefreshDataSource();
+            Invoke(new System.Action(() => { _conversaciones.Add(conversacion); gridChats.RefreshDataSource(); }));
             return conversacion;
         }
 
@@ -150,17 +149,21 @@ namespace Comun.BrimeTia
             if (conversacion.Mensajes?.Count > 0)
             {
                 mensajes = conversacion.Mensajes;
-                // The id of the first cached message is the starting point for the fetch. Returned
-                // messages whose id is already cached are skipped. The count still includes every
-                // returned message, so skipped ones can trigger an alert.
-                var mensajeConMayorId = mensajes.First();
+                // The id of the newest cached message from someone else is the starting point for
+                // the fetch; own messages are cached as they are sent, before earlier ones from
+                // others may have been fetched. Returned messages whose id is already cached are
+                // skipped. The count includes only the messages actually added.
+                var mensajeConMayorId = mensajes.Where(item => !item.MensajePropio).OrderByDescending(item => item.IdMensaje).FirstOrDefault();
                 var ultimosMensajes = ServicioBrimeTia.ObtenerMensajesConversacion(Instancia, Operador.CodOpe, idConversacion, mensajeConMayorId?.IdMensaje ?? 0);
+                cantidadNuevosMensajes = 0;
                 foreach (var mensaje in ultimosMensajes)
                 {
                     if (mensajes.All(item => item.IdMensaje != mensaje.IdMensaje))
+                    {
                         mensajes.Add(mensaje);
+                        cantidadNuevosMensajes++;
+                    }
                 }
-                cantidadNuevosMensajes = ultimosMensajes.Count;
             }
             else
             {
