@@ -123,7 +123,7 @@ namespace Comun.Carcasa
 				var hijos = AccesosCarcasa.Where(a => a.idPadre == acceso.id).ToList();
 				foreach (var hijo in hijos)
 				{
-					if(!Seleccionados.Exists(s => s.idAcceso == hijo.id))//<- si es uno que ya esta incluido, repite (Ej Existe Torredes que tiene como padres a sí mismo y a tabla2)
+					if(hijo.id != acceso.id && !Seleccionados.Exists(s => s.idAcceso == hijo.id))//<- si es uno que ya esta incluido, repite (Ej Existe Torredes que tiene como padres a sí mismo y a tabla2)
 					{
 						TreeNode nodoHijo = null;
 						// A child with children of its own is built recursively and nested under
