@@ -715,7 +715,7 @@ namespace Comun.Carcasa
                         var nodosPadre = arbolSeleccionados.Nodes.Find(string.Format("grupo{0}", grupo.idPadre), true);
                         if (nodosPadre.Length > 0)
                         {
-                            indiceNuevo = GruposCarcasa.FindIndex(g => g.id == (int)nodosPadre[0].Nodes[nodosPadre[0].Nodes.Count - 1].Tag);
+                            indiceNuevo = GruposCarcasa.FindIndex(g => g.id == (int)nodosPadre[0].Nodes.Cast<TreeNode>().Last(n => n.Name.Contains("grupo")).Tag);
                             GruposCarcasa.Remove(grupo);
                             GruposCarcasa.Insert(indiceNuevo, grupo);
                         }
@@ -863,11 +863,10 @@ namespace Comun.Carcasa
                             grupo.idConfAcceso = null;
                         }
                     }
+                    _gruposAEliminar.Add(grupo);
                 }
-                _gruposAEliminar.Add(grupo);
-                // Removes the group and its direct subgroups from GruposCarcasa. EliminarNodos
-                // handles the deeper nodes.
-                GruposCarcasa.RemoveAll(g => g.id == idGrupo || g.idPadre == idGrupo);
+                // Removes the group from GruposCarcasa. EliminarNodos handles its subgroups.
+                GruposCarcasa.RemoveAll(g => g.id == idGrupo);
             }          
         }
 
