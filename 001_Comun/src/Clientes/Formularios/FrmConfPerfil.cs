@@ -175,12 +175,12 @@ namespace Comun.Clientes.Formularios
         private void grid_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
             // Comprueba si cambian los tipos de campo.
-            if (e.ColumnIndex == 3) // Si es el tipo campo.
+            if (e.ColumnIndex == 2) // Si es el tipo campo.
             {
                 // The indices are column positions in the order CrearRejillaCampos adds them, so
                 // reordering that list changes which cells this handler reads and writes. Index is
                 // unaffected when the user drags columns, because that only changes DisplayIndex.
-                if (grid.SelectedRows[0].Cells[3].Value != DBNull.Value) // Y no es nulo.
+                if (grid.SelectedRows[0].Cells[2].Value != DBNull.Value) // Y no es nulo.
                 {
                     // Writing cells 4 and 5 raises CellValueChanged again, but with those column
                     // indices, so it never re-enters this branch.
