@@ -345,7 +345,11 @@ namespace Comun.Clientes.Formularios
 			// The next order is the last visible row's orden plus one. For example, 4 gives 5, and
 			// an empty grid gives 1. This assumes the last row carries the highest order.
 			if (gridActual.Rows.Count > 0)
+			{
+				if (gridActual.Rows[gridActual.Rows.Count - 1].Cells["orden"].Value is DBNull)
+					EstablecerOrden();
 				return Convert.ToInt16(gridActual.Rows[gridActual.Rows.Count - 1].Cells["orden"].Value) + 1;
+			}
 			else
 				return 1;
 		}
@@ -443,6 +447,7 @@ namespace Comun.Clientes.Formularios
 			row[CLAVE_CAMBIOS] = ES_ALTA;
 
 			datos.Rows.Add(row);
+			modificado = true;
 
 			gridActual.EndEdit();
 			// Rebinding makes the filtered view show the row just added.
@@ -571,6 +576,14 @@ namespace Comun.Clientes.Formularios
                 int filaActual = gridActual.GetFilaSeleccionada();
                 if (filaActual == filaLimite)
                     return;
+
+                // Pending changes are stored first, so the reload below does not drop them.
+                if (modificado)
+                {
+                    GuardarDatos(false);
+                    RefrescarGrid();
+                    gridActual.SeleccionarFilaConcreta(filaActual, true);
+                }
 
                 int filaDestino = paraArriba ? filaActual - 1 : filaActual + 1;
 
