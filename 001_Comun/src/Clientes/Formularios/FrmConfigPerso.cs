@@ -394,6 +394,9 @@ namespace Comun.Clientes.Formularios
 
         private void grid_CellClick(object sender, DataGridViewCellEventArgs e)
         {
+            if (e.RowIndex < 0)
+                return;
+
             // Clicks on fixed rows are ignored, except the Visualizar column on Nap or Accion
             // fixed rows.
             if (esFilaFija(e.RowIndex) && (!esFilaFijaPeroDejamosCambiarVisualizacion(e.RowIndex) || grid.Columns[e.ColumnIndex].Name != CAMPO_VISUALIZAR))
