@@ -110,7 +110,7 @@ namespace Comun.Clientes.Formularios
             List<string> nacionalidades = Modelo.Factorias.Servicios.ServicioComun.obtenerComboValores(instancia, "clientes", "Nacionalidad");
             Comun.Auxiliar.MNComboBoxEditable.crearComboBoxEditable(instancia, 0, mnNacionalidad, "clientes", "Nacionalidad", nacionalidades, TipoComboEditable.ComboValores);
 
-            string etiqueta = Modelo.Gestor.Etiquetas.ObtenerEtiqueta(instancia, this.numCliPers, "clientes", "Nacionalidad", (int)TipoEtiqueta.campoLibre);
+            string etiqueta = Modelo.Gestor.Etiquetas.ObtenerEtiqueta(instancia, 0, "clientes", "Nacionalidad", (int)TipoEtiqueta.campoLibre);
             if (!string.IsNullOrEmpty(etiqueta))
             {
                 mnNacionalidad.Etiqueta = etiqueta;
