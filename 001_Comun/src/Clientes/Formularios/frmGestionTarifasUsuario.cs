@@ -73,15 +73,15 @@ namespace Comun.Clientes.Formularios
         {
             get { return _visibilidadBotones; }
             // The value is applied to the buttons only. True shows the maintenance buttons and
-            // hides Seleccionar; false is the reverse. Setting it after construction replaces the
-            // btnPrincipal visibility chosen in inicializar.
+            // hides Seleccionar; false is the reverse. btnPrincipal stays hidden whenever the
+            // principal column is absent.
             set
             {
                 btnAlta.Visible = value;
                 btnBaja.Visible = value;
                 btnModif.Visible = value;
                 btnAceptar.Visible = !value;
-                btnPrincipal.Visible = value;
+                btnPrincipal.Visible = value && !(conf.bverhonohorausu == 0 && origenTarifa == origen.usuario);
             }
         }
 
@@ -203,7 +203,8 @@ namespace Comun.Clientes.Formularios
                 return;
 
             codTarifaSelec = Convert.ToInt32(gridTarifas.SelectedRows[0].Cells["id"].Value);
-            tarifaSelecc = Convert.ToString(gridTarifas.SelectedRows[0].Cells["sdescripcion"].Value);
+            string columnaDesc = (origenTarifa == origen.usuario && conf.bverhonohorausu == 0) ? "tipoexp" : "sdescripcion";
+            tarifaSelecc = Convert.ToString(gridTarifas.SelectedRows[0].Cells[columnaDesc].Value);
         }
 
         #endregion
@@ -244,8 +245,8 @@ namespace Comun.Clientes.Formularios
                 decimal id = Convert.ToDecimal(gridTarifas.SelectedRows[0].Cells["tarifa"].Value);
                 int codigo = Convert.ToInt32(gridTarifas.SelectedRows[0].Cells["id"].Value);
                 bool ppal = false;
-                // The principal flag is read only when tipotarif is not tipoExp.
-                if (!(TipoTarifa.tipoExp == tipotarif))
+                // The principal flag is read only when tipotarif is not tipoExp and the column exists.
+                if (!(TipoTarifa.tipoExp == tipotarif) && conf.bverhonohorausu != 0)
                     ppal = Convert.ToInt32(gridTarifas.SelectedRows[0].Cells["principal"].Value) == 1;
 
                 string descripcion;
