@@ -211,7 +211,7 @@ namespace Comun.Clientes.Formularios
 		void elementoCambiando(Object sender, DataColumnChangeEventArgs e)
 		{
 			decimal importe;
-			if (!decimal.TryParse((string)e.ProposedValue, out importe))
+			if (!decimal.TryParse(e.ProposedValue as string, out importe))
 			{
 				MessageBox.Show("Debes escribir un número válido.", "Advertencia", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				e.ProposedValue = decimal.Parse((string)e.Row[e.Column]).ToString("0.00");
