@@ -38,7 +38,7 @@ namespace Comun.Clientes.Paneles
         clientesresumen clientesresumen;
 
         /// <summary>
-        /// Indicator controls keyed by indicator id. Entries outlive
+        /// Indicator controls keyed by indicator id. Entries are disposed and removed together with
         /// flpIndicadores.Controls.Clear(), and a newly created control replaces any earlier one
         /// under the same key.
         /// </summary>
@@ -159,6 +159,9 @@ namespace Comun.Clientes.Paneles
 
         void recargarInterfaz(visibilidadcli visibilidadfichacli = null)
         {
+            foreach (MNIndicador c in this.controles.Values)
+                c.Dispose();
+            this.controles.Clear();
             flpIndicadores.Controls.Clear();
 
             // For a client with no visibility data, indicadores is not reloaded and keeps the
