@@ -87,7 +87,7 @@ namespace Comun.Clientes.Paneles
         {
             get;
             set;
-        }
+        } = true;
 
         public void AñadirIndicador(string nombre, string etiqueta, Modelo.Configuracion.Visualizacion.Unidades unidades = Modelo.Configuracion.Visualizacion.Unidades.Porcentual, 
             MNIndicador.Signo signo = MNIndicador.Signo.Por_Defecto,bool aplicarOffset = true, bool reutilizar = false)
@@ -137,7 +137,12 @@ namespace Comun.Clientes.Paneles
             // With name checking on, controls are hidden rather than removed, so AñadirIndicador
             // can reuse them by name.
             if (!CheckNombre)
+            {
+                var vcontroles = pnlContenido.Controls.Cast<Control>().ToList();
                 pnlContenido.Controls.Clear();
+                foreach (Control ctrl in vcontroles)
+                    ctrl.Dispose();
+            }
             else
             {
                 foreach (Control ctrl in pnlContenido.Controls)
