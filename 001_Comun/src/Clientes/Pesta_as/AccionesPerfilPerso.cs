@@ -119,7 +119,7 @@ namespace Comun.Clientes.Pestañas
                 progressForm.ShowErrorMessage();
         }
         /// <summary>
-        /// Returns false only when field 17 has a blank value. Disabled actions, non-positive codes
+        /// Returns false only when field 17 has a blank or invalid version value. Disabled actions, non-positive codes
         /// and other field ids all count as success.
         /// </summary>
         public static bool GuardarDatos(int icodcli, int id, string valor)
@@ -138,8 +138,9 @@ namespace Comun.Clientes.Pestañas
                         mostrarAvisos = true,
                         soloSupervisor = false
                     };
-                    // new Version throws on a string that isn't a valid version, such as "abc".
-                    var vers = new Version(valor);
+                    // Version.TryParse rejects a string that isn't a valid version, such as "abc".
+                    Version vers;
+                    if (!Version.TryParse(valor, out vers)) return false;
                     auxFunciones.ActualizarClientes(vers, false);
                     break;
 
