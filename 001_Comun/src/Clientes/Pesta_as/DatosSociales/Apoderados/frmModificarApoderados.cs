@@ -54,6 +54,8 @@ namespace Comun.Clientes.Pestañas.DatosSociales.Apoderados {
                 CrearMiembros();
 
             CargarDatos();
+
+            this.FormClosed += (s, e) => btnCancelar_Click(s, e);
         }
 
         private void CargarDatos() {
@@ -150,6 +152,7 @@ namespace Comun.Clientes.Pestañas.DatosSociales.Apoderados {
             Elemento.notas = datosInferior.notas;
 
             ServicioDatosSociales.actualizarApoderado(this._instancia, this._numEmpresa, this.Elemento, this._contrario);
+            this._esAlta = false;
         }
 
         /// <summary>
@@ -165,8 +168,10 @@ namespace Comun.Clientes.Pestañas.DatosSociales.Apoderados {
         /// record is deleted only in new mode; in edit mode the changes are simply not saved.
         /// </summary>
         private void btnCancelar_Click(object sender, EventArgs e) {
-            if (this._esAlta)
+            if (this._esAlta) {
+                this._esAlta = false;
                 ServicioDatosSociales.borrarApoderado(this._instancia, this._numEmpresa, this._icodcli, (int)this._linea, this._contrario);
+            }
         }
 
         protected override void Dispose(bool disposing) {
