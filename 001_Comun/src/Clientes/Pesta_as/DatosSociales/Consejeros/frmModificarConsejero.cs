@@ -184,7 +184,7 @@ namespace Comun.Clientes.Pestañas.DatosSociales.Consejeros
             _elemento.notas = datosSocialesInferior.notas;
             ServicioDatosSociales.actualizarConsejero(_instancia, _numEmpresa, _elemento,
                 _contrario);
-
+            _esAlta = false;
         }
 
         /// <summary>
@@ -204,9 +204,26 @@ namespace Comun.Clientes.Pestañas.DatosSociales.Consejeros
         private void btnCancelar_Click(object sender, EventArgs e)
         {
             if (_esAlta)
+            {
                 ServicioDatosSociales.borrarConsejero(_instancia, _numEmpresa,_icodcli,
                          _linea.Value, _contrario);
+                _esAlta = false;
+            }
                
+        }
+
+        /// <summary>
+        /// Closing a new record in any way other than saving deletes it, as Cancel does.
+        /// </summary>
+        protected override void OnFormClosing(FormClosingEventArgs e)
+        {
+            base.OnFormClosing(e);
+            if (!e.Cancel && _esAlta && DialogResult != DialogResult.OK)
+            {
+                ServicioDatosSociales.borrarConsejero(_instancia, _numEmpresa, _icodcli,
+                         _linea.Value, _contrario);
+                _esAlta = false;
+            }
         }
     }
 }
