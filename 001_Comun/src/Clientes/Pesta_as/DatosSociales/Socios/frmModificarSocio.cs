@@ -159,13 +159,15 @@ namespace Comun.Clientes.Pestañas.DatosSociales.Socios {
             // The economic fields are written from the values set by the last CalcularSumatorios
             // run, not from user input.
             socio.acciones = (int)mnNumAccPart.Valor;
-            socio.valorpartic = (double?)mnValorTotal.Valor;
-            socio.porcapitalcalc = (double?)mnCapital.Valor;
+            socio.valorpartic = mnValorTotal.Valor == null ? (double?)null : Convert.ToDouble(mnValorTotal.Valor);
+            socio.porcapitalcalc = mnCapital.Valor == null ? (double?)null : Convert.ToDouble(mnCapital.Valor);
             socio.numeracion = (string)mnNumeracionAcc.Valor;
 
             socio.notas = pnlPestañaNotas.getTextoNotas();
 
             Modelo.Factorias.Servicios.ServicioDatosSociales.actualizarSocio(instancia, numEmpresa, socio, _contrario);
+
+            esAlta = false;
         }
 
         private void CalcularSumatorios(object sender, EventArgs e) {
@@ -203,8 +205,19 @@ namespace Comun.Clientes.Pestañas.DatosSociales.Socios {
         private void btnCancelar_Click(object sender, EventArgs e) {
             // The Escape key reaches this handler too, because this button is the form's
             // CancelButton. Only a record created by this dialog is deleted.
-            if (esAlta)
+            if (esAlta) {
                 Modelo.Factorias.Servicios.ServicioDatosSociales.borrarSocio(instancia, numEmpresa, icodcli, linea.Value, _contrario);
+                esAlta = false;
+            }
+        }
+
+        protected override void OnFormClosed(System.Windows.Forms.FormClosedEventArgs e) {
+            // A new record that was neither saved nor already deleted is removed on close.
+            if (esAlta) {
+                Modelo.Factorias.Servicios.ServicioDatosSociales.borrarSocio(instancia, numEmpresa, icodcli, linea.Value, _contrario);
+                esAlta = false;
+            }
+            base.OnFormClosed(e);
         }
 
         private void mnTabControl_SelectedPageChanged(object sender, DevExpress.XtraTab.TabPageChangedEventArgs e) {
