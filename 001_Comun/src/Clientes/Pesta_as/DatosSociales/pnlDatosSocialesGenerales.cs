@@ -91,10 +91,10 @@ namespace Comun.Clientes.Pestañas.DatosSociales
             this.InhabilitarCampos();
 
             // With this setting at 1, the notary is chosen through the selector dialog and the
-            // field keeps the read-only state set in the designer. Otherwise it is made directly
-            // editable and no selector events are attached.
+            // field keeps the read-only state set in the designer. Otherwise it follows the panel's
+            // read-only state and no selector events are attached.
             if (configuracion.bverficper2==1) this.CargarEventos();
-            else mnNotario.SoloLectura = false;
+            else mnNotario.SoloLectura = ReadOnly;
         }
 
         /// <summary>
