@@ -325,6 +325,9 @@ namespace Comun.Clientes.Pestañas.HorarioLaboral
                         m += horaFin.Value.Minute - horaIni.Value.Minute;
                     }
                 }
+                int totalMin = h * 60 + m;
+                h = totalMin / 60;
+                m = totalMin % 60;
             }
             else
             {
