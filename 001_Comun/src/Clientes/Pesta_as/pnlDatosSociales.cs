@@ -11,8 +11,8 @@ namespace Comun.Clientes.Pestañas
   public class pnlDatosSociales : UserControl
   {
     /// <summary>
-    /// Must list the pages in the same order as the TabPages.AddRange call in InitializeComponent,
-    /// because the handler casts SelectedTabPageIndex straight to this enum.
+    /// Must list the pages in the same order as the array in TabSeleccionada,
+    /// because the handler casts the selected page's position in that array to this enum.
     /// </summary>
     public enum Tabs
     {
@@ -163,10 +163,15 @@ namespace Comun.Clientes.Pestañas
     }
 
 
+    private Tabs TabSeleccionada()
+    {
+      return (Tabs)Array.IndexOf(new XtraTabPage[] { tabDSGeneral, tabDSSocios, tabDSAdmin, tabDSMiembros, tabDSConsejeros, tabDSApoderados, tabEsciturasContratos, tabLibrosOfi, tabLibroCont, tabCuentas, tabRetenciones }, tabDetalles.SelectedTabPage);
+    }
+
     private void tabDetalles_SelectedPageChanged(object sender, TabPageChangedEventArgs e)
     {
-      // An index past Retenciones reaches the default case and throws.
-      switch ((Tabs)tabDetalles.SelectedTabPageIndex)
+      // A selected page not listed in TabSeleccionada reaches the default case and throws.
+      switch (TabSeleccionada())
       {
         // These pages are already filled by TabsIniObligatorias, so selecting them loads nothing.
         case Tabs.General:
