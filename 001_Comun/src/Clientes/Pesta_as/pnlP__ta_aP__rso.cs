@@ -607,7 +607,7 @@ namespace Comun.Clientes.Pestañas
 
         private void rellenarCombo(persoCampos campo, MNCampo mnCampo)
         {
-            var valores = Factorias.Servicios.ServicioComun.obtenerComboValores(_instancia, _numEmpresa, persoCampos.TABLA_COMBOVALORES, campo.id.ToString(), false);
+            var valores = Factorias.Servicios.ServicioComun.obtenerComboValores(_instancia, _numEmpresa, persoCampos.TABLA_COMBOVALORES, campo.Nombre, false);
 
             // Contract/task tabs with no stored list values fall back to the enum values for the
             // fixed cycle and billing-frequency fields.
@@ -674,6 +674,7 @@ namespace Comun.Clientes.Pestañas
             foreach (persoCampos campo in campos)
             {
                 MNCampo ctrl = getControl(campo.id);
+                if (ctrl == null) continue;
 
                 string valor = ctrl.Valor?.ToString();
                 if (campo.Tipo == ServicioPerso.TipoPersoCampo.Fecha)
