@@ -159,10 +159,6 @@ namespace Comun.Clientes.Pestañas
         /// </summary>
         private void InhabilitarCampos()
         {
-            //Si no está marcado SOLO LECTURA, salir.
-            if (!SoloLectura)
-                return;
-
             mnNombreTutor1.SoloLectura = SoloLectura;
             mnNifTutor1.SoloLectura = SoloLectura;
             mnTelefonoTutor1.SoloLectura = SoloLectura;
