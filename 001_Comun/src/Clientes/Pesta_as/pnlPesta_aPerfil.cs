@@ -158,7 +158,7 @@ namespace Comun.Clientes.Pestañas
         private List<string> GetComboValoresCache(string campo)
         {
             // The combo values are loaded once on first use. They are then shared by every field
-            // and by later rebuilds of this control.
+            // until the cache is cleared.
             if (_combovalores == null) _combovalores = Modelo.Factorias.Servicios.ServicioComun.obtenerDatosComboValoresUsu(instancia, numEmpresa, COMBOVALORES_PERFIL);
             return Comun.Auxiliar.MNComboBoxEditable.GetValoresFromCombovalores(_combovalores, campo);
         }
@@ -197,11 +197,12 @@ namespace Comun.Clientes.Pestañas
                         ctrl.tipoToolTip = MNCampo.TipoToolTip.valorCampo;
                         ctrl.crearContextMenu("Modificar Selección", (sender, args) =>
                         {
-                            string columna = ctrl.Valor.ToString(); //Cojo el valor original
+                            string columna = ctrl.Valor?.ToString(); //Cojo el valor original
                             frmSeleccionarComboValores frmModificar = new frmSeleccionarComboValores(instancia, numEmpresa, COMBOVALORES_PERFIL, campo.CampoComboValores,
                                 null, null, false, false, "", "", Modelo.Configuracion.Visualizacion.TipoCampo.texto, Modelo.Configuracion.Visualizacion.TipoCampo.texto, false, "", "Nuevo Valor",
                                 null, false, false, null, "", "Tipo", false, null, "", true, false, false, false);
                             frmModificar.ShowDialog();
+                            _combovalores = null;
                             // Reloading the data source shows values added or changed in the
                             // dialog.
                             IniciarlizarComboMultiple(ctrl, COMBOVALORES_PERFIL, campo.CampoComboValores);
@@ -264,6 +265,7 @@ namespace Comun.Clientes.Pestañas
             // Nulling the cache makes the camposPerfil getter fetch the field list again on its
             // next read.
             _camposPerfil = null;
+            _combovalores = null;
         }
 
         void CargarEtiquetasColumnas()
