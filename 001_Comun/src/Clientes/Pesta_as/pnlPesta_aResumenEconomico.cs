@@ -317,6 +317,7 @@ namespace Comun.Clientes.Pestañas
                     prevision.inumfactura = previsionRow.IsNull("inumfactura") ? 0 : Convert.ToInt32(previsionRow["inumfactura"]);
                     prevision.serie = previsionRow["serie"].ToString();
                     prevision.codsubusu = previsionRow.IsNull("Codsubusu") ? 0 : Convert.ToInt32(previsionRow["Codsubusu"]);
+                    prevision.total = previsionRow.IsNull("total") ? 0 : Convert.ToDecimal(previsionRow["total"]);
 
                     prevision.cobrado = previsionRow.IsNull("cobrado") ? Convert.ToInt16(0) : Convert.ToInt16(previsionRow["cobrado"]);
                     prevision.impagado = previsionRow.IsNull("impagado") ? Convert.ToInt16(0) : Convert.ToInt16(previsionRow["impagado"]);
@@ -334,6 +335,7 @@ namespace Comun.Clientes.Pestañas
                     prevision.inumfactura = previsionRow.IsNull("inumfactura") ? 0 : Convert.ToInt32(previsionRow["inumfactura"]);
                     prevision.serie = previsionRow["serie"].ToString();
                     prevision.codsubusu = previsionRow.IsNull("Codsubusu") ? 0 : Convert.ToInt32(previsionRow["Codsubusu"]);
+                    prevision.total = previsionRow.IsNull("total") ? 0 : Convert.ToDecimal(previsionRow["total"]);
 
                     prevision.cobrado = previsionRow.IsNull("cobrado") ? Convert.ToInt16(0) : Convert.ToInt16(previsionRow["cobrado"]);
                     prevision.impagado = previsionRow.IsNull("impagado") ? Convert.ToInt16(0) : Convert.ToInt16(previsionRow["impagado"]);
@@ -373,7 +375,7 @@ namespace Comun.Clientes.Pestañas
                 if (p.Value.Item3.Count > 0)
                 {
                     totalCobradoEuro = (decimal)p.Value.Item3.Where(pc => pc.cobrado == 1 && (pc.impagado == null || pc.impagado == 0)).Sum(pc => pc.total);
-                    totalPendienteEuro = (decimal)p.Value.Item3.Where(pc => pc.impagado == 1 || pc.impagado != null || pc.cobrado == 0).Sum(pc => pc.total);
+                    totalPendienteEuro = (decimal)p.Value.Item3.Where(pc => (pc.impagado == 1 && pc.tipoimpago == TIPOIMPAGO) || pc.cobrado == 0).Sum(pc => pc.total);
                     numeroCobros = (int)p.Value.Item3.Count();
 
                     // Only forecasts with impagado == 1 count as unpaid. The pending ones are
@@ -545,7 +547,7 @@ namespace Comun.Clientes.Pestañas
                 // with the opportunity header.
                 if (p.Value.Item2.Count > 0)
                 {
-                    if (oporcliencli.Rows.Count > 0)
+                    if (contexto.configuracion.bvercontroloportunidad && oporcliencli.Rows.Count > 0)
                     {
                         rtbFactura.SelectionFont = new Font("Microsoft Sans Serif", tamañoFuenteTituloNumeroOportunidad, FontStyle.Bold);
                         rtbFactura.AppendText("Nº Facturas: " + p.Value.Item2.Count() +
@@ -571,7 +573,7 @@ namespace Comun.Clientes.Pestañas
                 }
                 else
                 {
-                    if (oporcliencli.Rows.Count > 0)
+                    if (contexto.configuracion.bvercontroloportunidad && oporcliencli.Rows.Count > 0)
                     {
                         rtbFactura.SelectionFont = new Font("Microsoft Sans Serif", tamañoFuenteTituloNumeroOportunidad, FontStyle.Bold);
                         rtbFactura.AppendText("Nº Facturas: " + p.Value.Item2.Count() +
