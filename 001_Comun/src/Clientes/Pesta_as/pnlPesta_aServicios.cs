@@ -85,6 +85,7 @@ namespace Comun.Clientes.Pestañas
 
         protected override void OnLoad(EventArgs e)
         {
+            base.OnLoad(e);
             // Wiring runs at most once. If the parent is not yet a tab page, later loads try
             // again.
             if (ParentTab == null && ParentTabControl == null)
@@ -164,9 +165,9 @@ namespace Comun.Clientes.Pestañas
         {
             if (e.ColumnIndex == grid.GetColumnIndex("periodo"))
             {
-                // The cell value must be a boxed Int16 or null. Any other type throws
+                // The cell value must be a boxed Int16, null or DBNull. Any other type throws
                 // InvalidCastException.
-                Int16? formabtro = (Int16?)e.Value;
+                Int16? formabtro = e.Value == DBNull.Value ? null : (Int16?)e.Value;
                 if (formabtro.HasValue)
                     e.Value = ((FrecuenciaCobro)formabtro.Value).ToString();
                 else
