@@ -187,7 +187,7 @@ namespace Comun.Clientes.Pestañas
 
             // When the second segment of the selected row's code is "0", the account is opened by
             // its icod. Otherwise it is opened by icodsubcli.
-            string scod = codsplit[1];
+            string scod = (codsplit.Length > 1) ? codsplit[1] : "";
             string scampo = (scod == "0") ? "icod" : "icodsubcli";
 
             int icodaux = getIcodSeleccionado(scampo);
