@@ -95,6 +95,8 @@ namespace Comun.Clientes
             pnlDatosGenerales.PosicionarCursor();
         }
 
+        private System.Threading.Tasks.Task guardadoAlCerrar;
+
         /// <summary>
         /// Runs on every close. If DialogResult is already OK, nothing is asked or deleted. A new
         /// record (EsAlta) is deleted when the user declines to save, or when nothing changed at
@@ -119,9 +121,9 @@ namespace Comun.Clientes
                 }
                 else if (guardar)
                 {
-                    // guardardado is not awaited. Cancelar, and the close that follows, carry on
-                    // while the save may still be running.
-                    guardardado(true);
+                    // The save is kept so that the closing handler can wait for it before the
+                    // form closes.
+                    this.guardadoAlCerrar = GuardarDatos(true);
                 }
             }
             else if (this.EsAlta)
@@ -668,18 +670,47 @@ namespace Comun.Clientes
         }
         /// <summary>
         /// Order matters here. The save prompt, and any deletion of a new record, runs before the
-        /// view preferences are saved and before the record lock is released. e.Cancel is never
-        /// set, so the form always closes.
+        /// view preferences are saved and before the record lock is released. When the user chose
+        /// to save, the close is cancelled until that save ends.
         /// </summary>
         private void frmEditarCliente_FormClosing(object sender, FormClosingEventArgs e)
         {
-            this.Cancelar();
+            if (this.guardadoAlCerrar == null)
+            {
+                this.Cancelar();
+                if (this.guardadoAlCerrar != null)
+                {
+                    e.Cancel = true;
+                    this.CerrarTrasGuardar();
+                    return;
+                }
+            }
             this.GuardarDatosConfigBotones();
             if (configuracion.busarbloqueoficha)
             {
                 this.timerBloqueo.Stop();
                 Modelo.Factorias.Servicios.ServicioBloqueoFicha.liberarFichaCliente(this.instancia, this.numEmpresa, this.icodcli, this.operador.Operador1);
             }
+        }
+
+        private async void CerrarTrasGuardar()
+        {
+            try
+            {
+                await this.guardadoAlCerrar;
+            }
+            catch (Exception exc)
+            {
+                RecordMessage($@"Excepción no contemplada: {exc.ToString()}", MessageType.Error, instancia);
+            }
+            // A save that was refused or failed leaves the form open, and the next close asks again.
+            if (this.DialogResult != DialogResult.OK)
+            {
+                this.guardadoAlCerrar = null;
+                return;
+            }
+            if (!this.IsDisposed)
+                this.Close();
         }
 
         /// <summary>
