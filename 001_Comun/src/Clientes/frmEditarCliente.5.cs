@@ -323,11 +323,10 @@ namespace Comun.Clientes
                 MessageBoxHelper.ShowInfo("Para enviar un SMS debe estar cubierto en la ficha el campo móvil.");
             else
             {
-                int intMovil;
-                // int.TryParse fails above 2,147,483,647. A digits-only number with more than ten
-                // digits, or a ten-digit one above that value, therefore gets the "not valid"
-                // message. An example is a number with a country prefix such as "34600123456".
-                if (!int.TryParse(movil, out intMovil))
+                long intMovil;
+                // long.TryParse fails only when the digits-only number does not fit in a 64-bit
+                // value, so numbers with a country prefix such as "34600123456" are accepted.
+                if (!long.TryParse(movil, out intMovil))
                     MessageBoxHelper.ShowInfo("El número de móvil de la ficha no es válido.");
                 else if (configuracion.bverlopd && Modelo.Factorias.Servicios.ServicioBloqueoComunicaciones.esValorBloqueado(instancia, numEmpresa, Modelo.Servicios.ServicioBloqueoComunicaciones.ServicioBloqueoComunicaciones.TipoBloqueoComunicaciones.TelefonoMovil, cliente.smovilcli))
                     MessageBoxHelper.ShowInfo("No es posible enviar el sms. Este móvil tiene bloqueadas las comunicaciones comerciales. Si deseas habilitarlas, modifica su estado");
