@@ -130,7 +130,7 @@ namespace Comun.CloudClienteServidor.Auxiliar
                 return null;
 
             if (v.Length > VERSION_MAX_LEN && v.LastIndexOf(".") > 1)
-                return v.Substring(0, v.LastIndexOf(".") - 2);
+                return v.Count(ch => ch == '.') > 3 ? v.Substring(0, v.LastIndexOf(".")) : v;
             else
                 return v.Length == VERSION_MAX_LEN ? v : null;
         }
@@ -197,7 +197,7 @@ namespace Comun.CloudClienteServidor.Auxiliar
             {
                 // Integer step, so with 3 clients each step is 33. The final SetProgress(100)
                 // fills the remainder.
-                int iClientes = 100 / ClientesEscritorio.Count;
+                int iClientes = ClientesEscritorio.Count == 0 ? 0 : 100 / ClientesEscritorio.Count;
                 int iIni = 1;
                 foreach (clienteescritorio c in ClientesEscritorio)
                 {
