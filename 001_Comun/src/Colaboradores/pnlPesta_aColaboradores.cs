@@ -478,10 +478,11 @@ namespace Comun.Colaboradores
             if (grid.Columns.Contains("principal") &&
                 e.ColumnIndex == grid.Columns["principal"].Index)
             {
-                // The cell value is unboxed straight to int, so the codcolab column must hold int
-                // values. The icon column carries no data of its own and is recomputed here on
+                // Only int values in the codcolab column can match, so empty or null codes show no
+                // icon. The icon column carries no data of its own and is recomputed here on
                 // every paint from icodprincipal.
-                if (((int)grid.Rows[e.RowIndex].Cells["codcolab"].Value) == icodprincipal)
+                object valorCodcolab = grid.Rows[e.RowIndex].Cells["codcolab"].Value;
+                if (valorCodcolab is int && ((int)valorCodcolab) == icodprincipal)
                 {
                     grid.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = "Si";
                     return;
