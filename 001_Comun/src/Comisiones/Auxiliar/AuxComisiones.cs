@@ -209,7 +209,7 @@ namespace Comun.Comisiones.Auxiliar {
             var tiposPermitidos = ClientesPermitidosComisiones;
             frmSeleccionarFicha frm = new frmSeleccionarFicha(contexto, frmSeleccionarFicha.tipoSeleccion.SoloClientes) {
                 MostrarBotonAltas = true,
-                tiposClienteAOcultar = tiposPermitidos,
+                tiposClienteAOcultar = ((tipoCliente[]) Enum.GetValues(typeof(tipoCliente))).Except(tiposPermitidos).ToList(),
                 seleccionMultiple = false,
                 ClaveComboFiltroPerso = REG_COMBO_SEL_FICHA,
                 CargarFiltroTipoCliente = true
@@ -260,7 +260,7 @@ namespace Comun.Comisiones.Auxiliar {
             try {
                 int? iNumFactura = ObtenerValorInteger(fila, "inumfacturarelacionado");
                 int? iYearFactura = ObtenerValorInteger(fila, "yearfactrelacionado");
-                int? iCodUsu = ObtenerValorInteger(fila, "subusufactrelacionado");
+                int? iCodUsu = ExisteFila(fila, "subusufactrelacionado") && int.TryParse($"{fila["subusufactrelacionado"]}", out int codUsu) ? codUsu : (int?)null;
                 string serieFactura = ExisteFila(fila, "serie") ? $"{fila["serie"]}" : null;
 
                 int? iNumExp = ObtenerValorInteger(fila, "inumexp");
@@ -310,7 +310,7 @@ namespace Comun.Comisiones.Auxiliar {
             var dic = ObtenerLlaves(row);
 
             // Missing keys default to 0 for the client and -1 for the case number and year.
-            int icodcli = dic.ContainsKey("icodcli") ? (int)dic["icodcli"] : 0,
+            int icodcli = ObtenerValorInteger(row, "icodcli") ?? 0,
                 inumexp = dic.ContainsKey("inumexp") ? (int)dic["inumexp"] : -1,
                 iyear = dic.ContainsKey("iyear") ? (int)dic["iyear"] : -1;
 
@@ -346,7 +346,8 @@ namespace Comun.Comisiones.Auxiliar {
 
         /// <summary>
         /// With completa, one row opens the full action editor, and several rows open one editor
-        /// form per selected row. Without completa, exactly one row is required.
+        /// form with all selected clients and one with all selected cases. Without completa,
+        /// exactly one row is required.
         /// </summary>
         public void CrearActuacion(Control sender, DataGridView gridDatos, bool completa = false) {
             DataRow row = null;
@@ -369,23 +370,21 @@ namespace Comun.Comisiones.Auxiliar {
                             // Reading iyear is safe here because ObtenerLlaves adds inumexp and
                             // iyear together.
                             expedientes.Add(new[] { (int)llaves["inumexp"], (int)llaves["iyear"] });
-                        } else if (llaves.ContainsKey("icodcli")) {
-                            clientes.Add((int)llaves["icodcli"]);
+                        } else if (ObtenerValorInteger(row, "icodcli").HasValue) {
+                            clientes.Add(ObtenerValorInteger(row, "icodcli").Value);
                         }
-
-                        frmEditarActuacion frm;
-                        if (!llaves.ContainsKey("iyear"))
-                            frm = frmEditarActuacion.CrearFrmEditarActuacionCliente(contexto,
-                                clientes,
-                                frmEditarActuacion.módulo.GestorConsultas
-                            );
-                        else
-                            frm = frmEditarActuacion.CrearFrmEditarActuacionExpediente(contexto,
-                            expedientes,
-                            frmEditarActuacion.módulo.GestorConsultas
-                            );
-                        frm.Show();
                     }
+
+                    if (clientes.Count > 0)
+                        frmEditarActuacion.CrearFrmEditarActuacionCliente(contexto,
+                            clientes,
+                            frmEditarActuacion.módulo.GestorConsultas
+                        ).Show();
+                    if (expedientes.Count > 0)
+                        frmEditarActuacion.CrearFrmEditarActuacionExpediente(contexto,
+                        expedientes,
+                        frmEditarActuacion.módulo.GestorConsultas
+                        ).Show();
                 }
             } else {
                 if (gridDatos.SelectedRows.Count != 1)
