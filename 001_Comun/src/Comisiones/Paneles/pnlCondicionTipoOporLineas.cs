@@ -39,6 +39,7 @@ namespace Comun.Comisiones.Paneles
             this.idCondicion = idCondicion;
 
             CrearRejilla();
+            CargarTabla(true);
 
             iniciado = true;
         }
