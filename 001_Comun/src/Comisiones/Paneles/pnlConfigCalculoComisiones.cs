@@ -134,7 +134,7 @@ namespace Comun.Comisiones.Paneles
             // The profit and cost options apply only to Servicio with a fixed percentage.
             bool visible = TipoElemento == TipoElementoComision.Servicio && rbComisionFija.Checked && mnComboFijoOpor.CampoCombo.SelectedIndex == 1;
             chkBeneficio.Visible = chkPorCoste.Visible = mnPorCoste.Visible = visible;
-            if (visible)
+            if (TipoElemento == TipoElementoComision.Servicio)
             {
                 chkBeneficio.Checked = comisionconfig.sobreBeneficio ?? false;
                 // Profit and cost are mutually exclusive. If both are stored, profit wins and cost
