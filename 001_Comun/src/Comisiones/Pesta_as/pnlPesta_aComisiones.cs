@@ -538,6 +538,7 @@ namespace Comun.Comisiones.Pestañas
         private void pnlFiltro_FiltroCambiado(object sender, FiltroEventArgs args)
         {
             Filtrar();
+            CargarIndicadores();
         }
 
         private void btnAltas_Click(object sender, EventArgs e)
