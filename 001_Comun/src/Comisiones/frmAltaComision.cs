@@ -138,9 +138,11 @@ namespace Comun.Comisiones
                     _comision.baseimponible = BaseImponible;
                     if (!String.IsNullOrWhiteSpace(cbTipoComision.Text)) _comision.tipocomision = cbTipoComision.Text;
                     // Index 0 is the empty entry, so a tax field is filled only when a real rate
-                    // is chosen.
+                    // is chosen, and cleared when the empty entry is chosen.
                     if (cbIRPF.CampoCombo.SelectedIndex > 0) RellenarCamposCta(_comision, false);
+                    else if (cbIRPF.CampoCombo.SelectedIndex == 0) { _comision.porirpf = null; _comision.ctairpf = null; _comision.totalirpf = 0; }
                     if (cbIVA.CampoCombo.SelectedIndex > 0) RellenarCamposCta(_comision);
+                    else if (cbIVA.CampoCombo.SelectedIndex == 0) { _comision.poriva = null; _comision.ctaiva = null; _comision.totaliva = 0; }
                     _comision.formapago = cbFormaCobro.Text;
                     _comision.ctacajban = ctaBancoCaja.NumeroCuenta;
                 }                
@@ -327,9 +329,9 @@ namespace Comun.Comisiones
             {
                 decimal porcentajeIVA = (BaseImponible * GetPorcentajeCta() / 100);
                 decimal porcentajeIRPF = (BaseImponible * GetPorcentajeCta(false) / 100);
-                // With a base of 100, IVA 21% and IRPF 15%, this shows 100 + 21 + 15 = 136.00 €. A
+                // With a base of 100, IVA 21% and IRPF 15%, this shows 100 + 21 - 15 = 106.00 €. A
                 // rate that fails to parse counts as 0.
-                txtTotal.Text = string.Format("{0} €", Math.Round(BaseImponible + porcentajeIVA + porcentajeIRPF, 2));
+                txtTotal.Text = string.Format("{0} €", Math.Round(BaseImponible + porcentajeIVA - porcentajeIRPF, 2));
             }
             else txtTotal.Text = "0 €";
         }
