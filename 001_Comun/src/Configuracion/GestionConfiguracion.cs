@@ -49,13 +49,15 @@ namespace Comun.Configuracion
 
         /// <summary>
         /// Returns -1 converted to T when the key is missing or its text is not an integer. For
-        /// bool, -1 converts to true.
+        /// bool, a missing key returns false and text that is not an integer converts -1 to true.
         /// </summary>
         public T GetValor<T>(string parametro)
         {
             Modelo.Entidades.configDocumentacion valor;
             if (config.ContainsKey(parametro))
                 valor = config[parametro];
+            else if (typeof(T) == typeof(bool))
+                return (T)(object)false;
             else
                 return (T)Convert.ChangeType(-1, typeof(T));
 
