@@ -105,6 +105,7 @@ namespace Comun.Configuracion
         {
             // The in-memory value and the stored company setting get the same key, picked the same
             // way as in CargarVisualizacion.
+            if (tipoOportunidad == ServicioOportunidades.TipoOportunidad.Colaboracion || tipoOportunidad == ServicioOportunidades.TipoOportunidad.ExpedienteCliente) return;
             _configuracion.setValorConfigVisualizacion((tipoOportunidad == ServicioOportunidades.TipoOportunidad.Tarea) ? "MostrarPestañasConTipoTarea" : "MostrarPestañasConTipoOpor", chkPorTipo.Checked);
             ServicioComun.actualizarConfigVisualizacion(_instancia, _numEmpresa, chkPorTipo.Checked, (tipoOportunidad == ServicioOportunidades.TipoOportunidad.Tarea) ? "MostrarPestañasConTipoTarea" : "MostrarPestañasConTipoOpor");
         }
