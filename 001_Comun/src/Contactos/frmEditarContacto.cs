@@ -327,10 +327,10 @@ namespace Comun.Contactos
             // If the duplicate check refuses, nothing is created or updated. DialogResult stays
             // unset, so the form remains open.
             if (!Modelo.Auxiliar.AuxFichasDuplicadas.PermitirGuardadoConDuplicados(instancia, numEmpresa, configuracion, _objContacto,Modelo.Auxiliar.AuxFichasDuplicadas.TransformarEnum("contacto"))) return;
-            // The record is created only on the call from the constructor (close false). Aceptar
-            // always passes true and updates, because _modoEdicion is readonly and stays false
-            // after creation.
-            if (!_modoEdicion&&!close)
+            // The record is created on the call from the constructor (close false), or on Aceptar
+            // when that first creation did not happen. Otherwise Aceptar updates, because
+            // _modoEdicion is readonly and stays false after creation.
+            if (!_modoEdicion&&(!close || _objContacto.codcontacto < 1))
             {
                 _objContacto.codcontacto = Modelo.Factorias.Servicios.ServicioContactos.crearContacto(instancia, numEmpresa, _objContacto);
             }
