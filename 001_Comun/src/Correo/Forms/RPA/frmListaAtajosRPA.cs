@@ -285,16 +285,18 @@ namespace Comun.Correo.Forms.RPA
         }
 
         /// <summary>
-        /// Only the rows the current filter shows are written, each with its grid position. With a
-        /// filter active, the saved orders run 0..n-1 over that visible subset only.
+        /// Every loaded row is written with its position in the full list, whatever the current
+        /// filter shows, so the saved orders run 0..n-1 over all shortcuts.
         /// </summary>
         private void frmListaAtajosRPA_FormClosing(object sender, FormClosingEventArgs e)
         {
             // actualizamos orden de los atajos
-            foreach (DataGridViewRow r in grid.Rows)
+            if (datos == null)
+                return;
+            for (int i = 0; i < datos.Rows.Count; i++)
             {
-                DataRow row = (r.DataBoundItem as DataRowView).Row;
-                ServicioRpaCorreo.actualizarOrdenRpaCorreo(contexto, row.Field<int>("id"), (short)r.Index);
+                DataRow row = datos.Rows[i];
+                ServicioRpaCorreo.actualizarOrdenRpaCorreo(contexto, row.Field<int>("id"), (short)i);
             }
         }
 
