@@ -289,7 +289,7 @@ namespace Comun.Correo.PanelGrid
             if (colSeguimiento != null)
             {
                 // Values 1 to 9 pick a follow-up icon. Any other number leaves the cell empty.
-                switch (Convert.ToInt16(fila.Cells["marca"].Value))
+                switch (fila.Cells["marca"].Value is DBNull ? (short)0 : Convert.ToInt16(fila.Cells["marca"].Value))
                 {
                     case 1:
                         _imgSeguimiento = Properties.Resources.Realizada;
@@ -470,7 +470,7 @@ namespace Comun.Correo.PanelGrid
                 if (colIdConversacion != null)
                 {
                     // Any nonzero conversation id adds the double-click tooltip.
-                    if (Convert.ToBoolean(fila.Cells["idconversacion"].Value)) EstablecerTooltip(e.ColumnIndex, e.RowIndex, TOOL_TIP_RESPONDIDO, this);
+                    if (!(fila.Cells["idconversacion"].Value is DBNull) && Convert.ToBoolean(fila.Cells["idconversacion"].Value)) EstablecerTooltip(e.ColumnIndex, e.RowIndex, TOOL_TIP_RESPONDIDO, this);
                 }
 
                 var colRuta = Columns["ruta"];
