@@ -285,7 +285,7 @@ namespace Comun.Correo.Reglas
             }
             else
             {
-                idcondicion = regla.idcondicion.Value;
+                idcondicion = regla.idcondicion.GetValueOrDefault();
                 textoCondicion = regla.condicion;
             }
             // A null text marks the rule to be skipped without asking for an account.
