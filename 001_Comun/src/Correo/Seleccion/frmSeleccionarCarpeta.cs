@@ -266,8 +266,10 @@ namespace Comun.Correo.Seleccion
             /*PROBLEMA, AL LLEGAR A UN NODO LLAMA AL AFTERCHECK Y SE ENCOLA LA HILERA QUE YA SE ESTA RECORRIENDO, POR ESO PONGO
              EL .BeginUpdate....*/
             nodo.Checked = valor;
-            // Checking propagates up to every ancestor, and unchecking propagates down to every
-            // descendant. A checked node therefore always has checked ancestors.
+            if (nodo.Checked != valor)
+                return;
+            // Checking propagates up through the ancestors, and unchecking down through the
+            // descendants. A fixed folder whose change is cancelled stops the walk there.
             if (valor)
             {
                 if (!NodosSeleccion.Contains(nodo)) NodosSeleccion.Add(nodo);
