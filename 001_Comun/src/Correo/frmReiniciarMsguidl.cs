@@ -278,7 +278,7 @@ namespace Comun.Correo
             int uiddesde = -1;
             string sufijoTransformarUID = null;
 
-            if (!esUIDTransformar(m.UID, out sufijoTransformarUID) && !int.TryParse(m.UID, out uiddesde))
+            if (esUIDTransformar(m.UID, out sufijoTransformarUID) ? !int.TryParse(m.UID.Split('-')[0].Substring(3), out uiddesde) : !int.TryParse(m.UID, out uiddesde))
             {
                 MessageBox.Show("Solo se pueden reiniciar IDs numéricos", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
