@@ -91,6 +91,9 @@ namespace Comun.Correo
         /// </summary>
         void CargarDatosCita()
         {
+            lblUbicacion.Visible = false;
+            lblCitaFechaCompleta.Padding = new Padding(10, lblCitaFechaCompleta.Padding.Top, lblCitaFechaCompleta.Padding.Right, lblCitaFechaCompleta.Padding.Bottom);
+
             if (_entidadCita?.FechaInicio != null)
             {
                 lblCitaNombre.Text = _entidadCita.Nombre;
