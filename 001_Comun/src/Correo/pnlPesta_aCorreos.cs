@@ -242,7 +242,6 @@ namespace Comun.Correo
                 { 1, "Mensaje Interno" }
             };
             FiltroDataTable filtroOrigen = new FiltroDataTable("Tipo", "interno", filtroInterno, ServicioComun.TipoFiltroRapido.ListaClaveValorComboBox) { SubclaveRegistro = "-Origen" };
-            filtroBuscar.Add(filtroRespondido);
             filtroBuscar.Add(filtroOrigen);
             pnlFiltro.FiltrosBuscar = filtroBuscar;
             pnlFiltro.FiltroFechaCampo = filtroFechaCampo;
