@@ -263,7 +263,7 @@ namespace Comun.DashBoard.PantallaInicio.Layout
                 }
             }
 
-            bool hayTarjetasPintadas = pnlTarjetas.Controls.Cast<Control>().Any(x => x is Tarjeta);
+            bool hayTarjetasPintadas = _tarjetas.Any(x => x.Fila >= 0 && x.Columna >= 0);
             if (!hayTarjetasPintadas)
                 Cargando(true, "No se puede mostrar el contenido");
         }
@@ -489,7 +489,7 @@ namespace Comun.DashBoard.PantallaInicio.Layout
             const int OFFSET = -10;
             // With the scroll estimate on, a 1000-wide panel with 4 columns gives (1000 - 8 - 2 -
             // 3) / 4 = 246, minus 3 = 243 per column.
-            int offset = ScrollVisible ? SCROLL_OFFSET : OFFSET; 
+            int offset = ScrollVisible ? SCROLL_OFFSET : Math.Max(OFFSET, 0); 
 
             int widthMaximoParaColumnas = this.Width - (MargenH * ColumnasPanel) - MargenH - offset;
             return (int) Math.Floor((decimal)(widthMaximoParaColumnas / ColumnasPanel) - offset);
