@@ -697,7 +697,7 @@ namespace Comun.DashboardIndicadores
                     dashboard.veretiquetas = false;
                     dashboard.indicadores = "";
                     dashboard.valoresgraficados = "";
-                    dashboard.tipografico = this.comboChartType.SelectedIndex;
+                    dashboard.tipografico = (int?)(ViewType?)comboChartType.SelectedItem;
                     dashboard.dragcolumnas = "";
                     ServicioGestorConsultas.crearDashboard(_instancia, dashboard);
                 }
