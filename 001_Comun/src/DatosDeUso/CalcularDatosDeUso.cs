@@ -157,10 +157,17 @@ namespace Comun.DatosDeUso
 
             if (enviarDatosUso)
             {
-                // An exception thrown here is not caught, so the unlock and send date below are
-                // skipped when the request fails.
-                enviarPeticion();
-                LogManager.RecordMessage("Proceso de calculo de datos de uso finalizado");
+                // An exception thrown here is logged, so the unlock and send date below still run
+                // when the request fails.
+                try
+                {
+                    enviarPeticion();
+                    LogManager.RecordMessage("Proceso de calculo de datos de uso finalizado");
+                }
+                catch (Exception ex)
+                {
+                    LogManager.RecordMessage(String.Format("Error al enviar los datos de uso: {0}", ex.Message));
+                }
             }
 
             // Reached after a calculation error or when no company qualified, so the next send is
@@ -197,27 +204,27 @@ namespace Comun.DatosDeUso
                 dicDatosDeUso[idTipoDatoDeUso.potenciales] = Convert.ToString(ServicioClientes.obtenerNumeroTotalClientes(_instancia, empresa.icodprocu, 2));
                 dicDatosDeUso[idTipoDatoDeUso.proveedores] = Convert.ToString(ServicioClientes.obtenerNumeroTotalClientes(_instancia, empresa.icodprocu, 9));
                 dicDatosDeUso[idTipoDatoDeUso.terceros] = Convert.ToString(ServicioClientes.obtenerNumeroTotalClientes(_instancia, empresa.icodprocu, 3));
-                dicDatosDeUso[idTipoDatoDeUso.diario] = Convert.ToString(ServicioContabilidad.obtenerNumeroTotal(_contexto.instancia, _contexto.numEmpresa, AppContext.AppContext.ejercicio));
+                dicDatosDeUso[idTipoDatoDeUso.diario] = Convert.ToString(ServicioContabilidad.obtenerNumeroTotal(_contexto.instancia, empresa.icodprocu, AppContext.AppContext.ejercicio));
                 dicDatosDeUso[idTipoDatoDeUso.alumnos] = Convert.ToString(ServicioClientes.obtenerNumeroTotalClientes(_instancia, empresa.icodprocu, 5));
                 dicDatosDeUso[idTipoDatoDeUso.mutuas] = Convert.ToString(ServicioClientes.obtenerNumeroTotalClientes(_instancia, empresa.icodprocu, 8));
                 dicDatosDeUso[idTipoDatoDeUso.pacientes] = Convert.ToString(ServicioClientes.obtenerNumeroTotalClientes(_instancia, empresa.icodprocu, 4));
                 dicDatosDeUso[idTipoDatoDeUso.trabajadores] = Convert.ToString(ServicioClientes.obtenerNumeroTotalClientes(_instancia, empresa.icodprocu, 1));
                 dicDatosDeUso[idTipoDatoDeUso.terceraedad] = Convert.ToString(ServicioClientes.obtenerNumeroTotalClientes(_instancia, empresa.icodprocu, 12));
                 dicDatosDeUso[idTipoDatoDeUso.agendafutura] = Convert.ToString(ServicioAgenda.obtenerNumeroTotalEventsFuturos(_contexto.instancia, empresa.icodprocu));
-                int totalUsuarios = ServicioUsuarios.obtenerNumeroTotal(_contexto.instancia, _contexto.numEmpresa);
+                int totalUsuarios = ServicioUsuarios.obtenerNumeroTotal(_contexto.instancia, empresa.icodprocu);
                 // Parsed back from the string stored above. Keep this after the historial line, or
                 // the key lookup throws.
                 int totalHistorial = Convert.ToInt32(dicDatosDeUso[idTipoDatoDeUso.historial]);
                 // Integer division truncates: 1000 entries and 3 users give 333. With no users,
                 // the full total is sent instead of dividing by zero.
                 dicDatosDeUso[idTipoDatoDeUso.historialporusuario] = Convert.ToString((totalUsuarios==0)? totalHistorial: (totalHistorial / totalUsuarios));
-                dicDatosDeUso[idTipoDatoDeUso.tamanodata] = Convert.ToString(ServicioDatosUso.obtenerTamañoBaseDeDatos(_contexto.instancia, _contexto.numEmpresa));
+                dicDatosDeUso[idTipoDatoDeUso.tamanodata] = Convert.ToString(ServicioDatosUso.obtenerTamañoBaseDeDatos(_contexto.instancia, empresa.icodprocu));
                 // Always sent as 0. tamanofolder is never assigned, so it never appears in the
                 // XML.
                 dicDatosDeUso[idTipoDatoDeUso.tamanolog] = "0";
                 dicDatosDeUso[idTipoDatoDeUso.version] = ObtenerConfiguracion.InfoVersion;
-                Dictionary<String, int> diccionarioUsuariosActivos = ServicioDatosUso.obtenerUsuariosActivos(_contexto.instancia, _contexto.numEmpresa);
-                Dictionary<String, int> diccionarioCargaApp = ServicioDatosUso.obtenerHorasDeUso(_contexto.instancia, _contexto.numEmpresa);
+                Dictionary<String, int> diccionarioUsuariosActivos = ServicioDatosUso.obtenerUsuariosActivos(_contexto.instancia, empresa.icodprocu);
+                Dictionary<String, int> diccionarioCargaApp = ServicioDatosUso.obtenerHorasDeUso(_contexto.instancia, empresa.icodprocu);
 
                 // Active-user and hour figures are only added when the source dictionary has the
                 // key. A missing key leaves that element out of this company's block instead of
@@ -244,46 +251,46 @@ namespace Comun.DatosDeUso
                     dicDatosDeUso[idTipoDatoDeUso.horasusocclientes] = Convert.ToString(diccionarioCargaApp["gestorconsultas:30"]);
                 if (diccionarioCargaApp.ContainsKey("gestorconsultas:29"))
                     dicDatosDeUso[idTipoDatoDeUso.horasusocpotenciales] = Convert.ToString(diccionarioCargaApp["gestorconsultas:29"]);
-                dicDatosDeUso[idTipoDatoDeUso.tareascalendario] = Convert.ToString(ServicioDatosUso.obtenerTotalTareasCalendario(_contexto.instancia, _contexto.numEmpresa));
+                dicDatosDeUso[idTipoDatoDeUso.tareascalendario] = Convert.ToString(ServicioDatosUso.obtenerTotalTareasCalendario(_contexto.instancia, empresa.icodprocu));
                 if (diccionarioUsuariosActivos.ContainsKey("agenda welleto")) dicDatosDeUso[idTipoDatoDeUso.usuariosactivosagenda] = Convert.ToString(diccionarioUsuariosActivos["agenda welleto"]);
                 if (diccionarioUsuariosActivos.ContainsKey("docmanager")) dicDatosDeUso[idTipoDatoDeUso.usuariosactivosdocmanager] = Convert.ToString(diccionarioUsuariosActivos["docmanager"]);
                 if (diccionarioCargaApp.ContainsKey("agenda welleto")) dicDatosDeUso[idTipoDatoDeUso.horasusoagenda] = Convert.ToString(diccionarioCargaApp["agenda welleto"]);
                 if (diccionarioCargaApp.ContainsKey("docmanager")) dicDatosDeUso[idTipoDatoDeUso.horasusodocmanager] = Convert.ToString(diccionarioCargaApp["docmanager"]);
 
-                dicDatosDeUso[idTipoDatoDeUso.accesosweb] = Convert.ToString(ServicioDatosUso.obtenerAccesosWeb(_contexto.instancia, _contexto.numEmpresa));
-                dicDatosDeUso[idTipoDatoDeUso.historialtr] = Convert.ToString(ServicioHistorial.obtenerNumeroTotalHistorialTR(_contexto.instancia, _contexto.numEmpresa));
-                dicDatosDeUso[idTipoDatoDeUso.docsfirmados] = Convert.ToString(ServicioPropiedadesAdjun.obtenerobtenerNumeroTotalAdjuntosFirmados(_contexto.instancia, _contexto.numEmpresa));
-                dicDatosDeUso[idTipoDatoDeUso.valoraciones] = Convert.ToString(ServicioValoracionesActuacionCliente.obtenerNumeroTotalValoraciones(_contexto.instancia, _contexto.numEmpresa));
-                dicDatosDeUso[idTipoDatoDeUso.historiallopd] = Convert.ToString(ServicioHistorial.obtenerNumeroTotalHistorialLOPD(_contexto.instancia, _contexto.numEmpresa));
-                dicDatosDeUso[idTipoDatoDeUso.adjuntos] = Convert.ToString(ServicioAdjuntos.obtenerNumeroTotalAdjuntos(_contexto.instancia, _contexto.numEmpresa));
-                dicDatosDeUso[idTipoDatoDeUso.bonos] = Convert.ToString(ServicioBonos.obtenerNumeroTotal(_contexto.instancia, _contexto.numEmpresa));
-                dicDatosDeUso[idTipoDatoDeUso.emailer] = Convert.ToString(ServicioEmailer.obtenerNumeroTotal(_contexto.instancia, _contexto.numEmpresa));
-                dicDatosDeUso[idTipoDatoDeUso.bonificada] = Convert.ToString(ServicioExpedientes.obtenerNumeroTotalBonificada(_contexto.instancia, _contexto.numEmpresa));
-                dicDatosDeUso[idTipoDatoDeUso.recordatorios] = Convert.ToString(ServicioRecordatorios.obtenerNumeroTotal(_contexto.instancia, _contexto.numEmpresa));
-                dicDatosDeUso[idTipoDatoDeUso.opautomaticas] = Convert.ToString(ServicioHistorial.obtenerNumeroTotalOpcionesAutomaticas(_contexto.instancia, _contexto.numEmpresa));
-                dicDatosDeUso[idTipoDatoDeUso.oportunidades] = Convert.ToString(ServicioOportunidades.obtenerNumeroTotal(_contexto.instancia, _contexto.numEmpresa, Modelo.Servicios.ServicioOportunidades.ServicioOportunidades.TipoOportunidad.Ventas));
-                dicDatosDeUso[idTipoDatoDeUso.lexnet] = Convert.ToString(ServicioDatosUso.obtenerTotalMensajesLexnet(_contexto.instancia, _contexto.numEmpresa));
+                dicDatosDeUso[idTipoDatoDeUso.accesosweb] = Convert.ToString(ServicioDatosUso.obtenerAccesosWeb(_contexto.instancia, empresa.icodprocu));
+                dicDatosDeUso[idTipoDatoDeUso.historialtr] = Convert.ToString(ServicioHistorial.obtenerNumeroTotalHistorialTR(_contexto.instancia, empresa.icodprocu));
+                dicDatosDeUso[idTipoDatoDeUso.docsfirmados] = Convert.ToString(ServicioPropiedadesAdjun.obtenerobtenerNumeroTotalAdjuntosFirmados(_contexto.instancia, empresa.icodprocu));
+                dicDatosDeUso[idTipoDatoDeUso.valoraciones] = Convert.ToString(ServicioValoracionesActuacionCliente.obtenerNumeroTotalValoraciones(_contexto.instancia, empresa.icodprocu));
+                dicDatosDeUso[idTipoDatoDeUso.historiallopd] = Convert.ToString(ServicioHistorial.obtenerNumeroTotalHistorialLOPD(_contexto.instancia, empresa.icodprocu));
+                dicDatosDeUso[idTipoDatoDeUso.adjuntos] = Convert.ToString(ServicioAdjuntos.obtenerNumeroTotalAdjuntos(_contexto.instancia, empresa.icodprocu));
+                dicDatosDeUso[idTipoDatoDeUso.bonos] = Convert.ToString(ServicioBonos.obtenerNumeroTotal(_contexto.instancia, empresa.icodprocu));
+                dicDatosDeUso[idTipoDatoDeUso.emailer] = Convert.ToString(ServicioEmailer.obtenerNumeroTotal(_contexto.instancia, empresa.icodprocu));
+                dicDatosDeUso[idTipoDatoDeUso.bonificada] = Convert.ToString(ServicioExpedientes.obtenerNumeroTotalBonificada(_contexto.instancia, empresa.icodprocu));
+                dicDatosDeUso[idTipoDatoDeUso.recordatorios] = Convert.ToString(ServicioRecordatorios.obtenerNumeroTotal(_contexto.instancia, empresa.icodprocu));
+                dicDatosDeUso[idTipoDatoDeUso.opautomaticas] = Convert.ToString(ServicioHistorial.obtenerNumeroTotalOpcionesAutomaticas(_contexto.instancia, empresa.icodprocu));
+                dicDatosDeUso[idTipoDatoDeUso.oportunidades] = Convert.ToString(ServicioOportunidades.obtenerNumeroTotal(_contexto.instancia, empresa.icodprocu, Modelo.Servicios.ServicioOportunidades.ServicioOportunidades.TipoOportunidad.Ventas));
+                dicDatosDeUso[idTipoDatoDeUso.lexnet] = Convert.ToString(ServicioDatosUso.obtenerTotalMensajesLexnet(_contexto.instancia, empresa.icodprocu));
                 if (diccionarioUsuariosActivos.ContainsKey("odontograma")) dicDatosDeUso[idTipoDatoDeUso.usuariosactivos_odontograma] = Convert.ToString(diccionarioUsuariosActivos["odontograma"]);
                 if (diccionarioCargaApp.ContainsKey("odontograma")) dicDatosDeUso[idTipoDatoDeUso.horasuso_odontograma] = Convert.ToString(diccionarioCargaApp["odontograma"]);
 
-                dicDatosDeUso[idTipoDatoDeUso.backup] = Convert.ToString(ServicioDatosUso.obtenerTamañoUltimoBackup(_contexto.instancia, _contexto.numEmpresa));
-                dicDatosDeUso[idTipoDatoDeUso.vencimientos] = Convert.ToString(ServicioClientes.obtenerNumeroTotalVencimientos(_contexto.instancia, _contexto.numEmpresa));
-                dicDatosDeUso[idTipoDatoDeUso.polizas] = Convert.ToString(ServicioDatosUso.obtenerNumeroTotalPolizas(_contexto.instancia, _contexto.numEmpresa));
-                dicDatosDeUso[idTipoDatoDeUso.obligaciones] = Convert.ToString(ServicioClientes.obtenerNumeroTotalObligaciones(_contexto.instancia, _contexto.numEmpresa));
-                dicDatosDeUso[idTipoDatoDeUso.attcliente] = Convert.ToString(ServicioOportunidades.obtenerNumeroTotal(_contexto.instancia, _contexto.numEmpresa, Modelo.Servicios.ServicioOportunidades.ServicioOportunidades.TipoOportunidad.Tareas));
+                dicDatosDeUso[idTipoDatoDeUso.backup] = Convert.ToString(ServicioDatosUso.obtenerTamañoUltimoBackup(_contexto.instancia, empresa.icodprocu));
+                dicDatosDeUso[idTipoDatoDeUso.vencimientos] = Convert.ToString(ServicioClientes.obtenerNumeroTotalVencimientos(_contexto.instancia, empresa.icodprocu));
+                dicDatosDeUso[idTipoDatoDeUso.polizas] = Convert.ToString(ServicioDatosUso.obtenerNumeroTotalPolizas(_contexto.instancia, empresa.icodprocu));
+                dicDatosDeUso[idTipoDatoDeUso.obligaciones] = Convert.ToString(ServicioClientes.obtenerNumeroTotalObligaciones(_contexto.instancia, empresa.icodprocu));
+                dicDatosDeUso[idTipoDatoDeUso.attcliente] = Convert.ToString(ServicioOportunidades.obtenerNumeroTotal(_contexto.instancia, empresa.icodprocu, Modelo.Servicios.ServicioOportunidades.ServicioOportunidades.TipoOportunidad.Tareas));
                 // The same count is reused with different type names for historialch,
                 // historialtiposeg and historialTipoClases. The text must match the stored type
                 // name exactly.
-                dicDatosDeUso[idTipoDatoDeUso.historialch] = Convert.ToString(ServicioHistorial.obtenerNumeroTotalHistorialCH(_contexto.instancia, _contexto.numEmpresa, "Control Horario"));
-                dicDatosDeUso[idTipoDatoDeUso.presupuestos] = Convert.ToString(ServicioFacturacion.obtenerNumeroTotalPresupuestos(_contexto.instancia, _contexto.numEmpresa));
-                dicDatosDeUso[idTipoDatoDeUso.odontograma] = Convert.ToString(ServicioOdontogramas.obtenerNumeroTotal(_contexto.instancia, _contexto.numEmpresa));
+                dicDatosDeUso[idTipoDatoDeUso.historialch] = Convert.ToString(ServicioHistorial.obtenerNumeroTotalHistorialCH(_contexto.instancia, empresa.icodprocu, "Control Horario"));
+                dicDatosDeUso[idTipoDatoDeUso.presupuestos] = Convert.ToString(ServicioFacturacion.obtenerNumeroTotalPresupuestos(_contexto.instancia, empresa.icodprocu));
+                dicDatosDeUso[idTipoDatoDeUso.odontograma] = Convert.ToString(ServicioOdontogramas.obtenerNumeroTotal(_contexto.instancia, empresa.icodprocu));
 
                 if (diccionarioUsuariosActivos.ContainsKey("gestorconsultas:52"))
                     dicDatosDeUso[idTipoDatoDeUso.usuariosactivos_cclases] = Convert.ToString(diccionarioUsuariosActivos["gestorconsultas:52"]);
                 if (diccionarioCargaApp.ContainsKey("gestorconsultas:52"))
                     dicDatosDeUso[idTipoDatoDeUso.horasuso_cclases] = Convert.ToString(diccionarioCargaApp["gestorconsultas:52"]);
 
-                dicDatosDeUso[idTipoDatoDeUso.historialtiposeg] = Convert.ToString(ServicioHistorial.obtenerNumeroTotalHistorialCH(_contexto.instancia, _contexto.numEmpresa, "Seguimiento"));
+                dicDatosDeUso[idTipoDatoDeUso.historialtiposeg] = Convert.ToString(ServicioHistorial.obtenerNumeroTotalHistorialCH(_contexto.instancia, empresa.icodprocu, "Seguimiento"));
 
                 dicDatosDeUso[idTipoDatoDeUso.firmaElectronica] = Convert.ToString(ServicioDocSign.obtenerTotalFirmaElectronica(_contexto.instancia));
                 dicDatosDeUso[idTipoDatoDeUso.mnAccept] = Convert.ToString(ServicioDocSign.obtenerTotalMailAccept(_contexto.instancia));
@@ -291,10 +298,10 @@ namespace Comun.DatosDeUso
                 dicDatosDeUso[idTipoDatoDeUso.cuandoMando] = Convert.ToString(ServicioGestorConsultas.obtenerTotalOkr(_contexto.instancia));
                 dicDatosDeUso[idTipoDatoDeUso.formulariosWeb] = Convert.ToString(ServicioFormulariosClientes.obtenerTotalFormularios(_contexto));
                 dicDatosDeUso[idTipoDatoDeUso.reservaOnline] = Convert.ToString(ServicioCitaOnline.obtenerTotalReservaPredefinida(_contexto));
-                dicDatosDeUso[idTipoDatoDeUso.recobros] = Convert.ToString(ServicioOportunidades.obtenerNumeroTotal(_contexto.instancia, _contexto.numEmpresa, Modelo.Servicios.ServicioOportunidades.ServicioOportunidades.TipoOportunidad.Recobros));
-                dicDatosDeUso[idTipoDatoDeUso.compras] = Convert.ToString(ServicioOportunidades.obtenerNumeroTotal(_contexto.instancia, _contexto.numEmpresa, Modelo.Servicios.ServicioOportunidades.ServicioOportunidades.TipoOportunidad.Compras));
+                dicDatosDeUso[idTipoDatoDeUso.recobros] = Convert.ToString(ServicioOportunidades.obtenerNumeroTotal(_contexto.instancia, empresa.icodprocu, Modelo.Servicios.ServicioOportunidades.ServicioOportunidades.TipoOportunidad.Recobros));
+                dicDatosDeUso[idTipoDatoDeUso.compras] = Convert.ToString(ServicioOportunidades.obtenerNumeroTotal(_contexto.instancia, empresa.icodprocu, Modelo.Servicios.ServicioOportunidades.ServicioOportunidades.TipoOportunidad.Compras));
                 dicDatosDeUso[idTipoDatoDeUso.historiaClinica] = Convert.ToString(ServicioHistorial.obtenerNumeroTotalHistoriaClinica(_contexto));
-                dicDatosDeUso[idTipoDatoDeUso.historialTipoClases] = Convert.ToString(ServicioHistorial.obtenerNumeroTotalHistorialCH(_contexto.instancia, _contexto.numEmpresa, "Horario de Clases"));
+                dicDatosDeUso[idTipoDatoDeUso.historialTipoClases] = Convert.ToString(ServicioHistorial.obtenerNumeroTotalHistorialCH(_contexto.instancia, empresa.icodprocu, "Horario de Clases"));
 
                 // Appends this company's block to the shared datosXML. crearXML later wraps all
                 // blocks under one root.
