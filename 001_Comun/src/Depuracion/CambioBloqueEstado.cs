@@ -117,7 +117,7 @@ namespace Comun.Depuracion
                     if (ServicioComun.obtenerCombovalores(Instancia, "expclientes", "estadocurso", estadofinal).Count == 0) ServicioComun.crearComboValores(Instancia, "expclientes", "estadocurso", estadofinal);
 
                     var combovaloresencoincidencia = ServicioComun.BuscarEstadosCursoConOcupacion(Instancia, Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Cliente);
-                    var expclientes = ServicioExpedientes.BuscarExcliproPorExpediente(Instancia, NumEmpresa, iCodigoExp, iYear);
+                    var expclientes = ServicioExpedientes.BuscarExcliproPorExpediente(Instancia, numEmpresa, iCodigoExp, iYear);
 
                     foreach (var expcliente in expclientes)
                     {
@@ -127,16 +127,16 @@ namespace Comun.Depuracion
                         // the entry's previous course status. This only happens when that status
                         // is contained in one of the statuses with occupancy.
                         if (combovaloresencoincidencia.Count(x => x.valor.Contains(expcliente.ToIExcliproalumpac().estadocurso)) > 0)
-                            Modelo.GestionFormativa.GestionFormativa.CrearActuacion(Instancia, NumEmpresa, expcliente.ToIExclipro().inumexp, expcliente.ToIExclipro().iyear, Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Cliente, expcliente.ToIExcliproalumpac().estadocurso, estadofinal, expcliente.ToIExclipro().icodcli, config, bAgenda: false);
+                            Modelo.GestionFormativa.GestionFormativa.CrearActuacion(Instancia, numEmpresa, expcliente.ToIExclipro().inumexp, expcliente.ToIExclipro().iyear, Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Cliente, expcliente.ToIExcliproalumpac().estadocurso, estadofinal, expcliente.ToIExclipro().icodcli, config, bAgenda: false);
                     }
-                    ServicioExpedientes.ActualizarExcliproEstadosConOcupacion(Instancia, NumEmpresa, iCodigoExp, iYear, estadofinal);
+                    ServicioExpedientes.ActualizarExcliproEstadosConOcupacion(Instancia, numEmpresa, iCodigoExp, iYear, estadofinal);
                 }
 
                 //cambiamos los estados para alumnos
                 if (ServicioComun.obtenerCombovalores(Instancia, "expalumnos", "estadocurso", estadofinal).Count == 0) ServicioComun.crearComboValores(Instancia, "expalumnos", "estadocurso", estadofinal);
 
                 var combovalores = ServicioComun.BuscarEstadosCursoConOcupacion(Instancia, Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Alumno);
-                var expAlumnos = ServicioExpedientes.BuscarExpalumnosPorCurso(Instancia, NumEmpresa, iCodigoExp, iYear);
+                var expAlumnos = ServicioExpedientes.BuscarExpalumnosPorCurso(Instancia, numEmpresa, iCodigoExp, iYear);
 
                 foreach (var expalumno in expAlumnos)
                 {
@@ -146,9 +146,9 @@ namespace Comun.Depuracion
                     // entry's previous course status. This only happens when that status is
                     // contained in one of the statuses with occupancy.
                     if (combovalores.Where(x => x.valor.Contains(expalumno.ToIExcliproalumpac().estadocurso)).FirstOrDefault() != null)
-                        Modelo.GestionFormativa.GestionFormativa.CrearActuacion(Instancia, NumEmpresa, expalumno.ToIExclipro().inumexp, expalumno.ToIExclipro().iyear, Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Alumno, expalumno.ToIExcliproalumpac().estadocurso, estadofinal, expalumno.ToIExclipro().icodcli, config, bAgenda: false);
+                        Modelo.GestionFormativa.GestionFormativa.CrearActuacion(Instancia, numEmpresa, expalumno.ToIExclipro().inumexp, expalumno.ToIExclipro().iyear, Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Alumno, expalumno.ToIExcliproalumpac().estadocurso, estadofinal, expalumno.ToIExclipro().icodcli, config, bAgenda: false);
                 }
-                ServicioExpedientes.ActualizarExpAlumnosEstadosConOcupacion(Instancia, NumEmpresa, iCodigoExp, iYear, estadofinal);
+                ServicioExpedientes.ActualizarExpAlumnosEstadosConOcupacion(Instancia, numEmpresa, iCodigoExp, iYear, estadofinal);
             }
         }
 
