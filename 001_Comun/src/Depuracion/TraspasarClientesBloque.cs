@@ -270,7 +270,7 @@ namespace Comun.Depuracion
                 if (opciones.Copiar)
                     mensajeFinal = string.Format("No se ha podido copiar el {0} seleccionado.", etiquetaEntidad);
                 else
-                    mensajeFinal = !string.IsNullOrEmpty(asterisco) ? string.Format(asterisco, null, "el", etiquetaEntidad, null) : asterisco;
+                    mensajeFinal = !string.IsNullOrEmpty(asterisco) ? string.Format(asterisco, null, "el", etiquetaEntidad, null) : string.Format("No se ha podido traspasar el {0} seleccionado.", etiquetaEntidad);
             }
 
 
