@@ -518,6 +518,8 @@ namespace Comun.Depuracion
             // The null checkbox only appears for nullable fields outside the combo list, and it
             // always starts unchecked. Non-nullable fields get their input re-enabled in case a
             // previous null choice disabled it.
+            ckNull.Checked = false;
+            panelNull.Visible = false;
             if (_campoDepurableActual != null && (EsTipoDeDiario() || !ListaCamposCombo.Contains(_campoDepurableActual?.Nombre)))
             {
                 ckNull.Checked = false;
@@ -1499,6 +1501,7 @@ namespace Comun.Depuracion
                 case TablaDepuracion.Oportunidades:
                 case TablaDepuracion.Tareas:
                 case TablaDepuracion.Pedidos:
+                case TablaDepuracion.Recobros:
                     id = fila.getValor<int>("icodopor");
                     break;
                 case TablaDepuracion.SegCli:
@@ -1645,6 +1648,7 @@ namespace Comun.Depuracion
         bool DepurarCampoCobro(DataRow fila, CampoDepurable campo, object valor)
         {
             bool resultado = true;
+            int numEmpresa = GetNumEmpresa(fila);
             PropertyInfo campoClase = campo.PropiedadClase;
             if (campoClase == null)
                 return resultado;
@@ -1993,6 +1997,9 @@ namespace Comun.Depuracion
                 return;
             
             _campoDepurableActual = campoActual;            
+            _campoDepurableActualAux = null;
+            _campoDepurableActualAux2 = null;
+            _valorActualAux = null;
             _panelValorActual = ObtenerPanelActual();
             MostrarPanelActual();
         }
