@@ -218,10 +218,14 @@ namespace Comun.Diagnosticos
                     //el de los diagnosticos del cliente
                     if (icodcli != null)
                         dtDiagnosticos = ServicioDiagnosticos.obtenerDiagnosticoPac(instancia, numEmpresa, icodcli.Value);
+                    else
+                        dtDiagnosticos = null;
                         break;
             }
 
             this.gridDiagnosticos.DataSource = dtDiagnosticos;
+            if (dtDiagnosticos != null)
+                aplicarFiltro();
         }
 
         //Coger el ID del diagnostico seleccionado del Grid
@@ -266,6 +270,7 @@ namespace Comun.Diagnosticos
             _modo = modo;
 
             CrearRejilla();
+            DeshabilitarEdicion();
             CargarTabla();
             CargarFiltroRapido();
 
