@@ -463,11 +463,14 @@ namespace Comun.DocManager.Controls.Propiedades
             {
                 cargarDatosCliente();
                 cliadjun cadju = ServicioAdjuntos.buscarAdjuntoCliente(instancia, numEmpresa, idAdjun);
-                // This branch needs the client attachment to exist and origen to have a value. The
+                // When the client attachment exists, origen must have a value. The
                 // nullable fields below must also have values, or .Value throws
                 // InvalidOperationException.
-                iTipoProforma = FactoriaDAOs.ProformasDAO.obtenerTipoProfProformaAdjunto(cadju.origen.Value);
-                p = ServicioFacturacion.obtenerProforma(instancia, numEmpresa, cadju.yearfactor.Value, cadju.numfacturaor.Value, cadju.codsubusuor.Value, iTipoProforma);
+                if (cadju != null)
+                {
+                    iTipoProforma = FactoriaDAOs.ProformasDAO.obtenerTipoProfProformaAdjunto(cadju.origen.Value);
+                    p = ServicioFacturacion.obtenerProforma(instancia, numEmpresa, cadju.yearfactor.Value, cadju.numfacturaor.Value, cadju.codsubusuor.Value, iTipoProforma);
+                }
             }
 
             if (p != null)
