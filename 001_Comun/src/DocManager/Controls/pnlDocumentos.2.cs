@@ -545,13 +545,13 @@ namespace Comun.DocManager.Controls
 
                 if (ObtenerConfiguracion.EditarFichaNET(_instancia))
                 {
-                    if (esExpediente) AbrirFichasNet.abrirFichaExpediente(this.contexto, icod, _iyear, fechaVacio, lineaVacio);
+                    if (esExpediente) AbrirFichasNet.abrirFichaExpediente(this.contexto, icod, iyear, fechaVacio, lineaVacio);
                     else AbrirFichasNet.abrirFichaCliente(this.contexto, icod, fechaVacio, lineaVacio);
                 }
                 else
                 {
                     if (esExpediente)
-                        Comun.Auxiliar.EnviarDatos.irAFichaPrograma(_operador, icod, _iyear, _numEmpresa);
+                        Comun.Auxiliar.EnviarDatos.irAFichaPrograma(_operador, icod, iyear, _numEmpresa);
                     else
                         Comun.Auxiliar.EnviarDatos.irAFichaPrograma(_operador, icod, _numEmpresa);
                 }
@@ -627,7 +627,7 @@ namespace Comun.DocManager.Controls
         {
             // The cache's index check keeps a row from being indexed more than once while the grid
             // formats its cells.
-            if (grid.Columns[e.ColumnIndex].Name == ("Existe") && !_cacheDatosFichero.Indexed(e.RowIndex))
+            if (grid.Columns[e.ColumnIndex].Name == ("Existe") && e.RowIndex >= 0 && !_cacheDatosFichero.Indexed(e.RowIndex))
             {
                 DataGridViewRow row = grid.Rows[e.RowIndex];
                 string rutaCompleta = ObtenerRuta(((DataRowView)row.DataBoundItem).Row);
