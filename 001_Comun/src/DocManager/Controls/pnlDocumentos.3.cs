@@ -106,7 +106,7 @@ namespace Comun.DocManager.Controls
                 return;
             var origen = GetPropiedad(fila, ORIGEN);
             int lineadcto = fila.Field<int?>("lineadcto") ?? 0;
-            DateTime? fechadcto = new DateTime?(fila.Field<DateTime>("fechadcto"));
+            DateTime? fechadcto = fila.Field<DateTime?>("fechadcto");
             int idadjunto = fila.Field<int?>(ID_ADJUNTO_ORIGEN) ?? 0;
             if (fila.Table.Columns.Contains("icodcli"))
                 this._icodcli = fila.Field<int?>("icodcli") ?? 0;
@@ -521,8 +521,8 @@ namespace Comun.DocManager.Controls
             Comun.Auxiliar.EnviarDatos.ParametrosDocManager param = new Comun.Auxiliar.EnviarDatos.ParametrosDocManager();
             param.NumEmpresa = this._numEmpresa;
             param.Iyear = this.ObtenerValor<int>("iyear");
-            esExpediente = _iyear > 0;
-            if (esExpediente)
+            var exp = param.Iyear > 0;
+            if (exp)
                 param.Inumexp = this.ObtenerValor<int>("inumexp");
             else
                 param.Inumexp = this.ObtenerValor<int>("icodcli");
