@@ -94,7 +94,7 @@ namespace Comun.DocManager.Controls
                 case ".txt":
                     // Only these four extensions are converted. The extension is lowercased first,
                     // so ".DOCX" also matches.
-                    ConversionPDFArgs args = new ConversionPDFArgs(ficheroPath, filaSeleccionada, false, PDFA);
+                    ConversionPDFArgs args = new ConversionPDFArgs(ficheroPath, fila, false, PDFA);
                     ProgressForm.EjecutarConProgreso(ConversionProgreso, args, "Convirtiendo");
                     error = args.error;
                     // The result reported is the conversion's own flag; the progress dialog's
@@ -242,11 +242,11 @@ namespace Comun.DocManager.Controls
             {
                 string filtroAux = AuxNivelesPrivacidad.GetFiltroNiveles(_instancia, _numEmpresa, _operador);
                 if (filtros != null && filtros.Count > 0)
-                    filtroAux += (!string.IsNullOrEmpty(filtroAux) ? " AND " : "") + $"{string.Join("','", filtros.Select(x => x.ToString()).ToArray())}";
+                    filtroAux += (!string.IsNullOrEmpty(filtroAux) ? " AND " : "") + $"{string.Join(" AND ", filtros.Select(x => x.ToString()).ToArray())}";
 
                 datosBusqueda.DefaultView.RowFilter = filtroAux;
 
-                recalcularIndicador?.Invoke(datosBusqueda.Rows.Count);
+                recalcularIndicador?.Invoke(datosBusqueda.DefaultView.Count);
             } catch (Exception ex) {
                 LogManager.RecordMessage(ex.Message, LogManager.MessageType.Warning);
             }
