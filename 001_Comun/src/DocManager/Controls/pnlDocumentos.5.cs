@@ -112,6 +112,7 @@ namespace Comun.DocManager.Controls
 
                 if(idAdjunGuardado == 0)
                 {
+                    if (!PropiedadInicializada(row, IDADJUN)) continue;
                     idAdjun = (int)row[IDADJUN];
                 }
                 else
