@@ -367,7 +367,7 @@ namespace Comun.DocManager.Controls
                 progreso.DoWork += AsyncFirmar;
                 progreso.Argument = firmarArgument;
 
-                if (progreso.ShowDialog() != DialogResult.OK) { progreso.ShowErrorMessage(); }
+                if (progreso.ShowDialog() != DialogResult.OK) { progreso.ShowErrorMessage(); error = null; return false; }
                 else
                 {
                     // The signature state is recorded against the selected row's attachment id,
@@ -431,21 +431,20 @@ namespace Comun.DocManager.Controls
                 }
                 else
                 {
+                    bool filaExpediente = false;
                     if (!string.IsNullOrEmpty(row["icodcli"].ToString()))
                         llaves.Add("icodcli", row["icodcli"].ToString());
                     else if (string.IsNullOrEmpty(row["inumexp"].ToString())==false)
                     {
                         llaves.Add("inumexp", row["inumexp"].ToString());
                         llaves.Add("iyear", row["iyear"].ToString());
-                        // This sets the panel field, not a local, so once a row with a case number
-                        // and no client code is converted, later conversions and
-                        // GetSubdirectorioDefecto also treat the panel as case context.
-                        esExpediente = true;                        
+                        // This sets a local, so only this row is treated as case context.
+                        filaExpediente = true;                        
                     }
 
                     // Client context uses tables 0, 1 and 2 for the same three origins, with 0 as
                     // the fallback.
-                    if (!esExpediente) // contexto cliente
+                    if (!filaExpediente) // contexto cliente
                     {
                         switch (GetPropiedad(row, ORIGEN))
                         {
