@@ -359,8 +359,7 @@ namespace Comun.DocManager.Forms
 
             #endregion
             // Runs only when the operator has no stored rows at all. guardarConfiguracion reads
-            // the controls, so it saves the designer defaults plus the registry-loaded capture
-            // values, and it overwrites the flags set in setOpcionesPorDefecto. It happens inside
+            // the controls, so setOpcionesPorDefecto sets them to the defaults before it saves. It happens inside
             // the constructor, so it writes to the database and the registry even if the form is
             // never shown or is cancelled.
             if (lisConfig.Count == 0)
@@ -411,6 +410,12 @@ namespace Comun.DocManager.Forms
             mostrarHistorial = true;
             mostrarFacturas = true;
             mostrarMensajeCorreo = true;
+            radioMostrarSolo.Checked = true;
+            chkDocumentacion.Checked = true;
+            chkHistorial.Checked = true;
+            chkFacturas.Checked = true;
+            chkMensajeCorreo.Checked = true;
+            chkCapturaAuto.Checked = CapturarAuto;
 
             guardarConfiguracion();
             // The defaults are stored before any viewer was chosen: no change of viewer.
