@@ -38,11 +38,13 @@ namespace Comun.DocManager
             if (resultadoConversion.Error != null)
                 return resultadoConversion;
 
-            // Items are read back by index in ConversionProgreso. The forcing flag is added only
-            // when it is true, so when it is not, usarTemp becomes the fourth item.
+            // Items are read back by index in ConversionProgreso. The forcing flag is always added,
+            // as false when it is not true, so usarTemp stays the fifth item.
             List<object> parametros = new List<object>() { rutasFicheros, resultadoConversion, pdfa };
             if (forzarUsoPdfConverter.HasValue && forzarUsoPdfConverter.Value)
                 parametros.Add(forzarUsoPdfConverter.Value);
+            else
+                parametros.Add(false);
             parametros.Add(usarTemp);
             ProgressForm.EjecutarConProgreso(ConversionProgreso, parametros, "Convirtiendo");
             return resultadoConversion;
