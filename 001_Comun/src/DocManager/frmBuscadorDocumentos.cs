@@ -134,6 +134,9 @@ namespace Comun.DocManager
             // Any year of 0 or below, including the -1 passed by CrearFormulario, puts the form in
             // client mode.
             esExpediente = iyear > 0;
+            _icodcli = icodcli;
+            _inumexp = inumexp;
+            _iyear = iyear;
             this.esDocSign = esDocSign;
             if (esDocSign)
                 AuxDocSign.sincronizarDocumentos(_instancia, _numEmpresa);
