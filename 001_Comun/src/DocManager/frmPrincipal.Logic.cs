@@ -1576,6 +1576,11 @@ namespace Comun.DocManager
 		private void CheckNewDocument()
 		{
 			string path = frmConfiguracion.CapturarRuta;
+			if (!System.IO.Directory.Exists(path))
+			{
+				MessageBoxHelper.ShowInfo("No se encuentra la carpeta configurada para la captura de ficheros. Revisa la configuración.");
+				return;
+			}
 			DirectoryInfo di = new DirectoryInfo(path);
 
 			List<FileInfo> files = di.GetFiles("*", SearchOption.TopDirectoryOnly).Where(x => x.CreationTime > UltimaFecha).ToList();
