@@ -46,7 +46,7 @@ namespace Comun.Documentacion
         public string CarpetaTmpOneDrive { get { return ConfigOneDrive.CarpetaTemp; } }
 
         /// <summary>
-        /// Set after the first successful listing in this instance. Together with
+        /// Set after the first successful template listing in this instance. Together with
         /// FechaActuPlantillas it lets template listings be served from disk.
         /// </summary>
         private bool carpetaPlantillasIniciada = false;
@@ -202,7 +202,7 @@ namespace Comun.Documentacion
 
         /// <summary>
         /// Returns null for an empty pattern or PTRN_FICHEROS_TODOS. For "*.docx", the part from
-        /// the last dot becomes "[.docx]\z" and each "*" becomes LOCALPART.
+        /// the last dot becomes "\.docx\z" and each "*" becomes LOCALPART.
         /// </summary>
         private static string PatronFicheroToRegex(string patron)
         {
@@ -211,7 +211,7 @@ namespace Comun.Documentacion
 
             string LOCALPART = "[a-z0-9!#$%&'*+/=?^_`{|}~-]+";
             int i = patron.LastIndexOf(".");
-            if (i != -1) patronRegex = string.Format("{0}[{1}]\\z", patron.Substring(0, i), patron.Substring(i, patron.Length - i));
+            if (i != -1) patronRegex = string.Format("{0}\\{1}\\z", patron.Substring(0, i), patron.Substring(i, patron.Length - i));
             return patronRegex.Replace("*", LOCALPART);
         }
 
@@ -227,14 +227,14 @@ namespace Comun.Documentacion
                 // written or uploaded.
                 if(File.Exists(rutaLocal) && !BackupFichero.Crear(Context, rutaLocal)) return null;
 
-                nuevoNombre = CopiarFichero(SetRutaFicheroLocal(ruta), contenido, true);
+                nuevoNombre = CopiarFichero(rutaLocal, contenido, true);
             }
             catch (Exception e)
             {
                 LogError("Ha habido un error al intentar guardar el archivo", e.ToString());
                 return null;
             }
-            if (!SubirArchivo(ruta, silent))
+            if (!SubirArchivo(nuevoNombre, silent))
             {
                 LogError("Ha habido un error al intentar guardar el archivo", ruta);
                 return null;
@@ -283,7 +283,7 @@ namespace Comun.Documentacion
             }
 
             string path = ruta;
-            if (!ruta.StartsWith(CarpetaOneDrive))
+            if (!ruta.StartsWith(CarpetaOneDrive) && ruta.Contains(CarpetaOneDrive))
                 path = ruta.Substring(ruta.IndexOf(CarpetaOneDrive));
 
             var f = DescargarArchivo(path, silent);
@@ -354,7 +354,7 @@ namespace Comun.Documentacion
                     LogError("Ha habido un error al intentar guardar el archivo", rutaOrigen);
                     return false;
                 }
-                return false;
+                return true;
             }
 
             if (string.IsNullOrWhiteSpace(rutaDestino)) return false;
@@ -482,9 +482,12 @@ namespace Comun.Documentacion
                 foreach(string f in files) if(!items.Contains(f) && (!ConfigServicio.RealizarBackupFicheros || BackupFichero.Crear(Context, f))) File.Delete(f);
             }
 
-            // Both are set after any successful listing, whether or not it was a template folder.
-            ConfigServicio.FechaActuPlantillas = DateTime.Now;
-            carpetaPlantillasIniciada = true;
+            // Both are set only after a successful listing of a template folder.
+            if (plantillas)
+            {
+                ConfigServicio.FechaActuPlantillas = DateTime.Now;
+                carpetaPlantillasIniciada = true;
+            }
             return items.ToArray();
         }
 
