@@ -34,8 +34,8 @@ namespace Comun.ElmeRel.Elementos
 
         #region Implementación de la interface IElementoConfiguracion
         /// <summary>
-        /// Reads only six columns. PestañaDinamica, MideTiempo and Orden keep their defaults of 0,
-        /// null and 0.
+        /// Reads all nine columns. Null values give PestañaDinamica, MideTiempo and Orden the
+        /// defaults 0, null and 0.
         /// </summary>
         public void CargarDesdeDataRow(DataRow fila)
         {
@@ -45,6 +45,9 @@ namespace Comun.ElmeRel.Elementos
             this.Color = FactoriaConexionSqlServer.getNullableString(fila["color"]);
             this.Tipo = FactoriaConexionSqlServer.getNullableString(fila["tipo"]);
             this.Estado = FactoriaConexionSqlServer.getNullableString(fila["estado"]);
+            this.PestañaDinamica = FactoriaConexionSqlServer.getNullableShort(fila["pestañaDinamica"]) ?? 0;
+            this.MideTiempo = FactoriaConexionSqlServer.getNullableShort(fila["mideTiempo"]);
+            this.Orden = FactoriaConexionSqlServer.getNullableShort(fila["orden"]) ?? 0;
         }
 
         /// <summary>
