@@ -244,6 +244,8 @@ namespace Comun.ElmeRel
         private static void ObtenerRegistro(List<IElementoConfiguracion> lista, Microsoft.Win32.RegistryKey claves = null)
         {
             claves = claves ?? Microsoft.Win32.Registry.CurrentUser.OpenSubKey(ROOT_PATH_REGISTRO);
+            if (claves == null)
+                return;
             ObtenerValoresRegistro(lista, claves);
             if (claves.SubKeyCount > 0)
             {
