@@ -36,6 +36,7 @@ namespace Comun.ElmeRel.Operaciones
         private string instancia;
         private int numEmpresa;
         private configuracionOpciones opciones;
+        private bool huboErrores;
         #endregion
 
         #region Constructor
@@ -82,7 +83,11 @@ namespace Comun.ElmeRel.Operaciones
             pf.PermitirCancelacion = false;
 
             // ShowDialog blocks until the DoWork handler below has processed every type.
+            huboErrores = false;
             pf.ShowDialog();
+
+            if (huboErrores)
+                MessageBox.Show("Algunos elementos no se han podido restaurar. Consulte el registro de errores.", txtPrefijo, MessageBoxButtons.OK, MessageBoxIcon.Warning);
         }
 
         /// <summary>
@@ -167,6 +172,7 @@ namespace Comun.ElmeRel.Operaciones
                         // Errors are logged and the loop goes on. One bad element aborts neither
                         // its type nor the rest of the restore.
                         LogManager.RecordError($"RestaurarElemento {tipo}",exc);
+                        huboErrores = true;
                     }
 
                     progreso++;
