@@ -63,7 +63,7 @@ namespace Comun.Emailer
                 foreach (int icodcli in icodclis)
                 {
 
-                    Dictionary<EntidadPlantilla, Key> keys = GestorClaves.ObtenerClavesEntidadesPlantilla(instancia, numEmpresa, modulo, idGrupo, datosCliente, icodcli, esBolsaTareas);
+                    Dictionary<EntidadPlantilla, Key> keys = GestorClaves.ObtenerClavesEntidadesPlantilla(instancia, empresa, modulo, idGrupo, datosCliente, icodcli, esBolsaTareas);
                     // Recipients for whom no template keys were found are left out of the
                     // campaign.
                     if (keys.Count > 0) datosCampaña.AddItem(new EnvioDatosItemEmailer(empresa, icodcli, keys));
