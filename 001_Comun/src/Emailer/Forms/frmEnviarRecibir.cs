@@ -68,6 +68,7 @@ namespace Comun.Emailer.Forms
         private bool cancelar = false;
         private bool enProceso = false;
         private bool esFichero = false;
+        private HashSet<string> destinatariosEnviados = new HashSet<string>();
 
         private bool _esFichero = false;
         private bool _esFirmaOnline = false;
@@ -124,6 +125,7 @@ namespace Comun.Emailer.Forms
             _tabla = datos;
             _moduloOrigen = moduloOrigen;
             _esFichero = esFichero;
+            this.esFichero = esFichero;
             _esFirmaOnline = esFirmaOnline;
             this.datosCampaña = datosCampaña;
             _adjuntosFactura = adjuntosFactura;
@@ -176,7 +178,8 @@ namespace Comun.Emailer.Forms
                 Close();
             }
 
-            Inicializar();
+            if (cuenta != null)
+                Inicializar();
         }
         public void Inicializar()
         {
@@ -185,6 +188,7 @@ namespace Comun.Emailer.Forms
                 MessageBox.Show("Debe configurar una cuenta predeterminada antes de poder enviar correos", "Aviso",
                     MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 Close();
+                return;
             }
             
             // Procesar reads this configuration, so Inicializar must run before it.
@@ -306,7 +310,7 @@ namespace Comun.Emailer.Forms
 
         private List<DestinatarioCorreo> ObtenerDestinatarios(int icodcli, DataRow fila, out bool error)
         {
-            HashSet<string> destinatarios = new HashSet<string>();
+            HashSet<string> destinatarios = destinatariosEnviados;
             List<DestinatarioCorreo> listaDestinatarios = new List<DestinatarioCorreo>();
 
             string email = fila["email"].ToString();
@@ -323,8 +327,8 @@ namespace Comun.Emailer.Forms
                     if (string.IsNullOrEmpty(email_))
                         continue;
                     // Duplicates are compared in upper case, so differing letter case still counts
-                    // as the same address. The set is created per call, so it only covers the
-                    // addresses of this one customer row.
+                    // as the same address. The set is kept for the whole form, so it covers the
+                    // addresses of every customer row.
                     if (configuracion.evitarenvioduplicados && destinatarios.Contains(email_.ToUpper()))
                         continue;
 
@@ -677,6 +681,8 @@ namespace Comun.Emailer.Forms
 
                 for (int i = 0; i < veces; i++)
                 {
+                    error = false;
+                    mensaje.texto = textoPlantilla;
                     string auxCorreo = "";
                     AuxDocSign auxdocsign = null;
                     string asuntoMostrado = nombre;
@@ -712,6 +718,8 @@ namespace Comun.Emailer.Forms
                         // The pause comes before every send, the first one included, and can end
                         // the whole process if cancelled during the countdown.
                         Esperar(pos);
+                        if (cancelar)
+                            return;
 
                         gridTareas.Rows[pos].Cells[CELL_ESTADO_INDEX].Value = Resources.Tiempo_24x24__hour__glass_;
                         Application.DoEvents();
@@ -763,6 +771,8 @@ namespace Comun.Emailer.Forms
                         if (_tipo != ETipoCampanha.CampanhaPersonalizada)      // EN CAMPAÑA PERSONALIZADA EL CORREO SE ENVIA EN OTRA PARTE
                         {
                             Task<MailAddress> tarea = envio.enviarCorreo(correo, listaAdjuntos, AppContext.AppContext.GraphContext);
+                            while (!tarea.IsCompleted)
+                                Application.DoEvents();
                             if (tarea.Exception != null)
                                 throw tarea.Exception.InnerException;
                         }
@@ -798,12 +808,12 @@ namespace Comun.Emailer.Forms
                     #region Errores
                     if (error)
                     {
-                        // Stopping on error only leaves the item loop for the current recipient.
-                        // chkSalir is cleared so the window stays open to show the errors.
+                        // Stopping on error ends the sends of this row, and Procesar then stops the
+                        // remaining rows. chkSalir is cleared so the window stays open to show the errors.
                         if (chkDetener.Checked)
                         {
                             chkSalir.Checked = false;
-                            break;
+                            return;
                         }
                     }
                     #endregion
@@ -911,6 +921,8 @@ namespace Comun.Emailer.Forms
 
                 // Counters are passed by reference so progress spans all rows.
                 ProcesarDestinatarios(fila, correo, listaDest, out error, ref correctos, ref erroneos, ref erroresReemplazo, textoPlantilla);
+                if (error && chkDetener.Checked)
+                    break;
             }
             #endregion
 
