@@ -145,6 +145,7 @@ namespace Comun.Evaluaciones
             {
                 // Hidden in the designer, so it only appears when the caller asked for selection.
                 btnSeleccionar.Visible = true;
+                dgvValores.MultiSelect = true;
             }
         }
 
