@@ -110,10 +110,10 @@ namespace Comun.Expedientes.Formularios
                 this.itipoexp.CampoCombo.DataSource = datosTipoExp;
                 // In combo mode ObtenerTipoExpediente reads the combo directly; codTipoExp is used
                 // only for the counter and the duplicate check.
-                codTipoExp = (int?)itipoexp.CampoCombo.SelectedValue;
-
                 if (!string.IsNullOrEmpty(TipoExpDefecto))
                     itipoexp.CampoCombo.Text = TipoExpDefecto;
+
+                codTipoExp = (int?)itipoexp.CampoCombo.SelectedValue;
 
                 check.CampoCheck.Click += new System.EventHandler(this.check_Click);
                 itipoexp.CampoCombo.SelectedIndexChanged += new System.EventHandler(this.itipoexp_SelectedIndexChanged);
@@ -134,7 +134,12 @@ namespace Comun.Expedientes.Formularios
                     codTipoExp = (int)datosTipoExp.Rows[0]["codigo"];
 
                     if (!string.IsNullOrEmpty(TipoExpDefecto))
+                    {
                         itipoexp.CampoTexto.Text = TipoExpDefecto;
+                        DataRow tipoDefecto = datosTipoExp.AsEnumerable().FirstOrDefault(r => string.Equals(r["tipoexp"].ToString(), TipoExpDefecto, StringComparison.CurrentCultureIgnoreCase));
+                        if (tipoDefecto != null)
+                            codTipoExp = (int)tipoDefecto["codigo"];
+                    }
                     else
                         itipoexp.Valor = ServicioExpedientes.obtenerTipoExpediente(instancia, numEmpresa, (int)codTipoExp).tipoexp1;
                 }
@@ -214,7 +219,7 @@ namespace Comun.Expedientes.Formularios
                     this.expediente.Focus();
                 }
             }
-            else if (creo)
+            if (creo)
             {
                 nroExp = (int)this.expediente.Valor;
 
