@@ -299,9 +299,9 @@ namespace Comun.Expedientes.Formularios
         {
             // Tab to show after removal: the previous one, or 0 when the first is removed.
             int tAnterior = (tabGrupos.SelectedTabPageIndex == 0) ? 0 : tabGrupos.SelectedTabPageIndex - 1;
-            // RowCount counts only the rows left by the current filter, so only an empty group, or
-            // one whose types are all hidden by the search, passes.
-            if (this.gridTipoAsunto.RowCount > 0)
+            // The group's rows are counted in the table with only the group filter, so only an
+            // empty group passes, whatever the search text.
+            if (this.tabla.Select(filtroBase).Length > 0)
             {
                 MessageBoxHelper.ShowInfo("Es necesario eliminar los tipos de asunto para borrar el grupo");
             }
