@@ -326,8 +326,8 @@ namespace Comun.Expedientes.Formularios
             // After a delete, the tab before the removed one is selected. When the first tab is
             // deleted, the new first tab is selected.
             int atras = tabGrupos.SelectedTabPageIndex == 0 ? 0 : tabGrupos.SelectedTabPageIndex - 1; 
-            // RowCount only counts the rows that pass the current tab filter and the quick search.
-            if (gridTipoProcedi.RowCount > 0)
+            // Only the current tab filter is used here, so the quick search does not hide rows.
+            if (tabla.Select(filtroBase).Length > 0)
             {
                 Comun.Auxiliar.MessageBoxHelper.ShowInfo("Es necesario eliminar los tipos de procedimiento para borrar el grupo");
             }
