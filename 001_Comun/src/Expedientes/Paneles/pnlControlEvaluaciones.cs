@@ -455,6 +455,22 @@ namespace Comun.Expedientes.Paneles
         /// </summary>
         public void cargarTabla(int codigo, int iyear)
         {
+            if (tipoControl == TipoControlEvaluaciones.ControlObjetivos && codigo != this.codigoExpCli)
+            {
+                // The date filter of the previous client is stored, and the new client's stored
+                // one is loaded over today's defaults.
+                this.GuardarFiltroRegistro();
+                this.codigoExpCli = codigo;
+                bool iniciados = controlesIniciados;
+                controlesIniciados = false;
+                chkFiltrarFechas.CampoCheck.Checked = false;
+                dtFechaInicio.Enabled = false;
+                dtFechaFin.Enabled = false;
+                dtFechaInicio.DateTime = DateTime.Now.Date;
+                dtFechaFin.DateTime = DateTime.Now.Date;
+                this.CargarFiltroRegistro();
+                controlesIniciados = iniciados;
+            }
             this.codigoExpCli = codigo;
             // Objectives ignore the year, so it is always -1 in Objetivo mode.
             this.iyear = tipoControl == TipoControlEvaluaciones.ControlObjetivos ?
@@ -512,6 +528,9 @@ namespace Comun.Expedientes.Paneles
         private void asignarEventos()
         {
             //Eventos de pruebas evaluables
+            gridClientes.ColumnHeaderMouseClick -= new DataGridViewCellMouseEventHandler(editarPruebasEvaluables);
+            gridClientes.MouseClick -= new MouseEventHandler(gridClientes_MouseClick);
+            chkFiltrarFechas.CampoCheck.CheckedChanged -= new EventHandler(chkFiltrarFechas_CheckedChanged);
             gridClientes.ColumnHeaderMouseClick += new DataGridViewCellMouseEventHandler(editarPruebasEvaluables);
             gridClientes.MouseClick += new MouseEventHandler(gridClientes_MouseClick);
             chkFiltrarFechas.CampoCheck.CheckedChanged += new EventHandler(chkFiltrarFechas_CheckedChanged);
@@ -856,9 +875,10 @@ namespace Comun.Expedientes.Paneles
                     // Without search text every row is shown.
                     evaluaciones.DefaultView.RowFilter = "";
                 }
-                // ToTable gives the grid a copy. Edits in the grid never reach evaluaciones, whose
-                // DefaultView, search filter included, is what the print loops iterate. filtroSQL
-                // is null when there is no search text, and incluirMedia then averages without it.
+                // ToTable gives the grid a copy. Grades edited in the quick view are copied back to
+                // evaluaciones, whose DefaultView, search filter included, is what the print loops
+                // iterate. filtroSQL is null when there is no search text, and incluirMedia then
+                // averages without it.
                 gridClientes.DataSource = ServicioEvaluaciones.incluirMedia(
                     evaluaciones.DefaultView.ToTable(),instancia, numEmpresa, this.tipoControl, codigoExpCli,
                     this.iyear, chkFiltrarFechas.CampoCheck.Checked ? this.dtFechaInicio.DateTime : default(DateTime?),
@@ -2285,6 +2305,10 @@ namespace Comun.Expedientes.Paneles
                         // reads the saved grade back from the database to build its text.
                         if (Config.bactuacionescalificaciones) crearActuaciones(devuelveCliente(codigoFila), idprueba, nota, devuelveObjetivo(codigoFila));
                     }
+
+                    // The in-memory table keeps the value shown, so later filtering rebuilds from it.
+                    foreach (DataRow fila in evaluaciones.Select(this.columnaCodigoFila + " = " + codigoFila))
+                        fila[gridClientes.Columns[e.ColumnIndex].Name] = gridClientes.Rows[e.RowIndex].Cells[e.ColumnIndex].Value ?? DBNull.Value;
                 });
             }
         }
