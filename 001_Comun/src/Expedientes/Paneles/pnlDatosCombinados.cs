@@ -204,9 +204,9 @@ namespace Comun.Expedientes.Paneles
                 if (dr == DialogResult.OK)
                 {
                     codclienteNewValue = form.icodcliSeleccionado;
-                    codcliente.Valor = Factorias.Servicios.ServicioClientes.buscarCliente(instancia, numEmpresa, codclienteNewValue.Value, true).snombrecli;
-                    if (codclienteNewValue.HasValue)
+                    if (codclienteNewValue.HasValue && codclienteNewValue.Value > 0)
                     {
+                        codcliente.Valor = Factorias.Servicios.ServicioClientes.buscarCliente(instancia, numEmpresa, codclienteNewValue.Value, true).snombrecli;
                         // The choice is written to the store right away instead of waiting for
                         // GuardarDatos. This lets sibling panels that reread the store see it once
                         // they are notified.
@@ -235,7 +235,8 @@ namespace Comun.Expedientes.Paneles
                 if (expedien.codcliente.HasValue)
                 {
                     codclienteNewValue = expedien.codcliente;
-                    codcliente.Valor = Factorias.Servicios.ServicioClientes.buscarCliente(instancia, numEmpresa, codclienteNewValue.Value, true).snombrecli;
+                    clientes cliente = Factorias.Servicios.ServicioClientes.buscarCliente(instancia, numEmpresa, codclienteNewValue.Value, true);
+                    codcliente.Valor = cliente != null ? cliente.snombrecli : codclienteNewValue.Value.ToString();
                 }
                 else
                 {
