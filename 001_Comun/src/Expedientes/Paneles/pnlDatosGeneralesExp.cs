@@ -294,9 +294,9 @@ namespace Comun.Expedientes.Paneles
 
             if (e.Control && e.KeyCode == Keys.C)
             {
-                System.Windows.Forms.Clipboard.SetData(DataFormats.Text, texto);
                 Controles.IxraLix.MNNumEdit num = (Controles.IxraLix.MNNumEdit)sender;
                 texto = num.Text;
+                System.Windows.Forms.Clipboard.SetData(DataFormats.Text, texto);
             }
 
             if (e.Control && e.KeyCode == Keys.V)
@@ -694,7 +694,7 @@ namespace Comun.Expedientes.Paneles
         }
 
         /// <summary>
-        /// Detaches the handlers that inicializarCampos attaches for the lookup and state fields.
+        /// Detaches the handlers that inicializarCampos attaches to the fields.
         /// </summary>
         private void eliminarEventosCampo(MNCampo campo)
         {
@@ -718,9 +718,28 @@ namespace Comun.Expedientes.Paneles
                 case "codsubusu":
                     campo.CampoTexto.DoubleClick -= new System.EventHandler(this.codsubusu_DoubleClick);
                     campo.CampoTexto.KeyPress -= new System.Windows.Forms.KeyPressEventHandler(this.codsubusu_DoubleClick);
+                    campo.Click -= labelUsuario_Click;
                     break;
                 case "estado":
                     campo.CampoCombo.SelectionChangeCommitted -= new System.EventHandler(this.ComboEstado_SelectionChangeCommitted);
+                    campo.CampoCombo.OnAnhadirElementoCombo -= new System.EventHandler(gestionDeEstados);
+                    break;
+                case "idcentros":
+                    campo.CampoTexto.DoubleClick -= new System.EventHandler(this.centro_DoubleClick);
+                    campo.CampoTexto.KeyPress -= new System.Windows.Forms.KeyPressEventHandler(this.centro_DoubleClick);
+                    break;
+                case "fcuantia":
+                case "intereses":
+                case "costas":
+                case "fcuantiaReconocidas":
+                case "interesesReconocidos":
+                case "costasReconocidas":
+                    campo.CampoNumeroNoEntero.Leave -= new System.EventHandler(this.CalcularCuantiaTotal_Leave);
+                    campo.CampoNumeroNoEntero.TextChanged -= new System.EventHandler(this.Cuantias_TextChanged);
+                    campo.CampoNumeroNoEntero.KeyDown -= new System.Windows.Forms.KeyEventHandler(this.campo_KeyDown);
+                    break;
+                case "etapaexpedien":
+                    campo.CampoCombo.SelectedIndexChanged -= new System.EventHandler(this.Etapa_SelectedIndexChanged);
                     break;
             }
         }
@@ -1017,12 +1036,12 @@ namespace Comun.Expedientes.Paneles
 
             Modelo.Entidades.etiquetasini vEtiqUsuarioVigente = Modelo.Factorias.Servicios.ServicioEtiquetasIni.buscarEtiquetasini(instancia, "CodPerso", "cliUsuario");
 
-            frmCambiarLabel frmCambiarLabel = new frmCambiarLabel(vEtiqUsuarioVigente.valor);
+            frmCambiarLabel frmCambiarLabel = new frmCambiarLabel(vEtiqUsuarioVigente?.valor ?? "Usuario");
             if (frmCambiarLabel.ShowDialog() == DialogResult.OK)
             {
                 // The old label is kept so it can be found and replaced in the labels and in the
                 // Excel labels.
-                string valorAnt = vEtiqUsuarioVigente.valor;
+                string valorAnt = vEtiqUsuarioVigente?.valor ?? "Usuario";
                 Modelo.Factorias.Servicios.ServicioEtiquetasIni.actualizarEtiquetasUsuarios(instancia, valorAnt, frmCambiarLabel.Texto);
                 Modelo.Factorias.Servicios.ServicioComun.actualizarEtiexcelCompletoUsuarios(instancia, valorAnt, frmCambiarLabel.Texto);
                 Modelo.Configuracion.Visualizacion.actualizarEtiquetasUsuario(instancia);
