@@ -337,6 +337,8 @@ namespace Comun.Expedientes.Paneles
                     // KeyPress and DoubleClick share one handler, which tells them apart by the
                     // EventArgs type. Because the text is read-only, typing opens the picker with
                     // the typed character as the initial search.
+                    campo.CampoTexto.DoubleClick -= new EventHandler(codcliente_DoubleClick);
+                    campo.CampoTexto.KeyPress -= new KeyPressEventHandler(codcliente_DoubleClick);
                     campo.CampoTexto.DoubleClick += new EventHandler(codcliente_DoubleClick);
                     campo.CampoTexto.KeyPress += new KeyPressEventHandler(codcliente_DoubleClick);
                     // Under BELRATOR, the client and opposing party fields each get their own
@@ -345,28 +347,40 @@ namespace Comun.Expedientes.Paneles
                         campo.CambiarColores(Color.Black, Color.White);
                     break;
                 case "codcontrario":
+                    campo.CampoTexto.DoubleClick -= new EventHandler(codcontrario_DoubleClick);
+                    campo.CampoTexto.KeyPress -= new KeyPressEventHandler(codcontrario_DoubleClick);
                     campo.CampoTexto.DoubleClick += new EventHandler(codcontrario_DoubleClick);
                     campo.CampoTexto.KeyPress += new KeyPressEventHandler(codcontrario_DoubleClick);
                     if (ObtenerConfiguracion.BELRATOR)
                         campo.CambiarColores(Color.DarkGray, Color.Black);
                     break;
                 case "codabopro":
+                    campo.CampoTexto.DoubleClick -= new EventHandler(codabopro_DoubleClick);
+                    campo.CampoTexto.KeyPress -= new KeyPressEventHandler(codabopro_DoubleClick);
                     campo.CampoTexto.DoubleClick += new EventHandler(codabopro_DoubleClick);
                     campo.CampoTexto.KeyPress += new KeyPressEventHandler(codabopro_DoubleClick);
                     break;
                 case "codpropro":
+                    campo.CampoTexto.DoubleClick -= new EventHandler(codpropro_DoubleClick);
+                    campo.CampoTexto.KeyPress -= new KeyPressEventHandler(codpropro_DoubleClick);
                     campo.CampoTexto.DoubleClick += new EventHandler(codpropro_DoubleClick);
                     campo.CampoTexto.KeyPress += new KeyPressEventHandler(codpropro_DoubleClick);
                     break;
                 case "codjuzga":
+                    campo.CampoTexto.DoubleClick -= new EventHandler(codjuzga_DoubleClick);
+                    campo.CampoTexto.KeyPress -= new KeyPressEventHandler(codjuzga_DoubleClick);
                     campo.CampoTexto.DoubleClick += new EventHandler(codjuzga_DoubleClick);
                     campo.CampoTexto.KeyPress += new KeyPressEventHandler(codjuzga_DoubleClick);
                     break;
                 case "codcliotro":
+                    campo.CampoTexto.DoubleClick -= new EventHandler(codcliotro_DoubleClick);
+                    campo.CampoTexto.KeyPress -= new KeyPressEventHandler(codcliotro_DoubleClick);
                     campo.CampoTexto.DoubleClick += new EventHandler(codcliotro_DoubleClick);
                     campo.CampoTexto.KeyPress += new KeyPressEventHandler(codcliotro_DoubleClick);
                     break;
                 case "codcontacto":
+                    campo.CampoTexto.DoubleClick -= new EventHandler(codcontacto_DoubleClick);
+                    campo.CampoTexto.KeyPress -= new KeyPressEventHandler(codcontacto_DoubleClick);
                     campo.CampoTexto.DoubleClick += new EventHandler(codcontacto_DoubleClick);
                     campo.CampoTexto.KeyPress += new KeyPressEventHandler(codcontacto_DoubleClick);
                     break;
@@ -399,7 +413,7 @@ namespace Comun.Expedientes.Paneles
                         expediente.codjuzga = (codjuzgaNewValue) ?? expedien.codjuzga;
                         break;
                     case "codcliotro":
-                        expedien.codcliotro = (codcliotroNewValue) ?? expedien.codcliotro;
+                        expediente.codcliotro = (codcliotroNewValue) ?? expedien.codcliotro;
                         break;
                     case "codcontacto":
                         // The contact is not a column of the case. It is saved as a link, and only
