@@ -49,6 +49,7 @@ namespace Comun.Expedientes.Paneles
         private string rtfNotas;
         private bool _inicializado;
         private List<MNCampo> _mnCampos = null;
+        private readonly HashSet<MNCampo> _camposCargados = new HashSet<MNCampo>();
         private ResumenEjecucionExpedien _resEjeExpedien;
         private ResumenEjecucionExpedien ResEjeExpedien
         {
@@ -150,6 +151,7 @@ namespace Comun.Expedientes.Paneles
                 var valor = property.GetValue(ResEjeExpedien, null);
 
                 campo.Valor = valor;
+                _camposCargados.Add(campo);
             }
 
             rtfNotas = ResEjeExpedien.notas;
@@ -178,7 +180,7 @@ namespace Comun.Expedientes.Paneles
             foreach (MNCampo campo in MnCampos)
             {
                 // Read-only fields are left with the value already stored in the record.
-                if (campo.SoloLectura) continue;
+                if (campo.SoloLectura || !_camposCargados.Contains(campo)) continue;
 
                 // Fields are bound to record properties by control name, so renaming a control
                 // silently drops it from saving.
