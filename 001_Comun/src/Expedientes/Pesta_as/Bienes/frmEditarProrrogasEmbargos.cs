@@ -87,6 +87,8 @@ namespace Comun.Expedientes.Pestañas.Bienes
         private Int32? _idProrroga;
         private Boolean _esAlta;
 
+        private readonly List<MNCampo> _camposNoCargados = new List<MNCampo>();
+
         private String _tipoBien;
 
         private System.ComponentModel.IContainer components = null;
@@ -196,10 +198,13 @@ namespace Comun.Expedientes.Pestañas.Bienes
 
             foreach (MNCampo campo in MnCampos)
             {
-                // Only visible fields are loaded, but saving writes every field with a matching
-                // property.
+                // Only visible fields are loaded, and saving skips the fields that were not
+                // loaded.
                 if (!campo.Visible)
+                {
+                    _camposNoCargados.Add(campo);
                     continue;
+                }
 
                 // Each field's Name must equal a property name on the extension; fields without a
                 // match are skipped.
@@ -217,6 +222,9 @@ namespace Comun.Expedientes.Pestañas.Bienes
         {
             foreach (MNCampo campo in MnCampos)
             {
+                if (_camposNoCargados.Contains(campo))
+                    continue;
+
                 PropertyInfo propiedad = Prorroga.GetType().GetProperty(campo.Name);
 
                 if (propiedad == null)
@@ -309,9 +317,8 @@ namespace Comun.Expedientes.Pestañas.Bienes
 
         private void btnAgendar_Click(object sender, EventArgs e)
         {
-            // The request date is only filled when an annotation date exists, so this check also
-            // guarantees the annotation and expiry values read below.
-            if (fechaPeticion.CampoFecha.NullableDateTime == null)
+            // All three dates are required for the reminder.
+            if (fechaPeticion.CampoFecha.NullableDateTime == null || fechaAnotacion.CampoFecha.NullableDateTime == null || fechaCaducidad.CampoFecha.NullableDateTime == null)
             {
                 MessageBoxHelper.ShowInfo("Debe Seleccionar una fecha de anotación");
                 return;
