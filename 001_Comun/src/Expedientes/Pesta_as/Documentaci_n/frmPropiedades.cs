@@ -182,7 +182,7 @@ namespace Comun.Expedientes.Pestañas.Documentación
                 mnTitulo4.Visible = mnTitulo3.Visible = mnTitulo2.Visible = false;
             else
             {
-                if (!_adjunto.TieneCamposTituloEnBD())
+                if (_adjunto == null || !_adjunto.TieneCamposTituloEnBD())
                     mnTitulo4.Visible = mnTitulo3.Visible = mnTitulo2.Visible = false;
                 else
                 {
@@ -408,6 +408,7 @@ namespace Comun.Expedientes.Pestañas.Documentación
             // Stays true only when the name is unchanged. In that case a folder change or type
             // change is applied further down instead of inside the rename branch.
             bool sameCarpeta = true;
+            bool renombrado = false;
             string nombre = Convert.ToString(mnNombre.Valor);
 
             var codigoFicha = ObtenerCodigoFicha();
@@ -447,6 +448,7 @@ namespace Comun.Expedientes.Pestañas.Documentación
                 if (ComprobacionesRenombrar(nombre, ruta))
                 {
                     if (!RenombrarFichero()) return;
+                    renombrado = true;
                     if (this.contexto.confGeneral.tipoRutaDefecto == propiedadesAdjun.ETipoRuta.Corta)
                         _adjunto.tipoRuta = this.contexto.confGeneral.tipoRutaDefecto;
                 }
@@ -522,8 +524,8 @@ namespace Comun.Expedientes.Pestañas.Documentación
                 {
                     System.Windows.Forms.MessageBox.Show("Debido a un error en el proceso de guardado del fichero, los cambios han sido revertidos.", "Atención", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     LogManager.RecordMessage(string.Format("Error al guardar el archivo ({0}): {1} {2}", _adjunto.ruta, ex.Message, ex.StackTrace));
-                    // Any failure while saving puts the file back under its original name.
-                    RevertirCambiosFichero();
+                    // Any failure while saving puts a renamed file back under its original name.
+                    if (renombrado) RevertirCambiosFichero();
                 }
             }
 
@@ -598,8 +600,8 @@ namespace Comun.Expedientes.Pestañas.Documentación
                 GuardarIAdjunto();
             else
                 GuardarPropiedadesAdjunto();
-            // Setting DialogResult on a modal form closes it.
-            DialogResult = DialogResult.OK;
+            // The save methods set DialogResult only on success, and setting it on a modal form
+            // closes it.
         }
 
         private void btnCancelar_Click(object sender, EventArgs e)
