@@ -28,7 +28,7 @@ namespace Comun.Expedientes.Pestañas
         public int? idcarpeta { get; set; }
 
         public frmSeleccionCarpeta(Modelo.Contexto.ContextoUsu contexto, string rutaBase, string subcarpetaInicial, bool verEliminarOrigen, int? inumexp, int? iyear, int? idcarpeta = null)
-            : this(contexto, rutaBase, subcarpetaInicial, false, verEliminarOrigen, inumexp, iyear, null) { }
+            : this(contexto, rutaBase, subcarpetaInicial, false, verEliminarOrigen, inumexp, iyear, idcarpeta) { }
         public frmSeleccionCarpeta(Modelo.Contexto.ContextoUsu contexto, string rutaBase, string subcarpetaInicial, bool verEliminarOrigen, int? idcarpeta = null)
             : this(contexto, rutaBase, subcarpetaInicial, false, verEliminarOrigen, null, null, null) { }
         private bool verFase = false;
