@@ -343,9 +343,9 @@ namespace Comun.Expedientes.Pestañas
 								return false;
 							}
 
-							// Any value below 1 stops the addition, even when the first check
-							// passed.
-							if (plazasLibresSobreGenerado < 1) //*Excluimos la opcion de -1 para cursos o clases sin plazas definidas
+							// Any value below 1 other than -1 stops the addition, even when the
+							// first check passed.
+							if (plazasLibresSobreGenerado < 1 && plazasLibresSobreGenerado != -1) //*Excluimos la opcion de -1 para cursos o clases sin plazas definidas
 							{
 								string sn = string.Format("El curso está completo. No se pueden dar de alta {0} {1} seleccionad{2}s.", dict["los"], dict["clientes"], dict["o"]);
 								if (verdatosexp)
