@@ -150,13 +150,13 @@ namespace Comun.Expedientes.Pestañas
                                 grid.Rows[row].Cells[grid.Columns.IndexOf(grid.Columns["dfmatricula"])].Value = al.dfmatricula = DateTime.Now.Date;
                             }
                             // Baja with an empty dfechabaja stamps today's date in both the record
-                            // and the grid. When dfechabaja already holds a date, the else branch
-                            // below clears it.
+                            // and the grid. For any other state, the else branch below clears a
+                            // dfechabaja that already holds a date.
                             if (al.estadocurso == "Baja" && CalendarColumn.EsFechaVacia(al.dfechabaja))
                             {
                                 grid.Rows[row].Cells[grid.Columns.IndexOf(grid.Columns["dfechabaja"])].Value = al.dfechabaja = DateTime.Now.Date;
                             }
-                            else if (!CalendarColumn.EsFechaVacia(al.dfechabaja))
+                            else if (al.estadocurso != "Baja" && !CalendarColumn.EsFechaVacia(al.dfechabaja))
                             {
                                 al.dfechabaja = null;
                                 // The record takes null, while the grid cell takes DBNull.Value so
@@ -178,7 +178,7 @@ namespace Comun.Expedientes.Pestañas
                             {
                                 grid.Rows[row].Cells[grid.Columns.IndexOf(grid.Columns["dfechabaja"])].Value = cl.dfechabaja = DateTime.Now.Date;
                             }
-                            else if (!CalendarColumn.EsFechaVacia(cl.dfechabaja))
+                            else if (cl.estadocurso != "Baja" && !CalendarColumn.EsFechaVacia(cl.dfechabaja))
                             {
                                 cl.dfechabaja = null;
                                 grid.Rows[row].Cells[grid.Columns.IndexOf(grid.Columns["dfechabaja"])].Value = DBNull.Value;
@@ -199,7 +199,7 @@ namespace Comun.Expedientes.Pestañas
                             {
                                 grid.Rows[row].Cells[grid.Columns.IndexOf(grid.Columns["dfechabaja"])].Value = pc.dfechabaja = DateTime.Now.Date;
                             }
-                            else if (!CalendarColumn.EsFechaVacia(pc.dfechabaja))
+                            else if (pc.estadocurso != "Baja" && !CalendarColumn.EsFechaVacia(pc.dfechabaja))
                             {
                                 pc.dfechabaja = null;
                                 grid.Rows[row].Cells[grid.Columns.IndexOf(grid.Columns["dfechabaja"])].Value = DBNull.Value;
