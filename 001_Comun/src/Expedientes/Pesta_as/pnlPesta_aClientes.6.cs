@@ -353,8 +353,8 @@ namespace Comun.Expedientes.Pestañas {
     #region Alta/Baja de Alumnos
     private void AltasAlumnosControlAsistenciaIndividual() {
       int plazasExpediente = numPlazas.IntValue;
-      // This counts every row currently in the table and is zero when the table is not loaded.
-      int numConfirmados = tabla?.Rows?.Count ?? 0;
+      // This counts the confirmed rows not pending removal and is zero when the table is not loaded.
+      int numConfirmados = tabla != null ? obtenerNumConfirmados() : 0;
       #region Control plazas disponibles curso
       // The first capacity check runs before the selection dialog opens, so a full class never
       // shows it.
