@@ -95,7 +95,7 @@ namespace Comun.Expedientes.Pestañas
 				var filasSeleccionadas = grid.SelectedRows;
 				// The selection is only kept when exactly one row is selected; with several rows
 				// nothing is restored.
-				if (filasSeleccionadas.Count == 1)
+				if (filasSeleccionadas.Count == 1 && nomColumNombreEnTabla != null)
 				{
 					var row = ((DataRowView)filasSeleccionadas[0].DataBoundItem).Row;
 					nomSeleccionada = row.Field<string>(nomColumNombreEnTabla);
