@@ -188,7 +188,7 @@ namespace Comun.Expedientes.Pestañas
             colsGrid.Add(new ColumnaGridImagen(TAG_IMG_FILE, C_IMG_FILE, 50, true));
             colsGrid.Add(new ColumnaGridFecha("Fecha Adjunto", COL_FECHA));
             colsGrid.Add(new ColumnaGridTexto("Nombre Adjunto", "nombreReal", 100));
-            colsGrid.Add(new ColumnaGridTexto("Título Adjunto", col_titulo, 125, configuracion.bMostrarColTituloDocumentacionDefecto));
+            colsGrid.Add(new ColumnaGridTexto("Título Adjunto", col_titulo, 125, configuracion?.bMostrarColTituloDocumentacionDefecto ?? true));
 
             if (tipo == AdjuntosAuxiliar.TipoAdjunto.Cliente || tipo == AdjuntosAuxiliar.TipoAdjunto.Expediente)
                 colsGrid.Add(new ColumnaGridTexto("Origen Adjunto", "origen", 150));
