@@ -160,7 +160,7 @@ namespace Comun.Expedientes.Pestañas
 
         private void CargarTabla(bool forzarRecarga)
         {
-            if (datos != null && !forzarRecarga)
+            if (datos != null && !forzarRecarga && !RecargarSiempre)
                 return;
 
             //obtener los datos
@@ -252,9 +252,9 @@ namespace Comun.Expedientes.Pestañas
 
         public void CargarDatos(string instancia, int numEmpresa, Modelo.Entidades.Operador operador, int inumexp, int iyear,  int numExperso)
         {
-            // With forzarRecarga false, CargarTabla keeps the rows it already has. Loading a
-            // different record into the same control therefore shows the old rows unless the other
-            // overload is called with true.
+            // With forzarRecarga false, CargarTabla keeps the rows it already has unless RecargarSiempre
+            // is set. Loading a different record into the same control therefore shows the old rows
+            // unless the other overload is called with true or RecargarSiempre is set.
             CargarDatos(instancia, numEmpresa, operador, inumexp, iyear, false, numExperso);
         }
 
