@@ -56,6 +56,7 @@ namespace Comun.Expedientes.Pestañas
         private DataTable tabla = null;
         private bool rejillaInicializada = false;
         private Dictionary<int, int> cacheTiempoRealFases = null;
+        private bool fasesDeVariosExpedientes = false;
         private bool filtroInicializado = false;
 
         /// <summary>
@@ -266,7 +267,8 @@ namespace Comun.Expedientes.Pestañas
 
         /// <summary>
         /// The dictionary is built once per table load, on the first formatted cell, and covers the
-        /// whole case file. Ids not in it return 0.
+        /// whole case file; a supplied table adds the case files of its other phases as they are
+        /// met. Ids not in it return 0.
         /// </summary>
         private int GetTiempoRealFase(int idSegfase)
         {
@@ -274,7 +276,7 @@ namespace Comun.Expedientes.Pestañas
             {
                 // When CargarDatos(DataTable, int) fills the panel, inumexp and iyear stay 0. The
                 // case file is then taken from the first phase whose real time is formatted, and
-                // it is reused for every later row and for Altas.
+                // it is reused for Altas.
                 if (inumexp == 0 || iyear == 0)
                 {
                     //Si el panel no recibe inumexp e iyear por parámetro es porque son ausentes
@@ -291,6 +293,19 @@ namespace Comun.Expedientes.Pestañas
                 }
 
                 cacheTiempoRealFases = ServicioFases.obtenerTiempoRealFasesExpediente(instancia, numEmpresa, inumexp, iyear, false);
+            }
+
+            // A supplied table may hold phases of other case files; their times are added on demand.
+            if (fasesDeVariosExpedientes && !cacheTiempoRealFases.ContainsKey(idSegfase))
+            {
+                segfase faseOtra = ServicioFases.buscarSegfase(instancia, numEmpresa, idSegfase);
+                if (faseOtra != null && faseOtra.iyear != null && faseOtra.inumexp != null)
+                {
+                    foreach (KeyValuePair<int, int> tiempo in ServicioFases.obtenerTiempoRealFasesExpediente(instancia, numEmpresa, (int)faseOtra.inumexp, (int)faseOtra.iyear, false))
+                        cacheTiempoRealFases[tiempo.Key] = tiempo.Value;
+                }
+                if (!cacheTiempoRealFases.ContainsKey(idSegfase))
+                    cacheTiempoRealFases[idSegfase] = 0;
             }
 
             if (cacheTiempoRealFases.ContainsKey(idSegfase))
@@ -325,6 +340,7 @@ namespace Comun.Expedientes.Pestañas
             cacheTiempoRealFases = null;
             tabla = fases;
             gridFasesEstandar.DataSource = tabla;
+            FiltrarTabla();
 
             // This has to run after DataSource is set, because SeleccionarFila can only find rows
             // that already exist. It consumes idFase, so the reselection happens once per load.
@@ -537,6 +553,7 @@ namespace Comun.Expedientes.Pestañas
             this.contexto = contexto;
             this.inumexp = inumexp;
             this.iyear = iyear;
+            fasesDeVariosExpedientes = false;
 
             VerTimeReport = ServicioHistorial.TimeReportVisible(operador, configuracion);
             // This fixed key means every case-file panel shares the same saved column layout.
@@ -556,6 +573,7 @@ namespace Comun.Expedientes.Pestañas
         public void CargarDatos(DataTable fases, int numEmpresa)
         {
             this.contexto = Comun.AppContext.AppContext.GetContextoEmpresa(numEmpresa);
+            fasesDeVariosExpedientes = true;
 
             // Para que desde el Gestor de proyectos pueda actualizarse la posición de las columnas
             // y el ancho de las mismas, incluimos el nombre del control en la clave de registro.
@@ -593,6 +611,7 @@ namespace Comun.Expedientes.Pestañas
                 if (fila != null)
                 {
                     fila.Selected = true;
+                    if (gridFasesEstandar.FirstDisplayedCell == null) return;
 
                     int numFilasVisibles = gridFasesEstandar.DisplayedRowCount(true);
                     int primeraFilaVisible = gridFasesEstandar.FirstDisplayedCell.RowIndex;
@@ -659,8 +678,8 @@ namespace Comun.Expedientes.Pestañas
             else
             {
                 // Without a double-click subscriber, a double click edits the phase only when the
-                // grid buttons are shown.
-                if (!MostrarBotonesGrid) return;
+                // grid buttons are shown and editing is enabled.
+                if (!MostrarBotonesGrid || !_habilitarEdicion) return;
                 ModificarFase();
 
             }
