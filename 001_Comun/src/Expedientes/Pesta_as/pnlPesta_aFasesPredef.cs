@@ -66,6 +66,7 @@ namespace Comun.Expedientes.Pestañas
 
         public void CargarDatos(string instancia, int numEmpresa, config configuracion, int codigo)
         {
+            bool cambioExpediente = this.instancia != instancia || this.numEmpresa != numEmpresa || this.codigo_exp != codigo;
             this.instancia = instancia;
             this.numEmpresa = numEmpresa;
             this.codigo_exp = codigo;
@@ -82,7 +83,7 @@ namespace Comun.Expedientes.Pestañas
             CrearRejilla();
             InicializarFiltros();
 
-            CargarTabla(RecargarSiempre);
+            CargarTabla(RecargarSiempre || cambioExpediente);
         }
 
         private bool rejillaInicializada = false;
@@ -143,12 +144,13 @@ namespace Comun.Expedientes.Pestañas
 
         private void CargarTabla(bool forzarRecarga)
         {
-            // The first call always loads. Later calls, including a new CargarDatos for another
-            // case, keep the cached table unless forzarRecarga is true.
+            // The first call always loads. Later calls keep the cached table unless forzarRecarga
+            // is true, as CargarDatos passes for another case.
             if (tabla != null && !forzarRecarga) return;
 
             tabla = ServicioFases.obtenerFasesExpedientePredef(instancia, numEmpresa, codigo_exp);
             gridFasesEstandar.DataSource = tabla;
+            FiltrarTabla();
         }
 
         private void Altas()
