@@ -47,6 +47,7 @@ namespace Comun.Expedientes.Pestañas
         private System.ComponentModel.IContainer components = null;
 
         private bool _habilitarEdicion = true;
+        private bool _combosInicializados = false;
         /// <summary>
         /// The setter only stores the flag. It takes effect at the next CargarDatos, so set it
         /// before loading.
@@ -206,6 +207,9 @@ namespace Comun.Expedientes.Pestañas
 
         private void inicializarCombos()
         {
+            if (_combosInicializados) return;
+            _combosInicializados = true;
+
             // These names are the keys obtenerTipoFicheroEnum uses to find each combo's list.
             mnCmbCompVenta.CampoCombo.Name = "cmbCompVenta";
             mnCmbTipoCompVenta.CampoCombo.Name = "cmbTipoCompVenta";           
