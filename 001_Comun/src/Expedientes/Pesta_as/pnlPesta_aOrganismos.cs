@@ -121,11 +121,9 @@ namespace Comun.Expedientes.Pestañas
             if (dr == null)
                 return -1;
 
-            // This is the row's position in the underlying table, not in the sorted or filtered
-            // view.
-            int rowIndex = dr.DataView.Table.Rows.IndexOf(dr.Row);
-
-            return getLineaSeleccionada(rowIndex);
+            // "linea" is read from the selected row itself, so sorting or filtering the view
+            // does not change which link is returned.
+            return Convert.ToInt32(dr["linea"]);
         }
 
         private int getLineaSeleccionada(int row)
