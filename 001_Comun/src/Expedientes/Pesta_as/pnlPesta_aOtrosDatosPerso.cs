@@ -219,7 +219,15 @@ namespace Comun.Expedientes.Pestañas
             
             List<string> etiquetas = Modelo.Factorias.Servicios.ServicioComun.obtenerComboValores(instancia, numEmpresa, nombreTabla, campo);
             
-            combo.CampoCombo.Items.AddRange(etiquetas.ToArray());
+            switch (combo.Tipo)
+            {
+                case TipoCampo.COMBOMASTABLA:
+                    combo.CampoCombo.AsignarDataSource(etiquetas);
+                    break;
+                case TipoCampo.COMBOSELECCIONMULTIPLE:
+                    combo.CampoComboSeleccionMultiple.AsignarDataSource(etiquetas);
+                    break;
+            }
 
             // Asgniar menú contextual para no asignar e inicializar acciones cada vez
             combo.crearContextMenu("Modificar Lista Selección", (sender, args) =>
