@@ -634,9 +634,9 @@ namespace Comun.Expedientes.Pestañas
                         {
                             if (EsExpediente)
                             {
-                                // Type 5 in follow-up mode reuses the type 1 follow-up add, which
-                                // fills the follow-up layout columns.
-                                AltaInmueblesRelacionadosConSegExp(f51.codSeleccionado, f51.inumexpSeleccionado, f51.iyearSeleccionado);
+                                // Type 5 keeps the plain layout columns, so the selected record is
+                                // added with the plain type 5 add.
+                                AltaFicheroLibreRelacionado(f51.codSeleccionado, inumexp, iyear, 5);
                                 GridRefresh();
                             }
                             else
