@@ -171,7 +171,7 @@ namespace Comun.Expedientes.Pestañas
                     int? icodusu = FactoriaConexionSqlServer.getNullableInt(dr["icodusu"]);
                     subusu usuario = ServicioUsuarios.obtenerUsuario(instancia, numEmpresa, icodusu.HasValue ? icodusu.GetValueOrDefault() : 0);
                     if (usuario != null)
-                        costeTiempo += (usuario.costehora.HasValue ? usuario.costehora.Value : 0) * decimal.Divide((int)dr["tiempoprev"], 3600);
+                        costeTiempo += (usuario.costehora.HasValue ? usuario.costehora.Value : 0) * decimal.Divide(FactoriaConexionSqlServer.getNullableInt(dr["tiempoprev"]) ?? 0, 3600);
                 }
             }
             Tuple<int, decimal> tupla = Tuple.Create(tiempoPrev, costeTiempo);
@@ -495,8 +495,9 @@ namespace Comun.Expedientes.Pestañas
                     DataRow dr = ServicioCobros.obtenerTotalPrevisionesCliente(instancia, numEmpresa, dcto, false, FiltroPeriodo("fecha"));
                     decimal ingreso;
                     // Concatenating with "" turns DBNull into an empty string. The parse then
-                    // fails and the field keeps its previous value.
+                    // fails and the field is set to 0.
                     if (decimal.TryParse(dr["totalCobrado"] + "", out ingreso)) mnCampoIngresosReales.Valor = ingreso;
+                    else mnCampoIngresosReales.Valor = 0;
                 }
             }
             catch
