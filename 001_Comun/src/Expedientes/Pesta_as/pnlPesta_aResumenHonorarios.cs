@@ -475,8 +475,14 @@ namespace Comun.Expedientes.Pestañas
                     return;
 
                 // The cell text is parsed with the current culture and rounded to 2 decimals
-                // before saving. Text that is not a number throws.
-                resumen.porcenDesvioFact = redondearDecimal(Convert.ToDecimal(gridResumenes.Rows[numFila].Cells["porcenDesvioFact"].Value));
+                // before saving. Text that is not a number reloads the stored value instead.
+                decimal porcen;
+                if (!decimal.TryParse(Convert.ToString(gridResumenes.Rows[numFila].Cells["porcenDesvioFact"].Value), out porcen))
+                {
+                    CargarTablas(true);
+                    return;
+                }
+                resumen.porcenDesvioFact = redondearDecimal(porcen);
 
                 Modelo.Factorias.Servicios.ServicioExpedientes.actualizarResumenHonorariosExpediente(instancia, numEmpresa, resumen);
 
@@ -498,16 +504,17 @@ namespace Comun.Expedientes.Pestañas
 
         /// <summary>
         /// Turns decimal hours into "h:mm". For example, 1.75 gives 6300 s, which is "1:45". For
-        /// -1.25 the hour part keeps the sign and the minutes are taken as absolute, giving
+        /// -1.25 the sign is written first and hours and minutes are taken as absolute, giving
         /// "-1:15".
         /// </summary>
         private string formatearTiempo(decimal tiempoEnHoras)
         {
             int totalSegundos = Convert.ToInt32(tiempoEnHoras * 3600);
-            int horas = totalSegundos / 3600;
+            string signo = totalSegundos < 0 ? "-" : "";
+            int horas = Math.Abs(totalSegundos / 3600);
             int minutos = Math.Abs((totalSegundos % 3600) / 60);
 
-            return string.Format("{0}:{1}{2}", horas, minutos < 10 ? "0" : "", minutos);
+            return string.Format("{0}{1}:{2}{3}", signo, horas, minutos < 10 ? "0" : "", minutos);
         }
 
         public enum EstiloBotones
