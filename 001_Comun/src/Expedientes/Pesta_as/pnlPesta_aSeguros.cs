@@ -157,6 +157,7 @@ namespace Comun.Expedientes.Pestañas
             // Assigning Valor below raises TextChanged. While this flag is set, ResetTimer returns
             // early, so loading a case does not schedule a write-back of the value just read. It
             // is cleared only at the end of this method.
+            if (tmrFiltrar.Enabled) GuargarCamposExpediente();
             Inicializando = true;
 
             _instancia = instancia;
