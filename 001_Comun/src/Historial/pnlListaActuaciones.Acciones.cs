@@ -292,6 +292,8 @@ namespace Comun.Historial
             foreach (string idCorreo in datos.IdsCorreo)
             {
                 mail correo = await Comun.Auxiliar.AuxCorreos.ObtenerCorreo(instancia, operador, datos, false, correosImap, idCorreo);
+                if (correo == null)
+                    continue;
                 ServicioCorreo.asociarMensajeAActuacion(instancia, numEmpresa, correo.id, origen, Inumexp, Iyear, dfechaact, linea);
             }
         }
