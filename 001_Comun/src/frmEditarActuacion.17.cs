@@ -259,6 +259,8 @@ namespace Comun
             foreach (string idCorreo in datos.IdsCorreo)
             {
                 mail correo = await AuxCorreos.ObtenerCorreo(instancia, operador, datos, yaAsociado, correosImap, idCorreo);
+                if (correo == null)
+                    continue;
                 ServicioCorreo.asociarMensajeAActuacion(instancia, numEmpresa, correo.id, origen, codigo, ano, dfechaact, linea);
             }
         }
