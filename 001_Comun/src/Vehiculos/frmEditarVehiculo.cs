@@ -234,10 +234,16 @@ namespace Comun.Vehiculos
         /// </summary>
         private void btnCancelar_Click(object sender, EventArgs e)
         {
+            // The record created when the form opened is deleted in OnFormClosed, which also
+            // covers Escape and the title-bar close box.
+        }
+
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            base.OnFormClosed(e);
             // Only a record created when the form opened is deleted; existing records are left as
-            // they are. btnCancelar is also the form's CancelButton, so pressing Escape runs this
-            // handler too.
-            if (!_modoEdicion) ServicioFicherosPersonales.borrarFicheroPersonal(instancia, numEmpresa, _objVehiculo.Codigo, NUM_FICH_PERSONAL);
+            // they are.
+            if (!_modoEdicion && this.DialogResult != DialogResult.OK) ServicioFicherosPersonales.borrarFicheroPersonal(instancia, numEmpresa, _objVehiculo.Codigo, NUM_FICH_PERSONAL);
         }
         #endregion
         #region Handlers Visibilidad Tabs
