@@ -111,6 +111,7 @@ namespace Comun.Bonos.Paneles
          }
 
         bonopredef bonoPredef = null;
+        private HashSet<string> camposNoCargados = new HashSet<string>();
         public void CargarDatos(bonopredef bonoPredef)  {
             this.bonoPredef = bonoPredef;
 
@@ -148,7 +149,7 @@ namespace Comun.Bonos.Paneles
                 foreach (MNCampo campo in listaCampos) {
                     // Hidden fields are neither initialized nor loaded; they keep their designer
                     // defaults.
-                    if (!campo.Visible)  continue;
+                    if (!campo.Visible) { camposNoCargados.Add(campo.Name); continue; }
                     //busco la propiedad que corresponde con el control para poder establecer su valor
                     PropertyInfo propiedad = bonoPredef.GetType().GetProperty(campo.Name.ToString());
                     //si no existe la propiedad lo ignro, es posible que el control que estoy manejando sea uno de los paneles que he añadido pero no tengo propiedad donde guardar ese dato
@@ -165,8 +166,8 @@ namespace Comun.Bonos.Paneles
         }
 
         /// <summary>
-        /// Controls map to record properties by exact Name; unlike loading, hidden fields are saved
-        /// too.
+        /// Controls map to record properties by exact Name; fields that were not filled at load and
+        /// are still hidden are not saved.
         /// </summary>
         public void GuardarDatos(bonopredef bonoPredef) {
             foreach (Control control in pnlDatos.Controls)
@@ -189,6 +190,7 @@ namespace Comun.Bonos.Paneles
                     PropertyInfo propiedad = bonoPredef.GetType().GetProperty(campo.Name);
                     //si no existe la propiedad lo ignro, es posible que el control que estoy manejando sea uno de los paneles que he añadido pero no tengo propiedad donde guardar ese dato
                     if (propiedad == null) { continue; }
+                    if (!campo.Visible && camposNoCargados.Contains(campo.Name)) { continue; }
                     //puede ser un tipo nullable
                     Type tipo = Nullable.GetUnderlyingType(propiedad.PropertyType) ?? propiedad.PropertyType;
 
