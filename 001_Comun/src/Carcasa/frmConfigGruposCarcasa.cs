@@ -252,7 +252,7 @@ namespace Comun.Carcasa
             {
                 // Child accesses that are already in Seleccionados are left out, so a module is
                 // not shown both on its own and under its parent.
-                if (!Seleccionados.Exists(s => s.idAcceso == hijo.id)) 
+                if (hijo.id != acceso.id && !Seleccionados.Exists(s => s.idAcceso == hijo.id)) 
                 {
                     TreeNode nodo = null;
                     if (AccesosCarcasa.Count(a => a.idPadre == hijo.id) > 0)
