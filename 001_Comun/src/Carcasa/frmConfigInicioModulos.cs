@@ -150,7 +150,7 @@ namespace Comun.Carcasa
                 List<accesosCarcasa> hijos = AccesosCarcasa.Where(a => a.idPadre == acceso.id).ToList();
                 foreach (var hijo in hijos)
                 {
-                    if (!Seleccionados.Exists(s => s.idAcceso == hijo.id))
+                    if (hijo.id != acceso.id && !Seleccionados.Exists(s => s.idAcceso == hijo.id))
                     {
                         TreeNode nodoHijo = null;
                         if (AccesosCarcasa.Count(a => a.idPadre == hijo.id) > 0)
