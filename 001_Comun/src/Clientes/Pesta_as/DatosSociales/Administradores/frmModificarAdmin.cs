@@ -45,6 +45,7 @@ namespace Comun.Clientes.Pestañas.DatosSociales.Administradores {
             // skipped; otherwise _linea.Value would be read with no value.
             if (_esAlta) CrearAdmin();
             CargarDatos();
+            this.FormClosed += (s, e) => btnCancelar_Click(s, e);
         }
 
         private void CargarDatos() {
@@ -145,6 +146,7 @@ namespace Comun.Clientes.Pestañas.DatosSociales.Administradores {
 
 
             ServicioDatosSociales.actualizarAdministrador(_instancia, _numEmpresa, _elemento, _contrario);
+            _esAlta = false;
         }
 
 
@@ -159,8 +161,9 @@ namespace Comun.Clientes.Pestañas.DatosSociales.Administradores {
 
         private void btnCancelar_Click(object sender, EventArgs e) {
             // Only for a new entry: this deletes the record CrearAdmin inserted, using the linea
-            // it was given. The button is also the form's CancelButton, so Escape clicks it.
-            if (_esAlta) ServicioDatosSociales.borrarAdministrador(_instancia, _numEmpresa, _icodcli, _linea.Value, _contrario);
+            // it was given. The button is also the form's CancelButton, so Escape clicks it. Closing
+            // the window also runs this handler.
+            if (_esAlta) { _esAlta = false; ServicioDatosSociales.borrarAdministrador(_instancia, _numEmpresa, _icodcli, _linea.Value, _contrario); }
         }
     }
 }
