@@ -41,8 +41,8 @@ namespace Comun.Clientes.Pestañas.DatosSociales.Miembros
             this._icodcli = icodcli;
             this._linea = linea;
             this._contrario = contrario;
-            // Set before CrearMiembros fills _linea, so it stays true for the life of the form and
-            // Cancel still knows to delete.
+            // Set before CrearMiembros fills _linea, so it stays true until the record is saved and
+            // Cancel or closing still knows to delete.
             this._esAlta = !_linea.HasValue;
 
             // Must come before CargarDatos. With _elemento already set, CargarDatos skips the
@@ -51,6 +51,7 @@ namespace Comun.Clientes.Pestañas.DatosSociales.Miembros
                 CrearMiembros();
             
             CargarDatos();
+            this.FormClosed += (s, e) => btnCancelar_Click(s, e);
         }
 
         private void CargarDatos()
@@ -152,7 +153,7 @@ namespace Comun.Clientes.Pestañas.DatosSociales.Miembros
 
 
             ServicioDatosSociales.actualizarMiembro(_instancia, _numEmpresa, _elemento, _contrario);
-           
+            _esAlta = false;
         }
 
         private void btnGuardar_Click(object sender, EventArgs e)
@@ -165,7 +166,10 @@ namespace Comun.Clientes.Pestañas.DatosSociales.Miembros
             // Removes the row created on opening. In edit mode nothing has been written, so there
             // is nothing to undo.
             if (_esAlta)
+            {
+                _esAlta = false;
                 ServicioDatosSociales.borrarMiembro(_instancia, _numEmpresa, _icodcli, _linea.Value, _contrario);
+            }
         }
     }
 }
