@@ -166,10 +166,10 @@ namespace Comun.Clientes.Pestañas
 
         private void tabDetalles_SelectedPageChanged(object sender, TabPageChangedEventArgs e)
         {
-            // The enum values must match the order of the pages added to tabDetalles, since the
-            // selected index is cast straight to TabsFiscales. An index outside 0 to 11 reaches
-            // the default branch and throws.
-            switch ((TabsFiscales)tabDetalles.SelectedTabPageIndex)
+            // The enum values must match the order of the pages in this array, since the selected
+            // page's position in it is cast to TabsFiscales. A page not listed reaches the default
+            // branch and throws.
+            switch ((TabsFiscales)Array.IndexOf(new XtraTabPage[] { tabGeneral, tabRiesgo, tabQuiebra, tabIAE, tabResultados, tabImpSocie, tabIRPF, tabBaseImpComp, tabIVA, tabIvaCompen, tabAdministraciones, tabAlquileres }, tabDetalles.SelectedTabPage))
             {
                 case TabsFiscales.General:
                 case TabsFiscales.Riesgo:
