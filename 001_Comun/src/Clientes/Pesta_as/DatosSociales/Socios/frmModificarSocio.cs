@@ -59,7 +59,7 @@ namespace Comun.Clientes.Pestañas.DatosSociales.Socios {
         }
 
         /// <summary>
-        /// The values must stay in the same order as the pages in mnTabControl.
+        /// The values must stay in the same order as the pages listed in mnTabControl_SelectedPageChanged.
         /// </summary>
         public enum Tabs {
             Historico,
@@ -221,9 +221,9 @@ namespace Comun.Clientes.Pestañas.DatosSociales.Socios {
         }
 
         private void mnTabControl_SelectedPageChanged(object sender, DevExpress.XtraTab.TabPageChangedEventArgs e) {
-            // The cast relies on the order of TabPages matching the Tabs enum: index 0 is the
-            // history tab and index 1 is the notes tab.
-            switch ((Tabs)mnTabControl.SelectedTabPageIndex) {
+            // The cast relies on the order of this array matching the Tabs enum: 0 is the history
+            // tab and 1 is the notes tab, wherever the user has dragged them.
+            switch ((Tabs)Array.IndexOf(new DevExpress.XtraTab.XtraTabPage[] { tabHistorialEconomico, tabNotas }, mnTabControl.SelectedTabPage)) {
                 case Tabs.Historico:
                     pnlHistorialEconomico.Inicializar(instancia, numEmpresa, icodcli, linea.Value);
                     break;
