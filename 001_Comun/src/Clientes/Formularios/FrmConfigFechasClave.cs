@@ -49,9 +49,9 @@ namespace Comun.Clientes.Formularios
         private Modelo.Servicios.ServicioPerso.ServicioPerso servicioPerso;
 		private GarraNix gridActual { get
                         {
-                            // Indexes follow the tab page order in the designer: dates, ages,
-                            // counters.
-                            switch (mnTabControl1.SelectedTabPageIndex)
+                            // Positions follow this array of pages: dates, ages, counters,
+                            // wherever the user has dragged the tabs.
+                            switch (Array.IndexOf(new XtraTabPage[] { tabFechas, tabEdades, tabContadores }, mnTabControl1.SelectedTabPage))
                             {
 								case 0:
 									return gridFechas;
