@@ -692,7 +692,7 @@ namespace Comun.Depuracion
                     mnCampo.tipoToolTip = MNCampo.TipoToolTip.valorCampo;
                     IniciarlizarComboMultiple(mnCampo, persoCampos.TABLA_COMBOVALORES, campo.Nombre);
                 }
-                else mnCampo.CampoCombo.AsignarDataSource(ServicioComun.obtenerComboValores(instancia, numEmpresa, persoCampos.TABLA_COMBOVALORES, campo.id.ToString(), false));                
+                else mnCampo.CampoCombo.AsignarDataSource(ServicioComun.obtenerComboValores(instancia, numEmpresa, persoCampos.TABLA_COMBOVALORES, campo.Nombre, false));                
                 if (campo.Tipo == ServicioPerso.TipoPersoCampo.Desplegable) mnCampo.CampoCombo.DropDownStyle = ComboBoxStyle.DropDownList;
             }
         }
