@@ -340,6 +340,7 @@ namespace Comun.Historial.HistoriaClinica
         }
         protected override void OnLoad(EventArgs e)
         {
+            base.OnLoad(e);
             gestionVista = new AuxRejillaGestionVista(AuxRejillaGestionVista.EModoVista.Notas, true, true);
             gestionVista.VistaCambiada += GestionVista_VistaCambiada;
             gestionVista.EjecutarOnLoad(this);
