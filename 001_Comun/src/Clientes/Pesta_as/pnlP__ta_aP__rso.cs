@@ -433,7 +433,7 @@ namespace Comun.Clientes.Pestañas
                                 // The selection is captured before the dialog and written back
                                 // after the item list is reloaded, so editing the list keeps what
                                 // the user had ticked.
-                                string valorInicial = campoPerso.Valor.ToString();
+                                string valorInicial = campoPerso.Valor?.ToString();
 
                                 frmSeleccionarComboValores frmCombo = new frmSeleccionarComboValores(_instancia, _numEmpresa, persoCampos.TABLA_COMBOVALORES, campo.Nombre, null, null, false, false,
                                                                                          "", "", TipoCampo.Texto, TipoCampo.Texto, false, "", string.Format("Nuevo Valor"));
