@@ -48,8 +48,8 @@ namespace Comun.Expedientes.Paneles {
 
         bool VerTimeReport { get; set; }
         /// <summary>
-        /// Guardamos en esta colección los controles una vez han sido creados, para reutilizarlos
-        /// si solamente se necesitan recargar sus valores
+        /// Guardamos en esta colección los controles una vez han sido creados. Se liberan y se
+        /// vacían en cada recargarInterfaz.
         /// </summary>
         Dictionary<VisualizacionFichaExp.IndicadoresFichaExp, MNIndicador> controles = new Dictionary<VisualizacionFichaExp.IndicadoresFichaExp, MNIndicador>();
 
@@ -133,6 +133,9 @@ namespace Comun.Expedientes.Paneles {
         }
 
         private void recargarInterfaz(expedien expedien) {
+            foreach (MNIndicador c in controles.Values)
+                c.Dispose();
+            controles.Clear();
             flpIndicadores.Controls.Clear();
 
             //Cargar configuraciones previas
