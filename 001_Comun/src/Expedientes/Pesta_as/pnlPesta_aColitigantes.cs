@@ -365,10 +365,11 @@ namespace Comun.Expedientes.Pestañas
             Controles.IxraLix.GarraNix gridView = (Controles.IxraLix.GarraNix)sender;
             // The principal mark is not stored in the table. It is set on every repaint by
             // comparing the row key with icodprincipal, so a change to icodprincipal shows on the
-            // next repaint. The cast needs a non-null int key in every row.
+            // next repaint. A row whose key is null shows no mark.
             if (e.ColumnIndex == gridView.Columns["principal"].Index)
             {
-                if ((int)gridView.Rows[e.RowIndex].Cells[campoClave].Value == icodprincipal)
+                object valorClave = gridView.Rows[e.RowIndex].Cells[campoClave].Value;
+                if (valorClave is int && (int)valorClave == icodprincipal)
                 {
                     gridView.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = "Si"; 
                 }
