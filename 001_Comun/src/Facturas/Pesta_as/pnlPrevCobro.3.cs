@@ -437,14 +437,12 @@ namespace Comun.Facturas.Pestañas
                         }
                         else if (keys.ContainsKey("icodcli"))
                             clientes.Add((int)keys["icodcli"]);
-
-                        frmEditarActuacion frmEditActuacion = null;
-                        if (!keys.ContainsKey("iyear"))
-                            frmEditActuacion = frmEditarActuacion.CrearFrmEditarActuacionCliente(contexto, clientes, frmEditarActuacion.módulo.GestorConsultas, null, false, false, false, false);
-                        else
-                            frmEditActuacion = frmEditarActuacion.CrearFrmEditarActuacionExpediente(contexto, expedientes, frmEditarActuacion.módulo.GestorConsultas, false, false, null, null);
-                        frmEditActuacion.Show();
                     }
+
+                    if (clientes.Count > 0)
+                        frmEditarActuacion.CrearFrmEditarActuacionCliente(contexto, clientes, frmEditarActuacion.módulo.GestorConsultas, null, false, false, false, false).Show();
+                    if (expedientes.Count > 0)
+                        frmEditarActuacion.CrearFrmEditarActuacionExpediente(contexto, expedientes, frmEditarActuacion.módulo.GestorConsultas, false, false, null, null).Show();
                 }
             }
             else
