@@ -557,11 +557,9 @@ namespace Comun.Facturas.Pestañas
                             lstPenexp.Add(lstPenCliSelec);
                         }
                         else if (llaves.ContainsKey("icodcli")) lstCodcli.Add((int)llaves["icodcli"]);
-                        frmEditarActuacion frmEditarActuacion = null;
-                        if (!llaves.ContainsKey("iyear")) frmEditarActuacion = frmEditarActuacion.CrearFrmEditarActuacionCliente(contexto, lstCodcli, frmEditarActuacion.módulo.GestorConsultas, null, false, false, false, false);
-                        else frmEditarActuacion = frmEditarActuacion.CrearFrmEditarActuacionExpediente(contexto, lstPenexp, frmEditarActuacion.módulo.GestorConsultas, false, false, null, null);
-                        frmEditarActuacion.Show();
                     }
+                    if (lstCodcli.Count > 0) frmEditarActuacion.CrearFrmEditarActuacionCliente(contexto, lstCodcli, frmEditarActuacion.módulo.GestorConsultas, null, false, false, false, false).Show();
+                    if (lstPenexp.Count > 0) frmEditarActuacion.CrearFrmEditarActuacionExpediente(contexto, lstPenexp, frmEditarActuacion.módulo.GestorConsultas, false, false, null, null).Show();
 
                 }
             }
