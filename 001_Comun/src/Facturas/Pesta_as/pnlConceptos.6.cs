@@ -452,16 +452,13 @@ namespace Comun.Facturas.Pestañas
                             claves_act.Add(new int[] { (int)llaves["inumexp"], (int)llaves["iyear"] });
                         else if (llaves.ContainsKey("icodcli"))
                             codigos_cli.Add((int)llaves["icodcli"]);
-
-                        frmEditarActuacion fm = null;
-                        // The expediente form is used whenever the keys include a year, otherwise
-                        // the client form.
-                        if (!llaves.ContainsKey("iyear"))
-                            fm = frmEditarActuacion.CrearFrmEditarActuacionCliente(contexto, codigos_cli, frmEditarActuacion.módulo.GestorConsultas);
-                        else
-                            fm = frmEditarActuacion.CrearFrmEditarActuacionExpediente(contexto, claves_act, frmEditarActuacion.módulo.GestorConsultas);
-                        fm.Show();
                     }
+
+                    // One form for all the selected clients and one for all the selected expedientes.
+                    if (codigos_cli.Count > 0)
+                        frmEditarActuacion.CrearFrmEditarActuacionCliente(contexto, codigos_cli, frmEditarActuacion.módulo.GestorConsultas).Show();
+                    if (claves_act.Count > 0)
+                        frmEditarActuacion.CrearFrmEditarActuacionExpediente(contexto, claves_act, frmEditarActuacion.módulo.GestorConsultas).Show();
                 }
             }
             else //Rápida
