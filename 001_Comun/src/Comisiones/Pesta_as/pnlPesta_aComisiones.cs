@@ -323,9 +323,9 @@ namespace Comun.Comisiones.Pestañas
             decimal iva = Compute(COLUMNA_TOTALIVA, tabla, filtro);
             decimal irpf = Compute(COLUMNA_TOTALIRPF, tabla, filtro);
 
-            // The total is rebuilt from base + IVA + IRPF, not read from the total column. For
-            // example, 100.00 + 21.00 + 0.00 gives 121.00, rounded to 2 decimals.
-            return Math.Round(baseImponible + iva + irpf, 2);
+            // The total is rebuilt from base + IVA - IRPF, not read from the total column. For
+            // example, 100.00 + 21.00 - 15.00 gives 106.00, rounded to 2 decimals.
+            return Math.Round(baseImponible + iva - irpf, 2);
         }
 
         void CargarIndicadores()
