@@ -1861,10 +1861,10 @@ namespace Comun.Clientes.Paneles
         {
             etiquetasini etiquetasini = Modelo.Factorias.Servicios.ServicioEtiquetasIni.buscarEtiquetasini(instancia, "CodPerso", "cliUsuario");
 
-            frmCambiarLabel frm = new frmCambiarLabel(etiquetasini.valor);
+            frmCambiarLabel frm = new frmCambiarLabel(etiquetasini?.valor ?? "Usuario");
             if (frm.ShowDialog() == DialogResult.OK)
             {
-                string etiquetaAnterior = etiquetasini.valor;
+                string etiquetaAnterior = etiquetasini?.valor ?? "Usuario";
 
                 Modelo.Factorias.Servicios.ServicioEtiquetasIni.actualizarEtiquetasUsuarios(instancia, etiquetaAnterior, frm.Texto);
                 Modelo.Factorias.Servicios.ServicioComun.actualizarEtiexcelCompletoUsuarios(instancia, etiquetaAnterior, frm.Texto);
