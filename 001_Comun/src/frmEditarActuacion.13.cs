@@ -465,11 +465,11 @@ namespace Comun
         private void modificarEtiquetaUsuarioClick(object sender, EventArgs e)
         {
             Modelo.Entidades.etiquetasini etique = Modelo.Factorias.Servicios.ServicioEtiquetasIni.buscarEtiquetasini(instancia, "CodPerso", "cliUsuario");
-            Controles.frmCambiarLabel frmCLabel = new Controles.frmCambiarLabel(etique.valor);
+            Controles.frmCambiarLabel frmCLabel = new Controles.frmCambiarLabel(etique?.valor ?? "Usuario");
             if (frmCLabel.ShowDialog() == DialogResult.OK)
             {
                 // The old text is kept because both services use it to find the entries to rename.
-                string viejaEtiqueta = etique.valor;
+                string viejaEtiqueta = etique?.valor ?? "Usuario";
                 ServicioEtiquetasIni.actualizarEtiquetasUsuarios(instancia, viejaEtiqueta, frmCLabel.Texto);
                 ServicioComun.actualizarEtiexcelCompletoUsuarios(instancia, viejaEtiqueta, frmCLabel.Texto);
                 // The shown labels are refreshed only after both stores hold the new text, and
