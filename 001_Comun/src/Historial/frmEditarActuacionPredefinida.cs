@@ -508,11 +508,11 @@ namespace Comun.Historial
         private void modificarEtiquetaUsuarioClick(object sender, EventArgs e)
         {
             var etiqueta = Modelo.Factorias.Servicios.ServicioEtiquetasIni.buscarEtiquetasini(instancia, "CodPerso", "cliUsuario");
-            frmCambiarLabel frm = new frmCambiarLabel(etiqueta.valor);
+            frmCambiarLabel frm = new frmCambiarLabel(etiqueta?.valor ?? "Usuario");
             if (frm.ShowDialog() == DialogResult.OK)
             {
                 // The old label value is kept so each store can replace it by the new text.
-                string valorAntiguo = etiqueta.valor;
+                string valorAntiguo = etiqueta?.valor ?? "Usuario";
                 Modelo.Factorias.Servicios.ServicioEtiquetasIni.actualizarEtiquetasUsuarios(instancia, valorAntiguo, frm.Texto);
                 Modelo.Factorias.Servicios.ServicioComun.actualizarEtiexcelCompletoUsuarios(instancia, valorAntiguo, frm.Texto);
                 Modelo.Configuracion.Visualizacion.actualizarEtiquetasUsuario(instancia);
