@@ -172,13 +172,16 @@ namespace Comun.Expedientes.Pestañas.Bienes
 
         private void GuardarDatos()
         {
-            // The stored record is re-read, so only properties that match a field are overwritten
-            // and all others keep their stored values.
+            // The stored record is re-read, so only properties that match a visible field, the
+            // ones CargarDatos loaded, are overwritten and all others keep their stored values.
             var datos = ServicioBienesInmuebles.BuscarBienesembargos(_instancia,_numEmpresa,(int)_idEmbargo);
 
 
             foreach (var campo in MnCampos)
             {
+                if (!campo.Visible)
+                    continue;
+
                 var propertyInfo = datos.GetType().GetProperty(campo.Name);
                 if (propertyInfo == null)
                     continue;
