@@ -271,10 +271,8 @@ namespace Comun.Expedientes.Pestañas.Bienes
 
         private void btnAgendar_Click(object sender, EventArgs e)
         {
-            // The request date exists only when an annotation date does, so the message asks for
-            // the annotation date. The annotation and expiry dates are set by the same handler and
-            // are read here alongside it.
-            if (!fechaPeticion.CampoFecha.NullableDateTime.HasValue)
+            // All three dates are required for the reminder.
+            if (!fechaPeticion.CampoFecha.NullableDateTime.HasValue || !fechaAnotacion.CampoFecha.NullableDateTime.HasValue || !fechaCaducidad.CampoFecha.NullableDateTime.HasValue)
             {
                 MessageBoxHelper.ShowInfo("Debe Seleccionar una fecha de anotación");
                 return;
