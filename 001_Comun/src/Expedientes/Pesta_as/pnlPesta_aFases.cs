@@ -550,6 +550,7 @@ namespace Comun.Expedientes.Pestañas
         /// <param name="iyear">Año de creación del expediente a mostrar</param>
         public void CargarDatos(ContextoUsu contexto, int inumexp, int iyear)
         {
+            bool cambioExpediente = this.contexto?.numEmpresa != contexto?.numEmpresa || this.inumexp != inumexp || this.iyear != iyear;
             this.contexto = contexto;
             this.inumexp = inumexp;
             this.iyear = iyear;
@@ -560,9 +561,9 @@ namespace Comun.Expedientes.Pestañas
             gridFasesEstandar.ClaveRegistro = @"Comun\EditarExpediente\gridFases";
             CrearRejillaFases();
             InicializarFiltros();
-            // With RecargarSiempre false, a later call reuses the table already loaded, even if
-            // inumexp and iyear have changed.
-            CargarTabla(RecargarSiempre);
+            // With RecargarSiempre false, a later call for the same case file reuses the table
+            // already loaded.
+            CargarTabla(RecargarSiempre || cambioExpediente);
             DeshabilitarEdicion();
         }
         /// <summary>
