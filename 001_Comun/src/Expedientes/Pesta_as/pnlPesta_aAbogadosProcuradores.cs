@@ -355,10 +355,9 @@ namespace Comun.Expedientes.Pestañas
             DataRowView row = GetFilaSeleccionada();
             if (row == null || !EsExp) return -1;
 
-            // Index in the underlying table, which can differ from the row's place in a sorted
-            // grid.
-            int index = row.DataView.Table.Rows.IndexOf(row.Row);
-            return getLineaSeleccionada(index);
+            // "linea" is read from the selected row itself, so sorting or filtering the view
+            // does not change which link is returned.
+            return Convert.ToInt32(row["linea"]);
         }
         private int getLineaSeleccionada(int row)
         {
