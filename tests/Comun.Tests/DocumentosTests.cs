@@ -478,5 +478,59 @@ namespace Comun.Tests
             using (PdfDocument abierto = PdfReader.Open(fichero, "Clave-2026", PdfDocumentOpenMode.Import))
                 Assert.Equal(1, abierto.PageCount);
         }
+
+        /// <summary>
+        /// A spreadsheet of the case file (.csv, a format that can be neither converted to PDF nor encrypted as it is)
+        /// picked, Herramientas PDF > Cifrar Adjunto > Cifrar con Nueva Contraseña and a password given; asked whether to
+        /// compress it in a .rar and encrypt that, the user answers No: the program reports it not encrypted, and the
+        /// user's file is still in the case file's folder with its content.
+        /// </summary>
+        [Fact]
+        public void CifrarUnFormatoNoValidoSinComprimirloConservaElFichero()
+        {
+            const string CONTENIDO = "Mes;Renta\r\nEnero;650\r\nFebrero;650\r\nMarzo;650\r\n";
+            string fichero = Adjuntar("Liquidacion de rentas.csv", 1, r => File.WriteAllText(r, CONTENIDO));
+            const string PREGUNTA = "El documento Liquidacion de rentas.csv no tiene un formato válido. ¿Deseas comprimirlo en .rar y cifrarlo?";
+            var conductor = new Conductor { Respuesta = texto => texto == PREGUNTA ? DialogResult.No : DialogResult.OK };
+            bool enviado = false, pedido = false, escrita = false, cifrado = false, cerrado = false;
+
+            conductor.Ejecutar(() => AppContext.AppContext.login(() => new frmPrincipal(INUMEXP, IYEAR)), f =>
+            {
+                if (f is frmLoginWelleTo login && !enviado)
+                {
+                    enviado = true;
+                    LoginTests.Entrar(conductor, login, LoginTests.OPERADOR, LoginTests.CLAVE);
+                }
+                else if (f is frmPrincipal ventana && !pedido && Libre(f))
+                {
+                    pedido = true;
+                    var menu = (ToolStripMenuItem)Conductor.Control<Button>(ventana, "btnHerramientasPdf").ContextMenuStrip.Items["mnuCifrar"];
+                    ToolStripItem cifrar = menu.DropDownItems["mnuCifradoPass"];
+                    ventana.BeginInvoke(new Action(() => Hacer(conductor, () =>
+                    {
+                        Seleccionar(ventana);
+                        cifrar.PerformClick();
+                    }, () => cifrado = true)));
+                }
+                else if (f is Correo.Forms.Principal.frmPopUpSeleccionarTexto && !escrita)
+                {
+                    escrita = true;
+                    f.Controls.OfType<TextBox>().Single().Text = "Clave-2026";
+                    f.BeginInvoke(new Action(((Button)f.AcceptButton).PerformClick));
+                }
+                else if (f is frmPrincipal principal && cifrado && !cerrado && Libre(f))
+                {
+                    cerrado = true;
+                    f.BeginInvoke(new Action(f.Close));
+                }
+            }, 120);
+
+            Assert.All(conductor.Errores, e => Assert.Contains("Shell32", Assert.IsType<DllNotFoundException>(e).Message));
+            Assert.False(conductor.Agotado);
+            Assert.True(escrita && cerrado);
+            Assert.Equal(new[] { PREGUNTA, "El fichero Liquidacion de rentas no se ha cifrado correctamente" }, conductor.Mensajes);
+            Assert.True(File.Exists(fichero));
+            Assert.Equal(CONTENIDO, File.ReadAllText(fichero));
+        }
     }
 }
