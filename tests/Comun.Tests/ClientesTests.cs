@@ -150,12 +150,21 @@ namespace Comun.Tests
             Assert.Equal((int)ServicioClientes.tipoCliente.Paciente, paciente.tipobd);
         }
 
+        /// <summary>
+        /// The supervisor opens a stored client's file, makes the NIF required (Campos obligatorios), empties it and presses
+        /// Guardar, then closes the file answering yes to saving the changes, and closes it again answering no. Checked: both
+        /// saves are refused with the validator's message, the file stays open after each (the close answered yes waits for
+        /// its save), the second close asks again, and the stored NIF is unchanged.
+        /// </summary>
         [Fact]
         public void UnNifObligatorioVacioNoSeGuardaYLaFichaSigueAbierta()
         {
+            const string PREGUNTA = "Se va a cerrar la ficha. ¿Deseas guardar los cambios realizados?";
             int icodcli = Cliente("Marta Vidal Soto", "47852136B");
             var conductor = new Conductor();
+            conductor.Respuesta = texto => texto == PREGUNTA && conductor.Mensajes.Count(m => m == PREGUNTA) == 1 ? DialogResult.Yes : DialogResult.OK;
             bool enviado = false, abierto = false, configurado = false, obligatorio = false, vaciado = false, cerrada = false, abiertaTrasGuardar = false;
+            bool cerradaDeNuevo = false, abiertaTrasCerrar = false;
 
             conductor.Ejecutar(() => AppContext.AppContext.login(() => new frmPrincipal()), f =>
             {
@@ -189,15 +198,24 @@ namespace Comun.Tests
                     abiertaTrasGuardar = !ficha3.IsDisposed && ficha3.Visible;
                     f.BeginInvoke(new Action(f.Close));
                 }
+                else if (f is frmEditarCliente ficha4 && conductor.Mensajes.Count == 3 && !cerradaDeNuevo)
+                {
+                    // The close answered yes: its save refused, the file is still open; closed again, answered no.
+                    cerradaDeNuevo = true;
+                    abiertaTrasCerrar = !ficha4.IsDisposed && ficha4.Visible;
+                    f.BeginInvoke(new Action(f.Close));
+                }
                 else if (f is frmPrincipal && cerrada && !Application.OpenForms.OfType<frmEditarCliente>().Any())
                     f.BeginInvoke(new Action(f.Close));
             });
 
             Assert.All(conductor.Errores, e => Assert.Contains("Shell32", Assert.IsType<DllNotFoundException>(e).Message));
             Assert.False(conductor.Agotado);
-            // The validator's message, then closing asks whether to save the change (answered no).
-            Assert.Equal("No se pueden dejar sin cubrir los campos:" + Environment.NewLine + "-NIF/CIF", conductor.Mensajes.First());
             Assert.True(abiertaTrasGuardar);
+            Assert.True(abiertaTrasCerrar, "La ficha se cerró aunque su guardado fue rechazado");
+            // The validator's message after Guardar and after the close answered yes; each close asks whether to save.
+            string validador = "No se pueden dejar sin cubrir los campos:" + Environment.NewLine + "-NIF/CIF";
+            Assert.Equal(new[] { validador, PREGUNTA, validador, PREGUNTA }, conductor.Mensajes);
             Assert.Equal("47852136B", Modelo.Factorias.Servicios.ServicioClientes.buscarCliente(null, 1, icodcli, false).snifcli);
         }
 
