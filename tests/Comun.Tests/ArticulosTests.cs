@@ -134,5 +134,70 @@ namespace Comun.Tests
             Assert.Equal("Entrada", entrada["tipo"]);
             Assert.Equal(10d, Convert.ToDouble(entrada["unidades"]));
         }
+
+        /// <summary>
+        /// An existing article of the family Guantes (subfamilies Látex and Vinilo) in the subfamily Vinilo, opened by
+        /// frmEditarArticulo.CrearFormularioEditarArticulo after the login and saved with Guardar untouched: the subfamily
+        /// combo shows Vinilo and articulos.idsubfamilia stays Vinilo.
+        /// </summary>
+        [Fact]
+        public void UnArticuloExistenteSeGuardaSinCambiosConSuSubfamilia()
+        {
+            string empresa = ObtenerConfiguracion.getConexionEmpresa(null, 1);
+            var familia = new List<Parametro> { new Parametro(DbType.String, "nombre", "Guantes") };
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "INSERT INTO familias (nombre) VALUES (@nombre)", familia);
+            int idfamilia = Convert.ToInt32(FactoriaConexionSqlServer.ejecutarConsultaValorUnico(empresa, "SELECT MAX(id) FROM familias WHERE nombre = @nombre", familia));
+            int idsubfamilia = 0;
+            foreach (string nombre in new[] { "Látex", "Vinilo" })
+            {
+                var subfamilia = new List<Parametro> { new Parametro(DbType.Int32, "idfamilia", idfamilia), new Parametro(DbType.String, "nombre", nombre) };
+                FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "INSERT INTO subfamilias (idfamilia, nombre) VALUES (@idfamilia, @nombre)", subfamilia);
+                idsubfamilia = Convert.ToInt32(FactoriaConexionSqlServer.ejecutarConsultaValorUnico(empresa, "SELECT id FROM subfamilias WHERE idfamilia = @idfamilia AND nombre = @nombre", subfamilia));
+            }
+            var articuloNuevo = new List<Parametro> { new Parametro(DbType.String, "descripcion", "Guantes de vinilo"),
+                new Parametro(DbType.Int32, "idfamilia", idfamilia), new Parametro(DbType.Int32, "idsubfamilia", idsubfamilia) };
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "INSERT INTO articulos (descripcion, idfamilia, idsubfamilia) VALUES (@descripcion, @idfamilia, @idsubfamilia)", articuloNuevo);
+            int idarticulo = Convert.ToInt32(FactoriaConexionSqlServer.ejecutarConsultaValorUnico(empresa, "SELECT MAX(id) FROM articulos WHERE descripcion = @descripcion", articuloNuevo));
+
+            var conductor = new Conductor();
+            var principal = new Form();
+            bool enviado = false, abierto = false, guardado = false;
+            DialogResult resultado = DialogResult.None;
+            object subfamiliaMostrada = null;
+
+            conductor.Ejecutar(() => AppContext.AppContext.login(() => principal), f =>
+            {
+                if (f is frmLoginWelleTo login && !enviado)
+                {
+                    enviado = true;
+                    LoginTests.Entrar(conductor, login, LoginTests.OPERADOR, LoginTests.CLAVE);
+                }
+                else if (f == principal && !abierto)
+                {
+                    abierto = true;
+                    f.BeginInvoke(new Action(() =>
+                    {
+                        resultado = Clientes.Auxiliar.GestionVentanas.AbrirVentanaUnica(frmEditarArticulo.CrearFormularioEditarArticulo(AppContext.AppContext.ContextoUsu, idarticulo), true);
+                        f.Close();
+                    }));
+                }
+                else if (f is frmEditarArticulo ficha && f.Enabled && !guardado)
+                {
+                    guardado = true;
+                    subfamiliaMostrada = Conductor.Control<MNCampo>(ficha, "nomsubfamilia").CampoCombo.SelectedValue;
+                    conductor.Pulsar(ficha, "btnGuardar");
+                }
+            });
+
+            Assert.Empty(conductor.Errores);
+            Assert.Empty(conductor.Mensajes);
+            Assert.False(conductor.Agotado);
+            Assert.Equal(DialogResult.OK, resultado);
+            Assert.Equal(idsubfamilia, subfamiliaMostrada);
+            DataRow articulo = FactoriaConexionSqlServer.ejecutarConsultaLectura(empresa, "SELECT idfamilia, idsubfamilia FROM articulos WHERE id = @id",
+                new List<Parametro> { new Parametro(DbType.Int32, "id", idarticulo) }).Rows.Cast<DataRow>().Single();
+            Assert.Equal(idfamilia, Convert.ToInt32(articulo["idfamilia"]));
+            Assert.Equal(idsubfamilia, articulo["idsubfamilia"] is DBNull ? (int?)null : Convert.ToInt32(articulo["idsubfamilia"]));
+        }
     }
 }
