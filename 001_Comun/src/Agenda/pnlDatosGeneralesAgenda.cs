@@ -415,14 +415,14 @@ namespace Comun.Agenda
                         bool cargado = CargarCamposAgendaExpediente(idCampo, campo, pnlDatosFicha);
                         if (!cargado && datosGenerales.ContainsKey(idControl))
                         {
-                            cargado = CargarDatosExpediente(campo, pnlDatosFicha);
+                            cargado = CargarDatosFicha(Expediente, campo, pnlDatosFicha);
                             // Reflection on the expediente goes first. Only fields with no
                             // matching property are copied from the control of the same name in
                             // the hidden general-data panel.
                             if (!cargado) cargado = CargarControl(DatosGeneralesExp.Controls.Find(idControl.ToString(), true), pnlDatosFicha);
                         }
 
-                        if (!cargado && camposPersonalizadosExp.ContainsKey((CamposFichaPersoExp)idControl)) cargado = CargarDatosExpediente(campo, pnlDatosFicha);
+                        if (!cargado && camposPersonalizadosExp.ContainsKey((CamposFichaPersoExp)idControl)) cargado = CargarDatosFicha(Expediente, campo, pnlDatosFicha);
                         if (!cargado) cargado = CargarDatosResumenExpediente(campo, pnlDatosFicha);
                         if (!cargado) cargado = CargarCamposHistorial((IdCampos)idCampo, campo, pnlDatosFicha);
                         if (!cargado) cargado = CargarPersoValores((IdCampos)idCampo, campo, pnlDatosFicha);
@@ -432,15 +432,15 @@ namespace Comun.Agenda
             }
         }
 
-        private bool CargarDatosExpediente(CampoFicha campo, Control panelPadre)
+        private bool CargarDatosFicha(object ficha, CampoFicha campo, Control panelPadre)
         {
             bool cargado = false;
             if (campo.nombreCampo != null)
             {
-                PropertyInfo property = Expediente.GetType().GetProperty(campo.nombreCampo);
+                PropertyInfo property = ficha.GetType().GetProperty(campo.nombreCampo);
                 if (property != null)
                 {
-                    object valor = property.GetValue(Expediente, null);
+                    object valor = property.GetValue(ficha, null);
                     // A null value still produces a label and counts as loaded, which stops the
                     // later sources from being tried.
                     AñadirLabelInformacion(campo.etiqueta, valor?.ToString(), panelPadre);
@@ -503,7 +503,7 @@ namespace Comun.Agenda
                         // datos generales
                         if (!cargado && VisualizacionFicha.datosGenerales.ContainsKey(idControl))
                         {
-                            cargado = CargarDatosCliente(campo, pnlDatosFicha);
+                            cargado = CargarDatosFicha(Cliente, campo, pnlDatosFicha);
                             if (!cargado)
                             {
                                 var campos = DatosGeneralesCli.Controls.Find(idControl.ToString(), true);
@@ -522,22 +522,6 @@ namespace Comun.Agenda
                 }
             }
         }        
-
-        private bool CargarDatosCliente(CampoFicha campo, Control panelPadre)
-        {
-            bool cargado = false;
-            if (campo.nombreCampo != null)
-            {
-                PropertyInfo property = Cliente.GetType().GetProperty(campo.nombreCampo);
-                if (property != null)
-                {
-                    object valor = property.GetValue(Cliente, null);
-                    AñadirLabelInformacion(campo.etiqueta, valor?.ToString(), panelPadre);
-                    cargado = true;
-                }
-            }
-            return cargado;
-        }
 
         private bool CargarDatosPerfil(IdCampos idCampo, CampoFicha campo, Control panelPadre)
         {
