@@ -281,7 +281,7 @@ namespace Comun.Expedientes.Proyectos
                     this.pnlVistaFases1.MostrarGraficoDeFases = true;
                     this.pnlVistaFases1.MostrarListaDeFases = false;
                     this.mnuGestionProyecto1.cargarConfOpcionSecciones("1");
-                    this.pnlFiltro1.Visible = false;
+                    this.panel1.Visible = false;
                     break;
 
                 case "2":
@@ -597,14 +597,9 @@ namespace Comun.Expedientes.Proyectos
                 this.fases = new System.Data.DataTable();
             }
 
-            this.pnlVistaFases1.cargarDatos(
-                                this.numEmpresa,
-                                this.fases,
-                                this.usuariosConfigurados,
-                                this.estadosConfigurados,
-                                pnlVistaFases.Agrupacion.Usuarios,
-                                pnlVistaFases.Funcion.Fases,
-                                null, null, 0, true);
+            string clave = Controles.Auxiliar.Registro.leerClave(RUTA_CONF_REGISTRO, this.idUsuarioActual + "\\" + CLAVE_AGRUPACION);
+
+            this.cargarDatosVistaFases(clave);
         }
 
 
