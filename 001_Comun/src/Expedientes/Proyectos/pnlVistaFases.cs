@@ -490,6 +490,7 @@ namespace Comun.Expedientes.Proyectos
 
                 titulo = SIN_DESCRIPCION;
                 string campoFechaFin = "";
+                tooltip = "";
                 string progreso = "";
                 expedien expediente_s = null;
                 TimeSpan? tiempoPrevisto = null;
@@ -533,7 +534,8 @@ namespace Comun.Expedientes.Proyectos
                         if (oportunidad.inumexp.HasValue && oportunidad.iyear.HasValue)
                         {
                             expediente_s = this.CargarExpediente(oportunidad.inumexp.Value, oportunidad.iyear.Value);
-                            tooltip = string.Concat(expediente_s.expediente, "/", expediente_s.iyear, "  ", expediente_s?.descripcion);
+                            if (expediente_s != null)
+                                tooltip = string.Concat(expediente_s.expediente, "/", expediente_s.iyear, "  ", expediente_s?.descripcion);
                             // Caps the text at LONG_EXP characters plus "...": a 30-character text
                             // becomes 26 characters and "...", 29 in all.
                             if (tooltip.Length > LONG_EXP)
@@ -656,7 +658,7 @@ namespace Comun.Expedientes.Proyectos
                         }
                         else
                             Recursos.Add(new SchedulerRecurso(autonumerico, usu.nombre, ColorDefecto));
-                        recursos.Add(autonumerico, usu.nombre);
+                        recursos.Add(usu.nombre.ToLower() == "despacho" ? 0 : autonumerico, usu.nombre);
                         autonumerico++;
                     }
                 }
