@@ -1053,10 +1053,12 @@ namespace Comun.Facturas.Clases
                 eliminarDiario = frm.ModificarDiario;
 
                 string emens = "";
-                // Removing the journal entries requires a charge date in a modifiable period.
+                // Removing the journal entries requires the date of the mark removed, charge or
+                // unpaid, in a modifiable period.
                 if (eliminarDiario && ((!impagado && prevision.diariocobro == "S") || (impagado && prevision.diarioimpagado == "S")))
                 {
-                    if (!prevision.fechacobro.HasValue || !Modelo.Factorias.Servicios.ServicioContabilidad.EsDiarioModificable(_instancia, _numEmpresa, prevision.fechacobro.Value.Year, prevision.fechacobro.Value, out emens))
+                    DateTime? fechaDiario = impagado ? prevision.fechaimpagado : prevision.fechacobro;
+                    if (!fechaDiario.HasValue || !Modelo.Factorias.Servicios.ServicioContabilidad.EsDiarioModificable(_instancia, _numEmpresa, fechaDiario.Value.Year, fechaDiario.Value, out emens))
                     {
                         MessageBox.Show(emens, "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         return false;
@@ -1313,7 +1315,7 @@ namespace Comun.Facturas.Clases
                 prev.ctaiva = conf.iva;
             if (string.IsNullOrEmpty(prev.ctairpf))
                 prev.ctairpf = conf.irpf;
-            if (string.IsNullOrEmpty(formaCobro))
+            if (string.IsNullOrEmpty(prev.formapago))
                 prev.formapago = conf.frpago;
 
             // For client previsiones inumexp holds the client code and iyear is 0. Origin cli
@@ -1465,6 +1467,7 @@ namespace Comun.Facturas.Clases
                                 // Buscar previsión de cobro
                                 int idPrev = (int)row["id"];
                                 int icodcli = (int)row["inumexp"];
+                                cliente = Modelo.Factorias.Servicios.ServicioClientes.buscarCliente(instancia, numEmpresa, icodcli, false) ?? new clientes();
 
                                 // A default series on cliente wins over the series chosen in the
                                 // dialog.
@@ -1478,7 +1481,7 @@ namespace Comun.Facturas.Clases
                                     tipoFactura = ClaseCuenta.PROFORMA;
 
                                 //Cuando me llaman desde facturación
-                                if (!esProforma && inumfacturaselec > 0 && !Modelo.Factorias.Servicios.ServicioFacturacion.existeNúmeroFactura(instancia, numEmpresa, fechaFactura.Year, numFactura, subusu >= 0 ? subusu : 0, serieFactura, configuracion.bAltaFactUsu))
+                                if (!esProforma && inumfacturaselec > 0 && !Modelo.Factorias.Servicios.ServicioFacturacion.existeNúmeroFactura(instancia, numEmpresa, fechaFactura.Year, inumfacturaselec, subusu >= 0 ? subusu : 0, serieFactura, configuracion.bAltaFactUsu))
                                     numFactura = inumfacturaselec;
                                 else
                                     numFactura = Modelo.Factorias.Servicios.ServicioFacturacion.obtenerContadorFactura(instancia, numEmpresa, tipoFactura, serieFactura, fechaFactura.Year);
@@ -1615,7 +1618,7 @@ namespace Comun.Facturas.Clases
                 iyear = 0,
                 origen = "cli",
                 yearfact = ejercicio,
-                icodclirelacionado = relacionarClienteActuacion == false ? null : (int?)((segcli)actu).icodcli,
+                icodclirelacionado = relacionarClienteActuacion == false || !(actu is segcli) ? null : (int?)((segcli)actu).icodcli,
                 unidades = 1
             };
             if (actu != null)
@@ -1681,6 +1684,7 @@ namespace Comun.Facturas.Clases
             lin.ctairpf = ctairpf;
             lin.porrecargo = porecargo;
             lin.poriva = poriva;
+            lin.porirpf = porirpf;
             lin.inumexp = paciente.icodcli;
             lin.pordctolinea = pdc;
             int idLinea = -1;
@@ -1753,6 +1757,7 @@ namespace Comun.Facturas.Clases
             lin.inumexp = paciente.icodcli;
             lin.pordctolinea = dcto;
             decimal impdc = bimp - precio;
+            lin.porirpf = porirpf;
             lin.iva = ((total * ((lin.poriva + lin.porrecargo) ?? 0)) / porcentaje);
             lin.irpf = (total * lin.porirpf) / porcentaje;
             lin.baseimp = Modelo.Factorias.Servicios.ServicioFacturacion.ObtenerBaseImpPorTotales(total, lin.poriva ?? 0, lin.porirpf ?? 0, dcto, 0);
@@ -1823,6 +1828,7 @@ namespace Comun.Facturas.Clases
             lin.pordctolinea = dcto;
             decimal impdc = bimp - precio;
 
+            lin.porirpf = porirpf;
             if (total != null)
             {
                 lin.iva = Contabilidad.redondearEuros((total * ((lin.poriva + lin.porrecargo)) / porcentaje));
@@ -1895,6 +1901,7 @@ namespace Comun.Facturas.Clases
             lin.inumexp = cliente.icodcli;
             lin.pordctolinea = dcto;
             decimal impdc = bimp - ((IOpor)oporcuenta).precio.Value;
+            lin.porirpf = porirpf;
             lin.iva = ((total * ((lin.poriva + lin.porrecargo) ?? 0)) / porcentaje);
             lin.irpf = (total * lin.porirpf) / porcentaje;
             lin.baseimp = Modelo.Factorias.Servicios.ServicioFacturacion.ObtenerBaseImpPorTotales(total, lin.poriva ?? 0, lin.porirpf ?? 0, dcto, 0);
@@ -1978,6 +1985,7 @@ namespace Comun.Facturas.Clases
             lin.ctairpf = ctairpf;
             lin.porrecargo = porecargo;
             lin.poriva = poriva;
+            lin.porirpf = porirpf;
             lin.inumexp = liente.icodcli;
             lin.pordctolinea = pdc;
 
