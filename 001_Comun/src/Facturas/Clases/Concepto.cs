@@ -577,6 +577,7 @@ namespace Comun.Facturas.Clases
         public static Concepto FromOporPredefcuentas(oporPredefCuentas oporcuentas)
         {
             Concepto ret = new Concepto();
+            ret.oporpredefcuentasorigen = oporcuentas;
             ret.descripcion = oporcuentas.sdescripcion;
             ret.icodopor = oporcuentas.icodopor;
             ret.indicehono = oporcuentas.indicehono;
@@ -992,14 +993,14 @@ namespace Comun.Facturas.Clases
                     unidades = (double?)this.unidades,
                     preciounitario = (double?)this.preciounitario,
                     baseimponible = this.baseImponible,
-                    tipo = this.tipounidad,
+                    tipo = this.stipo,
                     generamovstock = this.generamovstock,
                     idarticulo = this.idarticulo,
                     tipofact = this.tipoFact,
                     idalmacen = this.idalmacen,
                     lote = this.lote,
                     numero = this.numero,
-                    dctolinea = this.dcto,
+                    dctolinea = this.descuento,
                     totaldctoeuro = this.totalDcto,
                     facturar = (this.facturar ?? false) ? (short)1 : (short)0,
                     notas = this.notas,
