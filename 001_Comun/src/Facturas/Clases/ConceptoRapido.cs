@@ -80,6 +80,13 @@ namespace Comun.Facturas.Clases
             resultado.unidades = Convert.ToDecimal(cuenta.unidades.HasValue ? cuenta.unidades.GetValueOrDefault() : 1);
             resultado.preciounitario = cuenta.fpreciounitario.HasValue ? cuenta.fpreciounitario.GetValueOrDefault() : 0;
             resultado.precio = cuenta.fsalidaseuro.HasValue ? cuenta.fsalidaseuro.GetValueOrDefault() : 0;
+            resultado.descuento = Convert.ToDecimal(cuenta.dctolinea);
+            resultado.tipounidadorigen = cuenta.tipounidad;
+            resultado.ctaservartorigen = cuenta.CtaServArt;
+            resultado.ctaivaorigen = cuenta.ctaiva;
+            resultado.ctairpforigen = cuenta.ctairpf;
+            resultado.idarticuloorigen = Convert.ToInt32(cuenta.idartstock);
+            resultado.idalmacen = cuenta.idalmacen;
             return resultado;
         }
 
