@@ -288,8 +288,8 @@ namespace Comun.Facturas.Forms.Conceptos
                 descrip = _hono.descripcion;
                 txtNotas.TextoRtf = _hono.notas;
                 cbArea.CampoCombo.Text = _hono.area;
-                mnCapitulo.Text = _hono.capituloconcepto;
-                mnSubcapitulo.Text = _hono.subcapitulo;
+                mnCapitulo.CampoCombo.Text = _hono.capituloconcepto;
+                mnSubcapitulo.CampoCombo.Text = _hono.subcapitulo;
             }
             else if (_gasto != null)
             {
