@@ -129,6 +129,9 @@ namespace Comun.Facturas.Forms
                 }
                 else
                 {
+                    diacobro.orden = Convert.ToInt32(txtOrden.CampoNumero.Text);
+                    diacobro.referencia = txtRef.CampoTexto.Text;
+                    diacobro.descripcion = txtDescripcion.CampoTexto.Text;
                     // Clearing the notes here keeps whatever notes were stored before.
                     if (!string.IsNullOrEmpty(txtNotas.TextoPlano))
                         diacobro.notas = txtNotas.TextoPlano;
