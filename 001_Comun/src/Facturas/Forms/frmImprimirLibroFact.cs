@@ -291,6 +291,11 @@ namespace Comun.Facturas.Forms
 
         private void chkTodos_CheckedChanged(object sender, EventArgs e)
         {
+            if (chkTodos.Checked)
+            {
+                subusu = null;
+                txtUsuario.Text = "";
+            }
             activarDesactivarUsuario();
         }
 
