@@ -185,11 +185,12 @@ namespace Comun.Facturas.Forms
 
             obtenerFechas(out fechaDesde, out fechaHasta, out trimestre);
             DataTable tabla = null;
+            int? usuario = chkSoloUno.Checked ? subusu : null;
 
             if (chkFacEmitidas.Checked)
-                tabla = ServicioFacturacion.obtenerLibroModelo347Emitida(_instancia, _numEmpresa, fechaDesde, fechaHasta, subusu, importe);
+                tabla = ServicioFacturacion.obtenerLibroModelo347Emitida(_instancia, _numEmpresa, fechaDesde, fechaHasta, usuario, importe);
             else
-                tabla = ServicioFacturacion.obtenerLibroModelo347Recibida(_instancia, _numEmpresa, fechaDesde, fechaHasta, subusu, importe);
+                tabla = ServicioFacturacion.obtenerLibroModelo347Recibida(_instancia, _numEmpresa, fechaDesde, fechaHasta, usuario, importe);
 
             // An empty table exports nothing.
             if (!comprobarDatos(tabla))
