@@ -287,11 +287,11 @@ namespace Comun.Facturas.Forms
             else
                 lagrlineas = listlineasremesa.GroupBy(l => l.tadeudo).Select(grp => grp.ToList()).ToList();
 
-            // When grouped, the header counts groups of lines, not lines. The groups are keyed by
-            // debit type and aggregate id, plus fechaven when receipt due dates are used.
-            // Otherwise it counts every line of the remittance.
+            // When grouped, the header counts each line outside an aggregate plus one per group of
+            // aggregated lines. The groups are keyed by debit type and aggregate id, plus fechaven
+            // when receipt due dates are used. Otherwise it counts every line of the remittance.
             if (_remesasAgrupadas)
-                lgruphead.NbOfTxs = lagrlineas.Count.ToString("000000000000000");
+                lgruphead.NbOfTxs = (listlineasremesa.Count(l => l.idAgrLineReme == null) + lagrlineas.Count(g => g[0].idAgrLineReme != null)).ToString("000000000000000");
             else
                 lgruphead.NbOfTxs = listlineasremesa.Count.ToString("000000000000000");
             lgruphead.CtrlSumSpecified = true;
@@ -463,7 +463,7 @@ namespace Comun.Facturas.Forms
 
                     BranchAndFinancialInstitutionIdentification4 lbanafininsid = new BranchAndFinancialInstitutionIdentification4();
                     FinancialInstitutionIdentification7 lfininstid = new FinancialInstitutionIdentification7();
-                    lfininstid.BIC = _banco.BicSwift.Replace(" ", "").ToUpper();
+                    lfininstid.BIC = _banco.BicSwift?.Replace(" ", "").ToUpper();
                     lbanafininsid.FinInstnId = lfininstid;
 
                     lpmtinfinf.CdtrAgt = lbanafininsid;
@@ -735,7 +735,7 @@ namespace Comun.Facturas.Forms
                 }
 
                 RemittanceInformation5 lremtinf = new RemittanceInformation5();
-                lremtinf.Ustrd = new string[] { sremtinf };
+                lremtinf.Ustrd = new string[] { (sremtinf != null && sremtinf.Length > 140) ? sremtinf.Substring(0, 140) : sremtinf };
 
                 lDirDebTransInf.RmtInf = lremtinf;
 
