@@ -197,7 +197,10 @@ namespace Comun.Facturas.Forms
             if (diaSeleccionado != null)
             {
                 frmAltaDiaCobro frmAltaDiaCobro = new frmAltaDiaCobro(instancia, numEmpresa, diaSeleccionado);
-                frmAltaDiaCobro.ShowDialog();
+                if (frmAltaDiaCobro.ShowDialog() == DialogResult.OK)
+                {
+                    this.CargarTabla();
+                }
             }
         }
 
