@@ -50,7 +50,7 @@ namespace Comun.Facturas.Forms
             plazos = ServicioCobros.obtenerPlazosC(instancia, numEmpresa);
 
             // filtrar
-            if (txtBuscar.CampoTexto.Text.Length > 0) {
+            if (txtBuscar.CampoTexto.Text.Length > 0 && cmbBuscar.CampoCombo.SelectedItem is TipoBusqueda) {
                 // SelectedItem is a TipoBusqueda because the combo is bound to that enum's values.
                 if ((TipoBusqueda)cmbBuscar.CampoCombo.SelectedItem == TipoBusqueda.Descripcion) {
                     // Both sides are uppercased, so the match ignores case.
