@@ -248,6 +248,7 @@ namespace Comun.Facturas.Paneles
 
         private void btnAltas_Click(object sender, EventArgs e)
         {
+            lineplazos = null;
             frmAltaPlazos frm = new frmAltaPlazos(tipoimporte);
 
             frm.ValorAceptado += frmAltaPlazo_ValorAceptado;
