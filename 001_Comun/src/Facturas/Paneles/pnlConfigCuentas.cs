@@ -215,7 +215,7 @@ namespace Comun.Facturas.Paneles {
         }
 
         private void cta_DropDown(object sender, EventArgs e) {
-            if (!AuxContabilidad.EjercicioCerrado(_instancia, _numEmpresa, _ejercicio)) ((ComboBox)sender).DroppedDown = false;
+            if (AuxContabilidad.EjercicioCerrado(_instancia, _numEmpresa, _ejercicio)) ((ComboBox)sender).DroppedDown = false;
         }
 
         void ctaIVA_valorCambiado(object sender, EventArgs e) {
