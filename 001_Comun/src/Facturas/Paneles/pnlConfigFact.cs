@@ -58,7 +58,7 @@ namespace Comun.Facturas.Paneles
             _configuracion = config;
             this.contexto = contexto;
             this.cliente = cliente;
-            this.icodcli = cliente.icodcli;
+            this.icodcli = cliente?.icodcli ?? 0;
 
             InicializarCampos();
 
@@ -112,9 +112,9 @@ namespace Comun.Facturas.Paneles
                     idTarifa = Convert.ToInt32(dt.Rows[0]["id"]);
                 }
             }
-            // This runs after the odontological lookup, so when both rate ids are set, the general
-            // rate overwrites the shown name and idTarifa.
-            if (cliente.idTarifa.HasValue)
+            // The general rate is loaded only when the odontological setting is off, so it never
+            // replaces the odontological rate shown and kept in idTarifa.
+            if (cliente.idTarifa.HasValue && _configuracion.bvergesttarfodont != 1)
             {
                 tarifas tarifa = ServicioHistorial.BuscarTarifa(_instancia, _numEmpresa, cliente.idTarifa.Value);
                 if (tarifa != null)
