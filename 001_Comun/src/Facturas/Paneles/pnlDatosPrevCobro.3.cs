@@ -47,7 +47,7 @@ namespace Comun.Facturas.Paneles
                 prevcobro.fecha = dtVencimiento.CampoFecha.DateTime;
                 prevcobro.concepto = Cadenas.truncar(txtConcepto.Text, 100);
                 prevcobro.total = (decimal?)txtTotal.CampoNumeroNoEntero.DecimalValueNullable;
-                if (!Modelo.Factorias.Servicios.ServicioFacturacion.EsFormaCobroRecibo(prevcobro.formapago) && pnlUnidades.Visible)
+                if (!Modelo.Factorias.Servicios.ServicioFacturacion.EsFormaCobroRecibo(ObtenerFormaPago(formapago)) && pnlUnidades.Visible)
                     prevcobro.baseimp = (decimal?)txtCurImporte.CampoNumeroNoEntero.DecimalValueNullable;
                 prevcobro.fpreciounitario = (decimal?)txtCurPrecioUnidad.CampoNumeroNoEntero.DecimalValueNullable;
                 prevcobro.unidades = (double?)txtCurUnidad.CampoNumeroNoEntero.DoubleValueNullable;
@@ -559,10 +559,12 @@ namespace Comun.Facturas.Paneles
             {
                 // Unchecking is refused only when the loaded record was both paid and
                 // unpaid-marked. Re-checking the box raises this handler again, which sets the
-                // collection date to today.
+                // collection date to today, so the previous date is put back afterwards.
                 if ((impagado_old ?? 0) == 1 && (cobrado_old ?? 0) == 1)
                 {
+                    var fechacobroprevia = dtCobro.Valor;
                     chkCobrado.CampoCheck.Checked = true;
+                    dtCobro.Valor = fechacobroprevia;
                     Auxiliar.MessageBoxHelper.ShowInfo("No se puede quitar la marca de cobrado porque tiene la marca de impagado");
                 }
                 else
