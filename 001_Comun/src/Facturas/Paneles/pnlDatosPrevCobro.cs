@@ -767,7 +767,7 @@ namespace Comun.Facturas.Paneles
                     pasoDias = txtPeriodo.CampoNumero.IntValue;
                     diario = true;
                     //Mientras dfechap sea menor o igual a fechaper
-                    while (dfechap <= fechaper)
+                    while (pasoDias > 0 && dfechap <= fechaper)
                     {
                         //si es afacturar añadimos la línea con los dos tipos de fecha
                         Fechas.Add(new Tuple<DateTime, DateTime>(dfechap, dfechav));
@@ -806,7 +806,7 @@ namespace Comun.Facturas.Paneles
 
                     # region Se comprueba primera fecha
                     // The bound is inclusive, so a date equal to fechaper is still added.
-                    while (dfechap <= fechaper)
+                    while (valor > 0 && dfechap <= fechaper)
                     {
                         //si es mayor a la fecha creación se añade la fecha sino se descarta
                         if (dfechap >= fechaprim)
