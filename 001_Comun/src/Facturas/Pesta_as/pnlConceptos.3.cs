@@ -57,11 +57,9 @@ namespace Comun.Facturas.Pestañas
             foreach (var item in linParaDcto) {
                 decimal descuentoCabecera = Math.Round(item.ImporteCalculado * (item.descuento / 100), 2);
 
-                // The line discount applies only to invoiced lines, after the header discount.
+                // The line discount applies to every selected line, after the header discount.
                 // Example: amount 100, descuento 10, dcto 5 gives 10 + round(90 × 0.05) = 14.50.
-                // With aplicarSoloNoFacturados true every remaining line is unbilled, so this part
-                // is always 0.
-                decimal? descuentoLinea = ((item.inumfactura > 0 && item.yearfact > 0) ? Math.Round((item.ImporteCalculado - descuentoCabecera) * ((item.dcto ?? 0) / 100), 2) : 0);
+                decimal? descuentoLinea = Math.Round((item.ImporteCalculado - descuentoCabecera) * ((item.dcto ?? 0) / 100), 2);
 
                 acum += descuentoCabecera +  (descuentoLinea ?? 0);
             }
