@@ -236,7 +236,7 @@ namespace Comun.Facturas.Pestañas
             {
                 // Index 0 of GetFiltroProvisiones() is the PROVISION filter; the VARIOS subtype-2
                 // filter sits at index 1.
-                SqlFilter provSupFiltro = GetFiltroProvisiones()[0];
+                SqlFilter provSupFiltro = GetFiltroProvisiones()[1];
                 ret.Add(provSupFiltro);
             }
             ret.AddRange(GetFiltroTipo(tipos.ToArray()));
