@@ -43,9 +43,8 @@ namespace Comun.Facturas.Pestañas
 			string ctabc = "";
 			string ctavarsup = "";
 			string codctap = "";
-			// If cliente is null, the lifted comparison is false, so this check lets the call
-			// through.
-			if (this.GeneralCuentas && this.cliente?.icodcli <= 0)
+			// If cliente is null, it counts as no client, so this check stops the call.
+			if (this.GeneralCuentas && (this.cliente == null || this.cliente.icodcli <= 0))
 				MessageBoxHelper.ShowInfo("Para crear cuentas el expediente debe estar asociado a un cliente");
 			else
 			{
