@@ -254,7 +254,7 @@ namespace Comun.Facturas.Pestañas
         }
 
         private bool _MostrarBuscador = true;
-        [DefaultValue(false)]
+        [DefaultValue(true)]
 
         public bool MostrarBuscador
         {
