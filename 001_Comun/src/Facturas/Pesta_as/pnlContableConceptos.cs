@@ -193,7 +193,9 @@ namespace Comun.Facturas.Pestañas
         /// </summary>
         private void CargarTipoOperacionIva()
         {
+            cbTipoOpeIva.CampoCombo.DataSource = null;
             cbTipoOpeIva.CampoCombo.Items.Clear();
+            _cacheTipoOpeIva.Clear();
             cbTipoOpeIva.CampoCombo.SelectedIndexChanged += this.cbTipoOpeIva_SelectedIndexChanged;
 
             tiposOperacionIva = Modelo.Factorias.Servicios.ServicioTiposIva.ObtenerClaseIva(_instancia, _numEmpresa, !_esRecibida);
@@ -211,9 +213,9 @@ namespace Comun.Facturas.Pestañas
                     _cacheTipoOpeIva.Add(idValor, descripcion);
                 }
                 CargarCombo(cbTipoOpeIva.CampoCombo, _cacheTipoOpeIva);
-                // The first entry is preselected only when rows exist. The call below still runs
+                // The first entry is preselected only when valid rows exist. The call below still runs
                 // with an empty combo and hides the exemption panel.
-                cbTipoOpeIva.CampoCombo.SelectedIndex = 0;
+                if (_cacheTipoOpeIva.Count > 0) cbTipoOpeIva.CampoCombo.SelectedIndex = 0;
             }
 
             VisualizacionPorTipoOperacion();
@@ -625,8 +627,8 @@ namespace Comun.Facturas.Pestañas
             {
                 if (cbTipoOpeIva.CampoCombo.SelectedValue != null) entidad.TipoOperacionIVA = Convert.ToInt16(cbTipoOpeIva.CampoCombo.SelectedValue);
                 // This compares the displayed text with the enum description, and the comparison
-                // is case-sensitive.
-                if (cbTipoOpeIva.Text == ServicioTiposIva.ClaseIva.expedicion.ToDescription()) //Caso Op. Exportación / Op. Importación
+                // ignores case, as the display does.
+                if (GetSelClaseIva() == ServicioTiposIva.ClaseIva.expedicion) //Caso Op. Exportación / Op. Importación
                 {
                     entidad.DetalleOperacionIVA = null;
                     // -1 is the TipoExencionIVA value left out of the exemption combo. It is
