@@ -872,7 +872,6 @@ namespace Comun.Facturas.Pestañas
             this.mnuOpcionesRecalcularIndicadores});
             this.mnuOpciones.Name = "mnuOpciones";
             this.mnuOpciones.Size = new System.Drawing.Size(243, 382);
-            this.mnuOpciones.Click += new System.EventHandler(this.AgrupartoolStripMenuItem_Click);
             // 
             // mnuOpcionesirA
             // 
@@ -1024,6 +1023,7 @@ namespace Comun.Facturas.Pestañas
             this.menuOpcionesAgrupar.Name = "menuOpcionesAgrupar";
             this.menuOpcionesAgrupar.Size = new System.Drawing.Size(242, 22);
             this.menuOpcionesAgrupar.Text = "Agrupar registros seleccionados";
+            this.menuOpcionesAgrupar.Click += new System.EventHandler(this.AgrupartoolStripMenuItem_Click);
             // 
             // mnuOpcionesRelacionarExpediente
             // 
