@@ -123,6 +123,7 @@ namespace Comun.Facturas.Pestañas
                 DateTime fecha = fila.Row.Field<DateTime>("fecha");
                 int linea = fila.Row.Field<int>("linea");
                 ServicioFacturacionRecibida.eliminarPrevpain(_instancia, _numEmpresa, tipo, fecha, linea);
+                CargarDatos(_gasto);
             }
         }
 
