@@ -263,6 +263,8 @@ namespace Comun.Facturas.Pestañas
             {
                 if (!string.IsNullOrEmpty(previsiones.DefaultView.RowFilter) && !string.IsNullOrEmpty(filtroExtra))
                     filtroCompleto = previsiones.DefaultView.RowFilter + " AND " + filtroExtra;
+                else if (!string.IsNullOrEmpty(filtroExtra))
+                    filtroCompleto = filtroExtra;
                 else
                     filtroCompleto = previsiones.DefaultView.RowFilter ?? "";
             }
