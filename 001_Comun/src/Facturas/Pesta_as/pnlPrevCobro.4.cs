@@ -64,7 +64,7 @@ namespace Comun.Facturas.Pestañas
             // The invoice is loaded only when tipoprof is null or at most 0 and the invoice key
             // fields are present; in every other case factura stays null and is passed to Impagado
             // as null.
-            if ((prevision.tipoprof ?? 0) <= 0 && prevision.yearfact != null && prevision.inumfactura != null && prevision.codsubusu != null)
+            if ((prevision.tipoprof ?? 0) <= 0 && prevision.yearfact != null && prevision.inumfactura != null && prevision.codsubusu != null && prevision.subusufact != null)
             {
                 factura = Modelo.Factorias.Servicios.ServicioFacturacion.obtenerFactura(instancia, numEmpresa, prevision.yearfact.Value, prevision.inumfactura.Value, prevision.subusufact.Value, prevision.serie, true);
             }
