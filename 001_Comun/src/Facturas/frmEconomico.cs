@@ -408,7 +408,7 @@ namespace Comun.Facturas {
                     break;
                 case EPestañas.SaldosRecobros:
                     var tipoPre = Modelo.Factorias.Servicios.ServicioOportunidades.ObtenerTipoPreviaRecobros(instancia, numEmpresa);
-                    pnlSaldosRecobros.Inicializar(contexto, cliente.icodcli, tipoPre, 0, -1, false);
+                    pnlSaldosRecobros.Inicializar(contexto, icodcliPrincipal, tipoPre, 0, -1, false);
                     break;
             }
         }
@@ -488,7 +488,7 @@ namespace Comun.Facturas {
                     {
                         ((cuencli)iCuenta).icodcli = concepto.icodcli.Value;
                         cuencli cuencliOriginal= Modelo.Factorias.Servicios.ServicioFacturacion.obtenerCuentaCliente(instancia, numEmpresa, concepto.icodcli.Value, panel.FechaAntiguaConcepto.Value.Date, iCuenta.linea);
-                        if (configuracion.bverprovsup == 1 && configuracion.vertiposprov)
+                        if (cuencliOriginal != null && configuracion.bverprovsup == 1 && configuracion.vertiposprov)
                         {
                             if (((ICuenta)cuencliOriginal).stipo == "PROVISION" && concepto.stipo == "VARIOS" && concepto.subtipo == 2)
                             {
