@@ -670,9 +670,8 @@ namespace Comun.Facturas
             {
                 //Estoy usando ICuenta y no cuencli porque al no ser editable no hay problemas
                 var conceptos = pnlConceptos.ConceptosICuenta.Cast<cuencli>().ToList();
-                // Convert.ToInt32 rounds the decimal sum to the nearest integer, halves to even:
-                // 150.5 gives 150 and 151.5 gives 152.
-                var totalAnticipos = Convert.ToInt32(conceptos.Where(x => ((ICuenta)x).stipo == "ANTICIPO").Select(x => ((ICuenta)x).fsalidaseuro).Sum(x => x.Value));
+                // The advance lines are summed as a decimal, so cents are kept.
+                var totalAnticipos = conceptos.Where(x => ((ICuenta)x).stipo == "ANTICIPO").Select(x => ((ICuenta)x).fsalidaseuro).Sum(x => x.Value);
                 pnlTotalesFactura.CargarDatos(
                     ifactura.totalsuplidoseuro ?? 0,
                     ifactura.totalderechoseuro ?? 0,
@@ -826,7 +825,7 @@ namespace Comun.Facturas
         /// </summary>
         private bool notasModificadas()
         {
-            return ifactura.notas != this.pnlNotas.ObtenerNotas()[0];
+            return ifactura != null && ifactura.notas != this.pnlNotas.ObtenerNotas()[0];
         }
 
         /// <summary>
@@ -834,7 +833,7 @@ namespace Comun.Facturas
         /// </summary>
         private bool estadoModificado()
         {
-            if (ifactura is facturas)
+            if (ifactura is facturas || ifactura == null)
                 return false;
             return ((proforma)ifactura).estado != pnlDatosFactura.campoEstado;
         }
@@ -1302,7 +1301,7 @@ namespace Comun.Facturas
                     {
                         Servicios.ServicioFacturacion.actualizarProforma(
                             instancia, numEmpresa, f.yearfact, f.inumfactura,
-                            f.codsubusu, prof.tipoprof, prof);
+                            ((IFactura)profInicial).codsubusu, prof.tipoprof, prof);
 
                         bool seHanCambiadoImportes = false;
                         foreach (Concepto concepto in pnlConceptos.ICuentasDeConceptosCambiados.Keys)
@@ -1506,10 +1505,14 @@ namespace Comun.Facturas
                 case ClaseCuenta.PEDIDO:
                     Servicios.ServicioFacturacionRecibida.ConstruirFacturaRecibida(
                         instancia, numEmpresa, configuracion, recibida, pnlConceptos.ConceptosICuenta, out error);
+                    // The invoice, its lines and forecasts are already saved; an error only means
+                    // the journal entry was not posted, so it is shown and the save goes on.
+                    if (!string.IsNullOrEmpty(error))
+                        Comun.Auxiliar.MessageBoxHelper.ShowInfo(error);
                     break;
             }
             error = null;
-            if (recibida.serie != null)
+            if (recibida.serie != null && (tipoFactura != ClaseCuenta.OFICIAL || esNuevaFactura))
             {
                 // The series counter moves to one past the saved number: numfactura 120 leaves it
                 // at 121.
