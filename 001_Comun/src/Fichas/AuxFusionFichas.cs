@@ -255,7 +255,7 @@ namespace Comun.Fichas
 
                                 var newFileName = Ficheros.calcularNombreFichero(fileName, dir, true, false, AppContext.AppContext.GraphContext);
                                 Ficheros.copiarAdjuntoACarpeta(contexto.instancia, rutaOriginal, null, dir, null, true, AppContext.AppContext.GraphContext)
-                                    .ConfigureAwait(false);
+                                    .ConfigureAwait(false).GetAwaiter().GetResult();
                                 // The stored path is relative: the base directory of the new path
                                 // type is stripped from the full new name.
                                 var rowImagen = newFileName.Replace(serverDirRowAdjuntos, "");
@@ -290,10 +290,10 @@ namespace Comun.Fichas
                         v.SetStatus($"Fusionando datos de los {etiqueta}...", contador / totalCounter * 100);
 
                         var datosUnificadosRow = Modelo.Factorias.Servicios.ServicioExpedientes.buscarExpedientesDataTable(contexto.instancia, contexto.numEmpresa, clavesExpediente);
-                        // Empty columns are filled starting from the first row of datosFusion,
-                        // which is not necessarily the kept case. The key fields are overwritten
-                        // with the kept key further down.
-                        var datosUnificadosRowPrincipal = datosUnificadosRow.AsEnumerable().FirstOrDefault(r => r.Field<int>("inumexp").ToString() + "-" + r.Field<int>("iyear").ToString() == clavesExpediente[0]);
+                        // Empty columns of the kept case are filled from the other rows of
+                        // datosFusion. The key fields are overwritten with the kept key further
+                        // down.
+                        var datosUnificadosRowPrincipal = datosUnificadosRow.AsEnumerable().FirstOrDefault(r => r.Field<int>("inumexp").ToString() + "-" + r.Field<int>("iyear").ToString() == claveFusion);
                         for (int i = 0; i < datosUnificadosRowPrincipal.ItemArray.Length; i++)
                         {
                             // DBNull turns into an empty string, so both null and empty count as
@@ -301,7 +301,7 @@ namespace Comun.Fichas
                             // wins.
                             if (string.IsNullOrEmpty(datosUnificadosRowPrincipal[i]?.ToString()))
                             {
-                                foreach (var clave in clavesExpediente.Skip(1))
+                                foreach (var clave in clavesExpediente.Where(c => c != claveFusion))
                                 {
                                     var row = datosUnificadosRow.AsEnumerable().FirstOrDefault(r => r.Field<int>("inumexp").ToString() + "-" + r.Field<int>("iyear").ToString() == clave);
 
@@ -444,6 +444,7 @@ namespace Comun.Fichas
                             nuevoValorCliente.valor = perfilCliente.Field<string>("valor");
 
                             Modelo.Factorias.Servicios.ServicioPerfil.crearCliValor(contexto.instancia, contexto.numEmpresa, nuevoValorCliente);
+                            valoresPrincipal.Add(nuevoValorCliente.idcampo);
                         }
                         contador++;
                         v.SetStatus($"Fusionando perfil de los {etiqueta}...", contador / totalCounter * 100);
@@ -539,7 +540,7 @@ namespace Comun.Fichas
                             fichaAImagen.Add(rutaOriginal);
                             var newFileName = Ficheros.calcularNombreFichero(fileName, dir, true, false, AppContext.AppContext.GraphContext);
                             Ficheros.copiarAdjuntoACarpeta(contexto.instancia, rutaOriginal, null, dir, null, true, AppContext.AppContext.GraphContext)
-                                .ConfigureAwait(false);
+                                .ConfigureAwait(false).GetAwaiter().GetResult();
                             var rowImagen = newFileName.Replace(serverDirRowAdjuntos, "");
 
                             linea = adjuntoCli.linea;
@@ -573,14 +574,14 @@ namespace Comun.Fichas
                     var telefonosRellenados = new Dictionary<int, List<string>>();
                     var direcciones = new Dictionary<int, DataTable>();
                     var datosUnificadosRow = Modelo.Factorias.Servicios.ServicioClientes.ObtenerListaClientesCamposEspecíficos(contexto.instancia, contexto.numEmpresa, tipoCliente, icodclis, "clientes.*, clientesext.*");
-                    // The base row is the first row of datosFusion. icodcli is replaced with
-                    // icodcliFusion before saving.
-                    var datosUnificadosRowPrincipal = datosUnificadosRow.AsEnumerable().FirstOrDefault(r => r.Field<int>("icodcli") == icodclis[0]);
+                    // The base row is the kept client's row. icodcli is set to icodcliFusion
+                    // before saving.
+                    var datosUnificadosRowPrincipal = datosUnificadosRow.AsEnumerable().FirstOrDefault(r => r.Field<int>("icodcli") == icodcliFusion.Value);
                     for (int i = 0; i < datosUnificadosRowPrincipal.ItemArray.Length; i++)
                     {
                         if (string.IsNullOrEmpty(datosUnificadosRowPrincipal[i]?.ToString()))
                         {
-                            foreach (var icodcli in icodclis.Skip(1))
+                            foreach (var icodcli in icodclis.Where(i2 => i2 != icodcliFusion.Value))
                             {
                                 var row = datosUnificadosRow.AsEnumerable().FirstOrDefault(r => r.Field<int>("icodcli") == icodcli);
                                 // Phones and e-mail tables are gathered once per duplicate, the
@@ -723,6 +724,7 @@ namespace Comun.Fichas
                         perso.codigo = codigoPrincipal;
                         Modelo.Factorias.Servicios.ServicioPerso.CrearValor(contexto.instancia, contexto.numEmpresa, perso, perso.esMultiple);
                     }
+                    persoValoresPrincipal.AddRange(persoValoresUnificar.Select(p => p.idCampo));
                     contador++;
                     v.SetStatus("Fusionando datos de pestañas personalizadas...", contador / total * 100);
                 }
