@@ -144,8 +144,8 @@ namespace Comun.Fichas.Formularios
                 DataTable datosCorreos = ServicioClientes.ObtenerCorreosFusion(_contexto.instancia, _contexto.numEmpresa, tipoCliente, _icodclis);
 
                 List<string> yaBuscados = new List<string>();
-                // Clients already grouped by NIF are left out of the name, phone and mail search.
-                foreach (DataRow row in datosNombres.AsEnumerable().Where(r => !icodclisDuplicadosPorNif.Contains(r.Field<int>(nameof(Cliente.icodcli)))))
+                // Clients already grouped (by NIF or by an earlier search) are left out of the name, phone and mail search.
+                foreach (DataRow row in datosNombres.AsEnumerable().Where(r => !icodclisDuplicadosPorNif.Contains(r.Field<int>(nameof(Cliente.icodcli))) && !gruposFusion.Values.Any(g => g.Contains(r.Field<int>(nameof(Cliente.icodcli))))))
                 {
                     string nombre = row.Field<string>(nameof(Cliente.nombre));
                     // Each name is handled once, by its first row. Later rows with exactly the
@@ -160,7 +160,7 @@ namespace Comun.Fichas.Formularios
                         List<int> icodclis = new List<int>();
                         foreach (KeyValuePair<int, List<int>> kv in gruposFusion) icodclis.AddRange(kv.Value);
 
-                        List<int> duplicados = BuscarDuplicadosNombre(datosNombres, row.Field<string>(nameof(Cliente.nombre)), icodcli); //Duplicados por NOMBRE
+                        List<int> duplicados = BuscarDuplicadosNombre(datosNombres, row.Field<string>(nameof(Cliente.nombre)), icodcli).Where(d => !icodclis.Contains(d)).ToList(); //Duplicados por NOMBRE
                         string[] telefonos = datosTelefonos.AsEnumerable().Where(r => r.Field<int>(nameof(Cliente.icodcli)) == icodcli).Select(r => r.Field<string>(nameof(Cliente.telefono))).ToArray();
                         duplicados.AddRange(BuscarDuplicados(datosTelefonos, nameof(Cliente.telefono), telefonos, icodcli, icodclis)); //Duplicados por TELEFONO
                         string[] correos = datosCorreos.AsEnumerable().Where(r => r.Field<int>(nameof(Cliente.icodcli)) == icodcli).Select(r => r.Field<string>(nameof(Cliente.mail))).ToArray();
