@@ -407,8 +407,8 @@ namespace Comun.Fichas.Formularios
                 }
                 else
                 {
-                    // Only lengths over three are rejected here.
-                    if (this.txtCuenta.Text.Length > 3)
+                    // Only a prefix of exactly three digits is accepted here.
+                    if (this.txtCuenta.Text.Length != 3)
                     {
                         Comun.Auxiliar.MessageBoxHelper.ShowInfo("Estable los 3 primeros dígitos de la cuenta contable.");
                     }
