@@ -258,11 +258,28 @@ namespace Comun.Fichas.Formularios
 
                     // Only the selected rows are merged. The record with billing data, if there is
                     // one, is passed so that it prevails.
-                    AuxFusionFichas.FusionarClientes(_contexto, Controles.AuxGrids.FiltrarDatosPorSeleccion(gridDatos, false), _tipoCliente, genereLog, fichaConDatosEconomicos != null ? (int?)fichaConDatosEconomicos.Field<int>("icodcli") : null, _callback);
+                    // The merge runs in the background. On the last group the current group is
+                    // kept and reloaded once the merge has finished.
+                    bool ultimoGrupo = _grupoActual >= _gruposDuplicados.Count - 1;
+                    Action callback = _callback;
+                    if (ultimoGrupo)
+                        callback = () =>
+                        {
+                            if (!IsDisposed)
+                                Invoke(new Action(() =>
+                                {
+                                    int grupoRecargar = _grupoActual;
+                                    _grupoActual = -1;
+                                    CargarDatos(grupoRecargar);
+                                }));
+                            _callback?.Invoke();
+                        };
 
-                    // Moves on after a merge. On the last group the index is clamped, so the
-                    // current group is kept.
-                    btnGrupoSiguiente_Click(null, null);
+                    AuxFusionFichas.FusionarClientes(_contexto, Controles.AuxGrids.FiltrarDatosPorSeleccion(gridDatos, false), _tipoCliente, genereLog, fichaConDatosEconomicos != null ? (int?)fichaConDatosEconomicos.Field<int>("icodcli") : null, callback);
+
+                    // Moves on after a merge.
+                    if (!ultimoGrupo)
+                        btnGrupoSiguiente_Click(null, null);
                 }
             }
         }
