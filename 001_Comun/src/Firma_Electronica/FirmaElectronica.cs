@@ -237,7 +237,7 @@ namespace Comun.Firma_Electronica
                     }
                     else
                     {
-                        _documentos[0].firmado = true;
+                        _documentos[0].firmado = false;
                         _documentos[0].ruta = FicheroPdfConvertido;
                     }
                 }
@@ -322,16 +322,19 @@ namespace Comun.Firma_Electronica
                             // error keeps only the outcome of the last converted or rejected
                             // document. A later successful conversion sets it back to null.
                             error = argumentos.error;
-                            documento.ruta = FicheroPdfConvertido;
-                            continue;
+                            if (argumentos.realizada)
+                            {
+                                documento.ruta = FicheroPdfConvertido;
+                                continue;
+                            }
                         }
                         break;
                     default:
                         error = string.Format("No se puede firmar el documento {0}. Para poder firmarlo debe ser un formato pdf, doc, docx, txt o rtf", nombreDocumento);
                         break;
                 }
-                // Reached when the user declines the conversion or the extension is not supported.
-                // In both cases the document is removed from the list to sign.
+                // Reached when the user declines the conversion, the conversion fails or the extension is not supported.
+                // In each case the document is removed from the list to sign.
                 eliminarlistado.Add(documento);
             }
 
@@ -699,9 +702,8 @@ namespace Comun.Firma_Electronica
                 foreach (object[] item in listaRegistros)
                 {
                     dt.Merge(Modelo.Factorias.Servicios.ServicioClientes.ObtenerCliente(instancia, numEmpresa, (int)item[4]));
-                    // Convert.ToInt16 throws OverflowException above 32767. The catch logs the
-                    // exception and rethrows it.
-                    int idAdjun = Convert.ToInt16(item[2]);
+                    // The catch logs any exception and rethrows it.
+                    int idAdjun = Convert.ToInt32(item[2]);
                     Modelo.Servicios.ServicioPropiedadesAdjun.ServicioPropiedadesAdjun.tablaOrigenAdjun tablaOrigen = ServicioPropiedadesAdjun.obtenerTablaOrigenAdjun(Convert.ToInt16(item[3]));
                     adj = ObtenerAdjunto(instancia, numEmpresa, idAdjun, tablaOrigen);                   
                     if (adj != null)
@@ -885,7 +887,10 @@ namespace Comun.Firma_Electronica
             if (convertirAPdf)
             {
                 // convertirAPDF converts _documentos[0], the same document ruta was taken from.
+                IdAdjuntoPdfConvertido = null;
                 convertirAPDF();
+                if (IdAdjuntoPdfConvertido == null)
+                    return false;
                 ruta = FicheroPdfConvertido;
             }
 
@@ -983,15 +988,15 @@ namespace Comun.Firma_Electronica
                 this.linea = linea;
                 this.tipoOrigen = tipoOrigen;
                 this.esExpediente = tipoOrigen == TipoOrigen.Expediente;
-                // Expediente requires inumexp and iyear, and any other origin requires icodcli. A
-                // null there throws InvalidOperationException at .Value.
+                // Expediente requires inumexp and iyear. For any other origin a missing icodcli is
+                // stored as 0; an opportunity takes its client from the opportunity itself.
                 if (esExpediente)
                 {
                     this.inumexp = inumexp.Value;
                     this.iyear = iyear.Value;
                 }
                 else
-                    this.icodcli = icodcli.Value;
+                    this.icodcli = icodcli.GetValueOrDefault();
                 this.origen = origen;
                 this.firmarArchivo = firmarArchivo;
                 this.PDFA = PDFA;
