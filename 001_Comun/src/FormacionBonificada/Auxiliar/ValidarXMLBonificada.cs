@@ -420,8 +420,8 @@ namespace Comun.FormacionBonificada.Auxiliar
                 if (pos > 0)
                 {
                     string[] partes = nombreCompleto.Split(',');
-                    string part1 = partes[0];
-                    string part2 = partes[1];
+                    string part1 = partes[0].Trim();
+                    string part2 = partes[1].Trim();
 
                     nombreCompleto = part2 + " " + part1;
                 }
