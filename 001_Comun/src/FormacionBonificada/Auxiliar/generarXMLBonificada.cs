@@ -210,10 +210,9 @@ namespace Comun.FormacionBonificada.Auxiliar
                     Errores.Add(Incio + error);
             }
 
-            // Reads .Value on both nullable hour fields, so both must be set on the predefined
-            // course. A null here throws InvalidOperationException instead of being logged like
-            // the other checks.
-            ValidarXMLBonificada.esPorcentajeHoras(modalidad, expPredef.horaspresencial.Value, expPredef.horasformacion.Value, out error);
+            // An empty hour field on the predefined course is passed as 0, and any problem is
+            // logged like the other checks.
+            ValidarXMLBonificada.esPorcentajeHoras(modalidad, expPredef.horaspresencial.GetValueOrDefault(), expPredef.horasformacion.GetValueOrDefault(), out error);
             if (error != "")
                 Errores.Add(Incio + error);
 
