@@ -85,17 +85,16 @@ namespace Comun.FormacionBonificada.Pestañas
 
         public void GuardarDatos(clientes cliente)
         {
-            // Every field's Valor must be non-null here, as ToString on null throws
-            // NullReferenceException.
-            cliente.niss = this.niss.Valor.ToString();
-            cliente.ctacotizacion = this.ctacotizacion.Valor.ToString();
-            cliente.sexo = this.sexo.Valor.ToString();
-            cliente.discapacidad = this.discapacidad.Valor.ToString();
-            cliente.victimaterrorismo = this.victimaterrorismo.Valor.ToString();
-            cliente.victimaviolencia = this.victimaviolencia.Valor.ToString();
-            cliente.nivelestudios = this.nivelestudios.Valor.ToString();
-            cliente.categoriaprofesional = this.categoriaprofesional.Valor.ToString();
-            cliente.grupocotizacion = this.grupocotizacion.Valor.ToString();
+            // A field whose Valor is null is saved as null.
+            cliente.niss = this.niss.Valor?.ToString();
+            cliente.ctacotizacion = this.ctacotizacion.Valor?.ToString();
+            cliente.sexo = this.sexo.Valor?.ToString();
+            cliente.discapacidad = this.discapacidad.Valor?.ToString();
+            cliente.victimaterrorismo = this.victimaterrorismo.Valor?.ToString();
+            cliente.victimaviolencia = this.victimaviolencia.Valor?.ToString();
+            cliente.nivelestudios = this.nivelestudios.Valor?.ToString();
+            cliente.categoriaprofesional = this.categoriaprofesional.Valor?.ToString();
+            cliente.grupocotizacion = this.grupocotizacion.Valor?.ToString();
         }
 
         private void CargarCombos()
