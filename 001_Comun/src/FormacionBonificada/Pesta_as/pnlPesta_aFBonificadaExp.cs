@@ -120,9 +120,9 @@ namespace Comun.FormacionBonificada.Pestañas
 		{
 			if (tipoActualizacion == "fbonificada")
 			{
-				// bloquear is not passed, so it takes its default of false: both child panels are
-				// reset to editable and the closed-state check runs again.
-				Inicializar(this.instancia, this.numEmpresa, this.operador, this.inumexp, this.iyear, this.expediente);
+				// The current bloquear value is passed again, so both child panels keep their
+				// read-only state and the closed-state check runs again only when not locked.
+				Inicializar(this.instancia, this.numEmpresa, this.operador, this.inumexp, this.iyear, this.expediente, this.bloquear);
 			}
 		}
 
