@@ -141,6 +141,7 @@ namespace Comun.FormulariosClientes
         public void TipobdChanged(ServicioClientes.tipoCliente tipocliente)
         {
             tipobd = tipocliente;
+            _tipoDePlantillaPredefinida = tipoPlantillaPredef.Ninguna;
             this.Enabled = true;
 
         }
