@@ -163,7 +163,7 @@ namespace Comun.FormulariosClientes
         {
             // An existing logo is removed before the new content is written. Otherwise the path is
             // first registered as a local file.
-            if (this.GestorDoc.Existe(rutaFicheroLogo)) this.EliminarFicheroLogo();
+            if (this.GestorDoc.Existe(rutaFicheroLogo)) this.GestorDoc.Eliminar(rutaFicheroLogo);
             else this.GestorDoc.SetRutaFicheroLocal(rutaFicheroLogo);
             
             var copiarFicheroLogo = this.GestorDoc.Crear(rutaFicheroLogo, contenidoFicheroLogo);
