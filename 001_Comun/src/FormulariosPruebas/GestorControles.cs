@@ -166,6 +166,7 @@ namespace Comun.FormulariosPruebas
                 // those fields overwrite any that the panel also sets.
                 panel.IncluirDatosAdicionalesControl(pruebascontrol);
 
+                panel.PruebasControl = pruebascontrol;
                 esInsert = true;
             }
 
