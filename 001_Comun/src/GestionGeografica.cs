@@ -276,7 +276,7 @@ namespace Comun
                 {
                     //si cambia el pais seleccionado, cargamos las provincias del nuevo pais seleccionado
                     //si no están cargadas tambien recargamos
-                    if (_idPaisProvinciasCargadas != GetIdPaisSeleccionado() ||  _provincia.CampoCombo.DataSource == null)
+                    if (_idPaisProvinciasCargadas != GetIdPaisSeleccionado() ||  _provincia.CampoCombo.DataSource != Provincias)
                         RecargarComboProvincias("");
                 };
             }
