@@ -244,7 +244,7 @@ namespace Comun.Gestor.Auxiliar
                 List<string> pestanasActivas = ListaPestanasAgrupadasPorNombre.Keys.ToList();
                 // Email and call tabs are saved as "Correos" and "Llamadas", not under their keys,
                 // so those names are kept explicitly.
-                if(AgruparCorreos)
+                if(AgruparCorreos || ConCorreoAsociado)
                     pestanasActivas.Add(HISTORIAL_CORREO);
 
                 if (AgruparLlamada)
@@ -276,6 +276,8 @@ namespace Comun.Gestor.Auxiliar
 
                 // The filter sits inside a quoted string, so quotes are doubled twice: desc "a'b"
                 // as an action type gives tipo like ''a''''b''.
+                if (tipo == TVisualizacionAgrupada.TipoPlazo && desc.StartsWith(PREFIJO_TIPO_PLAZO.ToLower()))
+                    desc = desc.Substring(PREFIJO_TIPO_PLAZO.Length);
                 filtro = $"{((tipo == TVisualizacionAgrupada.TipoActuacion) ? "tipo" : "tipoactu" )} like ''{desc.Replace("'", "''''")}''";
             }
             else
