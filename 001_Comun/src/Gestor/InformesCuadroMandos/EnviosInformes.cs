@@ -140,6 +140,7 @@ namespace Comun.Gestor.InformesCuadroMandos
 
                 _codOpeAnterior =
                 _codOpeCacheado = Convert.ToInt32(EnvioActual.IcodopeMail);
+                _ilineaMailAnterior = Convert.ToInt32(EnvioActual.IlineaMail);
 
                 contexto.CambiarOperadorPorCodOpe(_codOpeCacheado);
                 // Buscamos el operador
@@ -587,7 +588,7 @@ namespace Comun.Gestor.InformesCuadroMandos
                 mail.texto = File.ReadAllText(rutaArchivo);
 
             List<adjuntoCorreo> lista;
-            if (EnvioActual.EsAdjunto)
+            if (EnvioActual.EsAdjunto && File.Exists(rutaArchivo))
             {
                 lista = CargarAdjuntosCorreo(rutaArchivo);
                 mail.adjuntos = lista.Count > 0 ? 1 : 0;
@@ -688,7 +689,7 @@ namespace Comun.Gestor.InformesCuadroMandos
 
             // Stays null when the report is not an attachment.
             List<adjuntoCorreo> lista = null;
-            if (EnvioActual.EsAdjunto)
+            if (EnvioActual.EsAdjunto && File.Exists(rutaArchivo))
             {
                 lista = CargarAdjuntosCorreo(rutaArchivo);
                 mail.adjuntos = lista.Count;
