@@ -272,12 +272,12 @@ namespace Comun.Gestor.Informes_Cuadro_Mandos.Paneles
         private void btnBajarConsulta_Click(object sender, EventArgs e)
         {
             _consultaOrdenar = InformeSeleccionado;
-            // Orden is taken as the row position, so Count - 1 means the row is already last; this
-            // holds only while Orden runs 0 to Count - 1 with no gaps.
+            // The row position in the sorted list is used, so Count - 1 means the row is already
+            // last even when Orden has gaps.
             if (_consultaOrdenar == null
-                || _consultaOrdenar.Orden == _backupInformes.Count - 1) return;
+                || _backupInformes.IndexOf(_consultaOrdenar) == _backupInformes.Count - 1) return;
 
-            int nuevoOrden = _consultaOrdenar.Orden + 1;
+            int nuevoOrden = _backupInformes.IndexOf(_consultaOrdenar) + 1;
             ReordenarConsultas(_consultaOrdenar, nuevoOrden);
         }
 
@@ -285,9 +285,9 @@ namespace Comun.Gestor.Informes_Cuadro_Mandos.Paneles
         {
             _consultaOrdenar = InformeSeleccionado;
             if (_consultaOrdenar == null
-                || _consultaOrdenar.Orden == 0) return;
+                || _backupInformes.IndexOf(_consultaOrdenar) == 0) return;
 
-            int nuevoOrden = _consultaOrdenar.Orden - 1;
+            int nuevoOrden = _backupInformes.IndexOf(_consultaOrdenar) - 1;
             ReordenarConsultas(_consultaOrdenar, nuevoOrden);
         }
         #endregion
