@@ -575,14 +575,17 @@ namespace Comun.Gestor.Paneles
                 gestorcarpeta carpeta=(gestorcarpeta)treeFavoritos.SelectedNode.Tag;
                 String mensaje = "Está seguro que deseas eliminar la carpeta " + carpeta.nombre+" de tus favoritos? ";
                 if (MessageBox.Show(this, mensaje, "Eliminar carpeta de favoritos", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+                {
+                    Ocupado = false;
                     return;
+                }
 
                 ServicioGestorConsultas.borrarCarpeta(_instancia,carpeta.idcarpeta);                                
                 treeFavoritos.Nodes.Remove(treeFavoritos.SelectedNode);
                 
             }
 
-            if (treeFavoritos.SelectedNode.Tag is consulta)
+            else if (treeFavoritos.SelectedNode.Tag is consulta)
             {
                 consulta consulta = (consulta)treeFavoritos.SelectedNode.Tag;
                 // A non-supervisor can delete only their own favourites, or favourites with no
@@ -593,6 +596,7 @@ namespace Comun.Gestor.Paneles
                     if (consulta.Codusu == 0 && AppContext.AppContext.Codusu!=0)
                     {
                         MessageBox.Show("El favorito sólo puede ser eliminado por el usuario Supervisor.", "Eliminar favorito", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        Ocupado = false;
                         return;
                     }
                     else
@@ -601,6 +605,7 @@ namespace Comun.Gestor.Paneles
                         if (u!=null)
                         {
                             MessageBox.Show("El favorito sólo puede ser eliminado por el usuario " + u.nombre + ".", "Eliminar favorito", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                            Ocupado = false;
                             return;
                         }
                     }                 
@@ -608,7 +613,10 @@ namespace Comun.Gestor.Paneles
 
                 String mensaje = "Estás seguro que deseas eliminar el favorito " + consulta.nombre+" ? ";
                 if (MessageBox.Show(this, mensaje, "Eliminar favorito", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+                {
+                    Ocupado = false;
                     return;
+                }
                 // For a favourite the panel makes no service call. It sets IdConsultaSeleccionada
                 // and then raises ConsultaEliminada.
                 IdConsultaSeleccionada = consulta.idconsulta;
