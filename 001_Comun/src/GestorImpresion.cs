@@ -59,6 +59,7 @@ namespace Comun
                         case ".pdf":
                             ImprimirPDFDevExpress(ruta, padre);
                             break;
+                        case ".jpg":
                         case ".jpeg":
                         case ".png":
                             rutaImagen = ruta;
@@ -117,6 +118,8 @@ namespace Comun
             pdf.LoadDocument(ruta);
             if (impresionRapida) pdf.Print(new PdfPrinterSettings());
             else pdf.Print();
+            pdf.Parent = null;
+            pdf.Dispose();
         }
 
         private static void ImageToPrint_PrintPage(object sender, PrintPageEventArgs e)
