@@ -429,6 +429,7 @@ namespace Comun
                             using (frmConfigPestañasTrat form = new frmConfigPestañasTrat(this))
                             {
                                 form.MostrarBtnConfiguracionAdicional = true;
+                                CallFormClose(form.ShowDialog(), form.cambiosRealizados, form.comboEditado);
                             }
                             break;
                         case TipoGestorPestaña.ARTICULOS:
