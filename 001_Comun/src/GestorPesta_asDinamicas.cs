@@ -273,7 +273,9 @@ namespace Comun
                 {
                     // The old panel is removed first so that a reload replaces the content instead
                     // of stacking a second panel on top.
+                    List<Control> anteriores = pestañaDinamica.Controls.Cast<Control>().ToList();
                     pestañaDinamica.Controls.Clear();
+                    foreach (Control anterior in anteriores) anterior.Dispose();
 
                     string idPanel = "pnlPestañaOportunidades1";
                     ServicioOportunidades.TipoOportunidad tipo = ServicioOportunidades.TipoOportunidad.Oportunidades;
@@ -343,7 +345,9 @@ namespace Comun
             {
                 if (pestañaDinamica.Name == nombrePestaña)
                 {
+                    List<Control> anteriores = pestañaDinamica.Controls.Cast<Control>().ToList();
                     pestañaDinamica.Controls.Clear();
+                    foreach (Control anterior in anteriores) anterior.Dispose();
 
                     pnlPestañaExpedientes opor = new pnlPestañaExpedientes();
                     opor.EsPestañaDinamica = true;
