@@ -409,10 +409,10 @@ namespace Comun.Historial.Auxiliar
                 fueraHorario = ((actu.horainiact < horario.horaini1) || (actu.horafinact > horario.horafin1));
                 if (horario.horaini2 != null && horario.horafin2 != null)
                 {
-                    // With a split schedule the activity counts as outside only if it is outside
-                    // the first band and also starts in the gap or ends after the second band.
+                    // With a split schedule the activity counts as outside only if it does not fit
+                    // within the first band nor within the second band.
                     // With bands 9-13 and 15-19, 13:30-14:00 is outside, but 16:00-17:00 is not.
-                    fueraHorario = fueraHorario && ((actu.horainiact > horario.horafin1 && actu.horainiact < horario.horaini2) || (actu.horafinact > horario.horafin2));
+                    fueraHorario = fueraHorario && ((actu.horainiact < horario.horaini2) || (actu.horafinact > horario.horafin2));
                 }
             }
 
@@ -677,10 +677,8 @@ namespace Comun.Historial.Auxiliar
 
                 // Evitamos que un guardado desencadene guardados de otros informes automáticos y molestias en la interfaz
                 if (!esRealizada && esModificacion) return;
-                // Together with the line above, every modification returns here whatever
-                // esRealizada is. Links are therefore created only when the activity is not a
-                // modification.
-                if (esModificacion) return;
+                // Modifications return above unless the activity is marked as done, so links
+                // are created for new activities and for modified activities marked as done.
 
                 // Crear el link 
                 if (actuacionPredefinida != null && (!descartarLinks || actuacion.acturealizada == 1))
