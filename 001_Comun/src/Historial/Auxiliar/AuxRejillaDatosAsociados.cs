@@ -510,6 +510,8 @@ namespace Comun.Historial.Auxiliar
         private bool tieneAsociados(DataRowView fila, string nombreTabla)
         {
             bool tieneDato = false;
+            if (esTipoAgenda)
+                CargarInfoFila(fila.Row);
             int cod = !EsOportunidad ? inumexp : IcodcliOportunidad;
             auxObject o = getAuxObject(numEmpresa, cod, iyear, (int)fila["linea"], (DateTime)fila[COLUMNA_DFECHAACT]);
             // Activities registered with startToWatch skip the cache and are queried one by one.
@@ -520,10 +522,13 @@ namespace Comun.Historial.Auxiliar
             {
                 // Only the mail and internal message columns are re-queried here. Any other table
                 // falls through to the cached lookup below.
-                if (nombreTabla == TABLA_MENS_INTERNOS)
-                    return getEnviadoInterno(fila, o);
-                else if (nombreTabla == TABLA_MAILS)
-                    return getEnviado(fila, o);
+                if (nombreTabla == TABLA_MENS_INTERNOS || nombreTabla == TABLA_MAILS)
+                {
+                    tieneDato = nombreTabla == TABLA_MENS_INTERNOS ? getEnviadoInterno(fila, o) : getEnviado(fila, o);
+                    if (esTipoAgenda && getCurrentGrid().SelectedRows.Count > 0)
+                        CargarInfoFila((getCurrentGrid().SelectedRows[0].DataBoundItem as DataRowView).Row);
+                    return tieneDato;
+                }
             }
 
             if (esTipoAgenda)
@@ -693,14 +698,14 @@ namespace Comun.Historial.Auxiliar
             bool tieneDato = false;
             DataTable dt = null;
 
-            if (!EsCliente)
+            if (!EsCliente && !EsOportunidad)
             {
                 dt = FiltrarSiSoloMensajesInternos(ServicioHistorial.actuacionExpedienteTieneCorreos(instancia, numEmpresa, inumexp, iyear, o.dfechaact, o.linea, true));
                 tieneDato = comprobarSiTiene(Row, dt);
             }
             else
             {
-                dt = FiltrarSiSoloMensajesInternos(ServicioHistorial.actuacionClienteTieneCorreos(instancia, numEmpresa, inumexp, o.dfechaact, o.linea, true));
+                dt = FiltrarSiSoloMensajesInternos(ServicioHistorial.actuacionClienteTieneCorreos(instancia, numEmpresa, EsOportunidad ? IcodcliOportunidad : inumexp, o.dfechaact, o.linea, true));
                 tieneDato = comprobarSiTiene(Row, dt);
             }
             if (tieneDato)
@@ -825,6 +830,7 @@ namespace Comun.Historial.Auxiliar
                 // The timer is created lazily with a 20000 ms (20 s) interval. It only runs while
                 // at least one activity is being watched.
                 timer = new System.Timers.Timer(20000);
+                timer.SynchronizingObject = parentControl;
                 timer.Elapsed += new System.Timers.ElapsedEventHandler(Timer_Elapsed);
             }
             return timer;
