@@ -161,7 +161,7 @@ namespace Comun.Historial.Auxiliar
                             case "1":
                                 dctoOrigen = Convert.ToInt32(dr["inumexp"]);
                                 iyearOrigen = Convert.ToInt32(dr["iyear"]);
-                                if (tipoCliente.HasValue ? opcionesCopia.MoverAMismaFicha : true)
+                                if (tipoCliente.HasValue ? (opcionesCopia.MoverAMismaFicha || seleccionarExpedienteFichaVaciaCliente) : true)
                                     tipoCopia = TipoCopiaActuacion.ExpedienteAExpediente;
                                 else
                                     tipoCopia = TipoCopiaActuacion.ExpedienteACliente;
@@ -193,10 +193,11 @@ namespace Comun.Historial.Auxiliar
                         }
                         else if (opcionesCopia.Traspasar)
                         {
-                            if (!autoguardado && dctoDestino == dctoOrigen && iyearDestino == iyearOrigen)
+                            if (dctoDestino == dctoOrigen && iyearDestino == iyearOrigen)
                             {
                                 string acc = opcionesCopia.Traspasar ? "traspasado" : "copiado";
-                                Comun.Auxiliar.MessageBoxHelper.ShowWarning("No se puede " + acc + " una actuación al mismo cliente/expediente.");
+                                if (!autoguardado)
+                                    Comun.Auxiliar.MessageBoxHelper.ShowWarning("No se puede " + acc + " una actuación al mismo cliente/expediente.");
                                 // A move into the entry's own file is skipped with a warning for
                                 // that row. The loop goes on with the rest.
                                 continue;
