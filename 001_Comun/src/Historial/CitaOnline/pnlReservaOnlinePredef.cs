@@ -90,9 +90,8 @@ namespace Comun.Historial.CitaOnline {
             // si el path de la imagen no es el mismo que el anterior, guardo el nuevo fichero en el historial y actualizo la propiedad rutaImagen
             if (!string.IsNullOrWhiteSpace(pathImagen) && pathImagen != pathAbsolutoAnterior) {
                 
-                // primero elimino el anterior
-                if (!esNueva && gestorDocu.Existe(pathAbsolutoAnterior))                    
-                    gestorDocu.Eliminar(pathAbsolutoAnterior);
+                // guardo la ruta del anterior para eliminarlo cuando el nuevo se haya copiado
+                string pathAnterior = pathAbsolutoAnterior;
 
                 // colocamos el directorio de adjuntos para guardar el fichero
                 string pathGuardar = Path.Combine(gestorDocu.Directorio.Adjuntos, "ReservaPredefinida");
@@ -109,9 +108,14 @@ namespace Comun.Historial.CitaOnline {
                 // value, and the record is still saved below.
                 if (pathrelativo == null)
                     MessageBoxHelper.ShowError("Se ha producido un error al copiar el fichero");
-                else
+                else {
                     // le quito la parte del directorio de histórico para guardarlo en BD
                     datos.rutaImagen = pathrelativo.Replace(gestorDocu.Directorio.Usu, string.Empty);
+
+                    // elimino el anterior si no es el mismo fichero que el nuevo
+                    if (!esNueva && pathAnterior != pathAbsolutoAnterior && gestorDocu.Existe(pathAnterior))
+                        gestorDocu.Eliminar(pathAnterior);
+                }
             }
 
             if (esNueva)
