@@ -18,11 +18,11 @@ namespace Comun.Historial.HistoriaClinica
     {
         #region COMPROBACIÓN POR CAPA
         /// <summary>
-        /// Static caches shared by every instance for the life of the process. They are filled with
-        /// the context of whichever instance first reads them.
+        /// Caches held by each instance. They are filled with the context of this instance the
+        /// first time they are read.
         /// </summary>
-        private static Dictionary<string, pruebasformulario> _DescripcionesAutocompletado = null;
-        private static AutoCompleteStringCollection _TextosBusquedaDescripcion = null;
+        private Dictionary<string, pruebasformulario> _DescripcionesAutocompletado = null;
+        private AutoCompleteStringCollection _TextosBusquedaDescripcion = null;
         private Dictionary<string, pruebasformulario> DescripcionesAutocompletado
         {
             get
@@ -259,6 +259,7 @@ namespace Comun.Historial.HistoriaClinica
         {
             if (string.IsNullOrEmpty(mnTxtRef.Text))
             {
+                _idPruebaPredefinida = null;
                 if (_actuacion != null && _actuacion.codpruebapredef != null)
                     _actuacion.codpruebapredef = null;
             }
@@ -360,9 +361,9 @@ namespace Comun.Historial.HistoriaClinica
         {
             pnlControles.SuspendLayout();
 
-            // Clears the panel only when the new list is shorter, so leftover controls from a
-            // larger form are removed. Otherwise existing controls are kept and only reordered.
-            if (controles.Count < pnlControles.Controls.Count) pnlControles.Controls.Clear();
+            // Clears the panel when it holds any control not in the new list, so leftover controls
+            // from another form are removed. Otherwise existing controls are kept and only reordered.
+            if (pnlControles.Controls.Cast<Control>().Any(c => !controles.Contains(c))) pnlControles.Controls.Clear();
             for (int i = controles.Count - 1; i >= 0; i--)
             {
                 Control control = controles[i];
