@@ -176,9 +176,9 @@ namespace Comun.Historial.HistoriaClinica
                 using (MemoryStream stm = new MemoryStream())
                 {
                     report.ExportToHtml(stm);
-                    // The bytes are decoded with the system's default ANSI code page, which must
-                    // match the encoding the HTML export writes.
-                    CargarNotas(Encoding.Default.GetString(stm.ToArray()));
+                    // The bytes are decoded as UTF-8, which must match the encoding the HTML
+                    // export writes.
+                    CargarNotas(Encoding.UTF8.GetString(stm.ToArray()));
                 }
             }
             else CargarNotas(string.Empty);
