@@ -30,6 +30,7 @@ namespace Comun.Historial.HorarioClases
 			// The rows are rebuilt from scratch on every call, with layout suspended while they
 			// are added.
 			pnlHorasSeleccionadas.SuspendLayout();
+			foreach (var c in pnlHorasSeleccionadas.Controls.Cast<System.Windows.Forms.Control>().ToList()) c.Dispose();
 			pnlHorasSeleccionadas.Controls.Clear();
 			foreach (var usuario in Seleccionadas)
 			{
