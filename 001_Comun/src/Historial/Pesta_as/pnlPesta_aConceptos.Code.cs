@@ -363,8 +363,8 @@ namespace Comun.Historial.Pestañas
                     {
                         entidadactualizar.id = int.Parse(filacuenta["id"].ToString());
                         Modelo.Factorias.Servicios.ServicioOporPredefCuentas.actualizarOporpredefcuentas(this.instancia, this.numEmpresa, entidadactualizar);
-                        var dtOPorActualizados = Modelo.Factorias.Servicios.ServicioOporPredefCuentas.obtenerCuentasOporPredef(this.instancia, this.numEmpresa, this._codOpor);
-                        refrescarGridConceptos(dtOPorActualizados);
+                        this.tablaConceptosOpor = Modelo.Factorias.Servicios.ServicioOporPredefCuentas.obtenerCuentasOporPredef(this.instancia, this.numEmpresa, this._codOpor);
+                        refrescarGridConceptos();
                     }
                 }
             }
