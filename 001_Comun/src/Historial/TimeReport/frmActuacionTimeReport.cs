@@ -1416,6 +1416,7 @@ namespace Comun.Historial.TimeReport
         private void limpiarCampos()
         {
             esNuevaActuacion = true;
+            fsg = new Modelo.Entidades.fasesegexp();
             //Desmarcar el check de realizada
             if (configuracion.bRealizadaPorDefecto)
                 chkRealizada.Checked = true;
