@@ -334,8 +334,9 @@ namespace Comun.Historial.TimeReport
                 if (!Cadenas.strVacio(iyearExp))
                     filtro += " and srefabogado like '" + iyearExp.Replace("'", "''") + "%'";
 
-                if (!Cadenas.strVacio(inumexp))
-                    filtro += " and iyear = " +  inumexp;
+                int iyearNum;
+                if (!Cadenas.strVacio(inumexp) && int.TryParse(inumexp, out iyearNum))
+                    filtro += " and iyear = " + iyearNum;
             }
                
 
@@ -373,7 +374,7 @@ namespace Comun.Historial.TimeReport
                     if (fichaSeleccionada)
                         meterEnSource(sourceDescripcionExp, Convert.ToString(row.Row["snombrecli"]));
                     else
-                        meterEnSource(sourceDescripcionExp,Convert.ToString(row.Row["descripcion"]));
+                        meterEnSource(sourceDescripcionExp, espacios + Convert.ToString(row.Row["descripcion"]) + " - " + Convert.ToString(row.Row["snombrecli"]));
                 }
                 popTxtDescripcionExp.Leave += new EventHandler(popTxtDescripcionExp_Leave);
             }
@@ -437,6 +438,8 @@ namespace Comun.Historial.TimeReport
 
                 actualizandoSource = false;
             }
+            else
+                actualizandoSource = false;
             completadoDescExp = true;
 
             autocompletarRef();
@@ -498,6 +501,7 @@ namespace Comun.Historial.TimeReport
 
         private void popTxtDescripcionExp_TextChanged(object sender, EventArgs e)
         {
+            descripExpSelec = null;
             if (!completadoDescExp)
             {
                 if (popTxtDescripcionExp.Text != null && popTxtDescripcionExp.Text.Length == 1)
@@ -812,7 +816,7 @@ namespace Comun.Historial.TimeReport
                         }
                     }
                 }
-                    // While this is true, the Leave handlers skip refiltering.
+                    // While this is true, the Leave handlers skip refiltering; the next description Leave resets it.
                     actualizandoSource = true;
                 }
 
