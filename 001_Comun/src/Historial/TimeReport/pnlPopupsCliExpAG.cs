@@ -540,7 +540,7 @@ namespace Comun.Historial.TimeReport
                     }
 
                     comprobarExpedienteSeleccionado();
-                    actualizandoSource = true;
+                    actualizandoSource = false;
                     completadoDescExp = true;
                 }
             }
@@ -656,7 +656,7 @@ namespace Comun.Historial.TimeReport
                     }
 
                     comprobarExpedienteSeleccionado();
-                    actualizandoSource = true;
+                    actualizandoSource = false;
                 }
             }
         }
