@@ -38,6 +38,7 @@ namespace Comun.Historial {
 			private DataTable tablaDatos;
       private GestorDisponibilidad gestor;
       private Dictionary<int, bloqueAgenda> listaBloques;  // Para saber los datos del huecoDisponibilidad según la fila que se selecciona
+      private Dictionary<int, bloqueAgenda> bloquesNuevos = new Dictionary<int, bloqueAgenda>();
 
       private bool cargando;
       private bool horaDesdeCambiada;
@@ -191,11 +192,14 @@ namespace Comun.Historial {
             sourceGrid = tablaDatos;
             gridDatos.DataSource = sourceGrid;
             tablaDatos = crearDataTable();
+            listaBloques = bloquesNuevos;
+            bloquesNuevos = new Dictionary<int, bloqueAgenda>();
           }
         } catch (Exception ex) {
           LogManager.RecordError("Error al cargar los datos de disponibilidad: " + ex);
           MessageBoxHelper.ShowError("Se ha producido un error al buscar huecos disponibles");
         } finally {
+          tablaDatos = crearDataTable();
           cargando = false;
         }
 			}
@@ -208,14 +212,14 @@ namespace Comun.Historial {
 
 
       /// <summary>
-      /// Rebuilds listaBloques in step with the rows. Each row's "num" is the block's index in the
-      /// list, so seleccionarBloque can find it after the user sorts or reorders the grid.
+      /// Rebuilds bloquesNuevos in step with the rows. Each row's "num" is the block's index in the
+      /// list, so seleccionarBloque can find it in listaBloques after the user sorts or reorders the grid.
       /// </summary>
       private void CargarGrid(List<bloqueAgenda> huecos) {
-        listaBloques.Clear();
+        bloquesNuevos.Clear();
         for (int i = 0; i < huecos.Count; i++) {
           bloqueAgenda huecoActual = huecos[i];
-          listaBloques.Add(i, huecoActual);
+          bloquesNuevos.Add(i, huecoActual);
 
           DataRow dtRow = tablaDatos.NewRow();
           dtRow["num"]      = Convert.ToString(i);
