@@ -176,7 +176,9 @@ namespace Comun.Historial
                                                                               importe = fila["importe"] != DBNull.Value ? Convert.ToDecimal(fila["importe"]) : 0,
                                                                               ctairpf = fila["ctairpf"].ToString(),
                                                                               ctaiva = fila["ctaiva"].ToString(),
-                                                                              area = fila["area"].ToString()
+                                                                              area = fila["area"].ToString(),
+                                                                              capituloconcepto = fila["capituloconcepto"].ToString(),
+                                                                              subcapitulo = fila["subcapitulo"].ToString()
                                                                           }).ToList();
                         foreach (var item in result)
                         {
