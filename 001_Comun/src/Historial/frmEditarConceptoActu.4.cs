@@ -151,9 +151,9 @@ namespace Comun.Historial
                         if (ctaIVA.Cuenta == null)
                             ctaIVA.Cuenta = Convert.ToString(cmbPorIva.CampoCombo.SelectedValue);
                         concepto_old.asignarIva(instancia, numEmpresa, ctaIVA.Cuenta);
-                        // Worked from the unit price, not from units times price: a unit price of
+                        // Worked from units times unit price: 1 unit at a unit price of
                         // 100 with a 10% discount and 21% VAT gives 100 × 0.90 × 0.21 = 18.90.
-                        concepto_old.totalIva = txtPrecioUnidad.CampoNumeroNoEntero.DecimalValue * (1 - txtDcto.CampoNumero.DecimalValue / 100) * (concepto_old.poriva ?? 0) / 100;
+                        concepto_old.totalIva = txtUnidad.CampoNumero.DecimalValue * txtPrecioUnidad.CampoNumeroNoEntero.DecimalValue * (1 - txtDcto.CampoNumero.DecimalValue / 100) * (concepto_old.poriva ?? 0) / 100;
                         concepto_old.asignarIrpf(instancia, numEmpresa, "");
 
                     }
@@ -471,9 +471,10 @@ namespace Comun.Historial
                 case EVisualizacion.Actuacion:
                 case EVisualizacion.Cuentas:
                 case EVisualizacion.PrevisionCobros:
-                    // Units must hold a nonzero number here, otherwise the conversion or the
-                    // division throws.
-                    decimal punit = Math.Round(txtImporte.CampoNumeroNoEntero.DecimalValue / Convert.ToDecimal(txtUnidad.CampoNumero.Text), 2);
+                    // With zero or empty units the unit price is left at 0 to avoid dividing by
+                    // zero.
+                    decimal unidades = txtUnidad.CampoNumero.DecimalValue;
+                    decimal punit = unidades != 0 ? Math.Round(txtImporte.CampoNumeroNoEntero.DecimalValue / unidades, 2) : 0;
                     // When the sale total was the field edited, the unit price is left as it was.
                     if (txt.Parent != txtImporteVenta)
                         asignarPrecioUnidadSinEvento(punit);
