@@ -29,6 +29,7 @@ namespace Comun.Historial
         private MNComboBox comboTipo => cbTipo.CampoCombo;
         private ServicioHistorial ServicioHistorial => Modelo.Factorias.Servicios.ServicioHistorial;
         private SortedBindingList<CampoCombo> _valores = new SortedBindingList<CampoCombo>();
+        private VisualizacionAgrupadaHisto.TVisualizacionAgrupada _tipoMostrado = VisualizacionAgrupadaHisto.TVisualizacionAgrupada.TipoActuacion;
         private List<IColumnaGrid> _cols = null;
         /// <summary>
         /// One grid row: a deadline type or action type that can get its own history tab, with its
@@ -116,6 +117,7 @@ namespace Comun.Historial
             // Rebuilt from storage on every call, so switching the grouping drops ticks that have
             // not been saved.
             _valores.Clear();
+            _tipoMostrado = sel;
             List<CampoCombo> lista = null;
             var arrayTiposPlazo = Enum.GetValues(typeof(ServicioHistorial.TipoPlazoAct));
             lista = ((from ServicioHistorial.TipoPlazoAct x in arrayTiposPlazo
@@ -198,6 +200,10 @@ namespace Comun.Historial
         private void GuardarDatos()
         {
             var lstSeleccionados = _valores.Where(x => x.Seleccion).ToList();
+            // Rows of the grouping not shown in the grid are kept and written again after the visible ones.
+            var campoMostrado = _tipoMostrado == VisualizacionAgrupadaHisto.TVisualizacionAgrupada.TipoPlazo ? "tipo" : "tipoactu";
+            var lstOtrosTipos = ServicioHistorial.buscarPestanasvisibleshistorialOperador(_instancia, codOpe, _tipobd)
+                .Where(x => !string.IsNullOrEmpty(x.campo) && x.campo != campoMostrado).ToList();
             // The operator's rows for this database type are deleted and rewritten in full.
             ServicioHistorial.eliminarPestanasvisibleshistorialDeOperador(_instancia, codOpe, _tipobd); 
             // Check boxes take the first order numbers and grid rows follow. With two boxes ticked
@@ -215,6 +221,19 @@ namespace Comun.Historial
                     tipobd = _tipobd,
                     iorden = orden,                    
                     campo = item.tipo == VisualizacionAgrupadaHisto.TVisualizacionAgrupada.TipoPlazo? "tipo" : "tipoactu"                   
+                };
+                ServicioHistorial.crearPestanasvisibleshistorial(_instancia, pestana);
+                orden++;
+            }
+            foreach (var otra in lstOtrosTipos)
+            {
+                var pestana = new pestanasvisibleshistorial()
+                {
+                    descripcion = otra.descripcion,
+                    icodope = codOpe,
+                    tipobd = _tipobd,
+                    iorden = orden,
+                    campo = otra.campo
                 };
                 ServicioHistorial.crearPestanasvisibleshistorial(_instancia, pestana);
                 orden++;
