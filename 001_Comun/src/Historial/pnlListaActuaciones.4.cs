@@ -624,6 +624,7 @@ namespace Comun.Historial
             Controles.AuxGrids.DoubleBuffered(getCurrentGrid(), true);
             // The passed table is shown as is, with case number and year set to -1 and a reload
             // always forced.
+            idAct = idActSeleccionada;
             auxCargarDatos(contexto, -1, -1, true, false, true, datos, false, vistaDisponibilidad);
         }
     }
