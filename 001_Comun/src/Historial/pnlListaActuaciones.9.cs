@@ -610,9 +610,10 @@ namespace Comun.Historial
         private void CargarNotasHistoriaClinica(int? idAct = null)
         {
             bool estaFirmadoPorTodos = false;
-            // At least one grid row must be selected, because SelectedRows[0] is read. The
+            // With no grid row selected no row is passed, so only idAct can pick one. The
             // signed-by-all flag is always passed as false here.
-            txtHisClinicaNotas.HtmlText = Modelo.Factorias.Servicios.ServicioOportunidades.CargarNotasHistorialClinico(instancia, contexto, actuaciones, inumexp, estaFirmadoPorTodos, ((DataRowView)getCurrentGrid().SelectedRows[0].DataBoundItem).Row, idAct);
+            var filasSeleccionadas = getCurrentGrid().SelectedRows;
+            txtHisClinicaNotas.HtmlText = Modelo.Factorias.Servicios.ServicioOportunidades.CargarNotasHistorialClinico(instancia, contexto, actuaciones, inumexp, estaFirmadoPorTodos, filasSeleccionadas.Count > 0 ? ((DataRowView)filasSeleccionadas[0].DataBoundItem).Row : null, idAct);
         }
 
         private void CargarControlesNotasHistorial()
