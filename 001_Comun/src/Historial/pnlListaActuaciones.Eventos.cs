@@ -180,8 +180,8 @@ namespace Comun.Historial
             DataGridViewSelectedRowCollection claSel = getCurrentGrid().SelectedRows;
             foreach (DataGridViewRow fila in claSel)
                 {
-                int linea = getLineaSeleccionada();
-                DateTime dfechaactSel = getDfechaactSeleccionada();
+                int linea = getLineaSeleccionada(fila.Index);
+                DateTime dfechaactSel = getDfechaactSeleccionada(fila.Index);
 
                 IActuacion actuacion = null;
                 if (EsCliente)
@@ -265,7 +265,6 @@ namespace Comun.Historial
 
         private void MostrarOcultarBotones(bool visible)
         {
-            visible = false;
             pnlScroll.Visible = visible;
             pnlBotonesGridImagen.Visible = visible;
 
