@@ -43,7 +43,7 @@ namespace Comun.HistorialCampos
 
         private void GuardarConfigAdjuntos()
         {
-            if (chkActuaciCrearAdjunto.Checked && !_codActuaciCrearAdjunto.HasValue)
+            if (chkActuaciCrearAdjunto.Checked && _codActuaciCrearAdjunto.HasValue)
                 ActuaciAutomaticaAux.GuardarCodActuaci(Instancia, NumEmpresa, "CodActuaciCrearAdjunto", _codActuaciCrearAdjunto);
             else if (!chkActuaciCrearAdjunto.Checked && _codActuaciCrearAdjunto.HasValue)
             {
@@ -63,7 +63,7 @@ namespace Comun.HistorialCampos
         private void CargarConfigCuentas()
         {
             _codActuaciCrearProvisionRecibida = ActuaciAutomaticaAux.ObtenerCodActuaci(Instancia, NumEmpresa, "CodActuaciCrearAdjunto");
-            _codActuaciCrearProvisionSolicitada = ActuaciAutomaticaAux.ObtenerCodActuaci(Instancia, NumEmpresa, "CodActuaciCrearAdjunto");
+            _codActuaciCrearProvisionSolicitada = ActuaciAutomaticaAux.ObtenerCodActuaci(Instancia, NumEmpresa, "CodActuaciImportarAdjunto");
 
             chkPrevisionRecibidaRealizada.Checked = Configuracion.bCrearActuaciProvisionRecibidaRealizada;
             chkPrevisionSolicitadaRealizada.Checked = Configuracion.bCrearActuaciProvisionSolicitadaRealizada;
@@ -90,7 +90,7 @@ namespace Comun.HistorialCampos
 
         private void GuardarConfigCuentas()
         {
-            if (chkActuaciPrevisionRecibida.Checked && !_codActuaciCrearProvisionRecibida.HasValue)
+            if (chkActuaciPrevisionRecibida.Checked && _codActuaciCrearProvisionRecibida.HasValue)
                 ActuaciAutomaticaAux.GuardarCodActuaci(Instancia, NumEmpresa, "CodActuaciCrearAdjunto", _codActuaciCrearProvisionRecibida);
             else if (!chkActuaciPrevisionRecibida.Checked && _codActuaciCrearProvisionRecibida.HasValue)
             {
@@ -102,7 +102,7 @@ namespace Comun.HistorialCampos
             ServicioComun.actualizarConfigVisualizacion(Instancia, NumEmpresa, Configuracion.bCrearActuaciProvisionRecibidaRealizada, nameof(Configuracion.bCrearActuaciProvisionRecibidaRealizada));
 
 
-            if (chkActuaciPrevisionSolicitada.Checked && !_codActuaciCrearProvisionSolicitada.HasValue)
+            if (chkActuaciPrevisionSolicitada.Checked && _codActuaciCrearProvisionSolicitada.HasValue)
                 ActuaciAutomaticaAux.GuardarCodActuaci(Instancia, NumEmpresa, "CodActuaciImportarAdjunto", _codActuaciCrearProvisionSolicitada);
             else if (!chkActuaciPrevisionSolicitada.Checked && _codActuaciCrearProvisionSolicitada.HasValue)
             {
