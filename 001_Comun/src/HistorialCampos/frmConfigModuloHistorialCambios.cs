@@ -416,14 +416,13 @@ namespace Comun.HistorialCampos
         }
 
         /// <summary>
-        /// Each slot is compared with the code read at load time, and only a change triggers work.
-        /// Checked with a code already set, or unchecked with none, writes nothing.
+        /// Each slot's code is the one loaded or picked in the form. Checked with a code stores it;
+        /// unchecked with a code removes it; with no code nothing is written.
         /// </summary>
         private void GuardarConfigPrevias()
         {
-            // This branch runs only when the slot was enabled in the form and no code existed at
-            // load time.
-            if (chkCrearActuaciEntradaPrevias.Checked && _codActuaciEntrada_Previas == null)
+            // This branch runs when the slot is enabled in the form and holds a code.
+            if (chkCrearActuaciEntradaPrevias.Checked && _codActuaciEntrada_Previas != null)
                 ActuaciAutomaticaAux.GuardarCodActuaciPrevias(Instancia, NumEmpresa, true, null, _codActuaciEntrada_Previas);
             else if (!chkCrearActuaciEntradaPrevias.Checked && _codActuaciEntrada_Previas != null)
             {
@@ -434,7 +433,7 @@ namespace Comun.HistorialCampos
                     ServicioConfigValores.eliminarConfigValores(Instancia, NumEmpresa, ActEntrPrev.id);
             }
 
-            if (chkCrearActuaciEntradaPrevias1.Checked && _codActuaciEntrada_Previas1 == null)
+            if (chkCrearActuaciEntradaPrevias1.Checked && _codActuaciEntrada_Previas1 != null)
                 ActuaciAutomaticaAux.GuardarCodActuaciPrevias(Instancia, NumEmpresa, true, 1, _codActuaciEntrada_Previas1);
             else if (!chkCrearActuaciEntradaPrevias1.Checked && _codActuaciEntrada_Previas1 != null)
             {
@@ -445,7 +444,7 @@ namespace Comun.HistorialCampos
                     ServicioConfigValores.eliminarConfigValores(Instancia, NumEmpresa, ActEntrPrev1.id);
             }
 
-            if (chkCrearActuaciEntradaPrevias2.Checked && _codActuaciEntrada_Previas2 == null)
+            if (chkCrearActuaciEntradaPrevias2.Checked && _codActuaciEntrada_Previas2 != null)
                 ActuaciAutomaticaAux.GuardarCodActuaciPrevias(Instancia, NumEmpresa, true, 2, _codActuaciEntrada_Previas2);
             else if (!chkCrearActuaciEntradaPrevias2.Checked && _codActuaciEntrada_Previas2 != null)
             {
@@ -454,7 +453,7 @@ namespace Comun.HistorialCampos
                     ServicioConfigValores.eliminarConfigValores(Instancia, NumEmpresa, ActEntrPrev2.id);
             }
 
-            if (chkCrearActuaciEntradaPrevias3.Checked && _codActuaciEntrada_Previas3 == null)
+            if (chkCrearActuaciEntradaPrevias3.Checked && _codActuaciEntrada_Previas3 != null)
                 ActuaciAutomaticaAux.GuardarCodActuaciPrevias(Instancia, NumEmpresa, true, 3, _codActuaciEntrada_Previas3);
             else if (!chkCrearActuaciEntradaPrevias3.Checked && _codActuaciEntrada_Previas3 != null)
             {
@@ -478,7 +477,7 @@ namespace Comun.HistorialCampos
 
             // Same transition rules as the entry slots, with false selecting the exit activities
             // and the "CodActuaciSalida_Previas" keys.
-            if (chkCrearActuaciSalidaPrevias.Checked && _codActuaciSalida_Previas == null)
+            if (chkCrearActuaciSalidaPrevias.Checked && _codActuaciSalida_Previas != null)
                 ActuaciAutomaticaAux.GuardarCodActuaciPrevias(Instancia, NumEmpresa, false, null, _codActuaciSalida_Previas);
             else if (!chkCrearActuaciSalidaPrevias.Checked && _codActuaciSalida_Previas != null)
             {
@@ -487,7 +486,7 @@ namespace Comun.HistorialCampos
                     ServicioConfigValores.eliminarConfigValores(Instancia, NumEmpresa, ActEntrPrev.id);
             }
 
-            if (chkCrearActuaciSalidaPrevias1.Checked && _codActuaciSalida_Previas1 == null)
+            if (chkCrearActuaciSalidaPrevias1.Checked && _codActuaciSalida_Previas1 != null)
                 ActuaciAutomaticaAux.GuardarCodActuaciPrevias(Instancia, NumEmpresa, false, 1, _codActuaciSalida_Previas1);
             else if (!chkCrearActuaciSalidaPrevias1.Checked && _codActuaciSalida_Previas1 != null)
             {
@@ -496,7 +495,7 @@ namespace Comun.HistorialCampos
                     ServicioConfigValores.eliminarConfigValores(Instancia, NumEmpresa, ActEntrPrev1.id);
             }
 
-            if (chkCrearActuaciSalidaPrevias2.Checked && _codActuaciSalida_Previas2 == null)
+            if (chkCrearActuaciSalidaPrevias2.Checked && _codActuaciSalida_Previas2 != null)
                 ActuaciAutomaticaAux.GuardarCodActuaciPrevias(Instancia, NumEmpresa, false, 2, _codActuaciSalida_Previas2);
             else if (!chkCrearActuaciSalidaPrevias2.Checked && _codActuaciSalida_Previas2 != null)
             {
@@ -505,7 +504,7 @@ namespace Comun.HistorialCampos
                     ServicioConfigValores.eliminarConfigValores(Instancia, NumEmpresa, ActEntrPrev2.id);
             }
 
-            if (chkCrearActuaciSalidaPrevias3.Checked && _codActuaciSalida_Previas3 == null)
+            if (chkCrearActuaciSalidaPrevias3.Checked && _codActuaciSalida_Previas3 != null)
                 ActuaciAutomaticaAux.GuardarCodActuaciPrevias(Instancia, NumEmpresa, false, 3, _codActuaciSalida_Previas3);
             else if (!chkCrearActuaciSalidaPrevias3.Checked && _codActuaciSalida_Previas3 != null)
             {
