@@ -323,6 +323,12 @@ namespace Comun.Informes_Automaticos
                 // setting None keeps it open.
                 this.DialogResult = DialogResult.None;
             }
+            else if (dtDesde.DateTime > dtHasta.DateTime)
+            {
+                MessageBox.Show("La fecha de inicio no puede ser posterior a la fecha de fin.",
+                    "Atención",MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                this.DialogResult = DialogResult.None;
+            }
         }
 
         protected override void Dispose(bool disposing)
