@@ -352,7 +352,7 @@ namespace Comun.Juridico
                     mostrarPestaña(pgPartidosJudiciales, false);
                     mostrarPestaña(pgContactos, false);
                     mostrarPestaña(pgTerceros, false);
-                    mostrarPestaña(pgContrarios, false);
+                    mostrarPestaña(pgContrarios, true);
                     this.btnCorreo.Visible = false;
                     ocultaDespacho();
                     ocultaColegiado();
