@@ -211,6 +211,7 @@ namespace Comun.Juridico
                     // input is used as is; otherwise the 4-character country and check prefix is
                     // dropped, which needs at least 24 characters. Example: 24 in, characters 5 to
                     // 24 kept.
+                    if (cuentaBanco.Length != 20 && cuentaBanco.Length < 24) return cuentaBanco;
                     return Modelo.Conversores.Contabilidad.calcularIban(cuentaBanco.Length == 20 ? cuentaBanco : cuentaBanco.Substring(4, 20));
                 }
                 // When a wrong IBAN is declined, a second question about the account itself gets
