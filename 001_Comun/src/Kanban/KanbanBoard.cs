@@ -555,6 +555,8 @@ namespace Comun.Kanban
                     {
                         while (duracionTarea > 0)
                         {
+                            if (TiempoDisponibleDias[icodsubusu].All(t => t.TiempoRestante <= 0))
+                                break;
                             fechaCalculo = fechaCalculo.AddDays(1);
                             TiempoDisponible tiempo = TiempoDisponibleDias[icodsubusu].FirstOrDefault(t => t.Dia == (int)fechaCalculo.DayOfWeek);
                             duracionTarea = EstablecerTiempoPendiente(tiempo, duracionTarea);
@@ -754,6 +756,7 @@ namespace Comun.Kanban
             DataRow row = kanbanView.GetDataRow(e.RowHandle);
             object previousValue = e.PrevGroupColumnValue;
             object newValue = e.GroupColumnValue;
+            int? icodusuPrevio = row.Field<int?>("icodusu");
 
             // The target's placeholder is removed before reading the previous row, so it cannot be
             // taken as the card dropped under.
@@ -772,7 +775,7 @@ namespace Comun.Kanban
 
             // Refills the source column if the drop left it empty, so it stays on the board as a
             // drop target.
-            AñadirFilaVacia(previousValue, row.Field<int?>("icodusu"));
+            AñadirFilaVacia(previousValue, icodusuPrevio);
 
             // AcceptChanges drops removed rows from the table and marks all rows unchanged.
             // HayCambios is what tells the caller there is something to save.
