@@ -115,9 +115,9 @@ namespace Comun.Kanban
         void CargarDatos()
         {
             ObtenerDatosKanban();
-            // CopyToDataTable throws on an empty sequence, so with no rows the table itself is
-            // passed on.
-            if (_datos.Rows.Count > 0)
+            // CopyToDataTable throws on an empty sequence, so when the filtered view has no rows
+            // its empty table is passed on.
+            if (_datos.DefaultView.Count > 0)
             {
                 // Rows with no user (null or 0 icodusu) share one fixed sort key so they stay
                 // together; ties within a group fall back to ordenprioridad, with null treated as
@@ -135,7 +135,7 @@ namespace Comun.Kanban
                         .CopyToDataTable();
             }
             else
-                _datosKanban = _datos;
+                _datosKanban = _datos.DefaultView.ToTable();
             // The board gets the date part of the end date together with the stored deviation
             // percentage.
             kanbanBoard.Inicializar(_datosKanban, dtpHasta.CampoFecha.DateTime.Date, AppContext.AppContext.DesviacionKanban.valor.Value);
@@ -372,6 +372,7 @@ namespace Comun.Kanban
 
         private void btnRefrescar_Click(object sender, EventArgs e)
         {
+            GuardarDatos();
             CargarDatos();
         }
 
