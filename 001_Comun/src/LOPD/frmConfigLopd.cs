@@ -79,7 +79,7 @@ namespace Comun.LOPD
             // Only visible rows change, so mark and unmark all act on the current filter.
             foreach (DataGridViewRow fila in gridTablas.Rows)
             {
-                if (fila.Visible)                
+                if (fila.Visible && Convert.ToBoolean(fila.Cells["esAuditada"].Value) != estado)
                     fila.Cells["esAuditada"].Value = estado;                
             }
         }
@@ -110,7 +110,7 @@ namespace Comun.LOPD
         {
             foreach (DataGridViewRow fila in gridCampos.Rows)
             {
-                if (fila.Visible)
+                if (fila.Visible && Convert.ToBoolean(fila.Cells["esAuditado"].Value) != estado)
                     fila.Cells["esAuditado"].Value = estado;                
             }
         }
