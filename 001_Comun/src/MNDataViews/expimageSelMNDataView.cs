@@ -76,13 +76,14 @@ namespace Comun.MNDataViews
         private string getUsuarioActuacion(object objExpimage)
         {
             expimage adjunto = (expimage)objExpimage;
-            // This cast is to plain int, unlike the other lookups, so a null subusu throws instead
-            // of giving a blank cell.
-            int codigousuario = (int)ServicioHistorial.buscarActuacionExpedienteCampo(instancia, numEmpresa,
+            // This cast is to int?, like the other lookups, so a null subusu gives a blank cell.
+            int? codigousuario = (int?)ServicioHistorial.buscarActuacionExpedienteCampo(instancia, numEmpresa,
                                                         adjunto.inumexp, adjunto.iyear, ((IAdjuntoActuacion)adjunto).dfechaactuacion,
                                                         ((IAdjuntoActuacion)adjunto).lineaactu, "subusu");
 
-            return ServicioUsuarios.obtenerNombreUsuario(instancia, numEmpresa, codigousuario, true);
+            if (codigousuario == null)
+                return "";
+            return ServicioUsuarios.obtenerNombreUsuario(instancia, numEmpresa, codigousuario.Value, true);
         }
         /// <summary>
         /// Same two-step lookup as the document type, reading Referencia instead of campo2.
