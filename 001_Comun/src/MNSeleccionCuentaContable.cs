@@ -151,7 +151,8 @@ namespace Comun
             if (!String.IsNullOrWhiteSpace(txtNumero.Text) && txtNumero.Text.All(Char.IsDigit))
             {
                 // Realiza la consulta en un hilo independiente.
-                Task<cuentas> tarea = Task.Factory.StartNew(() => _cuenta = ServicioContabilidad.ObtenerCuentaContable(_instancia, _numEmpresa, txtNumero.Text, _ejercicio));
+                string numero = txtNumero.Text;
+                Task<cuentas> tarea = Task.Factory.StartNew(() => _cuenta = ServicioContabilidad.ObtenerCuentaContable(_instancia, _numEmpresa, numero, _ejercicio));
                 // Waits for the lookup so that _cuenta is set before the description is assigned
                 // below.
                 tarea.Wait();
