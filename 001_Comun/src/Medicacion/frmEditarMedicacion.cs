@@ -593,7 +593,11 @@ namespace Comun.Medicacion
             // ignored.
             if (!(((ContextMenu)((MenuItem)sender).Parent).SourceControl is MNComboBox)) return;
             MNComboBox cb = (MNComboBox)((ContextMenu)((MenuItem)sender).Parent).SourceControl;
-            editarValoresCombo(cb.Name);
+            // Free-field combos are named "mnCampoLibreN"; their lists are chosen by that number.
+            if (cb.Name.StartsWith("mnCampoLibre"))
+                editarValoresCombo("CampoLibre", Convert.ToInt32(cb.Name.Substring(12)));
+            else
+                editarValoresCombo(cb.Name);
         }
 
         /// <summary>
