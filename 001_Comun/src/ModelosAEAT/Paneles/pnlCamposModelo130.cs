@@ -309,7 +309,7 @@ namespace Comun.ModelosAEAT.Paneles
             lineas.Add(new Linea(lCampo, "A deducir: Minoración por aplicación de la deducción a que se refiere el artículo 80 bis de la Ley del Impuesto", 13));
             lineas.Add(new Linea(lCalculado, "Diferencia (12 - 13 ). Si se obtiene una cantidad negativa, consígnela con signo (-)", 14));
             lineas.Add(new Linea(lCampo, "A deducir (si la diferencia anterior es positiva y con el máximo de su importe):" + Environment.NewLine + "Resultados  negativos de trimestres anteriores", 15));
-            lineas.Add(new Linea(lCalculado, "Por destinar cantidades al pago de préstamos para la adquisición o rehabilitación de la vivienda habitual:" + Environment.NewLine + "El 2 por 100 de(03)(máximo: 660, 14 euros por trimestre) o el 2 por 100 de(08)(máximo: 660, 14 euros anuales)", 16));
+            lineas.Add(new Linea(lCampo, "Por destinar cantidades al pago de préstamos para la adquisición o rehabilitación de la vivienda habitual:" + Environment.NewLine + "El 2 por 100 de(03)(máximo: 660, 14 euros por trimestre) o el 2 por 100 de(08)(máximo: 660, 14 euros anuales)", 16));
             lineas.Add(new Linea(lCalculado, "Total (14 - 15 - 16). Si se obtiene una cantidad negativa, consignela con signo menos (-)", 17));
             lineas.Add(new Linea(lCampo, "A deducir (exclusivamente en caso de declaración complementaria):" + Environment.NewLine + "Resultado a ingresar de las anteriores declaraciones presentadas por el mismo concepto, ejercicio y período", 18));
             lineas.Add(new Linea(lCalculado, "Resultado de la declaración (17 - 18)", 19));
