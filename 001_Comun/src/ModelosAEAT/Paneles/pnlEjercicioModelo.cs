@@ -140,7 +140,7 @@ namespace Comun.ModelosAEAT.Paneles {
         }
 
         private void mnPresentado_SelectedIndexChanged(object sender, EventArgs e) {
-            if(mnPresentado.CampoCombo.SelectedIndex == 1)
+            if(mnPresentado.CampoCombo.SelectedIndex == 0)
                 mnFechaPresen.Valor = null;
             mnFechaPresen.SoloLectura = mnPresentado.CampoCombo.SelectedIndex == 0;
         }
