@@ -43,7 +43,8 @@ namespace Comun.ModelosAEAT.Paneles
 
         public void BloquearDesbloquearControles(bool bloquear)
         {            
-            mnFecha.SoloLectura = mnPresentado.SoloLectura = txtImporte.Enabled = bloquear;
+            mnFecha.SoloLectura = mnPresentado.SoloLectura = bloquear;
+            txtImporte.Enabled = !bloquear;
             // When unlocking, the date stays read-only unless "Presentado" is "Sí".
             if (!bloquear) mnFecha.SoloLectura = mnPresentado.CampoCombo.SelectedIndex == 0;
         }
