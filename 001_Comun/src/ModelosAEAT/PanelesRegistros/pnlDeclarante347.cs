@@ -101,10 +101,10 @@ namespace Comun.ModelosAEAT.PanelesRegistros
             r.importeinmt2 = txtImporteInmT2.DecimalValue;
             r.importeinmt3 = txtImporteInmT3.DecimalValue;
             r.importeinmt4 = txtImporteInmT4.DecimalValue;
-            r.nifdeclarado = mnNifDeclarado.Valor.ToString();
-            r.razonsocial = mnNombre.Valor.ToString();
-            r.codprovincia = mnProvincia.Valor.ToString();
-            r.claveop = mnClave.Valor.ToString();
+            r.nifdeclarado = mnNifDeclarado.Valor?.ToString();
+            r.razonsocial = mnNombre.Valor?.ToString();
+            r.codprovincia = mnProvincia.Valor?.ToString();
+            r.claveop = mnClave.Valor?.ToString();
             return r;
         }
         #endregion
