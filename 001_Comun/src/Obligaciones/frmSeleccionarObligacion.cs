@@ -23,8 +23,11 @@ namespace Comun.Obligaciones {
         {
             get
             {
-                // Requires a selected tab whose first control is the panel built in cargarDatos.
-                return (pnlObligacionesPredefinidas)tabGrupos.SelectedTabPage.Controls[0];
+                // Returns the panel built in cargarDatos for the selected tab, or null if there is none.
+                DevExpress.XtraTab.XtraTabPage pagina = tabGrupos.SelectedTabPage;
+                if (pagina == null || pagina.Controls.Count == 0)
+                    return null;
+                return pagina.Controls[0] as pnlObligacionesPredefinidas;
             }
         }
         /// <summary>
@@ -111,6 +114,9 @@ namespace Comun.Obligaciones {
         }
         private void generarObligaciones()
         {
+            if (grupoSeleccionado == null)
+                return;
+
             int idObligacion = grupoSeleccionado.obtenerCodigoObligacionSeleccionada();
 
             // -1 means nothing is selected; DialogResult is left unset, and the caller still
