@@ -627,7 +627,7 @@ namespace Comun.Obligaciones
             frmRepetirObligacion frmRepetir = new frmRepetirObligacion(instancia, numEmpresa, ((DataTable)this.grid.DataSource).DefaultView);
             if (frmRepetir.ShowDialog() == DialogResult.OK)
             {
-                this.CargarTabla(this.RecargarSiempre);
+                this.CargarTabla(true);
             }
         }
     }
