@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Globalization;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Winterdom.IO.FileMap;
@@ -69,7 +70,7 @@ namespace Comun.Odontograma.Auxiliar
                 // Size handed to EscribirDatos along with the data; it is well above the 20 bytes
                 // Documento takes.
                 int tamano = 300;
-                var documento = new Documento() { icodcli = icodcli.Value, linea = linea.Value, fecha = Convert.ToString(fecha.Value).ToCharArray() };
+                var documento = new Documento() { icodcli = icodcli.Value, linea = linea.Value, fecha = fecha.Value.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture).ToCharArray() };
 
                 // The data is written before the message is sent, so it is already there when the
                 // receiver reacts.
