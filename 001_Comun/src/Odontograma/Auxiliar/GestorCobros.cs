@@ -90,13 +90,15 @@ namespace Comun.Odontograma.Auxiliar
                         AppContext.AppContext.instancia, AppContext.AppContext.numEmpresa, paciente.icodcli, AppContext.AppContext.Codusu);
                     frmCobro.Text = "Cobrar Tratamientos a Aseguradora";
                     frmCobro.ocultarConceptoCobro();
+                    if (frmCobro.ShowDialog() != DialogResult.OK) return TiposResultado.cancel;
                     clientes mutual = recuperarMutua(paciente.icodcli);
                     // Returning here skips the success message.
                     if (mutual == null) return TiposResultado.cancel;
                     // A positive amount on the form replaces the given price. Zero or less keeps
                     // the price.
                     if (frmCobro.importeVisible > 0) precio = frmCobro.importeVisible;
-                    realizarCobroMutua(frmCobro.FormaCobro, frmCobro.fechaCobro, precio, dont, mutual, paciente);
+                    if (realizarCobroMutua(frmCobro.FormaCobro, frmCobro.fechaCobro, precio, dont, mutual, paciente) != 0)
+                        resultado = TiposResultado.error;
                     break;
                 case ("Parcial"): //Conciliado NO total
                     // Partial reconciliation passes the price both as the amount and as the last
@@ -299,6 +301,7 @@ namespace Comun.Odontograma.Auxiliar
             linprev.ctaiva = ctaiva;
             linprev.ctairpf = ctaRetencion;
             linprev.porrecargo = porRec;
+            linprev.porirpf = porIrpf;
             linprev.poriva = porIva;
             linprev.inumexp = idPacienteOdontograma;
             linprev.pordctolinea = descuento;
