@@ -33,10 +33,10 @@ namespace Comun.Odontograma
 			// 9:15:00 on that day.
 			DateTime horaInicio = new DateTime(odont.fechaAlta.Year, odont.fechaAlta.Month, odont.fechaAlta.Day, odont.horaInicio.Value.Hour, odont.horaInicio.Value.Minute, 0);
 			DateTime horaFinal = new DateTime(odont.fechaAlta.Year, odont.fechaAlta.Month, odont.fechaAlta.Day, odont.horaFinal.Value.Hour, odont.horaFinal.Value.Minute, 0);
-			// When editing, if the new start or end falls inside the slot saved for this entry,
+			// When editing, if the new start and end both fall inside the slot saved for this entry,
 			// the calendar query is skipped. This stops the entry from clashing with its own saved
 			// event. Only the two endpoints are tested against the saved range.
-			if (!crear && inicioSalvado != null && finalSalvado != null && ((horaInicio >= inicioSalvado && horaInicio <= finalSalvado) || (horaFinal >= inicioSalvado && horaFinal <= finalSalvado)))
+			if (!crear && inicioSalvado != null && finalSalvado != null && (horaInicio >= inicioSalvado && horaInicio <= finalSalvado && horaFinal >= inicioSalvado && horaFinal <= finalSalvado))
 			{
 				return true;
 			}
