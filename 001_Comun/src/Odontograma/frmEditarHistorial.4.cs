@@ -263,6 +263,7 @@ namespace Comun.Odontograma
         private void dgvConceptos_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
             editarConcepto();
+            actualizarImporte();
         }
 
         #endregion Gestion Conceptos
