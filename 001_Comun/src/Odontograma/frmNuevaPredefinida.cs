@@ -333,7 +333,7 @@ namespace Comun.Odontograma
             }
 
             if (isNew)
-                tarifas = ServicioOdontogramas.obtenerTarifaPredefinida(instancia, numEmpresa, id);
+                tarifas.Add(tar);
         }
 
         #endregion
