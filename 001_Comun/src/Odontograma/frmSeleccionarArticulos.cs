@@ -116,10 +116,9 @@ namespace Comun.Odontograma
             // The group is passed as the selected tab's position, not its name. The tabs must be
             // built in the service's list order before this runs.
             datos = ServicioArticulos.obtenerArticulos(instancia, numEmpresa, tabCategorias.SelectedTabPageIndex);
-            // Each load returns a new DataTable, so the type filter has to be set again on its
-            // view.
-            if (!string.IsNullOrEmpty(filtroTipo) && datos != null)
-                datos.DefaultView.RowFilter = filtroTipo;
+            // Each load returns a new DataTable, so the type and search filters have to be set
+            // again on its view.
+            FiltrarDatos();
             dgvArticulos.DataSource = datos;
         }
 
