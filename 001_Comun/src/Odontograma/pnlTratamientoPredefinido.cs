@@ -162,7 +162,8 @@ namespace Comun.Odontograma
                     // Manual lists "<Definición Visual>" at index 0, so a face value sits one
                     // index higher (face 2 → index 3). Values of 1000 or more select that first
                     // entry instead.
-                    if (val < 1000) mnZona.CampoCombo.SelectedIndex = val + (TipoZona == TipoZonaTratamiento.Manual ? 1 : 0);
+                    if (mnZona.CampoCombo.Items.Count == 0) mnZona.CampoCombo.SelectedIndex = -1;
+                    else if (val < 1000) mnZona.CampoCombo.SelectedIndex = val + (TipoZona == TipoZonaTratamiento.Manual ? 1 : 0);
                     else mnZona.CampoCombo.SelectedIndex = 0;
                     mnZona.CampoCombo.SelectedIndexChanged += mnZona_SelectedIndexChanged;
                     _zonaSeleccionada = val;
