@@ -28,6 +28,12 @@ namespace Comun
         /// </summary>
         private static Modelo.Contexto.ContextoUsu contexto;
 
+        // While several mails are associated in one go, the action created for the first one is
+        // reused for the rest.
+        private static bool asociandoLote;
+        private static int lineaLote = -1;
+        private static DateTime fechaLote;
+
         public static int numEmpresa
         {
             get
@@ -113,6 +119,8 @@ namespace Comun
                     {
                         if (frmSeleccion.inumexpSeleccionado > 0 || frmSeleccion.icodcliSeleccionado > 0)
                         {
+                            asociandoLote = true;
+                            lineaLote = -1;
                             foreach (string rutaFichero in listaRutasFicheros)
                             {
                                 // The record is written before the file is moved. If File.Move
@@ -121,6 +129,7 @@ namespace Comun
                                 string rutaDestino = CrearDocumentoAdjunto(Path.GetFileName(rutaFichero), numEmpresa, frmSeleccion);
                                 File.Move(rutaFichero, rutaDestino);
                             }
+                            asociandoLote = false;
                             // Shown once, only after every file has been moved.
                             MessageBox.Show("Correo Asociado Correctamente.", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         }
@@ -128,6 +137,7 @@ namespace Comun
                 }
                 catch (Exception ex)
                 {
+                    asociandoLote = false;
                     Modelo.Logs.LogManager.RecordMessage(ex.ToString(), Modelo.Logs.LogManager.MessageType.Error);
                     // The details of the original exception go only to the log. The caller gets
                     // this generic message.
@@ -391,6 +401,11 @@ namespace Comun
                                     dfechaAct = frmSeleccion.actuacionCreada.dfechaact;
                                     linea = frmSeleccion.actuacionCreada.linea;
                                 }
+                                else if (asociandoLote && lineaLote != -1)
+                                {
+                                    dfechaAct = fechaLote;
+                                    linea = lineaLote;
+                                }
                                 else
                                 {
                                     segexp datosActuacion = new segexp();
@@ -414,6 +429,8 @@ namespace Comun
                                     datosActuacion.subusu = frmSeleccion.subusuSeleccionado;
                                     datosActuacion.tipoactu = "Actuación";
                                     linea = ServicioHistorial.crearActuacionExpediente(null, numEmpresa, datosActuacion);
+                                    lineaLote = linea;
+                                    fechaLote = dfechaAct;
                                 }
                             }
 
@@ -462,6 +479,11 @@ namespace Comun
                                     dfechaAct = frmSeleccion.actuacionCreada.dfechaact;
                                     linea = frmSeleccion.actuacionCreada.linea;
                                 }
+                                else if (asociandoLote && lineaLote != -1)
+                                {
+                                    dfechaAct = fechaLote;
+                                    linea = lineaLote;
+                                }
                                 else
                                 {
                                     segcli datosActuacion = new segcli();
@@ -484,6 +506,8 @@ namespace Comun
                                     datosActuacion.subusu = frmSeleccion.subusuSeleccionado;
                                     datosActuacion.tipoactu = "Actuación";
                                     linea = ServicioHistorial.crearActuacionCliente(null, numEmpresa, datosActuacion);
+                                    lineaLote = linea;
+                                    fechaLote = dfechaAct;
                                 }
                             }
                             cliimage datos = new cliimage();
