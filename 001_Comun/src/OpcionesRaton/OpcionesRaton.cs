@@ -339,7 +339,7 @@ namespace Comun.OpcionesRaton
             ContextMenuStrip menuAuxFavoritos = new ContextMenuStrip();
             // Removes the favourites added by an earlier call, including the separator, whose name
             // also carries the suffix, so entries do not pile up.
-            var menusExistentes = menuDestino.Items.Cast<ToolStripItem>().Where(i => i.Name.Contains(SUFIJO_MENU_FAVORITO)).ToList();
+            var menusExistentes = menuDestino.Items.Cast<ToolStripItem>().Where(i => i.Name == MENU_CONFIG_FAVORITOS_NAME || i.Name.Contains(SUFIJO_MENU_FAVORITO)).ToList();
             foreach (var menu in menusExistentes)
                 menuDestino.Items.RemoveByKey(menu.Name);
 
