@@ -53,7 +53,7 @@ namespace Comun.OpcionesRaton
         {
             // SelectedItem is null when a double-click lands on an empty list, since DoubleClick
             // is wired to this handler too.
-            if (this.lbxDisponibles.SelectedItem != null)
+            if (this.lbxDisponibles.SelectedItem != null && this.lbxSeleccionadas.Items.Count < MAX_OPCIONES_SELECCIONADAS)
             {
                 OpcionRaton opcion = (OpcionRaton)this.lbxDisponibles.SelectedItem;
                 this.lbxDisponibles.Items.Remove(opcion);
