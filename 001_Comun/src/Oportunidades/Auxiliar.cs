@@ -159,7 +159,7 @@ namespace Comun.Oportunidades
             if (row == null)
                 return;
 
-            int? idActuPredef = row.Field<int>("valor");
+            int? idActuPredef = row.Field<int?>("valor");
             if (idActuPredef == null)
                 return;
 
