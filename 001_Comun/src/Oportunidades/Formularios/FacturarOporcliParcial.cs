@@ -304,7 +304,7 @@ namespace Comun.Oportunidades.Formularios
 				tabla = ServicioOportunidades.obtenerDatosTareasSinFacturar(instancia, numEmpresa, dcto, iyear);
 			else
 				tabla = ServicioOportunidades.obtenerConceptosOportunidadesSinFacturar(instancia, numEmpresa, icodopor);
-			tabla.Columns.Add(new DataColumn(COLUMNA_EDITABLE, typeof(int)));
+			tabla.Columns.Add(new DataColumn(COLUMNA_EDITABLE, esTarea && esUnidades ? typeof(decimal) : typeof(int)));
 			foreach (DataRow fila in tabla.Rows)
             {
 				if (esTarea && esUnidades)
