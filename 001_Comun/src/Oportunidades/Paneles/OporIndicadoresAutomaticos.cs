@@ -22,8 +22,8 @@ namespace Comun.Oportunidades.Paneles
 				string caseSql = $"case when {campo} like '{LiteralSql(valor)}' then 1 else 0 end";
 				foreach (var idRes in resumenesExistentes.Keys)
 				{
-					// Ids below IDBASE are also matched loosely on the quoted value.
-					if (MismoString(caseSql, resumenesExistentes[idRes]) || (idRes < IDBASE && MismoValor(valor, resumenesExistentes[idRes])))
+					// Stored ids below IDBASE are also matched loosely on the quoted value.
+					if (MismoString(caseSql, resumenesExistentes[idRes]) || (idRes > 0 && idRes < IDBASE && MismoValor(valor, resumenesExistentes[idRes])))
 					{
 						encontrado = true;
 						valoresUsados.Remove(idRes);
@@ -55,7 +55,7 @@ namespace Comun.Oportunidades.Paneles
 				{
 					int id = Convert.ToInt32(row["id"]);
 					string caseSql = Convert.ToString(row["caseSql"]);
-					if (caseSql.Contains(campo))
+					if (id < IDBASE ? caseSql.Contains(campo) : caseSql.ToLowerInvariant().Replace(" ", "").Contains("when" + campo.ToLowerInvariant().Replace(" ", "") + "like"))
 						result.Add(id, caseSql);
 				}
 			}
