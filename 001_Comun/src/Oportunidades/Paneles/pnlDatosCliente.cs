@@ -171,7 +171,7 @@ namespace Comun.Oportunidades.Paneles
         {
             get
             {
-                // The table is loaded on first read and kept for the life of the control.
+                // The table is loaded on first read and kept until a contact is added from the combo.
                 if (_contactosCliente == null)
                     _contactosCliente = Modelo.Factorias.Servicios.ServicioContactos.obtenerContactosCliente(_instancia, _numEmpresa, cliente.icodcli, null);
                 return _contactosCliente;
@@ -464,6 +464,7 @@ namespace Comun.Oportunidades.Paneles
 
             // Recargar la información del combo (buscar el contacto del cliente)
             combo.OnCambiarSeleccion -= ContactoSeleccionado;
+            _contactosCliente = null;
             CargarCombo(combo);
             combo.OnCambiarSeleccion += ContactoSeleccionado;
             // Si el código de contacto es > 0 y hay registro con ese código: seleccionarlo y cambiar el email
