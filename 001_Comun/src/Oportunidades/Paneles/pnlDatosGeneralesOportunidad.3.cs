@@ -406,12 +406,12 @@ namespace Comun.Oportunidades.Paneles
         private void modificarEtiquetaUsuarioClick(object sender, EventArgs e)
         {
             etiquetasini eti = ServicioEtiquetasIni.buscarEtiquetasini(_instancia, "CodPerso", "cliUsuario");
-            frmCambiarLabel frm = new frmCambiarLabel(eti.valor);
+            frmCambiarLabel frm = new frmCambiarLabel(eti?.valor ?? "Usuario");
             if (frm.ShowDialog() == DialogResult.OK)
             {
                 // The old text is captured before any update because it is the key that identifies
                 // which labels to rename.
-                string campo = eti.valor;
+                string campo = eti?.valor ?? "Usuario";
                 ServicioEtiquetasIni.actualizarEtiquetasUsuarios(_instancia, campo, frm.Texto);
                 ServicioComun.actualizarEtiexcelCompletoUsuarios(_instancia, campo, frm.Texto);
                 Modelo.Configuracion.Visualizacion.actualizarEtiquetasUsuario(_instancia);
