@@ -1412,6 +1412,7 @@ namespace Comun.Oportunidades.Pestañas
             }
 
             _tipoVista = tipoVista;
+            _SeleccionMultiple = tipoVista == TipoVistaOportunidad.SeleccionMultiple;
 
             gridOportunidades.GestionarSeleccionMultiple(tipoVista == TipoVistaOportunidad.SeleccionMultiple ? GarraNix.ETipoSeleccion.Multiple : GarraNix.ETipoSeleccion.Simple);
 
@@ -1639,6 +1640,13 @@ namespace Comun.Oportunidades.Pestañas
             {
                 MessageBoxHelper.ShowInfo(
                     $"No se puede maximizar el panel de la {tipoOportunidad.ToDescription().ToLower()}. El expediente debe tener un cliente principal asociado.");
+                return;
+            }
+
+            if (ICodCli == null)
+            {
+                MessageBoxHelper.ShowInfo(
+                    $"No se puede maximizar el panel de la {tipoOportunidad.ToDescription().ToLower()}. No hay un cliente asociado.");
                 return;
             }
 
@@ -1977,6 +1985,7 @@ namespace Comun.Oportunidades.Pestañas
             int icli = Convert.ToInt32(this.ICodCli);
             int icodopor = getIcodoporSeleccionada();
             oporcli oport = ServicioOportunidades.buscarOportunidad(this.instancia, this.numEmpresa, icodopor);
+            if (oport == null) return;
 
             // The picker hides the opportunity's own client.
             var frmSel = new frmSeleccionarFicha(this.contexto, this.esCargaDatosExternos) { seleccionMultiple = false, registrosAOcultar = new List<int> { oport.icodcli } };
@@ -1986,6 +1995,10 @@ namespace Comun.Oportunidades.Pestañas
                 var iyear = frmSel.iyearSeleccionado;
                 // The panel becomes an expediente tab for the chosen expediente, with expediente
                 // association on. The client is then added to that expediente.
+                _cliente = null;
+                _expediente = null;
+                _expedienteResumen = null;
+                tabla = null;
                 this.CargarDatosExpediente(contexto, ejercicio, _codusu, icli, inumexp, iyear, true);
                 ServicioExpedientes.anhadirClienteAExpediente(instancia, numEmpresa, inumexp, iyear, icli);
             }
@@ -2023,9 +2036,8 @@ namespace Comun.Oportunidades.Pestañas
         {
             int icli = Convert.ToInt32(this.ICodCli);
             int icodopor = getIcodoporSeleccionada();
-            // Uses the cached _cliente field, not the Cliente property, so it depends on the
-            // client having been loaded earlier.
-            EnviarDatos.EnviarCorreo(numEmpresa, operador, icli, -1, -1, _cliente.email, "", "", icodopor);
+            // Uses the Cliente property; without a resolvable client the address is left empty.
+            EnviarDatos.EnviarCorreo(numEmpresa, operador, icli, -1, -1, Cliente?.email ?? "", "", "", icodopor);
         }
 
         public void correoPlantilla(string nodo)
