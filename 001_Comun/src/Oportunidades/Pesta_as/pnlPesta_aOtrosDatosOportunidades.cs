@@ -661,7 +661,7 @@ namespace Comun.Oportunidades.Pestañas
 				case pnlPestañaOtrosDatosOportunidades.TipoPestaña.OtrosDatos2:
 					this.mnCampoNum5.Valor = ((pred.campoNum5 == null) ? null : pred.campoNum5.Value.ToString());
 					this.mnCampoTxt5.Text = pred.campo5;
-					this.mnCampoTxt6.Text = pred.campo5;
+					this.mnCampoTxt6.Text = pred.campo6;
 					this.mnCampoCombo5.Valor = pred.campo11;
 					this.mnCampoCombo6.Valor = pred.campo12;
 					this.mnCampoCombo7.Valor = pred.campo13;
@@ -797,9 +797,9 @@ namespace Comun.Oportunidades.Pestañas
 							dictionary.Add(this.mnCampoCombo7, "Campo13");
 							dictionary.Add(this.mnCampoCombo8, "Campo14");
 							dictionary.Add(this.mnCampoCombo9, "Campo15");
-							dictionary.Add(this.mnCampoFecha5, "CampoFecha5");
-							dictionary.Add(this.mnCampoFecha6, "CampoFecha6");
-							dictionary.Add(this.mnCampoFecha7, "CampoFecha7");
+							dictionary.Add(this.mnCampoFecha5, "CampoFecha6");
+							dictionary.Add(this.mnCampoFecha6, "CampoFecha7");
+							dictionary.Add(this.mnCampoFecha7, "CampoFecha8");
 							break;
 					}
 					break;
@@ -906,6 +906,8 @@ namespace Comun.Oportunidades.Pestañas
 					if (this.origen == Origen.Cobros) return "CboCampo8"; else return "Campo13";
 				case "mnCampoCombo8":
 					if (this.origen == Origen.Cobros) return "CboCampo8"; else return "Campo14";
+				case "mnCampoCombo9":
+					if (this.origen == Origen.Cobros) return "CboCampo8"; else return "Campo15";
 				default:
 					if (this.origen == Origen.Cobros) return "CboCampo5"; else return "Campo7";
 			}
@@ -914,7 +916,7 @@ namespace Comun.Oportunidades.Pestañas
         /// <summary>
         /// Expected payments read their values with the company number and allow no blank entry.
         /// Opportunities reuse the preloaded table when one was given and allow a blank entry. Only
-        /// the four combos of the current tab are filled here.
+        /// the combos of the current tab are filled here.
         /// </summary>
         private void RellenarCombos()
         {
@@ -944,6 +946,7 @@ namespace Comun.Oportunidades.Pestañas
 					Expedientes.Pestañas.pnlPestañaOtrosDatos.auxRellenarCombo(instancia, numEmpresa, mnCampoCombo6, origenCboValores, getKeyComboValores(this.mnCampoCombo6.Name), permitirvacio, tabla, true);
 					Expedientes.Pestañas.pnlPestañaOtrosDatos.auxRellenarCombo(instancia, numEmpresa, mnCampoCombo7, origenCboValores, getKeyComboValores(this.mnCampoCombo7.Name), permitirvacio, tabla, true);
 					Expedientes.Pestañas.pnlPestañaOtrosDatos.auxRellenarCombo(instancia, numEmpresa, mnCampoCombo8, origenCboValores, getKeyComboValores(this.mnCampoCombo8.Name), permitirvacio, tabla, true);
+					Expedientes.Pestañas.pnlPestañaOtrosDatos.auxRellenarCombo(instancia, numEmpresa, mnCampoCombo9, origenCboValores, getKeyComboValores(this.mnCampoCombo9.Name), permitirvacio, tabla, true);
 					break;
 			}			
 		}
