@@ -105,6 +105,7 @@ namespace Comun.Oportunidades.Pestañas
         private void mnuBaja_Click(object sender, EventArgs e)
         {
             this.EliminarElemento();
+            this.CargarTabla(true);
         }
 
         protected override void Dispose(bool disposing)
