@@ -443,7 +443,7 @@ namespace Comun.Oportunidades
             // gridColumnlexnet
             // 
             this.gridColumnlexnet.Caption = "LexNet";
-            this.gridColumnlexnet.FieldName = " lexnet";
+            this.gridColumnlexnet.FieldName = "lexnet";
             this.gridColumnlexnet.Name = "gridColumnlexnet";
             this.gridColumnlexnet.Visible = true;
             this.gridColumnlexnet.VisibleIndex = 27;
