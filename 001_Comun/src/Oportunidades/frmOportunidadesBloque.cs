@@ -335,7 +335,7 @@ namespace Comun.Oportunidades
             if (e.RowIndex == -1) return;
             // A double-click on the movstockarticulo column toggles the mark instead of opening
             // the editor.
-            if (gridConceptos.Columns[e.ColumnIndex].Name == "movstockarticulo") CambiarMarcaMovStock(e.RowIndex);
+            if (e.ColumnIndex >= 0 && gridConceptos.Columns[e.ColumnIndex].Name == "movstockarticulo") CambiarMarcaMovStock(e.RowIndex);
             else EditarConcepto();
         }
 
