@@ -156,6 +156,11 @@ namespace Comun.Oportunidades
                 {
                     this.panelNotas1.CargarDatos(notasconceptos);
                 }
+                else if (_esconceptosEnMemoria)
+                {
+                    notasconceptos[0] = getConceptoSeleccionado()?.notas;
+                    this.panelNotas1.CargarDatos(notasconceptos);
+                }
                 else
                 {
                     DataRow drv = ((DataRowView)dgvDatos.SelectedRows[0].DataBoundItem).Row;
@@ -354,12 +359,12 @@ namespace Comun.Oportunidades
 
         public bool BorrarConcepto(oporcuentas concepto) 
         {
-            if (concepto.idsegodont != null)
-                Factorias.Servicios.ServicioOdontogramas.borrarHistorialOdontograma(instancia, numEmpresa, concepto.idsegodont.Value);
-
             // Returns false, after warning, when the line is stock-locked. icodopor must have a
             // value.
             if (EsConceptoBloqueadoStock(concepto.icodcli, concepto.dfecha, concepto.linea, true, true)) return false;
+
+            if (concepto.idsegodont != null)
+                Factorias.Servicios.ServicioOdontogramas.borrarHistorialOdontograma(instancia, numEmpresa, concepto.idsegodont.Value);
 
             _servicioOportunidades.borrarConceptoOportunidad(instancia, numEmpresa, concepto.icodcli, concepto.dfecha, concepto.linea, concepto.icodopor.Value);
             return true;
