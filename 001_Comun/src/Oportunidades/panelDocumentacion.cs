@@ -63,9 +63,9 @@ namespace Comun.Oportunidades
         }
 
         /// <summary>
-        /// This default does not match the designer, where btnCorreo starts visible.
+        /// This default matches the designer, where btnCorreo starts visible.
         /// </summary>
-        [DefaultValue(false)]
+        [DefaultValue(true)]
         public bool PermitirCorreo
         {
             get
@@ -521,7 +521,7 @@ namespace Comun.Oportunidades
         {
             // Loads the opportunity and goes through the same path as the overloads taking an
             // oporcli, without forcing a reload.
-            var op = ServicioOportunidades.buscarOportunidad(instancia, numEmpresa, icodopor, true);
+            var op = ServicioOportunidades.buscarOportunidad(((ContextoCom)contexto).instancia, contexto.numEmpresa, icodopor, true);
             CargarDatos(contexto, op);
         }
 
@@ -533,7 +533,7 @@ namespace Comun.Oportunidades
         /// <param name="forzarRecarga">if set to <c>true</c> [forzar recarga].</param>
         public void CargarDatos(ContextoUsu contexto, int icodopor, bool forzarRecarga)
         {
-            var op = ServicioOportunidades.buscarOportunidad(instancia, numEmpresa, icodopor, true);
+            var op = ServicioOportunidades.buscarOportunidad(((ContextoCom)contexto).instancia, contexto.numEmpresa, icodopor, true);
             CargarDatos(contexto, op, forzarRecarga);
         }
 
@@ -558,12 +558,13 @@ namespace Comun.Oportunidades
         {
             // Both fields must be set before CrearRejilla and CargarTabla, because CargarTabla
             // reads instancia, numEmpresa and oportunidad.
+            bool otraOportunidad = this.oportunidad?.icodopor != oportunidad?.icodopor;
             this.contexto = contexto;
             this.oportunidad = oportunidad;
 
 
             CrearRejilla();
-            CargarTabla(forzarRecarga);
+            CargarTabla(forzarRecarga || otraOportunidad);
         }
 
         #endregion
