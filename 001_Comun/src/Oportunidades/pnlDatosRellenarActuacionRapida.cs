@@ -91,7 +91,7 @@ namespace Comun.Oportunidades
                 if (TieneCamposCargados)
                 {
                     //Datos del sistema
-                    if (_controles.Count > 0)
+                    if (_controles.Any(c => c.Value.Visible))
                     {
                         //Establecemos el alto del panel en el último campo visible
                         MNCampo control = _controles.Where(c => c.Value.Visible).Last().Value;
@@ -420,7 +420,7 @@ namespace Comun.Oportunidades
                 if (validado)
                 {
                     //Guardar datos empresa
-                    if (control != null && control.Visible && !string.IsNullOrEmpty(control.Text))
+                    if (Cliente != null && control != null && control.Visible && !string.IsNullOrEmpty(control.Text))
                     {
                         Cliente.email = control.Text;
                         // El mail se guarda en las direcciones independientemente del usuario, no es necesario darle el atributo usuario
@@ -431,13 +431,13 @@ namespace Comun.Oportunidades
                     control = ObtenerCampo(VisualizacionCamposAltaRapida.CamposAltaRapida.Telefono1);
                     // An empty box leaves the stored value unchanged, so these fields cannot be
                     // cleared from this panel.
-                    if (control != null && control.Visible && !string.IsNullOrEmpty(control.Text)) Cliente.stelefonocli = control.Text;
+                    if (Cliente != null && control != null && control.Visible && !string.IsNullOrEmpty(control.Text)) Cliente.stelefonocli = control.Text;
 
                     control = ObtenerCampo(VisualizacionCamposAltaRapida.CamposAltaRapida.Movil);
-                    if (control != null && control.Visible && !string.IsNullOrEmpty(control.Text)) Cliente.smovilcli = control.Text;
+                    if (Cliente != null && control != null && control.Visible && !string.IsNullOrEmpty(control.Text)) Cliente.smovilcli = control.Text;
 
                     //LLAMAMOS AL SERVICIO
-                    ServicioClientes.actualizarCliente(_instancia, _numEmpresa, Cliente);
+                    if (Cliente != null) ServicioClientes.actualizarCliente(_instancia, _numEmpresa, Cliente);
                
                     //GESTION DE LA OPORTUNIDAD
                     if (Oportunidad != null)
@@ -512,11 +512,10 @@ namespace Comun.Oportunidades
                         ServicioOportunidades.ActualizarOportunidad(_instancia, _numEmpresa, _configuracion, Oportunidad);
                     }
                 }
-                // This sits outside the email check, so profile values are stored even when
-                // validation failed. It is reached only when at least one system field is visible,
-                // which is also the only way Guardar saves anything.
-                GuardarDatosPerfil();
             }
+            // This sits outside the email check, so profile values are stored even when
+            // validation failed. It runs whether or not any system field is visible.
+            GuardarDatosPerfil();
             return validado;
         }
 
