@@ -123,6 +123,22 @@ namespace Comun.Oportunidades
                     0,
                     this.eliminarCache);
             }
+            else if (tsmiRecurso.Checked)
+            {
+                CargarValoresAgrupamientoGantt(Expedientes.Proyectos.pnlVistaFases.Agrupacion.Usuarios);
+                CargarValoresAgrupamientoGantt(Expedientes.Proyectos.pnlVistaFases.Agrupacion.Recurso);
+                this.pnlVistaFases1.cargarDatos(
+                    AppContext.AppContext.numEmpresa,
+                    datosAux,
+                    usuariosConfigurados,
+                    recursosConfigurados,
+                    Expedientes.Proyectos.pnlVistaFases.Agrupacion.Recurso,
+                    Expedientes.Proyectos.pnlVistaFases.Funcion.Tareas,
+                    null,
+                    null,
+                    0,
+                    this.eliminarCache);
+            }
         }
         public void ImprimirPanel(DataTable tabla, List<Modelo.Entidades.gestorcolumna> columnas)
         {
