@@ -144,7 +144,7 @@ namespace Comun.Oportunidades
             // This is set after the fill, so Campo15 accepts only listed values and cannot take
             // typed text.
             mnCampoCombo15.CampoCombo.DropDownStyle = ComboBoxStyle.DropDownList;
-            Expedientes.Pestañas.pnlPestañaOtrosDatos.auxRellenarCombo(instancia, numEmpresa, mnCampoCombo8, OPORCLI_COMBOVALORES, "Campo18", true, cc, true);
+            Expedientes.Pestañas.pnlPestañaOtrosDatos.auxRellenarCombo(instancia, numEmpresa, mnCampoCombo8, OPORCLI_COMBOVALORES, "Campo8", true, cc, true);
             Expedientes.Pestañas.pnlPestañaOtrosDatos.auxRellenarCombo(instancia, numEmpresa, mnCampoCombo22, OPORCLI_COMBOVALORES, "Campo22", true, cc, true);
             Expedientes.Pestañas.pnlPestañaOtrosDatos.auxRellenarCombo(instancia, numEmpresa, mnCampoCombo16, OPORCLI_COMBOVALORES, "Campo16", true, cc, true);
             Expedientes.Pestañas.pnlPestañaOtrosDatos.auxRellenarCombo(instancia, numEmpresa, mnCampoCombo12, OPORCLI_COMBOVALORES, "Campo12", true, cc, true);
