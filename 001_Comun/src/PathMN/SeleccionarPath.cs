@@ -160,7 +160,7 @@ namespace Comun.PathMN
         /// The context menu opens only when at least one item is visible. With AltaCarpeta false,
         /// the right-click does nothing.
         /// </summary>
-        private bool MostrarMenuSecundario => mnuOpcionesRaton.Items.Cast<ToolStripItem>().Any(x => x.Visible);
+        private bool MostrarMenuSecundario => mnuOpcionesRaton.Items.Cast<ToolStripItem>().Any(x => x.Available);
 
         #endregion
 
@@ -318,18 +318,25 @@ namespace Comun.PathMN
             var path = treeCarpetas.GetKeyNodo(nodo);
 
             // Actualizamos Ficheros
-            if (this._cacheCarpetas.ContainsKey(path))
+            DatosCarpeta carpeta;
+            int total;
+            lock (_cacheCarpetas)
+            {
+                _cacheCarpetas.TryGetValue(path, out carpeta);
+                total = _cacheCarpetas.Count;
+            }
+            if (carpeta != null)
             {
                 // A new sorted list wraps the cached files on every selection, and the grid is
                 // rebound to it.
-                ficheros = new SortedBindingList<DatosFichero>(this._cacheCarpetas[path].Ficheros);
+                ficheros = new SortedBindingList<DatosFichero>(carpeta.Ficheros);
                 gridFicheros.DataSource = ficheros;
             }
             else
             {
                 //Miramos si no se encuentra el nodo. Para aquellos casos en los que en el árbol ya se ha avanzado y se quiere consultar
                 // otra rama.
-                if (reload && this._cacheCarpetas.Count > 0) // La primera vez _cacheCarpetas no se ha cargado
+                if (reload && total > 0) // La primera vez _cacheCarpetas no se ha cargado
                 {
                     this.CargarDirectorios(path);
                     this.CargarFicheros(nodo, false);
@@ -488,13 +495,25 @@ namespace Comun.PathMN
 
                 // The first listing of a folder is kept, and later listings do not replace its
                 // files. Only the cloud branch fills _cacheCarpetas.
-                if (!_cacheCarpetas.ContainsKey(key))
-                    _cacheCarpetas.Add(key, new DatosCarpeta { Path = key, Ficheros = ficheros });
+                lock (_cacheCarpetas)
+                {
+                    if (!_cacheCarpetas.ContainsKey(key))
+                        _cacheCarpetas.Add(key, new DatosCarpeta { Path = key, Ficheros = ficheros });
+                }
 
                 return subCarpetas;
             }
             else if (System.IO.Directory.Exists(path))
-                return System.IO.Directory.GetDirectories(path).Select(x => new DatosCarpeta { Path = x }).ToList();
+            {
+                try
+                {
+                    return System.IO.Directory.GetDirectories(path).Select(x => new DatosCarpeta { Path = x }).ToList();
+                }
+                catch (UnauthorizedAccessException)
+                {
+                    return new List<DatosCarpeta>();
+                }
+            }
             else
                 return new List<DatosCarpeta>();
         }
