@@ -229,6 +229,8 @@ namespace Comun
                 {
                     // Panels are found through the dictionary key, which is the tab id plus
                     // 100000.
+                    if (!pestañasPersoActuales.ContainsKey(pesPerso.id + 100000))
+                        continue;
                     foreach (var control in pestañasPersoActuales[pesPerso.id + 100000].Controls)
                     {
                         if (control is pnlPestañaPerso)
