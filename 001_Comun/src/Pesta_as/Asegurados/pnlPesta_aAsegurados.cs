@@ -47,7 +47,7 @@ namespace Comun.Pestañas.Asegurados
         {
             List<Controles.Grid.IColumnaGrid> cols = new List<Controles.Grid.IColumnaGrid>();
 			cols.Add(new ColumnaGridTexto("", "id", 5, false));
-			cols.Add(new ColumnaGridFecha("Nombre", "nombre"));
+			cols.Add(new ColumnaGridTexto("Nombre", "nombre", 75));
 			cols.Add(new ColumnaGridTexto("NIF/CIF", "nif", 75));
 			cols.Add(new ColumnaGridTexto("Dirección", "direccion", 50, false));
 			cols.Add(new ColumnaGridTexto("Población", "poblacion", 50, false));
