@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using Modelo.Entidades;
 using DevExpress.Utils;
@@ -115,15 +116,10 @@ namespace Comun.Pestañas.PersoCampos
         {
             if (celdasDiseno == null) return;
 
-            // Only the first call copies the on-screen order into celdasDiseno; later calls use
-            // the cells as they already stand.
-            if (!estadoPersoGuardado)
-            {
-                //guardo el estado cuando se visualiza por primera vez
-                //      el diseño del persoForm
-                GuardarEstadoDiseno();
-                estadoPersoGuardado = true;
-            }
+            // Every call copies the on-screen order into celdasDiseno so the current layout is used.
+            //guardo el estado actual del diseño del persoForm
+            GuardarEstadoDiseno();
+            estadoPersoGuardado = true;
 
             //inicializo al origen del estado guardado si están las celdas
             if (celdasDiseno != null && celdasDiseno.ContainsKey(campo.id))
@@ -179,8 +175,8 @@ namespace Comun.Pestañas.PersoCampos
             if (!dicPaneles.ContainsKey(columna)) dicPaneles.Add(columna, new List<Label>());
             //actualizo el orden en el que se ha ido añadiendo
             campo.columna = columna;
-            // The row becomes the append position within the column, so the loaded fila does not
-            // decide the order; the enumeration order of celdasDiseno does.
+            // The row becomes the append position within the column; cells are created in
+            // ascending loaded fila, so that order is kept.
             campo.fila = dicPaneles[columna].Count;
             dicPaneles[columna].Add(etiqueta);
         }
@@ -269,7 +265,7 @@ namespace Comun.Pestañas.PersoCampos
             for (int i = 0; i < this.maxColumnas; i++) dicPaneles.Add(i, new List<Label>());
 
             //recorro los campos del diseño para crearlo
-            foreach (int id in this.celdasDiseno.Keys) CrearPanelCampo(celdasDiseno[id]);
+            foreach (Celda celda in this.celdasDiseno.Values.OrderBy(c => c.fila).ToList()) CrearPanelCampo(celda);
         }
 
         /// <summary>
