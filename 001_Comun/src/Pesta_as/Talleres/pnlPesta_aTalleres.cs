@@ -166,7 +166,7 @@ namespace Comun.Pestañas.Talleres
 
             List<Controles.Grid.IColumnaGrid> columnas = new List<Controles.Grid.IColumnaGrid>();
             columnas.Add(new Controles.Grid.ColumnaGridTexto("", "codigo", 5,false));
-            columnas.Add(new Controles.Grid.ColumnaGridFecha("Nombre","nombre"));
+            columnas.Add(new Controles.Grid.ColumnaGridTexto("Nombre", "nombre", 50));
             columnas.Add(new Controles.Grid.ColumnaGridTexto("NIF/CIF", "nif", 75));
             columnas.Add(new Controles.Grid.ColumnaGridTexto("Dirección", "domicilio",50,false));
             columnas.Add(new Controles.Grid.ColumnaGridTexto("Población", "poblacion",50,false));
