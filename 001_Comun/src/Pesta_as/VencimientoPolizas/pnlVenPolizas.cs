@@ -62,7 +62,7 @@ namespace Comun.Pestañas.VencimientoPolizas
 			cols.Add(new Controles.Grid.ColumnaGridFecha("Fecha Vencimiento", "fechavencimiento"));
 			cols.Add(new Controles.Grid.ColumnaGridTexto("Descripción Vencimiento", "descripcion", 75));
 			cols.Add(new Controles.Grid.ColumnaGridTexto("Ramo", "grupo", 50));
-			cols.Add(new Controles.Grid.ColumnaGridFecha("Estado", "estado"));
+			cols.Add(new Controles.Grid.ColumnaGridTexto("Estado", "estado", 50));
 			cols.Add(new Controles.Grid.ColumnaGridTexto("Nº Póliza", "numpoliza", 50));
 			cols.Add(new Controles.Grid.ColumnaGridTexto(Modelo.Configuracion.EtiquetasIni.GetInstance(_instancia).cliUsuario, "nombre", 50));
 			cols.Add(new Controles.Grid.ColumnaGridFecha("Fecha Efecto", "fechaefecto", false));
