@@ -131,13 +131,13 @@ namespace Comun.PlantillasCorreo.Auxiliar
             {
                 if (expediente.codpropro != null)
                 {
-                    keysPlantillas.Add(EntidadPlantilla.ProcuradorCliente, new Key<abogados>(expediente.codpropro).ConvertToKey());
-                    keysPlantillas.Add(EntidadPlantilla.RegistroProcuradorExpedienteCliente, new Key<expropro>(expediente.inumexp, expediente.iyear, expediente.codpropro).ConvertToKey());
+                    keysPlantillas.Add(EntidadPlantilla.AbogadoCliente, new Key<abogados>(expediente.codpropro).ConvertToKey());
+                    keysPlantillas.Add(EntidadPlantilla.RegistroAbogadoExpedienteCliente, new Key<expropro>(expediente.inumexp, expediente.iyear, expediente.codpropro).ConvertToKey());
                 }
                 if (expediente.codabopro != null)
                 {
-                    keysPlantillas.Add(EntidadPlantilla.AbogadoCliente, new Key<procurad>(expediente.codabopro).ConvertToKey());
-                    keysPlantillas.Add(EntidadPlantilla.RegistroAbogadoExpedienteCliente, new Key<exabopro>(expediente.inumexp, expediente.iyear, expediente.codabopro).ConvertToKey());
+                    keysPlantillas.Add(EntidadPlantilla.ProcuradorCliente, new Key<procurad>(expediente.codabopro).ConvertToKey());
+                    keysPlantillas.Add(EntidadPlantilla.RegistroProcuradorExpedienteCliente, new Key<exabopro>(expediente.inumexp, expediente.iyear, expediente.codabopro).ConvertToKey());
                 }
                 if (expediente.codcontrario != null)
                 {
