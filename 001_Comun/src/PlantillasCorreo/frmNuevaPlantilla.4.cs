@@ -45,7 +45,7 @@ namespace Comun.PlantillasCorreo
 
             //Campos que sustituyen a los estéticos que requieren un tratamiento especial. El nombre estático aparece en la clave; el que utilizaremos en la base de datos en el valor
 
-            var mapaCampos = new Dictionary<string, Tuple<string, AccionCampoPersonalizadoPlantilla>>
+            var mapaCampos = new Dictionary<string, Tuple<string, AccionCampoPersonalizadoPlantilla>>(StringComparer.OrdinalIgnoreCase)
             {
                 {"previsto",new Tuple<string,AccionCampoPersonalizadoPlantilla>(
                    Modelo.Configuracion.Visualizacion.VisualizacionFichaOportunidad.CamposFichaOportunidad.Precio.ToString(),AccionCampoPersonalizadoPlantilla.None) },
