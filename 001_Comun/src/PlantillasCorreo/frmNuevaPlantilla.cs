@@ -171,14 +171,15 @@ namespace Comun.PlantillasCorreo
         }
 
         /// <summary>
-        /// The form always closes after the save attempt; the result of btnAceptarPlantilla only
-        /// decides whether AcceptButton is assigned first.
+        /// The form closes only when btnAceptarPlantilla succeeds; AcceptButton is assigned first.
         /// </summary>
         async private void btnAceptar_Click(object sender, EventArgs e)
         {
             if(await btnAceptarPlantilla())
+            {
             this.AcceptButton = btnAceptar;
             this.Close();
+            }
         }
 
         private void btnCancelar_Click(object sender, EventArgs e)
@@ -228,9 +229,9 @@ namespace Comun.PlantillasCorreo
         public void insertarTextoCursor(string texto, bool emailer)
         {
             // In emailer mode, bracketed tags are rewritten to the emailer syntax: "[nombre]"
-            // becomes "|*nombre*|". \w+ matches only letters, digits and underscore, so a tag such
+            // becomes "*|nombre|*". \w+ matches only letters, digits and underscore, so a tag such
             // as "[fecha alta]" is left as typed. Null or empty text is passed through unchanged.
-            string textoVarNueva = !string.IsNullOrEmpty(texto) && emailer ? Regex.Replace(texto, "\\[(\\w+)\\]", "|*$1*|") : texto;
+            string textoVarNueva = !string.IsNullOrEmpty(texto) && emailer ? Regex.Replace(texto, "\\[(\\w+)\\]", "*|$1|*") : texto;
             // Text goes in at the end of the selection, so any selected text is kept rather than
             // replaced.
             txtFirma.RichEdit.Document.InsertText(txtFirma.RichEdit.Document.Selection.End, textoVarNueva);
