@@ -433,7 +433,7 @@ namespace Comun.PlantillasRTF
                 return true;
             }
             // Return is not consumed, so the base handling still runs after seleccionar.
-            if (keyData == Keys.Return)
+            if (keyData == Keys.Return && btnSeleccionar.Visible)
             {
                 seleccionar();
             }
