@@ -10,7 +10,7 @@ namespace Comun.PlantillasWord.Auxiliar
 
         public static TreeNode obtenerNodoPadrePlantilla(TreeNode nodepadre, TreeNode nodeactual)
         {
-            if ((nodepadre != null) && ((nodepadre.Text != DOCPLANT_DIR) || ((nodepadre.Text != DOCPLANT_DIR_VISIBLE) && (nodepadre.Tag.ToString() == DOCPLANT_DIR_VISIBLE))))
+            if ((nodepadre != null) && (nodepadre.Text != DOCPLANT_DIR) && (nodepadre.Text != DOCPLANT_DIR_VISIBLE) && (Convert.ToString(nodepadre.Tag) != DOCPLANT_DIR_VISIBLE))
                 return obtenerNodoPadrePlantilla(nodepadre.Parent, nodepadre);
             else
                 return nodeactual;
