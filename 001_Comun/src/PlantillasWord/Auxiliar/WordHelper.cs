@@ -108,12 +108,13 @@ namespace Comun.PlantillasWord.Auxiliar
 
         public static void InsertarCabeceraExpediente(string rutaAbsolutaFichero, string instancia, int numEmpresa, int inumexp, int iyear)
         {
+            Microsoft.Office.Interop.Word.Application appword = null;
+            object nullobj = System.Reflection.Missing.Value;
             try
             {
-                Microsoft.Office.Interop.Word.Application appword = new Microsoft.Office.Interop.Word.ApplicationClass();
+                appword = new Microsoft.Office.Interop.Word.ApplicationClass();
                 Microsoft.Office.Interop.Word.Documents docs = appword.Documents;
                 object file = rutaAbsolutaFichero;
-                object nullobj = System.Reflection.Missing.Value;
 
                 Microsoft.Office.Interop.Word.Document doc = docs.Open(ref file, ref nullobj, ref nullobj, ref nullobj, ref nullobj, ref nullobj, ref nullobj, ref nullobj, ref nullobj, ref nullobj, ref nullobj, ref nullobj, ref nullobj, ref nullobj, ref nullobj, ref nullobj);
                 // Sections is 1-based, so at least one section is needed before Sections[1] is
@@ -171,6 +172,7 @@ namespace Comun.PlantillasWord.Auxiliar
                     object saveOption = Microsoft.Office.Interop.Word.WdSaveOptions.wdSaveChanges;
                     doc.Close(ref saveOption, ref nullobj, ref nullobj);
                     appword.Quit(ref nullobj, ref nullobj, ref nullobj);
+                    appword = null;
                 }
                 else
                     MessageBoxHelper.ShowInfo("No se ha podido insertar la cabecera en el documento: {0}", rutaAbsolutaFichero);
@@ -178,6 +180,18 @@ namespace Comun.PlantillasWord.Auxiliar
             catch (Exception ex)
             {
                 Modelo.Logs.LogManager.RecordError(string.Format("Error al generar cabecera expediente en el fichero :{0}{1}{2}", rutaAbsolutaFichero, Environment.NewLine, ex.ToString()));
+            }
+            finally
+            {
+                try
+                {
+                    object noGuardar = Microsoft.Office.Interop.Word.WdSaveOptions.wdDoNotSaveChanges;
+                    if (appword != null) appword.Quit(ref noGuardar, ref nullobj, ref nullobj);
+                }
+                catch (Exception ex)
+                {
+                    Modelo.Logs.LogManager.RecordError("Error al cerrar Word: " + ex.ToString());
+                }
             }
         }
 
