@@ -84,11 +84,13 @@ namespace Comun.PlantillasWord
                 // receives the image table.
                 if (ConfiguracionDeEmpresa.busarplantillaswordnet)
                 {
-                    // With images, numeroDeColumnas must be at least 1: the table gets exactly
-                    // that many columns and the first image always goes to Imagen1.
+                    // With images, a numeroDeColumnas below 1 falls back to the helper's default
+                    // column count; the first image always goes to Imagen1.
                     if (rutaImagenes != null)
                     {
-                        WordHelper.DatosExportacionWord = CrearMatrizDeImagenes(rutaImagenes, numeroDeColumnas);
+                        WordHelper.DatosExportacionWord = numeroDeColumnas > 0
+                            ? CrearMatrizDeImagenes(rutaImagenes, numeroDeColumnas)
+                            : CrearMatrizDeImagenes(rutaImagenes);
                     }
                     // Case files get the dataclipdf attachment kind; every client type gets
                     // dataprovpdf.
