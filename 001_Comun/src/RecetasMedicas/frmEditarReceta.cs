@@ -305,7 +305,10 @@ namespace Comun.RecetasMedicas
                     receta.icodcli = _icodcli;
                 }
                 else
+                {
                     receta = recetaTemp;
+                    receta.icodcli = _icodcli;
+                }
             }
             else
             {
@@ -382,7 +385,7 @@ namespace Comun.RecetasMedicas
                     MessageBoxHelper.ShowError("No se han podido guardar los cambios de la receta");
 
                 idReceta = receta?.id ?? -1;
-                _idRecetaXML = receta?.id_recetaXML ?? -1;
+                _idRecetaXML = receta?.id_recetaXML ?? _idRecetaXML;
                 recetaTemp = receta;
                 pnlRecetasAdjuntos1.Receta = recetaTemp;
             }
