@@ -188,7 +188,7 @@ namespace Comun
             {
                 txtRecordatorioSMSAbogado.Text = "";
                 cbxAvisoSMSAbogados.ResetText();
-                _idPlantillaSms = 0;
+                _idPlantillaSms = null;
             }
         }
 
