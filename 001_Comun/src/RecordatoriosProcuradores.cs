@@ -188,7 +188,7 @@ namespace Comun
                 // Clearing the text brings the placeholder back through the TextChanged handler.
                 txtRecordatorioCorreoProcuradores.Text = "";
                 cbxAvisoCorreoProcuradores.ResetText();
-                _idPlantillaCorreo = 0;
+                _idPlantillaCorreo = null;
             }
         }
 
@@ -198,7 +198,7 @@ namespace Comun
             {
                 txtRecordatorioSMSProcuradores.Text = "";
                 cbxAvisoSMSProcuradores.ResetText();
-                _idPlantillaSms = 0;
+                _idPlantillaSms = null;
             }
         }
 
