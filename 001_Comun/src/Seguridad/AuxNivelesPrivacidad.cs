@@ -118,7 +118,7 @@ namespace Comun.Seguridad
             // key.
             foreach (nivelpermisos n in NivelesEmpresa[Clave(instancia, numEmpresa, operador)])
             {
-                short nivel = (short)n.nivel.Value;
+                short nivel = (short)n.nivel.GetValueOrDefault(-1);
                 if (!NivelDesbloqueado(instancia, numEmpresa, operador, nivel))
                     niveles.Add(nivel);
             }
