@@ -172,9 +172,10 @@ namespace Comun.Seleccion
                 if (keaKeyPressed != null)
                 {
                     // Entra aquí si se ha presionado una tecla, pero vamos que no se manipula nada, ya que el frmUsuarios directamente coge la tecla que se ha presionado
-                    if (!char.IsControl((char)keaKeyPressed.KeyValue))
+                    char tecla = CaracterDeTecla(keaKeyPressed);
+                    if (!char.IsControl(tecla))
                     {
-                        frm = new frmUsuarios(instancia, numEmpresa, null, _soloEstadoAlta, false, null, false, Convert.ToString((char)keaKeyPressed.KeyValue), true, false, false, true, false, false, false, false, false);
+                        frm = new frmUsuarios(instancia, numEmpresa, null, _soloEstadoAlta, false, null, false, Convert.ToString(tecla), true, false, false, true, false, false, false, false, false);
                         if (frm.ShowDialog(this) == DialogResult.OK)
                         {
                             Usuario = frm.CodigoUsuario;
@@ -191,6 +192,22 @@ namespace Comun.Seleccion
                     }
                 }
             }
+        }
+
+        private static char CaracterDeTecla(KeyEventArgs e)
+        {
+            if (e.KeyCode >= Keys.A && e.KeyCode <= Keys.Z)
+            {
+                char c = (char)('a' + (e.KeyCode - Keys.A));
+                return (e.Shift ^ Control.IsKeyLocked(Keys.CapsLock)) ? char.ToUpper(c) : c;
+            }
+            if (e.KeyCode >= Keys.D0 && e.KeyCode <= Keys.D9 && !e.Shift)
+                return (char)('0' + (e.KeyCode - Keys.D0));
+            if (e.KeyCode >= Keys.NumPad0 && e.KeyCode <= Keys.NumPad9)
+                return (char)('0' + (e.KeyCode - Keys.NumPad0));
+            if (e.KeyCode == Keys.Space)
+                return ' ';
+            return '\0';
         }
 
         private void actualizarTextoUsuario()
