@@ -69,12 +69,15 @@ public class frmSeleccion : Form
 
     private void frmSeleccion_Load(object sender, EventArgs e)
     {
-        this.InicializarControles();
-
         // Setting DialogResult while loading closes the modal dialog, so an empty or null option
         // list returns Cancel.
         if ((this._opciones?.Count ?? 0) == 0)
+        {
             this.DialogResult = DialogResult.Cancel;
+            return;
+        }
+
+        this.InicializarControles();
     }
 
     private void InicializarControles()
