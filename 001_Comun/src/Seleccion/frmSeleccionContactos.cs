@@ -555,9 +555,14 @@ namespace Comun.Seleccion
         /// </summary>
         private void Aceptar()
         {
-            if (_modo == ModoSeleccionContactos.Todos)
+            // Like btnAlta, only the client and case modes link the contact; callers that open
+            // the other modes link it themselves. With no row selected there is nothing to link,
+            // and callers read a code of 0 as no selection.
+            if (_modo == ModoSeleccionContactos.SoloFichaCliente || _modo == ModoSeleccionContactos.SoloFichaExpediente)
             {
-                AsociarContactoConFicha(this.getIdContactoSeleccionado());
+                int idContacto = this.getIdContactoSeleccionado();
+                if (idContacto > 0)
+                    AsociarContactoConFicha(idContacto);
             }
             DialogResult = DialogResult.OK;
         }
