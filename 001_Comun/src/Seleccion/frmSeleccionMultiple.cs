@@ -438,14 +438,12 @@ namespace Comun.Seleccion
 
         bool add = false;
 
+        if (rowindex < 0) return;
+
         // The first visible row is taken before the change, so the scroll position can be restored
         // after an unmark.
         int Y = dgvDatos.FirstDisplayedCell.RowIndex;
 
-        if (rowindex < 0) return;
-
-        // The stored row index is later used against datos.Rows, so it has to match the bound row
-        // order.
         DataRow fila = ((DataRowView)dgvDatos.Rows[rowindex].DataBoundItem).Row;
 
         bool selActual = false;
@@ -1010,10 +1008,11 @@ namespace Comun.Seleccion
         if (datos == null)
             return;
 
-        // The stored row indexes point straight at datos rows, so only the marked rows are
-        // touched.
-        foreach (int rowindex in valoresSeleccionados.Values)
-            datos.Rows[rowindex]["sel"] = false;
+        // Marked rows are found by their id, because the table may have been reloaded or the
+        // grid sorted since they were marked.
+        foreach (DataRow row in datos.Rows)
+            if (valoresSeleccionados.ContainsKey(row[campoId].ToString()))
+                row["sel"] = false;
 
         valoresSeleccionados.Clear();
 	}
