@@ -149,11 +149,11 @@ namespace Comun.Seleccion
         private void Marcar(int rowindex, bool marcar)
         {
             bool res = false;
-            // Captured before the value changes, so the scroll position can be restored below.
-            int i = dgvDatos.FirstDisplayedCell.RowIndex;
             // -1 is the header row, for example after a double-click on a column header.
             if (rowindex < 0)
                 return;
+            // Captured before the value changes, so the scroll position can be restored below.
+            int i = dgvDatos.FirstDisplayedCell.RowIndex;
             DataRow fila = ((DataRowView)dgvDatos.Rows[rowindex].DataBoundItem).Row;
 
             bool selected = false;
@@ -190,7 +190,7 @@ namespace Comun.Seleccion
         private void btnSalir_Click(object sender, EventArgs e)
         {
             lbSeleccionados.Text = "0";
-            this.DialogResult = DialogResult.OK;
+            this.DialogResult = DialogResult.Cancel;
             Hide();
         }
 
@@ -206,6 +206,12 @@ namespace Comun.Seleccion
             pb.StartPosition = FormStartPosition.CenterParent;
             pb.DoWork += new ProgressForm.DoWorkEventHandler(workCargarDatos);
             DialogResult resFile = pb.ShowDialog(this);
+
+            if (datos == null)
+            {
+                this.DialogResult = DialogResult.Cancel;
+                return;
+            }
 
             // Initial ticks are applied after loading and before binding, so the grid shows them
             // at once.
