@@ -47,7 +47,7 @@ namespace Comun.Seleccion
             get 
             {
                 // Returns the first ticked row, or null when none is ticked.
-                DataRow[] rows = datos.Select("sel = 1");
+                DataRow[] rows = datos == null ? new DataRow[0] : datos.Select("sel = 1");
                 if(rows.Count() == 0)
                 {
                     return null;
@@ -200,12 +200,12 @@ namespace Comun.Seleccion
         private void Marcar(int rowindex, bool marcar)
         {
             bool nuevoSel = false;
+            // A row index of -1 comes from the column header and is ignored.
+            if (rowindex < 0) return;
+
             // The scroll position is captured before the change so it can be restored in the
             // redraw below.
             int ultimaFila = dgvDatos.FirstDisplayedCell.RowIndex;
-
-            // A row index of -1 comes from the column header and is ignored.
-            if (rowindex < 0) return;
             DataRow rowDB = ((DataRowView)dgvDatos.Rows[rowindex].DataBoundItem).Row;
             bool seleccionado = false;
             if (rowDB["sel"] != null && rowDB["sel"] != DBNull.Value && (int)rowDB["sel"] == 1) seleccionado = true;
