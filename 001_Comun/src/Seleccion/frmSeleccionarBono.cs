@@ -163,7 +163,7 @@ namespace Comun.Seleccion
 			// now, before the dialog closes, whatever the caller then does with the pack.
 			if (disponibles == 1 && configuracion.bCerrarBonoAutomatico)
 			{
-				EstadoBono estado = EstadoBono.Cobrado;
+				EstadoBono estado = EstadoBono.Cerrado;
 				ServicioBonos.ActualizarEstadoBono(instancia, numEmpresa, idBonoSeleccionado, estado);
 			}
 
