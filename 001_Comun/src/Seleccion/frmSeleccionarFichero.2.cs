@@ -52,8 +52,7 @@ namespace Comun.Seleccion
                 boton.Margin = new Padding(0, 0, 10, 0);
                 if (resaltarLetra == true)
                     boton.Font = new Font(boton.Font, FontStyle.Bold);
-                if (colorVerde == true)
-                    boton.AllButtonAsSplitRegion = todoElBotonEsSelectorMenu;
+                boton.AllButtonAsSplitRegion = todoElBotonEsSelectorMenu;
                 // With AutoSize off, the button keeps the size it is given instead of fitting its
                 // text.
                 boton.AutoSize = false;
