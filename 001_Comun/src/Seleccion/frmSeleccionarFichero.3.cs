@@ -134,14 +134,14 @@ namespace Comun.Seleccion
         {
             List<FiltroDataTable> filtros = new List<FiltroDataTable>();
             List<string> campos = new List<string>();
-            campos.Add("telefono1");
+            campos.Add("telefono");
             campos.Add("telefono2");
             campos.Add("telefono3");
             campos.Add("fax");
 
             filtros.Add(new FiltroDataTable("Nombre", "nombre"));
-            filtros.Add(new FiltroDataTable("Teléfono 1", "telefono1"));
-            filtros.Add(new FiltroDataTable("NIF/CIF", "nif"));
+            filtros.Add(new FiltroDataTable("Teléfono 1", "telefono"));
+            filtros.Add(new FiltroDataTable("NIF/CIF", "cif"));
             filtros.Add(new FiltroDataTable("Estado", "estado"));
             filtros.Add(new FiltroDataTable("Todos los teléfonos", campos));
             filtros.Add(new FiltroDataTable("Notas", "notas", ServicioComun.TipoFiltroRapido.Texto));
