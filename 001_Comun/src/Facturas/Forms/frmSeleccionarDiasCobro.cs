@@ -77,7 +77,7 @@ namespace Comun.Facturas.Forms
             diascobro = Modelo.Factorias.Servicios.ServicioCobros.obtenerDiasCobro(instancia, numEmpresa);
 
             // An empty search box shows the whole list.
-            if (this.txtBuscar.Text.Length > 0)
+            if (this.txtBuscar.Text.Length > 0 && ((ComboBox)this.cmbBuscar.CampoCombo).SelectedItem is TipoBusqueda)
             {
                 if ((TipoBusqueda)((ComboBox)this.cmbBuscar.CampoCombo).SelectedItem == TipoBusqueda.Descripcion)
                 {
