@@ -448,7 +448,7 @@ namespace Comun.Facturas.Pestañas
                     for (int i = 0; i < ConceptosSeleccionados.Count; i++)
                     {
                         llaves = ObtenerLlaves(ConceptosSeleccionados[i]);
-                        if (llaves.ContainsKey("inumexp"))
+                        if (llaves.ContainsKey("inumexp") && llaves["inumexp"] != null && llaves["iyear"] != null)
                             claves_act.Add(new int[] { (int)llaves["inumexp"], (int)llaves["iyear"] });
                         else if (llaves.ContainsKey("icodcli"))
                             codigos_cli.Add((int)llaves["icodcli"]);
