@@ -551,7 +551,7 @@ namespace Comun.Facturas.Pestañas
                         drFila = ((DataRowView)grid.SelectedRows[i].DataBoundItem).Row;
                         int index = grid.SelectedRows[i].Index;
                         var llaves = this.ObtenerLlaves(index);
-                        if (llaves.ContainsKey("inumexp"))
+                        if (llaves.ContainsKey("inumexp") && llaves.ContainsKey("iyear"))
                         {
                             int[] lstPenCliSelec = new[] { (int)llaves["inumexp"], (int)llaves["iyear"] };
                             lstPenexp.Add(lstPenCliSelec);
@@ -596,7 +596,7 @@ namespace Comun.Facturas.Pestañas
             // Client and expediente are taken from the first selected row only, and that
             // icodcliente is sent as "icodcli" for every printed row. With no expediente, the
             // client code goes into both inumexp and icodcliente.
-            if (llaves.ContainsKey("iyear"))
+            if (llaves.ContainsKey("inumexp") && llaves.ContainsKey("iyear"))
             {
                 inumexp = (int)llaves["inumexp"];
                 iyear = (int)llaves["iyear"];
@@ -696,7 +696,7 @@ namespace Comun.Facturas.Pestañas
 
                     paramCabecera.Add(new Parametro(DbType.Int32, "icodcli", icodcliente));
 
-                    if (llaves.ContainsKey("inumexp"))
+                    if (llaves.ContainsKey("inumexp") && llaves.ContainsKey("iyear"))
                     {
                         paramCabecera.Add(new Parametro(DbType.Int32, "inumexp", llaves["inumexp"]));
                         paramCabecera.Add(new Parametro(DbType.Int32, "iyear", llaves["iyear"]));
