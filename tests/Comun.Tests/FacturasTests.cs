@@ -379,6 +379,47 @@ namespace Comun.Tests
         }
 
         [Fact]
+        public void UnaFacturaCalculadaPorTotalesSeConsultaConLosCentimosDeSusAnticipos()
+        {
+            // An invoice of 100 € with an advance of 50,50 €, calculated from its totals, so that the editor opens it
+            // read-only and takes its footer from the stored totals and its advance lines.
+            var factura = new facturas { inumexp = icodcli, iyear = 0, yearfact = DateTime.Today.Year, codsubusu = 1, serie = "", fecha = DateTime.Today, nombrecli = "MARTA GIL", formapago = "EFECTIVO" };
+            var lineas = new List<cuencli>
+            {
+                new cuencli { icodcli = icodcli, dfecha = DateTime.Today, stipo = ServicioFacturacion.HONORARIO, sdescripcion = "Consulta", fsalidaseuro = 100m, fsalidas = 16638.6m, unidades = 1, fpreciounitario = 100m },
+                new cuencli { icodcli = icodcli, dfecha = DateTime.Today, stipo = ServicioFacturacion.ANTICIPO, sdescripcion = "Anticipo", fsalidaseuro = 50.5m, fsalidas = 8402.49m, unidades = 1, fpreciounitario = 50.5m }
+            };
+            Assert.Equal(Modelo.Servicios.ServicioFacturacion.ModelResult.OK, Modelo.Factorias.Servicios.ServicioFacturacion.crearFacturaCliente(null, 1, factura, lineas, true));
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "UPDATE facturas SET bcalculoportotal = 1 WHERE inumexp = @inumexp",
+                new List<Parametro> { new Parametro(DbType.Int32, "inumexp", icodcli) });
+            bool modificar = false, cerrada = false;
+            string anticipos = null;
+
+            conductor.Ejecutar(() => AppContext.AppContext.login(() => principal), f =>
+            {
+                if (Abandonar(f))
+                    return;
+                pnlFacturas facturas = IrAFacturas(f);
+                if (facturas != null && !modificar && Rejilla(facturas).Rows.Count == 1)
+                {
+                    modificar = true;
+                    Pulsar(facturas, "btnModificar", Rejilla(facturas));
+                }
+                else if (f is frmEditarFactura editor && f.Enabled && !cerrada)
+                {
+                    cerrada = true;
+                    anticipos = Conductor.Control<Control>(editor, "pnlValores").Controls.Cast<Control>().Single(c => c.Name.Substring(3) == "Anticipos").Controls[0].Text;
+                    Cerrar();
+                }
+            });
+
+            Assert.Empty(conductor.Errores);
+            Assert.Empty(conductor.Mensajes);
+            Assert.False(conductor.Agotado);
+            Assert.Equal("50,50", anticipos);
+        }
+
+        [Fact]
         public void UnaFacturaDeAbonoSeHaceDesdeElEconomicoYSeAbreConSusTiposDeFacturaYDeRectificacion()
         {
             facturas factura = Facturar();
