@@ -75,7 +75,7 @@ namespace Comun.Tests
         /// The route of both tests, one step a call: login, the client's file, its Económico button and the economic
         /// window's invoices tab. Hands back the invoices panel once it is on screen.
         /// </summary>
-        private pnlFacturas IrAFacturas(Form f)
+        private pnlFacturas IrAFacturas(Form f, string pestañaFacturas = "tabFacturas", string panelFacturas = "pnlFacturas")
         {
             if (f is frmLoginWelleTo login && paso == 0)
             {
@@ -94,7 +94,7 @@ namespace Comun.Tests
             }
             else if (f is frmEconomico economico && f.Enabled && paso >= 3)
             {
-                var facturas = (pnlFacturas)Conductor.Control<Control>(economico, "tabFacturas").Controls["pnlFacturas"];
+                var facturas = (pnlFacturas)Conductor.Control<Control>(economico, pestañaFacturas).Controls[panelFacturas];
                 if (paso > 3)
                     return facturas;
                 paso = 4;
@@ -417,6 +417,53 @@ namespace Comun.Tests
             Assert.Empty(conductor.Mensajes);
             Assert.False(conductor.Agotado);
             Assert.Equal("50,50", anticipos);
+        }
+
+        [Fact]
+        public void UnaProformaCambiadaDeUsuarioDesdeElEconomicoSeGuardaConElNuevo()
+        {
+            int numero = Convert.ToInt32(FactoriaConexionSqlServer.ejecutarConsultaValorUnico(empresa, "SELECT ISNULL(MAX(inumfactura), 0) + 1 FROM proforma"));
+            var proforma = new proforma(Modelo.Servicios.ServicioFacturacion.ClaseCuenta.PROFORMA) { inumexp = icodcli, iyear = 0, yearfact = DateTime.Today.Year, inumfactura = numero, codsubusu = 1, fecha = DateTime.Today, nombrecli = "MARTA GIL", formapago = "EFECTIVO" };
+            var linea = new cuencli { icodcli = icodcli, dfecha = DateTime.Today, stipo = ServicioFacturacion.HONORARIO, sdescripcion = "Consulta", fsalidaseuro = 100m, fsalidas = 16638.6m, unidades = 1, fpreciounitario = 100m };
+            Assert.Equal(Modelo.Servicios.ServicioFacturacion.ModelResult.OK, Modelo.Factorias.Servicios.ServicioFacturacion.crearProformaCliente(null, 1, proforma,
+                new List<cuencli> { linea }, Modelo.Servicios.ServicioFacturacion.ClaseCuenta.PROFORMA, false, true));
+            bool modificar = false, aceptada = false, cerrada = false;
+            // As with an invoice, the program asks whether to fix the collection forecasts now; the user answers Cancelar.
+            const string AVISO_COBROS = "El total de la factura no coincide con el total de las previsiones de cobro y recibos. Pulse Aceptar si desea modificarlo ahora, Cancelar si desea hacerlo más tarde.";
+            conductor.Respuesta = texto => texto == AVISO_COBROS ? DialogResult.Cancel : DialogResult.OK;
+
+            conductor.Ejecutar(() => AppContext.AppContext.login(() => principal), f =>
+            {
+                if (Abandonar(f, 1))
+                    return;
+                pnlFacturas proformas = IrAFacturas(f, "tabProformas", "pnlProformas");
+                if (proformas != null && !modificar && Rejilla(proformas).Rows.Count == 1)
+                {
+                    modificar = true;
+                    Pulsar(proformas, "btnModificar", Rejilla(proformas));
+                }
+                else if (proformas != null && aceptada && !cerrada && !Application.OpenForms.OfType<frmEditarFactura>().Any())
+                {
+                    cerrada = true;
+                    Cerrar();
+                }
+                else if (f is frmEditarFactura editor && f.Enabled && !aceptada
+                    && editor.Controls.Find("pnlConceptos", true).Single(p => p.Visible).Controls.Find("grid", true).Cast<DataGridView>().Single().Rows.Count == 1)
+                {
+                    // Once its line is listed, the user moves the pro forma to user 2 and accepts.
+                    aceptada = true;
+                    Conductor.Control<MNCarruselUsuarios>(editor, "carruselUsuarios").Codigo = 2;
+                    conductor.Pulsar(editor, "btnAceptar");
+                }
+            });
+
+            Assert.Empty(conductor.Errores);
+            Assert.Equal(new[] { AVISO_COBROS }, conductor.Mensajes);
+            Assert.False(conductor.Agotado);
+            Assert.True(cerrada);
+            DataRow guardada = Assert.Single(FactoriaConexionSqlServer.ejecutarConsultaLectura(empresa, "SELECT codsubusu FROM proforma WHERE inumexp = @inumexp",
+                new List<Parametro> { new Parametro(DbType.Int32, "inumexp", icodcli) }).Rows.Cast<DataRow>());
+            Assert.Equal(2, Convert.ToInt32(guardada["codsubusu"]));
         }
 
         [Fact]
