@@ -263,5 +263,65 @@ namespace Comun.Tests
             Assert.Equal(new[] { "Presentación de la demanda" }, quedan);
             Assert.Equal("Presentación de la demanda", Assert.Single(Guardadas()).sactuacion);
         }
+
+        [Fact]
+        public void UnaActuacionAntesDelPrimerTramoDeUnHorarioPartidoAvisaDeQueEstaFueraDelHorario()
+        {
+            // The operator's user is a worker whose Thursdays run 12:00-14:00 and 16:00-20:00, and the practice checks
+            // new actions against the working hours.
+            int trabajador = Convert.ToInt32(FactoriaConexionSqlServer.ejecutarConsultaValorUnico(empresa, "SELECT ISNULL(MAX(icodcli), 0) + 1 FROM clientes"));
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "INSERT INTO clientes (icodcli, snombrecli, tipobd, CodSubUSu, bnocrearactuhorario) VALUES (@icodcli, @snombrecli, 1, @codope, 1)",
+                new List<Parametro> { new Parametro(DbType.Int32, "icodcli", trabajador), new Parametro(DbType.String, "snombrecli", LoginTests.OPERADOR), new Parametro(DbType.Int32, "codope", codope) });
+            DateTime hora(int h) => new DateTime(1899, 12, 30, h, 0, 0);
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "INSERT INTO TimeEmployed (icodcli, idia, horaini1, horafin1, horaini2, horafin2) VALUES (@icodcli, 4, @horaini1, @horafin1, @horaini2, @horafin2)",
+                new List<Parametro>
+                {
+                    new Parametro(DbType.Int32, "icodcli", trabajador), new Parametro(DbType.DateTime, "horaini1", hora(12)), new Parametro(DbType.DateTime, "horafin1", hora(14)),
+                    new Parametro(DbType.DateTime, "horaini2", hora(16)), new Parametro(DbType.DateTime, "horafin2", hora(20))
+                });
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "UPDATE config SET bverhorariolab = 1", new List<Parametro>());
+            try
+            {
+                bool alta = false, rellenada = false;
+                Conductor conductor = Recorrer((c, f) =>
+                {
+                    if (f is frmListaActuaciones lista && !Application.OpenForms.OfType<frmEditarActuacion>().Any())
+                    {
+                        if (!alta)
+                        {
+                            alta = true;
+                            PulsarEnLista(c, lista, "btnAltas");
+                        }
+                        else if (rellenada && Rejilla(lista).Rows.Count == 1)
+                            return true;
+                    }
+                    else if (f is frmEditarActuacion editor && !rellenada)
+                    {
+                        // Thursday 12 June 2025, 10:00 to 11:30: before the first span opens.
+                        rellenada = true;
+                        MNCampo tipo = Conductor.Control<MNCampo>(editor, "mnCbxTipoActuacion");
+                        Conductor.Control<MNCampo>(editor, "mnDtActuacion").Valor = new DateTime(2025, 6, 12);
+                        Escribir(editor, Conductor.Control<MNCampo>(editor, "mnTxtDescripcion").CampoTextoGrande, "Reunión con el cliente", tipo.CampoCombo);
+                        tipo.CampoCombo.Text = "Escrito";
+                        Escribir(editor, Conductor.Control<MNCampo>(editor, "mnTxtHoraInicio").CampoTiempo, "10:00:00", tipo.CampoCombo);
+                        Escribir(editor, Conductor.Control<MNCampo>(editor, "mnTxtTiempo").CampoTiempo, "01:30", tipo.CampoCombo);
+                        c.Respuesta = texto => texto.Contains("fuera del horario laboral") ? DialogResult.Yes : DialogResult.OK;
+                        c.Pulsar(editor, "btnAceptar");
+                    }
+                    return false;
+                });
+
+                Assert.Empty(conductor.Errores);
+                Assert.False(conductor.Agotado);
+                Assert.Contains("fuera del horario laboral", Assert.Single(conductor.Mensajes));
+                Assert.Equal("Reunión con el cliente", Assert.Single(Guardadas()).sactuacion);
+            }
+            finally
+            {
+                FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "UPDATE config SET bverhorariolab = 0", new List<Parametro>());
+                FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "DELETE FROM TimeEmployed WHERE icodcli = @icodcli", new List<Parametro> { new Parametro(DbType.Int32, "icodcli", trabajador) });
+                FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "DELETE FROM clientes WHERE icodcli = @icodcli", new List<Parametro> { new Parametro(DbType.Int32, "icodcli", trabajador) });
+            }
+        }
     }
 }
