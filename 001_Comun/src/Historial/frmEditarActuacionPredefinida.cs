@@ -381,6 +381,15 @@ namespace Comun.Historial
                 return false;
             }
 
+            // The price box shows the amount in currency format ("12,50 €") once left, so only its
+            // number is parsed.
+            decimal importe = 0;
+            if (!string.IsNullOrEmpty(txtPrecio.Text) && !decimal.TryParse(txtPrecio.Text.extraerNumero(), out importe))
+            {
+                MessageBox.Show("El precio introducido no es válido.", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return false;
+            }
+
             predefinida.Orden = txtOrden.Text;
             predefinida.descripcion = txtActuacion.Text;
             predefinida.tiempo = txtTiempo.CampoTiempo.TotalSeconds;
@@ -396,10 +405,9 @@ namespace Comun.Historial
             // The tarifa is saved only when its field is visible; it reports not visible when the
             // tarifa row is hidden, which stores null.
             predefinida.idTarifa = (txtTarifa.Visible == false) ? (int?)null : (int?)txtTarifa.CampoTexto.ValorInterno;
-            // An empty price leaves the previous importe; non-numeric text makes Convert.ToDecimal
-            // throw.
+            // An empty price leaves the previous importe; non-numeric text was rejected above.
             if(!string.IsNullOrEmpty(txtPrecio.Text))
-                predefinida.importe= Convert.ToDecimal(txtPrecio.Text);
+                predefinida.importe= importe;
 
             if (cmbColor.CampoColor.SelectedIndex != -1)
                 predefinida.backcolor = (decimal)(int)cmbColor.Valor;
@@ -581,11 +589,12 @@ namespace Comun.Historial
 
         private void txtPrecio_Leave(object sender,EventArgs e)
         {
-            if(!string.IsNullOrEmpty(txtPrecio.Text))
+            decimal precio;
+            if(!string.IsNullOrEmpty(txtPrecio.Text) && decimal.TryParse(txtPrecio.Text.extraerNumero(), out precio))
             {
                 // Leaving the price pushes it into the automatic options, sets autoimporte to 1,
-                // and reloads that panel; an empty text changes nothing.
-                pnlOpcionesAutomaticas.Precio = Convert.ToDecimal(txtPrecio.Text);
+                // and reloads that panel; an empty or non-numeric text changes nothing.
+                pnlOpcionesAutomaticas.Precio = precio;
                 pnlOpcionesAutomaticas.autoimporte = 1;
                 pnlOpcionesAutomaticas.CargarDatos(contexto, predefinida);
             }
