@@ -323,5 +323,64 @@ namespace Comun.Tests
                 FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "DELETE FROM clientes WHERE icodcli = @icodcli", new List<Parametro> { new Parametro(DbType.Int32, "icodcli", trabajador) });
             }
         }
+
+        [Fact]
+        public void AceptarLaVisualizacionAgrupadaConservaLasPestanasDeLaOtraAgrupacion()
+        {
+            // The operator has a history tab for the deadline kind "Vencimiento"; the grouping dialog opens on the action types.
+            string comun = ObtenerConfiguracion.getConexionTablaComun(null);
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(comun, "DELETE FROM pestanasvisibleshistorial WHERE icodope = @icodope",
+                new List<Parametro> { new Parametro(DbType.Int32, "icodope", codope) });
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(comun, "INSERT INTO pestanasvisibleshistorial (campo, descripcion, icodope, iorden, tipobd) VALUES ('tipo', 'Vencimiento', @icodope, 1, -1)",
+                new List<Parametro> { new Parametro(DbType.Int32, "icodope", codope) });
+            bool agrupar = false, aceptada = false;
+            try
+            {
+                Conductor conductor = Recorrer((c, f) =>
+                {
+                    if (f is frmListaActuaciones lista && !agrupar)
+                    {
+                        agrupar = true;
+                        var menu = (ToolStripMenuItem)typeof(frmListaActuaciones).GetField("mnuHistorialAgrupado", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(lista);
+                        lista.BeginInvoke(new Action(() =>
+                        {
+                            try
+                            {
+                                menu.PerformClick();
+                            }
+                            catch (Exception e)
+                            {
+                                c.Errores.Add(e);
+                            }
+                        }));
+                    }
+                    else if (f is frmVisualizacionHistorial visualizacion && !aceptada)
+                    {
+                        aceptada = true;
+                        c.Pulsar(visualizacion, "btnAceptar");
+                    }
+                    else if (f is frmListaActuaciones && aceptada && !Application.OpenForms.OfType<frmVisualizacionHistorial>().Any())
+                        return true;
+                    return false;
+                });
+
+                Assert.Empty(conductor.Errores);
+                Assert.Empty(conductor.Mensajes);
+                Assert.False(conductor.Agotado);
+                Assert.True(aceptada);
+                DataRow pestana = Assert.Single(FactoriaConexionSqlServer.ejecutarConsultaLectura(comun, "SELECT campo, descripcion FROM pestanasvisibleshistorial WHERE icodope = @icodope AND tipobd = -1",
+                    new List<Parametro> { new Parametro(DbType.Int32, "icodope", codope) }).Rows.Cast<DataRow>());
+                Assert.Equal("tipo", pestana["campo"]);
+                Assert.Equal("Vencimiento", pestana["descripcion"]);
+            }
+            finally
+            {
+                // The dialog turned the operator's grouped history on; the other tests list it ungrouped.
+                FactoriaConexionSqlServer.ejecutarConsultaEscritura(comun, "UPDATE operador SET bpestanaagrupadahist = 0 WHERE CodOpe = @codope",
+                    new List<Parametro> { new Parametro(DbType.Int32, "codope", codope) });
+                FactoriaConexionSqlServer.ejecutarConsultaEscritura(comun, "DELETE FROM pestanasvisibleshistorial WHERE icodope = @icodope",
+                    new List<Parametro> { new Parametro(DbType.Int32, "icodope", codope) });
+            }
+        }
     }
 }
