@@ -77,8 +77,8 @@ namespace Comun.ModelosAEAT.Paneles
 
         private void mnPresentado_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // Switching to "Sí" clears the date so it has to be entered again.
-            if (mnPresentado.CampoCombo.SelectedIndex == 1)
+            // Switching to "No" clears the date, which then turns read-only.
+            if (mnPresentado.CampoCombo.SelectedIndex == 0)
                 mnFecha.Valor = null;
 
             mnFecha.SoloLectura = mnPresentado.CampoCombo.SelectedIndex == 0;
