@@ -529,7 +529,7 @@ namespace Comun
                 System.Data.DataRow row = dt?.AsEnumerable().FirstOrDefault(x => x.Field<string>("valorString") == etapa);
                 if (row == null) return;
 
-                int? idActuPredef = row.Field<int>("valor");
+                int? idActuPredef = row.Field<int?>("valor");
 
                 if (idActuPredef != null)
                 {
