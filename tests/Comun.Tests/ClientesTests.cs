@@ -271,5 +271,58 @@ namespace Comun.Tests
             Assert.Equal(mostradas.OrderBy(e => e), seleccionadas.OrderBy(e => e));
             Assert.Equal(new[] { true, false, true }, vistos);
         }
+
+        /// <summary>
+        /// A practice with no obligation templates: in a client's file the Obligaciones tab's Alta opens the template
+        /// picker with no tab to pick from, and its Seleccionar closes it without creating anything (it threw, issue 51).
+        /// </summary>
+        [Fact]
+        public void SeleccionarSinPlantillasDeObligacionesCierraElSelectorSinError()
+        {
+            string empresa = Modelo.Configuracion.ObtenerConfiguracion.getConexionEmpresa(null, 1);
+            int icodcli = Cliente("Irene Mora Gil", "48123657L");
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "UPDATE config SET bobligcli = 1", new List<Parametro>());
+            var conductor = new Conductor();
+            bool enviado = false, abierto = false, alta = false, seleccionado = false, cerrada = false;
+            try
+            {
+                conductor.Ejecutar(() => AppContext.AppContext.login(() => new frmPrincipal()), f =>
+                {
+                    if (Entrar(conductor, f, icodcli, ref enviado, ref abierto))
+                        return;
+                    if (f is frmEditarCliente ficha && ficha.Initialized() && ficha.Enabled && !alta)
+                    {
+                        alta = true;
+                        var tab = Conductor.Control<DevExpress.XtraTab.XtraTabControl>(ficha, "tabPrincipal");
+                        tab.SelectedTabPage = tab.TabPages.Cast<DevExpress.XtraTab.XtraTabPage>().Single(p => p.Name == "pgObligaciones");
+                        var pestaña = ficha.Controls.Find("pnlPestañaObligaciones", true).Single();
+                        conductor.Pulsar((Button)pestaña.Controls.Find("btnAltas", true).Concat(pestaña.Controls.Find("btnAltas2", true)).First(b => b.Visible));
+                    }
+                    else if (f is Comun.Obligaciones.frmSeleccionarObligacion selector && !seleccionado)
+                    {
+                        seleccionado = true;
+                        conductor.Pulsar(selector, "btnSeleccionar");
+                    }
+                    else if (f is frmEditarCliente ficha2 && seleccionado && ficha2.Enabled && !Application.OpenForms.OfType<Comun.Obligaciones.frmSeleccionarObligacion>().Any() && !cerrada)
+                    {
+                        cerrada = true;
+                        f.BeginInvoke(new Action(f.Close));
+                    }
+                    else if (f is frmPrincipal && cerrada && !Application.OpenForms.OfType<frmEditarCliente>().Any())
+                        f.BeginInvoke(new Action(f.Close));
+                });
+            }
+            finally
+            {
+                FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "UPDATE config SET bobligcli = NULL", new List<Parametro>());
+            }
+
+            Assert.All(conductor.Errores, e => Assert.Contains("Shell32", Assert.IsType<DllNotFoundException>(e).Message));
+            Assert.Empty(conductor.Mensajes);
+            Assert.False(conductor.Agotado);
+            Assert.True(seleccionado);
+            Assert.Equal(0, Convert.ToInt32(FactoriaConexionSqlServer.ejecutarConsultaValorUnico(empresa, "SELECT COUNT(*) FROM clientesoblig WHERE icodcli = @icodcli",
+                new List<Parametro> { new Parametro(DbType.Int32, "icodcli", icodcli) })));
+        }
     }
 }
