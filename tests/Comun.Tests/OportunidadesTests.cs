@@ -166,5 +166,80 @@ namespace Comun.Tests
                 .Rows.Cast<DataRow>().Select(l => $"{l["icodopor"]} {l["oportunidad"]} {Convert.ToDecimal(l["unidades"]):0} x {Convert.ToDecimal(l["precio"]):0} = {Convert.ToDecimal(l["importecierre"]):0}");
             Assert.Equal(new[] { $"{oportunidad["icodopor"]} Revisión de instalaciones 2 x 150 = 300", $"{oportunidad["icodopor"]} Desplazamiento 1 x 40 = 40" }, lineas);
         }
+
+        /// <summary>
+        /// A concept line that an invoice line points at is locked: deleting it from the opportunity's concepts only warns,
+        /// and the line keeps its tooth chart history (segodont), which is deleted only with the line.
+        /// </summary>
+        [Fact]
+        public void UnaLineaFacturadaQueNoSeBorraConservaSuHistorialDeOdontograma()
+        {
+            var conductor = new Conductor { Respuesta = texto => texto.StartsWith("Confirma") ? DialogResult.Yes : DialogResult.OK };
+            bool enviado = false, abierto = false, modificar = false, borrar = false, cerrado = false;
+            bool Abierto<T>() where T : Form => Application.OpenForms.OfType<T>().Any(x => x.Visible);
+            var hoy = DateTime.Today;
+            var parametros = new List<Parametro> { new Parametro(DbType.Int32, "icodcli", icodcli), new Parametro(DbType.DateTime, "hoy", hoy) };
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "INSERT INTO oporcli (icodcli, dfecha, linea, oferta, oportunidad, tipooportunidad) VALUES (@icodcli, @hoy, 1, 0, 'Ortodoncia', 0)", parametros);
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "INSERT INTO odontograma (idPaciente, fecha, tipo) VALUES (@icodcli, @hoy, 0)", parametros);
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "INSERT INTO segodont (idOdontograma, fechaAlta, diente, tipoHistorial, realizado, codusu, icodcli) " +
+                "SELECT (SELECT MAX(id) FROM odontograma WHERE idPaciente = @icodcli), @hoy, 11, 0, 0, 1, @icodcli", parametros);
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "INSERT INTO oporcuentas (icodcli, dfecha, linea, icodopor, oportunidad, unidades, precio, importecierre, idsegodont) " +
+                "SELECT @icodcli, @hoy, 1, (SELECT MAX(icodopor) FROM oporcli WHERE icodcli = @icodcli), 'Brackets', 1, 100, 100, (SELECT MAX(id) FROM segodont WHERE icodcli = @icodcli)", parametros);
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "INSERT INTO cuencli (dfecha, linea, icodcli, icodclioporcuen, dfechaoporcuen, lineaoporcuen) VALUES (@hoy, 1, @icodcli, @icodcli, @hoy, 1)", parametros);
+
+            conductor.Ejecutar(() => AppContext.AppContext.login(() => new frmPrincipal()), f =>
+            {
+                if (f is frmLoginWelleTo login && !enviado)
+                {
+                    enviado = true;
+                    LoginTests.Entrar(conductor, login, OPERADOR, LoginTests.CLAVE);
+                }
+                else if (f is frmPrincipal && !abierto)
+                {
+                    abierto = true;
+                    f.BeginInvoke(new Action(() => AbrirFichasNet.abrirFichaCliente(AppContext.AppContext.ContextoUsu, icodcli)));
+                }
+                else if (f is frmPrincipal && cerrado && !Abierto<frmEditarCliente>())
+                    f.BeginInvoke(new Action(f.Close));
+                else if (f is frmEditarCliente ficha && ficha.Initialized() && f.Enabled)
+                {
+                    if (!modificar)
+                    {
+                        modificar = true;
+                        var pagina = (TabPage)ficha.Controls.Find("tabOportunidades", true).Single();
+                        Conductor.Control<TabControl>(ficha, "tabPrincipal").SelectedTab = pagina;
+                        var pestaña = pagina.Controls.OfType<pnlPestañaOportunidades>().Single();
+                        var lista = (DataGridView)pestaña.Controls.Find("gridOportunidades", true).Single();
+                        conductor.Pulsar((Button)pestaña.Controls.Find("btnModificar", true).First(b => b.Visible), () => lista.Rows[0].Selected = true);
+                    }
+                    else if (borrar && !cerrado && !Abierto<frmEditarOportunidad>())
+                    {
+                        cerrado = true;
+                        f.BeginInvoke(new Action(f.Close));
+                    }
+                }
+                else if (f is frmEditarOportunidad op && f.Enabled)
+                {
+                    var conceptos = op.Controls.Find("panelConceptos1", true).Single();
+                    if (!borrar)
+                    {
+                        borrar = true;
+                        var grid = (DataGridView)conceptos.Controls.Find("dgvDatos", true).Single();
+                        conductor.Pulsar((Button)conceptos.Controls.Find("btnBajas", true).First(b => b.Visible), () => grid.Rows[0].Selected = true);
+                    }
+                    else if (conductor.Mensajes.Count >= 2 && !"cancelada".Equals(op.Tag))
+                    {
+                        op.Tag = "cancelada";
+                        conductor.Pulsar(op, "btnCancelar");
+                    }
+                }
+            }, 120);
+
+            Assert.All(conductor.Errores, e => Assert.Contains("Shell32", Assert.IsType<DllNotFoundException>(e).Message));
+            Assert.False(conductor.Agotado);
+            Assert.Contains(conductor.Mensajes, m => m.StartsWith("Para poder eliminarlo"));
+            Assert.Equal(1, Convert.ToInt32(FactoriaConexionSqlServer.ejecutarConsultaValorUnico(empresa, "SELECT COUNT(*) FROM oporcuentas WHERE icodcli = @icodcli", parametros)));
+            Assert.Equal(1, Convert.ToInt32(FactoriaConexionSqlServer.ejecutarConsultaValorUnico(empresa, "SELECT COUNT(*) FROM segodont WHERE icodcli = @icodcli", parametros)));
+        }
     }
 }
