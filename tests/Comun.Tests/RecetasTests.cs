@@ -140,5 +140,111 @@ namespace Comun.Tests
             Assert.Equal(2, oficiales.Count);
             Assert.All(oficiales, id => Assert.Equal((short?)1, Modelo.Factorias.FactoriaDAOs.RecetasXMLDaoSqlServer.buscarRecetasxml(null, 1, id).dispensada));
         }
+            /// <summary>
+        /// A new prescription is saved as soon as an attachment is added to it (so the documents have an id to hang from);
+        /// the patient chosen after that, by the patient field's selector, is the one the prescription is stored for.
+        /// </summary>
+        [Fact]
+        public void ElPacienteElegidoTrasAdjuntarQuedaEnLaReceta()
+        {
+            string empresa = ObtenerConfiguracion.getConexionEmpresa(null, 1);
+            int otro = Convert.ToInt32(FactoriaConexionSqlServer.ejecutarConsultaValorUnico(empresa, "SELECT ISNULL(MAX(icodcli), 0) + 1 FROM clientes"));
+            string nombreOtro = "Marta Ríos " + otro;
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "INSERT INTO clientes (icodcli, snombrecli, tipobd) VALUES (@icodcli, @snombrecli, @tipobd)",
+                new List<Parametro> { new Parametro(DbType.Int32, "icodcli", otro), new Parametro(DbType.String, "snombrecli", nombreOtro), new Parametro(DbType.Int32, "tipobd", 0) });
+            // The prescription counter is put back afterwards, so the other case still numbers from the shipped counter.
+            object contador = FactoriaConexionSqlServer.ejecutarConsultaValorUnico(empresa, "SELECT contReceta FROM config");
+            var conductor = new Conductor();
+            bool enviado = false, abierto = false, cerrada = false;
+            int paso = 0;
+
+            conductor.Ejecutar(() => AppContext.AppContext.login(() => new frmPrincipal()), f =>
+            {
+                if (f is frmLoginWelleTo login && !enviado)
+                {
+                    enviado = true;
+                    LoginTests.Entrar(conductor, login, LoginTests.OPERADOR, LoginTests.CLAVE);
+                }
+                else if (f is frmPrincipal && !abierto)
+                {
+                    abierto = true;
+                    f.BeginInvoke(new Action(() =>
+                    {
+                        try
+                        {
+                            AbrirFichasNet.abrirFichaCliente(AppContext.AppContext.ContextoUsu, icodcli);
+                        }
+                        catch (Exception e)
+                        {
+                            conductor.Errores.Add(e);
+                        }
+                    }));
+                }
+                else if (f is frmEditarCliente ficha && paso == 0)
+                {
+                    paso = 1;
+                    var pestañas = Conductor.Control<XtraTabControl>(ficha, "tabPrincipal");
+                    pestañas.SelectedTabPage = pestañas.TabPages.Cast<XtraTabPage>().Single(p => p.Name == "tabRecetas");
+                    Alta(conductor, ficha);
+                }
+                else if (f is frmEditarReceta receta && paso == 1)
+                {
+                    // The medicine is typed, then an attachment is added on the Documentos tab: that saves the prescription.
+                    paso = 2;
+                    Conductor.Control<MNCampo>(receta, "cDenominacion").Valor = "Amoxicilina 500 mg";
+                    var pestañas = Conductor.Control<XtraTabControl>(receta, "ctlPestañas");
+                    pestañas.SelectedTabPage = pestañas.TabPages.Cast<XtraTabPage>().Single(p => p.Name == "tabDocumentos");
+                    Control adjuntos = Conductor.Control<Control>(receta, "pnlRecetasAdjuntos1");
+                    conductor.Pulsar(adjuntos.Controls.Find("btnAltas", true).Concat(adjuntos.Controls.Find("btnAltas2", true)).OfType<Button>().Single(b => b.Visible));
+                }
+                else if (f.GetType().Name == "frmSelecPlantilla" && paso == 2)
+                {
+                    // No document is printed from a template: the attachment's template list is cancelled.
+                    paso = 3;
+                    conductor.Pulsar(f, "btnCancelar");
+                }
+                else if (f is frmEditarReceta receta2 && paso == 3 && Application.OpenForms.Cast<Form>().All(o => o.GetType().Name != "frmSelecPlantilla"))
+                {
+                    paso = 4;
+                    conductor.Pulsar(Conductor.Control<MNCampo>(receta2, "cPaciente").CampoBoton);
+                }
+                else if (f is frmSeleccionarFicha seleccion && f.Enabled && paso >= 4 && paso < 6)
+                {
+                    if (paso == 4)
+                    {
+                        paso = 5;
+                        SeleccionTests.Elegir(Conductor.Control<ComboBox>(seleccion, "cmbTipoBD"), AppContext.AppContext.EtiquetasIni.EtiqClientes(true));
+                        SeleccionTests.FiltrarPorNombre(seleccion, nombreOtro);
+                    }
+                    else if (SeleccionTests.SoloQueda(Conductor.Control<DataGridView>(seleccion, "gridClientes"), nombreOtro))
+                    {
+                        paso = 6;
+                        conductor.Pulsar(seleccion, "btnSeleccionar");
+                    }
+                }
+                else if (f is frmEditarReceta receta3 && paso == 6 && !Application.OpenForms.OfType<frmSeleccionarFicha>().Any())
+                {
+                    paso = 7;
+                    conductor.Pulsar(receta3, "btnGuardar");
+                }
+                else if (f is frmEditarCliente && paso == 7 && !Application.OpenForms.OfType<frmEditarReceta>().Any() && !cerrada)
+                {
+                    cerrada = true;
+                    f.BeginInvoke(new Action(f.Close));
+                }
+                else if (f is frmPrincipal && cerrada && !Application.OpenForms.OfType<frmEditarCliente>().Any())
+                    f.BeginInvoke(new Action(f.Close));
+            });
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "UPDATE config SET contReceta = @contReceta",
+                new List<Parametro> { new Parametro(DbType.Int32, "contReceta", contador ?? DBNull.Value) });
+
+            Assert.All(conductor.Errores, e => Assert.Contains("Shell32", Assert.IsType<DllNotFoundException>(e).Message));
+            Assert.Empty(conductor.Mensajes);
+            Assert.False(conductor.Agotado);
+            // One prescription, stored for the patient chosen last, none left on the first one.
+            DataTable delOtro = Modelo.Factorias.Servicios.ServicioRecetasMedicas.obtenerRecetasMedicasCliente(null, 1, otro);
+            Assert.Equal(new[] { "Amoxicilina 500 mg" }, delOtro.Rows.Cast<DataRow>().Select(r => (string)r["denominacion"]));
+            Assert.Empty(Modelo.Factorias.Servicios.ServicioRecetasMedicas.obtenerRecetasMedicasCliente(null, 1, icodcli).Rows);
+        }
     }
 }
