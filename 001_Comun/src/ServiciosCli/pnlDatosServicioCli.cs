@@ -542,12 +542,12 @@ namespace Comun.ServiciosCli
         private void modificarEtiquetaUsuarioClick(object sender, EventArgs e)
         {
             etiquetasini etiquetaActual = ServicioEtiquetasIni.buscarEtiquetasini(AppContext.AppContext.instancia, "CodPerso", "cliUsuario");
-            Controles.frmCambiarLabel nuevaEtiqueta = new Controles.frmCambiarLabel(etiquetaActual.valor);
+            Controles.frmCambiarLabel nuevaEtiqueta = new Controles.frmCambiarLabel(etiquetaActual?.valor ?? "Usuario");
             if (nuevaEtiqueta.ShowDialog() == DialogResult.OK)
             {
                 // The old label is kept because it identifies the entries to rename in the label
                 // stores and the display.
-                string preEtiqueta = etiquetaActual.valor;
+                string preEtiqueta = etiquetaActual?.valor ?? "Usuario";
                 ServicioEtiquetasIni.actualizarEtiquetasUsuarios(AppContext.AppContext.instancia, preEtiqueta, nuevaEtiqueta.Texto);
                 ServicioComun.actualizarEtiexcelCompletoUsuarios(AppContext.AppContext.instancia, preEtiqueta, nuevaEtiqueta.Texto);
                 Visualizacion.actualizarEtiquetasUsuario(AppContext.AppContext.instancia);
