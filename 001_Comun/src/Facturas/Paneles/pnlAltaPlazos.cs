@@ -297,7 +297,7 @@ namespace Comun.Facturas.Paneles
                 if (esModificada)
                 {
                     // Stored term: delete the line by its own id, then reload the term's lines.
-                    ServicioCobros.eliminarLinediascobro(instancia, numEmpresa, lineplazos.id);
+                    ServicioCobros.eliminarLineplazosc(instancia, numEmpresa, lineplazos.id);
                     plazos = new BindingList<lineplazosc>(ServicioCobros.obtenerLineasPlazosCobro(instancia, numEmpresa, idPlazo));
                 }
                 else
