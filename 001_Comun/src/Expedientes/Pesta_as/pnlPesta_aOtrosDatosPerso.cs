@@ -217,23 +217,31 @@ namespace Comun.Expedientes.Pestañas
                 combo.Tipo != TipoCampo.COMBOSELECCIONMULTIPLE)
                 return;
             
-            List<string> etiquetas = Modelo.Factorias.Servicios.ServicioComun.obtenerComboValores(instancia, numEmpresa, nombreTabla, campo);
-            
-            switch (combo.Tipo)
-            {
-                case TipoCampo.COMBOMASTABLA:
-                    combo.CampoCombo.AsignarDataSource(etiquetas);
-                    break;
-                case TipoCampo.COMBOSELECCIONMULTIPLE:
-                    combo.CampoComboSeleccionMultiple.AsignarDataSource(etiquetas);
-                    break;
-            }
+            cargarValoresCombo(combo, nombreTabla, campo);
 
             // Asgniar menú contextual para no asignar e inicializar acciones cada vez
             combo.crearContextMenu("Modificar Lista Selección", (sender, args) =>
             {
                 modificarCombo(combo, nombreTabla, campo);
             });
+        }
+
+        /// <summary>
+        /// Fills a list or multi-select field with the values stored for the table's field.
+        /// </summary>
+        private void cargarValoresCombo(MNCampo control, string nombreTabla, string campo)
+        {
+            List<string> etiquetas = Modelo.Factorias.Servicios.ServicioComun.obtenerComboValores(instancia, numEmpresa, nombreTabla, campo);
+
+            switch (control.Tipo)
+            {
+                case TipoCampo.COMBOMASTABLA:
+                    control.CampoCombo.AsignarDataSource(etiquetas);
+                    break;
+                case TipoCampo.COMBOSELECCIONMULTIPLE:
+                    control.CampoComboSeleccionMultiple.AsignarDataSource(etiquetas);
+                    break;
+            }
         }
 
         private void modificarCombo(MNCampo control, string nombreTabla, string campo)
@@ -248,17 +256,7 @@ namespace Comun.Expedientes.Pestañas
             frm.ShowDialog();
 
             // Volver a cargar combo
-            List<string> etiquetas = Modelo.Factorias.Servicios.ServicioComun.obtenerComboValores(instancia, numEmpresa, nombreTabla, campo);
-
-            switch (control.Tipo)
-            {
-                case TipoCampo.COMBOMASTABLA:
-                    control.CampoCombo.AsignarDataSource(etiquetas);
-                    break;
-                case TipoCampo.COMBOSELECCIONMULTIPLE:
-                    control.CampoComboSeleccionMultiple.AsignarDataSource(etiquetas);
-                    break;
-            }
+            cargarValoresCombo(control, nombreTabla, campo);
 
             // El sistema borra el valor seleccionado al editar el combo, por lo que se 
             // intenta recuperar
