@@ -225,19 +225,10 @@ namespace Comun.Historial
                 ServicioHistorial.crearPestanasvisibleshistorial(_instancia, pestana);
                 orden++;
             }
+            // Read for this operator and database type, they are written back as they were; the
+            // insert gives each the next order number.
             foreach (var otra in lstOtrosTipos)
-            {
-                var pestana = new pestanasvisibleshistorial()
-                {
-                    descripcion = otra.descripcion,
-                    icodope = codOpe,
-                    tipobd = _tipobd,
-                    iorden = orden,
-                    campo = otra.campo
-                };
-                ServicioHistorial.crearPestanasvisibleshistorial(_instancia, pestana);
-                orden++;
-            }
+                ServicioHistorial.crearPestanasvisibleshistorial(_instancia, otra);
 
             // Updates the in-memory setting and then persists it per instance and company, for all
             // operators.
