@@ -59,7 +59,8 @@ namespace Comun.Seleccion
             {
                 // The returned ID comes from the highlighted row, not from the checked list, even
                 // in multiple selection.
-                idSeleccionado = Convert.ToInt32(gridFicheros.SelectedRows[0].Cells[clave].Value);
+                if (gridFicheros.SelectedRows.Count > 0)
+                    idSeleccionado = Convert.ToInt32(gridFicheros.SelectedRows[0].Cells[clave].Value);
                 this.DialogResult = System.Windows.Forms.DialogResult.OK;
                 this.Close();
             }
@@ -80,7 +81,7 @@ namespace Comun.Seleccion
                 return;
             }
 
-            if (ultimoIDseleccionado > -1 && ultimoIDseleccionado < gridFicheros.Rows.Count)
+            if (ultimoIDseleccionado > -1 && ultimoIndiceSeleccionado > -1 && ultimoIndiceSeleccionado < gridFicheros.Rows.Count)
             {
                 ultimoIDseleccionado = (int)(((DataRowView)(gridFicheros.Rows[ultimoIndiceSeleccionado].DataBoundItem)).Row[clave]);
 
