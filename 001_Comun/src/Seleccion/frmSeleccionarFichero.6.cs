@@ -189,7 +189,7 @@ namespace Comun.Seleccion
                 {
                     // Free and personalisable registries, notaries, properties and real-estate
                     // agencies keep the e-mail in the "perso14" column instead of "email".
-                    strCorreo = (string)((DataRowView)gridFicheros.SelectedRows[0].DataBoundItem).Row["perso14"];
+                    strCorreo = ((DataRowView)gridFicheros.SelectedRows[0].DataBoundItem).Row["perso14"] as string;
                 }
                 else if (tipo == TipoFichero.Contrarios)
                 {
@@ -199,12 +199,12 @@ namespace Comun.Seleccion
                     strCorreo = Comun.Juridico.AuxiliarJuridico.ObtenerCorreosPrincipales(instancia, numEmpresa, tipo, idKYTC);
 
                     if (string.IsNullOrEmpty(strCorreo))
-                        strCorreo = (string)((DataRowView)gridFicheros.SelectedRows[0].DataBoundItem).Row["email"];
+                        strCorreo = ((DataRowView)gridFicheros.SelectedRows[0].DataBoundItem).Row["email"] as string;
 
                 }
                 else
                 {
-                    strCorreo = (string)((DataRowView)gridFicheros.SelectedRows[0].DataBoundItem).Row["email"];
+                    strCorreo = ((DataRowView)gridFicheros.SelectedRows[0].DataBoundItem).Row["email"] as string;
                 }
 
                 // A non-empty address from the grid replaces the current value. An empty one
