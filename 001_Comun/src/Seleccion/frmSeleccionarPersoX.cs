@@ -281,6 +281,8 @@ namespace Comun.Seleccion
                     }
                     break;
             }
+            // Keeps the dialog open for types that create nothing here.
+            this.DialogResult = DialogResult.None;
         }
 
         /// <summary>
@@ -306,7 +308,10 @@ namespace Comun.Seleccion
                 this.Close();
             }
             else
+            {
+                this.DialogResult = DialogResult.None;
                 MessageBox.Show("Seleccione una ficha.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            }
         }
 
         /// <summary>
