@@ -261,8 +261,8 @@ namespace Comun
 
         /// <summary>
         /// Escape raises Cancel and Return raises Ok from anywhere in the panel, including while a
-        /// list has focus. The key is still passed to the base afterwards, so normal key handling
-        /// goes on.
+        /// list has focus. Return is consumed so a focused button does not also click; other keys
+        /// are still passed to the base afterwards, so normal key handling goes on.
         /// </summary>
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
@@ -270,7 +270,10 @@ namespace Comun
                 cancel();
 
             if (keyData == Keys.Return)
+            {
                 accept();
+                return true;
+            }
 
             return base.ProcessCmdKey(ref msg, keyData);
         }
