@@ -51,9 +51,13 @@ namespace Comun
         #region Métodos públicos
         public void pasarDatosAActuacion(IActuacionValorableCliente actuacion)
         {
-            // An unchecked box writes nothing, so any flag or template already on the job stays as
-            // it was.
-            if (!chkSolicitudValoracionesActuacionClienteRealizada.Checked) return;
+            // An unchecked box clears the flag and the template on the job.
+            if (!chkSolicitudValoracionesActuacionClienteRealizada.Checked)
+            {
+                actuacion.emailCliRealizarActuacion = 0;
+                actuacion.emailCliRealizarActuacionPlantillaID = null;
+                return;
+            }
 
             // This is reached only when the box is checked, so it always stores 1.
             actuacion.emailCliRealizarActuacion = (short)(chkSolicitudValoracionesActuacionClienteRealizada.Checked ? 1 : 0);
