@@ -224,7 +224,7 @@ namespace Comun.Templates
                 Rectangle norm = NormalizeArea(tmp);
                 if (norm.Left >= 0 && norm.Right <= control.Parent.Bounds.Width)
                 {
-                    selArea.X = tmp.X;
+                    selArea.X = norm.X;
                 }
                 else if (norm.Left < 0)
                 {
@@ -232,13 +232,13 @@ namespace Comun.Templates
                 }
                 else
                 {
-                    selArea.X = control.Parent.Bounds.Width - tmp.Width;
+                    selArea.X = control.Parent.Bounds.Width - norm.Width;
                 }
                 selArea.Width = norm.Width;
 
                 if (norm.Top >= 0 & norm.Bottom <= control.Parent.Bounds.Height)
                 {
-                    selArea.Y = tmp.Y;
+                    selArea.Y = norm.Y;
                 }
                 else if (norm.Top < 0)
                 {
@@ -246,7 +246,7 @@ namespace Comun.Templates
                 }
                 else
                 {
-                    selArea.Y = control.Parent.Bounds.Height - tmp.Height;
+                    selArea.Y = control.Parent.Bounds.Height - norm.Height;
                 }
                 selArea.Height = norm.Height;
 
