@@ -218,8 +218,8 @@ namespace Comun.Templates
 
         protected override void OnDragOver(DragEventArgs drgevent)
         {
-            // Any drag over the box is shown as a move.
-            drgevent.Effect = DragDropEffects.Move;
+            // A drag carrying an image file is shown as a move; anything else is refused.
+            drgevent.Effect = drgevent.Data.GetDataPresent(typeof(ImageFile)) ? DragDropEffects.Move : DragDropEffects.None;
 
             base.OnDragOver(drgevent);
         }
