@@ -211,12 +211,23 @@ namespace Comun.Templates
                 ((ITemplateBox)box).RightMouseClick += new MouseEventHandler(box_RightMouseClick);
                 box.AllowDrop = true;
                 box.Tag = dicSeccionesResultado[seccion];
+                box.Visible = !estaEliminada(dicSeccionesResultado[seccion]);
 
                 box.Parent = this;
                 this.Controls.Add(box);
                 box.BringToFront();
             }
             timer.Start();
+        }
+
+        private bool estaEliminada(string key)
+        {
+            for (int i = 0; i < actionList.Count; i++)
+            {
+                TemplateActionItem item = actionList.GetAt(i);
+                if (item.Action == TemplateAction.Eliminar && item.Id == key) return true;
+            }
+            return false;
         }
 
         /// <summary>
@@ -249,10 +260,8 @@ namespace Comun.Templates
                     secciones.Add(seccion, item.Id);
                     break;
                 case TemplateAction.Eliminar:
-                    secciones.Remove(seccion);
-                    // Also dropped from dicSecciones, so no later replay or save finds this
-                    // section.
-                    dicSecciones.Remove(item.Id);
+                    // Kept in both dictionaries. createTemplateBoxes hides its box, so save() can
+                    // still delete the stored row.
                     break;
                 case TemplateAction.AsignarImagen:
                     seccion.valor = item.Path;
@@ -480,6 +489,7 @@ namespace Comun.Templates
         public void print() 
         {
             String direccionTemporalPdf = createPdf();
+            if (string.IsNullOrEmpty(direccionTemporalPdf)) return;
 
             // Opens the generated PDF with the application associated with .pdf files.
             Process p = Process.Start(direccionTemporalPdf);
@@ -751,6 +761,11 @@ namespace Comun.Templates
         protected override void OnDragDrop(DragEventArgs drgevent)
         {
             ImageFile imageFile = (ImageFile)(drgevent.Data.GetData(typeof(ImageFile)));
+            if (imageFile == null)
+            {
+                base.OnDragDrop(drgevent);
+                return;
+            }
             Size imageSize = imageFile.FullSizeImage.Size;
             if (imageSize.Width > this.Width / 3)
             {
@@ -885,6 +900,7 @@ namespace Comun.Templates
             string key = box.Tag.ToString();
             TemplateActionItem item = new TemplateActionItem(key, TemplateAction.CambiarTexto);
             item.Text = box.TextValue;
+            actionList.Add(item);
             // The new text is written straight into the section, which save() reads.
             dicSecciones[key].valor = box.TextValue;
         }
