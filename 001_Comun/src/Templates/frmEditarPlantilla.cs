@@ -187,8 +187,9 @@ namespace Comun.Templates
                 // Y goes from 76 to 0 and the height from 630 to 700.
                 toolbar.ShowMoveButtons = false;
                 thumbBar.Visible = false;
+                if (panelContent.Location.Y != 0)
+                    panelContent.Height += thumbBar.Height;
                 panelContent.Location = new Point(panelContent.Location.X, 0);
-                panelContent.Height += thumbBar.Height;
                 return;
             }
 
