@@ -64,11 +64,21 @@ namespace Comun.Visualizacion
             {
                 try
                 {
-                    // A missing setting is created hidden, with order 1 and the field name as its
-                    // text, then read back. The cache is not updated.
-                    Modelo.Factorias.Servicios.ServicioVisualizacion.insertarVisualizacion(instancia, numEmpresa, idCampo, idPanel, tipobd, false, 1, idCampo.ToString());
-                    campo = Modelo.Factorias.Servicios.ServicioVisualizacion.buscarVisualizacion(instancia, numEmpresa, idCampo, idPanel, tipobd);
+                    // A setting not in the cache is read under the same panel and type as its key
+                    // (profile settings are cached only on the clients menu). When none is stored it
+                    // is created hidden, with order 1 and the field name as its text, then read back.
+                    // Either way it is cached.
+                    bool esPerfil = relacionCamposPerfil.Contains(idCampo);
+                    IdPaneles panelClave = esPerfil ? IdPaneles.PerfilDatos : idPanel;
+                    ServicioClientes.tipoCliente tipoClave = esPerfil ? ServicioClientes.tipoCliente.Cliente : tipobd;
+                    campo = Modelo.Factorias.Servicios.ServicioVisualizacion.buscarVisualizacion(instancia, numEmpresa, idCampo, panelClave, tipoClave);
+                    if (campo == null)
+                    {
+                        Modelo.Factorias.Servicios.ServicioVisualizacion.insertarVisualizacion(instancia, numEmpresa, idCampo, panelClave, tipoClave, false, 1, idCampo.ToString());
+                        campo = Modelo.Factorias.Servicios.ServicioVisualizacion.buscarVisualizacion(instancia, numEmpresa, idCampo, panelClave, tipoClave);
+                    }
                     result = campo.visible;
+                    visualizaciones[clave] = campo;
                 }
                 catch (Exception e)
                 {
