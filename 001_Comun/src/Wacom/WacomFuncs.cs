@@ -121,7 +121,11 @@ namespace Comun.Wacom
 
                     using (FileStream fs = new FileStream(file, FileMode.Open, FileAccess.Read))
                     {
-                        img = Image.FromStream(fs);
+                        // The image reads from a memory copy that it keeps, so it stays usable, with
+                        // its PNG format, after the file is closed and deleted.
+                        MemoryStream ms = new MemoryStream();
+                        fs.CopyTo(ms);
+                        img = Image.FromStream(ms);
                         // If reading the image fails, datosFirma stays null along with the image.
                         datosFirma = ((WS.ISigObj3)sigObj).SigText;
                         fs.Close();
