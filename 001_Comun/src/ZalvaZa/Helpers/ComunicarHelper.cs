@@ -55,7 +55,7 @@ namespace Comun.ZalvaZa.Helpers
                 // The returned template is discarded. The call is made only so that a missing
                 // e-mail template throws InstanceNotFoundException and the method returns false.
                 // Other exceptions propagate to the caller.
-                if (esCorreo) ServicioCorreo.obtenerPlantilla(_instancia, plantilla.valor, false, true);
+                if (esCorreo && plantilla != null) ServicioCorreo.obtenerPlantilla(_instancia, plantilla.valor, false, true);
 
                 return (lista.Any() && plantilla != null && plantilla.valor > 0);
             }
