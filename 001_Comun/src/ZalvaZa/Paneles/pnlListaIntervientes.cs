@@ -199,8 +199,8 @@ namespace Comun.ZalvaZa.Paneles
                     destExp = ServicioCorreo.destinatarioCorreo.Contrario;
             }
             // Cliente maps to 1000, Contrario to AbogadoPropio and AbogadoContrario to
-            // ProcuradorPropio. Matching is by exact equality, so with Cliente only rows whose
-            // tipoOrigen is exactly 1000 get ticked, not every code from 1000 up.
+            // ProcuradorPropio. With Cliente every client code (1000 plus the client type, below
+            // the 2000 of Libre) matches; the others match by exact equality.
             int tipoDestino;
             switch (destExp)
             {
@@ -227,7 +227,7 @@ namespace Comun.ZalvaZa.Paneles
             foreach (DataRow row in tabla.Rows)
             {
                 int tipo = row.Field<Int32>("tipoOrigen");
-                bool bcorreo = tipo == tipoDestino;
+                bool bcorreo = tipoDestino == 1000 ? tipo >= 1000 && tipo < 2000 : tipo == tipoDestino;
                 if (config.ZalvaZaSoloPrincipal)
                 {
                     // Field<int> throws if principal_expediente is DBNull, so this setting needs
@@ -458,8 +458,9 @@ namespace Comun.ZalvaZa.Paneles
                     tabla = gridIntervinientes.DataSource as DataTable;
                     // The stored record is deleted before the row is removed. If eliminarLibre
                     // throws, the row stays in the grid.
-                    Modelo.Factorias.Servicios.ServicioLibres.eliminarLibre(_instancia, _numEmpresa, (int)tabla.Rows[gridIntervinientes.SelectedRows[0].Index]["id"]);
-                    tabla.Rows.RemoveAt(gridIntervinientes.SelectedRows[0].Index);
+                    DataRow fila = ((DataRowView)gridIntervinientes.SelectedRows[0].DataBoundItem).Row;
+                    Modelo.Factorias.Servicios.ServicioLibres.eliminarLibre(_instancia, _numEmpresa, (int)fila["id"]);
+                    tabla.Rows.Remove(fila);
                 }
                 else
                 {
