@@ -25,6 +25,7 @@ namespace Comun
         private readonly string _claveFiltro;
         private readonly string _subClaveFiltro;
         private readonly Operador _operador;
+        private readonly ServicioComun.TipoFiltroRapido? _soloDelTipo;
 
         protected override void Dispose(bool disposing)
         {
@@ -401,6 +402,7 @@ namespace Comun
             _subClaveFiltro = subClaveFiltro;
             _operador = operador;
             this.cargarDatosPerso = cargarDatosPerso;
+            _soloDelTipo = soloDelTipo;
             // These names must match GestorFiltrosRapidos members; the lists hold the entity
             // objects themselves.
             lbxSeleccionadas.DisplayMember = lbxDisponibles.DisplayMember = "nombre";
@@ -492,10 +494,10 @@ namespace Comun
 
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
-            // Escape closes the form and Return saves through Aceptar; the key is still passed on
-            // to the base handler afterwards.
+            // Escape closes the form and Return saves through Aceptar, unless the cancel button has
+            // focus; other keys are passed on to the base handler.
             if (keyData == Keys.Escape) Close(); 
-            if (keyData == Keys.Return) Aceptar();   
+            if (keyData == Keys.Return && !btnSalir.Focused) { Aceptar(); return true; }
             return base.ProcessCmdKey(ref msg, keyData);
         }      
 
@@ -617,7 +619,7 @@ namespace Comun
             {
                 this.lbxDisponibles.Items.Clear();
                 this.lbxSeleccionadas.Items.Clear();
-                MostrarBotones();
+                MostrarBotones(_soloDelTipo);
             }
         }
     }
