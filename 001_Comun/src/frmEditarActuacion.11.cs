@@ -433,7 +433,7 @@ namespace Comun
                 {
                     if (codusuFicha > 0 && Usuario != codusuFicha)
                         Usuario = codusuFicha;
-                    else
+                    else if (codusuFicha <= 0)
                         Usuario = 0;
                 } //Si el operador no tiene permisos para forzar el usuario, fijamos el usuario de la ficha
                 clienteSeleccionado = cliente;
@@ -483,7 +483,7 @@ namespace Comun
             {
                 if (codusuFicha > 0 && Usuario != codusuFicha)
                     Usuario = codusuFicha;
-                else
+                else if (codusuFicha <= 0)
                     Usuario = 0;
             } //Si el operador no tiene permisos para forzar el usuario, fijamos el usuario de la ficha
         }
