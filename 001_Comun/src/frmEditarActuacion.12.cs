@@ -24,7 +24,7 @@ namespace Comun
                 // example, 09:00 to 10:30 gives 5400. If either value is null, the result is null.
                 int? tiempoMinutos = mnTxtHoraFinal.CampoTiempo.TotalSeconds - mnTxtHoraInicio.CampoTiempo.TotalSeconds;
                 //Controlamos que no haya datos negativos
-                if ((tiempoMinutos ?? -1) < 0)
+                if (tiempoMinutos < 0)
                 {
                     tiempoMinutos = 0;
                     // The final time is moved back to the initial time so the shown range agrees
@@ -354,13 +354,13 @@ namespace Comun
                 // Both handlers are detached so that setting the days value here does not trigger
                 // a new date calculation and loop back into this method.
                 upDownDias.ValueChanged -= upDownDias_ValueChanged;
-                mnDtAlta.CampoFecha.EditValueChanged -= CampoFecha_DateTimeChanged;
+                mnDtActuacion.CampoFecha.EditValueChanged -= CampoFecha_DateTimeChanged;
                 // Counts business days from the start date to the activity date, using court
                 // working days when bdiashabilesjuzga is set.
                 int dias = Modelo.Factorias.Servicios.ServicioExpedientes.diasLaborables(mnDtAlta.CampoFecha.DateTime, mnDtActuacion.CampoFecha.DateTime, instancia, numEmpresa, inumexp, iyear, configuracion.bdiashabilesjuzga);
                 upDownDias.Value = dias;
                 upDownDias.ValueChanged += upDownDias_ValueChanged;
-                mnDtAlta.CampoFecha.EditValueChanged += CampoFecha_DateTimeChanged;
+                mnDtActuacion.CampoFecha.EditValueChanged += CampoFecha_DateTimeChanged;
             }
 
             private void mnDtAlta_EditValueChanged(object sender, EventArgs e)
