@@ -645,7 +645,7 @@ namespace Comun
             if (cargaInicialActualizarImportes)
                 return;
 
-            pnlCostesActu.Precio = Convert.ToDecimal(mnTxtPrecio.CampoNumero.Text);
+            pnlCostesActu.Precio = mnTxtPrecio.CampoNumero.Text != string.Empty ? Convert.ToDecimal(mnTxtPrecio.CampoNumero.Text) : 0;
         }
 
         private void calcularCostesTotalesEnlazada(IActuacion actuacionEnlazada)
