@@ -51,7 +51,7 @@ namespace Comun
             bool desdeagenda_recuperado = false;
 
             // The mutex covers only the test and set of guardando. An auto-save gives up if a save
-            // is already running. A manual save goes on even then.
+            // is already running. A manual save waits until that save ends.
             mutex.WaitOne();
             if (this.guardando && autoguardado)
             {
@@ -62,6 +62,13 @@ namespace Comun
             //Sólo menciona los manuales, no tiene importancia porque el autoguardado va a cancelar el primero de todos modos.
             if (guardando)
                 LogManager.Debug("Un guardado manual ha llegado mientras se está ejecutando un autoguardado");
+
+            while (this.guardando)
+            {
+                mutex.ReleaseMutex();
+                await Task.Delay(100);
+                mutex.WaitOne();
+            }
 
             #region Código necesario para simular cancelación de autoguardado
             if (autoguardado)
@@ -89,11 +96,6 @@ namespace Comun
             // records already written are updated. When crearNueva is false the update branch
             // always runs.
             bool datosActuacionRecuperados = !(!this.crearNueva || this.autoGuardadoActivo) || (this.crearNueva && autoGuardadoActivo && primerGuardado);
-
-            // Cleared right after the flag above is computed, so only one save of a new entry
-            // takes the create branch.
-            if (primerGuardado)
-                primerGuardado = false;
 
             #region Ejecución
             try
@@ -219,8 +221,8 @@ namespace Comun
                         ///
                         if (this.configuracion.bAvisoSenalVenci)
                         {
-                            if (!(autoguardado) && (actuaSeg.tipoactu == "Señalamiento")
-                                || actuaSeg.tipo == "Señalamiento")
+                            if (!(autoguardado) && (actuaSeg.tipoactu == "Señalamiento"
+                                || actuaSeg.tipo == "Señalamiento"))
                             {
                                 string actuacionesMismoSlto = Servicios.ServicioHistorial.ActuacionesDeTipoEnDia(this.instancia, this.numEmpresa,
                                     this.actuacion.subusu, actuaSeg.dfechaact, ListaActuacionesPlazo, actuaSeg.id);
@@ -596,6 +598,11 @@ namespace Comun
 
                             }
                         }
+
+                        // Cleared once the records of a new entry are written, so only one save of
+                        // a new entry takes the create branch.
+                        if (primerGuardado)
+                            primerGuardado = false;
                     }
                     ///
                     ///Fin Sección 7
