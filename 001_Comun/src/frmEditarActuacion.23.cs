@@ -175,6 +175,7 @@ namespace Comun
                         }
                         else if (esOportunidad)
                         {
+                            bool clientesProcesados = false;
                             foreach (var codigo in codigosOportClient)
                             {
                                 // A positive opportunity code creates against the opportunity.
@@ -190,8 +191,9 @@ namespace Comun
                                         errorAdjuntos = resCrear.Item3;
                                     }
                                 }
-                                else
+                                else if (!clientesProcesados)
                                 {
+                                    clientesProcesados = true;
                                     foreach (var codigoCliente in codigosCliente)
                                     {
                                         if (codigoCliente > 0)
