@@ -213,6 +213,7 @@ namespace Comun
                 {
 
                     frm = CrearFrmEditarActuacionExpediente(contexto, expedientes, modulo, esGrabarYSeguir, mostrarAvisoActusCreadas, tipoClase, tipo);
+                    frm.Icodopor = icodopor;
                     if (frm.ShowDialog() == DialogResult.OK)
                     {
                         //Devolvemos la actuacion creada.
