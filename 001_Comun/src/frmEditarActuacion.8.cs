@@ -137,7 +137,7 @@ namespace Comun
 
             #region OtrosDatos2
 
-            if (!visibilidadHisto.verOtrosDatos)
+            if (visibilidadHisto.verOtrosDatos)
                 setComboBox(tabOtrosDatos);
 
             // Campos 10-18
