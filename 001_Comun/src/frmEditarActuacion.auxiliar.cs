@@ -233,22 +233,22 @@ namespace Comun {
                     if (typeof(MNCampo) == item.GetType() && 
                         (((MNCampo)item).Name.ToUpper().Contains("HZ") ||
                         ((MNCampo)item).Name.ToUpper().Contains(Modelo.Servicios.ServicioAudiometria.ServicioAudiometria.tipoPruebas.LRET.ToString()) ||
-                        ((MNCampo)item).Name.ToUpper().Contains(Modelo.Servicios.ServicioAudiometria.ServicioAudiometria.tipoPruebas.VaD.ToString()) ||
-                        ((MNCampo)item).Name.ToUpper().Contains(Modelo.Servicios.ServicioAudiometria.ServicioAudiometria.tipoPruebas.Imp.ToString()))         
+                        ((MNCampo)item).Name.ToUpper().Contains(Modelo.Servicios.ServicioAudiometria.ServicioAudiometria.tipoPruebas.VaD.ToString().ToUpper()) ||
+                        ((MNCampo)item).Name.ToUpper().Contains(Modelo.Servicios.ServicioAudiometria.ServicioAudiometria.tipoPruebas.Imp.ToString().ToUpper()))         
                         )
                     {
 
                         // The property name is the prefix plus the uppercased control name without
                         // "MNC"; e.g. prefix "AOD" and control "mncHz1000" give "AODHZ1000".
-                        // GetProperty is case-sensitive, so the audioMetria property must have
-                        // exactly that name, or the null result makes SetValue throw and the whole
+                        // GetProperty ignores case, but the audioMetria property must have
+                        // that name, or the null result makes SetValue throw and the whole
                         // read fails.
                         var propiedad = prefijo + ((MNCampo)item).Name.ToUpper().Replace("MNC", "");
                         var valor = ((MNCampo)item).Valor;
 
                         if (String.IsNullOrEmpty(valor?.ToString()))
                         {
-                            continue;
+                            audiometr.GetType().GetProperty(propiedad, BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase).SetValue(audiometr, null);
                         }
                         else
                         {
@@ -256,7 +256,7 @@ namespace Comun {
                             // Text that does not parse as an integer is stored as 0, because
                             // TryParse leaves val at 0.
                             int.TryParse( ((MNCampo)item).Valor.ToString(), out val);
-                            audiometr.GetType().GetProperty(propiedad).SetValue(audiometr, val);
+                            audiometr.GetType().GetProperty(propiedad, BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase).SetValue(audiometr, val);
                         }
                     }
                 }
