@@ -422,8 +422,8 @@ namespace Comun
                 if (!chkRealizada.Checked)
                 {
                     dtRealizacion.EditValue = null;
-                    // Clearing the date can raise dtRealizacion_EditValueChanged, which ticks the
-                    // box again. This puts the box back to unchecked.
+                    // Clearing the date can raise dtRealizacion_EditValueChanged. This keeps the
+                    // box unchecked.
                     chkRealizada.Checked = false;
                 }
                 flagRealizada = false;
@@ -431,12 +431,12 @@ namespace Comun
         }
 
         /// <summary>
-        /// Any change of the presentation date, including one made while loading, ticks the
-        /// Presentada box.
+        /// Setting a presentation date, including while loading, ticks the Presentada box.
         /// </summary>
         private void dtRealizacion_EditValueChanged(object sender, EventArgs e)
         {
-            chkRealizada.Checked = true;
+            if (!flagRealizada && ObtenerFecha(dtRealizacion).HasValue)
+                chkRealizada.Checked = true;
         }
 
         /// <summary>
@@ -476,6 +476,7 @@ namespace Comun
             // null.
             if (obligacionCliente.fecharecepcion.HasValue) dtFechaRecepcion.DateTime = obligacionCliente.fecharecepcion.Value;
             if (obligacionCliente.fechapreparacion.HasValue) dtPreparacion.DateTime = obligacionCliente.fechapreparacion.Value;
+            chkRealizada.Checked = obligacionCliente.realizada == true;
             if (chkRealizada.Checked && obligacionCliente.fecharealizada.HasValue) dtRealizacion.DateTime = obligacionCliente.fecharealizada.Value;
             if (obligacionCliente.fechaautorizacion.HasValue) dtEnvioAutorizacion.DateTime = obligacionCliente.fechaautorizacion.Value;
             if (obligacionCliente.fechagestion.HasValue) dtGestion.DateTime = obligacionCliente.fechagestion.Value;
