@@ -302,6 +302,9 @@ namespace Comun
                     bool creadosConceptos = Modelo.Factorias.Servicios.ServicioOportunidades.CrearConceptosOportunidadDesdePredefinida(_instancia, _numEmpresa,
                         Oportunidad.icodcli, Oportunidad.icodopor, productoPredefinido.icodproducto, tipoOportunidad, _configuracion, ref conceptosOportunidad, _esOportunidadEnBloque, true);
 
+                    if (_esOportunidadEnBloque)
+                        _conceptosEnMemoria.Clear();
+
                     // Only bulk records keep the created concepts in memory. For a single record
                     // the list is only used to decide whether to copy.
                     if (_esOportunidadEnBloque
