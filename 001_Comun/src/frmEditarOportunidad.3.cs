@@ -444,7 +444,8 @@ namespace Comun
 
             if (string.IsNullOrEmpty(ctaIVA.Cuenta))
             {
-                // Without a VAT account the surcharge rate is reset to 0.
+                // Without a VAT account the VAT and surcharge rates are reset to 0.
+                oportunidad.poriva = 0;
                 oportunidad.porrecargo = 0;
             }
             else
