@@ -600,7 +600,7 @@ namespace Comun
             {
                 // The helper receives the operator, the recovery e-mail and the installation
                 // client number as space-separated arguments.
-                string parametrosRecuperar = string.Format("{0} {1} {2}", operador.Operador1, operador.mailCambioClave, icodcli.icodcli);
+                string parametrosRecuperar = string.Format("{0} {1} {2}", operador.Operador1, operador.mailCambioClave, icodcli?.icodcli ?? 0);
 
                 EnviarDatos.AbrirNetApp(operador, "RecuperarClave.exe", "RecuperarClave.exe",
                     20, true, parametrosRecuperar, true, true, false);
