@@ -798,7 +798,7 @@ namespace Comun {
             // The checks run in this order: fixed value, value in use, then confirmation. A
             // refusal at any step returns before anything is deleted.
             if (dgvValores.SelectedRows.Count == 0) return false;
-            String nombre = dgvValores.SelectedRows[0].Cells[1].Value.ToString();
+            String nombre = dgvValores.SelectedRows[0].Cells[MostrarBotonSeleccionar ? 2 : 1].Value.ToString();
             if (esValorFijo(nombre)) {
                 MessageBox.Show(MENSAJE_VALORES_INCORRECTOS, "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return false;
@@ -904,13 +904,13 @@ namespace Comun {
                     modificado = frmPerso.modificado;
                 }
                 // Field definitions are regenerated only when the configuration window reports
-                // changes. The tab kind is taken from the selected row.
+                // changes. For an existing tab, the kind is taken from the selected row.
                 if (modificado) {
-                    if (esPestañaFechaClave()) {
+                    if (!ventanaNueva && esPestañaFechaClave()) {
                         ServicioPerso.GenerarPersoCamposSQL(instancia, numEmpresa, _modulo, (ServicioPerso.PersoEntidades)_entidad, ServicioPerso.TipoPestañaPerso.PESTANAFECHACLAVE);
                     }
                     else { 
-                        if (esPestañaTipo(ServicioPerso.TipoPestañaPerso.PESTANATIPO)) ServicioPerso.GenerarPersoCamposSQL(instancia, numEmpresa, _modulo, (ServicioPerso.PersoEntidades)_entidad, ServicioPerso.TipoPestañaPerso.PESTANATIPO);
+                        if (!ventanaNueva && esPestañaTipo(ServicioPerso.TipoPestañaPerso.PESTANATIPO)) ServicioPerso.GenerarPersoCamposSQL(instancia, numEmpresa, _modulo, (ServicioPerso.PersoEntidades)_entidad, ServicioPerso.TipoPestañaPerso.PESTANATIPO);
                         else 
                         {
                             ServicioPerso.GenerarPersoCamposSQL(instancia, numEmpresa, _modulo, (ServicioPerso.PersoEntidades)_entidad, ServicioPerso.TipoPestañaPerso.PESTANA);
