@@ -136,7 +136,7 @@ namespace Comun
                 case "Todos los correos":
                     return prefijo + "icodcli in (select icodcli from diremailcli where email LIKE '" + filtro + "')";
                 case "Todos los teléfonos":
-                    return prefijo + "stelefonocli LIKE '" + filtro + "' OR " + prefijo + "smovilcli LIKE '" + filtro + "' OR " + prefijo + "telefono2 LIKE '" + filtro + "' OR " + prefijo + "telefono3 LIKE '" + filtro + "'";
+                    return "(" + prefijo + "stelefonocli LIKE '" + filtro + "' OR " + prefijo + "smovilcli LIKE '" + filtro + "' OR " + prefijo + "telefono2 LIKE '" + filtro + "' OR " + prefijo + "telefono3 LIKE '" + filtro + "')";
                 case "Dirección":
                     return prefijo + "sdomiciliocli LIKE '" + filtro + "'";
                 case "Población":
@@ -350,6 +350,8 @@ namespace Comun
             return filtroFinal;
         }
 
+        private bool recargandoExpedientesDesdeFiltro;
+
         private void filtrarExpedientes(int? seleccionarInumexp = null, int? seleccionarIyear = null)
         {
             tmrFiltrar.Stop();
@@ -365,8 +367,12 @@ namespace Comun
                 }
                 else
                 {
-                    if (expedientes == null || string.Concat(cmbFiltroExp.SelectedValue) == "" && !string.IsNullOrEmpty(txtFiltroExp.Text))
-                        CargarTablaExpedientes();
+                    if (!recargandoExpedientesDesdeFiltro && (expedientes == null || string.Concat(cmbFiltroExp.SelectedValue) == "" && !string.IsNullOrEmpty(txtFiltroExp.Text)))
+                    {
+                        recargandoExpedientesDesdeFiltro = true;
+                        try { CargarTablaExpedientes(); }
+                        finally { recargandoExpedientesDesdeFiltro = false; }
+                    }
 
                     if (!bloquearCargaInicial)
                     {
