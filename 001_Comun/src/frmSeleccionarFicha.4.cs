@@ -308,7 +308,8 @@ namespace Comun
                 case 0:
                     if ((seleccionMultiple && clientesSeleccionados.Count != 0) || (!seleccionMultiple && gridClientes.SelectedRows.Count >= 1))
                     {
-                        icodcliSeleccionado = Convert.ToInt32(gridClientes.SelectedRows[0].Cells["icodcli"].Value);
+                        var filaCliente = filaSeleccionada(gridClientes);
+                        icodcliSeleccionado = Convert.ToInt32(filaCliente.Cells["icodcli"].Value);
                         this.seleccionRealizada = true;
                         if (!this.asociarAActuacionODocumentacion())
                         {
@@ -333,9 +334,10 @@ namespace Comun
                         // OK is set before the cells are read and is reset to None below if
                         // association fails.
                         this.DialogResult = DialogResult.OK;
-                        inumexpSeleccionado = Convert.ToInt32(gridExpedientes.SelectedRows[0].Cells["inumexp"].Value);
-                        iyearSeleccionado = Convert.ToInt32(gridExpedientes.SelectedRows[0].Cells["iyear"].Value);
-                        iLineaSeleccionada = gridExpedientes.Columns.Contains("linea") ? Convert.ToInt32(gridExpedientes.SelectedRows[0].Cells["linea"]?.Value ?? 0) : 0;
+                        var filaExpediente = filaSeleccionada(gridExpedientes);
+                        inumexpSeleccionado = Convert.ToInt32(filaExpediente.Cells["inumexp"].Value);
+                        iyearSeleccionado = Convert.ToInt32(filaExpediente.Cells["iyear"].Value);
+                        iLineaSeleccionada = gridExpedientes.Columns.Contains("linea") ? Convert.ToInt32(filaExpediente.Cells["linea"]?.Value ?? 0) : 0;
                         this.seleccionRealizada = true;
                         if (!this.asociarAActuacionODocumentacion())
                         {
@@ -353,6 +355,20 @@ namespace Comun
                         MessageBox.Show("Seleccione una ficha.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     break;
             }
+        }
+        private DataGridViewRow filaSeleccionada(DataGridView grid)
+        {
+            // In multiple selection mode the first marked row is used; otherwise the highlighted row.
+            if (seleccionMultiple)
+            {
+                foreach (DataGridViewRow fila in grid.Rows)
+                {
+                    var valor = fila.Cells[COLUMNA_SELECCION_MULTIPLE].Value;
+                    if (valor != null && !(valor is System.DBNull) && Convert.ToInt32(valor) == 1)
+                        return fila;
+                }
+            }
+            return grid.SelectedRows.Count > 0 ? grid.SelectedRows[0] : null;
         }
         private void seleccionarMultiple()
         {
