@@ -366,6 +366,12 @@ namespace Comun
             if (gridClientes.SelectedRows.Count == 0)
                 return;
 
+            if (tabTipos.SelectedIndex != 0)
+            {
+                MessageBoxHelper.ShowInfo("Baja no disponible");
+                return;
+            }
+
             int icod = getIDPorTipo();
 
             tipoCliente TipoC = GetTipoClienteSeleccionado();
@@ -456,6 +462,13 @@ namespace Comun
                 };
 
                 AplicarEstiloVisualPnlOpcionesAvanzadas(subusuSeleccionado, this.tipo == tipoSeleccion.SoloClientes);
+
+                // The popup hosts the previous panel, so it is rebuilt on the next open.
+                if (pop != null)
+                {
+                    pop.Dispose();
+                    pop = null;
+                }
 
 
                 //Mostramos por pantalla la actualización del código de empresa.
@@ -605,7 +618,7 @@ namespace Comun
             // selection.
             if (icod == -1)
             {
-                if (gridExpedientes.SelectedRows.Count == 0 && gridClientes.SelectedRows.Count == 0)
+                if ((this.pestañaExpedientesSeleccionada ? gridExpedientes : gridClientes).SelectedRows.Count == 0)
                     return;
                 icod = getIDPorTipo();
             }
