@@ -213,7 +213,7 @@ namespace Comun
             string nuevoValor = "";
             // Use the row recorded at double-click rather than e.RowIndex, since the leave event
             // may report a different cell.
-            if (gridColores.Rows[fila].Cells["descripcion"].Value != null)
+            if (!string.IsNullOrEmpty(Convert.ToString(gridColores.Rows[fila].Cells["descripcion"].Value)))
             {
                 nuevoValor = gridColores.Rows[fila].Cells["descripcion"].Value.ToString();
 
@@ -229,6 +229,7 @@ namespace Comun
             }
             else
             {
+                nuevoValor = _previoValor;
                 gridColores.Rows[fila].Cells["descripcion"].Value = _previoValor;
             }
             int id = Convert.ToInt16(gridColores.Rows[fila].Cells[4].Value);
