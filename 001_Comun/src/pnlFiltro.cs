@@ -99,6 +99,7 @@ namespace Comun
         private bool _filtroPersonalizable;
         private bool _verBotonTipoSeleccion=false;
         private bool _ocultarPeriodosFuturos;
+        private bool _filtroFechasFuturas;
         private bool _ocultarFiltroExtra;
 
         #endregion Atributos
@@ -125,8 +126,18 @@ namespace Comun
 
         public bool cargarDatosPerso { get; set; } = true;
 
-        [DefaultValue(true)]
-        public bool FiltroFechasFuturas { get; set; }
+        [DefaultValue(false)]
+        public bool FiltroFechasFuturas
+        {
+            get { return _filtroFechasFuturas; }
+            set
+            {
+                if (value == _filtroFechasFuturas) return;
+                _filtroFechasFuturas = value;
+                _periodosCargados = false;
+                CargarPeriodos();
+            }
+        }
         public DateTime FechaDesde { get; set; }
         public DateTime FechaHasta { get; set; }
         public TipoPeriodo? PeriodoFechas { get => (int)cbxPeriodo.CampoCombo.SelectedValue == -1 ? (TipoPeriodo?)null : (TipoPeriodo)cbxPeriodo.CampoCombo.SelectedValue; }
