@@ -765,7 +765,7 @@ namespace Comun
                         // The text is inserted before the filter's last ')' so the extra
                         // conditions fall inside its outer parentheses. The filter must contain a
                         // ')': LastIndexOf returns -1 otherwise, and Substring(0, -1) throws.
-                        filtro = filtro.Substring(0, filtro.LastIndexOf(')')) + " OR TOKEN_SUBUSU = 0 OR TOKEN_SUBUSU = NULL) ";
+                        filtro = filtro.Substring(0, filtro.LastIndexOf(')')) + " OR TOKEN_SUBUSU = 0 OR TOKEN_SUBUSU IS NULL) ";
                     }
                     filtros.Add(filtro);
                 }
