@@ -24,7 +24,7 @@ namespace Controles.Auxiliar.Extensiones
         {
             // ToList copies the items first, so removing from menu.Items does not break the
             // enumeration.
-            foreach (ToolStripMenuItem item in menu.Items.Cast<ToolStripItem>().ToList())
+            foreach (ToolStripItem item in menu.Items.Cast<ToolStripItem>().ToList())
             {
                 if (item.Name.Contains("Separador"))
                 {
