@@ -25,6 +25,11 @@ namespace Controles.Auxiliar
                 // Only y is listed, so x is placed after it.
                 return 1;
             }
+            else if (tx != ty && ListaCarpetas.Contains(tx.Text))
+            {
+                // Only x is listed, so x is placed before y.
+                return -1;
+            }
             else
             {
                 return string.Compare(tx.Text, ty.Text);
