@@ -75,6 +75,7 @@ namespace Controles.Grid
             this.Visible = visible;
             this.SoloLectura = false;
             this.EditarTexto = editarTexto;
+            this.maxCaracteres = maxCaracteres;
             if (!String.IsNullOrEmpty(parametrosBBDD.nombreArchivo))//Si esta relleno el campo archivo no necesitamos buscar valores en el BBDD
                 this.parametrosBBDD = new ComboValoresBBDD(parametrosBBDD.instancia, parametrosBBDD.numEmpresa, parametrosBBDD.nombreArchivo, parametrosBBDD.formulario, null);
             else
