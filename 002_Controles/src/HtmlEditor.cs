@@ -199,6 +199,8 @@ namespace Controles
         {
             Application.DoEvents();
             txtHTML.Navigate("about:blank");
+            while (txtHTML.Document == null || txtHTML.ReadyState != WebBrowserReadyState.Complete)
+                Application.DoEvents();
             var myDoc = txtHTML.Document;
             myDoc.OpenNew(true);
             myDoc.ExecCommand("EditMode", false, null);
