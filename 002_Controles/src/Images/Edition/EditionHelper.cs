@@ -391,6 +391,8 @@ namespace Controles.Images.Edition
                     ctrl.Invalidate();
                     break;
                 case ImageEditionMode.Calibration:
+                    if (e.Button != MouseButtons.Left)
+                        break;
                     this.calibrationHelper.MouseUp(e.X, e.Y);
 
                     // The calibration segment is reported in image pixels rather than screen
