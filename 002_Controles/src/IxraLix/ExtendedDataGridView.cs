@@ -114,6 +114,7 @@ namespace Controles.IxraLix
             bool iniciarBusqueda = true;
             foreach (DataGridViewRow row in Rows)
             {
+                if (row.IsNewRow) continue;
                 DataRow dr = ((DataRowView)row.DataBoundItem).Row;
                 if (iniciarBusqueda)
                 {
