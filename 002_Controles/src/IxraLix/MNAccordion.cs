@@ -45,6 +45,7 @@ namespace Controles.IxraLix
         public MNAccordion()
         {
             InitializeComponent();
+            DefaultHeight = this.Height;
         }
 
 
