@@ -251,7 +251,7 @@ namespace Controles.IxraLix
         {
             decimal result = -1;
             
-            if (!decimal.TryParse(lblValor.Text, out result) && result != 0)
+            if (!decimal.TryParse(lblValor.Text, out result))
                 return;
 
             lblValor.Text = result.ToString("#,##0.##");
@@ -259,8 +259,11 @@ namespace Controles.IxraLix
 
         private string ConvertirEnHoras(string segundos)
         {
-            segundos = segundos.Replace(nfi.NumberGroupSeparator, "");
-            return Fechas.intToTime(Convert.ToInt32(segundos));
+            // Text that redondearDecimal left as it was, such as an empty value, is shown unchanged.
+            int valor;
+            if (!int.TryParse(segundos.Replace(nfi.NumberGroupSeparator, ""), out valor))
+                return segundos;
+            return Fechas.intToTime(valor);
         }
 
         private string ParsearFecha(string segundos)
