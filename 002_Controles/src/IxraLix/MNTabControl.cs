@@ -133,7 +133,8 @@ namespace Controles.IxraLix
                 // The dragged page moves live onto the target's index when the target lies left of
                 // it, and one past it when the target lies right. cargando keeps these moves from
                 // saving the selection.
-                if (tabPage.Page != page)
+                if (tabPage.Page != page && page != null && TabPages.IndexOf(page) >= 0 &&
+                    drgevent.Data != null && drgevent.Data.GetData(typeof(MNTabControl)) == this)
                 {
                     cargando = true;
                     if (TabPages.IndexOf(tabPage.Page) < TabPages.IndexOf(page))
