@@ -120,7 +120,7 @@ namespace Controles.IxraLix
             Rectangle nodeBounds = node.Bounds;
             using (Graphics g = mnTreeView.CreateGraphics())
             {//create Graphics object from the target control
-                nodeBounds.Width = System.Convert.ToInt32(g.MeasureString(node.Text, node.NodeFont).Width) + 2; //allow a little space for the cursor in text edit mode
+                nodeBounds.Width = System.Convert.ToInt32(g.MeasureString(node.Text, node.NodeFont ?? mnTreeView.Font).Width) + 2; //allow a little space for the cursor in text edit mode
             }
             return nodeBounds;
         }
