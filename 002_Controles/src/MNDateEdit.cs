@@ -86,6 +86,12 @@ namespace Controles
                 comprobarNull();
             base.OnEditValueChanged();
         }
+
+        protected override void OnLeave(EventArgs e)
+        {
+            base.OnLeave(e);
+            comprobarNull();
+        }
         #endregion
 
         #region "Valores por defecto del Reset"
