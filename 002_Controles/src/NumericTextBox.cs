@@ -108,6 +108,7 @@ namespace Controles
         {
             // Runs before base.OnLeave, so Leave handlers already see the 0.
             comprobarNull();
+            comprobarMinimoMaximo();
             base.OnLeave(e);
         }
         #endregion
@@ -420,12 +421,14 @@ namespace Controles
             // focused, the user may clear the box until leaving it.
             if (!this.Focused) comprobarNull();
             // Clamping assigns DecimalValue, which sets Text and re-enters this method; the second
-            // pass finds the value within bounds and stops.
-            comprobarMinimoMaximo();
+            // pass finds the value within bounds and stops. While focused, bounds are checked on leaving.
+            if (!this.Focused) comprobarMinimoMaximo();
             // Assigning Text moves the caret, so its position is saved and restored. With "," as
-            // decimal separator, typing "3.5" becomes "3,5".
+            // decimal separator, typing "3.5" becomes "3,5". Dots shown as thousands separators
+            // (text that already holds the decimal separator, or a box without decimals) stay.
             int posCursor = this.SelectionStart;
-            if (sepDecimal != "." )
+            if (sepDecimal != "." && !(mostrarseparadormiles && sepMiles == "." &&
+                (maxDigitosDecimales == 0 || this.Text.Contains(sepDecimal))))
                 this.Text = this.Text.Replace('.', sepDecimal[0]);
             this.SelectionStart = posCursor; 
             base.OnTextChanged(e);
