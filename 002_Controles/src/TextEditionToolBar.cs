@@ -165,8 +165,27 @@ namespace Controles
         /// </summary>
         public static TextEditionToolBar GetToolBar(Control parent)
         {
-            if (toolbar == null || toolbar.ParentControl != parent) toolbar = new TextEditionToolBar(parent);
+            if (toolbar == null || toolbar.ParentControl != parent)
+            {
+                if (toolbar != null) toolbar.ReleaseToolbar();
+                toolbar = new TextEditionToolBar(parent);
+            }
             return toolbar;
+        }
+
+        private void ReleaseToolbar()
+        {
+            CloseToolbar();
+            rtb.Dispose();
+            RibbonControl1.Dispose();
+            barEditFontFamilies.Dispose();
+            barEditFontSize.Dispose();
+            barEditBackColor.Dispose();
+            barEditForeColor.Dispose();
+            cbxFontFamilies.Dispose();
+            cbxFontSize.Dispose();
+            cbxBackColor.Dispose();
+            cbxForeColor.Dispose();
         }
 
         public static void Show(Control parent,Point location,TextStyle style)
