@@ -37,8 +37,8 @@ namespace Modelo.Auxiliar
 
             var ptr = Marshal.AllocHGlobal(size);
 
-            // The fDeleteOld argument is true and is passed against freshly allocated memory.
-            Marshal.StructureToPtr(structure, ptr, true);
+            // The fDeleteOld argument is false because the memory is freshly allocated.
+            Marshal.StructureToPtr(structure, ptr, false);
             Marshal.Copy(ptr, byteArray, 0, size);
             Marshal.FreeHGlobal(ptr);
             // Reverses the whole buffer, which flips byte order for a single scalar but also
