@@ -212,7 +212,7 @@ namespace Modelo.Auxiliar
                     cellHeader.TextAlignment = TextAlignment.MiddleCenter;
                     XRTableCell cellDetail = new XRTableCell();
                     cellDetail.Width = anchoCelda;
-                    cellDetail.DataBindings.Add("Text", null, datos.Tables[0].Columns[columnas[i].name].Caption);
+                    cellDetail.DataBindings.Add("Text", null, datos.Tables[0].Columns[columnas[i].name].ColumnName);
                     cellDetail.TextAlignment = TextAlignment.MiddleCenter;
 
                     if (i == 0)
