@@ -158,10 +158,10 @@ namespace Modelo.Auxiliar
                     Longitud = 20;
                     break;
                 case "NL":
-                    Mascara = "AA00-AAAA-0000-0000-0000";
+                    Mascara = "AA00-AAAA-0000-0000-00";
                     // For NL, Longitud is 18, which equals the letters plus digits in the full
                     // mask: 2 + 2 + 4 + 10.
-                    MascaraCuenta = "0000-0000-0000";
+                    MascaraCuenta = "0000-0000-00";
                     Texto = "NL";
                     Longitud = 18;
                     break;
@@ -169,15 +169,15 @@ namespace Modelo.Auxiliar
                     Mascara = "AA00-0000-0000-000";
                     MascaraCuenta = "0000-0000-000";
                     Texto = "NO";
-                    Longitud = 18;
+                    Longitud = 15;
                     break;
                 case "PL":
-                    // For PL this mask holds 16 characters while Longitud is 18, so the two do not
+                    // For PL this mask holds 28 characters and Longitud is 28, so the two
                     // agree.
-                    Mascara = "AA00-0000-0000-0000";
-                    MascaraCuenta = "0000-0000-0000";
+                    Mascara = "AA00-0000-0000-0000-0000-0000-0000";
+                    MascaraCuenta = "0000-0000-0000-0000-0000-0000";
                     Texto = "PL";
-                    Longitud = 18;
+                    Longitud = 28;
                     break;
                 case "PT":
                     Mascara = "AA00-0000-0000-0000-0000-0000-0";
