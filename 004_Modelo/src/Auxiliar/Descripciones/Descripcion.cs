@@ -42,7 +42,8 @@ namespace Modelo.Auxiliar.Descripciones
                     else return plural ? "unos" : "un";
 
                 case Genero.Neutro:
-                    return plural ? "lo" : "los";
+                    if (articulo == Articulo.Determinado) return plural ? "los" : "lo";
+                    else return plural ? "unos" : "un";
 
                 default:
                     return "";
