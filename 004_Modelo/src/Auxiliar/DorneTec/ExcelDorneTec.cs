@@ -191,7 +191,7 @@ namespace Modelo.Auxiliar.DorneTec
         private string ObtenerNumeroSiniestro(expedien expediente)
         {
             string numero="";
-            if (!string.IsNullOrEmpty(expediente.srefcliente))
+            if (expediente != null && !string.IsNullOrEmpty(expediente.srefcliente))
             {
                 numero = expediente.srefcliente ?? "";
                 if (expediente.srefcliente.Contains("  "))
