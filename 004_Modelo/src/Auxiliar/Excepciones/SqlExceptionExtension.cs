@@ -18,7 +18,7 @@ namespace Modelo.Auxiliar.Excepciones
         }
         public static bool InclumpleRestriccionClavePrimaria(this SqlException ex)
         {
-            return ex.Number == 2601;
+            return ex.Number == 2627;
         }
     }
 }
