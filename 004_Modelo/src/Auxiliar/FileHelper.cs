@@ -152,17 +152,33 @@ namespace Modelo.Auxiliar
                 return false;
 
             Process p = new Process();
-            // %1 and %2 take the file and printer; %3 and %4 become empty. The whole command line
-            // goes into FileName with no shell, so it only runs if that string resolves as an
-            // executable path as written.
-            p.StartInfo.FileName = command
+            // %1 and %2 take the file and printer; %3 and %4 become empty. A quoted executable at
+            // the start goes into FileName and the rest of the command line into Arguments.
+            string commandLine = command
                 .Replace("%1", path)
                 .Replace("%2", printer)
                 .Replace("%3", "")
                 .Replace("%4", "");
+            p.StartInfo.FileName = commandLine;
+            if (commandLine.StartsWith("\""))
+            {
+                int end = commandLine.IndexOf('"', 1);
+                if (end > 0)
+                {
+                    p.StartInfo.FileName = commandLine.Substring(1, end - 1);
+                    p.StartInfo.Arguments = commandLine.Substring(end + 1).Trim();
+                }
+            }
             p.StartInfo.WorkingDirectory = Path.GetDirectoryName(path);
             p.StartInfo.UseShellExecute = false;
-            p.Start();
+            try
+            {
+                p.Start();
+            }
+            catch (System.ComponentModel.Win32Exception)
+            {
+                return false;
+            }
             return true;
         }
 
