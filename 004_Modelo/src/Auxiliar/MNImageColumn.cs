@@ -69,6 +69,8 @@ namespace Modelo.Auxiliar
             {
                 bmp1.UnlockBits(bd1);
                 bmp2.UnlockBits(bd2);
+                bmp1.Dispose();
+                bmp2.Dispose();
             }
         }
     }
