@@ -361,12 +361,12 @@ namespace Modelo.Auxiliar
                     break;
             }
 
-            // The extra condition starts with " AND " and is appended after an OR pair without
-            // brackets, so AND binds only to the last term. For example, code 6 gives "a OR b AND
-            // ext".
+            // The extra condition starts with " AND " and is appended after the combined condition
+            // in brackets, so it applies to both terms of a pair. For example, code 6 gives
+            // "(a OR b) AND ext".
             if (!string.IsNullOrEmpty(filtro) && condicionalFiltroExt)
             {
-                filtro += filtroExt;
+                filtro = "(" + filtro + ")" + filtroExt;
                 AddParam(paramExt1);
                 AddParam(paramExt2);
             }
