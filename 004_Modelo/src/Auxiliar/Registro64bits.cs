@@ -10,7 +10,7 @@ namespace Modelo.Auxiliar
     {
         [DllImport("advapi32.dll", CharSet = CharSet.Auto)]
         private static extern int RegOpenKeyEx
-            (IntPtr hKey, string subKey, int ulOptions, int samDesired, out int phkResult);
+            (IntPtr hKey, string subKey, int ulOptions, int samDesired, out IntPtr phkResult);
 
         [Flags]
         public enum RegWow64Options
@@ -31,7 +31,8 @@ namespace Modelo.Auxiliar
             if (hKey == IntPtr.Zero)
                 return null;
 
-            int rights, result, handle;
+            int rights, result;
+            IntPtr handle;
             rights = (writable == false) ? (int)RegistryRights.ReadKey :
                 (int)RegistryRights.WriteKey;
             result = RegOpenKeyEx(hKey, subKeyName, 0, rights | (int)options, out handle);
