@@ -26,9 +26,9 @@ namespace Modelo.BusquedaEnDocumentos.Auxiliar
                     cuerpoTexto = WordAux.ExtractTextFromWord(f.FullName);
                     break;
             }
-            // Encoding.Default is the machine's ANSI code page. The StreamReader then decodes
-            // those bytes with its own default encoding.
-            var byteArray = Encoding.Default.GetBytes(cuerpoTexto);
+            // The text is encoded as UTF-8, which the StreamReader then decodes
+            // with its own default encoding.
+            var byteArray = Encoding.UTF8.GetBytes(cuerpoTexto);
             var stream = new MemoryStream(byteArray);
             var streamReader = new StreamReader(stream);
             return streamReader;
