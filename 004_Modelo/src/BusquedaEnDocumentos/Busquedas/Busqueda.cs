@@ -154,7 +154,7 @@ namespace Modelo.BusquedaEnDocumentos.Busquedas
         private bool IndexarDocumento()
         {
             var infoDoc = new FileInfo(Rutadocumento);
-            if (!EsNecesarioIndexar(infoDoc, Adjunto)) return false;
+            if (Searcher == null || Index == null || !EsNecesarioIndexar(infoDoc, Adjunto)) return false;
             Index.IndexDocsWithCommitChange(infoDoc, Adjunto);
             return true;
         }
