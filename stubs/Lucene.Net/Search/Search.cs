@@ -180,11 +180,18 @@ namespace Lucene.Net.Search
     {
         private readonly IndexReader lector;
         private readonly L48::Lucene.Net.Search.IndexSearcher buscador;
+        private readonly bool cerrarLector;
 
         public IndexSearcher(IndexReader r)
         {
             lector = r;
             buscador = new L48::Lucene.Net.Search.IndexSearcher(r.Lector);
+        }
+
+        // Opens its own reader, which it closes on Dispose.
+        public IndexSearcher(Lucene.Net.Store.Directory path, bool readOnly) : this(IndexReader.Open(path, readOnly))
+        {
+            cerrarLector = true;
         }
 
         public virtual IndexReader IndexReader
@@ -215,6 +222,7 @@ namespace Lucene.Net.Search
 
         public virtual void Dispose()
         {
+            if (cerrarLector) lector.Dispose();
         }
     }
 }

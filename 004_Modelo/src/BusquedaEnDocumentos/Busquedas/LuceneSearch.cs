@@ -142,8 +142,7 @@ namespace Modelo.BusquedaEnDocumentos.Busquedas
                 if (!di.Exists) return null;
     
                 // The reader is opened read-only.
-                var reader = Lucene.Net.Index.IndexReader.Open(Lucene.Net.Store.FSDirectory.Open(new DirectoryInfo(pathIndex)), true);
-                var searcher = new IndexSearcher(reader);
+                var searcher = new IndexSearcher(Lucene.Net.Store.FSDirectory.Open(new DirectoryInfo(pathIndex)), true);
                 return searcher;
             }
             catch (System.Exception)
