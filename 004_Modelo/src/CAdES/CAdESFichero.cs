@@ -59,6 +59,7 @@ namespace Modelo.CAdES
                     // updated; firma stays null, so the signature length becomes 0.
                     archivo = PAdESSigner.SignPAdES(principal, certificado, PAdESSigner.SignaturePosition.TopLeft, 1, false);
                     persistedMessageAttachment.LongitudFichero = archivo.Length;
+                    persistedMessageAttachment.FormatoFichero = (Int16)FormatoFichero.Binario;
                     break;
             }
             persistedMessageAttachment.LongitudFirmaFichero = firma == null ? 0 : firma.Length;
