@@ -42,8 +42,11 @@ namespace Modelo.CentralitaVirtual.Zadarma
             if (!string.IsNullOrEmpty(notifyOutEnd.caller_id))
             {
                 centralitavirtualempresas datosCentralita = ObtenerDatosCentralita(notifyOutEnd.caller_id);
-                // datosCentralita is dereferenced without a null check, so an unknown number
-                // throws here.
+                // An unknown number leaves the event unprocessed.
+                if (datosCentralita == null)
+                {
+                    return;
+                }
                 string emple = datosCentralita.IdEmpresa.ToString();
                 int numEmpresa = datosCentralita.NumEmpresa;
                 ConfigCentralitaVirtual configCentralita = new ServicioComun().ObtenerCentralitaVirtual(emple, numEmpresa);
