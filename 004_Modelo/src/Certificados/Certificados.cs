@@ -31,9 +31,11 @@ namespace Modelo.Certificados
 
             try
             {
-                // The cast throws for keys that are not CSP RSA keys. Only CryptographicException
-                // is swallowed here, which counts as not being on a card.
-                var rsaCriptoSrvProv = (RSACryptoServiceProvider)certificado.PrivateKey;
+                // Keys that are not CSP RSA keys are not on a card. A CryptographicException, or a
+                // NotSupportedException for a key algorithm such as ECDSA, counts as not being on a card.
+                var rsaCriptoSrvProv = certificado.PrivateKey as RSACryptoServiceProvider;
+                if (rsaCriptoSrvProv == null)
+                    return false;
                 var keyContainerInfo = rsaCriptoSrvProv.CspKeyContainerInfo;
                 if (keyContainerInfo != null)
                 {
@@ -42,6 +44,9 @@ namespace Modelo.Certificados
                 }
             }
             catch (CryptographicException)
+            {
+            }
+            catch (System.NotSupportedException)
             {
             }
             return false;
