@@ -103,7 +103,11 @@ namespace Modelo.Cita_Online
 
         public bool MostrarCitaOnline
         {
-            get => GetValor<bool>("activarCitaOnline") ?? ACTIVO_DEFAULT;
+            get
+            {
+                var valor = ConfWeb.GetType().GetProperty("activarCitaOnline")?.GetValue(ConfWeb);
+                return valor is bool activo ? activo : ACTIVO_DEFAULT;
+            }
             set => SetValor<bool>("activarCitaOnline", value);
         }
 
@@ -193,7 +197,7 @@ namespace Modelo.Cita_Online
                 // does not clear the cached _subusus.
                 PropertyInfo prop = ConfWeb.GetType().GetProperty(APP_SETTINGS_USUARIO);
                 if (prop != null)
-                    prop.SetValue(ConfWeb, value);
+                    prop.SetValue(ConfWeb, value != null ? string.Join(",", value) : null);
             }
         }
 
@@ -240,9 +244,9 @@ namespace Modelo.Cita_Online
                 else
                 {
                     var param2 = "crearClientePotencialCita";
-                    var valor2 = GetValor<int>(param2);
-                    if(valor2 != null && Enum.TryParse(valor2.ToString(), out tipo))
-                        return tipo;
+                    var valor2 = GetValor<bool>(param2);
+                    if(valor2 == true)
+                        return tipoCliente.Potencial;
                     else
                         return TiposDisponibles[0];
                 }
