@@ -54,8 +54,9 @@ namespace Modelo
             cmd.Parameters.AddWithValue("@Id_Paciente", Id_Paciente);
             cmd.Parameters.AddWithValue("@id_consultorio", id_consultorio);
             // Returns the affected row count: 1 for a normal insert, or more if triggers add rows.
-            int ejecutar = cmd.ExecuteNonQuery();
-            conectar.CerrarConexion();
+            int ejecutar;
+            try { ejecutar = cmd.ExecuteNonQuery(); }
+            finally { conectar.CerrarConexion(); }
             return ejecutar;
         }
 
@@ -76,15 +77,15 @@ namespace Modelo
             cmd.Parameters.AddWithValue("@Id_Medico", Id_Medico);
             cmd.Parameters.AddWithValue("@Id_Paciente", Id_Paciente);
             cmd.Parameters.AddWithValue("@id_consultorio", id_consultorio);
-            int ejecutar = cmd.ExecuteNonQuery();
-            // This close is skipped if ExecuteNonQuery throws, because nothing wraps the command
-            // in try/finally.
-            conectar.CerrarConexion();
+            int ejecutar;
+            // This close also runs if ExecuteNonQuery throws, because it sits in a finally block.
+            try { ejecutar = cmd.ExecuteNonQuery(); }
+            finally { conectar.CerrarConexion(); }
             return ejecutar;
         }
 
         /// <summary>
-        /// Returns 0 when Id_Cita matches no row. A foreign-key failure throws before the close
+        /// Returns 0 when Id_Cita matches no row. A foreign-key failure throws after the close
         /// runs.
         /// </summary>
         public int borrar(int Id_Cita)
@@ -94,8 +95,9 @@ namespace Modelo
             SqlCommand cmd = new SqlCommand("DELETE FROM Cita where Id_Cita= @Id_Cita;", conectar.conectar)
             { Connection = conectar.conectar };
             cmd.Parameters.AddWithValue("@Id_Cita", Id_Cita);
-            int ejecutar = cmd.ExecuteNonQuery();
-            conectar.CerrarConexion();
+            int ejecutar;
+            try { ejecutar = cmd.ExecuteNonQuery(); }
+            finally { conectar.CerrarConexion(); }
             return ejecutar;
         }
     }
