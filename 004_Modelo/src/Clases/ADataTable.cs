@@ -50,7 +50,7 @@ namespace Modelo.Clases {
 		}
 		
 		public bool LastRow() {
-			if (index == Rows.Count-1)
+			if (Rows.Count == 0 || index == Rows.Count-1)
 				return false;
 			index = Rows.Count - 1;
 			return true;
