@@ -1,5 +1,6 @@
 using Cloud.Entidades;
 using System;
+using System.Globalization;
 using System.Text.RegularExpressions;
 using System.Web.UI.WebControls;
 using Modelo.Conversores;
@@ -187,7 +188,7 @@ namespace Modelo.Cloud
             string ticket = System.Guid.NewGuid().ToString();
             DateTime date = System.DateTime.Now;
             date = date.AddMinutes(minutosValidez);
-            return Modelo.Conversores.Cadenas.Base64_Encode(ticket + date.ToString("dd/MM/yyyy HH:mm:ss"));
+            return Modelo.Conversores.Cadenas.Base64_Encode(ticket + date.ToString("dd/MM/yyyy HH:mm:ss", CultureInfo.InvariantCulture));
         }
 
         public static bool validarFechaTicket(string ticket, bool esBase64 = false)
@@ -199,7 +200,7 @@ namespace Modelo.Cloud
             int size = System.Guid.Empty.ToString().Length;
             DateTime fecha = DateTime.MinValue;
             if (ticket != null && ticket.Length > size)
-                DateTime.TryParse(ticket.Substring(size), out fecha);
+                DateTime.TryParseExact(ticket.Substring(size), "dd/MM/yyyy HH:mm:ss", CultureInfo.InvariantCulture, DateTimeStyles.None, out fecha);
             // An empty, too short or unreadable ticket leaves MinValue and so counts as expired.
             return fecha >= System.DateTime.Now;
         }
