@@ -11,7 +11,7 @@ namespace Modelo
         public SqlConnection conectar = new SqlConnection();
 
         /// <summary>
-        /// Errors are written to the console and swallowed, so callers cannot tell that the open
+        /// Errors are written to the console and then rethrown, so callers can tell that the open
         /// failed.
         /// </summary>
         public void AbrirConexion()
@@ -24,6 +24,7 @@ namespace Modelo
             catch (System.Exception ex)
             {
                 System.Console.WriteLine(ex.Message);
+                throw;
             }
         }
 
