@@ -64,7 +64,7 @@ namespace Modelo.ConfigCalen
             // The exclusion list is a comma-separated list of company numbers; a missing setting
             // means no exclusions, and a non-numeric item makes Convert.ToInt32 throw.
             var listaExclusion =
-                (Factorias.Servicios.ServicioComun.buscarConfiguracion(instancia, CONFIG_SECCION, CONFIG_EMPRESA)?.valor?.Split(',').ToList().Select(x => Convert.ToInt32(x)).ToList() ?? new List<int>())
+                (Factorias.Servicios.ServicioComun.buscarConfiguracion(instancia, CONFIG_SECCION, CONFIG_EMPRESA)?.valor?.Split(',').Where(x => !string.IsNullOrWhiteSpace(x)).ToList().Select(x => Convert.ToInt32(x)).ToList() ?? new List<int>())
                 ?? new List<int>();
 
             var dtEmpresas = Factorias.Servicios.ServicioComun.obtenerEmpresas(instancia);
