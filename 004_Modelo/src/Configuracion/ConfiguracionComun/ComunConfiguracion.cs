@@ -83,8 +83,8 @@ namespace Modelo.Configuracion.ConfiguracionComun
         }
 
         /// <summary>
-        /// The stored integer is turned into the enum; a missing setting is read as 0, and defValue
-        /// is used only when that text does not parse.
+        /// The stored integer is turned into the enum; defValue is used when the setting is missing
+        /// or its text does not parse.
         /// </summary>
         protected T GetEnum<T>(int? property, string key, T defValue) where T : struct, IComparable, IFormattable, IConvertible
         {
@@ -96,8 +96,8 @@ namespace Modelo.Configuracion.ConfiguracionComun
                 T enumValue;
                 var setProp = GetProp<int?>(key);
                 // Enum.TryParse accepts any number that fits the enum type, even one with no named
-                // member, so defValue is used only when the text does not parse.
-                if (!Enum.TryParse((setProp ?? 0).ToString(), out enumValue)) property = (int)(object)defValue;
+                // member, so defValue is used only when the setting is missing or the text does not parse.
+                if (setProp == null || !Enum.TryParse(setProp.ToString(), out enumValue)) property = (int)(object)defValue;
                 else property = (int)(object)enumValue;
             }
 
