@@ -289,7 +289,7 @@ namespace Modelo.Configuracion
                             opcionesEasydent["snombrecli"] = reader.GetAttribute("snombrecli");
                             opcionesEasydent["fechanacimiento"] = reader.GetAttribute("fechanacimiento");
                             opcionesEasydent["sdomiciliocli"] = reader.GetAttribute("sdomiciliocli");
-                            opcionesEasydent["cpostal"] = reader.GetAttribute("cpostal");
+                            opcionesEasydent["scodpostalcli"] = reader.GetAttribute("cpostal");
                             opcionesEasydent["stelefonocli"] = reader.GetAttribute("stelefonocli");
                             opcionesEasydent["smovilcli"] = reader.GetAttribute("smovilcli");
                         }
@@ -422,8 +422,8 @@ namespace Modelo.Configuracion
         }
         public bool direccionEasydentOn() { return opcionesEasydent["sdomiciliocli"] == "true" ? true : false; }
         /// <summary>
-        /// This reads "scodpostalcli", which the file reading never assigns for Easydent, so this
-        /// always returns the constructor's "true".
+        /// This reads "scodpostalcli", which the file reading fills for Easydent from the
+        /// "cpostal" attribute.
         /// </summary>
         public bool codigoPostalEasydentOn() { return opcionesEasydent["scodpostalcli"] == "true" ? true : false; }
         public bool telefonoEasydentOn() { return opcionesEasydent["stelefonocli"] == "true" ? true : false; }
