@@ -117,6 +117,7 @@ namespace Modelo.Configuracion
             bool Match = false;
             bool HeadingExists = false;
             bool correctSection = false;
+            int insertAt = -1;
             // Blank lines are skipped but kept, so rewriting the file preserves the original
             // layout.
             string[] lineas = File.ReadAllLines(this.path, Encoding.Default);
@@ -130,6 +131,7 @@ namespace Modelo.Configuracion
                         {
                             correctSection = true;
                             HeadingExists = true;
+                            insertAt = i + 1;
                         }
                         else
                         {
@@ -140,6 +142,7 @@ namespace Modelo.Configuracion
                     {
                         if (correctSection)
                         {
+                            insertAt = i + 1;
                             // Only the first matching key inside the right section is replaced;
                             // later duplicates stay unchanged.
                             if (lineas[i].StartsWith(Key + "=", StringComparison.CurrentCultureIgnoreCase))
@@ -153,10 +156,16 @@ namespace Modelo.Configuracion
                 }
             }
             
-            if (!Match)
+            if (!Match && HeadingExists)
             {
-                // Appending adds the key at the end of the file; if the section exists but is not
-                // last, the new line falls under whatever section comes last.
+                var lista = new System.Collections.Generic.List<string>(lineas);
+                lista.Insert(insertAt, NewLine);
+                File.WriteAllLines(this.path, lista.ToArray(), Encoding.Default);
+            }
+            else if (!Match)
+            {
+                // Appending adds the heading and the key at the end of the file when the section
+                // does not exist yet.
                 using (StreamWriter sw = new StreamWriter(this.path, true, Encoding.Default)) 
                 {
                     if (!HeadingExists) 
@@ -182,16 +191,19 @@ namespace Modelo.Configuracion
         /// <returns>El valor de la primera linea con la llave indicada, o null si no existe</returns>
         public String IniReadRawValue(string Section, string Key)
         {
-            // Section is not used: the first line in any section that starts with Key= wins,
+            // Only lines inside Section count: the first one there that starts with Key= wins,
             // compared case-sensitively.
             using (StreamReader sr = new StreamReader(this.path, Encoding.Default))
             {
+                bool enSeccion = false;
                 while (!sr.EndOfStream)
                 {
                     string line = sr.ReadLine();
+                    if (line.StartsWith("["))
+                        enSeccion = line.Equals("[" + Section + "]", StringComparison.CurrentCultureIgnoreCase);
                     // A line that is exactly Key= has no longer length, so an empty value is
                     // skipped and null is returned.
-                    if (line.Length>(Key.Length+1))
+                    if (enSeccion && line.Length>(Key.Length+1))
                     {
                         if (line.Substring(0, Key.Length + 1) == Key + "=")
                             return line.Substring(Key.Length + 1);
