@@ -173,11 +173,12 @@ namespace Modelo.Configuracion
                         }
                     }
                     
-                    // migramos los ficheros a Base de Datos
-                    if (UsarBD && lineas.Count > 0)
+                    // migramos los ficheros a Base de Datos; con ignorarBD la BD puede tener ya
+                    // filas, que no se duplican ni se pisan con el fichero
+                    if (UsarBD && !ignorarBD && lineas.Count > 0)
                     {
                         // una vez leido todo migramos a BD
-                        escribirContenidoFichero(instancia, nombreFichero, lineas,false, false);
+                        escribirContenidoFichero(instancia, nombreFichero, lineas,false, true);
                     }
                 }
             }
