@@ -12,6 +12,7 @@ namespace Modelo.Configuracion
 		public partial class VisualizacionAgenda
         {
 			private static Dictionary<IdCampos, CampoFicha> _persoCampos;
+			private static TipoEntidadAgenda? _persoCamposTipo;
 
 			public static Dictionary<IdCampos, string> ObtenerListaNombreCamposExpediente(string instancia, int numEmpresa, Operador operador, config configuracion)
             {
@@ -167,11 +168,12 @@ namespace Modelo.Configuracion
 
 			public static void CargarDiccionarioPersoCampos(string instancia, int numEmpresa, TipoEntidadAgenda tipo)
 			{
-				// The dictionary is built only once per process. Later calls keep the fields from
-				// the first load, whatever tipo they pass.
-				if (_persoCampos == null)
+				// The dictionary is built once per tipo. A call with another tipo than the last
+				// load rebuilds it for that tipo.
+				if (_persoCampos == null || _persoCamposTipo != tipo)
 				{
 					_persoCampos = new Dictionary<IdCampos, CampoFicha>();
+					_persoCamposTipo = tipo;
 					int idx_ordencampo = 0;
 
 					List<int> entidad;
@@ -193,13 +195,12 @@ namespace Modelo.Configuracion
 					{
 						entidad = new List<int>();
 
-						// entidad keeps growing, so each call asks for every entity gathered so
-						// far. Fields already loaded come back again and are overwritten at the
-						// same key, and each repeat still advances orden.
+						// Each call asks only for the entity of the current client type, under
+						// that type's module.
 						foreach (Servicios.ServicioClientes.ServicioClientes.tipoCliente tip in Enum.GetValues(typeof(Servicios.ServicioClientes.ServicioClientes.tipoCliente)))
 						{
 							modulo = Modelo.Servicios.ServicioPerso.ServicioPerso.GetModuloTipoBD(tip);
-							entidad.Add(Modelo.Servicios.ServicioPerso.ServicioPerso.GetEntidadTipoBD(tip));
+							entidad = new List<int>() { Modelo.Servicios.ServicioPerso.ServicioPerso.GetEntidadTipoBD(tip) };
 
 							CargarDiccionarioPersoCampos(instancia, numEmpresa, modulo, entidad.ToArray(), ref idx_ordencampo);
 						}
