@@ -294,10 +294,10 @@ namespace Modelo.Configuracion
                     DatosGeneralesHistorial.Remove(CamposHistorial.sdescripcion2);
 
                 // Unlike the other settings, this flag is an operator property, not a
-                // configuration value, and the column is removed when bOcultarPrecioHist is false.
-                // When it is true, the price column stays in the dictionary but the loop below
+                // configuration value, and the column is removed when bOcultarPrecioHist is true.
+                // When it is false, the price column stays in the dictionary but the loop below
                 // still marks it hidden, because it is not in CamposDefectoHistorial.
-                if (!operador.bOcultarPrecioHist)
+                if (operador.bOcultarPrecioHist)
                     DatosGeneralesHistorial.Remove(CamposHistorial.precio);
 
                 //Si no se muestra la fase, se oculta
