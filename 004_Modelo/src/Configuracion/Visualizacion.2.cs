@@ -42,10 +42,10 @@ namespace Modelo.Configuracion
                     }
                     else if (!esDatoGeneral && VisualizacionFicha.indicadores.ContainsKey((IndicadoresFicha)intIdCampoFicha))
                     {
-                        // Indicators are added as the shared catalogue instance itself, so the
-                        // visibility override in the second overload writes into that shared
+                        // Indicators are added as a shallow copy of the catalogue entry, so the
+                        // visibility override in the second overload does not alter the shared
                         // entry.
-                        indicadores.Add((IndicadoresFicha)intIdCampoFicha, VisualizacionFicha.indicadores[(IndicadoresFicha)intIdCampoFicha]);
+                        indicadores.Add((IndicadoresFicha)intIdCampoFicha, (IndicadorFicha)typeof(object).GetMethod("MemberwiseClone", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(VisualizacionFicha.indicadores[(IndicadoresFicha)intIdCampoFicha], null));
                     }
                 }
 
