@@ -233,13 +233,18 @@ namespace Modelo.Configuracion
                 return res;
             }
 
+            private static string _persoCamposInstancia;
+            private static int _persoCamposEmpresa;
+
             public static void CargarDiccionarioPersoCampos(string instancia, int numEmpresa, bool ordenFijo = false)
             {
-                // The dictionary is loaded only once per process. Later calls reuse it, even for a
-                // different instancia or numEmpresa.
-                if (_persoCampos == null)
+                // The dictionary is loaded once per instancia and numEmpresa. Later calls for the
+                // same pair reuse it.
+                if (_persoCampos == null || _persoCamposInstancia != instancia || _persoCamposEmpresa != numEmpresa)
                 {
                     _persoCampos = new Dictionary<IdCampos, CampoFicha>();
+                    _persoCamposInstancia = instancia;
+                    _persoCamposEmpresa = numEmpresa;
                     int orden = 0;
                     // Only the first entity group of the case module is loaded.
                     // DicModuloEntidadGrupo must have an entry for ControlExpedientes with at
