@@ -76,7 +76,7 @@ namespace Modelo.Configuracion
                 {
                     var aux = retorno[((IdCamposExp)v.idCampo).ToString()];
                     aux.visible = v.visible;
-                    retorno[v.idCampo.ToString()] = aux;
+                    retorno[((IdCamposExp)v.idCampo).ToString()] = aux;
                 }
                 return retorno;
             }
