@@ -518,7 +518,8 @@ namespace Modelo.Configuracion
                 {
                     // Only writes when order or visibility differ, so an unchanged layout causes
                     // no updates.
-                    if (visualizacion.orden != campo.orden || campo.visible != visualizacion.visible) ServicioVisualizacion.actualizarVisualizacion(instancia, numEmpresa, campo.idCampo, Visualizacion.IdPaneles.camposFactura, campo.visible, campo.orden);
+                    // The update is narrowed to this document type (tipobd), so other types keep their layout.
+                    if (visualizacion.orden != campo.orden || campo.visible != visualizacion.visible) ServicioVisualizacion.actualizarVisualizacion(instancia, numEmpresa, campo.idCampo, Visualizacion.IdPaneles.camposFactura, (ServicioClientes.tipoCliente)tipo, campo.visible, campo.orden);
                     // Matched rows are removed from the working list so that only rows absent from
                     // the given set remain for deletion afterwards.
                     campos.Remove(visualizacion);
