@@ -124,9 +124,16 @@ namespace Modelo.Configuracion
       /// <summary>
       /// This cache of user-defined fields is a single static shared by every caller, whatever
       /// instancia or numEmpresa they use. ObtenerListaNombrePersoCampos rebuilds it, and the two
-      /// getters fill it only when it is null.
+      /// getters fill it when it is null or was built for another instancia, numEmpresa or tipobd.
       /// </summary>
       private static Dictionary<Visualizacion.IdCampos, CampoFicha> _persoCampos;
+      private static string _clavePersoCampos;
+      private static readonly object _bloqueoPersoCampos = new object();
+
+      private static string ClavePersoCampos(string instancia, int numEmpresa, ServicioClientes.tipoCliente tipobd)
+      {
+        return instancia + "|" + numEmpresa + "|" + tipobd;
+      }
 
       /// <summary>
       /// This returns display labels for standard, profile and user-defined customer form fields,
@@ -162,7 +169,13 @@ namespace Modelo.Configuracion
         // from the earlier snapshot.
         campos = ServicioVisualizacion.buscarVisualizacion(instancia, numEmpresa, IdPaneles.formulariosClientes, tipobd, true, tipo);
         var configPerfil = VisualizacionAgenda.CargarConfiguracionPerfil(instancia, numEmpresa, campos);
-        var configPersoCampos = CargarConfiguracionPersoCampos<IdCampos>(instancia, numEmpresa, tipobd, campos);
+        // The cache is rebuilt here for this instancia, numEmpresa and tipobd, so its key is set too.
+        Dictionary<IdCampos, CampoFicha> configPersoCampos;
+        lock (_bloqueoPersoCampos)
+        {
+          configPersoCampos = CargarConfiguracionPersoCampos<IdCampos>(instancia, numEmpresa, tipobd, campos);
+          _clavePersoCampos = ClavePersoCampos(instancia, numEmpresa, tipobd);
+        }
         // Standard keys are cast to IdCampos so the three sources can be merged. The result is
         // built in ascending orden order, and a key repeated with a different CampoFicha makes
         // ToDictionary throw.
@@ -180,8 +193,16 @@ namespace Modelo.Configuracion
       {
         // This relies on the full load leaving _persoCampos filled. If it is still null after that
         // call, the caller receives null.
-        if (_persoCampos == null) CargarConfiguracionCamposFormulariosClientes(instancia, numEmpresa, tipobd, tipo, configuracion);
-        return _persoCampos;
+        lock (_bloqueoPersoCampos)
+        {
+          var clave = ClavePersoCampos(instancia, numEmpresa, tipobd);
+          if (_persoCampos == null || _clavePersoCampos != clave)
+          {
+            CargarConfiguracionCamposFormulariosClientes(instancia, numEmpresa, tipobd, tipo, configuracion);
+            _clavePersoCampos = clave;
+          }
+          return _persoCampos;
+        }
       }
 
       /// <summary>
@@ -191,14 +212,24 @@ namespace Modelo.Configuracion
       {
         // This has the same reliance on the full load filling _persoCampos. If it does not, the
         // loop over _persoCampos.Keys throws NullReferenceException.
-        if (_persoCampos == null) CargarConfiguracionCamposFormulariosClientes(instancia, numEmpresa, tipobd, tipo, configuracion);
+        Dictionary<Visualizacion.IdCampos, CampoFicha> persoCamposActuales;
+        lock (_bloqueoPersoCampos)
+        {
+          var clave = ClavePersoCampos(instancia, numEmpresa, tipobd);
+          if (_persoCampos == null || _clavePersoCampos != clave)
+          {
+            CargarConfiguracionCamposFormulariosClientes(instancia, numEmpresa, tipobd, tipo, configuracion);
+            _clavePersoCampos = clave;
+          }
+          persoCamposActuales = _persoCampos;
+        }
         Dictionary<Visualizacion.IdCampos, string> retorno = new Dictionary<Visualizacion.IdCampos, string>();
         // All stored values for this customer code are fetched once, then filtered per field in
         // the loop.
         var valores = ServicioPerso.ObtenerPersoValores(instancia, numEmpresa, codigo);
-        foreach (var idCampo in _persoCampos.Keys)
+        foreach (var idCampo in persoCamposActuales.Keys)
         {
-          var campo = _persoCampos[idCampo];
+          var campo = persoCamposActuales[idCampo];
           string valor = string.Empty;
           // The user-defined field's nombreCampo must hold its numeric id. A non-numeric name
           // makes int.Parse throw FormatException, and it is parsed again for every value checked.
@@ -231,20 +262,24 @@ namespace Modelo.Configuracion
       {
         // The cache is cleared first so CargarDiccionarioPersoCampos rebuilds it for this call's
         // instancia, numEmpresa and tipobd. The previous company's fields are never reused here.
-        _persoCampos = null;
-        Dictionary<Visualizacion.IdCampos, string> persoCampos = new Dictionary<Visualizacion.IdCampos, string>();
-        CargarDiccionarioPersoCampos(instancia, numEmpresa, tipobd);
-        var camposActuales = ServicioVisualizacion.buscarVisualizacion(instancia, numEmpresa, IdPaneles.formulariosClientes, tipobd, false, tipo);
-        foreach (var idCampo in _persoCampos.Keys)
+        lock (_bloqueoPersoCampos)
         {
-          // A user-defined field with no display row yet is registered hidden (false), using its
-          // own order and label. Later buscarVisualizacion calls then find it, and the insert runs
-          // only once per field.
-          if (!camposActuales.Any(v => v.idCampo == idCampo)) ServicioVisualizacion.insertarVisualizacion(instancia, numEmpresa, idCampo, IdPaneles.formulariosClientes, false, _persoCampos[idCampo].orden, _persoCampos[idCampo].etiqueta, tipobd, tipo);
-          // The label is returned whether the field was just registered or already existed.
-          persoCampos.Add(idCampo, _persoCampos[idCampo].etiqueta);
+          _persoCampos = null;
+          Dictionary<Visualizacion.IdCampos, string> persoCampos = new Dictionary<Visualizacion.IdCampos, string>();
+          CargarDiccionarioPersoCampos(instancia, numEmpresa, tipobd);
+          _clavePersoCampos = ClavePersoCampos(instancia, numEmpresa, tipobd);
+          var camposActuales = ServicioVisualizacion.buscarVisualizacion(instancia, numEmpresa, IdPaneles.formulariosClientes, tipobd, false, tipo);
+          foreach (var idCampo in _persoCampos.Keys)
+          {
+            // A user-defined field with no display row yet is registered hidden (false), using its
+            // own order and label. Later buscarVisualizacion calls then find it, and the insert runs
+            // only once per field.
+            if (!camposActuales.Any(v => v.idCampo == idCampo)) ServicioVisualizacion.insertarVisualizacion(instancia, numEmpresa, idCampo, IdPaneles.formulariosClientes, false, _persoCampos[idCampo].orden, _persoCampos[idCampo].etiqueta, tipobd, tipo);
+            // The label is returned whether the field was just registered or already existed.
+            persoCampos.Add(idCampo, _persoCampos[idCampo].etiqueta);
+          }
+          return persoCampos;
         }
-        return persoCampos;
 
       }
     }
