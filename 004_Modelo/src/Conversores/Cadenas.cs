@@ -413,6 +413,7 @@ namespace Modelo.Conversores
             string Num2Text = "";
             value = Math.Truncate(value);
             if (value == 0) Num2Text = "CERO";
+            else if (value < 0) Num2Text = "MENOS " + toText(-value);
             else if (value == 1) Num2Text = "UNO";
             else if (value == 2) Num2Text = "DOS";
             else if (value == 3) Num2Text = "TRES";
@@ -489,9 +490,9 @@ namespace Modelo.Conversores
                 for (var i = 0; i < num_numeros; i++) rndPassword[NumberOfCharacters++] = validNumerics[siguienteAleatorio(rnd, 0, validNumerics.Length)];
                 for (var i = 0; i < num_signos; i++) rndPassword[NumberOfCharacters++] = validSymbols[siguienteAleatorio(rnd, 0, validSymbols.Length)];
 
-                for (var i = 2; i < rndPassword.Length; i++)
+                for (var i = 0; i < rndPassword.Length; i++)
                 {
-                    int iRandNum = siguienteAleatorio(rnd, 1, rndPassword.Length);
+                    int iRandNum = siguienteAleatorio(rnd, 0, i + 1);
                     char tempChar = rndPassword[iRandNum];
                     rndPassword[iRandNum] = rndPassword[i];
                     rndPassword[i] = tempChar;
@@ -624,7 +625,8 @@ namespace Modelo.Conversores
             {
                 int indBarra = partes[i].IndexOf("\\");
                 int indKeyKey = partes[i].IndexOf("{");
-                partes[i] = partes[i].Substring(Math.Max(0, Math.Min(indBarra, indKeyKey)));
+                int indCorte = indBarra < 0 ? indKeyKey : (indKeyKey < 0 ? indBarra : Math.Min(indBarra, indKeyKey));
+                partes[i] = partes[i].Substring(Math.Max(0, indCorte));
             }
             return string.Join("", partes);
         }
