@@ -139,7 +139,7 @@ namespace Modelo.Conversores
                 // Convert.ToUInt32 throws a FormatException on non-hex text after "$".
                 uint color = Convert.ToUInt32(delphiColor.Replace("$", "0x"), 16);
                 // The high byte selects the meaning: 0x01 and 0xFF give Black, 0x80 means the low
-                // 24 bits are a KnownColor index, and anything else is a BGR value.
+                // 24 bits are a system colour index, and anything else is a BGR value.
                 switch ((color >> 24) & 0xFF)
                 {
                     case 0x01:
@@ -148,7 +148,7 @@ namespace Modelo.Conversores
                         return Color.Black;
 
                     case 0x80:
-                        return Color.FromKnownColor((KnownColor)(color & 0x00FFFFFF));
+                        return ColorTranslator.FromOle(unchecked((int)color));
                     default:
                         // The low byte goes to the red argument of FromArgb, so "$003CD291" gives
                         // R=0x91, G=0xD2, B=0x3C.
