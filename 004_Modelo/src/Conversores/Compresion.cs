@@ -69,9 +69,11 @@ namespace Modelo.Conversores
             {
                 using (GZipStream gzipStream = new GZipStream(msMiscLogsComprimidosSource, CompressionMode.Decompress))
                 {
-                    // A single Read may return fewer bytes than asked for; any rest of the buffer
-                    // stays zero.
-                    gzipStream.Read(buffer, 0, bufLength);
+                    // A single Read may return fewer bytes than asked for, so reading repeats
+                    // until the buffer is full or the stream ends.
+                    int leidos = 0, n;
+                    while (leidos < bufLength && (n = gzipStream.Read(buffer, leidos, bufLength - leidos)) > 0)
+                        leidos += n;
                 }
             }
             return buffer;
