@@ -198,7 +198,7 @@ namespace Modelo.Conversores
             // De entrada todo el IBAN se pasa a mayúscula y se eliminan los espacios de los extremos.
             IBAN = IBAN.ToUpper();
             IBAN = IBAN.Trim();
-            IBAN = IBAN.Replace("\\s", "");
+            IBAN = IBAN.Replace(" ", "");
             IBAN = IBAN.Replace("\\g", "");
 
             //El número máximo de caracteres de una cuenta de IBAN es de 34
@@ -356,7 +356,7 @@ namespace Modelo.Conversores
             double suma = 0;
             for (int i = 0; i < IBAN.Length; i++)
             {
-                int x = int.Parse(IBAN.Substring(i, 1));
+                int x = (IBAN[i] >= 'A' && IBAN[i] <= 'Z') ? IBAN[i] - 'A' + 10 : int.Parse(IBAN.Substring(i, 1));
                 suma = (x > 9 ? suma * 100 : suma * 10) + x;
                 if (suma.ToString().Length > 9)
                 {
