@@ -64,6 +64,9 @@ namespace Modelo.Conversores
 		}
 
 
+		[ThreadStatic]
+		private static List<object> objetosEnCurso;
+
 		private static string auxObtenerValor(object valor)
 		{
 			string textoValor;
@@ -94,7 +97,24 @@ namespace Modelo.Conversores
 							textoValor = string.Format("<{0}>", tipo.GetGenericTypeDefinition());
 						}
 						else
-							textoValor = valor.ToPropertiesString();
+						{
+							if (objetosEnCurso == null)
+								objetosEnCurso = new List<object>();
+							if (objetosEnCurso.Any(o => ReferenceEquals(o, valor)))
+								textoValor = "<...>";
+							else
+							{
+								objetosEnCurso.Add(valor);
+								try
+								{
+									textoValor = valor.ToPropertiesString();
+								}
+								finally
+								{
+									objetosEnCurso.RemoveAt(objetosEnCurso.Count - 1);
+								}
+							}
+						}
 				}
 				else
 					textoValor = "<null>";
@@ -502,6 +522,8 @@ namespace Modelo.Conversores
 			if (!enumType.IsEnum)
 				throw new Exception("El tipo tiene que ser Enum");
 
+			lock (EnumDescriptionCache)
+			{
 			if (EnumDescriptionCache.ContainsKey(enumType))
 				return (Dictionary<TEnum, string>)EnumDescriptionCache[enumType];
 			else
@@ -514,6 +536,7 @@ namespace Modelo.Conversores
 				// Callers receive the cached instance itself, so any change they make is visible
 				// to every later caller.
 				return result;
+			}
 			}
 		}
 	}
