@@ -17,7 +17,7 @@ namespace Modelo.Conversores
                 {
                     // Pads a one-digit hour, "8:30" → "08:30", and a short "H:MM" form then gains
                     // ":00".
-                    if ((hora.Length == 4 || hora.Length == 6) && hora.IndexOf(':') == 1)
+                    if ((hora.Length == 4 || hora.Length == 6 || hora.Length == 7) && hora.IndexOf(':') == 1)
                         hora = "0" + hora;
                     if (hora.Length == 5) hora += ":00";
                 }
