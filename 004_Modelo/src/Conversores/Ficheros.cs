@@ -609,9 +609,10 @@ namespace Modelo.Conversores
                     {
                         // Paths over 260 characters are cut to 250, and then a free "(n)" name is
                         // looked for. The extension can be lost in the cut, and the returned
-                        // fileName doesn't reflect the cut.
+                        // fileName takes the name that was actually written.
                         savePath = savePath.Substring(0, 250);
                         savePath = CalcularNombreFicheroLibre(savePath);
+                        fileName = Path.GetFileName(savePath);
                     }
                     File.WriteAllBytes(savePath, contenido);
                 }
