@@ -53,10 +53,9 @@ namespace Modelo.Conversores
                 {
                     break;
                 }
-                // Keys are upper-cased and include all text between the selector mark and '{', so
-                // "p.x {" yields "X " with a trailing space, which never matches a class from the
-                // body.
-                string nombreClase = estilos.Substring(iIniClase+ 1, iIni - iIniClase - 1).ToUpper();
+                // Keys are upper-cased and hold the trimmed text between the selector mark and '{',
+                // so "p.x {" yields "X".
+                string nombreClase = estilos.Substring(iIniClase+ 1, iIni - iIniClase - 1).Trim().ToUpper();
 
                 string valor = estilos.Substring(iIni + 1, iFin - iIni - 1).Trim();
                 //ponemos el punto y coma al final.
