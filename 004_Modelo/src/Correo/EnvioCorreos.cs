@@ -245,7 +245,7 @@ namespace Modelo.Correo {
             else
             {
                 #region Metodos Legacy
-                if (ConfigurationManager.AppSettings["OldSmtp"] == "1")
+                if (ConfigurationManager.AppSettings["OldSmtp"] == "1" && string.IsNullOrEmpty(rutaGuardado))
                 {
                     System.Web.Mail.MailMessage mensajeAntiguo = new System.Web.Mail.MailMessage();
                     switch (correo.prioridad)
@@ -278,7 +278,7 @@ namespace Modelo.Correo {
                     int cdoBasic = 1;
                     int cdoSendUsingPort = 2;
 
-                    if (userName.Length > 0)
+                    if (!string.IsNullOrEmpty(userName))
                     {
                         mensajeAntiguo.Fields.Add("http://schemas.microsoft.com/cdo/configuration/smtpserver", smtpServer);
                         mensajeAntiguo.Fields.Add("http://schemas.microsoft.com/cdo/configuration/smtpserverport", cuenta.PuertoSmtpMail);
