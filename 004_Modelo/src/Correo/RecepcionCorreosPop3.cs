@@ -406,6 +406,7 @@ namespace Modelo.Correo
 
                             foreach (OpaqueMail.Net.MimePart attch in tnef.MimeAttachments)
                             {
+                                aux = new adjuntoCorreo();
                                 aux.oculto = false;
                                 aux.nombre = Cadenas.truncar(attch.Name, 200);
                                 aux.ContentID = Cadenas.truncar(attch.Name, 200);
