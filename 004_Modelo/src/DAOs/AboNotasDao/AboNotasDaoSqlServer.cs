@@ -139,11 +139,10 @@ namespace Modelo.DAOs.AboNotasDao
             // every note for the lawyer is returned.
             if (fechaDesde != null && fechaHasta != null)
             {
-                sqlFechaDesdeHasta = " AND fecha BETWEEN @fechaDesde AND @fechaHasta";
+                sqlFechaDesdeHasta = " AND fecha >= @fechaDesde AND fecha < DATEADD(day, 1, @fechaHasta)";
 
-                // DbType.Date drops the time part, so BETWEEN includes fechaHasta only up to
-                // midnight at its start and later notes on that day fall outside when fecha holds
-                // a time.
+                // DbType.Date drops the time part, so the range runs from the start of fechaDesde
+                // up to, but not including, midnight after fechaHasta, covering the whole final day.
                 parametros.Add(new Parametro(DbType.Date, "fechaDesde", fechaDesde));
                 parametros.Add(new Parametro(DbType.Date, "fechaHasta", fechaHasta));
             }
