@@ -289,12 +289,12 @@ namespace Modelo.DAOs.AdjuntosClientesDao
                 consulta = propiedadesAdjun.SQLBuildPropAdj(consulta, true, "fechadcto", "idAdjunto",
                     "propiedadesAdjun", true, "@icodcli");
 
-                // With properties the date column is fechadcto; without them it is fecha, and it
-                // sorts ascending here.
+                // With properties the date column is fechadcto; without them it is fecha, or
+                // fechadcto when the names are standardised, and it sorts ascending here.
                 consulta += " ORDER BY fechadcto DESC";
             }
             else
-                consulta += " ORDER BY fecha ";
+                consulta += estandarizarCampos ? " ORDER BY fechadcto " : " ORDER BY fecha ";
 
             var parametros = new List<Parametro>
             {
