@@ -226,7 +226,7 @@ namespace Modelo.DAOs.AdjuntosClientesDao
             var parametros = new List<Parametro>();
             parametros.Add(new Parametro(System.Data.DbType.Int32, "origen", origen));
             parametros.Add(new Parametro(System.Data.DbType.Int32, "codigo", codigo));
-            parametros.Add(new Parametro(System.Data.DbType.DateTime, "fecha", fecha));
+            parametros.Add(new Parametro(System.Data.DbType.DateTime, "fecha", fecha.Date));
             parametros.Add(new Parametro(System.Data.DbType.Int32, "linea", linea));
             parametros.Add(new Parametro(System.Data.DbType.Int32, "inumexp", inumexp));
             parametros.Add(new Parametro(System.Data.DbType.Int32, "iyear", iyear));
