@@ -255,7 +255,7 @@ string sql = "INSERT INTO events (eventid, inumexp, iyear, dfechaact, lineaact, 
 			evento.tipo = fila["tipo"].ToString();
 			evento.iconindex = FactoriaConexionSqlServer.getNullableDecimal(fila["iconindex"]);
 			evento.backcolor = FactoriaConexionSqlServer.getNullableDecimal(fila["backcolor"]);
-            evento.reminderdate = FactoriaConexionSqlServer.getNullableDateTime(fila["dfechaact"]);
+            evento.reminderdate = FactoriaConexionSqlServer.getNullableDateTime(fila["reminderdate"]);
             evento.remindertime = fila["remindertime"].ToString();
 			evento.reminder = FactoriaConexionSqlServer.getNullableShort(fila["reminder"]);
             evento.alarmleadindex = FactoriaConexionSqlServer.getNullableDecimal(fila["alarmleadindex"]);
@@ -714,9 +714,9 @@ string sql = "INSERT INTO events (eventid, inumexp, iyear, dfechaact, lineaact, 
 			// Fills the {0} slot. The SELECT text must hold no other braces for this to work.
 			sql = string.Format(sql, camposTodosLosCampos);
 			
-			// The client and case joins feed the description columns and the centre filter, so
-			// they are needed when either is used.
-			if (todosLosDatos || filtrarPorCentros) {
+			// The client and case joins feed the description columns, the centre filter and the
+			// web mark, so they are needed when any of them is used.
+			if (todosLosDatos || filtrarPorCentros || AñadirJoinSeg) {
 				sql += "LEFT JOIN clientes c on c.icodcli = events.inumexp and events.origen = 5 ";
 				sql += "LEFT JOIN expedien e on e.inumexp = events.inumexp and e.iyear = events.iyear and events.origen = 1 ";
 			}
