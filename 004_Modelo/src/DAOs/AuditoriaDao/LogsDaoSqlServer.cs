@@ -26,7 +26,7 @@ namespace Modelo.DAOs.AuditoriaDao
             List<Parametro> parametros = null;
             if (fechaDesde != null && fechaDesde > DateTime.MinValue)
             {
-                csconsulta = "WHERE datestamp >= @fechaDesde";
+                csconsulta = "WHERE timestamp >= @fechaDesde";
                 parametros = new List<Parametro>();
                 parametros.Add(new Parametro(DbType.DateTime, "fechaDesde", fechaDesde.Value));
             }
