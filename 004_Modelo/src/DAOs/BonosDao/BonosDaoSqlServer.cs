@@ -946,8 +946,8 @@ namespace Modelo.DAOs.BonosDao
             DataTable tabla = FactoriaConexionSqlServer.ejecutarConsultaLectura(ObtenerConfiguracion.getCadenaConexion(instancia, numeroEmpresa), consulta, lp);
             if (tabla.Rows.Count > 0)
             {
-                int temp;
-                int? result = FactoriaConexionSqlServer.getNullableInt(tabla.Rows[0]["importerecarga"]);
+                decimal temp;
+                decimal? result = FactoriaConexionSqlServer.getNullableDecimal(tabla.Rows[0]["importerecarga"]);
                 temp = (result.HasValue) ? result.GetValueOrDefault() : 0;
                 return temp;
             }
