@@ -28,10 +28,10 @@ namespace Modelo.DAOs.BusquedaDao
                     if (searchField == "poblacion") return string.Format("{0} spoblacioncli like @searchValue", SQL);
                     if (searchField == "provincia") return string.Format("{0} sprovinciacli like @searchValue", SQL);
                     // A note search matches if any of the six notes columns matches.
-                    if (searchField == "notas") return string.Format("{0} notas like @searchValue OR notas2 like @searchValue ", SQL) +
-                                "OR notas3 like @searchValue OR notas4 like @searchValue OR notas5 like @searchValue OR notas6 like @searchValue";
+                    if (searchField == "notas") return string.Format("{0} (notas like @searchValue OR notas2 like @searchValue ", SQL) +
+                                "OR notas3 like @searchValue OR notas4 like @searchValue OR notas5 like @searchValue OR notas6 like @searchValue)";
                     if (searchField == "codpostal") return string.Format("{0} scodpostalcli like @searchValue", SQL);
-                    return string.Format("{0} stelefonocli like @searchValue OR telefono2 like @searchValue OR telefono3 like @searchValue OR smovilcli like @searchValue", SQL);
+                    return string.Format("{0} (stelefonocli like @searchValue OR telefono2 like @searchValue OR telefono3 like @searchValue OR smovilcli like @searchValue)", SQL);
 
                 case "Contacto":
                     SQL = string.Format("SELECT codcontacto as codigo, nombre, telefono1 as telefono, movil, 'Contacto' as fichero FROM contacto WHERE ");
