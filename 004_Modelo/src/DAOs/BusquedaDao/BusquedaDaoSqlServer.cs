@@ -172,14 +172,13 @@ namespace Modelo.DAOs.BusquedaDao
                 parametros.Add(new Parametro(DbType.String, "sProvinciacli", "%" + param.provincia + "%"));
             }
             // This is an inclusive range on the postal code column, using both bounds as given.
-            // The bounds are first converted with Convert.ToInt32, so a non-numeric postal code
-            // throws before the query runs.
+            // The bounds are passed as text, so leading zeros are kept for the comparison.
             if (param.chkcodigoPostal == true)
             {
                 queryWHERE += andor + " C.scodpostalcli>=@sCPDesde AND C.scodpostalcli<=@sCPHasta";
                 andor = " AND ";
-                parametros.Add(new Parametro(DbType.String, "sCPDesde", Convert.ToInt32(param.codigoPostalDesde)));
-                parametros.Add(new Parametro(DbType.String, "sCPHasta", Convert.ToInt32(param.codigoPostalHasta)));
+                parametros.Add(new Parametro(DbType.String, "sCPDesde", Convert.ToString(param.codigoPostalDesde)));
+                parametros.Add(new Parametro(DbType.String, "sCPHasta", Convert.ToString(param.codigoPostalHasta)));
 
             }
 
