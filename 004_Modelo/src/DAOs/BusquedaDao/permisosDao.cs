@@ -368,11 +368,12 @@ namespace Modelo.DAOs.BusquedaDao
         public void borrarUsuariosAgenda(string instancia, int numEmpresa, int codOpe)
         {
 
-            string sql = "Delete usuariosAgendaOperador where icodope = @codope";
+            string sql = "Delete usuariosAgendaOperador where icodope = @codope and iempresa = @numEmpresa";
 
             List<Parametro> parametros = new List<Parametro>();
 
             parametros.Add(new Parametro(DbType.Int32, "codope", codOpe));
+            parametros.Add(new Parametro(DbType.Int32, "numEmpresa", numEmpresa));
 
             int reg = FactoriaConexionSqlServer.ejecutarConsultaEscritura(
                                                            ObtenerConfiguracion.getConexionTablaComun(instancia),
@@ -438,11 +439,12 @@ namespace Modelo.DAOs.BusquedaDao
         public void borrarUsuariosActuacion(string instancia, int numEmpresa, int codOpe)
         {
 
-            string sql = "Delete usuariosHistoOperador where icodope = @codope";
+            string sql = "Delete usuariosHistoOperador where icodope = @codope and iempresa = @numEmpresa";
 
             List<Parametro> parametros = new List<Parametro>();
 
             parametros.Add(new Parametro(DbType.Int32, "codope", codOpe));
+            parametros.Add(new Parametro(DbType.Int32, "numEmpresa", numEmpresa));
 
             int reg = FactoriaConexionSqlServer.ejecutarConsultaEscritura(
                                                            ObtenerConfiguracion.getConexionTablaComun(instancia),
