@@ -65,19 +65,19 @@ namespace Modelo.DAOs.ClientesResumenDao {
 				SET TOTSALDOPREVIAS = 
 				( 
 					SELECT SUM(total) FROM(
-					SELECT (ISNULL(sum(fentradaseuro),0) - ISNULL(SUM(FSALIDASEURO),0)) as total FROM previcli WHERE icodcli=CR.ICODCLI
+					SELECT (ISNULL(sum(fentradaseuro),0) - ISNULL(SUM(FSALIDASEURO),0)) as total FROM previcli WHERE icodcli=CR.ICODCLI {fechadesde} {fechahasta}
 					UNION ALL
-					SELECT (ISNULL(sum(fentradaseuro),0) - ISNULL(SUM(FSALIDASEURO),0)) as total FROM previcli1 WHERE icodcli=CR.ICODCLI
+					SELECT (ISNULL(sum(fentradaseuro),0) - ISNULL(SUM(FSALIDASEURO),0)) as total FROM previcli1 WHERE icodcli=CR.ICODCLI {fechadesde} {fechahasta}
 					UNION ALL
-					SELECT (ISNULL(sum(fentradaseuro),0) - ISNULL(SUM(FSALIDASEURO),0)) as total FROM previcli2 WHERE icodcli=CR.ICODCLI
+					SELECT (ISNULL(sum(fentradaseuro),0) - ISNULL(SUM(FSALIDASEURO),0)) as total FROM previcli2 WHERE icodcli=CR.ICODCLI {fechadesde} {fechahasta}
 					UNION ALL
-					SELECT (ISNULL(sum(fentradaseuro),0) - ISNULL(SUM(FSALIDASEURO),0)) as total FROM previcli3 WHERE icodcli=CR.ICODCLI
+					SELECT (ISNULL(sum(fentradaseuro),0) - ISNULL(SUM(FSALIDASEURO),0)) as total FROM previcli3 WHERE icodcli=CR.ICODCLI {fechadesde} {fechahasta}
 					) as tabla
-					WHERE 1=1 {fechadesde} {fechahasta}
+					WHERE 1=1
 				)
 				FROM CLIENTESRESUMEN CR
 				WHERE CR.tipobd IN ({tipobd})";
-            consulta = PrepararConsulta(consulta, parametros, "fecha", "CR.icodcli");
+            consulta = PrepararConsulta(consulta, parametros, "dfecha", "CR.icodcli");
             FactoriaConexionSqlServer.ejecutarConsultaEscritura(connectionString, consulta, parametros, QUERY_SECONDS_TIMEOUT);
         }
 
