@@ -18,8 +18,7 @@ namespace Modelo.DAOs.CobrosDao
         public decimal obtenerTotalPrevisionesCobradasFactura(string instancia, int numEmpresa, int inumfactura, int yearfact, int codsubusu, string serie)
         {
             string consulta = "select sum(total) as totprevision  from prevcobros "
-                            + "where cobrado = 1 AND ((yearfact=@yearfact and inumfactura=@inumfactura and subusufact=@codsubusu and tipoprof=@tipoprof and factura=2) " +
-                                "OR (bproformarel=1 and inumproformarel=@inumfactura and yearproformarel=@yearfact and codsubusuproformarel=@codsubusu and tipoproformarel=@tipoprof))";
+                            + "where cobrado = 1 AND (yearfact=@yearfact and inumfactura=@inumfactura and subusufact=@codsubusu and serie=@serie and factura=1)";
             List<Parametro> parametros = new List<Parametro>();
             parametros.Add(new Parametro(DbType.Int32, "yearfact", yearfact));
             parametros.Add(new Parametro(DbType.Int32, "inumfactura", inumfactura));
@@ -197,11 +196,11 @@ namespace Modelo.DAOs.CobrosDao
             parametros.Add(new Parametro(DbType.String, "serie", factura.serie));
             parametros.Add(new Parametro(DbType.Int32, "tipoprof", proforma.tipoprof));
 
-            string query = " UPDATE prevcobros SET inumfactura=@numfactura, yearfact=@yearfact, codsubusu=@subusufact, serie=@serie, " +
+            string query = " UPDATE prevcobros SET inumfactura=@numfactura, yearfact=@yearfact, subusufact=@subusufact, serie=@serie, " +
                            " tipoprof=null, factura=1 ";
             // The match on the old pro forma key includes tipoprof, so pro formas that share
             // number, year and sub-user but differ in type are never moved together.
-            string queryWhere = " WHERE inumfactura=@oldnumfactura AND yearfact=@oldyearfact AND codsubusu=@oldsubusufact AND tipoprof=@tipoprof AND factura=2 ";
+            string queryWhere = " WHERE inumfactura=@oldnumfactura AND yearfact=@oldyearfact AND subusufact=@oldsubusufact AND tipoprof=@tipoprof AND factura=2 ";
 
             // The SET fragments must sit between the base SET list and the WHERE clause, and the
             // optional status filter must come after WHERE, so changing this concatenation order
@@ -309,7 +308,7 @@ namespace Modelo.DAOs.CobrosDao
             string consulta = " select sum(isnull(total, 0)) as totallin from lineprevcobros where idprevcobros = @id";
             List<Parametro> parametros = new List<Parametro>();
             parametros.Add(new Parametro(DbType.Int32, "id", idprevcobro));
-            return (decimal)FactoriaConexionSqlServer.ejecutarConsultaValorUnico<int>(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), consulta, parametros, 0);
+            return FactoriaConexionSqlServer.ejecutarConsultaValorUnico<decimal>(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), consulta, parametros, 0m);
         }
 
         /// <summary>
