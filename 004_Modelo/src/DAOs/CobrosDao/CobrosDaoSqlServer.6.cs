@@ -196,7 +196,7 @@ namespace Modelo.DAOs.CobrosDao
 			listaParametros.Add(new Parametro((DbType.Int32), "sinumfactura", fracobro.inumfactura));
 			listaParametros.Add(new Parametro((DbType.Int32), "syearfact", fracobro.yearfact));
 			listaParametros.Add(new Parametro((DbType.Int32), "slineacobro", fracobro.linea));
-			listaParametros.Add(new Parametro((DbType.Int32), "sserie", fracobro.serie));
+			listaParametros.Add(new Parametro((DbType.String), "sserie", fracobro.serie));
 			listaParametros.Add(new Parametro((DbType.Int32), "scodsubusu", fracobro.codsubusu));
 
 			return FactoriaConexionSqlServer.ejecutarConsultaLectura(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), consulta, listaParametros, null);
