@@ -266,7 +266,7 @@ WHERE
                     // The concept is cut to 100 characters and the notes to 20 before they are
                     // written.
                     parametros.Add(new Parametro(DbType.String, "sconceptoimpdef", Modelo.Conversores.Cadenas.truncar(conceptoCobroImp, 100)));
-                    parametros.Add(new Parametro(DbType.Int32, "sobservacionesimpdef", Modelo.Conversores.Cadenas.truncar(observCobroImp, 20)));
+                    parametros.Add(new Parametro(DbType.String, "sobservacionesimpdef", Modelo.Conversores.Cadenas.truncar(observCobroImp, 20)));
                     parametros.Add(new Parametro(DbType.Decimal, "fimporteimpdef", importeCobImp));
                 }
                 else
@@ -292,7 +292,7 @@ WHERE
                     parametros.Add(new Parametro(DbType.Int32, "ialcobro", 1));
                     parametros.Add(new Parametro(DbType.DateTime, "dfechaalcobro", fechaCobroImpagado));
                     parametros.Add(new Parametro(DbType.String, "sconceptoalcobro", Modelo.Conversores.Cadenas.truncar(conceptoCobroImp, 100)));
-                    parametros.Add(new Parametro(DbType.Int32, "sobservacionesalcobro", Modelo.Conversores.Cadenas.truncar(observCobroImp, 20)));
+                    parametros.Add(new Parametro(DbType.String, "sobservacionesalcobro", Modelo.Conversores.Cadenas.truncar(observCobroImp, 20)));
                     parametros.Add(new Parametro(DbType.Decimal, "fimportealcobro", importeCobImp));
                 }
                 else
