@@ -503,7 +503,8 @@ namespace Modelo.DAOs.CobrosDao
 			
 			if (tabla.Rows.Count > 0)
 			{
-				return Convert.ToInt32(tabla.Rows[0]["maxorden"]);
+				// With no terms max(orden) is NULL; 0 is returned, as obtenerMaxOrden does for an empty table.
+				return tabla.Rows[0]["maxorden"] == DBNull.Value ? 0 : Convert.ToInt32(tabla.Rows[0]["maxorden"]);
 			}
 			
 			return -1;
