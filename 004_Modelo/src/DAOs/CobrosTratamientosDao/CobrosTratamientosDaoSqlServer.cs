@@ -308,12 +308,13 @@ namespace Modelo.DAOs.CobrosTratamientosDao
 			    "where (facturable=1) and bcobrotratamiento= 0 " +
 			    "and isnull(idbono,0)=0  " +
 			    "and "+
-			    "((ISNULL(vC.totalcobrado,0) + ISNULL(vC.totalcobradomutua,0) + ISNULL(vC.totalfacturado,0)) < SC.precio "+
+			    "((ISNULL(vC.totalcobrado,0) + ISNULL(vC.totalcobradomutua,0) + ISNULL(vC.totalfacturado,0)) < SC.precio*(1 - (ISNULL(SO.dctoGeneralPresupuesto,0)/100)) "+
 			    "or  ( (vC.totalcobrado is NULL) and (vC.totalcobradomutua is NULL) and (vC.totalfacturado is NULL))) " +
-			    "and SC.icodcli=@icodcli " +
+			    "and SC.icodcli=@icodcli and vC.idOdontograma = @idOdontograma " +
 			    "order by dfechaact, horainiact";
             List<Parametro> parametros = new List<Parametro>();
             parametros.Add(new Parametro(DbType.Int32, "icodcli", iCodCli));
+            parametros.Add(new Parametro(DbType.Int32, "idOdontograma", idOdontograma));
 
             DataTable dt = FactoriaConexionSqlServer.ejecutarConsultaLectura(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), consulta, parametros);
             
