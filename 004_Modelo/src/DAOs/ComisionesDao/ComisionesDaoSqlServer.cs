@@ -104,9 +104,9 @@ namespace Modelo.DAOs.ComisionesDao
         /// <returns>Un datatable con las comisiones del cliente</returns>
         public DataTable ObtenerComisionesPorCliente(string instancia, int numEmpresa, int icodcli)
         {
-            // icodcli exists in both comision and clientes, so this unqualified column name
-            // depends on how SQL Server resolves it against the joined tables.
-            string consulta = string.Format("{0} WHERE icodcli=@icodcli", ConsultaComisiones);
+            // icodcli exists in both comision and clientes, so the column is qualified with the
+            // comision alias.
+            string consulta = string.Format("{0} WHERE co.icodcli=@icodcli", ConsultaComisiones);
             List<Parametro> parametros = new List<Parametro>()
             {
                 new Parametro(DbType.Int32, "icodcli", icodcli),
