@@ -918,7 +918,7 @@ namespace Modelo.DAOs.ContactosDao
 
         public void actualizarExpconta(string instancia, int numEmpresa, expconta expconta)
         {
-            string SqlQuery = " UPDATE [expconta] SET      iyear = @iyear,      linea = @linea,      codcontacto = @codcontacto  WHERE      inumexp = @inumexp ";
+            string SqlQuery = " UPDATE [expconta] SET      iyear = @iyear,      linea = @linea,      codcontacto = @codcontacto  WHERE      inumexp = @inumexp      AND iyear = @iyear      AND linea = @linea ";
 
             int filasAfectadas = FactoriaConexionSqlServer.ejecutarConsultaEscritura(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), SqlQuery, crearParametrosExpconta(expconta));
             if (filasAfectadas == 0)
