@@ -206,6 +206,8 @@ namespace Modelo.DAOs.ContrariosDao
                "   inem,   " +
                "   sNombrePais, " +
                "	   estado, " +
+               "	   persofecha4, " +
+               "	   persofecha5, " +
                "	   balerta, " +
                "	   textoalerta " +
                ")  " +
@@ -295,6 +297,8 @@ namespace Modelo.DAOs.ContrariosDao
                "   @inem,   " +
                "   @sNombrePais, " +
                "	   @estado, " +
+               "	   @persofecha4, " +
+               "	   @persofecha5, " +
                "	   @balerta, " +
                "	   @textoalerta " +
                ")  " +
@@ -833,7 +837,8 @@ namespace Modelo.DAOs.ContrariosDao
                "   icodcliconpers7 = @icodcliconpers7,   " +
                "   posicion = @posicion,   " +
                "   numreferencia = @numreferencia,   " +
-               "   idExpJuzga = @idExpJuzga " +
+               "   idExpJuzga = @idExpJuzga,   " +
+               "   principal = @principal " +
                " WHERE   " +
                "   inumexp = @inumexp AND    " + 
                "   iyear = @iyear AND    " + 
