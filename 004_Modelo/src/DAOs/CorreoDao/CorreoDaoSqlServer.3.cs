@@ -212,17 +212,20 @@ namespace Modelo.DAOs.CorreoDao
         }
 
         /// <summary>
-        /// Derives the next path from the lexically greatest ruta in the non-emailer tree. Example:
-        /// a MAX of "2.9.3" gives "2" plus the second segment 9, which yields "2.10". Returns null
+        /// Derives the next path from the greatest ruta in the non-emailer tree, comparing segments
+        /// as numbers. Example: a greatest path of "2.9.3" gives "2" plus the second segment 9, which
+        /// yields "2.10". A path with no "." yields its first child ".1". Returns null
         /// when there is no path, the path ends in ".", or the second segment is not an integer.
         /// </summary>
         public mailarbolplantillas crearGrupoPlantillas(string instancia, string nombre)
         {
-            // MAX compares paths as strings, so "2.9" sorts above "2.10". The chosen row is the
-            // lexical maximum, not the numeric one.
-            string cadSql = "SELECT MAX(ruta) AS ruta FROM mailarbolplantillas";
-            object res = FactoriaConexionSqlServer.ejecutarConsultaValorUnico<object>(Configuracion.ObtenerConfiguracion.getConexionTablaComun(instancia), cadSql, null, 0);
-            string ruta = Convert.ToString(res);
+            // Paths are compared segment by segment as numbers, so "2.10" sorts above "2.9".
+            string cadSql = "SELECT ruta FROM mailarbolplantillas WHERE ruta IS NOT NULL";
+            DataTable rutas = FactoriaConexionSqlServer.ejecutarConsultaLectura(Configuracion.ObtenerConfiguracion.getConexionTablaComun(instancia), cadSql);
+            string ruta = null;
+            foreach (DataRow filaRuta in rutas.Rows)
+                if (ruta == null || compararRutas(filaRuta[0].ToString(), ruta) > 0)
+                    ruta = filaRuta[0].ToString();
             if (string.IsNullOrWhiteSpace(ruta) || ruta.EndsWith("."))
                 return null;
             else
@@ -231,9 +234,8 @@ namespace Modelo.DAOs.CorreoDao
                 string nuevaRuta = "";
                 mailarbolplantillas nuevoGrupo = null;
 
-                // When ruta has no ".", IndexOf gives -1 and the whole string becomes
-                // ultimoNodoStr. Substring(0, -1) would then throw on the next step.
-                string ultimoNodoStr = ruta.Substring(ruta.IndexOf(".") + 1);
+                // When ruta has no ".", it is taken as the parent and the first child gets 1.
+                string ultimoNodoStr = ruta.IndexOf(".") == -1 ? "0" : ruta.Substring(ruta.IndexOf(".") + 1);
                 if (ultimoNodoStr.IndexOf(".") != -1)
                     ultimoNodoStr = ultimoNodoStr.Substring(0, ultimoNodoStr.IndexOf("."));
 
@@ -241,18 +243,31 @@ namespace Modelo.DAOs.CorreoDao
                 {
                     // Only the first segment and the incremented second segment are kept. Any
                     // deeper segments of the maximum path are dropped.
-                    nuevaRuta = string.Format("{0}.{1}", ruta.Substring(0, ruta.IndexOf(".")), ultimoNodo + 1);
+                    nuevaRuta = string.Format("{0}.{1}", ruta.IndexOf(".") == -1 ? ruta : ruta.Substring(0, ruta.IndexOf(".")), ultimoNodo + 1);
                     nuevoGrupo = new mailarbolplantillas()
                     {
                         nombre = nombre,
                         ruta = nuevaRuta
                     };
                     // The new group is always created in the non-emailer tree, the same tree that
-                    // the MAX query read from.
+                    // the query read from.
                     nuevoGrupo.id = crearGrupoPlantillas(instancia, nuevoGrupo, false);
                 }
                 return nuevoGrupo;
             }
+        }
+        private static int compararRutas(string a, string b)
+        {
+            string[] sa = a.Split('.');
+            string[] sb = b.Split('.');
+            for (int i = 0; i < Math.Min(sa.Length, sb.Length); i++)
+            {
+                long na, nb;
+                int c = (long.TryParse(sa[i], out na) && long.TryParse(sb[i], out nb)) ? na.CompareTo(nb) : string.CompareOrdinal(sa[i], sb[i]);
+                if (c != 0)
+                    return c;
+            }
+            return sa.Length.CompareTo(sb.Length);
         }
         public mailarbolplantillas buscarGrupoPlantillas(string instancia, int id, bool emailer)
         {
@@ -321,11 +336,12 @@ namespace Modelo.DAOs.CorreoDao
         public void borrarGrupoPlantillasMasHijos(string instancia, string ruta, bool emailer)
         {
             string tabla = emailer ? "mailarbolplantillasemailer" : "mailarbolplantillas";
-            string delete = "DELETE " + tabla + " WHERE ruta IS NOT NULL AND ruta LIKE @patron";
+            string delete = "DELETE " + tabla + " WHERE ruta IS NOT NULL AND (ruta = @ruta OR ruta LIKE @patron)";
             List<Parametro> parametros = new List<Parametro>();
-            // The "%" pattern matches by prefix, with no separator. Example: ruta "1.1" also
-            // deletes "1.10" and "1.12", as well as the group itself and its children.
-            parametros.Add(new Parametro(DbType.String, "patron", ruta + "%"));
+            // The group itself and every path below it, separated by ".". Example: ruta "1.1"
+            // deletes "1.1" and "1.1.3", but not "1.10".
+            parametros.Add(new Parametro(DbType.String, "ruta", ruta));
+            parametros.Add(new Parametro(DbType.String, "patron", ruta + ".%"));
             FactoriaConexionSqlServer.ejecutarConsultaEscritura(Configuracion.ObtenerConfiguracion.getConexionTablaComun(instancia), delete, parametros);
         }
         public bool grupoPlantillasContieneAlgunMensaje(string instancia, string grupo, bool emailer)
@@ -333,8 +349,8 @@ namespace Modelo.DAOs.CorreoDao
             string tabla = emailer ? "mailplantillasemailer" : "mailplantillas";
             string cadSql = "SELECT count(id) FROM " + tabla + " WHERE grupo LIKE @patron";
             List<Parametro> parametros = new List<Parametro>();
-            // This is a prefix match on grupo, with the same prefix behaviour as the folder
-            // delete. A group "1.1" also counts messages stored under "1.10".
+            // This is a plain prefix match on grupo, so it covers more paths than the folder
+            // delete removes. A group "1.1" also counts messages stored under "1.10".
             parametros.Add(new Parametro(DbType.String, "patron", grupo + "%"));
             DataTable respuesta = FactoriaConexionSqlServer.ejecutarConsultaLectura(Configuracion.ObtenerConfiguracion.getConexionTablaComun(instancia), cadSql, parametros);
             // COUNT always returns one row, so reading Rows[0] is valid even when nothing matches.
