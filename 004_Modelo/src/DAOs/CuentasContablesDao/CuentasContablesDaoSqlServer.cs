@@ -71,12 +71,13 @@ namespace Modelo.DAOs.CuentasContablesDao
             // max() compares strings, so the result is the highest text value, not always the
             // highest number when lengths differ.
             string consulta = string.Format("select max(numcta) from  [{0}cuentas] where numcta like '43000%'", anhoContable);//Busca el codigo de cuenta mas alto de cliente
-            // Convert.ToInt64 turns a DBNull result into 0 when no account matches, so the method
+            // A DBNull result is treated as 0 when no account matches, so the method
             // then returns "1" rather than a 43000-prefixed number. For example, a max of
             // "4300000012" gives "4300000013". Leading zeros are lost in the conversion.
-            long maxnumcta = Convert.ToInt64(FactoriaConexionSqlServer.ejecutarConsultaValorUnico(
+            object maxValor = FactoriaConexionSqlServer.ejecutarConsultaValorUnico(
                 ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa),
-                consulta, null)) + 1; //Se le incrementa uno para obtener el siguiente codigo
+                consulta, null);
+            long maxnumcta = Convert.ToInt64(maxValor is DBNull ? null : maxValor) + 1; //Se le incrementa uno para obtener el siguiente codigo
             return Convert.ToString(maxnumcta);//lo devuelve
         }
         /// <summary>
