@@ -75,7 +75,7 @@ namespace Modelo.DAOs.CuentasDao
             parametros.Add(new Parametro(DbType.DateTime, "fechastock", cuenta.fechastock));
             parametros.Add(new Parametro(DbType.Int32, "lineastock", cuenta.lineastock));
             parametros.Add(new Parametro(DbType.String, "serie", cuenta.serie));
-            parametros.Add(new Parametro(DbType.String, "dctolinea", cuenta.dctolinea));
+            parametros.Add(new Parametro(DbType.Decimal, "dctolinea", cuenta.dctolinea));
 			parametros.Add(new Parametro(DbType.Decimal, "porrecargo", cuenta.porrecargo));
             parametros.Add(new Parametro(DbType.Decimal, "poriva", cuenta.poriva));
 			parametros.Add(new Parametro(DbType.Int32, "idalmacen", cuenta.idalmacen));
