@@ -49,9 +49,11 @@ namespace Modelo.DAOs.DañosDao
         public int crearDaño (string instancia, int numEmpresa, daños daño)
         {
             string sqlConsulta = "INSERT INTO descripcionDanos (actividad, trabajosrealizar, inumfactura, yearfact, codsubusu, tipoprof) " +
-                                 "VALUES (@actividad, @trabajosrealizar, @inumfactura, @yearfact, @codsubusu, @tipoprof) ";
+                                 "VALUES (@actividad, @trabajosrealizar, @inumfactura, @yearfact, @codsubusu, @tipoprof); " +
+                                 "SELECT CAST(SCOPE_IDENTITY() AS int) AS id";
 
-            int resultado = FactoriaConexionSqlServer.ejecutarConsultaEscritura(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), sqlConsulta, crearParametros(daño));
+            DataTable tabla = FactoriaConexionSqlServer.ejecutarConsultaLectura(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), sqlConsulta, crearParametros(daño));
+            daño.id = (int)tabla.Rows[0]["id"];
             return daño.id;
         }
 
