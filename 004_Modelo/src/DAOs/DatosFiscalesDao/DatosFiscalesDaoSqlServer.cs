@@ -197,7 +197,7 @@ namespace Modelo.DAOs.DatosFiscalesDao
         public cliiae buscarIAE(string instancia, int numEmpresa, int icodcli, DateTime fecha, int linea, bool contrario)
         {
             string[] tablaCampo = GetTablaCodigo(Tipo.IAE, contrario);
-            string sql = string.Format("SELECT {0},  fecha, linea, iae, tipo, estado, fechabaja ", tablaCampo[1])
+            string sql = string.Format("SELECT {0} AS icodcli,  fecha, linea, iae, tipo, estado, fechabaja ", tablaCampo[1])
                 + string.Format("FROM {0} WHERE {1} = @icodcli AND linea = @linea AND fecha = @fecha", tablaCampo[0], tablaCampo[1]);
             List<Parametro> parametros = new List<Parametro>();
             parametros.Add(new Parametro(DbType.Int32, "icodcli", icodcli));
@@ -329,7 +329,7 @@ namespace Modelo.DAOs.DatosFiscalesDao
         public cliresult buscarResultado(string instancia, int numEmpresa, int icodcli, DateTime fecha, int linea, bool contrario)
         {
             string[] tablaCampo = GetTablaCodigo(Tipo.Resultados, contrario);
-            string sql = string.Format("SELECT {0}, fecha, linea, resultado ", tablaCampo[1])
+            string sql = string.Format("SELECT {0} AS icodcli, fecha, linea, resultado ", tablaCampo[1])
                 + string.Format("FROM {0} WHERE {1} = @icodcli AND linea = @linea AND fecha = @fecha", tablaCampo[0], tablaCampo[1]);
             List<Parametro> parametros = new List<Parametro>();
             parametros.Add(new Parametro(DbType.Int32, "icodcli", icodcli));
@@ -591,7 +591,7 @@ namespace Modelo.DAOs.DatosFiscalesDao
         public cliirpf buscarIRPF(string instancia, int numEmpresa, int icodcli, DateTime fecha, int linea, bool contrario)
         {
             string[] tablaCampo = GetTablaCodigo(Tipo.IRPF, contrario);
-            string sql = string.Format("SELECT {0},  fecha, linea, Irfp, tipo ", tablaCampo[1])
+            string sql = string.Format("SELECT {0} AS icodcli,  fecha, linea, Irfp, tipo ", tablaCampo[1])
                 + string.Format("FROM {0} WHERE {1} = @icodcli AND linea = @linea AND fecha = @fecha", tablaCampo[0], tablaCampo[1]);
             List<Parametro> parametros = new List<Parametro>();
             parametros.Add(new Parametro(DbType.Int32, "icodcli", icodcli));
@@ -1166,7 +1166,7 @@ namespace Modelo.DAOs.DatosFiscalesDao
             string datosResto = ", duracion, fianza, dirLocal, refCatastral, telefonolocal, superficie, direccion, poblacion, provincia, codpostal, emailprop, telefonoProp, emailAdmin, dniAdmin ";
             // The SELECT tail is added only for the client. It is what makes the columns read in
             // getClialquilerFromDataTable present in the row.
-            string sql = string.Format("SELECT {0},  fecha, linea, nomdue, dnidue, nomadm, tlfadm, retencion {1} ", tablaCampo[1], contrario ? string.Empty : datosResto)
+            string sql = string.Format("SELECT {0} AS icodcli,  fecha, linea, nomdue, dnidue, nomadm, tlfadm, retencion {1} ", tablaCampo[1], contrario ? string.Empty : datosResto)
                 + string.Format("FROM {0} WHERE {1} = @icodcli AND linea = @linea AND fecha = @fecha", tablaCampo[0], tablaCampo[1]);
             List<Parametro> parametros = new List<Parametro>();
             parametros.Add(new Parametro(DbType.Int32, "icodcli", icodcli));
