@@ -190,7 +190,7 @@ namespace Modelo.DAOs.DatosInformesDao
                                                 LEFT JOIN segcli s ON c.icodcli = s.icodcli
                                                 LEFT JOIN subusu su ON c.CodSubUSu = su.icodsubusu
                                                 WHERE c.tipobd = @tipobd
-                                                and (S.fecharealizacion IS NULL OR S.fecharealizacion < @fecha) " + filtroFecha + @" GROUP BY ISNULL(c.CodSubUSu,0), su.nombre";
+                                                and NOT EXISTS (SELECT 1 FROM segcli s2 WHERE s2.icodcli = c.icodcli AND s2.fecharealizacion >= @fecha) " + filtroFecha + @" GROUP BY ISNULL(c.CodSubUSu,0), su.nombre";
                         dormidosHistorialxComando = AnhadirFiltroFecha(dormidosHistorialxComando, "fechaalta", dtDesde, dtHasta);
 
                         List<Parametro> parParDormHist = new List<Parametro>();
@@ -245,7 +245,7 @@ namespace Modelo.DAOs.DatosInformesDao
                                                 LEFT JOIN subusu su ON c.CodSubUSu = su.icodsubusu
                                                 WHERE tipobd = @tipobd and ((O.fechacierre < @fecha OR O.icodcli IS NULL)
                                                     OR
-                                                    O.estado NOT IN ('Abierta', 'Visita', 'Presupuesto')) " + filtroFecha + " GROUP BY ISNULL(c.CodSubUSu,0), su.nombre";
+                                                    O.estado NOT IN ('Abierta', 'Pospuesta', 'Visita', 'Presupuesto')) AND NOT EXISTS (SELECT 1 FROM oporcli o2 WHERE o2.icodcli = c.icodcli AND o2.estado IN ('Abierta', 'Pospuesta', 'Visita', 'Presupuesto')) " + filtroFecha + " GROUP BY ISNULL(c.CodSubUSu,0), su.nombre";
                         opDormidasComando = AnhadirFiltroFecha(opDormidasComando, "fechaalta", dtDesde, dtHasta);
 
                         List<Parametro> parOpDor = new List<Parametro>();
@@ -320,7 +320,7 @@ namespace Modelo.DAOs.DatosInformesDao
                                              ) t1
                                              LEFT JOIN clientes c on t1.icodcli = c.icodcli
                                              LEFT JOIN subusu su on su.icodsubusu = c.codsubusu 
-                                             WHERE c.tipobd = @tipobd " + filtroFecha + "  GROUP BY c.CodSubUSu, su.nombre";
+                                             WHERE c.tipobd = @tipobd " + filtroFecha + "  GROUP BY ISNULL(c.CodSubUSu,0), su.nombre";
                             
                         numCliMoro = AnhadirFiltroFecha(numCliMoro, "fechaalta", dtDesde, dtHasta);
 
@@ -343,7 +343,7 @@ namespace Modelo.DAOs.DatosInformesDao
                                             ISNULL(SUM(f.TotalEuro),0) as " + Indicadores.num_Clientes_Facturacion + @" FROM clientes c
                                             LEFT JOIN facturas f ON c.icodcli = f.inumexp
                                             LEFT JOIN subusu su ON c.CodSubUSu = su.icodsubusu
-                                            WHERE c.tipobd = 0  " + filtroFecha + " GROUP BY ISNULL(c.CodSubUSu,0), su.nombre";
+                                            WHERE c.tipobd = @tipobd  " + filtroFecha + " GROUP BY ISNULL(c.CodSubUSu,0), su.nombre";
 
 
                         // The date filter is qualified with c. so it applies to the client's
@@ -369,7 +369,7 @@ namespace Modelo.DAOs.DatosInformesDao
                                             ISNULL(SUM(p.total),0) as " + Indicadores.num_Clientes_Total_Cobrado + @" FROM clientes c
                                             LEFT JOIN prevcobros p ON c.icodcli = p.inumexp
                                             LEFT JOIN subusu su ON c.CodSubUSu = su.icodsubusu
-                                            WHERE c.tipobd = 0 and p.cobrado = 1 and p.impagado = 0 " + filtroFecha + " GROUP BY ISNULL(c.CodSubUSu,0), su.nombre";
+                                            WHERE c.tipobd = @tipobd and p.cobrado = 1 and p.impagado = 0 " + filtroFecha + " GROUP BY ISNULL(c.CodSubUSu,0), su.nombre";
 
                             // The date filter is applied to the clients' registration date, as in
                             // the other indicators.
