@@ -170,7 +170,7 @@ namespace Modelo.DAOs.DatosSocialesDao
 			if (data.Rows.Count > 0)
 			{
 				DataRow row = data.Rows[0];
-				result.icodcli = Convert.ToInt32(row["icodcli"]);
+				result.icodcli = Convert.ToInt32(row.Table.Columns.Contains("icodcli") ? row["icodcli"] : row["icodclicon"]);
 				result.linea = Convert.ToInt32(row["linea"]);
 				result.socio = Convert.ToString(row["socio"]);
 				result.acciones = FactoriaConexionSqlServer.getNullableInt(row["acciones"]);
@@ -213,7 +213,7 @@ namespace Modelo.DAOs.DatosSocialesDao
 			socio.linea = GetLinea(instancia, numEmpresa, datos[0], datos[1], socio.icodcli);
 			string query = string.Format("INSERT INTO {0} ", datos[0])
 								 + string.Format("({0}, linea, acciones, porcapital, porcapitalcalc, nifsoc, domiciliosoc, ", datos[1])
-								 + "fechanacsoc, sssoc, valorpartic, socio, numeracion, fechacompra, codpostal, poblacion, provincia, pais, nacionalidad, estadocivil) VALUES (@icodcli, @linea, @acciones, @porcapital, @porcapitalcalc, @nifsoc, @domiciliosoc, @fechanacsoc, @sssoc, @valorpartic, @socio, @numeracion, @fechacompra, @codpostal, @poblacion, @provincia, @pais, @nacionalidad, @estadocivil) ";
+								 + "fechanacsoc, sssoc, valorpartic, socio, numeracion, fechacompra, codpostal, poblacion, provincia, pais, nacionalidad, estadocivil, notas) VALUES (@icodcli, @linea, @acciones, @porcapital, @porcapitalcalc, @nifsoc, @domiciliosoc, @fechanacsoc, @sssoc, @valorpartic, @socio, @numeracion, @fechacompra, @codpostal, @poblacion, @provincia, @pais, @nacionalidad, @estadocivil, @notas) ";
 			int result = FactoriaConexionSqlServer.ejecutarConsultaEscritura(Configuracion.ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), query, crearParametrosSocio(socio));
 		}
 
@@ -497,7 +497,7 @@ namespace Modelo.DAOs.DatosSocialesDao
             if (data.Rows.Count > 0)
             {
                 DataRow row = data.Rows[0];
-                result.icodcli = Convert.ToInt32(row["icodcli"]);
+                result.icodcli = Convert.ToInt32(row.Table.Columns.Contains("icodcli") ? row["icodcli"] : row["icodclicon"]);
                 result.linea = Convert.ToInt32(row["linea"]);
                 result.administrador = FactoriaConexionSqlServer.getNullableString(row["administrador"]);
                 result.snif = FactoriaConexionSqlServer.getNullableString(row["snif"]);
@@ -666,7 +666,7 @@ namespace Modelo.DAOs.DatosSocialesDao
             if (data.Rows.Count > 0)
             {
                 DataRow row = data.Rows[0];
-                result.icodcli = Convert.ToInt32(row["icodcli"]);
+                result.icodcli = Convert.ToInt32(row.Table.Columns.Contains("icodcli") ? row["icodcli"] : row["icodclicon"]);
                 result.linea = Convert.ToInt32(row["linea"]);
                 result.miembros = FactoriaConexionSqlServer.getNullableString(row["miembros"]);
                 result.snif = FactoriaConexionSqlServer.getNullableString(row["snif"]);
@@ -832,7 +832,7 @@ namespace Modelo.DAOs.DatosSocialesDao
             if (data.Rows.Count > 0)
             {
                 DataRow row = data.Rows[0];
-                result.icodcli = Convert.ToInt32(row["icodcli"]);
+                result.icodcli = Convert.ToInt32(row.Table.Columns.Contains("icodcli") ? row["icodcli"] : row["icodclicon"]);
                 result.linea = Convert.ToInt32(row["linea"]);
                 result.consejero = FactoriaConexionSqlServer.getNullableString(row["consejero"]);
                 result.snif = FactoriaConexionSqlServer.getNullableString(row["snif"]);
@@ -999,7 +999,7 @@ namespace Modelo.DAOs.DatosSocialesDao
             if (data.Rows.Count > 0)
             {
                 DataRow row = data.Rows[0];
-                result.icodcli = Convert.ToInt32(row["icodcli"]);
+                result.icodcli = Convert.ToInt32(row.Table.Columns.Contains("icodcli") ? row["icodcli"] : row["icodclicon"]);
                 result.linea = Convert.ToInt32(row["linea"]);
                 result.apoderado = FactoriaConexionSqlServer.getNullableString(row["apoderado"]);
                 result.snif = FactoriaConexionSqlServer.getNullableString(row["snif"]);
@@ -1151,7 +1151,7 @@ namespace Modelo.DAOs.DatosSocialesDao
             if (data.Rows.Count > 0)
             {
                 DataRow row = data.Rows[0];
-                result.icodcli = Convert.ToInt32(row["icodcli"]);
+                result.icodcli = Convert.ToInt32(row.Table.Columns.Contains("icodcli") ? row["icodcli"] : row["icodclicon"]);
                 result.linea = Convert.ToInt32(row["linea"]);
                 result.fecha = Convert.ToDateTime(row["fecha"]);
                 result.año = FactoriaConexionSqlServer.getNullableInt(row["año"]);
@@ -1283,7 +1283,7 @@ namespace Modelo.DAOs.DatosSocialesDao
             if (data.Rows.Count > 0)
             {
                 DataRow row = data.Rows[0];
-                result.icodcli = Convert.ToInt32(row["icodcli"]);
+                result.icodcli = Convert.ToInt32(row.Table.Columns.Contains("icodcli") ? row["icodcli"] : row["icodclicon"]);
                 result.linea = Convert.ToInt32(row["linea"]);
                 result.fecha = Convert.ToDateTime(row["fecha"]);
                 result.cuentas = FactoriaConexionSqlServer.getNullableString(row["cuentas"]);
@@ -1412,7 +1412,7 @@ namespace Modelo.DAOs.DatosSocialesDao
             if (data.Rows.Count > 0)
             {
                 DataRow row = data.Rows[0];
-                result.icodcli = Convert.ToInt32(row["icodcli"]);
+                result.icodcli = Convert.ToInt32(row.Table.Columns.Contains("icodcli") ? row["icodcli"] : row["icodclicon"]);
                 result.linea = Convert.ToInt32(row["linea"]);
                 result.fecha = Convert.ToDateTime(row["fecha"]);
                 result.descripcion = FactoriaConexionSqlServer.getNullableString(row["descripcion"]);
@@ -1541,7 +1541,7 @@ namespace Modelo.DAOs.DatosSocialesDao
         {
             // SCOPE_IDENTITY returns the identity generated by this INSERT in this scope, not by a
             // trigger. It is passed out through @idRetorno.
-            string query = "INSERT INTO socieAdjuntos (icodcli, linea, tipo, fecha, ruta, titulo) VALUES (@icodcli, @linea, @tipo, @fecha, @ruta, @titulo) SET @idRetorno = SCOPE_IDENTITY()";
+            string query = "INSERT INTO socieAdjuntos (icodcli, linea, tipo, fecha, ruta, titulo, idCarpeta) VALUES (@icodcli, @linea, @tipo, @fecha, @ruta, @titulo, @idCarpeta) SET @idRetorno = SCOPE_IDENTITY()";
 
             // The output parameter is passed separately from the Parametro list so its value can
             // be read after execution.
