@@ -468,12 +468,13 @@ namespace Modelo.DAOs.DocumentacionInternaDao
         /// <param name="ruta">ruta del grupo a eliminar</param>
         public void borrarGrupoDocumentacionInternaMasHijos(string instancia, string ruta)
         {
-            string sentecia = "DELETE FROM ArbolDocumentacionInterna WHERE ruta IS NOT NULL AND ruta LIKE @patron";
+            string sentecia = "DELETE FROM ArbolDocumentacionInterna WHERE ruta IS NOT NULL AND (ruta = @ruta OR ruta LIKE @patron)";
             List<Parametro> parametros = new List<Parametro>();
-            // The pattern is the path plus "%" with no dot, so any path that merely starts with
-            // the same characters also matches. For example, "1.2%" deletes "1.2", "1.2.3" and
-            // also "1.20" and "1.21.4". Rows with a null path are never removed.
-            parametros.Add(new Parametro(DbType.String, "patron", ruta + "%"));
+            // The group itself is matched exactly and its descendants by the path plus ".%".
+            // For example, "1.2" deletes "1.2" and "1.2.3" but not "1.20" or "1.21.4". Rows with
+            // a null path are never removed.
+            parametros.Add(new Parametro(DbType.String, "ruta", ruta));
+            parametros.Add(new Parametro(DbType.String, "patron", ruta + ".%"));
             FactoriaConexionSqlServer.ejecutarConsultaEscritura(ObtenerConfiguracion.getConexionTablaComun(instancia), sentecia, parametros);
         }
 
@@ -481,9 +482,8 @@ namespace Modelo.DAOs.DocumentacionInternaDao
         {
             string sentecia = "SELECT count(id) FROM DocumentacionInterna WHERE grupo LIKE @patron";
             List<Parametro> parametros = new List<Parametro>();
-            // Both this count and the tree delete use a plain prefix, so "1.2%" also counts
-            // entries filed under "1.20". A caller that checks this before deleting a branch sees
-            // the same set of paths the delete removes.
+            // This count uses a plain prefix, so "1.2%" also counts entries filed under "1.20".
+            // It therefore covers more paths than the tree delete removes.
             parametros.Add(new Parametro(DbType.String, "patron", grupo + "%"));
             DataTable resultado = FactoriaConexionSqlServer.ejecutarConsultaLectura(ObtenerConfiguracion.getConexionTablaComun(instancia), sentecia, parametros);
             // COUNT always returns exactly one row, so Rows[0] is always present, even when the
