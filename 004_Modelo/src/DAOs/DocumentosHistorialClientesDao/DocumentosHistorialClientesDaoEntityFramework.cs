@@ -157,7 +157,8 @@ namespace Modelo.DAOs.DocumentosHistorialClientesDao
                 consulta += ", fechadcto = @fechadcto, lineadcto = @lineadcto ";
                 //actualizamos los parametros
                 documento.fecha = nuevaFecha.Value;
-                documento.linea = calcularLinea(instancia, numEmpresa, documento);
+                documento.fechadcto = nuevaFecha.Value;
+                documento.lineadcto = calcularLinea(instancia, numEmpresa, documento);
 
             }
             // The WHERE clause is appended last so it follows the optional SET columns.
