@@ -242,11 +242,11 @@ namespace Modelo.DAOs.DocumentosHistorialExpedientesDao
 
             // The date and line columns are added only when nuevaFecha is given and differs from
             // the current date. Passing null leaves them untouched.
-            if (nuevaFecha != null && nuevaFecha.Value != documento.fecha)
+            if (nuevaFecha != null && nuevaFecha.Value != documento.fechadcto)
             {
                 consultaSQL += ", fechadcto = @fechadcto, lineadcto = @lineadcto " ;
-                documento.fecha = nuevaFecha.Value;
-                documento.linea = calcularLinea(instancia, numEmpresa, documento);
+                documento.fechadcto = nuevaFecha.Value;
+                documento.lineadcto = calcularLinea(instancia, numEmpresa, documento);
             }
 
             // The optional SET clauses above must all come before this WHERE.
