@@ -527,9 +527,13 @@ namespace Modelo.DAOs.EvaluacionesDao
 
 		public EvaluacionesAlumnos buscarEvaluacionesAlumnos(String instancia, int numEmpresa, int id)
 		{
-			string consulta = " SELECT * FROM [EvaluacionesAlumnos] " +
+			string consulta = " SELECT E.*, P.descripcion AS PruebaEvaluable, C.sdescripcion AS Calificacion, ISNULL(P.periodolectivo, '') AS PeriodoLectivo, ISNULL(O.descripcion, '') AS Objetivo " +
+				" FROM [EvaluacionesAlumnos] E " +
+				" LEFT JOIN PruebasEvaluables P ON E.idpruebaevaluable = P.id " +
+				" LEFT JOIN CalificacionesPredef C ON E.idcalificacion = C.id " +
+				" LEFT JOIN objetivosPersonales O ON E.idobjetivo = O.id " +
 				" WHERE " +
-				"     id = @id ";
+				"     E.id = @id ";
 
 			List<Parametro> parametros = new List<Parametro>();
 			parametros.Add(new Parametro(DbType.Int32, "id", id));
@@ -587,7 +591,7 @@ namespace Modelo.DAOs.EvaluacionesDao
 			}
 
 			string consulta = " SELECT E.*, P.descripcion AS PruebaEvaluable, C.sdescripcion AS Calificacion, ISNULL(P.periodolectivo, '') AS PeriodoLectivo, snombrecli, snifcli, " +
-				" CASE WHEN C.id IS NULL THEN  CONVERT(varchar(20), ISNULL(E.fnota, '')) ELSE C.sdescripcion + ' ' + CONVERT(varchar(20), ISNULL(E.fnota, '')) END CalificacionPuntuacion,  " +
+				" CASE WHEN C.id IS NULL THEN  ISNULL(CONVERT(varchar(20), E.fnota), '') ELSE C.sdescripcion + ' ' + ISNULL(CONVERT(varchar(20), E.fnota), '') END CalificacionPuntuacion,  " +
 				" P.inumexp, P.iyear, EX.descripcion AS Expediente, ISNULL(O.descripcion, '') AS Objetivo, O.fecha AS FechaObjetivo, idobjetivo, P.fecha	AS FechaPrueba		 	" +
 				" FROM [EvaluacionesAlumnos] E " +
 				" INNER JOIN PruebasEvaluables P ON E.idpruebaevaluable = P.id  " +
@@ -622,7 +626,7 @@ namespace Modelo.DAOs.EvaluacionesDao
 		{
 			
 
-			string consulta = " SELECT E.id , EX.expediente, P.inumexp, P.iyear, P.tipoprueba, P.id AS idPruebaEvaluable, ISNULL(E.fnota, '') AS fnota,"+
+			string consulta = " SELECT E.id , EX.expediente, P.inumexp, P.iyear, P.tipoprueba, P.id AS idPruebaEvaluable, E.fnota AS fnota,"+
 				" CASE WHEN C.id IS NULL THEN '' ELSE C.sdescripcion END Calificacion, ISNULL(P.periodolectivo, '') AS periodolectivo,"+
 				" P.descripcion AS PruebaEvaluable, EX.descripcion AS descExpediente, ISNULL(T.tipoexp, '') AS TipoExp, EX.estado, S.nombre AS usuario, P.orden, E.dfecha AS Fecha,"+
 				" EX.dfechaalta AS FechaAltaExp "+
