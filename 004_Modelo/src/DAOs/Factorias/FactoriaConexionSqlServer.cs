@@ -375,13 +375,16 @@ namespace Modelo.DAOs.Factorias
                 {
                     if (ex.Number == CONEXION_PERDIDA_CODE)
                     {
-                        // Unlike the other executors, a lost connection is not rethrown here.
-                        // Whether the handler runs or the retry runs, execution carries on to the
-                        // success timing log.
+                        // As in the other executors, a lost connection is rethrown unless the
+                        // retry runs, in which case the retry's own outcome stands.
                         if (ConexionPerdida != null)
                             ConexionPerdida();
                         else if (numeroIntento < MAX_REINTENTOS_CONEXION_PERDIDA)
+                        {
                             ejecutarProcedimientoAlmacenado(connectionString, storedProc, parametros, retorno, numeroIntento + 1);
+                            return;
+                        }
+                        throw;
                     }
                     else
                     {
