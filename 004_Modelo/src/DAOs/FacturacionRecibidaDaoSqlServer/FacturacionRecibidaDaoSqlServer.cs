@@ -578,7 +578,7 @@ namespace Modelo.DAOs.FacturacionRecibidaDaoSqlServer
             // Invoices with a series are left out because they are numbered through the
             // contFacRecSerie counters. A null tipofact counts as type 0, and a null serie counts
             // as no series.
-            string query = "SELECT MAX(numfactura) as 'maxcodigo' FROM contagastos WHERE ejercicio = @ejercicio AND ISNULL(tipofact,0) = " + (int)clase + "AND ISNULL(serie,'') = ''";
+            string query = "SELECT MAX(CAST(numfactura AS INT)) as 'maxcodigo' FROM contagastos WHERE ejercicio = @ejercicio AND ISNULL(tipofact,0) = " + (int)clase + "AND ISNULL(serie,'') = ''";
 
             List<Parametro> parametros = new List<Parametro>();
             parametros.Add(new Parametro(DbType.Int32, "ejercicio", iejer));
