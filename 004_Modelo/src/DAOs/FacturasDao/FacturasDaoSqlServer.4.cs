@@ -60,10 +60,53 @@ namespace Modelo.DAOs.FacturasDao
 
             if (!String.IsNullOrEmpty(filtro))
             {
-                consulta2 = consulta2 + " where idfactura in " + filtro;                
+                List<string> valoresFiltro = parsearListaFiltro(filtro);
+                List<string> nombresFiltro = new List<string>();
+                for (int i = 0; i < valoresFiltro.Count; i++)
+                {
+                    nombresFiltro.Add("@idfactura" + i);
+                    ListaParametros.Add(new Parametro(DbType.String, "idfactura" + i, valoresFiltro[i]));
+                }
+                consulta2 = consulta2 + " where idfactura in (" + (nombresFiltro.Count > 0 ? String.Join(",", nombresFiltro) : "NULL") + ")";
             }
 
             return FactoriaConexionSqlServer.ejecutarConsultaLectura(Modelo.Configuracion.ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), consulta2, ListaParametros);
+        }
+
+        private static List<string> parsearListaFiltro(string filtro)
+        {
+            List<string> valores = new List<string>();
+            string texto = filtro.Trim();
+            if (texto.StartsWith("(") && texto.EndsWith(")")) texto = texto.Substring(1, texto.Length - 2);
+            int i = 0;
+            while (i < texto.Length)
+            {
+                char c = texto[i];
+                if (c == ',' || Char.IsWhiteSpace(c)) { i++; continue; }
+                System.Text.StringBuilder sb = new System.Text.StringBuilder();
+                if (c == '\'')
+                {
+                    i++;
+                    while (i < texto.Length)
+                    {
+                        if (texto[i] == '\'')
+                        {
+                            if (i + 1 < texto.Length && texto[i + 1] == '\'') { sb.Append('\''); i += 2; continue; }
+                            i++;
+                            break;
+                        }
+                        sb.Append(texto[i]);
+                        i++;
+                    }
+                    valores.Add(sb.ToString());
+                }
+                else
+                {
+                    while (i < texto.Length && texto[i] != ',') { sb.Append(texto[i]); i++; }
+                    valores.Add(sb.ToString().Trim());
+                }
+            }
+            return valores;
         }
 
 
