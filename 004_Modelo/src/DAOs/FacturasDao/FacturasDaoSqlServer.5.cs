@@ -59,8 +59,8 @@ namespace Modelo.DAOs.FacturasDao
 									left join facturas f on (l.inumfactura=f.inumfactura and l.yearfact=f.yearfact and l.codsubusu=f.codsubusu and l.serie=f.serie) 
 									where (c.igic=0 or c.igic is null) and (l.tipo like 'hono%')";
 
-			// This query reads invoice headers only (no linefact join), so the later filters that
-			// name l.codsubusu do not bind to a table here; the zero columns keep the result shape
+			// This query reads invoice headers only (no linefact join), so the later subclient
+			// filter names F.codsubusu here instead of l.codsubusu; the zero columns keep the result shape
 			// close to the other queries.
 			string sql2 = @"select F.fecha,F.inumfactura as numfactura,F.Serie,F.nombrecli,F.nifcli as nif,(F.totalderechoseuro-F.totaldctoeuro) as baseimp,T.iva as porimpuesto,T.recequ as porrecargo,F.totaleuro as total,C2.numcta,
 									0 as tipogasto,0 as id,f.ctaiva,f.ctahono as ctagasto, 0 as totaliva, 0 as recargo, cast(0 as money) AS recargovalor, cast(0 as money) AS totalirpfeuro
@@ -115,12 +115,12 @@ namespace Modelo.DAOs.FacturasDao
 			}
 			if (numDesde != null)
 			{
-				sql += " and inumfactura >= @numDesde ";
+				sql += " and F.inumfactura >= @numDesde ";
 				parametros.Add(new Parametro(DbType.Int32, "numDesde", numDesde.Value));
 			}
 			if (numHasta != null)
 			{
-				sql += " and inumfactura <= @numHasta ";
+				sql += " and F.inumfactura <= @numHasta ";
 				parametros.Add(new Parametro(DbType.Int32, "numHasta", numHasta.Value));
 			}
 			if (subusu != null)
@@ -129,16 +129,16 @@ namespace Modelo.DAOs.FacturasDao
 				// with codsubusu below 1, i.e. 0 and negatives.
 				if (subusu.Value >= 0)
 				{
-					sql += " and l.codsubusu = @subusu ";
+					sql += " and " + (bant303 && tipoCuenta != 0 ? "F" : "l") + ".codsubusu = @subusu ";
 					parametros.Add(new Parametro(DbType.Int32, "subusu", subusu.Value));
 				}
 				else
-					sql += " and l.codsubusu < 1 ";
+					sql += " and " + (bant303 && tipoCuenta != 0 ? "F" : "l") + ".codsubusu < 1 ";
 			}
 			// Only sql4 uses aggregates (sum), so only it needs GROUP BY; every non-aggregated
 			// column of sql4 must appear here or SQL Server rejects the query. The clause is
 			// appended after all WHERE filters because GROUP BY must follow them.
-			if (!bant303 && tipoCuenta == 1)
+			if (!bant303 && tipoCuenta != 0)
 				sql += @" group by l.inumfactura,l.yearfact,l.serie,l.codsubusu,f.fecha,f.nombrecli,f.nifcli,l.poriva,c.numcta,l.porrecargo,c.recargo,F.cueconcli,f.inumfactura,f.yearfact,f.serie,f.codsubusu,l.ctaiva ";
 			// Any orderby other than 0 or 1 leaves the rows unordered.
 			if (orderby == 0)
