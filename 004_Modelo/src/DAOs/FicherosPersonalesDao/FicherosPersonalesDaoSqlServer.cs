@@ -163,7 +163,7 @@ namespace Modelo.DAOs.FicherosPersonalesDao
                     "Perso21, Perso22, Perso23, Perso24, Perso25, " +
                     "Perso26, Perso27, Perso28, Perso29, Perso30, " +
                     "PersoFecha1, PersoNum1, PersoNum2, PersoNum3, PersoNum4, " +
-                    "PersoNum5, notas, estado" + obtenerCamposExtra(TipoListaParam.Select, numFichero) +
+                    "PersoNum5, notas, estado" + (fichero is PersoX.perso1 ? obtenerCamposExtra(TipoListaParam.Select, numFichero) : "") +
                 ") " +
                 "VALUES" +
                 " (" +
@@ -175,7 +175,7 @@ namespace Modelo.DAOs.FicherosPersonalesDao
                     "@Perso21, @Perso22, @Perso23, @Perso24, @Perso25, " +
                     "@Perso26, @Perso27, @Perso28, @Perso29, @Perso30, " +
                     "@PersoFecha1, @PersoNum1, @PersoNum2, @PersoNum3, @PersoNum4, " +
-                    "@PersoNum5, @notas, @estado" + obtenerCamposExtra(TipoListaParam.InsertValues, numFichero) +
+                    "@PersoNum5, @notas, @estado" + (fichero is PersoX.perso1 ? obtenerCamposExtra(TipoListaParam.InsertValues, numFichero) : "") +
                 ")";
 
 
@@ -375,7 +375,7 @@ namespace Modelo.DAOs.FicherosPersonalesDao
                 "Perso25 = @Perso25, Perso26 = @Perso26, Perso27 = @Perso27, Perso28 = @Perso28, " +
                 "Perso29 = @Perso29, Perso30 = @Perso30, notas = @notas, estado = @estado, PersoNum1 = @PersoNum1, " +
                 "PersoNum2 = @PersoNum2, PersoNum3 = @PersoNum3, PersoNum4 = @PersoNum4, PersoNum5 = @PersoNum5, " +
-                "PersoFecha1 = @PersoFecha1 " + obtenerCamposExtra(TipoListaParam.Update, numFichero) + " WHERE Codigo = @Codigo";
+                "PersoFecha1 = @PersoFecha1 " + (fichero is PersoX.perso1 ? obtenerCamposExtra(TipoListaParam.Update, numFichero) : "") + " WHERE Codigo = @Codigo";
 
             int filasAfectadas = FactoriaConexionSqlServer.ejecutarConsultaEscritura(
                 ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa),
@@ -1608,7 +1608,7 @@ namespace Modelo.DAOs.FicherosPersonalesDao
                 "Select p.codigo as codigo, p.perso1 as descripcion, p.perso5 as perso5,  p.perso18 as perso18, p.perso19 as perso19, p.perso20 as perso20, p.perso21 as perso21," +
                 " expedien.expediente as expediente, " +
                 "expedien.iyear as year, expedien.srefcliente as refCliente, c.snombrecli as tercero, expedien.itipoexp as tipoexpediente, expedien.inumexp as inumexprel, ex.linea as linearel, ex.estado1, ex.estado2, ex.estado3, ex.estado4, ex.estado5, ex.estado6, ex.otrosnum1, ex.otrosnum2, ex.otrosnum3, ex.otrosnum4, ex.otrosnum5, ex.otrosnum6, ex.otrosnum7, ex.otrostexto1, ex.otrostexto2, ex.otrostexto3, ex.otrostexto4, ex.otrostexto5, ex.otrostexto6, ex.otrostexto7, ex.otrosfecha1, ex.otrosfecha2, ex.otrosfecha3, ex.otrosfecha4, ex.otrosfecha5, ex.otrosfecha6, ex.otrosfecha7 " +
-                "FROM expperd1 ex JOIN expedien on ex.INumexp=expedien.inumExp AND ex.IYear=expedien.iyear " +
+                "FROM expperd2 ex JOIN expedien on ex.INumexp=expedien.inumExp AND ex.IYear=expedien.iyear " +
                 "JOIN perso2 p on ex.codigo=p.codigo LEFT JOIN clientes c on expedien.codcliotro=c.icodcli " +
                 "WHERE expedien.INumExp = @INumExp and expedien.IYear = @IYear and ex.codigo=@codigo ";
 
@@ -1666,11 +1666,11 @@ namespace Modelo.DAOs.FicherosPersonalesDao
         {
             string nomtabla = typeof(T).Name;
             string sql = "SELECT MAX(linea) as 'maxcodigo' " +
-                $"FROM {nomtabla} WHERE icodcli = @icodcli ";
+                $"FROM {nomtabla} WHERE codigo = @codigo ";
 
 
             List<Parametro> parametros = new List<Parametro>();
-            parametros.Add(new Parametro(DbType.Int32, "icodcli", codigo));
+            parametros.Add(new Parametro(DbType.Int32, "codigo", codigo));
 
             DataTable tabla = FactoriaConexionSqlServer.ejecutarConsultaLectura(
                 ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), sql, parametros);
