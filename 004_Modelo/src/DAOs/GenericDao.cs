@@ -31,7 +31,7 @@ namespace Modelo.DAOs
         /// Maps CLR property types to DbType; a type not listed here throws KeyNotFoundException
         /// wherever typeMap is indexed, so every mapped property type must appear.
         /// </summary>
-        private static Dictionary<Type, DbType> _typeMap;
+        private static volatile Dictionary<Type, DbType> _typeMap;
         private static Dictionary<Type, DbType> typeMap {
             get {
                 // Double-checked lock: the map is built once, under _lock, and later reads skip
@@ -39,44 +39,45 @@ namespace Modelo.DAOs
                 if (_typeMap == null) {
                     lock (_lock) {
                         if (_typeMap == null) {
-                            _typeMap = new Dictionary<Type, DbType>();
-                            _typeMap[typeof(Byte)] = DbType.Byte;
-                            _typeMap[typeof(SByte)] = DbType.SByte;
-                            _typeMap[typeof(Int16)] = DbType.Int16;
-                            _typeMap[typeof(UInt16)] = DbType.UInt16;
-                            _typeMap[typeof(Int32)] = DbType.Int32;
-                            _typeMap[typeof(UInt32)] = DbType.UInt32;
-                            _typeMap[typeof(Int64)] = DbType.Int64;
-                            _typeMap[typeof(UInt64)] = DbType.UInt64;
-                            _typeMap[typeof(Single)] = DbType.Single;
-                            _typeMap[typeof(Double)] = DbType.Double;
-                            _typeMap[typeof(Decimal)] = DbType.Decimal;
-                            _typeMap[typeof(Boolean)] = DbType.Boolean;
-                            _typeMap[typeof(String)] = DbType.String;
+                            var mapa = new Dictionary<Type, DbType>();
+                            mapa[typeof(Byte)] = DbType.Byte;
+                            mapa[typeof(SByte)] = DbType.SByte;
+                            mapa[typeof(Int16)] = DbType.Int16;
+                            mapa[typeof(UInt16)] = DbType.UInt16;
+                            mapa[typeof(Int32)] = DbType.Int32;
+                            mapa[typeof(UInt32)] = DbType.UInt32;
+                            mapa[typeof(Int64)] = DbType.Int64;
+                            mapa[typeof(UInt64)] = DbType.UInt64;
+                            mapa[typeof(Single)] = DbType.Single;
+                            mapa[typeof(Double)] = DbType.Double;
+                            mapa[typeof(Decimal)] = DbType.Decimal;
+                            mapa[typeof(Boolean)] = DbType.Boolean;
+                            mapa[typeof(String)] = DbType.String;
                             // A single char is sent as a fixed-length string.
-                            _typeMap[typeof(Char)] = DbType.StringFixedLength;
-                            _typeMap[typeof(Guid)] = DbType.Guid;
-                            _typeMap[typeof(DateTime)] = DbType.DateTime;
-                            _typeMap[typeof(DateTimeOffset)] = DbType.DateTimeOffset;
-                            _typeMap[typeof(byte[])] = DbType.Binary;
+                            mapa[typeof(Char)] = DbType.StringFixedLength;
+                            mapa[typeof(Guid)] = DbType.Guid;
+                            mapa[typeof(DateTime)] = DbType.DateTime;
+                            mapa[typeof(DateTimeOffset)] = DbType.DateTimeOffset;
+                            mapa[typeof(byte[])] = DbType.Binary;
                             // Nullable types need their own entries because the lookup uses the
                             // exact PropertyType.
-                            _typeMap[typeof(Byte?)] = DbType.Byte;
-                            _typeMap[typeof(SByte?)] = DbType.SByte;
-                            _typeMap[typeof(Int16?)] = DbType.Int16;
-                            _typeMap[typeof(UInt16?)] = DbType.UInt16;
-                            _typeMap[typeof(Int32?)] = DbType.Int32;
-                            _typeMap[typeof(UInt32?)] = DbType.UInt32;
-                            _typeMap[typeof(Int64?)] = DbType.Int64;
-                            _typeMap[typeof(UInt64?)] = DbType.UInt64;
-                            _typeMap[typeof(Single?)] = DbType.Single;
-                            _typeMap[typeof(Double?)] = DbType.Double;
-                            _typeMap[typeof(Decimal?)] = DbType.Decimal;
-                            _typeMap[typeof(Boolean?)] = DbType.Boolean;
-                            _typeMap[typeof(Char?)] = DbType.StringFixedLength;
-                            _typeMap[typeof(Guid?)] = DbType.Guid;
-                            _typeMap[typeof(DateTime?)] = DbType.DateTime;
-                            _typeMap[typeof(DateTimeOffset?)] = DbType.DateTimeOffset;
+                            mapa[typeof(Byte?)] = DbType.Byte;
+                            mapa[typeof(SByte?)] = DbType.SByte;
+                            mapa[typeof(Int16?)] = DbType.Int16;
+                            mapa[typeof(UInt16?)] = DbType.UInt16;
+                            mapa[typeof(Int32?)] = DbType.Int32;
+                            mapa[typeof(UInt32?)] = DbType.UInt32;
+                            mapa[typeof(Int64?)] = DbType.Int64;
+                            mapa[typeof(UInt64?)] = DbType.UInt64;
+                            mapa[typeof(Single?)] = DbType.Single;
+                            mapa[typeof(Double?)] = DbType.Double;
+                            mapa[typeof(Decimal?)] = DbType.Decimal;
+                            mapa[typeof(Boolean?)] = DbType.Boolean;
+                            mapa[typeof(Char?)] = DbType.StringFixedLength;
+                            mapa[typeof(Guid?)] = DbType.Guid;
+                            mapa[typeof(DateTime?)] = DbType.DateTime;
+                            mapa[typeof(DateTimeOffset?)] = DbType.DateTimeOffset;
+                            _typeMap = mapa;
                         }
                     }
                 }
