@@ -458,10 +458,11 @@ namespace Modelo.DAOs.GestorConsultasDao
             DataTable dt = FactoriaConexionSqlServer.ejecutarConsultaLectura(ObtenerConfiguracion.getConexionTablaComun(instancia), sql, prms);
             if (dt.Rows.Count > 0)
             {
-                // Only id, nombre, texto and campo are copied, so idgrupo and campoVisualizacion
-                // keep their defaults. The string casts throw if any of these columns is NULL.
+                // The casts throw if id, nombre, texto or campo is NULL; a NULL idgrupo reads as 0.
                 var resultado = new gestordetalle();
                 resultado.id = (int)dt.Rows[0]["id"];
+                resultado.idgrupo = FactoriaConexionSqlServer.getNullableInt(dt.Rows[0]["idgrupo"]) ?? 0;
+                resultado.campoVisualizacion = FactoriaConexionSqlServer.getNullableString(dt.Rows[0]["campoVisualizacion"]);
                 resultado.nombre = (string)dt.Rows[0]["nombre"];
                 resultado.texto = (string)dt.Rows[0]["texto"];
                 resultado.campo = (string)dt.Rows[0]["campo"];
