@@ -238,6 +238,7 @@ namespace Modelo.DAOs.GestorConsultasDao
                 opcion.nombre = (string)tabla.Rows[0]["nombre"];
                 opcion.texto = (string)tabla.Rows[0]["texto"];
                 opcion.campo = (string)tabla.Rows[0]["campo"];
+                opcion.control = FactoriaConexionSqlServer.getNullableString(tabla.Rows[0]["control"]);
                 opcion.accion = FactoriaConexionSqlServer.getNullableString(tabla.Rows[0]["accion"]);
                 opcion.campoVisibilidad = FactoriaConexionSqlServer.getNullableString(tabla.Rows[0]["campoVisibilidad"]);
                 opcion.orden = FactoriaConexionSqlServer.getNullableInt(tabla.Rows[0]["orden"]);
