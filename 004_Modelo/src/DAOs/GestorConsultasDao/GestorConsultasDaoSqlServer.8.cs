@@ -298,8 +298,7 @@ namespace Modelo.DAOs.GestorConsultasDao
 
         /// <summary>
         /// Leading and trailing pipes are stripped before saving, so "|a|b|" is stored as "a|b".
-        /// The first three lists stay null when they are null. The last three are stored as ""
-        /// instead of null.
+        /// All six lists are stored as "" instead of null.
         /// </summary>
         private List<Parametro> crearParametrosDashboard(gestordashboard dashboard)
         {
@@ -307,9 +306,9 @@ namespace Modelo.DAOs.GestorConsultasDao
 
             parametros.Add(new Parametro(DbType.Int32, "idconsulta", dashboard.idconsulta));
             parametros.Add(new Parametro(DbType.Int32, "idgrupo", dashboard.idgrupo));
-            parametros.Add(new Parametro(DbType.String, "columnas", dashboard.columnas?.Trim('|')));
-            parametros.Add(new Parametro(DbType.String, "indicadores", dashboard.indicadores?.Trim('|')));
-            parametros.Add(new Parametro(DbType.String, "valoresgraficados", dashboard.valoresgraficados?.Trim('|')));
+            parametros.Add(new Parametro(DbType.String, "columnas", dashboard.columnas?.Trim('|') ?? ""));
+            parametros.Add(new Parametro(DbType.String, "indicadores", dashboard.indicadores?.Trim('|') ?? ""));
+            parametros.Add(new Parametro(DbType.String, "valoresgraficados", dashboard.valoresgraficados?.Trim('|') ?? ""));
             parametros.Add(new Parametro(DbType.Int32, "tipografico", dashboard.tipografico));
             parametros.Add(new Parametro(DbType.Boolean, "veretiquetas", dashboard.veretiquetas));
             // crearInstanciaDashboard casts dragcolumnas and columnasIndicador directly. A NULL
