@@ -230,9 +230,8 @@ namespace Modelo.DAOs.HistorialClientesDao
         }
         public segcli buscarUltima(String instancia, Int32 numEmpresa, Int32 icodcli, Boolean realizada)
         {
-            // With realizada false, the filter is acturealizada<>1, which in SQL also leaves out
-            // rows where acturealizada is NULL.
-            String condicion = (realizada)?"acturealizada=1":"acturealizada<>1";
+            // With realizada false, the filter treats a NULL acturealizada as not completed.
+            String condicion = (realizada)?"acturealizada=1":"ISNULL(acturealizada, 0)<>1";
             // Only the time part of horainiact takes part in the ordering, so the date portion
             // stored in that column cannot change which row sorts first on a given dfechaact.
             String consulta = consultaSegcli + @"WHERE icodcli = @icodcli AND " + condicion + @" ORDER BY dfechaact DESC, DATEPART(HOUR, horainiact) DESC, DATEPART(MINUTE, horainiact) DESC, DATEPART(SECOND, horainiact) DESC ";
@@ -476,7 +475,7 @@ namespace Modelo.DAOs.HistorialClientesDao
             // are ignored.
             String consulta = "select id from segcli where icodopor = @icodopor " +
                               "and ISNULL(acturealizada, 0) = 0 and ISNULL(agenda, 0) = 1 and DATEADD(MINUTE, DATEPART(minute, horainiact), DATEADD(HOUR, DATEPART(HOUR, horainiact), dfechaact)) > GETDATE() " +
-                              "order by dfechaact";
+                              "order by dfechaact, DATEPART(HOUR, horainiact), DATEPART(MINUTE, horainiact)";
 
             List<Parametro> listaParametros = new List<Parametro>();
             listaParametros.Add(new Parametro(DbType.Int32, "icodopor", icodopor));
