@@ -100,7 +100,7 @@ namespace Comun.Historial
 
             // History is read only when there are rows to fill.
             if (selhistorico.Count() > 0)
-                CargarDatosHistorialEstado(selhistorico);
+                CargarDatosHistorialEstado(datos);
 
             //Rellenamos los campos de la tabla.
             foreach (DataRow row in datos.Rows)

@@ -224,13 +224,13 @@ namespace Comun.Historial
             CargarActuaciones(true, true);
         }
         /// <summary>
-        /// Historial de estados de cita de las actuaciones con esos ids, para las columnas de hora de inicio
+        /// Historial de estados de cita de las actuaciones de esas filas, cada una de su tabla (origen), para las columnas de hora de inicio
         /// de cada estado.
         /// </summary>
-        private void CargarDatosHistorialEstado(int[] ids)
+        private void CargarDatosHistorialEstado(DataTable datos)
         {
-            foreach (int id in ids)
-                tablasHistorial[id] = ServicioEstadosCita.ObtenerHistorialActuacion(instancia, numEmpresa, id, Modelo.Servicios.ServicioEstadosCita.ServicioEstadosCita.TipoTablaEstados.segcli).Select();
+            foreach (DataRow fila in datos.Rows)
+                tablasHistorial[Convert.ToInt32(fila["id"])] = ServicioEstadosCita.ObtenerHistorialActuacion(instancia, numEmpresa, Convert.ToInt32(fila["id"]), (Modelo.Servicios.ServicioEstadosCita.ServicioEstadosCita.TipoTablaEstados)fila["origen"]).Select();
         }
 
         /// <summary>

@@ -42,15 +42,15 @@ namespace Modelo.DAOs.HistorialEstadoCitaDao
         /// </summary>
         public DataTable ObtenerHistorialActuacion(string instancia, int numEmpresa, int idAct, short tipoTabla)
         {
-            // Only idAct is filtered, so entries from either table type sharing that id are all
-            // returned; tipoTabla is not used.
+            // Entries are filtered by idAct and by table type.
             string consulta = @"SELECT h.fInicio, e.descripcion, h.tiempo, h.idEstado, h.usuario, e.mideTiempo
 					FROM historialEstadoCita h INNER JOIN estadosCita e ON h.idEstado = e.id
-					WHERE idAct = @idAct
+					WHERE idAct = @idAct AND h.tabla = @tabla
 					ORDER BY h.fInicio DESC";
 
             List<Parametro> parametros = new List<Parametro>();
             parametros.Add(new Parametro(DbType.Int32, "idAct", idAct));
+            parametros.Add(new Parametro(DbType.Int16, "tabla", tipoTabla));
 
             return FactoriaConexionSqlServer.ejecutarConsultaLectura(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), consulta, parametros, null);
         }
