@@ -243,7 +243,7 @@ namespace Modelo.DAOs.HistorialExpedientesDao
                         "INTO #TempDatos " +
                         "FROM " + consultaTablas + " E " +
 
-                        "INNER JOIN(SELECT @inumexp AS inumexp, @iyear AS iyear, * FROM[advAboCom].dbo.etiexcel " +
+                        "INNER JOIN(SELECT @inumexp AS inumexp, @iyear AS iyear, * FROM[" + (instancia ?? "").Replace("]", "]]") + "advAboCom].dbo.etiexcel " +
                                     "WHERE tabla = 'gridasistencia' AND bocultar = 0) TE ON E.inumexp = TE.inumexp AND E.iyear = TE.iyear " +
 
                         "INNER JOIN clientes C ON E.icodcli = C.icodcli AND " + consultaWhere +
