@@ -234,8 +234,8 @@ namespace Modelo.DAOs.HistorialExpedientesDao
                     query = @"UPDATE A1
 								SET indice = A1.indice - 1, 
 								Orden = CASE 
-									WHEN EXISTS(SELECT * FROM actuaci A2 WHERE A2.indice = A1.indice - 1 AND A2.Orden = A1.Orden AND A2.descripcion = A1.descripcion) THEN 
-										(SELECT ISNULL(MAX(cast(orden as INT)), 0) + 1 FROM actuaci A3 WHERE A3.indice = A1.indice - 1 AND A3.descripcion = A1.descripcion AND ISNUMERIC(Orden) = 1)
+									WHEN EXISTS(SELECT * FROM actuaci A2 WHERE A2.indice = A1.indice - 1 AND A2.Orden = A1.Orden AND A2.descripcion = A1.descripcion AND NOT (A2.indice > @indice AND A2.tipoactu = @tipoactu AND A2.itabclase = @itabclase)) THEN 
+										(SELECT ISNULL(MAX(cast(orden as INT)), 0) + 1 FROM actuaci A3 WHERE A3.indice = A1.indice - 1 AND A3.descripcion = A1.descripcion AND ISNUMERIC(Orden) = 1 AND NOT (A3.indice > @indice AND A3.tipoactu = @tipoactu AND A3.itabclase = @itabclase))
 									ELSE Orden END
 								FROM actuaci A1 where A1.indice > @indice and A1.tipoactu = @tipoactu and A1.itabclase = @itabclase";
                     break;
