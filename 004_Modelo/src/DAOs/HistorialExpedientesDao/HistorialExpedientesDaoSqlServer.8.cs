@@ -281,6 +281,7 @@ namespace Modelo.DAOs.HistorialExpedientesDao
             if (marcaWeb == true)
             {
                 sqlExpediente = sqlExpediente + where + " E.publicar = 1 ";
+                sqlSegCli = sqlSegCli + where + " 1 = 1 ";
                 primero = false;
                 where = " AND ";
             }
@@ -291,6 +292,7 @@ namespace Modelo.DAOs.HistorialExpedientesDao
                 // on primero, which is still true if no earlier condition was added, and the
                 // fragment then opens the WHERE clause itself.
                 sqlExpediente = sqlExpediente + this.crearFiltroLista("A.estadocurso", separarValoresLista(plazasOcupadas), primero, parametros, "estadocurso");
+                sqlSegCli = sqlSegCli + where + " 1 = 1 ";
                 primero = false;
                 where = " AND ";
             }
@@ -346,15 +348,17 @@ namespace Modelo.DAOs.HistorialExpedientesDao
                 where = " AND ";
             }
 
-            // The range is inclusive at both ends. The dates are written into the SQL as literals,
-            // so how the server reads them depends on the current culture's ToString format.
-            sqlExpediente = sqlExpediente + where + " S.dfechaact >= '" + fechaInicio.ToString() + "'";
-            sqlSegCli = sqlSegCli + where + " S.dfechaact >= '" + fechaInicio.ToString() + "'";
+            // The range is inclusive at both ends. The dates are passed as typed parameters shared
+            // by both branches.
+            sqlExpediente = sqlExpediente + where + " S.dfechaact >= @fechaDesdeAct";
+            sqlSegCli = sqlSegCli + where + " S.dfechaact >= @fechaDesdeAct";
+            parametros.Add(new Parametro(DbType.DateTime, "fechaDesdeAct", fechaInicio));
             primero = false;
             where = " AND ";
             
-            sqlExpediente = sqlExpediente + where + " S.dfechaact <= '" + fechaFin.ToString() + "'";
-            sqlSegCli = sqlSegCli + where + " S.dfechaact <= '" + fechaFin.ToString() + "'";
+            sqlExpediente = sqlExpediente + where + " S.dfechaact <= @fechaHastaAct";
+            sqlSegCli = sqlSegCli + where + " S.dfechaact <= @fechaHastaAct";
+            parametros.Add(new Parametro(DbType.DateTime, "fechaHastaAct", fechaFin));
             primero = false;
             where = " AND ";
 
