@@ -363,7 +363,7 @@ SELECT distinct id, idPadre, ruta, nombre, cast(html as varchar(max)) as html, p
 
         internal DataTable obtenerNivelFichaFiltro(string instancia, SqlFilter filtro)
         {
-            return FactoriaConexionSqlServer.obtenerTablaFiltro(null, "intranetarbolNivelesDocs", filtro);
+            return FactoriaConexionSqlServer.obtenerTablaFiltro(instancia, "intranetarbolNivelesDocs", filtro);
         }
     }
 }
