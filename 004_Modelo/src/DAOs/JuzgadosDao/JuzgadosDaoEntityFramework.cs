@@ -113,8 +113,8 @@ namespace Modelo.DAOs.JuzgadosDao
 			}
 
 			consulta = "INSERT INTO juzgado " +
-					   "(codjuzga, juzgado, direccion, poblacionjuz, codpostal, provincia, nacionalidad, email, pagweb, telefono, telefono2, telefono3, fax, notas, perso1, perso8, perso9, perso10, codigo, idLexnet, provinciaLexnet, comunidadLexnet, cuentabanco, estado) " +
-					   "VALUES (@codjuzga, @juzgado, @direccion, @poblacionjuz, @codpostal, @provincia, @nacionalidad, @email, @pagweb, @telefono, @telefono2, @telefono3, @fax, @notas, @perso1, @perso8, @perso9, @perso10, @codigo, @idLexnet, @provinciaLexnet, @comunidadLexnet, @cuentabanco, @estado) ";
+					   "(codjuzga, juzgado, direccion, poblacionjuz, codpostal, provincia, nacionalidad, email, pagweb, telefono, telefono2, telefono3, fax, notas, perso1, perso2, perso3, perso8, perso9, perso10, codigo, idLexnet, provinciaLexnet, comunidadLexnet, cuentabanco, estado) " +
+					   "VALUES (@codjuzga, @juzgado, @direccion, @poblacionjuz, @codpostal, @provincia, @nacionalidad, @email, @pagweb, @telefono, @telefono2, @telefono3, @fax, @notas, @perso1, @perso2, @perso3, @perso8, @perso9, @perso10, @codigo, @idLexnet, @provinciaLexnet, @comunidadLexnet, @cuentabanco, @estado) ";
 
 			int retorno = FactoriaConexionSqlServer.ejecutarConsultaEscritura(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), consulta, crearParametros(juzgado));
 			
@@ -179,7 +179,7 @@ namespace Modelo.DAOs.JuzgadosDao
 		public void Update(string instancia, int numEmpresa, juzgado juzgado)
 		{
 			string consulta = "UPDATE juzgado SET " +
-					  "codjuzga = @codjuzga, juzgado = @juzgado, direccion = @direccion, poblacionjuz = @poblacionjuz, codpostal = @codpostal, provincia = @provincia, nacionalidad = @nacionalidad, email = @email, pagweb = @pagweb, telefono = @telefono, telefono2 = @telefono2, telefono3 = @telefono3, fax = @fax, notas = @notas, perso1 = @perso1, perso8 = @perso8, perso9 = @perso9, perso10 = @perso10, codigo = @codigo, idLexnet = @idLexnet, provinciaLexnet = @provinciaLexnet, comunidadLexnet = @comunidadLexnet, cuentabanco = @cuentabanco, estado = @estado WHERE codjuzga = @codjuzga" ;
+					  "codjuzga = @codjuzga, juzgado = @juzgado, direccion = @direccion, poblacionjuz = @poblacionjuz, codpostal = @codpostal, provincia = @provincia, nacionalidad = @nacionalidad, email = @email, pagweb = @pagweb, telefono = @telefono, telefono2 = @telefono2, telefono3 = @telefono3, fax = @fax, notas = @notas, perso1 = @perso1, perso2 = @perso2, perso3 = @perso3, perso8 = @perso8, perso9 = @perso9, perso10 = @perso10, codigo = @codigo, idLexnet = @idLexnet, provinciaLexnet = @provinciaLexnet, comunidadLexnet = @comunidadLexnet, cuentabanco = @cuentabanco, estado = @estado WHERE codjuzga = @codjuzga" ;
 
 			int numeroRegistros = FactoriaConexionSqlServer.ejecutarConsultaEscritura(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), consulta, crearParametros(juzgado));
 
