@@ -347,7 +347,7 @@ namespace Modelo.DAOs.KitsDao
                                 "SUM(c.unidades) AS numunidades,"+
                                 "c.idalmacen "+
                               " FROM lineprof l " +
-                              " LEFT JOIN cuenexpe c ON "+
+                              " INNER JOIN cuenexpe c ON "+
                                 "l.Origen = '"+origenProforma+"' "+
                                 " AND l.inumfactura=@inumfactura"+
                                 " AND l.yearfact=@iyearfact " +
@@ -627,7 +627,7 @@ namespace Modelo.DAOs.KitsDao
                                     " AND ISNULL(l2.facturada,0)=1)=0 " +
                                     " INNER JOIN cuenexpe c ON l.Origen='exp' AND c.dfecha=l.fechaconcep AND c.inumexp=l.inumexpexho AND c.iyear=l.iyear AND c.linea=l.lineacuentas "+
                                     " AND l.tipo='KIT' "+
-                                    " UNION "+
+                                    " UNION ALL "+
                                     " SELECT c.idkit,c.unidades AS funidades,c.idalmacen FROM proforma p "+
                                     " INNER JOIN lineprof l "+
                                     " ON {0} AND p.tipoprof=1 AND l.inumfactura=p.inumfactura "+
