@@ -179,8 +179,8 @@ namespace Modelo.Auxiliar
                     XRTableCell cellDetail = new XRTableCell();
                     cellDetail.Width = anchoCelda;
                     // Each grid column's Name must be a column of the table; the binding uses that
-                    // column's Caption, which is its ColumnName unless a caption was set.
-                    cellDetail.DataBindings.Add("Text", null, datos.Tables[0].Columns[columnas[(int)numeroColumnaFija].name].Caption);
+                    // column's ColumnName.
+                    cellDetail.DataBindings.Add("Text", null, datos.Tables[0].Columns[columnas[(int)numeroColumnaFija].name].ColumnName);
                     cellDetail.TextAlignment = TextAlignment.MiddleCenter;
 
                     // Only the cell for column index 0 drops its right border, and the cell after
