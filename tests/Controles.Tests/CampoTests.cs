@@ -267,6 +267,17 @@ namespace Controles.Tests
                 Assert.Equal(1234.57m, caja.DecimalValue);
             }
         }
+
+        [Fact]
+        public void ElImporteConSeparadorDeMilesSeLeeTrasEditarlo()
+        {
+            using (var caja = new NumericTextBox { MostrarMoneda = true, MostrarSeparadorMiles = true })
+            {
+                caja.DecimalValue = 1234.57m;
+                caja.Text = "1.234,75 €";
+                Assert.Equal(1234.75m, caja.DecimalValue);
+            }
+        }
     }
 
     public class FechaTests
@@ -318,6 +329,16 @@ namespace Controles.Tests
             {
                 indicador.personalizar();
                 Assert.Equal(System.Drawing.ColorTranslator.FromHtml(color).ToArgb(), indicador.lblValor.ForeColor.ToArgb());
+            }
+        }
+
+        [Fact]
+        public void UnTiempoVacioSeMuestraVacio()
+        {
+            using (var indicador = new MNIndicador { unidades = Unidades.Tiempo, Valor = "" })
+            {
+                indicador.personalizar();
+                Assert.Equal("", indicador.Valor);
             }
         }
     }
