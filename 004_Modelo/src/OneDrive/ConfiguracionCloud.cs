@@ -409,7 +409,7 @@ namespace Modelo.OneDrive
         {
             List<int> empresasVerif = new List<int>();
             var cfgFiltroEmpresa = ServicioComun.buscarConfiguracion(instancia, CONFIG_SECCION, CONFIG_EMPRESA);
-            List<int> empresasRechazadas = cfgFiltroEmpresa == null? null : cfgFiltroEmpresa.valor?.Split(',').ToList().Select(x => Convert.ToInt32(x)).ToList();
+            List<int> empresasRechazadas = cfgFiltroEmpresa == null? null : cfgFiltroEmpresa.valor?.Split(',').Where(x => !string.IsNullOrWhiteSpace(x)).ToList().Select(x => Convert.ToInt32(x)).ToList();
                 
             if (empresasRechazadas == null)
             {
