@@ -24,5 +24,23 @@ namespace Modelo.Tests
             File.Delete(ini);
             Assert.Equal("", fichero.IniReadValue("FormCliPral", "CliAmpliada"));
         }
+
+        /// <summary>
+        /// A new key written to a section that is not the last one in the file is read back from that section.
+        /// </summary>
+        [Fact]
+        public void UnaLlaveNuevaSeEscribeEnSuSeccion()
+        {
+            string ini = Path.GetTempFileName();
+            File.WriteAllLines(ini, new[] { "[FormCliPral]", "CliAmpliada=Cliente", "", "[FormPacientes]", "CliAmpliada=Paciente" });
+            var fichero = new IniFile(ini);
+
+            fichero.IniWriteValue("FormCliPral", "CliTitulo", "Datos");
+
+            Assert.Equal("Datos", fichero.IniReadValue("FormCliPral", "CliTitulo"));
+            Assert.Equal("", fichero.IniReadValue("FormPacientes", "CliTitulo"));
+            Assert.Equal("Paciente", fichero.IniReadValue("FormPacientes", "CliAmpliada"));
+            File.Delete(ini);
+        }
     }
 }

@@ -64,5 +64,29 @@ namespace Modelo.Tests
             Assert.Equal(100m, decimal.Round(ServicioFacturacion.ObtenerBaseImpPorTotales(95.4m, 21m, 15m, 10m), 2));
             Assert.Equal(100m, decimal.Round(ServicioFacturacion.ObtenerBaseImpPorTotales(85.86m, 21m, 15m, 10m, 10m), 2));
         }
+
+        /// <summary>
+        /// Saving a changed header layout for one document type (albarán) leaves the same field's row of another type
+        /// (pedido) as it was.
+        /// </summary>
+        [Fact]
+        public void GuardarLaCabeceraDeUnTipoDeDocumentoNoCambiaLaDeOtroTipo()
+        {
+            var campo = (Visualizacion.IdCampos)Visualizacion.IdCamposFactura.factSerie;
+            int albaran = (int)ClaseCuenta.ALBARAN, pedido = (int)ClaseCuenta.PEDIDO;
+            foreach (int tipo in new[] { albaran, pedido })
+                ServicioVisualizacion.insertarVisualizacion(null, Empresa, campo, Visualizacion.IdPaneles.camposFactura, (Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente)tipo, true, 1, "Serie");
+            Func<int, visualizacion> fila = tipo => ServicioVisualizacion.buscarVisualizacion(null, Empresa, Visualizacion.IdPaneles.camposFactura, tipo).Single(v => v.idCampo == campo);
+
+            visualizacion cambiada = fila(albaran);
+            cambiada.orden = 5;
+            cambiada.visible = false;
+            VisualizacionFactura.SincronizarVisualizacion(null, Empresa, albaran, new Dictionary<int, visualizacion> { { (int)campo, cambiada } });
+
+            Assert.Equal(5, fila(albaran).orden);
+            Assert.Equal(false, fila(albaran).visible);
+            Assert.Equal(1, fila(pedido).orden);
+            Assert.Equal(true, fila(pedido).visible);
+        }
     }
 }
