@@ -743,8 +743,8 @@ namespace Modelo.DAOs.AdjuntosExpedientesDao
         }
 
         /// <summary>
-        /// Lists the attachments that came from one origin entry. Unlike the delete, fecha is
-        /// compared here with its time part kept.
+        /// Lists the attachments that came from one origin entry. As in the count and the delete,
+        /// only the date part of fecha is compared.
         /// </summary>
         public DataTable obtenerAdjuntosPrevias(string instancia, int numEmpresa, int codigo, int iyear, int origen, DateTime fecha, int linea)
         {
@@ -755,7 +755,7 @@ namespace Modelo.DAOs.AdjuntosExpedientesDao
             List<Parametro> parametros = new List<Parametro>();
             parametros.Add(new Parametro(DbType.Int32, "origen", origen));
             parametros.Add(new Parametro(DbType.Int32, "codigo", codigo));
-            parametros.Add(new Parametro(DbType.DateTime, "fecha", fecha));
+            parametros.Add(new Parametro(DbType.DateTime, "fecha", fecha.Date));
             parametros.Add(new Parametro(DbType.Int32, "linea", linea));
             parametros.Add(new Parametro(DbType.Int32, "iyear", iyear));
 
