@@ -459,7 +459,7 @@ namespace Modelo.DAOs.DatosFiscalesDao
         public clisocie buscarImpSociedades(string instancia, int numEmpresa, int icodcli, DateTime fecha, int linea, bool contrario)
         {
             string[] tablaCampo = GetTablaCodigo(Tipo.ImpSoc, contrario);
-            string sql = string.Format("SELECT {0},  fecha, linea, impsocie, tipo ", tablaCampo[1])
+            string sql = string.Format("SELECT {0} AS icodcli,  fecha, linea, impsocie, tipo ", tablaCampo[1])
                 + string.Format("FROM {0} WHERE {1} = @icodcli AND linea = @linea AND fecha = @fecha", tablaCampo[0], tablaCampo[1]);
             List<Parametro> parametros = new List<Parametro>();
             parametros.Add(new Parametro(DbType.Int32, "icodcli", icodcli));
@@ -719,7 +719,7 @@ namespace Modelo.DAOs.DatosFiscalesDao
         public clibase buscarBaseImp(string instancia, int numEmpresa, int icodcli, DateTime fecha, int linea, bool contrario)
         {
             string[] tablaCampo = GetTablaCodigo(Tipo.BaseImpComp, contrario);
-            string sql = string.Format("SELECT {0}, fecha, linea, baseimp ", tablaCampo[1])
+            string sql = string.Format("SELECT {0} AS icodcli, fecha, linea, baseimp ", tablaCampo[1])
                 + string.Format("FROM {0} WHERE {1} = @icodcli AND linea = @linea AND fecha = @fecha", tablaCampo[0], tablaCampo[1]);
             List<Parametro> parametros = new List<Parametro>();
             parametros.Add(new Parametro(DbType.Int32, "icodcli", icodcli));
@@ -849,7 +849,7 @@ namespace Modelo.DAOs.DatosFiscalesDao
         public cliiva buscarIVA(string instancia, int numEmpresa, int icodcli, DateTime fecha, int linea, bool contrario)
         {
             string[] tablaCampo = GetTablaCodigo(Tipo.IVA, contrario);
-            string sql = string.Format("SELECT {0},  fecha, linea, iva, tipo ", tablaCampo[1])
+            string sql = string.Format("SELECT {0} AS icodcli,  fecha, linea, iva, tipo ", tablaCampo[1])
                 + string.Format("FROM {0} WHERE {1} = @icodcli AND linea = @linea AND fecha = @fecha", tablaCampo[0], tablaCampo[1]);
             List<Parametro> parametros = new List<Parametro>();
             parametros.Add(new Parametro(DbType.Int32, "icodcli", icodcli));
@@ -977,7 +977,7 @@ namespace Modelo.DAOs.DatosFiscalesDao
         public cliivaco buscarIVAComp(string instancia, int numEmpresa, int icodcli, DateTime fecha, int linea, bool contrario)
         {
             string[] tablaCampo = GetTablaCodigo(Tipo.IVAcomp, contrario);
-            string sql = string.Format("SELECT {0},  fecha, linea, iva ", tablaCampo[1])
+            string sql = string.Format("SELECT {0} AS icodcli,  fecha, linea, iva ", tablaCampo[1])
                 + string.Format("FROM {0} WHERE {1} = @icodcli AND linea = @linea AND fecha = @fecha", tablaCampo[0], tablaCampo[1]);
             List<Parametro> parametros = new List<Parametro>();
             parametros.Add(new Parametro(DbType.Int32, "icodcli", icodcli));
