@@ -29,5 +29,19 @@ namespace Modelo.Tests
             Assert.Equal(new[] { primera.ToString(), segunda.ToString() }, reglas.Select(r => (string)r["condicion"]));
             Assert.Equal(new[] { 1, 2 }, reglas.Select(r => (int)r["orden"]));
         }
+
+        [Fact]
+        public void BorrarUnGrupoDePlantillasNoBorraUnHermanoCuyaRutaEmpiezaIgual()
+        {
+            string raiz = new System.Random().Next(100000, 999999).ToString();
+            int primero = ServicioCorreo.crearGrupoPlantillas(null, new mailarbolplantillas { ruta = raiz + ".1", nombre = "Clientes" }, false);
+            ServicioCorreo.crearGrupoPlantillas(null, new mailarbolplantillas { ruta = raiz + ".1.2", nombre = "Avisos" }, false);
+            ServicioCorreo.crearGrupoPlantillas(null, new mailarbolplantillas { ruta = raiz + ".10", nombre = "Proveedores" }, false);
+
+            ServicioCorreo.eliminarGrupoPlantillas(null, primero, false);
+
+            Assert.Equal("Proveedores", ServicioCorreo.buscarGrupoPlantillas(null, raiz + ".10", false).nombre);
+            Assert.ThrowsAny<System.Exception>(() => ServicioCorreo.buscarGrupoPlantillas(null, raiz + ".1.2", false));
+        }
     }
 }

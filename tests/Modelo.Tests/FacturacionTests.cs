@@ -88,5 +88,20 @@ namespace Modelo.Tests
             Assert.Equal(1, fila(pedido).orden);
             Assert.Equal(true, fila(pedido).visible);
         }
+
+        [Fact]
+        public void UnDañoCreadoSeEncuentraYSeActualizaPorElIdQueDevuelve()
+        {
+            int primero = ServicioFacturacion.crearDaño(null, Empresa, new daños { actividad = "Fontanería", trabajosrealizar = "Cambiar tubería", yearfact = 2024, inumfactura = 31, codsubusu = 1, tipoprof = 0 });
+            var daño = new daños { actividad = "Pintura", trabajosrealizar = "Pintar salón", yearfact = 2024, inumfactura = 31, codsubusu = 1, tipoprof = 0 };
+            int segundo = ServicioFacturacion.crearDaño(null, Empresa, daño);
+
+            Assert.NotEqual(primero, segundo);
+            Assert.Equal("Pintura", ServicioFacturacion.buscarDaño(null, Empresa, segundo).actividad);
+            daño.trabajosrealizar = "Pintar salón y cocina";
+            ServicioFacturacion.actualizarDaño(null, Empresa, daño);
+            Assert.Equal("Pintar salón y cocina", ServicioFacturacion.buscarDaño(null, Empresa, segundo).trabajosrealizar);
+            Assert.Equal("Cambiar tubería", ServicioFacturacion.buscarDaño(null, Empresa, primero).trabajosrealizar);
+        }
     }
 }
