@@ -47,5 +47,17 @@ namespace Modelo.Tests
             Assert.Equal("Error al crear un cliente", error.Message);
             Assert.Equal("DIANA SOLER", BuscarCliente(icodcli)["snombrecli"]);
         }
+
+        [Fact]
+        public void FicheroPersonal1ComunSeCreaYSeActualiza()
+        {
+            int codigo = ServicioFicherosPersonales.crearFicheroPersonal(null, Empresa, new persoX { Perso1 = "NOTARIA ALBA" }, 1);
+
+            persoX fichero = ServicioFicherosPersonales.buscarFicheroPersonal(null, Empresa, codigo, 1);
+            fichero.Perso1 = "NOTARIA ALBA BIS";
+            ServicioFicherosPersonales.actualizarFicheroPersonal(null, Empresa, fichero, 1);
+
+            Assert.Equal("NOTARIA ALBA BIS", ServicioFicherosPersonales.buscarFicheroPersonal(null, Empresa, codigo, 1).Perso1);
+        }
     }
 }

@@ -103,5 +103,17 @@ namespace Modelo.Tests
             Assert.Equal("Pintar salón y cocina", ServicioFacturacion.buscarDaño(null, Empresa, segundo).trabajosrealizar);
             Assert.Equal("Cambiar tubería", ServicioFacturacion.buscarDaño(null, Empresa, primero).trabajosrealizar);
         }
+
+        [Fact]
+        public void ContadorDeFacturasRecibidasSigueAlMayorNumero()
+        {
+            ClaseCuenta clase = ClaseCuenta.PARTE_TRABAJO;
+            foreach (string numero in new[] { "9", "10" })
+                FactoriaConexionSqlServer.ejecutarConsultaEscritura(ObtenerConfiguracion.getConexionEmpresa(null, Empresa), "INSERT INTO contagastos (ejercicio, fecha, numfactura, TipoGasto, tipofact) VALUES (@ejercicio, @fecha, @numfactura, 0, @tipofact)",
+                    new List<Parametro> { new Parametro(DbType.Int32, "ejercicio", DateTime.Today.Year), new Parametro(DbType.DateTime, "fecha", DateTime.Today),
+                        new Parametro(DbType.String, "numfactura", numero), new Parametro(DbType.Int32, "tipofact", (int)clase) });
+
+            Assert.Equal(11, ServicioFacturacionRecibida.obtenerContadorContagastos(null, Empresa, clase));
+        }
     }
 }
