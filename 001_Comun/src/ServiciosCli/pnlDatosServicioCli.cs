@@ -216,10 +216,10 @@ namespace Comun.ServiciosCli
 
         public void ResetCampos()
         {
-            // Reloads in the current mode. _servicio is cleared only afterwards because in edit
-            // mode CargarValoresServicio and CargarFormaCobro read it.
+            // Reloads in the current mode. _servicio is cleared only on creation because in edit
+            // mode CargarValoresServicio and CargarFormaCobro read it on every reload.
             Inicializar();
-            _servicio = null;
+            if (esAlta) _servicio = null;
         }
 
         private void CargarValoresServicio()
@@ -232,9 +232,9 @@ namespace Comun.ServiciosCli
             dtFechaVencimiento.Valor = _servicio.fechavencimiento ?? _servicio.fechainivencimiento;
             if(_servicio.fechabaja != null)
                 dtFechaBaja.Valor = _servicio.fechabaja;
-            // The frequency is not read from the service. Mensual is shown, and GuardarDatos
-            // stores whatever is selected in the combo.
-            cbFrecuencia.Valor = FrecuenciaCobro.Mensual;
+            // The frequency is read from the service, with the default when it has none, and
+            // GuardarDatos stores whatever is selected in the combo.
+            cbFrecuencia.Valor = (FrecuenciaCobro?)_servicio.periodo ?? FRECUENCIA_DEFAULT;
             CargarUsuario(_servicio.CodSubUsu);
         }
 
@@ -432,7 +432,8 @@ namespace Comun.ServiciosCli
                                 fechabaja = dtFechaBaja.CampoFecha.NullableDateTime,
                                 formapago = cbFormaCobro.Text,
                                 fecha = dtFechaAlta.CampoFecha.DateTime,
-                                fechainivencimiento = dtFechaVencimiento.CampoFecha.DateTime
+                                fechainivencimiento = dtFechaVencimiento.CampoFecha.DateTime,
+                                CodSubUsu = codsubusu
                             };
                             serviciosCli.Add(servicio);
                         }
