@@ -378,14 +378,12 @@ namespace Comun
 
         private void upDownDias_ValueChanged(object sender, EventArgs e)
         {
-            // Both date handlers are detached while the date is computed from the day count, so
-            // writing the result does not run CampoFecha_DateTimeChanged. They are reattached
-            // afterwards.
+            // The activity-date handler is detached while the date is computed from the day
+            // count, so writing the result does not run CampoFecha_DateTimeChanged. It is
+            // reattached afterwards.
             this.mnDtActuacion.CampoFecha.EditValueChanged -= new System.EventHandler(this.CampoFecha_DateTimeChanged);
-            this.mnDtAlta.CampoFecha.EditValueChanged -= new System.EventHandler(this.CampoFecha_DateTimeChanged);
             this.CalcularFechaActuacion(upDownDias, mnChkDiasHabiles.CampoCheck, mnDtActuacion.CampoFecha);
             this.mnDtActuacion.CampoFecha.EditValueChanged += new System.EventHandler(this.CampoFecha_DateTimeChanged);
-            this.mnDtAlta.CampoFecha.EditValueChanged += new System.EventHandler(this.CampoFecha_DateTimeChanged);
         }
 
         private void chkDiasHabiles_CheckedChanged(object sender, EventArgs e)
