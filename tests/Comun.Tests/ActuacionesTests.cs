@@ -382,5 +382,58 @@ namespace Comun.Tests
                     new List<Parametro> { new Parametro(DbType.Int32, "icodope", codope) });
             }
         }
+
+        [Fact]
+        public void QuitarLaSolicitudDeValoracionDeUnaActuacionSeGuarda()
+        {
+            // The practice and the operator see the valuations tab; the stored action asks the client for a valuation.
+            string comun = ObtenerConfiguracion.getConexionTablaComun(null);
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "UPDATE config SET bVerModuloValoracionesServicio = 1", new List<Parametro>());
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(comun, "UPDATE operador SET bMostrarModValoraciones = 1 WHERE CodOpe = @codope",
+                new List<Parametro> { new Parametro(DbType.Int32, "codope", codope) });
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "INSERT INTO segexp (inumexp, iyear, dfechaact, linea, sactuacion, tipo, subusu, tiempo, emailCliRealizarActuacion) VALUES (@inumexp, @iyear, @dfechaact, 1, 'Vista oral', 'Escrito', @subusu, 3600, 1)",
+                new List<Parametro> { new Parametro(DbType.Int32, "inumexp", inumexp), new Parametro(DbType.Int32, "iyear", Year), new Parametro(DbType.DateTime, "dfechaact", new DateTime(2025, 6, 12)), new Parametro(DbType.Int32, "subusu", codope) });
+            bool modificar = false, quitada = false;
+            try
+            {
+                Conductor conductor = Recorrer((c, f) =>
+                {
+                    if (f is frmListaActuaciones lista && !Application.OpenForms.OfType<frmEditarActuacion>().Any())
+                    {
+                        DataGridView rejilla = Rejilla(lista);
+                        if (!modificar && rejilla.Rows.Count == 1)
+                        {
+                            modificar = true;
+                            rejilla.ClearSelection();
+                            rejilla.Rows[0].Selected = true;
+                            PulsarEnLista(c, lista, "btnModificar");
+                        }
+                        else if (quitada)
+                            return true;
+                    }
+                    else if (f is frmEditarActuacion editor && !quitada)
+                    {
+                        var solicitud = (CheckBox)editor.Controls.Find("chkSolicitudValoracionesActuacionClienteRealizada", true).Single();
+                        if (!solicitud.Checked) return false;
+                        quitada = true;
+                        solicitud.Checked = false;
+                        c.Pulsar(editor, "btnAceptar");
+                    }
+                    return false;
+                });
+
+                Assert.Empty(conductor.Errores);
+                Assert.Empty(conductor.Mensajes);
+                Assert.False(conductor.Agotado);
+                Assert.True(quitada);
+                Assert.Equal(0, Assert.Single(Guardadas()).emailCliRealizarActuacion ?? 0);
+            }
+            finally
+            {
+                FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "UPDATE config SET bVerModuloValoracionesServicio = 0", new List<Parametro>());
+                FactoriaConexionSqlServer.ejecutarConsultaEscritura(comun, "UPDATE operador SET bMostrarModValoraciones = 0 WHERE CodOpe = @codope",
+                    new List<Parametro> { new Parametro(DbType.Int32, "codope", codope) });
+            }
+        }
     }
 }
