@@ -324,5 +324,67 @@ namespace Comun.Tests
             Assert.Equal(0, Convert.ToInt32(FactoriaConexionSqlServer.ejecutarConsultaValorUnico(empresa, "SELECT COUNT(*) FROM clientesoblig WHERE icodcli = @icodcli",
                 new List<Parametro> { new Parametro(DbType.Int32, "icodcli", icodcli) })));
         }
+
+        /// <summary>
+        /// An obligation stored as presented but with no presentation date: opened from the client's Obligaciones tab
+        /// and accepted unchanged, it stays presented (the form showed the box unticked and saved false, issue 53).
+        /// </summary>
+        [Fact]
+        public void UnaObligacionPresentadaSinFechaSigueAsiAlAceptarla()
+        {
+            string empresa = Modelo.Configuracion.ObtenerConfiguracion.getConexionEmpresa(null, 1);
+            int icodcli = Cliente("Marta Vidal Soler", "47852369K");
+            var parametros = new List<Parametro> { new Parametro(DbType.Int32, "icodcli", icodcli), new Parametro(DbType.DateTime, "hoy", DateTime.Today) };
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "UPDATE config SET bobligcli = 1", new List<Parametro>());
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "INSERT INTO clientesobligdetalles (icodcli, fecha, obligacion, realizada) VALUES (@icodcli, @hoy, 'IVA trimestral', 1)", parametros);
+            var conductor = new Conductor();
+            bool enviado = false, abierto = false, pestaña = false, modificar = false, aceptada = false, cerrada = false;
+            try
+            {
+                conductor.Ejecutar(() => AppContext.AppContext.login(() => new frmPrincipal()), f =>
+                {
+                    if (Entrar(conductor, f, icodcli, ref enviado, ref abierto))
+                        return;
+                    if (f is frmEditarCliente ficha && ficha.Initialized() && ficha.Enabled && !pestaña)
+                    {
+                        pestaña = true;
+                        var tab = Conductor.Control<DevExpress.XtraTab.XtraTabControl>(ficha, "tabPrincipal");
+                        tab.SelectedTabPage = tab.TabPages.Cast<DevExpress.XtraTab.XtraTabPage>().Single(p => p.Name == "pgObligaciones");
+                    }
+                    else if (f is frmEditarCliente ficha2 && pestaña && !modificar && ficha2.Enabled)
+                    {
+                        var panel = ficha2.Controls.Find("pnlPestañaObligaciones", true).Single();
+                        var grid = (DataGridView)panel.Controls.Find("grid", true).Single();
+                        if (grid.Rows.Count == 0)
+                            return;
+                        modificar = true;
+                        conductor.Pulsar((Button)panel.Controls.Find("btnModificar", true).Concat(panel.Controls.Find("btnModificar2", true)).First(b => b.Visible),
+                            () => grid.Rows[0].Selected = true);
+                    }
+                    else if (f is frmEditarObligacion obligacion && obligacion.Enabled && !aceptada)
+                    {
+                        aceptada = true;
+                        conductor.Pulsar(obligacion, "btnAceptar");
+                    }
+                    else if (f is frmEditarCliente ficha3 && aceptada && ficha3.Enabled && !Application.OpenForms.OfType<frmEditarObligacion>().Any() && !cerrada)
+                    {
+                        cerrada = true;
+                        f.BeginInvoke(new Action(f.Close));
+                    }
+                    else if (f is frmPrincipal && cerrada && !Application.OpenForms.OfType<frmEditarCliente>().Any())
+                        f.BeginInvoke(new Action(f.Close));
+                });
+            }
+            finally
+            {
+                FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "UPDATE config SET bobligcli = NULL", new List<Parametro>());
+            }
+
+            Assert.All(conductor.Errores, e => Assert.Contains("Shell32", Assert.IsType<DllNotFoundException>(e).Message));
+            Assert.Empty(conductor.Mensajes);
+            Assert.False(conductor.Agotado);
+            Assert.True(aceptada);
+            Assert.True(Convert.ToBoolean(FactoriaConexionSqlServer.ejecutarConsultaValorUnico(empresa, "SELECT realizada FROM clientesobligdetalles WHERE icodcli = @icodcli", parametros)));
+        }
     }
 }
