@@ -347,11 +347,12 @@ namespace Modelo.DAOs.CorreoDao
         public bool grupoPlantillasContieneAlgunMensaje(string instancia, string grupo, bool emailer)
         {
             string tabla = emailer ? "mailplantillasemailer" : "mailplantillas";
-            string cadSql = "SELECT count(id) FROM " + tabla + " WHERE grupo LIKE @patron";
+            string cadSql = "SELECT count(id) FROM " + tabla + " WHERE (grupo = @grupo OR grupo LIKE @patron)";
             List<Parametro> parametros = new List<Parametro>();
-            // This is a plain prefix match on grupo, so it covers more paths than the folder
-            // delete removes. A group "1.1" also counts messages stored under "1.10".
-            parametros.Add(new Parametro(DbType.String, "patron", grupo + "%"));
+            // The group itself and every path below it, as in the folder delete. A group "1.1"
+            // does not count messages stored under "1.10".
+            parametros.Add(new Parametro(DbType.String, "grupo", grupo));
+            parametros.Add(new Parametro(DbType.String, "patron", grupo + ".%"));
             DataTable respuesta = FactoriaConexionSqlServer.ejecutarConsultaLectura(Configuracion.ObtenerConfiguracion.getConexionTablaComun(instancia), cadSql, parametros);
             // COUNT always returns one row, so reading Rows[0] is valid even when nothing matches.
             return (Convert.ToInt32(respuesta.Rows[0][0]) > 0);
