@@ -480,11 +480,13 @@ namespace Modelo.DAOs.DocumentacionInternaDao
 
         public bool grupoDocumentacionInternaContieneAlgunMensaje(string instancia, string grupo)
         {
-            string sentecia = "SELECT count(id) FROM DocumentacionInterna WHERE grupo LIKE @patron";
+            string sentecia = "SELECT count(id) FROM DocumentacionInterna WHERE (grupo = @grupo OR grupo LIKE @patron)";
             List<Parametro> parametros = new List<Parametro>();
-            // This count uses a plain prefix, so "1.2%" also counts entries filed under "1.20".
-            // It therefore covers more paths than the tree delete removes.
-            parametros.Add(new Parametro(DbType.String, "patron", grupo + "%"));
+            // The count matches the group and its descendants as the tree delete does, so "1.2"
+            // does not count entries filed under "1.20". A caller that checks this before deleting
+            // a branch sees the same set of paths the delete removes.
+            parametros.Add(new Parametro(DbType.String, "grupo", grupo));
+            parametros.Add(new Parametro(DbType.String, "patron", grupo + ".%"));
             DataTable resultado = FactoriaConexionSqlServer.ejecutarConsultaLectura(ObtenerConfiguracion.getConexionTablaComun(instancia), sentecia, parametros);
             // COUNT always returns exactly one row, so Rows[0] is always present, even when the
             // group has no entries.
