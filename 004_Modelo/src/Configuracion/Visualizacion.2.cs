@@ -45,7 +45,7 @@ namespace Modelo.Configuracion
                         // Indicators are added as a shallow copy of the catalogue entry, so the
                         // visibility override in the second overload does not alter the shared
                         // entry.
-                        indicadores.Add((IndicadoresFicha)intIdCampoFicha, (IndicadorFicha)typeof(object).GetMethod("MemberwiseClone", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(VisualizacionFicha.indicadores[(IndicadoresFicha)intIdCampoFicha], null));
+                        indicadores.Add((IndicadoresFicha)intIdCampoFicha, VisualizacionFicha.indicadores[(IndicadoresFicha)intIdCampoFicha].Clone());
                     }
                 }
 

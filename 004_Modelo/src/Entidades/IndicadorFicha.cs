@@ -41,6 +41,11 @@ namespace Modelo.Entidades
             ToolTip = toolTip ?? titulo;
         }
 
+        public IndicadorFicha Clone()
+        {
+            return (IndicadorFicha)MemberwiseClone();
+        }
+
         /// <summary>
         /// Example: fechaDesde "01/01" and fechaHasta "31/01" give "desde el 01/01 hasta el 31/01".
         /// Only fechaDesde leaves a trailing space. A null toolTip throws.
