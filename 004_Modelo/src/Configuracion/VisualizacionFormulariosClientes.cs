@@ -193,14 +193,19 @@ namespace Modelo.Configuracion
       {
         // This relies on the full load leaving _persoCampos filled. If it is still null after that
         // call, the caller receives null.
+        return PersoCamposCargados(instancia, numEmpresa, tipobd, tipo, configuracion);
+      }
+
+      /// <summary>
+      /// The cache, rebuilt by the full load (which records its key) when it is null or was built
+      /// for another instancia, numEmpresa or tipobd.
+      /// </summary>
+      private static Dictionary<Visualizacion.IdCampos, CampoFicha> PersoCamposCargados(string instancia, int numEmpresa, ServicioClientes.tipoCliente tipobd, string tipo, config configuracion)
+      {
         lock (_bloqueoPersoCampos)
         {
-          var clave = ClavePersoCampos(instancia, numEmpresa, tipobd);
-          if (_persoCampos == null || _clavePersoCampos != clave)
-          {
+          if (_persoCampos == null || _clavePersoCampos != ClavePersoCampos(instancia, numEmpresa, tipobd))
             CargarConfiguracionCamposFormulariosClientes(instancia, numEmpresa, tipobd, tipo, configuracion);
-            _clavePersoCampos = clave;
-          }
           return _persoCampos;
         }
       }
@@ -212,17 +217,7 @@ namespace Modelo.Configuracion
       {
         // This has the same reliance on the full load filling _persoCampos. If it does not, the
         // loop over _persoCampos.Keys throws NullReferenceException.
-        Dictionary<Visualizacion.IdCampos, CampoFicha> persoCamposActuales;
-        lock (_bloqueoPersoCampos)
-        {
-          var clave = ClavePersoCampos(instancia, numEmpresa, tipobd);
-          if (_persoCampos == null || _clavePersoCampos != clave)
-          {
-            CargarConfiguracionCamposFormulariosClientes(instancia, numEmpresa, tipobd, tipo, configuracion);
-            _clavePersoCampos = clave;
-          }
-          persoCamposActuales = _persoCampos;
-        }
+        var persoCamposActuales = PersoCamposCargados(instancia, numEmpresa, tipobd, tipo, configuracion);
         Dictionary<Visualizacion.IdCampos, string> retorno = new Dictionary<Visualizacion.IdCampos, string>();
         // All stored values for this customer code are fetched once, then filtered per field in
         // the loop.
