@@ -180,6 +180,7 @@ namespace Modelo.DAOs.MandrillDao
 				 (SELECT COUNT(*) FROM mandrillEventos EV JOIN mandrillDestinatarios D ON EV.idMandrillDestinatarios = D.id JOIN mandrillEnvio E ON D.idMandrillEnvio = E.id AND E.idMandrillCampana = C.id WHERE EV.tipo = 0) AS opens, 
 				 (SELECT COUNT(*) FROM mandrillEventos EV JOIN mandrillDestinatarios D ON EV.idMandrillDestinatarios = D.id JOIN mandrillEnvio E ON D.idMandrillEnvio = E.id AND E.idMandrillCampana = C.id WHERE EV.tipo = 1) AS clicks 
 				 FROM mandrillCampana C
+				 WHERE C.CodOpe = @CodOpe
 				 ORDER BY C.fechaCreacion DESC ";
 
 			List<Parametro> parametros = new List<Parametro>();
