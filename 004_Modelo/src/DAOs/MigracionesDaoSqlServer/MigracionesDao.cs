@@ -175,8 +175,7 @@ namespace Modelo.DAOs.MigracionesDaoSqlServer
         }
 
         /// <summary>
-        /// Matches elemento with LIKE, so % or _ in the value act as wildcards and can update
-        /// several items of the same migration at once.
+        /// Matches elemento exactly, so only the named item of the migration is updated.
         /// </summary>
         public void actualizarDatoMigracion(string instancia, int numEmpresa, migracionDatos dato)
         {
@@ -185,18 +184,17 @@ namespace Modelo.DAOs.MigracionesDaoSqlServer
                                 contador2 = @contador2,
                                 contador3 = @contador3,
                                 notas = @notas
-                                WHERE idMigracion = @idMigracion AND elemento LIKE @elemento ";
+                                WHERE idMigracion = @idMigracion AND elemento = @elemento ";
 
             FactoriaConexionSqlServer.ejecutarConsultaEscritura(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), consulta, crearParametrosDatoMigracion(dato));
         }
 
         /// <summary>
-        /// Uses the same LIKE match as the update, so a pattern value can delete more than one
-        /// item.
+        /// Uses the same exact match as the update, so only the named item is deleted.
         /// </summary>
         public void eliminarDatoMigracion(string instancia, int numEmpresa, int idMigracion, string elemento)
         {
-            string consulta = " DELETE migracionDatos WHERE idMigracion = @idMigracion AND elemento LIKE @elemento ";
+            string consulta = " DELETE migracionDatos WHERE idMigracion = @idMigracion AND elemento = @elemento ";
 
             List<Parametro> listaParametros = new List<Parametro>();
             listaParametros.Add(new Parametro(DbType.Int32, "idMigracion", idMigracion));
