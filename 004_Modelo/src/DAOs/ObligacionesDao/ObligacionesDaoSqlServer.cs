@@ -158,7 +158,7 @@ namespace Modelo.DAOs.ObligacionesDao {
                     // is the 5th of March.
                     DateTime fecha = DateTime.Parse(textfecha, formato);
 
-                    int codigoUsuarioFila = filas[0].Field<int>("codsubusu");
+                    int codigoUsuarioFila = filas[0].Field<int?>("codsubusu") ?? 0;
                     // Same rule per deadline: a catalogue line with user 0 inherits the client's
                     // user, otherwise it keeps its own.
                     int codigoUsuarioFilaFinal = codigoUsuarioFila == 0 ? codsubususcliente ?? 0 : codigoUsuarioFila;
@@ -494,10 +494,10 @@ namespace Modelo.DAOs.ObligacionesDao {
             List<Parametro> parametros = new List<Parametro>();
 
             // A null date returns every catalogue deadline. Otherwise only rows whose fecha equals
-            // the given value are returned.
+            // the given day and month are returned, since fecha is stored as dd/MM text.
             if (fecha != null) {
                 consulta += " WHERE fecha=@fecha";
-                parametros.Add(new Parametro(DbType.Int32, "fecha", fecha));
+                parametros.Add(new Parametro(DbType.String, "fecha", fecha.Value.ToString("dd'/'MM", CultureInfo.InvariantCulture)));
             }
 
             List<string> identificadores = new List<string> { "id" };
