@@ -120,9 +120,9 @@ namespace Modelo.DAOs.OdontogramasDao
         /// </summary>
         private string consultaActuEntrada = @"SELECT segodontentrada.id, identrada, idsegodont, segodontentrada.importe, segodontentrada.fecha, segodontentrada.codusu, segodontentrada.ctacaja, segodontentrada.idprevcobro, 
                                    isnull(subusu.nombre, 'DESPACHO') as usuario, isnull(segodont.descripcion, '') +
-                                   case when info is null or info like '' then ' (' + convert(varchar, diente)  + ')' else 
+                                   case when info is null or info like '' then isnull(' (' + convert(varchar, diente)  + ')', '') else 
                                    case when diente is not null and diente > 0 then ' (' + convert(varchar, diente) + ',' else '' end  + replace(info, '|', ',')  + ')' end + 
-                                   ' - ' + replace(CONVERT(varchar(10), segodont.fechaAlta, 103), '-', '/') as descripcion, segodontentrada.formacobro
+                                   ' - ' + isnull(replace(CONVERT(varchar(10), segodont.fechaAlta, 103), '-', '/'), '') as descripcion, segodontentrada.formacobro
                                    FROM segodontentrada
                                    LEFT OUTER JOIN segodont ON segodontentrada.idsegodont = segodont.id
                                    LEFT OUTER JOIN subusu ON segodontentrada.codusu = subusu.icodsubusu ";
@@ -193,7 +193,7 @@ namespace Modelo.DAOs.OdontogramasDao
 								SELECT pv.fecha, pv.id, 'Cobro: '+pv.concepto, pv.total,
 								null as precio, pv.bSaldoOdontograma , ISNULL(pv.cobrado,0), 
 								pv.fechacobro, CONVERT(varchar(255),pv.inumfactura), null as diente, null as cara, 
-								estado = CASE pv.cobrado
+								estado = CASE ISNULL(pv.cobrado,0)
 								when 0 then 'Pendiente de cobrar'
 								ELSE CASE (ISNULL(pv.inumfactura,0))
 										when 0 then 'Cobrado' 
