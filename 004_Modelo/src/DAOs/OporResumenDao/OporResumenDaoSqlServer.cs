@@ -151,6 +151,7 @@ namespace Modelo.DAOs.OporResumenDao
 						FROM oporResumen OpRes
 						left join oporcli on OpRes.icodopor = oporcli.icodopor
 						WHERE ISNULL(oporcli.tipooportunidad,0) = 0";
+                filasModificadas = FactoriaConexionSqlServer.ejecutarConsultaEscritura(connectionString, consulta, parametrosFecha, timeoutConsultaSql);
 
                 // Passing null recalculates the time for every opportunity, not just one.
                 recalcularTiempoTRActuacionesRelacionadas(instancia, numEmpresa, null);
@@ -173,6 +174,7 @@ namespace Modelo.DAOs.OporResumenDao
                 consulta = @"update OpRes
 						set OpRes.incPrecioRenovacion= coalesce(o.importecierre, 0) - coalesce(o.camponum3, 0)
 						from oporresumen OpRes left join oporcli o on OpRes.icodopor=o.icodopor";
+                filasModificadas = FactoriaConexionSqlServer.ejecutarConsultaEscritura(connectionString, consulta, parametrosFecha, timeoutConsultaSql);
 
                 // Passing null recalculates the costs for every opportunity.
                 recalcularCostesTRActuacionesRelacionadas(instancia, numEmpresa, null);
