@@ -375,9 +375,9 @@ namespace Modelo.DAOs.OportunidadesDao {
 		}
 
 		public int actualizarContadorSegunSeriePedido(string instancia, int numEmpresa, string serie, int contador) {
-			// LIKE applies SQL wildcards in serie, so a value containing % or _ can update several
-			// series at once. A plain value behaves as an equality match.
-			string filtro = "UPDATE contPedidoSerie SET contador = @contador WHERE serie LIKE @serie";
+			// serie is compared exactly, so % or _ in a value are taken literally and only that
+			// series is updated.
+			string filtro = "UPDATE contPedidoSerie SET contador = @contador WHERE serie = @serie";
 
 			List<Parametro> listaParams = new List<Parametro>();
 			listaParams.Add(new Parametro(DbType.String, "serie", serie));
