@@ -385,7 +385,7 @@ namespace Modelo.DAOs.OportunidadesDao
             string sql = "select id, icodcli, icodopor, fecha, linea, id as Linea2, " +
                 string.Format("imagen as nombre, descripcion as titulo, 'Adj.' as origen,{0} ", "P.idadjun as idPropAdjun, P.idTablaOrigen, P.fechaHora, COALESCE( P.seleccionado, CONVERT(bit,0)) as seleccionado, P.color, P.enlace, COALESCE( P.publicarweb, CONVERT(bit,0)) as publicarweb, P.creadoporcodsubusu, P.creadoporicodcli, P.guid, P.estadoFirma, P.fechaFirma, P.tipoRuta ") +
                 "from oporadjun A " +
-                string.Format("left join PropiedadesAdjun P on P.idadjunOrigen = A.idAdjun and P.idTablaOrigen = {0} ", (short)TipoPropiedadAdjunto.oportunidadAdjunto) +
+                string.Format("left join PropiedadesAdjun P on P.idadjunOrigen = A.id and P.idTablaOrigen = {0} ", (short)TipoPropiedadAdjunto.oportunidadAdjunto) +
                 "WHERE icodopor = @icodopor AND linea = @linea ";
 
             var t = FactoriaConexionSqlServer.ejecutarConsultaLectura(Modelo.Configuracion.ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), sql, parametros);
