@@ -183,7 +183,7 @@ namespace Modelo.DAOs.OportunidadesDao
                         // Unlike lines from a template, the billing flag comes from the service
                         // itself.
                         parametros2.Add(new Parametro(DbType.Int16, "facturar", FactoriaConexionSqlServer.getNullableShort(fila["facturar"])));
-                        parametros2.Add(new Parametro(DbType.Decimal, "importecierre", fimporte));
+                        parametros2.Add(new Parametro(DbType.Decimal, "importecierre", importecierre));
                         parametros2.Add(new Parametro(DbType.String, "tipocuenta", "HONORARIO"));
                         // The percentage is saved alongside the computed amount, so the line keeps
                         // both figures.
