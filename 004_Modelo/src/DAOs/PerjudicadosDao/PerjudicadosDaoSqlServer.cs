@@ -36,12 +36,12 @@ namespace Modelo.DAOs.PerjudicadosDao
             
             // The id column is left out of the column list, so the database assigns it.
             string sqlSelect = "INSERT INTO relacionPerjudicados (nombre, piso, telefono, inumfactura, yearfact, codsubusu, tipoprof) " +
-                                "VALUES (@nombre, @piso, @telefono, @inumfactura, @yearfact, @codsubusu, @tipoprof) ";
-            int insertado = FactoriaConexionSqlServer.ejecutarConsultaEscritura(Configuracion.ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), sqlSelect, crearParametros(perjudicado));
+                                "VALUES (@nombre, @piso, @telefono, @inumfactura, @yearfact, @codsubusu, @tipoprof); " +
+                                "SELECT CAST(SCOPE_IDENTITY() AS int) AS id";
+            DataTable insertado = FactoriaConexionSqlServer.ejecutarConsultaLectura(Configuracion.ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), sqlSelect, crearParametros(perjudicado), null);
 
-            // Returns the id carried in on the argument, not the one the database generated, and
-            // the write count in insertado is not checked.
-            return perjudicado.id;
+            // Returns the id the database generated for the new row.
+            return (int)insertado.Rows[0][0];
         }
 
         public void actualizarPerjudicado(string instancia, int numEmpresa, perjudicados perjudicado)
