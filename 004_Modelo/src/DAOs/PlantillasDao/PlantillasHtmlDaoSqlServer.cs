@@ -319,9 +319,9 @@ namespace Modelo.DAOs.PlantillasDao
         public int crearCarpeta(string instancia, plantillacarpeta carpeta)
         {
             string consulta = @"insert into plantillacarpeta (idCarpetaPadre, nombre, rtf,
-                                permiso, origentitulo, tablatitulo, tipo, subtipo, idOrigen, titulo) 
+                                permiso, origentitulo, tablatitulo, tipo, subtipo, idOrigen, titulo, predefinida) 
                                 values(@idCarpetaPadre, @nombre, @rtf,
-                                @permiso, @origentitulo, @tablatitulo, @tipo, @subtipo, @idOrigen, @titulo) 
+                                @permiso, @origentitulo, @tablatitulo, @tipo, @subtipo, @idOrigen, @titulo, @predefinida) 
                                 SET @id = SCOPE_IDENTITY()";
             List<Parametro> parametros = new List<Parametro>();
             parametros.Add(new Parametro(DbType.Int32, "idCarpetaPadre", carpeta.idCarpetaPadre));
