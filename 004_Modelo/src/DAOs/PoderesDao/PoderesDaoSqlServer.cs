@@ -333,7 +333,6 @@ namespace Modelo.DAOs.PoderesDao
                         "	 poderes.persologic3, poderes.persologic4, poderes.persologic5, poderes.ubicacionpoder , " +
                         "	 clientes.snombrecli as cliente, abogados.snombreabo as abogado, procurad.snombrepro as procurador" +
                         "     FROM poderes" +
-                        "     left join podecli on poderes.inumpoder = podecli.inumpoder" +
                         "     left join clientes on poderes.icodcli = clientes.icodcli" +
                         "     left join abogados on poderes.icodabo = abogados.icodabo" +
                         "     left join procurad on poderes.icodpro = procurad.icodpro ";
@@ -561,7 +560,7 @@ namespace Modelo.DAOs.PoderesDao
 
         public int maxCodigo(string instancia, int numEmpresa)
         {
-            string sql = "select MAX(codigo)  as 'maxcodigo' from poderes where ISNUMERIC(codigo) = 1 ";
+            string sql = "select MAX(CAST(codigo AS float))  as 'maxcodigo' from poderes where ISNUMERIC(codigo) = 1 ";
             DataTable tabla = FactoriaConexionSqlServer.ejecutarConsultaLectura(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), sql);            
             return ((tabla.Rows[0]["maxcodigo"] is DBNull) ? 0 : Convert.ToInt32(tabla.Rows[0]["maxcodigo"])) + 1;
         }
