@@ -702,7 +702,7 @@ namespace Modelo.DAOs.ProcuradoresDao
         {
             string subfiltroIdExpJuzga = "";
             string joiner = "";
-            if(idExpJuzga == null || (!idExpJuzga.HasValue || incluirExp)) 
+            if(idExpJuzga == null || (!idExpJuzga.HasValue || idExpJuzga <= 0 || incluirExp)) 
             {
                 subfiltroIdExpJuzga = "E.idExpJuzga IS NULL";
                 joiner = " OR ";
