@@ -22,10 +22,9 @@ namespace Modelo.DAOs.ProductosDao
         public int crear(string instancia, int numEmpresa, productos producto)
         {
             // SCOPE_IDENTITY() is read in the same batch, so it returns the id created by this
-            // INSERT and not one created by a trigger. notas2 to notas6 are not in the column
-            // list, so a new row gets the column defaults for them even though CrearParametros
-            // supplies values.
-            string sql = "INSERT INTO " + "productos" + " (fechaalta, referencia, nombre, precio, notas, deshabilitado, gama, familia, categoria, caracteristicas, ubicacion, precioventa, fechacompra, tipo, codigo, fuente, indice, orden, subcategoria, fpreciotarifa, subusu, tipooportunidad, etapa, puntos) " + "VALUES (@fechaalta, @referencia, @nombre, @precio, @notas, @deshabilitado, @gama, @familia, @categoria, @caracteristicas, @ubicacion, @precioventa, @fechacompra, @tipo, @codigo, @fuente, @indice, @orden, @subcategoria, @fpreciotarifa, @subusu, @tipooportunidad, @etapa, @puntos )" + "SET @id = SCOPE_IDENTITY()";
+            // INSERT and not one created by a trigger. notas2 to notas6 are written from the
+            // values CrearParametros supplies.
+            string sql = "INSERT INTO " + "productos" + " (fechaalta, referencia, nombre, precio, notas, notas2, notas3, notas4, notas5, notas6, deshabilitado, gama, familia, categoria, caracteristicas, ubicacion, precioventa, fechacompra, tipo, codigo, fuente, indice, orden, subcategoria, fpreciotarifa, subusu, tipooportunidad, etapa, puntos) " + "VALUES (@fechaalta, @referencia, @nombre, @precio, @notas, @notas2, @notas3, @notas4, @notas5, @notas6, @deshabilitado, @gama, @familia, @categoria, @caracteristicas, @ubicacion, @precioventa, @fechacompra, @tipo, @codigo, @fuente, @indice, @orden, @subcategoria, @fpreciotarifa, @subusu, @tipooportunidad, @etapa, @puntos )" + "SET @id = SCOPE_IDENTITY()";
 
             List<Parametro> parametros = CrearParametros(producto);
 
