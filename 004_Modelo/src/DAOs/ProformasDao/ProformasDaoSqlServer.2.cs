@@ -87,18 +87,18 @@ namespace Modelo.DAOs.ProformasDao
             // type itself.
             int origenProforma = obtenerOrigenAdjuntoProforma(tipoprof);
 
-            // UNION removes exact duplicate rows, so a proforma with attachments in both tables
-            // can appear twice with different counts. Each branch needs its own parameter names,
-            // which is why the values are duplicated.
-            sql = @"SELECT f.yearfact, f.inumfactura, f.codsubusu, COUNT(*) AS adjuntos FROM proforma f INNER JOIN cliadjun a 
+            // UNION ALL keeps both branch counts, and the outer query adds them per proforma.
+            // Each branch needs its own parameter names, which is why the values are duplicated.
+            sql = @"SELECT yearfact, inumfactura, codsubusu, SUM(adjuntos) AS adjuntos FROM (SELECT f.yearfact, f.inumfactura, f.codsubusu, COUNT(*) AS adjuntos FROM proforma f INNER JOIN cliadjun a 
                                 ON (f.inumfactura = a.numfacturaor AND f.yearfact = a.yearfactor AND f.codsubusu = a.codsubusuor 
 								AND f.tipoprof = @tipoprof1 AND a.origen = @origen1)
                                 group by  f.yearfact, f.inumfactura, f.codsubusu
-						UNION
+						UNION ALL
 						SELECT f.yearfact, f.inumfactura, f.codsubusu, COUNT(*) AS adjuntos FROM proforma f INNER JOIN Expadjun a 
                                 ON (f.inumfactura = a.numfacturaor AND f.yearfact = a.yearfactor AND f.codsubusu = a.codsubusuor 
 								AND f.tipoprof = @tipoprof2 AND a.origen = @origen2)
-                                group by  f.yearfact, f.inumfactura, f.codsubusu";
+                                group by  f.yearfact, f.inumfactura, f.codsubusu) t
+                                group by yearfact, inumfactura, codsubusu";
 
             List<Parametro> parametros = new List<Parametro>();
             parametros.Add(new Parametro(DbType.Int32, "tipoprof1", tipoprof));
