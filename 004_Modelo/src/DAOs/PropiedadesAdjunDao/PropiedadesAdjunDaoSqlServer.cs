@@ -192,7 +192,7 @@ namespace Modelo.DAOs.PropiedadesAdjunDao
             string campo = (ano > 0 ? "inumexp, mailasociacion.ano as iyear" : "icodcli");
             string condAno = (ano > 0 ? "AND mailasociacion.ano = @ano " : " AND (mailasociacion.ano IS NULL OR mailasociacion.ano <= 0) ");
 
-            string joinAno = (ano > 0 ? string.Format(" LEFT JOIN {0}segexp S on S.inumexp = mailasociacion.dcto and S.inumexp = mailasociacion.dcto and s.dfechaact = mailasociacion.fechaseg and s.linea =  mailasociacion.lineaseg ", bdGestion) : string.Format(" LEFT JOIN {0}segcli S on S.icodcli = mailasociacion.dcto and S.dfechaact = mailasociacion.fechaseg and S.linea =  mailasociacion.lineaseg ", bdGestion));
+            string joinAno = (ano > 0 ? string.Format(" LEFT JOIN {0}segexp S on S.inumexp = mailasociacion.dcto and S.iyear = mailasociacion.ano and s.dfechaact = mailasociacion.fechaseg and s.linea =  mailasociacion.lineaseg ", bdGestion) : string.Format(" LEFT JOIN {0}segcli S on S.icodcli = mailasociacion.dcto and S.dfechaact = mailasociacion.fechaseg and S.linea =  mailasociacion.lineaseg ", bdGestion));
 
             // Al haberme hecho una tabla comun con operadores para compartir adjuntos, paso el "numEmpresa" = codsubusu del operador y le aplico la condición para que me traiga los adjuntos compartidos y los suyos propios
             string sql = string.Format(@"SELECT mailasociacion.dcto as {0}, mailasociacion.fechaseg as fechaactuacion, mailasociacion.lineaseg as linea,
@@ -344,7 +344,7 @@ namespace Modelo.DAOs.PropiedadesAdjunDao
             string campo = (ano > 0 ? "inumexp, mailasociacion.ano as iyear" : "icodcli");
             string condAno = (ano > 0 ? "AND mailasociacion.ano = @ano " : " AND (mailasociacion.ano IS NULL OR mailasociacion.ano <= 0) ");
 
-            string joinAno = (ano > 0 ? string.Format(" LEFT JOIN {0}segexp S on S.inumexp = mailasociacion.dcto and S.inumexp = mailasociacion.dcto and s.dfechaact = mailasociacion.fechaseg and s.linea =  mailasociacion.lineaseg ", bdGestion) : string.Format(" LEFT JOIN {0}segcli S on S.icodcli = mailasociacion.dcto and S.dfechaact = mailasociacion.fechaseg and S.linea =  mailasociacion.lineaseg ", bdGestion));
+            string joinAno = (ano > 0 ? string.Format(" LEFT JOIN {0}segexp S on S.inumexp = mailasociacion.dcto and S.iyear = mailasociacion.ano and s.dfechaact = mailasociacion.fechaseg and s.linea =  mailasociacion.lineaseg ", bdGestion) : string.Format(" LEFT JOIN {0}segcli S on S.icodcli = mailasociacion.dcto and S.dfechaact = mailasociacion.fechaseg and S.linea =  mailasociacion.lineaseg ", bdGestion));
 
             string sql = string.Format(@"SELECT mailasociacion.dcto as {0}, mailasociacion.fechaseg as fechaactuacion, mailasociacion.lineaseg as linea,
                 mail.fecha as fechadcto, mail.fecha as fechacorreo, cast(0 as integer) as lineadcto,
