@@ -152,7 +152,7 @@ namespace Modelo.DAOs.ProyectosDao
                                 descripcion = @descripcion, notas = @notas,
                                 grupousuario = @grupousuario, canal = @canal, prioridad = @prioridad, 
                                 eliminado = @eliminado, puntuacion = @puntuacion, fechaalta = @fechaalta, fechaactualizado = @fechaactualizado,
-                                idCategoria = @idCategoria, tiempopromedio = @tiempopromedio, tiempomaximo = @tiempomaximo,
+                                idCategoria = @idCategoria, tiempopromedio = @tiempopromedio, tiempomaximo = @tiempomaximo, modusu = @modusu,
                                 fechaInicio = @fechaInicio, numActuaciones = @numActuaciones, ultimoUsuario = @ultimoUsuario,
 								fechaeliminado = @fechaeliminado, tiempoencurso = @tiempoencurso, idProyectopredefinido = @idProyectopredefinido,
 								fechaCorreo = @fechaCorreo, valoracion = @valoracion, opinion = @opinion, tipoStory = @tipoStory, 
@@ -540,12 +540,13 @@ namespace Modelo.DAOs.ProyectosDao
         /// </summary>
         public DataTable obtenerPredefinidosMasUtilizados(string instancia, int numEmpresa, int cantidad)
         {
-            string consulta = @"SELECT  id, idCategoria, referencia, tipo, descripcion, grupousuario, canal, prioridad, puntuacion, 
+            string consulta = @"SELECT TOP (@cantidad) id, idCategoria, referencia, tipo, descripcion, grupousuario, canal, prioridad, puntuacion, 
                                         codusu, utilizado, Convert(int, ROW_NUMBER() OVER(ORDER BY utilizado DESC )) as orden
                                 FROM proyectopredefinido
                                 order by utilizado DESC ";
 
             List<Parametro> parametros = new List<Parametro>();
+            parametros.Add(new Parametro(DbType.Int32, "cantidad", cantidad));
 
             return FactoriaConexionSqlServer.ejecutarConsultaLectura(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), consulta, parametros);
         }
