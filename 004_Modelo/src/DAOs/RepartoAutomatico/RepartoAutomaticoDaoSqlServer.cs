@@ -116,11 +116,10 @@ namespace Modelo.DAOs.RepartoAutomatico
             else if (tipo == 4)
             {
                 decimal decvalor;
-                // CAST to decimal with no precision gives decimal(18,0), so the stored bounds lose
-                // their fractional part.
+                // The stored bounds are cast to float, so their fractional part is kept.
                 if (string.IsNullOrEmpty(valor) || !decimal.TryParse(valor, out decvalor) || decvalor < 0)
                     return 0;
-                sql = @"SELECT repartoAutomatico.id, repartoAutomatico.proximoUsuario, repartoUsuarios.icodsubusu FROM repartoAutomatico LEFT JOIN repartoUsuarios on repartoUsuarios.idRepartoAutomatico = repartoAutomatico.id and repartoUsuarios.orden = repartoAutomatico.proximoUsuario WHERE repartoAutomatico.tipo = @tipo AND @valor BETWEEN cast(repartoAutomatico.valor1 as decimal) and cast(repartoAutomatico.valor2 as decimal)";
+                sql = @"SELECT repartoAutomatico.id, repartoAutomatico.proximoUsuario, repartoUsuarios.icodsubusu FROM repartoAutomatico LEFT JOIN repartoUsuarios on repartoUsuarios.idRepartoAutomatico = repartoAutomatico.id and repartoUsuarios.orden = repartoAutomatico.proximoUsuario WHERE repartoAutomatico.tipo = @tipo AND @valor BETWEEN cast(repartoAutomatico.valor1 as float) and cast(repartoAutomatico.valor2 as float)";
 
                 parametros.Add(new Parametro(DbType.Decimal, "valor", decvalor));
             }
