@@ -371,7 +371,7 @@ namespace Modelo.DAOs.SegCliDerDao
 			"      idlineprevcobros = @idlineprevcobros," +
 			"      idsegclider = @idsegclider " +
 			"  WHERE" +
-			"      id = @id ";
+			"      idsegclider = @idsegclider ";
 
             LinePrevSegCliDer lineaPrev = new LinePrevSegCliDer();
             lineaPrev.idlineprevcobros = idlineprevcobros;
