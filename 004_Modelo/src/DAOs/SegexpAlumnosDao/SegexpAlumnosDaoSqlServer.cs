@@ -447,8 +447,11 @@ namespace Modelo.DAOs.SegexpAlumnosDao
 				select ISNULL(SUM(numero),0) as numero from 
 					(select COUNT(id) as numero, inumexp, iyear, dfechaact, linea, " + (int)Servicios.ServicioClientes.ServicioClientes.tipoCliente.Cliente + @" as tipoBD from segexpClientes group by inumexp, iyear, dfechaact, linea UNION select COUNT(id) as numero, inumexp, iyear, dfechaact, linea, " + (int)Servicios.ServicioClientes.ServicioClientes.tipoCliente.Alumno + @" as tipoBD from segexpAlumnos  group by inumexp, iyear, dfechaact, linea UNION select COUNT(id) as numero, inumexp, iyear, dfechaact, linea, " + (int)Servicios.ServicioClientes.ServicioClientes.tipoCliente.Tercero + @" as tipoBD from segexpterceros group by inumexp, iyear, dfechaact, linea) p where tipoBD   !=    @tipobd	   AND inumexp   =    @inumexp   AND iyear     =    @iyear	   AND linea     =    @linea";
 
+            consulta += @"   AND dfechaact =    @dfechaact";
+
             List<Parametro> parametros = new List<Parametro>();
             parametros.Add(new Parametro(DbType.Int32, "tipobd", (int)tipo));
+            parametros.Add(new Parametro(DbType.DateTime, "dfechaact", dfechaact));
             parametros.Add(new Parametro(DbType.Int32, "inumexp", inumexp));
             parametros.Add(new Parametro(DbType.Int32, "iyear", iyear));
             parametros.Add(new Parametro(DbType.Int32, "linea", linea));
