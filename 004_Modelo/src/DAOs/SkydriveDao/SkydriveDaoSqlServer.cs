@@ -106,6 +106,7 @@ namespace Modelo.DAOs.SkydriveDao
             string consulta = @"UPDATE skydrivedocs SET fecha = @fecha, titulo = @titulo, skydriveid = @skydriveid, tipoDocumento = @tipoDocumento, origen = @origen, dcto = @dcto, ano = @ano, dfechaact = @dfechaact, linea = @linea WHERE id = @id";
 
             List<Parametro> parametros = this.crearParametros(documento);
+            parametros.Add(new Parametro(DbType.Int32, "id", documento.id));
 
             int filasAfectadas = FactoriaConexionSqlServer.ejecutarConsultaEscritura(Configuracion.ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), consulta, parametros);
 
