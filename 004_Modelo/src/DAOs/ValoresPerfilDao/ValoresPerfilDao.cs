@@ -179,13 +179,13 @@ namespace Modelo.DAOs.ValoresPerfilDao
         /// </summary>
         public void insertarValoresMulti(string instancia, int numeroEmpresa, Modelo.Entidades.cliValoresPerfil valor)
         {
-            string sql = "INSERT INTO cliValoresPerfil(icodcli,campo,valor) VALUES (@icodcli,@campo,@valor) ";
+            string sql = "INSERT INTO cliValoresPerfil(icodcli,idcampo,valor) VALUES (@icodcli,@campo,@valor) ";
 
             System.Collections.Generic.List<Modelo.DAOs.Factorias.Parametro> parametrotes = new System.Collections.Generic.List<Modelo.DAOs.Factorias.Parametro>();
 
             parametrotes.Add(new Modelo.DAOs.Factorias.Parametro(System.Data.DbType.Int32, "icodcli", valor.icodcli));
             parametrotes.Add(new Modelo.DAOs.Factorias.Parametro(System.Data.DbType.Int32, "campo", valor.idcampo));
-            parametrotes.Add(new Modelo.DAOs.Factorias.Parametro(System.Data.DbType.Int32, "valor", valor.valor));
+            parametrotes.Add(new Modelo.DAOs.Factorias.Parametro(System.Data.DbType.String, "valor", valor.valor));
 
             int registrosActualizados = Modelo.DAOs.Factorias.FactoriaConexionSqlServer.ejecutarConsultaEscritura(Modelo.Configuracion.ObtenerConfiguracion.getConexionEmpresa(instancia, numeroEmpresa), sql, parametrotes);
 
