@@ -26,7 +26,7 @@ namespace Modelo.DAOs.VisualizacionDao
         * Consulta SQL para insertar Visualizacion en la base de datos
         **/
 
-        private const string SQL_INSERT_WITH_ID = "INSERT INTO [visualizacion] (idCampo, idPanel, tipobd, visible, orden, descripcion) VALUES (@idCampo, @idPanel, @tipobd, @visible, @orden, @descripcion)" +
+        private const string SQL_INSERT_WITH_ID = "INSERT INTO [visualizacion] (idCampo, idPanel, tipobd, tipoOpor, visible, orden, descripcion) VALUES (@idCampo, @idPanel, @tipobd, @tipoEntidad, @visible, @orden, @descripcion)" +
         "SET @id = SCOPE_IDENTITY()";
 
         /**
@@ -168,6 +168,9 @@ namespace Modelo.DAOs.VisualizacionDao
                 parameterName: "tipobd",
                 value: (int)v.tipobd));
 
+            lstParametros.Add(new Parametro(dbType: DbType.String,
+                parameterName: "tipoEntidad",
+                value: v.tipoOpor));
 
             lstParametros.Add(new Parametro(dbType: DbType.String,
                 parameterName: "descripcion",
