@@ -49,8 +49,15 @@ namespace Modelo
             // Id_Expediente is sent as given. Any check that the referenced record exists is left
             // to the database.
             cmd.Parameters.AddWithValue("@Id_Expediente", Id_Expediente);
-            int ejecutar = cmd.ExecuteNonQuery();
-            conectar.CerrarConexion();
+            int ejecutar;
+            try
+            {
+                ejecutar = cmd.ExecuteNonQuery();
+            }
+            finally
+            {
+                conectar.CerrarConexion();
+            }
             return ejecutar;
         }
 
@@ -68,8 +75,15 @@ namespace Modelo
             cmd.Parameters.AddWithValue("@Descripcion", Descripcion ?? "");
             cmd.Parameters.AddWithValue("@Fecha", Fecha ?? "");
             cmd.Parameters.AddWithValue("@Id_Expediente", Id_Expediente);
-            int ejecutar = cmd.ExecuteNonQuery();
-            conectar.CerrarConexion();
+            int ejecutar;
+            try
+            {
+                ejecutar = cmd.ExecuteNonQuery();
+            }
+            finally
+            {
+                conectar.CerrarConexion();
+            }
             return ejecutar;
         }
 
@@ -83,8 +97,15 @@ namespace Modelo
             SqlCommand cmd = new SqlCommand("DELETE FROM Diagnostico where Id_Diagnostico= @Id_Diagnostico;", conectar.conectar)
             { Connection = conectar.conectar };
             cmd.Parameters.AddWithValue("@Id_Diagnostico", Id_Diagnostico);
-            int ejecutar = cmd.ExecuteNonQuery();
-            conectar.CerrarConexion();
+            int ejecutar;
+            try
+            {
+                ejecutar = cmd.ExecuteNonQuery();
+            }
+            finally
+            {
+                conectar.CerrarConexion();
+            }
             return ejecutar;
         }
     }
