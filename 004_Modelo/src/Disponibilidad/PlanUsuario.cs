@@ -187,9 +187,9 @@ namespace Modelo.Disponibilidad
                         DateTime horaInicio = Convert.ToDateTime(dr["startdatetime"]);
                         DateTime horaFin = Convert.ToDateTime(dr["enddatetime"]);
                         int minutoInicio = horaInicio.Hour * 60 + horaInicio.Minute;
-                        int minutoFin = horaFin.Hour * 60 + horaFin.Minute;
-                        // An event ending before it starts, or ending at 00:00 of the next day,
-                        // marks no minutes at all.
+                        int minutoFin = horaFin.Date > horaInicio.Date ? 1440 : horaFin.Hour * 60 + horaFin.Minute;
+                        // An event ending on a later day marks its start day up to midnight; one
+                        // ending before it starts on the same day marks no minutes at all.
                         for (int i = minutoInicio; i < minutoFin; i++)
                             minutosDia[claveDia][i] = true;
                     }
@@ -227,8 +227,7 @@ namespace Modelo.Disponibilidad
                 while (minutoAux < minutosDia[claveDia].Length)
                 {
                     // Si el minuto está libre, se mira que está en turno
-                    if (minutoEnTurno(fecha, minutoAux)
-                        && minutoEnTurno(fecha, minutoAux + intervaloMinutos) // En el tiempo de fin del evento también estará en turno
+                    if (intervaloEnTurno(fecha, minutoAux, minutoAux + intervaloMinutos) // Todos los minutos hasta el fin del evento estarán en turno
                         && minutoAux >= numMinutoIni // Coincide con el rango mínimo seleccionado por el usuario
                         && (minutoAux + intervaloMinutos) <= numMinutoFin) // Coincide con el rango máximo seleccionado por el usuario
                     {
@@ -327,7 +326,7 @@ namespace Modelo.Disponibilidad
             // En caso de no estar configurado el horario del trabajador, usaremos su turno
             else if (icodcliTrabajador.HasValue)
             {
-                // Queried per day and per minute check, so each call hits the shift service.
+                // Queried here once per day and once per slot check, so each call hits the shift service.
                 Turno cfg = ServicioTurnos.obtenerTurno(instancia, numEmpresa, fecha, icodcliTrabajador.Value);
                 if (cfg != null)
                 {
@@ -348,9 +347,9 @@ namespace Modelo.Disponibilidad
         }
 
         /// <summary>
-        /// Indica si un minuto dado está en turno
+        /// Indica si un minuto dado está en turno; cfg es el turno del trabajador para esa fecha (o null)
         /// </summary>
-        private bool minutoEnTurno(DateTime fecha, int minuto)
+        private bool minutoEnTurno(DateTime fecha, int minuto, Turno cfg)
         {
             // Si la cfg dice que se aplique el horario laboral del trabajador
             if (configuracion.bverhorariolab)
@@ -376,7 +375,6 @@ namespace Modelo.Disponibilidad
             // En caso de no estar configurado el horario del trabajador, usaremos su turno
             else if (icodcliTrabajador.HasValue)
             {
-                Turno cfg = ServicioTurnos.obtenerTurno(instancia, numEmpresa, fecha, icodcliTrabajador.Value);
                 if (cfg != null)
                 {
                     //si tiene turno tenemos que comprobar que el disponibilidad es true
@@ -402,6 +400,21 @@ namespace Modelo.Disponibilidad
 
             // Office hours are the fallback whenever no block or usable shift applies.
             return (minutoEntreHoras(horaIniOfic, horaFinOfic, minuto));
+        }
+
+        /// <summary>
+        /// Indica si todos los minutos entre minutoIni y minutoFin (ambos incluidos) están en turno
+        /// </summary>
+        private bool intervaloEnTurno(DateTime fecha, int minutoIni, int minutoFin)
+        {
+            // El turno del trabajador se lee una vez para todo el intervalo, no una vez por minuto
+            Turno cfg = !configuracion.bverhorariolab && icodcliTrabajador.HasValue ? ServicioTurnos.obtenerTurno(instancia, numEmpresa, fecha, icodcliTrabajador.Value) : null;
+            for (int m = minutoIni; m <= minutoFin; m++)
+            {
+                if (!minutoEnTurno(fecha, m, cfg))
+                    return false;
+            }
+            return true;
         }
 
         /// <summary>
