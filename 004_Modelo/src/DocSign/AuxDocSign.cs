@@ -185,7 +185,7 @@ namespace Modelo.DocSign
             }
             String _destinatarios = JsonConvert.SerializeObject(destinatariosDetalles);
 
-            String data = String.Format("guid={0}&documentoSerializado={1}&destinatarios={2}&contenidoFichero={3}", HttpUtility.UrlEncode(guid), HttpUtility.UrlEncode(documentoSerializado), HttpUtility.UrlEncode(_destinatarios), Convert.ToBase64String(Conversores.Ficheros.ReadAllBytes(rutaFichero)));
+            String data = String.Format("guid={0}&documentoSerializado={1}&destinatarios={2}&contenidoFichero={3}", HttpUtility.UrlEncode(guid), HttpUtility.UrlEncode(documentoSerializado), HttpUtility.UrlEncode(_destinatarios), HttpUtility.UrlEncode(Convert.ToBase64String(Conversores.Ficheros.ReadAllBytes(rutaFichero))));
             String peticionHttpPost = URL_RAIZ_HOST + "/API/APIDocSign.asmx/subirDocumento";
             String resultado = RequestHandler.peticionHTTPPost(peticionHttpPost, "application/x-www-form-urlencoded", "application/json", data, 50000);
             return resultado;
@@ -489,7 +489,7 @@ namespace Modelo.DocSign
 
         public static String obtenerGuidDeCorreo(mail correo)
         {
-            if (correo.html != 1 && !correo.texto.Contains(marcaInicioDatos) && !correo.texto.Contains(marcaFinDatos))
+            if (correo.html != 1 || !correo.texto.Contains(marcaInicioDatos) || !correo.texto.Contains(marcaFinDatos))
                 return null;
 
             int ini, len;
