@@ -126,6 +126,9 @@ namespace Modelo.DocSign.Servicios
                     // repeated call from creating a second signed properties row.
                     if (adj != null && adj.estadoFirma == "Enviado con Mail Accept")
                     {
+                        var guidOrigen = adj.guid;
+                        var estadoOrigen = adj.estadoFirma;
+                        var fechaOrigen = adj.fechaFirma;
                         // The guid and signature state are cleared on the original before the
                         // signed mail's attachment takes the same guid. After that, the guid
                         // points only at the accepted copy.
@@ -135,7 +138,18 @@ namespace Modelo.DocSign.Servicios
                         ServicioPropiedadesAdjun.actualizarPropiedadesadjun(instancia, -1, adj);
                         // The new properties row is created with firmado true, so it is stored as
                         // accepted with the current time as its signature date.
-                        CrearPropiedadesAdjun(instancia, correoFirmado.id, guid, true);
+                        try
+                        {
+                            insertarPropiedadesAdjun(instancia, correoFirmado.id, guid, true);
+                        }
+                        catch
+                        {
+                            adj.guid = guidOrigen;
+                            adj.estadoFirma = estadoOrigen;
+                            adj.fechaFirma = fechaOrigen;
+                            ServicioPropiedadesAdjun.actualizarPropiedadesadjun(instancia, -1, adj);
+                            throw;
+                        }
                     }
                 }
             }
@@ -245,6 +259,18 @@ namespace Modelo.DocSign.Servicios
         {
             try
             {
+                insertarPropiedadesAdjun(instancia, idMensaje, guid, firmado);
+            }
+            catch (Exception ex)
+            {
+                // Failures are only logged, so the caller is not told that the properties row is
+                // missing.
+                LogManager.RecordError("Error creando propiedades adjunto:" + ex.Message);
+            }
+        }
+
+        private void insertarPropiedadesAdjun(string instancia, int idMensaje, string guid, bool firmado)
+        {
                 // Looks up attachment 1 of the mail. The properties row is always tied to that
                 // attachment, with the origin set to sent mail.
                 var adjun = ServicioCorreo.buscarAdjuntoMensaje(instancia, idMensaje, 1, false);
@@ -256,13 +282,6 @@ namespace Modelo.DocSign.Servicios
                     : "Enviado con Mail Accept";
                 if (firmado) propAdj.fechaFirma = DateTime.Now;
                 ServicioPropiedadesAdjun.crearPropiedadesadjun(instancia, (int)OrigenAdjunto.CorreoEnviado, propAdj);
-            }
-            catch (Exception ex)
-            {
-                // Failures are only logged, so the caller is not told that the properties row is
-                // missing.
-                LogManager.RecordError("Error creando propiedades adjunto:" + ex.Message);
-            }
         }
 
     }
