@@ -177,10 +177,10 @@ namespace Modelo.Documentos.Sincronizacion
         List<LogActividad> _logs;
 
         /// <summary>
-        /// Starts at 1, not at -1 like the other cached values, so the lookup branch below is
-        /// skipped and this property returns 1.
+        /// -1 means not loaded yet. The first read resolves it from the options, then AppSettings,
+        /// and otherwise uses 1.
         /// </summary>
-        int _numReintentos = 1;
+        int _numReintentos = -1;
 
         public int NumReintentos
         {
@@ -195,6 +195,8 @@ namespace Modelo.Documentos.Sincronizacion
                         int num = -1;
                         this._numReintentos = int.TryParse(ConfigurationManager.AppSettings[SETTINGS_REINTENTOS] ?? "", out num) ? num : SincronizacionDocumentos.REINTENTOS;
                     }
+                    else
+                        _numReintentos = 1;
                 }
                 return _numReintentos;
             }
