@@ -122,7 +122,11 @@ namespace Modelo.Entidades
             parametros.Add(new Parametro(DbType.Int32, "lineaseg", lineaFactura.lineaseg));
             parametros.Add(new Parametro(DbType.String, "ctaiva", lineaFactura.ctaiva));
             parametros.Add(new Parametro(DbType.String, "ctairpf", lineaFactura.ctairpf));
+            parametros.Add(new Parametro(DbType.Decimal, "entradaext", lineaFactura.entradaext));
+            parametros.Add(new Parametro(DbType.Decimal, "salidaext", lineaFactura.salidaext));
             parametros.Add(new Parametro(DbType.Decimal, "fcambio", lineaFactura.fcambio));
+            parametros.Add(new Parametro(DbType.Decimal, "totalivaext", lineaFactura.totalivaext));
+            parametros.Add(new Parametro(DbType.Decimal, "totalirpfext", lineaFactura.totalirpfext));
             parametros.Add(new Parametro(DbType.Double, "unidades", lineaFactura.unidades));
             parametros.Add(new Parametro(DbType.Decimal, "fpreciounitario", lineaFactura.fpreciounitario));
             parametros.Add(new Parametro(DbType.String, "notas", lineaFactura.notas));
