@@ -94,9 +94,9 @@ namespace Modelo.Entidades
                         filtro.condicion = condicion;
                         break;
                     case TipoUnion.Ampliacion://ampliamos la condición con la nueva parte
-                        // The text is joined with no surrounding spaces: "a=1" with OR and "b=2"
-                        // gives "a=1ORb=2".
-                        filtro.condicion += getStringNexo(nexo) + condicion;
+                        // The text is joined with surrounding spaces: "a=1" with OR and "b=2"
+                        // gives "a=1 OR b=2".
+                        filtro.condicion += " " + getStringNexo(nexo) + " " + condicion;
                         break;
                 }
 
