@@ -69,6 +69,7 @@ CREATE TABLE [dbo].[tipoficherocli] (
     [bverotrosdatosperso79] smallint NULL,
     [bverotrosdatospersofecha2] smallint NULL,
     [bverotrosdatospersofecha3] smallint NULL,
+    [bverotrosdatospersofecha4] smallint NULL,
     [bverotrosdatospersofecha5] smallint NULL,
     [bverotrosdatospersofecha6] smallint NULL,
     [bverotrosdatospersofecha7] smallint NULL,

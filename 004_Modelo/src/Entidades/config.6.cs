@@ -137,7 +137,7 @@ namespace Modelo.Entidades
                 case "persofecha3":
                     return visibleTab2 && ShortToBool(tipoFicheroCli.bverotrosdatospersofecha3);
                 case "persofecha4":
-                    return visibleTab2 && ShortToBool(tipoFicheroCli.bverotrosdatoscampofecha4);
+                    return visibleTab2 && ShortToBool(tipoFicheroCli.bverotrosdatospersofecha4);
                 case "persofecha5":
                     return visibleTab2 && ShortToBool(tipoFicheroCli.bverotrosdatospersofecha5);
 

@@ -66,6 +66,7 @@ namespace Modelo.Entidades
         public short? bverotrosdatosperso79 { get; set; }
         public short? bverotrosdatospersofecha2 { get; set; }
         public short? bverotrosdatospersofecha3 { get; set; }
+        public short? bverotrosdatospersofecha4 { get; set; }
         public short? bverotrosdatospersofecha5 { get; set; }
         public short? bverotrosdatospersofecha6 { get; set; }
         public short? bverotrosdatospersofecha7 { get; set; }

@@ -19,7 +19,7 @@ namespace Modelo.DAOs.ClientesDao
             "bverotrosdatoscampofecha3, bverotrosdatoscampofecha4, bverotrosdatoscampofecha5, bverotrosdatoscampofecha6, bverotrosdatoscampofecha7, bverotrosdatoscampofecha8, " +
             "bverotrosdatoscargo, bverotrosdatosdepartamento, bverotrosdatosedad, bverotrosdatosempresa, bverotrosdatosfechanacimiento, bverotrosdatosfechapermiso, " +
             "bverotrosdatosnie, bverotrosdatosnumempleados, bverotrosdatosorigen, bverotrosdatospasaporte, bverotrosdatosperso74, bverotrosdatosperso75, " +
-            "bverotrosdatosperso76, bverotrosdatosperso77, bverotrosdatosperso78, bverotrosdatosperso79, bverotrosdatospersofecha2, bverotrosdatospersofecha3, " +
+            "bverotrosdatosperso76, bverotrosdatosperso77, bverotrosdatosperso78, bverotrosdatosperso79, bverotrosdatospersofecha2, bverotrosdatospersofecha3, bverotrosdatospersofecha4, " +
             "bverotrosdatospersofecha5, bverotrosdatospersofecha6, bverotrosdatospersofecha7, bverotrosdatospersofecha8, bverotrosdatospersofecha9, bverotrosdatossector, " +
             "bverotrosdatostarjetaresidencia, bverotrosdatoszona, bVerPaisCliente, bvertipoficherocli, tipobd, tipofichero, " +
             "verfichaampliada, verotrosdatos2cli, verotrosdatos3cli ";
@@ -33,7 +33,7 @@ namespace Modelo.DAOs.ClientesDao
             "@bverotrosdatoscampofecha3, @bverotrosdatoscampofecha4, @bverotrosdatoscampofecha5, @bverotrosdatoscampofecha6, @bverotrosdatoscampofecha7, @bverotrosdatoscampofecha8, " +
             "@bverotrosdatoscargo, @bverotrosdatosdepartamento, @bverotrosdatosedad, @bverotrosdatosempresa, @bverotrosdatosfechanacimiento, @bverotrosdatosfechapermiso, " +
             "@bverotrosdatosnie, @bverotrosdatosnumempleados, @bverotrosdatosorigen, @bverotrosdatospasaporte, @bverotrosdatosperso74, @bverotrosdatosperso75, " +
-            "@bverotrosdatosperso76, @bverotrosdatosperso77, @bverotrosdatosperso78, @bverotrosdatosperso79, @bverotrosdatospersofecha2, @bverotrosdatospersofecha3, " +
+            "@bverotrosdatosperso76, @bverotrosdatosperso77, @bverotrosdatosperso78, @bverotrosdatosperso79, @bverotrosdatospersofecha2, @bverotrosdatospersofecha3, @bverotrosdatospersofecha4, " +
             "@bverotrosdatospersofecha5, @bverotrosdatospersofecha6, @bverotrosdatospersofecha7, @bverotrosdatospersofecha8, @bverotrosdatospersofecha9, @bverotrosdatossector, " +
             "@bverotrosdatostarjetaresidencia, @bverotrosdatoszona, @bVerPaisCliente, @bvertipoficherocli, @tipobd, @tipofichero, " +
             "@verfichaampliada, @verotrosdatos2cli, @verotrosdatos3cli ";
@@ -52,7 +52,7 @@ namespace Modelo.DAOs.ClientesDao
             "bverotrosdatosedad = @bverotrosdatosedad, bverotrosdatosempresa = @bverotrosdatosempresa, bverotrosdatosfechanacimiento = @bverotrosdatosfechanacimiento, bverotrosdatosfechapermiso = @bverotrosdatosfechapermiso, " +
             "bverotrosdatosnie = @bverotrosdatosnie, bverotrosdatosnumempleados = @bverotrosdatosnumempleados, bverotrosdatosorigen = @bverotrosdatosorigen, bverotrosdatospasaporte = @bverotrosdatospasaporte, " +
             "bverotrosdatosperso74 = @bverotrosdatosperso74, bverotrosdatosperso75 = @bverotrosdatosperso75, bverotrosdatosperso76 = @bverotrosdatosperso76, bverotrosdatosperso77 = @bverotrosdatosperso77, " +
-            "bverotrosdatosperso78 = @bverotrosdatosperso78, bverotrosdatosperso79 = @bverotrosdatosperso79, bverotrosdatospersofecha2 = @bverotrosdatospersofecha2, bverotrosdatospersofecha3 = @bverotrosdatospersofecha3, " +
+            "bverotrosdatosperso78 = @bverotrosdatosperso78, bverotrosdatosperso79 = @bverotrosdatosperso79, bverotrosdatospersofecha2 = @bverotrosdatospersofecha2, bverotrosdatospersofecha3 = @bverotrosdatospersofecha3, bverotrosdatospersofecha4 = @bverotrosdatospersofecha4, " +
             "bverotrosdatospersofecha5 = @bverotrosdatospersofecha5, bverotrosdatospersofecha6 = @bverotrosdatospersofecha6, bverotrosdatospersofecha7 = @bverotrosdatospersofecha7, bverotrosdatospersofecha8 = @bverotrosdatospersofecha8, " +
             "bverotrosdatospersofecha9 = @bverotrosdatospersofecha9, bverotrosdatossector = @bverotrosdatossector, bverotrosdatostarjetaresidencia = @bverotrosdatostarjetaresidencia, bverotrosdatoszona = @bverotrosdatoszona, " +
             "bVerPaisCliente = @bVerPaisCliente, bvertipoficherocli = @bvertipoficherocli, tipobd = @tipobd, tipofichero = @tipofichero, " +
@@ -122,6 +122,7 @@ namespace Modelo.DAOs.ClientesDao
             parametros.Add(new Parametro(DbType.Int16, "bverotrosdatosperso79", tipoficherocli.bverotrosdatosperso79));
             parametros.Add(new Parametro(DbType.Int16, "bverotrosdatospersofecha2", tipoficherocli.bverotrosdatospersofecha2));
             parametros.Add(new Parametro(DbType.Int16, "bverotrosdatospersofecha3", tipoficherocli.bverotrosdatospersofecha3));
+            parametros.Add(new Parametro(DbType.Int16, "bverotrosdatospersofecha4", tipoficherocli.bverotrosdatospersofecha4));
             parametros.Add(new Parametro(DbType.Int16, "bverotrosdatospersofecha5", tipoficherocli.bverotrosdatospersofecha5));
             parametros.Add(new Parametro(DbType.Int16, "bverotrosdatospersofecha6", tipoficherocli.bverotrosdatospersofecha6));
             parametros.Add(new Parametro(DbType.Int16, "bverotrosdatospersofecha7", tipoficherocli.bverotrosdatospersofecha7));
@@ -207,6 +208,7 @@ namespace Modelo.DAOs.ClientesDao
             if (fila.Table.Columns.Contains("bverotrosdatosperso79")) tipoficherocli.bverotrosdatosperso79 = FactoriaConexionSqlServer.getNullableShort(fila["bverotrosdatosperso79"]);
             if (fila.Table.Columns.Contains("bverotrosdatospersofecha2")) tipoficherocli.bverotrosdatospersofecha2 = FactoriaConexionSqlServer.getNullableShort(fila["bverotrosdatospersofecha2"]);
             if (fila.Table.Columns.Contains("bverotrosdatospersofecha3")) tipoficherocli.bverotrosdatospersofecha3 = FactoriaConexionSqlServer.getNullableShort(fila["bverotrosdatospersofecha3"]);
+            if (fila.Table.Columns.Contains("bverotrosdatospersofecha4")) tipoficherocli.bverotrosdatospersofecha4 = FactoriaConexionSqlServer.getNullableShort(fila["bverotrosdatospersofecha4"]);
             if (fila.Table.Columns.Contains("bverotrosdatospersofecha5")) tipoficherocli.bverotrosdatospersofecha5 = FactoriaConexionSqlServer.getNullableShort(fila["bverotrosdatospersofecha5"]);
             if (fila.Table.Columns.Contains("bverotrosdatospersofecha6")) tipoficherocli.bverotrosdatospersofecha6 = FactoriaConexionSqlServer.getNullableShort(fila["bverotrosdatospersofecha6"]);
             if (fila.Table.Columns.Contains("bverotrosdatospersofecha7")) tipoficherocli.bverotrosdatospersofecha7 = FactoriaConexionSqlServer.getNullableShort(fila["bverotrosdatospersofecha7"]);
