@@ -64,7 +64,7 @@ namespace Modelo.Entidades
 
         /// <summary>
         /// Fills the base fields first, then the fields specific to exclipro. The three *bonif text
-        /// fields are sent as parameters but are never read here, so they stay null after loading.
+        /// fields are sent as parameters and are read here as well.
         /// </summary>
         public static exclipro FromDataRow(DataRow fila)
         {
@@ -78,6 +78,9 @@ namespace Modelo.Entidades
             entity.numreferencia = FactoriaConexionSqlServer.getNullableString(fila["numreferencia"]);
             entity.otrosgastosprevistos = FactoriaConexionSqlServer.getNullableDecimal(fila["otrosgastosprevistos"]);
             entity.tiempoprevistoTR = FactoriaConexionSqlServer.getNullableInt(fila["tiempoprevistoTR"]);
+            entity.tipoimparticionbonif = FactoriaConexionSqlServer.getNullableString(fila["tipoimparticionbonif"]);
+            entity.tipoactividadbonif = FactoriaConexionSqlServer.getNullableString(fila["tipoactividadbonif"]);
+            entity.tipotutoriabonif = FactoriaConexionSqlServer.getNullableString(fila["tipotutoriabonif"]);
             if (fila.Table.Columns.Contains("precioalum")) entity.precioalum = FactoriaConexionSqlServer.getNullableDecimal(fila["precioalum"]);
 
             return entity;
