@@ -81,9 +81,14 @@ namespace Modelo
             SqlCommand cmd = new SqlCommand("DELETE FROM Expediente where Id_Expediente= @Id_Expediente;", conectar.conectar)
             { Connection = conectar.conectar };
             cmd.Parameters.AddWithValue("@Id_Expediente", Id_Expediente);
-            int ejecutar = cmd.ExecuteNonQuery();
-            conectar.CerrarConexion();
-            return ejecutar;
+            try
+            {
+                return cmd.ExecuteNonQuery();
+            }
+            finally
+            {
+                conectar.CerrarConexion();
+            }
         }
     }
 }
