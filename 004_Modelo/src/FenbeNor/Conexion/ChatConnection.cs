@@ -118,8 +118,13 @@ namespace Modelo.FenbeNor.Conexion
         {
             try
             {
-                Connection.Start();
-                ConnectionID = Connection.ConnectionId;
+                Connection.Start().ContinueWith(t =>
+                {
+                    if (t.IsFaulted)
+                        LogManager.RecordError($"Error al conectar con el servidor {ServerURI} :{t.Exception}");
+                    else
+                        ConnectionID = Connection.ConnectionId;
+                });
             }
             catch (Exception e)
             {
