@@ -59,7 +59,7 @@ namespace Modelo.FenbeNor.Entidades
         /// <summary>
         /// Both last-message fields must be loaded first, as ObtenerDatosConversacion does.
         /// </summary>
-        public bool EsUltimoMensajeLeido => UltimoMensaje.Id == UltimoMensajeLeido.Id;
+        public bool EsUltimoMensajeLeido => IdUltimoMensaje == IdUltimoMensajeLeido;
         public int? IdUltimoMensajeLeidoPropio => DatosConversacionUsuario?.IdUltimoMensajeLeido;
         public List<Mensaje> MensajesOrdenados => Mensajes.OrderBy(item => item.IdMensaje).ToList();
         public override string NombreBase => Nombre;
