@@ -61,10 +61,10 @@ namespace Modelo.FenbeNor.Entidades
             using (var src = new Bitmap(imgSource))
             {
                 Bitmap bitm;
-                if (imgSource.HorizontalResolution > 200 || imgSource.VerticalResolution > 200)
-                    src.SetResolution(w, h);
                 // create a new bitmap with round edges
                 bitm = new Bitmap(w, h);
+                if (imgSource.HorizontalResolution > 200 || imgSource.VerticalResolution > 200)
+                    src.SetResolution(bitm.HorizontalResolution, bitm.VerticalResolution);
                 using (var path = new GraphicsPath())
                 {
                     path.AddEllipse(0, 0, w, h);
