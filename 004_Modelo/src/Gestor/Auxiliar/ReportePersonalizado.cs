@@ -70,7 +70,7 @@ namespace Modelo.Gestor.Auxiliar
             if (agrupar)
             {
                 //Los importes se agrupan por TIENDA (columna 9); se suman en PRECIO (15) y BASE IMPONIBLE (16)
-                string cuenta = (string)valores[9];
+                string cuenta = (string)valores[9] ?? "";
                 // Only the first row per shop is stored. Later rows change nothing but PRECIO, and
                 // every other column keeps the first row's values.
                 if (valoresAgrupados.ContainsKey(cuenta))
