@@ -232,7 +232,8 @@ namespace Modelo.Gestor
                                 }
                                 else
                                 {
-                                    resultadoFinal += " 1=1 ";
+                                    string conector = linea.TrimStart().Split(' ')[0];
+                                    resultadoFinal += (Regex.IsMatch(conector, "^(and|where)$", RegexOptions.IgnoreCase) ? conector : "") + " 1=1 " + SEPARADOR;
                                 }
                             }
                             //Ne principio solo lo hacemos para WHERE, tengo dudas con HAVING
