@@ -459,7 +459,7 @@ namespace Modelo.Gestor
         {
             List<int> empresasActivas = new List<int>();
             consulta consultausar = BuscarConsulta(idConsulta);
-            if (string.IsNullOrEmpty(consultausar.empresas))
+            if (consultausar == null || string.IsNullOrEmpty(consultausar.empresas))
                 empresasActivas.Add(numEmpresa);
             else
             {
