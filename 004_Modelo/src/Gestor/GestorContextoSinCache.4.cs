@@ -184,9 +184,9 @@ namespace Modelo.Gestor
 
             if (filtro.incluirVacios != 0)
             {
-                // This starts again from filtro.consultaSql, so the comboMulti replacement made
-                // above is not carried into this result.
-                consulta = incluirValoresVacios(filtro.consultaSql, filtro, filtro.incluirVacios);
+                // This builds on the adapted query, so the comboMulti replacement made above is
+                // carried into this result.
+                consulta = incluirValoresVacios(consulta, filtro, filtro.incluirVacios);
             }
 
             // Negation wraps the whole expression, including any empty-value clause. With
