@@ -461,7 +461,7 @@ namespace Modelo.Gestor
         /// <param name="codusu"></param>
         public void RestablecerConfigColumnas(int codusu)
         {
-            servicio.borrarValor(instancia, USER_DEFAULT_COLUMNA_CONFIG, codusu.ToString());
+            servicio.borrarValor(instancia, USER_DEFAULT_COLUMNA_CONFIG, string.Format("{0}|{1}", IdTipoGestor, codusu));
         }
 
         /// <summary>
