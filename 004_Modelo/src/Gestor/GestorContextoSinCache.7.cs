@@ -287,9 +287,9 @@ namespace Modelo.Gestor
 
         public List<Modelo.Entidades.gestorvalores> obtenerConfiguraciones(int codusu)
         {
-            // This looks the settings up by codusu alone, unlike the "<IdTipoGestor>|<codusu>" key
-            // used by the single-value read and by the save.
-            return servicio.obtenerValores(instancia, CONFIGURACION_GENERAL, codusu.ToString());
+            // This looks the settings up by the same "<IdTipoGestor>|<codusu>" key used by the
+            // single-value read and by the save.
+            return servicio.obtenerValores(instancia, CONFIGURACION_GENERAL, IdTipoGestor.ToString() + "|" + codusu.ToString());
         }
 
         public void salvarConfiguracion(int codusu, string llave, string valor)
