@@ -94,9 +94,10 @@ namespace Modelo.Gestor
                 }
                 try
                 {
-                    // Files are applied in descending order of full path, so a higher-sorting name
-                    // runs first. If sorting throws, the error is logged and the unsorted map is
-                    // used as it stands.
+                    // Files are sorted in descending order of full path. The loop below applies them
+                    // from the oldest write time to the newest, and keeps this order among equal
+                    // times. If sorting throws, the error is logged and the unsorted map is used
+                    // as it stands.
                     fechasfich = fechasfich.OrderByDescending(v => v.Key).ToDictionary(t => t.Key, t => t.Value);
                 }
                 catch (Exception e)
@@ -104,7 +105,7 @@ namespace Modelo.Gestor
                     LogManager.RecordError("Error al ordenar scripts: " + e.Message + " Trace: " + e.StackTrace);
                 }
                 //Ahora recorro la lista de fechas sacadas del directorio (las que no estén en tabla control)
-                foreach (var path in fechasfich.Keys)
+                foreach (var path in fechasfich.OrderBy(v => v.Value).Select(v => v.Key).ToList())
                 {
                     //Recojo los datos del fichero y actualizo control de ejecucion
                     bool consultaActualizada = actualizarControl(instancia, numEmpresa, idGestor, path, fechasfich[path], origen);
@@ -456,7 +457,7 @@ namespace Modelo.Gestor
 
             // Finds the alias given to dbo.clientes in the base query, with or without "as", so
             // the join can use it. When no alias is found, "C" is assumed.
-            Regex exp = new Regex(@"(?<=dbo[.]clientes)( as)? (?<tabla>\w*[0-9]*) (?=on|join|inner join|left join)"); //En estos otros casos: [advaboa100].Dbo.clientes as D1 on; [advaboa100].Dbo.clientes join; [advaboa100].Dbo.clientes on
+            Regex exp = new Regex(@"(?<=dbo[.]clientes)( as)? (?<tabla>\w*[0-9]*) (?=on|join|inner join|left join)", RegexOptions.IgnoreCase); //En estos otros casos: [advaboa100].Dbo.clientes as D1 on; [advaboa100].Dbo.clientes join; [advaboa100].Dbo.clientes on
             // New lines are flattened to spaces first so that a table and its alias split across
             // lines still match.
             Match m = exp.Match(consultaBase.Replace(Environment.NewLine, " "));
@@ -617,7 +618,10 @@ namespace Modelo.Gestor
             if (listaCamposPerfil == null || listaCamposPerfil.Count == 0)
                 return "";
 
-            string consultabase = string.Format(ConstruirConsultaBasePerfil(listaCamposPerfil), numeroEmpresa);
+            string consultabaseSinEmpresa = ConstruirConsultaBasePerfil(listaCamposPerfil);
+            if (Cadenas.strVacio(consultabaseSinEmpresa))
+                return "";
+            string consultabase = string.Format(consultabaseSinEmpresa, numeroEmpresa);
 
             string pivotBase = "left join (select {0} from " + Environment.NewLine + "({1}) as tabla " + Environment.NewLine +
                 "pivot (min([valor]) for [campo] in ({2})) as pivote{3}";
