@@ -808,9 +808,9 @@ namespace Modelo.Gestor
 
         private void pivotGridControl1_CustomCellValue(object sender, PivotCellValueEventArgs e)
         {
-            // A direct cast: a data field tagged with anything other than gestorresumen (such as a
-            // gestorcolumna shown as an indicator) throws InvalidCastException here.
-            gestorresumen objResumen = (gestorresumen)e.DataField?.Tag;
+            // A data field tagged with anything other than gestorresumen (such as a gestorcolumna
+            // shown as an indicator) yields null here and keeps its value.
+            gestorresumen objResumen = e.DataField?.Tag as gestorresumen;
 
             if (objResumen != null && objResumen.Tipo == TipoResumen.Tiempo)
                 e.Value = Metadatos.formatearValor(e.Value, TipoResumen.Tiempo);
