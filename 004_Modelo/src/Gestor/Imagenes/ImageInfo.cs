@@ -308,9 +308,11 @@ namespace Modelo.Gestor.Imagenes
                 // returns null, which GetWxHSizeDescription turns into "".
                 if (System.IO.Path.GetExtension(filename).ToLower() != ".ico")
                 {
-                    Image myImage = Image.FromFile(filename);
-                    resultado[0] = myImage.Width;
-                    resultado[1] = myImage.Height;
+                    using (Image myImage = Image.FromFile(filename))
+                    {
+                        resultado[0] = myImage.Width;
+                        resultado[1] = myImage.Height;
+                    }
                 }
                 else
                 {
@@ -351,8 +353,8 @@ namespace Modelo.Gestor.Imagenes
                 // unreadable.
                 if (System.IO.Path.GetExtension(filename).ToLower() != ".ico")
                 {
-                    myImage = Image.FromFile(filename);
-                    return Math.Round(myImage.HorizontalResolution, 2);
+                    using (myImage = Image.FromFile(filename))
+                        return Math.Round(myImage.HorizontalResolution, 2);
                 }
                 else
                 {
@@ -377,8 +379,8 @@ namespace Modelo.Gestor.Imagenes
                 // Same path split and 0-on-failure rule as GetHorizontalResolution.
                 if (System.IO.Path.GetExtension(filename).ToLower() != ".ico")
                 {
-                    myImage = Image.FromFile(filename);
-                    return Math.Round(myImage.VerticalResolution, 2);
+                    using (myImage = Image.FromFile(filename))
+                        return Math.Round(myImage.VerticalResolution, 2);
                 }
                 else
                 {
