@@ -188,9 +188,10 @@ namespace Modelo.Gestor.Informes.TimeReport
         private DataTable obtenerDatosActuaciones(DateTime fechaInicial, DataTable tabla)
         {
             // Always uses the whole calendar month of fechaInicial, not its day. For example, 15
-            // Mar 2021 gives the bounds '01/03/2021' and '31/03/2021'.
+            // Mar 2021 gives the bounds '01/03/2021' (inclusive) and '01/04/2021' (exclusive).
             var mesFiltro = "/" + (fechaInicial.Month >= 10 ? fechaInicial.Month.ToString() : "0" + fechaInicial.Month.ToString()) + "/" + fechaInicial.Year.ToString();
-            var filtro = " dfechaact >= " + "'01" + mesFiltro + "'" + " and " + "dfechaact <= " + "'" + DateTime.DaysInMonth(fechaInicial.Year, fechaInicial.Month).ToString() + mesFiltro + "'";
+            var mesSiguiente = new DateTime(fechaInicial.Year, fechaInicial.Month, 1).AddMonths(1);
+            var filtro = " dfechaact >= " + "'01" + mesFiltro + "'" + " and " + "dfechaact < " + "'01/" + mesSiguiente.Month.ToString("00") + "/" + mesSiguiente.Year.ToString() + "'";
 
             // This replaces any RowFilter already on the caller's table view; ToTable copies the
             // filtered rows out.
@@ -237,7 +238,7 @@ namespace Modelo.Gestor.Informes.TimeReport
             // 1-based day index. For example, fechaInicial 1 Mar and fecha 3 Mar 10:00 gives Days
             // = 2, so row 3. Activity past day 31 is ignored and does not count toward the totals.
             var numFila = (fecha - fechaInicial).Days + 1;
-            if (numFila <= InformeTR.PERIODO)
+            if (numFila >= 1 && numFila <= InformeTR.PERIODO)
             {
                 if (!tiemposClientes.ContainsKey(icodcli))
                     tiemposClientes.Add(icodcli, new int[InformeTR.PERIODO + 1]);
