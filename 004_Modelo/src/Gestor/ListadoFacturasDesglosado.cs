@@ -37,9 +37,12 @@ namespace Modelo.Gestor
             // la relación
             DataRelation relation;
             if (esRecibida)
-                relation = conjunto.Relations.Add(
+            {
+                if (!conjunto.Relations.Contains(nombreRelacion))
+                    relation = conjunto.Relations.Add(nombreRelacion,
                         new DataColumn[] { tabla.Columns["id"] },
                         new DataColumn[] { tabladetalle.Columns["id"] });
+            }
             else
             {
                 // The relation is created only once per DataSet, so a DataSet that already holds
