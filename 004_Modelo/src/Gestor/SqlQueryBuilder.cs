@@ -189,7 +189,7 @@ namespace Modelo.Gestor {
                 else if (filter.EmptyValues == 1)
                     return string.Format(" ( {0} is null or CONVERT( VARCHAR, {0}) = '' ) ", filter.SqlField);
                 else if (filter.EmptyValues == -1)
-                    return string.Format(" ( {0} is not null and {0} <> CONVERT( VARCHAR, '') ) ", filter.SqlField);
+                    return string.Format(" ( {0} is not null and CONVERT( VARCHAR, {0}) <> '' ) ", filter.SqlField);
             } else {
                 if (filter.EmptyValues == 1)
                     return string.Format(" ( ({0}) OR ( {1} is null or CONVERT( VARCHAR, {1}) = ''  ) ) ",
@@ -224,10 +224,10 @@ namespace Modelo.Gestor {
         private string combineGroupBy(string sql) {
             string groupby = "";
             foreach (SqlColumn column in this.groupby) {
-                // Group expressions containing "null" (such as constant null columns) are left out
-                // of GROUP BY, since a constant needs no grouping.
+                // Group expressions containing a null literal (such as constant null columns) are
+                // left out of GROUP BY, since a constant needs no grouping.
                 if (!string.IsNullOrEmpty(column.SqlField) &&
-                   !column.SqlField.ToLower().Trim().Contains("null"))
+                   !column.SqlField.ToLower().Trim().Replace("isnull", "").Replace("nullif", "").Contains("null"))
                     groupby = GestorContextoSinCache.concatenarString(groupby, column.SqlField, ", ");
             }
 
