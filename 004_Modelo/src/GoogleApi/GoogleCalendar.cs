@@ -133,9 +133,8 @@ namespace Modelo.GoogleApi
                 Reminder reminder = new Reminder();
                 reminder.Method = Reminder.ReminderMethod.alert;
 
-                // Only the minutes part is used when it is nonzero, otherwise hours, then days;
-                // e.g. 1 h 30 min gives 30 minutes.
-                if (recordatorio.Value.Minutes > 0) reminder.Minutes = recordatorio.Value.Minutes;
+                // The whole span is used as total minutes; e.g. 1 h 30 min gives 90 minutes.
+                if ((int)recordatorio.Value.TotalMinutes > 0) reminder.Minutes = (int)recordatorio.Value.TotalMinutes;
                 else if (recordatorio.Value.Hours > 0) reminder.Hours = recordatorio.Value.Hours;
                 else if (recordatorio.Value.Days > 0) reminder.Days = recordatorio.Value.Days;                
                 entry.Reminder = reminder;
@@ -177,9 +176,8 @@ namespace Modelo.GoogleApi
                 Reminder reminder = new Reminder();
                 reminder.Method = Reminder.ReminderMethod.alert;
 
-                // Unlike crearEvento, this expects a negative span and stores its absolute value;
-                // a positive span leaves the reminder with no time set.
-                if (recordatorio.Value.Minutes<0) reminder.Minutes = - 1*recordatorio.Value.Minutes;
+                // The absolute value of the whole span is stored as total minutes, so either sign works.
+                if ((int)Math.Abs(recordatorio.Value.TotalMinutes) > 0) reminder.Minutes = (int)Math.Abs(recordatorio.Value.TotalMinutes);
                 else if (recordatorio.Value.Hours < 0) reminder.Hours = -1 * recordatorio.Value.Hours;
                 else if (recordatorio.Value.Days < 0) reminder.Days = -1*recordatorio.Value.Days;                
                 evento.Reminder = reminder;
