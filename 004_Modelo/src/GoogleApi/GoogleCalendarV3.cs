@@ -223,21 +223,18 @@ namespace Modelo.GoogleApi
                 entry.End.Date = null;
             }
 			
-            // At most 5 override reminders; once that many exist, the new one is dropped.
-            if (recordatorio.HasValue 
-                && ((entry.Reminders==null || entry.Reminders.Overrides==null)
-                    || entry.Reminders.Overrides.Count < 5))//Máximo 5 recordatorios por evento
+            // A single override reminder replaces any earlier ones, well within Google's limit of 5.
+            if (recordatorio.HasValue)//Máximo 5 recordatorios por evento
             {
                 EventReminder reminder = new EventReminder();
                 reminder.Method = "popup";
                 // The span is negated, so callers pass negative spans; e.g. -00:30 gives 30
-                // minutes. Each call adds one more reminder rather than replacing.
+                // minutes. Each call replaces the reminders rather than adding one more.
                 reminder.Minutes = -1 * Convert.ToInt64(recordatorio.Value.TotalMinutes);
 
                 if (entry.Reminders == null)
                     entry.Reminders = new Event.RemindersData();
-                if (entry.Reminders.Overrides == null)
-                    entry.Reminders.Overrides = new List<EventReminder>();
+                entry.Reminders.Overrides = new List<EventReminder>();
                 entry.Reminders.Overrides.Add(reminder);
                 // Turning off defaults makes Google use the overrides.
                 entry.Reminders.UseDefault = false;
@@ -263,8 +260,8 @@ namespace Modelo.GoogleApi
             {
                 try
                 {
-                    // Changes are made again on every attempt, so each retry adds another reminder
-                    // to the same object until the limit of 5.
+                    // Changes are made again on every attempt; the reminder is replaced each time,
+                    // so retries leave a single one on the object.
                     if (evento.Status == CANCELLED_VALUE) evento.Status = CONFIRMED_VALUE;
                     intentos++;
                     auxActualizarInfoEvento(evento, descripcion, notas, ubicacion, fechaInicio, fechaFin, recordatorio);
