@@ -323,7 +323,7 @@ namespace Modelo.GoogleApi
 
                 // Backslashes and single quotes are escaped so the title can sit inside the quoted
                 // query string. For example, O'Brien becomes 'O\'Brien'.
-                findRequest.Q = "title = '" + (nombreCarpeta ?? "").Replace("\\", "\\\\").Replace("'", "\\'") + "'";
+                findRequest.Q = "title = '" + (nombreCarpeta ?? "").Replace("\\", "\\\\").Replace("'", "\\'") + "' and trashed = false";
 
                 var result = findRequest.Fetch();
 
@@ -402,9 +402,9 @@ namespace Modelo.GoogleApi
 
         public File CrearCarpetaRaiz()
         {
-            // With a null Ruta, obtenerCarpeta places the new item inside DOCS-WELLETO/temp. With
-            // null permissions, no sharing is applied.
-            return insertFile(tituloDefecto, FolderMimeType, null, null);
+            // With an empty Ruta, obtenerCarpeta returns DOCS-WELLETO itself, creating it under the
+            // drive root when missing. No sharing is applied here.
+            return getFile(obtenerCarpeta(new List<string>(), null));
         }
 
         public void actualizarPermisosCarpetaRaiz(List<permisosGoogleDrive> permisos)
