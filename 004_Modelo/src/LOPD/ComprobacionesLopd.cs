@@ -453,7 +453,7 @@ namespace Modelo.LOPD {
 
 		private List<Resultado> ComprobarRevisionesPeriodicas() {
 			Resultado.EResultado estado = Resultado.EResultado.Aviso;
-			string actuacion = "Control periódico verificación del cumplimiento";
+			string actuacion = ObtenerValorConfig(instancia, numEmpresa, EConfiguracion.RevisionesPeriodicas);
 			string detalle = string.Format("No existe una actuación realizada de '{0}' en el expediente de Protección de Datos en los últimos 12 meses. Recuerda que la normativa vigente recomienda realizar revisiones periódicas.", actuacion);
 			Resultado.EAccion accion = Resultado.EAccion.IrAExpedienteLOPD;
 
@@ -509,7 +509,7 @@ namespace Modelo.LOPD {
 				if(valorstring != configuracion.ToDescription())
 					Factorias.Servicios.ServicioConfigValores.crearConfigValores(instancia, numEmpresa, new ConfigValores() { nombre = configuracion.ToString(), valorstring = valorstring, valor = valorint });
 			}
-			else if(valorstring != configValores.valorstring) {
+			else if(valorstring != configValores.valorstring || valorint != configValores.valor) {
 				configValores.valorstring = valorstring;
 				configValores.valor = valorint;
 				Factorias.Servicios.ServicioConfigValores.actualizarConfigValores(instancia, numEmpresa, configValores);
