@@ -44,8 +44,9 @@ namespace Modelo
             cmd.Parameters.AddWithValue("@Telefono", Telefono ?? "");
             cmd.Parameters.AddWithValue("@Correo", Correo ?? "");
             // Returns 1 when the insert succeeds. Database errors are raised as SqlException.
-            int ejecutar = cmd.ExecuteNonQuery();
-            conectar.CerrarConexion();
+            int ejecutar;
+            try { ejecutar = cmd.ExecuteNonQuery(); }
+            finally { conectar.CerrarConexion(); }
             return ejecutar;
         }
 
@@ -60,8 +61,9 @@ namespace Modelo
             cmd.Parameters.AddWithValue("@Nombre", Nombre ?? "");
             cmd.Parameters.AddWithValue("@Telefono", Telefono ?? "");
             cmd.Parameters.AddWithValue("@Correo", Correo ?? "");
-            int ejecutar = cmd.ExecuteNonQuery();
-            conectar.CerrarConexion();
+            int ejecutar;
+            try { ejecutar = cmd.ExecuteNonQuery(); }
+            finally { conectar.CerrarConexion(); }
             return ejecutar;
         }
 
@@ -73,8 +75,9 @@ namespace Modelo
             SqlCommand cmd = new SqlCommand("DELETE FROM Laboratorista where ID_Laboratorista= @ID_Laboratorista;", conectar.conectar)
             { Connection = conectar.conectar };
             cmd.Parameters.AddWithValue("@ID_Laboratorista", ID_Laboratorista);
-            int ejecutar = cmd.ExecuteNonQuery();
-            conectar.CerrarConexion();
+            int ejecutar;
+            try { ejecutar = cmd.ExecuteNonQuery(); }
+            finally { conectar.CerrarConexion(); }
             return ejecutar;
         }
     }
