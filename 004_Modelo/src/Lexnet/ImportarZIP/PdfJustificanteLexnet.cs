@@ -255,10 +255,10 @@ namespace Modelo.Lexnet.ImportarZIP
 		private void leerIdLexnet()
 		{
 			string texto = buscarSiguiente(IDLEXNET_TOKEN);
-			// TryParse sets id to 0 on failure, so this -1 check only catches a missing token; an
-			// unparsable id yields 0, not an exception.
+			// A missing token or an unparsable id leaves id at -1, so the check below throws.
 			long id = -1;
-			long.TryParse(texto, out id);
+			if (!long.TryParse(texto, out id))
+				id = -1;
 
 			if (id == -1)
 				throw new Exception("No se ha encontrado el idLexnet del mensaje");
