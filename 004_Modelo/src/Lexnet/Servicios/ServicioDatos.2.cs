@@ -441,15 +441,16 @@ namespace Modelo.Lexnet.Servicios
 
         public int crearCarpeta(PropiedadesLexnet propiedades, LexnetCarpeta carpeta)
         {
-            string sql = @"INSERT INTO LexnetCarpetas (idPadre, nombre, iCodUsu, posicion, tipo) VALUES (@idPadre, @nombre, @iCodUsu, @posicion, @tipo)";
-            FactoriaConexionSqlServer.ejecutarConsultaEscritura(Modelo.Configuracion.ObtenerConfiguracion.getConexionEmpresa(propiedades.instancia, propiedades.numEmpresa), sql, crearParametrosCarpeta(carpeta));
-            // The new folder's id is taken as the highest id in the whole table, read in a
-            // separate query after the insert.
-            string sql1 = "Select max(id) from LexnetCarpetas ";
-            DataTable tabla = FactoriaConexionSqlServer.ejecutarConsultaLectura(Modelo.Configuracion.ObtenerConfiguracion.getConexionEmpresa(propiedades.instancia, propiedades.numEmpresa), sql1);
-            // This is a direct cast, so it assumes the table is non-empty after the insert and
-            // that max(id) comes back as an int.
-            return (int)tabla.Rows[0][0];
+            string sql = @"INSERT INTO LexnetCarpetas (idPadre, nombre, iCodUsu, posicion, tipo) VALUES (@idPadre, @nombre, @iCodUsu, @posicion, @tipo) SET @idRetorno = SCOPE_IDENTITY()";
+            // The new folder's id is read back from this output parameter, filled in the same
+            // statement as the insert.
+            System.Data.SqlClient.SqlParameter param = new System.Data.SqlClient.SqlParameter();
+            param.DbType = DbType.Int32;
+            param.ParameterName = "@idRetorno";
+            param.Value = 0;
+            param.Direction = ParameterDirection.Output;
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(Modelo.Configuracion.ObtenerConfiguracion.getConexionEmpresa(propiedades.instancia, propiedades.numEmpresa), sql, crearParametrosCarpeta(carpeta), param);
+            return Convert.ToInt32(param.Value);
         }
 
         public void actualizarCarpeta(PropiedadesLexnet propiedades, LexnetCarpeta carpeta)
