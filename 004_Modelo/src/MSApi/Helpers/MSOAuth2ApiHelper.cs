@@ -83,10 +83,14 @@ namespace Modelo.MSApi.Helpers
 
         /// <summary>
         /// Throws instead of returning, so the throw in the caller is never reached. A WebException
-        /// with no response, such as a timeout, gives a NullReferenceException here.
+        /// with no response, such as a timeout, gives error_desconocido.
         /// </summary>
         private static Exception obtenerExcepcion(WebException webException)
         {
+            if (webException.Response == null)
+            {
+                throw new MSOAuth2ApiErrorException { error = MSOAuth2ApiError.error_desconocido };
+            }
             string respuesta = (new StreamReader(webException.Response.GetResponseStream()).ReadToEnd());
             MSOAuth2ApiErrorException excepcion = new MSOAuth2ApiErrorException();
             excepcion.error = parsearError(respuesta);
