@@ -246,7 +246,7 @@ namespace Modelo.MicrosoftGraph.Outlook
         }
 
 		/// <summary>
-		/// Searches the first delta page, with a page size of 2, for the id. Returns null if the id
+		/// Searches the delta pages, with a page size of 2, for the id. Returns null if the id
 		/// is not found or the call fails.
 		/// </summary>
 		public async Task<Microsoft.Graph.Event> RecogerEventoModificado(MNGraphContext context, string idCalendario, string idEvento)
@@ -254,8 +254,10 @@ namespace Modelo.MicrosoftGraph.Outlook
 			try
 			{
 				var listEvento = await context.GraphClient.Me.Calendars[idCalendario].Events.Delta().Request().Header("Prefer", "odata.maxpagesize=2").GetAsync();
-				List<Microsoft.Graph.Event> _ListEvents1 = listEvento.ToList();
 				Microsoft.Graph.Event evento = null;
+				while (true)
+				{
+				List<Microsoft.Graph.Event> _ListEvents1 = listEvento.ToList();
 				foreach (Microsoft.Graph.Event e in _ListEvents1)
 				{
 					if (e.Id == idEvento)
@@ -263,6 +265,10 @@ namespace Modelo.MicrosoftGraph.Outlook
 						evento = e;
 						break;
 					}
+				}
+				if (evento != null || listEvento.NextPageRequest == null)
+					break;
+				listEvento = await listEvento.NextPageRequest.GetAsync();
 				}
 
 				return evento;
@@ -313,6 +319,7 @@ namespace Modelo.MicrosoftGraph.Outlook
 			try
 			{
 				ICalendarEventsCollectionPage eventos = null;
+				_vecesHizoRequest = 0;
 								
 				var retorno = new Dictionary<string, Microsoft.Graph.Event>();
 				while (true)
@@ -346,7 +353,7 @@ namespace Modelo.MicrosoftGraph.Outlook
 					}
 					else
 					{
-						// The counter goes back to 0 only after the last page, so the next listing
+						// The counter goes back to 0 after the last page, so the next listing
 						// starts from the first page.
 						_vecesHizoRequest = 0;
 						return retorno;
@@ -407,6 +414,7 @@ namespace Modelo.MicrosoftGraph.Outlook
 				try
 				{
 					var retorno = new Dictionary<string, Microsoft.Graph.Event>();
+					_vecesHizoRequest = 0;
 					while (true)
 					{
 						var eventos = await context.GraphClient.Me.Calendars[idCalendario].Events.Request()
