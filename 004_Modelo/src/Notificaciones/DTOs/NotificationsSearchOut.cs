@@ -1,6 +1,7 @@
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Runtime.Serialization;
 
 namespace Modelo.Notificaciones.DTOs
@@ -36,7 +37,7 @@ namespace Modelo.Notificaciones.DTOs
             }
             set
             {
-                Date = DateTime.Parse(value);
+                Date = DateTime.ParseExact(value, "dd\\/MM\\/yyyy HH:mm:ss", CultureInfo.InvariantCulture);
             }
         }
 
