@@ -926,14 +926,14 @@ namespace Modelo.Odontogramas.Auxiliar
         public static bool ValidarPieza(int pieza, bool esAdulto)
         {
             return 
-                (  esAdulto && pieza >= 11 && pieza <= 18) ||
+                (  esAdulto && ((pieza >= 11 && pieza <= 18) ||
                     (pieza >= 21 && pieza <= 28) ||
                     (pieza >= 31 && pieza <= 38) ||
-                    (pieza >= 41 && pieza <= 48) ||
-                    (!esAdulto && pieza >= 51 && pieza <= 58) ||
+                    (pieza >= 41 && pieza <= 48))) ||
+                    (!esAdulto && ((pieza >= 51 && pieza <= 58) ||
                     (pieza >= 61 && pieza <= 68) ||
                     (pieza >= 71 && pieza <= 78) ||
-                    (pieza >= 81 && pieza <= 88);
+                    (pieza >= 81 && pieza <= 88)));
         }
     }
 }
