@@ -1064,12 +1064,12 @@ namespace Modelo.Odontogramas.Auxiliar
                 else
                     strtipo = "";
 
-                if (saldotratamiento != null)
+                if (saldotratamiento != null && saldotratamiento != DBNull.Value)
                     sship = Convert.ToInt32(saldotratamiento);
 
                 // Only activity rows of type "Tratamiento" whose saldotratamiento is 1 count;
-                // every other row is ignored. A DBNull value is not null here, so Convert.ToInt32
-                // turns it into 0.
+                // every other row is ignored. A DBNull value is not converted, so sship stays
+                // 0.
                 if ((strtipo == TIPO_TRATAMIENTO_SEGCLI) && (sship == 1))
                 {
                     object precio = row["precio"];
