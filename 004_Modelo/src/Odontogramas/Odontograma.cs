@@ -235,8 +235,11 @@ namespace Modelo.Odontogramas
                 // keeps its previous value.
                 if (Ancho <= 0 || Alto <= 0) return;
 
+                Image imagenAnterior = ImagenActual;
                 ImagenActual = new Bitmap(Ancho, Alto, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
-                Graphics lienzo = Graphics.FromImage(ImagenActual);
+                if (imagenAnterior != null) imagenAnterior.Dispose();
+                using (Graphics lienzo = Graphics.FromImage(ImagenActual))
+                {
                 lienzo.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
 
                 if (EsPresupuesto && (int)MARCA_PRESUPUESTOS == (int)EMarcaPresupuestos.MarcaAgua) dibujarMarcaAguaPresupuesto(lienzo, Ancho, Alto);
@@ -261,6 +264,7 @@ namespace Modelo.Odontogramas
 
                 dibujarPiezas(lienzo);
                 lienzo.Dispose();
+                }
 
             }
 
@@ -306,6 +310,8 @@ namespace Modelo.Odontogramas
 
             int ancho = AnchoLienzo;
             int alto = AltoLienzo;
+            espacioVacioIzq = 0;
+            espacioVacioArriba = 0;
 
             if (Ancho < AnchoLienzo)
             {
@@ -1406,8 +1412,9 @@ namespace Modelo.Odontogramas
         {
             if (seccion.Pieza != null)
             {
-                auxParametrosPieza(seccion.Pieza, parametrosMetodo);
-                AuxReflection.InvokeMethod(seccion.Pieza, nombreMetodo, parametrosMetodo);
+                object[] parametrosSeccion = parametrosMetodo == null ? null : (object[])parametrosMetodo.Clone();
+                auxParametrosPieza(seccion.Pieza, parametrosSeccion);
+                AuxReflection.InvokeMethod(seccion.Pieza, nombreMetodo, parametrosSeccion);
             }
             if (info != null)
             {
@@ -1421,8 +1428,9 @@ namespace Modelo.Odontogramas
                         PiezaGrafica pieza = buscarPieza(n);
                         if (pieza != null)
                         {
-                            auxParametrosPieza(pieza, parametrosMetodo);
-                            AuxReflection.InvokeMethod(pieza, nombreMetodo, parametrosMetodo);
+                            object[] parametrosPieza = parametrosMetodo == null ? null : (object[])parametrosMetodo.Clone();
+                            auxParametrosPieza(pieza, parametrosPieza);
+                            AuxReflection.InvokeMethod(pieza, nombreMetodo, parametrosPieza);
                         }
                     }
                 }
