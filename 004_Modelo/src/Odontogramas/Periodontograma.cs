@@ -259,7 +259,8 @@ namespace Modelo.Odontogramas
         private void colocarImagen(Graphics lienzo)
         {
             borrarLienzo(lienzo, AnchoLienzo, AltoLienzo);
-            lienzo.DrawImage(ImagenActual, 0, 0, AnchoLienzo, AltoLienzo);
+            if (ImagenActual != null)
+                lienzo.DrawImage(ImagenActual, 0, 0, AnchoLienzo, AltoLienzo);
         }
 
         /// <summary>
