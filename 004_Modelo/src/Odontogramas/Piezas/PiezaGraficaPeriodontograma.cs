@@ -1238,6 +1238,7 @@ namespace Modelo.Odontogramas.Piezas
             // On a cache miss the preview is rebuilt from ImagenEditable by rotating it into
             // Imagen.
             rotar();
+            if (!enMovimiento) pintarRecuadro();
         }
 
         /// <summary>
