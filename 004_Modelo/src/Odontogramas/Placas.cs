@@ -88,7 +88,9 @@ namespace Modelo.Odontogramas
                 // before.
                 if (Ancho <= 0 || Alto <= 0) return;
 
+                Image anterior = ImagenActual;
                 ImagenActual = new Bitmap(Ancho, Alto, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
+                if (anterior != null) anterior.Dispose();
                 using (Graphics lienzo = Graphics.FromImage(ImagenActual))
                 {
                     borrarLienzo(lienzo, Ancho, Alto);
@@ -539,13 +541,13 @@ namespace Modelo.Odontogramas
             lienzo.DrawRectangle(redPen, inicioX1, y1 + 20, ancho, 25);
             lienzo.DrawRectangle(bluePen, Ancho - ancho - 30, y1 + 20, ancho, 25);
 
-            lienzo.DrawString(resPlacas + " %", fuente, redbrush, inicioX1 + ancho + 10, y1 + 20);
-            lienzo.DrawString(resGengivitis + " %", fuente, bluebrush, Ancho - ancho - 80, y1 + 20);
+            lienzo.DrawString(resGengivitis + " %", fuente, redbrush, inicioX1 + ancho + 10, y1 + 20);
+            lienzo.DrawString(resPlacas + " %", fuente, bluebrush, Ancho - ancho - 80, y1 + 20);
 
             // The filled width is proportional to the percentage. 15 % of the 200-pixel bar is 30
             // pixels.
-            lienzo.FillRectangle(redbrush, inicioX1, y1 + 20, (resPlacas * ancho) / 100, 25);
-            lienzo.FillRectangle(bluebrush, Ancho - ancho - 30, y1 + 20, (resGengivitis * ancho) / 100, 25);
+            lienzo.FillRectangle(redbrush, inicioX1, y1 + 20, (resGengivitis * ancho) / 100, 25);
+            lienzo.FillRectangle(bluebrush, Ancho - ancho - 30, y1 + 20, (resPlacas * ancho) / 100, 25);
         }
 
         private bool ejecutarAccion(Graphics lienzo, AccionPlaca accion, SeccionPlaca seccion, Color color, bool definitiva)
