@@ -54,9 +54,9 @@ namespace Modelo.PDF {
                     throw new PdfExportFileException(string.Format("el fichero '{0}' no es un tipo de fichero exportable. ", sourceFilePath));
 
                 string outputPath = Ficheros.CalcularNombreFicheroLibre(pdfFilePath);
-                // The boolean result is ignored, so a failed Word or Excel conversion still
-                // returns outputPath as if it had been written.
-                UnsafeExportToPdf(sourceFilePath, ref outputPath);
+                // A failed Word or Excel conversion is reported as an export error.
+                if (!UnsafeExportToPdf(sourceFilePath, ref outputPath))
+                    throw new PdfExportFileException(string.Format("No se ha podido exportar el fichero '{0}'. ", sourceFilePath));
 
                 return outputPath;
             } catch(Exception ex) {
@@ -361,12 +361,13 @@ namespace Modelo.PDF {
                 Word.Range oRng = wDoc.Range(ref Null, ref Null);
                 // Each file is appended at the current end of the document.
                 oRng.Collapse(ref wdCollapseEnd);
-                oRng.InsertFile(file, ref Null, ref Null, ref Null, ref Null);
-                oRng.Collapse(ref wdCollapseEnd);
-                // The break follows the inserted file and is skipped after the first, so the first
-                // two files run together and the last file is followed by a page break.
-                if (i > 0)
+                // A page break precedes every file except the first.
+                if (i > 0) {
                     oRng.InsertBreak(ref wdPageBreak);
+                    oRng = wDoc.Range(ref Null, ref Null);
+                    oRng.Collapse(ref wdCollapseEnd);
+                }
+                oRng.InsertFile(file, ref Null, ref Null, ref Null, ref Null);
                 i++;
             }
         }
