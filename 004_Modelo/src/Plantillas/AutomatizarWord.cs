@@ -154,9 +154,9 @@ namespace Modelo.Plantillas
             try
             {
                 // The field is created with the label as its text, and then the code of the field
-                // at index 1 is overwritten with smacro.
-                _wordDoc.MailMerge.Fields.Add(_wordApp.Selection.Range, setiqueta);
-                _wordDoc.MailMerge.Fields[1].Code.Text = smacro;
+                // just added is overwritten with smacro.
+                Microsoft.Office.Interop.Word.MailMergeField campo = _wordDoc.MailMerge.Fields.Add(_wordApp.Selection.Range, setiqueta);
+                campo.Code.Text = smacro;
 
                 return true;
             }
@@ -314,8 +314,8 @@ namespace Modelo.Plantillas
                         Int32 iindexTabla = findindextabla();
 
                         _wordDoc.Tables[iindexTabla].Cell(2, icont + 1).Select();
-                        _wordDoc.MailMerge.Fields.Add(_wordApp.Selection.Range, setiqueta);
-                        _wordDoc.MailMerge.Fields[1].Code.Text = smacro;
+                        Microsoft.Office.Interop.Word.MailMergeField campo = _wordDoc.MailMerge.Fields.Add(_wordApp.Selection.Range, setiqueta);
+                        campo.Code.Text = smacro;
 
                         _wordDoc.Tables[iindexTabla].Cell(1, icont + 1).Range.Text = stitulo;
                     }
