@@ -70,8 +70,8 @@ namespace Modelo.Plantillas
                 plantillacampo campo = servicio.crearInstanciaCampo(fila);
                 campo.origen = origen;
                 // Names are lowercased only when there is a prefix, for example prefix "Cli" with
-                // field "Nombre" becomes "cli_nombre". Unprefixed names keep their case, but
-                // lookups lowercase the name they search for.
+                // field "Nombre" becomes "cli_nombre". Unprefixed names keep their case, and are
+                // registered lowercased because lookups lowercase the name they search for.
                 if (!string.IsNullOrEmpty(prefijo)) campo.nombre = (prefijo + "_" + campo.campo).ToLower();
 
 
@@ -79,7 +79,7 @@ namespace Modelo.Plantillas
                 origen.campos.Add(campo);
                 // The first field registered under a name is the one kept, and later duplicates
                 // are ignored.
-                if (!dicCampos.ContainsKey(campo.nombre)) dicCampos.Add(campo.nombre, campo);
+                if (!dicCampos.ContainsKey(campo.nombre.ToLower())) dicCampos.Add(campo.nombre.ToLower(), campo);
             }
         }
 
@@ -104,7 +104,7 @@ namespace Modelo.Plantillas
             plantillaorigen origen = dicOrigenes[idOrigen];
 
             // comprueba si es el padre para quitar las listas
-            if ((campo.idorigen == idOrigen) || (origen.idOrigenPadre == idOrigen)) return false;
+            if ((campo.idorigen == idOrigen) || (campo.idorigen == origen.idOrigenPadre)) return false;
 
             // comprueba si padre tiene alguna asociacion que vaya al campo, o al padre del campo
             // si la tiene, en caso de ser múltiple, el campo se trata como multiple
