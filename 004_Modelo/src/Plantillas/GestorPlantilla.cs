@@ -435,7 +435,7 @@ namespace Modelo.Plantillas
                 string tag = doc.GetText(f.CodeRange).ToLower();
 
                 if (tag == " page ")
-                    return;
+                    continue;
 
                 var EnTexto = doc.GetText(f.Range).ToLower();
                 if (!String.IsNullOrEmpty(EnTexto))
@@ -853,7 +853,8 @@ namespace Modelo.Plantillas
 
                     }
                 }
-                tPlantilla.Rows.RemoveAt(filaInicio);
+                for (int r = 0; r < numrows; r++)
+                    tPlantilla.Rows.RemoveAt(filaInicio);
             }
             catch (Exception e)
             {
@@ -1395,7 +1396,7 @@ namespace Modelo.Plantillas
                     if (valor is string)
                         cad = cad.Replace("'", "''");
                     if (valor is DateTime)
-                        valor = ((DateTime)valor).ToString("dd/MM/yyyy");
+                        cad = ((DateTime)valor).ToString("dd/MM/yyyy");
 
                     {
                         filtro = filtro.Replace("[" + key + "]", cad);
