@@ -238,6 +238,7 @@ namespace Modelo.PlantillasWord
 
             int nFilaInicial = tabla.Rows.Count > 1 ? 2 :1;
             int ifila = 0;
+            int nFilasDatos = 1;
 
             // True when at least one column has values. An empty valores list also gives false, so
             // no rows are added or removed.
@@ -255,7 +256,7 @@ namespace Modelo.PlantillasWord
                     {
 
                         // The template cell is blanked only for the first value. Later values land
-                        // in rows inserted by column 0.
+                        // in inserted rows.
                         if (i == 0)
                             documento.Replace(tabla[i + nFilaInicial, ifila].Range, MACROVACIA);
                         
@@ -267,12 +268,12 @@ namespace Modelo.PlantillasWord
                         else
                             documento.InsertText(tabla[i + nFilaInicial, ifila].Range.Start, valores[j][i]);
 
-                        // Only the first column processed, which is the last in listacampos, adds
-                        // rows. Later columns assume those rows already exist, so a later column
-                        // with more values than that one runs past the end of the table.
-                        if (i < valores[j].Count - 1 && ifila == 0)
+                        // A column adds rows only when it has more values than the data rows
+                        // already present, so every column finds the rows it needs.
+                        if (i < valores[j].Count - 1 && i + 1 >= nFilasDatos)
                         {
                             tabla.Rows.InsertAfter(i + nFilaInicial);
+                            nFilasDatos++;
                         }
                     }
 
@@ -280,9 +281,9 @@ namespace Modelo.PlantillasWord
                 else
                 {
                     if (existeTabla)
-                        documento.Replace(tabla[1, ifila].Range, MACROVACIA);
+                        documento.Replace(tabla[bHayDatos ? 2 : 1, ifila].Range, MACROVACIA);
                     else
-                        documento.Replace(tabla[0, ifila].Range, MACROVACIA);
+                        documento.Replace(tabla[bHayDatos ? 1 : 0, ifila].Range, MACROVACIA);
                 }
                 ifila++;
             }
