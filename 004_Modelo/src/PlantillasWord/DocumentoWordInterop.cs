@@ -47,15 +47,15 @@ namespace Modelo.PlantillasWord
             bool cargado = false;
 
             wordApp = new ApplicationClass();
-            // This placeholder is overwritten by Documents.Open, which is the object every later
+            // wordDoc is set by Documents.Open, which is the object every later
             // call uses.
-            wordDoc = new DocumentClass();
+            wordDoc = null;
 
             try
             {
                 object oMissing = Type.Missing;
-                // If opening fails, wordApp stays running and only the error is logged. Cerrar
-                // still needs to be called to close it.
+                // If opening fails, wordApp stays running, wordDoc stays null and only the error
+                // is logged; Cerrar then does nothing.
                 wordDoc = wordApp.Documents.Open(ref filename, ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing);
                 wordDoc.Activate();
                 cargado = true;
@@ -206,7 +206,7 @@ namespace Modelo.PlantillasWord
         public void MergeDocs(List<string> filePaths)
         {
             wordApp = new ApplicationClass();
-            wordDoc = new DocumentClass();
+            wordDoc = null;
 
             if (wordApp == null)
             {
@@ -245,6 +245,18 @@ namespace Modelo.PlantillasWord
             catch (Exception ex)
             {
                 LogManager.RecordError(ex.Message);
+                try
+                {
+                    object noGuardar = WdSaveOptions.wdDoNotSaveChanges;
+                    if (wordDoc != null) { wordDoc.Close(ref noGuardar, ref oMissing, ref oMissing); }
+                    if (wordApp.Documents.Count == 0) { wordApp.Quit(ref oMissing, ref oMissing, ref oMissing); }
+                }
+                catch (Exception exCierre)
+                {
+                    LogManager.RecordError(exCierre.Message);
+                }
+                wordDoc = null;
+                wordApp = null;
             }
         }
 
