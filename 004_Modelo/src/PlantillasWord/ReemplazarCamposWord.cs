@@ -128,9 +128,9 @@ namespace Modelo.PlantillasWord
         private bool EsUnaImagen()
         {
             List<string> extensiones = new List<string> { ".bmp", ".gif", ".jpg", ".jpeg", ".png" };
-            // Only the first row, first column is checked. Field<string> throws if that column is
-            // not a string, and a null value counts as not an image.
-            var campo = DatosSinMacro.Rows[0].Field<string>(0);
+            // Only the first row, first column is checked. A value that is not a string, or a
+            // null value, counts as not an image.
+            var campo = DatosSinMacro.Rows[0][0] as string;
             var extension = Path.GetExtension(campo ?? string.Empty).ToLower();
 
             if (string.IsNullOrEmpty(extension))
