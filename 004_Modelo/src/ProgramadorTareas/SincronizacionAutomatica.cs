@@ -33,7 +33,8 @@ namespace Modelo.ProgramadorTareas
         /// so it is shared by all syncs in the application domain.
         /// </summary>
         private static Dictionary<string, Dictionary<int, procesoSinc>> procesos = new Dictionary<string, Dictionary<int, procesoSinc>>();
-        private static Dictionary<string, Google.Apis.Calendar.v3.Data.Event> cacheConflictos = new Dictionary<string, Google.Apis.Calendar.v3.Data.Event>();
+        [ThreadStatic]
+        private static Dictionary<string, Google.Apis.Calendar.v3.Data.Event> cacheConflictos;
         public const string MOD_NAME = "SyncGoogleCalendar";
         public const string KEY_SYNC_MODE = "SyncGoogleMultiThread";
         private const string LOG_SEPARADOR = "-------------------------------------------------------------";
@@ -567,6 +568,8 @@ namespace Modelo.ProgramadorTareas
             // is used as the calendar id. That is the account's primary calendar.
             string idCalendario = String.IsNullOrEmpty(conf.syncGoogleCalendarID) ? conf.syncGoogleCuenta : conf.syncGoogleCalendarID; //Hasta cuando no se escribe el id del calendario, por defecto el destino es primary (lo que indica syncGoogleCuenta, donde se guarda el correo electronico)
             DebugLog("SINCRONIZAR EVENTOS MN A CALENDAR");
+            if (cacheConflictos == null)
+                cacheConflictos = new Dictionary<string, Google.Apis.Calendar.v3.Data.Event>();
             DebugLog(LOG_SEPARADOR);
             foreach (DataRow row in tabla.Rows)
             {
@@ -781,6 +784,8 @@ namespace Modelo.ProgramadorTareas
             HashSet<string> excepciones = new HashSet<string>();
             DebugLog(LOG_SEPARADOR);
             DebugLog("SINCRONIZAR EVENTOS GOOGLE A MN");
+            if (cacheConflictos == null)
+                cacheConflictos = new Dictionary<string, Google.Apis.Calendar.v3.Data.Event>();
             if (conf.syncGoogleUltimaFechaGoogle != null)
             {
                 usarUltimaFechaConsulta = true;
@@ -1161,7 +1166,7 @@ namespace Modelo.ProgramadorTareas
             {
                 // The conflict cache is static, so it is cleared even after a failure. Otherwise
                 // the next run would reuse stale events.
-                cacheConflictos.Clear();
+                cacheConflictos?.Clear();
             }
             proceso.ultimaSincronizacion = DateTime.Now;
             // finalizado is set before the last notification, so handlers see the finished state.
