@@ -23,10 +23,12 @@ namespace Modelo.Requests
         public static T GetRequest<T>(string url)
         {
             var request = (HttpWebRequest)WebRequest.Create(url);
-            var response = (HttpWebResponse)request.GetResponse();
-            Stream resultStream = response.GetResponseStream();
-            var responseStream = Serialization.DeSerializeStream<T>(resultStream);
-            return responseStream;
+            using (var response = (HttpWebResponse)request.GetResponse())
+            using (Stream resultStream = response.GetResponseStream())
+            {
+                var responseStream = Serialization.DeSerializeStream<T>(resultStream);
+                return responseStream;
+            }
         }
 
         public static T PostRequest<T>(string url, string body, int timeout)
@@ -55,16 +57,19 @@ namespace Modelo.Requests
 
             UTF8Encoding encoding = new UTF8Encoding();
             var httpContent = encoding.GetBytes(body);
-            Stream dataStream = request.GetRequestStream();
-            dataStream.Write(httpContent, 0, httpContent.Length);
-            // Closing the request stream finishes the upload before GetResponse is called.
-            dataStream.Close();
+            using (Stream dataStream = request.GetRequestStream())
+            {
+                dataStream.Write(httpContent, 0, httpContent.Length);
+                // Closing the request stream finishes the upload before GetResponse is called.
+                dataStream.Close();
+            }
 
-            var response = request.GetResponse();
-            Stream resultStream = response.GetResponseStream();
-
-            var result = Conversores.Serialization.DeSerializeStream<T>(resultStream);
-            return result;
+            using (var response = request.GetResponse())
+            using (Stream resultStream = response.GetResponseStream())
+            {
+                var result = Conversores.Serialization.DeSerializeStream<T>(resultStream);
+                return result;
+            }
         }
 
         /// <summary>
