@@ -659,7 +659,7 @@ namespace Modelo.Servicios.ServicioAdjuntos
         public string obtenerSubdirectorioInmobiliaria(string instancia, int numEmpresa, int codInmobiliaria)
         {
             // Inmobiliarias are looked up as personal file 5, which is the same value the
-            // inmobiliaria delete and list methods pass as the attach tipo.
+            // inmobiliaria delete method passes as the attach tipo.
             persoX inmobiliaria = Factorias.Servicios.ServicioFicherosPersonales.buscarFicheroPersonal(instancia, numEmpresa, codInmobiliaria, 5);
             return Path.Combine(obtenerSubdirectorioAnhoMes(), obtenerSubdirectorioPorNombre(instancia, numEmpresa, inmobiliaria.Perso1));
         }
@@ -674,8 +674,8 @@ namespace Modelo.Servicios.ServicioAdjuntos
         {
             try
             {
-                // Inmobiliarias are created with tipo 9, but borrarAdjuntoInmobiliaria and
-                // obtenerAdjuntosInmobiliaria pass 5 to the DAO.
+                // Inmobiliarias are created with tipo 9, which obtenerAdjuntosInmobiliaria also
+                // passes, but borrarAdjuntoInmobiliaria passes 5 to the DAO.
                 return crearAdjuntoAttach(instancia, numEmpresa, adjunto, 9);
             }
             catch (Exception exc)
@@ -758,7 +758,7 @@ namespace Modelo.Servicios.ServicioAdjuntos
         {
             try
             {
-                return AdjuntosTablaAttachDao.obtenerAdjuntosAttach(instancia, numEmpresa, codInmobiliaria, 5, propiedadesAdjun, estandarizarCampos);
+                return AdjuntosTablaAttachDao.obtenerAdjuntosAttach(instancia, numEmpresa, codInmobiliaria, 9, propiedadesAdjun, estandarizarCampos);
             }
             catch (Exception exc)
             {
