@@ -318,7 +318,7 @@ namespace Modelo.Servicios.ServicioAgenda
                         else
                         {
                             actualizarEventos(instancia, numEmpresa, codigo, anho, dfechaact, linea, origen, descripcion, (DateTime)fechaAviso,
-                                ((DateTime)fechaAviso).AddMinutes(15), fechaCreacion, null, "A", codUsuario, realizada, indiceAlarma, notas,
+                                ((DateTime)fechaAviso).AddMinutes(15), fechaCreacion, new DateTime?(dfechaact), "A", codUsuario, realizada, indiceAlarma, notas,
                                 linea, null, null, null, null, null, idEstadoActuacion);
                         }
                     }
@@ -2031,6 +2031,8 @@ namespace Modelo.Servicios.ServicioAgenda
                         eventoBaseIt.eventid = evento.eventid;
                         eventoBase.startdate = evento.startdate;
                         eventoBase.enddate = evento.enddate;
+                        eventoBaseIt.eventdate = evento.startdate;
+                        eventoBaseIt.enddate = evento.enddate;
                         eventoBase.startdatetime = new DateTime(evento.startdate.Year, evento.startdate.Month, evento.startdate.Day, eventoBase.startdatetime.Hour, eventoBase.startdatetime.Minute,
                             eventoBase.startdatetime.Second);
                         eventoBase.enddatetime = new DateTime(evento.enddate.Year, evento.enddate.Month, evento.enddate.Day, eventoBase.enddatetime.Hour, eventoBase.enddatetime.Minute,
