@@ -638,7 +638,7 @@ namespace Modelo.Servicios.ServicioBonos
                 Bono = bono;
                 // A null remaining amount counts as 0. For example, 12.50 left plus 20 recharged
                 // gives a balance of 32.50.
-                decimal saldoDisponible = FactoriaConexionSqlServer.getNullableInt(DT_Bono.Rows[0]["ImporteDisponible"]).GetValueOrDefault();
+                decimal saldoDisponible = DT_Bono.Rows[0]["ImporteDisponible"] == DBNull.Value ? 0m : Convert.ToDecimal(DT_Bono.Rows[0]["ImporteDisponible"]);
                 decimal saldoBono = saldo + saldoDisponible;
                 // From this line on bono.saldo is the combined balance, because bono and Bono are
                 // the same object.
@@ -648,9 +648,8 @@ namespace Modelo.Servicios.ServicioBonos
                 // Creamos el bono con saldo recargado
                 Bono.estado = "Abierto";
                 Bono.NumBono = numBono;
-                // The value chosen here depends on bono.saldo, which was set two statements
-                // earlier on the same object.
-                Bono.saldoRecarga = bono.saldo ?? saldo;
+                // The recharge records only the amount added, not the combined balance.
+                Bono.saldoRecarga = saldo;
                 Bono.FechaAlta = DateTime.Today;
                 // The new id overwrites the old one on the shared object.
                 Bono.id = crearBonoCliente(instancia, numeroEmpresa, Bono);
@@ -699,8 +698,8 @@ namespace Modelo.Servicios.ServicioBonos
                 // Creamos el bono con sesiones recargadas
                 Bono.estado = "Abierto";
                 Bono.NumBono = numBono;
-                // Because of the aliasing, this assigns the field to itself.
-                Bono.unidadesRecarga = bono.unidadesRecarga;
+                // The recharge records only the sessions added.
+                Bono.unidadesRecarga = sesiones;
                 Bono.FechaAlta = DateTime.Today;
                 // The id returned by the insert becomes the voucher's id for the holder link that
                 // follows.
