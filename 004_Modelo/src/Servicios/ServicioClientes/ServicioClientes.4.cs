@@ -372,9 +372,8 @@ namespace Modelo.Servicios.ServicioClientes
                 }
                 else if (inversa && !(cli.codcliente > 0))
                 {
-                    // The record loaded is the one for icodcli, so this stores the client's own
-                    // code in codcliente.
-                    cli.codcliente = icodcli;
+                    // icodcliAux becomes the default client of the loaded record.
+                    cli.codcliente = icodcliAux;
                     actualizarCliente(instancia, numEmpresa, cli);
                 }
                 // The relation is written with the same argument order in both modes. Only the
