@@ -240,13 +240,14 @@ namespace Modelo.Servicios.ServicioClientes
 							filtroHorario += string.Format("{0} {1}", string.IsNullOrEmpty(filtroHorario) ? "" : " OR ", getFiltroCampoMedicacion(tomaAux));
 						}
 					}
+					filtroHorario = string.Format("({0})", filtroHorario);
 				}
 				else
 					filtroHorario = getFiltroCampoMedicacion(toma);
 
 				// The centre filter is joined with "and" only when a time filter exists. With
-				// Todas and OR terms the result is "A OR B ... and centre", and AND binds tighter
-				// than OR in SQL, so the centre condition applies only to the last meal term.
+				// Todas the OR terms are grouped in parentheses first, giving "(A OR B ...) and
+				// centre", so the centre condition applies to every meal term.
 				filtroHorario += FactoriaDAOs.CentrosDao.getWhereCentros(string.IsNullOrEmpty(filtroHorario) ? "" : "and", "clientes.idcentros", filtroCentros);
 
 				// The whole filter is wrapped in parentheses so the DAO can append it to its own
@@ -368,7 +369,7 @@ namespace Modelo.Servicios.ServicioClientes
 		/// <summary>
 		/// After the row is inserted, the customer's account, BIC and IBAN are overwritten with
 		/// this bank's data whether or not it is flagged as main. This happens only when the DAO
-		/// reports exactly one affected row.
+		/// returns line 1, the customer's first bank (CrearClibanco returns the new line).
 		/// </summary>
 		public int crearBanco(string instancia, int numEmpresa, Modelo.Entidades.clibancos banco)
 		{
@@ -396,8 +397,9 @@ namespace Modelo.Servicios.ServicioClientes
 		}
 
 		/// <summary>
-		/// When a bank is deleted, the first remaining bank by row order is promoted to main and
-		/// mirrored on the customer. If none remain, the customer's bank fields are cleared to
+		/// When a bank is deleted, the remaining main bank is mirrored on the customer; if none is
+		/// main, the first remaining bank by row order is promoted to main and mirrored on the
+		/// customer. If none remain, the customer's bank fields are cleared to
 		/// empty strings.
 		/// </summary>
 		public int borrarBanco(string instancia, int numEmpresa, int icodcli, int linea)
@@ -411,9 +413,16 @@ namespace Modelo.Servicios.ServicioClientes
 					clientes cliente = ClientesDao.Find(instancia, numEmpresa, icodcli, true);
 
 					DataTable table = obtenerBancos(instancia, numEmpresa, icodcli);
+					clibancos principal = null;
+					foreach (DataRow fila in table.Rows)
+					{
+						clibancos actual = GetClibancosFromDataRow(fila);
+						if (principal == null && actual.principal.GetValueOrDefault() > 0)
+							principal = actual;
+					}
 					if (table.Rows.Count > 0)
 					{
-						clibancos clibancos = ClientesDao.HacerClibancoPrincipal(instancia, numEmpresa, icodcli, (int) table.Rows[0]["linea"]);
+						clibancos clibancos = principal ?? ClientesDao.HacerClibancoPrincipal(instancia, numEmpresa, icodcli, (int) table.Rows[0]["linea"]);
 						cliente.cuentabanco = clibancos.CuentaBanco;
 						cliente.BicSwift = clibancos.BicSwift;
 						cliente.IBAN = clibancos.IBAN;
