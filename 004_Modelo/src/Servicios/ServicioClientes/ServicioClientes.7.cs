@@ -647,9 +647,8 @@ namespace Modelo.Servicios.ServicioClientes {
 				return true;
 			// Only a 20-digit account (bank 4, branch 4, check 2, account 10) is checked. Any
 			// other length is rejected, even when validation is enabled. A null cuenta throws
-			// here, and a non-digit character makes Convert.ToInt32 throw a FormatException that
-			// is not caught.
-			if (cuenta.Length==20)
+			// here, and an account containing any non-digit character is rejected.
+			if (cuenta.Length==20 && cuenta.All(c => c >= '0' && c <= '9'))
 			{
 				// ccc holds characters 0 to 7 (bank and branch), and cuentita holds characters 10
 				// to 19. Characters 8 and 9 are the check digits being verified, so they are left
