@@ -212,13 +212,12 @@ namespace Modelo.Servicios.ServicioCobros
             // The base comes from the total, with the VAT surcharge added to the VAT rate. Both
             // discounts are zero because a voucher line has none.
             decimal fbaseimp = ObtenerBaseImpPorTotales(cobro.total ?? 0M, poriva + porrecargo, porirpf,0m,0m);
-            // VAT is rounded to two decimals, but withholding on the next line is rounded to a
-            // whole unit.
+            // VAT and withholding are both rounded to two decimals.
             decimal fIva = Math.Round(fbaseimp * ((poriva + porrecargo) / MAX_ITERACIONES_BUSCAR_NUMERO), 2);
-            decimal fIrpf = Math.Round(fbaseimp * (porirpf / MAX_ITERACIONES_BUSCAR_NUMERO));
+            decimal fIrpf = Math.Round(fbaseimp * (porirpf / MAX_ITERACIONES_BUSCAR_NUMERO), 2);
             // The line base is the rounded total less VAT plus withholding. Any rounding drift
             // therefore lands in the base, and the line total stays equal to the charge total.
-            decimal fImporte = Math.Round(cobro.total ?? 0M) - fIva + fIrpf;
+            decimal fImporte = Math.Round(cobro.total ?? 0M, 2) - fIva + fIrpf;
             lineprevcobros lienaprev = new lineprevcobros()
             {
                 fecha = cobro.fecha,
