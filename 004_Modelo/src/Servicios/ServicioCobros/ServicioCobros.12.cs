@@ -244,10 +244,10 @@ namespace Modelo.Servicios.ServicioCobros
             {
                 // Diario is upgraded to DiarioValidado only when the ledger for the payment's
                 // accounting year and date is editable. Otherwise the journal entry is left
-                // untouched and the message in msg is discarded. yearconta.Value is read here with
-                // no null check, so a null accounting year throws when Diario is requested.
+                // untouched and the message in msg is discarded. A null accounting year also
+                // leaves the journal entry untouched.
                 string msg = "";
-                if (Modelo.Servicios.ServicioContabilidad.ServicioContabilidad.ModificarDiario.Diario == modificarDiario && Factorias.Servicios.ServicioContabilidad.EsDiarioModificable(instancia, numEmpresa, cobro.yearconta.Value, cobro.fecha, out msg))
+                if (Modelo.Servicios.ServicioContabilidad.ServicioContabilidad.ModificarDiario.Diario == modificarDiario && cobro.yearconta.HasValue && Factorias.Servicios.ServicioContabilidad.EsDiarioModificable(instancia, numEmpresa, cobro.yearconta.Value, cobro.fecha, out msg))
                     modificarDiario = Modelo.Servicios.ServicioContabilidad.ServicioContabilidad.ModificarDiario.DiarioValidado;
 
                 // The journal entry is removed only for DiarioValidado and for a payment already
@@ -357,27 +357,34 @@ namespace Modelo.Servicios.ServicioCobros
                 prevcobros prevision = buscarPrevisionCobroAPartirDeCobro(instancia, numEmpresa,
                     cobro.inumfactura, cobro.yearfact, cobro.codsubusu, cobro.serie, cobro.linea, old_fecha);
 
-                // Antes de realizar la modificación, guardamos el estado actual de la previsión 
-                // para reflejar los cambios en la auditoría
-                prevcobros prevcobrosCopia = (prevcobros)ObjectClone.Clone(prevision);
-                prevision.fechacobro = cobro.fecha;
-                prevision.total = cobro.importecobro;
+                if (prevision != null)
+                {
+                    // Antes de realizar la modificación, guardamos el estado actual de la previsión 
+                    // para reflejar los cambios en la auditoría
+                    prevcobros prevcobrosCopia = (prevcobros)ObjectClone.Clone(prevision);
+                    prevision.fechacobro = cobro.fecha;
+                    prevision.total = cobro.importecobro;
 
-                actualizarPrevisionCobro(instancia, numEmpresa, prevision, prevcobrosCopia, null,
-                    Modelo.Servicios.ServicioContabilidad.ServicioContabilidad.ModificarDiario.NoDiario,
-                    true, false, true);
+                    actualizarPrevisionCobro(instancia, numEmpresa, prevision, prevcobrosCopia, null,
+                        Modelo.Servicios.ServicioContabilidad.ServicioContabilidad.ModificarDiario.NoDiario,
+                        true, false, true);
+                }
 
                 //Actualizamos la cuenta
-                cuencli cuencli = obtenerCuentaDeCobro(instancia, numEmpresa, cobro, true);
-                cuencli cuencliCopia = (cuencli)ObjectClone.Clone(cuencli);
-                // fentradas stores the amount multiplied by 166.386 and fentradaseuro stores the
-                // plain amount. For example, 10.00 gives 1663.86 and 10.00. A null amount counts
-                // as 0 in both.
-                cuencli.fentradas = (cobro.importecobro ?? 0) * new decimal(166.386);
-                cuencli.fentradaseuro = cobro.importecobro ?? 0;
-                cuencli.dfecha = cobro.fecha;
+                cuencli cuencli = FactoriaDAOs.CuentasClientes.obtenerCuentaDeCobro(instancia, numEmpresa, cobro.inumfactura,
+                    cobro.yearfact, cobro.linea, cobro.codsubusu, cobro.serie, old_fecha, cobro.asiento, true);
+                if (cuencli != null)
+                {
+                    cuencli cuencliCopia = (cuencli)ObjectClone.Clone(cuencli);
+                    // fentradas stores the amount multiplied by 166.386 and fentradaseuro stores the
+                    // plain amount. For example, 10.00 gives 1663.86 and 10.00. A null amount counts
+                    // as 0 in both.
+                    cuencli.fentradas = (cobro.importecobro ?? 0) * new decimal(166.386);
+                    cuencli.fentradaseuro = cobro.importecobro ?? 0;
+                    cuencli.dfecha = cobro.fecha;
 
-                Factorias.Servicios.ServicioFacturacion.actualizarCuentaCliente(instancia, numEmpresa, cuencli, cuencliCopia);
+                    Factorias.Servicios.ServicioFacturacion.actualizarCuentaCliente(instancia, numEmpresa, cuencli, cuencliCopia);
+                }
 
 
                 //Finalmente actualizamos el cobro
@@ -409,13 +416,17 @@ namespace Modelo.Servicios.ServicioCobros
                     true, false, true);
                 
                 //Actualizamos la cuenta
-                cuencli cuencli = obtenerCuentaDeCobro(instancia, numEmpresa, cobro, true);
-                cuencli cuencliCopia = (cuencli)ObjectClone.Clone(cuencli);
-                cuencli.fentradas = (cobro.importecobro ?? 0) * new decimal(166.386);
-                cuencli.fentradaseuro = cobro.importecobro ?? 0;
-                cuencli.dfecha = cobro.fecha;
+                cuencli cuencli = FactoriaDAOs.CuentasClientes.obtenerCuentaDeCobro(instancia, numEmpresa, cobro.inumfactura,
+                    cobro.yearfact, cobro.linea, cobro.codsubusu, cobro.serie, old_fecha, cobro.asiento, true);
+                if (cuencli != null)
+                {
+                    cuencli cuencliCopia = (cuencli)ObjectClone.Clone(cuencli);
+                    cuencli.fentradas = (cobro.importecobro ?? 0) * new decimal(166.386);
+                    cuencli.fentradaseuro = cobro.importecobro ?? 0;
+                    cuencli.dfecha = cobro.fecha;
 
-                Factorias.Servicios.ServicioFacturacion.actualizarCuentaCliente(instancia, numEmpresa, cuencli, cuencliCopia);
+                    Factorias.Servicios.ServicioFacturacion.actualizarCuentaCliente(instancia, numEmpresa, cuencli, cuencliCopia);
+                }
 
                 //Finalmente actualizamos el cobro
                 FactoriaDAOs.CobrosDAO.actualizarCobro(instancia, numEmpresa, old_fecha, cobro);
