@@ -239,12 +239,15 @@ namespace Modelo.Servicios.ServicioCobros
                     Int32 diaDesde = dateDesde.Day;
                     Int32 diaVencimiento = dateVencimiento.Day;
                     // For these cases the enum's numeric value is used as the month step. For
-                    // Otros the step comes from numMesesOtro instead. A step of zero or less would
-                    // never reach fechaHasta.
+                    // Otros the step comes from numMesesOtro instead. A step of zero or less
+                    // produces no periods.
                     int numMeses = Convert.ToInt32(periodicidad);
 
                     if (periodicidad == PeriodicidadesCobros.Otros)
                         numMeses = numMesesOtro;
+
+                    if (numMeses <= 0)
+                        break;
 
                     fechaDesdeCalculada = ObtenerDia(dateDesde, diaDesde);
                     fechaVencimientoCalculada = ObtenerDia(dateVencimiento, diaVencimiento);
