@@ -60,7 +60,7 @@ namespace Modelo.Servicios.ServicioCobros
         private decimal AjustarBaseImpPorTotales(decimal ftotaln, decimal fimporteiva, decimal fimporteirpf, int fimportedctov)
         {
             // Este cálculo lo consideramos aqui para que se vea más claro de donde se saca.
-            return decimal.Round(ftotaln) - fimporteiva + fimporteirpf + fimportedctov;
+            return decimal.Round(ftotaln, 2) - fimporteiva + fimporteirpf + fimportedctov;
         }
 
         public void actualizarLinePrevCobros(string instancia, int numEmpresa, List<lineprevcobros> lineprev, int id_prev, int icodcli, config configuracion)
@@ -380,7 +380,7 @@ namespace Modelo.Servicios.ServicioCobros
         {
             // An empty filter ordered by date descending. The list is passed as the centres
             // filter.
-            return obtenerPrevisionesCobro(instancia, numEmpresa, new prevcobrosbusc(), "fecha DESC", filtroCentros);
+            return obtenerPrevisionesCobro(instancia, numEmpresa, new prevcobrosbusc(), "fecha DESC", filtroCentros, null);
         }
 
         public DataTable obtenerPrevisionesCobro(string instancia, int numEmpresa, prevcobrosbusc filtros, string orderby, List<int> idsprevcobros = null)
