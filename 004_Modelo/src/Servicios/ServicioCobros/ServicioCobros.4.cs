@@ -269,8 +269,8 @@ namespace Modelo.Servicios.ServicioCobros
                     // When the new collection has no date, the invoice collection line is removed
                     // and the invoice collected totals are reduced by its amount.
                     FactoriaDAOs.CobrosDAO.eliminarCobro(instancia, numEmpresa
-                        , prevision_old.yearfact.Value, prevision_old.inumfactura.Value, prevision_old.codsubusu.Value
-                        , prevision_old.fecha, prevision_old.asientocobro.HasValue ? prevision_old.asientocobro.GetValueOrDefault() : default(int), prevision_old.lineacobro.Value
+                        , prevision_old.yearfact.Value, prevision_old.inumfactura.Value, prevision_old.subusufact.Value
+                        , prevision_old.fechacobro.Value, prevision_old.asientocobro.HasValue ? prevision_old.asientocobro.GetValueOrDefault() : default(int), prevision_old.lineacobro.Value
                         , prevision_old.serie);
                     Factorias.Servicios.ServicioFacturacion.actualizarTotalesCobroFactura(instancia, numEmpresa, fracobro.inumfactura, fracobro.yearfact, fracobro.codsubusu
                         , fracobro.serie, fracobro, true);
