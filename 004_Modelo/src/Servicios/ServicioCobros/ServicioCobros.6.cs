@@ -61,8 +61,8 @@ namespace Modelo.Servicios.ServicioCobros
                         crearFradevol(instancia, numEmpresa, fradevol);
                         //añadimos la cuenta del cliente con los importes del impagado, lo hacemos aqui porque asi tenemos la linea que luego lo referenciamos
                         Entidades.cuencli cuenta = new Entidades.cuencli();
-                        // A missing customer number becomes 0 here, but the customer lookup below
-                        // casts inumexp directly.
+                        // A missing customer number becomes 0 here, and the customer totals
+                        // below are then left alone.
                         cuenta.icodcli = (prevision.inumexp ?? 0);
                         cuenta.inumexprelacionado = prevision.inumexprelacionado;
                         cuenta.iyearrelacionado = prevision.iyearrelacionado;
@@ -108,7 +108,7 @@ namespace Modelo.Servicios.ServicioCobros
                         Factorias.FactoriaDAOs.CuentasClientes.Create(instancia, numEmpresa, cuenta);
 
                         //modificamos los totales del cliente
-                        Entidades.clientes cliente = Factorias.Servicios.ServicioClientes.buscarCliente(instancia, numEmpresa, (int)prevision.inumexp, true);
+                        Entidades.clientes cliente = prevision.inumexp != null ? Factorias.Servicios.ServicioClientes.buscarCliente(instancia, numEmpresa, (int)prevision.inumexp, true) : null;
                         if (cliente != null)
                         {
                             // Paid total goes down and returned total goes up by the same amount,
