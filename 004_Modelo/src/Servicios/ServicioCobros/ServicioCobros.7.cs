@@ -274,7 +274,9 @@ namespace Modelo.Servicios.ServicioCobros
             // Customer-origin entries take the customer's collection account, and all others take
             // the file's account. Both lookups need inumexp, and the file lookup also needs iyear,
             // because .Value is used on them.
-            if (prevision.origen == "cli")
+            if (prevision.inumexp == null)
+                ctaCobro = null;
+            else if (prevision.origen == "cli")
                 ctaCobro = Modelo.Factorias.Servicios.ServicioClientes.buscarCliente(instancia, numEmpresa, prevision.inumexp.Value, true)?.ctacobrocli;
             else
                 ctaCobro = Modelo.Factorias.Servicios.ServicioExpedientes.buscarExpediente(instancia, numEmpresa, prevision.inumexp.Value, prevision.iyear.Value, true)?.ctacobroexp;
@@ -344,7 +346,14 @@ namespace Modelo.Servicios.ServicioCobros
 
                         //generamos recibos en el caso de ser un pago por recibo y en el caso de ser un impagado normal o aceptado
                         if (esrecibo && (esdevfra || esfactura))
+                        {
                             recibo = GenerarRecibosVueltoACobrar(instancia, numEmpresa, configuracion, prevision, factura, datosimpagado, ctaCobro, 1)?[0];
+                            if (recibo == null)
+                            {
+                                mensaje = "No se puede volver a cobrar porque no se ha podido generar el recibo";
+                                return false;
+                            }
+                        }
 
                         //Generamos un nuevo cobrado de Volver a cobrar
                         newprevision = GenerarPrevisionVueltoACobrar(instancia, numEmpresa, factura, prevision, cobro, datosimpagado, formadepago, recibo, configuracion.bVerComisiones);
