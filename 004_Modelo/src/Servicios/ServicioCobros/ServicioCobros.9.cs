@@ -122,6 +122,8 @@ namespace Modelo.Servicios.ServicioCobros
 
                 //se crea la nueva factura al cliente
                 ServicioFacturacion.ModelResult result = Factorias.Servicios.ServicioFacturacion.crearFacturaCliente(instancia, numEmpresa, factura, cuentas, true,false,_year, _num, (int?)null, false);
+                if (result != ServicioFacturacion.ModelResult.NoError)
+                    throw new Exception(string.Format("Factura mal creada {0}/{1}", factura.inumfactura, factura.yearfact));
                 
                 //actualizo el contador de factura
                 Factorias.Servicios.ServicioFacturacion.actualizarContadorFactura(instancia, numEmpresa, ClaseCuenta.OFICIAL, prev.serie, prev.inumfactura.Value + 1, EContadorSeleccionado.ContadorFacturas1);
