@@ -3492,6 +3492,7 @@ namespace Modelo.Servicios.ServicioComun
 
 
         private static Dictionary<string, object> cacheTablaConfiguracion = new Dictionary<string, object>();
+        private static readonly object cacheTablaConfiguracionLock = new object();
 
         private static string claveTablaConfiguracion(string instancia, string seccion, string identidad)
         {
@@ -3501,15 +3502,21 @@ namespace Modelo.Servicios.ServicioComun
         public T obtenerConfiguracion<T>(string instancia, string seccion, string identidad)
         {
             string k = claveTablaConfiguracion(instancia, seccion, identidad);
-            if (!cacheTablaConfiguracion.ContainsKey(k))
+            object valorCache;
+            bool enCache;
+            lock (cacheTablaConfiguracionLock)
+                enCache = cacheTablaConfiguracion.TryGetValue(k, out valorCache);
+            if (!enCache)
             {
                 var configuracion = this.buscarConfiguracion(instancia, seccion, identidad);
 
-                cacheTablaConfiguracion[k] = configuracion?.valor;
+                valorCache = configuracion?.valor;
+                lock (cacheTablaConfiguracionLock)
+                    cacheTablaConfiguracion[k] = valorCache;
             }
 
             var t = Nullable.GetUnderlyingType(typeof(T)) ?? typeof(T);
-            T res = (T)(cacheTablaConfiguracion[k] != null ? Convert.ChangeType(cacheTablaConfiguracion[k], t) : default(T));
+            T res = (T)(valorCache != null ? Convert.ChangeType(valorCache, t) : default(T));
 
             return res;
         }
@@ -3520,7 +3527,8 @@ namespace Modelo.Servicios.ServicioComun
             T current = this.obtenerConfiguracion<T>(instancia, seccion, identidad);
             if (!forzarGuardado && current?.Equals(valor) == true) return;
 
-            cacheTablaConfiguracion[k] = valor;
+            lock (cacheTablaConfiguracionLock)
+                cacheTablaConfiguracion[k] = valor;
 
             var configuracion = new configuracion();
             configuracion.seccion = seccion;
@@ -3531,7 +3539,8 @@ namespace Modelo.Servicios.ServicioComun
 
         public static void limpiarCacheConfiguracion()
         {
-            ServicioComun.cacheTablaConfiguracion.Clear();
+            lock (cacheTablaConfiguracionLock)
+                ServicioComun.cacheTablaConfiguracion.Clear();
         }
 
         public enum TipoFiltroRapido : int
