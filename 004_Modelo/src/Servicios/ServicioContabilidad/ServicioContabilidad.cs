@@ -609,14 +609,17 @@ namespace Modelo.Servicios.ServicioContabilidad
                             CrearAsientosFactura(instancia, numEmpresa, factura, out mensaje, numasiento);
 
                             // mensaje is filled only when lines were written, so a non-empty
-                            // mensaje means the entry was created. The by-totals branch never
-                            // returns true.
+                            // mensaje means the entry was created. The by-totals branch uses the
+                            // same rule.
                             if (mensaje != "")
                                 return true;
                         }
                         else
                         {
                             CrearApunteDiarioFacturaPorTotales(instancia, numEmpresa, factura, out mensaje, numasiento);
+
+                            if (mensaje != "")
+                                return true;
                         }
                     }
                 }
@@ -718,8 +721,8 @@ namespace Modelo.Servicios.ServicioContabilidad
                                 fradevol.diario = "S";
                                 Modelo.Factorias.Servicios.ServicioCobros.actualizarFradevol(instancia, numEmpresa, fradevol.inumfactura, fradevol.yearfact, fradevol.codsubusu, fradevol.serie, fradevol.fecha, asientoold, fradevol.linea, fradevol);
                                 if (fracobro != null) { fracobro.asientoimpagado = (int)prevision.asientoimpagado; FactoriaDAOs.CobrosDAO.actualizarFracobro(instancia, numEmpresa, fracobro.yearfact, fracobro.inumfactura, fracobro.codsubusu, fracobro.serie, fracobro.fecha, fracobro.asiento, fracobro.linea, fracobro, true); }
-                                // cuenta.yearconta takes the cobro year, not yearcontaimpagado.
-                                if (cuenta != null) { cuenta.asiento = (int)prevision.asientoimpagado; cuenta.yearconta = (int)prevision.yearcontacobro; cuenta.diario = "S"; FactoriaDAOs.CuentasClientes.Update(instancia, numEmpresa, cuenta, cuenta.icodcli, cuenta.linea, cuenta.dfecha); }
+                                // cuenta.yearconta takes the impagado year, yearcontaimpagado.
+                                if (cuenta != null) { cuenta.asiento = (int)prevision.asientoimpagado; cuenta.yearconta = (int)prevision.yearcontaimpagado; cuenta.diario = "S"; FactoriaDAOs.CuentasClientes.Update(instancia, numEmpresa, cuenta, cuenta.icodcli, cuenta.linea, cuenta.dfecha); }
                             }
 
                             modificar = true;
@@ -1014,7 +1017,10 @@ namespace Modelo.Servicios.ServicioContabilidad
                         // EliminarAsientosFactura returns false when the journal is locked, or on
                         // any exception, and in that case nothing is posted again.
                         if (Modelo.Factorias.Servicios.ServicioContabilidad.EliminarAsientosFactura(instancia, numEmpresa, factura))
-                            EnviarFacturaADiario(instancia, numEmpresa, factura, out mensaje, numasiento);
+                        {
+                            if (!EnviarFacturaADiario(instancia, numEmpresa, factura, out mensaje, numasiento))
+                                Modelo.Factorias.Servicios.ServicioFacturacion.actualizarFactura(instancia, numEmpresa, factura.inumfactura, factura.yearfact, factura.codsubusu, factura.serie, factura);
+                        }
 
                         ts?.Complete();
                     }
@@ -1077,9 +1083,8 @@ namespace Modelo.Servicios.ServicioContabilidad
             try
             {
                 string mensaje = "";
-                // fechacobro.Value is read before the HasValue check below, so a null fechacobro
-                // throws here when the mode is Diario.
-                if (modificarDiario == ModificarDiario.Diario && EsDiarioModificable(instancia, numEmpresa, prevision.fechacobro.Value.Year, prevision.fechacobro.Value, out mensaje)) 
+                // A null fechacobro skips the lock check, so nothing is modified.
+                if (modificarDiario == ModificarDiario.Diario && prevision.fechacobro.HasValue && EsDiarioModificable(instancia, numEmpresa, prevision.fechacobro.Value.Year, prevision.fechacobro.Value, out mensaje)) 
                     modificarDiario = ModificarDiario.DiarioValidado;
 
                 // DiarioValidado lets the caller skip the lock check. Entries that belong to a
@@ -1713,7 +1718,7 @@ namespace Modelo.Servicios.ServicioContabilidad
         public bool CrearAsientosRemesa(string instancia, int numEmpresa, int idremesa, int asientoremesa, int ejercicio, DateTime fechacobro, bool basiento = true)
         {
             //Crea los asientos del diario a partir del cobros de remesa
-            List<Tuple<int, int>> numasientos = obtenerProximoNumeroAsiento(instancia, numEmpresa, fechacobro.Year);
+            List<Tuple<int, int>> numasientos = obtenerProximoNumeroAsiento(instancia, numEmpresa, ejercicio);
             int numasiento = numasientos[0].Item1;
             int asiver = numasientos[0].Item2;
 
@@ -2155,8 +2160,8 @@ namespace Modelo.Servicios.ServicioContabilidad
                 d.comentario = cuenta.sdescripcion;
                 d.importe = cuenta.fsalidas ?? 0;
                 d.importeeuro = cuenta.fsalidaseuro ?? 0;
-                // The client-debit line is marked tipo "H" even though it fills cuentadebe.
-                d.tipo = "H";
+                // The client-debit line fills cuentadebe and is marked tipo "D".
+                d.tipo = "D";
                 d.icodcli = cuenta.icodcli;
                 d.codsubusu = cuenta.subusu;
                 d.asiver = asiver;
@@ -2284,10 +2289,10 @@ namespace Modelo.Servicios.ServicioContabilidad
                 d.linea = 2;
                 d.cuentahaber = cuenta.contpar2;
                 d.comentario = cuenta.sdescripcion;
-                // The haber line of the outflow branch takes the inflow amounts, which are 0 when
+                // The haber line of the outflow branch takes the outflow amounts, which are 0 when
                 // they are null.
-                d.importe = cuenta.fentradas ?? 0;
-                d.importeeuro = cuenta.fentradaseuro ?? 0;
+                d.importe = cuenta.fsalidas ?? 0;
+                d.importeeuro = cuenta.fsalidaseuro ?? 0;
                 d.tipo = "H";
                 d.icodcli = cuenta.icodcli;
                 d.codsubusu = cuenta.subusu;
@@ -2374,7 +2379,7 @@ namespace Modelo.Servicios.ServicioContabilidad
             mensaje = "";
             if (string.IsNullOrEmpty(cuenta.ctagasto) || !ExisteCuentaContable(instancia, numEmpresa, cuenta.ctagasto, cuenta.fecha.Year))
             {
-                mensaje = "La cuenta de Gasto " + cuenta.ctagasto.ToString() + " no existe en el plan de cuentas. Necesita darla de alta o configurar otra cuenta.";
+                mensaje = "La cuenta de Gasto " + cuenta.ctagasto + " no existe en el plan de cuentas. Necesita darla de alta o configurar otra cuenta.";
                 return false;
             }
             if (cuenta.UsarCtaAcreedor != null && cuenta.UsarCtaAcreedor.Value == 1 && (string.IsNullOrEmpty(cuenta.ctaacreedor) || !ExisteCuentaContable(instancia, numEmpresa, cuenta.ctaacreedor, cuenta.fecha.Year)))
