@@ -515,6 +515,8 @@ namespace Modelo.Servicios.ServicioCorreo
 
                     carpeta.Node = getNode(ruta);
                     carpeta.ChildIndex = getChildIndex(ruta);
+                    if (carpeta.Node == 0 && carpeta.ChildIndex == 3)//Las carpetas de salida (hermanas de "Enviados") son negativos
+                        carpeta.ChildIndex = -1;
                     string subchild = getSubChild(ruta);
                     carpeta.SubChild = string.IsNullOrEmpty(subchild) ? siguientePosicion.ToString() : subchild + "." + siguientePosicion;
                     carpeta.iCodOpe = codOperador;
@@ -524,8 +526,8 @@ namespace Modelo.Servicios.ServicioCorreo
                     if (carpeta.Caption.Length > 50)
                         carpeta.Caption = carpeta.Caption.Substring(0, 50);
                     CorreoDao.crearCarpeta(instancia, carpeta);
-                    // The returned path uses the raw ChildIndex, so a folder under the outgoing
-                    // tree comes back as "0.3...", not "0.-1...".
+                    // The returned path uses the stored ChildIndex, so a folder under the outgoing
+                    // tree comes back as "0.-1...", as in the existing-folder branch.
                     return obtenerRutaCarpeta(carpeta);
                 }
                 else
@@ -1235,9 +1237,9 @@ namespace Modelo.Servicios.ServicioCorreo
                 // Guarda adjuntos nuevos
                 if (adjuntos != null)
                 {
-                    // graphContext is not passed here, so attachment copies in an update always
-                    // run without a Graph context.
-                    await crearAdjuntosCorreo(instancia, mensaje, adjuntos, tabla, null);
+                    // graphContext is passed on so attachment copies in an update use the same
+                    // Graph context as the caller.
+                    await crearAdjuntosCorreo(instancia, mensaje, adjuntos, tabla, graphContext);
                     mensaje.adjuntos = adjuntos.Any(x => !x.oculto) ? 1 : 0;
                     // Elimina adjuntos antiguos.
                     foreach (DataRow fila in tabla.Rows)
