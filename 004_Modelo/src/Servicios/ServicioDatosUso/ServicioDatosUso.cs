@@ -44,8 +44,8 @@ namespace Modelo.Servicios.ServicioDatosUso
             {tipoConsulta.TotDiario,"select count(asiento) as total from [(ejercicio)diario]"},
             {tipoConsulta.TotUsuarios,"select count(icodsubusu) as total from subusu"},
             {tipoConsulta.TotTareasCal,"select count(id) as total from tareasActuCalendario"},
-            {tipoConsulta.TotTamanho,"SELECT (size*8)/(1024.) AS SizeEnMBs FROM master..sysaltfiles where groupid=1 and filename like '%(instancia)advAbousu(empresa)%'"},
-            {tipoConsulta.TotTamanhoLog,"SELECT (size*8)/(1024.) AS SizeEnMBs FROM master..sysaltfiles where groupid<>1 and filename like '%(instancia)advAbousu(empresa)%'"},
+            {tipoConsulta.TotTamanho,"SELECT (size*8)/(1024.) AS SizeEnMBs FROM master..sysaltfiles where groupid=1 and filename like '%(instancia)advAbousu(empresa)[^0-9]%'"},
+            {tipoConsulta.TotTamanhoLog,"SELECT (size*8)/(1024.) AS SizeEnMBs FROM master..sysaltfiles where groupid<>1 and filename like '%(instancia)advAbousu(empresa)[^0-9]%'"},
             {tipoConsulta.TotCorreos,"select count(id) as total from mail"}
 
         };
@@ -53,7 +53,7 @@ namespace Modelo.Servicios.ServicioDatosUso
         private string formatearConsulta(string q,int numEmpresa,string instancia)
         {
             // Quotes in the instance name are doubled because the value is spliced into a LIKE
-            // literal. Example: instance "A'B", company 3 gives '%A''BadvAbousu3%'.
+            // literal. Example: instance "A'B", company 3 gives '%A''BadvAbousu3[^0-9]%'.
             return q.Replace("(instancia)", (instancia ?? "").Replace("'", "''")).Replace("(empresa)",numEmpresa+"");
         }
 
