@@ -275,15 +275,20 @@ namespace Modelo.Servicios.ServicioDocumentacionInterna
                     // that was kept is copied first, under a new name on a clash, and only then is
                     // the old file deleted.
                     DataTable tablaFirmasBorrar = DI_Dao.obtenerAdjuntosDocumentacionInterna(instancia, documentacionInterna.id);
-                    DI_Dao.borrarAdjuntosDocumentacionInterna(instancia, documentacionInterna.id);
+                    List<string> nuevosAdjuntos = new List<string>();
                     foreach (string ruta in imagenes)
                     {
                         string temp = await copiarAdjuntoACarpetaMail(instancia, ruta);
                         string nomb=System.IO.Path.GetFileName(ruta);
                         if(temp!= nomb)
                             documentacionInterna.texto=documentacionInterna.texto.Replace(nomb, temp);
-                        DI_Dao.crearAdjuntoDocumentacionInterna(instancia, documentacionInterna.id, temp);
+                        nuevosAdjuntos.Add(temp);
 
+                    }
+                    DI_Dao.borrarAdjuntosDocumentacionInterna(instancia, documentacionInterna.id);
+                    foreach (string temp in nuevosAdjuntos)
+                    {
+                        DI_Dao.crearAdjuntoDocumentacionInterna(instancia, documentacionInterna.id, temp);
                     }
                     if (tablaFirmasBorrar != null)
                     {
