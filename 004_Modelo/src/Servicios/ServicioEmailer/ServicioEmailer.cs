@@ -533,7 +533,8 @@ namespace Modelo.Servicios.ServicioEmailer
                 }
                 EmailerDao.borrarAdjuntosFirma(instancia, codOperador, Linea, emailer);
                 EmailerDao.borrarFirma(instancia, codOperador, Linea, emailer);
-                borrarReferenciasDeFirmaEnCuentas(instancia, codOperador, Linea, emailer);
+                if (!emailer)
+                    borrarReferenciasDeFirmaEnCuentas(instancia, codOperador, Linea, emailer);
 
             }
             catch (InstanceNotFoundException exc)
@@ -551,8 +552,8 @@ namespace Modelo.Servicios.ServicioEmailer
         /// <summary>
         /// Clears references to the signature from both kinds of mail messages (true and false).
         /// Emailer signatures are rejected with NotSupportedException, which the catch below turns
-        /// into the generic error. Because borrarFirma calls this last, deleting an emailer
-        /// signature always ends in an error after the data has already been removed.
+        /// into the generic error. borrarFirma therefore calls this only for non-emailer
+        /// signatures.
         /// </summary>
         public void borrarReferenciasDeFirmaEnCuentas(string instancia, int codOperador, int Linea, bool emailer)
         {
