@@ -431,7 +431,7 @@ namespace Modelo.Servicios.ServicioExpedientes
                 DateTime fechaFinEvento = Convert.ToDateTime(fila["enddatetime"]);
 
                 // Añadir solamente eventos que estén en esa hora.
-                if (fechaInicioEvento > fechaHoraFin)
+                if (fechaInicioEvento >= fechaHoraFin)
                 {
                     // Como están ordenados, si nos hemos pasado no hace falta seguir buscando
                     break;
@@ -696,7 +696,7 @@ namespace Modelo.Servicios.ServicioExpedientes
                         if (!estaEnHorarioLaboral(instancia, numEmpresa, tutoria, horaLaboralDiaSemana[d.DayOfWeek]))
                             return false;
 
-                        int ocupados = calcularAlumnosOcupadosHora(instancia, numEmpresa, eventosUsuario, alumnosExpedientes, d, tutoria.horaInicio, tutoria.horaFin, idCliente);
+                        int ocupados = calcularAlumnosOcupadosHora(instancia, numEmpresa, eventosUsuario.Copy(), alumnosExpedientes, d, tutoria.horaInicio, tutoria.horaFin, idCliente);
                         if (alumnosNecesarios + ocupados > maxAlumnosProfesor)
                             return false;
                     }
