@@ -146,7 +146,7 @@ namespace Modelo.Servicios.ServicioExpedientes
 
 
                 // Comprobar si los intervalos se chocan
-                if (fechaInicioOcupacion > fechaFinHueco)
+                if (fechaInicioOcupacion >= fechaFinHueco)
                 {
                     // Éste evento está después del hueco, y los eventos están ordenados
                     // de ASCENDENTE a DESCENDENTE, por lo que es inútil seguir iterando
