@@ -174,7 +174,7 @@ namespace Modelo.DAOs.ExpedientesDao
 
         public DataTable obtenerClientesExpediente(string instancia, int numEmpresa, int inumexp, int iyear, tipoCliente tipoCliente, List<int> filtroCentros = null)
         {
-            string sql = " SELECT R.*, " + CAMPOS_CLIENTE_EXPEDIENTE +
+            string sql = " SELECT R.*, C.CodSubUSu, " + CAMPOS_CLIENTE_EXPEDIENTE +
                 " FROM [exclipro] R INNER JOIN [clientes] C ON C.icodcli = R.icodcli " +
                 " WHERE R.inumexp = @inumexp AND R.iyear = @iyear " +
                 (tipoCliente == tipoCliente.Todos ? "" : " AND C.tipobd = " + (int)tipoCliente) +

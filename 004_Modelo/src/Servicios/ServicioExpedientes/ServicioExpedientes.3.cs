@@ -418,7 +418,7 @@ namespace Modelo.Servicios.ServicioExpedientes
                         // The first remaining worker by query order becomes the replacement. A
                         // null user code becomes 0, which means no user; a missing worker leaves
                         // codcli null, which clears the main worker.
-                        codsub = (int?)dt.Rows[0]["codSubUsu"];
+                        codsub = dt.Rows[0]["codSubUsu"] as int?;
                         codcli = (int?)dt.Rows[0]["icodcli"];
                         if (codsub == null) codsub = 0;
                     }
@@ -865,7 +865,7 @@ namespace Modelo.Servicios.ServicioExpedientes
             }
 
             if (!yaexiste)
-                devolver = anhadirClientePotencialAExpediente(instancia, numEmpresa, enlace.inumexp, enlace.iyear, enlace.icodcli);
+                devolver = anhadirClientePotencialAExpediente(instancia, numEmpresa, enlace, configuracion);
 
             return devolver;
         }
