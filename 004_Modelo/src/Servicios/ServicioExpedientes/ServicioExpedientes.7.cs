@@ -724,12 +724,11 @@ namespace Modelo.Servicios.ServicioExpedientes {
         public void actualizaFasePrincipalAutomatico(string instancia, int numEmpresa, int inumexp,int iyear) {
             try
             {
-                ExpedientesDao.actualizaFasePrincipalAutomatico(instancia, numEmpresa, inumexp, iyear);
                 // Files with phases are handed on to the automatic update. Files without phases
                 // get their main phase cleared by passing null as the id.
                 if (Modelo.Factorias.Servicios.ServicioFases.obtenerFasesContador(instancia, numEmpresa, inumexp, iyear) > 0)
                 {
-                    Modelo.Factorias.Servicios.ServicioExpedientes.actualizaFasePrincipalAutomatico(instancia, numEmpresa, inumexp, iyear);
+                    ExpedientesDao.actualizaFasePrincipalAutomatico(instancia, numEmpresa, inumexp, iyear);
                 }
                 else
                 {
