@@ -276,12 +276,14 @@ namespace Modelo.Servicios.ServicioFacturacion
                 }
                 catch (System.Data.SqlClient.SqlException e)
                 {
-                    // Numbering errors are only logged. The quote then keeps number 0.
+                    // Numbering errors are logged and the quote is not stored.
                     LogManager.RecordMessage(e.ToString(), LogManager.MessageType.ERROR, instancia, "");
+                    return false;
                 }
                 catch (Exception e)
                 {
                     LogManager.RecordMessage(e.ToString(), LogManager.MessageType.ERROR, instancia, "");
+                    return false;
                 }
                 // Header fields below are forced regardless of the caller's values. The client
                 // code goes into the case number, and the year is set to 0.
@@ -423,7 +425,8 @@ namespace Modelo.Servicios.ServicioFacturacion
                     cuenta.porrecargo = proforma.porrecargo;
 
                 // Llamada al método para crear la cuenta cliente
-                crearCuentaCliente(instancia, numEmpresa, cliente.icodcli, ClaseCuenta.PRESUPUESTO, cuenta);
+                if (crearCuentaCliente(instancia, numEmpresa, cliente.icodcli, ClaseCuenta.PRESUPUESTO, cuenta) != ModelResult.OK)
+                    continue;
 
                 // Creamos linfact
                 var nuevaLinea = proformasDao.crearLineaProformaDesdeCuentaCliente(instancia, numEmpresa, cuenta, proforma, false);
