@@ -154,6 +154,13 @@ namespace Modelo.Servicios.ServicioFacturacion
             }
         }
 
+        private static TipoPrevia TipoPreviaDeClase(string nombreClase)
+        {
+            foreach (TipoPrevia tipo in Enum.GetValues(typeof(TipoPrevia)))
+                if (tipo.ToDescription() == nombreClase) return tipo;
+            throw new ArgumentException(nombreClase);
+        }
+
         public void actualizarPrevicli(String instancia, int numEmpresa, Iprevicli previcli)
         {
             String nombreClase = previcli.GetType().Name;
@@ -161,14 +168,19 @@ namespace Modelo.Servicios.ServicioFacturacion
             {
                 using (var transactionScope = TransactionUtils.Create(new TuplaBD(instancia, numEmpresa)))
                 {
-                    //Actualizar totales entradas,salidas en saldo.
-                    ActualizarSaldo(instancia, numEmpresa, previcli);
+                    var anterior = buscarPrevicli(instancia, numEmpresa, (int)previcli.icodcli, (DateTime)previcli.dfecha, (int)previcli.linea, TipoPreviaDeClase(nombreClase));
 
                     PreviCliXDAO.actualizarPrevicli(instancia, numEmpresa, previcli);
 
+                    anterior.fentradaseuro = (anterior.fentradaseuro != null ? anterior.fentradaseuro : 0) * -1;
+                    anterior.fsalidaseuro = (anterior.fsalidaseuro != null ? anterior.fsalidaseuro : 0) * -1;
+                    ActualizarSaldo(instancia, numEmpresa, anterior);
+                    //Actualizar totales entradas,salidas en saldo.
+                    ActualizarSaldo(instancia, numEmpresa, previcli);
+
                     actualizarSaldoPreviasCli(instancia, numEmpresa, previcli.icodcli);
                     // The case file is recomputed only when the incoming entry names one. A case
-                    // file that the entry previously pointed to is not recomputed here.
+                    // file that the entry previously pointed to is recomputed by the reversal above.
                     if (previcli.inumexprelacionado != null && previcli.iyearrelacionado != null)
                         actualizarSaldoPreviasDeExpediente(instancia, numEmpresa, previcli.inumexprelacionado.Value, previcli.iyearrelacionado.Value, previcli.GetType().Name);
                     transactionScope?.Complete();
