@@ -215,11 +215,11 @@ namespace Modelo.Servicios.ServicioFacturacion
 
             try
             {
-                // Only the new entry's key is used. Unlike the client version, this does not let
-                // the file's entry change its date or line, and it does not touch totals, invoices
+                // The row is found by the old key, as in the client version, so the edit may
+                // change the entry's date or line. It does not touch totals, invoices
                 // or the journal.
                 resultado = cuentasExpedientesDao.actualizarCuentaExpediente(instancia, numEmpresa, cuenta,
-                    cuenta.inumexp, cuenta.iyear, cuenta.linea, cuenta.dfecha);
+                    old_cuenta.inumexp, old_cuenta.iyear, old_cuenta.linea, old_cuenta.dfecha);
 
                 return resultado;
             }
