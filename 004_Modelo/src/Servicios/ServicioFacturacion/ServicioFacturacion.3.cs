@@ -192,6 +192,8 @@ namespace Modelo.Servicios.ServicioFacturacion
                 expedien expediente = Modelo.Factorias.Servicios.ServicioExpedientes.buscarExpediente(instancia, numEmpresa, actu.inumexp, actu.iyear, true);
                 ctaiva = expediente.ctaiva;
                 ctairpf = expediente.ctairpf;
+                if (inumcli == -1)
+                    inumcli = expediente.codcliente ?? -1;
 
             }
             else
@@ -202,9 +204,8 @@ namespace Modelo.Servicios.ServicioFacturacion
             bool cubreirpf = string.IsNullOrEmpty(ctairpf) == false && cubrirIrpf(tablaIrpf, ctairpf, concepto);
             if (cubreiva == false || cubreirpf == false)
             {
-                // A client code of -1 means none is known, either because this is a case activity
-                // with no icodcli or because of the ?? default. In that case no fallback is tried
-                // at all, not even cueconta for VAT.
+                // A client code of -1 means none is known, neither on the activity nor on its case
+                // file. In that case only cueconta is tried, and only for VAT.
                 if (inumcli != -1)
                 {
                     clientes cliente = Modelo.Factorias.Servicios.ServicioClientes.buscarCliente(instancia, numEmpresa, inumcli, true);
@@ -233,6 +234,12 @@ namespace Modelo.Servicios.ServicioFacturacion
                         if (string.IsNullOrEmpty(cliente.ctairpf) == false && cubrirIrpf(tablaIrpf, cliente.ctairpf, concepto))
                             { }
                     }
+                }
+                else if (cubreiva == false)
+                {
+                    if (tablaConfiguracionContable == null)
+                        tablaConfiguracionContable = Modelo.Factorias.Servicios.ServicioFacturacion.obtenerConfiguracionCuentasContables(instancia, numEmpresa, ejercicioARealizar);
+                    cubrirIva(tablaIva, tablaConfiguracionContable.iva, concepto);
                 }
             }
 
@@ -367,7 +374,7 @@ namespace Modelo.Servicios.ServicioFacturacion
                         Modelo.Factorias.Servicios.ServicioHistorial.actualizarActuacionExpediente(instancia,
                             numEmpresa,
                             actuacion,
-                            DateTime.Now.Date,
+                            actuacion.dfechaact,
                             false,
                             false,
                             null);
