@@ -187,9 +187,8 @@ namespace Modelo.Servicios.ServicioFacturacion
                     if (proforma.origen == "exp")
                     {
                         inumexp_exp = FactoriaConexionSqlServer.getNullableInt(row["inumexpexho"]) ?? -1;
-                        // The year is read from the same "inumexpexho" column as the case number,
-                        // so both hold the same value.
-                        iyear_exp =  FactoriaConexionSqlServer.getNullableInt(row["inumexpexho"]) ?? -1;
+                        // The year is taken from the pro-forma header, which stores the case year.
+                        iyear_exp = Convert.ToInt32(proforma.iyear);
 
                         // For case accounts, marks are reset only on plain pro-formas, and only
                         // when the concepts are deleted as well.
@@ -242,9 +241,9 @@ namespace Modelo.Servicios.ServicioFacturacion
                 }
 
                 //marcar anexos como disponibles
-                if (proforma.origen != "cli")
+                if (proforma.origen == "cli")
                     this.proformasDao.desasociarAdjuntosProforma(instancia, numEmpresa, inumfactura, yearfact, codsubusu, tipoprof);                        
-                else if (proforma.origen != "exp")
+                else if (proforma.origen == "exp")
                     this.proformasDao.desasociarAdjuntosExpedienteProforma(instancia, numEmpresa, inumfactura, yearfact, codsubusu, tipoprof);
 
                 // Proceso de inicio para eliminar desde fichero.prf
