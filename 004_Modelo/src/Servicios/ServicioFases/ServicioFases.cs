@@ -207,8 +207,8 @@ namespace Modelo.Servicios.ServicioFases
         }
 
         /// <summary>
-        /// Every update also sets this record as the case's main phase, whether or not it is
-        /// flagged principal. CambiarPrincipalFase relies on this when it promotes a phase.
+        /// An update of a record flagged principal also sets it as the case's main phase.
+        /// CambiarPrincipalFase relies on this when it promotes a phase.
         /// </summary>
         public void actualizarSegfase(string instancia, int numEmpresa, segfase segfase)
         {
@@ -217,7 +217,8 @@ namespace Modelo.Servicios.ServicioFases
                 FactoriaDAOs.FasesDAO.actualizarSegfase(instancia, numEmpresa, segfase);
                 // inumexp and iyear must have values, or .Value throws and the error is rewrapped
                 // as an update failure.
-                Factorias.Servicios.ServicioExpedientes.actualizaFasePrincipal(instancia, numEmpresa, segfase.inumexp.Value, segfase.iyear.Value, segfase.id);
+                if (segfase.principal == 1)
+                    Factorias.Servicios.ServicioExpedientes.actualizaFasePrincipal(instancia, numEmpresa, segfase.inumexp.Value, segfase.iyear.Value, segfase.id);
             }
             catch (Exception e)
             {
@@ -227,8 +228,8 @@ namespace Modelo.Servicios.ServicioFases
         }
 
         /// <summary>
-        /// Deletes a phase record together with its activities, then picks a new main phase for the
-        /// case.
+        /// Deletes a phase record together with its activities, then, if it was the principal one,
+        /// picks a new main phase for the case.
         /// </summary>
         public void eliminarSegfase(string instancia, int numEmpresa, int id)
         {
@@ -254,7 +255,8 @@ namespace Modelo.Servicios.ServicioFases
 
                 // Reassigns the main phase from whatever phases remain, or clears it when none are
                 // left.
-                HacerFasePrincipalAutomatico(instancia, numEmpresa, inumexp, iyear);
+                if (fase.principal == 1)
+                    HacerFasePrincipalAutomatico(instancia, numEmpresa, inumexp, iyear);
             }
             catch (Exception e)
             {
