@@ -1536,7 +1536,7 @@ namespace Modelo.Servicios.ServicioGestorConsultas
            
             try
             {
-                return GestorConsultasDao.obtenerConsultasSalvadas(instancia, codusu, idTipoGestor, true);
+                return GestorConsultasDao.obtenerConsultasSalvadas(instancia, codusu, idTipoGestor, incluirGenerales);
             }
             catch (Exception ex)
             {
@@ -2778,7 +2778,10 @@ namespace Modelo.Servicios.ServicioGestorConsultas
                 // Only exactly one matching row yields a template. Zero or several matches both
                 // return null.
                 if (dt.Rows.Count == 1)
+                {
                     plan = crearInstanciaPlantilla(dt.Rows[0]);
+                    plan.tabla = tabla;
+                }
 
                 return plan;
             }
