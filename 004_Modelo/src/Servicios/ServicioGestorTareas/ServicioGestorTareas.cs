@@ -263,7 +263,7 @@ namespace Modelo.Servicios.ServicioGestorTareas
                             // With no custom SQL, the outer column falls back to the extension row
                             // when the field is null.
                             if (string.IsNullOrEmpty(sql))
-                                sql = string.Format("isnull({0}, (select dato from gestortareaextension where columna like '{0}' and idTarea = t.id))) as {0}", col.campoClave);
+                                sql = string.Format("isnull({0}, (select dato from gestortareaextension where columna like '{0}' and idTarea = t.id)) as {0}", col.campoClave);
                             columnasQueryExterna.Add(sql);
                             break;
                         // An unknown origin contributes only when it carries its own SQL,
@@ -343,8 +343,10 @@ namespace Modelo.Servicios.ServicioGestorTareas
                     if (!dic.ContainsKey(idTarea))
                         continue;
 
-                    // Assumes the column name in the extension row is one of the columns added
-                    // above; otherwise the indexer throws.
+                    // Extension rows for columns not added above are skipped.
+                    if (!datosBase.Columns.Contains(columna))
+                        continue;
+
                     dic[idTarea][columna] = row["dato"].ToString();
                 }
 
@@ -811,7 +813,11 @@ namespace Modelo.Servicios.ServicioGestorTareas
                         // goes through the dedicated date update rather than a plain column write;
                         // only the date part is kept.
                         if (col.campoClave == "dfechaact")
-                            actualizarFechaActuacion(instancia, numEmpresa, tarea, Convert.ToDateTime(valores[col]).Date);
+                        {
+                            DateTime nuevaFecha = Convert.ToDateTime(valores[col]).Date;
+                            actualizarFechaActuacion(instancia, numEmpresa, tarea, nuevaFecha);
+                            tarea.fechaActu = nuevaFecha;
+                        }
                         else
                         {
                             if (tarea.origen == "cli")
