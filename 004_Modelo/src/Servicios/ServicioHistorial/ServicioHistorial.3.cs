@@ -476,10 +476,10 @@ namespace Modelo.Servicios.ServicioHistorial
                     switch (tipoCopia)
                     {
                         case TipoCopiaActuacion.ClienteACliente:
-                            // The delete uses cliImage.dfechaactuacion, which was replaced by
-                            // NuevaFechaActuacion above when that option is set. In that case the
-                            // key no longer holds the source row's date.
-                            servicioAdjuntos.borrarAdjuntoHistorialClientes(instancia, numEmpresa, dctoOrigen, lineaOrigen, cliImage.dfechaactuacion, cliImage.fecha, lineaAnterior);
+                            // The delete uses fechaOrigen, because cliImage.dfechaactuacion may
+                            // have been replaced by NuevaFechaActuacion above when that option is
+                            // set, and then no longer holds the source row's date.
+                            servicioAdjuntos.borrarAdjuntoHistorialClientes(instancia, numEmpresa, dctoOrigen, lineaOrigen, fechaOrigen, cliImage.fecha, lineaAnterior);
                             break;
                         case TipoCopiaActuacion.ClienteAExpediente:
                             servicioAdjuntos.borrarAdjuntoHistorialClientes(instancia, numEmpresa, dctoOrigen, lineaOrigen, cliImage.dfechaactuacion, cliImage.fecha, lineaAnterior);
@@ -488,7 +488,7 @@ namespace Modelo.Servicios.ServicioHistorial
                             servicioAdjuntos.borrarAdjuntoHistorialExpedientes(instancia, numEmpresa, dctoOrigen, anoAntiguo, lineaOrigen, expImage.dfechaactuacion, expImage.fecha, lineaAnterior);
                             break;
                         case TipoCopiaActuacion.ExpedienteAExpediente:
-                            servicioAdjuntos.borrarAdjuntoHistorialExpedientes(instancia, numEmpresa, dctoOrigen, anoAntiguo, lineaOrigen, expImage.dfechaactuacion, expImage.fecha, lineaAnterior);
+                            servicioAdjuntos.borrarAdjuntoHistorialExpedientes(instancia, numEmpresa, dctoOrigen, anoAntiguo, lineaOrigen, fechaOrigen, expImage.fecha, lineaAnterior);
                             break;
                     }
                 }
@@ -542,6 +542,7 @@ namespace Modelo.Servicios.ServicioHistorial
                     case TipoCopiaActuacion.ExpedienteACliente:
                         cliDcto.icodcli = dctoDestino;
                         cliDcto.linea = nuevaLinea;
+                        if (opcionesCopia.NuevaFechaActuacion != null) cliDcto.fechaactuacion = opcionesCopia.NuevaFechaActuacion.Value;
 
                         nombre = Path.GetFileName(cliDcto.nombrecarta);
                         nombreyubicacion = ubicacionTipoRuta + "\\" + cliDcto.nombrecarta;
@@ -562,6 +563,7 @@ namespace Modelo.Servicios.ServicioHistorial
                         expDcto.inumexp = dctoDestino;
                         expDcto.linea = nuevaLinea;
                         expDcto.iyear = anoNuevo;
+                        if (opcionesCopia.NuevaFechaActuacion != null) expDcto.fechaactuacion = opcionesCopia.NuevaFechaActuacion.Value;
 
                         nombre = Path.GetFileName(expDcto.nombrecarta);
                         nombreyubicacion = ubicacionTipoRuta + "\\" + expDcto.nombrecarta;
@@ -585,7 +587,7 @@ namespace Modelo.Servicios.ServicioHistorial
                     switch (tipoCopia)
                     {
                         case TipoCopiaActuacion.ClienteACliente:
-                            servicioAdjuntos.borrarDocumentoHistorialClientes(instancia, numEmpresa, dctoOrigen, lineaOrigen, cliDcto.fechaactuacion, cliDcto.fechadcto, lineaAnterior);
+                            servicioAdjuntos.borrarDocumentoHistorialClientes(instancia, numEmpresa, dctoOrigen, lineaOrigen, fechaOrigen, cliDcto.fechadcto, lineaAnterior);
                             break;
                         case TipoCopiaActuacion.ClienteAExpediente:
                             servicioAdjuntos.borrarDocumentoHistorialClientes(instancia, numEmpresa, dctoOrigen, lineaOrigen, cliDcto.fechaactuacion, cliDcto.fechadcto, lineaAnterior);
@@ -594,7 +596,7 @@ namespace Modelo.Servicios.ServicioHistorial
                             servicioAdjuntos.borrarDocumentoHistorialExpedientes(instancia, numEmpresa, dctoOrigen, anoAntiguo, lineaOrigen, expDcto.fechaactuacion, expDcto.fechadcto, lineaAnterior);
                             break;
                         case TipoCopiaActuacion.ExpedienteAExpediente:
-                            servicioAdjuntos.borrarDocumentoHistorialExpedientes(instancia, numEmpresa, dctoOrigen, anoAntiguo, lineaOrigen, expDcto.fechaactuacion, expDcto.fechadcto, lineaAnterior);
+                            servicioAdjuntos.borrarDocumentoHistorialExpedientes(instancia, numEmpresa, dctoOrigen, anoAntiguo, lineaOrigen, fechaOrigen, expDcto.fechadcto, lineaAnterior);
                             break;
                     }
                 }
