@@ -125,10 +125,10 @@ namespace Modelo.Servicios.ServicioHistorial
                  * Si la actuación se ha asoociado a un proyecto, sincronizarla en la tabla proyectoseg
                  * */
                 if (actuacion.idproyecto != null) {
-                    // The project entry is searched with the new date but the old line. It is a
-                    // lookup only, so if the entry is not found nothing is written.
-                    DateTime nuevaFechaActu = (nuevaFecha != null) ? nuevaFecha.Value : actuacion.dfechaact;
-                    proyectoseg actuacionProyecto = Factorias.Servicios.ServicioProyectos.buscarActuacion (instancia, numEmpresa, actuacion.idproyecto.Value, actuacion.icodcli, nuevaFechaActu, actuacion.linea);
+                    // The project entry is searched with the activity's old date and old line,
+                    // the key it was created with; nothing moves that key when the date changes.
+                    // It is a lookup only, so if the entry is not found nothing is written.
+                    proyectoseg actuacionProyecto = Factorias.Servicios.ServicioProyectos.buscarActuacion (instancia, numEmpresa, actuacion.idproyecto.Value, actuacion.icodcli, actuacion.dfechaact, actuacion.linea);
                     
 
                     if (actuacionProyecto != null) {
