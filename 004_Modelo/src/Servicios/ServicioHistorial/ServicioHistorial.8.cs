@@ -139,7 +139,7 @@ namespace Modelo.Servicios.ServicioHistorial
                     // or when the main activity is already marked done; otherwise they stay loaded
                     // in memory and are not recorded, and their ids never reach the result.
                     if (predefinida.conactuenlace == 1 && (predefinida.actuenaltas == 1 || Convert.ToInt32(actuacion.acturealizada) == 1))
-                        informesAutomaticos.AddRange(GuardarActuacionesEnlazadas(ref actuacionesCreadas_local, ref errorAdjuntos, instancia, numEmpresa, actuacionesEnlazadas, actuacion.dfechaact, actuacion.horainiact, usuario));
+                        informesAutomaticos.AddRange(GuardarActuacionesEnlazadas(ref actuacionesCreadas_local, ref errorAdjuntos, instancia, numEmpresa, actuacionesEnlazadas, DateTime.Today, actuacion.horainiact, usuario));
                     // A failed attachment copy does not stop the run; the activity name is added
                     // to the returned error text so the caller can report every failure together.
                     if (!CopiarAdjuntosPredef(instancia, numEmpresa, adjuntos, actuacion, esExpediente))
