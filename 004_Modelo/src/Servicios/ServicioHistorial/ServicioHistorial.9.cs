@@ -57,9 +57,9 @@ namespace Modelo.Servicios.ServicioHistorial
                     // segcli arrives with esExpediente true, this throws InvalidCastException.
                     var expediente = (segexp)actuacion;
                     string subdirectorio = Modelo.Factorias.Servicios.ServicioAdjuntos.obtenerSubdirectorioExpediente(instancia, numEmpresa, expediente.inumexp, expediente.iyear);
-                    // The record's imagen path is built from the original file name. The copy on
-                    // disk gets the name that calcularNombreFichero picks below. When that name is
-                    // changed to avoid a clash, the two no longer match.
+                    // The record's imagen path is first built from the original file name. It is
+                    // then set to the name that calcularNombreFichero picks below, so the record
+                    // and the copy on disk match.
                     expimage imagen = new expimage()
                     {
                         inumexp = expediente.inumexp,
@@ -81,6 +81,7 @@ namespace Modelo.Servicios.ServicioHistorial
                     // returns at once.
                     rutaDestino = Ficheros.calcularNombreFichero(Path.GetFileName(adjunto.ruta), rutaDestino, true, true, ListaNombresFicheros);
                     ListaNombresFicheros.Add(rutaDestino);
+                    imagen.imagen = Path.Combine(subdirectorio, Path.GetFileName(rutaDestino));
 
                     // The database record is created only after the file copy succeeds, so a
                     // missing source file never leaves a record without a file.
@@ -113,6 +114,7 @@ namespace Modelo.Servicios.ServicioHistorial
                     rutaDestino = Path.Combine(directorioHistorial, subdirectorio);
                     rutaDestino = Ficheros.calcularNombreFichero(Path.GetFileName(adjunto.ruta), rutaDestino, true, true, ListaNombresFicheros);
                     ListaNombresFicheros.Add(rutaDestino);
+                    cliimage.imagen = Path.Combine(subdirectorio, Path.GetFileName(rutaDestino));
 
                     if (Modelo.Factorias.Servicios.ServicioAdjuntos.CopyFileIfExist(rutaOrigen, rutaDestino))
                         Modelo.Factorias.Servicios.ServicioAdjuntos.crearAdjuntoHistorialClientes(instancia, numEmpresa, cliimage);
