@@ -251,22 +251,24 @@ namespace Modelo.Servicios.ServicioInformesAuto
                         }
                         
                         break;
-                    // mesrepeticion is treated as zero-based, so 0 means January; the year stays
-                    // that of the base, so the result can be earlier than now.
+                    // mesrepeticion is treated as zero-based, so 0 means January; a result not
+                    // later than now moves on to the same date in the following year.
                     case (int)Modelo.Entidades.informesauto.Enfrecuencia.cadaX:
 
                         if ( informeauto.repetircada != null && informeauto.mesrepeticion != null)
                         {
                             bool seguirbucle = true;
                             int contador = 0;
+                            int anho = FProximoEnvio.Year;
                             while (seguirbucle)
                             {
                                 try
                                 {
                                     // Any month value outside 0 to 11 throws on every try and the
                                     // loop never ends, because only the day is lowered.
-                                    FProximoEnvio = new DateTime(FProximoEnvio.Year, ((int)informeauto.mesrepeticion+1), (int)informeauto.repetircada - contador) + informeauto.hora.TimeOfDay;
+                                    FProximoEnvio = new DateTime(anho, ((int)informeauto.mesrepeticion+1), (int)informeauto.repetircada - contador) + informeauto.hora.TimeOfDay;
                                     seguirbucle = false;
+                                    if (FProximoEnvio <= DateTime.Now) { anho++; contador = 0; seguirbucle = true; }
                                 }
                                 catch (ArgumentOutOfRangeException)
                                 {
