@@ -163,8 +163,11 @@ namespace Modelo.Servicios.ServicioMovimientosStock
             int codsubusu, string serie)
         {
             DataTable dtMovimientosFact = movstockDao.obtenerMovimientosStockFactura(instancia, numEmpresa, inumfactura, yearfact, codsubusu, serie);
-            // Stock is restored per row before the rows are deleted; deleting first would leave
-            // nothing to read the units from.
+            // Runs even when the table is empty; with no rows it only clears whatever the DAO
+            // matches.
+            movstockDao.eliminarMovimientosStockFactura(instancia, numEmpresa, inumfactura, yearfact, codsubusu, serie);
+            // Stock is restored per row after the rows are deleted; the units are read from the
+            // table loaded above.
             foreach (DataRow row in dtMovimientosFact.Rows)
             {
                 int iidarticulo = Convert.ToInt32(row["idarticulo"]);
@@ -173,24 +176,21 @@ namespace Modelo.Servicios.ServicioMovimientosStock
                 aumentarStock(instancia, numEmpresa, iidarticulo, dunidades);
             }
             
-            // Runs even when the table is empty; with no rows it only clears whatever the DAO
-            // matches.
-            movstockDao.eliminarMovimientosStockFactura(instancia, numEmpresa, inumfactura, yearfact, codsubusu, serie);
         }
 
         public void eliminarMovimientosStockProforma(string instancia, int numEmpresa, int inumfactura, int yearfact,
             int codsubusu, int tipoprof)
         {
             DataTable dtMovimientosFact = movstockDao.obtenerMovimientosStockProforma(instancia, numEmpresa, inumfactura, yearfact, codsubusu, tipoprof);
-            // Same order as for invoices: give back units first, then remove the proforma
-            // movements.
+            movstockDao.eliminarMovimientosStockProforma(instancia, numEmpresa, inumfactura, yearfact, codsubusu, tipoprof);
+            // Same order as for invoices: remove the proforma movements first, then give back
+            // units.
             foreach (DataRow row in dtMovimientosFact.Rows)
             {
                 int iidarticulo = Convert.ToInt32(row["idarticulo"]);
                 double dunidades = FactoriaConexionSqlServer.getNullableDouble(row["unidades"]) ?? 0;
                 aumentarStock(instancia, numEmpresa, iidarticulo, dunidades);
             }
-            movstockDao.eliminarMovimientosStockProforma(instancia, numEmpresa, inumfactura, yearfact, codsubusu, tipoprof);
         }
 
         // Método auxiliar para aumentar el stock del articulo
@@ -348,9 +348,9 @@ namespace Modelo.Servicios.ServicioMovimientosStock
                     movstock.cliprov = ((cuenexpe) cuenta).icodcli;
                 int lineastock = crearMovimientoStock(instancia, numEmpresa, movstock);
                 // The account keeps the date and returned line so the movement can be found and
-                // removed later; the caller must save the account for this link to persist. A null
-                // fecha is stored as null even though the movement used today.
-                cuenta.fechastock = fecha;
+                // removed later; the caller must save the account for this link to persist. The
+                // movement's own date is stored, so a null fecha links to today.
+                cuenta.fechastock = movstock.fecha;
                 cuenta.lineastock = lineastock;
                 auxGestionarLote(instancia, numEmpresa, cuenta.bselloteauto, dunidades, idarticulo, cuenta.idalmacen, movstock.fecha, lineastock, cuenta.lote);
                 reducirStock(instancia, numEmpresa, idarticulo, dunidades);
@@ -508,9 +508,9 @@ namespace Modelo.Servicios.ServicioMovimientosStock
             movstock movstock = obtenerMovimientoStrockLineCobro(instancia, numEmpresa, idlineaprev);
             if (movstock != null) {
                 double dunidades = movstock.unidades ?? 0;
-                aumentarStock(instancia, numEmpresa, movstock.idarticulo, dunidades);
                 // If the movement has no collection line id, -1 is passed as the key.
                 movstockDao.eliminarMovimientosStockLineCobro(instancia, numEmpresa, movstock.idlineprevcobros ?? -1, movstock.idarticulo);
+                aumentarStock(instancia, numEmpresa, movstock.idarticulo, dunidades);
             }
         }
 
@@ -601,10 +601,9 @@ namespace Modelo.Servicios.ServicioMovimientosStock
             if (movstock != null)
             {
                 double dunidades = movstock.unidades ?? 0;
-                // Stock is restored before deletion, and PUMP is read with the movement still
-                // present.
-                aumentarStock(instancia, numEmpresa, movstock.idarticulo, dunidades);
+                // Stock is restored after deletion, so PUMP is read without the movement.
                 movstockDao.eliminarMovimientosStockSegclider(instancia, numEmpresa, idsegclider);
+                aumentarStock(instancia, numEmpresa, movstock.idarticulo, dunidades);
             }
         }
 
@@ -794,10 +793,10 @@ namespace Modelo.Servicios.ServicioMovimientosStock
             if (movstock != null)
             {
                 double dunidades = movstock.unidades ?? 0;
-                aumentarStock(instancia, numEmpresa, movstock.idarticulo, dunidades);
-                // Stock is given back before the row is deleted, so PUMP is recomputed while the
-                // row still exists.
+                // Stock is given back after the row is deleted, so PUMP is recomputed without
+                // the row.
                 movstockDao.borrar(instancia, numEmpresa, movstock.idarticulo, movstock.fecha, movstock.linea);
+                aumentarStock(instancia, numEmpresa, movstock.idarticulo, dunidades);
             }
         }
 
