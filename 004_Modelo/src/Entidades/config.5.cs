@@ -88,7 +88,7 @@ namespace Modelo.Entidades
                         case "campofecha4": return verOD2 && ShortToBool(bverotrosdatoscampofecha4cli);
                         case "persofecha2": return verOD2 && ShortToBool(bverotrosdatospersofecha2cli);
                         case "persofecha3": return verOD2 && ShortToBool(bverotrosdatospersofecha3cli);
-                        case "persofecha4": return verOD2 && ShortToBool(bverotrosdatoscampofecha4cli);
+                        case "persofecha4": return verOD2 && ShortToBool(bverotrosdatospersofecha4cli);
                         case "persofecha5": return verOD2 && ShortToBool(bverotrosdatospersofecha5cli);
                         //Campos cli3
                         case "campo11": return verOD3 && ShortToBool(bverotrosdatoscampo11cli);
@@ -180,7 +180,7 @@ namespace Modelo.Entidades
                         case "campofecha4": return verOD2 && ShortToBool(bverotrosdatoscampofecha4cli);
                         case "persofecha2": return verOD2 && ShortToBool(bverotrosdatospersofecha2cli);
                         case "persofecha3": return verOD2 && ShortToBool(bverotrosdatospersofecha3cli);
-                        case "persofecha4": return verOD2 && ShortToBool(bverotrosdatoscampofecha4cli);
+                        case "persofecha4": return verOD2 && ShortToBool(bverotrosdatospersofecha4cli);
                         case "persofecha5": return verOD2 && ShortToBool(bverotrosdatospersofecha5cli);
 
                         //Campos cli3
@@ -263,7 +263,7 @@ namespace Modelo.Entidades
                         case "campofecha4": return verOD2 && ShortToBool(bverotrosdatoscampofecha4otro);
                         case "persofecha2": return verOD2 && ShortToBool(bverotrosdatospersofecha2otro);
                         case "persofecha3": return verOD2 && ShortToBool(bverotrosdatospersofecha3otro);
-                        case "persofecha4": return verOD2 && ShortToBool(bverotrosdatoscampofecha4otro);
+                        case "persofecha4": return verOD2 && ShortToBool(bverotrosdatospersofecha4otro);
                         case "persofecha5": return verOD2 && ShortToBool(bverotrosdatospersofecha5otro);
 
                         //Campos cli3
@@ -343,7 +343,7 @@ namespace Modelo.Entidades
                         case "campofecha4": return verOD2 && ShortToBool(bverotrosdatoscampofecha4pot);
                         case "persofecha2": return verOD2 && ShortToBool(bverotrosdatospersofecha2pot);
                         case "persofecha3": return verOD2 && ShortToBool(bverotrosdatospersofecha3pot);
-                        case "persofecha4": return verOD2 && ShortToBool(bverotrosdatoscampofecha4pot);
+                        case "persofecha4": return verOD2 && ShortToBool(bverotrosdatospersofecha4pot);
                         case "persofecha5": return verOD2 && ShortToBool(bverotrosdatospersofecha5pot);
 
                         //Campos cli3
