@@ -92,8 +92,8 @@ namespace Modelo.DAOs.ObligacionesDao {
             // is written.
             string descripcion = tabla.Rows[0]["descripcion"].ToString();
             string modelo = tabla.Rows[0]["modelo"].ToString();
-            // Field<int> throws on a NULL codsubusu, so the catalogue row must have one.
-            int codsubusu = tabla.Rows[0].Field<int>("codsubusu");
+            // A catalogue obligation with no user (NULL codsubusu) counts as user 0.
+            int codsubusu = tabla.Rows[0].Field<int?>("codsubusu") ?? 0;
 
             //Después comprobamos el dni y el codsubusu de cliente
             consulta = "SELECT snifcli, codsubusu FROM clientes WHERE icodcli=@icodcli";
