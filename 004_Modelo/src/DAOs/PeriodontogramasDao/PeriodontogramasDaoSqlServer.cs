@@ -735,22 +735,19 @@ namespace Modelo.DAOs.PeriodontogramasDao
         }
         /// <summary>
         /// Adds a tab name to the common database, shared by every company of the instancia. It
-        /// returns the highest combovalores id afterwards, or 0 when that read yields null or
-        /// DBNull.
+        /// returns the identity of the inserted combovalores row, or 0 when that read yields null
+        /// or DBNull.
         /// </summary>
         public int crearTab(string instancia, string nombre)
         {
             periodontab tab = new periodontab();
             tab.nombre = nombre;
 
-            string consulta = "INSERT INTO combovalores(tabla, campo, valor) VALUES (@tabla, @campo, @valor)";
+            // The id is read with SCOPE_IDENTITY in the same batch, so another session's insert
+            // into combovalores cannot be taken for this one.
+            string consulta = "INSERT INTO combovalores(tabla, campo, valor) VALUES (@tabla, @campo, @valor); SELECT CAST(SCOPE_IDENTITY() AS int)";
 
-            int r = FactoriaConexionSqlServer.ejecutarConsultaEscritura(Configuracion.ObtenerConfiguracion.getConexionTablaComun(instancia, null), consulta, crearParametrosTabs(tab));
-
-            // The id is read as the table-wide maximum after the insert, by a separate statement.
-            consulta = "SELECT MAX(Id) from combovalores";
-
-            var dr = FactoriaConexionSqlServer.ejecutarConsultaValorUnico(Configuracion.ObtenerConfiguracion.getConexionTablaComun(instancia, null), consulta, null);
+            var dr = FactoriaConexionSqlServer.ejecutarConsultaValorUnico(Configuracion.ObtenerConfiguracion.getConexionTablaComun(instancia, null), consulta, crearParametrosTabs(tab));
             if ((dr is System.DBNull) || (dr == null))
                 return 0;
             else
