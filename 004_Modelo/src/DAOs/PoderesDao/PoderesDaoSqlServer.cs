@@ -355,7 +355,6 @@ namespace Modelo.DAOs.PoderesDao
                         "	 poderes.persologic3, poderes.persologic4, poderes.persologic5, poderes.ubicacionpoder , " +
                         "	 clientes.snombrecli as cliente, abogados.snombreabo as abogado, procurad.snombrepro as procurador" +
                         "     FROM poderes" +
-                        "     left join podecli on poderes.inumpoder = podecli.inumpoder" +
                         "     left join clientes on poderes.icodcli = clientes.icodcli" +
                         "     left join abogados on poderes.icodabo = abogados.icodabo" +
                         "     left join procurad on poderes.icodpro = procurad.icodpro ";
