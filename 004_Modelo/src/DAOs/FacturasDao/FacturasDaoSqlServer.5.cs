@@ -331,18 +331,17 @@ namespace Modelo.DAOs.FacturasDao
 		/// <returns></returns>
 		public DataTable obtenerFacturasConAdjuntos(string instancia, int numEmpresa)
 		{
-			// UNION removes identical rows, so an invoice whose client and case attachment counts
-			// are equal appears once, not twice; with different counts it appears twice, once per
-			// table.
-			string sql = @"SELECT f.yearfact, f.inumfactura, f.codsubusu, f.serie, COUNT(*) AS adjuntos FROM facturas f INNER JOIN cliadjun a 
+			// UNION ALL keeps both table counts, and the outer query adds them per invoice.
+			string sql = @"SELECT yearfact, inumfactura, codsubusu, serie, SUM(adjuntos) AS adjuntos FROM (SELECT f.yearfact, f.inumfactura, f.codsubusu, f.serie, COUNT(*) AS adjuntos FROM facturas f INNER JOIN cliadjun a 
 								ON (f.inumfactura = a.numfacturaor AND f.yearfact = a.yearfactor AND f.codsubusu = a.codsubusuor 
 								AND a.origen = 6 AND f.serie = a.serieor)
 								group by  f.yearfact, f.inumfactura, f.codsubusu, f.serie
-							UNION
+							UNION ALL
 							SELECT f.yearfact, f.inumfactura, f.codsubusu, f.serie, COUNT(*) AS adjuntos FROM facturas f INNER JOIN Expadjun a 
 								ON (f.inumfactura = a.numfacturaor AND f.yearfact = a.yearfactor AND f.codsubusu = a.codsubusuor 
 								AND a.origen = 6 AND f.serie = a.serieor)
-								group by  f.yearfact, f.inumfactura, f.codsubusu, f.serie";
+								group by  f.yearfact, f.inumfactura, f.codsubusu, f.serie) t
+								group by yearfact, inumfactura, codsubusu, serie";
 			return FactoriaConexionSqlServer.ejecutarConsultaLectura(getConexionEmpresa(instancia, numEmpresa), sql);
 		}
 
