@@ -1,6 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using Modelo.Configuracion;
+using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
 using Modelo.Servicios.ServicioClientes;
 using Xunit;
@@ -58,6 +61,29 @@ namespace Modelo.Tests
             ServicioFicherosPersonales.actualizarFicheroPersonal(null, Empresa, fichero, 1);
 
             Assert.Equal("NOTARIA ALBA BIS", ServicioFicherosPersonales.buscarFicheroPersonal(null, Empresa, codigo, 1).Perso1);
+        }
+
+        /// <summary>
+        /// A catalogue deadline stored with no user (NULL codsubusu) takes the client's user instead of stopping
+        /// the creation after the client's obligation header was already written.
+        /// </summary>
+        [Fact]
+        public void ObligacionDelCatalogoConUnPlazoSinUsuarioSeCreaEnElCliente()
+        {
+            string cadena = ObtenerConfiguracion.getConexionEmpresa(null, Empresa);
+            int icodcli = CrearCliente("ELISA NAVARRO");
+            var cliente = new List<Parametro> { new Parametro(DbType.Int32, "icodcli", icodcli) };
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(cadena, "UPDATE clientes SET codsubusu = 4 WHERE icodcli = @icodcli", cliente);
+            int codigo = ServicioClientes.crearObligacion(null, Empresa, new obligaciones { indice = 1, descripcion = "IVA trimestral", modelo = "303", codsubusu = 3 });
+            int conUsuario = ServicioClientes.crearObligacionDetalles(null, Empresa, new obligacionesdetalles { codobligacion = codigo, fecha = "20/04", obligacion = "1T", codsubusu = 5 });
+            int sinUsuario = ServicioClientes.crearObligacionDetalles(null, Empresa, new obligacionesdetalles { codobligacion = codigo, fecha = "20/07", obligacion = "2T" });
+
+            ServicioClientes.crearObligacionesCliente(null, Empresa, icodcli, codigo, new List<int> { conUsuario, sinUsuario });
+
+            DataRow[] plazos = FactoriaConexionSqlServer.ejecutarConsultaLectura(cadena, "SELECT obligacion, codsubusu FROM clientesobligdetalles WHERE icodcli = @icodcli ORDER BY obligacion",
+                cliente).Rows.Cast<DataRow>().ToArray();
+            Assert.Equal(new[] { "1T", "2T" }, plazos.Select(f => (string)f["obligacion"]));
+            Assert.Equal(new[] { 5, 4 }, plazos.Select(f => Convert.ToInt32(f["codsubusu"])));
         }
     }
 }
