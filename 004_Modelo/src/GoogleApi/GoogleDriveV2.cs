@@ -375,7 +375,7 @@ namespace Modelo.GoogleApi
         {
             FilesResource.ListRequest findRequest = service.Files.List();
 
-            findRequest.Q = "title = 'DOCS-WELLETO'";
+            findRequest.Q = "title = 'DOCS-WELLETO' and trashed = false";
 
             var result = findRequest.Fetch();
             File folder = null;
