@@ -34,5 +34,21 @@ namespace Modelo.Tests
             Assert.True(ServicioExpedientes.ExisteExpediente(null, Empresa, 57, 2024, null));
             Assert.False(ServicioExpedientes.ExisteExpediente(null, Empresa, 57, 2023, null));
         }
+
+        [Fact]
+        public void ModificarUnaFaseQueNoEsPrincipalNoLeQuitaLaMarcaALaPrincipal()
+        {
+            int inumexp = CrearExpediente(ClientesTests.CrearCliente("MARTA REY"), 71);
+            int primera = ServicioFases.crearSegfase(null, Empresa, new segfase { inumexp = inumexp, iyear = 2024, fase = "Demanda" });
+            int segunda = ServicioFases.crearSegfase(null, Empresa, new segfase { inumexp = inumexp, iyear = 2024, fase = "Juicio" });
+
+            segfase fase = ServicioFases.buscarSegfase(null, Empresa, segunda);
+            fase.estado = "Pendiente";
+            ServicioFases.actualizarSegfase(null, Empresa, fase);
+
+            Assert.Equal(1, ServicioFases.buscarSegfase(null, Empresa, primera).principal);
+            Assert.Equal(0, ServicioFases.buscarSegfase(null, Empresa, segunda).principal);
+            Assert.Equal("Demanda", ServicioExpedientes.buscarExpediente(null, Empresa, inumexp, 2024, true).faseproc);
+        }
     }
 }
