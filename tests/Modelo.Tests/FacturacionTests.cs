@@ -115,5 +115,21 @@ namespace Modelo.Tests
 
             Assert.Equal(11, ServicioFacturacionRecibida.obtenerContadorContagastos(null, Empresa, clase));
         }
+
+        [Fact]
+        public void ModificarElImporteDeUnaPreviaCuentaSoloElImporteNuevoEnLosTotalesDelCliente()
+        {
+            int icodcli = ClientesTests.CrearCliente("SARA GIL");
+            var previa = new previcli { icodcli = icodcli, dfecha = new DateTime(2024, 6, 5), sdescripcion = "Provisión de fondos", fentradaseuro = 100m, fsalidaseuro = 0m };
+            ServicioFacturacion.crearPrevicli(null, Empresa, ServicioComun.obtenerConfiguracionEmpresa(null, Empresa), previa);
+
+            Iprevicli guardada = ServicioFacturacion.buscarPrevicli(null, Empresa, icodcli, previa.dfecha, previa.linea, TipoPrevia.PreviCli);
+            guardada.fentradaseuro = 150m;
+            ServicioFacturacion.actualizarPrevicli(null, Empresa, guardada);
+
+            clientes cliente = ServicioClientes.buscarCliente(null, Empresa, icodcli);
+            Assert.Equal(150m, cliente.totprevias);
+            Assert.Equal(150m, cliente.TotEntPrevias);
+        }
     }
 }
