@@ -85,8 +85,9 @@ namespace Modelo
             SqlCommand cmd = new SqlCommand("DELETE FROM Roles WHERE Id_Rol = @Id_Rol", conectar.conectar);
             cmd.Parameters.AddWithValue("@Id_Rol", Id_Rol);
 
-            int resultado = cmd.ExecuteNonQuery();
-            conectar.CerrarConexion();
+            int resultado;
+            try { resultado = cmd.ExecuteNonQuery(); }
+            finally { conectar.CerrarConexion(); }
 
             return resultado;
         }
