@@ -50,5 +50,28 @@ namespace Modelo.Tests
             Assert.Equal(0, ServicioFases.buscarSegfase(null, Empresa, segunda).principal);
             Assert.Equal("Demanda", ServicioExpedientes.buscarExpediente(null, Empresa, inumexp, 2024, true).faseproc);
         }
+
+        [Fact]
+        public void ClienteDelExpedienteGuardadoDeNuevoConservaSusTiposDeBonificacion()
+        {
+            int inumexp = CrearExpediente(ClientesTests.CrearCliente("FELIPE ROMAN"), 58);
+            int icodcli = ClientesTests.CrearCliente("GLORIA SANZ");
+            ServicioExpedientes.anhadirClienteAExpediente(null, Empresa, inumexp, 2024, icodcli);
+            exclipro relacion = ServicioExpedientes.buscarExcliproPorCodCliente(null, Empresa, inumexp, 2024, icodcli);
+            relacion.tipoimparticionbonif = "Presencial";
+            relacion.tipoactividadbonif = "Curso";
+            relacion.tipotutoriabonif = "Tutor interno";
+            ServicioExpedientes.actualizarExclipro(null, Empresa, relacion);
+
+            exclipro cargada = ServicioExpedientes.buscarExcliproPorCodCliente(null, Empresa, inumexp, 2024, icodcli);
+            cargada.responsable = "Dirección";
+            ServicioExpedientes.actualizarExclipro(null, Empresa, cargada);
+
+            exclipro guardada = ServicioExpedientes.buscarExcliproPorCodCliente(null, Empresa, inumexp, 2024, icodcli);
+            Assert.Equal("Dirección", guardada.responsable);
+            Assert.Equal("Presencial", guardada.tipoimparticionbonif);
+            Assert.Equal("Curso", guardada.tipoactividadbonif);
+            Assert.Equal("Tutor interno", guardada.tipotutoriabonif);
+        }
     }
 }
