@@ -1901,13 +1901,13 @@ namespace Modelo.Servicios.ServicioContabilidad
             {
                 if (string.IsNullOrEmpty(cuenta.CtaProvSupl) || !ExisteCuentaContable(instancia, numEmpresa, cuenta.CtaProvSupl, cuenta.dfecha.Year))
                 {
-                    mensaje = "La cuenta de Suplido " + cuenta.CtaProvSupl.ToString() + " no existe en el plan de cuentas. Necesita darla de alta o configurar otra cuenta.";
+                    mensaje = "La cuenta de Suplido " + cuenta.CtaProvSupl + " no existe en el plan de cuentas. Necesita darla de alta o configurar otra cuenta.";
                     return false;
                 }
 
                 if (string.IsNullOrEmpty(cuenta.contpar1) || !ExisteCuentaContable(instancia, numEmpresa, cuenta.contpar1, cuenta.dfecha.Year))
                 {
-                    mensaje = "La cuenta de contrapartida " + cuenta.contpar1.ToString() + " no existe en el plan de cuentas. Necesita darla de alta o configurar otra cuenta.";
+                    mensaje = "La cuenta de contrapartida " + cuenta.contpar1 + " no existe en el plan de cuentas. Necesita darla de alta o configurar otra cuenta.";
                     return false;
                 }
             }
@@ -1915,13 +1915,13 @@ namespace Modelo.Servicios.ServicioContabilidad
             {
                 if (string.IsNullOrEmpty(cuenta.contpar2) || !ExisteCuentaContable(instancia, numEmpresa, cuenta.contpar2, cuenta.dfecha.Year))
                 {
-                    mensaje = "La cuenta de Provisión " + cuenta.contpar2.ToString() + " no existe en el plan de cuentas. Necesita darla de alta o configurar otra cuenta.";
+                    mensaje = "La cuenta de Provisión " + cuenta.contpar2 + " no existe en el plan de cuentas. Necesita darla de alta o configurar otra cuenta.";
                     return false;
                 }
 
                 if (string.IsNullOrEmpty(cuenta.contpar1) || !ExisteCuentaContable(instancia, numEmpresa, cuenta.contpar1, cuenta.dfecha.Year))
                 {
-                    mensaje = "La cuenta de contrapartida " + cuenta.contpar1.ToString() + " no existe en el plan de cuentas. Necesita darla de alta o configurar otra cuenta.";
+                    mensaje = "La cuenta de contrapartida " + cuenta.contpar1 + " no existe en el plan de cuentas. Necesita darla de alta o configurar otra cuenta.";
                     return false;
                 }
             }
@@ -1929,13 +1929,13 @@ namespace Modelo.Servicios.ServicioContabilidad
 				{
 					if (string.IsNullOrEmpty(cuenta.contpar2) || !ExisteCuentaContable(instancia, numEmpresa, cuenta.contpar2, cuenta.dfecha.Year))
 					{
-						mensaje = "La cuenta de Provisión " + cuenta.contpar2.ToString() + " no existe en el plan de cuentas. Necesita darla de alta o configurar otra cuenta.";
+						mensaje = "La cuenta de Provisión " + cuenta.contpar2 + " no existe en el plan de cuentas. Necesita darla de alta o configurar otra cuenta.";
 						return false;
 					}
 
 						if (string.IsNullOrEmpty(cuenta.contpar1) || !ExisteCuentaContable(instancia, numEmpresa, cuenta.contpar1, cuenta.dfecha.Year))
 					{
-						mensaje = "La cuenta de contrapartida " + cuenta.contpar1.ToString() + " no existe en el plan de cuentas. Necesita darla de alta o configurar otra cuenta.";
+						mensaje = "La cuenta de contrapartida " + cuenta.contpar1 + " no existe en el plan de cuentas. Necesita darla de alta o configurar otra cuenta.";
 						return false;
 					}
 				}
@@ -2384,24 +2384,24 @@ namespace Modelo.Servicios.ServicioContabilidad
             }
             if (cuenta.UsarCtaAcreedor != null && cuenta.UsarCtaAcreedor.Value == 1 && (string.IsNullOrEmpty(cuenta.ctaacreedor) || !ExisteCuentaContable(instancia, numEmpresa, cuenta.ctaacreedor, cuenta.fecha.Year)))
             {
-                mensaje = "La cuenta de Acreedor " + cuenta.ctaacreedor.ToString() + " no existe en el plan de cuentas. Necesita darla de alta o configurar otra cuenta.";
+                mensaje = "La cuenta de Acreedor " + cuenta.ctaacreedor + " no existe en el plan de cuentas. Necesita darla de alta o configurar otra cuenta.";
                 return false;
             }
             // The cash/bank account is required whenever UsarCtaAcreedor is 0 or null. The
             // creditor account is required only when it is 1.
             if ((cuenta.UsarCtaAcreedor != null && cuenta.UsarCtaAcreedor.Value == 0 || cuenta.UsarCtaAcreedor == null) && (string.IsNullOrEmpty(cuenta.ctacajabanco) || !ExisteCuentaContable(instancia, numEmpresa, cuenta.ctacajabanco, cuenta.fecha.Year)))
             {
-                mensaje = "La cuenta de Caja/Banco " + cuenta.ctacajabanco.ToString() + " no existe en el plan de cuentas. Necesita darla de alta o configurar otra cuenta.";
+                mensaje = "La cuenta de Caja/Banco " + cuenta.ctacajabanco + " no existe en el plan de cuentas. Necesita darla de alta o configurar otra cuenta.";
                 return false;
             }
             if (cuenta.UsarFactura != null && cuenta.UsarFactura.Value == 1 && (string.IsNullOrEmpty(cuenta.ctaiva) || !ExisteCuentaContable(instancia, numEmpresa, cuenta.ctaiva, cuenta.fecha.Year)))
             {
-                mensaje = "La cuenta de IVA " + cuenta.ctaiva.ToString() + " no existe en el plan de cuentas. Necesita darla de alta o configurar otra cuenta.";
+                mensaje = "La cuenta de IVA " + cuenta.ctaiva + " no existe en el plan de cuentas. Necesita darla de alta o configurar otra cuenta.";
                 return false;
             }
             if (cuenta.UsarIrpf != null && cuenta.UsarIrpf.Value == 1 && (string.IsNullOrEmpty(cuenta.ctairpf) || !ExisteCuentaContable(instancia, numEmpresa, cuenta.ctairpf, cuenta.fecha.Year)))
             {
-                mensaje = "La cuenta de IRPF " + cuenta.ctairpf.ToString() + " no existe en el plan de cuentas. Necesita darla de alta o configurar otra cuenta.";
+                mensaje = "La cuenta de IRPF " + cuenta.ctairpf + " no existe en el plan de cuentas. Necesita darla de alta o configurar otra cuenta.";
                 return false;
             }
             return true;
