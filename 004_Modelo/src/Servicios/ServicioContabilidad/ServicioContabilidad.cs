@@ -2656,12 +2656,12 @@ namespace Modelo.Servicios.ServicioContabilidad
 
             if (string.IsNullOrEmpty(cuenta.ctaacrcli) || !ExisteCuentaContable(instancia, numEmpresa, cuenta.ctaacrcli, anhoContable))
             {
-                mensaje = "La cuenta " + cuenta.ctaacrcli.ToString() + " no existe en el plan de cuentas. Necesita darla de alta o configurar otra cuenta.";
+                mensaje = "La cuenta " + cuenta.ctaacrcli + " no existe en el plan de cuentas. Necesita darla de alta o configurar otra cuenta.";
                 return false;
             }
             if (string.IsNullOrEmpty(cuenta.ctacajban) || !ExisteCuentaContable(instancia, numEmpresa, cuenta.ctacajban, anhoContable))
             {
-                mensaje = "La cuenta " + cuenta.ctacajban.ToString() + " no existe en el plan de cuentas. Necesita darla de alta o configurar otra cuenta.";
+                mensaje = "La cuenta " + cuenta.ctacajban + " no existe en el plan de cuentas. Necesita darla de alta o configurar otra cuenta.";
                 return false;
             }
 
