@@ -5,6 +5,7 @@ using System.Linq;
 using Modelo.Configuracion;
 using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
+using Modelo.Factorias;
 using Modelo.Servicios.ServicioFacturacion;
 using Xunit;
 
@@ -102,6 +103,30 @@ namespace Modelo.Tests
             ServicioFacturacion.actualizarDaño(null, Empresa, daño);
             Assert.Equal("Pintar salón y cocina", ServicioFacturacion.buscarDaño(null, Empresa, segundo).trabajosrealizar);
             Assert.Equal("Cambiar tubería", ServicioFacturacion.buscarDaño(null, Empresa, primero).trabajosrealizar);
+        }
+
+        /// <summary>
+        /// Clearing the collection date of a collected previsión removes its invoice's payment row. The previsión's
+        /// due date and own user differ from the payment's date and the invoice's user.
+        /// </summary>
+        [Fact]
+        public void QuitarLaFechaDeCobroDeUnaPrevisionBorraElCobroDeSuFactura()
+        {
+            int icodcli = ClientesTests.CrearCliente("ROSA PRIETO");
+            var factura = new facturas { inumexp = icodcli, iyear = 0, yearfact = 2024, inumfactura = 41, codsubusu = 1, serie = "D", fecha = new DateTime(2024, 6, 3), nombrecli = "ROSA PRIETO" };
+            Assert.Equal(ModelResult.OK, ServicioFacturacion.crearFacturaCliente(null, Empresa, factura, null, true));
+            var diaCobro = new DateTime(2024, 6, 20);
+            var cobro = new fracobro { yearfact = 2024, inumfactura = 41, codsubusu = 1, serie = "D", fecha = diaCobro, asiento = 0, importecobro = 100m };
+            FactoriaDAOs.CobrosDAO.crearCobro(null, Empresa, cobro);
+            var antes = new prevcobros { fecha = new DateTime(2024, 6, 10), codsubusu = 2, total = 100m, factura = 1, yearfact = 2024, inumfactura = 41, subusufact = 1, serie = "D",
+                cobrado = 1, fechacobro = diaCobro, lineacobro = cobro.linea, inumexp = icodcli, iyear = 0, origen = "cli" };
+            antes.id = FactoriaDAOs.CobrosDAO.crearPrevisionCobro(null, Empresa, antes);
+            prevcobros despues = ObjectClone.Clone(antes);
+            despues.fechacobro = null;
+
+            ServicioCobros.actualizarPrevisionCobro(null, Empresa, despues, antes, comprobarRemesa: false);
+
+            Assert.Null(FactoriaDAOs.CobrosDAO.buscarFracobro(null, Empresa, 2024, 41, 1, diaCobro, 0, cobro.linea, "D"));
         }
 
         [Fact]
