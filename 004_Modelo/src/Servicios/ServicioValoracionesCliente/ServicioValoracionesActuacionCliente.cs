@@ -311,10 +311,9 @@ namespace Modelo.Servicios.ServicioValoracionesCliente
                 // through the null-conditional, or any other value sends "0".
                 string enviarConfirmacion = Factorias.Servicios.ServicioConfigValores.buscarConfigValores(instancia, numEmpresa, "ValoracionEnviarConfirmacion")?.valor == 1 ? "1" : "0";
                 string datosCliente = HttpUtility.UrlEncode(JsonConvert.SerializeObject(datos));
-                // The logo is sent as raw Base64 without URL-encoding, so any '+', '/' or '='
-                // characters in it reach the form body unescaped, unlike datosClienteEmpresa,
-                // which is encoded.
-                string postData = string.Format("clienteMN={0}&empresa={1}&datosClienteEmpresa={2}&logoEmpresa={3}&enviarConfirmacion={4}", infoInstalacion.icodcli, numEmpresa, datosCliente, obtenerLogoEmpresa(instancia, numEmpresa), enviarConfirmacion);
+                // The logo's Base64 is URL-encoded like datosClienteEmpresa, so its '+', '/' and
+                // '=' characters survive form decoding.
+                string postData = string.Format("clienteMN={0}&empresa={1}&datosClienteEmpresa={2}&logoEmpresa={3}&enviarConfirmacion={4}", infoInstalacion.icodcli, numEmpresa, datosCliente, HttpUtility.UrlEncode(obtenerLogoEmpresa(instancia, numEmpresa)), enviarConfirmacion);
 
                 string servicio_esync = valoracionActuacionClienteAuxiliar.getRutaCompletaServicioWeb("actualizarDatosClienteMNEmpresa");
                 // The request times out after 30000 ms, that is 30 seconds.
