@@ -33,6 +33,20 @@ namespace Modelo.Tests
             Assert.Equal(5400, guardada.tiempo);
         }
 
+        [Fact]
+        public void MatriculadosDeOtroTipoCuentaSoloLosDeLaActuacionDeEseDia()
+        {
+            var dao = Modelo.Factorias.FactoriaDAOs.SegexpAlumnosDaoSqlServer;
+            int inumexp = ExpedientesTests.CrearExpediente(ClientesTests.CrearCliente("NURIA VIDAL"), 63);
+            var lunes = new DateTime(2024, 5, 6);
+            var martes = new DateTime(2024, 5, 7);
+            foreach (var dia in new[] { lunes, lunes, martes })
+                dao.crearISegexpclientes(null, Empresa, new segexpClientes { inumexp = inumexp, iyear = 2024, dfechaact = dia, linea = 1, icodcli = ClientesTests.CrearCliente("ALUMNO " + dia.Day), confirmado = 0 });
+
+            Assert.Equal(2, ServicioHistorial.MatriculadosOtroTipo(null, Empresa, Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Alumno, inumexp, 2024, 1, lunes));
+            Assert.Equal(1, ServicioHistorial.MatriculadosOtroTipo(null, Empresa, Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente.Alumno, inumexp, 2024, 1, martes));
+        }
+
         /// <summary>
         /// The client file's history of its case files: the actions of the case files that have the client among
         /// their clients (exclipro), with their notes and each one's case file; another client's case file stays out.
