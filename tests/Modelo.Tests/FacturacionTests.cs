@@ -47,6 +47,25 @@ namespace Modelo.Tests
         }
 
         [Fact]
+        public void LineaDeFacturaGuardaSusImportesEnMonedaExtranjera()
+        {
+            int icodcli = ClientesTests.CrearCliente("JULIA MORA");
+            var dia = new DateTime(2024, 6, 4);
+            var factura = new facturas { inumexp = icodcli, iyear = 0, yearfact = 2024, inumfactura = 41, codsubusu = 1, serie = "A", fecha = dia, nombrecli = "JULIA MORA" };
+            var cuenta = new cuencli { icodcli = icodcli, dfecha = dia, linea = 1, stipo = ServicioFacturacion.HONORARIO, sdescripcion = "Honorarios", fsalidaseuro = 100m, fsalidasext = 110m, fcambio = 1.1m, ctaiva = "47700021", iva = 21m, irpf = 15m, unidades = 1 };
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(ObtenerConfiguracion.getConexionEmpresa(null, Empresa), "INSERT INTO cuencli (icodcli, dfecha, linea, stipo, fsalidaseuro) VALUES (@icodcli, @dfecha, @linea, @stipo, @fsalidaseuro)",
+                new List<Parametro> { new Parametro(DbType.Int32, "icodcli", icodcli), new Parametro(DbType.DateTime, "dfecha", dia), new Parametro(DbType.Int32, "linea", cuenta.linea),
+                    new Parametro(DbType.String, "stipo", cuenta.stipo), new Parametro(DbType.Decimal, "fsalidaseuro", cuenta.fsalidaseuro) });
+
+            Assert.Equal(ModelResult.OK, ServicioFacturacion.crearFacturaCliente(null, Empresa, factura, new List<cuencli> { cuenta }, true));
+
+            linefact guardada = Modelo.Factorias.FactoriaDAOs.FacturasDAO.buscarLineaFactura(null, Empresa, 2024, 41, 1, dia, 1, "A");
+            Assert.Equal(110m, guardada.salidaext);
+            Assert.Equal(23.1m, guardada.totalivaext);
+            Assert.Equal(16.5m, guardada.totalirpfext);
+        }
+
+        [Fact]
         public void FacturaSinClienteOConNumeroRepetidoSeRechaza()
         {
             Exception sinCliente = Assert.Throws<Exception>(() => ServicioFacturacion.crearFacturaCliente(null, Empresa, new facturas { yearfact = 2024, inumfactura = 7, codsubusu = 1, serie = "B" }, null, true));
