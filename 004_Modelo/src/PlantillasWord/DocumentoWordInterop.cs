@@ -200,7 +200,8 @@ namespace Modelo.PlantillasWord
 
         /// <summary>
         /// Uses the first file as the template of a new document and inserts the others after it.
-        /// Each inserted file, including the last, is followed by a page break. It needs at least
+        /// A page break goes before each inserted file, so the first two do not run together and
+        /// the last is not followed by a blank page. It needs at least
         /// one path, otherwise filePaths[0] throws and the error is only logged.
         /// </summary>
         public void MergeDocs(List<string> filePaths)
@@ -226,11 +227,11 @@ namespace Modelo.PlantillasWord
                 {
                     Microsoft.Office.Interop.Word.Range wRange = wordDoc.Range(ref oMissing, ref oMissing);
                     wRange.Collapse(ref wdFalse);
-
+                    wRange.InsertBreak(ref breakPage);
+                    wRange = wordDoc.Range(ref oMissing, ref oMissing);
+                    wRange.Collapse(ref wdFalse);
 
                     wRange.InsertFile(filePaths[i], ref oMissing, ref oMissing, ref oMissing, ref oMissing);
-                    wRange.Collapse(ref wdFalse);
-                    wRange.InsertBreak(ref breakPage);
                 }
                 object rutaDocObj = RutaDoc;
                 wordDoc.SaveAs(ref rutaDocObj, ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing);
