@@ -231,7 +231,7 @@ namespace Modelo.Servicios.ServicioCobros
                 ctaiva = cobro.ctaiva,
                 ctairpf = cobro.ctairpf,
                 unidades = cobro.unidades,
-                fpreciounitario = Math.Round(fImporte),
+                fpreciounitario = Math.Round(fImporte, 2),
                 porrecargo = porrecargo,
                 poriva = poriva,
                 porirpf = porirpf,
