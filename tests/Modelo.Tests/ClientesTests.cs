@@ -85,5 +85,21 @@ namespace Modelo.Tests
             Assert.Equal(new[] { "1T", "2T" }, plazos.Select(f => (string)f["obligacion"]));
             Assert.Equal(new[] { 5, 4 }, plazos.Select(f => Convert.ToInt32(f["codsubusu"])));
         }
+
+        [Fact]
+        public void BorrarUnBancoQueNoEsElPrincipalConservaElPrincipalYLaCuentaDelCliente()
+        {
+            int icodcli = CrearCliente("ELENA RIUS");
+            foreach (string cuenta in new[] { "21000418450200051332", "00491500052710123456", "20852066623330012345" })
+                ServicioClientes.crearBanco(null, Empresa, new clibancos { icodcli = icodcli, CuentaBanco = cuenta, IBAN = "ES91" + cuenta });
+            ServicioClientes.hacerBancoPrincipal(null, Empresa, icodcli, 2);
+
+            ServicioClientes.borrarBanco(null, Empresa, icodcli, 3);
+
+            var principales = ServicioClientes.obtenerBancos(null, Empresa, icodcli).Rows.Cast<DataRow>()
+                .Where(f => !(f["principal"] is DBNull) && Convert.ToInt32(f["principal"]) > 0).Select(f => Convert.ToInt32(f["linea"]));
+            Assert.Equal(new[] { 2 }, principales);
+            Assert.Equal("00491500052710123456", BuscarCliente(icodcli)["cuentabanco"]);
+        }
     }
 }
