@@ -318,11 +318,12 @@ namespace Modelo.Servicios.ServicioHistorial
                         cliLink = AdjuntosHistorialClientesDao.parsearLinkHistorialCliente(linksDt.Rows[cod]);
                         cliLink.icodcli = dctoDestino;
                         cliLink.lineaactuacion = nuevaLinea;
+                        if (opcionesCopia.NuevaFechaActuacion != null) cliLink.dfechaactuacion = opcionesCopia.NuevaFechaActuacion.Value;
 
                         servicioAdjuntos.crearLinkActuacionCliente(instancia, numEmpresa, cliLink);
 
                         if (traspasar)
-                            servicioAdjuntos.borrarLinkActuacionCliente(instancia, numEmpresa, dctoOrigen, cliLink.dfechaactuacion, lineaOrigen, cliLink.fechaLink, cliLink.lineaLink);
+                            servicioAdjuntos.borrarLinkActuacionCliente(instancia, numEmpresa, dctoOrigen, fechaOrigen, lineaOrigen, cliLink.fechaLink, cliLink.lineaLink);
 
                         break;
                     case TipoCopiaActuacion.ClienteAExpediente:
@@ -331,6 +332,7 @@ namespace Modelo.Servicios.ServicioHistorial
                         expLink = crearexplinkDeclilink(cliLink);
                         expLink.inumexp = dctoDestino;
                         expLink.lineaactuacion = nuevaLinea;
+                        if (opcionesCopia.NuevaFechaActuacion != null) expLink.dfechaactuacion = opcionesCopia.NuevaFechaActuacion.Value;
                         expLink.iyear = anoNuevo;
 
                         servicioAdjuntos.crearLinkActuacionExpediente(instancia, numEmpresa, expLink);
@@ -338,7 +340,7 @@ namespace Modelo.Servicios.ServicioHistorial
                         // A case destination still has a client source, so the source link is
                         // deleted through the client table.
                         if (traspasar)
-                            servicioAdjuntos.borrarLinkActuacionCliente(instancia, numEmpresa, dctoOrigen, expLink.dfechaactuacion, lineaOrigen, expLink.fechaLink, expLink.lineaLink);
+                            servicioAdjuntos.borrarLinkActuacionCliente(instancia, numEmpresa, dctoOrigen, fechaOrigen, lineaOrigen, expLink.fechaLink, expLink.lineaLink);
 
                         break;
                     case TipoCopiaActuacion.ExpedienteACliente:
@@ -347,13 +349,14 @@ namespace Modelo.Servicios.ServicioHistorial
                         cliLink = crearclilinkDeexplink(expLink);
                         cliLink.icodcli = dctoDestino;
                         cliLink.lineaactuacion = nuevaLinea;
+                        if (opcionesCopia.NuevaFechaActuacion != null) cliLink.dfechaactuacion = opcionesCopia.NuevaFechaActuacion.Value;
 
                         servicioAdjuntos.crearLinkActuacionCliente(instancia, numEmpresa, cliLink);
 
                         // The case-side delete takes its arguments in a different order from the
                         // client one: year, line, activity date, link line, then link date.
                         if (traspasar)
-                            servicioAdjuntos.borrarLinkActuacionExpediente(instancia, numEmpresa, dctoOrigen, anoAntiguo, lineaOrigen, cliLink.dfechaactuacion, cliLink.lineaLink, cliLink.fechaLink);
+                            servicioAdjuntos.borrarLinkActuacionExpediente(instancia, numEmpresa, dctoOrigen, anoAntiguo, lineaOrigen, fechaOrigen, cliLink.lineaLink, cliLink.fechaLink);
 
                         break;
                     case TipoCopiaActuacion.ExpedienteAExpediente:
@@ -361,12 +364,13 @@ namespace Modelo.Servicios.ServicioHistorial
                         expLink = AdjuntosHistorialExpedientesDao.parsearLinkHistorialExpediente(linksDt.Rows[cod]);
                         expLink.inumexp = dctoDestino;
                         expLink.lineaactuacion = nuevaLinea;
+                        if (opcionesCopia.NuevaFechaActuacion != null) expLink.dfechaactuacion = opcionesCopia.NuevaFechaActuacion.Value;
                         expLink.iyear = anoNuevo;
 
                         servicioAdjuntos.crearLinkActuacionExpediente(instancia, numEmpresa, expLink);
 
                         if (traspasar)
-                            servicioAdjuntos.borrarLinkActuacionExpediente(instancia, numEmpresa, dctoOrigen, anoAntiguo, lineaOrigen, expLink.dfechaactuacion, expLink.lineaLink, expLink.fechaLink);
+                            servicioAdjuntos.borrarLinkActuacionExpediente(instancia, numEmpresa, dctoOrigen, anoAntiguo, lineaOrigen, fechaOrigen, expLink.lineaLink, expLink.fechaLink);
 
                         break;
                 }
