@@ -175,5 +175,23 @@ namespace Modelo.Tests
             Assert.Equal(150m, cliente.totprevias);
             Assert.Equal(150m, cliente.TotEntPrevias);
         }
+
+        /// <summary>
+        /// Deleting an invoice's stock movements recomputes the article's average cost (PUMP) from the movements
+        /// that remain: the units the invoice booked in no longer count.
+        /// </summary>
+        [Fact]
+        public void BorrarLosMovimientosDeStockDeUnaFacturaRecalculaElPumpSinEllos()
+        {
+            var articulo = new articulos { descripcion = "Tóner", stockR = 10, PUMP = 0m };
+            Modelo.Factorias.FactoriaDAOs.ArticulosDAO.Create(null, Empresa, articulo);
+            ServicioMovimientosStock.crearMovimientoStock(null, Empresa, new movstock { idarticulo = articulo.id, fecha = new DateTime(2024, 5, 2), tipo = "Entrada", unidades = 10, precioUni = 5m });
+            ServicioMovimientosStock.crearMovimientoStock(null, Empresa, new movstock { idarticulo = articulo.id, fecha = new DateTime(2024, 5, 9), tipo = "Entrada", unidades = 10, precioUni = 15m,
+                numfactura = "41", yearfact = 2024, codsubusufact = 1, OrFactProf = 1, serie = "S" });
+
+            ServicioMovimientosStock.eliminarMovimientosStockFactura(null, Empresa, 41, 2024, 1, "S");
+
+            Assert.Equal(5m, Modelo.Factorias.FactoriaDAOs.ArticulosDAO.Find(null, Empresa, articulo.id).PUMP);
+        }
     }
 }
