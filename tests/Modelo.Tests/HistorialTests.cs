@@ -68,5 +68,23 @@ namespace Modelo.Tests
             Assert.Equal(suyo, Convert.ToInt32(actuacion["codigo"]));
             Assert.Equal(61, Convert.ToInt32(actuacion["expediente"]));
         }
+
+        /// <summary>
+        /// Changing the day of a client's action that belongs to a project still brings the project's entry for
+        /// that action up to date.
+        /// </summary>
+        [Fact]
+        public void CambiarDeDiaUnaActuacionDeProyectoActualizaSuEntradaEnElProyecto()
+        {
+            const int proyecto = 77;
+            var actuacion = new segcli { icodcli = ClientesTests.CrearCliente("ROSA PASTOR"), dfechaact = new DateTime(2024, 7, 1), sactuacion = "Reunión inicial", idproyecto = proyecto };
+            actuacion.linea = ServicioHistorial.crearActuacionCliente(null, Empresa, actuacion);
+
+            actuacion.sactuacion = "Reunión de seguimiento";
+            ServicioHistorial.actualizarActuacionCliente(null, Empresa, actuacion, new DateTime(2024, 7, 8));
+
+            DataRow entrada = Assert.Single(ServicioProyectos.obtenerActuaciones(null, Empresa, proyecto).Rows.Cast<DataRow>());
+            Assert.Equal("Reunión de seguimiento", entrada["descripcion"]);
+        }
     }
 }
