@@ -86,5 +86,28 @@ namespace Modelo.Tests
             DataRow entrada = Assert.Single(ServicioProyectos.obtenerActuaciones(null, Empresa, proyecto).Rows.Cast<DataRow>());
             Assert.Equal("Reunión de seguimiento", entrada["descripcion"]);
         }
+
+        /// <summary>
+        /// Creating a case file's action from a template for a day other than today dates the action that the
+        /// template links the given number of days after that day.
+        /// </summary>
+        [Fact]
+        public void LaActuacionEnlazadaDeUnaPredefinidaSeFechaDesdeElDiaDeLaActuacion()
+        {
+            int inumexp = ExpedientesTests.CrearExpediente(ClientesTests.CrearCliente("PABLO IBÁÑEZ"), 64);
+            Modelo.DAOs.Factorias.FactoriaConexionSqlServer.ejecutarConsultaEscritura(Modelo.Configuracion.ObtenerConfiguracion.getConexionEmpresa(null, Empresa),
+                "INSERT INTO actuaci (indice, Orden, descripcion, diasfechaact, codigo, conactuenlace, actuenaltas) VALUES (0, 'Z', 'Recurso', 0, 9101, 0, 0)",
+                new List<Modelo.DAOs.Factorias.Parametro>());
+            var predefinida = new actuaci { indice = 0, Orden = "Z", descripcion = "Sentencia", codigo = 9100, diasfechaact = 5, conactuenlace = 1, actuenlace = 9101, actuenaltas = 1 };
+
+            var creadas = ServicioHistorial.CrearActuacionesDesdePredefinidas(null, null, Empresa, ServicioComun.obtenerConfiguracionEmpresa(null, Empresa),
+                inumexp, 2024, new DateTime(2024, 3, 4), new List<actuaci> { predefinida }, 1, esExpediente: true).Result.Item2;
+
+            List<int> ids = Assert.Single(creadas.Values);
+            Assert.Equal(2, ids.Count);
+            segexp enlazada = ServicioHistorial.buscarActuacionExpediente(null, Empresa, ids[1]);
+            Assert.Equal("Recurso", enlazada.sactuacion);
+            Assert.Equal(new DateTime(2024, 3, 9), enlazada.dfechaact);
+        }
     }
 }
