@@ -57,9 +57,8 @@ namespace Modelo.Servicios.ServicioHistorial
                     // segcli arrives with esExpediente true, this throws InvalidCastException.
                     var expediente = (segexp)actuacion;
                     string subdirectorio = Modelo.Factorias.Servicios.ServicioAdjuntos.obtenerSubdirectorioExpediente(instancia, numEmpresa, expediente.inumexp, expediente.iyear);
-                    // The record's imagen path is first built from the original file name. It is
-                    // then set to the name that calcularNombreFichero picks below, so the record
-                    // and the copy on disk match.
+                    // The record's imagen path is set below to the name that calcularNombreFichero
+                    // picks, so the record and the copy on disk match.
                     expimage imagen = new expimage()
                     {
                         inumexp = expediente.inumexp,
@@ -70,7 +69,6 @@ namespace Modelo.Servicios.ServicioHistorial
                         fechaFTP = System.DateTime.Now,
                         enviar = (short)0,
                         descripcion = adjunto.titulo,
-                        imagen = Path.Combine(subdirectorio, Path.GetFileName(adjunto.ruta)),
                         idcarpeta = adjunto.idcarpeta,
                         publicarweb = adjunto.publicarweb
                     };
@@ -106,7 +104,6 @@ namespace Modelo.Servicios.ServicioHistorial
                         fechaFTP = System.DateTime.Now,
                         enviar = (short)0,
                         descripcion = adjunto.titulo,
-                        imagen = Path.Combine(subdirectorio, Path.GetFileName(adjunto.ruta)),
                         idcarpeta = adjunto.idcarpeta,
                         publicarweb = adjunto.publicarweb
                     };
