@@ -219,6 +219,9 @@ namespace Modelo.Disponibilidad
 
                 huecosLibres.Add(fecha, new List<bloqueAgenda>());
 
+                // El turno del trabajador para este día se lee una vez para todas las comprobaciones de hueco
+                Turno turno = !configuracion.bverhorariolab && icodcliTrabajador.HasValue ? ServicioTurnos.obtenerTurno(instancia, numEmpresa, fecha, icodcliTrabajador.Value) : null;
+
                 // Inicializamos el turno leyendo los bloques de turno de este día desde el principio
                 int minutoAux = primerMinutoTurno(fecha);
                 // Slots are stepped in fixed intervals from the first shift minute, e.g. shift at
@@ -227,7 +230,7 @@ namespace Modelo.Disponibilidad
                 while (minutoAux < minutosDia[claveDia].Length)
                 {
                     // Si el minuto está libre, se mira que está en turno
-                    if (intervaloEnTurno(fecha, minutoAux, minutoAux + intervaloMinutos) // Todos los minutos hasta el fin del evento estarán en turno
+                    if (intervaloEnTurno(fecha, minutoAux, minutoAux + intervaloMinutos, turno) // Todos los minutos hasta el fin del evento estarán en turno
                         && minutoAux >= numMinutoIni // Coincide con el rango mínimo seleccionado por el usuario
                         && (minutoAux + intervaloMinutos) <= numMinutoFin) // Coincide con el rango máximo seleccionado por el usuario
                     {
@@ -326,7 +329,7 @@ namespace Modelo.Disponibilidad
             // En caso de no estar configurado el horario del trabajador, usaremos su turno
             else if (icodcliTrabajador.HasValue)
             {
-                // Queried here once per day and once per slot check, so each call hits the shift service.
+                // Queried here once per day, and once more per day for the slot checks, so each call hits the shift service.
                 Turno cfg = ServicioTurnos.obtenerTurno(instancia, numEmpresa, fecha, icodcliTrabajador.Value);
                 if (cfg != null)
                 {
@@ -403,12 +406,10 @@ namespace Modelo.Disponibilidad
         }
 
         /// <summary>
-        /// Indica si todos los minutos entre minutoIni y minutoFin (ambos incluidos) están en turno
+        /// Indica si todos los minutos entre minutoIni y minutoFin (ambos incluidos) están en turno; cfg es el turno del trabajador para esa fecha (o null)
         /// </summary>
-        private bool intervaloEnTurno(DateTime fecha, int minutoIni, int minutoFin)
+        private bool intervaloEnTurno(DateTime fecha, int minutoIni, int minutoFin, Turno cfg)
         {
-            // El turno del trabajador se lee una vez para todo el intervalo, no una vez por minuto
-            Turno cfg = !configuracion.bverhorariolab && icodcliTrabajador.HasValue ? ServicioTurnos.obtenerTurno(instancia, numEmpresa, fecha, icodcliTrabajador.Value) : null;
             for (int m = minutoIni; m <= minutoFin; m++)
             {
                 if (!minutoEnTurno(fecha, m, cfg))
