@@ -263,7 +263,6 @@ namespace Modelo.Odontogramas
                 }
 
                 dibujarPiezas(lienzo);
-                lienzo.Dispose();
                 }
 
             }
