@@ -413,13 +413,7 @@ namespace Modelo.Servicios.ServicioClientes
 					clientes cliente = ClientesDao.Find(instancia, numEmpresa, icodcli, true);
 
 					DataTable table = obtenerBancos(instancia, numEmpresa, icodcli);
-					clibancos principal = null;
-					foreach (DataRow fila in table.Rows)
-					{
-						clibancos actual = GetClibancosFromDataRow(fila);
-						if (principal == null && actual.principal.GetValueOrDefault() > 0)
-							principal = actual;
-					}
+					clibancos principal = table.Rows.Cast<DataRow>().Select(GetClibancosFromDataRow).FirstOrDefault(b => b.principal.GetValueOrDefault() > 0);
 					if (table.Rows.Count > 0)
 					{
 						clibancos clibancos = principal ?? ClientesDao.HacerClibancoPrincipal(instancia, numEmpresa, icodcli, (int) table.Rows[0]["linea"]);
