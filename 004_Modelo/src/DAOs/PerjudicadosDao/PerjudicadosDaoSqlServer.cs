@@ -38,10 +38,8 @@ namespace Modelo.DAOs.PerjudicadosDao
             string sqlSelect = "INSERT INTO relacionPerjudicados (nombre, piso, telefono, inumfactura, yearfact, codsubusu, tipoprof) " +
                                 "VALUES (@nombre, @piso, @telefono, @inumfactura, @yearfact, @codsubusu, @tipoprof); " +
                                 "SELECT CAST(SCOPE_IDENTITY() AS int) AS id";
-            DataTable insertado = FactoriaConexionSqlServer.ejecutarConsultaLectura(Configuracion.ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), sqlSelect, crearParametros(perjudicado), null);
-
             // Returns the id the database generated for the new row.
-            return (int)insertado.Rows[0][0];
+            return (int)FactoriaConexionSqlServer.ejecutarConsultaValorUnico(Configuracion.ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), sqlSelect, crearParametros(perjudicado));
         }
 
         public void actualizarPerjudicado(string instancia, int numEmpresa, perjudicados perjudicado)
