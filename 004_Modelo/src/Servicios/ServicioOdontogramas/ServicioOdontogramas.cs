@@ -714,8 +714,8 @@ namespace Modelo.Servicios.ServicioOdontogramas
             {
                 var filtrado = from x in dt.AsEnumerable() where x.Field<Boolean>("planpresupuestado") == false select x;
                 // CopyToDataTable throws InvalidOperationException when no rows pass the filter,
-                // so a plan with every row budgeted raises instead of returning an empty table.
-                dt = filtrado.CopyToDataTable();
+                // so an empty clone of the table is returned in that case.
+                dt = filtrado.Any() ? filtrado.CopyToDataTable() : dt.Clone();
             }
             
             return dt;
@@ -1344,10 +1344,9 @@ namespace Modelo.Servicios.ServicioOdontogramas
             }
             else {
                 odontpieza odontpieza = obtenerInstanciaPiezaConfig(dt.Rows[0]);
-                // This overload saves history, so restoring a position that differs enough from
-                // the current one may call salvarHistorico. That call purges inactive entries,
-                // including the one just undone.
-                actualizarPiezaConfig(instancia, numEmpresa, odontpieza);
+                // actualizarHist is false so that restoring the position does not call
+                // salvarHistorico, which would purge inactive entries, including the one just undone.
+                actualizarPiezaConfig(instancia, numEmpresa, odontpieza, false);
             }
         }
 
