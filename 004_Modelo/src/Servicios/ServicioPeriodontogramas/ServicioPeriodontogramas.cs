@@ -776,7 +776,7 @@ namespace Modelo.Servicios.ServicioPeriodontogramas
 		}
 
 		/// <summary>
-		/// Defaults to writing history, which is what user moves and Deshacer rely on.
+		/// Defaults to writing history, which is what user moves rely on; Deshacer and Rehacer pass false.
 		/// </summary>
 		public void actualizarPiezaConfig(string instancia, int numEmpresa, periodontpieza configpieza)
 		{
@@ -794,10 +794,10 @@ namespace Modelo.Servicios.ServicioPeriodontogramas
 				if (pieza != null)
 				{
 					PeriodontogramasDao.actualizarPiezaConfig(instancia, numEmpresa, configpieza);
-					// si el cambio ha sido notable se guarda en el histórico, independientemente del parámetro del método
-					if ((actualizarHist && Math.Abs(pieza.movX - configpieza.movX) > 5) ||
+					// si el cambio ha sido notable y se pide actualizar el histórico, se guarda en el histórico
+					if (actualizarHist && (Math.Abs(pieza.movX - configpieza.movX) > 5 ||
 						Math.Abs(pieza.movY - configpieza.movY) > 5 ||
-						Math.Abs(pieza.angulo - configpieza.angulo) >= 5)
+						Math.Abs(pieza.angulo - configpieza.angulo) >= 5))
 						salvarHistorico(instancia, numEmpresa, configpieza);
 				}
 				else
@@ -895,18 +895,17 @@ namespace Modelo.Servicios.ServicioPeriodontogramas
 			else
 			{
 				// The history row is read as a config row, so it must carry idPeriodontograma,
-				// pieza, movX, movY, angulo and fecha. The restore goes through the public
-				// overload with history enabled, so it is subject to the same thresholds and the
-				// same salvarHistorico pass as a user move.
+				// pieza, movX, movY, angulo and fecha. The restore passes false, so it writes no
+				// history row and the undone row stays inactive for redo.
 				periodontpieza piezaConfig = obtenerInstanciaPiezaConfig(tablaHist.Rows[0]);
-				actualizarPiezaConfig(instancia, numEmpresa, piezaConfig);
+				actualizarPiezaConfig(instancia, numEmpresa, piezaConfig, false);
 			}
 		}
 
 		/// <summary>
 		/// Redo: reactivates the first inactive history row found and reapplies its position. Does
-		/// nothing if no row is found. The call passes false so the movX test cannot add a history
-		/// row. A movY or angle difference past its threshold still calls salvarHistorico.
+		/// nothing if no row is found. The call passes false so no history row is added and the
+		/// rest of the redo chain is kept.
 		/// </summary>
 		public void Rehacer(string instancia, int numEmpresa, int idOdontograma)
 		{
