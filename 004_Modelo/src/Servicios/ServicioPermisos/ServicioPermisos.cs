@@ -239,7 +239,7 @@ namespace Modelo.Servicios.ServicioPermisos {
                     listaPermisos.Add(new TipoPermiso(nameof(TipoPermisoConst.PERMPES_CLIPOTEN_EXP_VER), new TipoTabla[] { TipoTabla.ttExpediente }, "Mostrar Pestaña Potenciales Expedientes", "Cli. Potenciales"));
                     listaPermisos.Add(new TipoPermiso(nameof(TipoPermisoConst.PERMPES_TRABAJADORES_EXP_VER), new TipoTabla[] { TipoTabla.ttExpediente }, "Mostrar Pestaña Trabajadores Expedientes", "Trabajadores"));
                     listaPermisos.Add(new TipoPermiso(nameof(TipoPermisoConst.PERMPES_CLIOTROS_EXP_VER), new TipoTabla[] { TipoTabla.ttExpediente }, "Mostrar Pestaña Terceros Expedientes", "Terceros"));
-                    listaPermisos.Add(new TipoPermiso(nameof(TipoPermisoConst.PERMPES_CLIECONT_EXP_VER), new TipoTabla[] { TipoTabla.ttExpediente }, "Mostrar Pestaña Links Expedientes", "Links"));
+                    listaPermisos.Add(new TipoPermiso(nameof(TipoPermisoConst.PERMPES_CLIECONT_EXP_VER), new TipoTabla[] { TipoTabla.ttExpediente }, "Mostrar Pestaña Clientes Contrarios Expedientes", "Contrarios"));
                     listaPermisos.Add(new TipoPermiso(nameof(TipoPermisoConst.PERMPES_PROCPRO_EXP_VER), new TipoTabla[] { TipoTabla.ttExpediente }, "Mostrar Pestaña Procuradores Propios Expedientes", "Procur. propios"));
                     listaPermisos.Add(new TipoPermiso(nameof(TipoPermisoConst.PERMPES_ABOGCONT_EXP_VER), new TipoTabla[] { TipoTabla.ttExpediente }, "Mostrar Pestaña Abogados Contrarios Expedientes", "Abog. Contrarios"));
                     listaPermisos.Add(new TipoPermiso(nameof(TipoPermisoConst.PERMPES_ABOGPROP_EXP_VER), new TipoTabla[] { TipoTabla.ttExpediente }, "Mostrar Pestaña Abogados Propios Expedientes", "Abog. Propios"));
