@@ -677,7 +677,7 @@ namespace Modelo.Servicios.ServicioPerso
                 PersoDao.CrearPestana(instancia, pestana);
 
                 // Añadimos el tipo de entidad al tipo de cliente para que se filtre la pestaña en el módulo en concreto
-                if (!ComprobarCategoriaModulo(modulo))
+                if (!ComprobarCategoriaModulo(modulo) && entidad >= (int)PersoEntidades.Cliente)
                     tTipo = (tipoCliente)(entidad - 100);
 
                 FactoriaServicios.ServicioVisualizacion.insertarVisualizacion(instancia, numEmpresa, (IdCampos)GetIDCampoFromPestaña(pestana.id, (int)modulo), 
@@ -849,6 +849,7 @@ namespace Modelo.Servicios.ServicioPerso
             {
                 string Minuendo = esMinuendo ? "-" : "";
                 partesql = $"(SELECT {Minuendo}MIN(n) FROM( ";
+                bool hayFechas = false;
 
                 for (int i = 0; i < personalizados.Length; i++)
                 {
@@ -856,11 +857,15 @@ namespace Modelo.Servicios.ServicioPerso
                     {
                         int idCampo = GetIDBasePerso() + Convert.ToInt32(personalizados[i]["id"]);
 
-                        partesql += $"SELECT case when [{idCampo}] <= GETDATE() then DATEDIFF({formato}, [{idCampo}], {parte2}) else null end AS n ";
-                        if (i < personalizados.Length - 1)
+                        if (hayFechas)
                             partesql += "union all ";
+                        partesql += $"SELECT case when [{idCampo}] <= GETDATE() then DATEDIFF({formato}, [{idCampo}], {parte2}) else null end AS n ";
+                        hayFechas = true;
                     }
                 }
+
+                if (!hayFechas)
+                    return "0 as [" + etiqueta + "]";
 
                 ids = ids + ",[todasfechasclave]";
                 partesql += $" ) T) as [{etiqueta}] ";
