@@ -104,5 +104,41 @@ namespace Modelo.DAOs.PestanasActuMutuaDao
             parametros.Add(new Parametro(DbType.Int32, "id", id));
             FactoriaConexionSqlServer.ejecutarConsultaEscritura(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), sql, parametros);
         }
+
+        public int crearPestanasactumutua(string instancia, int numEmpresa, pestanasActuMutua pestanasActuMutua)
+        {
+            string sql = "INSERT INTO pestanasActuMutua (idpestana, icodmutua) VALUES (@idpestana, @icodmutua) SELECT SCOPE_IDENTITY()";
+            return Convert.ToInt32(FactoriaConexionSqlServer.ejecutarConsultaValorUnico(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), sql, parametrosPestana(pestanasActuMutua)));
+        }
+
+        public void actualizarPestanasactumutua(string instancia, int numEmpresa, pestanasActuMutua pestanasActuMutua)
+        {
+            string sql = "UPDATE pestanasActuMutua SET idpestana = @idpestana, icodmutua = @icodmutua WHERE id = @id";
+            List<Parametro> parametros = parametrosPestana(pestanasActuMutua);
+            parametros.Add(new Parametro(DbType.Int32, "id", pestanasActuMutua.id));
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), sql, parametros);
+        }
+
+        public void eliminarPestanasactumutua(string instancia, int numEmpresa, int id)
+        {
+            eliminarAsociacionPestanaPredefAMutua(instancia, numEmpresa, id);
+        }
+
+        public pestanasActuMutua buscarPestanasactumutua(string instancia, int numEmpresa, int id)
+        {
+            string sql = consultaPestanas(instancia) + " WHERE PM.id = @id";
+            List<Parametro> parametros = new List<Parametro>();
+            parametros.Add(new Parametro(DbType.Int32, "id", id));
+            DataTable tabla = FactoriaConexionSqlServer.ejecutarConsultaLectura(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), sql, parametros);
+            return tabla.Rows.Count > 0 ? getPestanasActuMutuaFromDataRow(tabla.Rows[0]) : null;
+        }
+
+        private List<Parametro> parametrosPestana(pestanasActuMutua pestanasActuMutua)
+        {
+            List<Parametro> parametros = new List<Parametro>();
+            parametros.Add(new Parametro(DbType.Int32, "idpestana", (object)pestanasActuMutua.idpestana ?? DBNull.Value));
+            parametros.Add(new Parametro(DbType.Int32, "icodmutua", (object)pestanasActuMutua.icodmutua ?? DBNull.Value));
+            return parametros;
+        }
     }
 }

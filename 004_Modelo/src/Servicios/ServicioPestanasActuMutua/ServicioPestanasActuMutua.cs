@@ -20,7 +20,7 @@ namespace Modelo.Servicios.ServicioPestanasActuMutua
         {
             try
             {
-                return this.crearPestanasactumutua(instancia, numEmpresa, pestanasActuMutua);
+                return this.pestanasActuMutuaDao.crearPestanasactumutua(instancia, numEmpresa, pestanasActuMutua);
             }
             catch (Exception e)
             {
@@ -33,7 +33,7 @@ namespace Modelo.Servicios.ServicioPestanasActuMutua
         {
             try
             {
-                this.actualizarPestanasactumutua(instancia, numEmpresa, pestanasActuMutua);
+                this.pestanasActuMutuaDao.actualizarPestanasactumutua(instancia, numEmpresa, pestanasActuMutua);
             }
             catch (Exception e)
             {
@@ -46,7 +46,7 @@ namespace Modelo.Servicios.ServicioPestanasActuMutua
         {
             try
             {
-                this.eliminarPestanasactumutua(instancia, numEmpresa, id);
+                this.pestanasActuMutuaDao.eliminarPestanasactumutua(instancia, numEmpresa, id);
             }
             catch (Exception e)
             {
@@ -59,7 +59,7 @@ namespace Modelo.Servicios.ServicioPestanasActuMutua
         {
             try
             {
-                return this.buscarPestanasactumutua(instancia, numEmpresa, id);
+                return this.pestanasActuMutuaDao.buscarPestanasactumutua(instancia, numEmpresa, id);
             }
             catch (Exception e)
             {
@@ -111,9 +111,8 @@ namespace Modelo.Servicios.ServicioPestanasActuMutua
                         actuaciPestana actuacionPredefinida = Modelo.Factorias.Servicios.ServicioHistorial.buscarTipoActuacionPredefinida(instancia, pestMutua.padre.Value);
                         pestanasPredefinidas.Add(actuacionPredefinida);
                         // Second level, the category. It is hidden only when all of its predefined
-                        // children have already been gathered as hidden parents in earlier passes
-                        // of the loop. Because this depends on loop order, a category can stay
-                        // visible when its last hidden child comes later in the list.
+                        // children have been gathered as hidden parents; it is judged again each
+                        // time one is gathered, so the last one hides it.
                         if (actuacionPredefinida.padre.HasValue && !this.setVisibilidadCategorias(instancia, pestanasPredefinidas, actuacionPredefinida.padre.Value) && !idPestanasOcultas.Contains(actuacionPredefinida.padre.Value))
                         {
                             idPestanasOcultas.Add(actuacionPredefinida.padre.Value);
@@ -147,17 +146,18 @@ namespace Modelo.Servicios.ServicioPestanasActuMutua
         }
 
         /// <summary>
-        /// Returns false, meaning the parent should be hidden, when there are more predefined
-        /// children than hidden children. For example, 3 predefined and 2 hidden gives false.
+        /// Returns false, meaning the parent should be hidden, when there are no more predefined
+        /// children than hidden children. For example, 3 predefined and 3 hidden gives false.
         /// </summary>
         private bool setVisibilidadPadre(string instancia, List<pestanasActuMutua> pestanas, int idPadre)
         {
             bool bVisibilidad = true;
 
             List<actuaciPestana> pestanasPredefinidasHijas = Modelo.Factorias.Servicios.ServicioHistorial.obtenerListaTiposActuacionPredefinida(instancia, idPadre);
-            // The nullable padre is compared to the int, so rows without a parent never match.
+            // The nullable padre is compared to the int, so rows without a parent never match. A
+            // child hidden by several of the client's mutuas comes once per mutua, so it counts once.
             List<pestanasActuMutua> pestanasHijas = pestanas.Where(x => x.padre == idPadre).ToList();
-            if (pestanasPredefinidasHijas.Count > pestanasHijas.Count)
+            if (pestanasPredefinidasHijas.Count <= pestanasHijas.Select(x => x.idpestana).Distinct().Count())
             {
                 return false;
             }
@@ -175,7 +175,7 @@ namespace Modelo.Servicios.ServicioPestanasActuMutua
 
             List<actuaciPestana> pestanasPredefinidasHijas = Modelo.Factorias.Servicios.ServicioHistorial.obtenerListaTiposActuacionPredefinida(instancia, idPadre);
             List<actuaciPestana> pestanasHijas = pestanas.Where(x => x.padre == idPadre).ToList();
-            if (pestanasPredefinidasHijas.Count > pestanasHijas.Count)
+            if (pestanasPredefinidasHijas.Count <= pestanasHijas.Count)
             {
                 return false;
             }
