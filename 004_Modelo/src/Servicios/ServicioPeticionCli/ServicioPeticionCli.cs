@@ -210,7 +210,7 @@ namespace Modelo.Servicios.ServicioPeticionCli
 					{
 						int icodtrabajador = Factorias.Servicios.ServicioClientes.buscarIcodcliTrabajadorPorSubUsuario(instancia, numEmpresa, (int)peticioncli.codsubusu);
 						clientes clitrabajador = Factorias.Servicios.ServicioClientes.buscarCliente(instancia, numEmpresa, icodtrabajador, true);
-						bool bmedico = ltfMedico.Contains(clitrabajador.tipofichero.ToLower());
+						bool bmedico = clitrabajador.tipofichero != null ? ltfMedico.Contains(clitrabajador.tipofichero.ToLower()) : false;
 						// The cost is split in half between worker and titular only for a doctor
 						// who is not the titular, is not an assistant, and only when itipoE is not
 						// 2.
@@ -318,8 +318,7 @@ namespace Modelo.Servicios.ServicioPeticionCli
 						if (((String)peticioncli.facturado) == "S")
 							Factorias.Servicios.ServicioPeticionCli.eliminarFacturaPeticion(instancia, numEmpresa, peticioncli.id, false, true);
 						if (peticioncli.inumfacturatit != null)
-							if (((String)peticioncli.facturado) == "S")
-								Factorias.Servicios.ServicioPeticionCli.eliminarFacturaPeticion(instancia, numEmpresa, peticioncli.id, true, true);
+							Factorias.Servicios.ServicioPeticionCli.eliminarFacturaPeticion(instancia, numEmpresa, peticioncli.id, true, true);
 					}
 					if (mensaje == null)
 						mensaje = "Error al crear las Facturas";
@@ -404,6 +403,7 @@ namespace Modelo.Servicios.ServicioPeticionCli
 			else
 			{
 				//El Titular ha pedido los servicios
+				bcreadas = true;
 				foreach (peticioncli pet in listpeticioncli)
 				{
 					if (pet.codsubusu != null)
@@ -422,10 +422,10 @@ namespace Modelo.Servicios.ServicioPeticionCli
 								icodpadre = (int)peticionconfig.icodconsultorio;
 							}
 							// icodpadre is never null at this point, because the cast above throws
-							// on an unconfigured value. This path ignores the line results and
-							// always returns false.
+							// on an unconfigured value. The line results decide the returned
+							// value.
 							if (icodpadre != null)
-								getlineagastofromPeticioncli(instancia, numEmpresa, pet, configuracion, (int)icodpadre, icodtrabajador, false, false, false, out mensaje);
+								bcreadas &= getlineagastofromPeticioncli(instancia, numEmpresa, pet, configuracion, (int)icodpadre, icodtrabajador, false, false, false, out mensaje);
 						}
 					}
 				}
@@ -464,6 +464,7 @@ namespace Modelo.Servicios.ServicioPeticionCli
 			bool bcreada = false;
 			mensaje = null;
 			int isubusu = 0;
+			List<cuencli> lcuenfact = new List<cuencli>();
 			try
 			{
 				contFactSerie cfs = null;
@@ -485,7 +486,6 @@ namespace Modelo.Servicios.ServicioPeticionCli
 					else
 					{
 						mensaje = "Creando Factura Emitida";
-						List<cuencli> lcuenfact = new List<cuencli>();
 						foreach (peticioncli peticioncli in listpeticioncli)
 						{
 							cuencli cuenfact = Factorias.Servicios.ServicioPeticionCli.getcuentafromPeticioncli(instancia, numEmpresa, peticioncli, icodcliR, bdivimporte);
@@ -572,6 +572,8 @@ namespace Modelo.Servicios.ServicioPeticionCli
 						}
 						else
 						{
+							// The lines now belong to the invoice, so the catch below must not delete them.
+							lcuenfact = new List<cuencli>();
 							// The counter advances only after the invoice exists, to the used
 							// number + 1. Two concurrent callers could read the same contador
 							// before either advances it.
@@ -615,6 +617,17 @@ namespace Modelo.Servicios.ServicioPeticionCli
 			catch (Exception e)
 			{
 				LogManager.RecordMessage(e.ToString(), LogManager.MessageType.ERROR);
+				foreach (cuencli itemcuen in lcuenfact)
+				{
+					try
+					{
+						Factorias.Servicios.ServicioFacturacion.eliminarCuentaCliente(instancia, numEmpresa, itemcuen.icodcli, itemcuen.linea, itemcuen.dfecha);
+					}
+					catch (Exception ex)
+					{
+						LogManager.RecordMessage(ex.ToString(), LogManager.MessageType.ERROR);
+					}
+				}
 				return false;
 			}
 		}
@@ -1019,8 +1032,7 @@ namespace Modelo.Servicios.ServicioPeticionCli
 		/// <summary>
 		/// Returns the result for the last request checked and stops at the first mismatch in type,
 		/// receiver, issuer or, for patient-doctor, subuser. An empty list gives false. A request
-		/// that is not invoiceable sets false, but the loop goes on, so a later request can turn it
-		/// back to true.
+		/// that is not invoiceable sets false and also stops the loop.
 		/// </summary>
 		public bool esListaPeticionFacturable(String instancia, int numEmpresa, List<peticioncli> listpeticioncli, int idtipofact, int icodcliE, int icodcliR, int icodsubusu, out string mensaje)
 		{
@@ -1089,7 +1101,10 @@ namespace Modelo.Servicios.ServicioPeticionCli
 					}
 				}
 				else
+				{
 					bcorrecta = false;
+					break;
+				}
 			}
 			return bcorrecta;
 		}
