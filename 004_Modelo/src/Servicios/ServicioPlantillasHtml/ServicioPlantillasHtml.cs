@@ -1178,12 +1178,12 @@ namespace Modelo.Servicios.ServicioPlantillasHtml
         {
             try
             {
-                // Column sets are cached per table name for the life of this service instance and
-                // never refreshed. The cache key leaves out numEmpresa and instancia, so the first
-                // lookup decides the result for every later caller.
-                if (camposTablas.ContainsKey(tabla))
+                // Column sets are cached per instance, company and table name for the life of this
+                // service instance and never refreshed.
+                string clave = instancia + "|" + numEmpresa + "|" + tabla;
+                if (camposTablas.ContainsKey(clave))
                 {
-                    return camposTablas[tabla];
+                    return camposTablas[clave];
                 }
                 HashSet<string> res = new HashSet<string>();
                 switch (tabla)
@@ -1200,8 +1200,8 @@ namespace Modelo.Servicios.ServicioPlantillasHtml
                 }
                 // Add throws if another caller has stored the same table in between, and that
                 // error is then reported as the generic error.
-                camposTablas.Add(tabla, res);
-                return camposTablas[tabla];
+                camposTablas.Add(clave, res);
+                return camposTablas[clave];
             }
             catch (Exception ex)
             {
