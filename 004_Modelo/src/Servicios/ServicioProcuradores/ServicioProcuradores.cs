@@ -82,11 +82,11 @@ namespace Modelo.Servicios.ServicioProcuradores
             try
             {
                 DataTable dt;
-                // A single exabopro instance is reused for every row, and only inumexp, iyear and
-                // linea are set on it. icodabo stays at its default, so the "is this the
-                // principal" check in the unlink method compares the file's codabopro against that
-                // default and not against icodpro.
+                // A single exabopro instance is reused for every row. icodabo is set to icodpro, so
+                // the "is this the principal" check in the unlink method compares the file's
+                // codabopro against the representative being deleted.
                 exabopro exAbopro = new exabopro();
+                exAbopro.icodabo = icodpro;
 
                 // Firm-side links go first, then opposing-side links, then mail addresses, and the
                 // representative row last. The row is only removed after nothing in this method
@@ -111,6 +111,7 @@ namespace Modelo.Servicios.ServicioProcuradores
                 // stays at its default, so each row takes the path that also removes links to the
                 // opposing parties before the row itself is deleted.
                 exprocon exPrList = new exprocon();
+                exPrList.icodpro = icodpro;
                 foreach (DataRow fila in dt.Rows)
                 {
                     exPrList.inumexp = Int32.Parse(fila["inumexp"].ToString());
