@@ -229,10 +229,10 @@ namespace Modelo.Servicios.ServicioRecibos
                         recibo.concepto = "Cobro Recibo: " + recibo.nrecibo;
                         modificado = true;
                     }
-                    // The ids differ only when cubrirCamposReciboDesdePrevision took the centre
-                    // from the client because the forecast had none. The client's centre is then
-                    // copied onto the forecast, and the forecast is saved after the receipt.
-                    if( recibo.idcentros != prevision.idcentros ) // Si he rescatado del cliente el centro es porque ese cliente tiene centro y el centro de la prevision estaba a null
+                    // Only when the forecast has no centre and cubrirCamposReciboDesdePrevision
+                    // took one from the client is the client's centre copied onto the forecast,
+                    // and the forecast is saved after the receipt.
+                    if( prevision.idcentros == null && recibo.idcentros != null ) // Si he rescatado del cliente el centro es porque ese cliente tiene centro y el centro de la prevision estaba a null
                     {
                         prevision.idcentros = recibo.idcentros; // en el caso de que la prevision tenga centro este punto no se ejecuta
                         modificado = true;
