@@ -10,9 +10,10 @@ namespace Modelo.Servicios.ServicioTraduccion
     {
 
         /// <summary>
-        /// Static caches are shared by all callers and have no locking. Concurrent first loads of
-        /// one language can race, and cache.Add would throw on a key that already exists.
+        /// Static caches are shared by all callers and are guarded by a single lock. The first load
+        /// of one language runs once while other callers wait for it.
         /// </summary>
+        private static readonly object bloqueo = new object();
         private static List<string> idiomasCargados = new List<string>();
         private static Dictionary<string, string> cache = new Dictionary<string, string>();
 
@@ -25,9 +26,15 @@ namespace Modelo.Servicios.ServicioTraduccion
             string txtIdIdioma = crearLlaveIdioma(instancia, idioma);
             // Loads every label for a language at once the first time, then serves it from memory.
             // Changes in the database are not seen until the process restarts.
-            if (!idiomasCargados.Contains(txtIdIdioma)) cargarCache(instancia, idioma);
+            lock (bloqueo)
+            {
+                if (!idiomasCargados.Contains(txtIdIdioma)) cargarCache(instancia, idioma);
+            }
             string txtIdEtiqueta = crearLlaveCache(instancia, idioma, idEtiqueta, subtipo);
-            if (cache.ContainsKey(txtIdEtiqueta)) return cache[txtIdEtiqueta];
+            string etiquetaCache;
+            bool encontrada;
+            lock (bloqueo) encontrada = cache.TryGetValue(txtIdEtiqueta, out etiquetaCache);
+            if (encontrada) return etiquetaCache;
             else
             {
                 LogManager.RecordMessage("No se ha encontrado la etiqueta " + idEtiqueta.ToString());
@@ -47,7 +54,7 @@ namespace Modelo.Servicios.ServicioTraduccion
                 var etiqueta = FactoriaConexionSqlServer.getNullableString(fila["etiqueta"]);
 
                 string txtIdEtiqueta = crearLlaveCache(instancia, idioma, idEtiqueta, subtipo);
-                cache.Add(txtIdEtiqueta, etiqueta);
+                cache[txtIdEtiqueta] = etiqueta;
 
             }
             string txtIdIdioma = crearLlaveIdioma(instancia, idioma);
