@@ -292,11 +292,11 @@ namespace Modelo.Servicios.ServicioTurnos
             foreach (Turno t in turnosCli)
             {
                 bool mismoTurno = nuevoTurno.id == t.id;
-                // Counts as overlap unless the new shift starts earlier and ends no later, or
-                // starts no earlier and ends later. Example: for existing 9-13, 8-12 and 10-14
-                // pass, while 10-12 and 8-14 clash.
-                bool horasDentroDeOtroTurno = !(nuevoTurno.horaIni < t.horaIni && nuevoTurno.horaFin <= t.horaFin)
-                                              && !(nuevoTurno.horaIni >= t.horaIni && nuevoTurno.horaFin > t.horaFin);
+                // Counts as overlap when the new shift starts before the existing one ends and
+                // ends after it starts. Example: for existing 9-13, 8-12, 10-14, 10-12 and 8-14
+                // clash, while 13-15 passes.
+                bool horasDentroDeOtroTurno = nuevoTurno.horaIni < t.horaFin
+                                              && nuevoTurno.horaFin > t.horaIni;
                 // t.fecha is read with .Value, so an existing shift with no date would throw here.
                 bool datesMatch = dias == null || dias.Contains(t.fecha.Value.DayOfWeek);
                 if (datesMatch && !mismoTurno && horasDentroDeOtroTurno)
