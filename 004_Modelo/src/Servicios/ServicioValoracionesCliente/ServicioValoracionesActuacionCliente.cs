@@ -49,14 +49,14 @@ namespace Modelo.Servicios.ServicioValoracionesCliente
                 // Merge adds the expediente rows to the cliente table. Each query is capped at
                 // maxRegistros, so up to twice that many rows can arrive before the final cut.
                 resultado.Merge(obtenerValoracionesExpediente(instancia, numEmpresa, maxRegistros));
-                // The sort only applies to DefaultView. Rows and AsEnumerable below still follow
-                // the merge order, not the date order.
+                // The sort only applies to DefaultView, so the cut below reads the rows from the
+                // sorted view to keep the date order.
                 resultado.DefaultView.Sort = "fecha DESC";
 
                 // CopyToDataTable throws on an empty sequence, which is why the cut is skipped
                 // when there are no rows.
                 if (maxRegistros != null && resultado.Rows.Count > 0)
-                    return resultado.AsEnumerable().Take(maxRegistros.Value).CopyToDataTable();
+                    return resultado.DefaultView.ToTable().AsEnumerable().Take(maxRegistros.Value).CopyToDataTable();
                 else
                     return resultado;
             }
