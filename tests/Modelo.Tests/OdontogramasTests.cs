@@ -1,0 +1,52 @@
+using System;
+using Modelo.Entidades;
+using Xunit;
+
+namespace Modelo.Tests
+{
+    using static Modelo.Factorias.Servicios;
+
+    [Collection("SqlServer")]
+    public class OdontogramasTests
+    {
+        private const int Empresa = ClientesTests.Empresa;
+        private static readonly DateTime Inicio = new DateTime(2024, 6, 3, 10, 0, 0);
+
+        /// <summary>
+        /// Moving a tooth, undoing the move and redoing it puts the tooth back where it was moved to.
+        /// </summary>
+        [Fact]
+        public void RehacerTrasDeshacerDevuelveLaPiezaDelOdontogramaASuSitio()
+        {
+            int id = ServicioOdontogramas.crearNuevoOdontograma(null, Empresa, ClientesTests.CrearCliente("LUCÍA MORA"));
+            ServicioOdontogramas.actualizarPiezaConfig(null, Empresa, new odontpieza { idOdontograma = id, pieza = 11, movX = 100, movY = 50, fecha = Inicio });
+            ServicioOdontogramas.actualizarPiezaConfig(null, Empresa, new odontpieza { idOdontograma = id, pieza = 11, movX = 140, movY = 50, fecha = Inicio.AddMinutes(1) });
+
+            ServicioOdontogramas.Deshacer(null, Empresa, id);
+            Assert.Equal(100, ServicioOdontogramas.buscarPiezaConfig(null, Empresa, id, 11).movX);
+            ServicioOdontogramas.Rehacer(null, Empresa, id);
+
+            Assert.Equal(140, ServicioOdontogramas.buscarPiezaConfig(null, Empresa, id, 11).movX);
+        }
+
+        /// <summary>
+        /// Two vertical moves of a tooth, both undone, are both redone in order.
+        /// </summary>
+        [Fact]
+        public void RehacerDosVecesDevuelveLasDosSubidasDeLaPiezaDelPeriodontograma()
+        {
+            int id = ServicioPeriodontogramas.crearPeriodontograma(null, Empresa, new periodontograma { idPaciente = ClientesTests.CrearCliente("PABLO RUIZ"), fecha = Inicio, descripcion = "Periodontograma" });
+            for (int i = 0; i < 3; i++)
+                ServicioPeriodontogramas.actualizarPiezaConfig(null, Empresa, new periodontpieza { idPeriodontograma = id, pieza = 21, movX = 100, movY = 20 * i, fecha = Inicio.AddMinutes(i) });
+
+            ServicioPeriodontogramas.Deshacer(null, Empresa, id);
+            ServicioPeriodontogramas.Deshacer(null, Empresa, id);
+            Assert.Equal(0, ServicioPeriodontogramas.buscarPiezaConfig(null, Empresa, id, 21).movY);
+            ServicioPeriodontogramas.Rehacer(null, Empresa, id);
+            Assert.Equal(20, ServicioPeriodontogramas.buscarPiezaConfig(null, Empresa, id, 21).movY);
+            ServicioPeriodontogramas.Rehacer(null, Empresa, id);
+
+            Assert.Equal(40, ServicioPeriodontogramas.buscarPiezaConfig(null, Empresa, id, 21).movY);
+        }
+    }
+}
