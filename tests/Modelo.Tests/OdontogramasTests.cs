@@ -1,5 +1,7 @@
 using System;
 using Modelo.Entidades;
+using Modelo.Odontogramas.Enums;
+using Modelo.Servicios.ServicioOdontogramas;
 using Xunit;
 
 namespace Modelo.Tests
@@ -47,6 +49,17 @@ namespace Modelo.Tests
             ServicioPeriodontogramas.Rehacer(null, Empresa, id);
 
             Assert.Equal(40, ServicioPeriodontogramas.buscarPiezaConfig(null, Empresa, id, 21).movY);
+        }
+
+        /// <summary>
+        /// Asking for the treatments still to budget of a plan with none gives an empty list.
+        /// </summary>
+        [Fact]
+        public void PlanDeTratamientoSinTratamientosNoTienePendientesDePresupuestar()
+        {
+            int id = ServicioOdontogramas.crearNuevoOdontograma(null, Empresa, ClientesTests.CrearCliente("ELENA GIL"));
+
+            Assert.Empty(ServicioOdontogramas.ListaPlanTrantamiento(null, Empresa, id, TipoHistorialOdont.PLanTratamiento, ModuloOdontologico.Odontograma, true, true));
         }
     }
 }
