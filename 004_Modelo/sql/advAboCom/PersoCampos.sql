@@ -6,7 +6,6 @@ CREATE TABLE [dbo].[PersoCampos] (
     [etiqueta] nvarchar(255) NULL,
     [columna] int NULL,
     [visualizar] smallint NULL,
-    [valor] nvarchar(255) NULL,
     [marcaControl] smallint NULL,
     [info] nvarchar(255) NULL,
     [orden] int NULL,
