@@ -265,15 +265,6 @@ namespace Controles.Tests
                 caja.DecimalValue = 1234.567m;
                 Assert.Equal("1.234,57 €", caja.Text);
                 Assert.Equal(1234.57m, caja.DecimalValue);
-            }
-        }
-
-        [Fact]
-        public void ElImporteConSeparadorDeMilesSeLeeTrasEditarlo()
-        {
-            using (var caja = new NumericTextBox { MostrarMoneda = true, MostrarSeparadorMiles = true })
-            {
-                caja.DecimalValue = 1234.57m;
                 caja.Text = "1.234,75 €";
                 Assert.Equal(1234.75m, caja.DecimalValue);
             }
@@ -307,6 +298,7 @@ namespace Controles.Tests
         [InlineData(Unidades.Euros, "1234,567", "1.234,57 €")]
         [InlineData(Unidades.Dias, "12", "12 días")]
         [InlineData(Unidades.Tiempo, "5400", "01:30:00")]
+        [InlineData(Unidades.Tiempo, "", "")]
         [InlineData(Unidades.Fecha, "29/02/2024 10:15:00", "29/02/2024")]
         [InlineData(Unidades.SiNo, "Sí", "Sí")]
         public void ElValorSeMuestraEnSusUnidades(Unidades unidades, string valor, string texto)
@@ -329,16 +321,6 @@ namespace Controles.Tests
             {
                 indicador.personalizar();
                 Assert.Equal(System.Drawing.ColorTranslator.FromHtml(color).ToArgb(), indicador.lblValor.ForeColor.ToArgb());
-            }
-        }
-
-        [Fact]
-        public void UnTiempoVacioSeMuestraVacio()
-        {
-            using (var indicador = new MNIndicador { unidades = Unidades.Tiempo, Valor = "" })
-            {
-                indicador.personalizar();
-                Assert.Equal("", indicador.Valor);
             }
         }
     }

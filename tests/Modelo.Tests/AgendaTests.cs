@@ -28,15 +28,6 @@ namespace Modelo.Tests
             Assert.Equal("Cita/Llamada", cita["eventtypename"]);
             Assert.Empty(ServicioAgenda.obtenerEventosUsuario(null, Empresa, inicio.AddMinutes(15), inicio.AddMinutes(45), "4").Rows);
             Assert.Empty(ServicioAgenda.obtenerEventosUsuario(null, Empresa, inicio.AddMinutes(31), inicio.AddMinutes(60), "3").Rows);
-        }
-
-        [Fact]
-        public void CitaLeidaDevuelveLaFechaDeSuAviso()
-        {
-            var inicio = new DateTime(2024, 5, 7, 10, 0, 0);
-            string eventid = ServicioAgenda.crearCitaLlamada(null, Empresa, inicio, inicio.AddMinutes(30), new DateTime(2024, 5, 1), 3,
-                false, "", "Cita con IRENE MOLINA", "Despacho 1", 4, false, (decimal?)null);
-
             // As the appointment editor reads it back before showing or saving it again.
             Assert.Equal(inicio.AddMinutes(-30), ServicioAgenda.obtenerEvento(null, Empresa, eventid).reminderdate);
         }

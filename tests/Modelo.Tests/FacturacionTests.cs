@@ -26,7 +26,7 @@ namespace Modelo.Tests
             var factura = new facturas { inumexp = icodcli, iyear = 0, yearfact = 2024, inumfactura = 1, codsubusu = 1, serie = "A", fecha = dia, nombrecli = "IRENE SOTO" };
             var lineas = new List<cuencli>
             {
-                new cuencli { icodcli = icodcli, dfecha = dia, linea = 1, stipo = ServicioFacturacion.HONORARIO, sdescripcion = "Honorarios", fsalidaseuro = 100m, ctaiva = "47700021", iva = 21m, irpf = 15m, dcto = 10m, unidades = 1 },
+                new cuencli { icodcli = icodcli, dfecha = dia, linea = 1, stipo = ServicioFacturacion.HONORARIO, sdescripcion = "Honorarios", fsalidaseuro = 100m, fsalidasext = 110m, fcambio = 1.1m, ctaiva = "47700021", iva = 21m, irpf = 15m, dcto = 10m, unidades = 1 },
                 new cuencli { icodcli = icodcli, dfecha = dia, linea = 2, stipo = ServicioFacturacion.GASTO, sdescripcion = "Tasa judicial", fsalidaseuro = 50m, unidades = 1 }
             };
             foreach (cuencli cuenta in lineas)
@@ -44,25 +44,10 @@ namespace Modelo.Tests
             Assert.Equal(145.4m, factura.TotalEuro);
             List<linefact> guardadas = ServicioFacturacion.obtenerLineasAsociadasAFactura(null, Empresa, 2024, 1, 1, "A");
             Assert.Equal(new decimal?[] { 95.4m, 50m }, guardadas.OrderBy(l => l.lineacuentas).Select(l => l.TotalEuro));
-        }
-
-        [Fact]
-        public void LineaDeFacturaGuardaSusImportesEnMonedaExtranjera()
-        {
-            int icodcli = ClientesTests.CrearCliente("JULIA MORA");
-            var dia = new DateTime(2024, 6, 4);
-            var factura = new facturas { inumexp = icodcli, iyear = 0, yearfact = 2024, inumfactura = 41, codsubusu = 1, serie = "A", fecha = dia, nombrecli = "JULIA MORA" };
-            var cuenta = new cuencli { icodcli = icodcli, dfecha = dia, linea = 1, stipo = ServicioFacturacion.HONORARIO, sdescripcion = "Honorarios", fsalidaseuro = 100m, fsalidasext = 110m, fcambio = 1.1m, ctaiva = "47700021", iva = 21m, irpf = 15m, unidades = 1 };
-            FactoriaConexionSqlServer.ejecutarConsultaEscritura(ObtenerConfiguracion.getConexionEmpresa(null, Empresa), "INSERT INTO cuencli (icodcli, dfecha, linea, stipo, fsalidaseuro) VALUES (@icodcli, @dfecha, @linea, @stipo, @fsalidaseuro)",
-                new List<Parametro> { new Parametro(DbType.Int32, "icodcli", icodcli), new Parametro(DbType.DateTime, "dfecha", dia), new Parametro(DbType.Int32, "linea", cuenta.linea),
-                    new Parametro(DbType.String, "stipo", cuenta.stipo), new Parametro(DbType.Decimal, "fsalidaseuro", cuenta.fsalidaseuro) });
-
-            Assert.Equal(ModelResult.OK, ServicioFacturacion.crearFacturaCliente(null, Empresa, factura, new List<cuencli> { cuenta }, true));
-
-            linefact guardada = Modelo.Factorias.FactoriaDAOs.FacturasDAO.buscarLineaFactura(null, Empresa, 2024, 41, 1, dia, 1, "A");
-            Assert.Equal(110m, guardada.salidaext);
-            Assert.Equal(23.1m, guardada.totalivaext);
-            Assert.Equal(16.5m, guardada.totalirpfext);
+            linefact honorarios = Modelo.Factorias.FactoriaDAOs.FacturasDAO.buscarLineaFactura(null, Empresa, 2024, 1, 1, dia, 1, "A");
+            Assert.Equal(110m, honorarios.salidaext);
+            Assert.Equal(23.1m, honorarios.totalivaext);
+            Assert.Equal(16.5m, honorarios.totalirpfext);
         }
 
         [Fact]
