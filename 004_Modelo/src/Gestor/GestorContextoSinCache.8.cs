@@ -92,20 +92,10 @@ namespace Modelo.Gestor
                     if (fichDateTrunc > fechaGlobal)
                         fechasfich.Add(elemento, fichDateTrunc);
                 }
-                try
-                {
-                    // Files are sorted in descending order of full path. The loop below applies them
-                    // from the oldest write time to the newest, and keeps this order among equal
-                    // times. If sorting throws, the error is logged and the unsorted map is used
-                    // as it stands.
-                    fechasfich = fechasfich.OrderByDescending(v => v.Key).ToDictionary(t => t.Key, t => t.Value);
-                }
-                catch (Exception e)
-                {
-                    LogManager.RecordError("Error al ordenar scripts: " + e.Message + " Trace: " + e.StackTrace);
-                }
                 //Ahora recorro la lista de fechas sacadas del directorio (las que no estén en tabla control)
-                foreach (var path in fechasfich.OrderBy(v => v.Value).Select(v => v.Key).ToList())
+                // Files are applied from the oldest write time to the newest; among equal times, in
+                // descending order of full path.
+                foreach (var path in fechasfich.OrderBy(v => v.Value).ThenByDescending(v => v.Key).Select(v => v.Key).ToList())
                 {
                     //Recojo los datos del fichero y actualizo control de ejecucion
                     bool consultaActualizada = actualizarControl(instancia, numEmpresa, idGestor, path, fechasfich[path], origen);
