@@ -193,8 +193,6 @@ namespace Modelo.Configuracion
 					}
 					else
 					{
-						entidad = new List<int>();
-
 						// Each call asks only for the entity of the current client type, under
 						// that type's module.
 						foreach (Servicios.ServicioClientes.ServicioClientes.tipoCliente tip in Enum.GetValues(typeof(Servicios.ServicioClientes.ServicioClientes.tipoCliente)))
