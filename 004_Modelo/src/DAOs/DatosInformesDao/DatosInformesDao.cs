@@ -187,7 +187,6 @@ namespace Modelo.DAOs.DatosInformesDao
                                                     END
                                                 as nomsubusu,
                                                 COUNT(DISTINCT c.icodcli) as " + Indicadores.num_Clientes_Dormido_Historial + @"  FROM clientes c
-                                                LEFT JOIN segcli s ON c.icodcli = s.icodcli
                                                 LEFT JOIN subusu su ON c.CodSubUSu = su.icodsubusu
                                                 WHERE c.tipobd = @tipobd
                                                 and NOT EXISTS (SELECT 1 FROM segcli s2 WHERE s2.icodcli = c.icodcli AND s2.fecharealizacion >= @fecha) " + filtroFecha + @" GROUP BY ISNULL(c.CodSubUSu,0), su.nombre";
