@@ -504,7 +504,7 @@ namespace Modelo.DAOs.CobrosDao
 			if (tabla.Rows.Count > 0)
 			{
 				// With no terms max(orden) is NULL; 0 is returned, as obtenerMaxOrden does for an empty table.
-				return tabla.Rows[0]["maxorden"] == DBNull.Value ? 0 : Convert.ToInt32(tabla.Rows[0]["maxorden"]);
+				return FactoriaConexionSqlServer.getNullableInt(tabla.Rows[0]["maxorden"]) ?? 0;
 			}
 			
 			return -1;
