@@ -76,7 +76,6 @@ namespace Modelo.Configuracion
                 {
                     var aux = retorno[((IdCamposExp)v.idCampo).ToString()];
                     aux.visible = v.visible;
-                    retorno[((IdCamposExp)v.idCampo).ToString()] = aux;
                 }
                 return retorno;
             }
