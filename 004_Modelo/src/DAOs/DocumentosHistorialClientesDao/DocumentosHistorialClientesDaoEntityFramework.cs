@@ -157,7 +157,6 @@ namespace Modelo.DAOs.DocumentosHistorialClientesDao
                 consulta += ", fechadcto = @fechadcto, lineadcto = @lineadcto ";
                 //actualizamos los parametros
                 documento.fecha = nuevaFecha.Value;
-                documento.fechadcto = nuevaFecha.Value;
                 documento.lineadcto = calcularLinea(instancia, numEmpresa, documento);
 
             }
