@@ -168,10 +168,7 @@ namespace Modelo.Configuracion
                 // does not exist yet.
                 using (StreamWriter sw = new StreamWriter(this.path, true, Encoding.Default)) 
                 {
-                    if (!HeadingExists) 
-                    {
-                        sw.WriteLine(SectionHeading);
-                    }
+                    sw.WriteLine(SectionHeading);
     
                     sw.WriteLine(NewLine); 
                 }
