@@ -177,8 +177,8 @@ namespace Modelo.DAOs.BusquedaDao
             {
                 queryWHERE += andor + " C.scodpostalcli>=@sCPDesde AND C.scodpostalcli<=@sCPHasta";
                 andor = " AND ";
-                parametros.Add(new Parametro(DbType.String, "sCPDesde", Convert.ToString(param.codigoPostalDesde)));
-                parametros.Add(new Parametro(DbType.String, "sCPHasta", Convert.ToString(param.codigoPostalHasta)));
+                parametros.Add(new Parametro(DbType.String, "sCPDesde", param.codigoPostalDesde));
+                parametros.Add(new Parametro(DbType.String, "sCPHasta", param.codigoPostalHasta));
 
             }
 
