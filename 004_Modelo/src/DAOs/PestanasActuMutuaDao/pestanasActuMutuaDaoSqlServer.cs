@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Data.SqlClient;
 using Modelo.Configuracion;
 using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
@@ -84,17 +83,7 @@ namespace Modelo.DAOs.PestanasActuMutuaDao
         /// </summary>
         public int asociarPestanaPredefAMutua(string instancia, int numEmpresa, int idPestana, int icodmutua)
         {
-            string sql = "INSERT INTO pestanasActuMutua (idpestana, icodmutua) VALUES (@idpestana, @icodmutua) SET @idRetorno = SCOPE_IDENTITY() ";
-            List<Parametro> parametros = new List<Parametro>();
-            parametros.Add(new Parametro(DbType.Int32, "idpestana", idPestana));
-            parametros.Add(new Parametro(DbType.Int32, "icodmutua", icodmutua));
-            SqlParameter par = new SqlParameter();
-            par.DbType = DbType.Int32;
-            par.ParameterName = "@idRetorno";
-            par.Value = 0;
-            par.Direction = ParameterDirection.Output;
-            FactoriaConexionSqlServer.ejecutarConsultaEscritura(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), sql, parametros, par);
-            return Convert.ToInt32(par.Value);
+            return crearPestanasactumutua(instancia, numEmpresa, new pestanasActuMutua { idpestana = idPestana, icodmutua = icodmutua });
         }
 
         public void eliminarAsociacionPestanaPredefAMutua(string instancia, int numEmpresa, int id)
