@@ -35,20 +35,16 @@ namespace Modelo.Gestor
             if (!conjunto.Tables.Contains(nombreTablaConceptos))
                 conjunto.Tables.Add(tabladetalle);
             // la relación
-            DataRelation relation;
-            if (esRecibida)
+            // The relation is created only once per DataSet, so a DataSet that already holds
+            // it is reused as is.
+            if (!conjunto.Relations.Contains(nombreRelacion))
             {
-                if (!conjunto.Relations.Contains(nombreRelacion))
-                    relation = conjunto.Relations.Add(nombreRelacion,
+                if (esRecibida)
+                    conjunto.Relations.Add(nombreRelacion,
                         new DataColumn[] { tabla.Columns["id"] },
                         new DataColumn[] { tabladetalle.Columns["id"] });
-            }
-            else
-            {
-                // The relation is created only once per DataSet, so a DataSet that already holds
-                // it is reused as is.
-                if (!conjunto.Relations.Contains(nombreRelacion))
-                    relation = conjunto.Relations.Add(nombreRelacion,
+                else
+                    conjunto.Relations.Add(nombreRelacion,
                         new DataColumn[] { tabla.Columns["inumfactura"], tabla.Columns["yearfact"], tabla.Columns["codsubusu"], tabla.Columns["serie"] },
                         new DataColumn[] { tabladetalle.Columns["inumfactura"], tabladetalle.Columns["yearfact"], tabladetalle.Columns["codsubusu"], tabladetalle.Columns["serie"] });
             }
