@@ -126,14 +126,15 @@ namespace Modelo.DAOs.FacturasDao
 			if (subusu != null)
 			{
 				// A non-negative value filters one subclient; a negative value selects every row
-				// with codsubusu below 1, i.e. 0 and negatives.
+				// with codsubusu below 1, i.e. 0 and negatives. sql2 (bant303, IGIC) has no linefact, so it filters F.
+				string aliasSubusu = bant303 && tipoCuenta != 0 ? "F" : "l";
 				if (subusu.Value >= 0)
 				{
-					sql += " and " + (bant303 && tipoCuenta != 0 ? "F" : "l") + ".codsubusu = @subusu ";
+					sql += " and " + aliasSubusu + ".codsubusu = @subusu ";
 					parametros.Add(new Parametro(DbType.Int32, "subusu", subusu.Value));
 				}
 				else
-					sql += " and " + (bant303 && tipoCuenta != 0 ? "F" : "l") + ".codsubusu < 1 ";
+					sql += " and " + aliasSubusu + ".codsubusu < 1 ";
 			}
 			// Only sql4 uses aggregates (sum), so only it needs GROUP BY; every non-aggregated
 			// column of sql4 must appear here or SQL Server rejects the query. The clause is
