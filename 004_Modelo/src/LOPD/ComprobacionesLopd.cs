@@ -461,9 +461,8 @@ namespace Modelo.LOPD {
 			// Without a protection expediente the result stays Aviso and points to creating it. It
 			// is never Error.
 			if(expedienteLOPD != null) {
-				string actuaccion = ObtenerValorConfig(instancia, numEmpresa, EConfiguracion.RevisionesPeriodicas);
 				List<Parametro> parametros = CrearParametroFecha(DateTime.Today.AddYears(-1));
-				parametros.AddRange(CrearParametroTexto("actuacion", actuaccion));
+				parametros.AddRange(CrearParametroTexto("actuacion", actuacion));
 				// The action must be strictly later than one year ago today and must belong to
 				// this expediente's number and year.
 				int totalActuacion = EjecutarCount(string.Format(@"SELECT COUNT(*) 
