@@ -223,7 +223,7 @@ namespace Modelo.Disponibilidad
                 Turno turno = !configuracion.bverhorariolab && icodcliTrabajador.HasValue ? ServicioTurnos.obtenerTurno(instancia, numEmpresa, fecha, icodcliTrabajador.Value) : null;
 
                 // Inicializamos el turno leyendo los bloques de turno de este día desde el principio
-                int minutoAux = primerMinutoTurno(fecha);
+                int minutoAux = primerMinutoTurno(fecha, turno);
                 // Slots are stepped in fixed intervals from the first shift minute, e.g. shift at
                 // 9:10 with 30 minutes gives 9:10, 9:40, 10:10; a free stretch not aligned to this
                 // grid is not offered.
@@ -305,9 +305,10 @@ namespace Modelo.Disponibilidad
         }
 
         /// <summary>
-        /// Este método devuelve el primer minuto que haya de turno
+        /// Este método devuelve el primer minuto que haya de turno; cfg es el turno del trabajador
+        /// para ese día, ya leído
         /// </summary>
-        private int primerMinutoTurno(DateTime fecha)
+        private int primerMinutoTurno(DateTime fecha, Turno cfg)
         {
             int? ret = null;
             // When bverhorariolab is on, the earliest block start is used; otherwise the shift for
@@ -329,8 +330,6 @@ namespace Modelo.Disponibilidad
             // En caso de no estar configurado el horario del trabajador, usaremos su turno
             else if (icodcliTrabajador.HasValue)
             {
-                // Queried here once per day, and once more per day for the slot checks, so each call hits the shift service.
-                Turno cfg = ServicioTurnos.obtenerTurno(instancia, numEmpresa, fecha, icodcliTrabajador.Value);
                 if (cfg != null)
                 {
                     //si tiene turno tenemos que comprobar que el disponibilidad es true
