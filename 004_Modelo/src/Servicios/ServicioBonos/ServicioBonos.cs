@@ -638,7 +638,7 @@ namespace Modelo.Servicios.ServicioBonos
                 Bono = bono;
                 // A null remaining amount counts as 0. For example, 12.50 left plus 20 recharged
                 // gives a balance of 32.50.
-                decimal saldoDisponible = DT_Bono.Rows[0]["ImporteDisponible"] == DBNull.Value ? 0m : Convert.ToDecimal(DT_Bono.Rows[0]["ImporteDisponible"]);
+                decimal saldoDisponible = FactoriaConexionSqlServer.getNullableDecimal(DT_Bono.Rows[0]["ImporteDisponible"]).GetValueOrDefault();
                 decimal saldoBono = saldo + saldoDisponible;
                 // From this line on bono.saldo is the combined balance, because bono and Bono are
                 // the same object.
