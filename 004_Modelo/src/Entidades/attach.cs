@@ -94,9 +94,7 @@ namespace Modelo.Entidades
             adjunto.fecha = Convert.ToDateTime(fila["fecha"]);
             adjunto.linea = Convert.ToInt32(fila["linea"]);
             adjunto.tipo = Convert.ToInt32(fila["tipo"]);
-            // Unlike the columns below, this one is converted inline rather than through a
-            // nullable helper.
-            adjunto.fechaFTP = Convert.IsDBNull(fila["fechaftp"]) ? (DateTime?)null : Convert.ToDateTime(fila["fechaftp"]);
+            adjunto.fechaFTP = Modelo.DAOs.Factorias.FactoriaConexionSqlServer.getNullableDateTime(fila["fechaftp"]);
             adjunto.subidoftp = Modelo.DAOs.Factorias.FactoriaConexionSqlServer.getNullableShort(fila["subidoftp"]);
             adjunto.descripcion = Modelo.DAOs.Factorias.FactoriaConexionSqlServer.getNullableString(fila["descripcion"]);
             adjunto.imagen = Modelo.DAOs.Factorias.FactoriaConexionSqlServer.getNullableString(fila["imagen"]);
