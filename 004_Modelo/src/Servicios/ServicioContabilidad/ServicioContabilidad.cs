@@ -605,22 +605,14 @@ namespace Modelo.Servicios.ServicioContabilidad
                     if (ComprobarCuentasContablesFactura(instancia, numEmpresa, factura, linefact, out mensaje))
                     {
                         if (factura.bcalculoportotal != 1)
-                        {
                             CrearAsientosFactura(instancia, numEmpresa, factura, out mensaje, numasiento);
-
-                            // mensaje is filled only when lines were written, so a non-empty
-                            // mensaje means the entry was created. The by-totals branch uses the
-                            // same rule.
-                            if (mensaje != "")
-                                return true;
-                        }
                         else
-                        {
                             CrearApunteDiarioFacturaPorTotales(instancia, numEmpresa, factura, out mensaje, numasiento);
 
-                            if (mensaje != "")
-                                return true;
-                        }
+                        // mensaje is filled only when lines were written, so a non-empty
+                        // mensaje means the entry was created, by lines or by totals.
+                        if (mensaje != "")
+                            return true;
                     }
                 }
             }
