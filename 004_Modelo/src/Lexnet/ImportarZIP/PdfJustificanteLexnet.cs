@@ -255,12 +255,9 @@ namespace Modelo.Lexnet.ImportarZIP
 		private void leerIdLexnet()
 		{
 			string texto = buscarSiguiente(IDLEXNET_TOKEN);
-			// A missing token or an unparsable id leaves id at -1, so the check below throws.
-			long id = -1;
-			if (!long.TryParse(texto, out id))
-				id = -1;
-
-			if (id == -1)
+			// A missing token, an unparsable id or -1 throws.
+			long id;
+			if (!long.TryParse(texto, out id) || id == -1)
 				throw new Exception("No se ha encontrado el idLexnet del mensaje");
 
 			this.Mensaje.idLexnetReal = id;
