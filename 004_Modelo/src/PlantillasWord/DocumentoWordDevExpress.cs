@@ -280,10 +280,7 @@ namespace Modelo.PlantillasWord
                 }
                 else
                 {
-                    if (existeTabla)
-                        documento.Replace(tabla[bHayDatos ? 2 : 1, ifila].Range, MACROVACIA);
-                    else
-                        documento.Replace(tabla[bHayDatos ? 1 : 0, ifila].Range, MACROVACIA);
+                    documento.Replace(tabla[bHayDatos ? nFilaInicial : nFilaInicial - 1, ifila].Range, MACROVACIA);
                 }
                 ifila++;
             }
