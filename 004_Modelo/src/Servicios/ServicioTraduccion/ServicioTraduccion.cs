@@ -26,14 +26,14 @@ namespace Modelo.Servicios.ServicioTraduccion
             string txtIdIdioma = crearLlaveIdioma(instancia, idioma);
             // Loads every label for a language at once the first time, then serves it from memory.
             // Changes in the database are not seen until the process restarts.
-            lock (bloqueo)
-            {
-                if (!idiomasCargados.Contains(txtIdIdioma)) cargarCache(instancia, idioma);
-            }
             string txtIdEtiqueta = crearLlaveCache(instancia, idioma, idEtiqueta, subtipo);
             string etiquetaCache;
             bool encontrada;
-            lock (bloqueo) encontrada = cache.TryGetValue(txtIdEtiqueta, out etiquetaCache);
+            lock (bloqueo)
+            {
+                if (!idiomasCargados.Contains(txtIdIdioma)) cargarCache(instancia, idioma);
+                encontrada = cache.TryGetValue(txtIdEtiqueta, out etiquetaCache);
+            }
             if (encontrada) return etiquetaCache;
             else
             {
