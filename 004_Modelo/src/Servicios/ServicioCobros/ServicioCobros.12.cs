@@ -371,20 +371,7 @@ namespace Modelo.Servicios.ServicioCobros
                 }
 
                 //Actualizamos la cuenta
-                cuencli cuencli = FactoriaDAOs.CuentasClientes.obtenerCuentaDeCobro(instancia, numEmpresa, cobro.inumfactura,
-                    cobro.yearfact, cobro.linea, cobro.codsubusu, cobro.serie, old_fecha, cobro.asiento, true);
-                if (cuencli != null)
-                {
-                    cuencli cuencliCopia = (cuencli)ObjectClone.Clone(cuencli);
-                    // fentradas stores the amount multiplied by 166.386 and fentradaseuro stores the
-                    // plain amount. For example, 10.00 gives 1663.86 and 10.00. A null amount counts
-                    // as 0 in both.
-                    cuencli.fentradas = (cobro.importecobro ?? 0) * new decimal(166.386);
-                    cuencli.fentradaseuro = cobro.importecobro ?? 0;
-                    cuencli.dfecha = cobro.fecha;
-
-                    Factorias.Servicios.ServicioFacturacion.actualizarCuentaCliente(instancia, numEmpresa, cuencli, cuencliCopia);
-                }
+                actualizarCuentaDeCobro(instancia, numEmpresa, old_fecha, cobro);
 
 
                 //Finalmente actualizamos el cobro
@@ -416,17 +403,7 @@ namespace Modelo.Servicios.ServicioCobros
                     true, false, true);
                 
                 //Actualizamos la cuenta
-                cuencli cuencli = FactoriaDAOs.CuentasClientes.obtenerCuentaDeCobro(instancia, numEmpresa, cobro.inumfactura,
-                    cobro.yearfact, cobro.linea, cobro.codsubusu, cobro.serie, old_fecha, cobro.asiento, true);
-                if (cuencli != null)
-                {
-                    cuencli cuencliCopia = (cuencli)ObjectClone.Clone(cuencli);
-                    cuencli.fentradas = (cobro.importecobro ?? 0) * new decimal(166.386);
-                    cuencli.fentradaseuro = cobro.importecobro ?? 0;
-                    cuencli.dfecha = cobro.fecha;
-
-                    Factorias.Servicios.ServicioFacturacion.actualizarCuentaCliente(instancia, numEmpresa, cuencli, cuencliCopia);
-                }
+                actualizarCuentaDeCobro(instancia, numEmpresa, old_fecha, cobro);
 
                 //Finalmente actualizamos el cobro
                 FactoriaDAOs.CobrosDAO.actualizarCobro(instancia, numEmpresa, old_fecha, cobro);
@@ -435,6 +412,28 @@ namespace Modelo.Servicios.ServicioCobros
             {
                 LogManager.RecordMessage(excepcion.ToString(), LogManager.MessageType.ERROR);
                 throw new System.Exception("Error al actualizar un cobro");
+            }
+        }
+
+        /// <summary>
+        /// The payment's account line, found by its date before the change (old_fecha), takes the
+        /// new amount and date; a payment with no account line leaves nothing to update.
+        /// </summary>
+        private void actualizarCuentaDeCobro(string instancia, int numEmpresa, DateTime old_fecha, fracobro cobro)
+        {
+            cuencli cuencli = FactoriaDAOs.CuentasClientes.obtenerCuentaDeCobro(instancia, numEmpresa, cobro.inumfactura,
+                cobro.yearfact, cobro.linea, cobro.codsubusu, cobro.serie, old_fecha, cobro.asiento, true);
+            if (cuencli != null)
+            {
+                cuencli cuencliCopia = (cuencli)ObjectClone.Clone(cuencli);
+                // fentradas stores the amount multiplied by 166.386 and fentradaseuro stores the
+                // plain amount. For example, 10.00 gives 1663.86 and 10.00. A null amount counts
+                // as 0 in both.
+                cuencli.fentradas = (cobro.importecobro ?? 0) * new decimal(166.386);
+                cuencli.fentradaseuro = cobro.importecobro ?? 0;
+                cuencli.dfecha = cobro.fecha;
+
+                Factorias.Servicios.ServicioFacturacion.actualizarCuentaCliente(instancia, numEmpresa, cuencli, cuencliCopia);
             }
         }
 
