@@ -1390,16 +1390,16 @@ namespace Modelo.Odontogramas
 
 
         /// <summary>
-        /// Replaces the PIEZAUBICACIONY placeholder in the argument array with the tooth's current
-        /// Y. The array is changed in place.
+        /// Returns a copy of the argument array with the PIEZAUBICACIONY placeholder replaced by the
+        /// tooth's current Y, so each tooth gets its own arguments.
         /// </summary>
-        private void auxParametrosPieza(PiezaGrafica pieza, object[] parametros)
+        private object[] auxParametrosPieza(PiezaGrafica pieza, object[] parametros)
         {
-            if (parametros != null)
-            {
-                int i = Array.IndexOf(parametros, PIEZAUBICACIONY);
-                if (i > -1) parametros[i] = pieza.Ubicacion.Y;
-            }
+            if (parametros == null) return null;
+            object[] copia = (object[])parametros.Clone();
+            int i = Array.IndexOf(copia, PIEZAUBICACIONY);
+            if (i > -1) copia[i] = pieza.Ubicacion.Y;
+            return copia;
         }
 
         /// <summary>
@@ -1411,9 +1411,7 @@ namespace Modelo.Odontogramas
         {
             if (seccion.Pieza != null)
             {
-                object[] parametrosSeccion = parametrosMetodo == null ? null : (object[])parametrosMetodo.Clone();
-                auxParametrosPieza(seccion.Pieza, parametrosSeccion);
-                AuxReflection.InvokeMethod(seccion.Pieza, nombreMetodo, parametrosSeccion);
+                AuxReflection.InvokeMethod(seccion.Pieza, nombreMetodo, auxParametrosPieza(seccion.Pieza, parametrosMetodo));
             }
             if (info != null)
             {
@@ -1427,9 +1425,7 @@ namespace Modelo.Odontogramas
                         PiezaGrafica pieza = buscarPieza(n);
                         if (pieza != null)
                         {
-                            object[] parametrosPieza = parametrosMetodo == null ? null : (object[])parametrosMetodo.Clone();
-                            auxParametrosPieza(pieza, parametrosPieza);
-                            AuxReflection.InvokeMethod(pieza, nombreMetodo, parametrosPieza);
+                            AuxReflection.InvokeMethod(pieza, nombreMetodo, auxParametrosPieza(pieza, parametrosMetodo));
                         }
                     }
                 }
