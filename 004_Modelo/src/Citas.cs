@@ -54,10 +54,7 @@ namespace Modelo
             cmd.Parameters.AddWithValue("@Id_Paciente", Id_Paciente);
             cmd.Parameters.AddWithValue("@id_consultorio", id_consultorio);
             // Returns the affected row count: 1 for a normal insert, or more if triggers add rows.
-            int ejecutar;
-            try { ejecutar = cmd.ExecuteNonQuery(); }
-            finally { conectar.CerrarConexion(); }
-            return ejecutar;
+            return conectar.EjecutarYCerrar(cmd);
         }
 
         /// <summary>
@@ -77,11 +74,7 @@ namespace Modelo
             cmd.Parameters.AddWithValue("@Id_Medico", Id_Medico);
             cmd.Parameters.AddWithValue("@Id_Paciente", Id_Paciente);
             cmd.Parameters.AddWithValue("@id_consultorio", id_consultorio);
-            int ejecutar;
-            // This close also runs if ExecuteNonQuery throws, because it sits in a finally block.
-            try { ejecutar = cmd.ExecuteNonQuery(); }
-            finally { conectar.CerrarConexion(); }
-            return ejecutar;
+            return conectar.EjecutarYCerrar(cmd);
         }
 
         /// <summary>
@@ -95,10 +88,7 @@ namespace Modelo
             SqlCommand cmd = new SqlCommand("DELETE FROM Cita where Id_Cita= @Id_Cita;", conectar.conectar)
             { Connection = conectar.conectar };
             cmd.Parameters.AddWithValue("@Id_Cita", Id_Cita);
-            int ejecutar;
-            try { ejecutar = cmd.ExecuteNonQuery(); }
-            finally { conectar.CerrarConexion(); }
-            return ejecutar;
+            return conectar.EjecutarYCerrar(cmd);
         }
     }
 }

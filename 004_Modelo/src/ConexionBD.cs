@@ -44,5 +44,20 @@ namespace Modelo
                 System.Console.WriteLine(ex.Message);
             }
         }
+
+        /// <summary>
+        /// Runs the command and closes the connection, also when the command throws.
+        /// </summary>
+        public int EjecutarYCerrar(SqlCommand cmd)
+        {
+            try
+            {
+                return cmd.ExecuteNonQuery();
+            }
+            finally
+            {
+                CerrarConexion();
+            }
+        }
     }
 }

@@ -49,16 +49,7 @@ namespace Modelo
             // Id_Expediente is sent as given. Any check that the referenced record exists is left
             // to the database.
             cmd.Parameters.AddWithValue("@Id_Expediente", Id_Expediente);
-            int ejecutar;
-            try
-            {
-                ejecutar = cmd.ExecuteNonQuery();
-            }
-            finally
-            {
-                conectar.CerrarConexion();
-            }
-            return ejecutar;
+            return conectar.EjecutarYCerrar(cmd);
         }
 
         /// <summary>
@@ -75,16 +66,7 @@ namespace Modelo
             cmd.Parameters.AddWithValue("@Descripcion", Descripcion ?? "");
             cmd.Parameters.AddWithValue("@Fecha", Fecha ?? "");
             cmd.Parameters.AddWithValue("@Id_Expediente", Id_Expediente);
-            int ejecutar;
-            try
-            {
-                ejecutar = cmd.ExecuteNonQuery();
-            }
-            finally
-            {
-                conectar.CerrarConexion();
-            }
-            return ejecutar;
+            return conectar.EjecutarYCerrar(cmd);
         }
 
         /// <summary>
@@ -97,16 +79,7 @@ namespace Modelo
             SqlCommand cmd = new SqlCommand("DELETE FROM Diagnostico where Id_Diagnostico= @Id_Diagnostico;", conectar.conectar)
             { Connection = conectar.conectar };
             cmd.Parameters.AddWithValue("@Id_Diagnostico", Id_Diagnostico);
-            int ejecutar;
-            try
-            {
-                ejecutar = cmd.ExecuteNonQuery();
-            }
-            finally
-            {
-                conectar.CerrarConexion();
-            }
-            return ejecutar;
+            return conectar.EjecutarYCerrar(cmd);
         }
     }
 }

@@ -81,14 +81,7 @@ namespace Modelo
             SqlCommand cmd = new SqlCommand("DELETE FROM Expediente where Id_Expediente= @Id_Expediente;", conectar.conectar)
             { Connection = conectar.conectar };
             cmd.Parameters.AddWithValue("@Id_Expediente", Id_Expediente);
-            try
-            {
-                return cmd.ExecuteNonQuery();
-            }
-            finally
-            {
-                conectar.CerrarConexion();
-            }
+            return conectar.EjecutarYCerrar(cmd);
         }
     }
 }

@@ -44,10 +44,7 @@ namespace Modelo
             cmd.Parameters.AddWithValue("@Telefono", Telefono ?? "");
             cmd.Parameters.AddWithValue("@Correo", Correo ?? "");
             // Returns 1 when the insert succeeds. Database errors are raised as SqlException.
-            int ejecutar;
-            try { ejecutar = cmd.ExecuteNonQuery(); }
-            finally { conectar.CerrarConexion(); }
-            return ejecutar;
+            return conectar.EjecutarYCerrar(cmd);
         }
 
         // Actualizar un laboratorista
@@ -61,10 +58,7 @@ namespace Modelo
             cmd.Parameters.AddWithValue("@Nombre", Nombre ?? "");
             cmd.Parameters.AddWithValue("@Telefono", Telefono ?? "");
             cmd.Parameters.AddWithValue("@Correo", Correo ?? "");
-            int ejecutar;
-            try { ejecutar = cmd.ExecuteNonQuery(); }
-            finally { conectar.CerrarConexion(); }
-            return ejecutar;
+            return conectar.EjecutarYCerrar(cmd);
         }
 
         // Borrar un laboratorista
@@ -75,10 +69,7 @@ namespace Modelo
             SqlCommand cmd = new SqlCommand("DELETE FROM Laboratorista where ID_Laboratorista= @ID_Laboratorista;", conectar.conectar)
             { Connection = conectar.conectar };
             cmd.Parameters.AddWithValue("@ID_Laboratorista", ID_Laboratorista);
-            int ejecutar;
-            try { ejecutar = cmd.ExecuteNonQuery(); }
-            finally { conectar.CerrarConexion(); }
-            return ejecutar;
+            return conectar.EjecutarYCerrar(cmd);
         }
     }
 }

@@ -90,10 +90,7 @@ namespace Modelo
             SqlCommand cmd = new SqlCommand("DELETE FROM Paciente_Nuevo where Id_Paciente= @Id_Paciente;", conectar.conectar)
             { Connection = conectar.conectar };
             cmd.Parameters.AddWithValue("@Id_Paciente", Id_Paciente);
-            int ejecutar;
-            try { ejecutar = cmd.ExecuteNonQuery(); }
-            finally { conectar.CerrarConexion(); }
-            return ejecutar;
+            return conectar.EjecutarYCerrar(cmd);
         }
     }
 }

@@ -112,11 +112,7 @@ namespace Modelo
             SqlCommand cmd = new SqlCommand("DELETE FROM Recepcion WHERE Id_Recepcion = @Id_Recepcion", conectar.conectar);
             cmd.Parameters.AddWithValue("@Id_Recepcion", Id_Recepcion);
 
-            int resultado;
-            try { resultado = cmd.ExecuteNonQuery(); }
-            finally { conectar.CerrarConexion(); }
-
-            return resultado;
+            return conectar.EjecutarYCerrar(cmd);
         }
     }
 }

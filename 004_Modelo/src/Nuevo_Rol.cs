@@ -85,11 +85,7 @@ namespace Modelo
             SqlCommand cmd = new SqlCommand("DELETE FROM Roles WHERE Id_Rol = @Id_Rol", conectar.conectar);
             cmd.Parameters.AddWithValue("@Id_Rol", Id_Rol);
 
-            int resultado;
-            try { resultado = cmd.ExecuteNonQuery(); }
-            finally { conectar.CerrarConexion(); }
-
-            return resultado;
+            return conectar.EjecutarYCerrar(cmd);
         }
     }
 }
