@@ -135,8 +135,6 @@ namespace Modelo.GoogleApi
 
                 // The whole span is used as total minutes; e.g. 1 h 30 min gives 90 minutes.
                 if ((int)recordatorio.Value.TotalMinutes > 0) reminder.Minutes = (int)recordatorio.Value.TotalMinutes;
-                else if (recordatorio.Value.Hours > 0) reminder.Hours = recordatorio.Value.Hours;
-                else if (recordatorio.Value.Days > 0) reminder.Days = recordatorio.Value.Days;                
                 entry.Reminder = reminder;
             }
 
@@ -178,8 +176,6 @@ namespace Modelo.GoogleApi
 
                 // The absolute value of the whole span is stored as total minutes, so either sign works.
                 if ((int)Math.Abs(recordatorio.Value.TotalMinutes) > 0) reminder.Minutes = (int)Math.Abs(recordatorio.Value.TotalMinutes);
-                else if (recordatorio.Value.Hours < 0) reminder.Hours = -1 * recordatorio.Value.Hours;
-                else if (recordatorio.Value.Days < 0) reminder.Days = -1*recordatorio.Value.Days;                
                 evento.Reminder = reminder;
             }			
 
