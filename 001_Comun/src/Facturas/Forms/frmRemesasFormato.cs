@@ -735,7 +735,7 @@ namespace Comun.Facturas.Forms
                 }
 
                 RemittanceInformation5 lremtinf = new RemittanceInformation5();
-                lremtinf.Ustrd = new string[] { (sremtinf != null && sremtinf.Length > 140) ? sremtinf.Substring(0, 140) : sremtinf };
+                lremtinf.Ustrd = new string[] { Modelo.Conversores.Cadenas.truncar(sremtinf, 140) };
 
                 lDirDebTransInf.RmtInf = lremtinf;
 
