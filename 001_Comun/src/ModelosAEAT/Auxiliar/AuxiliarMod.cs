@@ -145,11 +145,6 @@ namespace Comun.ModelosAEAT.Auxiliar
             return texto.Replace("-","");
         }
 
-        private static string UltimosCaracteres(string texto, int iLong)
-        {
-            return texto.Length > iLong ? texto.Substring(texto.Length - iLong) : texto;
-        }
-
         public static string QuitarSimbolo(string texto)
         {
             
@@ -243,7 +238,7 @@ namespace Comun.ModelosAEAT.Auxiliar
                     RellenarEspacios(QuitarSimbolo(QuitarGuionNif((modEAT.nif ?? "").ToUpper())), 9, true) +
                     RellenarEspacios(QuitarSimbolo((stextar ?? "").ToUpper()), 40, true) +
                     RellenarEspacios(QuitarSimbolo((modEAT.soporte ?? "").ToUpper()), 1, true) +
-                    RellenarCerosSinDecimales(UltimosCaracteres((modEAT.telefonocontacto ?? "").Replace(" ", ""), 9), 9, true, out stexto) +
+                    RellenarCerosSinDecimales(Modelo.Conversores.Cadenas.truncarReverse((modEAT.telefonocontacto ?? "").Replace(" ", ""), 9), 9, true, out stexto) +
                     RellenarEspacios(QuitarSimbolo((modEAT.contacto ?? "").ToUpper()), 40, true);
                 
 
