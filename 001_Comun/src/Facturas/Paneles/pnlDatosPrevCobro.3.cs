@@ -47,15 +47,15 @@ namespace Comun.Facturas.Paneles
                 prevcobro.fecha = dtVencimiento.CampoFecha.DateTime;
                 prevcobro.concepto = Cadenas.truncar(txtConcepto.Text, 100);
                 prevcobro.total = (decimal?)txtTotal.CampoNumeroNoEntero.DecimalValueNullable;
-                if (!Modelo.Factorias.Servicios.ServicioFacturacion.EsFormaCobroRecibo(ObtenerFormaPago(formapago)) && pnlUnidades.Visible)
+                // Resolved before the receipt tests below, so those tests and the receipt branch
+                // see the final method.
+                prevcobro.formapago = ObtenerFormaPago(formapago);
+                if (!Modelo.Factorias.Servicios.ServicioFacturacion.EsFormaCobroRecibo(prevcobro.formapago) && pnlUnidades.Visible)
                     prevcobro.baseimp = (decimal?)txtCurImporte.CampoNumeroNoEntero.DecimalValueNullable;
                 prevcobro.fpreciounitario = (decimal?)txtCurPrecioUnidad.CampoNumeroNoEntero.DecimalValueNullable;
                 prevcobro.unidades = (double?)txtCurUnidad.CampoNumeroNoEntero.DoubleValueNullable;
                 if (esPeriodica)
                     prevcobro.sfrecuencia = cbxFrecuencia.Text;
-                // Resolved before the receipt test below, so that test and the receipt branch see
-                // the final method.
-                prevcobro.formapago = ObtenerFormaPago(formapago);
                 if (!Modelo.Factorias.Servicios.ServicioFacturacion.EsFormaCobroRecibo(prevcobro.formapago))
                 {
                     prevcobro.cobrado = (short)(chkCobrado.CampoCheck.Checked ? 1 : 0);
