@@ -510,6 +510,9 @@ namespace Comun.Historial.Auxiliar
         private bool tieneAsociados(DataRowView fila, string nombreTabla)
         {
             bool tieneDato = false;
+            // In agenda mode the shared ficha fields are loaded from the row being painted.
+            // This makes the cache key and the queries refer to that row's ficha rather than
+            // the selected one.
             if (esTipoAgenda)
                 CargarInfoFila(fila.Row);
             int cod = !EsOportunidad ? inumexp : IcodcliOportunidad;
@@ -533,11 +536,6 @@ namespace Comun.Historial.Auxiliar
 
             if (esTipoAgenda)
             {
-                // In agenda mode the shared ficha fields are loaded from the row being painted.
-                // This makes the cache key and the queries refer to that row's ficha rather than
-                // the selected one.
-                CargarInfoFila(fila.Row);
-
                 // With documents shown separately, the document column is checked against its own
                 // table. Otherwise documents are checked against the attachments table.
                 if (nombreTabla == TABLA_DOCUMENTOS && configuracion.bVerDocSeparadaHistorial)
