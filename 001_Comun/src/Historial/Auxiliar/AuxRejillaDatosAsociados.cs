@@ -703,7 +703,7 @@ namespace Comun.Historial.Auxiliar
             }
             else
             {
-                dt = FiltrarSiSoloMensajesInternos(ServicioHistorial.actuacionClienteTieneCorreos(instancia, numEmpresa, EsOportunidad ? IcodcliOportunidad : inumexp, o.dfechaact, o.linea, true));
+                dt = FiltrarSiSoloMensajesInternos(ServicioHistorial.actuacionClienteTieneCorreos(instancia, numEmpresa, o.inumexp, o.dfechaact, o.linea, true));
                 tieneDato = comprobarSiTiene(Row, dt);
             }
             if (tieneDato)
