@@ -78,7 +78,6 @@ namespace Comun.Fichas.Formularios
         private void btnAceptar_Click(object sender, EventArgs e)
         {
             Dictionary<int, List<int>> gruposFusion = new Dictionary<int, List<int>>();
-            List<int> icodclisDuplicadosPorNif = new List<int>();
             int grupoFusion = 0;
 
             if (cmbBaseDatos.CampoCombo.SelectedIndex == -1)
@@ -114,15 +113,10 @@ namespace Comun.Fichas.Formularios
                                 // {0:[10,11], 1:[13,14]}.
                                 grupoFusion = gruposFusion.Count;
                                 gruposFusion.Add(grupoFusion, new List<int> { icodcli, icodcli2 });
-
-                                icodclisDuplicadosPorNif.Add(icodcli);
-                                icodclisDuplicadosPorNif.Add(icodcli2);
                             }
                             else
                             {
                                 gruposFusion[grupoFusion].Add(icodcli2);
-
-                                icodclisDuplicadosPorNif.Add(icodcli2);
                             }
                         }
                         else
@@ -145,7 +139,7 @@ namespace Comun.Fichas.Formularios
 
                 List<string> yaBuscados = new List<string>();
                 // Clients already grouped (by NIF or by an earlier search) are left out of the name, phone and mail search.
-                foreach (DataRow row in datosNombres.AsEnumerable().Where(r => !icodclisDuplicadosPorNif.Contains(r.Field<int>(nameof(Cliente.icodcli))) && !gruposFusion.Values.Any(g => g.Contains(r.Field<int>(nameof(Cliente.icodcli))))))
+                foreach (DataRow row in datosNombres.AsEnumerable().Where(r => !gruposFusion.Values.Any(g => g.Contains(r.Field<int>(nameof(Cliente.icodcli))))))
                 {
                     string nombre = row.Field<string>(nameof(Cliente.nombre));
                     // Each name is handled once, by its first row. Later rows with exactly the
