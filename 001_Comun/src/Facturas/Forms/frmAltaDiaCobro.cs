@@ -112,32 +112,26 @@ namespace Comun.Facturas.Forms
             }
             else
             {
-                if (diacobro == null)
-                {
+                bool esNuevo = diacobro == null;
+                if (esNuevo)
                     diacobro = new Modelo.Entidades.diascobro();
-                    // Convert.ToInt32 throws if the order text is empty or beyond the Int32 range.
-                    diacobro.orden = Convert.ToInt32(txtOrden.CampoNumero.Text);
-                    diacobro.referencia = txtRef.CampoTexto.Text;
-                    diacobro.descripcion = txtDescripcion.CampoTexto.Text;
-                    // Empty notes leave notas unset instead of storing an empty string.
-                    if (!string.IsNullOrEmpty(txtNotas.TextoPlano))
-                        diacobro.notas = txtNotas.TextoPlano;
+                // Convert.ToInt32 throws if the order text is empty or beyond the Int32 range.
+                diacobro.orden = Convert.ToInt32(txtOrden.CampoNumero.Text);
+                diacobro.referencia = txtRef.CampoTexto.Text;
+                diacobro.descripcion = txtDescripcion.CampoTexto.Text;
+                // Empty notes leave notas unset instead of storing an empty string, so on an
+                // existing entry clearing the notes here keeps whatever notes were stored before.
+                if (!string.IsNullOrEmpty(txtNotas.TextoPlano))
+                    diacobro.notas = txtNotas.TextoPlano;
 
+                if (esNuevo)
+                {
                     // The id returned by the service is kept so GuardarDatos can tie the days to
                     // the new entry.
                     diacobro.id = ServicioCobros.crearDiascobro(instancia, numEmpresa, diacobro);
                 }
                 else
-                {
-                    diacobro.orden = Convert.ToInt32(txtOrden.CampoNumero.Text);
-                    diacobro.referencia = txtRef.CampoTexto.Text;
-                    diacobro.descripcion = txtDescripcion.CampoTexto.Text;
-                    // Clearing the notes here keeps whatever notes were stored before.
-                    if (!string.IsNullOrEmpty(txtNotas.TextoPlano))
-                        diacobro.notas = txtNotas.TextoPlano;
-
                     ServicioCobros.actualizarDiascobro(instancia, numEmpresa, diacobro);
-                }
 
                 // The days are saved after the entry, so a new entry already has its id.
                 pnlAltaDias.GuardarDatos(diacobro.id);
