@@ -570,15 +570,22 @@ namespace Comun.Gestor.Paneles
                 return;
 
             Ocupado = true;
+            BorrarNodoSeleccionado();
+            Ocupado = false;
+        }
+
+        /// <summary>
+        /// Asks for confirmation and deletes the selected folder or favourite. Every exit returns
+        /// to BorrarElemento, which clears Ocupado; an exception leaves it set.
+        /// </summary>
+        private void BorrarNodoSeleccionado()
+        {
             if (treeFavoritos.SelectedNode.Tag is gestorcarpeta)
             {
                 gestorcarpeta carpeta=(gestorcarpeta)treeFavoritos.SelectedNode.Tag;
                 String mensaje = "Está seguro que deseas eliminar la carpeta " + carpeta.nombre+" de tus favoritos? ";
                 if (MessageBox.Show(this, mensaje, "Eliminar carpeta de favoritos", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
-                {
-                    Ocupado = false;
                     return;
-                }
 
                 ServicioGestorConsultas.borrarCarpeta(_instancia,carpeta.idcarpeta);                                
                 treeFavoritos.Nodes.Remove(treeFavoritos.SelectedNode);
@@ -596,7 +603,6 @@ namespace Comun.Gestor.Paneles
                     if (consulta.Codusu == 0 && AppContext.AppContext.Codusu!=0)
                     {
                         MessageBox.Show("El favorito sólo puede ser eliminado por el usuario Supervisor.", "Eliminar favorito", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                        Ocupado = false;
                         return;
                     }
                     else
@@ -605,7 +611,6 @@ namespace Comun.Gestor.Paneles
                         if (u!=null)
                         {
                             MessageBox.Show("El favorito sólo puede ser eliminado por el usuario " + u.nombre + ".", "Eliminar favorito", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                            Ocupado = false;
                             return;
                         }
                     }                 
@@ -613,10 +618,7 @@ namespace Comun.Gestor.Paneles
 
                 String mensaje = "Estás seguro que deseas eliminar el favorito " + consulta.nombre+" ? ";
                 if (MessageBox.Show(this, mensaje, "Eliminar favorito", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
-                {
-                    Ocupado = false;
                     return;
-                }
                 // For a favourite the panel makes no service call. It sets IdConsultaSeleccionada
                 // and then raises ConsultaEliminada.
                 IdConsultaSeleccionada = consulta.idconsulta;
@@ -624,7 +626,6 @@ namespace Comun.Gestor.Paneles
                     ConsultaEliminada(this, EventArgs.Empty);
                 treeFavoritos.Nodes.Remove(treeFavoritos.SelectedNode);                
             }            
-            Ocupado = false;
         }
 
     
