@@ -228,16 +228,15 @@ namespace Comun.Firma_Electronica
                                                                          false, conversionPdfA.devolverpdfa, null, iyearfact, inumfact, subusufact, seriefact
                                                                          , fechaorigen, lineaorigen, idprevcobros);
                     DialogResult result = ProgressForm.EjecutarConProgreso(ConversionProgreso, argumentos, "Convirtiendo");
+                    _documentos[0].firmado = false;
                     if (result != DialogResult.OK || !Cadenas.strVacio(argumentos.error))
                     {
-                        _documentos[0].firmado = false;
                         if (!Cadenas.strVacio(argumentos.error))
                             MessageBoxHelper.ShowError(argumentos.error);
                         return false;
                     }
                     else
                     {
-                        _documentos[0].firmado = false;
                         _documentos[0].ruta = FicheroPdfConvertido;
                     }
                 }
