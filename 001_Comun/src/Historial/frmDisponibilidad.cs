@@ -187,11 +187,10 @@ namespace Comun.Historial {
           loadingThread.Style = ProgressBarStyle.Blocks;
 
           if (loadingThread.ShowDialog(this) == DialogResult.OK) {
-            // The filled table becomes the grid source and a new empty one takes its place, so the
-            // next search never adds rows to the table already on screen.
+            // The filled table becomes the grid source. The finally below puts a new empty one in
+            // its place, so the next search never adds rows to the table already on screen.
             sourceGrid = tablaDatos;
             gridDatos.DataSource = sourceGrid;
-            tablaDatos = crearDataTable();
             listaBloques = bloquesNuevos;
             bloquesNuevos = new Dictionary<int, bloqueAgenda>();
           }
