@@ -435,11 +435,8 @@ namespace Comun.Historial.TimeReport
                 popupExpSaliente = popTxtDescripcionExp;
 
                 actualizarListasSource(sender);
-
-                actualizandoSource = false;
             }
-            else
-                actualizandoSource = false;
+            actualizandoSource = false;
             completadoDescExp = true;
 
             autocompletarRef();
