@@ -558,13 +558,12 @@ namespace Comun.Medicacion
 
         private void cargarCamposLibres(bool inicial = false, int? idCombo = null)
         {
-            int indice;
             foreach (Control c in panelCamposLibres.Controls)
             {
                 // The index is read from the control's name: "mnCampoLibre" is 12 characters, so
                 // "mnCampoLibre3" gives 3. Every control in panelCamposLibres must be an MNCampo
                 // named this way, or the cast or the number parse throws.
-                indice = Convert.ToInt32(((MNCampo)c).Name.Substring(12));
+                int indice = Convert.ToInt32(((MNCampo)c).Name.Substring(12));
                 // A null idCombo reloads all six free fields. Otherwise only the matching one is
                 // reloaded; for example, idCombo 3 refreshes mnCampoLibre3 from list
                 // "campoLibre3".
@@ -573,7 +572,9 @@ namespace Comun.Medicacion
                     ((MNCampo)c).CampoCombo.AsignarDataSource(Modelo.Factorias.Servicios.ServicioComun.obtenerComboValores(this._instancia, "clipers3", "campoLibre" + indice));
                     if (inicial)
                     {
-                        ((MNCampo)c).crearContextMenu("Modificar Lista Selección...", new EventHandler(EditarListasCombo));
+                        // The menu edits the list of this field's number; indice is declared in the
+                        // loop, so each field keeps its own.
+                        ((MNCampo)c).crearContextMenu("Modificar Lista Selección...", (sender, args) => editarValoresCombo("CampoLibre", indice));
                         ((MNCampo)c).CampoCombo.OnAnhadirElementoCombo += (sender, args) =>
                         {
                             // The sender is the combo itself, whose Name is set to the field's
@@ -593,11 +594,7 @@ namespace Comun.Medicacion
             // ignored.
             if (!(((ContextMenu)((MenuItem)sender).Parent).SourceControl is MNComboBox)) return;
             MNComboBox cb = (MNComboBox)((ContextMenu)((MenuItem)sender).Parent).SourceControl;
-            // Free-field combos are named "mnCampoLibreN"; their lists are chosen by that number.
-            if (cb.Name.StartsWith("mnCampoLibre"))
-                editarValoresCombo("CampoLibre", Convert.ToInt32(cb.Name.Substring(12)));
-            else
-                editarValoresCombo(cb.Name);
+            editarValoresCombo(cb.Name);
         }
 
         /// <summary>
