@@ -1429,7 +1429,6 @@ namespace Comun.Facturas.Clases
             {
                 pform.DoWork += new ProgressForm.DoWorkEventHandler((f, e) =>
                 {
-                    clientes cliente = new clientes();
                     int i = 1;
                     // Each row is checked from its grid values. Rows linked to an invoice (1) or a
                     // proforma (2), rows without the facturar mark, and rows with payment method
@@ -1467,7 +1466,7 @@ namespace Comun.Facturas.Clases
                                 // Buscar previsión de cobro
                                 int idPrev = (int)row["id"];
                                 int icodcli = (int)row["inumexp"];
-                                cliente = Modelo.Factorias.Servicios.ServicioClientes.buscarCliente(instancia, numEmpresa, icodcli, false) ?? new clientes();
+                                clientes cliente = Modelo.Factorias.Servicios.ServicioClientes.buscarCliente(instancia, numEmpresa, icodcli, false) ?? new clientes();
 
                                 // A default series on cliente wins over the series chosen in the
                                 // dialog.
