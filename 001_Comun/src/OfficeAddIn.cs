@@ -28,12 +28,6 @@ namespace Comun
         /// </summary>
         private static Modelo.Contexto.ContextoUsu contexto;
 
-        // While several mails are associated in one go, the action created for the first one is
-        // reused for the rest.
-        private static bool asociandoLote;
-        private static int lineaLote = -1;
-        private static DateTime fechaLote;
-
         public static int numEmpresa
         {
             get
@@ -119,8 +113,8 @@ namespace Comun
                     {
                         if (frmSeleccion.inumexpSeleccionado > 0 || frmSeleccion.icodcliSeleccionado > 0)
                         {
-                            asociandoLote = true;
-                            lineaLote = -1;
+                            // The action created for the first mail is stored in frmSeleccion as
+                            // the selected one, so the rest of the mails hang on it too.
                             foreach (string rutaFichero in listaRutasFicheros)
                             {
                                 // The record is written before the file is moved. If File.Move
@@ -129,7 +123,6 @@ namespace Comun
                                 string rutaDestino = CrearDocumentoAdjunto(Path.GetFileName(rutaFichero), numEmpresa, frmSeleccion);
                                 File.Move(rutaFichero, rutaDestino);
                             }
-                            asociandoLote = false;
                             // Shown once, only after every file has been moved.
                             MessageBox.Show("Correo Asociado Correctamente.", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         }
@@ -137,7 +130,6 @@ namespace Comun
                 }
                 catch (Exception ex)
                 {
-                    asociandoLote = false;
                     Modelo.Logs.LogManager.RecordMessage(ex.ToString(), Modelo.Logs.LogManager.MessageType.Error);
                     // The details of the original exception go only to the log. The caller gets
                     // this generic message.
@@ -325,7 +317,8 @@ namespace Comun
         /// <summary>
         /// Creates the destination folder, picks a free file name, writes the attachment record and
         /// returns the absolute path where the file is expected. It never copies or moves the file
-        /// itself; the caller has to place it there.
+        /// itself; the caller has to place it there. An action it creates is stored in frmSeleccion
+        /// as the selected one, so later calls with the same frmSeleccion reuse it.
         /// </summary>
         public static string CrearDocumentoAdjunto(string nombreFichero, int numEmpresa, frmSeleccionarFicha frmSeleccion)
         {
@@ -401,11 +394,6 @@ namespace Comun
                                     dfechaAct = frmSeleccion.actuacionCreada.dfechaact;
                                     linea = frmSeleccion.actuacionCreada.linea;
                                 }
-                                else if (asociandoLote && lineaLote != -1)
-                                {
-                                    dfechaAct = fechaLote;
-                                    linea = lineaLote;
-                                }
                                 else
                                 {
                                     segexp datosActuacion = new segexp();
@@ -429,8 +417,8 @@ namespace Comun
                                     datosActuacion.subusu = frmSeleccion.subusuSeleccionado;
                                     datosActuacion.tipoactu = "Actuación";
                                     linea = ServicioHistorial.crearActuacionExpediente(null, numEmpresa, datosActuacion);
-                                    lineaLote = linea;
-                                    fechaLote = dfechaAct;
+                                    frmSeleccion.lineaactSeleccionado = linea;
+                                    frmSeleccion.dfechaactSeleccionado = dfechaAct;
                                 }
                             }
 
@@ -479,11 +467,6 @@ namespace Comun
                                     dfechaAct = frmSeleccion.actuacionCreada.dfechaact;
                                     linea = frmSeleccion.actuacionCreada.linea;
                                 }
-                                else if (asociandoLote && lineaLote != -1)
-                                {
-                                    dfechaAct = fechaLote;
-                                    linea = lineaLote;
-                                }
                                 else
                                 {
                                     segcli datosActuacion = new segcli();
@@ -506,8 +489,8 @@ namespace Comun
                                     datosActuacion.subusu = frmSeleccion.subusuSeleccionado;
                                     datosActuacion.tipoactu = "Actuación";
                                     linea = ServicioHistorial.crearActuacionCliente(null, numEmpresa, datosActuacion);
-                                    lineaLote = linea;
-                                    fechaLote = dfechaAct;
+                                    frmSeleccion.lineaactSeleccionado = linea;
+                                    frmSeleccion.dfechaactSeleccionado = dfechaAct;
                                 }
                             }
                             cliimage datos = new cliimage();
