@@ -68,14 +68,11 @@ namespace Comun.Visualizacion
                     // (profile settings are cached only on the clients menu). When none is stored it
                     // is created hidden, with order 1 and the field name as its text, then read back.
                     // Either way it is cached.
-                    bool esPerfil = relacionCamposPerfil.Contains(idCampo);
-                    IdPaneles panelClave = esPerfil ? IdPaneles.PerfilDatos : idPanel;
-                    ServicioClientes.tipoCliente tipoClave = esPerfil ? ServicioClientes.tipoCliente.Cliente : tipobd;
-                    campo = Modelo.Factorias.Servicios.ServicioVisualizacion.buscarVisualizacion(instancia, numEmpresa, idCampo, panelClave, tipoClave);
+                    campo = Modelo.Factorias.Servicios.ServicioVisualizacion.buscarVisualizacion(instancia, numEmpresa, idCampo, clave.idPanel, clave.tipobd);
                     if (campo == null)
                     {
-                        Modelo.Factorias.Servicios.ServicioVisualizacion.insertarVisualizacion(instancia, numEmpresa, idCampo, panelClave, tipoClave, false, 1, idCampo.ToString());
-                        campo = Modelo.Factorias.Servicios.ServicioVisualizacion.buscarVisualizacion(instancia, numEmpresa, idCampo, panelClave, tipoClave);
+                        Modelo.Factorias.Servicios.ServicioVisualizacion.insertarVisualizacion(instancia, numEmpresa, idCampo, clave.idPanel, clave.tipobd, false, 1, idCampo.ToString());
+                        campo = Modelo.Factorias.Servicios.ServicioVisualizacion.buscarVisualizacion(instancia, numEmpresa, idCampo, clave.idPanel, clave.tipobd);
                     }
                     result = campo.visible;
                     visualizaciones[clave] = campo;
