@@ -618,7 +618,7 @@ namespace Comun
             // selection.
             if (icod == -1)
             {
-                if ((this.pestañaExpedientesSeleccionada ? gridExpedientes : gridClientes).SelectedRows.Count == 0)
+                if (GridActivo.SelectedRows.Count == 0)
                     return;
                 icod = getIDPorTipo();
             }
