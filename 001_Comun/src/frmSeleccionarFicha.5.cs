@@ -366,6 +366,8 @@ namespace Comun
             if (gridClientes.SelectedRows.Count == 0)
                 return;
 
+            // Only the clients tab supports deletion. Any other tab shows a message and
+            // returns without reloading.
             if (tabTipos.SelectedIndex != 0)
             {
                 MessageBoxHelper.ShowInfo("Baja no disponible");
@@ -388,18 +390,7 @@ namespace Comun
                 return;
             try
             {
-                // Only the clients tab supports deletion. Any other tab shows a message and
-                // returns without reloading.
-                switch (tabTipos.SelectedIndex)
-                {
-                    case 0:
-                        Modelo.Factorias.Servicios.ServicioClientes.borrarCliente(this.instancia, this.numEmpresa, icod);
-                        break;
-
-                    default:
-                        MessageBoxHelper.ShowInfo("Baja no disponible");
-                        return;
-                }
+                Modelo.Factorias.Servicios.ServicioClientes.borrarCliente(this.instancia, this.numEmpresa, icod);
                 CargarTablaClientes();
             }
             catch (Exception ex)
