@@ -363,8 +363,7 @@ namespace Comun
             {
                 foreach (DataGridViewRow fila in grid.Rows)
                 {
-                    var valor = fila.Cells[COLUMNA_SELECCION_MULTIPLE].Value;
-                    if (valor != null && !(valor is System.DBNull) && Convert.ToInt32(valor) == 1)
+                    if (esColumnaSelMarcada(((DataRowView)fila.DataBoundItem).Row))
                         return fila;
                 }
             }
