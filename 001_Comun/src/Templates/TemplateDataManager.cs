@@ -103,7 +103,6 @@ namespace Comun.Templates
 		/// </summary>
 		private static clientes cliente = null;
 		private static expedien expediente = null;
-		private static int yearExpediente = 0;
 		/// <summary>
 		/// Returns an empty string when neither code is above zero; a client code takes precedence
 		/// over a case number.
@@ -117,11 +116,7 @@ namespace Comun.Templates
 			}
 			else if (inumexp > 0)
 			{
-				if (expediente == null || expediente.inumexp != inumexp || yearExpediente != iyear)
-				{
-					expediente = Modelo.Factorias.Servicios.ServicioExpedientes.buscarExpediente(instancia, numEmpresa, inumexp, iyear, true);
-					yearExpediente = iyear;
-				}
+				if (expediente == null || expediente.inumexp != inumexp || expediente.iyear != iyear) expediente = Modelo.Factorias.Servicios.ServicioExpedientes.buscarExpediente(instancia, numEmpresa, inumexp, iyear, true);
 				return expediente.descripcion;
 			}
             else
