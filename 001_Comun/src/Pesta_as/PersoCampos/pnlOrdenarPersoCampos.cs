@@ -26,8 +26,6 @@ namespace Comun.Pestañas.PersoCampos
         /// Same family and size as the title font, without bold.
         /// </summary>
         private static Font FUENTE_CAMPO = new System.Drawing.Font(FUENTE_TITULO, System.Drawing.FontStyle.Regular);
-
-        private bool estadoPersoGuardado = false;
         #endregion
 
         #region Constructores
@@ -119,7 +117,6 @@ namespace Comun.Pestañas.PersoCampos
             // Every call copies the on-screen order into celdasDiseno so the current layout is used.
             //guardo el estado actual del diseño del persoForm
             GuardarEstadoDiseno();
-            estadoPersoGuardado = true;
 
             //inicializo al origen del estado guardado si están las celdas
             if (celdasDiseno != null && celdasDiseno.ContainsKey(campo.id))
