@@ -420,24 +420,26 @@ namespace Comun.Oportunidades
                 if (validado)
                 {
                     //Guardar datos empresa
-                    if (Cliente != null && control != null && control.Visible && !string.IsNullOrEmpty(control.Text))
+                    // Read once: while no customer is found, every read of Cliente queries again.
+                    clientes cliente = Cliente;
+                    if (cliente != null && control != null && control.Visible && !string.IsNullOrEmpty(control.Text))
                     {
-                        Cliente.email = control.Text;
+                        cliente.email = control.Text;
                         // El mail se guarda en las direcciones independientemente del usuario, no es necesario darle el atributo usuario
                         //y solo se guarda en caso de que no sea un guardado automatico
-                        if(!autoguardado)  ServicioClientes.crearDireccionCorreo(_instancia, _numEmpresa, new diremailcli { email = Cliente.email, principal = 1, icodcli = Cliente.icodcli });
+                        if(!autoguardado)  ServicioClientes.crearDireccionCorreo(_instancia, _numEmpresa, new diremailcli { email = cliente.email, principal = 1, icodcli = cliente.icodcli });
                     }
 
                     control = ObtenerCampo(VisualizacionCamposAltaRapida.CamposAltaRapida.Telefono1);
                     // An empty box leaves the stored value unchanged, so these fields cannot be
                     // cleared from this panel.
-                    if (Cliente != null && control != null && control.Visible && !string.IsNullOrEmpty(control.Text)) Cliente.stelefonocli = control.Text;
+                    if (cliente != null && control != null && control.Visible && !string.IsNullOrEmpty(control.Text)) cliente.stelefonocli = control.Text;
 
                     control = ObtenerCampo(VisualizacionCamposAltaRapida.CamposAltaRapida.Movil);
-                    if (Cliente != null && control != null && control.Visible && !string.IsNullOrEmpty(control.Text)) Cliente.smovilcli = control.Text;
+                    if (cliente != null && control != null && control.Visible && !string.IsNullOrEmpty(control.Text)) cliente.smovilcli = control.Text;
 
                     //LLAMAMOS AL SERVICIO
-                    if (Cliente != null) ServicioClientes.actualizarCliente(_instancia, _numEmpresa, Cliente);
+                    if (cliente != null) ServicioClientes.actualizarCliente(_instancia, _numEmpresa, cliente);
                
                     //GESTION DE LA OPORTUNIDAD
                     if (Oportunidad != null)
