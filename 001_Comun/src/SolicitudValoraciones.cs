@@ -52,17 +52,9 @@ namespace Comun
         public void pasarDatosAActuacion(IActuacionValorableCliente actuacion)
         {
             // An unchecked box clears the flag and the template on the job.
-            if (!chkSolicitudValoracionesActuacionClienteRealizada.Checked)
-            {
-                actuacion.emailCliRealizarActuacion = 0;
-                actuacion.emailCliRealizarActuacionPlantillaID = null;
-                return;
-            }
-
-            // This is reached only when the box is checked, so it always stores 1.
             actuacion.emailCliRealizarActuacion = (short)(chkSolicitudValoracionesActuacionClienteRealizada.Checked ? 1 : 0);
-            // This is null when no template has been chosen.
-            actuacion.emailCliRealizarActuacionPlantillaID = this._plantillaValoracionActuacion?.id;
+            // With the box checked this is null only when no template has been chosen.
+            actuacion.emailCliRealizarActuacionPlantillaID = chkSolicitudValoracionesActuacionClienteRealizada.Checked ? this._plantillaValoracionActuacion?.id : null;
         }
 
         public void cargarDatosDesdeActuacion(IActuacionValorableCliente actuacionValorable)
