@@ -274,14 +274,12 @@ namespace Comun.Seleccion
                             gridPersoX.SeleccionarFila("codigo", form.icodigo);
                             btnSeleccionar.Select();
                         }
-                        // The Alta button's designer DialogResult is Cancel, so clicking it would
-                        // close this dialog. Resetting to None keeps it open whether or not a
-                        // notary was created.
-                        this.DialogResult = DialogResult.None;
                     }
                     break;
             }
-            // Keeps the dialog open for types that create nothing here.
+            // The Alta button's designer DialogResult is Cancel, so clicking it would close this
+            // dialog. Resetting to None keeps it open for every type, whether or not a record was
+            // created.
             this.DialogResult = DialogResult.None;
         }
 
