@@ -413,8 +413,8 @@ namespace Comun
 
         private void chkRealizada_CheckedChanged(object sender, EventArgs e)
         {
-            // Changing the date or the box inside this handler would raise this handler again; the
-            // flag stops that loop.
+            // While this handler clears the date, the flag keeps dtRealizacion_EditValueChanged from
+            // ticking the box again.
             if (!flagRealizada)
             {
                 flagRealizada = true;
@@ -422,9 +422,6 @@ namespace Comun
                 if (!chkRealizada.Checked)
                 {
                     dtRealizacion.EditValue = null;
-                    // Clearing the date can raise dtRealizacion_EditValueChanged. This keeps the
-                    // box unchecked.
-                    chkRealizada.Checked = false;
                 }
                 flagRealizada = false;
             }
@@ -477,7 +474,6 @@ namespace Comun
             if (obligacionCliente.fecharecepcion.HasValue) dtFechaRecepcion.DateTime = obligacionCliente.fecharecepcion.Value;
             if (obligacionCliente.fechapreparacion.HasValue) dtPreparacion.DateTime = obligacionCliente.fechapreparacion.Value;
             chkRealizada.Checked = obligacionCliente.realizada == true;
-            if (chkRealizada.Checked && obligacionCliente.fecharealizada.HasValue) dtRealizacion.DateTime = obligacionCliente.fecharealizada.Value;
             if (obligacionCliente.fechaautorizacion.HasValue) dtEnvioAutorizacion.DateTime = obligacionCliente.fechaautorizacion.Value;
             if (obligacionCliente.fechagestion.HasValue) dtGestion.DateTime = obligacionCliente.fechagestion.Value;
             if (obligacionCliente.fecharealizada.HasValue) dtRealizacion.DateTime = obligacionCliente.fecharealizada.Value;
