@@ -245,10 +245,11 @@ namespace Comun {
                         // read fails.
                         var propiedad = prefijo + ((MNCampo)item).Name.ToUpper().Replace("MNC", "");
                         var valor = ((MNCampo)item).Valor;
+                        var propiedadInfo = audiometr.GetType().GetProperty(propiedad, BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase);
 
                         if (String.IsNullOrEmpty(valor?.ToString()))
                         {
-                            audiometr.GetType().GetProperty(propiedad, BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase).SetValue(audiometr, null);
+                            propiedadInfo.SetValue(audiometr, null);
                         }
                         else
                         {
@@ -256,7 +257,7 @@ namespace Comun {
                             // Text that does not parse as an integer is stored as 0, because
                             // TryParse leaves val at 0.
                             int.TryParse( ((MNCampo)item).Valor.ToString(), out val);
-                            audiometr.GetType().GetProperty(propiedad, BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase).SetValue(audiometr, val);
+                            propiedadInfo.SetValue(audiometr, val);
                         }
                     }
                 }
