@@ -274,7 +274,7 @@ namespace Comun.Tests
 
         /// <summary>
         /// A practice with no obligation templates: in a client's file the Obligaciones tab's Alta opens the template
-        /// picker with no tab to pick from, and its Seleccionar closes it without creating anything (it threw, issue 51).
+        /// picker with no tab to pick from, and its Seleccionar closes it without creating anything (it used to throw).
         /// </summary>
         [Fact]
         public void SeleccionarSinPlantillasDeObligacionesCierraElSelectorSinError()
@@ -327,7 +327,7 @@ namespace Comun.Tests
 
         /// <summary>
         /// An obligation stored as presented but with no presentation date: opened from the client's Obligaciones tab
-        /// and accepted unchanged, it stays presented (the form showed the box unticked and saved false, issue 53).
+        /// and accepted unchanged, it stays presented (the form used to show the box unticked and save false).
         /// </summary>
         [Fact]
         public void UnaObligacionPresentadaSinFechaSigueAsiAlAceptarla()
