@@ -1,7 +1,0 @@
-using System.Data.SqlClient;
-
-namespace Modelo.DAOs.AdjuntosClientesDao {
-    public partial class AdjuntosClientesDaoSqlServer {
-
-    }
-}
