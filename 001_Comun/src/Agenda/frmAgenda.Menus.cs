@@ -553,7 +553,7 @@ namespace Comun.Agenda
             // The stored flag means "bill by totals", so it is saved as the negation of the BI
             // check, which equals the Totales check.
             ServicioComun.actualizarConfigVisualizacion(Instancia, NumEmpresa, !mnuFacturarPorBI.Checked, "facturarportotalagenda");
-            ActualizarÇonfiguracionEnMemoria(Configuracion.facturarportotalagenda, mnuFacturarPorTotales.Checked, "facturarportotalagenda");
+            ActualizarConfiguracionEnMemoria(Configuracion.facturarportotalagenda, mnuFacturarPorTotales.Checked, "facturarportotalagenda");
         }
 
         private void mnuFacturarPorTotales_Click(object sender, EventArgs e)
@@ -561,10 +561,10 @@ namespace Comun.Agenda
             mnuFacturarPorTotales.Checked = !mnuFacturarPorTotales.Checked;
             mnuFacturarPorBI.Checked = !mnuFacturarPorTotales.Checked;
             ServicioComun.actualizarConfigVisualizacion(Instancia, NumEmpresa, mnuFacturarPorTotales.Checked, "facturarportotalagenda");
-            ActualizarÇonfiguracionEnMemoria(Configuracion.facturarportotalagenda, mnuFacturarPorTotales.Checked, "facturarportotalagenda");
+            ActualizarConfiguracionEnMemoria(Configuracion.facturarportotalagenda, mnuFacturarPorTotales.Checked, "facturarportotalagenda");
         }
 
-        private void ActualizarÇonfiguracionEnMemoria(bool valorEnMemoria, bool valorMarcado, string nombreopcion)
+        private void ActualizarConfiguracionEnMemoria(bool valorEnMemoria, bool valorMarcado, string nombreopcion)
         {
             // The in-memory configuration is only written when it differs from the checked state.
             if (valorEnMemoria != valorMarcado) Configuracion.setValorConfigVisualizacion(nombreopcion, valorMarcado);
