@@ -213,8 +213,8 @@ namespace Modelo.Servicios.ServicioCobros
             // discounts are zero because a voucher line has none.
             decimal fbaseimp = ObtenerBaseImpPorTotales(cobro.total ?? 0M, poriva + porrecargo, porirpf,0m,0m);
             // VAT and withholding are both rounded to two decimals.
-            decimal fIva = Math.Round(fbaseimp * ((poriva + porrecargo) / MAX_ITERACIONES_BUSCAR_NUMERO), 2);
-            decimal fIrpf = Math.Round(fbaseimp * (porirpf / MAX_ITERACIONES_BUSCAR_NUMERO), 2);
+            decimal fIva = Math.Round(fbaseimp * ((poriva + porrecargo) / 100), 2);
+            decimal fIrpf = Math.Round(fbaseimp * (porirpf / 100), 2);
             // The line base is the rounded total less VAT plus withholding. Any rounding drift
             // therefore lands in the base, and the line total stays equal to the charge total.
             decimal fImporte = Math.Round(cobro.total ?? 0M, 2) - fIva + fIrpf;
@@ -392,7 +392,7 @@ namespace Modelo.Servicios.ServicioCobros
 
         /// <summary>
         /// Works back from a total that already has discounts, VAT and withholding applied, to the
-        /// taxable base. Every rate is divided by MAX_ITERACIONES_BUSCAR_NUMERO, so callers must
+        /// taxable base. Every rate is divided by 100, so callers must
         /// pass rates on that same scale. With d = general discount, l = line discount, i = VAT
         /// plus surcharge and w = withholding, each as a fraction, the divisor factors as (1 - l)(1
         /// - d)(1 + i - w). The long expressions below are that product written out term by term.
@@ -406,14 +406,14 @@ namespace Modelo.Servicios.ServicioCobros
                     // - w). Any change here must be mirrored in the branch below so both cases
                     // agree when fpordctolinea is zero.
                     if(fpordctolinea == 0) {
-                        if(1-fpordcto/MAX_ITERACIONES_BUSCAR_NUMERO+fporiva/MAX_ITERACIONES_BUSCAR_NUMERO-fpordcto/MAX_ITERACIONES_BUSCAR_NUMERO*(fporiva/MAX_ITERACIONES_BUSCAR_NUMERO)-fporirpf/MAX_ITERACIONES_BUSCAR_NUMERO+fpordcto/MAX_ITERACIONES_BUSCAR_NUMERO*(fporirpf/MAX_ITERACIONES_BUSCAR_NUMERO)!=0)return(ftotal/(1-fpordcto/MAX_ITERACIONES_BUSCAR_NUMERO+fporiva/MAX_ITERACIONES_BUSCAR_NUMERO-fpordcto/MAX_ITERACIONES_BUSCAR_NUMERO*(fporiva/MAX_ITERACIONES_BUSCAR_NUMERO)-fporirpf/MAX_ITERACIONES_BUSCAR_NUMERO+fpordcto/MAX_ITERACIONES_BUSCAR_NUMERO*(fporirpf/MAX_ITERACIONES_BUSCAR_NUMERO)));else
+                        if(1-fpordcto/100+fporiva/100-fpordcto/100*(fporiva/100)-fporirpf/100+fpordcto/100*(fporirpf/100)!=0)return(ftotal/(1-fpordcto/100+fporiva/100-fpordcto/100*(fporiva/100)-fporirpf/100+fpordcto/100*(fporirpf/100)));else
                         return ftotal;}else
-                        if(1-fpordctolinea/MAX_ITERACIONES_BUSCAR_NUMERO-fpordcto/MAX_ITERACIONES_BUSCAR_NUMERO+fpordctolinea/MAX_ITERACIONES_BUSCAR_NUMERO*(fpordcto/MAX_ITERACIONES_BUSCAR_NUMERO)+fporiva/MAX_ITERACIONES_BUSCAR_NUMERO-fpordctolinea/MAX_ITERACIONES_BUSCAR_NUMERO*(fporiva/MAX_ITERACIONES_BUSCAR_NUMERO)-fpordcto/MAX_ITERACIONES_BUSCAR_NUMERO*(fporiva/MAX_ITERACIONES_BUSCAR_NUMERO)+
-                        fpordctolinea/MAX_ITERACIONES_BUSCAR_NUMERO*(fpordcto/MAX_ITERACIONES_BUSCAR_NUMERO)*(fporiva/MAX_ITERACIONES_BUSCAR_NUMERO)-fporirpf/MAX_ITERACIONES_BUSCAR_NUMERO+fpordctolinea/MAX_ITERACIONES_BUSCAR_NUMERO*(fporirpf/MAX_ITERACIONES_BUSCAR_NUMERO)+fpordcto/MAX_ITERACIONES_BUSCAR_NUMERO*(fporirpf/MAX_ITERACIONES_BUSCAR_NUMERO)-
-                        fpordctolinea/MAX_ITERACIONES_BUSCAR_NUMERO*(fpordcto/MAX_ITERACIONES_BUSCAR_NUMERO)*(fporirpf/MAX_ITERACIONES_BUSCAR_NUMERO)!=0)
-                        return(ftotal/(1-fpordctolinea/MAX_ITERACIONES_BUSCAR_NUMERO-fpordcto/MAX_ITERACIONES_BUSCAR_NUMERO+fpordctolinea/MAX_ITERACIONES_BUSCAR_NUMERO*((fpordcto/MAX_ITERACIONES_BUSCAR_NUMERO))+fporiva/MAX_ITERACIONES_BUSCAR_NUMERO-fpordctolinea/MAX_ITERACIONES_BUSCAR_NUMERO*(fporiva/MAX_ITERACIONES_BUSCAR_NUMERO)-fpordcto/MAX_ITERACIONES_BUSCAR_NUMERO*(fporiva/MAX_ITERACIONES_BUSCAR_NUMERO)+
-                        fpordctolinea/MAX_ITERACIONES_BUSCAR_NUMERO*(fpordcto/MAX_ITERACIONES_BUSCAR_NUMERO)*(fporiva/MAX_ITERACIONES_BUSCAR_NUMERO)-fporirpf/MAX_ITERACIONES_BUSCAR_NUMERO+fpordctolinea/MAX_ITERACIONES_BUSCAR_NUMERO*(fporirpf/MAX_ITERACIONES_BUSCAR_NUMERO)+fpordcto/MAX_ITERACIONES_BUSCAR_NUMERO*(fporirpf/MAX_ITERACIONES_BUSCAR_NUMERO)-
-                        fpordctolinea/MAX_ITERACIONES_BUSCAR_NUMERO*(fpordcto/MAX_ITERACIONES_BUSCAR_NUMERO)*(fporirpf/MAX_ITERACIONES_BUSCAR_NUMERO)));
+                        if(1-fpordctolinea/100-fpordcto/100+fpordctolinea/100*(fpordcto/100)+fporiva/100-fpordctolinea/100*(fporiva/100)-fpordcto/100*(fporiva/100)+
+                        fpordctolinea/100*(fpordcto/100)*(fporiva/100)-fporirpf/100+fpordctolinea/100*(fporirpf/100)+fpordcto/100*(fporirpf/100)-
+                        fpordctolinea/100*(fpordcto/100)*(fporirpf/100)!=0)
+                        return(ftotal/(1-fpordctolinea/100-fpordcto/100+fpordctolinea/100*((fpordcto/100))+fporiva/100-fpordctolinea/100*(fporiva/100)-fpordcto/100*(fporiva/100)+
+                        fpordctolinea/100*(fpordcto/100)*(fporiva/100)-fporirpf/100+fpordctolinea/100*(fporirpf/100)+fpordcto/100*(fporirpf/100)-
+                        fpordctolinea/100*(fpordcto/100)*(fporirpf/100)));
                     else
                         return ftotal;
         }

@@ -384,7 +384,7 @@ namespace Modelo.Servicios.ServicioCobros
                                 li.baseimp = (li.baseimp ?? 0) + valor;
 
                             if (porcentaje > 0)
-                                li.baseimp = (li.baseimp ?? 0) + ((li.baseimp ?? 0) * (porcentaje / MAX_ITERACIONES_BUSCAR_NUMERO));
+                                li.baseimp = (li.baseimp ?? 0) + ((li.baseimp ?? 0) * (porcentaje / 100));
 
                             //Actualizamos los importes de la prevision
                             unidades = Convert.ToDecimal(li.unidades == 0 || li.unidades == null ? 1 : li.unidades);
@@ -392,9 +392,9 @@ namespace Modelo.Servicios.ServicioCobros
                             li.fpreciounitario = (li.baseimp / unidades);
                             // The line discount is taken off before tax and withholding. The
                             // surcharge is added to the VAT rate.
-                            li.fimportedcto = li.baseimp * ((li.pordctolinea ?? 0) / MAX_ITERACIONES_BUSCAR_NUMERO);
-                            li.iva = ((li.baseimp - li.fimportedcto) * (((li.poriva ?? 0) + (li.porrecargo ?? 0)) / MAX_ITERACIONES_BUSCAR_NUMERO));
-                            li.irpf = ((li.baseimp - li.fimportedcto) * ((li.porirpf ?? 0) / MAX_ITERACIONES_BUSCAR_NUMERO));
+                            li.fimportedcto = li.baseimp * ((li.pordctolinea ?? 0) / 100);
+                            li.iva = ((li.baseimp - li.fimportedcto) * (((li.poriva ?? 0) + (li.porrecargo ?? 0)) / 100));
+                            li.irpf = ((li.baseimp - li.fimportedcto) * ((li.porirpf ?? 0) / 100));
                             // Total = net of discount + VAT and surcharge - withholding.
                             li.total = ((li.baseimp - li.fimportedcto) + li.iva - li.irpf);
 
@@ -412,15 +412,15 @@ namespace Modelo.Servicios.ServicioCobros
                             prev.baseimp = (prev.baseimp ?? 0) + valor;
 
                         if (porcentaje > 0)
-                            prev.baseimp = (prev.baseimp ?? 0) + ((prev.baseimp ?? 0) * (porcentaje / MAX_ITERACIONES_BUSCAR_NUMERO));
+                            prev.baseimp = (prev.baseimp ?? 0) + ((prev.baseimp ?? 0) * (porcentaje / 100));
 
                         //Actualizamos los importes de la prevision
                         unidades = Convert.ToDecimal(prev.unidades == 0 || prev.unidades == null ? 1 : prev.unidades);
 
                         prev.fpreciounitario = prev.baseimp / unidades;
                         // The header path has no discount term, so tax is taken on the full base.
-                        prev.iva = (prev.baseimp * (((prev.poriva ?? 0) + (prev.porrecargo ?? 0)) / MAX_ITERACIONES_BUSCAR_NUMERO));
-                        prev.irpf = (prev.baseimp * ((prev.porirpf ?? 0) / MAX_ITERACIONES_BUSCAR_NUMERO));
+                        prev.iva = (prev.baseimp * (((prev.poriva ?? 0) + (prev.porrecargo ?? 0)) / 100));
+                        prev.irpf = (prev.baseimp * ((prev.porirpf ?? 0) / 100));
                         prev.total = ((prev.baseimp) + prev.iva - prev.irpf);
 
                         //Actualizmos la cabecera de la prevision

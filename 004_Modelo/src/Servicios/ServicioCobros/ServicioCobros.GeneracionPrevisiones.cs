@@ -181,11 +181,11 @@ namespace Modelo.Servicios.ServicioCobros
                             foreach (lineplazosc lp in lineplazos)
                             {
                                 // itipoimporte 1 treats fporimporte as a share of the pending
-                                // total scaled by MAX_ITERACIONES_BUSCAR_NUMERO, for example 25
-                                // gives a quarter if that constant is 100. Any other type leaves
+                                // total as a percentage, for example 25
+                                // gives a quarter. Any other type leaves
                                 // the amount null, so the even split computed later is used
                                 // instead.
-                                listaPrevisiones.Add(new infoPrevisiones() { fecha = ObtenerFechaPrevision(fecha.AddDays(lp.idiasffact ?? 30), idiafechaprevision), importe = (plazo.itipoimporte == 1) ? Conversores.Contabilidad.redondearEuros((lp.fporimporte ?? 0) * totalPendiente / MAX_ITERACIONES_BUSCAR_NUMERO) : (decimal?)null });
+                                listaPrevisiones.Add(new infoPrevisiones() { fecha = ObtenerFechaPrevision(fecha.AddDays(lp.idiasffact ?? 30), idiafechaprevision), importe = (plazo.itipoimporte == 1) ? Conversores.Contabilidad.redondearEuros((lp.fporimporte ?? 0) * totalPendiente / 100) : (decimal?)null });
                             }
                             break;
                     }
@@ -228,8 +228,8 @@ namespace Modelo.Servicios.ServicioCobros
 
             // iva and irpf are percentages of the rights amount, net of any discount, divided
             // among the forecasts. Every forecast gets the same rounded value.
-            decimal ivaPrevision = Conversores.Contabilidad.redondearEuros(totalDerechos * (factura.iva ?? 0) / MAX_ITERACIONES_BUSCAR_NUMERO / numberOfPrevisiones);
-            decimal irpfPrevision = Conversores.Contabilidad.redondearEuros(totalDerechos * (factura.irpf ?? 0) / MAX_ITERACIONES_BUSCAR_NUMERO / numberOfPrevisiones);
+            decimal ivaPrevision = Conversores.Contabilidad.redondearEuros(totalDerechos * (factura.iva ?? 0) / 100 / numberOfPrevisiones);
+            decimal irpfPrevision = Conversores.Contabilidad.redondearEuros(totalDerechos * (factura.irpf ?? 0) / 100 / numberOfPrevisiones);
 
             cobro.iva = ivaPrevision;
             cobro.irpf = irpfPrevision;

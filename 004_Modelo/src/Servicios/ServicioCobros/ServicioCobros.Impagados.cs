@@ -243,13 +243,13 @@ namespace Modelo.Servicios.ServicioCobros
             // Impagado definitivo
             prevision.impdef = deberiaCrearImpagadoDefinitvo ? (short)1 : (short)0;
             prevision.fechaimpdef = deberiaCrearImpagadoDefinitvo ? datosImpagado.fechaimpagado : default(DateTime?);
-            prevision.conceptoimpdef = deberiaCrearImpagadoDefinitvo ? concepto.truncar(MAX_ITERACIONES_BUSCAR_NUMERO) : null;
+            prevision.conceptoimpdef = deberiaCrearImpagadoDefinitvo ? concepto.truncar(100) : null;
             prevision.importeimpdef = deberiaCrearImpagadoDefinitvo ? Convert.ToDouble(datosImpagado.importeimpagado) : default(double?);
 
             // Pdte. cobro
             prevision.alcobro = deberiaCrearImpagado ? (short)1 : (short)0;
             prevision.fechaalcobro = deberiaCrearImpagado ? datosImpagado.fechaimpagado : default(DateTime?);
-            prevision.conceptoalcobro = deberiaCrearImpagado ? concepto.truncar(MAX_ITERACIONES_BUSCAR_NUMERO) : null;
+            prevision.conceptoalcobro = deberiaCrearImpagado ? concepto.truncar(100) : null;
             prevision.importealcobro = deberiaCrearImpagado ? Convert.ToDouble(datosImpagado.importeimpagado) : default(double?);
 
             cobrosDao.actualizarPrevisionCobro(instancia, numEmpresa, prevision);

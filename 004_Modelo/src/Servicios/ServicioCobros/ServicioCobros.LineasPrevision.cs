@@ -187,13 +187,13 @@ namespace Modelo.Servicios.ServicioCobros
                 double unidades = lineaprevision.unidades ?? 1;
                 decimal baseimp = Factorias.Servicios.ServicioFacturacion.ObtenerBaseImpPorTotales(total, porIva, porIrpf, 0, pordcto); 
                 // Discount amount on the base worked out from the total. The percentages are
-                // divided by the same constant used as the percentage divisor, so 21 here stands
+                // divided by 100, so 21 here stands
                 // for 21%.
-                decimal impDescuento = Conversores.Contabilidad.redondearEuros(baseimp * (pordcto / MAX_ITERACIONES_BUSCAR_NUMERO));
+                decimal impDescuento = Conversores.Contabilidad.redondearEuros(baseimp * (pordcto / 100));
                 // VAT and surcharge share one rate: with 21% VAT and 5.2% surcharge, porIva is
                 // 26.2.
-                decimal iva = Conversores.Contabilidad.redondearEuros((baseimp - impDescuento) * (porIva / MAX_ITERACIONES_BUSCAR_NUMERO));
-                decimal irpf = Conversores.Contabilidad.redondearEuros((baseimp - impDescuento) * (porIrpf / MAX_ITERACIONES_BUSCAR_NUMERO));
+                decimal iva = Conversores.Contabilidad.redondearEuros((baseimp - impDescuento) * (porIva / 100));
+                decimal irpf = Conversores.Contabilidad.redondearEuros((baseimp - impDescuento) * (porIrpf / 100));
                 // The base is readjusted from the rounded VAT, withholding and discount so base,
                 // taxes and discount add back to exactly the requested total.
                 decimal baseImpponible = Factorias.Servicios.ServicioFacturacion.AjustarBaseImpPorTotales(total, iva, irpf, impDescuento);

@@ -88,7 +88,7 @@ namespace Modelo.Servicios.ServicioCobros
         /// </summary>
         public void GenerarCobroDeSegCli(string instancia, int numEmpresa, segcli actu, int idprevcobro,int ejercicio)
         {
-            int cienporcien = MAX_ITERACIONES_BUSCAR_NUMERO;
+            int cienporcien = 100;
             try
             {
                 tipoiva iva = null;
@@ -138,8 +138,7 @@ namespace Modelo.Servicios.ServicioCobros
                 // 1, so a base of 90 over 3 units gives 30 each. A stored unit count of zero would
                 // make this division throw.
                 lin.fpreciounitario = actu.precio / (decimal)(lin.unidades);
-                // Rates are held as percentages, so they are divided by the value of
-                // MAX_ITERACIONES_BUSCAR_NUMERO, which this method uses as the hundred divisor. A
+                // Rates are held as percentages, so they are divided by 100. A
                 // base of 200 at 21 gives 42 of VAT.
                 lin.iva = lin.baseimp * (lin.poriva / cienporcien);
                 // Withholding works the same way as VAT: a base of 200 at 15 gives 30 withheld.

@@ -109,9 +109,9 @@ namespace Modelo.Servicios.ServicioCobros
 					lp.poriva = prevision.poriva;
 					lp.porrecargo = prevision.porrecargo;
 					// VAT is base times (VAT rate + surcharge rate) divided by
-					// MAX_ITERACIONES_BUSCAR_NUMERO, then rounded. A missing base or rate counts
+					// 100, then rounded. A missing base or rate counts
 					// as 0.
-					lp.iva = (lp.baseimp ?? 0) * (((lp.poriva ?? 0) + (lp.porrecargo ?? 0)) / MAX_ITERACIONES_BUSCAR_NUMERO);
+					lp.iva = (lp.baseimp ?? 0) * (((lp.poriva ?? 0) + (lp.porrecargo ?? 0)) / 100);
 					lp.iva = Contabilidad.redondearEuros(lp.iva);
 
 				}
@@ -119,7 +119,7 @@ namespace Modelo.Servicios.ServicioCobros
 				{
 					lp.ctairpf = prevision.ctairpf;
 					lp.porirpf = prevision.porirpf;
-					lp.irpf = (lp.baseimp ?? 0) * ((lp.porirpf ?? 0) / MAX_ITERACIONES_BUSCAR_NUMERO);
+					lp.irpf = (lp.baseimp ?? 0) * ((lp.porirpf ?? 0) / 100);
 					lp.irpf = Contabilidad.redondearEuros(lp.irpf);
 				}
 				// The line total is base + VAT − withholding. Whichever tax was not reassigned

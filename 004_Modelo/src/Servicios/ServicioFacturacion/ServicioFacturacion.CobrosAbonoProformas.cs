@@ -57,11 +57,11 @@ namespace Modelo.Servicios.ServicioFacturacion
                     decimal impuesto = porimpuesto != null ? (decimal)porimpuesto : 0;
                     decimal irecargo = recargo != null ? (decimal)recargo : 0;
                     decimal irpf = totalIrpfEuro != null ? (decimal)totalIrpfEuro : 0;
-                    // Rates are treated as percentages over MAX_ITERACIONES_BUSCAR_NUMERO, so with
-                    // a divisor of 100, a base of 200 at rate 21 gives 42 of tax. A zero or null
+                    // Rates are treated as percentages, so
+                    // a base of 200 at rate 21 gives 42 of tax. A zero or null
                     // rate gives zero tax.
-                    decimal totaliva = baseimp * impuesto / MAX_ITERACIONES_BUSCAR_NUMERO;
-                    decimal totalrecargo = baseimp * irecargo / MAX_ITERACIONES_BUSCAR_NUMERO;
+                    decimal totaliva = baseimp * impuesto / 100;
+                    decimal totalrecargo = baseimp * irecargo / 100;
                     // The surcharge is kept in its own column and is not added to the total here.
                     // Withholding is subtracted, so with base 200, tax 42 and withholding 30 the
                     // line total is 212.

@@ -196,11 +196,11 @@ namespace Modelo.Servicios.ServicioFacturacion
                         else
                             prevcobro.porrecargo = 0;
                         prevcobro.poriva = Convert.ToDecimal(rowtipoiva["iva"]);
-                        // The rate sum is divided by MAX_ITERACIONES_BUSCAR_NUMERO, so the stored
+                        // The rate sum is divided by 100, so the stored
                         // total is treated as tax-inclusive and split here. With a base of 121, a
-                        // 21 rate, no surcharge and a divisor of 100, this gives iva 25.41 and a
+                        // 21 rate and no surcharge, this gives iva 25.41 and a
                         // new base of 95.59.
-                        prevcobro.iva = prevcobro.baseimp * (((prevcobro.poriva ?? 0) + (prevcobro.porrecargo ?? 0)) / MAX_ITERACIONES_BUSCAR_NUMERO);
+                        prevcobro.iva = prevcobro.baseimp * (((prevcobro.poriva ?? 0) + (prevcobro.porrecargo ?? 0)) / 100);
                         // This must run after the iva line above, because that line reads the base
                         // before it is reduced.
                         prevcobro.baseimp = prevcobro.baseimp - prevcobro.iva;
@@ -463,9 +463,9 @@ namespace Modelo.Servicios.ServicioFacturacion
         private void calcularSalidasYPvpUnd(decimal total, decimal iva, decimal irpf, decimal dcto, double unidades, cuencli cuenta)
         {
             decimal baseImp = ObtenerBaseImpPorTotales(total, iva, irpf, dcto, 0);
-            decimal importeDcto = Conversores.Contabilidad.redondearEuros(baseImp * (dcto / MAX_ITERACIONES_BUSCAR_NUMERO));
-            decimal importeIva = Conversores.Contabilidad.redondearEuros((baseImp - importeDcto) * (iva / MAX_ITERACIONES_BUSCAR_NUMERO));
-            decimal importeIrpf = Conversores.Contabilidad.redondearEuros((baseImp - importeDcto) * (irpf / MAX_ITERACIONES_BUSCAR_NUMERO));
+            decimal importeDcto = Conversores.Contabilidad.redondearEuros(baseImp * (dcto / 100));
+            decimal importeIva = Conversores.Contabilidad.redondearEuros((baseImp - importeDcto) * (iva / 100));
+            decimal importeIrpf = Conversores.Contabilidad.redondearEuros((baseImp - importeDcto) * (irpf / 100));
             decimal salidasEuro = AjustarBaseImpPorTotales(total, importeIva, importeIrpf, importeDcto);
             // 166.386 is the fixed peseta-to-euro conversion rate.
             cuenta.fsalidas = Conversores.Contabilidad.redondear(salidasEuro * 166.386M);

@@ -189,19 +189,19 @@ namespace Modelo.Servicios.ServicioFacturacion
             {
                 decimal baseimponible = ObtenerBaseImpPorTotales(de.Value, de.Key.Item4, de.Key.Item5, de.Key.Item6, de.Key.Item7);
                 // The line discount share (Item7) comes first, from the grouped base.
-                decimal baseImponibleDto = baseimponible * (de.Key.Item7 / (decimal)MAX_ITERACIONES_BUSCAR_NUMERO);
+                decimal baseImponibleDto = baseimponible * (de.Key.Item7 / 100m);
                 // The header discount (Item6) applies only to what the line discount left. Both
                 // together give the amount removed from the base. With base 200, a line discount
                 // giving 20 and a header discount taking a tenth of the rest, the removed amount
                 // is 20 + 18 = 38 and 162 is taxed.
-                decimal baseImponibleTras = baseImponibleDto + (baseimponible - baseImponibleDto) * (de.Key.Item6 / (decimal)MAX_ITERACIONES_BUSCAR_NUMERO);
+                decimal baseImponibleTras = baseImponibleDto + (baseimponible - baseImponibleDto) * (de.Key.Item6 / 100m);
 
                 // Each group is rounded on its own after the discount, so the result can differ by
                 // cents from the per-line method of the other overload.
                 if (esIrpf)
-                    total += Modelo.Conversores.Contabilidad.redondearEuros((baseimponible - baseImponibleTras) * (de.Key.Item5 / (decimal)MAX_ITERACIONES_BUSCAR_NUMERO));
+                    total += Modelo.Conversores.Contabilidad.redondearEuros((baseimponible - baseImponibleTras) * (de.Key.Item5 / 100m));
                 else
-                    total += Modelo.Conversores.Contabilidad.redondearEuros((baseimponible - baseImponibleTras) * (de.Key.Item4 / (decimal)MAX_ITERACIONES_BUSCAR_NUMERO));
+                    total += Modelo.Conversores.Contabilidad.redondearEuros((baseimponible - baseImponibleTras) * (de.Key.Item4 / 100m));
             }
 
             return total;
@@ -240,10 +240,10 @@ namespace Modelo.Servicios.ServicioFacturacion
                 decimal dctolinea = FactoriaConexionSqlServer.getNullableDecimal(dr["dctolinea"]) ?? decimal.Zero;
                 decimal descuentolinea = calcularDescuentoLinea(dcto, dctolinea);
                 // Each line's share is its base minus its own discount, times the rate, over
-                // MAX_ITERACIONES_BUSCAR_NUMERO. The result is kept unrounded and summed per
+                // 100. The result is kept unrounded and summed per
                 // account, so rounding happens once per account instead of once per line. Many
                 // small lines then cannot pile up cent errors.
-                decimal totalIvaIrpfEuro = (salidaeuro - (descuentolinea != decimal.Zero ? ((salidaeuro * descuentolinea) / MAX_ITERACIONES_BUSCAR_NUMERO) : decimal.Zero)) * IvaIrpf / MAX_ITERACIONES_BUSCAR_NUMERO;
+                decimal totalIvaIrpfEuro = (salidaeuro - (descuentolinea != decimal.Zero ? ((salidaeuro * descuentolinea) / 100) : decimal.Zero)) * IvaIrpf / 100;
                 
                 if (aux.ContainsKey(ctaIvaIrpf))
                     aux[ctaIvaIrpf] += totalIvaIrpfEuro;
@@ -319,14 +319,14 @@ namespace Modelo.Servicios.ServicioFacturacion
                     linfact.Dcto = factura.dcto;
                     // The discount must be set before IVA and IRPF, because both are computed on
                     // salida minus TotalDcto.
-                    linfact.TotalDcto = linfact.salida.GetValueOrDefault() * linfact.DctoGeneral / MAX_ITERACIONES_BUSCAR_NUMERO;
+                    linfact.TotalDcto = linfact.salida.GetValueOrDefault() * linfact.DctoGeneral / 100;
                     // The euro discount is rounded per line and the currency discount is not. Line
                     // totals mix a rounded and an unrounded figure.
-                    linfact.TotalDctoEuro = Modelo.Conversores.Contabilidad.redondearEuros(linfact.salidaeuro.GetValueOrDefault() * linfact.DctoGeneral / MAX_ITERACIONES_BUSCAR_NUMERO);
-                    linfact.TotalIva = (linfact.salida.GetValueOrDefault() - linfact.TotalDcto.GetValueOrDefault()) * linfact.Iva.GetValueOrDefault() / MAX_ITERACIONES_BUSCAR_NUMERO;
-                    linfact.TotalIrpf = (linfact.salida.GetValueOrDefault() - linfact.TotalDcto.GetValueOrDefault()) * linfact.Irpf.GetValueOrDefault() / MAX_ITERACIONES_BUSCAR_NUMERO;
-                    linfact.TotalIvaEuro = Modelo.Conversores.Contabilidad.redondearEuros((linfact.salidaeuro.GetValueOrDefault() - linfact.TotalDctoEuro.GetValueOrDefault()) * linfact.Iva.GetValueOrDefault() / MAX_ITERACIONES_BUSCAR_NUMERO);
-                    linfact.TotalIrpfEuro = Modelo.Conversores.Contabilidad.redondearEuros((linfact.salidaeuro.GetValueOrDefault() - linfact.TotalDctoEuro.GetValueOrDefault()) * linfact.Irpf.GetValueOrDefault() / MAX_ITERACIONES_BUSCAR_NUMERO);
+                    linfact.TotalDctoEuro = Modelo.Conversores.Contabilidad.redondearEuros(linfact.salidaeuro.GetValueOrDefault() * linfact.DctoGeneral / 100);
+                    linfact.TotalIva = (linfact.salida.GetValueOrDefault() - linfact.TotalDcto.GetValueOrDefault()) * linfact.Iva.GetValueOrDefault() / 100;
+                    linfact.TotalIrpf = (linfact.salida.GetValueOrDefault() - linfact.TotalDcto.GetValueOrDefault()) * linfact.Irpf.GetValueOrDefault() / 100;
+                    linfact.TotalIvaEuro = Modelo.Conversores.Contabilidad.redondearEuros((linfact.salidaeuro.GetValueOrDefault() - linfact.TotalDctoEuro.GetValueOrDefault()) * linfact.Iva.GetValueOrDefault() / 100);
+                    linfact.TotalIrpfEuro = Modelo.Conversores.Contabilidad.redondearEuros((linfact.salidaeuro.GetValueOrDefault() - linfact.TotalDctoEuro.GetValueOrDefault()) * linfact.Irpf.GetValueOrDefault() / 100);
                     // The line total is salida + IVA − IRPF − discount, with the same order of
                     // terms as the header total.
                     linfact.Total = Modelo.Conversores.Contabilidad.redondear(linfact.salida.GetValueOrDefault() + linfact.TotalIva.GetValueOrDefault() - linfact.TotalIrpf.GetValueOrDefault() - linfact.TotalDcto.GetValueOrDefault());
@@ -351,7 +351,7 @@ namespace Modelo.Servicios.ServicioFacturacion
                     auxTotalDctoEuro += linfact.TotalDctoEuro.GetValueOrDefault();
                     // This accumulates the unrounded euro discount for the header figure at the
                     // end.
-                    auxTotalDctoConjunto += linfact.salidaeuro.GetValueOrDefault() * linfact.DctoGeneral / MAX_ITERACIONES_BUSCAR_NUMERO;
+                    auxTotalDctoConjunto += linfact.salidaeuro.GetValueOrDefault() * linfact.DctoGeneral / 100;
 
                     // The client account is synced only when the line points to both an expediente
                     // and an account line. The account gets the header discount and the line's tax

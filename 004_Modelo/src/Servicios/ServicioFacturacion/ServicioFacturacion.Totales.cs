@@ -57,24 +57,21 @@ namespace Modelo.Servicios.ServicioFacturacion
                 if ((cuenta.dcto ?? 0) != 0)
                 {
                     // The discount, IVA and IRPF increments are the euro amount times the
-                    // percentage divided by MAX_ITERACIONES_BUSCAR_NUMERO, so that constant is
-                    // acting as the percentage divisor here; changing it for its search role would
-                    // change every tax total. For example, 200 euros at 21 gives 200 * 21 /
-                    // divisor.
-                    cliente.ftotaldcto = Contabilidad.redondearEuros((cliente.ftotaldcto ?? 0) + ((signoEliminacion * (cuenta.fsalidaseuro ?? 0)) * (cuenta.dcto ?? 0)) / MAX_ITERACIONES_BUSCAR_NUMERO);
-                    cliente.ftotaldctoext = Contabilidad.redondearEuros((cliente.ftotaldctoext ?? 0) + (((signoEliminacion * (cuenta.fsalidaseuro ?? 0)) * (cuenta.fcambio ?? 0)) * (cuenta.dcto ?? 0)) / MAX_ITERACIONES_BUSCAR_NUMERO);
+                    // percentage divided by 100. For example, 200 euros at 21 gives 200 * 21 / 100.
+                    cliente.ftotaldcto = Contabilidad.redondearEuros((cliente.ftotaldcto ?? 0) + ((signoEliminacion * (cuenta.fsalidaseuro ?? 0)) * (cuenta.dcto ?? 0)) / 100);
+                    cliente.ftotaldctoext = Contabilidad.redondearEuros((cliente.ftotaldctoext ?? 0) + (((signoEliminacion * (cuenta.fsalidaseuro ?? 0)) * (cuenta.fcambio ?? 0)) * (cuenta.dcto ?? 0)) / 100);
                 }
 
                 if ((cuenta.iva ?? 0) != 0)
                 {
-                    cliente.ftotaliva = Contabilidad.redondearEuros((cliente.ftotaliva ?? 0) + ((signoEliminacion * (cuenta.fsalidaseuro ?? 0)) * (cuenta.iva ?? 0)) / MAX_ITERACIONES_BUSCAR_NUMERO);
-                    cliente.ftotalivaext = Contabilidad.redondearEuros((cliente.ftotalivaext ?? 0) + (((signoEliminacion * (cuenta.fsalidaseuro ?? 0)) * (cuenta.fcambio ?? 0)) * (cuenta.iva ?? 0)) / MAX_ITERACIONES_BUSCAR_NUMERO);
+                    cliente.ftotaliva = Contabilidad.redondearEuros((cliente.ftotaliva ?? 0) + ((signoEliminacion * (cuenta.fsalidaseuro ?? 0)) * (cuenta.iva ?? 0)) / 100);
+                    cliente.ftotalivaext = Contabilidad.redondearEuros((cliente.ftotalivaext ?? 0) + (((signoEliminacion * (cuenta.fsalidaseuro ?? 0)) * (cuenta.fcambio ?? 0)) * (cuenta.iva ?? 0)) / 100);
                 }
 
                 if ((cuenta.irpf ?? 0) != 0)
                 {
-                    cliente.ftotalirpf = Contabilidad.redondearEuros((cliente.ftotalirpf ?? 0) + ((signoEliminacion * (cuenta.fsalidaseuro ?? 0)) * (cuenta.irpf ?? 0)) / MAX_ITERACIONES_BUSCAR_NUMERO);
-                    cliente.ftotalirpfext = Contabilidad.redondearEuros((cliente.ftotalirpfext ?? 0) + (((signoEliminacion * (cuenta.fsalidaseuro ?? 0)) * (cuenta.fcambio ?? 0)) * (cuenta.irpf ?? 0)) / MAX_ITERACIONES_BUSCAR_NUMERO);
+                    cliente.ftotalirpf = Contabilidad.redondearEuros((cliente.ftotalirpf ?? 0) + ((signoEliminacion * (cuenta.fsalidaseuro ?? 0)) * (cuenta.irpf ?? 0)) / 100);
+                    cliente.ftotalirpfext = Contabilidad.redondearEuros((cliente.ftotalirpfext ?? 0) + (((signoEliminacion * (cuenta.fsalidaseuro ?? 0)) * (cuenta.fcambio ?? 0)) * (cuenta.irpf ?? 0)) / 100);
                 }
             }
 
