@@ -121,7 +121,7 @@ namespace Comun.Auxiliar
 
             // With ANSI strings the struct marshals to 292 bytes (24 + 1 + 11 + 255, padded to 4),
             // which fits in the Kb100 block that recibirEnviarEscrito maps.
-            int uiBuffSize = (int)AuxEnvioDatos.Maximo.Kb100;
+            int uiBuffSize = AuxEnvioDatos.Maximo.Kb100;
             string sfecha = dfechaact.ToShortDateString();
 
             EnviarEscrito escritoaeviar = new EnviarEscrito

@@ -127,20 +127,20 @@ namespace Comun.Odontograma
 
 		private void ponerEtiquetas()
 		{
-			lblCosteMateriales.Text = Modelo.Auxiliar.Metadatos.obtenerEtiqueta(instancia, numEmpresa, "segcli", "fcostemateriales", 2);
-			lblCosteAmortizacion.Text = Modelo.Auxiliar.Metadatos.obtenerEtiqueta(instancia, numEmpresa, "segcli", "fcosteamortizacion", 2);
-			lblCosteTerceros.Text = Modelo.Auxiliar.Metadatos.obtenerEtiqueta(instancia, numEmpresa, "segcli", "fcosteterceros", 2);
-			lblCosteLibre6.Text = Modelo.Auxiliar.Metadatos.obtenerEtiqueta(instancia, numEmpresa, "segcli", "fcampolibre6", 2);
-			lblCosteLibre7.Text = Modelo.Auxiliar.Metadatos.obtenerEtiqueta(instancia, numEmpresa, "segcli", "fcampolibre7", 2);
-			lblCosteLibre8.Text = Modelo.Auxiliar.Metadatos.obtenerEtiqueta(instancia, numEmpresa, "segcli", "fcampolibre8", 2);
-			lblCosteLibre9.Text = Modelo.Auxiliar.Metadatos.obtenerEtiqueta(instancia, numEmpresa, "segcli", "fcampolibre9", 2);
-			lblCosteLibre10.Text = Modelo.Auxiliar.Metadatos.obtenerEtiqueta(instancia, numEmpresa, "segcli", "fcampolibre10", 2);
-			lblCosteTotalPrecio.Text = Modelo.Auxiliar.Metadatos.obtenerEtiqueta(instancia, numEmpresa, "segcli", "fcostetotalprecio", 2);
-			lblCosteTotalCoste.Text = Modelo.Auxiliar.Metadatos.obtenerEtiqueta(instancia, numEmpresa, "segcli", "fcostetotalcoste", 2);
-			lblCosteTotalBeneficio.Text = Modelo.Auxiliar.Metadatos.obtenerEtiqueta(instancia, numEmpresa, "segcli", "fcostetotalbeneficio", 2);
-			lblCostePorBeneficio.Text = Modelo.Auxiliar.Metadatos.obtenerEtiqueta(instancia, numEmpresa, "segcli", "fcosteporbeneficio", 2);
-			lblAplicarCoste.Text = Modelo.Auxiliar.Metadatos.obtenerEtiqueta(instancia, numEmpresa, "segcli", "aplicarcoste", 2);
-			lblCosteOtros.Text = Modelo.Auxiliar.Metadatos.obtenerEtiqueta(instancia, numEmpresa, "segcli", "fcosteotros", 2);
+			lblCosteMateriales.Text = Modelo.Auxiliar.Metadatos.obtenerEtiqueta(instancia, numEmpresa, "segcli", "fcostemateriales", (int)TipoEtiqueta.campoLibre);
+			lblCosteAmortizacion.Text = Modelo.Auxiliar.Metadatos.obtenerEtiqueta(instancia, numEmpresa, "segcli", "fcosteamortizacion", (int)TipoEtiqueta.campoLibre);
+			lblCosteTerceros.Text = Modelo.Auxiliar.Metadatos.obtenerEtiqueta(instancia, numEmpresa, "segcli", "fcosteterceros", (int)TipoEtiqueta.campoLibre);
+			lblCosteLibre6.Text = Modelo.Auxiliar.Metadatos.obtenerEtiqueta(instancia, numEmpresa, "segcli", "fcampolibre6", (int)TipoEtiqueta.campoLibre);
+			lblCosteLibre7.Text = Modelo.Auxiliar.Metadatos.obtenerEtiqueta(instancia, numEmpresa, "segcli", "fcampolibre7", (int)TipoEtiqueta.campoLibre);
+			lblCosteLibre8.Text = Modelo.Auxiliar.Metadatos.obtenerEtiqueta(instancia, numEmpresa, "segcli", "fcampolibre8", (int)TipoEtiqueta.campoLibre);
+			lblCosteLibre9.Text = Modelo.Auxiliar.Metadatos.obtenerEtiqueta(instancia, numEmpresa, "segcli", "fcampolibre9", (int)TipoEtiqueta.campoLibre);
+			lblCosteLibre10.Text = Modelo.Auxiliar.Metadatos.obtenerEtiqueta(instancia, numEmpresa, "segcli", "fcampolibre10", (int)TipoEtiqueta.campoLibre);
+			lblCosteTotalPrecio.Text = Modelo.Auxiliar.Metadatos.obtenerEtiqueta(instancia, numEmpresa, "segcli", "fcostetotalprecio", (int)TipoEtiqueta.campoLibre);
+			lblCosteTotalCoste.Text = Modelo.Auxiliar.Metadatos.obtenerEtiqueta(instancia, numEmpresa, "segcli", "fcostetotalcoste", (int)TipoEtiqueta.campoLibre);
+			lblCosteTotalBeneficio.Text = Modelo.Auxiliar.Metadatos.obtenerEtiqueta(instancia, numEmpresa, "segcli", "fcostetotalbeneficio", (int)TipoEtiqueta.campoLibre);
+			lblCostePorBeneficio.Text = Modelo.Auxiliar.Metadatos.obtenerEtiqueta(instancia, numEmpresa, "segcli", "fcosteporbeneficio", (int)TipoEtiqueta.campoLibre);
+			lblAplicarCoste.Text = Modelo.Auxiliar.Metadatos.obtenerEtiqueta(instancia, numEmpresa, "segcli", "aplicarcoste", (int)TipoEtiqueta.campoLibre);
+			lblCosteOtros.Text = Modelo.Auxiliar.Metadatos.obtenerEtiqueta(instancia, numEmpresa, "segcli", "fcosteotros", (int)TipoEtiqueta.campoLibre);
 			inicializarTabCostes();
 		}
 

@@ -122,7 +122,7 @@ namespace Controles.PopUp
         {
             get
             {
-                ColorInfo info = SelectedItem as ColorInfo;
+                ColorInfo info = SelectedItem;
                 return info == null ? Color.Empty : info.Color;
             }
             set

@@ -168,7 +168,7 @@ namespace Modelo.Servicios.ServicioFacturacion
             {
                 using (var transactionScope = TransactionUtils.Create(new TuplaBD(instancia, numEmpresa)))
                 {
-                    var anterior = buscarPrevicli(instancia, numEmpresa, (int)previcli.icodcli, (DateTime)previcli.dfecha, (int)previcli.linea, TipoPreviaDeClase(nombreClase));
+                    var anterior = buscarPrevicli(instancia, numEmpresa, previcli.icodcli, previcli.dfecha, previcli.linea, TipoPreviaDeClase(nombreClase));
 
                     PreviCliXDAO.actualizarPrevicli(instancia, numEmpresa, previcli);
 
