@@ -900,7 +900,7 @@ namespace Comun.Historial
             this.comboTipo.Location = new System.Drawing.Point(0, 0);
             this.comboTipo.MaxLength = 20;
             this.comboTipo.MinimumSize = new System.Drawing.Size(0, 43);
-            this.comboTipo.Name = REG;
+            this.comboTipo.Name = "comboTipo";
             this.comboTipo.Size = new System.Drawing.Size(120, 47);
             this.comboTipo.SoloLectura = false;
             this.comboTipo.TabIndex = 90;

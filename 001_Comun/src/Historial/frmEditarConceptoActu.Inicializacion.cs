@@ -25,7 +25,7 @@ namespace Comun.Historial
                     txtDescripcion.CampoAutoCompletado.Enter += txtDescripcion_Enter;
                     txtDescripcion.CampoAutoCompletado.MaxSugerencias = 30;
                     break;
-                case REG:
+                case "comboTipo":
                     campo.CampoCombo.SelectedIndexChanged += comboTipo_SelectedIndexChanged;
                     // DropDown lets the user type into the combo. The supplier type combo below
                     // uses DropDownList, which allows only listed values.

@@ -238,8 +238,7 @@ namespace Comun.Seleccion
             lista.Add(new ColumnaGridTexto("Dirección", "domicilio", 75, false));
             lista.Add(new ColumnaGridTexto("Población", "poblacion", 75, false));
             lista.Add(new ColumnaGridTexto("Código Postal", "codpostal", 75, false));
-            // This width reuses the value 100 of the button shift constant.
-            lista.Add(new ColumnaGridTexto("Tipo Persona de Contacto", "tipo", VALOR_BTN_SEPARADOR));
+            lista.Add(new ColumnaGridTexto("Tipo Persona de Contacto", "tipo", 100));
             lista.Add(new ColumnaGridTexto("Cargo", "cargo", 75));
             lista.Add(new ColumnaGridTexto("Empresa", "empresa", 75));
             lista.Add(new ColumnaGridTexto("Estado", "estado", 75));

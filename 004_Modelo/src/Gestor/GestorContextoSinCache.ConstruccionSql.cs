@@ -76,11 +76,11 @@ namespace Modelo.Gestor
 
                         AñadirCamposPorEdades(columnas, ref camposObligatorios);
 
-                        listaCamposPerso = listaCamposPerso.Where(x => !(!columnas.Any(y => y.visible && y.idcolumna == IdTipoGestor * MAX_FILAS_SEPARAR_ICODCLI + x.id)
-                                          && camposObligatorios?.Contains((IdTipoGestor * MAX_FILAS_SEPARAR_ICODCLI + x.id).ToString()) != true
-                                          && !filtros.Any(y => y.activado && y.idfiltro == IdTipoGestor * MAX_FILAS_SEPARAR_ICODCLI + x.id)
-                                          && !filtroFecha.Contains(string.Format("[{0}]", IdTipoGestor * MAX_FILAS_SEPARAR_ICODCLI + x.id)))
-                                          || idsColumnasDashBoard.Contains(IdTipoGestor * MAX_FILAS_SEPARAR_ICODCLI + x.id)
+                        listaCamposPerso = listaCamposPerso.Where(x => !(!columnas.Any(y => y.visible && y.idcolumna == IdTipoGestor * ID_BASE_PIVOT + x.id)
+                                          && camposObligatorios?.Contains((IdTipoGestor * ID_BASE_PIVOT + x.id).ToString()) != true
+                                          && !filtros.Any(y => y.activado && y.idfiltro == IdTipoGestor * ID_BASE_PIVOT + x.id)
+                                          && !filtroFecha.Contains(string.Format("[{0}]", IdTipoGestor * ID_BASE_PIVOT + x.id)))
+                                          || idsColumnasDashBoard.Contains(IdTipoGestor * ID_BASE_PIVOT + x.id)
                                           ).ToList();
 
                         columnaFiltrada = Factorias.Servicios.ServicioPerso.IncluirConsultaPerso(instancia, numEmpresa, columnaFiltrada, -1, listaCamposPerso);
@@ -101,12 +101,12 @@ namespace Modelo.Gestor
                 if (campo.campo.Contains("[todasfechasclave]"))
                 {
                     var subcampo = campo.campo.Substring(0, campo.campo.IndexOf(','));
-                    var idpestana = Factorias.Servicios.ServicioPerso.buscarCampoPerso(instancia, numEmpresa, Convert.ToInt32(subcampo) - IdTipoGestor * MAX_FILAS_SEPARAR_ICODCLI).idPestana;
+                    var idpestana = Factorias.Servicios.ServicioPerso.buscarCampoPerso(instancia, numEmpresa, Convert.ToInt32(subcampo) - IdTipoGestor * ID_BASE_PIVOT).idPestana;
                     var campospestana = Factorias.Servicios.ServicioPerso.ObtenerCamposFromPestana(instancia, new[] { idpestana }, true, false, false).Select("columna = 0");
                     for (int i = 0; i < campospestana.Length; i++)
                     {
                         if (campospestana[i]["marcaControl"] is DBNull) continue;
-                        var nombre = Convert.ToString(Convert.ToInt32(campospestana[i]["id"]) + IdTipoGestor * MAX_FILAS_SEPARAR_ICODCLI);
+                        var nombre = Convert.ToString(Convert.ToInt32(campospestana[i]["id"]) + IdTipoGestor * ID_BASE_PIVOT);
                         if (!camposObligatorios.Contains(nombre))
                             camposObligatorios.Add(nombre);
                     }
@@ -116,7 +116,7 @@ namespace Modelo.Gestor
                     var campos = campo.campo.Split(',');
                     for (int i = 1; i < campos.Length; i++)
                     {
-                        var campoperso = Factorias.Servicios.ServicioPerso.buscarCampoPerso(instancia, numEmpresa, Convert.ToInt32(campos[i]) - IdTipoGestor * MAX_FILAS_SEPARAR_ICODCLI);
+                        var campoperso = Factorias.Servicios.ServicioPerso.buscarCampoPerso(instancia, numEmpresa, Convert.ToInt32(campos[i]) - IdTipoGestor * ID_BASE_PIVOT);
                         if (campoperso != null && campoperso.marcaControl != null)
                         {
                             if (!camposObligatorios.Contains(campos[i]))
@@ -514,7 +514,7 @@ namespace Modelo.Gestor
 
         private int GetIDBasePerso()
         {
-            return IdTipoGestor * MAX_FILAS_SEPARAR_ICODCLI;
+            return IdTipoGestor * ID_BASE_PIVOT;
         }
 
         private string ConstruirForPivot(List<campoPerfil> listaCamposPerfil, ref string camposSelect)

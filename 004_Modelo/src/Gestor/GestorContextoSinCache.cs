@@ -96,7 +96,7 @@ namespace Modelo.Gestor
         /// Clases no "thread-safe" solo puede ser usadas en un único hilo. 
         /// </summary>
         private bool consultasConfigComprobadas;
-        private const int MAX_FILAS_SEPARAR_ICODCLI = 100000;
+        private const int ID_BASE_PIVOT = 100000;
 
         /// <summary>
         /// Para cargar la tab en blanco por defecto, para el operador que quiera ver todas las tabs.

@@ -311,9 +311,9 @@ namespace Modelo.ProgramadorTareas
                 cliente = (clientes)dataObj;
             // Anything other than a case with a client, or a client, yields no prefix.
             if (cliente == null) return string.Empty;
-            // Clients whose tipobd equals Constantes.unoEntero get no prefix. ". " is added only
+            // Workers (tipobd Trabajador) get no prefix. ". " is added only
             // when there is a subject to follow the name.
-            string prefijo = cliente.tipobd == Constantes.unoEntero ? string.Empty : cliente.snombrecli + (!String.IsNullOrEmpty(subject) ? ". " : string.Empty);
+            string prefijo = cliente.tipobd == (int)ServicioClientes.tipoCliente.Trabajador ? string.Empty : cliente.snombrecli + (!String.IsNullOrEmpty(subject) ? ". " : string.Empty);
             return prefijo;
         }
 

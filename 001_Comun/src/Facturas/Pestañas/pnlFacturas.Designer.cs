@@ -451,7 +451,7 @@ namespace Comun.Facturas.Pestañas
             this.pnlBotones.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.pnlBotones.Location = new System.Drawing.Point(0, 400);
             this.pnlBotones.Name = "pnlBotones";
-            this.pnlBotones.Size = new System.Drawing.Size(953, PNL_INDICADORES_V_HEIGHT);
+            this.pnlBotones.Size = new System.Drawing.Size(953, 50);
             this.pnlBotones.TabIndex = 2;
             this.pnlBotones.Visible = false;
             // 

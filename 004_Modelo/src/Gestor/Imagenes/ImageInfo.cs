@@ -272,7 +272,7 @@ namespace Modelo.Gestor.Imagenes
         /// <param name="Size">Formats the specified size and returns a string in KB/MB.</param>
         public static string GetFileSizeDescription(decimal? Size)
         {
-            const int intr = 1024;
+            const int kbPorMb = 1024;
             try
             {
                 // null gives a single space rather than an empty string.
@@ -280,13 +280,13 @@ namespace Modelo.Gestor.Imagenes
                 // Size is taken as KB. At 1024 or more it is divided by 1024 and rounded to two
                 // decimals, e.g. 1536 gives "1.5 MB". The decimal separator follows the current
                 // culture.
-                if (Size < intr)
+                if (Size < kbPorMb)
                 {
                     return System.Convert.ToString(Size) + " KB";
                 }
                 else
                 {
-                    return System.Convert.ToString(Math.Round((decimal)(Size / intr), 2)) + " MB";
+                    return System.Convert.ToString(Math.Round((decimal)(Size / kbPorMb), 2)) + " MB";
                 }
             }
             catch

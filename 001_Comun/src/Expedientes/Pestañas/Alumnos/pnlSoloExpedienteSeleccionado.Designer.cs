@@ -45,7 +45,7 @@ namespace Comun.Expedientes.Pestañas.Alumnos
             this.cmbFiltroAlumnos.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cmbFiltroAlumnos.FormattingEnabled = true;
             this.cmbFiltroAlumnos.Location = new System.Drawing.Point(50, 2);
-            this.cmbFiltroAlumnos.Name = CLAVE_FILTRO_ALUMNOS;
+            this.cmbFiltroAlumnos.Name = "cmbFiltroAlumnos";
             this.cmbFiltroAlumnos.Size = new System.Drawing.Size(173, 21);
             this.cmbFiltroAlumnos.TabIndex = 2;
             // 
