@@ -296,7 +296,6 @@ namespace Comun.Aranceles
         /// </summary>
         private void CargarDatosArancel()
         {
-            int ipc = 100;
             // The previous id is captured before reloading, so MostrarArancel only runs when the
             // arancel actually changes.
             var idArancelAnt = arancel?.Id ?? 0;
@@ -321,7 +320,7 @@ namespace Comun.Aranceles
                     // This runs after SeleccionarArancelRelacionado, so it also affects the
                     // default Fijo set there for arancel 7 or the Fijo of a related arancel.
                     if (iPC != decimal.Zero)
-                    { arancel.Fijo = arancel.Fijo + ((arancel.Fijo * iPC) / ipc); }
+                    { arancel.Fijo = arancel.Fijo + ((arancel.Fijo * iPC) / 100); }
                 }
 
                 mnDescripcion.Text = "Art " + arancel.Descripcion;
@@ -481,7 +480,6 @@ namespace Comun.Aranceles
         /// </summary>
         private void CalcularImporte()
         {
-            int ano = 100;
             // Without an arancel the shown importe is left untouched.
             if (arancel == null) return;
 
@@ -506,8 +504,8 @@ namespace Comun.Aranceles
                     // with IncrementoEuros 20 and Incremento 10 gives (100 + 20) × 1.10 = 132.
                     if (arancel.IncrementoEuros != null) { importe += arancel.IncrementoEuros.Value; }
                     else if (arancel.ReduccionEuros != null) { importe -= arancel.ReduccionEuros.Value; }
-                    if (arancel.Incremento != null) { importe = importe + ((importe * (decimal)arancel.Incremento.Value) / ano); }
-                    else if (arancel.Reduccion != null) { importe = importe - ((importe * (decimal)arancel.Reduccion.Value) / ano); }
+                    if (arancel.Incremento != null) { importe = importe + ((importe * (decimal)arancel.Incremento.Value) / 100); }
+                    else if (arancel.Reduccion != null) { importe = importe - ((importe * (decimal)arancel.Reduccion.Value) / 100); }
                 }
                 //Otros miran en una tabla el valor a aplicar segun un importe (p.e. bienes muebles por valor)
                 else if (tabla != null)
@@ -527,7 +525,7 @@ namespace Comun.Aranceles
                     if (arancel.Incremento != null)
                     {
                         decimal incr = (decimal)arancel.Incremento.Value;
-                        importe = importe + ((importe * incr) / ano);
+                        importe = importe + ((importe * incr) / 100);
                         descrTabla = $"Cuantía según la tabla [{tabla.Etiqueta}] con Incremento del {Decimal.Round(incr, 2)}%";
                     }
 
@@ -535,7 +533,7 @@ namespace Comun.Aranceles
                     if (arancel.Reduccion != null)
                     {
                         decimal redu = (decimal)arancel.Reduccion.Value;
-                        importe = importe - ((importe * redu) / ano);
+                        importe = importe - ((importe * redu) / 100);
                         descrTabla = $"Cuantía según la tabla [{tabla.Etiqueta}] con Reducción del {Decimal.Round(redu, 2)}";
                     }
 
@@ -594,7 +592,7 @@ namespace Comun.Aranceles
                 // the result can go above MaxLibre. For example, 200 with 12 in mnPorProcurador
                 // gives 200 × 112 / 100 = 224. An empty or zero value leaves the importe
                 // unchanged.
-                importe = (importe * (100 + porProcurador)) / ano;
+                importe = (importe * (100 + porProcurador)) / 100;
             }
             // An arancel for which EsInformativo() is true shows no importe. CrearConcepto then
             // records a price of 0.

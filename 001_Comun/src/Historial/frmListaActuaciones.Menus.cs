@@ -235,9 +235,9 @@ namespace Comun.Historial
         {
             //FUNCION PARA AÑADIR MODIFICAR LOS TIPOS DE ACTUACIONES UTILIZADOS EN LOS ENLACES
             string nombreFichero = Parametr.ObtenerNombreDeFichero(Parametr.TipoFicheroEnum.ListaTiposActuacion);
-            const int numTipo = 20;
+            const int longitudMaxima = 20;
 
-            using (frmSeleccionarComboValores frmEnlaces = new frmSeleccionarComboValores(instancia, numEmpresa, nombreFichero, null, numTipo))
+            using (frmSeleccionarComboValores frmEnlaces = new frmSeleccionarComboValores(instancia, numEmpresa, nombreFichero, null, longitudMaxima))
             {
                 frmEnlaces.ShowDialog();
             }

@@ -303,7 +303,6 @@ namespace Comun.Facturas.Pestañas {
 
         public void CargarConceptos(oporcli oportunidad, prevcobros cobro, List<oporcuentas> cuentas)
         {
-            int cb = 100;
             SortedBindingList<Concepto> conceptosNuevos = new SortedBindingList<Concepto>();
             foreach (oporcuentas op in cuentas)
             {
@@ -314,13 +313,13 @@ namespace Comun.Facturas.Pestañas {
                 concepto.iva = (decimal?)oportunidad.poriva;
                 concepto.poriva = (decimal?)oportunidad.poriva;
                 concepto.porrecargo = (decimal?)oportunidad.porrecargo;
-                // cb turns a percentage into a fraction. For example, a base of 1000 with poriva
+                // Dividing by 100 turns a percentage into a fraction. For example, a base of 1000 with poriva
                 // 21 and irpf 15 gives totalIva 210, totalIrpf 150 and precioTotal 1060. A null
                 // percentage converts to 0.
-                concepto.totalIva = Convert.ToDecimal(concepto.baseImponible * Convert.ToDouble(concepto.poriva / cb));
+                concepto.totalIva = Convert.ToDecimal(concepto.baseImponible * Convert.ToDouble(concepto.poriva / 100));
                 concepto.ctairpf = oportunidad.ctairpf;
                 concepto.irpf = (decimal)(oportunidad.porirpf ?? 0);
-                concepto.totalIrpf = Convert.ToDecimal(concepto.baseImponible * Convert.ToDouble(concepto.irpf / cb));
+                concepto.totalIrpf = Convert.ToDecimal(concepto.baseImponible * Convert.ToDouble(concepto.irpf / 100));
                 concepto.precioTotal = ((decimal)concepto.baseImponible.Value + concepto.totalIva.Value) - concepto.totalIrpf.Value;
                 conceptosNuevos.Add(concepto);
             }

@@ -141,16 +141,14 @@ namespace Comun.Facturas.Pestañas
 
             var ivas = noProvAsup.Sum(x =>
             {
-                int porc = 100;
                 // VAT is taken from precio with both discounts compounded, not from
                 // ImporteCalculado, and is not rounded. Example: precio 100, dcto 10, descuento 5,
                 // iva 21 gives 100 × 0.9 × 0.95 × 0.21 = 17.955. A null precio or iva counts as 0.
-                return ((x.precio * (1m - ((x.dcto ?? 0) / 100)) * (1m - (x.descuento / 100))) * ((decimal?)x.iva / porc) ) ?? 0m;
+                return ((x.precio * (1m - ((x.dcto ?? 0) / 100)) * (1m - (x.descuento / 100))) * ((decimal?)x.iva / 100) ) ?? 0m;
             });
             var irpf = noProvAsup.Sum(x =>
             {
-                int porc = 100;
-                return ((x.precio * (1m - ((x.dcto ?? 0) / 100)) * (1m - (x.descuento / 100))) * ((decimal?)x.irpf / porc)) ?? 0m;
+                return ((x.precio * (1m - ((x.dcto ?? 0) / 100)) * (1m - (x.descuento / 100))) * ((decimal?)x.irpf / 100)) ?? 0m;
             });
 
             decimal dcto = CalcularDescuento();

@@ -425,7 +425,6 @@ namespace Comun.Historial.Pestañas
         /// </summary>
         private void RecalcularTotales()
         {
-            const int ap = 100;
             // Syncing here also applies a combo text set directly through Text, which the load
             // methods do.
             this.SincronizarCampoCoste();
@@ -458,7 +457,7 @@ namespace Comun.Historial.Pestañas
             if (totalPrecio == decimal.Zero)
                 this.mnCostePorBenef.Valor = 0;
             else
-                this.mnCostePorBenef.Valor = (totalCoste == 0)? 0:((this.ValorCampo(this.mnCosteTotalBenef, true) / totalPrecio) * ap);
+                this.mnCostePorBenef.Valor = (totalCoste == 0)? 0:((this.ValorCampo(this.mnCosteTotalBenef, true) / totalPrecio) * 100);
         }
 
         /// <summary>

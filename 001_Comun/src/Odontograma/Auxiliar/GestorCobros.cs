@@ -269,8 +269,6 @@ namespace Comun.Odontograma.Auxiliar
         public static lineprevcobros crearLineaCobro(string instancia, int numEmpresa, int usuario, prevcobros prevision,
             clientes paciente, decimal precio, segodont dont, int idPacienteOdontograma)
         {
-            // Divisor that turns percentages into fractions.
-            int bc = 100;
             int ejercicio = obtenerEjercicio(instancia, numEmpresa);
             var ivas = Modelo.Factorias.Servicios.ServicioFacturacion.obtenerTiposIva(instancia, numEmpresa, ejercicio);
             var irpfs = Modelo.Factorias.Servicios.ServicioFacturacion.obtenerTiposIrpf(instancia, numEmpresa, ejercicio, String.Empty);
@@ -312,8 +310,8 @@ namespace Comun.Odontograma.Auxiliar
             // saved and added to the forecast.
             if (baseimp.HasValue)
             {
-                linprev.iva = Modelo.Conversores.Contabilidad.redondearEuros((baseimp * (linprev.poriva + linprev.porrecargo)) / bc);
-                linprev.irpf = Modelo.Conversores.Contabilidad.redondearEuros((baseimp * linprev.porirpf) / bc);
+                linprev.iva = Modelo.Conversores.Contabilidad.redondearEuros((baseimp * (linprev.poriva + linprev.porrecargo)) / 100);
+                linprev.irpf = Modelo.Conversores.Contabilidad.redondearEuros((baseimp * linprev.porirpf) / 100);
                 // Base is price minus VAT plus withholding, corrected by dif. Example: price 121,
                 // VAT 21 % and a base of 100 give VAT 21, so the stored base is 121 - 21 = 100
                 // when dif is 0.

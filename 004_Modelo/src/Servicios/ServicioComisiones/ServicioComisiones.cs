@@ -392,10 +392,6 @@ namespace Modelo.Servicios.ServicioComisiones
         /// </summary>
         private comision ComisionFromComisionista(comisionista comisionista, decimal baseImponible, decimal? porIva, decimal? porIrpf)
         {
-            // VAT and withholding rates are percentages, so they are divided by 100. Example: a
-            // base of 200 at 21% VAT gives a totaliva of 42.
-            int simb = 100;
-
             var comision = new comision();
             if (comisionista.TipoImporte == TipoImporte.Porcentaje) comision.baseimponible = (baseImponible * comisionista.importe / 100m);
             else comision.baseimponible = comisionista.importe;
@@ -403,11 +399,11 @@ namespace Modelo.Servicios.ServicioComisiones
             
             // When porIva is null, totaliva is left at its default rather than set to zero.
             // totalirpf behaves the same way.
-            if (porIva != null) { var operacion = comision.baseimponible * porIva / simb; comision.totaliva = operacion; }
+            if (porIva != null) { var operacion = comision.baseimponible * porIva / 100; comision.totaliva = operacion; }
             
             comision.porirpf = porIrpf;
             
-            if (porIrpf != null) { var operacion = comision.baseimponible * porIrpf / simb; comision.totalirpf = operacion; }
+            if (porIrpf != null) { var operacion = comision.baseimponible * porIrpf / 100; comision.totalirpf = operacion; }
             
             comision.TipoLiquidacion = comisionista.TipoLiquidacion;
             comision.inumexp = comisionista.inumexp;
