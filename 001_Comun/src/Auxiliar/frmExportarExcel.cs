@@ -450,19 +450,19 @@ namespace Comun.Auxiliar
             {
                 if (visibilidad.FirstOrDefault(x => x.tabla.ToLower() == columna.Tabla.ToLower() && x.campo.ToLower() == columna.Campo.ToLower()) == null)
                 {
-                    etiexcelVisibilidad viskkk = new etiexcelVisibilidad();
-                    viskkk.tabla = columna.Tabla;
-                    viskkk.campo = columna.Campo;
+                    etiexcelVisibilidad visibilidadColumna = new etiexcelVisibilidad();
+                    visibilidadColumna.tabla = columna.Tabla;
+                    visibilidadColumna.campo = columna.Campo;
                     // The module tag follows the same rule as the read above, so
                     // btnConfiguracion_Click finds the new row again.
                     if (tieneVisibilidadEspecial)
-                        viskkk.modulo = columna.Tabla == modulosVisibilidadEspecial[modulo] ? modulo.ToString() : "";
+                        visibilidadColumna.modulo = columna.Tabla == modulosVisibilidadEspecial[modulo] ? modulo.ToString() : "";
                     else
-                        viskkk.modulo = "";
+                        visibilidadColumna.modulo = "";
 
-                    viskkk.texto = columna.Texto; viskkk.verPlantilla = false;
-                    visibilidad.Add(viskkk);
-                    Modelo.Factorias.Servicios.ServicioComun.insertarEtiexcelVisibilidad(instancia, viskkk);
+                    visibilidadColumna.texto = columna.Texto; visibilidadColumna.verPlantilla = false;
+                    visibilidad.Add(visibilidadColumna);
+                    Modelo.Factorias.Servicios.ServicioComun.insertarEtiexcelVisibilidad(instancia, visibilidadColumna);
                 }
 
             }

@@ -19,7 +19,7 @@ namespace Comun.Oportunidades
         {
             this.pnlTop = new System.Windows.Forms.Panel();
             this.pnlUsuario = new System.Windows.Forms.Panel();
-            this.pnlEtapaËstado = new System.Windows.Forms.Panel();
+            this.pnlEtapaEstado = new System.Windows.Forms.Panel();
             this.mncEtapa = new Controles.MNCampo();
             this.mncEstado = new Controles.MNCampo();
             this.pnlFechaTipo = new System.Windows.Forms.Panel();
@@ -31,7 +31,7 @@ namespace Comun.Oportunidades
             this.txtUsuario = new Controles.MNCampoPersonalizable();
             this.pnlTop.SuspendLayout();
             this.pnlUsuario.SuspendLayout();
-            this.pnlEtapaËstado.SuspendLayout();
+            this.pnlEtapaEstado.SuspendLayout();
             this.pnlFechaTipo.SuspendLayout();
             this.pnlInferior.SuspendLayout();
             this.SuspendLayout();
@@ -40,7 +40,7 @@ namespace Comun.Oportunidades
             // 
             this.pnlTop.BackColor = System.Drawing.Color.White;
             this.pnlTop.Controls.Add(this.pnlUsuario);
-            this.pnlTop.Controls.Add(this.pnlEtapaËstado);
+            this.pnlTop.Controls.Add(this.pnlEtapaEstado);
             this.pnlTop.Controls.Add(this.pnlFechaTipo);
             this.pnlTop.Dock = System.Windows.Forms.DockStyle.Fill;
             this.pnlTop.Location = new System.Drawing.Point(10, 10);
@@ -57,15 +57,15 @@ namespace Comun.Oportunidades
             this.pnlUsuario.Size = new System.Drawing.Size(397, 58);
             this.pnlUsuario.TabIndex = 22;
             // 
-            // pnlEtapaËstado
+            // pnlEtapaEstado
             // 
-            this.pnlEtapaËstado.Controls.Add(this.mncEtapa);
-            this.pnlEtapaËstado.Controls.Add(this.mncEstado);
-            this.pnlEtapaËstado.Dock = System.Windows.Forms.DockStyle.Top;
-            this.pnlEtapaËstado.Location = new System.Drawing.Point(0, 58);
-            this.pnlEtapaËstado.Name = "pnlEtapaËstado";
-            this.pnlEtapaËstado.Size = new System.Drawing.Size(397, 58);
-            this.pnlEtapaËstado.TabIndex = 5;
+            this.pnlEtapaEstado.Controls.Add(this.mncEtapa);
+            this.pnlEtapaEstado.Controls.Add(this.mncEstado);
+            this.pnlEtapaEstado.Dock = System.Windows.Forms.DockStyle.Top;
+            this.pnlEtapaEstado.Location = new System.Drawing.Point(0, 58);
+            this.pnlEtapaEstado.Name = "pnlEtapaEstado";
+            this.pnlEtapaEstado.Size = new System.Drawing.Size(397, 58);
+            this.pnlEtapaEstado.TabIndex = 5;
             // 
             // mncEtapa
             // 
@@ -243,7 +243,7 @@ namespace Comun.Oportunidades
             this.Load += new System.EventHandler(this.frmDuplicarOportunidades_Load);
             this.pnlTop.ResumeLayout(false);
             this.pnlUsuario.ResumeLayout(false);
-            this.pnlEtapaËstado.ResumeLayout(false);
+            this.pnlEtapaEstado.ResumeLayout(false);
             this.pnlFechaTipo.ResumeLayout(false);
             this.pnlInferior.ResumeLayout(false);
             this.ResumeLayout(false);
@@ -260,7 +260,7 @@ namespace Comun.Oportunidades
         private Controles.MNCampo mncEstado;
         private Controles.MNCampo mncTipoOpor;
         private Controles.MNCampo mncFechaOpor;
-        private System.Windows.Forms.Panel pnlEtapaËstado;
+        private System.Windows.Forms.Panel pnlEtapaEstado;
         private System.Windows.Forms.Panel pnlFechaTipo;
         private System.Windows.Forms.Panel pnlUsuario;
         private Controles.MNCampoPersonalizable txtUsuario;

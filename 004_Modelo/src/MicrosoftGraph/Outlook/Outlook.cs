@@ -108,20 +108,20 @@ namespace Modelo.MicrosoftGraph.Outlook
             // fields set below.
             entry = new Microsoft.Graph.Event();
 			TimeZoneInfo timeZoneInfo = TimeZoneInfo.Local;
-			var dar = new TimeSpan ();
+			var medianoche = new TimeSpan ();
 			// All-day test: the start is at midnight, the end plus one minute is also at midnight,
 			// and the span is at most one day. For example, a start of 00:00 and an end of 23:59
-			// on the same day give fff = 00:00 the next day, so the event is all-day.
-			var fff = fechaFin.AddMinutes(1);
-			var esTodoElDia = (fechaInicio.TimeOfDay == dar 
-				&& fff.TimeOfDay == dar 
-				&& fechaInicio.AddDays(1) >= fff);
+			// on the same day give finMasUnMinuto = 00:00 the next day, so the event is all-day.
+			var finMasUnMinuto = fechaFin.AddMinutes(1);
+			var esTodoElDia = (fechaInicio.TimeOfDay == medianoche 
+				&& finMasUnMinuto.TimeOfDay == medianoche 
+				&& fechaInicio.AddDays(1) >= finMasUnMinuto);
 			entry.IsAllDay = esTodoElDia;
 
 			// For all-day events the end moves forward to the following midnight, the exclusive
 			// end Graph uses for all-day events.
 			if(esTodoElDia)
-				fechaFin = fff;
+				fechaFin = finMasUnMinuto;
 
             // The times are sent as local wall-clock strings tagged with the local time zone id,
             // not converted to UTC.
