@@ -392,8 +392,8 @@ namespace Modelo.Servicios.ServicioCobros
 
         /// <summary>
         /// Works back from a total that already has discounts, VAT and withholding applied, to the
-        /// taxable base. Every rate is divided by 100, so callers must
-        /// pass rates on that same scale. With d = general discount, l = line discount, i = VAT
+        /// taxable base. Every rate is a percentage, divided by 100.
+        /// With d = general discount, l = line discount, i = VAT
         /// plus surcharge and w = withholding, each as a fraction, the divisor factors as (1 - l)(1
         /// - d)(1 + i - w). The long expressions below are that product written out term by term.
         /// Worked example: a total of 121 with a VAT fraction of 0.21 and no withholding or
