@@ -1,5 +1,9 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
 using System.Linq;
 using Modelo.Configuracion;
+using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
 using Modelo.Gestor;
 using Modelo.Servicios.ServicioPerso;
@@ -47,6 +51,26 @@ namespace Modelo.Tests
 
             Assert.Equal("Juzgado 3", Assert.Single(campos, c => c.id == texto).valor);
             Assert.Equal("rojo;verde", Assert.Single(campos, c => c.id == colores).valor);
+        }
+
+        /// <summary>
+        /// A query-manager filter built on another filter's query (ConsultaOtroFiltro), given a name with an apostrophe
+        /// for its LIKE line: the condition it builds runs and finds that client.
+        /// </summary>
+        [Fact]
+        public void UnFiltroDeOtraConsultaConUnApostrofoEncuentraSuCliente()
+        {
+            string empresa = ObtenerConfiguracion.getConexionEmpresa(null, Empresa);
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "INSERT INTO clientes (icodcli, snombrecli, tipobd) VALUES (7461, @snombrecli, 0)",
+                new List<Parametro> { new Parametro(DbType.String, "snombrecli", "JUAN O'NEILL") });
+            int id = ServicioGestorConsultas.crearFiltro(null, new filtro { idtipogestor = 1, nombre = "ClientesPorNombre", texto = "Nombre", campo = "icodcli",
+                consultaSql = "SELECT icodcli FROM clientes WHERE\nsnombrecli LIKE '%{snombrecli}%'" });
+
+            string condicion = new ConsultaOtroFiltro(new GestorContextoSinCache(null, 1, 1, Empresa, -1), id)
+                .ObtenerConsulta(new Dictionary<string, string> { { "snombrecli", "O'NEILL" } }, "icodcli");
+
+            DataRow cliente = Assert.Single(FactoriaConexionSqlServer.ejecutarConsultaLectura(empresa, "SELECT icodcli FROM clientes WHERE " + condicion).Rows.Cast<DataRow>());
+            Assert.Equal(7461, Convert.ToInt32(cliente["icodcli"]));
         }
     }
 }

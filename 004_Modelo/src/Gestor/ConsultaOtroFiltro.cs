@@ -109,6 +109,15 @@ namespace Modelo.Gestor
                 return string.Empty;
         }
 
+        /// <summary>
+        /// Valor que sustituye a la clave en la línea, con las comillas simples duplicadas si la clave está dentro de un literal entre comillas
+        /// </summary>
+        private static string valorEnLinea(string lineaTexto, string clave, string valor)
+        {
+            int posicion = lineaTexto.IndexOf(clave);
+            return posicion >= 0 && lineaTexto.Substring(0, posicion).Count(c => c == '\'') % 2 == 1 ? valor.Replace("'", "''") : valor;
+        }
+
         private bool esLineaWhereTexto(string lineaTexto)
         {
             return !string.IsNullOrEmpty(lineaTexto) && lineaTexto.Contains("LIKE");
@@ -226,7 +235,7 @@ namespace Modelo.Gestor
                                 {
                                     StringBuilder sb = new StringBuilder(linea);
                                     sb.Replace(analisisAnotecion.Groups[0].ToString(), "");
-                                    sb.Replace(string.Format("{{{0}}}", grupoCampo), _datos[grupoCampo]);
+                                    sb.Replace(string.Format("{{{0}}}", grupoCampo), valorEnLinea(linea, string.Format("{{{0}}}", grupoCampo), _datos[grupoCampo]));
 
                                     resultadoFinal += sb.ToString();
                                 }
@@ -243,7 +252,7 @@ namespace Modelo.Gestor
                                 {
                                     StringBuilder sb = new StringBuilder(linea);
                                     sb.Replace(analisisAnotecion.Groups[0].ToString(), "");
-                                    sb.Replace(string.Format("{{{0}}}", grupoCampo), _datos[grupoCampo]);
+                                    sb.Replace(string.Format("{{{0}}}", grupoCampo), valorEnLinea(linea, string.Format("{{{0}}}", grupoCampo), _datos[grupoCampo]));
 
                                     resultadoFinal += sb.ToString();
                                 }
@@ -275,7 +284,7 @@ namespace Modelo.Gestor
 
                     if (esLineaWhereTexto(linea) || esLineaWhereNumero(linea) || esLineaWhereIn(linea))
                     {
-                        resultadoFinal += linea.Replace(@clavevalor, _datos[_campo]);
+                        resultadoFinal += linea.Replace(@clavevalor, valorEnLinea(linea, clavevalor, _datos[_campo]));
                     }
                     else if (esLineaWhereFecha(linea))
                     {
@@ -285,8 +294,8 @@ namespace Modelo.Gestor
                             throw new Exception("Valor de fecha incorrecto");
 
                         resultadoFinal +=
-                                        linea.Replace(clavevalor + "' AND ", campos[0] + "' AND ")
-                                            .Replace(" AND '" + clavevalor, " AND '" + campos[1]);
+                                        linea.Replace(clavevalor + "' AND ", campos[0].Replace("'", "''") + "' AND ")
+                                            .Replace(" AND '" + clavevalor, " AND '" + campos[1].Replace("'", "''"));
                     }
                     else if (esLineaWhereRangoNumeros(linea))
                     {
@@ -335,7 +344,7 @@ namespace Modelo.Gestor
 
                 if (esLineaWhereTexto(linea))
                 {
-                    valor = obtenerValor(REGEXP_TEXTO, linea, 0);
+                    valor = obtenerValor(REGEXP_TEXTO, linea, 0).Replace("''", "'");
                 }
                 else if (esLineaWhereFecha(linea))
                 {
