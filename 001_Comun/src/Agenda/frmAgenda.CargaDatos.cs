@@ -292,8 +292,8 @@ namespace Comun.Agenda
                 };
 
                 pf.ShowDialog(this);
-                scpAgenda.SchedulerControl.VisibleIntervalChanged += scpAgenda_VisibleIntervalChanged;
             }
+            scpAgenda.SchedulerControl.VisibleIntervalChanged += scpAgenda_VisibleIntervalChanged;
         }
 
         private void FiltrarDatosVistaLista(bool forzarFiltrado = false)
