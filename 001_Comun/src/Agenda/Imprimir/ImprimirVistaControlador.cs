@@ -56,9 +56,10 @@ namespace Comun.Agenda.Imprimir
             vistaDiaria.TimeScale = m_schAgenda.DayView.TimeScale;
             vistaDiaria.InitAppointmentDisplayText += m_initAppointmentDisplayText;
             vistaDiaria.AppointmentViewInfoCustomizing += m_appointmentViewInfoCustomizing;
-			// Unlike the weekly and monthly reports, this count always comes from the selected
-			// resources, even when grouping is by classroom.
-			vistaDiaria.VisibleResourceCount = m_data.ListaRecursosSeleccionados.Count;
+            if (m_data.TipoRecursoAgrupado == SchedulerControlPanel.EnumTipoRecurso.Aula)
+                vistaDiaria.VisibleResourceCount = m_data.ListaAulasSeleccionadas.Count;
+            else
+                vistaDiaria.VisibleResourceCount = m_data.ListaRecursosSeleccionados.Count;
             if (intervalo != null)
                 vistaDiaria.SetVisibleTime = intervalo;
 			vistaDiaria.SchedulerAdapter = new SchedulerControlPrintAdapter(m_schAgenda);
