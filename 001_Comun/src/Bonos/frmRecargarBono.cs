@@ -536,7 +536,7 @@ namespace Comun.Bonos
             linea.unidades = 1;
 
             //Calculamos la base imponible a partir del total
-            baseImp = porBI ? precio : ServicioFacturacion.ObtenerBaseImpPorTotales(precio, (decimal)porRecargo, (decimal)porIRPF);
+            baseImp = porBI ? precio : ServicioFacturacion.ObtenerBaseImpPorTotales(precio, (decimal)(porIVA + porRecargo), (decimal)porIRPF);
             linea.ctaiva = ctaIVA;
             linea.ctairpf = ctaIRPF;
             linea.porirpf = porIRPF;
@@ -550,7 +550,7 @@ namespace Comun.Bonos
                 linea.irpf =  (baseImp * linea.porirpf / PORCENTAJE_SUPLIDO).redondearEuros();
                 //Si la comprobación no era por base imponible
                 //Calculamos la base imponible a partir del importe y del irpf
-                linea.baseimp = porBI ? baseImp.redondearEuros() : (baseImp - linea.iva + linea.irpf).redondearEuros();
+                linea.baseimp = porBI ? baseImp.redondearEuros() : (precio - linea.iva + linea.irpf).redondearEuros();
                 linea.fpreciounitario = linea.baseimp;
                 //Calculamos el total de la línea a partir del importe y del iva
                 linea.total = (linea.baseimp + linea.iva - linea.irpf).redondearEuros();
