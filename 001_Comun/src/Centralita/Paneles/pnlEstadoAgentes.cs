@@ -387,18 +387,19 @@ namespace Comun.Centralita.Paneles
                 activarColoreadoFilas();
                 PINusuarios.ForEach(x => inicializarDiccionarios(x));
             }
-            // An empty batch clears estadoAgentes, leaves ultimoIDcargado unchanged and passes
-            // false, so actualizarGrid only advances timers. Passing true here would look up PINs
-            // in the empty estadoAgentes.
-            if (filas.Count() == 0)
+            // An empty incremental batch clears estadoAgentes, leaves ultimoIDcargado unchanged
+            // and passes false, so actualizarGrid only advances timers. Passing true here would
+            // look up PINs in the empty estadoAgentes. An empty full load goes on below, where
+            // every agent is marked disconnected.
+            if (filas.Count() == 0 && !comprobarTodos)
             {
                 estadoAgentes.Clear();
                 Invoke(new Action(() => { actualizarGrid(false); }));
                 return;
             }
             // The highest id is taken before the per-user loop, so the next incremental query
-            // starts after this whole batch.
-            ultimoIDcargado = filas.Max(x => x.Field<long>("SecuenciaId"));
+            // starts after this whole batch. With no rows it stays as it was.
+            ultimoIDcargado = filas.Select(x => x.Field<long>("SecuenciaId")).DefaultIfEmpty(ultimoIDcargado).Max();
             estadoAgentes.Clear();
             foreach (string PINusuario in PINusuarios)
             {
