@@ -52,7 +52,7 @@ namespace Comun.Auxiliar
                         }
                         if (configuracion.bVerModuloValoracionesServicio)
                         {
-                            consulta += @" left join ValoracionActuacionCliente val on val.actuacion = segexp.id and val.tipoActuacion = 1 ";
+                            consulta += @" left join ValoracionActuacionCliente val on val.actuacion = segcli.id and val.tipoActuacion = 5 ";
                             Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, tabla, "puntuacion", "puntuacion", "Valoración");
                             Modelo.Auxiliar.ExcelExport.añadirColumnaExtra(ref columnasAll, tabla, "comentario", "comentario", "Opinión");
                         }
