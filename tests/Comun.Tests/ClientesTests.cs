@@ -386,5 +386,75 @@ namespace Comun.Tests
             Assert.True(aceptada);
             Assert.True(Convert.ToBoolean(FactoriaConexionSqlServer.ejecutarConsultaValorUnico(empresa, "SELECT realizada FROM clientesobligdetalles WHERE icodcli = @icodcli", parametros)));
         }
+
+        /// <summary>
+        /// A worker's file with the cost per hour shown and kept by rate type (bvercostehoratrabajador, bmostrartarifacoste),
+        /// buttons at the bottom of the windows: a double click on Coste/Hora opens the costs dialog, whose grid ends above
+        /// its button bar (it ran on under the bar, which hid its last rows).
+        /// </summary>
+        [Fact]
+        public void LaRejillaDeCostesNoQuedaBajoLosBotones()
+        {
+            string empresa = Modelo.Configuracion.ObtenerConfiguracion.getConexionEmpresa(null, 1);
+            int icodcli = Cliente("Sergio Lago Paz", "52147863T");
+            int subusu = Convert.ToInt32(FactoriaConexionSqlServer.ejecutarConsultaValorUnico(empresa, "SELECT ISNULL(MAX(icodsubusu), 0) + 1 FROM subusu"));
+            var parametros = new List<Parametro> { new Parametro(DbType.Int32, "icodcli", icodcli), new Parametro(DbType.Int32, "subusu", subusu),
+                new Parametro(DbType.Int32, "panel", (int)Modelo.Configuracion.Visualizacion.IdPaneles.camposficha) };
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "INSERT INTO subusu (icodsubusu, nombre) VALUES (@subusu, 'SERGIO')", parametros);
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "UPDATE clientes SET tipobd = 1, CodSubUSu = @subusu WHERE icodcli = @icodcli", parametros);
+            foreach (var campo in new[] { Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.snombrecli, Modelo.Configuracion.Visualizacion.VisualizacionFicha.CamposFicha.costehora })
+                FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, $"INSERT INTO visualizacion (idCampo, idPanel, tipobd, visible, orden) VALUES ({(int)campo}, @panel, 1, 1, {(int)campo})", parametros);
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "UPDATE config SET bvercostehoratrabajador = 1, bmostrartarifacoste = 1", new List<Parametro>());
+            var conductor = new Conductor();
+            bool enviado = false, abierto = false, pulsado = false, visto = false, cerrada = false;
+            bool botonesVisibles = false;
+            int finRejilla = 0, inicioBotones = 0;
+            try
+            {
+                conductor.Ejecutar(() => AppContext.AppContext.login(() => new frmPrincipal()), f =>
+                {
+                    if (f is frmPrincipal && !abierto)
+                        AppContext.AppContext.BotoneraArriba = false;
+                    if (Entrar(conductor, f, icodcli, ref enviado, ref abierto))
+                        return;
+                    if (f is frmEditarCliente ficha && ficha.Initialized() && ficha.Enabled && !pulsado)
+                    {
+                        pulsado = true;
+                        Control coste = Conductor.Control<MNCampo>(ficha, "costehora").CampoTexto;
+                        ficha.BeginInvoke(new Action(() => typeof(Control).GetMethod("OnDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(coste, new object[] { EventArgs.Empty })));
+                    }
+                    else if (f is Comun.Clientes.Formularios.frmMantenimientoCostesUsuario costes && !visto)
+                    {
+                        visto = true;
+                        var botones = Conductor.Control<Panel>(costes, "pnlBotones");
+                        botonesVisibles = botones.Visible;
+                        inicioBotones = botones.Top;
+                        var rejilla = Conductor.Control<DataGridView>(costes, "garraNixCostes");
+                        finRejilla = costes.PointToClient(rejilla.PointToScreen(new System.Drawing.Point(0, rejilla.Height))).Y;
+                        conductor.Pulsar(costes, "bttnCancelar");
+                    }
+                    else if (f is frmEditarCliente ficha2 && visto && ficha2.Enabled && !Application.OpenForms.OfType<Comun.Clientes.Formularios.frmMantenimientoCostesUsuario>().Any(c => c.Visible) && !cerrada)
+                    {
+                        cerrada = true;
+                        f.BeginInvoke(new Action(f.Close));
+                    }
+                    else if (f is frmPrincipal && cerrada && !Application.OpenForms.OfType<frmEditarCliente>().Any())
+                        f.BeginInvoke(new Action(f.Close));
+                });
+            }
+            finally
+            {
+                AppContext.AppContext.BotoneraArriba = true;
+                FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "UPDATE config SET bvercostehoratrabajador = NULL, bmostrartarifacoste = 0", new List<Parametro>());
+                FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "DELETE FROM visualizacion WHERE idPanel = @panel AND tipobd = 1", parametros);
+            }
+
+            Assert.All(conductor.Errores, e => Assert.Contains("Shell32", Assert.IsType<DllNotFoundException>(e).Message));
+            Assert.Empty(conductor.Mensajes);
+            Assert.False(conductor.Agotado);
+            Assert.True(visto);
+            Assert.True(botonesVisibles);
+            Assert.True(finRejilla <= inicioBotones, $"La rejilla acaba en {finRejilla} y los botones empiezan en {inicioBotones}");
+        }
     }
 }

@@ -171,8 +171,8 @@ namespace Comun.Clientes.Formularios
 			this.CancelButton = this.bttnCancelar;
 			this.ClientSize = new System.Drawing.Size(434, 318);
 			this.ControlBox = false;
-			this.Controls.Add(this.pnlBotones);
 			this.Controls.Add(this.pnlContenido);
+			this.Controls.Add(this.pnlBotones);
 			this.Controls.Add(this.pnlSuperior);
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
 			this.MaximizeBox = false;
