@@ -456,5 +456,69 @@ namespace Comun.Tests
             Assert.True(botonesVisibles);
             Assert.True(finRejilla <= inicioBotones, $"La rejilla acaba en {finRejilla} y los botones empiezan en {inicioBotones}");
         }
+
+        /// <summary>
+        /// A voucher stored with its price but no total (the entity then takes the price as what it costs): Cobrar on the
+        /// client's Bonos tab opens the charge form with that price as the amount to charge (it used to be 0, and any
+        /// amount typed was refused as above it).
+        /// </summary>
+        [Fact]
+        public void UnBonoSinTotalSeCobraPorSuImporte()
+        {
+            string empresa = Modelo.Configuracion.ObtenerConfiguracion.getConexionEmpresa(null, 1);
+            int icodcli = Cliente("Lucas Prieto Vega", "39581246F");
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "INSERT INTO Bonos (icodcliClientes, TipoBono, Descripcion, Importe, NumBono, Realizado, FechaAlta, estado, saldo, recargable, descatalogado) " +
+                "VALUES (@icodcli, 1, 'Bono masajes', 100, 1, 0, @hoy, 'Abierto', 100, 0, 0)",
+                new List<Parametro> { new Parametro(DbType.Int32, "icodcli", icodcli), new Parametro(DbType.DateTime, "hoy", DateTime.Today) });
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "UPDATE config SET VerSistemaBonos = 1, VerPestanaBonos_Cliente = 1", new List<Parametro>());
+            var conductor = new Conductor();
+            bool enviado = false, abierto = false, pestaña = false, cobrar = false, cerrada = false;
+            decimal? importe = null;
+            try
+            {
+                conductor.Ejecutar(() => AppContext.AppContext.login(() => new frmPrincipal()), f =>
+                {
+                    if (Entrar(conductor, f, icodcli, ref enviado, ref abierto))
+                        return;
+                    if (f is frmEditarCliente ficha && ficha.Initialized() && ficha.Enabled && !pestaña)
+                    {
+                        pestaña = true;
+                        var tab = Conductor.Control<DevExpress.XtraTab.XtraTabControl>(ficha, "tabPrincipal");
+                        tab.SelectedTabPage = tab.TabPages.Cast<DevExpress.XtraTab.XtraTabPage>().Single(p => p.Name == "pgBonos");
+                    }
+                    else if (f is frmEditarCliente ficha2 && pestaña && !cobrar && ficha2.Enabled)
+                    {
+                        var panel = ficha2.Controls.Find("pnlPestañaBonos", true).Single();
+                        var grid = (DataGridView)panel.Controls.Find("gridBonos", true).Single();
+                        if (grid.Rows.Count == 0)
+                            return;
+                        cobrar = true;
+                        conductor.Pulsar((Button)panel.Controls.Find("btnCobrar", true).Concat(panel.Controls.Find("btnCobrar2", true)).First(b => b.Visible),
+                            () => grid.Rows[0].Selected = true);
+                    }
+                    else if (f is Comun.Facturas.Forms.frmFormaCobro forma && importe == null)
+                    {
+                        importe = forma.importeVisible;
+                        conductor.Pulsar(forma, "btnCancelar");
+                    }
+                    else if (f is frmEditarCliente ficha3 && importe != null && ficha3.Enabled && !cerrada)
+                    {
+                        cerrada = true;
+                        f.BeginInvoke(new Action(f.Close));
+                    }
+                    else if (f is frmPrincipal && cerrada && !Application.OpenForms.OfType<frmEditarCliente>().Any())
+                        f.BeginInvoke(new Action(f.Close));
+                });
+            }
+            finally
+            {
+                FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "UPDATE config SET VerSistemaBonos = 0, VerPestanaBonos_Cliente = 0", new List<Parametro>());
+            }
+
+            Assert.All(conductor.Errores, e => Assert.Contains("Shell32", Assert.IsType<DllNotFoundException>(e).Message));
+            Assert.Empty(conductor.Mensajes);
+            Assert.False(conductor.Agotado);
+            Assert.Equal(100m, importe);
+        }
     }
 }

@@ -328,10 +328,10 @@ namespace Comun.Clientes.Pestañas
             decimal? total = FactoriaConexionSqlServer.getNullableDecimal(dr["total"]);
             decimal? importeCobrado = FactoriaConexionSqlServer.getNullableDecimal(dr["ImporteCobrado"]);
 
-            // If total or importeCobrado is null the lifted subtraction yields null and
-            // Convert.ToDecimal turns it into 0, so the pending amount here is never null.
-            // With total 100 and importeCobrado 40 it is 60.
-            decimal? pendientDeCobrar = Convert.ToDecimal(total - importeCobrado);
+            // If total or importeCobrado is null the lifted subtraction yields null, and the
+            // charge then falls back to the bono's ImporteReal. With total 100 and importeCobrado
+            // 40 it is 60.
+            decimal? pendientDeCobrar = total - importeCobrado;
 
             // A zero-total bono returns silently with no message. A null total continues.
             if (total == 0 && total != null) return;
