@@ -423,5 +423,74 @@ namespace Comun.Tests
             Assert.Equal(845, Convert.ToInt32(poderGuardado["numproto"]));
             Assert.Equal(new[] { poderGuardado["codigo"] + " Marta Sanz Notaría Castro Ledo" }, listados);
         }
+
+        /// <summary>
+        /// A clinic (the CRM clinics version) shows the case file's custom data panel: its first date, cleared by the user,
+        /// is stored empty when the field loses focus (it used to throw there, and the old date stayed).
+        /// </summary>
+        [Fact]
+        public void LaPrimeraFechaPersonalizadaVaciadaSeGuardaVaciaAlSalirDelCampo()
+        {
+            string empresa = ObtenerConfiguracion.getConexionEmpresa(null, 1);
+            var clave = new List<Parametro> { new Parametro(DbType.Int32, "inumexp", INUMEXP), new Parametro(DbType.Int32, "iyear", IYEAR), new Parametro(DbType.DateTime, "fecha", new DateTime(2025, 5, 12)) };
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "UPDATE expedien SET campofechatipo1 = @fecha WHERE inumexp = @inumexp AND iyear = @iyear", clave);
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "UPDATE config SET bvertipologiaexpe = 1, baplicatodosexp = 1", new List<Parametro>());
+            ObtenerConfiguracion.version version = ObtenerConfiguracion.versionPrograma;
+            var conductor = new Conductor();
+            bool enviado = false, abierto = false, vaciada = false, cerrada = false;
+            try
+            {
+                conductor.Ejecutar(() => AppContext.AppContext.login(() => new frmPrincipal()), f =>
+                {
+                    if (f is frmLoginWelleTo login && !enviado)
+                    {
+                        enviado = true;
+                        LoginTests.Entrar(conductor, login, LoginTests.OPERADOR, LoginTests.CLAVE);
+                    }
+                    else if (f is frmPrincipal && !abierto)
+                    {
+                        abierto = true;
+                        ObtenerConfiguracion.versionPrograma = ObtenerConfiguracion.version.CRMclinicas;
+                        f.BeginInvoke(new Action(() => AbrirFichasNet.abrirFichaExpediente(AppContext.AppContext.ContextoUsu, INUMEXP, IYEAR)));
+                    }
+                    else if (f is frmEditarExpediente ficha && ficha.Initialized() && ficha.Enabled && !vaciada)
+                    {
+                        // The date emptied, then the field loses focus.
+                        vaciada = true;
+                        MNCampo fecha = (MNCampo)ficha.Controls.Find("pnlDatosPersonalizados", true).Single().Controls.Find("campofechatipo1", true).Single();
+                        Assert.True(fecha.Visible, "La primera fecha no se ve");
+                        fecha.Valor = null;
+                        fecha.BeginInvoke(new Action(() =>
+                        {
+                            try
+                            {
+                                typeof(Control).GetMethod("OnLostFocus", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(fecha.CampoFecha, new object[] { EventArgs.Empty });
+                            }
+                            catch (TargetInvocationException e)
+                            {
+                                conductor.Errores.Add(e.InnerException);
+                            }
+                        }));
+                    }
+                    else if (f is frmEditarExpediente && vaciada && !cerrada)
+                    {
+                        cerrada = true;
+                        conductor.Pulsar(f, "btnCancelar");
+                    }
+                    else if (f is frmPrincipal && cerrada && !Application.OpenForms.OfType<frmEditarExpediente>().Any())
+                        f.BeginInvoke(new Action(f.Close));
+                });
+            }
+            finally
+            {
+                ObtenerConfiguracion.versionPrograma = version;
+                FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "UPDATE config SET bvertipologiaexpe = NULL, baplicatodosexp = NULL", new List<Parametro>());
+            }
+
+            Assert.All(conductor.Errores, e => Assert.Contains("Shell32", Assert.IsType<DllNotFoundException>(e).Message));
+            Assert.False(conductor.Agotado);
+            Assert.True(vaciada);
+            Assert.Null(Modelo.Factorias.Servicios.ServicioExpedientes.buscarExpediente(null, 1, INUMEXP, IYEAR).campofechatipo1);
+        }
     }
 }

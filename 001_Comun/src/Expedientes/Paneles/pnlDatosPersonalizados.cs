@@ -236,7 +236,7 @@ namespace Comun.Expedientes.Paneles
         {
             if((ObtenerConfiguracion.versionPrograma == ObtenerConfiguracion.version.autoescuela || ObtenerConfiguracion.versionPrograma == ObtenerConfiguracion.version.CRMclinicas) && (DateTime?)campofechatipo1.Valor != expedien.campofechatipo1)
             {
-                if (campofechatipo1.Valor.ToString() == "") campofechatipo1.Valor = "0";
+                if (campofechatipo1.Valor?.ToString() == "") campofechatipo1.Valor = "0";
                 expedien.campofechatipo1 = (DateTime?)campofechatipo1.Valor;
                 ServicioExpedientes.actualizarExpedienteCampo(instancia, numEmpresa, expedien.inumexp, expedien.iyear, "campofechatipo1", campofechatipo1.Valor);
             }
@@ -246,7 +246,7 @@ namespace Comun.Expedientes.Paneles
         {
             if ((ObtenerConfiguracion.versionPrograma == ObtenerConfiguracion.version.autoescuela || ObtenerConfiguracion.versionPrograma == ObtenerConfiguracion.version.CRMclinicas) && (DateTime?)campofechatipo2.Valor != expedien.campofechatipo2)
             {
-                if (campofechatipo2.Valor.ToString() == "") campofechatipo2.Valor = "0";
+                if (campofechatipo2.Valor?.ToString() == "") campofechatipo2.Valor = "0";
                 expedien.campofechatipo2 = (DateTime?)campofechatipo2.Valor;
                 ServicioExpedientes.actualizarExpedienteCampo(instancia, numEmpresa, expedien.inumexp, expedien.iyear, "campofechatipo2", campofechatipo2.Valor);
             }
