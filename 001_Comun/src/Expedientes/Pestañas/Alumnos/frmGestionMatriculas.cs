@@ -30,8 +30,8 @@ namespace Comun.Expedientes.Pestañas.Alumnos
 		}
 
 		/// <summary>
-		/// Only the Alumno type shows the leaving-date panel. For Cliente no record is looked up
-		/// here, so enlace stays null.
+		/// Only the Alumno type shows the leaving-date panel. Each type looks up its own record:
+		/// exclipro for Cliente, expalumnos for Alumno and exppacientes for Paciente.
 		/// </summary>
 		public frmGestionMatriculas(string instancia, int numEmpresa, int inumexp, int iyear, int linea, config configuracion, ServicioClientes.tipoCliente tipo)
 		{
@@ -53,6 +53,7 @@ namespace Comun.Expedientes.Pestañas.Alumnos
 				this.pnlFechaBaja.Visible = true;
 				return;
 			case ServicioClientes.tipoCliente.Cliente:
+				this.enlace = ServicioExpedientes.buscarExclipro(instancia, numEmpresa, inumexp, iyear, linea);
 				break;
 			case ServicioClientes.tipoCliente.Paciente:
 				this.enlace = ServicioExpedientes.buscarExppacientes(instancia, numEmpresa, inumexp, iyear, linea);
