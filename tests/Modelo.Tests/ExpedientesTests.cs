@@ -1,6 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using Modelo.Configuracion;
+using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
 using Xunit;
 
@@ -72,6 +75,22 @@ namespace Modelo.Tests
             Assert.Equal("Presencial", guardada.tipoimparticionbonif);
             Assert.Equal("Curso", guardada.tipoactividadbonif);
             Assert.Equal("Tutor interno", guardada.tipotutoriabonif);
+        }
+
+        [Fact]
+        public void LaReferenciaDelPeritoCambiadaEnUnExpedienteNoCambiaLaDelMismoNumeroDeOtroAno()
+        {
+            int inumexp = CrearExpediente(ClientesTests.CrearCliente("RAQUEL OTERO"), 59);
+            ServicioFicherosPersonales.anhadirPeritoAExpediente(null, Empresa, inumexp, 2024, 7, "P-24");
+            ServicioFicherosPersonales.anhadirPeritoAExpediente(null, Empresa, inumexp, 2023, 7, "P-23");
+
+            ServicioExpedientes.actualizarExpperitos(null, Empresa, inumexp, 2024, 7, "P-24 bis");
+
+            Func<int, object> referencia = iyear => FactoriaConexionSqlServer.ejecutarConsultaValorUnico(ObtenerConfiguracion.getConexionEmpresa(null, Empresa),
+                "SELECT numreferencia FROM expperitos WHERE inumexp = @inumexp AND iyear = @iyear",
+                new List<Parametro> { new Parametro(DbType.Int32, "inumexp", inumexp), new Parametro(DbType.Int32, "iyear", iyear) });
+            Assert.Equal("P-24 bis", referencia(2024));
+            Assert.Equal("P-23", referencia(2023));
         }
     }
 }

@@ -224,7 +224,7 @@ namespace Comun.Expedientes.Pestañas
             int icodcli = this.getElementoGrid<int>("codigo", row);
 
             ServicioExpedientes.actualizarExpperitos(_instancia, _numEmpresa,
-                inumexp, icodcli, texto);
+                inumexp, iyear, icodcli, texto);
 
             CargarTabla(true);
         }

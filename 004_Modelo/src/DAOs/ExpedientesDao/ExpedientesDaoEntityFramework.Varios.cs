@@ -299,11 +299,12 @@ namespace Modelo.DAOs.ExpedientesDao
             actualizaFasePrincipal(instancia, numEmpresa, inumexp, iyear, id);
         }
 
-        public void actualizarExpperitos(string instancia, int numEmpresa, int inumexp, int codper, string numreferencia)
+        public void actualizarExpperitos(string instancia, int numEmpresa, int inumexp, int iyear, int codper, string numreferencia)
         {
-            string sql = " UPDATE [expperitos] SET numreferencia = @numreferencia WHERE inumexp = @inumexp AND codper = @codper ";
+            string sql = " UPDATE [expperitos] SET numreferencia = @numreferencia WHERE inumexp = @inumexp AND iyear = @iyear AND codper = @codper ";
             List<Parametro> parametros = new List<Parametro>();
             parametros.Add(new Parametro(DbType.Int32, "inumexp", inumexp));
+            parametros.Add(new Parametro(DbType.Int32, "iyear", iyear));
             parametros.Add(new Parametro(DbType.Int32, "codper", codper));
             parametros.Add(new Parametro(DbType.String, "numreferencia", numreferencia));
 

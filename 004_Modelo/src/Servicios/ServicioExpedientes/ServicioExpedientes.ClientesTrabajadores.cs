@@ -163,13 +163,14 @@ namespace Modelo.Servicios.ServicioExpedientes
         /// <param name="instancia">Instancia del usuario</param>
         /// <param name="numEmpresa">Codigo de la empresa del usuario</param>
         /// <param name="inumexp">Expediente sobre el que aplciar los filtros</param>
+        /// <param name="iyear">Año del expediente sobre el que aplicar los filtros</param>
         /// <param name="codper">Codigo del perito</param>
         /// <param name="numreferencia">Codigo de matricula, referencia de la empresa</param>
-        public void actualizarExpperitos(string instancia, int numEmpresa, int inumexp, int codper, string numreferencia)
+        public void actualizarExpperitos(string instancia, int numEmpresa, int inumexp, int iyear, int codper, string numreferencia)
         {
             try
             {
-                ExpedientesDao.actualizarExpperitos(instancia, numEmpresa, inumexp, codper, numreferencia);
+                ExpedientesDao.actualizarExpperitos(instancia, numEmpresa, inumexp, iyear, codper, numreferencia);
             }
             catch (Exception e)
             {
