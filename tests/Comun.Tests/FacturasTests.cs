@@ -467,6 +467,63 @@ namespace Comun.Tests
         }
 
         [Fact]
+        public void UnaProformaTraspasadaConElIvaMarcadoPeroSinTipoElegidoConservaSuIva()
+        {
+            int numero = Convert.ToInt32(FactoriaConexionSqlServer.ejecutarConsultaValorUnico(empresa, "SELECT ISNULL(MAX(inumfactura), 0) + 1 FROM proforma"));
+            var proforma = new proforma(Modelo.Servicios.ServicioFacturacion.ClaseCuenta.PROFORMA) { inumexp = icodcli, iyear = 0, yearfact = DateTime.Today.Year, inumfactura = numero, codsubusu = 1, fecha = DateTime.Today, nombrecli = "MARTA GIL", nifcli = "12345678Z", formapago = "EFECTIVO", ctaiva = "47700021", poriva = 21m };
+            var linea = new cuencli { icodcli = icodcli, dfecha = DateTime.Today, stipo = ServicioFacturacion.HONORARIO, sdescripcion = "Consulta", fsalidaseuro = 100m, fsalidas = 16638.6m, unidades = 1, fpreciounitario = 100m, ctaiva = "47700021", poriva = 21m };
+            Assert.Equal(Modelo.Servicios.ServicioFacturacion.ModelResult.OK, Modelo.Factorias.Servicios.ServicioFacturacion.crearProformaCliente(null, 1, proforma,
+                new List<cuencli> { linea }, Modelo.Servicios.ServicioFacturacion.ClaseCuenta.PROFORMA, false, true));
+            // The transfer looks the new number up in the ledger's journal, which the schema does not ship.
+            if (FactoriaConexionSqlServer.ejecutarConsultaLectura(empresa, "SELECT TABLE_NAME FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME = '2024diario'").Rows.Count == 0)
+                FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "CREATE TABLE [2024diario] (asiento int, numfactura int, serie nvarchar(10), tipofact nvarchar(1), codsubusu int)");
+            bool traspasar = false, aceptar = false, marcado = false, cerrada = false;
+
+            conductor.Ejecutar(() => AppContext.AppContext.login(() => principal), f =>
+            {
+                if (Abandonar(f, 1))
+                    return;
+                pnlFacturas proformas = IrAFacturas(f, "tabProformas", "pnlProformas");
+                if (proformas != null && !traspasar && Rejilla(proformas).Rows.Count == 1)
+                {
+                    traspasar = true;
+                    Pulsar(proformas, "btnTraspasar", Rejilla(proformas));
+                }
+                else if (proformas != null && conductor.Mensajes.Count == 1 && !cerrada)
+                {
+                    cerrada = true;
+                    Cerrar();
+                }
+                else if (f is frmEliminarFactura eliminar && f.Enabled && !aceptar)
+                {
+                    // Its Aceptar hides it and opens the transfer from inside its own modal loop, where the conductor's
+                    // steps wait: the transfer is answered when the program goes idle. The user ticks the VAT override
+                    // and leaves the rate list on its first, empty entry.
+                    aceptar = true;
+                    EventHandler alAbrirse = null;
+                    alAbrirse = (s, e) =>
+                    {
+                        frmTraspasarFactura traspaso = Application.OpenForms.OfType<frmTraspasarFactura>().SingleOrDefault(t => t.Visible && t.Enabled);
+                        if (traspaso == null || marcado)
+                            return;
+                        marcado = true;
+                        Application.Idle -= alAbrirse;
+                        conductor.Pulsar(Conductor.Control<Button>(traspaso, "btnAceptar"), () => Conductor.Control<CheckBox>(traspaso, "chkIva").Checked = true);
+                    };
+                    Application.Idle += alAbrirse;
+                    conductor.Pulsar(eliminar, "btnAceptar");
+                }
+            });
+
+            Assert.Empty(conductor.Errores);
+            Assert.Equal(new[] { "Factura Proforma traspasada." }, conductor.Mensajes);
+            Assert.False(conductor.Agotado);
+            DataRow guardada = Facturas().Rows.Cast<DataRow>().Single();
+            Assert.Equal("47700021", guardada["ctaiva"]);
+            Assert.Equal(21m, Convert.ToDecimal(guardada["poriva"]));
+        }
+
+        [Fact]
         public void UnaFacturaDeAbonoSeHaceDesdeElEconomicoYSeAbreConSusTiposDeFacturaYDeRectificacion()
         {
             facturas factura = Facturar();

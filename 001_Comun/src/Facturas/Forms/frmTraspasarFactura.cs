@@ -361,8 +361,8 @@ namespace Comun.Facturas.Forms
         }
 
         /// <summary>
-        /// Builds the VAT data for the rate chosen in cboIva. It returns null when nothing is
-        /// selected, and a row's data only when its numcta equals the selected key.
+        /// Builds the VAT data for the rate chosen in cboIva. It returns a row's data only when its
+        /// numcta equals the selected key, and null otherwise, as for the empty -1 entry.
         /// </summary>
         public datoscontables CubrirDatosIva()
         {
@@ -405,7 +405,7 @@ namespace Comun.Facturas.Forms
                     }
                 }
             }
-            return dc;
+            return null;
         }
 
         protected override void Dispose(bool disposing)
