@@ -274,17 +274,18 @@ namespace Comun.Facturas.Paneles
         /// <param name="factura">factura original</param>
         public void CargarNumeroFactura(IFactura factura)
         {
-            // A missing date becomes FechaVacia, so Año then gives 1900.
-            Fecha = factura.fecha ?? FechaVacia;
             if (factura is facturas)
             {
                 var _factura = (facturas)factura;
-                // Setting Serie raises txtSerie_TextChanged, which rewrites the number field, so
-                // Numero has to be assigned after Serie.
+                // Setting Serie raises txtSerie_TextChanged, which rewrites the number field and,
+                // for an emptied series, both dates, so Numero and the dates have to be assigned
+                // after Serie.
                 Serie = _factura.serie;
                 if (MostrarFechaContabilidad == EMostrarCampo.Mostrar)
                     FechaContabilidad = _factura.fechaconta ?? FechaVacia;
             }
+            // A missing date becomes FechaVacia, so Año then gives 1900.
+            Fecha = factura.fecha ?? FechaVacia;
             Numero = factura.inumfactura;
             // A loaded invoice is shown read-only.
             this.Enabled = false;
@@ -295,12 +296,13 @@ namespace Comun.Facturas.Paneles
         /// </summary>
         public void CargarNumeroFactura(int inumfactura, string serie, DateTime fechafactura, DateTime? fechaconta)
         {
+            // Serie goes before Numero and the dates because its TextChanged handler overwrites
+            // the number and, for an emptied series, both dates.
+            Serie = serie;
             Fecha = fechafactura;
             // Unlike the other overload, this one sets the accounting date whether or not it is
             // shown.
             FechaContabilidad = fechaconta ?? FechaVacia;
-            // Serie goes before Numero because its TextChanged handler overwrites the number.
-            Serie = serie;
             Numero = inumfactura;
         }
 
