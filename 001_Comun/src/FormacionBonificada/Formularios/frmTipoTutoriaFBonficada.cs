@@ -200,7 +200,7 @@ namespace Comun.FormacionBonificada.Formularios
             txtOtra.Size = new System.Drawing.Size(285, 46);
             txtOtra.SoloLectura = false;
             txtOtra.TabIndex = 15;
-            txtOtra.Tipo = Modelo.Configuracion.Visualizacion.TipoCampo.autonumerico;
+            txtOtra.Tipo = Modelo.Configuracion.Visualizacion.TipoCampo.Texto;
             txtOtra.Valor = "";
             // 
             // chkOtras
