@@ -43,5 +43,22 @@ namespace Modelo.Tests
             Assert.Equal("Proveedores", ServicioCorreo.buscarGrupoPlantillas(null, raiz + ".10", false).nombre);
             Assert.ThrowsAny<System.Exception>(() => ServicioCorreo.buscarGrupoPlantillas(null, raiz + ".1.2", false));
         }
+
+        /// <summary>
+        /// With the control-hours template group already there and no template configured, the control-hours template
+        /// is still created in that group, so the end-of-day summary mail has a template.
+        /// </summary>
+        [Fact]
+        public async System.Threading.Tasks.Task PlantillaDeControlHorarioSeCreaAunqueSuGrupoYaExista()
+        {
+            const string grupo = Modelo.Servicios.ServicioControlHorario.ServicioControlHorario.CONTROLHORARIO_TIPOACTU;
+            string ruta = ServicioCorreo.crearGrupoPlantillas(null, grupo).ruta;
+
+            mailplantillas plantilla = await ServicioControlHorario.PlantillaControlHorario(null, ClientesTests.Empresa);
+
+            Assert.NotNull(plantilla);
+            Assert.Equal(ruta, plantilla.grupo);
+            Assert.Equal(grupo, ServicioCorreo.obtenerPlantilla(null, plantilla.id).nombre);
+        }
     }
 }

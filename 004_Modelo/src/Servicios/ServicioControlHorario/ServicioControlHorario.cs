@@ -548,21 +548,21 @@ namespace Modelo.Servicios.ServicioControlHorario
                 {
                     // Crear grupo predeterminado
                     grupo = Factorias.Servicios.ServicioCorreo.crearGrupoPlantillas(instancia, CONTROLHORARIO_TIPOACTU, true);
-                    // When the group already exists but the configured template is missing,
-                    // nothing is created and null is returned; callers then skip the mail.
+                    // Without a group no template can be created, so null is returned; callers
+                    // then skip the mail.
                     if (grupo == null) return null;
-
-                    // Crear plantilla si no existe
-                    plantilla = new mailplantillas()
-                    {
-                        nombre = CONTROLHORARIO_TIPOACTU,
-                        asunto = CONTROLHORARIO_TIPOACTU,
-                        texto = contenidoPlantillaControlHorario,
-                        operador = -1,
-                        grupo = grupo.ruta
-                    };
-                    plantilla = await Factorias.Servicios.ServicioCorreo.crearPlantilla(instancia, plantilla, false, null);
                 }
+
+                // Crear plantilla si no existe
+                plantilla = new mailplantillas()
+                {
+                    nombre = CONTROLHORARIO_TIPOACTU,
+                    asunto = CONTROLHORARIO_TIPOACTU,
+                    texto = contenidoPlantillaControlHorario,
+                    operador = -1,
+                    grupo = grupo.ruta
+                };
+                plantilla = await Factorias.Servicios.ServicioCorreo.crearPlantilla(instancia, plantilla, false, null);
             }
 
             return plantilla;
