@@ -178,5 +178,26 @@ namespace Modelo.Tests
 
             Assert.Equal(5m, Modelo.Factorias.FactoriaDAOs.ArticulosDAO.Find(null, Empresa, articulo.id).PUMP);
         }
+
+        /// <summary>
+        /// Converting a client's pro-formas in bulk reports each pro-forma by its number: with two refused (paid by
+        /// receipt) the message names both, not only the last one checked.
+        /// </summary>
+        [Fact]
+        public void TraspasarProformasEnBloqueInformaDeCadaUna()
+        {
+            int icodcli = ClientesTests.CrearCliente("LUIS PAZ");
+            foreach (int numero in new[] { 61, 62 })
+                Assert.True(FactoriaDAOs.ProformasDAO.crearProforma(null, Empresa, new proforma(ClaseCuenta.PROFORMA) { inumexp = icodcli, iyear = 0, yearfact = 2024, inumfactura = numero, codsubusu = 1,
+                    fecha = new DateTime(2024, 6, 6), origen = "cli", formapago = ServicioFacturacion.F_COBRO_RECIBO }));
+            int traspasadas = 0;
+
+            string mensaje = ServicioFacturacion.traspasarProformaAIFactura(null, Empresa, new proforma(ClaseCuenta.PROFORMA), new facturas { yearfact = 2024, inumfactura = 71, codsubusu = 1, serie = "F" },
+                false, true, false, new config(), 2024, ref traspasadas);
+
+            Assert.Contains("Num61", mensaje);
+            Assert.Contains("Num62", mensaje);
+            Assert.Equal(0, traspasadas);
+        }
     }
 }

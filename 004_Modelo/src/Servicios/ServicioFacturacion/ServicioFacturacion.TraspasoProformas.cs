@@ -401,10 +401,12 @@ namespace Modelo.Servicios.ServicioFacturacion
                 foreach (proforma pr in prof)
                 {
                     // Comprobar si se puede traspasar o no a factura
-                    if (this.esProformaTraspasable(instancia, numEmpresa, pr, out mensaje))
+                    if (this.esProformaTraspasable(instancia, numEmpresa, pr, out string motivo))
                     {
                         mensaje += "Profoma Num" + pr.inumfactura + ": " + this.traspasarProformaAIFactura(instancia, numEmpresa, pr, factura, bTraspasarFormaDePago, false, beliminar, configuracion, anhoContable, ref numeroTraspasadas) + "- ";
                     }
+                    else
+                        mensaje += "Profoma Num" + pr.inumfactura + ": " + motivo + "- ";
 
                     // The number advances even when a pro-forma is skipped, which leaves gaps.
                     factura = ObjectClone.Clone<facturas>(fac);
