@@ -234,8 +234,8 @@ namespace Modelo.Servicios.ServicioFacturacion
             factura.totalivaext = totalIvaC;
             factura.totalirpfext = totalIrpfC;
             factura.totalprovisionesext = totalProvisionesC;
-            // The foreign-currency total has no discount term.
-            factura.totalext = Contabilidad.redondearEuros((factura.totalsuplidosext ?? decimal.Zero) + (factura.totalderechosext ?? decimal.Zero) + (factura.totalivaext ?? decimal.Zero) - (factura.totalirpfext ?? decimal.Zero) - (factura.totalprovisionesext ?? decimal.Zero));
+            // The foreign-currency total subtracts the discount as the euro total does.
+            factura.totalext = Contabilidad.redondearEuros((factura.totalsuplidosext ?? decimal.Zero) + (factura.totalderechosext ?? decimal.Zero) + (factura.totalivaext ?? decimal.Zero) - (factura.totalirpfext ?? decimal.Zero) - totalDtoExt - (factura.totalprovisionesext ?? decimal.Zero));
             factura.totalhonoeuro = totalHonoEuro;
             factura.totalhonoext = totalHonoExt;
             factura.totarticuloeuro = totalArtEuro;
