@@ -61,5 +61,18 @@ namespace Modelo.Tests
 
             Assert.Empty(ServicioOdontogramas.ListaPlanTrantamiento(null, Empresa, id, TipoHistorialOdont.PLanTratamiento, ModuloOdontologico.Odontograma, true, true));
         }
+
+        /// <summary>
+        /// A treatment line added to a gum chart, with a note, is saved and read back with its note.
+        /// </summary>
+        [Fact]
+        public void LineaDelHistorialDeUnPeriodontogramaSeGuardaConSusNotas()
+        {
+            int idPeriodontograma = ServicioPeriodontogramas.crearPeriodontograma(null, Empresa, new periodontograma { idPaciente = ClientesTests.CrearCliente("IRENE CANO"), fecha = Inicio, descripcion = "Periodontograma" });
+
+            int id = ServicioOdontogramas.crearHistorialPeriodontograma(null, Empresa, new segodont { idPeriodontograma = idPeriodontograma, fechaAlta = Inicio, diente = 31, concepto = "Raspado", notas = "Sangrado al sondaje", codusu = 1 });
+
+            Assert.Equal("Sangrado al sondaje", ServicioOdontogramas.buscarHistorialOdontograma(null, Empresa, id).notas);
+        }
     }
 }

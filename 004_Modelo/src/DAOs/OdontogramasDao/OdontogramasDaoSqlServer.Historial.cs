@@ -34,6 +34,7 @@ namespace Modelo.DAOs.OdontogramasDao
             parametros.Add(new Modelo.DAOs.Factorias.Parametro(DbType.String, "descripcion", odont.descripcion));
             parametros.Add(new Modelo.DAOs.Factorias.Parametro(DbType.Int32, "diente", odont.diente));
             parametros.Add(new Modelo.DAOs.Factorias.Parametro(DbType.Int32, "cara", odont.cara));
+            parametros.Add(new Modelo.DAOs.Factorias.Parametro(DbType.String, "notas", odont.notas));
             parametros.Add(new Modelo.DAOs.Factorias.Parametro(DbType.String, "unidades", odont.unidades));
             parametros.Add(new Modelo.DAOs.Factorias.Parametro(DbType.Decimal, "precioUnidad", odont.precioUnidad));
             parametros.Add(new Modelo.DAOs.Factorias.Parametro(DbType.Decimal, "importe", odont.importe));
