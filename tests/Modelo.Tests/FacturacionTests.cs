@@ -199,5 +199,21 @@ namespace Modelo.Tests
             Assert.Contains("Num62", mensaje);
             Assert.Equal(0, traspasadas);
         }
+
+        /// <summary>
+        /// A received-invoice series counter read, given a new number and saved keeps that number.
+        /// </summary>
+        [Fact]
+        public void ContadorDeUnaSerieDeFacturasRecibidasGuardadoConservaElNumeroNuevo()
+        {
+            ServicioFacturacionRecibida.crearContadorSeries(null, Empresa, "REC-B", 3);
+            int id = ServicioFacturacionRecibida.obtenerSeries(null, Empresa).Rows.Cast<DataRow>().Where(f => (string)f["serie"] == "REC-B").Select(f => Convert.ToInt32(f["id"])).Single();
+            ContFRecSerie contador = ServicioFacturacionRecibida.buscarContOporSerie(null, Empresa, id);
+            contador.contador = 9;
+
+            ServicioFacturacionRecibida.actualizarContador(null, Empresa, contador);
+
+            Assert.Equal(9, ServicioFacturacionRecibida.buscarContOporSerie(null, Empresa, id).contador);
+        }
     }
 }

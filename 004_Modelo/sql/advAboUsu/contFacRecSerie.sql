@@ -1,4 +1,4 @@
--- advAboUsu: the numbering counters of the received-invoice series (contador per serie); id is the identity. icodEmisor and icodproveedor are named only by actualizarContador.
+-- advAboUsu: the numbering counters of the received-invoice series (contador per serie); id is the identity.
 CREATE TABLE [dbo].[contFacRecSerie] (
     [id] int IDENTITY(1,1) NOT NULL,
     [serie] nvarchar(255) NULL,

@@ -1782,7 +1782,7 @@ namespace Modelo.DAOs.FacturacionRecibidaDaoSqlServer
         /// </summary>
         public int actualizarContador(string instancia, int numEmpresa, Entidades.ContFRecSerie ContFRecSerie)
         {
-            string query = "UPDATE contFacRecSerie SET contador = @contador, serie = @serie, icodEmisor = @icodEmisor, icodproveedor = @icodproveedor WHERE id = @id";
+            string query = "UPDATE contFacRecSerie SET contador = @contador, serie = @serie WHERE id = @id";
 
             List<Parametro> parametros = new List<Parametro>();
             parametros.Add(new Parametro(DbType.Int32, "id", ContFRecSerie.id));
