@@ -273,7 +273,7 @@ namespace Modelo.DAOs.OportunidadesDao
         {
             List<Parametro> parametersQuery = new List<Parametro>();
             parametersQuery.Add(new Parametro(DbType.Int32, "icodopor", icodopor));
-            // Same key match as actualizarTarifa, but der.codigo is not null keeps only lines that
+            // Same key match as actualizarTarifa, and der.codigo is not null keeps only lines that
             // really find a derechos row. True means at least one line of the opportunity is tied
             // to the fee table.
             String query = @"select oc.icodopor from oporcuentas oc left join (select cast(indice as varchar) + '-' + cast(orden as varchar) + '-' + descripcion as codigo, importe from derechos) der on der.codigo = cast(oc.indicehono as varchar) + '-' + cast(oc.ordenhono as varchar) + '-' + oc.oportunidad where oc.indicehono is not null and oc.ordenhono is not null and oc.icodopor = @icodopor and der.codigo is not null";            
@@ -288,10 +288,10 @@ namespace Modelo.DAOs.OportunidadesDao
             // Refreshes every line of the opportunity whose indicehono and ordenhono are both set,
             // matching a derechos row on "indice-orden-descripcion" against
             // "indicehono-ordenhono-oportunidad". With importe 50, unidades 3 and dctolinea 10:
-            // precio 50, prevision 150, totaldctoeuro 15, importecierre 135. Because the join is a
-            // left join, a line with no matching derechos row gets null precio, prevision and
+            // precio 50, prevision 150, totaldctoeuro 15, importecierre 135. Because the join is an
+            // inner join, a line with no matching derechos row keeps its precio, prevision and
             // totals. Returns the number of rows the update reports.
-            String query = @"update oc set oc.precio = der.importe, prevision = (der.importe * unidades), totaldctoeuro = (((der.importe * unidades) * dctolinea) / 100), importecierre = (der.importe * unidades) - coalesce((((der.importe * unidades) * dctolinea) / 100),0) from oporcuentas oc left join (select cast(indice as varchar) + '-' + cast(orden as varchar) + '-' + descripcion as codigo, importe from derechos) der on der.codigo = cast(oc.indicehono as varchar) + '-' + cast(oc.ordenhono as varchar) + '-' + oc.oportunidad where oc.indicehono is not null and oc.ordenhono is not null and oc.icodopor = @icodopor";
+            String query = @"update oc set oc.precio = der.importe, prevision = (der.importe * unidades), totaldctoeuro = (((der.importe * unidades) * dctolinea) / 100), importecierre = (der.importe * unidades) - coalesce((((der.importe * unidades) * dctolinea) / 100),0) from oporcuentas oc inner join (select cast(indice as varchar) + '-' + cast(orden as varchar) + '-' + descripcion as codigo, importe from derechos) der on der.codigo = cast(oc.indicehono as varchar) + '-' + cast(oc.ordenhono as varchar) + '-' + oc.oportunidad where oc.indicehono is not null and oc.ordenhono is not null and oc.icodopor = @icodopor";
             return FactoriaConexionSqlServer.ejecutarConsultaEscritura(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), query, parametersQuery);
         }
 
