@@ -92,5 +92,23 @@ namespace Modelo.Tests
             Assert.Equal("P-24 bis", referencia(2024));
             Assert.Equal("P-23", referencia(2023));
         }
+
+        public class ExpperD1DelExpediente : expperDX { }
+
+        /// <summary>
+        /// A case's record of the first personal file, read as a type derived from expperDX, comes back with its
+        /// values.
+        /// </summary>
+        [Fact]
+        public void RelacionDelFicheroPersonalLeidaComoTipoDerivadoTraeSusValores()
+        {
+            int inumexp = CrearExpediente(ClientesTests.CrearCliente("HUGO PARDO"), 463);
+            int linea = Modelo.Factorias.FactoriaDAOs.FicherosPersonalesDAO.crearExpperDX(null, Empresa, new expperDX { INumExp = inumexp, IYear = 2024, Codigo = 5, estado1 = "Citado" }, 1);
+
+            ExpperD1DelExpediente relacion = Modelo.Factorias.FactoriaDAOs.FicherosPersonalesDAO.obtenerExpperDX<ExpperD1DelExpediente>(null, Empresa, inumexp, 2024, linea, 1);
+
+            Assert.Equal(5, relacion.Codigo);
+            Assert.Equal("Citado", relacion.estado1);
+        }
     }
 }

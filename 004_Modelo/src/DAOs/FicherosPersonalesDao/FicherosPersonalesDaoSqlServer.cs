@@ -1190,7 +1190,9 @@ namespace Modelo.DAOs.FicherosPersonalesDao
 
             expperDX relacion = expperDX.FromDataRow(row);
 
-            T relacionOut = (T)relacion;
+            T relacionOut = new T();
+            foreach (var propiedad in typeof(expperDX).GetProperties())
+                propiedad.SetValue(relacionOut, propiedad.GetValue(relacion));
 
 
             return relacionOut;
