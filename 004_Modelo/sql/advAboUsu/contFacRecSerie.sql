@@ -3,8 +3,6 @@ CREATE TABLE [dbo].[contFacRecSerie] (
     [id] int IDENTITY(1,1) NOT NULL,
     [serie] nvarchar(255) NULL,
     [contador] int NULL,
-    [icodEmisor] int NULL,
-    [icodproveedor] int NULL,
     CONSTRAINT [PK_contFacRecSerie] PRIMARY KEY CLUSTERED ([id] ASC)
 )
 GO
