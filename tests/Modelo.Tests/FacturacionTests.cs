@@ -189,10 +189,10 @@ namespace Modelo.Tests
             int icodcli = ClientesTests.CrearCliente("LUIS PAZ");
             foreach (int numero in new[] { 61, 62 })
                 Assert.True(FactoriaDAOs.ProformasDAO.crearProforma(null, Empresa, new proforma(ClaseCuenta.PROFORMA) { inumexp = icodcli, iyear = 0, yearfact = 2024, inumfactura = numero, codsubusu = 1,
-                    fecha = new DateTime(2024, 6, 6), origen = "cli", formapago = ServicioFacturacion.F_COBRO_RECIBO }));
+                    fecha = new DateTime(2024, 6, 6), origen = "cli", formapago = ServicioFacturacion.F_COBRO_RECIBO, nombrecli = "LUIS PAZ" }));
             int traspasadas = 0;
 
-            string mensaje = ServicioFacturacion.traspasarProformaAIFactura(null, Empresa, new proforma(ClaseCuenta.PROFORMA), new facturas { yearfact = 2024, inumfactura = 71, codsubusu = 1, serie = "F" },
+            string mensaje = ServicioFacturacion.traspasarProformaAIFactura(null, Empresa, new proforma(ClaseCuenta.PROFORMA) { nombrecli = "LUIS PAZ" }, new facturas { yearfact = 2024, inumfactura = 71, codsubusu = 1, serie = "F" },
                 false, true, false, new config(), 2024, ref traspasadas);
 
             Assert.Contains("Num61", mensaje);

@@ -59,10 +59,10 @@ namespace Modelo.DAOs.ProformasDao
             // A null key list returns every unbilled proforma without any extra filter.
             if (clavesProforma != null){
                 foreach(Parametro param in clavesProforma){
-                    // Each key becomes a filter on the proforma column named like the parameter
-                    // minus its first character. Keys must therefore be named after real columns,
-                    // and they are joined with AND onto the base query.
-                    consulta += union_and + "proforma." + param.nombre.Substring(1) + " = " + param.nombre;
+                    // Each key becomes a filter on the proforma column named like the parameter.
+                    // Keys must therefore be named after real columns, and they are joined with
+                    // AND onto the base query.
+                    consulta += union_and + "proforma." + param.nombre + " = @" + param.nombre;
                     parametros.Add(param);
                 }
             }
