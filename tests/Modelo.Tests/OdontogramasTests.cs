@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Modelo.Entidades;
 using Modelo.Odontogramas.Enums;
 using Modelo.Servicios.ServicioOdontogramas;
@@ -73,6 +74,28 @@ namespace Modelo.Tests
             int id = ServicioOdontogramas.crearHistorialPeriodontograma(null, Empresa, new segodont { idPeriodontograma = idPeriodontograma, fechaAlta = Inicio, diente = 31, concepto = "Raspado", notas = "Sangrado al sondaje", codusu = 1 });
 
             Assert.Equal("Sangrado al sondaje", ServicioOdontogramas.buscarHistorialOdontograma(null, Empresa, id).notas);
+        }
+
+        /// <summary>
+        /// Two users creating periodontal charts at the same time each get back the id of the chart they created.
+        /// </summary>
+        [Fact]
+        public void DosUsuariosQueCreanPeriodontogramasALaVezRecibenCadaUnoElSuyo()
+        {
+            int paciente = ClientesTests.CrearCliente("MARTA SANZ");
+            var ajenos = new System.Collections.Concurrent.ConcurrentBag<string>();
+            System.Threading.Tasks.Task.WaitAll(Enumerable.Range(1, 2).Select(usuario => System.Threading.Tasks.Task.Run(() =>
+            {
+                for (int i = 0; i < 100; i++)
+                {
+                    string descripcion = "Usuario " + usuario + " periodontograma " + i;
+                    int id = ServicioPeriodontogramas.crearPeriodontograma(null, Empresa, new periodontograma { idPaciente = paciente, fecha = Inicio, descripcion = descripcion, codusu = usuario });
+                    if (ServicioPeriodontogramas.buscarPeriodontograma(null, Empresa, id)?.descripcion != descripcion)
+                        ajenos.Add(descripcion);
+                }
+            })).ToArray());
+
+            Assert.Empty(ajenos);
         }
     }
 }

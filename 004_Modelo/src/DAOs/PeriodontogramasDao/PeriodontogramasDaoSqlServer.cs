@@ -52,8 +52,7 @@ namespace Modelo.DAOs.PeriodontogramasDao
         }
 
         /// <summary>
-        /// Inserts a chart and returns its id. It returns -1 when the insert affects no rows or the
-        /// follow-up read does not give exactly one row.
+        /// Inserts a chart and returns its id. It returns -1 when the insert affects no rows.
         /// </summary>
         public int crearPeriodontograma(string instancia, int numEmpresa, periodontograma periodont)
         {
@@ -63,20 +62,22 @@ namespace Modelo.DAOs.PeriodontogramasDao
                                 "notasAnamnesis1, notasAnamnesis2, notasAnamnesis3, notasAnamnesis4) \r\n" +
                                 "VALUES (@idPaciente, @fecha, @descripcion, @configuracion, @tipo,\r\n" +
                                 "@horaInicio, @horaFinal, @tiempo, @codusu, @notas, @notasDiagnostico1, @notasDiagnostico2, @notasDiagnostico3,\r\n" +
-                                "@notasAnamnesis1, @notasAnamnesis2, @notasAnamnesis3, @notasAnamnesis4)";
+                                "@notasAnamnesis1, @notasAnamnesis2, @notasAnamnesis3, @notasAnamnesis4) SET @retorno = SCOPE_IDENTITY()";
 
             // The id column is not inserted; the database generates it. The id parameter built by
             // crearParametrosPeriodontograma is not referenced by this statement.
-            int r = FactoriaConexionSqlServer.ejecutarConsultaEscritura(Configuracion.ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), consultaInsert, crearParametrosPeriodontograma(periodont));
+            SqlParameter retornoParametro = new SqlParameter();
+            retornoParametro.DbType = DbType.Int32;
+            retornoParametro.ParameterName = "@retorno";
+            retornoParametro.Value = 0;
+            retornoParametro.Direction = ParameterDirection.Output;
+            int r = FactoriaConexionSqlServer.ejecutarConsultaEscritura(Configuracion.ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), consultaInsert, crearParametrosPeriodontograma(periodont), retornoParametro);
 
             if (r > 0)
             {
-                // The new id is taken as the highest id in the whole table, read by a separate
-                // statement after the insert.
-                consultaInsert = "select max(id) from periodontograma";
-                DataTable resultados = FactoriaConexionSqlServer.ejecutarConsultaLectura(Configuracion.ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), consultaInsert, null, null);
-                if (resultados.Rows.Count == 1)
-                    retorno = (int)resultados.Rows[0][0];
+                // The new id is read in the same batch as the insert, so it is this insert's id
+                // even when another session inserts a chart at the same time.
+                retorno = Convert.ToInt32(retornoParametro.Value);
             }
 
             return retorno;
