@@ -72,5 +72,22 @@ namespace Modelo.Tests
             DataRow cliente = Assert.Single(FactoriaConexionSqlServer.ejecutarConsultaLectura(empresa, "SELECT icodcli FROM clientes WHERE " + condicion).Rows.Cast<DataRow>());
             Assert.Equal(7461, Convert.ToInt32(cliente["icodcli"]));
         }
+
+        /// <summary>
+        /// Saving one user's query under a new name for another user gives the copy to that user and leaves the
+        /// original query with its owner.
+        /// </summary>
+        [Fact]
+        public void GuardarUnaConsultaComoParaOtroUsuarioDaLaCopiaAEseUsuario()
+        {
+            int idConsulta = ServicioGestorConsultas.crearConsulta(null, new consulta { nombre = "Clientes de Ana", Codusu = 1, idtipogestor = 1, fechaconsulta = new DateTime(2024, 6, 3) });
+
+            new GestorContextoSinCache(null, 1, 1, Empresa, -1).GuardarConsultaComo(idConsulta, 2, "Clientes de Luis");
+
+            DataRow copia = Assert.Single(FactoriaConexionSqlServer.ejecutarConsultaLectura(ObtenerConfiguracion.getConexionTablaComun(null),
+                "SELECT Codusu FROM consulta WHERE nombre = @nombre", new List<Parametro> { new Parametro(DbType.String, "nombre", "Clientes de Luis") }).Rows.Cast<DataRow>());
+            Assert.Equal(2, Convert.ToInt32(copia["Codusu"]));
+            Assert.Equal(1, ServicioGestorConsultas.buscarConsulta(null, idConsulta).Codusu);
+        }
     }
 }

@@ -56,8 +56,10 @@ namespace Modelo.Gestor
             DateTime? hastaAux = consultaGuardar.hasta;
             string baseDatosAux = consultaGuardar.basedatos;
             string nombreAux = consultaGuardar.nombre;
+            int? codusuAux = consultaGuardar.Codusu;
 
             consultaGuardar.nombre = nombre;
+            consultaGuardar.Codusu = codusu;
             int tipo = consultaGuardar.tipoconsulta;
             if (consultaGuardar.operacionAnterior != null)
             {
@@ -90,7 +92,7 @@ namespace Modelo.Gestor
                 consultaGuardar.basedatosAnterior = null;
             }
             // The copy is always created as a Normal query, whatever the type of the source. The
-            // source type is restored on line 105.
+            // source type is restored before the update below.
             consultaGuardar.tipoconsulta = (int)consulta.ETipoConsulta.Normal;
             int idConsultaSal = Factorias.Servicios.ServicioGestorConsultas.crearConsulta(instancia, consultaGuardar);                       
             // The id is reset so that the update below targets the source row and not the one just
@@ -105,7 +107,7 @@ namespace Modelo.Gestor
             consultaGuardar.hasta = hastaAux;
             consultaGuardar.basedatos = baseDatosAux;
 
-            consultaGuardar.Codusu = codusu;
+            consultaGuardar.Codusu = codusuAux;
             consultaGuardar.tipoconsulta = tipo;
             Factorias.Servicios.ServicioGestorConsultas.actualizarConsulta(instancia, consultaGuardar);
             List<Entidades.filtrosalvado> lista = Factorias.Servicios.ServicioGestorConsultas.obtenerSalvas(instancia, idConsulta);
