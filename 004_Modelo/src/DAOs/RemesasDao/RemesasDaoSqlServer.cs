@@ -409,14 +409,15 @@ namespace Modelo.DAOs.RemesasDao
         /// <param name="linereme">Instancia de la clase LINEREME</param>
         public void actualizarLineremePrevCobro(string instancia, int numEmpresa, linereme linereme, int idprevcobros)
         {
-            // The WHERE clause matches on idprevcobros alone, so every line tied to that
-            // collection is overwritten with the same values. The separate idprevcobros argument
-            // is never used; the key comes from linereme.idprevcobros. fecha, linea, fechaven and
-            // nrecibo are not changed.
-            var consulta = " UPDATE [linereme] SET      importe = @importe,      nombre = @nombre,      nif = @nif,      domicilio = @domicilio,      poblacion = @poblacion,      codpostal = @codpostal,      cuentabanco = @cuentabanco,      factura = @factura,      fechalib = @fechalib,      concepto = @concepto,      codsubusu = @codsubusu,      yearfact = @yearfact,      icodcli = @icodcli,      cobrado = @cobrado,      impagado = @impagado,      fechaimpagado = @fechaimpagado,      asientoimpagado = @asientoimpagado,      asientocobro = @asientocobro,      lineacobro = @lineacobro,      fechacobro = @fechacobro,      lineaimpagado = @lineaimpagado,      importeimpagado = @importeimpagado,      observaciones = @observaciones,      ctaimpagado = @ctaimpagado,      tipologia1 = @tipologia1,      tipologia2 = @tipologia2,      tipologia3 = @tipologia3,      ctacobrado = @ctacobrado,      tipoimpago = @tipoimpago,      serie = @serie,      idprevcobros = @idprevcobros,      bproformarel = @bproformarel,      inumproformarel = @inumproformarel,      yearproformarel = @yearproformarel,      codsubusuproformarel = @codsubusuproformarel,      tipoproformarel = @tipoproformarel,      tipologiarecibo = @tipologiarecibo,      idremesa = @idremesa,      IBAN = @IBAN,      BicSwift = @BicSwift,      fmandato = @fmandato,      nmandato = @nmandato,      tadeudo = @tadeudo,      idcentros = @idcentros,      idAgrLineReme = @idAgrLineReme  WHERE      idprevcobros = @idprevcobros";
+            // The WHERE clause matches on the idprevcobros argument alone, so every line tied to
+            // that collection is overwritten with the same values, linereme.idprevcobros included.
+            // fecha, linea, fechaven and nrecibo are not changed.
+            var consulta = " UPDATE [linereme] SET      importe = @importe,      nombre = @nombre,      nif = @nif,      domicilio = @domicilio,      poblacion = @poblacion,      codpostal = @codpostal,      cuentabanco = @cuentabanco,      factura = @factura,      fechalib = @fechalib,      concepto = @concepto,      codsubusu = @codsubusu,      yearfact = @yearfact,      icodcli = @icodcli,      cobrado = @cobrado,      impagado = @impagado,      fechaimpagado = @fechaimpagado,      asientoimpagado = @asientoimpagado,      asientocobro = @asientocobro,      lineacobro = @lineacobro,      fechacobro = @fechacobro,      lineaimpagado = @lineaimpagado,      importeimpagado = @importeimpagado,      observaciones = @observaciones,      ctaimpagado = @ctaimpagado,      tipologia1 = @tipologia1,      tipologia2 = @tipologia2,      tipologia3 = @tipologia3,      ctacobrado = @ctacobrado,      tipoimpago = @tipoimpago,      serie = @serie,      idprevcobros = @idprevcobros,      bproformarel = @bproformarel,      inumproformarel = @inumproformarel,      yearproformarel = @yearproformarel,      codsubusuproformarel = @codsubusuproformarel,      tipoproformarel = @tipoproformarel,      tipologiarecibo = @tipologiarecibo,      idremesa = @idremesa,      IBAN = @IBAN,      BicSwift = @BicSwift,      fmandato = @fmandato,      nmandato = @nmandato,      tadeudo = @tadeudo,      idcentros = @idcentros,      idAgrLineReme = @idAgrLineReme  WHERE      idprevcobros = @idprevcobrosActual";
 
+            List<Parametro> parametros = crearParametrosLinereme(linereme);
+            parametros.Add(new Parametro(DbType.Int32, "idprevcobrosActual", idprevcobros));
             var afectados = FactoriaConexionSqlServer.ejecutarConsultaEscritura(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), consulta,
-                   crearParametrosLinereme(linereme));
+                   parametros);
         }
 
         public void actualizarLinereme(string instancia, int numEmpresa, linereme linereme)
