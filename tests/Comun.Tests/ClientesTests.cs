@@ -520,5 +520,58 @@ namespace Comun.Tests
             Assert.False(conductor.Agotado);
             Assert.Equal(100m, importe);
         }
+
+        /// <summary>
+        /// A sent mail (one that was in node 4 before it is linked) linked to a client: the link dialog's description takes the
+        /// practice's sent-mail prefix and the new entry the sent-mail type, as the mail service's own linking gives them.
+        /// </summary>
+        [Fact]
+        public void UnCorreoEnviadoQueSeAsociaAUnClienteLlevaElPrefijoYElTipoDeLosEnviados()
+        {
+            string empresa = Modelo.Configuracion.ObtenerConfiguracion.getConexionEmpresa(null, 1);
+            var conductor = new Conductor();
+            var principal = new Form();
+            bool enviado = false, abierto = false;
+            string descripcion = null, tipo = null;
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "UPDATE config SET prefijorecibidos = @pr, prefijoenviados = @pe, tiporecibidos = @tr, tipoenviados = @te",
+                new List<Parametro>
+                {
+                    new Parametro(DbType.String, "pr", "Recibido: "), new Parametro(DbType.String, "pe", "Enviado: "),
+                    new Parametro(DbType.String, "tr", "Correo recibido"), new Parametro(DbType.String, "te", "Correo enviado")
+                });
+            try
+            {
+                conductor.Ejecutar(() => AppContext.AppContext.login(() => principal), f =>
+                {
+                    if (f is frmLoginWelleTo login && !enviado)
+                    {
+                        enviado = true;
+                        LoginTests.Entrar(conductor, login, LoginTests.OPERADOR, LoginTests.CLAVE);
+                    }
+                    else if (f == principal && !abierto)
+                    {
+                        abierto = true;
+                        f.BeginInvoke(new Action(() =>
+                        {
+                            using (var asociar = new Comun.Historial.frmAsociarActuacion(0, -1, false, 4, "Presupuesto de la reforma", DateTime.Today, frmSeleccionarFicha.tipoSeleccion.SoloClientes))
+                            {
+                                descripcion = asociar.pnlOpcionesAvanzadas.txtDescripcion.Text;
+                                tipo = asociar.pnlOpcionesAvanzadas.tipoActu;
+                            }
+                            f.Close();
+                        }));
+                    }
+                });
+            }
+            finally
+            {
+                FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "UPDATE config SET prefijorecibidos = NULL, prefijoenviados = NULL, tiporecibidos = NULL, tipoenviados = NULL", new List<Parametro>());
+            }
+
+            Assert.Empty(conductor.Errores);
+            Assert.False(conductor.Agotado);
+            Assert.Equal("Enviado: Presupuesto de la reforma", descripcion);
+            Assert.Equal("Correo enviado", tipo);
+        }
     }
 }

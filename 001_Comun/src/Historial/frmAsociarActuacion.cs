@@ -109,9 +109,9 @@ namespace Comun.Historial
             datosAsociacion asociacion = Modelo.Factorias.Servicios.ServicioCorreo.getNodeAsociado(yaAsociado,
                                                                                                    nodoMensaje,
                                                                                                    _configuracion.prefijorecibidos,
-                                                                                                   _configuracion.prefijorecibidos,
-                                                                                                    _configuracion.prefijorecibidos,
-                                                                                                    _configuracion.prefijorecibidos);
+                                                                                                   _configuracion.prefijoenviados,
+                                                                                                    _configuracion.tiporecibidos,
+                                                                                                    _configuracion.tipoenviados);
             this.Nodo = asociacion.Node;
 
             // noAsociarCorreos selects the General module. In that case the registry mode is not
