@@ -573,5 +573,72 @@ namespace Comun.Tests
             Assert.Equal(FactoriaConexionSqlServer.ejecutarConsultaValorUnico(empresa, "SELECT id FROM tiposfactura WHERE codigo = 'R4'"), guardada["idtipofact"]);
             Assert.Equal(FactoriaConexionSqlServer.ejecutarConsultaValorUnico(empresa, "SELECT id FROM tiposrectificacion WHERE codigo = 'S'"), guardada["idtiporect"]);
         }
+
+        /// <summary>
+        /// The account check's received-invoice panel, listing this year's expense line that has no expense account, asked to go
+        /// to the selected row's invoice: received invoices have no invoice form there, so nothing opens and nothing fails.
+        /// </summary>
+        [Fact]
+        public void ElChequeoDeCuentasDeRecibidasNoAbreNingunaFacturaDeLaFilaElegida()
+        {
+            int año = DateTime.Today.Year;
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "INSERT INTO linecontagastos (id, fecha, numfactura, concepto, serie, ejercicio) VALUES (@id, @fecha, @numfactura, @concepto, @serie, @ejercicio)",
+                new List<Parametro>
+                {
+                    new Parametro(DbType.Int32, "id", 7401), new Parametro(DbType.DateTime, "fecha", DateTime.Today), new Parametro(DbType.String, "numfactura", "P-7401"),
+                    new Parametro(DbType.String, "concepto", "Material de oficina"), new Parametro(DbType.String, "serie", "A"), new Parametro(DbType.Int32, "ejercicio", año)
+                });
+            bool enviado = false, abierto = false, editor = true;
+            int filas = 0;
+            Exception error = null;
+            try
+            {
+                conductor.Ejecutar(() => AppContext.AppContext.login(() => principal), f =>
+                {
+                    if (f is frmLoginWelleTo login && !enviado)
+                    {
+                        enviado = true;
+                        LoginTests.Entrar(conductor, login, LoginTests.OPERADOR, LoginTests.CLAVE);
+                    }
+                    else if (f == principal && !abierto)
+                    {
+                        abierto = true;
+                        f.BeginInvoke(new Action(() =>
+                        {
+                            using (var ventana = new Form())
+                            {
+                                var panel = new HerramientasChequeo.paneles.pnlGridChequeos { Dock = DockStyle.Fill };
+                                ventana.Controls.Add(panel);
+                                ventana.Show();
+                                panel.Inicializar(AppContext.AppContext.ContextoUsu, año, HerramientasChequeo.paneles.pnlGridChequeos.TipoChequeoCta.RecibidaSinCtaGasto);
+                                DataGridView grid = panel.Controls.Find("grid", true).OfType<DataGridView>().Single();
+                                filas = grid.Rows.Count;
+                                grid.Rows[0].Selected = true;
+                                try
+                                {
+                                    panel.iraFactura();
+                                }
+                                catch (Exception e)
+                                {
+                                    error = e;
+                                }
+                                editor = Application.OpenForms.OfType<frmEditarFactura>().Any();
+                            }
+                            f.Close();
+                        }));
+                    }
+                });
+            }
+            finally
+            {
+                FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "DELETE FROM linecontagastos WHERE id = 7401", new List<Parametro>());
+            }
+
+            Assert.Empty(conductor.Errores);
+            Assert.False(conductor.Agotado);
+            Assert.Equal(1, filas);
+            Assert.Null(error);
+            Assert.False(editor);
+        }
     }
 }

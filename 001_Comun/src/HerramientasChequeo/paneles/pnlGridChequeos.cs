@@ -173,13 +173,14 @@ namespace Comun.HerramientasChequeo.paneles
             Modelo.Auxiliar.ExportadorExcel.Exportar(grid, false, false, null);
         }
         /// <summary>
-        /// Does nothing when no row is selected. The row must hold inumfactura, codsubusu and
+        /// Does nothing when no row is selected or on a received-invoice check, whose rows have no
+        /// emitted invoice to open. The row must hold inumfactura, codsubusu and
         /// serie; a DBNull in either number makes Convert.ToInt32 throw.
         /// </summary>
         public void iraFactura()
         {
             DataRow fila = getFilaSeleccionada();
-            if (fila != null)
+            if (fila != null && (tipo == TipoChequeoCta.EmitidaSinCtaHono || tipo == TipoChequeoCta.EmitiaSinCtaIva))
             {
                 int inumfactura = Convert.ToInt32(fila["inumfactura"]);
                 // The year comes from the panel, not from the row, so only invoices of the year
