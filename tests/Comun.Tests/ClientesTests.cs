@@ -573,5 +573,59 @@ namespace Comun.Tests
             Assert.Equal("Enviado: Presupuesto de la reforma", descripcion);
             Assert.Equal("Correo enviado", tipo);
         }
+
+        /// <summary>
+        /// A client's call from a call list, stored and not yet called, accepted without choosing how the call went: the
+        /// dialog asks for the outcome, as its own check says, and the call stays on the list as not called.
+        /// </summary>
+        [Fact]
+        public void UnaLlamadaNoHechaAceptadaSinResultadoPideElResultadoYSigueEnLaLista()
+        {
+            int icodcli = Cliente("Rosa Vidal", "11111111H");
+            string comun = Modelo.Configuracion.ObtenerConfiguracion.getConexionTablaComun(null);
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(comun, "INSERT INTO consultaLlamada (idconsulta, estadollamada, numempresa, icodcli) VALUES (1, 0, 1, @icodcli)",
+                new List<Parametro> { new Parametro(DbType.Int32, "icodcli", icodcli) });
+            int id = Convert.ToInt32(FactoriaConexionSqlServer.ejecutarConsultaValorUnico(comun, "SELECT MAX(id) FROM consultaLlamada"));
+            var conductor = new Conductor();
+            var principal = new Form();
+            bool enviado = false, abierto = false, aceptado = false, cancelado = false;
+
+            conductor.Ejecutar(() => AppContext.AppContext.login(() => principal), f =>
+            {
+                if (f is frmLoginWelleTo login && !enviado)
+                {
+                    enviado = true;
+                    LoginTests.Entrar(conductor, login, LoginTests.OPERADOR, LoginTests.CLAVE);
+                }
+                else if (f == principal && !abierto)
+                {
+                    abierto = true;
+                    f.BeginInvoke(new Action(() =>
+                    {
+                        using (var llamada = new Llamadas.frmGestionLlamada(null, AppContext.AppContext.operador, Modelo.Factorias.Servicios.ServicioGestorConsultas.buscarConsultallamada(null, id)))
+                            llamada.ShowDialog();
+                        f.Close();
+                    }));
+                }
+                else if (f is Llamadas.frmGestionLlamada llamada && f.Enabled)
+                {
+                    if (!aceptado)
+                    {
+                        aceptado = true;
+                        conductor.Pulsar(llamada, "btnAceptar");
+                    }
+                    else if (!cancelado && conductor.Mensajes.Count > 0)
+                    {
+                        cancelado = true;
+                        conductor.Pulsar(llamada, "btnCancelar");
+                    }
+                }
+            });
+
+            Assert.Empty(conductor.Errores);
+            Assert.False(conductor.Agotado);
+            Assert.Equal("Debe seleccionar un resultado de la llamada antes de aceptar", conductor.Mensajes.First());
+            Assert.Equal((short)0, Modelo.Factorias.Servicios.ServicioGestorConsultas.buscarConsultallamada(null, id).estadollamada);
+        }
     }
 }

@@ -216,6 +216,7 @@ namespace Comun.Llamadas
             switch (consultaLlamada.Estado)
             {
                 case consultaLlamada.EstadoLlamada.NoLlamado:
+                    rbNoLlamado.Checked = true;
                     break;
 
                 case consultaLlamada.EstadoLlamada.Volver:
