@@ -184,10 +184,13 @@ namespace Comun.Clientes.Auxiliar
         {
             if (form == null)
                 return null;
-            // When multiple mode is off, the form is returned unshown for the caller to show.
-            // Otherwise it is shown here and null is returned.
+            // When multiple mode is off, the form is shown modally, as AbrirVentanaUnica does, and
+            // returned. Otherwise it is shown here and null is returned.
             if (!PermitirAbrirMultiplesFichas)
+            {
+                form.ShowDialog();
                 return form;
+            }
             AñadirReferenciaVentana(form);
             form.Show();
             EnviarDatos.TraerVentanaAlFrente(form.Handle, true);
