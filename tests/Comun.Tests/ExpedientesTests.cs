@@ -492,5 +492,59 @@ namespace Comun.Tests
             Assert.True(vaciada);
             Assert.Null(Modelo.Factorias.Servicios.ServicioExpedientes.buscarExpediente(null, 1, INUMEXP, IYEAR).campofechatipo1);
         }
+
+        /// <summary>
+        /// The insurance form opened for a line of the case file that has no insurance stored yet: the company typed and
+        /// accepted is stored for the case file (it used to be lost).
+        /// </summary>
+        [Fact]
+        public void ElSeguroEscritoParaUnaLineaSinGuardarSeGuarda()
+        {
+            string empresa = ObtenerConfiguracion.getConexionEmpresa(null, 1);
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "DELETE FROM seguros WHERE inumexp = @inumexp AND iyear = @iyear",
+                new List<Parametro> { new Parametro(DbType.Int32, "inumexp", INUMEXP), new Parametro(DbType.Int32, "iyear", IYEAR) });
+            var conductor = new Conductor();
+            Form principal = null;
+            bool enviado = false, abierto = false, aceptado = false;
+
+            conductor.Ejecutar(() => AppContext.AppContext.login(() => principal = new Form { Text = "Programa" }), f =>
+            {
+                if (f is frmLoginWelleTo login && !enviado)
+                {
+                    enviado = true;
+                    LoginTests.Entrar(conductor, login, LoginTests.OPERADOR, LoginTests.CLAVE);
+                }
+                else if (f == principal && !abierto)
+                {
+                    abierto = true;
+                    f.BeginInvoke(new Action(() =>
+                    {
+                        try
+                        {
+                            using (var seguros = new Comun.Seguros.frmEditarSeguros(null, 1, AppContext.AppContext.configuracion, AppContext.AppContext.operador, INUMEXP, IYEAR, 1))
+                                seguros.ShowDialog(f);
+                        }
+                        catch (Exception e)
+                        {
+                            conductor.Errores.Add(e);
+                        }
+                    }));
+                }
+                else if (f is Comun.Seguros.frmEditarSeguros seguros && !aceptado)
+                {
+                    aceptado = true;
+                    Conductor.Control<MNCampo>(seguros, "mnCompaniaSeguro").Valor = "Mapfre";
+                    conductor.Pulsar(seguros, "btnAceptar");
+                }
+                else if (f == principal && aceptado && !Application.OpenForms.OfType<Comun.Seguros.frmEditarSeguros>().Any())
+                    f.BeginInvoke(new Action(f.Close));
+            });
+
+            Assert.Empty(conductor.Errores);
+            Assert.False(conductor.Agotado);
+            Assert.True(aceptado);
+            DataRow guardado = Assert.Single(Modelo.Factorias.Servicios.ServicioSeguros.obtenerListaSeguros(null, 1, INUMEXP, IYEAR).Rows.Cast<DataRow>());
+            Assert.Equal("Mapfre", guardado["ciaseguros"]);
+        }
     }
 }

@@ -51,10 +51,10 @@ namespace Comun.Seguros
 		private void cargarDatos()
 		{
 			seguro = ServicioSeguros.buscarSeguros(instancia, numEmpresa, inumExp, iyear, linea);
-			// When no record is found, a blank entity keeps the fields empty and gives
-			// guardarDatos an object to fill.
+			// When no record is found, a blank entity with the record's keys keeps the fields
+			// empty and gives guardarDatos an object to fill and store.
 			if (seguro == null)
-				seguro = new Modelo.seguros();
+				seguro = new Modelo.seguros() { inumexp = inumExp, iyear = iyear, linea = linea };
 
 			mnCompaniaSeguro.Valor = seguro.ciaseguros;
 			mnTelefono.Valor = seguro.ciatelefono;
@@ -97,7 +97,10 @@ namespace Comun.Seguros
             else
                 seguro.ciapropia = (short)0;
 
-            ServicioSeguros.actualizarSeguros(instancia, numEmpresa, seguro);
+            if (ServicioSeguros.buscarSeguros(instancia, numEmpresa, inumExp, iyear, linea) == null)
+                ServicioSeguros.crearSeguros(instancia, numEmpresa, seguro);
+            else
+                ServicioSeguros.actualizarSeguros(instancia, numEmpresa, seguro);
 		}
 		#endregion
 
