@@ -276,5 +276,28 @@ namespace Controles.Tests
                 Assert.True(campo.CampoTexto.Properties.ReadOnly);
             }
         }
+
+        /// <summary>
+        /// A button with the "new" badge in a plain panel (not a flow layout panel) gets no badge, and it paints
+        /// without error (it used to throw on every paint).
+        /// </summary>
+        [Fact]
+        public void ElBotonConIconoNuevoEnUnPanelCorrienteSePintaSinError()
+        {
+            using (var form = new Form())
+            using (var imagen = new Bitmap(90, 30))
+            using (var g = Graphics.FromImage(imagen))
+            {
+                var panel = new Panel();
+                var boton = new DaltaVia { TieneIconoNuevo = true, Size = new Size(90, 30) };
+                panel.Controls.Add(boton);
+                form.Controls.Add(panel);
+
+                typeof(Control).GetMethod("OnPaint", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(boton, new object[] { new PaintEventArgs(g, new Rectangle(0, 0, 90, 30)) });
+
+                Assert.Null(boton.PctNuevo);
+            }
+        }
     }
 }

@@ -85,8 +85,8 @@ namespace Controles.IxraLix
                                     Parent.Parent.Controls.Add(PctNuevo);
                                     PctNuevo.BringToFront();
                                     initialized = true;
+                                    ReubicarIconoNuevo();
                                 }
-                                ReubicarIconoNuevo();
                             }
                         };
                 }
