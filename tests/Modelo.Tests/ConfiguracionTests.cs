@@ -1,5 +1,9 @@
+using System.Collections.Generic;
+using System.Data;
 using System.IO;
 using Modelo.Configuracion;
+using Modelo.Contexto;
+using Modelo.DAOs.Factorias;
 using Xunit;
 
 namespace Modelo.Tests
@@ -42,5 +46,45 @@ namespace Modelo.Tests
             Assert.Equal("Paciente", fichero.IniReadValue("FormPacientes", "CliAmpliada"));
             File.Delete(ini);
         }
+    }
+
+    [Collection("SqlServer")]
+    public class ConfiguracionGuardadaTests
+    {
+        public ConfiguracionGuardadaTests(ServidorSqlFixture servidor)
+        {
+        }
+
+        /// <summary>
+        /// A label stored for the practice is shown by the labels loaded then, and labels loaded once it is gone show the
+        /// default again (the stored one used to overwrite the defaults).
+        /// </summary>
+        [Fact]
+        public void UnaEtiquetaGuardadaNoSustituyeALaDeFabrica()
+        {
+            string comun = ObtenerConfiguracion.getConexionTablaComun(null);
+            string deFabrica = EtiquetasIni.SegNotas[0];
+            bool multipleEmpresa = ObtenerConfiguracion.multipleEmpresa;
+            var etiqueta = new List<Parametro> { new Parametro(DbType.String, "seccion", EtiquetasCloud.Secciones.FormSegExp), new Parametro(DbType.String, "etiqueta", "SegNotas"), new Parametro(DbType.String, "valor", "Notas del despacho") };
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(comun, "INSERT INTO etiquetasini (seccion, etiqueta, valor) VALUES (@seccion, @etiqueta, @valor)", etiqueta);
+            try
+            {
+                ObtenerConfiguracion.multipleEmpresa = true;
+                var guardadas = new EtiquetasCloud();
+                guardadas.Inicializar(null);
+                FactoriaConexionSqlServer.ejecutarConsultaEscritura(comun, "DELETE FROM etiquetasini WHERE seccion = @seccion AND etiqueta = @etiqueta", etiqueta.GetRange(0, 2));
+                var sinGuardar = new EtiquetasCloud();
+                sinGuardar.Inicializar(null);
+
+                Assert.Equal("Notas del despacho", guardadas.SegNotas[0]);
+                Assert.Equal(deFabrica, sinGuardar.SegNotas[0]);
+            }
+            finally
+            {
+                ObtenerConfiguracion.multipleEmpresa = multipleEmpresa;
+                FactoriaConexionSqlServer.ejecutarConsultaEscritura(comun, "DELETE FROM etiquetasini WHERE seccion = @seccion AND etiqueta = @etiqueta", etiqueta.GetRange(0, 2));
+            }
+        }
+
     }
 }

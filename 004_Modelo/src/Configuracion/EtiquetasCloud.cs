@@ -45,20 +45,20 @@ namespace Modelo.Configuracion
 		/// </summary>
 		public void Inicializar(string instancia)
 		{
-			// The array properties receive the same array instances held by EtiquetasIni, not
-			// copies, so the indexed writes below also change the local defaults that later calls
-			// read as fallback values.
-			SegNotas = Configuracion.EtiquetasIni.SegNotas;
-			SegNotas1 = Configuracion.EtiquetasIni.SegNotas1;
-			SegNotas2 = Configuracion.EtiquetasIni.SegNotas2;
-			SegNotas3 = Configuracion.EtiquetasIni.SegNotas3;
-			SegNotas4 = Configuracion.EtiquetasIni.SegNotas4;
-			SegNotas5 = Configuracion.EtiquetasIni.SegNotas5;
-			CliAmpliada = Configuracion.EtiquetasIni.CliAmpliada;
-			CliPestaña1 = Configuracion.EtiquetasIni.CliPestaña1;
-			CliPestaña2 = Configuracion.EtiquetasIni.CliPestaña2;
-			CliTitulo = Configuracion.EtiquetasIni.CliTitulo;
-			CliTitulo2 = Configuracion.EtiquetasIni.CliTitulo2;
+			// The array properties receive copies of the arrays held by EtiquetasIni, so the
+			// indexed writes below leave the local defaults that later calls read as fallback
+			// values unchanged.
+			SegNotas = (string[])Configuracion.EtiquetasIni.SegNotas.Clone();
+			SegNotas1 = (string[])Configuracion.EtiquetasIni.SegNotas1.Clone();
+			SegNotas2 = (string[])Configuracion.EtiquetasIni.SegNotas2.Clone();
+			SegNotas3 = (string[])Configuracion.EtiquetasIni.SegNotas3.Clone();
+			SegNotas4 = (string[])Configuracion.EtiquetasIni.SegNotas4.Clone();
+			SegNotas5 = (string[])Configuracion.EtiquetasIni.SegNotas5.Clone();
+			CliAmpliada = (string[])Configuracion.EtiquetasIni.CliAmpliada.Clone();
+			CliPestaña1 = (string[])Configuracion.EtiquetasIni.CliPestaña1.Clone();
+			CliPestaña2 = (string[])Configuracion.EtiquetasIni.CliPestaña2.Clone();
+			CliTitulo = (string[])Configuracion.EtiquetasIni.CliTitulo.Clone();
+			CliTitulo2 = (string[])Configuracion.EtiquetasIni.CliTitulo2.Clone();
 			ExpAmpliada = Configuracion.EtiquetasIni.ExpAmpliada;
 			ExpPestaña1 = Configuracion.EtiquetasIni.ExpPestaña1;
 			ExpPestaña2 = Configuracion.EtiquetasIni.ExpPestaña2;
