@@ -86,5 +86,21 @@ namespace Modelo.Tests
             }
         }
 
+        /// <summary>
+        /// The case file's own lawyers' and own procurators' tabs take the identifiers of their own members (they were swapped).
+        /// </summary>
+        [Fact]
+        public void LasPestañasDeAbogadosYProcuradoresPropiosTomanSuIdentificador()
+        {
+            List<Visualizacion.VisualizacionPestañas> pestañas = VisualizacionPestañaExpedientes.GetInstance(new ContextoUsu(null, ClientesTests.Empresa), forzarBD: true)
+                .ObtenerPestañas(new List<Visualizacion.VisualizacionPestañas>
+                {
+                    new Visualizacion.VisualizacionPestañas("Abogados Propios") { descripcion = "pgAbogadosPropios" },
+                    new Visualizacion.VisualizacionPestañas("Procuradores Propios") { descripcion = "pgProcuradoresPropios" }
+                });
+
+            Assert.Equal((int)Visualizacion.IdPestañaExpedientes.ABOGPROP, (int)pestañas[0].idCampo);
+            Assert.Equal((int)Visualizacion.IdPestañaExpedientes.PROCPRO, (int)pestañas[1].idCampo);
+        }
     }
 }

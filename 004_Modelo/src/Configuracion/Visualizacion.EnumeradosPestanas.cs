@@ -277,11 +277,11 @@ namespace Modelo.Configuracion
             CLIOTROS = 3,
             [System.ComponentModel.Description("pgContrarios")]
             CLIECONT = 4,
-            [System.ComponentModel.Description("pgAbogadosPropios")]
+            [System.ComponentModel.Description("pgProcuradoresPropios")]
             PROCPRO = 5,
             [System.ComponentModel.Description("pgAbogadosContrarios")]
             ABOGCONT = 6,
-            [System.ComponentModel.Description("pgProcuradoresPropios")]
+            [System.ComponentModel.Description("pgAbogadosPropios")]
             ABOGPROP = 7,
             [System.ComponentModel.Description("pgProcuradoresContrarios")]
             PROCCONT = 8,
