@@ -300,7 +300,8 @@ namespace Comun
                 {
                     autoGuardadoEnCurso = true;
                     Control.CheckForIllegalCrossThreadCalls = false;
-                    this.guardarActuacion(true);
+                    // The save runs on the UI thread, and the worker waits until it has ended.
+                    ((Task)this.Invoke(new Func<Task>(() => this.guardarActuacion(true)))).Wait();
                     Control.CheckForIllegalCrossThreadCalls = true;
                     autoGuardadoEnCurso = false;
                     // The counter restarts only after a save finishes, so the next auto-save comes
@@ -310,7 +311,7 @@ namespace Comun
             }
         }
 
-        private async void guardarActuacion(bool autoguardado)
+        private async Task guardarActuacion(bool autoguardado)
         {
             /// <summary>
             /// Función asíncrona, ejecutada en un tiempo contante (Parámetro autoguardado)
@@ -346,13 +347,13 @@ namespace Comun
             pForm.ShowDialog();
         }
 
-        private void btnAceptar_Click(object sender, EventArgs e)
+        private async void btnAceptar_Click(object sender, EventArgs e)
         {
             // With auto-save on, the user waits behind a progress dialog until the worker has
             // stopped before the manual save starts.
             if(autoGuardadoActivo) this.esperaAutoguardado();
             this.cancelar = false;
-            guardarActuacion(false);
+            await guardarActuacion(false);
         }
 
         private async void btnGrabarYSeguir_Click(object sender, EventArgs e)
