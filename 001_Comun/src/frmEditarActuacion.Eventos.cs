@@ -299,10 +299,8 @@ namespace Comun
                 if(tiempoActual >= tiempoPeriodo)
                 {
                     autoGuardadoEnCurso = true;
-                    Control.CheckForIllegalCrossThreadCalls = false;
                     // The save runs on the UI thread, and the worker waits until it has ended.
                     ((Task)this.Invoke(new Func<Task>(() => this.guardarActuacion(true)))).Wait();
-                    Control.CheckForIllegalCrossThreadCalls = true;
                     autoGuardadoEnCurso = false;
                     // The counter restarts only after a save finishes, so the next auto-save comes
                     // one full period after the previous one ended, not after it started.
