@@ -43,6 +43,9 @@ namespace Comun.Tests
 
         public void Ejecutar(Action arrancar, Action<Form> paso, int segundos = 120)
         {
+            // Mono's file dialog opens in the last folder that ~/.mono/mwf_config keeps, or, when that folder is gone, at a Desktop
+            // that the machine may lack, which it reports in a message box: each run starts it in the temp folder.
+            typeof(Form).Assembly.GetType("System.Windows.Forms.MWFConfig").GetMethod("SetValue").Invoke(null, new object[] { "FileDialog", "LastFolder", System.IO.Path.GetTempPath() });
             ThreadExceptionEventHandler manejador = (s, e) => Errores.Add(e.Exception);
             Application.ThreadException += manejador;
             DateTime limite = DateTime.Now.AddSeconds(segundos);
