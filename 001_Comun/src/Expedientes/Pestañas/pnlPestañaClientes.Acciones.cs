@@ -468,20 +468,20 @@ namespace Comun.Expedientes.Pestañas
                         IExcliproalumpac cliAlumPac = oldcliAlumPac;
 
                         // If the old record can't be updated, the record found by client code in
-                        // this panel's course is deleted. The method then stops with a failure
+                        // the target course is deleted. The method then stops with a failure
                         // message, so no activity note is written and the table is not reloaded.
                         if (!(actualizarIExcliproalumpac(cliAlumPac, estadoOld)))
                         {
                             IExcliproalumpac newcliAlumPac = null;
-                            //recupero el old cliAlumPac: es necesario porque con actualizarIExcliproalumpac se ha modificado la parte del expediente antiguo
+                            //recupero el nuevo cliAlumPac del curso destino para deshacer su alta: no se ha podido dar de baja el del expediente antiguo
                             switch (tipoCliente)
                             {
                                 case ServicioClientes.ServicioClientes.tipoCliente.Alumno:
-                                    newcliAlumPac = Factorias.Servicios.ServicioExpedientes.buscarExpalumnosPorCodAlumno(instancia, numEmpresa, inumexp, iyear, icodClienteRelacionado);
+                                    newcliAlumPac = Factorias.Servicios.ServicioExpedientes.buscarExpalumnosPorCodAlumno(instancia, numEmpresa, exp[0], exp[1], icodClienteRelacionado);
                                     Factorias.Servicios.ServicioExpedientes.borrarAlumnoDeExpediente(instancia, numEmpresa, newcliAlumPac.inumexp, newcliAlumPac.iyear, newcliAlumPac.linea, newcliAlumPac.icodcli);
                                     break;
                                 case ServicioClientes.ServicioClientes.tipoCliente.Paciente:
-                                    newcliAlumPac = Factorias.Servicios.ServicioExpedientes.buscarExppacientesPorCodPaciente(instancia, numEmpresa, inumexp, iyear, icodClienteRelacionado);
+                                    newcliAlumPac = Factorias.Servicios.ServicioExpedientes.buscarExppacientesPorCodPaciente(instancia, numEmpresa, exp[0], exp[1], icodClienteRelacionado);
                                     Factorias.Servicios.ServicioExpedientes.borrarPacienteDeExpediente(instancia, numEmpresa, newcliAlumPac.inumexp, newcliAlumPac.iyear, newcliAlumPac.linea, newcliAlumPac.icodcli);
                                     break;
                                 default:
