@@ -215,5 +215,31 @@ namespace Modelo.Tests
 
             Assert.Equal(9, ServicioFacturacionRecibida.buscarContOporSerie(null, Empresa, id).contador);
         }
+
+        /// <summary>
+        /// A line with no foreign-currency amount added after one that has it leaves the invoice's foreign-currency
+        /// total as it was.
+        /// </summary>
+        [Fact]
+        public void UnaLineaSinImporteEnDivisaConservaElTotalEnDivisaDeLasAnteriores()
+        {
+            int icodcli = ClientesTests.CrearCliente("PABLO RIOS");
+            var dia = new DateTime(2024, 6, 10);
+            var factura = new facturas { inumexp = icodcli, iyear = 0, yearfact = 2024, inumfactura = 73, codsubusu = 1, serie = "H", fecha = dia, nombrecli = "PABLO RIOS" };
+            var lineas = new List<cuencli>
+            {
+                new cuencli { icodcli = icodcli, dfecha = dia, linea = 1, stipo = ServicioFacturacion.GASTO, sdescripcion = "Tasa judicial", fsalidaseuro = 50m, fsalidasext = 55m, fcambio = 1.1m, unidades = 1 },
+                new cuencli { icodcli = icodcli, dfecha = dia, linea = 2, stipo = ServicioFacturacion.GASTO, sdescripcion = "Copias", fsalidaseuro = 20m, unidades = 1 }
+            };
+            foreach (cuencli cuenta in lineas)
+                FactoriaConexionSqlServer.ejecutarConsultaEscritura(ObtenerConfiguracion.getConexionEmpresa(null, Empresa), "INSERT INTO cuencli (icodcli, dfecha, linea, stipo, fsalidaseuro) VALUES (@icodcli, @dfecha, @linea, @stipo, @fsalidaseuro)",
+                    new List<Parametro> { new Parametro(DbType.Int32, "icodcli", icodcli), new Parametro(DbType.DateTime, "dfecha", dia), new Parametro(DbType.Int32, "linea", cuenta.linea),
+                        new Parametro(DbType.String, "stipo", cuenta.stipo), new Parametro(DbType.Decimal, "fsalidaseuro", cuenta.fsalidaseuro) });
+
+            Assert.Equal(ModelResult.OK, ServicioFacturacion.crearFacturaCliente(null, Empresa, factura, lineas, true));
+
+            Assert.Equal(70m, factura.totalsuplidoseuro);
+            Assert.Equal(55m, factura.totalsuplidosext);
+        }
     }
 }

@@ -82,24 +82,23 @@ namespace Modelo.Servicios.ServicioFacturacion
             //gastos
             if (lineaFactura.tipo == TipoConcepto.GASTO)
             {
-                // A null line amount makes the whole sum null, and the ?? then sets the running
-                // total to zero instead of leaving it unchanged. The same happens in every
-                // accumulation written this way below.
-                totalSuplidos = (totalSuplidos + multiplicador * lineaFactura.salida) ?? decimal.Zero;
-                totalSuplidosH = (totalSuplidosH + multiplicador * lineaFactura.salidaeuro) ?? decimal.Zero;
-                totalSuplidosC = (totalSuplidosC + multiplicador * lineaFactura.salidaext) ?? decimal.Zero;
+                // A null line amount counts as zero, so the running total is left unchanged. The
+                // same holds in every accumulation written this way below.
+                totalSuplidos = totalSuplidos + multiplicador * (lineaFactura.salida ?? decimal.Zero);
+                totalSuplidosH = totalSuplidosH + multiplicador * (lineaFactura.salidaeuro ?? decimal.Zero);
+                totalSuplidosC = totalSuplidosC + multiplicador * (lineaFactura.salidaext ?? decimal.Zero);
             }
             //honorarios,anticipos,suplidos,derechos
             else if (lineaFactura.tipo == TipoConcepto.HONORARIO || lineaFactura.tipo == TipoConcepto.ANTICIPO)
             {
-                totalDerechos = (totalDerechos + multiplicador * lineaFactura.salida) ?? decimal.Zero;
-                totalDerechosH = (totalDerechosH + multiplicador * lineaFactura.salidaeuro) ?? decimal.Zero;
-                totalDerechosC = (totalDerechosC + multiplicador * lineaFactura.salidaext) ?? decimal.Zero;
-                totalIva = (totalIva + multiplicador * lineaFactura.TotalIva) ?? decimal.Zero;
-                totalIrpf = (totalIrpf + multiplicador * lineaFactura.TotalIrpf) ?? decimal.Zero;
-                totalIvaH = (totalIvaH + multiplicador * lineaFactura.TotalIvaEuro) ?? decimal.Zero;
-                totalIrpfH = (totalIrpfH + multiplicador * lineaFactura.TotalIrpfEuro) ?? decimal.Zero;
-                totalDtoEuro = (totalDtoEuro + multiplicador * lineaFactura.TotalDctoEuro) ?? decimal.Zero;
+                totalDerechos = totalDerechos + multiplicador * (lineaFactura.salida ?? decimal.Zero);
+                totalDerechosH = totalDerechosH + multiplicador * (lineaFactura.salidaeuro ?? decimal.Zero);
+                totalDerechosC = totalDerechosC + multiplicador * (lineaFactura.salidaext ?? decimal.Zero);
+                totalIva = totalIva + multiplicador * (lineaFactura.TotalIva ?? decimal.Zero);
+                totalIrpf = totalIrpf + multiplicador * (lineaFactura.TotalIrpf ?? decimal.Zero);
+                totalIvaH = totalIvaH + multiplicador * (lineaFactura.TotalIvaEuro ?? decimal.Zero);
+                totalIrpfH = totalIrpfH + multiplicador * (lineaFactura.TotalIrpfEuro ?? decimal.Zero);
+                totalDtoEuro = totalDtoEuro + multiplicador * (lineaFactura.TotalDctoEuro ?? decimal.Zero);
                 // Foreign-currency VAT is rebuilt from the rounded line amount times its rate, not
                 // taken from a stored line total. For example, an amount of 100.004 rounds to
                 // 100.00, and at a rate of 0.21 adds 21.00.
@@ -112,39 +111,39 @@ namespace Modelo.Servicios.ServicioFacturacion
                 // to fees and VAT only.
                 if (tipo == TipoCuenta.ANTICIPO)
                 {
-                    totalAnticipo = (totalAnticipo + multiplicador * lineaFactura.salidaeuro) ?? decimal.Zero;
+                    totalAnticipo = totalAnticipo + multiplicador * (lineaFactura.salidaeuro ?? decimal.Zero);
                 }
                 else if (tipo == TipoCuenta.DESCUENTO)
                 {
                     // With a DESCUENTO account the euro discount takes the line amount on top of
                     // the line's own discount added above. The foreign-currency discount takes
                     // only the line amount.
-                    totalDtoEuro = (totalDtoEuro + multiplicador * lineaFactura.salidaeuro) ?? decimal.Zero;
-                    totalDtoExt = (totalDtoExt + multiplicador * lineaFactura.salidaext) ?? decimal.Zero;
+                    totalDtoEuro = totalDtoEuro + multiplicador * (lineaFactura.salidaeuro ?? decimal.Zero);
+                    totalDtoExt = totalDtoExt + multiplicador * (lineaFactura.salidaext ?? decimal.Zero);
                 }
                 else if (tipo == TipoCuenta.GASTO)
                 {
-                    totalGastoEuro = (totalGastoEuro + multiplicador * lineaFactura.salidaeuro) ?? decimal.Zero;
-                    totalGastoExt = (totalGastoExt + multiplicador * lineaFactura.salidaext) ?? decimal.Zero;
+                    totalGastoEuro = totalGastoEuro + multiplicador * (lineaFactura.salidaeuro ?? decimal.Zero);
+                    totalGastoExt = totalGastoExt + multiplicador * (lineaFactura.salidaext ?? decimal.Zero);
                 }
                 else if (tipo == TipoCuenta.ARTICULOS)
                 {
-                    totalArtEuro = (totalArtEuro + multiplicador * lineaFactura.salidaeuro) ?? decimal.Zero;
-                    totalArtExt = (totalArtExt + multiplicador * lineaFactura.salidaext) ?? decimal.Zero;
+                    totalArtEuro = totalArtEuro + multiplicador * (lineaFactura.salidaeuro ?? decimal.Zero);
+                    totalArtExt = totalArtExt + multiplicador * (lineaFactura.salidaext ?? decimal.Zero);
                 }
                 else if (tipo == TipoCuenta.HONORARIO)//honorario y provisión de honorarios
                 {
-                    totalHonoEuro = (totalHonoEuro + multiplicador * lineaFactura.salidaeuro) ?? decimal.Zero;
-                    totalHonoExt = (totalHonoExt + multiplicador * lineaFactura.salidaext) ?? decimal.Zero;
+                    totalHonoEuro = totalHonoEuro + multiplicador * (lineaFactura.salidaeuro ?? decimal.Zero);
+                    totalHonoExt = totalHonoExt + multiplicador * (lineaFactura.salidaext ?? decimal.Zero);
                 }
             }
             else if (lineaFactura.tipo == TipoConcepto.PROVISION)
             {
                 // Provisions accumulate the incoming amounts and not the outgoing ones. They are
                 // subtracted from the total further down.
-                totalProvisiones = (totalProvisiones + multiplicador * lineaFactura.entrada) ?? decimal.Zero;
-                totalProvisionesH = (totalProvisionesH + multiplicador * lineaFactura.entradaeuro) ?? decimal.Zero;
-                totalProvisionesC = (totalProvisionesC + multiplicador * lineaFactura.entradaext) ?? decimal.Zero;
+                totalProvisiones = totalProvisiones + multiplicador * (lineaFactura.entrada ?? decimal.Zero);
+                totalProvisionesH = totalProvisionesH + multiplicador * (lineaFactura.entradaeuro ?? decimal.Zero);
+                totalProvisionesC = totalProvisionesC + multiplicador * (lineaFactura.entradaext ?? decimal.Zero);
             }
 
             factura.totalsuplidos = totalSuplidos;
