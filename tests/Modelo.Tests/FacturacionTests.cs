@@ -217,6 +217,18 @@ namespace Modelo.Tests
         }
 
         /// <summary>
+        /// The journal of 2024, which the schema does not ship: the invoice deletion removes entries from it and a
+        /// pro-forma transfer looks the new number up in it.
+        /// </summary>
+        private static string Diario2024()
+        {
+            string empresa = ObtenerConfiguracion.getConexionEmpresa(null, Empresa);
+            if (FactoriaConexionSqlServer.ejecutarConsultaLectura(empresa, "SELECT TABLE_NAME FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME = '2024diario'").Rows.Count == 0)
+                FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "CREATE TABLE [2024diario] (asiento int, numfactura int, serie nvarchar(10), tipofact nvarchar(1), codsubusu int)");
+            return empresa;
+        }
+
+        /// <summary>
         /// A line with no foreign-currency amount added after one that has it leaves the invoice's foreign-currency
         /// total as it was.
         /// </summary>
@@ -240,6 +252,46 @@ namespace Modelo.Tests
 
             Assert.Equal(70m, factura.totalsuplidoseuro);
             Assert.Equal(55m, factura.totalsuplidosext);
+        }
+
+        /// <summary>
+        /// Deleting an invoice that has a returned payment is refused before its loose collections are removed.
+        /// </summary>
+        [Fact]
+        public void BorrarUnaFacturaConDevolucionesSeRechazaSinQuitarSusCobros()
+        {
+            int icodcli = ClientesTests.CrearCliente("TERESA LUNA");
+            var dia = new DateTime(2024, 6, 12);
+            Assert.Equal(ModelResult.OK, ServicioFacturacion.crearFacturaCliente(null, Empresa, new facturas { inumexp = icodcli, iyear = 0, yearfact = 2024, inumfactura = 74, codsubusu = 1, serie = "L", fecha = dia, nombrecli = "TERESA LUNA" }, null, true));
+            var cobro = new fracobro { yearfact = 2024, inumfactura = 74, codsubusu = 1, serie = "L", fecha = dia, asiento = 0, importecobro = 60m };
+            FactoriaDAOs.CobrosDAO.crearCobro(null, Empresa, cobro);
+            ServicioCobros.crearFradevol(null, Empresa, new fradevol { yearfact = 2024, inumfactura = 74, codsubusu = 1, serie = "L", fecha = dia, asientodev = 0, importe = 60 });
+
+            Exception rechazo = Assert.Throws<Exception>(() => ServicioFacturacion.eliminarFactura(null, Empresa, 74, 2024, 1, "L", true, true));
+
+            Assert.Equal("No se pueden eliminar facturas que tengan devoluciones asociadas.", rechazo.Message);
+            Assert.NotNull(FactoriaDAOs.CobrosDAO.buscarFracobro(null, Empresa, 2024, 74, 1, dia, 0, cobro.linea, "L"));
+        }
+
+        /// <summary>
+        /// Deleting a posted invoice together with its journal entry, when it has a returned payment, is refused
+        /// before the entry is removed.
+        /// </summary>
+        [Fact]
+        public void BorrarUnaFacturaContabilizadaConDevolucionesSeRechazaSinQuitarSuAsiento()
+        {
+            string empresa = Diario2024();
+            int icodcli = ClientesTests.CrearCliente("ALBA SANZ");
+            var dia = new DateTime(2024, 6, 13);
+            Assert.Equal(ModelResult.OK, ServicioFacturacion.crearFacturaCliente(null, Empresa, new facturas { inumexp = icodcli, iyear = 0, yearfact = 2024, inumfactura = 75, codsubusu = 1, serie = "L", fecha = dia, fechaconta = dia,
+                nombrecli = "ALBA SANZ", diario = "S", asiefact = 9075, yearcontafac = 2024 }, null, true));
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "INSERT INTO [2024diario] (asiento, numfactura, serie, tipofact, codsubusu) VALUES (9075, 75, 'L', 'V', 1)");
+            ServicioCobros.crearFradevol(null, Empresa, new fradevol { yearfact = 2024, inumfactura = 75, codsubusu = 1, serie = "L", fecha = dia, asientodev = 0, importe = 30 });
+
+            Exception rechazo = Assert.Throws<Exception>(() => ServicioFacturacion.eliminarFactura(null, Empresa, 75, 2024, 1, "L", true, true, true));
+
+            Assert.Equal("No se pueden eliminar facturas que tengan devoluciones asociadas.", rechazo.Message);
+            Assert.Equal(1, Convert.ToInt32(FactoriaConexionSqlServer.ejecutarConsultaValorUnico(empresa, "SELECT COUNT(*) FROM [2024diario] WHERE asiento = 9075")));
         }
     }
 }

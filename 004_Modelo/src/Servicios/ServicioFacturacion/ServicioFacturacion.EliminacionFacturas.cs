@@ -36,6 +36,16 @@ namespace Modelo.Servicios.ServicioFacturacion
             // path drive every later branch.
             Modelo.Entidades.facturas factura = obtenerFactura(instancia, numEmpresa, yearfact, inumfactura, codsubusu, serie, true);
 
+            if (facturasDao.tieneImpagadosSueltos(instancia, numEmpresa, inumfactura, yearfact, codsubusu, serie)) throw new Exception("No se pueden eliminar facturas que tengan devoluciones asociadas.");
+            // Only client ("cli") and case-file ("exp") invoices continue; every other origin is
+            // refused.
+            if (factura.origen != "cli" && factura.origen != "exp") throw new Exception("No se pueden eliminar facturas que no sean de cliente o expediente.");
+
+            DataTable lista = ObtenerListaConceptosFactura(instancia, numEmpresa, yearfact, inumfactura, codsubusu, serie);
+            // The KIT check runs over all concept lines before any write.
+            DataRow[] drArray = lista.Select("tipo = 'KIT'");
+            if (drArray.Length != 0) throw new Exception("No se pueden eliminar facturas de Kits.");
+
             if (estaEnDiario(factura)) {
                 if (eliminarDiario == null) throw new Exception("No se pueden eliminar facturas que estén en el diario.");
                 else if (eliminarDiario == true) {
@@ -70,16 +80,6 @@ namespace Modelo.Servicios.ServicioFacturacion
                 // entries follow eliminarDiario, with null read as false.
                 if (!EliminarCobrosSueltosDeFactura(instancia, numEmpresa, inumfactura, yearfact, codsubusu, serie, eliminarDiario ?? false)) throw new Exception("No se pueden eliminar facturas que tengan cobros asociados.");
             }
-
-            if (facturasDao.tieneImpagadosSueltos(instancia, numEmpresa, inumfactura, yearfact, codsubusu, serie)) throw new Exception("No se pueden eliminar facturas que tengan devoluciones asociadas.");
-            // Only client ("cli") and case-file ("exp") invoices continue; every other origin is
-            // refused.
-            if (factura.origen != "cli" && factura.origen != "exp") throw new Exception("No se pueden eliminar facturas que no sean de cliente o expediente.");
-
-            DataTable lista = ObtenerListaConceptosFactura(instancia, numEmpresa, yearfact, inumfactura, codsubusu, serie);
-            // The KIT check runs over all concept lines before any write.
-            DataRow[] drArray = lista.Select("tipo = 'KIT'");
-            if (drArray.Length != 0) throw new Exception("No se pueden eliminar facturas de Kits.");
 
             try
             {
