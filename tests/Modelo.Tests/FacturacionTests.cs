@@ -293,5 +293,19 @@ namespace Modelo.Tests
             Assert.Equal("No se pueden eliminar facturas que tengan devoluciones asociadas.", rechazo.Message);
             Assert.Equal(1, Convert.ToInt32(FactoriaConexionSqlServer.ejecutarConsultaValorUnico(empresa, "SELECT COUNT(*) FROM [2024diario] WHERE asiento = 9075")));
         }
+
+        /// <summary>
+        /// Adding a previa to a case file that is not there reports that the file could not be updated, rather than
+        /// returning the new previa's id.
+        /// </summary>
+        [Fact]
+        public void UnaPreviaDeUnExpedienteQueNoExisteNoSeDaPorAnadida()
+        {
+            var previa = new previexp { inumexp = 9053, iyear = 2024, dfecha = new DateTime(2024, 6, 14), sdescripcion = "Provisión de fondos", fentradaseuro = 40m };
+
+            Exception error = Assert.ThrowsAny<Exception>(() => ServicioFacturacion.anhadirPreviaAExpediente(null, Empresa, ServicioComun.obtenerConfiguracionEmpresa(null, Empresa), 9053, 2024, previa));
+
+            Assert.Contains("expedien", error.Message);
+        }
     }
 }

@@ -76,9 +76,8 @@ namespace Modelo.Servicios.ServicioFacturacion
         /// <exception cref="Exception">Si se produce un error</exception>
         public int anhadirPreviaAExpediente(string instancia, int numEmpresa, config configuracion, int inumexp, int iyear, previexp previexp)
         {
-            // The entry is inserted first and its id is returned even if updating the file
-            // afterwards fails. Those later errors are only logged, so the row can exist while the
-            // file totals stay unchanged.
+            // The entry is inserted first. If updating the file afterwards fails, the error is
+            // logged and rethrown, so the row can exist while the file totals stay unchanged.
             int Idprevia = previasDao.CrearPrevia(instancia, numEmpresa, inumexp, iyear, previexp);
             // The automatic action is recorded with the entry's user before any totals are
             // touched. It stays recorded even if the later steps fail.
@@ -106,13 +105,14 @@ namespace Modelo.Servicios.ServicioFacturacion
             }
             catch (InstanceNotFoundException e)
             {
-                // A missing file is logged and swallowed like any other error, so the caller still
-                // receives the new id.
+                // A missing file is logged and rethrown like any other error.
                 LogManager.RecordMessage(e.ToString(), LogManager.MessageType.ERROR, instancia, "");
+                throw;
             }
             catch (Exception ex)
             {
                 LogManager.RecordMessage("Excepción no contemplada: " + ex.ToString(), LogManager.MessageType.ERROR, instancia, "");
+                throw;
             }
             return Idprevia;
         }
@@ -143,10 +143,12 @@ namespace Modelo.Servicios.ServicioFacturacion
             catch (InstanceNotFoundException e)
             {
                 LogManager.RecordMessage(e.ToString(), LogManager.MessageType.ERROR, instancia, "");
+                throw;
             }
             catch (Exception ex)
             {
                 LogManager.RecordMessage("Excepción no contemplada: " + ex.ToString(), LogManager.MessageType.ERROR, instancia, "");
+                throw;
             }
             return Idprevia1;
         }
@@ -184,10 +186,12 @@ namespace Modelo.Servicios.ServicioFacturacion
             catch (InstanceNotFoundException e)
             {
                 LogManager.RecordMessage(e.ToString(), LogManager.MessageType.ERROR, instancia, "");
+                throw;
             }
             catch (Exception ex)
             {
                 LogManager.RecordMessage("Excepción no contemplada: " + ex.ToString(), LogManager.MessageType.ERROR, instancia, "");
+                throw;
             }
             return Idprevia2;
         }
@@ -212,10 +216,12 @@ namespace Modelo.Servicios.ServicioFacturacion
             catch (InstanceNotFoundException e)
             {
                 LogManager.RecordMessage(e.ToString(), LogManager.MessageType.ERROR, instancia, "");
+                throw;
             }
             catch (Exception ex)
             {
                 LogManager.RecordMessage("Excepción no contemplada: " + ex.ToString(), LogManager.MessageType.ERROR, instancia, "");
+                throw;
             }
             return Idprevia3;
         }
