@@ -307,5 +307,30 @@ namespace Modelo.Tests
 
             Assert.Contains("expedien", error.Message);
         }
+
+        /// <summary>
+        /// With kits on, a delivery note (albarán) whose kit has no built units left is still transferred to an
+        /// invoice one by one: only pro-formas wait for kits.
+        /// </summary>
+        [Fact]
+        public void UnAlbaranConKitsSeTraspasaAunqueNoQuedenKitsFabricados()
+        {
+            string empresa = Diario2024();
+            int icodcli = ClientesTests.CrearCliente("NURIA VEGA");
+            var dia = new DateTime(2024, 6, 11);
+            var albaran = new proforma(ClaseCuenta.ALBARAN) { inumexp = icodcli, iyear = 0, yearfact = 2024, inumfactura = 72, codsubusu = 1, fecha = dia, origen = "cli", nombrecli = "NURIA VEGA" };
+            Assert.True(FactoriaDAOs.ProformasDAO.crearProforma(null, Empresa, albaran));
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "INSERT INTO cuenexpe (inumexp, icodcli, iyear, dfecha, linea, idkit, idalmacen, unidades) VALUES (0, @icodcli, 0, @dia, 1, 72, 0, 1)",
+                new List<Parametro> { new Parametro(DbType.Int32, "icodcli", icodcli), new Parametro(DbType.DateTime, "dia", dia) });
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "INSERT INTO lineprof (yearfact, inumfactura, codsubusu, tipoprof, fechaconcep, linea, tipo, descripcion, Origen, inumexpexho, iyear, lineacuentas) VALUES (2024, 72, 1, 3, @dia, 1, 'KIT', 'Kit', 'cli', @icodcli, 0, 1)",
+                new List<Parametro> { new Parametro(DbType.Int32, "icodcli", icodcli), new Parametro(DbType.DateTime, "dia", dia) });
+            int traspasadas = 0;
+
+            string mensaje = ServicioFacturacion.traspasarProformaAIFactura(null, Empresa, albaran, new facturas { yearfact = 2024, inumfactura = 72, codsubusu = 1, serie = "K" },
+                false, false, false, new config { bverkits = 1 }, 2024, ref traspasadas);
+
+            Assert.Equal("", mensaje);
+            Assert.Equal(1, traspasadas);
+        }
     }
 }

@@ -239,7 +239,7 @@ namespace Modelo.Servicios.ServicioFacturacion
                         beliminar = beliminar && !brecibosRemesados && !proformaConPrevisionCobrosImpagadosY_OCobrados;
                     }
                     
-                    if (configuracion.bverkits == 1 && (proforma.tipoprof != 3 || proforma.tipoprof != 5) && !this.comprobarDisponibilidadKits(instancia, numEmpresa, proforma))
+                    if (configuracion.bverkits == 1 && (proforma.tipoprof != 3 && proforma.tipoprof != 5) && !this.comprobarDisponibilidadKits(instancia, numEmpresa, proforma))
                     {
                         result = "No se puede traspasar porque no hay KITS disponibles.";
                     }
