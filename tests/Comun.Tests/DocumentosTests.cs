@@ -532,5 +532,19 @@ namespace Comun.Tests
             Assert.True(File.Exists(fichero));
             Assert.Equal(CONTENIDO, File.ReadAllText(fichero));
         }
+
+        /// <summary>Reading the send to LexNET when no block was left: the error is shown and an empty send comes back.</summary>
+        [Fact]
+        public void LeerElEnvioALexnetSinBloqueMuestraElErrorYDevuelveUnEnvioVacio()
+        {
+            var conductor = new Conductor();
+            var recibido = new Comun.Auxiliar.EnviarDatosLexnet.EnviarEscrito { operador = -1 };
+
+            conductor.Ejecutar(() => recibido = Comun.Auxiliar.EnviarDatosLexnet.recibirEnviarEscrito(), f => { });
+
+            Assert.StartsWith("Failed Named MMF: ", Assert.Single(conductor.Mensajes));
+            Assert.Equal(0, recibido.operador);
+            Assert.Null(recibido.nombreArchivo);
+        }
     }
 }

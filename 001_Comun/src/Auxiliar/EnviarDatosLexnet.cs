@@ -73,7 +73,7 @@ namespace Comun.Auxiliar
                 return AuxEnvioDatos.LeerDatos<EnviarDatosLexnet.EnviarEscrito>(
                   AuxEnvioDatos.Maximo.Kb100, NAME, false);
             }
-            catch (FileMapIOException fmioe)
+            catch (Exception fmioe)
             {
                 MessageBox.Show("Failed Named MMF: " + fmioe);
                 EnviarDatosLexnet.EnviarEscrito r = default(EnviarDatosLexnet.EnviarEscrito);
