@@ -546,5 +546,19 @@ namespace Comun.Tests
             DataRow guardado = Assert.Single(Modelo.Factorias.Servicios.ServicioSeguros.obtenerListaSeguros(null, 1, INUMEXP, IYEAR).Rows.Cast<DataRow>());
             Assert.Equal("Mapfre", guardado["ciaseguros"]);
         }
+
+        /// <summary>A mail batch on two case files that share a number in different years keeps both of them.</summary>
+        [Fact]
+        public void UnEnvioConDosExpedientesDelMismoNumeroEnAnosDistintosLosGuardaAmbos()
+        {
+            var envio = new Comun.Auxiliar.EnvioDatos.Emailer.EnvioDatosEmailer(null, null);
+            foreach (int year in new[] { 2024, 2025 })
+                envio.AddItem(new Comun.Auxiliar.EnvioDatos.Emailer.EnvioDatosItemEmailer(1, ICODCLI, new Dictionary<Modelo.Correo.AuxiliarCorreo.EntidadPlantilla, Modelo.Entidades.KeyManager.Key>
+                {
+                    { Modelo.Correo.AuxiliarCorreo.EntidadPlantilla.FichaExpediente, new Modelo.Entidades.KeyManager.Key(new[] { "numempresa", "inumexp", "iyear" }, new object[] { 1, 12, year }) }
+                }));
+
+            Assert.Equal(new[] { new KeyValuePair<int, int>(12, 2024), new KeyValuePair<int, int>(12, 2025) }, envio.ObtenerIdsExpedientes());
+        }
     }
 }

@@ -409,8 +409,8 @@ namespace Comun.Emailer
             if (moduloOrigen == ModulosControl.Expedientes)
             {
                 listaCampoAdj.AddRange(new List<string>() { "inumexp", "iyear", "descripcion", "estado" });
-                // The ids are copied into a new dictionary before being passed to the service.
-                Dictionary<int, int> expedientes = new Dictionary<int, int>(datosCampaña.ObtenerIdsExpedientes());
+                // The ids are copied into a new list before being passed to the service.
+                List<KeyValuePair<int, int>> expedientes = new List<KeyValuePair<int, int>>(datosCampaña.ObtenerIdsExpedientes());
                 tablaAdj = "exclipro";
                 // The attachment table is chosen from the type of the first client only. With no
                 // clients it stays "exclipro".

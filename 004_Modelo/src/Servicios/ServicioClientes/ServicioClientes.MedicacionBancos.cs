@@ -692,7 +692,7 @@ namespace Modelo.Servicios.ServicioClientes
 		}
 
 
-		public DataTable obtenerListaEmailer(string instancia, int numEmpresa, Dictionary<int, int> listaRegistros, List<int> icodclis, List<string> camposExtra, string tablaDatos, ClaseCuenta tipoFacturaConsultaFechas, bool soloPDF)
+		public DataTable obtenerListaEmailer(string instancia, int numEmpresa, List<KeyValuePair<int, int>> listaRegistros, List<int> icodclis, List<string> camposExtra, string tablaDatos, ClaseCuenta tipoFacturaConsultaFechas, bool soloPDF)
 		{
 			try
 			{
@@ -700,7 +700,7 @@ namespace Modelo.Servicios.ServicioClientes
 
 				DataTable tabla = new DataTable();
 				// One query is run per (key, value) pair and the results are merged into a single
-				// table. An empty dictionary returns an empty table with no columns.
+				// table. An empty list returns an empty table with no columns.
 				foreach (KeyValuePair<int, int> registro in listaRegistros)
 					tabla.Merge(ClientesDao.obtenerListaEmailerExpediente(instancia, numEmpresa, registro.Key, registro.Value, icodclis, camposExtra, tablaDatos, origen, soloPDF));
 

@@ -99,12 +99,12 @@ namespace Comun.Auxiliar.EnvioDatos.Emailer
             return ids;
         }
 
-        public Dictionary<int, int> ObtenerIdsExpedientes()
+        public List<KeyValuePair<int, int>> ObtenerIdsExpedientes()
         {
             if (this.Count > 0 && !this.DestinatariosDiferentesEmpresas)
                 return ObtenerIdsExpedientes(Datos.First().Empresa);
             else
-                return new Dictionary<int, int>();
+                return new List<KeyValuePair<int, int>>();
         }
 
         public List<object[]> ObtenerIdsFacturas()
@@ -153,20 +153,21 @@ namespace Comun.Auxiliar.EnvioDatos.Emailer
 
 
         /// <summary>
-        /// The key is element 1 of the case key and the value is element 2. When element 1 repeats,
-        /// the first item's element 2 is kept.
+        /// The key is element 1 of the case key and the value is element 2. When both repeat, the
+        /// pair is kept once.
         /// </summary>
-        public Dictionary<int, int> ObtenerIdsExpedientes(int numempresa)
+        public List<KeyValuePair<int, int>> ObtenerIdsExpedientes(int numempresa)
         {
-            Dictionary<int, int> ids = new Dictionary<int, int>();
-            int idExpediente;
+            List<KeyValuePair<int, int>> ids = new List<KeyValuePair<int, int>>();
+            KeyValuePair<int, int> idExpediente;
 
             foreach (var item in this.Datos)
             {
-                idExpediente = Convert.ToInt32(((object[])item.ClavesEntidadesPlantilla[EntidadPlantilla.FichaExpediente].valores)[1]);
+                idExpediente = new KeyValuePair<int, int>(Convert.ToInt32(((object[])item.ClavesEntidadesPlantilla[EntidadPlantilla.FichaExpediente].valores)[1]),
+                    Convert.ToInt32(((object[])item.ClavesEntidadesPlantilla[EntidadPlantilla.FichaExpediente].valores)[2]));
 
-                if (!ids.ContainsKey(idExpediente))
-                    ids.Add(idExpediente, Convert.ToInt32(((object[])item.ClavesEntidadesPlantilla[EntidadPlantilla.FichaExpediente].valores)[2]));
+                if (!ids.Contains(idExpediente))
+                    ids.Add(idExpediente);
             }
             return ids;
         }
