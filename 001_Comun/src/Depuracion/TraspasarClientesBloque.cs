@@ -291,12 +291,12 @@ namespace Comun.Depuracion
             if (fila.Table.Columns.Contains("empresaBD"))
                 numempresa = Convert.ToInt32(fila["empresaBD"]);
 
-            // Rows are processed only toward a client category. Without one the row counts as
-            // failed.
-            if (!opciones.tipoClienteDestino.HasValue)
+            // Rows are processed toward a client category, or toward a file category when copying.
+            // Without one the row counts as failed.
+            if (!opciones.tipoClienteDestino.HasValue && !(opciones.Copiar && opciones.tipoFicheroDestino.HasValue))
                 return false;
 
-            return TraspasarCliente(opciones.Instancia, numempresa, icodcli, out mensaje, out clienteConExpedientes, opciones.CrearActuacionRegistro, opciones.Copiar, opciones.tipoClienteDestino.Value, opciones.tipoFicheroDestino);
+            return TraspasarCliente(opciones.Instancia, numempresa, icodcli, out mensaje, out clienteConExpedientes, opciones.CrearActuacionRegistro, opciones.Copiar, opciones.tipoClienteDestino ?? tipoCliente.Cliente, opciones.tipoFicheroDestino);
         }
 
         /// <summary>
