@@ -794,6 +794,15 @@ namespace Comun.Expedientes.Forms
                                 case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Talleres:
                                     Modelo.Factorias.Servicios.ServicioFicherosPersonales.anhadirTallerAExpediente(instancia, numEmpresa, clave.inumexp, clave.iyear, codigo);
                                     break;
+                                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.FicheroLibre1:
+                                    Modelo.Factorias.Servicios.ServicioFicherosPersonales.anhadirFicheroPersonalAExpediente(instancia, numEmpresa, clave.inumexp, clave.iyear, codigo, 8);
+                                    break;
+                                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.FicheroLibre2:
+                                    Modelo.Factorias.Servicios.ServicioFicherosPersonales.anhadirFicheroPersonalAExpediente(instancia, numEmpresa, clave.inumexp, clave.iyear, codigo, 9);
+                                    break;
+                                case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.FicheroLibre3:
+                                    Modelo.Factorias.Servicios.ServicioFicherosPersonales.anhadirFicheroPersonalAExpediente(instancia, numEmpresa, clave.inumexp, clave.iyear, codigo, 10);
+                                    break;
                                 // btnAltaImplicado_Click never passes these types, and they add
                                 // nothing.
                                 case Modelo.Servicios.ServicioFicheros.ServicioFicheros.TipoFichero.Clientes:
