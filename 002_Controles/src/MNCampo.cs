@@ -733,7 +733,7 @@ namespace Controles
 							// itself stays writable; control characters such as backspace still
 							// reach it.
 							CampoAutoCompletado.KeyPress += ctrl_Keypress;
-							CampoBoton.Enabled = !value;
+							if (CampoBoton != null) CampoBoton.Enabled = !value;
 						}
 						break;
 					case Modelo.Configuracion.Visualizacion.TipoCampo.Color:

@@ -277,6 +277,21 @@ namespace Controles.Tests
             }
         }
 
+        [Fact]
+        public void BloquearEdicionDejaDeSoloLecturaElCampoAutocompletadoSinBoton()
+        {
+            using (var form = new Form())
+            {
+                var panel = new Panel();
+                var campo = new MNCampo("Descripción", TipoCampo.AutoCompletado, false);
+                panel.Controls.Add(campo);
+                form.Controls.Add(panel);
+
+                panel.BloquearEdicion(true);
+                Assert.True(campo.SoloLectura);
+            }
+        }
+
         /// <summary>
         /// A button with the "new" badge in a plain panel (not a flow layout panel) gets no badge, and it paints
         /// without error (it used to throw on every paint).
