@@ -150,7 +150,7 @@ namespace Comun
                 txtPrimaTotalTotal.DecimalValueNullable = txtPrimaTotal.DecimalValueNullable;
                 txtConsorcioTotal.DecimalValueNullable = txtConsorcio.DecimalValueNullable;
                 txtIVA.DecimalValueNullable = txtIVATotal.DecimalValueNullable;
-                txtIRPFTotal.DecimalValueNullable = txtIRPF.DecimalValueNullable;
+                txtIRPFTotal.DecimalValue = txtIRPF.DecimalValue + txtIRPFAuxiliar.DecimalValue;
 
                 // Loaded from the record rather than computed, because calcularTotal returns while
                 // cargando is true.
