@@ -98,7 +98,7 @@ namespace Comun.Vehiculos
             if (codigo.HasValue)
             {
                 this.Text += " (Modif.)";
-                this._objVehiculo = ServicioFicherosPersonales.buscarFicheroPersonal<perso4>(this.instancia, this.numEmpresa, (int)codigo, NUM_FICH_PERSONAL);
+                this._objVehiculo = ServicioFicherosPersonales.buscarFicheroPersonal<perso4>(this.instancia, this.numEmpresa, (int)codigo, NUM_FICH_PERSONAL) ?? new perso4();
             }
             else
             {
