@@ -339,6 +339,11 @@ namespace Comun
             // parametros must be a Dictionary<string, object>. Any other type throws
             // InvalidCastException.
             Dictionary<string, object> datos = (Dictionary<string, object>)parametros;
+            // A record passed in gives the keys that datos may then lack.
+            if (actuacionBD is segcli && !datos.ContainsKey("icodcli"))
+                datos = new Dictionary<string, object>(datos) { ["icodcli"] = ((segcli)actuacionBD).icodcli, ["dfechaact"] = actuacionBD.dfechaact, ["linea"] = actuacionBD.linea };
+            else if (actuacionBD is segexp && !datos.ContainsKey("inumexp"))
+                datos = new Dictionary<string, object>(datos) { ["inumexp"] = ((segexp)actuacionBD).inumexp, ["iyear"] = ((segexp)actuacionBD).iyear, ["dfechaact"] = actuacionBD.dfechaact, ["linea"] = actuacionBD.linea };
 
             if (datos.ContainsKey("icodcli"))
             {
