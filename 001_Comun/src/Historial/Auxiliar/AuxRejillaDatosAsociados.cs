@@ -225,6 +225,7 @@ namespace Comun.Historial.Auxiliar
         /// <param name="RecargarActuaciones">Recargar actuaciones después de editar una actuacion</param>
         public void CambiarFicha(int inumexp, int iyear)
         {
+            if (!esTipoAgenda) Reiniciar();
             this.inumexp = inumexp;
             this.iyear = iyear;
             this.EsCliente = iyear <= 0;
@@ -1073,8 +1074,9 @@ namespace Comun.Historial.Auxiliar
         /// <param name="EsCliente"></param>
         public void CambiarFicha(int inumexp, int iyear, bool EsCliente)
         {
-            // The cache is not cleared here. Outside agenda mode tables are keyed by name alone,
-            // so those of the previous ficha stay in use until Reiniciar runs.
+            // Outside agenda mode tables are keyed by name alone, so those of the previous ficha
+            // are dropped. In agenda mode the keys carry the ficha and the cache stays.
+            if (!esTipoAgenda) Reiniciar();
             this.inumexp = inumexp;
             this.iyear = iyear;
             this.EsCliente = EsCliente;
