@@ -109,5 +109,22 @@ namespace Modelo.Tests
             Assert.Equal("Recurso", enlazada.sactuacion);
             Assert.Equal(new DateTime(2024, 3, 9), enlazada.dfechaact);
         }
+
+        /// <summary>
+        /// The services of a case file's action that are marked for charging, as the payment of an agenda
+        /// appointment and the invoice's concepts take them; an unmarked service stays out.
+        /// </summary>
+        [Fact]
+        public void LosServiciosConMarcaDeCobroDeUnaActuacionDeExpedienteSonSoloLosMarcados()
+        {
+            int inumexp = ExpedientesTests.CrearExpediente(ClientesTests.CrearCliente("MARTA GIL"), 65);
+            var dia = new DateTime(2024, 3, 7);
+            ServicioSegCliDer.crearSegclider(null, Empresa, new segclider { inumexp = inumexp, iyear = 2024, dfechaactexp = dia, lineaexp = 1, descripcion = "Consulta", facturar = true });
+            ServicioSegCliDer.crearSegclider(null, Empresa, new segclider { inumexp = inumexp, iyear = 2024, dfechaactexp = dia, lineaexp = 1, descripcion = "Copias", facturar = false });
+
+            DataTable servicios = ServicioSegCliDer.getServiciosActuacionMarcaCobro(null, Empresa, inumexp, 2024, dia, 1);
+
+            Assert.Equal("Consulta", Assert.Single(servicios.Rows.Cast<DataRow>())["descripcion"]);
+        }
     }
 }

@@ -251,6 +251,22 @@ namespace Modelo.DAOs.SegCliDerDao
 		}
 
 		/// <summary>
+		/// Same filter as the case overload of getServiciosActuacion, limited to lines marked
+		/// facturar = 1.
+		/// </summary>
+		public DataTable getServiciosActuacionMarcaCobro(string instancia, int numEmpresa, int inumexp, int iyear, DateTime dfechaactexp, int lineaexp)
+		{
+			String query = "select * from segclider where inumexp = @inumexp and iyear = @iyear and dfechaactexp = @dfechaactexp and lineaexp = @lineaexp and facturar = 1 ";
+
+			List<Parametro> parametros = new List<Parametro>();
+			parametros.Add(new Parametro(DbType.Int32, "inumexp", inumexp));
+			parametros.Add(new Parametro(DbType.Int32, "iyear", iyear));
+			parametros.Add(new Parametro(DbType.DateTime, "dfechaactexp", dfechaactexp));
+			parametros.Add(new Parametro(DbType.Int32, "lineaexp", lineaexp));
+			return FactoriaConexionSqlServer.ejecutarConsultaLectura(Configuracion.ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), query, parametros, null);
+		}
+
+		/// <summary>
 		/// Service lines of one predefined activity template; this is the source list for the copy
 		/// methods.
 		/// </summary>

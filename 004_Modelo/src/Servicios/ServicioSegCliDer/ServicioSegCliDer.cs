@@ -149,14 +149,14 @@ namespace Modelo.Servicios.ServicioSegCliDer
         }
 
         /// <summary>
-        /// Goes through the same data call as the case action overload above, so it returns the
-        /// same rows as getServiciosActuacion for these arguments.
+        /// Case action overload: only the services of the action marked for charging, as the
+        /// client overload above returns them.
         /// </summary>
         public DataTable getServiciosActuacionMarcaCobro(string instancia, int numEmpresa, int inumexp, int iyear, DateTime dfechaact, int linea)
         {
             try
             {
-                return SegCliDerDaoSqlServer.getServiciosActuacion(instancia, numEmpresa, inumexp, iyear, dfechaact, linea);
+                return SegCliDerDaoSqlServer.getServiciosActuacionMarcaCobro(instancia, numEmpresa, inumexp, iyear, dfechaact, linea);
             }
             catch (Exception ex)
             {
