@@ -1,6 +1,8 @@
 using System;
 using System.Data;
 using System.Linq;
+using Modelo.Configuracion;
+using Modelo.DAOs.Factorias;
 using Xunit;
 
 namespace Modelo.Tests
@@ -30,6 +32,24 @@ namespace Modelo.Tests
             Assert.Empty(ServicioAgenda.obtenerEventosUsuario(null, Empresa, inicio.AddMinutes(31), inicio.AddMinutes(60), "3").Rows);
             // As the appointment editor reads it back before showing or saving it again.
             Assert.Equal(inicio.AddMinutes(-30), ServicioAgenda.obtenerEvento(null, Empresa, eventid).reminderdate);
+        }
+
+        /// <summary>
+        /// For a named instance, a user's finished case and client actions up to a date are taken off the agenda
+        /// of the instance's company database.
+        /// </summary>
+        [Fact]
+        public void LasActuacionesRealizadasDeUnaInstanciaConNombreSeQuitanDeLaAgenda()
+        {
+            string empresa = ObtenerConfiguracion.getConexionEmpresa("despacho", Empresa);
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "INSERT INTO segexp (inumexp, iyear, dfechaact, linea, agenda, acturealizada, subusu) VALUES (1, 2024, '20240506', 1, 1, 1, 3)");
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "INSERT INTO segcli (icodcli, dfechaact, linea, agenda, acturealizada, subusu) VALUES (1, '20240506', 1, 1, 1, 3)");
+
+            Modelo.Factorias.FactoriaDAOs.HistorialExpedientesDAO.EliminarAgendaRzdAnterioresAFecha("despacho", Empresa, new[] { 3 }, new DateTime(2024, 5, 31));
+            Modelo.Factorias.FactoriaDAOs.HistorialClientesDAO.EliminarAgendaRzdAnterioresAFecha("despacho", Empresa, new[] { 3 }, new DateTime(2024, 5, 31));
+
+            Assert.Equal(0, Convert.ToInt32(FactoriaConexionSqlServer.ejecutarConsultaValorUnico(empresa, "SELECT agenda FROM segexp")));
+            Assert.Equal(0, Convert.ToInt32(FactoriaConexionSqlServer.ejecutarConsultaValorUnico(empresa, "SELECT agenda FROM segcli")));
         }
     }
 }

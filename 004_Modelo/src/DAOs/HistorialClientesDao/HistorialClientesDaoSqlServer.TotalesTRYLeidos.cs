@@ -104,14 +104,11 @@ namespace Modelo.DAOs.HistorialClientesDao
         {
             // Only completed entries (acturealizada = 1) on or before fechaHasta are taken off the
             // agenda. The rows themselves are kept.
-            string sqlQuery = @"UPDATE {0}segcli SET agenda = 0
-				WHERE agenda = 1 AND acturealizada = 1 AND dfechaact <= @fechaHasta AND subusu IN ({1})";
-            // A non-empty instancia prefixes the table name, for example "abc_segcli". An empty or
-            // null instancia uses plain segcli.
-            string prefijoTablas = string.IsNullOrEmpty(instancia) ? string.Empty : $"{instancia}_";
+            string sqlQuery = @"UPDATE segcli SET agenda = 0
+				WHERE agenda = 1 AND acturealizada = 1 AND dfechaact <= @fechaHasta AND subusu IN ({0})";
             // Each code is placed literally into the IN list. An empty codsSubUsu array gives "IN
             // ()", which SQL Server rejects.
-            string sqlFinal = string.Format(sqlQuery, prefijoTablas, string.Join(",", codsSubUsu));
+            string sqlFinal = string.Format(sqlQuery, string.Join(",", codsSubUsu));
 
             List<Parametro> param = new List<Parametro>();
             param.Add(new Parametro(DbType.DateTime, "fechaHasta", fechaHasta));

@@ -371,13 +371,10 @@ namespace Modelo.DAOs.HistorialExpedientesDao
 		/// </summary>
 		public void EliminarAgendaRzdAnterioresAFecha(String instancia, int numEmpresa, int[] codsSubUsu, DateTime fechaHasta)
 		{
-			string consultaSql = @"UPDATE {0}segexp SET agenda = 0
-				WHERE agenda = 1 AND acturealizada = 1 AND dfechaact <= @fechaHasta AND subusu IN ({1})";
+			string consultaSql = @"UPDATE segexp SET agenda = 0
+				WHERE agenda = 1 AND acturealizada = 1 AND dfechaact <= @fechaHasta AND subusu IN ({0})";
 
-			// Here the prefix is the instance followed by an underscore, a different form from the
-			// advAboUsu prefix used by the queries above.
-			string baseDatosInstancia = String.IsNullOrEmpty(instancia) ? string.Empty : String.Format("{0}_", instancia);
-			consultaSql = String.Format(consultaSql, baseDatosInstancia, String.Join(",", codsSubUsu));
+			consultaSql = String.Format(consultaSql, String.Join(",", codsSubUsu));
 
 			List<Parametro> parametros = new List<Parametro>();
 			parametros.Add(new Parametro(DbType.DateTime, "fechaHasta", fechaHasta));
