@@ -336,9 +336,9 @@ namespace Modelo.DAOs.GestorConsultasDao
         {
             // Takes the next id as one above the largest id below 100000, so ids from 100000 up
             // are never reused by this path. With ids 1, 2 and 150000 the new filter gets 3. If no
-            // id below 100000 exists, max returns NULL and the insert gets a NULL id.
+            // id below 100000 exists, the new filter gets 1.
             string sSql = @" DECLARE @idbasefiltro INT
-								 SET @idbasefiltro = (select max(idfiltro)+1 as id from filtro where idfiltro  < 100000)
+								 SET @idbasefiltro = (select isnull(max(idfiltro),0)+1 as id from filtro where idfiltro  < 100000)
 								 SET IDENTITY_INSERT filtro On
 								 insert into filtro (idfiltro,idtipogestor, nombre, imagen, texto, consultaSql, tipoFiltro, subTipo,  
 								 campo, winform, orden, grupo, descripcion, campoVisualizacion, usarEtiquetasIni, nivelFiltro, otroscampos,valorDefecto)  
