@@ -60,5 +60,18 @@ namespace Modelo.Tests
             Assert.Equal(ruta, plantilla.grupo);
             Assert.Equal(grupo, ServicioCorreo.obtenerPlantilla(null, plantilla.id).nombre);
         }
+
+        /// <summary>
+        /// A WhatsApp text with a question mark, a hash and a plus sign reaches the chat link whole, as the
+        /// budget's WhatsApp sends a given text to a given mobile.
+        /// </summary>
+        [Fact]
+        public void ElEnlaceDeWhatsappLlevaEnteroUnTextoConInterrogacionAlmohadillaYMas()
+        {
+            string enlace = Modelo.Plantillas.AuxWhatsapp.ComunicarWhatsapp(null, ClientesTests.Empresa, -1, -1, null, null, out string error,
+                this_gestiona_documento: false, texto: "Vienes el 3? Cita #2 +1", movil: "612345678");
+
+            Assert.Equal("https://web.whatsapp.com/send?phone=34612345678&text=Vienes%20el%203%3F%20Cita%20%232%20%2B1", enlace);
+        }
     }
 }

@@ -228,7 +228,9 @@ namespace Modelo.Plantillas
                 // This step also changes the template's own text.
                 plantilla.texto = plantilla.texto.Replace("&", "%26");
             }
-            string urlEncodedText = HttpUtility.UrlPathEncode(plantilla.texto);
+            // Nor does it escape "?", "#" or "+", which would end the text or turn into a space, so
+            // they are escaped by hand as well, in the link only.
+            string urlEncodedText = HttpUtility.UrlPathEncode(plantilla.texto.Replace("?", "%3F").Replace("#", "%23").Replace("+", "%2B"));
 
             res += "&text=" + urlEncodedText;
             return res;
