@@ -721,7 +721,7 @@ namespace Modelo.Servicios.ServicioClientes
                         if(diremailcli != null)
                         {
                             clientes cli = ClientesDao.Find(instancia, numEmpresa, diremailcli.icodcli, false);
-                            if(cli != null && tiposValidos.Contains((tipoCliente)cli.tipobd))
+                            if(cli != null && (tiposValidos.Contains(tipoCliente.Todos) || tiposValidos.Contains((tipoCliente)cli.tipobd)))
                                 return cli;
                         }
                         
