@@ -126,5 +126,21 @@ namespace Modelo.Tests
 
             Assert.Equal("Consulta", Assert.Single(servicios.Rows.Cast<DataRow>())["descripcion"]);
         }
+
+        /// <summary>
+        /// An automatic report sent every week on two weekdays, once today's send is past, is next sent on the
+        /// other ticked day, two days on, not on today's weekday a week later.
+        /// </summary>
+        [Fact]
+        public void UnInformeSemanalDeDosDiasSeEnviaDespuesEnElOtroDia()
+        {
+            DateTime hoy = DateTime.Today;
+            Func<DayOfWeek, bool> marcado = d => d == hoy.DayOfWeek || d == hoy.AddDays(2).DayOfWeek;
+            var informe = new informesauto { fechainicio = hoy.AddDays(-30), fechafin = hoy.AddDays(60), hora = hoy, frecuencia = (int)informesauto.Enfrecuencia.semanal, repetircada = 1,
+                lunes = marcado(DayOfWeek.Monday), martes = marcado(DayOfWeek.Tuesday), miercoles = marcado(DayOfWeek.Wednesday), jueves = marcado(DayOfWeek.Thursday),
+                viernes = marcado(DayOfWeek.Friday), sabado = marcado(DayOfWeek.Saturday), domingo = marcado(DayOfWeek.Sunday) };
+
+            Assert.Equal(hoy.AddDays(2), ServicioInformesAuto.obtenerFechaProximoEnvio(null, informe));
+        }
     }
 }

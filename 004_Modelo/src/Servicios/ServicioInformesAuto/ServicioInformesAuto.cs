@@ -187,13 +187,16 @@ namespace Modelo.Servicios.ServicioInformesAuto
                         break;
                     case (int)Modelo.Entidades.informesauto.Enfrecuencia.semanal:
                         // repetircada is cast, so it must not be null for weekly schedules; the
-                        // jump is N weeks and then forward to the first ticked weekday.
-                        FProximoEnvio = FProximoEnvio.AddDays((double)informeauto.repetircada*7);
+                        // next ticked weekday after the base in its week, or else, on reaching
+                        // Monday, a jump of N-1 more weeks and forward to the first ticked weekday.
+                        FProximoEnvio = FProximoEnvio.AddDays(1);
                         bool seguir = true;
                         // If no weekday flag is set this loop never ends, since seguir only turns
                         // false on a ticked day.
                         while (seguir)
                         {
+                            if (FProximoEnvio.DayOfWeek == DayOfWeek.Monday)
+                                FProximoEnvio = FProximoEnvio.AddDays(((double)informeauto.repetircada - 1) * 7);
                             switch (FProximoEnvio.DayOfWeek)
                             {
                                 case DayOfWeek.Monday:
