@@ -1,9 +1,13 @@
+using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.Linq;
 using Modelo.Configuracion;
 using Modelo.Contexto;
 using Modelo.DAOs.Factorias;
+using Modelo.Entidades;
+using Modelo.Servicios.ServicioFacturacion;
 using Xunit;
 
 namespace Modelo.Tests
@@ -101,6 +105,27 @@ namespace Modelo.Tests
 
             Assert.Equal((int)Visualizacion.IdPestañaExpedientes.ABOGPROP, (int)pestañas[0].idCampo);
             Assert.Equal((int)Visualizacion.IdPestañaExpedientes.PROCPRO, (int)pestañas[1].idCampo);
+        }
+
+        /// <summary>
+        /// A field left out of one document type's header layout (quote) is deleted for that type only: the same field
+        /// of another type (work order) keeps its row.
+        /// </summary>
+        [Fact]
+        public void UnCampoQuitadoDeLaCabeceraDeUnTipoSigueEnLaDeOtro()
+        {
+            var fecha = (Visualizacion.IdCampos)Visualizacion.IdCamposFactura.factFecha;
+            var nif = (Visualizacion.IdCampos)Visualizacion.IdCamposFactura.factNif;
+            int presupuesto = (int)ClaseCuenta.PRESUPUESTO, parte = (int)ClaseCuenta.PARTE_TRABAJO;
+            foreach (int tipo in new[] { presupuesto, parte })
+                foreach (var campo in new[] { fecha, nif })
+                    Modelo.Factorias.Servicios.ServicioVisualizacion.insertarVisualizacion(null, ClientesTests.Empresa, campo, Visualizacion.IdPaneles.camposFactura, (Modelo.Servicios.ServicioClientes.ServicioClientes.tipoCliente)tipo, true, 1, "Cabecera");
+            Func<int, List<visualizacion>> filas = tipo => Modelo.Factorias.Servicios.ServicioVisualizacion.buscarVisualizacion(null, ClientesTests.Empresa, Visualizacion.IdPaneles.camposFactura, tipo);
+
+            VisualizacionFactura.SincronizarVisualizacion(null, ClientesTests.Empresa, presupuesto, new Dictionary<int, visualizacion> { { (int)fecha, filas(presupuesto).Single(v => v.idCampo == fecha) } });
+
+            Assert.DoesNotContain(filas(presupuesto), v => v.idCampo == nif);
+            Assert.Contains(filas(parte), v => v.idCampo == nif);
         }
     }
 }

@@ -395,7 +395,7 @@ namespace Modelo.DAOs.VisualizacionDao
             // an undeclared parameter.
             if (tipo != null)
             {
-                SQL_DELETEALL_FIELD += " AND tipo = @tipo";
+                SQL_DELETEALL_FIELD += " AND tipobd = @tipo";
                 lstParametros.Add(new Parametro(dbType: DbType.Int32,
               parameterName: "tipo",
               value: tipo));

@@ -229,9 +229,8 @@ namespace Modelo.Servicios.ServicioVisualizacion
         {
             try
             {
-                // Only the field id reaches the DAO; tipo is accepted but not passed on, so the
-                // delete is not narrowed by it.
-                FactoriaDAOs.VisualizacionDao.eliminarVisualizacion(instancia, numEmpresa, idCampo);
+                // With tipo, only the field's rows of that type are deleted.
+                FactoriaDAOs.VisualizacionDao.eliminarVisualizacion(instancia, numEmpresa, idCampo, tipo);
             }
             catch (Exception ex)
             {
