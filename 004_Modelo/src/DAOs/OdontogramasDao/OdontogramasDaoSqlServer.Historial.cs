@@ -107,19 +107,16 @@ namespace Modelo.DAOs.OdontogramasDao
                                 @fcostemateriales, @fcosteamortizacion, @fcosteterceros, @fcosteotros, @fcampolibre6, @fcampolibre7, @fcampolibre8, @fcampolibre9, 
                                 @fcampolibre10, @fcostetotalcoste, @fcostetotalbeneficio, @fcosteporbeneficio, @aplicarcoste, @preciocoste, 
                                 @tipounidad, @idPeriodontograma, @recurso, @idActuPresupuesto, @descuento, @importeBase, @idpredodont, @idplantratamiento,
-								@tipoOdontograma, @dctoGeneralPresupuesto, @orden) ";
+								@tipoOdontograma, @dctoGeneralPresupuesto, @orden); SELECT CAST(SCOPE_IDENTITY() AS int) ";
 
             // crearParametrosHistorial must provide every @ name used in the statement, including
             // notas, recurso, idActuPresupuesto and orden.
-            int afectados = FactoriaConexionSqlServer.ejecutarConsultaEscritura(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), sql, crearParametrosHistorial(odont));
-            // The new id is read with a separate MAX(id) query rather than from the INSERT itself,
-            // so it is the highest id in the table at the moment of reading; if another insert
-            // lands between the two calls, the id returned belongs to that other row.
-            sql = "SELECT MAX(id) FROM segodont ";
+            // The new id is read with SCOPE_IDENTITY in the insert's own batch, so another
+            // session's insert into segodont cannot be taken for this one.
             object idInsertado = FactoriaConexionSqlServer.ejecutarConsultaValorUnico(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa),
-                sql, null);
-            // Returns -1 only when the table is still empty after the insert (MAX over no rows
-            // gives NULL); a value that is not a boxed int would throw on the cast.
+                sql, crearParametrosHistorial(odont));
+            // Returns -1 only when no id comes back (NULL); a value that is not a boxed int would
+            // throw on the cast.
             return idInsertado != DBNull.Value && idInsertado != null ? (int)idInsertado : -1;
         }
 
@@ -129,14 +126,11 @@ namespace Modelo.DAOs.OdontogramasDao
         /// </summary>
         public int crearHistorialPeriodontograma(string instancia, int numEmpresa, Modelo.Entidades.segodont odont)
         {
-            string sql = "INSERT INTO segodont(idPeriodontograma, referencia, fechaAlta, horaInicio, horaFinal, concepto, descripcion, diente, cara, notas, unidades, precioUnidad, importe, tipoHistorial, tiempo, tiempoPrevisto, realizado, fechaRealizado, icodcli, dfechaact, linea, color, codusu, codGrafico, info, presufecha, presulinea, presuyear, presunum, presucodusu, idArticulo, idlineprevcobro, factserie, factyear, factusu, factnum, factlinea, factfecha, fcostemateriales, fcosteamortizacion, fcosteterceros, fcosteotros, fcampolibre6, fcampolibre7, fcampolibre8, fcampolibre9, fcampolibre10, fcostetotalcoste, fcostetotalbeneficio, fcosteporbeneficio, aplicarcoste, preciocoste, tipounidad) VALUES (@idPeriodontograma, @referencia, @fechaAlta, @horaInicio, @horaFinal, @concepto, @descripcion, @diente, @cara, @notas, @unidades, @precioUnidad, @importe, @tipoHistorial, @tiempo, @tiempoPrevisto, @realizado, @fechaRealizado, @icodcli, @dfechaact, @linea, @color, @codusu, @codGrafico, @info, @presufecha, @presulinea, @presuyear, @presunum, @presucodusu, @idArticulo, @idlineprevcobro, @factserie, @factyear, @factusu, @factnum, @factlinea, @factfecha, @fcostemateriales, @fcosteamortizacion, @fcosteterceros, @fcosteotros, @fcampolibre6, @fcampolibre7, @fcampolibre8, @fcampolibre9, @fcampolibre10, @fcostetotalcoste, @fcostetotalbeneficio, @fcosteporbeneficio, @aplicarcoste, @preciocoste, @tipounidad) ";
-            int afectados = FactoriaConexionSqlServer.ejecutarConsultaEscritura(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), sql, crearParametrosHistorialPeriodontograma(odont));
-            // Same as for the tooth chart: the id comes from MAX(id) in a second round trip, so
-            // concurrent inserts on segodont can make this return another row's id.
-            sql = "SELECT MAX(id) FROM segodont ";
-            object idInsertado = FactoriaConexionSqlServer.ejecutarConsultaValorUnico(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), sql, null);
-            // -1 means MAX(id) came back NULL or DBNull, which only happens when segodont has no
-            // rows.
+            string sql = "INSERT INTO segodont(idPeriodontograma, referencia, fechaAlta, horaInicio, horaFinal, concepto, descripcion, diente, cara, notas, unidades, precioUnidad, importe, tipoHistorial, tiempo, tiempoPrevisto, realizado, fechaRealizado, icodcli, dfechaact, linea, color, codusu, codGrafico, info, presufecha, presulinea, presuyear, presunum, presucodusu, idArticulo, idlineprevcobro, factserie, factyear, factusu, factnum, factlinea, factfecha, fcostemateriales, fcosteamortizacion, fcosteterceros, fcosteotros, fcampolibre6, fcampolibre7, fcampolibre8, fcampolibre9, fcampolibre10, fcostetotalcoste, fcostetotalbeneficio, fcosteporbeneficio, aplicarcoste, preciocoste, tipounidad) VALUES (@idPeriodontograma, @referencia, @fechaAlta, @horaInicio, @horaFinal, @concepto, @descripcion, @diente, @cara, @notas, @unidades, @precioUnidad, @importe, @tipoHistorial, @tiempo, @tiempoPrevisto, @realizado, @fechaRealizado, @icodcli, @dfechaact, @linea, @color, @codusu, @codGrafico, @info, @presufecha, @presulinea, @presuyear, @presunum, @presucodusu, @idArticulo, @idlineprevcobro, @factserie, @factyear, @factusu, @factnum, @factlinea, @factfecha, @fcostemateriales, @fcosteamortizacion, @fcosteterceros, @fcosteotros, @fcampolibre6, @fcampolibre7, @fcampolibre8, @fcampolibre9, @fcampolibre10, @fcostetotalcoste, @fcostetotalbeneficio, @fcosteporbeneficio, @aplicarcoste, @preciocoste, @tipounidad); SELECT CAST(SCOPE_IDENTITY() AS int) ";
+            // Same as for the tooth chart: the id comes from SCOPE_IDENTITY in the insert's own
+            // batch, so concurrent inserts on segodont cannot make this return another row's id.
+            object idInsertado = FactoriaConexionSqlServer.ejecutarConsultaValorUnico(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), sql, crearParametrosHistorialPeriodontograma(odont));
+            // -1 means no id came back (NULL or DBNull).
             return idInsertado != DBNull.Value && idInsertado != null ? (int)idInsertado : -1;
         }
 
