@@ -35,5 +35,18 @@ namespace Modelo.Tests
             ServicioTurnos.crear(null, Empresa, NuevoTurno(icodcli, 13, 15), dia, "", null);
             Assert.Equal(2, ServicioTurnos.obtenerTurnos(null, Empresa, dia, icodcli).Count);
         }
+
+        /// <summary>
+        /// The shifts asked for no worker in particular (working hours off) are those of every worker.
+        /// </summary>
+        [Fact]
+        public void LosTurnosSinTrabajadorSonLosDeTodos()
+        {
+            int icodcli = ClientesTests.CrearCliente("ROSA VEGA");
+            var dia = new DateTime(2024, 9, 9);
+            ServicioTurnos.crear(null, Empresa, NuevoTurno(icodcli, 16, 20), dia, "", null);
+
+            Assert.Contains(ServicioTurnos.obtenerListaHorarioLaboral(null, Empresa, false), h => h.fecha == dia && h.horainicio.Value.Hour == 16);
+        }
     }
 }

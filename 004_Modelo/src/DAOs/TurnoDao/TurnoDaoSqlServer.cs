@@ -193,15 +193,17 @@ namespace Modelo.DAOs.TurnoDao
         }
 
         /// <summary>
-        /// Turnos (codsubusu, fecha, horaini, horafin, disponibilidad) de los trabajadores del usuario codsubusu.
+        /// Turnos (codsubusu, fecha, horaini, horafin, disponibilidad) de los trabajadores; con codsubusu, sólo los
+        /// de ese usuario.
         /// </summary>
-        public DataTable obtenerTurnosPorUsuario(string instancia, int numEmpresa, int codsubusu, bool disponibles)
+        public DataTable obtenerTurnosPorUsuario(string instancia, int numEmpresa, int? codsubusu, bool disponibles)
         {
             string sql = "SELECT C.CodSubUSu AS codsubusu, T.fecha, T.horaIni AS horaini, T.horaFin AS horafin, T.disponibilidad " +
                 " FROM Turno T INNER JOIN clientes C ON C.icodcli = T.icodCli " +
-                " WHERE C.CodSubUSu = @codsubusu AND T.disponibilidad = @disponibilidad ORDER BY T.fecha, T.horaIni";
+                " WHERE T.disponibilidad = @disponibilidad" + (codsubusu.HasValue ? " AND C.CodSubUSu = @codsubusu" : "") + " ORDER BY T.fecha, T.horaIni";
             List<Parametro> parametros = new List<Parametro>();
-            parametros.Add(new Parametro(DbType.Int32, "codsubusu", codsubusu));
+            if (codsubusu.HasValue)
+                parametros.Add(new Parametro(DbType.Int32, "codsubusu", codsubusu.Value));
             parametros.Add(new Parametro(DbType.Boolean, "disponibilidad", disponibles));
             return FactoriaConexionSqlServer.ejecutarConsultaLectura(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), sql, parametros);
         }

@@ -486,7 +486,7 @@ namespace Modelo.Servicios.ServicioTurnos
             {
                 DataTable listadoUsuariosTable = turnoDAO.obtenerTurnosPorUsuario(instancia,
                                                                                              numEmpresa,
-                                                                                 (int)codsubusu,
+                                                                                 codsubusu,
                                                                                              disponibles);
                 return listadoUsuariosTable;
             }
