@@ -77,6 +77,23 @@ namespace Modelo.Tests
         }
 
         /// <summary>
+        /// A concept line of a predefined treatment is found by its own id, with its treatment.
+        /// </summary>
+        [Fact]
+        public void UnConceptoDeUnaPredefinidaSeEncuentraPorSuId()
+        {
+            ServicioOdontogramas.crearPredefinida(null, Empresa, new predodont { indice = 1, orden = 1, descripcion = "Limpieza" });
+            int empaste = ServicioOdontogramas.crearPredefinida(null, Empresa, new predodont { indice = 1, orden = 2, descripcion = "Empaste" });
+            ServicioOdontogramas.crearConceptoPredefinido(null, Empresa, new predodontconcepto { idpredodont = empaste, descripcion = "Composite", precio = 40m });
+            int idconcepto = ServicioOdontogramas.obtenerConceptosPredefinidos(null, Empresa, empaste).Single().idconcepto;
+
+            predodontconcepto concepto = ServicioOdontogramas.buscarConceptoPredefinido(null, Empresa, idconcepto);
+
+            Assert.Equal("Composite", concepto?.descripcion);
+            Assert.Equal(empaste, concepto.idpredodont);
+        }
+
+        /// <summary>
         /// Two users creating periodontal charts at the same time each get back the id of the chart they created.
         /// </summary>
         [Fact]

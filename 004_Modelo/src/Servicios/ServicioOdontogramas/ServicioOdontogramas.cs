@@ -1636,7 +1636,7 @@ namespace Modelo.Servicios.ServicioOdontogramas
             try
             {
                 predodontconcepto predefinido = null;
-                DataTable dt = OdontogramasDao.obtenerConceptosPredefinidos(instancia, numEmpresa, idconcepto);
+                DataTable dt = OdontogramasDao.buscarConceptoPredefinido(instancia, numEmpresa, idconcepto);
                 if (dt.Rows.Count > 0) predefinido = crearInstanciaConceptoPredefinido(dt.Rows[0]);
 
                 return predefinido;
