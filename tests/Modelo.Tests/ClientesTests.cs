@@ -101,5 +101,20 @@ namespace Modelo.Tests
             Assert.Equal(new[] { 2 }, principales);
             Assert.Equal("00491500052710123456", BuscarCliente(icodcli)["cuentabanco"]);
         }
+
+        /// <summary>
+        /// With no client-access settings stored yet, the activity types ticked in those settings are saved, so an
+        /// action of a ticked type makes a communication for the client.
+        /// </summary>
+        [Fact]
+        public void TiposDeActuacionMarcadosSinAjustesDeAccesoClienteGuardadosSeGuardan()
+        {
+            var ajustes = new Modelo.AccesoCliente.configACWrp(null);
+            ajustes.addComSTipoAct("Llamada");
+
+            ajustes.saveConfig();
+
+            Assert.True(Modelo.AccesoCliente.configACWrp.generaComunicacion(null, "Llamada"));
+        }
     }
 }

@@ -201,8 +201,8 @@ namespace Modelo.AccesoCliente {
 		 * Guarda cambios en base de datos
 		 */
 		public void saveConfig() {
-			// With nothing loaded or set, nothing is saved, the e-mail template included.
-			if (dicConfigItems.Count() == 0) return;
+			// With nothing loaded, ticked or set, nothing is saved, the e-mail template included.
+			if (dicConfigItems.Count() == 0 && comSActTiposL.Count == 0 && _correoUsuarioContenido == null) return;
 			// The list is written back into the configuration before the items are saved, so
 			// checkbox changes are included.
 			comSActTipos = getComSActTiposL();
