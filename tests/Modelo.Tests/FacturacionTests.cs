@@ -332,5 +332,24 @@ namespace Modelo.Tests
             Assert.Equal("", mensaje);
             Assert.Equal(1, traspasadas);
         }
+
+        /// <summary>
+        /// Deleting the account entry of an invoice line by the line itself finds the entry of that day even when the
+        /// line's concept date carries a time of day.
+        /// </summary>
+        [Fact]
+        public void LaCuentaDeUnaLineaDeFacturaConHoraSeBorraPorLaLinea()
+        {
+            string empresa = ObtenerConfiguracion.getConexionEmpresa(null, Empresa);
+            int icodcli = ClientesTests.CrearCliente("OSCAR LEON");
+            var dia = new DateTime(2024, 6, 17);
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "INSERT INTO cuencli (icodcli, dfecha, linea, sdescripcion, inumfactura, yearfact, codsubusu, serie) VALUES (@icodcli, @dia, 1, 'Honorarios', 97, 2024, 1, 'H')",
+                new List<Parametro> { new Parametro(DbType.Int32, "icodcli", icodcli), new Parametro(DbType.DateTime, "dia", dia) });
+
+            FactoriaDAOs.CuentasClientes.Delete(null, Empresa, new linefact { inumexpexho = icodcli, fechaconcep = dia.AddHours(10.5), inumfactura = 97, yearfact = 2024, codsubusu = 1, serie = "H", descripcion = "Honorarios" });
+
+            Assert.Equal(0, Convert.ToInt32(FactoriaConexionSqlServer.ejecutarConsultaValorUnico(empresa, "SELECT COUNT(*) FROM cuencli WHERE icodcli = @icodcli",
+                new List<Parametro> { new Parametro(DbType.Int32, "icodcli", icodcli) })));
+        }
     }
 }

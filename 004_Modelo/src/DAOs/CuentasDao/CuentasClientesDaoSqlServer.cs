@@ -408,7 +408,7 @@ namespace Modelo.DAOs.CuentasDao
             var parameters = new List<Parametro>
             {
                 new Parametro(DbType.Int32, "icodcli", lineafactura.inumexpexho),
-                new Parametro(DbType.DateTime, "dfecha", lineafactura.fechaconcep),
+                new Parametro(DbType.DateTime, "dfecha", lineafactura.fechaconcep.Date),
                 new Parametro(DbType.Int32, "inumfactura", lineafactura.inumfactura),
                 new Parametro(DbType.Int32, "yearfact", lineafactura.yearfact),
                 new Parametro(DbType.Int32, "codsubusu", lineafactura.codsubusu),
