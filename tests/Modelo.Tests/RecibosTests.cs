@@ -27,5 +27,21 @@ namespace Modelo.Tests
             Assert.NotNull(ServicioRecibos.buscarReciboDePrevision(null, Empresa, guardada));
             Assert.Equal(3, guardada.idcentros);
         }
+
+        /// <summary>
+        /// A pending forecast of a client's charged for a student (the student as its related client) counts as one
+        /// of the student's removable forecasts.
+        /// </summary>
+        [Fact]
+        public void PrevisionPendienteConElAlumnoComoClienteRelacionadoEsEliminableDelAlumno()
+        {
+            int pagador = ClientesTests.CrearCliente("MARTA GIL");
+            int alumno = ClientesTests.CrearCliente("PABLO GIL");
+            var dia = new DateTime(2024, 6, 12);
+            ServicioCobros.crearPrevisionCobro(null, Empresa, new prevcobros { fecha = dia, fechaingreso = dia, total = 60m, concepto = "Cuota de julio", formapago = "Cheque",
+                inumexp = pagador, iyear = 0, origen = "cli", codsubusu = 1, icodclirelacionado = alumno }, false);
+
+            Assert.True(ServicioCobros.ClienteConPrevisionesCobroEliminables(null, Empresa, alumno));
+        }
     }
 }

@@ -282,12 +282,12 @@ namespace Modelo.DAOs.CobrosDao
 											   from prevcobros prel 
 											   where prel.icodclirelacionado = @codigo and (isnull(prel.cobrado,0)=0) and (isnull(prel.impagado,0)=0) and  ((select count(linereme.idprevcobros) from linereme where linereme.idprevcobros=prel.id)=0) 
 											   and (select count(lineprevcobros.id) from lineprevcobros where lineprevcobros.idprevcobros=prel.id and lineprevcobros.icodclirelacionado is not null and lineprevcobros.icodclirelacionado<>@codigo )=0 
-											   and lower(prel.origen)= @codigo) > 0";
+											   and lower(prel.origen)='cli') > 0";
             consulta += " OR ";
             consulta += @"(select count(lrel.id) as num 
 											   from lineprevcobros lrel 
 											   inner join prevcobros p on lrel.idprevcobros=p.id  
-											   where lower(p.origen)=@codigo and  lrel.icodclirelacionado= @codigo and (isnull(p.cobrado,0)=0) and (isnull(p.impagado,0)=0) and 
+											   where lower(p.origen)='cli' and  lrel.icodclirelacionado= @codigo and (isnull(p.cobrado,0)=0) and (isnull(p.impagado,0)=0) and 
 													 ((select count(linereme.idprevcobros) from linereme where linereme.idprevcobros=p.id)=0)) > 0";
             // The CASE collapses the ORed conditions to 1 or 0, and the caller compares against 1,
             // so a NULL result also reads as false.
