@@ -3,6 +3,7 @@ using System.Data;
 using System.Linq;
 using Modelo.Configuracion;
 using Modelo.DAOs.Factorias;
+using Modelo.Entidades;
 using Xunit;
 
 namespace Modelo.Tests
@@ -50,6 +51,22 @@ namespace Modelo.Tests
 
             Assert.Equal(0, Convert.ToInt32(FactoriaConexionSqlServer.ejecutarConsultaValorUnico(empresa, "SELECT agenda FROM segexp")));
             Assert.Equal(0, Convert.ToInt32(FactoriaConexionSqlServer.ejecutarConsultaValorUnico(empresa, "SELECT agenda FROM segcli")));
+        }
+
+        /// <summary>
+        /// Two users of one task list each give a task a style: each sees the task once, with the style they gave it.
+        /// </summary>
+        [Fact]
+        public void CadaUsuarioDeUnaListaDeTareasVeLaTareaUnaVezConSuEstilo()
+        {
+            int idLista = ServicioGestorTareas.crearListaTareas(null, Empresa, new gestorlistatareas { nombre = "Pendientes" }, 3, null);
+            int idTarea = ServicioGestorTareas.crearTarea(null, Empresa, new gestortarea { origen = "cli", orden = 1 }, idLista);
+            ServicioGestorTareas.crearEstilo(null, Empresa, new gestortareaestilo { usuario = 3, idTarea = idTarea, idLista = idLista, negrita = true });
+            ServicioGestorTareas.crearEstilo(null, Empresa, new gestortareaestilo { usuario = 4, idTarea = idTarea, idLista = idLista, negrita = false });
+
+            DataRow tarea = Assert.Single(ServicioGestorTareas.obtenerTareas(null, Empresa, idLista, 4, false, "I").Rows.Cast<DataRow>());
+
+            Assert.False(Convert.ToBoolean(tarea["negrita"]));
         }
     }
 }

@@ -255,7 +255,7 @@ namespace Modelo.DAOs.GestorTareasDao
 
         }
 
-        public DataTable obtenerDatosTareas(string instancia, int numEmpresa, int idLista, List<string> listaColumnasSql, List<string> listaColumnasSqlExternas, Dictionary<string, Parametro> listaFiltros)
+        public DataTable obtenerDatosTareas(string instancia, int numEmpresa, int idLista, int usuario, List<string> listaColumnasSql, List<string> listaColumnasSqlExternas, Dictionary<string, Parametro> listaFiltros)
         {
             string consulta = @"select ROW_NUMBER() OVER(ORDER BY orden ASC) AS numero, * from (
                                 select t.* [COLUMNASEXTERNAS] from 
@@ -274,7 +274,7 @@ namespace Modelo.DAOs.GestorTareasDao
                                 left outer join gestortareadatos d on t.id = d.idTarea
                                 left outer join segcli on t.codcli = segcli.icodcli and  t.fechaActu = segcli.dfechaact and  t.lineaActu = segcli.linea
                                 left outer join segexp on t.codexp = segexp.inumexp and  t.yearexp = segexp.iyear and  t.fechaActu = segexp.dfechaact and  t.lineaActu = segexp.linea
-                                left outer join gestortareaestilo e on t.id = e.idTarea and e.idLista = @idLista
+                                left outer join gestortareaestilo e on t.id = e.idTarea and e.idLista = @idLista and e.usuario = @usuario
                                 where exists (select * from gestortareavinculo where idTarea = t.id and idLista = @idLista)) T
                                 left outer join subusu on icodsubusu = subusu
                                 left join expedien Exp on T.inumexp=Exp.inumexp and T.iyear=Exp.iyear 
@@ -297,6 +297,7 @@ namespace Modelo.DAOs.GestorTareasDao
 
             List<Parametro> parametros = new List<Parametro>();
             parametros.Add(new Parametro(DbType.Int32, "idLista", idLista));
+            parametros.Add(new Parametro(DbType.Int32, "usuario", usuario));
 
             string filtros = "";
             if (listaFiltros.Count > 0)

@@ -293,7 +293,7 @@ namespace Modelo.Servicios.ServicioGestorTareas
 
 
 
-                DataTable table = GestorTareasDao.obtenerDatosTareas(instancia, numEmpresa, lista.id, columnasQueryBase, columnasQueryExterna, filtros);
+                DataTable table = GestorTareasDao.obtenerDatosTareas(instancia, numEmpresa, lista.id, usuario, columnasQueryBase, columnasQueryExterna, filtros);
 
                 return obtenerExtensionDatosTareas(instancia, numEmpresa, lista.id, table, columnasExtension);
             }
