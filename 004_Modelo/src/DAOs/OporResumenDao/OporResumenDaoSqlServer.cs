@@ -35,7 +35,7 @@ namespace Modelo.DAOs.OporResumenDao
 
         public oporResumen buscarOporresumen(string instancia, int icodcli, DateTime dfecha, int linea)
         {
-            return GenericDao.GetFirst<oporResumen>(Configuracion.ObtenerConfiguracion.getConexionTablaComun(instancia), null);
+            return GenericDao.Buscar<oporResumen>(Configuracion.ObtenerConfiguracion.getConexionTablaComun(instancia), icodcli, dfecha, linea);
         }
         #endregion
 
