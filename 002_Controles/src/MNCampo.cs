@@ -727,13 +727,16 @@ namespace Controles
 						break;
 					case Modelo.Configuracion.Visualizacion.TipoCampo.AutoCompletado:
 						CampoAutoCompletado.ReadOnly = false;
+						// The key filter is taken off first, so it is hooked once and gone when
+						// editing comes back.
+						CampoAutoCompletado.KeyPress -= ctrl_Keypress;
+						if (CampoBoton != null) CampoBoton.Enabled = !value;
 						if (value)
 						{
 							// Read-only here means swallowing printable keys while the text box
 							// itself stays writable; control characters such as backspace still
 							// reach it.
 							CampoAutoCompletado.KeyPress += ctrl_Keypress;
-							if (CampoBoton != null) CampoBoton.Enabled = !value;
 						}
 						break;
 					case Modelo.Configuracion.Visualizacion.TipoCampo.Color:

@@ -169,6 +169,22 @@ namespace Controles.Tests
                 Assert.True(campo.CampoBoton.Left > campo.CampoNotas.Right);
             }
         }
+
+        [Fact]
+        public void ElAutocompletadoVuelveAAdmitirTeclasAlQuitarleElSoloLectura()
+        {
+            using (var campo = new MNCampo { BotonSeleccion = true, Tipo = TipoCampo.AutoCompletado })
+            {
+                campo.SoloLectura = true;
+                campo.SoloLectura = true;
+                campo.SoloLectura = false;
+                var e = new KeyPressEventArgs('a');
+                typeof(Control).GetMethod("OnKeyPress", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(campo.CampoAutoCompletado.Controls.Find("txt", true)[0], new object[] { e });
+                Assert.False(e.Handled);
+                Assert.True(campo.CampoBoton.Enabled);
+            }
+        }
     }
 
     public class CajaNumericaTests
