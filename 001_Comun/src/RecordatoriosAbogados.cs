@@ -120,7 +120,8 @@ namespace Comun
             else Recordatorios.RecordatorioAbogadosSms.ForEach(item => item.TipoInsercion = TipoInserccion.Eliminar); //No Hay texto ni check
 
             if (chkRecordatorioWordAbogado.Checked && txtRecordatorioWordAbo.Text != "" && txtRecordatorioWordAbo.Text != " Selecciona una plantilla ") //Si hay texto + Check
-                Recordatorios.RecordatorioAbogadosWord = Recordatorios.ModificarRecordatorios(_idActuacion, _origen, Recordatorios.RecordatorioAbogadosWord, cbxAvisoWordAbo, DestinatarioRecordatorio.Abogado, TipoRecordatorios.PlantillaWordAbogado, _idPlantillaCorreo, txtRecordatorioWordAbo.Text);
+                Recordatorios.RecordatorioAbogadosWord = Recordatorios.ModificarRecordatorios(_idActuacion, _origen, Recordatorios.RecordatorioAbogadosWord, cbxAvisoWordAbo, DestinatarioRecordatorio.Abogado,
+                    cbxIncluirWordAbo.SelectedIndex == 0 ? TipoRecordatorios.PlantillaWordAbogado : TipoRecordatorios.Word, _idPlantillaCorreo, txtRecordatorioWordAbo.Text);
             else Recordatorios.RecordatorioAbogadosWord.ForEach(item => item.TipoInsercion = TipoInserccion.Eliminar); //No Hay texto ni check
 
             // The returned list mixes new, changed and deletion-marked reminders, in the order
