@@ -427,6 +427,9 @@ namespace Comun.Historial
 
             if (EsCliente)
                 actuacion = ServicioHistorial.buscarActuacionCliente(instancia, numEmpresa, inumexp, dfechaact, linea);
+            else if (EsOportunidad)
+                // An opportunity's activities are those of its client.
+                actuacion = ServicioHistorial.buscarActuacionCliente(instancia, numEmpresa, ((IOpor)oportunidad).icodcli, dfechaact, linea);
             else
             {
                 // Outside client panels, the expediente keys come from the selected row.
@@ -441,8 +444,9 @@ namespace Comun.Historial
             else if (!Auxiliar.PermisosHistorial.GestionarPermisos(instancia, numEmpresa, operador, actuacion, false, configuracion))
                 return;
 
-            if (EsCliente)
+            if (EsCliente || EsOportunidad)
             {
+                clientes cliente = EsOportunidad ? ServicioClientes.buscarCliente(instancia, numEmpresa, ((IOpor)oportunidad).icodcli) : this.cliente;
                 // The order notas to notas6 is the order in which the dialog's texts are read back
                 // when saving.
                 string[] notas = new string[] { actuacion.notas, actuacion.notas2, actuacion.notas3, actuacion.notas4, actuacion.notas5, actuacion.notas6 };
@@ -464,9 +468,9 @@ namespace Comun.Historial
             if (nota.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
                 // The edited notes are copied into the activity before it is saved through the
-                // client or expediente service matching EsCliente.
+                // client service for a client or opportunity panel, else the expediente one.
                 Modelo.Notas.GestorNotas.guardarNotasMN(actuacion, nota.getTxtNotas());
-                if (EsCliente)
+                if (EsCliente || EsOportunidad)
                     ServicioHistorial.actualizarActuacionCliente(instancia, numEmpresa, (segcli)actuacion);
                 else
                     ServicioHistorial.actualizarActuacionExpediente(instancia, numEmpresa, (segexp)actuacion);
