@@ -245,6 +245,7 @@ namespace Comun.Facturas.Paneles
             btnSeleccionNumero.Size = new System.Drawing.Size(30, 24);
             pnlDescripciones.Visible = true;
             OpcionesVisualizacion();
+            if (tipoFactura == ClaseCuenta.OFICIAL) CargarSeriesBusqueda();
             CargarNumeroFactura();
         }
         /// <summary>
@@ -319,8 +320,8 @@ namespace Comun.Facturas.Paneles
             if (factura is facturas)
             {
                 // This relies on contFact having been built by CargarSeriesBusqueda, which
-                // Inicializar runs only for ClaseCuenta.OFICIAL. A series not yet in the
-                // dictionary gets its own counter.
+                // Inicializar and ResetearCampos run only for ClaseCuenta.OFICIAL. A series not
+                // yet in the dictionary gets its own counter.
                 if (!contFact.ContainsKey(this.Serie.ToUpper()) && !string.IsNullOrEmpty(this.Serie))
                 {
                     contFactSerie nuevoContFact = new contFactSerie();
@@ -384,7 +385,7 @@ namespace Comun.Facturas.Paneles
         private void txtSerie_TextChanged(object sender, EventArgs e)
         {
             // Lookups use upper case, the same case GuardarDatos uses when it stores a new series.
-            // contFact stays null until Inicializar builds it for clients.
+            // contFact stays null until Inicializar or ResetearCampos builds it for clients.
             if (contFact != null && contFact.ContainsKey(txtSerie.Text.ToUpper()))
             {
                 txtNumFactura.Value = contFact[txtSerie.Text.ToUpper()];
