@@ -385,6 +385,7 @@ namespace Comun
             // Its TextChanged is wired to txtTotal_TextChanged, so this sum also refreshes the
             // receipt total.
             txtIRPFTotal.DecimalValue = txtIRPF.DecimalValue + txtIRPFAuxiliar.DecimalValue;
+            calcularLiquido();
         }
 
         private void calcularTotalComision()
@@ -403,6 +404,7 @@ namespace Comun
                 txtTotalComision.DecimalValue = Math.Round(txtPrimaNetaBase.DecimalValue * txtPorcientoComision.DecimalValue / 100, 2);
                 calcularComision(); 
             }
+            calcularLiquido();
         }
         private void calcularLiquido()
         {
