@@ -251,11 +251,14 @@ namespace Comun.Auxiliar.Async
             }
             catch (Exception ee)
             {
-                // The exception is logged and not rethrown. The failing task and the tasks behind
-                // it stay queued, and t still holds the failing task.
+                // The failing task leaves the queue and the exception is rethrown, so the
+                // completion handlers get it in Error. The tasks behind it stay queued.
+                lock (_lock)
+                    _tareas.Remove(t);
                 enProgreso = false;
                 Modelo.Logs.LogManager.RecordMessage(string.Format("Error en operación asíncrona {0} {1}.", _nombre, ee.ToString()),
                     Modelo.Logs.LogManager.MessageType.ERROR);               
+                throw;
             }
 
         }
