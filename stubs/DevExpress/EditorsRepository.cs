@@ -224,6 +224,8 @@ namespace DevExpress.XtraEditors.Controls
             foreach (var i in items) base.Add(i);
         }
 
+        public new CheckedListBoxItem this[int index] => base[index];
+
         public CheckedListBoxItem this[object value]
         {
             get
