@@ -8,6 +8,7 @@ using Comun.Auxiliar;
 using Comun.Expedientes;
 using Comun.Historial;
 using Controles;
+using Controles.IxraLix;
 using Modelo.Configuracion;
 using Modelo.DAOs.Factorias;
 using Modelo.Entidades;
@@ -434,6 +435,51 @@ namespace Comun.Tests
                 FactoriaConexionSqlServer.ejecutarConsultaEscritura(comun, "UPDATE operador SET bMostrarModValoraciones = 0 WHERE CodOpe = @codope",
                     new List<Parametro> { new Parametro(DbType.Int32, "codope", codope) });
             }
+        }
+
+        [Fact]
+        public void UnRecordatorioWordAlAbogadoSoloDeActuacionesConFechaYTipoSeGuardaConEseTipo()
+        {
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "INSERT INTO segexp (inumexp, iyear, dfechaact, linea, sactuacion, tipo, subusu, tiempo) VALUES (@inumexp, @iyear, @dfechaact, 1, 'Vista oral', 'Escrito', @subusu, 3600)",
+                new List<Parametro> { new Parametro(DbType.Int32, "inumexp", inumexp), new Parametro(DbType.Int32, "iyear", Year), new Parametro(DbType.DateTime, "dfechaact", new DateTime(2025, 6, 12)), new Parametro(DbType.Int32, "subusu", codope) });
+            bool modificar = false, guardada = false;
+
+            Conductor conductor = Recorrer((c, f) =>
+            {
+                if (f is frmListaActuaciones lista && !Application.OpenForms.OfType<frmEditarActuacion>().Any())
+                {
+                    DataGridView rejilla = Rejilla(lista);
+                    if (!modificar && rejilla.Rows.Count == 1)
+                    {
+                        modificar = true;
+                        rejilla.ClearSelection();
+                        rejilla.Rows[0].Selected = true;
+                        PulsarEnLista(c, lista, "btnModificar");
+                    }
+                    else if (guardada)
+                        return true;
+                }
+                else if (f is frmEditarActuacion editor && !guardada)
+                {
+                    // The lawyer's Word reminder, a day before, with only the actions with a date and type (the list's second option).
+                    guardada = true;
+                    Conductor.Control<CheckBox>(editor, "chkRecordatorioWordAbogado").Checked = true;
+                    Conductor.Control<TextBox>(editor, "txtRecordatorioWordAbo").Text = "Señalamiento.docx";
+                    Conductor.Control<MNCheckedComboBoxEdit>(editor, "cbxAvisoWordAbo").EditValue = "1 día";
+                    Conductor.Control<ComboBox>(editor, "cbxIncluirWordAbo").SelectedIndex = 1;
+                    c.Pulsar(editor, "btnAceptar");
+                }
+                return false;
+            });
+
+            Assert.Empty(conductor.Errores);
+            Assert.Empty(conductor.Mensajes);
+            Assert.False(conductor.Agotado);
+            Recordatorio recordatorio = Assert.Single(ServicioRecordatorios.BuscarListaRecordatoriosDeActuacion(null, Empresa, Assert.Single(Guardadas()).id, OrigenRecordatorio.ActuacionExpediente));
+            Assert.Equal(DestinatarioRecordatorio.Abogado, recordatorio.TipoDestinatario);
+            Assert.Equal(TipoRecordatorios.Word, recordatorio.TipoRecordatorio);
+            Assert.Equal(Array.IndexOf(AuxRecordatorios.PERIODOS, "1 día"), recordatorio.PlazoEnvio);
+            Assert.Equal("Señalamiento.docx", recordatorio.Plantilla);
         }
     }
 }
