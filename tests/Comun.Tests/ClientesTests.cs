@@ -151,6 +151,62 @@ namespace Comun.Tests
         }
 
         /// <summary>
+        /// Numbering by client type: a new client saved with the code 1-7 typed in and a type whose counter was added once
+        /// the file was open (typed, not picked) moves that type's counter on to 1-8 (it stayed at 1-7, so the next new client
+        /// of the type was offered the same code).
+        /// </summary>
+        [Fact]
+        public void UnClienteNuevoConCodigoConGuionAvanzaElContadorDeSuTipo()
+        {
+            string empresa = Modelo.Configuracion.ObtenerConfiguracion.getConexionEmpresa(null, 1);
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "DELETE FROM ContadorTiposCliente WHERE nombreTabla = 'clientes'", new List<Parametro>());
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "UPDATE config SET ContadoresAuto = 0, bnumeracionPorTipoCli = 1, bnumcli = 1", new List<Parametro>());
+            var conductor = new Conductor();
+            bool enviado = false, abierto = false, escrito = false;
+            DialogResult resultado = DialogResult.None;
+            try
+            {
+                conductor.Ejecutar(() => AppContext.AppContext.login(() => new frmPrincipal()), f =>
+                {
+                    if (f is frmLoginWelleTo login && !enviado)
+                    {
+                        enviado = true;
+                        LoginTests.Entrar(conductor, login, LoginTests.OPERADOR, LoginTests.CLAVE);
+                    }
+                    else if (f is frmPrincipal && !abierto)
+                    {
+                        abierto = true;
+                        f.BeginInvoke(new Action(() =>
+                        {
+                            resultado = AbrirFichasNet.crearNuevaFichaCliente(AppContext.AppContext.ContextoUsu, ServicioClientes.tipoCliente.Cliente, out int icodcli);
+                            f.Close();
+                        }));
+                    }
+                    else if (f is frmEditarCliente ficha && ficha.Initialized() && ficha.Enabled && !escrito)
+                    {
+                        escrito = true;
+                        FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "INSERT INTO ContadorTiposCliente (nombreTabla, descrip, contador) VALUES ('clientes', 'Zona Norte', '1-7')", new List<Parametro>());
+                        Escribir(ficha, "snombrecli", "Irene Soto Vidal");
+                        Escribir(ficha, "snifcli", "45678912S");
+                        Escribir(ficha, "codigo", "1-7");
+                        ficha.Controls.Find("tipofichero", true).OfType<MNCampo>().Single().Valor = "Zona Norte";
+                        conductor.Pulsar(ficha, "btnGuardar");
+                    }
+                }, 180);
+            }
+            finally
+            {
+                FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "UPDATE config SET ContadoresAuto = 1, bnumeracionPorTipoCli = 0, bnumcli = NULL", new List<Parametro>());
+            }
+
+            Assert.All(conductor.Errores, e => Assert.Contains("Shell32", Assert.IsType<DllNotFoundException>(e).Message));
+            Assert.Empty(conductor.Mensajes);
+            Assert.False(conductor.Agotado);
+            Assert.Equal(DialogResult.OK, resultado);
+            Assert.Equal("1-8", FactoriaConexionSqlServer.ejecutarConsultaValorUnico(empresa, "SELECT contador FROM ContadorTiposCliente WHERE nombreTabla = 'clientes' AND descrip = 'Zona Norte'", new List<Parametro>()));
+        }
+
+        /// <summary>
         /// The supervisor opens a stored client's file, makes the NIF required (Campos obligatorios), empties it and presses
         /// Guardar, then closes the file answering yes to saving the changes, and closes it again answering no. Checked: both
         /// saves are refused with the validator's message, the file stays open after each (the close answered yes waits for

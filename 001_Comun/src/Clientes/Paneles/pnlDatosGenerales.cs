@@ -553,9 +553,10 @@ namespace Comun.Clientes.Paneles
                 int? id = Modelo.Factorias.Servicios.ServicioClientes.obtenertIdContadorTiposCliente(instancia, numEmpresa, tabla, cliente.tipofichero);
                 int cod;
                 // The counter row for the record's type is advanced only when such a row exists
-                // and the code parses as a whole number. Otherwise the stored counter stays as it
-                // was.
-                if (id != null && int.TryParse(cliente.codigo, out cod) )
+                // and the part of the code that aumentarContador increases (the whole code, or
+                // the part after its first hyphen, as in "1-7") parses as a whole number.
+                // Otherwise the stored counter stays as it was.
+                if (id != null && int.TryParse(cliente.codigo?.Split('-').Take(2).Last(), out cod) )
                     Modelo.Factorias.Servicios.ServicioClientes.actualizarContadoresTiposCliente(instancia, numEmpresa, id, aumentarContador(cliente.codigo));
       
             }
