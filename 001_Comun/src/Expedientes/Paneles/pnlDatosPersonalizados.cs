@@ -206,11 +206,13 @@ namespace Comun.Expedientes.Paneles
         {
             if ((ObtenerConfiguracion.versionPrograma == ObtenerConfiguracion.version.autoescuela || ObtenerConfiguracion.versionPrograma == ObtenerConfiguracion.version.CRMclinicas || configuracion.bcontrolcursos) && campotipo1.Valor.ToString() != expedien.campotipo1)
             {
-                // An empty value becomes "0", so the stored value and the Int32.Parse below get a
+                // An empty value becomes "0", so the stored value and the Int32.TryParse below get a
                 // number.
                 if (campotipo1.Valor.ToString() == "") campotipo1.Valor = "0";
                 bool nuevoNumeroAlumnos = false;
-                if (IdsActuacionesExpediente?.Length > 0 && expedien.campotipo1 != campotipo1.Valor.ToString())
+                // The classes are offered the new places only when they are a whole number.
+                int plazas = 0;
+                if (IdsActuacionesExpediente?.Length > 0 && expedien.campotipo1 != campotipo1.Valor.ToString() && Int32.TryParse(campotipo1.Valor.ToString(), out plazas))
                     nuevoNumeroAlumnos = MessageBoxHelper.Confirm("¿Deseas actualizar el campo plazas totales de las clases a partir de hoy?");
 
                 // The entity is updated before saving, so later focus-loss events see no change.
@@ -219,8 +221,7 @@ namespace Comun.Expedientes.Paneles
 
                 if (nuevoNumeroAlumnos)
                 {
-                    // Int32.Parse throws if the text is not an integer.
-                    ServicioHistorial.ActualizarOcupacionClases(instancia, numEmpresa, IdsActuacionesExpediente, Int32.Parse(campotipo1.Valor.ToString()));
+                    ServicioHistorial.ActualizarOcupacionClases(instancia, numEmpresa, IdsActuacionesExpediente, plazas);
                     ActualizarPestañas?.Invoke();
                 }
                 // Occupancy indicators are recalculated after every saved change, whether or not
