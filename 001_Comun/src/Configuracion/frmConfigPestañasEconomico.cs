@@ -32,6 +32,8 @@ namespace Comun.Configuracion
         protected override void Inicializar()
         {
             esDeExpediente = _gestorPes.tipoBD == ServicioClientes.tipoCliente.ninguno;
+            // The add-value dialog of Combo_OnAnhadirElementoCombo edits the record types of this table.
+            tabla = Modelo.Factorias.Servicios.ServicioClientes.tipoFicheroToString(_gestorPes.tipoBD);
 
             Modelo.Contexto.ContextoUsu anterior = AppContext.AppContext.ContextoUsu;
             // The settings are read under _supervisor unless the current operator is already a
