@@ -346,6 +346,11 @@ namespace Comun.Expedientes.Pestañas
                             campo.CampoCombo.TextChanged += cambioTextoCampo;
                             campo.CampoCombo.LostFocus += guardarTextoCombo;
                             break;
+                        case TipoCampo.COMBOSELECCIONMULTIPLE:
+                            campo.CampoComboSeleccionMultiple.Tag = controlesCampos[campo];
+                            campo.CampoComboSeleccionMultiple.TextChanged += cambioTextoCampo;
+                            campo.CampoComboSeleccionMultiple.LostFocus += guardarTextoCombo;
+                            break;
                         // In the designer only the numeric fields are TEXTO, so only they get the
                         // key filter. Tag carries the column name that the lost-focus handler
                         // saves to.
@@ -397,7 +402,7 @@ namespace Comun.Expedientes.Pestañas
         {
             if (valorTextoCambiado)
             {
-                MNComboBox combo = (MNComboBox)sender;
+                Control combo = (Control)sender;
                 string valor = combo.Text;
                 string campo = Convert.ToString(combo.Tag);
                 // With an empty Tag nothing is written, but the flag is still cleared.
