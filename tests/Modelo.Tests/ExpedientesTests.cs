@@ -110,5 +110,21 @@ namespace Modelo.Tests
             Assert.Equal(5, relacion.Codigo);
             Assert.Equal("Citado", relacion.estado1);
         }
+
+        /// <summary>
+        /// A course's places taken count its students whose course state takes a place ("Ocupa Plaza" in the
+        /// states list) and not the others.
+        /// </summary>
+        [Fact]
+        public void PlazasOcupadasDelCursoCuentanLosAlumnosEnUnEstadoQueOcupaPlaza()
+        {
+            ServicioComun.crearComboValores(null, "expalumnos", "estadocurso", "Matriculado", selec2: 1);
+            ServicioComun.crearComboValores(null, "expalumnos", "estadocurso", "Interesado", selec2: 0);
+            int inumexp = CrearExpediente(ClientesTests.CrearCliente("ACADEMIA SOL"), 464);
+            ServicioExpedientes.anhadirAlumnoAExpediente(null, Empresa, new expalumnos { inumexp = inumexp, iyear = 2024, icodcli = ClientesTests.CrearCliente("IRENE PAZ") }, null);
+            ServicioExpedientes.anhadirAlumnoAExpediente(null, Empresa, new expalumnos { inumexp = inumexp, iyear = 2024, icodcli = ClientesTests.CrearCliente("LUIS MORA"), estadocurso = "Interesado" }, null);
+
+            Assert.Equal(1, ServicioExpedientes.PlazasOcupadasCurso(null, Empresa, inumexp, 2024));
+        }
     }
 }

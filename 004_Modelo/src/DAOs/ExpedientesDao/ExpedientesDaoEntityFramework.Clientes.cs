@@ -205,12 +205,13 @@ namespace Modelo.DAOs.ExpedientesDao
 
         public bool personaConEstadoCursoContable(string instancia, int numEmpresa, int inumexp, int iyear, int linea, int icodcli, tipoCliente tipoCliente)
         {
-            string sql = string.Format(" SELECT COUNT(*) FROM [{0}] R INNER JOIN [combovalores] V ON V.valor = R.estadocurso AND V.campo = @campo " +
-                " WHERE R.inumexp = @inumexp AND R.iyear = @iyear AND R.linea = @linea AND R.icodcli = @icodcli ", obtenerNombreTabla(tipoCliente));
+            string sql = string.Format(" SELECT COUNT(*) FROM [{0}] R INNER JOIN [{1}advAboCom].dbo.combovalores V ON V.valor = R.estadocurso AND V.tabla = @tabla AND V.campo = @campo AND V.selec2 > 0 " +
+                " WHERE R.inumexp = @inumexp AND R.iyear = @iyear AND R.linea = @linea AND R.icodcli = @icodcli ", obtenerNombreTabla(tipoCliente), (instancia ?? "").Replace("]", "]]"));
             List<Parametro> parametros = crearParametrosClave(inumexp, iyear);
             parametros.Add(new Parametro(DbType.Int32, "linea", linea));
             parametros.Add(new Parametro(DbType.Int32, "icodcli", icodcli));
-            parametros.Add(new Parametro(DbType.String, "campo", "EstadoCursoContable"));
+            parametros.Add(new Parametro(DbType.String, "tabla", obtenerNombreTabla(tipoCliente)));
+            parametros.Add(new Parametro(DbType.String, "campo", "estadocurso"));
 
             return existeEnTabla(instancia, numEmpresa, sql, parametros);
         }
@@ -223,9 +224,10 @@ namespace Modelo.DAOs.ExpedientesDao
             if (opcion == OpcionesPlaza.Total || opcion == OpcionesPlaza.SoloClientes) tablas.Add("exclipro");
 
             string sql = " SELECT " + string.Join(" + ", tablas.Select(t => string.Format(
-                "(SELECT COUNT(*) FROM [{0}] R INNER JOIN [combovalores] V ON V.valor = R.estadocurso AND V.campo = @campo WHERE R.inumexp = @inumexp AND R.iyear = @iyear)", t)));
+                "(SELECT COUNT(*) FROM [{0}] R INNER JOIN [{1}advAboCom].dbo.combovalores V ON V.valor = R.estadocurso AND V.tabla = @{0} AND V.campo = @campo AND V.selec2 > 0 WHERE R.inumexp = @inumexp AND R.iyear = @iyear)", t, (instancia ?? "").Replace("]", "]]"))));
             List<Parametro> parametros = crearParametrosClave(inumexp, iyear);
-            parametros.Add(new Parametro(DbType.String, "campo", "EstadoCursoContable"));
+            parametros.AddRange(tablas.Select(t => new Parametro(DbType.String, t, t)));
+            parametros.Add(new Parametro(DbType.String, "campo", "estadocurso"));
 
             return Convert.ToInt32(FactoriaConexionSqlServer.ejecutarConsultaValorUnico(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), sql, parametros));
         }

@@ -87,10 +87,11 @@ namespace Modelo.DAOs.ExpedientesDao
         private void actualizarEstadosCurso(string instancia, int numEmpresa, string tabla, int inumexp, int iyear, string estadoCurso, bool soloConOcupacion)
         {
             string sql = string.Format(" UPDATE [{0}] SET estadocurso = @estadocurso WHERE inumexp = @inumexp AND iyear = @iyear ", tabla) +
-                (soloConOcupacion ? " AND estadocurso IN (SELECT valor FROM [combovalores] WHERE campo = @campo) " : "");
+                (soloConOcupacion ? string.Format(" AND estadocurso IN (SELECT valor FROM [{0}advAboCom].dbo.combovalores WHERE tabla = @tabla AND campo = @campo AND selec2 > 0) ", (instancia ?? "").Replace("]", "]]")) : "");
             List<Parametro> parametros = crearParametrosClave(inumexp, iyear);
             parametros.Add(new Parametro(DbType.String, "estadocurso", estadoCurso));
-            parametros.Add(new Parametro(DbType.String, "campo", "EstadoCursoContable"));
+            parametros.Add(new Parametro(DbType.String, "tabla", tabla));
+            parametros.Add(new Parametro(DbType.String, "campo", "estadocurso"));
 
             FactoriaConexionSqlServer.ejecutarConsultaEscritura(ObtenerConfiguracion.getConexionEmpresa(instancia, numEmpresa), sql, parametros);
         }
