@@ -207,6 +207,59 @@ namespace Comun.Tests
         }
 
         /// <summary>
+        /// Numbering by client type: on a new client's file, picking a type in the type combo puts that type's counter in the
+        /// code field (the counters came without the columns that the file reads, so picking a type threw).
+        /// </summary>
+        [Fact]
+        public void UnTipoElegidoEnUnClienteNuevoPoneSuContadorEnElCodigo()
+        {
+            string empresa = Modelo.Configuracion.ObtenerConfiguracion.getConexionEmpresa(null, 1);
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "DELETE FROM ContadorTiposCliente WHERE nombreTabla = 'clientes'", new List<Parametro>());
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "INSERT INTO ContadorTiposCliente (nombreTabla, descrip, contador) VALUES ('clientes', 'Zona Norte', '1-7'), ('clientes', 'Zona Sur', '00041')", new List<Parametro>());
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "UPDATE config SET ContadoresAuto = 0, bnumeracionPorTipoCli = 1, bnumcli = 1", new List<Parametro>());
+            var conductor = new Conductor();
+            bool enviado = false, abierto = false, elegido = false;
+            string codigo = null;
+            try
+            {
+                conductor.Ejecutar(() => AppContext.AppContext.login(() => new frmPrincipal()), f =>
+                {
+                    if (f is frmLoginWelleTo login && !enviado)
+                    {
+                        enviado = true;
+                        LoginTests.Entrar(conductor, login, LoginTests.OPERADOR, LoginTests.CLAVE);
+                    }
+                    else if (f is frmPrincipal && !abierto)
+                    {
+                        abierto = true;
+                        f.BeginInvoke(new Action(() =>
+                        {
+                            AbrirFichasNet.crearNuevaFichaCliente(AppContext.AppContext.ContextoUsu, ServicioClientes.tipoCliente.Cliente, out int icodcli);
+                            f.Close();
+                        }));
+                    }
+                    else if (f is frmEditarCliente ficha && ficha.Initialized() && ficha.Enabled && !elegido)
+                    {
+                        elegido = true;
+                        ficha.Controls.Find("tipofichero", true).OfType<MNCampo>().Single().CampoCombo.SelectedItem = "Zona Sur";
+                        codigo = $"{Conductor.Control<MNCampo>(ficha, "codigo").Valor}";
+                        Escribir(ficha, "snombrecli", "Marta Pons Gil");
+                        conductor.Pulsar(ficha, "btnGuardar");
+                    }
+                }, 180);
+            }
+            finally
+            {
+                FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "UPDATE config SET ContadoresAuto = 1, bnumeracionPorTipoCli = 0, bnumcli = NULL", new List<Parametro>());
+            }
+
+            Assert.All(conductor.Errores, e => Assert.Contains("Shell32", Assert.IsType<DllNotFoundException>(e).Message));
+            Assert.Empty(conductor.Mensajes);
+            Assert.False(conductor.Agotado);
+            Assert.Equal("00041", codigo);
+        }
+
+        /// <summary>
         /// The supervisor opens a stored client's file, makes the NIF required (Campos obligatorios), empties it and presses
         /// Guardar, then closes the file answering yes to saving the changes, and closes it again answering no. Checked: both
         /// saves are refused with the validator's message, the file stays open after each (the close answered yes waits for

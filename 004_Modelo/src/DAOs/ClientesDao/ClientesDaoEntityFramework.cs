@@ -1191,7 +1191,7 @@ namespace Modelo.DAOs.ClientesDao
 
         public DataTable obtenerContadoresTiposCliente(string instancia, int numEmpresa, string nombreTabla)
         {
-            string sql = " SELECT id, descrip, contador FROM [ContadorTiposCliente] WHERE nombreTabla = @nombreTabla ORDER BY descrip ";
+            string sql = " SELECT id, descrip AS tipocliente, contador, SUBSTRING(contador, CHARINDEX('-', contador) + 1, LEN(contador)) AS Numero FROM [ContadorTiposCliente] WHERE nombreTabla = @nombreTabla ORDER BY descrip ";
             List<Parametro> parametros = new List<Parametro>();
             parametros.Add(new Parametro(DbType.String, "nombreTabla", nombreTabla));
 
