@@ -260,6 +260,53 @@ namespace Comun.Tests
         }
 
         /// <summary>
+        /// The client types' list, opened from the type field of a client's file (Modificar Selección), shows each type by
+        /// its name (it showed the counters' table name, clientes, for every type).
+        /// </summary>
+        [Fact]
+        public void LaListaDeTiposDeClienteMuestraSusNombres()
+        {
+            string empresa = Modelo.Configuracion.ObtenerConfiguracion.getConexionEmpresa(null, 1);
+            int icodcli = Cliente("Lucía Prats Roig", "43125698P");
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "DELETE FROM ContadorTiposCliente WHERE nombreTabla = 'clientes'", new List<Parametro>());
+            FactoriaConexionSqlServer.ejecutarConsultaEscritura(empresa, "INSERT INTO ContadorTiposCliente (nombreTabla, descrip, contador) VALUES ('clientes', 'Zona Norte', '1-7'), ('clientes', 'Zona Sur', '00041')", new List<Parametro>());
+            // The list bound again after the dialog selects its first type, so closing the file asks whether to save: no.
+            const string PREGUNTA = "Se va a cerrar la ficha. ¿Deseas guardar los cambios realizados?";
+            var conductor = new Conductor { Respuesta = texto => texto == PREGUNTA ? DialogResult.No : DialogResult.OK };
+            bool enviado = false, abierto = false, pedida = false, cerrada = false;
+            List<string> tipos = null;
+
+            conductor.Ejecutar(() => AppContext.AppContext.login(() => new frmPrincipal()), f =>
+            {
+                if (Entrar(conductor, f, icodcli, ref enviado, ref abierto))
+                    return;
+                if (f is frmEditarCliente ficha && ficha.Initialized() && ficha.Enabled && !pedida)
+                {
+                    pedida = true;
+                    MenuItem modificar = ficha.Controls.Find("tipofichero", true).OfType<MNCampo>().Single().CampoCombo.ContextMenu.MenuItems[0];
+                    ficha.BeginInvoke(new Action(modificar.PerformClick));
+                }
+                else if (f is frmSeleccionarComboValores lista && tipos == null)
+                {
+                    tipos = Conductor.Control<DataGridView>(lista, "dgvValores").Rows.Cast<DataGridViewRow>().Select(r => ((DataRowView)r.DataBoundItem).Row["valor"] + "").ToList();
+                    f.BeginInvoke(new Action(f.Close));
+                }
+                else if (f is frmEditarCliente ficha2 && tipos != null && ficha2.Enabled && !cerrada)
+                {
+                    cerrada = true;
+                    f.BeginInvoke(new Action(f.Close));
+                }
+                else if (f is frmPrincipal && cerrada && !Application.OpenForms.OfType<frmEditarCliente>().Any())
+                    f.BeginInvoke(new Action(f.Close));
+            });
+
+            Assert.All(conductor.Errores, e => Assert.Contains("Shell32", Assert.IsType<DllNotFoundException>(e).Message));
+            Assert.All(conductor.Mensajes, m => Assert.Equal(PREGUNTA, m));
+            Assert.False(conductor.Agotado);
+            Assert.Equal(new[] { "Zona Norte", "Zona Sur" }, tipos);
+        }
+
+        /// <summary>
         /// The supervisor opens a stored client's file, makes the NIF required (Campos obligatorios), empties it and presses
         /// Guardar, then closes the file answering yes to saving the changes, and closes it again answering no. Checked: both
         /// saves are refused with the validator's message, the file stays open after each (the close answered yes waits for

@@ -1177,7 +1177,7 @@ namespace Modelo.DAOs.ClientesDao
 
         public DataTable obtenerTablaContadorTiposCliente(string instancia, int numEmpresa, string nombreTabla)
         {
-            string sql = " SELECT * FROM [ContadorTiposCliente] WHERE nombreTabla = @nombreTabla ORDER BY descrip ";
+            string sql = " SELECT id, descrip, contador FROM [ContadorTiposCliente] WHERE nombreTabla = @nombreTabla ORDER BY descrip ";
             List<Parametro> parametros = new List<Parametro>();
             parametros.Add(new Parametro(DbType.String, "nombreTabla", nombreTabla));
 
